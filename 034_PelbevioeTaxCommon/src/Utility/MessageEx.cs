@@ -1,0 +1,144 @@
+using System.Windows.Forms;
+using Paway.Windows.Forms;
+
+namespace Pelbevio.eTax.Common.Utility
+{
+  /// <summary>
+  /// 消息接口类
+  /// </summary>
+  public static class MessageEx
+  {
+    /// <summary>
+    /// 以Ask图标显示消息框，消息框无标题 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
+    /// 点击【是[Y]】按钮，返回DialogResult.Yes 
+    /// 点击【否[N]】按钮，返回DialogResult.No 
+    /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    /// <returns>点击对应按钮的返回值</returns>
+    public static DialogResult ShowAskMsg(string strContent)
+    {
+      frmAskMsg ask = new frmAskMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      return ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以Ask图标显示消息框 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
+    /// 点击【是[Y]】按钮，返回DialogResult.Yes 
+    /// 点击【否[N]】按钮，返回DialogResult.No 
+    /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
+    /// </summary>
+    /// <param name="strTitle">消息标题</param>
+    /// <param name="strContent">消息内容</param>
+    /// <returns>点击对应按钮的返回值</returns>
+    public static DialogResult ShowAskMsg(string strTitle, string strContent)
+    {
+      frmAskMsg ask = new frmAskMsg();
+      ask.Title = strTitle;
+      ask.Content = strContent;
+      return ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以error图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowErrorMsg(string strContent)
+    {
+      frmErrorMsg ask = new frmErrorMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以error图标显示消息框 消息框有【确认[Q]】一个按钮
+    /// </summary>
+    /// <param name="strTitle">消息标题</param>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowErrorMsg(string strTitle, string strContent)
+    {
+      frmErrorMsg ask = new frmErrorMsg();
+      ask.Title = strTitle;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以info图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowInfoMsg(string strContent)
+    {
+      frmInfoMsg ask = new frmInfoMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以info图标显示消息框 消息框有【确认[Q]】一个按钮
+    /// </summary>
+    /// <param name="strTitle">消息标题</param>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowInfoMsg(string strTitle, string strContent)
+    {
+      frmInfoMsg ask = new frmInfoMsg();
+      ask.Title = strTitle;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以Ok图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowOkMsg(string strContent)
+    {
+      frmOkMsg ask = new frmOkMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以Ok图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strTitle">消息标题</param>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowOkMsg(string strTitle, string strContent)
+    {
+      frmOkMsg ask = new frmOkMsg();
+      ask.Title = strTitle;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以Warn图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowWarnMsg(string strContent)
+    {
+      frmWarnMsg ask = new frmWarnMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+
+    /// <summary>
+    /// 以Warn图标显示消息框 消息框有【确认[Q]】一个按钮 
+    /// </summary>
+    /// <param name="strTitle">消息标题</param>
+    /// <param name="strContent">消息内容</param>
+    public static void ShowWarnMsg(string strTitle, string strContent)
+    {
+      frmWarnMsg ask = new frmWarnMsg();
+      ask.Title = strTitle;
+      ask.Content = strContent;
+      ask.ShowDialog();
+    }
+  }
+}

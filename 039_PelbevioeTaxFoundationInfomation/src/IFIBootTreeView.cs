@@ -1,0 +1,16 @@
+using Pelbevio.eTax.Infrastructure.Interface;
+
+namespace Pelbevio.eTax.FoundationInfomationModule
+{
+    /// <summary>
+    /// 基础信息仓金簿树形导航菜单界面接口
+    /// </summary>
+    public interface IFIBootTreeView
+    {
+        /// <summary>
+        /// 根据命令命调用工作区的视图
+        /// </summary>
+        /// <param name="inCmdName">命令名</param>
+        void ShowViewByCmdName(string inCmdName);
+    }
+}

@@ -1,0 +1,318 @@
+namespace Pelbevio.eTax.OnlineDeclare.ClassLib
+{
+    /// <summary>
+    /// 企业类型
+    /// </summary>
+    public enum EnumCompType
+    {
+        Yiban = 1,
+        Jinrong = 2,
+        Shiye = 3
+    }
+
+    /// <summary>
+    /// 模块类型
+    /// </summary>
+    public enum EnumModuleType
+    {
+        /// <summary>
+        /// Stored values are explicit, so reordering members leaves existing data unchanged.
+        /// </summary>
+        OnlineDeclare = 0,
+        FinanceExchange = 1
+    }
+
+    /// <summary>
+    /// 税种类型缩写枚举类型
+    /// </summary>
+    public enum EnumOD_SB_SZLB
+    {
+        /// <summary>
+        /// Values are not in declaration order; ZZS_YJ is 101 and SDS is 2, so never rely on member
+        /// order or contiguity when iterating.
+        /// </summary>
+        ZZS = 1, //增值税
+        ZZS_YJ = 101, //增值税预缴
+        SDS = 2, // 企业所得税A表主表
+        SDSNB =22,//企业所得税年度纳税申报表
+        SDSNBB =23,//企业所得税年度汇总纳税申报基础信息表
+        XFS_cpy = 33, //消费税成品油
+        XFS_yl = 34,
+        XFS_jypf = 35, //消费税卷烟批发
+        XFS_xqc = 36, //消费税乘用车
+        XFS_tl = 37, //消费税涂料
+        XFS_jjjj = 38, //消费税贵重首饰及珠宝玉石
+        XFS_dc = 39, //消费税电池
+        XFS_qt = 40, //消费税其他
+        CWBB = 4, //财务报表
+        WHSY = 5, //文化事业建设费
+        WHSYKJ = 6,//文化事业建设费（跨境）
+        FQDZ = 7,//纳税人分期缴纳税款对账表
+        XQYFZ=9,
+        SDS_FZJG  = 10,//企业所得税A表总分机构
+        SDS_GDZCJSZJ=21,//企业所得税A表总分机构固定资产加速折旧调整明细表
+        HGWSPZ = 999,//海关完税凭证海关过录格式
+
+
+        /// <summary>
+        /// GL here is 24, whereas EnumOD_SB_UISZDM.GL is 800 and EnumOD_SB_PZZLDM.GL is 808, so the
+        /// same name means different codes in each enum.
+        /// </summary>
+        GL = 24,
+        OD_SB_ZDSY=800,
+        OD_YBSB = 14,
+        OD_SB_WTDZSK = 150, // 委托地矿署征收费
+        SDS_KJQYSDS = 160,
+
+        /// <summary>
+        /// The codes from 150 upward repeat with the same values in EnumOD_SB_UISZDM and
+        /// EnumOD_SB_PZZLDM, so a cast between those enums keeps these members but not the rest.
+        /// </summary>
+        FJMQYSDS_JSSB_YJB = 200, // 非居征收申报月季报
+        FJMQYSDS_JSSB_NB = 300, //非居征收申报年报
+        FJMQYSDS_HDZS_YJB = 400, // 非居核定征月季报
+        FJMQYSDS_HDZS_NB = 500,   //非居核定征年报
+        FJMQYSDS_ZXSB = 900,   //非居注销申报
+
+        JMQYQSSDS = 600,  /* 减免清算--6000-6003 1.减免税企业清算所得税申报表 2.支持创业投资企业股权转让清算时符合条件的投资额抵减清算所得统计表 
+                                                            3.非公司制企业支持创业投资企业股权转让清算所得统计明细表 4.清算时合伙企业法人合伙人应分得的所得金额计算表*/
+        SSQYDC = 7000,   //税收企业调查
+        FSSRSB =16,     //非税收入申报
+        OD_ZZ_XGMYBSB = 17,  //增值税小规模纳税人预缴税款申报
+        OD_CXCKLXSD=18,  //出国出境旅行社税单
+        OD_GZS_CLGZS=19   //车辆购置税
+    }
+
+    /// <summary>
+    /// 页面显示税种代码
+    /// </summary>
+    public enum EnumOD_SB_UISZDM
+    {
+        /// <summary>
+        /// Screen category codes differ from EnumOD_SB_SZLB; ZZS_YJ is 13 here but 101 there, so
+        /// convert by name, never by numeric cast.
+        /// </summary>
+        ZZS_YB = 10, //增值税一般纳税人
+        ZZS_XGM = 11, //增值税小规模纳税人
+        ZZS_YJ = 13, //增值税预缴
+        XFS_CPY = 301, //消费税成品油
+        XFS_XQC = 302, //消费税乘用车
+        XFS_YL = 303,
+        XFS_JYPF = 304, //消费税卷烟批发
+        XFS_JJJJ = 305, //消费税贵重首饰及珠宝玉石
+        XFS_DC = 306, //消费税电池
+        XFS_TL = 307, //消费税涂料
+        XFS_QT = 308, //消费税其他
+
+        SD_YJ_CZZS = 421,
+	    SD_ZJG_YJ_FPB = 419,
+        SD_FZJG_YJ_FPB=420,
+        SD_YJ_HDZS = 422,
+        SD_YJ_HDZS_GDZC = 424,
+
+        SD_ND_FZJG = 423,
+        SD_ND_CZZS = 40,
+        SD_ND_CZZS_YB = 401,
+        SD_ND_CZZS_JR = 402,
+        SD_ND_CZZS_SY = 403,
+        WH = 60,
+        WHKJ=62,
+        HG=991,
+        FQ=61,
+
+        CW_XQY = 91,
+        CW_YBQY = 92,   
+        CW_YH = 93,
+        CW_BX = 94,
+        CW_ZQ = 95,
+        CW_DB = 96,
+        CW_SY = 97,
+        CW_FZ = 99,
+        CW_JTQY = 919,
+        /// <summary>
+        /// OD_SB_SQ_ZZ and OD_SB_SQ_SD share 6001, so Enum.ToString and Enum.GetName may return
+        /// either name, and a switch cannot list both.
+        /// </summary>
+        OD_SB_SQ_ZZ = 6001,
+        OD_SB_SQ_SD = 6001,
+
+        OD_SB_ZZ_CDD = 1001,
+        GL = 800,
+
+        OD_SD_A_N=1440,
+        OD_SD_A_N_YB = 14401,
+        OD_SD_A_N_JR = 14402,
+        OD_SD_A_N_SY = 14403,
+
+        /// <summary>
+        /// OD_SB_ZDSY is 8001 here, while EnumOD_SB_SZLB.OD_SB_ZDSY is 800.
+        /// </summary>
+        OD_SB_ZDSY = 8001,
+        /// <summary>
+        /// OD_SB_WQSJCX (12) and OD_ZZ_YBSB (14) sit close to ZZS_YB (10) and ZZS_XGM (11), so a
+        /// new two-digit code must be checked against all of them.
+        /// </summary>
+        OD_SB_WQSJCX = 12,
+        OD_ZZ_YBSB = 14,
+	    OD_ZZ_XGMLSB = 110,
+        OD_SB_WTDZSK = 150, // 委托地矿署征收费
+        SDS_KJQYSDS = 160,
+
+        FJMQYSDS_JSSB_YJB = 200, // 非居征收申报月季报
+        FJMQYSDS_JSSB_NB = 300, //非居征收申报年报
+        FJMQYSDS_HDZS_YJB = 400, // 非居核定征月季报
+        FJMQYSDS_HDZS_NB = 500,   //非居核定征年报
+        FJMQYSDS_ZXSB = 900,   //非居注销申报
+
+        JMQYQSSDS = 600,   /* 减免清算--6000-6003 1.减免税企业清算所得税申报表 2.支持创业投资企业股权转让清算时符合条件的投资额抵减清算所得统计表
+                                                            3.非公司制企业支持创业投资企业股权转让清算所得统计明细表 4.清算时合伙企业法人合伙人应分得的所得金额计算表*/
+        SSQYDC = 7000,	  //税收企业调查
+        FSSRSB = 16,     //非税收入申报
+        OD_ZZ_XGMYBSB = 17, //增值税小规模纳税人预缴税款申报
+        OD_CXCKLXSD = 18,  //出国出境旅行社税单
+        OD_GZS_CLGZS = 19   //车辆购置税
+    }
+
+    /// <summary>
+    /// Values are implicit, NoCA = 0 and CA = 1, which differ from EnumOD_SB_JMFS, where CA = 2.
+    /// </summary>
+    public enum EnumOD_SB_EncryptType
+    {
+        NoCA,
+        CA
+
+    }
+
+    /// <summary>
+    /// 申报状态
+    /// </summary>
+    public enum EnumSBFlag
+    {
+        /// <summary>
+        /// New is 4 although declared first; Undeclared (0) is the default(EnumSBFlag) value, so an
+        /// uninitialised field reads as not yet filed.
+        /// </summary>
+        New=4,//新建
+        Undeclared = 0,//未申报
+        Processing=3,//处理中
+        Success =1,//成功
+        Failed=2//失败
+    }
+
+    public enum EnumOD_SB_JMFS
+    {
+        /// <summary>
+        /// Starts at 1, so a zero read from storage matches no member.
+        /// </summary>
+        MiWen = 1,
+        CA=2
+    }
+
+    /// <summary>
+    /// 申报网络类型
+    /// </summary>
+    public enum EnumOD_SB_NetworkType
+    {
+        /// <summary>
+        /// Starts at 1; a zero value is undefined.
+        /// </summary>
+        Dianxin=1,Liantong=2
+    }
+
+    public enum EnumOD_SB_Method
+    {
+        /// <summary>
+        /// Starts at 1; a zero value is undefined.
+        /// </summary>
+        Online = 1, Media = 2
+    }
+
+    public enum EnumOD_SB_OnlineType
+    {
+        /// <summary>
+        /// Starts at 1; a zero value is undefined.
+        /// </summary>
+        Direct = 1, Webpage = 2
+    }
+    /// <summary>
+    /// 凭证种类代码
+    /// </summary>
+    public enum EnumOD_SB_PZZLDM
+    {
+        /// <summary>
+        /// 增值税一般人
+        /// </summary>
+        ZZS_YB = 106,
+        /// <summary>
+        /// Voucher codes are not ordered by tax type; ZZS_YJ (182) comes after ZZS_XGM (280) in
+        /// value terms.
+        /// </summary>
+        ZZS_XGM = 280,//增值税小规模
+        ZZS_YJ =182,//增值税预缴
+        XFS_cpy = 294,//消费税成品油
+        XFS_yl = 295,
+        XFS_jypf = 296,//消费税卷烟批发
+        XFS_xqc = 297,//消费税乘用车
+        XFS_tl = 298,//消费税涂料
+        XFS_jjjj = 299,//消费税贵重首饰及珠宝玉石
+        XFS_dc = 300,//消费税电池
+        /// <summary>
+        /// XFS_qt is 301, the same number as EnumOD_SB_UISZDM.XFS_CPY, so values from different
+        /// enums must not be mixed.
+        /// </summary>
+        XFS_qt = 301,//消费税其他
+
+        SDS_A_YJ = 262,//企业所得税月（季）度预缴纳税申报表
+        SDS_A_N_Old = 303,//企业所得税年度纳税申报表（旧）
+        
+        SDS_A_N = 324,//企业所得税年度纳税申报表（A类）
+		SDS_A_N_FZJG = 402, // 企业所得税A类申报_分支机构
+		SDS_GDZCJSZJ = 405, //固定资产加速折旧
+        
+        SDS_B_YJ = 264,//企业预缴企业所得税申报表
+        SDS_B_N =305,//企业所得税年度纳税申报表(B类)
+        GL = 808,
+        WHSY=396,
+        WHSYKJ=397,
+
+        /// <summary>
+        /// CW_XQY to CW_JTQY run 911 to 919; CW_JTQY equals EnumOD_SB_UISZDM.CW_JTQY (919) but the
+        /// other CW_ members do not match.
+        /// </summary>
+        CW_XQY = 911,
+        CW_XQYFZ = 912,
+        CW_YB = 913,
+        CW_YH = 914, 
+        CW_BX = 915,
+        CW_DB = 916,
+        CW_ZQ = 917,
+        CW_SY = 918,
+        CW_JTQY = 919,
+
+        FQDZ=394,
+
+        ZDSY=888,//重点税源企业申报数据采集（省文）
+
+        /// <summary>
+        /// The codes from 150 upward deliberately hold the same values as the matching
+        /// EnumOD_SB_SZLB members.
+        /// </summary>
+        WTDZSK = 150,  // 委托地矿署征收
+        SDS_KJQYSDS = 160,
+
+        FJMQYSDS_JSSB_YJB = 200,  // 非居征收申报月季报
+        FJMQYSDS_JSSB_NB = 300,   //非居征收申报年报
+        FJMQYSDS_HDZS_YJB = 400,  // 非居核定征月季报
+        FJMQYSDS_HDZS_NB = 500,   //非居核定征年报
+        FJMQYSDS_ZXSB = 900,      //非居注销申报
+
+        JMQYQSSDS = 600,  /* 减免清算--6000-6003 1.减免税企业清算所得税申报表 2.支持创业投资企业股权转让清算时符合条件的投资额抵减清算所得统计表 
+                                                            3.非公司制企业支持创业投资企业股权转让清算所得统计明细表 4.清算时合伙企业法人合伙人应分得的所得金额计算表*/
+        SSQYDC = 7000,        //税收企业调查
+        FSSRSB = 16,      //非税收入申报
+        OD_ZZ_XGMYBSB = 17, //增值税小规模纳税人预缴税款申报
+        OD_CXCKLXSD = 18, //出国出境旅行社税单
+        OD_GZS_CLGZS = 19   //车辆购置税
+
+    }
+}

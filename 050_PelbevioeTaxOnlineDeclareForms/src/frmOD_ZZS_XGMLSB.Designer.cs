@@ -1,0 +1,6 @@
+namespace Pelbevio.eTax.OnlineDeclare.Forms
+{
+    partial class frmOD_ZZS_XGMLSB
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_FJMQYSDS_HDZS_YJB_NSSBB3
+	/// </summary>
+	public interface IOD_FJMQYSDS_HDZS_YJB_NSSBB3
+	{
+        bool Delete(int BXH);
+        OD_FJMQYSDS_HDZS_YJB_NSSBB3 GetModel(int BXH, int LC);
+        List<OD_FJMQYSDS_HDZS_YJB_NSSBB3> GetModelList(string strWhere);
+        /// <summary>
+        /// Replaces every row of inBXH with lst in one transaction; a failure leaves the old rows
+        /// in place.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<OD_FJMQYSDS_HDZS_YJB_NSSBB3> lst);
+	}
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 持有外国非上市公司5%以上股权情况表接口
+	/// </summary>
+	public interface IOD_GL_G110000_1
+	{
+		/// <summary>
+		/// 删除
+		/// </summary>
+		bool Delete(int BXH);
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_GL_G110000_1 GetModel(int BXH);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		List<OD_GL_G110000_1> GetModelList(string strWhere);
+		/// <summary>
+		/// 删除然后在添加
+		/// </summary>
+		bool DeleteAddTran(int inBXH,List<OD_GL_G110000_1> lst);
+		
+		#region  ExtensionMethod
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_GL_G110000_1 GetModel(int BXH,int LC);
+
+		#endregion
+	}
+}

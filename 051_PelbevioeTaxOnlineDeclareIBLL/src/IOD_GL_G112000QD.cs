@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 成本费用明细表清单接口
+	/// </summary>
+	public interface IOD_GL_G112000QD
+	{
+		/// <summary>
+		/// 删除
+		/// </summary>
+		bool Delete(int BXH);
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_GL_G112000QD GetModel(int BXH);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		List<OD_GL_G112000QD> GetModelList(string strWhere);
+		/// <summary>
+		/// 删除然后在添加
+		/// </summary>
+		bool DeleteAddTran(int inBXH,List<OD_GL_G112000QD> lst);
+		
+		#region  ExtensionMethod
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_GL_G112000QD GetModel(int BXH,int LC);
+
+		#endregion
+	}
+}

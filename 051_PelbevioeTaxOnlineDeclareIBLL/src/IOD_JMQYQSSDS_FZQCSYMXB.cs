@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 金额单位：元(列至角分)。分支回财使用明细表接口
+	/// </summary>
+	public interface IOD_JMQYQSSDS_FZQCSYMXB
+	{
+		/// <summary>
+		/// 删除
+		/// </summary>
+		bool Delete(int BXH);
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_JMQYQSSDS_FZQCSYMXB GetModel(int BXH,int LC);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		List<OD_JMQYQSSDS_FZQCSYMXB> GetModelList(string strWhere);
+		/// <summary>
+		/// 删除然后在添加
+		/// </summary>
+		bool DeleteAddTran(int inBXH,List<OD_JMQYQSSDS_FZQCSYMXB> lst);
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 企业所得税年度纳税申报基础信息表接口
+	/// </summary>
+	public interface IOD_SDSAN2017_A000000_1
+	{
+		/// <summary>
+		/// 删除
+		/// </summary>
+		bool Delete(int BXH);
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		OD_SDSAN2017_A000000_1 GetModel(int BXH,int LC);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		List<OD_SDSAN2017_A000000_1> GetModelList(string strWhere);
+		/// <summary>
+		/// 删除然后在添加
+		/// </summary>
+		bool DeleteAddTran(int inBXH,List<OD_SDSAN2017_A000000_1> lst);
+	}
+}

@@ -1,0 +1,16 @@
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+    using Pelbevio.eTax.OnlineDeclare.Model;
+    using System.Collections.Generic;
+
+    public interface IOD_SD_A_N_YFXMQKGJB
+    {
+        bool Delete(int BXH);
+        List<OD_SD_A_N_YFXMQKGJB> GetModelList(string strWhere);
+        OD_SD_A_N_YFXMQKGJB GetModel(int BXH, int LC);
+        /// <summary>
+        /// Replaces every row of report inBXH with lst in one transaction; false means failure.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<OD_SD_A_N_YFXMQKGJB> lst);
+    }
+}

@@ -1,0 +1,16 @@
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+    using Pelbevio.eTax.OnlineDeclare.Model;
+    using System.Collections.Generic;
+
+    public interface IOD_SD_FLZL_02YB
+    {
+        bool Delete(int BXH);
+        OD_SD_FLZL_02YB GetModel(int BXH, int LC);
+        List<OD_SD_FLZL_02YB> GetModelList(string strWhere);
+        /// <summary>
+        /// Replaces every row of report inBXH with lst in one transaction; false means failure.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<OD_SD_FLZL_02YB> lst);
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SDSAN2017_A107020_4:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SDSAN2017_A107020_4
+	{
+        /// <summary>
+        /// All amounts here are nullable, so a value never entered reads as null rather than zero,
+        /// and sums over them need null handling.
+        /// </summary>
+        public OD_SDSAN2017_A107020_4()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private string _xmmc;
+		private string _yhsxmc;
+		private string _yhfs;
+		private decimal? _xmsr;
+		private decimal? _xmcb;
+		private decimal? _xgsf;
+		private decimal? _yftqjfy;
+		private decimal? _nstze;
+		private decimal? _xmsdmsxm;
+		private decimal? _xmsdjbxm;
+		private decimal? _jmsde;
+		/// <summary>
+		/// The reserved strings Reserved1 to Reserved8 have no set meaning in this class and are
+		/// copied through as they stand.
+		/// </summary>
+		private string _by1;
+		private string _by2;
+		private string _by3;
+		private string _by4;
+		private string _by5;
+		private string _by6;
+		private string _by7;
+		private string _by8;
+		public int RowSerial
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		public int LineNumber
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		public string ProjectName
+		{
+			set{ _xmmc=value;}
+			get{return _xmmc;}
+		}
+		public string PreferentialItemName
+		{
+			set{ _yhsxmc=value;}
+			get{return _yhsxmc;}
+		}
+		public string PreferentialMethod
+		{
+			set{ _yhfs=value;}
+			get{return _yhfs;}
+		}
+		public decimal? ProjectRevenue
+		{
+			set{ _xmsr=value;}
+			get{return _xmsr;}
+		}
+		public decimal? ProjectCost
+		{
+			set{ _xmcb=value;}
+			get{return _xmcb;}
+		}
+		public decimal? RelatedTaxFee
+		{
+			set{ _xgsf=value;}
+			get{return _xgsf;}
+		}
+		public decimal? PrepaidSharedExpense
+		{
+			set{ _yftqjfy=value;}
+			get{return _yftqjfy;}
+		}
+		/// <summary>
+		/// NSTZE and JMSDE keep their short names as they stand and have no default value.
+		/// </summary>
+		public decimal? NSTZE
+		{
+			set{ _nstze=value;}
+			get{return _nstze;}
+		}
+		public decimal? ProjectDeductibleAmount
+		{
+			set{ _xmsdmsxm=value;}
+			get{return _xmsdmsxm;}
+		}
+		public decimal? ProjectBasicDeductibleAmount
+		{
+			set{ _xmsdjbxm=value;}
+			get{return _xmsdjbxm;}
+		}
+		public decimal? JMSDE
+		{
+			set{ _jmsde=value;}
+			get{return _jmsde;}
+		}
+		public string Reserved1
+		{
+			set{ _by1=value;}
+			get{return _by1;}
+		}
+		public string Reserved2
+		{
+			set{ _by2=value;}
+			get{return _by2;}
+		}
+		public string Reserved3
+		{
+			set{ _by3=value;}
+			get{return _by3;}
+		}
+		public string Reserved4
+		{
+			set{ _by4=value;}
+			get{return _by4;}
+		}
+		public string Reserved5
+		{
+			set{ _by5=value;}
+			get{return _by5;}
+		}
+		public string Reserved6
+		{
+			set{ _by6=value;}
+			get{return _by6;}
+		}
+		public string Reserved7
+		{
+			set{ _by7=value;}
+			get{return _by7;}
+		}
+		public string Reserved8
+		{
+			set{ _by8=value;}
+			get{return _by8;}
+		}
+		#endregion Model
+
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// RegionalReliefRecord:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class RegionalReliefRecord
+	{
+		/// <summary>
+		/// Row pairing a nullable Amount with a Region string; nothing here prevents duplicate
+		/// regions.
+		/// </summary>
+		public RegionalReliefRecord()
+		{}
+		#region Model
+		private int _bxh;
+		private int  _lc;
+		private decimal? _je;
+		private string _qy;
+		public int SerialNumber
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		public int LineNumber
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		public decimal? Amount
+		{
+			set{ _je=value;}
+			get{return _je;}
+		}
+		public string Region
+		{
+			set{ _qy=value;}
+			get{return _qy;}
+		}
+
+		#endregion Model
+
+	}
+}

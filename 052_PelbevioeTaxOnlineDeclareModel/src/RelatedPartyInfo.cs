@@ -1,0 +1,82 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// RelatedPartyInfo:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class RelatedPartyInfo
+	{
+		public RelatedPartyInfo()
+		{}
+		#region Model
+		/// <summary>
+		/// The flag and type fields are plain ints with no range check, so any integer is accepted.
+		/// </summary>
+		private int _bxh;
+		private int _lc;
+		private int _isgl;
+		private int _gxlb;
+		private string _glfmc;
+		private string _gjdm;
+		private string _gjmc;
+		/// <summary>
+		/// Only the transaction amount has an explicit zero default.
+		/// </summary>
+		private decimal _jyje=0;
+		private int _djff;
+		private string _bz;
+		public int RowSerial
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		public int LineNumber
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		public int IsRelated
+		{
+			set{ _isgl=value;}
+			get{return _isgl;}
+		}
+		public int RelationshipType
+		{
+			set{ _gxlb=value;}
+			get{return _gxlb;}
+		}
+		public string RelatedPartyName
+		{
+			set{ _glfmc=value;}
+			get{return _glfmc;}
+		}
+		public string CountryCode
+		{
+			set{ _gjdm=value;}
+			get{return _gjdm;}
+		}
+		public string CountryName
+		{
+			set{ _gjmc=value;}
+			get{return _gjmc;}
+		}
+		public decimal TransactionAmount
+		{
+			set{ _jyje=value;}
+			get{return _jyje;}
+		}
+		public int RegistrationFlag
+		{
+			set{ _djff=value;}
+			get{return _djff;}
+		}
+		public string Remark
+		{
+			set{ _bz=value;}
+			get{return _bz;}
+		}
+		#endregion Model
+
+	}
+}

@@ -1,0 +1,34 @@
+namespace Pelbevio.eTax.OnlineDeclareModule
+{
+    using Pelbevio.eTax.Infrastructure.Interface;
+    using Pelbevio.eTax.Infrastructure.Interface.Services;
+    using Microsoft.Practices.CompositeUI;
+    using Microsoft.Practices.CompositeUI.SmartParts;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Sets the workspace title of this view, using the same string as both title and description.
+    /// The view must already sit in a workspace that the locator service can find.
+    /// </summary>
+    public class OD_GZS_CLGZSViewPresenter : Presenter<IOD_GZS_CLGZSView>
+    {
+        internal void ChangeTitle(string strTitle)
+        {
+            IWorkspaceLocatorService service = base.WorkItem.Services.Get<IWorkspaceLocatorService>();
+            IWorkspace workspace = service.FindContainingWorkspace(base.WorkItem, base.View);
+            workspace.ApplySmartPartInfo(base.View, new SmartPartInfo(strTitle, strTitle));
+        }
+
+        public override void OnCloseView()
+        {
+        }
+
+        public override void OnViewReady()
+        {
+            // The base hook runs first. The title is then applied once, when the view becomes
+            // ready.
+            base.OnViewReady();
+            this.ChangeTitle("车辆购置税");
+        }
+    }
+}

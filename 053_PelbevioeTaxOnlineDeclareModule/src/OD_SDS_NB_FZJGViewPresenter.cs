@@ -1,0 +1,37 @@
+using Pelbevio.eTax.Infrastructure.Interface;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface.Services;
+
+namespace Pelbevio.eTax.OnlineDeclareModule
+{
+    /// <summary>
+    /// Companion presenter for its screen. It only sets the tab title, once the view reports it is
+    /// ready.
+    /// </summary>
+    public class OD_SDS_NB_FZJGViewPresenter : Presenter<IOD_SDS_NB_FZJGView>
+    {
+
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+            // Tab title and tooltip both get this fixed text.
+            ChangeTitle("所得税-分支机构年度");
+        }
+        public override void OnCloseView()
+        {
+
+        }
+
+        internal void ChangeTitle(string strTitle)
+        {
+            // Find the workspace where are we living
+            IWorkspaceLocatorService _workspaceLocator = WorkItem.Services.Get<IWorkspaceLocatorService>();
+            // Looks up the workspace that hosts this view, so the title change lands on the right
+            // tab.
+            IWorkspace currentWorkspace = _workspaceLocator.FindContainingWorkspace(WorkItem, View);
+
+            // Change the SmartPartInfo property
+            currentWorkspace.ApplySmartPartInfo(View, new SmartPartInfo(strTitle, strTitle));
+        }
+    }
+}

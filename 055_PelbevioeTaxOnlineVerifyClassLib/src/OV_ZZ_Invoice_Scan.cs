@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Pelbevio.eTax.OnlineVerify.ClassLib
+{
+    public class OV_ZZ_Invoice_Scan : OV_Ivoice_Scan
+    {
+    }
+}

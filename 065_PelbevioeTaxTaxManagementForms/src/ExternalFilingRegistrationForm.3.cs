@@ -1,0 +1,170 @@
+namespace Pelbevio.eTax.TaxManagement.Forms
+{
+    using FarPoint.Win.Spread;
+    using Pelbevio.eTax.TaxManagement.BLL;
+    using Pelbevio.eTax.TaxManagement.ClassLib;
+    using Pelbevio.eTax.TaxManagement.Model;
+    using System;
+    using System.Text;
+    using System.Windows.Forms;
+    using System.Xml;
+
+    public partial class ExternalFilingRegistrationForm : Form
+    {
+        private void Data_Loading()
+        {
+            this.fpSpread1.ActiveSheet.Cells[4, 3].Text = new TS_BB_DM_HYDMMX().GetModel(this.ApplicationInfoList[0].wcjyzhydm.ToString()).MC.ToString();
+            string text = "";
+            int num = 0;
+            if ((this.ApplicationInfoList[0].jyfsdmjh != "") || (this.ApplicationInfoList[0].jyfsdmjh != string.Empty))
+            {
+                string str2 = this.ApplicationInfoList[0].jyfsdmjh;
+                if (str2.Length == 2)
+                {
+                    text = TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(0, 2));
+                }
+                else
+                {
+                    foreach (char ch in str2)
+                    {
+                        if (num == 0)
+                        {
+                            text = TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(0, 2));
+                        }
+                        else if (ch.ToString() == ",")
+                        {
+                            text = text + "," + TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(num + 1, 2));
+                        }
+                        num++;
+                    }
+                }
+                this.ApplicationInfoList[0].jyfsdmjhmc = text;
+            }
+            this.fpSpread1.ActiveSheet.Cells[5, 1].Text = this.ApplicationInfoList[0].swdjd.ToString();
+            this.fpSpread1.ActiveSheet.Cells[5, 5].Text = this.ApplicationInfoList[0].wcjyd.ToString();
+            this.fpSpread1.ActiveSheet.Cells[6, 1].Text = this.ApplicationInfoList[0].htdfnsrsbh.ToString();
+            this.fpSpread1.ActiveSheet.Cells[6, 5].Text = this.ApplicationInfoList[0].htdfnsrmc.ToString();
+            this.fpSpread1.ActiveSheet.Cells[6, 5].Text = this.ApplicationInfoList[0].htdfnsrmc.ToString();
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 5, 1].Text = this.ApplicationInfoList[0].wcjyhtzje.ToString();
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 4, 1].Text = this.ApplicationInfoList[0].swdjdswjgyj.ToString();
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 3, 1].Text = this.ApplicationInfoList[0].zmyxqxq.ToString();
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 3, 3].Text = this.ApplicationInfoList[0].zmyxqxz.ToString();
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 1, 5].Text = this.ApplicationInfoList[0].wszzrq.ToString();
+            this.fpSpread1.ActiveSheet.Cells[3, 1].Text = this.TaxpayerRegistrationInfos[0].fddbrxm.ToString();
+            this.fpSpread1.ActiveSheet.Cells[3, 3].Text = TS_SX_CodeToText.TS_DM_SFZJLX(this.TaxpayerRegistrationInfos[0].fddbrsfzjlxDm.ToString());
+            this.fpSpread1.ActiveSheet.Cells[3, 5].Text = this.TaxpayerRegistrationInfos[0].fddbrsfzjhm.ToString();
+            this.fpSpread1.ActiveSheet.Cells[4, 1].Text = TS_SX_CodeToText.TS_DM_DJZCLX(this.TaxpayerRegistrationInfos[0].djzclxdm.ToString());
+            this.fpSpread1.ActiveSheet.Cells[4, 5].Text = this.ApplicationInfoList[0].jyfsdmjhmc.ToString();
+            if (this.GoodsInfoList.Count > 0)
+            {
+                int num2 = 0;
+                while (num2 <= (this.GoodsInfoList.Count - 1))
+                {
+                    if (num2 > 0)
+                    {
+                        this.Add_line();
+                    }
+                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 0].Text = this.GoodsInfoList[num2].wcjyhwmc.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 1].Text = this.GoodsInfoList[num2].wcjyhwxsdd.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 2].Text = this.GoodsInfoList[num2].wcjyhwyxqxq.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 4].Text = this.GoodsInfoList[num2].wcjyhwyxqxz.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 6].Text = this.GoodsInfoList[num2].wcjyhwzz.ToString();
+                    num2++;
+                }
+            }
+        }
+
+        private void Data_Transfer()
+        {
+            this.ApplicationInfoList[0].dszgswj = this.fpSpread1.ActiveSheet.Cells[8, 1].Text;
+            this.ApplicationInfoList[0].dszgswj_dm = "";
+            this.ApplicationInfoList[0].dszgsws = this.fpSpread1.ActiveSheet.Cells[7, 5].Text;
+            this.ApplicationInfoList[0].dszgsws_dm = "";
+            this.ApplicationInfoList[0].wcjydswjg = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 3, 5].Text;
+            this.ApplicationInfoList[0].bsrxm = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 2, 1].Text;
+            this.ApplicationInfoList[0].ls_lxdh = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 2, 3].Text;
+            this.ApplicationInfoList[0].sqrq = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 2, 5].Text;
+            this.ApplicationInfoList[0].wcjydswjgyj = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 1, 1].Text;
+            this.ApplicationInfoList[0].swdjd = this.fpSpread1.ActiveSheet.Cells[5, 1].Text;
+            this.ApplicationInfoList[0].lsgx = this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim();
+            this.ApplicationInfoList[0].lsgx_dm = TS_SX_TextToCode.TS_DM_LSGX(this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim());
+            new OutboundBusinessDetailForm { 
+                lst_sqbxx = this.ApplicationInfoList, lst_hwxx = this.GoodsInfoList, lst_lwxx = this.ServiceInfoList, lst_sljg = this.AcceptanceInfos, lst_nsrdjxx = this.TaxpayerRegistrationInfos, lst_nsrdjxx_fyxx = this.TaxpayerRegistrationAttachmentList
+             }.ShowDialog();
+        }
+
+        public bool Daiban_Check()
+        {
+            Pelbevio.eTax.Common.Model.Sys_Comp sys_Comp = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp;
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select t.tjsj,a.swsxmc,b.ztmc from sw_sx_bsy t,dm_dzswj_swsx a ,dm_dzswj_zt b,sw_sx_wbnsrjydbydj v ");
+            builder.Append("where t.swsxdm = a.swsxdm and t.clzt = b.ztdm and t.bxh = v.bxh ");
+            builder.Append("and t.djxh=' " + EscapeSqlLiteral(sys_Comp.FxDjxh) + "' and v.wcjyzmuuid = '" + EscapeSqlLiteral(this.certificateUuid) + "' and t.clzt not in('08','09','10','11') and t.swsxdm = '0010' order by tjsj desc ");
+            SxResult result = new SxSoapClient().Submit_Request("SJJZ.TY.SDSXWCQKCX.Commom", SB_CompressStr.Compress(builder.ToString()));
+            if (!result.Flag)
+            {
+                return true;
+            }
+            XmlDocument document = new XmlDocument();
+            document.XmlResolver = null;
+            document.LoadXml(result.Value);
+            XmlElement documentElement = document.DocumentElement;
+            XmlNodeList elementsByTagName = documentElement.GetElementsByTagName("sxwcqkGridlb");
+            if (elementsByTagName.Count <= 0)
+            {
+                return true;
+            }
+            string str = "";
+            string str2 = "";
+            string str3 = "";
+            foreach (XmlNode node2 in elementsByTagName)
+            {
+                XmlNodeList list2 = ((XmlElement) node2).GetElementsByTagName("tjsj");
+                XmlNodeList list3 = ((XmlElement) node2).GetElementsByTagName("swsxmc");
+                XmlNodeList list4 = ((XmlElement) node2).GetElementsByTagName("ztmc");
+                try
+                {
+                    str = list2[0].InnerText;
+                }
+                catch
+                {
+                    str = "";
+                }
+                try
+                {
+                    str2 = list3[0].InnerText;
+                }
+                catch
+                {
+                    str2 = "";
+                }
+                try
+                {
+                    str3 = list4[0].InnerText;
+                }
+                catch
+                {
+                    str3 = "";
+                }
+            }
+            Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("电子税务局系统提示：\r\n\r\n您所选择的【" + this.certificateNumber + "】在" + str + "已存在【" + str2 + "】待办信息,当前状态【" + str3 + "】");
+            WaitFormService.CloseWaitForm();
+            this.tsbSave.Enabled = false;
+            return false;
+        }
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.TaxManagement.BLL;
+using Pelbevio.eTax.TaxManagement.ClassLib;
+using Pelbevio.eTax.TaxManagement.Model;
+using Spire.Xls;
+
+namespace Pelbevio.eTax.TaxManagement.Forms
+{
+    public partial class SpreadEditorForm : System.Windows.Forms.Form
+    {
+        private FarPoint.Win.Spread.FpSpread fpSpread1;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
+        private System.Windows.Forms.ToolStripButton tsb_Addline;
+        private System.Windows.Forms.ToolStripButton tsb_Deleteline;
+        private System.Windows.Forms.ToolStripButton tsbSave;
+        private FarPoint.Win.Spread.FpSpread fpSpread2;
+        private FarPoint.Win.Spread.SheetView sheetView1;
+        private System.Windows.Forms.Panel panel1;
+        private System.ComponentModel.BackgroundWorker backgroundWorker1;
+
+        public List<DepositAccountRecord> Records;
+        public List<DepositAccountInitialRecord> DetailRecords;
+
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

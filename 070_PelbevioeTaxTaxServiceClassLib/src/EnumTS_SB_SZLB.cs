@@ -1,0 +1,43 @@
+namespace Pelbevio.eTax.TaxService.ClassLib
+{
+    public enum EnumTS_SB_SZLB
+    {
+        GL = 0x18,
+        CBJ = 30218,
+        CCS = 10114,
+        CCS_DKDJ = 10115,
+        CJS = 10109,
+        FCS = 10110,
+        GDZYS = 10118,
+        QS = 10119,
+        WTDZ = 10128,
+        WTDZSK = 150,
+        YANYS = 10120,
+        YHS = 10111,
+        YYS = 0x2777,
+        ZYS = 0x277b,
+        TDZZS = 10113,
+        TDSYS = 10112,
+        CWBB = 4,
+        FCSY = 21099,
+        FQDZ = 7,
+        FSSR = 30149,
+        FSSR_SY = 30710,
+        DKDJ = 10127,
+        HBS_A = 10121,
+        HBS_B = 101211,
+        HGWSPZ = 999,
+        SDS = 2,
+        SDS_GDZCJSZJ = 0x15,
+        SDS_FZJG = 10,
+        SDSNB = 0x16,
+        TDSY = 21299,
+        TYSB = 10100,
+        WHSY = 5,
+        WHSYKJ = 6,
+        WHSYJSF = 10126,
+        XFS = 3,
+        XQYFZ = 9,
+        ZZS = 1
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+	/// <summary>
+	/// 接口层TS_YYS_20302013
+	/// </summary>
+	public interface IRecordStore20302013
+	{
+        bool Delete(int BXH, int LC);
+        Pelbevio.eTax.TaxService.Model.TS_YYS_20302013 GetModel(int BXH, int LC);
+        List<Pelbevio.eTax.TaxService.Model.TS_YYS_20302013> GetModelList(string strWhere);
+        /// <summary>
+        /// Replaces every row held under inBXH with the given list inside one transaction.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_YYS_20302013> lst);
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+	/// <summary>
+	/// 接口层TS_ZYS_20703002
+	/// </summary>
+	public interface IRecordStore20703002
+	{
+        bool Delete(int BXH, int LC);
+        Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002 GetModel(int BXH, int LC);
+        List<Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002> GetModelList(string strWhere);
+        /// <summary>
+        /// Replaces every row held under inBXH with the given list inside one transaction.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002> lst);
+	}
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+	/// <summary>
+	/// 接口层TS_WTDZSK_MXBGB
+	/// </summary>
+	public interface IRecordStoreMxBgb
+	{
+        /// <summary>
+        /// Deletes by BXH alone, unlike GetModel, which needs both BXH and LC to pick one row.
+        /// </summary>
+        bool Delete(int BXH);
+        Pelbevio.eTax.TaxService.Model.TS_WTDZSK_MXBGB GetModel(int BXH, int LC);
+        List<Pelbevio.eTax.TaxService.Model.TS_WTDZSK_MXBGB> GetModelList(string strWhere);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_WTDZSK_MXBGB> lst);
+	}
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+    /// <summary>
+    /// 接口表 符合条件的从事农、林、牧、渔业项目减免企业所得税优惠明细汇总表A107042
+    /// </summary>
+    public interface ISdAN107042Store
+    {
+        /// <summary>
+        /// 删除一批数据
+        /// </summary>
+        bool Delete(int BXH);
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Pelbevio.eTax.TaxService.Model.SdAN107042Record GetModel(int BXH,int LC);
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        List<Pelbevio.eTax.TaxService.Model.SdAN107042Record> GetModelList(string strWhere);
+        
+        /// <summary>
+        /// Replaces all rows stored under inBXH with lst. The delete and the inserts run in one
+        /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN107042Record> lst);
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+    /// <summary>
+    /// 征收子目
+    /// </summary>
+    public interface ITS_CS_GY_GLB_ZSZM
+    {
+        //根据条件返回列表
+        List<TS_CS_GY_GLB_ZSZM> GetModelList(string strWhere);
+    }
+}

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+    /// <summary>
+    /// 财务信息资产负债表（小企业提供）
+    /// </summary>
+    public interface ITS_CW_BX_Zcfzb
+    {
+        /// <summary>
+        /// Removes every row of this statement for form BXH, not a single row.
+        /// </summary>
+        bool Delete(int BXH);
+
+        /// <summary>
+        /// 得到一条数据
+        /// </summary>
+        TS_CW_BX_Zcfzb GetModel(int BXH, int LC);
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        List<TS_CW_BX_Zcfzb> GetModelList(string strWhere);
+
+        /// <summary>
+		/// 事务删除添加
+		/// </summary>
+        bool DeleteAddTran(int inBXH, List<TS_CW_BX_Zcfzb> lst);
+    }
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+    /// <summary>
+    /// 财务信息（银行会计核算单位）负债账户余额表
+    /// </summary>
+    public interface ITS_CW_GDXX_FZZHZB_ZB
+    {
+        /// <summary>
+        /// 得到一条数据
+        /// </summary>
+        TS_CW_GDXX_FZZHZB_ZB GetModel(int BXH, int LC);
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        List<TS_CW_GDXX_FZZHZB_ZB> GetModelList(string strWhere);
+
+        /// <summary>
+		/// 事务删除添加
+		/// </summary>
+        bool DeleteAddTran(int inBXH, List<TS_CW_GDXX_FZZHZB_ZB> lst);
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+	/// <summary>
+	/// 接口层TS_SD_A_N_105060
+	/// </summary>
+	public interface ITS_SD_A_N_105060
+	{
+        bool Delete(int BXH);
+
+        TS_SD_A_N_105060 GetModel(int BXH, int LC);
+
+
+        List<TS_SD_A_N_105060> GetModelList(string strWhere);
+
+        /// <summary>
+        /// Replaces the rows for inBXH with lst in one call, keyed by BXH only.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<TS_SD_A_N_105060> lst);
+    }
+}

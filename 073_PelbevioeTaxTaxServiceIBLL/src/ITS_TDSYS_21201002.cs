@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.IBLL
+{
+    /// <summary>
+    /// 接口表 统一受理_21201002通用账号信息表
+    /// </summary>
+    public interface ITS_TDSYS_21201002
+    {
+        /// <summary>
+        /// 删除一批数据
+        /// </summary>
+        bool Delete(int BXH, int LC);
+
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        Pelbevio.eTax.TaxService.Model.TS_TDSYS_21201002 GetModel(int BXH,int LC);
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        List<Pelbevio.eTax.TaxService.Model.TS_TDSYS_21201002> GetModelList(string strWhere);
+        
+        /// <summary>
+        /// Replaces all rows under inBXH with lst in one transaction, so a failed insert keeps the
+        /// old rows. Delete, unlike this, removes only one BXH and LC pair.
+        /// </summary>
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_TDSYS_21201002> lst);
+    }
+}

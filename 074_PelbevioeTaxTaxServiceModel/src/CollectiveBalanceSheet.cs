@@ -1,0 +1,66 @@
+using System;
+
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// CollectiveBalanceSheet:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class CollectiveBalanceSheet
+	{
+		/// <summary>
+		/// Same shape as BalanceSheetSummary, but ClosingBalance here maps to the year-end column
+		/// _nms rather than a period-end one.
+		/// </summary>
+		public CollectiveBalanceSheet()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private string _xm;
+		private decimal? _ncs;
+		private decimal? _nms;
+		/// <summary>
+		/// 报表号
+		/// </summary>
+		public int SequenceNo
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// 行次
+		/// </summary>
+		public int LineNo
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// 项目
+		/// </summary>
+		public string ItemName
+		{
+			set{ _xm=value;}
+			get{return _xm;}
+		}
+		/// <summary>
+		/// 年初数
+		/// </summary>
+		public decimal? OpeningBalance
+		{
+			set{ _ncs=value;}
+			get{return _ncs;}
+		}
+		/// <summary>
+		/// 年末数
+		/// </summary>
+		public decimal? ClosingBalance
+		{
+			set{ _nms=value;}
+			get{return _nms;}
+		}
+		#endregion Model
+
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+    /// <summary>
+    /// ConsumptionProductDetail:实体类(属性说明自动提取数据库字段的描述信息)
+    /// </summary>
+    [Serializable]
+    public class ConsumptionProductDetail
+    {
+        #region Model
+        /// <summary>
+        /// 产品名称
+        /// </summary>
+        public string ProductName
+        {
+            set { _cpmc = value; }
+            get { return _cpmc; }
+        }
+        /// <summary>
+        /// No constructor is declared, so every field starts as null.
+        /// </summary>
+        private string _cpmc;
+
+        /// <summary>
+        /// 原料名称
+        /// </summary>
+        public string RawMaterialName
+        {
+            set { _ylmc = value; }
+            get { return _ylmc; }
+        }
+        private string _ylmc;
+
+        /// <summary>
+        /// 工艺名称
+        /// </summary>
+        public string ProcessName
+        {
+            set { _gymc = value; }
+            get { return _gymc; }
+        }
+        private string _gymc;
+
+        /// <summary>
+        /// 计量单位
+        /// </summary>
+        public string UnitOfMeasure
+        {
+            set { _dw = value; }
+            get { return _dw; }
+        }
+        private string _dw;
+
+        /// <summary>
+        /// 产污系数
+        /// </summary>
+        public string FinishedGoodsRatio
+        {
+            set { _cwxs = value; }
+            get { return _cwxs; }
+        }
+        /// <summary>
+        /// Both ratios are strings here, while ConsumptionTaxDetail holds its ratios as decimals;
+        /// mapping between the two means parsing.
+        /// </summary>
+        private string _cwxs;
+
+        /// <summary>
+        /// 排污系数
+        /// </summary>
+        public string PartsRatio
+        {
+            set { _pwxs = value; }
+            get { return _pwxs; }
+        }
+        private string _pwxs;
+
+        /// <summary>
+        /// 计算名称
+        /// </summary>
+        public string TaxBasisName
+        {
+            set { _jsmc = value; }
+            get { return _jsmc; }
+        }
+        private string _jsmc;
+        #endregion
+    }
+}

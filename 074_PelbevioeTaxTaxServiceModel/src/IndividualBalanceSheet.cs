@@ -1,0 +1,48 @@
+using System;
+
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// IndividualBalanceSheet:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class IndividualBalanceSheet
+	{
+		/// <summary>
+		/// Amount is a non-nullable decimal defaulting to 0, so an unset amount cannot be told
+		/// apart from a real zero.
+		/// </summary>
+		public IndividualBalanceSheet()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _je= 0;
+		/// <summary>
+		/// 报表号
+		/// </summary>
+		public int SequenceNo
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// 行次
+		/// </summary>
+		public int LineNo
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// 金额
+		/// </summary>
+		public decimal Amount
+		{
+			set{ _je=value;}
+			get{return _je;}
+		}
+		#endregion Model
+
+	}
+}

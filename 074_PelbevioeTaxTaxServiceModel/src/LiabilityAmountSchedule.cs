@@ -1,0 +1,37 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	[Serializable]
+	public partial class LiabilityAmountSchedule
+	{ 
+         /// <summary>
+         /// Liability schedule line; its amount is non-nullable and starts at 0 when unset.
+         /// </summary>
+         private int _bxh;
+        private int _lc;
+        private decimal _je = 0;
+        public LiabilityAmountSchedule()
+		{}
+		#region Model
+
+        /// <summary>
+        /// Form serial plus line number place the amount in the schedule.
+        /// </summary>
+        public int FormSerial
+        {
+            set { _bxh = value; }
+            get { return _bxh; }
+        }
+        public int LineNumber
+        {
+            set { _lc = value; }
+            get { return _lc; }
+        }
+        public decimal Amount
+        {
+            set { _je = value; }
+            get { return _je; }
+        }
+		#endregion Model 
+	}
+}

@@ -1,0 +1,606 @@
+namespace Pelbevio.eTax.TaxService.Model
+{
+using System;
+	/// <summary>
+	/// Unlike the other records, row and column are exposed as BXH and LC rather than RowNumber and
+	/// ColumnNumber, so generic code that maps by property name must handle both spellings.
+	/// </summary>
+	[Serializable]
+	public class ProductCostSummaryForm
+	{		
+		public ProductCostSummaryForm()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private string _bsnd;
+		private string _xh;
+		private string _xmmc;
+		private string _xmbh;
+		private string _yfxs;
+		/// <summary>
+		/// Several descriptive fields come in pairs, a display text and a matching code field
+		/// ending in _dm; nothing here keeps the two in step, so callers that set one must set the
+		/// other.
+		/// </summary>
+		private string _yfxs_dm;
+		private string _zbhfyhzc;
+		private string _zbhfyhzc_dm;
+		private string _xmsszt;
+		private string _xmsszt_dm;
+		private string _wtystsfczgl;
+		private string _wtystsfczgl_dm;
+		private string _sfwtjw;
+		private string _sfwtjw_dm;
+		private string _yfcg;
+		private string _yfcgzsh;
+		/// <summary>
+		/// The COLn_m amounts are grouped by the first number; group 6 runs from 1 to 21, while
+		/// groups 7, 8 and 9 start at 0, so a loop assuming every group starts at 1 would skip
+		/// COL7_0, COL8_0 and COL9_0.
+		/// </summary>
+		private decimal? _col1_1;
+		private decimal? _col1_2;
+		private decimal? _col1_3;
+		private decimal? _col2_1;
+		private decimal? _col2_2;
+		private decimal? _col2_3;
+		private decimal? _col2_4;
+		private decimal? _col2_5;
+		private decimal? _col2_6;
+		private decimal? _col2_7;
+		private decimal? _col2_8;
+		private decimal? _col3_1;
+		private decimal? _col3_2;
+		private decimal? _col4_1;
+		private decimal? _col4_2;
+		private decimal? _col4_3;
+		private decimal? _col5_1;
+		private decimal? _col5_2;
+		private decimal? _col5_3;
+		private decimal? _col5_4;
+		private decimal? _col6_1;
+		private decimal? _col6_2;
+		private decimal? _col6_3;
+		private decimal? _col6_4;
+		private decimal? _col6_5;
+		private decimal? _col6_6;
+		private decimal? _col6_7;
+		private decimal? _col6_8;
+		private decimal? _col6_9;
+		private decimal? _col6_10;
+		private decimal? _col6_11;
+		private decimal? _col6_12;
+		private decimal? _col6_13;
+		private decimal? _col6_14;
+		private decimal? _col6_15;
+		private decimal? _col6_16;
+		private decimal? _col6_17;
+		private decimal? _col6_18;
+		private decimal? _col6_19;
+		private decimal? _col6_20;
+		private decimal? _col6_21;
+		private decimal? _col7_0;
+		private decimal? _col7_1;
+		private decimal? _col8_0;
+		private decimal? _col8_1;
+		private decimal? _col9_0;
+		private decimal? _col9_1;
+		/// <summary>
+		/// Fifteen generic amounts and fifteen generic text values sit beside the named columns;
+		/// their meaning depends on the caller.
+		/// </summary>
+		private decimal? _f1;
+		private decimal? _f2;
+		private decimal? _f3;
+		private decimal? _f4;
+		private decimal? _f5;
+		private decimal? _f6;
+		private decimal? _f7;
+		private decimal? _f8;
+		private decimal? _f9;
+		private decimal? _f10;
+		private decimal? _f11;
+		private decimal? _f12;
+		private decimal? _f13;
+		private decimal? _f14;
+		private decimal? _f15;
+		private string _v1;
+		private string _v2;
+		private string _v3;
+		private string _v4;
+		private string _v5;
+		private string _v6;
+		private string _v7;
+		private string _v8;
+		private string _v9;
+		private string _v10;
+		private string _v11;
+		private string _v12;
+		private string _v13;
+		private string _v14;
+		private string _v15;
+		/// <summary>
+		/// Defaults to zero when unset, as do LC and the other int fields.
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		public string TaxYear
+		{
+			set{ _bsnd=value;}
+			get{return _bsnd;}
+		}
+		public string SequenceNo
+		{
+			set{ _xh=value;}
+			get{return _xh;}
+		}
+		public string ProjectName
+		{
+			set{ _xmmc=value;}
+			get{return _xmmc;}
+		}
+		public string ProjectCode
+		{
+			set{ _xmbh=value;}
+			get{return _xmbh;}
+		}
+		public string SalesMode
+		{
+			set{ _yfxs=value;}
+			get{return _yfxs;}
+		}
+		public string SalesModeCode
+		{
+			set{ _yfxs_dm=value;}
+			get{return _yfxs_dm;}
+		}
+		public string ZbhCategory
+		{
+			set{ _zbhfyhzc=value;}
+			get{return _zbhfyhzc;}
+		}
+		public string ZbhCategoryCode
+		{
+			set{ _zbhfyhzc_dm=value;}
+			get{return _zbhfyhzc_dm;}
+		}
+		public string ProjectStatus
+		{
+			set{ _xmsszt=value;}
+			get{return _xmsszt;}
+		}
+		public string ProjectStatusCode
+		{
+			set{ _xmsszt_dm=value;}
+			get{return _xmsszt_dm;}
+		}
+		public string WtyComplianceFlag
+		{
+			set{ _wtystsfczgl=value;}
+			get{return _wtystsfczgl;}
+		}
+		public string WtyComplianceFlagCode
+		{
+			set{ _wtystsfczgl_dm=value;}
+			get{return _wtystsfczgl_dm;}
+		}
+		public string SfwtjwFlag
+		{
+			set{ _sfwtjw=value;}
+			get{return _sfwtjw;}
+		}
+		public string SfwtjwFlagCode
+		{
+			set{ _sfwtjw_dm=value;}
+			get{return _sfwtjw_dm;}
+		}
+		public string PrepaidContract
+		{
+			set{ _yfcg=value;}
+			get{return _yfcg;}
+		}
+		public string PrepaidContractNumber
+		{
+			set{ _yfcgzsh=value;}
+			get{return _yfcgzsh;}
+		}
+		/// <summary>
+		/// Every amount is nullable; null means not filled in, which is not the same as zero.
+		/// </summary>
+		public decimal? COL1_1
+		{
+			set{ _col1_1=value;}
+			get{return _col1_1;}
+		}
+		public decimal? COL1_2
+		{
+			set{ _col1_2=value;}
+			get{return _col1_2;}
+		}
+		public decimal? COL1_3
+		{
+			set{ _col1_3=value;}
+			get{return _col1_3;}
+		}
+		public decimal? COL2_1
+		{
+			set{ _col2_1=value;}
+			get{return _col2_1;}
+		}
+		public decimal? COL2_2
+		{
+			set{ _col2_2=value;}
+			get{return _col2_2;}
+		}
+		public decimal? COL2_3
+		{
+			set{ _col2_3=value;}
+			get{return _col2_3;}
+		}
+		public decimal? COL2_4
+		{
+			set{ _col2_4=value;}
+			get{return _col2_4;}
+		}
+		public decimal? COL2_5
+		{
+			set{ _col2_5=value;}
+			get{return _col2_5;}
+		}
+		public decimal? COL2_6
+		{
+			set{ _col2_6=value;}
+			get{return _col2_6;}
+		}
+		public decimal? COL2_7
+		{
+			set{ _col2_7=value;}
+			get{return _col2_7;}
+		}
+		public decimal? COL2_8
+		{
+			set{ _col2_8=value;}
+			get{return _col2_8;}
+		}
+		public decimal? COL3_1
+		{
+			set{ _col3_1=value;}
+			get{return _col3_1;}
+		}
+		public decimal? COL3_2
+		{
+			set{ _col3_2=value;}
+			get{return _col3_2;}
+		}
+		public decimal? COL4_1
+		{
+			set{ _col4_1=value;}
+			get{return _col4_1;}
+		}
+		public decimal? COL4_2
+		{
+			set{ _col4_2=value;}
+			get{return _col4_2;}
+		}
+		public decimal? COL4_3
+		{
+			set{ _col4_3=value;}
+			get{return _col4_3;}
+		}
+		public decimal? COL5_1
+		{
+			set{ _col5_1=value;}
+			get{return _col5_1;}
+		}
+		public decimal? COL5_2
+		{
+			set{ _col5_2=value;}
+			get{return _col5_2;}
+		}
+		public decimal? COL5_3
+		{
+			set{ _col5_3=value;}
+			get{return _col5_3;}
+		}
+		public decimal? COL5_4
+		{
+			set{ _col5_4=value;}
+			get{return _col5_4;}
+		}
+		public decimal? COL6_1
+		{
+			set{ _col6_1=value;}
+			get{return _col6_1;}
+		}
+		public decimal? COL6_2
+		{
+			set{ _col6_2=value;}
+			get{return _col6_2;}
+		}
+		public decimal? COL6_3
+		{
+			set{ _col6_3=value;}
+			get{return _col6_3;}
+		}
+		public decimal? COL6_4
+		{
+			set{ _col6_4=value;}
+			get{return _col6_4;}
+		}
+		public decimal? COL6_5
+		{
+			set{ _col6_5=value;}
+			get{return _col6_5;}
+		}
+		public decimal? COL6_6
+		{
+			set{ _col6_6=value;}
+			get{return _col6_6;}
+		}
+		public decimal? COL6_7
+		{
+			set{ _col6_7=value;}
+			get{return _col6_7;}
+		}
+		public decimal? COL6_8
+		{
+			set{ _col6_8=value;}
+			get{return _col6_8;}
+		}
+		public decimal? COL6_9
+		{
+			set{ _col6_9=value;}
+			get{return _col6_9;}
+		}
+		public decimal? COL6_10
+		{
+			set{ _col6_10=value;}
+			get{return _col6_10;}
+		}
+		public decimal? COL6_11
+		{
+			set{ _col6_11=value;}
+			get{return _col6_11;}
+		}
+		public decimal? COL6_12
+		{
+			set{ _col6_12=value;}
+			get{return _col6_12;}
+		}
+		public decimal? COL6_13
+		{
+			set{ _col6_13=value;}
+			get{return _col6_13;}
+		}
+		public decimal? COL6_14
+		{
+			set{ _col6_14=value;}
+			get{return _col6_14;}
+		}
+		public decimal? COL6_15
+		{
+			set{ _col6_15=value;}
+			get{return _col6_15;}
+		}
+		public decimal? COL6_16
+		{
+			set{ _col6_16=value;}
+			get{return _col6_16;}
+		}
+		public decimal? COL6_17
+		{
+			set{ _col6_17=value;}
+			get{return _col6_17;}
+		}
+		public decimal? COL6_18
+		{
+			set{ _col6_18=value;}
+			get{return _col6_18;}
+		}
+		public decimal? COL6_19
+		{
+			set{ _col6_19=value;}
+			get{return _col6_19;}
+		}
+		public decimal? COL6_20
+		{
+			set{ _col6_20=value;}
+			get{return _col6_20;}
+		}
+		public decimal? COL6_21
+		{
+			set{ _col6_21=value;}
+			get{return _col6_21;}
+		}
+		public decimal? COL7_0
+		{
+			set{ _col7_0=value;}
+			get{return _col7_0;}
+		}
+		public decimal? COL7_1
+		{
+			set{ _col7_1=value;}
+			get{return _col7_1;}
+		}
+		public decimal? COL8_0
+		{
+			set{ _col8_0=value;}
+			get{return _col8_0;}
+		}
+		public decimal? COL8_1
+		{
+			set{ _col8_1=value;}
+			get{return _col8_1;}
+		}
+		public decimal? COL9_0
+		{
+			set{ _col9_0=value;}
+			get{return _col9_0;}
+		}
+		public decimal? COL9_1
+		{
+			set{ _col9_1=value;}
+			get{return _col9_1;}
+		}
+		public decimal? AmountValue1
+		{
+			set{ _f1=value;}
+			get{return _f1;}
+		}
+		public decimal? AmountValue2
+		{
+			set{ _f2=value;}
+			get{return _f2;}
+		}
+		public decimal? AmountValue3
+		{
+			set{ _f3=value;}
+			get{return _f3;}
+		}
+		public decimal? AmountValue4
+		{
+			set{ _f4=value;}
+			get{return _f4;}
+		}
+		public decimal? AmountValue5
+		{
+			set{ _f5=value;}
+			get{return _f5;}
+		}
+		public decimal? AmountValue6
+		{
+			set{ _f6=value;}
+			get{return _f6;}
+		}
+		public decimal? AmountValue7
+		{
+			set{ _f7=value;}
+			get{return _f7;}
+		}
+		public decimal? AmountValue8
+		{
+			set{ _f8=value;}
+			get{return _f8;}
+		}
+		public decimal? AmountValue9
+		{
+			set{ _f9=value;}
+			get{return _f9;}
+		}
+		public decimal? AmountValue10
+		{
+			set{ _f10=value;}
+			get{return _f10;}
+		}
+		public decimal? AmountValue11
+		{
+			set{ _f11=value;}
+			get{return _f11;}
+		}
+		public decimal? AmountValue12
+		{
+			set{ _f12=value;}
+			get{return _f12;}
+		}
+		public decimal? AmountValue13
+		{
+			set{ _f13=value;}
+			get{return _f13;}
+		}
+		public decimal? AmountValue14
+		{
+			set{ _f14=value;}
+			get{return _f14;}
+		}
+		public decimal? AmountValue15
+		{
+			set{ _f15=value;}
+			get{return _f15;}
+		}
+		public string TextValue1
+		{
+			set{ _v1=value;}
+			get{return _v1;}
+		}
+		public string TextValue2
+		{
+			set{ _v2=value;}
+			get{return _v2;}
+		}
+		public string TextValue3
+		{
+			set{ _v3=value;}
+			get{return _v3;}
+		}
+		public string TextValue4
+		{
+			set{ _v4=value;}
+			get{return _v4;}
+		}
+		public string TextValue5
+		{
+			set{ _v5=value;}
+			get{return _v5;}
+		}
+		public string TextValue6
+		{
+			set{ _v6=value;}
+			get{return _v6;}
+		}
+		public string TextValue7
+		{
+			set{ _v7=value;}
+			get{return _v7;}
+		}
+		public string TextValue8
+		{
+			set{ _v8=value;}
+			get{return _v8;}
+		}
+		public string TextValue9
+		{
+			set{ _v9=value;}
+			get{return _v9;}
+		}
+		public string TextValue10
+		{
+			set{ _v10=value;}
+			get{return _v10;}
+		}
+		public string TextValue11
+		{
+			set{ _v11=value;}
+			get{return _v11;}
+		}
+		public string TextValue12
+		{
+			set{ _v12=value;}
+			get{return _v12;}
+		}
+		public string TextValue13
+		{
+			set{ _v13=value;}
+			get{return _v13;}
+		}
+		public string TextValue14
+		{
+			set{ _v14=value;}
+			get{return _v14;}
+		}
+		public string TextValue15
+		{
+			set{ _v15=value;}
+			get{return _v15;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// 实体类SaltTaxLineRecord 。(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class SaltTaxLineRecord
+	{
+		/// <summary>
+		/// Defaults are 0 for the two row ints and null for everything else.
+		/// </summary>
+		public SaltTaxLineRecord()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private string _xm;
+		private string _dj;
+		private decimal? _dwje;
+		private decimal? _sgsl;
+		private decimal? _sgjk;
+		private string _bz;
+		public int RowSerial
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		public int LineNo
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		public string ItemName
+		{
+			set{ _xm=value;}
+			get{return _xm;}
+		}
+		/// <summary>
+		/// UnitPrice is a string while UnitAmount is decimal?. Arithmetic on the price needs a
+		/// parse, and that parse can fail on free text.
+		/// </summary>
+		public string UnitPrice
+		{
+			set{ _dj=value;}
+			get{return _dj;}
+		}
+		public decimal? UnitAmount
+		{
+			set{ _dwje=value;}
+			get{return _dwje;}
+		}
+		public decimal? PurchaseQuantity
+		{
+			set{ _sgsl=value;}
+			get{return _sgsl;}
+		}
+		/// <summary>
+		/// PurchasePayment is stored on its own and is not computed from quantity and price here.
+		/// </summary>
+		public decimal? PurchasePayment
+		{
+			set{ _sgjk=value;}
+			get{return _sgjk;}
+		}
+		public string Remarks
+		{
+			set{ _bz=value;}
+			get{return _bz;}
+		}
+		#endregion Model
+
+	}
+}

@@ -1,0 +1,98 @@
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    using Pelbevio.eTax.Common.Interface;
+    using Pelbevio.eTax.Common.Utility;
+    using Pelbevio.eTax.TaxService.Forms;
+    using Microsoft.Practices.CompositeUI.EventBroker;
+    using Microsoft.Practices.CompositeUI.SmartParts;
+    using Microsoft.Practices.CompositeUI.Utility;
+    using Microsoft.Practices.ObjectBuilder;
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    [SmartPart]
+    public class TS_CW_GDXXView : UserControl, ITS_CW_GDXXView, IFormState
+    {
+        private IContainer components = null;
+        private TS_CW_GDXXViewPresenter _presenter = null;
+        private frmTS_CW_KJZZ_GDXX frm = new frmTS_CW_KJZZ_GDXX();
+        private Panel pnlParent;
+
+        public TS_CW_GDXXView()
+        {
+            this.InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (this._presenter != null)
+                {
+                    this._presenter.Dispose();
+                }
+                if (this.components != null)
+                {
+                    this.components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.pnlParent = new Panel();
+            base.SuspendLayout();
+            this.pnlParent.AutoScroll = true;
+            this.pnlParent.Dock = DockStyle.Fill;
+            this.pnlParent.Location = new Point(0, 0);
+            this.pnlParent.Name = "pnlParent";
+            this.pnlParent.Size = new Size(800, 500);
+            this.pnlParent.TabIndex = 1;
+            base.AutoScaleDimensions = new SizeF(6f, 12f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.Controls.Add(this.pnlParent);
+            base.Name = "TS_CW_GDXXView";
+            base.Size = new Size(800, 500);
+            base.Load += new EventHandler(this.TS_CW_GDXXView_Load);
+            base.ResumeLayout(false);
+        }
+
+        public bool IsEditing()
+        {
+            return this.frm.IsEditing();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            this._presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        [CreateNew]
+        public TS_CW_GDXXViewPresenter Presenter
+        {
+            set
+            {
+                this._presenter = value;
+                this._presenter.View = (ITS_CW_GDXXView) this;
+            }
+        }
+
+        [EventSubscription("topic://TS/DeclareChange", Thread = ThreadOption.UserInterface)]
+        public void Started(object sender, DataEventArgs<string> e)
+        {
+            if (this.frm != null)
+            {
+                this.frm.UpdateSBState();
+            }
+        }
+
+        private void TS_CW_GDXXView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(this.pnlParent, this.frm);
+        }
+    }
+}
