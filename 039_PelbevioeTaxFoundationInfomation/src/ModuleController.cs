@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule
         [CommandHandler(CommandNames.FI_SFZRDCmd)]
         [CommandHandler(CommandNames.FI_JMInfoCmd)]
         [CommandHandler(CommandNames.FI_YJInfoCmd)]
-        [CommandHandler(CommandNames.FI_FpStockCmd)]
+        [CommandHandler(CommandNames.FI_FPStockCmd)]
         [CommandHandler(CommandNames.FI_ZGRDCmd)]
 
         [CommandHandler(CommandNames.TM_ProgressQueryCmd)]
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule
                 case CommandNames.FI_YJInfoCmd:
                     ShowViewInWorkspace<OD_YJ_BXView>();
                     break;
-                case CommandNames.FI_FpStockCmd:
+                case CommandNames.FI_FPStockCmd:
                     ShowViewInWorkspace<OD_FPSC_BXView>();
                     break;
                 case CommandNames.FI_ZGRDCmd:

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
 	/// from G109000_2 through TW_YJNZZSQK return null for Webservice, and the SD forms throw for
 	/// it. Any other value throws System.Exception.
 	/// </summary>
-	public sealed class BLLInstance
+	public sealed partial class BLLInstance
 	{
 		/// <summary>
 		/// The return type is the IOD_GL_G109000_2 alias from the IBLL namespace, while the object

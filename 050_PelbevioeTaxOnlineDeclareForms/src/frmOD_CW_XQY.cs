@@ -27,43 +27,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private String[]              zcfzb;     //存储报表公式计算用数组
         private Decimal[]             xjllb;     //存储报表公式计算用数组
         public Boolean                bIsClickSheet = false;   //用于判断是否点击sheet标签页
-        private ToolStrip toolStrip1;
-        private ToolStripButton tsbExtract;
-        private ToolStripButton tsbAddLine;
-        private ToolStripButton tsbDeleteLine;
-        private ToolStripButton tsbClear;
-        private ToolStripButton tsbSave;
-        private ToolStripButton tsbDeclare;
-        private ToolStripButton tsbFeedback;
-        private ToolStripButton tsbPrint;
-        private ToolStripButton tsbSelect;
-        private ToolStripButton tsbExport;
-        private SaveFileDialog saveFileDialog1;
-        private SplitContainer scTBSM;
-        private ToolStripButton tsbTBSM;
-        private ToolStripButton tsbFormula;
-        private ToolStripButton tsbExcelImport;
-        private ToolStripButton tsbExcelDownload;
-        private TabControl tcInfo;
-        private TabPage tpTBSM;
-        private TextBox txtTBSM;
-        private TabPage tpBXX;
-        private DataGridView dgvBXX;
-        private DataGridViewTextBoxColumn colOrderNo;
-        private DataGridViewTextBoxColumn colOD_BB_BXXBSM;
-        private DataGridViewTextBoxColumn colIsMust;
-        private DataGridViewTextBoxColumn colIsSaved;
-        private TabPage tpSHJG;
-        private ToolStripButton tsbFullScreen;
-        private DataGridView dgvSHJG;
-        private DataGridViewTextBoxColumn colResultBSM;
-        private DataGridViewTextBoxColumn colResultLC;
-        private DataGridViewTextBoxColumn colResultSHGX;
-        private DataGridViewTextBoxColumn colResultGZMS;
-        public  ToolStripButton tsbGetData;
-        public FarPoint.Win.Spread.FpSpread fpSpread1;
-        private ToolStripButton tsbZDTX;
-        private ToolStripButton tsbXiazai;
         /// <summary>
         /// 1 means values are being filled in automatically, and 0 means they are entered by hand.
         /// </summary>

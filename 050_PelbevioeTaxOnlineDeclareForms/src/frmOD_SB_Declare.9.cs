@@ -22,7 +22,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private ToolStripProgressBar tspbInfo;
 
-        public EnumMonthSeasonYear EnumMonthSeasonYear { get; set; }
 
         /// <summary>
         /// Returns false only when the user declines to save locally. Once the user accepts, the

@@ -41,15 +41,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private IEnumerable<XElement> query;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.ComboBox cmbShuizhong;
         private System.Windows.Forms.Label lblSQ;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbExit;
-        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
-        private System.Windows.Forms.RadioButton rbYear;
-        private System.Windows.Forms.RadioButton rbSeason;
         private System.Windows.Forms.Panel pnlMonthSeasonYear;
         private System.Windows.Forms.ToolStripButton tsbSB_Method;
         private System.Windows.Forms.RadioButton rbMonth;
@@ -74,7 +70,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.RadioButton rbxqyfz;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel tsslInfo;
-        private System.Windows.Forms.ToolStripProgressBar tspbInfo;
         private System.Windows.Forms.DataGridView dgvSHJG;
         private System.Windows.Forms.DataGridViewTextBoxColumn colResultBSM;
         private System.Windows.Forms.DataGridViewTextBoxColumn colResultLC;
@@ -122,12 +117,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// 包含该税种要上报的基础XML文件列表
         /// </summary>
-        public IList<OD_XMLFileInfoEx> XMLList { get; set; }
   
         /// <summary>
         /// 是否月月、季度，半年、年申报
         /// </summary>
-        public EnumMonthSeasonYear EnumMonthSeasonYear { get; set; }
 
         /// <summary>
         /// 减免申请期初属期

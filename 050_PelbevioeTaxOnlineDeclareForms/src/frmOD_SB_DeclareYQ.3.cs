@@ -16,7 +16,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private RadioButton rbSeason;
         private RadioButton rbMonth;
 
-        public EnumMonthSeasonYear EnumMonthSeasonYear { get; set; }
 
         /// <summary>
         /// Maps a goods name to its tax item code within the category chosen by XF_LB (0 to 4). The

@@ -13,7 +13,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// 设置声明日期
         /// </summary>
-        public EnumMonthSeasonYear EnumMonthSeasonYear { get; set; }
 
         /// <summary>
         /// 单账户申报

@@ -59,7 +59,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.ComboBox cmbShuizhong;
         private System.Windows.Forms.Label lblSQ;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.SplitContainer splitContainer1;
@@ -67,10 +66,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.ToolStripButton tsbExit;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.RadioButton rbYear;
-        private System.Windows.Forms.RadioButton rbSeason;
         private System.Windows.Forms.Panel pnlMonthSeasonYear;
         private System.Windows.Forms.ToolStripButton tsbSB_Method;
-        private System.Windows.Forms.RadioButton rbMonth;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.DataGridView dgvBXX;

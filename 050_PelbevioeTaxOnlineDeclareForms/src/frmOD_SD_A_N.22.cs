@@ -25,8 +25,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     {	
 		#region frmOD_SD_A_N 成员  
 
-		public FarPoint.Win.Spread.FpSpread fpSpread1;
-		private System.Collections.Generic.IList<Pelbevio.eTax.OnlineDeclare.ClassLib.OD_XMLFileInfoEx> pubXMLFileLst;
 
         /// <summary>
         /// 企业所得税年度申报表

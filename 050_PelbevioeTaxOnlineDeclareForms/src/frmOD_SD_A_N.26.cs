@@ -27,8 +27,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_SD_A_N : Form, IFormState,IOD_SB_DeclareState,IFinalGetData
     {
-        public FpSpread fpSpread1;
-        private IList<OD_XMLFileInfoEx> pubXMLFileLst;
         #region 保存按钮事件 save data
         /// <summary>
         /// 保存附表2金融企业

@@ -44,7 +44,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private ToolStripButton gzsbDeclare_Click;
         private EnumMonthSeasonYear periodType;
 
-        private IContainer components;
 
         protected override void Dispose(bool disposing)
         {

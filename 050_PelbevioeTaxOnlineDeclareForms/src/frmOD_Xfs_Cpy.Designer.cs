@@ -10,7 +10,6 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 namespace Pelbevio.eTax.OnlineDeclare.Forms {
     public partial class frmOD_Xfs_Cpy : Form, Pelbevio.eTax.Common.Interface.IFormState, IOD_SB_DeclareState {
         private FpSpread fpSpread1;
-        private System.ComponentModel.IContainer components;
 
         private string Pd(string xml) {
             double js = 0;

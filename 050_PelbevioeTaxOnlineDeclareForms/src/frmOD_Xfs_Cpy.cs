@@ -37,7 +37,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.ToolStripButton tsbTBSM;
         private System.Windows.Forms.Panel pnlFPSpread;
         private System.Windows.Forms.SplitContainer scTBSM;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.ToolStripButton tsbFormula;
         private System.Windows.Forms.TabControl tcInfo;
         private System.Windows.Forms.TabPage tpTBSM;

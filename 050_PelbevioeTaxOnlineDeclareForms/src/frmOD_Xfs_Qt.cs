@@ -19,39 +19,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private string sq_q = string.Empty;
         private string sq_z = string.Empty;
         private IContainer components = null;
-        private ToolStrip toolStrip1;
-        private ToolStripButton tsbSave;
-        private ToolStripButton tsbPrint;
-        private ToolStripButton tsbDeclare;
-        private ToolStripButton tsbFeedback;
-        private ToolStripButton tsbAddLine;
-        private ToolStripButton tsbDeleteLine;
-        private ToolStripButton tsbClear;
-        private ToolStripButton tsbExtract;
-        private ToolStripButton tsbSelect;
-        private ToolStripButton tsbExport;
-        private SaveFileDialog saveFileDialog1;
-        private SplitContainer scTBSM;
-        private FpSpread fpSpread1;
-        private ToolStripButton tsbTBSM;
-        private ToolStripButton tsbFormula;
-        private TabControl tcInfo;
-        private TabPage tpTBSM;
-        private TextBox txtTBSM;
-        private TabPage tpBXX;
-        private DataGridView dgvBXX;
-        private DataGridViewTextBoxColumn colOrderNo;
-        private DataGridViewTextBoxColumn colOD_BB_BXXBSM;
-        private DataGridViewTextBoxColumn colIsMust;
-        private DataGridViewTextBoxColumn colIsSaved;
-        private TabPage tpSHJG;
-        private ToolStripButton tsbFullScreen;
-        private DataGridView dgvSHJG;
-        private DataGridViewTextBoxColumn colResultBSM;
-        private DataGridViewTextBoxColumn colResultLC;
-        private DataGridViewTextBoxColumn colResultSHGX;
-        private DataGridViewTextBoxColumn colResultGZMS;
-        private ToolStripButton gzsbDeclare_Click;
 
         public frmOD_Xfs_Qt()
         {

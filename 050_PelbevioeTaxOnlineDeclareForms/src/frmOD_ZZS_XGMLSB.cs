@@ -24,43 +24,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     public partial class frmOD_ZZS_XGMLSB : Form, IFormState, IOD_SB_DeclareState, IFinalGetData
     {
         #region  字段和属性
-        private ToolStrip toolStrip1;
-        private ToolStripButton tsbSelectSheet;
-        private ToolStripButton tsbJmXZDMXZ;
-        private ToolStripButton tsbJmHelp;
-        private ToolStripButton tsbExtrSvr;
-        public ToolStripButton tsbGetData;
-        private ToolStripButton tsbExtract;
-        private ToolStripButton tsbAddLine;
-        private ToolStripButton tsbDeleteLine;
-        private ToolStripButton tsbClear;
-        private ToolStripButton tsbSave;
-        private ToolStripButton tsbDeclare;
-        private ToolStripButton tsbFeedback;
-        private ToolStripButton tsbFormula;
-        private ToolStripButton tsbTBSM;
-        private ToolStripButton tsbPrint;
-        private ToolStripButton tsbExport;
-        private ToolStripButton tsbFullScreen;
-        private ToolStripButton tsbYJLSB;
-        private SplitContainer scTBSM;
-        public FpSpread fpSpread1;
-        private TabControl tcInfo;
-        private TabPage tpTBSM;
-        private Button btnTBSMClose;
-        private TextBox txtTBSM;
-        private TabPage tpBXX;
-        private DataGridView dgvBXX;
-        private DataGridViewTextBoxColumn colOrderNo;
-        private DataGridViewTextBoxColumn colOD_BB_BXXBSM;
-        private DataGridViewTextBoxColumn colIsMust;
-        private DataGridViewTextBoxColumn colIsSaved;
-        private TabPage tpSHJG;
-        private DataGridView dgvSHJG;
-        private DataGridViewTextBoxColumn colResultBSM;
-        private DataGridViewTextBoxColumn colResultLC;
-        private DataGridViewTextBoxColumn colResultSHGX;
-        private DataGridViewTextBoxColumn colResultGZMS;
         /// <summary>
         /// 该类中所有的XML对象信息，XML是格式信息、数据信息和公式信息组成的
         /// </summary>

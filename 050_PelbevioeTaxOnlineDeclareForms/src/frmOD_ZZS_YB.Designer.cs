@@ -5,7 +5,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// Required designer variable.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -59,7 +58,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.ToolStripButton tsbJmHelp;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
         public System.Windows.Forms.ToolStripButton tsbGetData;
-        public FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.ToolStripButton tsbYBSB;
         private System.Windows.Forms.ToolStripButton gzsbDeclare_Click;
         private System.Windows.Forms.ToolStripButton tsbSHBDCX;

@@ -26,7 +26,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         public FpSpread fpSpread1;
 
-        private IList<Pelbevio.eTax.OnlineDeclare.ClassLib.OD_XMLFileInfoEx> pubXMLFileLst;
 
         /// <summary>
         /// 营改增增值税附加税费申报表

@@ -19,7 +19,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_ZZS_YBYQ : Form, IFormState, IOD_SB_DeclareState, Pelbevio.eTax.Common.Interface.IFinalGetData
     {
-        private ToolStripButton tsbFormula;
         private void LoadOD_ZZ_YB_Com_Fjsfb(SheetView sv)
         {
             try

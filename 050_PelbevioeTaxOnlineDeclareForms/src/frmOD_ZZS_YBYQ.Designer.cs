@@ -21,7 +21,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private SplitContainer scTBSM;
         private TextBox txtTBSM;
         private SaveFileDialog saveFileDialog1;
-        private ToolStripButton tsbFormula;
         private ToolStripButton tsbPutin;
         private ToolStripButton tsbExtrSvr;
         private TabControl tcInfo;
@@ -44,7 +43,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private ToolStripButton tsbJmHelp;
         private ToolStripButton toolStripButton1;
         public ToolStripButton tsbGetData;
-        public FarPoint.Win.Spread.FpSpread fpSpread1;
         private ToolStripButton tsbYBSB;
         private ToolStripButton gzsbDeclare_Click;
         private ToolStripButton tsbSHBDCX;

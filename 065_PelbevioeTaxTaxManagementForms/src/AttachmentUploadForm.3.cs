@@ -11,7 +11,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class AttachmentUploadForm : Form
     {
-        private FpSpread fpSpread2;
 
         private void fpSpread2_ButtonClicked(object sender, EditorNotifyEventArgs e)
         {

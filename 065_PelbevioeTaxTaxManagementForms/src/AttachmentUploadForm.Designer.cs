@@ -6,16 +6,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         /// 必需的设计器变量。
         /// </summary>
         private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton tsbSave;
-        private System.Windows.Forms.ToolStripButton tsbAddLine;
-        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
         private FarPoint.Win.Spread.SheetView sheetView1;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
 
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// 清理所有正在使用的资源。

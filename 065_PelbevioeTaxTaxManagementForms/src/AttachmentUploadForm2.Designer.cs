@@ -150,7 +150,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private System.Windows.Forms.ToolStripButton tsbExport;
         private System.Windows.Forms.ToolStripButton tsbAddLine;
         private System.Windows.Forms.ToolStripButton tsbDeleteLine;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
         private FarPoint.Win.Spread.FpSpread fpSpread1;
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
 

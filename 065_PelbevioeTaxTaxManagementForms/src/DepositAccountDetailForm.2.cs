@@ -21,7 +21,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class DepositAccountDetailForm : Form
     {
-        private FpSpread fpSpread1;
         public List<DepositAccountRecord> Records;
         public string ls_lcslid;
         private IContainer components = null;

@@ -24,7 +24,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public string m_strXGM_DWBH="";
         private bool _bPost;
 
-        private FpSpread fpSpread1;
         private SheetView fpSpread1_Sheet1;
         private GroupBox groupBox1;
         private GroupBox groupBox2;

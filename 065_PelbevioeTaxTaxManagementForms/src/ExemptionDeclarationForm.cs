@@ -21,8 +21,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private ToolStripButton tsbSave;
         private ToolStripButton tsbAddLine;
         private ToolStripButton tsbDeleteLine;
-        private FpSpread fpSpread2;
-        private FpSpread fpSpread1;
 
         /// <summary>
         /// Checks attachments, the header and each detail row in this order, stopping at the first

@@ -25,8 +25,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private System.Windows.Forms.ToolStripButton tsbSave;
         private System.Windows.Forms.ToolStripButton tsbAddLine;
         private System.Windows.Forms.ToolStripButton tsbDeleteLine;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>

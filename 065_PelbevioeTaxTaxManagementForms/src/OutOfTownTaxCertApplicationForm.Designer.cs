@@ -7,9 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private System.Windows.Forms.ToolStripButton tsbAddLine;
         private System.Windows.Forms.ToolStripButton tsbDeleteLine;
         private FarPoint.Win.Spread.SheetView sheetView1;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.SplitContainer splitContainer1;
 
         /// <summary>

@@ -17,12 +17,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class OutOfTownTaxCertApplicationForm : Form
     {
-        private System.Windows.Forms.ToolStripButton tsbSave;
-        private System.Windows.Forms.ToolStripButton tsbAddLine;
-        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
-        private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// 需代码里动态添加的行7下面的位置
         /// </summary>

@@ -16,7 +16,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class SpreadEditorForm : Form
     {
-        private System.ComponentModel.IContainer components = null;
         public List<BankOutletRecord> lst_yhyywd = new List<BankOutletRecord>();
         public List<BankOutletRecord> lst_yhyywd_Select = new List<BankOutletRecord>();
         public SpreadEditorForm()

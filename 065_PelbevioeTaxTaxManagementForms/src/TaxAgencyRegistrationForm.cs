@@ -28,7 +28,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private int cj_count1 = 0;
         private int cj_count2 = 0;
         private IContainer components = null;
-        private FpSpread fpSpread1;
         private FpSpread fpSpread2;
         private string pendingText = "";
         private ToolStripButton tsbAddLine;

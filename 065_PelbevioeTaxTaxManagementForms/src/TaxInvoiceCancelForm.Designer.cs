@@ -3,13 +3,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     public partial class TaxInvoiceCancelForm : System.Windows.Forms.Form
     {
         private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton tsbSave;
-        private System.Windows.Forms.ToolStripButton tsbAddLine;
-        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
         private FarPoint.Win.Spread.SheetView sheetView1;
         private FarPoint.Win.Spread.FpSpread fpSpread2;
         private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.SplitContainer splitContainer1;
 
         /// <summary>

@@ -21,12 +21,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     /// </summary>
     public partial class TaxInvoiceCancelForm : Form
     {
-        private System.Windows.Forms.ToolStripButton tsbSave;
-        private System.Windows.Forms.ToolStripButton tsbAddLine;
-        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
-        private FarPoint.Win.Spread.FpSpread fpSpread2;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
-        private System.ComponentModel.IContainer components = null;
 
         public TaxInvoiceCancelForm()
         {

@@ -5,7 +5,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         /// <summary>
         /// 必需的设计器变量。
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
         /// <summary>
         /// 清理所有正在使用的资源。

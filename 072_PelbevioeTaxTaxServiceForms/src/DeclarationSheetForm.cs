@@ -590,9 +590,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private System.Windows.Forms.ToolStripButton tsbExport;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.SplitContainer scTBSM;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.ToolStripButton tsbTBSM;
-        private System.Windows.Forms.ToolStripButton tsbFormula;
         private System.Windows.Forms.TabControl tcInfo;
         private System.Windows.Forms.TabPage tpTBSM;
         private System.Windows.Forms.TextBox txtTBSM;

@@ -19,7 +19,6 @@ namespace Pelbevio.eTax.TaxService.Forms
     public partial class frmTS_CCSDKDJ : Form, IFormState, ITS_SB_DeclareState
     {
         string path1 = @"c:\ak_fh.txt";
-        string ls_xml_bc = "";
         EnumModuleType pubModuleType = EnumModuleType.Edit;
 
         //SQ(所属期)
@@ -45,18 +44,13 @@ namespace Pelbevio.eTax.TaxService.Forms
         private string xqrq = string.Empty;
         private string dqrq = System.DateTime.Now.ToString("yyyyMMdd");
 
-        private string ls_djxh = "";
-        private string ls_nsrmc_xm = "";
-        private string gs_nsrmc_xm = "";
         private string gs_zjhm = "";
-        private string ls_cx_lx = "";
 
         private IList<TS_XMLFileInfoEx> pubXMLFileLst = new List<TS_XMLFileInfoEx>();
 
         private frmTS_BB_ComLst comLstForm;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton tsbExtract;
         private System.Windows.Forms.ToolStripButton tsbAddLine;
         private System.Windows.Forms.ToolStripButton tsbDeleteLine;
         private System.Windows.Forms.ToolStripButton tsbClear;
@@ -68,7 +62,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         private System.Windows.Forms.ToolStripButton tsbExport;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.SplitContainer scTBSM;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.ToolStripButton tsbTBSM;
         private System.Windows.Forms.ToolStripButton tsbFormula;
         private System.Windows.Forms.ToolStripButton tsbExcelImport;

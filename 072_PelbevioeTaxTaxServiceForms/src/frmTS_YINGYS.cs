@@ -77,40 +77,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         #region ========控件========
 
         private System.ComponentModel.IContainer components = null;
-        private ToolStrip toolStrip1;
-        private ToolStripButton tsbExtract;
-        private ToolStripButton tsbAddLine;
-        private ToolStripButton tsbDeleteLine;
-        private ToolStripButton tsbClear;
-        private ToolStripButton tsbSave;
-        private ToolStripButton tsbDeclare;
-        private ToolStripButton tsbFeedback;
-        private ToolStripButton tsbPrint;
-        private ToolStripButton tsbSelect;
-        private ToolStripButton tsbExport;
-        private SaveFileDialog saveFileDialog1;
-        private SplitContainer scTBSM;
-        private FpSpread fpSpread1;
-        private ToolStripButton tsbTBSM;
-        private ToolStripButton tsbFormula;
-        private ToolStripButton tsbExcelImport;
-        private ToolStripButton tsbExcelDownload;
-        private TabControl tcInfo;
-        private TabPage tpTBSM;
-        private TextBox txtTBSM;
-        private TabPage tpBXX;
-        private DataGridView dgvBXX;
-        private DataGridViewTextBoxColumn colOrderNo;
-        private DataGridViewTextBoxColumn colTS_BB_BXXBSM;
-        private DataGridViewTextBoxColumn colIsMust;
-        private DataGridViewTextBoxColumn colIsSaved;
-        private TabPage tpSHJG;
-        private ToolStripButton tsbFullScreen;
-        private DataGridView dgvSHJG;
-        private DataGridViewTextBoxColumn colResultBSM;
-        private DataGridViewTextBoxColumn colResultLC;
-        private DataGridViewTextBoxColumn colResultSHGX;
-        private DataGridViewTextBoxColumn colResultGZMS;
 
         #endregion
 

@@ -26,7 +26,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
     public partial class frmOD_WQ_WQSJCXNew : Form, IMessageFilter
     {
-        private System.Windows.Forms.ToolStripButton tsbFormula;
         #region 消费税附加税费申报表
         /// <summary>
         /// Fills the surcharge sheet in one of two modes. With no saved return for this period

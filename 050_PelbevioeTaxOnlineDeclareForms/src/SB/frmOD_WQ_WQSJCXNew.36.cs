@@ -14,7 +14,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
     public partial class frmOD_WQ_WQSJCXNew : Form, IMessageFilter
     {
-        private ToolStripButton tsbFormula;
 
         /// <summary>
         /// 加载消费税附加税费表数据

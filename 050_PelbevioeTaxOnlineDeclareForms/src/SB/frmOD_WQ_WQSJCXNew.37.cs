@@ -16,7 +16,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
     public partial class frmOD_WQ_WQSJCXNew : Form, IMessageFilter
     {
-        private ToolStripButton tsbFormula;
 
         /// <summary>
         /// Fills the surcharge sheet for form type 242. Registration data is always written first;

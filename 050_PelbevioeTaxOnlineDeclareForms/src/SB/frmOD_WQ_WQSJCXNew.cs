@@ -33,11 +33,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         private System.Windows.Forms.RadioButton radJdcx;
         private System.Windows.Forms.RadioButton rabBdcx;
         private System.Windows.Forms.Panel pnlFPSpread;
-        private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.ToolStripButton tsbSelect;
         private System.Windows.Forms.ToolStripButton tsbPrint;
         private System.Windows.Forms.ToolStripButton tsbExport;
-        private System.Windows.Forms.ToolStripButton tsbFormula;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Button btnSearch;

@@ -1,0 +1,18 @@
+#!/bin/bash
+# Builds the solution and runs the xunit tests under Mono (with Xvfb for the UI tests).
+set -eo pipefail
+cd "$(dirname "$0")/.."
+dotnet build Pelbevio.eTax.sln -c Debug -nologo -v:q -clp:ErrorsOnly "$@"
+packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export MONO_IOMAP=all
+set +e
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
+rc=${PIPESTATUS[0]}
+set -e
+line=$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)
+total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+rm -f /tmp/xunit-$$.log
+echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+exit $rc
