@@ -3,7 +3,6 @@ using Microsoft.Practices.CompositeUI.Services;
 using Microsoft.Practices.CompositeUI.UIElements;
 using Microsoft.Practices.CompositeUI.WinForms;
 using Microsoft.Practices.ObjectBuilder;
-using Pelbevio.eTax.Infrastructure.Library.UI;
 
 
 namespace Pelbevio.eTax.Infrastructure.Layout
