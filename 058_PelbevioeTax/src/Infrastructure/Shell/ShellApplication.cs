@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.WinForms;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
@@ -10,17 +11,28 @@ namespace Pelbevio.eTax.Infrastructure.Shell
     /// </summary>
     public class ShellApplication : FormShellApplication<WorkItem, frmShell>
     {
+        /// <summary>
+        /// 加载的模块，按加载顺序
+        /// </summary>
+        public static readonly Type[] ModuleTypes = new Type[]
+        {
+            typeof(Pelbevio.eTax.Infrastructure.Layout.Module),
+            typeof(Pelbevio.eTax.BootModule.Module),
+            typeof(Pelbevio.eTax.FoundationInfomationModule.Module),
+            typeof(Pelbevio.eTax.OnlineDeclareModule.Module),
+            typeof(Pelbevio.eTax.OnlineVerifyModule.Module),
+            typeof(Pelbevio.eTax.SystemSettingModule.Module),
+            typeof(Pelbevio.eTax.TaxAgentModule.Module),
+            typeof(Pelbevio.eTax.TaxManagementModule.Module),
+            typeof(Pelbevio.eTax.TaxServiceModule.Module)
+        };
+
         public ShellApplication()
         {
-            Modules.Add(typeof(Pelbevio.eTax.Infrastructure.Layout.Module));
-            Modules.Add(typeof(Pelbevio.eTax.BootModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.FoundationInfomationModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.OnlineDeclareModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.OnlineVerifyModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.SystemSettingModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.TaxAgentModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.TaxManagementModule.Module));
-            Modules.Add(typeof(Pelbevio.eTax.TaxServiceModule.Module));
+            foreach (Type vModuleType in ModuleTypes)
+            {
+                Modules.Add(vModuleType);
+            }
         }
 
         protected override void AddServices()
