@@ -130,7 +130,7 @@ namespace Microsoft.Practices.CompositeUI
     }
 
     /// <summary>The objects held by a WorkItem.</summary>
-    public class ItemCollection : IEnumerable<object>
+    public class ItemCollection
     {
         private readonly WorkItem owner;
         private readonly List<object> list = new List<object>();
@@ -174,11 +174,6 @@ namespace Microsoft.Practices.CompositeUI
             return list.Remove(item);
         }
 
-        public bool Contains(object item)
-        {
-            return list.Contains(item);
-        }
-
         /// <summary>The held objects that are of type T.</summary>
         public ICollection<T> FindByType<T>()
         {
@@ -193,11 +188,6 @@ namespace Microsoft.Practices.CompositeUI
             return found;
         }
 
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
         private void Store(object item)
         {
             list.Add(item);
@@ -208,20 +198,10 @@ namespace Microsoft.Practices.CompositeUI
                 component.Disposed += delegate { list.Remove(component); };
             }
         }
-
-        public IEnumerator<object> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     /// <summary>The child WorkItems of a WorkItem.</summary>
-    public class WorkItemCollection : IEnumerable<WorkItem>
+    public class WorkItemCollection
     {
         private readonly WorkItem owner;
         private readonly List<WorkItem> list = new List<WorkItem>();
@@ -241,21 +221,6 @@ namespace Microsoft.Practices.CompositeUI
             child.Initialize();
             return child;
         }
-
-        public int Count
-        {
-            get { return list.Count; }
-        }
-
-        public IEnumerator<WorkItem> GetEnumerator()
-        {
-            return list.GetEnumerator();
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
-        }
     }
 
     /// <summary>Services by type; a WorkItem also finds the services of its parents.</summary>
@@ -274,7 +239,7 @@ namespace Microsoft.Practices.CompositeUI
             Add(typeof(TService), serviceInstance);
         }
 
-        public void Add(Type serviceType, object serviceInstance)
+        private void Add(Type serviceType, object serviceInstance)
         {
             if (serviceInstance == null)
             {
@@ -340,7 +305,7 @@ namespace Microsoft.Practices.CompositeUI
             workspaces.Add(name, workspace);
         }
 
-        public bool Contains(string name)
+        internal bool Contains(string name)
         {
             return Find(name) != null;
         }

@@ -14,25 +14,21 @@ namespace Microsoft.Practices.CompositeUI.SmartParts
     /// <summary>How a workspace presents a smart part.</summary>
     public interface ISmartPartInfo
     {
-        string Title { get; set; }
-        string Description { get; set; }
+        string Title { get; }
+        string Description { get; }
     }
 
     public class SmartPartInfo : ISmartPartInfo
     {
-        public SmartPartInfo()
-        {
-        }
-
         public SmartPartInfo(string title, string description)
         {
             Title = title;
             Description = description;
         }
 
-        public string Title { get; set; }
+        public string Title { get; private set; }
 
-        public string Description { get; set; }
+        public string Description { get; private set; }
     }
 
     /// <summary>A place in the window where smart parts are shown.</summary>
