@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.WinForms;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
@@ -12,20 +13,35 @@ namespace Pelbevio.eTax.Infrastructure.Shell
     public class ShellApplication : FormShellApplication<WorkItem, frmShell>
     {
         /// <summary>
-        /// 加载的模块，按加载顺序
+        /// 模块目录（按加载顺序），如同 CAB 的 ProfileCatalog 按名称列出模块；不在本程序中的模块不加载
         /// </summary>
-        public static readonly Type[] ModuleTypes = new Type[]
+        public static readonly string[] ModuleNames = new string[]
         {
-            typeof(Pelbevio.eTax.Infrastructure.Layout.Module),
-            typeof(Pelbevio.eTax.BootModule.Module),
-            typeof(Pelbevio.eTax.FoundationInfomationModule.Module),
-            typeof(Pelbevio.eTax.OnlineDeclareModule.Module),
-            typeof(Pelbevio.eTax.OnlineVerifyModule.Module),
-            typeof(Pelbevio.eTax.SystemSettingModule.Module),
-            typeof(Pelbevio.eTax.TaxAgentModule.Module),
-            typeof(Pelbevio.eTax.TaxManagementModule.Module),
-            typeof(Pelbevio.eTax.TaxServiceModule.Module)
+            "Pelbevio.eTax.Infrastructure.Layout.Module",
+            "Pelbevio.eTax.BootModule.Module",
+            "Pelbevio.eTax.FoundationInfomationModule.Module",
+            "Pelbevio.eTax.OnlineDeclareModule.Module",
+            "Pelbevio.eTax.OnlineVerifyModule.Module",
+            "Pelbevio.eTax.SystemSettingModule.Module",
+            "Pelbevio.eTax.TaxAgentModule.Module",
+            "Pelbevio.eTax.TaxManagementModule.Module",
+            "Pelbevio.eTax.TaxServiceModule.Module"
         };
+
+        public static IEnumerable<Type> ModuleTypes
+        {
+            get
+            {
+                foreach (string vName in ModuleNames)
+                {
+                    Type vModuleType = typeof(ShellApplication).Assembly.GetType(vName);
+                    if (vModuleType != null)
+                    {
+                        yield return vModuleType;
+                    }
+                }
+            }
+        }
 
         public ShellApplication()
         {
