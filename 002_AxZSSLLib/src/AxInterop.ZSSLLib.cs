@@ -6,7 +6,7 @@ namespace AxZSSLLib
     /// </summary>
     [System.Windows.Forms.AxHost.ClsidAttribute("{c9e5d248-9ab4-43b8-973b-78e565320d74}")]
     [System.ComponentModel.DesignTimeVisibleAttribute(true)]
-    public class AxZssL : System.Windows.Forms.AxHost
+    public class AxZssL : ZSSLLib.ZssLHost
     {
         private ZSSLLib._DZssL ocx;
         private AxZssLEventMulticaster eventMulticaster;

@@ -33,8 +33,22 @@ namespace CRYPTOCXLib
         {
             // Cleanup runs now; suppressing finalization afterwards stops it running again at
             // collection.
-            this.Finalize();
+            this.Release();
             GC.SuppressFinalize(this);
+        }
+
+        ~_DCryptOCXEvents_EventProvider()
+        {
+            this.Release();
+        }
+
+        private void Release()
+        {
+            if (this.m_ConnectionPoint != null)
+            {
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+            }
         }
     }
 }

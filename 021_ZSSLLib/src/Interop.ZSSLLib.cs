@@ -36,9 +36,23 @@ namespace ZSSLLib
 
         public void Dispose()
         {
-            this.Finalize();
-            // Finalize has already done the cleanup, so the GC must not run it again.
+            this.Release();
+            // Release has already done the cleanup, so the GC must not run the finalizer again.
             GC.SuppressFinalize(this);
+        }
+
+        ~_DZssLEvents_EventProvider()
+        {
+            this.Release();
+        }
+
+        private void Release()
+        {
+            if (this.m_ConnectionPoint != null)
+            {
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+            }
         }
     }
 }

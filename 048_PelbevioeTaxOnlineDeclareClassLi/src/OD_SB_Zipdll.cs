@@ -9,19 +9,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
     public class OD_SB_Zipdll
     {
         /// <summary>
-        /// These entry points share one open archive inside the native library. Create or open an
+        /// These entry points share one open archive inside the zip library. Create or open an
         /// archive first, then add or extract files, then close it. Each call returns true on
         /// success.
         /// </summary>
-        [DllImport(@"OnlineDeclare\DLL\zipdll.dll")]
-        public static extern bool ArchiveNew(string FileName);
-        [DllImport(@"OnlineDeclare\DLL\zipdll.dll")]
-        public static extern bool ArchiveOpen(string FileName);
-        [DllImport(@"OnlineDeclare\DLL\zipdll.dll")]
-        public static extern bool ArchiveClose();
-        [DllImport(@"OnlineDeclare\DLL\zipdll.dll")]
-        public static extern bool AddNewFile(string FileName);
-        [DllImport(@"OnlineDeclare\DLL\zipdll.dll")]
-        public static extern bool ActionExtract(string FilePath);
+        public static bool ArchiveNew(string FileName) { return ZipDll.Archive.ArchiveNew(FileName); }
+        public static bool ArchiveOpen(string FileName) { return ZipDll.Archive.ArchiveOpen(FileName); }
+        public static bool ArchiveClose() { return ZipDll.Archive.ArchiveClose(); }
+        public static bool AddNewFile(string FileName) { return ZipDll.Archive.AddNewFile(FileName); }
+        public static bool ActionExtract(string FilePath) { return ZipDll.Archive.ActionExtract(FilePath); }
     }
 }

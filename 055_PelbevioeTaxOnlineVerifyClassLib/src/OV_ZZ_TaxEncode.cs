@@ -12,12 +12,9 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
     {
         #region --------------------kernel32.dll ----------------------
 
-        [DllImport("kernel32.dll")]
-        public static extern IntPtr LoadLibrary(string path);
-        [DllImport("kernel32.dll")]
-        public static extern bool FreeLibrary(IntPtr lib);
-        [DllImport("kernel32.dll")]
-        public static extern IntPtr GetProcAddress(IntPtr hModule, string lpProcName);
+        public static IntPtr LoadLibrary(string path) { return OnlineVerifyDevices.NativeLibrary.LoadLibrary(path); }
+        public static bool FreeLibrary(IntPtr lib) { return OnlineVerifyDevices.NativeLibrary.FreeLibrary(lib); }
+        public static IntPtr GetProcAddress(IntPtr hModule, string lpProcName) { return OnlineVerifyDevices.NativeLibrary.GetProcAddress(hModule, lpProcName); }
         [DllImport("kernel32.dll")]
         public static extern long WritePrivateProfileString(string section, string key, string val, string filepath);
         [DllImport("kernel32.dll")]

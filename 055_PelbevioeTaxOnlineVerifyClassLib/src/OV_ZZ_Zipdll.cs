@@ -12,9 +12,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         /// </summary>
         /// <param name="FileName">创建的压缩档名称</param>
         /// <returns>创建成功</returns>
-        [DllImport("OnlineVerify\\Zip\\zipdll.dll")]
-
-        public static extern bool ArchiveNew(string FileName);
+        public static bool ArchiveNew(string FileName) { return ZipDll.Archive.ArchiveNew(FileName); }
 
 
         /// <summary>
@@ -22,34 +20,26 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         /// </summary>
         /// <param name="FileName">打开的压缩档名称</param>
         /// <returns>打开成功</returns>
-        [DllImport("OnlineVerify\\Zip\\zipdll.dll")]
-
-        public static extern bool ArchiveOpen(string FileName);
+        public static bool ArchiveOpen(string FileName) { return ZipDll.Archive.ArchiveOpen(FileName); }
 
         /// <summary>
         /// 关闭压缩档
         /// </summary>
         /// <returns>关闭成功</returns>
-        [DllImport("OnlineVerify\\Zip\\zipdll.dll")]
-
-        public static extern bool ArchiveClose();
+        public static bool ArchiveClose() { return ZipDll.Archive.ArchiveClose(); }
 
         /// <summary>
         /// 将指定的档名，加入目前打开的压缩档中
         /// </summary>
         /// <param name="FileName">欲加入压缩档的档名</param>
         /// <returns>加入成功</returns>
-        [DllImport("OnlineVerify\\Zip\\zipdll.dll")]
-
-        public static extern bool AddNewFile(string FileName);
+        public static bool AddNewFile(string FileName) { return ZipDll.Archive.AddNewFile(FileName); }
 
         /// <summary>
         /// 将目前打开的压缩档进行解压缩
         /// </summary>
         /// <param name="FilePath">欲解压缩的路径，如果为null或“”，则将解压缩在根目录下</param>
         /// <returns>解压成功</returns>
-        [DllImport("OnlineVerify\\Zip\\zipdll.dll")]
-
-        public static extern bool ActionExtract(string FilePath);
+        public static bool ActionExtract(string FilePath) { return ZipDll.Archive.ActionExtract(FilePath); }
     }
 }

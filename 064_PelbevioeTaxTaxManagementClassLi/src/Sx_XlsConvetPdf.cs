@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
             Excel.Workbook workBook = null;
             try
             {
-                application = (Excel.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                application = new Excel.Application();
                 // User input to Excel is blocked while the workbook opens and allowed again before
                 // export.
                 application.Interactive = false;

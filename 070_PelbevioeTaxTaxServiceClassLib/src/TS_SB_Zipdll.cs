@@ -5,19 +5,14 @@ namespace Pelbevio.eTax.TaxService.ClassLib
 {
     public class TS_SB_Zipdll
     {
-        [DllImport(@"TaxService\DLL\zipdll.dll")]
-        public static extern bool ArchiveNew(string FileName);
+        public static bool ArchiveNew(string FileName) { return ZipDll.Archive.ArchiveNew(FileName); }
 
-        [DllImport(@"TaxService\DLL\zipdll.dll")]
-        public static extern bool ArchiveOpen(string FileName);
+        public static bool ArchiveOpen(string FileName) { return ZipDll.Archive.ArchiveOpen(FileName); }
 
-        [DllImport(@"TaxService\DLL\zipdll.dll")]
-        public static extern bool ArchiveClose();
+        public static bool ArchiveClose() { return ZipDll.Archive.ArchiveClose(); }
 
-        [DllImport(@"TaxService\DLL\zipdll.dll")]
-        public static extern bool AddNewFile(string FileName);
+        public static bool AddNewFile(string FileName) { return ZipDll.Archive.AddNewFile(FileName); }
 
-        [DllImport(@"TaxService\DLL\zipdll.dll")]
-        public static extern bool ActionExtract(string FilePath);
+        public static bool ActionExtract(string FilePath) { return ZipDll.Archive.ActionExtract(FilePath); }
     }
 }

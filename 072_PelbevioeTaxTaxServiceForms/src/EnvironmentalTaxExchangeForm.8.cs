@@ -13,7 +13,6 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using System.Security.Cryptography.X509Certificates;
-using AxInterop.CRYPTOCXLib;
 using System.IO;
 using Pelbevio.eTax.TaxService.Model.Validate;
 using FarPoint.Win.Spread;
