@@ -1,3 +1,4 @@
+using CellType = FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
@@ -14,6 +15,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class OverseasPayeeForm : Form
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread(), fpSpread2 = new FarPoint.Win.Spread.FpSpread();
+        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView(), sheetView1 = new FarPoint.Win.Spread.SheetView();
         /// <summary>
         /// Lays out sheet rows 15–20; labels are locked, and row 20's checkbox stores "1"/"0".
         /// </summary>

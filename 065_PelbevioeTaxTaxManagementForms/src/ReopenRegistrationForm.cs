@@ -16,6 +16,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class ReopenRegistrationForm : Form
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         private System.ComponentModel.IContainer components = null;
         string ChangeItemCode = "";
         string AfterChangeItemCode = "";

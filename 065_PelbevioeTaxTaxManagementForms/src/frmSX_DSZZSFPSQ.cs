@@ -19,6 +19,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 	public partial class frmSX_DSZZSFPSQ : Form
 	{
+		private FarPoint.Win.Spread.FpSpread fpSpread2 = new FarPoint.Win.Spread.FpSpread();
+		private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView(), sheetView1 = new FarPoint.Win.Spread.SheetView(), sheetView2 = new FarPoint.Win.Spread.SheetView();
 		/// <summary>
 		/// Finishes the main sheet's last rows and builds the four-row attachments sheet, whose
 		/// control fpSpread2 starts hidden.

@@ -2,6 +2,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class frmSX_WQSFXY_Print : System.Windows.Forms.Form
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1;
+        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1;
         #region Windows Form Designer generated code
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
     public partial class frmSX_YQSBSQ_MX : System.Windows.Forms.Form
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1, fpSpread2;
+        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1, fpSpread2_Sheet1;
         /// <summary>
         /// fpSpread2 sits in Panel2 of splitContainer2, which is collapsed, so only fpSpread1 shows
         /// unless Panel2Collapsed is cleared. LayoutApplicationSheet runs between the sheet's

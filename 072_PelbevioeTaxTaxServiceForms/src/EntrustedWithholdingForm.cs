@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     public partial class EntrustedWithholdingForm
         : Form
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         private void Load_SB_Data(int inBDH)
         {
             // Only a sheet whose Tag equals inBDH replaces this placeholder; if several match, the

@@ -21,6 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class LandAppreciationTaxForm : Form, IFormState, ITS_SB_DeclareState
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         #region 创建XML列表
         // 创建待电子申报的XML列表
         private void LoadTS_XMLFileInfo()

@@ -21,6 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState 
     {
+        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         /// <summary>
         /// 装载报表数据
         /// </summary>

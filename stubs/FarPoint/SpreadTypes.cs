@@ -29,6 +29,16 @@ namespace FarPoint.Win.Spread
     public enum ScrollTipPolicy { Off, Vertical, Horizontal, Both }
     public enum TextTipPolicy { Off, Fixed, Floating, FixedFocusOnly, FloatingFocusOnly }
 
+    /// <summary>The look a cell is painted or edited with.</summary>
+    public class Appearance
+    {
+        public Appearance() { }
+        public Appearance(Font font, Color foreColor, Color backColor) { Font = font; ForeColor = foreColor; BackColor = backColor; }
+        public Font Font { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BackColor { get; set; }
+    }
+
     /// <summary>Grid line settings of a sheet.</summary>
     public class GridLine
     {

@@ -101,16 +101,6 @@ namespace FarPoint.Win
         public void Paint(Graphics g, Rectangle r) { }
     }
 
-    /// <summary>The look a cell is painted or edited with.</summary>
-    public class Appearance
-    {
-        public Appearance() { }
-        public Appearance(Font font, Color foreColor, Color backColor) { Font = font; ForeColor = foreColor; BackColor = backColor; }
-        public Font Font { get; set; }
-        public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
-    }
-
     /// <summary>An image and how it is laid out.</summary>
     public class Picture
     {

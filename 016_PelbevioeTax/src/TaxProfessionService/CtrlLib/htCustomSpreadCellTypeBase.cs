@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;
+using Appearance = FarPoint.Win.Spread.Appearance;
 
 namespace Pelbevio.eTax.TaxProfessionService.CtrlLib
 {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win;
+using Appearance = FarPoint.Win.Spread.Appearance;
 namespace Pelbevio.eTax.TaxProfessionService.CtrlLib
 {
     //自定义sprd单元格控件子类入口
