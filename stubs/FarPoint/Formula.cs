@@ -162,8 +162,9 @@ namespace FarPoint.Win.Spread
             {
                 if (x is FormulaError) return x; if (y is FormulaError) return y;
                 int c;
-                double? dx = x == null ? 0 : (x is string ? null : CellType.BaseCellType.ToDouble(x));
-                double? dy = y == null ? 0 : (y is string ? null : CellType.BaseCellType.ToDouble(y));
+                // a number typed into a text cell compares as a number against a number
+                double? dx = x == null ? 0 : CellType.BaseCellType.ToDouble(x);
+                double? dy = y == null ? 0 : CellType.BaseCellType.ToDouble(y);
                 if (x is string && y is string || (dx == null || dy == null))
                     c = string.Compare(Convert.ToString(x, CultureInfo.InvariantCulture) ?? "", Convert.ToString(y, CultureInfo.InvariantCulture) ?? "", StringComparison.OrdinalIgnoreCase);
                 else c = dx.Value.CompareTo(dy.Value);
