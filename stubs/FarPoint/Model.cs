@@ -79,6 +79,8 @@ namespace FarPoint.Win.Spread
         internal int version;
         internal FpSpread owner;
         internal const float DefaultRowHeight = 20, DefaultColumnWidth = 60;
+        // what Rows.Default and Columns.Default set: the size and settings new rows and columns start from
+        internal LineData rowDefaults = new LineData(DefaultRowHeight), colDefaults = new LineData(DefaultColumnWidth);
 
         public SheetView() { Reset(); }
         public SheetView(string name) : this() { SheetName = name; }
@@ -87,6 +89,7 @@ namespace FarPoint.Win.Spread
         public void Reset()
         {
             rows = new List<LineData>(); cols = new List<LineData>();
+            rowDefaults = new LineData(DefaultRowHeight); colDefaults = new LineData(DefaultColumnWidth);
             for (int i = 0; i < 500; i++) rows.Add(new LineData(DefaultRowHeight));
             for (int i = 0; i < 26; i++) cols.Add(new LineData(DefaultColumnWidth));
             Cells = new Cells(this); Rows = new Rows(this); Columns = new Columns(this);
@@ -145,7 +148,7 @@ namespace FarPoint.Win.Spread
         public int RowCount
         {
             get { return rows.Count; }
-            set { Resize(rows, Math.Max(0, value), DefaultRowHeight); Touch(); }
+            set { Resize(rows, Math.Max(0, value), rowDefaults.Size); Touch(); }
         }
 
         public int ColumnCount
@@ -154,7 +157,7 @@ namespace FarPoint.Win.Spread
             set
             {
                 int n = Math.Max(0, value);
-                Resize(cols, n, DefaultColumnWidth);
+                Resize(cols, n, colDefaults.Size);
                 foreach (LineData r in rows) foreach (int k in r.Cells.Keys.Where(k => k >= n).ToList()) r.Cells.Remove(k);
                 Touch();
             }
@@ -172,8 +175,8 @@ namespace FarPoint.Win.Spread
         internal CellData Data(int r, int c, bool create)
         {
             if (r < 0 || c < 0) { if (create) throw new ArgumentOutOfRangeException(); return null; }
-            if (r >= rows.Count) { if (!create) return null; Resize(rows, r + 1, DefaultRowHeight); }
-            if (c >= cols.Count) { if (!create) return null; Resize(cols, c + 1, DefaultColumnWidth); }
+            if (r >= rows.Count) { if (!create) return null; Resize(rows, r + 1, rowDefaults.Size); }
+            if (c >= cols.Count) { if (!create) return null; Resize(cols, c + 1, colDefaults.Size); }
             CellData d;
             if (!rows[r].Cells.TryGetValue(c, out d) && create) { d = new CellData(); rows[r].Cells[c] = d; }
             return d;
@@ -210,7 +213,7 @@ namespace FarPoint.Win.Spread
         {
             if (count <= 0) return;
             row = Math.Max(0, Math.Min(row, rows.Count));
-            for (int i = 0; i < count; i++) rows.Insert(row, new LineData(DefaultRowHeight));
+            for (int i = 0; i < count; i++) rows.Insert(row, new LineData(rowDefaults.Size));
             ShiftFormulas(row, count);
             if (ActiveRowIndex >= row && ActiveRowIndex < rows.Count - count) ActiveRowIndex += count;
             Touch();
@@ -580,10 +583,18 @@ namespace FarPoint.Win.Spread
         readonly SheetView sheet;
         readonly int index;
         internal Row(SheetView sheet, int index) { this.sheet = sheet; this.index = index; }
-        LineData L { get { if (index >= sheet.rows.Count) sheet.RowCount = index + 1; return sheet.rows[index]; } }
+        LineData L { get { if (index < 0) return sheet.rowDefaults; if (index >= sheet.rows.Count) sheet.RowCount = index + 1; return sheet.rows[index]; } }
 
         public int Index { get { return index; } }
-        public float Height { get { return L.Visible ? L.Size : 0; } set { L.Size = value; sheet.Repaint(); } }
+        public float Height
+        {
+            get { return L.Visible ? L.Size : 0; }
+            set
+            {
+                if (index < 0) foreach (LineData l in sheet.rows) if (l.Size == sheet.rowDefaults.Size) l.Size = value;
+                L.Size = value; sheet.Repaint();
+            }
+        }
         public bool Visible { get { return L.Visible; } set { L.Visible = value; sheet.Repaint(); } }
         public bool Locked { get { return L.Locked ?? false; } set { L.Locked = value; } }
         public Color BackColor { get { return L.BackColor ?? Color.Empty; } set { L.BackColor = value; sheet.Repaint(); } }
@@ -624,10 +635,18 @@ namespace FarPoint.Win.Spread
         readonly SheetView sheet;
         readonly int index;
         internal Column(SheetView sheet, int index) { this.sheet = sheet; this.index = index; }
-        LineData L { get { if (index >= sheet.cols.Count) sheet.ColumnCount = index + 1; return sheet.cols[index]; } }
+        LineData L { get { if (index < 0) return sheet.colDefaults; if (index >= sheet.cols.Count) sheet.ColumnCount = index + 1; return sheet.cols[index]; } }
 
         public int Index { get { return index; } }
-        public float Width { get { return L.Visible ? L.Size : 0; } set { L.Size = value; sheet.Repaint(); } }
+        public float Width
+        {
+            get { return L.Visible ? L.Size : 0; }
+            set
+            {
+                if (index < 0) foreach (LineData l in sheet.cols) if (l.Size == sheet.colDefaults.Size) l.Size = value;
+                L.Size = value; sheet.Repaint();
+            }
+        }
         public bool Visible { get { return L.Visible; } set { L.Visible = value; sheet.Repaint(); } }
         public bool Locked { get { return L.Locked ?? false; } set { L.Locked = value; } }
         public bool Resizable { get { return L.Resizable; } set { L.Resizable = value; } }
@@ -646,9 +665,8 @@ namespace FarPoint.Win.Spread
         public int Count { get { return sheet.RowCount; } set { sheet.RowCount = value; } }
         public Row this[int index] { get { return new Row(sheet, index); } }
         public Row Get(int index) { return this[index]; }
-        Row dflt;
         /// <summary>The settings that new rows start from.</summary>
-        public Row Default { get { return dflt ?? (dflt = new Row(new HeaderSheet(), 0)); } }
+        public Row Default { get { return new Row(sheet, -1); } }
         public void Add(int row, int count) { sheet.AddRows(row, count); }
         public void Remove(int row, int count) { sheet.RemoveRows(row, count); }
         public void Clear() { sheet.RowCount = 0; }
@@ -658,13 +676,12 @@ namespace FarPoint.Win.Spread
     public class Columns : IEnumerable<Column>
     {
         readonly SheetView sheet;
-        Column dflt;
         internal Columns(SheetView sheet) { this.sheet = sheet; }
         public int Count { get { return sheet.ColumnCount; } }
         public Column this[int index] { get { return new Column(sheet, index); } }
         public Column Get(int index) { return this[index]; }
         /// <summary>The settings that new columns start from.</summary>
-        public Column Default { get { return dflt ?? (dflt = new Column(new HeaderSheet(), 0)); } }
+        public Column Default { get { return new Column(sheet, -1); } }
         public IEnumerator<Column> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
