@@ -536,6 +536,41 @@ namespace FarPoint.Win.Spread
             if (editor == null && s == ActiveSheet) StartCellEditing(null, false);
         }
 
+        ToolTip tip;
+        Point tipCell = new Point(-1, -1);
+
+        /// <summary>With a text-tip policy set, hovering a cell raises TextTipFetch and shows the tip it asks for
+        /// (its TipText, or the cell's text).</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (TextTipPolicy == TextTipPolicy.Off || TextTipFetch == null) return;
+            int row, col;
+            if (!HitTest(e.Location, out row, out col) || row < 0 || col < 0) { tipCell = new Point(-1, -1); if (tip != null) tip.Hide(this); return; }
+            if (tipCell == new Point(col, row)) return;
+            tipCell = new Point(col, row);
+            if (tip != null) tip.Hide(this);
+            TextTipFetchEventArgs a = new TextTipFetchEventArgs(row, col);
+            TextTipFetch(this, a);
+            string text = a.TipText ?? ActiveSheet.TextAt(row, col);
+            if (!a.ShowTip || string.IsNullOrEmpty(text)) return;
+            if (tip == null) tip = new ToolTip();
+            tip.InitialDelay = TextTipDelay;
+            if (a.WrapText && a.TipWidth > 0)
+                using (Graphics g = CreateGraphics())
+                {
+                    // breaks the text into lines no wider than TipWidth
+                    var lines = new System.Text.StringBuilder(); string line = "";
+                    foreach (char ch in text)
+                    {
+                        if (g.MeasureString(line + ch, Font).Width > a.TipWidth) { lines.AppendLine(line); line = ""; }
+                        line += ch;
+                    }
+                    text = lines.Append(line).ToString();
+                }
+            tip.Show(text, this, e.X + 12, e.Y + 16, 5000);
+        }
+
         protected override void OnMouseWheel(MouseEventArgs e)
         {
             base.OnMouseWheel(e);
@@ -606,7 +641,8 @@ namespace FarPoint.Win.Spread
                         if (Change != null) Change(this, new ChangeEventArgs(View, r, c));
                     }
                     return true;
-                case Keys.Enter: StopCellEditing(); Step((keyData & Keys.Shift) != 0 ? -1 : 1, 0); return true;
+                // Enter ends editing and stays: the forms that want Enter to move send a Tab from their DialogKey handler
+                case Keys.Enter: StopCellEditing(); return true;
                 case Keys.Tab: StopCellEditing(); Step(0, (keyData & Keys.Shift) != 0 ? -1 : 1); return true;
                 case Keys.Up: StopCellEditing(); Step(-1, 0); return true;
                 case Keys.Down: StopCellEditing(); Step(1, 0); return true;
@@ -677,7 +713,8 @@ namespace FarPoint.Win.Spread
             rc.Inflate(-2, -2);
             if (ctl is ComboBox) { rc.Y = rc.Y + (rc.Height - ctl.Height) / 2; }
             else if (ctl is TextBox && !((TextBox)ctl).Multiline) { int h = ctl.PreferredSize.Height; if (h < rc.Height) rc.Y += (rc.Height - h) / 2; }
-            ctl.Bounds = rc;
+            if (ct.OwnsEditor(ctl)) ctl.Bounds = rc;
+            else { ctl.Location = rc.Location; ctl.Width = rc.Width; } // a cell type's own control keeps its height
             if (!hooked.Contains(ctl)) { Hook(ctl); hooked.Add(ctl); }
             editor = ctl;
             if (ctl.Parent != this) Controls.Add(ctl);
