@@ -16,7 +16,6 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using TaxBook = Pelbevio.eTax.TaxService.ClassLib.TaxBook;
 using System.Xml;
 using System.IO;
-using FarPoint_CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

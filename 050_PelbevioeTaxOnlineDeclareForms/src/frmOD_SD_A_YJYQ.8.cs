@@ -40,8 +40,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 #region 获取参数
                 string NsrSbh = PublicInfo.Sys_Comp.NSRSBH;
                 string SkssqZ = pubSQ;
-                // xmlLst is collected here but not read again in this method.
-                List<FarPoint.Win.Spread.FpSpread> xmlLst = OD_SB_ExtractCheck.getXMLlist(pubXMLFileLst);
+                OD_SB_ExtractCheck.getXMLlist(pubXMLFileLst);
                 decimal rate2030youhui = OD_SD_Xiaowei.Get2030YouHuiLv( pubSQ );
                 decimal rate2030jianban = OD_SD_Xiaowei.Get2030JianBanLv( pubSQ );
                 string jsrq = "";
