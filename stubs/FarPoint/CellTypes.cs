@@ -27,7 +27,7 @@ namespace FarPoint.Win.Spread.CellType
 
     /// <summary>What every cell type shares: formatting, parsing, painting and the editor.</summary>
     [Serializable]
-    public abstract class BaseCellType : ICellType, IEditor, ISerializable, ICloneable
+    public abstract class BaseCellType : ICellType, IEditor, ISerializable
     {
         [NonSerialized] Control editor;
         [NonSerialized] object lastEditorValue;
@@ -83,7 +83,6 @@ namespace FarPoint.Win.Spread.CellType
         public virtual void CancelEditing() { }
         public virtual Cursor GetReservedCursor(object o) { return null; }
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context) { info.AddValue("type", GetType().FullName); }
-        public virtual object Clone() { BaseCellType c = (BaseCellType)MemberwiseClone(); c.editor = null; return c; }
 
         /// <summary>Paints the cell's value as text.</summary>
         public virtual void PaintCell(Graphics g, Rectangle r, Appearance appearance, object value, bool isSelected, bool isLocked, float zoomFactor)
@@ -130,7 +129,6 @@ namespace FarPoint.Win.Spread.CellType
         public TextCellType() { }
         public bool WordWrap { get; set; }
         public int MaxLength { get; set; }
-        public bool Multiline { get; set; }
         internal override bool WordWrapping { get { return WordWrap; } }
         internal override string Format(object value) { return value == null ? "" : Convert.ToString(value, CultureInfo.InvariantCulture); }
         internal override object Parse(string text) { return text; }

@@ -489,7 +489,7 @@ namespace FarPoint.Win.Spread
             row = a0.Y; col = a0.X;
             CellClickEventArgs ce = new CellClickEventArgs(View, row, col, e.X, e.Y, e.Button, false, false);
             if (CellClick != null) CellClick(this, ce);
-            if (ce.Cancel || s != ActiveSheet) return;
+            if (s != ActiveSheet) return;
             if (!MoveActiveCell(row, col)) return;
             if (e.Button == MouseButtons.Left) ClickCellType(s, row, col, e.Location);
             if (EditModePermanent) StartCellEditing(null, EditModeReplace);

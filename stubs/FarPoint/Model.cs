@@ -83,7 +83,6 @@ namespace FarPoint.Win.Spread
         internal LineData rowDefaults = new LineData(DefaultRowHeight), colDefaults = new LineData(DefaultColumnWidth);
 
         public SheetView() { Reset(); }
-        public SheetView(string name) : this() { SheetName = name; }
 
         /// <summary>Puts the sheet back to its starting state.</summary>
         public void Reset()
@@ -466,7 +465,7 @@ namespace FarPoint.Win.Spread
 
         public int Count { get { return list.Count; } }
         public SheetView this[int index] { get { return list[index]; } }
-        public int IndexOf(SheetView sheet) { return list.IndexOf(sheet); }
+        internal int IndexOf(SheetView sheet) { return list.IndexOf(sheet); }
 
         public void Add(SheetView sheet) { Insert(list.Count, sheet); }
         public void AddRange(SheetView[] sheets) { foreach (SheetView s in sheets) Add(s); }

@@ -33,7 +33,7 @@ namespace FarPoint.Win.Spread
     public class Appearance
     {
         public Appearance() { }
-        public Appearance(Font font, Color foreColor, Color backColor) { Font = font; ForeColor = foreColor; BackColor = backColor; }
+        internal Appearance(Font font, Color foreColor, Color backColor) { Font = font; ForeColor = foreColor; BackColor = backColor; }
         public Font Font { get; set; }
         public Color ForeColor { get; set; }
         public Color BackColor { get; set; }
@@ -43,7 +43,7 @@ namespace FarPoint.Win.Spread
     public class GridLine
     {
         public GridLine(GridLineType type) { Type = type; }
-        public GridLineType Type { get; private set; }
+        internal GridLineType Type { get; private set; }
     }
 
     /// <summary>The sheet-tab strip of an FpSpread.</summary>
@@ -57,29 +57,28 @@ namespace FarPoint.Win.Spread
     public class SpreadView
     {
         public SpreadView(FpSpread spread) { Owner = spread; }
-        public FpSpread Owner { get; private set; }
-        public SheetView Sheet { get { return Owner == null ? null : Owner.ActiveSheet; } }
+        internal FpSpread Owner { get; private set; }
+        internal SheetView Sheet { get { return Owner == null ? null : Owner.ActiveSheet; } }
     }
 
     public class CellClickEventArgs : EventArgs
     {
-        public CellClickEventArgs(SpreadView view, int row, int column, int x, int y, MouseButtons button, bool columnHeader, bool rowHeader)
+        internal CellClickEventArgs(SpreadView view, int row, int column, int x, int y, MouseButtons button, bool columnHeader, bool rowHeader)
         { View = view; Row = row; Column = column; X = x; Y = y; Button = button; ColumnHeader = columnHeader; RowHeader = rowHeader; }
-        public SpreadView View { get; private set; }
+        internal SpreadView View { get; private set; }
         public int Row { get; private set; }
         public int Column { get; private set; }
-        public int X { get; private set; }
-        public int Y { get; private set; }
-        public MouseButtons Button { get; private set; }
+        internal int X { get; private set; }
+        internal int Y { get; private set; }
+        internal MouseButtons Button { get; private set; }
         public bool ColumnHeader { get; private set; }
-        public bool RowHeader { get; private set; }
-        public bool Cancel { get; set; }
+        internal bool RowHeader { get; private set; }
     }
 
     public class ChangeEventArgs : EventArgs
     {
         public ChangeEventArgs(SpreadView view, int row, int column) { View = view; Row = row; Column = column; }
-        public SpreadView View { get; private set; }
+        internal SpreadView View { get; private set; }
         public int Row { get; private set; }
         public int Column { get; private set; }
     }
@@ -87,8 +86,8 @@ namespace FarPoint.Win.Spread
     public class EditorNotifyEventArgs : EventArgs
     {
         public EditorNotifyEventArgs(SpreadView view, Control editingControl, int row, int column) { View = view; EditingControl = editingControl; Row = row; Column = column; }
-        public SpreadView View { get; private set; }
-        public Control EditingControl { get; private set; }
+        internal SpreadView View { get; private set; }
+        internal Control EditingControl { get; private set; }
         public int Row { get; private set; }
         public int Column { get; private set; }
     }
@@ -96,56 +95,56 @@ namespace FarPoint.Win.Spread
     public class LeaveCellEventArgs : EventArgs
     {
         public LeaveCellEventArgs(SpreadView view, int row, int column, int newRow, int newColumn) { View = view; Row = row; Column = column; NewRow = newRow; NewColumn = newColumn; }
-        public SpreadView View { get; private set; }
+        internal SpreadView View { get; private set; }
         public int Row { get; private set; }
         public int Column { get; private set; }
-        public int NewRow { get; private set; }
-        public int NewColumn { get; private set; }
+        internal int NewRow { get; private set; }
+        internal int NewColumn { get; private set; }
         public bool Cancel { get; set; }
     }
 
     public class EnterCellEventArgs : EventArgs
     {
-        public EnterCellEventArgs(SpreadView view, int row, int column) { View = view; Row = row; Column = column; }
-        public SpreadView View { get; private set; }
-        public int Row { get; private set; }
-        public int Column { get; private set; }
+        internal EnterCellEventArgs(SpreadView view, int row, int column) { View = view; Row = row; Column = column; }
+        internal SpreadView View { get; private set; }
+        internal int Row { get; private set; }
+        internal int Column { get; private set; }
     }
 
     public class SheetTabClickEventArgs : EventArgs
     {
-        public SheetTabClickEventArgs(int sheetTabIndex) { SheetTabIndex = sheetTabIndex; }
-        public int SheetTabIndex { get; private set; }
-        public bool Cancel { get; set; }
+        internal SheetTabClickEventArgs(int sheetTabIndex) { SheetTabIndex = sheetTabIndex; }
+        internal int SheetTabIndex { get; private set; }
+        internal bool Cancel { get; set; }
     }
 
     public class EditModeStartingEventArgs : EventArgs
     {
-        public EditModeStartingEventArgs(int row, int column) { Row = row; Column = column; }
-        public int Row { get; private set; }
-        public int Column { get; private set; }
-        public bool Cancel { get; set; }
+        internal EditModeStartingEventArgs(int row, int column) { Row = row; Column = column; }
+        internal int Row { get; private set; }
+        internal int Column { get; private set; }
+        internal bool Cancel { get; set; }
     }
 
     public class DialogKeyEventArgs : KeyEventArgs
     {
-        public DialogKeyEventArgs(Keys keyData) : base(keyData) { }
+        internal DialogKeyEventArgs(Keys keyData) : base(keyData) { }
     }
 
     public class TopChangeEventArgs : EventArgs
     {
-        public TopChangeEventArgs(int oldTop, int newTop) { OldTop = oldTop; NewTop = newTop; }
-        public int OldTop { get; private set; }
-        public int NewTop { get; private set; }
+        internal TopChangeEventArgs(int oldTop, int newTop) { OldTop = oldTop; NewTop = newTop; }
+        internal int OldTop { get; private set; }
+        internal int NewTop { get; private set; }
     }
 
     public class TextTipFetchEventArgs : EventArgs
     {
-        public TextTipFetchEventArgs(int row, int column) { Row = row; Column = column; }
-        public int Row { get; private set; }
-        public int Column { get; private set; }
+        internal TextTipFetchEventArgs(int row, int column) { Row = row; Column = column; }
+        internal int Row { get; private set; }
+        internal int Column { get; private set; }
         public bool ShowTip { get; set; }
-        public string TipText { get; set; }
+        internal string TipText { get; set; }
         public int TipWidth { get; set; }
         public bool WrapText { get; set; }
     }

@@ -29,9 +29,9 @@ namespace FarPoint.Win
     /// <summary>One side of a complex border: a line style, a colour and a width.</summary>
     public class ComplexBorderSide
     {
-        public ComplexBorderSideStyle Style { get; private set; }
-        public Color Color { get; private set; }
-        public int Width { get; private set; }
+        internal ComplexBorderSideStyle Style { get; private set; }
+        internal Color Color { get; private set; }
+        internal int Width { get; private set; }
 
         public ComplexBorderSide(ComplexBorderSideStyle style) : this(style, Color.Black) { }
         public ComplexBorderSide(ComplexBorderSideStyle style, Color color)
@@ -68,10 +68,10 @@ namespace FarPoint.Win
     /// <summary>A border with its own side for left, top, right and bottom.</summary>
     public class ComplexBorder : IBorder
     {
-        public ComplexBorderSide Left { get; private set; }
-        public ComplexBorderSide Top { get; private set; }
-        public ComplexBorderSide Right { get; private set; }
-        public ComplexBorderSide Bottom { get; private set; }
+        internal ComplexBorderSide Left { get; private set; }
+        internal ComplexBorderSide Top { get; private set; }
+        internal ComplexBorderSide Right { get; private set; }
+        internal ComplexBorderSide Bottom { get; private set; }
 
         /// <summary>One side for all four, or the sides in the order left, top, right, bottom.</summary>
         public ComplexBorder(params ComplexBorderSide[] sides)
