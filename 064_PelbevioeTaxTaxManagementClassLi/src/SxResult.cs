@@ -1,0 +1,28 @@
+namespace Pelbevio.eTax.TaxManagement.ClassLib
+{
+    /// <summary>
+    /// 涉税事项服务调用结果
+    /// </summary>
+    public class SxResult
+    {
+        private bool _flag = false;
+        /// <summary>
+        /// 标志
+        /// </summary>
+        public bool Flag
+        {
+            set { _flag = value; }
+            get { return _flag; }
+        }
+
+        private string _value = string.Empty;
+        /// <summary>
+        /// 值：成功时为应答的tiripPackage(业务报文已解压于businessContent下)，失败时为提示信息
+        /// </summary>
+        public string Value
+        {
+            set { _value = value; }
+            get { return _value; }
+        }
+    }
+}
