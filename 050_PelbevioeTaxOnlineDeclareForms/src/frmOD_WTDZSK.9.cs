@@ -22,7 +22,7 @@ using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Common.Http4J.PelbevioCollect;
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using NPOI.XWPF.UserModel;

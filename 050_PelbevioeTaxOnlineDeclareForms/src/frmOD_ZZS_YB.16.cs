@@ -11,7 +11,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
-using Pelbevio.eTax.Common.Http4J.Httpex;
+using Pelbevio.eTax.Common.Http4J;
 using FarPoint.Win.Spread.UndoRedo;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Interface;

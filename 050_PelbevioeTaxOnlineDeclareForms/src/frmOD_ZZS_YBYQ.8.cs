@@ -19,7 +19,6 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
-using HttpMethod = Pelbevio.eTax.Common.Http4J.HttpMethod;
 using mClass = Pelbevio.eTax.Common.Utility.CommonFn;
 
 #endregion

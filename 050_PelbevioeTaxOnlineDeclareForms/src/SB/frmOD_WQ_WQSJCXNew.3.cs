@@ -19,7 +19,7 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
-using Pelbevio.eTax.Common.Http4J.ClassLib;
+using Pelbevio.eTax.Common.Http4J;
 using Ionic.Zip;
 using System.Runtime.Remoting.Messaging;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
