@@ -5,6 +5,9 @@ using System.IO;
 using System.Xml;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
+using SxParm = Pelbevio.eTax.TaxManagement.ClassLib.SxParm;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread;
 

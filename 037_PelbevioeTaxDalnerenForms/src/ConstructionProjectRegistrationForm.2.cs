@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;

@@ -11,6 +11,7 @@ using FarPoint.Win.Spread.CellTypes;
 using FarPoint.Win.Spread;
 using System.Drawing;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxParm = Pelbevio.eTax.TaxManagement.ClassLib.SxParm;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 namespace Pelbevio.eTax.Dalneren.Forms
 {

@@ -9,6 +9,8 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Xml;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;

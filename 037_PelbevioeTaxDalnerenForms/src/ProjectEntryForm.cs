@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread;

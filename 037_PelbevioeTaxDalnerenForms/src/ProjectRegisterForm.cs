@@ -14,6 +14,8 @@ using FarPoint.Excel;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Dalneren.Model;
 
 

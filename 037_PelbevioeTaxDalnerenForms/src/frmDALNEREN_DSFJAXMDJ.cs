@@ -8,6 +8,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxParm = Pelbevio.eTax.TaxManagement.ClassLib.SxParm;
 using Pelbevio.eTax.Dalneren.Model;
 
 namespace Pelbevio.eTax.Dalneren.Forms

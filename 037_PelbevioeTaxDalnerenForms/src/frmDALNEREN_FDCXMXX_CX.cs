@@ -5,6 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Common.Model;
 

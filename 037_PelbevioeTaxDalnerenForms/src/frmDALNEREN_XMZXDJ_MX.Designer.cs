@@ -1,5 +1,7 @@
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using System;

@@ -8,6 +8,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX;
 using Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX.WQSJCX_SBBBWCX;
 using Pelbevio.eTax.Common.Model;
+using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib

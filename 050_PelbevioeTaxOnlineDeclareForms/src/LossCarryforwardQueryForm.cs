@@ -8,6 +8,7 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using System.Xml;
 using Pelbevio.eTax.Common.Utility;
+using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

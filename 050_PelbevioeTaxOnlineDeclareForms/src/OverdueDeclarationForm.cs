@@ -25,6 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     using Pelbevio.eTax.TaxService.Forms;
     using Pelbevio.eTax.OnlineDeclare.BLLFactory;
     using Pelbevio.eTax.TaxService.BLLFactory;
+    using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
     /// <summary>
     /// Screen listing a taxpayer's overdue filings. Each filing is a title row plus a detail row in

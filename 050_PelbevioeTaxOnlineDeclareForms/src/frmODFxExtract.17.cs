@@ -13,6 +13,7 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
+using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -16,6 +16,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
+using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -24,6 +24,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
+using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

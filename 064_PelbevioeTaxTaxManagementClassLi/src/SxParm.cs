@@ -35,9 +35,9 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
         private static readonly Random _random = new Random();
 
         /// <summary>
-        /// 交易流水号：服务代码 + 时间 + 随机数
+        /// 交易流水号：服务代码 + 时间 + 随机数；不给服务代码时只由时间和随机数组成
         /// </summary>
-        public static string GetTranSeq(string inServiceCode)
+        public static string GetTranSeq(string inServiceCode = "")
         {
             lock (_random)
             {

@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     {
         public bool Daiban_Check()
         {
-            SxParm parm = SxParm.GetTranSeq("0007");
+            string parm = SxParm.GetTranSeq("0007");
             Sys_Comp comp = PublicInfo.Sys_Comp;
 
             #region sjjzDefaultManager

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Fpyy.ClassLib;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxProfessionService.Forms.PackData;

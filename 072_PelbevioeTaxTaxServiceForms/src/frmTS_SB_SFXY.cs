@@ -306,7 +306,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             string sTaxML = xmlDoc.InnerXml;
 
-            int sequerce = DsParm.GetTranSeq("SFXY");
+            string sequerce = DsParm.GetTranSeq("SFXY");
             DsSoap ds = new DsSoap();
             // The request body is the compressed template text.
             DsResult result = ds.Submit_Request("SJJZ.ZS.CXSFXYXXBYDJXH.Commom", SB_CompressStr.Compress(sTaxML));
