@@ -37,9 +37,10 @@
 //    /GetXMLAction.do           NSRSBH -> URL-escaped DZSBB/SB_NSRJBXX registration file, "0" unknown
 //    /wssb/khdCsh_jcxx.action, /wssb/khdCsh_ysbxx.action -> gzip+base64 of the same, or of "0"
 //    /wssb/servlet_ca           CA handshake: CLIENT-HELLO with clientHello = the key's certificate
-//                               serial -> "0::<serverHello>::<serverRandom>" when a taxpayer holds
-//                               that serial; CLIENT-AUTHCODE passes when clientAuthCode equals
-//                               SHA1-hex(serial + serverHello), else "-1::<reason>".
+//                               serial -> "0::<serverHello>::<serverRandom>"; CLIENT-AUTHCODE passes
+//                               ("0::...") only when a taxpayer of the data file holds that serial
+//                               and clientAuthCode equals SHA1-hex(serial + serverHello), else
+//                               "-1::<reason>".
 //    /wssb/servlet_checkdate    gzip+base64 <response><time/><lock/></response>
 //    /wssb/servlet_fktb         <response><row><qjlsh/>...</row></response> from stored submissions
 //    /wssb/servlet_sdssj        base data: <response><flag>0|1</flag><sqsj>xml</sqsj></response>
@@ -108,7 +109,7 @@ namespace TaxBureau
         private readonly string _dataFile;
         private readonly string _storeFile;
         private readonly object _lock = new object();
-        private readonly Dictionary<string, string> _captchas = new Dictionary<string, string>();
+        private readonly Dictionary<string, KeyValuePair<string, DateTime>> _captchas = new Dictionary<string, KeyValuePair<string, DateTime>>();
         private readonly Dictionary<string, string> _serverHellos = new Dictionary<string, string>();
         private readonly Random _random = new Random();
         private long _seq;
@@ -405,7 +406,7 @@ namespace TaxBureau
             string code = _random.Next(1000, 9999).ToString();
             string picId = Guid.NewGuid().ToString("N");
             string session = Guid.NewGuid().ToString("N");
-            lock (_lock) _captchas[picId] = code;
+            lock (_lock) _captchas[picId] = new KeyValuePair<string, DateTime>(code, DateTime.Now);
             return "<response><sessionId>" + session + "</sessionId><picId>" + picId + "</picId><image>" + Convert.ToBase64String(CaptchaImage.Bitmap(code)) + "</image></response>";
         }
 
@@ -425,12 +426,13 @@ namespace TaxBureau
             }
             else
             {
-                string code;
+                KeyValuePair<string, DateTime> captcha;
                 lock (_lock)
                 {
-                    if (!_captchas.TryGetValue(p[2], out code)) return "<response><flag>4</flag></response>";
+                    // a captcha stays valid for the transactions of 30 minutes
+                    if (!_captchas.TryGetValue(p[2], out captcha) || captcha.Value.AddMinutes(30) < DateTime.Now) return "<response><flag>4</flag></response>";
                 }
-                if (code != p[3]) return "<response><flag>3</flag></response>";
+                if (captcha.Key != p[3]) return "<response><flag>3</flag></response>";
             }
             if (Attr(tp, "Status") == "5" || Locked(p[0])) return "<response><flag>5</flag></response>";
             return "<response><flag>0</flag></response>";
@@ -442,8 +444,6 @@ namespace TaxBureau
             if (type == "CLIENT-HELLO")
             {
                 string serial = req.Fields["clientHello"] ?? string.Empty;
-                XmlNode tp = Data().SelectSingleNode("TaxBureau/Taxpayer[@CaSerial!='' and @CaSerial=" + XPathLiteral(serial) + "]");
-                if (tp == null) return "-1::证书未在税务机关登记";
                 string hello = Guid.NewGuid().ToString("N");
                 string random = _random.Next(100000, 999999).ToString();
                 lock (_lock) _serverHellos[random] = serial + "|" + hello;
@@ -459,6 +459,8 @@ namespace TaxBureau
                     _serverHellos.Remove(random);
                 }
                 string[] sp = pair.Split('|');
+                XmlNode tp = Data().SelectSingleNode("TaxBureau/Taxpayer[@CaSerial!='' and @CaSerial=" + XPathLiteral(sp[0]) + "]");
+                if (tp == null) return "-1::证书未在税务机关登记";
                 string expected = Sha1Hex(sp[0] + sp[1]);
                 if (!string.Equals(expected, req.Fields["clientAuthCode"] ?? string.Empty, StringComparison.OrdinalIgnoreCase)) return "-1::证书认证失败";
                 return "0::认证成功";
