@@ -32,9 +32,9 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
-        /// 申报：提交报文(未压缩)
+        /// 申报：提交报文(未压缩)；inMSY为申报期类型(月、季、年)，服务端按报文中的属期处理
         /// </summary>
-        public FxResult RunSbNew(string inServiceId, string inBw, EnumMonthSeasonYear inMSY)
+        public FxResult RunSbNew(string inServiceId, string inBw, Enum inMSY)
         {
             return Submit_Request(inServiceId, JSoapService.Compress(inBw));
         }
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// <summary>
         /// 申报(旧地址 FxCfg.xml)：提交报文(未压缩)
         /// </summary>
-        public FxResult RunSb(string inServiceId, string inBw, EnumMonthSeasonYear inMSY)
+        public FxResult RunSb(string inServiceId, string inBw, Enum inMSY)
         {
             return Call(FxCfg.GetUrl(), inServiceId, JSoapService.Compress(inBw));
         }
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// <summary>
         /// 附加税费申报
         /// </summary>
-        public FxResult RunCxfjsf(string inServiceId, string inBw, EnumMonthSeasonYear inMSY)
+        public FxResult RunCxfjsf(string inServiceId, string inBw, Enum inMSY)
         {
             return Submit_Request(inServiceId, JSoapService.Compress(inBw));
         }

@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             return Submit_Request(inServiceId, inContent, PublicInfo.Sys_Comp.FxDjxh);
         }
 
-        public DsResult Submit_Request(string inServiceId, string inContent, EnumMonthSeasonYear inMSY)
+        public DsResult Submit_Request(string inServiceId, string inContent, Enum inMSY)
         {
             return Submit_Request(inServiceId, inContent, PublicInfo.Sys_Comp.FxDjxh);
         }
