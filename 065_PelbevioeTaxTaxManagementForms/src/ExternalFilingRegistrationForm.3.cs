@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     {
         private void Data_Loading()
         {
-            this.fpSpread1.ActiveSheet.Cells[4, 3].Text = new TS_BB_DM_HYDMMX().GetModel(this.ApplicationInfoList[0].wcjyzhydm.ToString()).MC.ToString();
+            this.fpSpread1.ActiveSheet.Cells[4, 3].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(this.ApplicationInfoList[0].wcjyzhydm.ToString()).MC.ToString();
             string text = "";
             int num = 0;
             if ((this.ApplicationInfoList[0].jyfsdmjh != "") || (this.ApplicationInfoList[0].jyfsdmjh != string.Empty))

@@ -680,7 +680,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             {
                                 // The industry name comes from TS_BB_DM_HYDMMX by code; Tag keeps
                                 // the code for the column 3 picker's counterpart.
-                                fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Text = new TS_BB_DM_HYDMMX().GetModel(zqmc[0].InnerText).MC.ToString();
+                                fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(zqmc[0].InnerText).MC.ToString();
                                 fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Tag = zqmc[0].InnerText;
                             }
                             else

@@ -261,7 +261,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             fpSpread1.ActiveSheet.Cells[8, 1].Text = TS_SX_CodeToText.TS_DM_DJZCLX(lst_nsrdjxx[0].djzclxdm.ToString());
             fpSpread1.ActiveSheet.Cells[8, 4].Text = lst_sqbxx[0].jyfsdmjhmc.ToString();
             // The industry name is looked up by hyDm; a code with no model behind it fails here.
-            fpSpread1.ActiveSheet.Cells[9, 1].Text = (new TS_BB_DM_HYDMMX()).GetModel(lst_nsrdjxx[0].hyDm.ToString()).MC.ToString();
+            fpSpread1.ActiveSheet.Cells[9, 1].Text = (new BLL.TS_BB_DM_HYDMMX()).GetModel(lst_nsrdjxx[0].hyDm.ToString()).MC.ToString();
             fpSpread1.ActiveSheet.Cells[12, 1].Text = lst_sqbxx[0].htdfnsrsbh.ToString();
             fpSpread1.ActiveSheet.Cells[12, 4].Text = lst_sqbxx[0].htdfnsrmc.ToString();
             fpSpread1.ActiveSheet.Cells[15, 0].Text = lst_hwxx[0].wcjyhwmc.ToString();

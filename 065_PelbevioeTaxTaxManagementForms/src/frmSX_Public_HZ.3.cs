@@ -142,7 +142,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             fpSpread1.ActiveSheet.Cells[8, 4].Text = CrossRegionApplications[0].jyfsdmjhmc.ToString();                 //经营方式大类
             // The industry name is looked up by code, and MC is read directly from the returned
             // model.
-            fpSpread1.ActiveSheet.Cells[9, 1].Text = new TS_BB_DM_HYDMMX().GetModel(CrossRegionApplications[0].wcjyzhydm.ToString()).MC.ToString();//外出主营行业代码及名称
+            fpSpread1.ActiveSheet.Cells[9, 1].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(CrossRegionApplications[0].wcjyzhydm.ToString()).MC.ToString();//外出主营行业代码及名称
             fpSpread1.ActiveSheet.Cells[12, 1].Text = CrossRegionApplications[0].htdfnsrsbh.ToString();                 //合同签订方识别号
             fpSpread1.ActiveSheet.Cells[12, 4].Text = CrossRegionApplications[0].htdfnsrmc.ToString();                 //合同签订方名称
             //外出经营项目
@@ -350,7 +350,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // The taxpayer status and registration type are codes translated for display. The
             // registration date and addresses are copied as they are.
             fpSpread1.ActiveSheet.Cells[5, 5].Text = TS_SX_CodeToText.TS_DM_NSRZT(sys_comp.G3_nsrztDm);
-            fpSpread1.ActiveSheet.Cells[7, 1].Text = new TS_BB_DM_HYDMMX().GetModel(sys_comp.HYDM).MC.ToString();
+            fpSpread1.ActiveSheet.Cells[7, 1].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(sys_comp.HYDM).MC.ToString();
             fpSpread1.ActiveSheet.Cells[7, 3].Text = TS_SX_CodeToText.TS_DM_DJZCLX(sys_comp.G3_djzclxDm);
             fpSpread1.ActiveSheet.Cells[7, 5].Text = sys_comp.G3_djrq;
             fpSpread1.ActiveSheet.Cells[8, 1].Text = sys_comp.G3_Zcdz;

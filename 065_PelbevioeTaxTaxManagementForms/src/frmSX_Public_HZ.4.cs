@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread1.ActiveSheet.Cells[2, 1].Text = sys_Comp.G3_fddbrxm;
             this.fpSpread1.ActiveSheet.Cells[2, 3].Text = TS_SX_CodeToText.TS_DM_DJZCLX(PublicInfo.Sys_Comp.G3_djzclxDm);
             // Throws if GetModel finds no industry for Sys_Comp.HYDM and returns null.
-            this.fpSpread1.ActiveSheet.Cells[3, 1].Text = new TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
+            this.fpSpread1.ActiveSheet.Cells[3, 1].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
             this.fpSpread1.ActiveSheet.Cells[6, 1].Text = sys_Comp.G3_scjydz;
             string filename = Path.Combine(Application.StartupPath, "TaxManagement\\XMLDB\\XML_TS_SX_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();

@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 fpSpread1.ActiveSheet.Cells[5, 1].Text = PublicInfo.Sys_Comp.NSRSBH;
                 fpSpread1.ActiveSheet.Cells[5, 3].Text = PublicInfo.Sys_Comp.NSRMC;
                 fpSpread1.ActiveSheet.Cells[5, 5].Text = TS_SX_CodeToText.TS_DM_NSRZT(PublicInfo.Sys_Comp.G3_nsrztDm);
-                fpSpread1.ActiveSheet.Cells[7, 1].Text = new TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
+                fpSpread1.ActiveSheet.Cells[7, 1].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
                 fpSpread1.ActiveSheet.Cells[7, 3].Text = TS_SX_CodeToText.TS_DM_DJZCLX(PublicInfo.Sys_Comp.G3_djzclxDm);
                 fpSpread1.ActiveSheet.Cells[7, 5].Text = PublicInfo.Sys_Comp.G3_djrq;
                 fpSpread1.ActiveSheet.Cells[8, 1].Text = PublicInfo.Sys_Comp.G3_Zcdz;
