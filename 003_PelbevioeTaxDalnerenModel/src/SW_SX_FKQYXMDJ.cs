@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.Dalneren.Model
     /// 返款企业项目登记
 	/// </summary>
 	[Serializable]
-    public  class SW_SX_FKQYXMDJ
+    public  class PaymentProjectRecord
 	{
 		#region Model
 		/// <summary>
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.Dalneren.Model
         /// The public parameterless constructor allows creation by serializers and reflection-based
         /// mappers before properties are assigned.
         /// </summary>
-        public SW_SX_FKQYXMDJ() { }
+        public PaymentProjectRecord() { }
 
 		/// <summary>
 		/// Members use lowercase names. Name-based mapping to columns or keys must match this

@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.Dalneren.Model
 	/// 资质登记明细
 	/// </summary>
 	[Serializable]
-    public  class  SW_SX_FKQYXMDJ_ZZMXB
+    public  class  PaymentProjectDetail
 	{
         /// <summary>
         /// Marked Serializable with a public parameterless constructor, so both binary
         /// serialization and reflection-based creation work.
         /// </summary>
-        public SW_SX_FKQYXMDJ_ZZMXB() { }
+        public PaymentProjectDetail() { }
 
 		#region Model
 		/// <summary>

@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
        /// <summary>
        /// Records shown and submitted; must be set before the form is shown.
        /// </summary>
-       public List<ChangeRecord> lst_xmbgdj;
+       public List<SW_SX_XMBGDJ> lst_xmbgdj;
         /// <summary>
         /// Set true only when the second call reports success; callers read it after the form
         /// closes.

@@ -24,9 +24,9 @@ namespace Pelbevio.eTax.Dalneren.Forms
         /// <summary>
         /// Filled by Data_Transfer on each confirm and null before the first one.
         /// </summary>
-        public List<ProjectRecord> ProjectRecords = null;
+        public List<SW_SX_JAQYXMDJ> ProjectRecords = null;
         public List<PaymentProjectDetail> ProjectSubItems = null;
-        public List<ProjectSubcontractRegistration> ProjectSubcontractRecords = null;
+        public List<SW_SX_JAQYXMFBDJ> ProjectSubcontractRecords = null;
 
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.ToolStrip toolStrip1;
@@ -70,12 +70,12 @@ namespace Pelbevio.eTax.Dalneren.Forms
         {
             Sys_Comp sysInfo = PublicInfo.Sys_Comp;
 
-            List<ProjectRecord> lst_jaqyxmdj = new List<ProjectRecord>();
+            List<SW_SX_JAQYXMDJ> lst_jaqyxmdj = new List<SW_SX_JAQYXMDJ>();
 
             // fkxmdm, fkxmmc and xmxzlx come from fields that toolStrip_confirm_Click sets just
             // before calling this, so this method must run after the project selection. xmswjg and
             // xmswjgmc come from the tax office picked by clicking row 14.
-            ProjectRecord jaxmdj = new ProjectRecord()
+            SW_SX_JAQYXMDJ jaxmdj = new SW_SX_JAQYXMDJ()
             {
                 bxh = "0",
                 nsrsbh = sysInfo.NSRSBH,
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 }
             }
 
-            List<ProjectSubcontractRegistration> lst_jafbdj = new List<ProjectSubcontractRegistration>();
+            List<SW_SX_JAQYXMFBDJ> lst_jafbdj = new List<SW_SX_JAQYXMFBDJ>();
 
             int k = 1;
 
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             {
                 if (Obj_Sheet2.Cells[i, 1].Text != "" && Obj_Sheet2.Cells[i, 2].Text != null && Obj_Sheet2.Cells[i, 3].Text != string.Empty)
                 {
-                    ProjectSubcontractRegistration jafbdj = new ProjectSubcontractRegistration()
+                    SW_SX_JAQYXMFBDJ jafbdj = new SW_SX_JAQYXMFBDJ()
                     {
                         fbnsrsbh = TS_SX_TextToCode.TS_ObjectToString(fpSpread2.ActiveSheet.Cells[i, 1].Text).Trim(),
                         fbdwmc = TS_SX_TextToCode.TS_ObjectToString(fpSpread2.ActiveSheet.Cells[i, 2].Text).Trim(),

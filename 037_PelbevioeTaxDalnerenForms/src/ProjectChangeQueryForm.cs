@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
     public class ProjectChangeQueryForm : Form
     {
         public List<PaymentProjectRecord> ProjectList;//开发企业项目登记导出信息
-        public List<ChangeRecord> ChangeRecords;//项目变更查询信息列表
+        public List<SW_SX_XMBGDJ> ChangeRecords;//项目变更查询信息列表
         public List<PaymentProjectRecord> lst_fkxmdj_Selected;//选中的房地产企业项目登记的列表
         public List<PaymentProjectDetail> DetailList;//栋座明细列表
 
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 XmlDocument doc = new XmlDocument() { XmlResolver = null, InnerXml =returnDoc.InnerXml};
                 XmlNode retMsgNode = SBBW_XmlOpr.GetNodeByPath(doc, "tiripPackage/returnState/returnMessage");
 
-                List<ChangeRecord> modelList = new List<ChangeRecord>();
+                List<SW_SX_XMBGDJ> modelList = new List<SW_SX_XMBGDJ>();
 
                 XmlElement root = returnDoc.DocumentElement;
                 // Matches row elements at any depth below the root, not only direct children.
@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                         sqrq = TS_SX_TextToCode.TS_NULLToEmpty(nsqrq[0].InnerText);
                         bgrq = TS_SX_TextToCode.TS_NULLToEmpty(nbgrq[0].InnerText);
 
-                        ChangeRecord model = new ChangeRecord();
+                        SW_SX_XMBGDJ model = new SW_SX_XMBGDJ();
                         model.Bgxmc = bgxmc;
                         model.Bgqnr = bgqnr;
                         model.Bghnr = bghnr;

@@ -46,12 +46,12 @@ namespace Pelbevio.eTax.Dalneren.Forms
         /// <summary>
         /// Records loaded by Obtain_FK and Obtain_JA. The combo items are built from them.
         /// </summary>
-        public List<ProjectRecord> lst_jaxmdj;
+        public List<SW_SX_JAQYXMDJ> lst_jaxmdj;
         /// <summary>
         /// After OK, the list for the current Sign holds exactly the chosen record.
         /// </summary>
         public List<PaymentProjectRecord> lst_fkxmdj_Selected;
-        public List<ProjectRecord> lst_jaxmdj_Selected ;
+        public List<SW_SX_JAQYXMDJ> lst_jaxmdj_Selected ;
         #endregion
 
         public ProjectInfoInitForm()
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
              // Fresh lists each time, so a second OK replaces the earlier choice instead of adding
              // to it.
              List<PaymentProjectRecord> fkxmdj_Selected = new List<PaymentProjectRecord>();
-             List<ProjectRecord> jaxmdj_Selected = new List<ProjectRecord> ();
+             List<SW_SX_JAQYXMDJ> jaxmdj_Selected = new List<SW_SX_JAQYXMDJ> ();
                 num = comboBox1.Text.IndexOf(":");
 
                     // Sign must still hold the value used for loading, since it decides which list
@@ -157,7 +157,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     else if (Sign == 2)
                     {
                         // Same lookup against the verification list loaded by Obtain_JA.
-                        ProjectRecord lst_jaqyxmdj = lst_jaxmdj[lst_jaxmdj.FindIndex(o => o.xmdm == comboBox1.SelectedValue.ToString())];
+                        SW_SX_JAQYXMDJ lst_jaqyxmdj = lst_jaxmdj[lst_jaxmdj.FindIndex(o => o.xmdm == comboBox1.SelectedValue.ToString())];
                         jaxmdj_Selected.Add(lst_jaqyxmdj);
                         lst_jaxmdj_Selected = jaxmdj_Selected;
                     }
@@ -640,7 +640,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 ReturnXmlDoc.LoadXml(sxr.Value);
                 XmlDocument doc = new XmlDocument { InnerXml = ReturnXmlDoc.InnerXml };
                 XmlNode xn = SBBW_XmlOpr.GetNodeByPath(doc, "tiripPackage/returnState/returnMessage");
-                List<ProjectRecord> lst_jaqyxmdj = new List<ProjectRecord>();
+                List<SW_SX_JAQYXMDJ> lst_jaqyxmdj = new List<SW_SX_JAQYXMDJ>();
                 XmlElement root = ReturnXmlDoc.DocumentElement;
                 // Rows of the verification reply are jaxmGridlb elements. An empty reply leaves
                 // lst_jaxmdj as it was and the combo unbound.
@@ -902,9 +902,9 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     xmlb_mc = TS_SX_TextToCode.TS_STR_XMLB(xmlb);
                     xmxzlx = TS_SX_TextToCode.TS_ObjectToString(xk_xmxzlx[0].InnerText);
 
-                    ProjectRecord SX_JAQYXMDJ = new ProjectRecord();
+                    SW_SX_JAQYXMDJ SX_JAQYXMDJ = new SW_SX_JAQYXMDJ();
 
-                    SX_JAQYXMDJ = new ProjectRecord
+                    SX_JAQYXMDJ = new SW_SX_JAQYXMDJ
                     {
                         bxh = bxh,
                         djxh = djxh,

@@ -25,9 +25,9 @@ namespace Pelbevio.eTax.Dalneren.Forms
     public class ProjectRegisterForm : Form
     {
         // 项目代理对象
-        public List<ProjectRecord> ProjectList = null;
+        public List<SW_SX_JAQYXMDJ> ProjectList = null;
         // 项目代理的Row
-        public List<ProjectRecord> lst_jaxmdj_Selected = null;
+        public List<SW_SX_JAQYXMDJ> lst_jaxmdj_Selected = null;
         // 项目转包明细
         public List<PaymentProjectDetail> BuildingDetailList = null;
 
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 doc.InnerXml = Sb_xml_doc.InnerXml;
                 XmlElement nodeerr = null;
                 nodeerr = (XmlElement)SBBW_XmlOpr.GetNodeByPath(doc, "tiripPackage/returnState/returnMessage");
-                List<ProjectRecord> lst_jaxmdj = new List<ProjectRecord>();
+                List<SW_SX_JAQYXMDJ> lst_jaxmdj = new List<SW_SX_JAQYXMDJ>();
                 XmlElement root = Sb_xml_doc.DocumentElement;
                 // GetElementsByTagName searches all descendants, so each jaxmGridlb element
                 // anywhere in the reply becomes one record.
@@ -314,7 +314,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
 
                         a_xmlb_mc = TS_SX_TextToCode.TS_STR_XMLB(a_xmlb);
                         a_xmxzlx = TS_SX_TextToCode.TS_ObjectToString(xmxzlx[0].InnerText);
-                        ProjectRecord Xm = new ProjectRecord
+                        SW_SX_JAQYXMDJ Xm = new SW_SX_JAQYXMDJ
                         {
                             bxh = a_bxh,
                             djxh = a_djxh,
@@ -542,8 +542,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
             {
                 try
                 {
-                    List<ProjectRecord> lst_jaxmdj_selected = new List<ProjectRecord>();
-                    ProjectRecord M_SW_SX_JAQYXMDJ = ProjectList[ProjectList.FindIndex(delegate(ProjectRecord o)
+                    List<SW_SX_JAQYXMDJ> lst_jaxmdj_selected = new List<SW_SX_JAQYXMDJ>();
+                    SW_SX_JAQYXMDJ M_SW_SX_JAQYXMDJ = ProjectList[ProjectList.FindIndex(delegate(SW_SX_JAQYXMDJ o)
                     {
                         // Tag is typed object, so the bxh half of this test compares references,
                         // not string contents. A row is found only when its Tag holds the very
@@ -582,8 +582,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
             {
                 try
                 {
-                    List<ProjectRecord> lst_jaxmdj_selected = new List<ProjectRecord>();
-                    ProjectRecord M_SW_SX_JAQYXMDJ = ProjectList[ProjectList.FindIndex(delegate(ProjectRecord o)
+                    List<SW_SX_JAQYXMDJ> lst_jaxmdj_selected = new List<SW_SX_JAQYXMDJ>();
+                    SW_SX_JAQYXMDJ M_SW_SX_JAQYXMDJ = ProjectList[ProjectList.FindIndex(delegate(SW_SX_JAQYXMDJ o)
                     {
                         return
                     o.xmdm == fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 1].Text && o.bxh == fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 1].Tag;

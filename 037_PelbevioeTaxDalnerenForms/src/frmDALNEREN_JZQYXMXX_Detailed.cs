@@ -16,9 +16,9 @@ namespace Pelbevio.eTax.Dalneren.Forms
 {
     public partial class frmDALNEREN_JZQYXMXX_Detailed : Form
     {
-        public List<ProjectRecord> lst_jaqyxmdj;
+        public List<SW_SX_JAQYXMDJ> lst_jaqyxmdj;
         public List<PaymentProjectDetail> lst_xmzzmx;
-        public List<ProjectSubcontractRegistration> lst_jafbxmxx;
+        public List<SW_SX_JAQYXMFBDJ> lst_jafbxmxx;
 
         public string TaxBureauName = "";
         public string TaxBureauCode = "";
@@ -42,11 +42,11 @@ namespace Pelbevio.eTax.Dalneren.Forms
             sys_comp = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp;
 
 
-            List<ProjectRecord> lst_jaqyxmdj = new List<ProjectRecord>();
-            ProjectRecord jaqyxmdj = new ProjectRecord();
-            ProjectRecord model = new ProjectRecord();
+            List<SW_SX_JAQYXMDJ> lst_jaqyxmdj = new List<SW_SX_JAQYXMDJ>();
+            SW_SX_JAQYXMDJ jaqyxmdj = new SW_SX_JAQYXMDJ();
+            SW_SX_JAQYXMDJ model = new SW_SX_JAQYXMDJ();
 
-            model = new ProjectRecord
+            model = new SW_SX_JAQYXMDJ
             {
                 bxh = "0",
                 nsrsbh = fpSpread1.ActiveSheet.Cells[2, 1].Text,//纳税人识别号

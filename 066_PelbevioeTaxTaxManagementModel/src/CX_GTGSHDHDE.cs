@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// code that fills this record fixes what each one holds.
     /// </summary>
     [Serializable]
-    public class CX_GTGSHDHDE
+    public class EnterpriseIncomeTaxAssessmentRow
     {
         /// <summary>
         /// Properties A1 to A26 each read and write only the field with the same number. Renaming
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         string _A25;
         string _A26;
 
-        public CX_GTGSHDHDE()
+        public EnterpriseIncomeTaxAssessmentRow()
         {
         }
         /// <summary>

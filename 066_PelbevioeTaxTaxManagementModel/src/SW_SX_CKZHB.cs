@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
 	/// separately. This class does not keep the pairs consistent.
 	/// </summary>
 	[Serializable]
-	public class SW_SX_CKZHB
+	public class DepositAccountRecord
 	{
 		private string _nsrmc;
 
@@ -472,7 +472,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
 		/// <summary>
 		/// The public parameterless constructor is kept for serializer instantiation.
 		/// </summary>
-		public SW_SX_CKZHB()
+		public DepositAccountRecord()
 		{
 		}
 	}

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// properties. Both paths reach the same storage.
     /// </summary>
     [Serializable]
-    public class SW_SX_CKZHB_CSH
+    public class DepositAccountInitialRecord
     {
         /// <summary>
         /// [Serializable] writes all 35 of these fields by name. A public field and its property
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// <summary>
         /// All the fields start out null.
         /// </summary>
-        public SW_SX_CKZHB_CSH() { }
+        public DepositAccountInitialRecord() { }
         /// <summary>
         /// The property name is the field name without the leading underscore. Serialisers that use
         /// reflection and pick up public fields may therefore emit each value twice, once for the

@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     ///财务会计制度备案
     /// </summary>
     [Serializable]
-    public class SW_SX_CWKJZDBA_KJBBQK
+    public class AccountingReportRecord
     {
         /// <summary>
         /// One accounting-report row of an accounting-policy filing. Each item comes as a name

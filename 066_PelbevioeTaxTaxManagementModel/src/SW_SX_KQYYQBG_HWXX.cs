@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// workflow through lcslid.
     /// </summary>
     [Serializable]
-    public class SW_SX_KQYYQBG_HWXX
+    public class ChangeGoodsRecord
     {
         private string _hwuuid;
 

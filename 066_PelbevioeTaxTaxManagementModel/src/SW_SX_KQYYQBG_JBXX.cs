@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 跨区域延期活动信息对象
     ///</summary>
     [Serializable]
-    public class SW_SX_KQYYQBG_JBXX
+    public class ChangeBasicInfoRecord
     {
         /// <summary>
         /// This constructor lets serializers create an empty instance. All fields stay null until
         /// they are assigned.
         /// </summary>
-        public SW_SX_KQYYQBG_JBXX()
+        public ChangeBasicInfoRecord()
         {}
         #region Private string Members
 

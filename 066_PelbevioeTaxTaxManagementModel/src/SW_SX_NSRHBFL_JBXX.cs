@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// This serialisable record holds ten string fields that start out null.
     /// </summary>
     [Serializable]
-    public class SW_SX_NSRHBFL_JBXX
+    public class MergerBasicInfo
     {
         /// <summary>
         /// The serialised form depends on these field names, so keep them stable for stored or
@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// <summary>
         /// The constructor assigns nothing.
         /// </summary>
-        public SW_SX_NSRHBFL_JBXX()
+        public MergerBasicInfo()
         { }
 
         public string nsrmc

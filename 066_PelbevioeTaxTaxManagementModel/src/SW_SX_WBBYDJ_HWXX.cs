@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 外部办验-带交货物
     /// </summary>
     [Serializable]
-    public class SW_SX_WBBYDJ_HWXX
+    public class GoodsItemInfo
     {
         /// <summary>
         /// 货物主键
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// Every member, including the keys, starts as null; no identifier is generated here, so
         /// the caller must supply the primary keys.
         /// </summary>
-        public SW_SX_WBBYDJ_HWXX() { }
+        public GoodsItemInfo() { }
         /// <summary>
         /// 货物主键
         /// </summary>

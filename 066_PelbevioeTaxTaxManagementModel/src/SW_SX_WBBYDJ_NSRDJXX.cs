@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 外部办验-纳税人登记信息
     /// </summary>
     [Serializable]
-    public class SW_SX_WBBYDJ_NSRDJXX
+    public class TaxpayerRegistrationInfo
     {
         /// <summary>
         /// 纳税人识别号
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// All members start as null; this record holds the legal representative's name and ID
         /// number as plain strings with no validation.
         /// </summary>
-        public SW_SX_WBBYDJ_NSRDJXX() { }
+        public TaxpayerRegistrationInfo() { }
         /// <summary>
         /// 纳税人识别号
         /// </summary>

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// it. The record holds the business-scope entries under one registration number.
     /// </summary>
     [Serializable]
-    public class SW_SX_WBBYDJ_NSRDJXX_FYXX
+    public class TaxpayerIndustryInfo
     {
         #region Private Variables
         /// <summary>
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         #endregion 
  
         #region Constructors
-        public SW_SX_WBBYDJ_NSRDJXX_FYXX()
+        public TaxpayerIndustryInfo()
         {
         }
         #endregion Constructors 

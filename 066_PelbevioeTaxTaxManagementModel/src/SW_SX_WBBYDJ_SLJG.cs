@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxManagement.Model
 	/// SW_SX_WBBYDJ_SLJG:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class SW_SX_WBBYDJ_SLJG
+	public class AcceptingAuthorityInfo
 	{
 		/// <summary>
 		/// Holds the processing result for one application; every value starts as null and is
 		/// stored unchanged.
 		/// </summary>
-		public SW_SX_WBBYDJ_SLJG()
+		public AcceptingAuthorityInfo()
 		{}
 		#region Model
 		private string _uuid;

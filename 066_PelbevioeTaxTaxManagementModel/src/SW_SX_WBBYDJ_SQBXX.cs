@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 外部经营活动备案登记实体
     /// </summary>
     [Serializable]
-    public class SW_SX_WBBYDJ_SQBXX
+    public class OutboundCertificateInfo
     {
         /// <summary>
         ///外出经营登记信息UUId

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// their order.
     /// </summary>
     [Serializable]
-    public class SW_SX_XGMNSRDJ_JBXX
+    public class SmallTaxpayerRegBasicInfo
     {
         /// <summary>
         /// The binary formatter serialises these fields by name. Renaming one of them stops older
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// <summary>
         /// An instance built with this constructor has every field null.
         /// </summary>
-        public SW_SX_XGMNSRDJ_JBXX()
+        public SmallTaxpayerRegBasicInfo()
         { }
 
         public string nslx

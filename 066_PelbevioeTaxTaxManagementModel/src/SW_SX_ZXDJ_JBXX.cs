@@ -4,9 +4,9 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// SW_SX_ZXDJ_JBXX。
     /// </summary>
 	[System.Serializable]
-    public class SW_SX_ZXDJ_JBXX
+    public class CancelRegBasicInfo
     {
-        public SW_SX_ZXDJ_JBXX()
+        public CancelRegBasicInfo()
         { }
 
         #region Model

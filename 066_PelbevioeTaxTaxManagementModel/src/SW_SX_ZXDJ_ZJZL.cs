@@ -4,9 +4,9 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// SW_SX_ZXDJ_ZJZL。
     /// </summary>
 	[System.Serializable]
-    public class SW_SX_ZXDJ_ZJZL
+    public class CancelRegCertificate
     {
-        public SW_SX_ZXDJ_ZJZL()
+        public CancelRegCertificate()
         { }
 
         #region Model

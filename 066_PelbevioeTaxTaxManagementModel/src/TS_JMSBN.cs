@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     ///减免税备案
     /// </summary>
     [Serializable]
-    public class TS_JMSBN
+    public class ReliefFilingHeader
     {
         /// <summary>
         /// Relief filing. Every field is a nullable string, and a missing value is null, not empty.

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// code.
     /// </summary>
     [Serializable]
-    public class TS_JMSBN_JMMX
+    public class ReliefFilingDetail
     {
         #region Private Variables
         /// <summary>
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         #endregion 
  
         #region Constructors
-        public TS_JMSBN_JMMX()
+        public ReliefFilingDetail()
         {
         }
         #endregion Constructors 

@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     }
 
     [Serializable]
-    public class SW_SX_WBBYDJ_LWXX
+    public class ServiceItemInfo
     {
         /// <summary>
         /// An empty public parameterless constructor lets serializers such as XmlSerializer create
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
         /// that take arguments, breaks that path. The same holds for the empty constructors in the
         /// classes below.
         /// </summary>
-        public SW_SX_WBBYDJ_LWXX()
+        public ServiceItemInfo()
         {
         }
         /// <summary>
@@ -814,14 +814,14 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 所得税会计账簿备案信息
     /// </summary>
     [Serializable]
-    public class SW_SX_CWKJZDBA_JBXX
+    public class AccountingSystemBasicInfo
     {
         /// <summary>
         /// The fields come in _mc, _dm, and _bz groups that are set independently. Code that writes
         /// a _dm value has to set the matching _mc value itself, because nothing here keeps the two
         /// in step.
         /// </summary>
-        public SW_SX_CWKJZDBA_JBXX()
+        public AccountingSystemBasicInfo()
         {
         }
         /// <summary>

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// </summary>
 
     [Serializable]
-    public class ZZS_YBNSRZGDJ
+    public class GeneralTaxpayerRegistration
     {
         /// <summary>
         ///纳税人识别号（统一社会信用代码）
