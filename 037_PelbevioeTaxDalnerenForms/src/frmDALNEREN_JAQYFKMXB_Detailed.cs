@@ -20,8 +20,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
     {
         private System.ComponentModel.IContainer components = null;
         public bool Receipt = false;
-        public List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel> lst_qyfkmx;
-        public List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel> lst_qyfkmx_Selected;
+        public List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX> lst_qyfkmx;
+        public List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX> lst_qyfkmx_Selected;
 
         public frmDALNEREN_JAQYFKMXB_Detailed()
         {
@@ -162,7 +162,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 XmlDocument hb_xml = new XmlDocument();
                 hb_xml.InnerXml = hbxml.InnerXml;
                 XmlNode nodeRtnMsgXML = SBBW_XmlOpr.GetNodeByPath(hb_xml, "tiripPackage/returnState/returnMessage");
-                List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel> data_details_Contrast = new List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel>();
+                List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX> data_details_Contrast = new List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX>();
                 XmlElement root = hbxml.DocumentElement;
                 XmlNodeList nodelist1 = root.GetElementsByTagName("qyfkmxGridlb");
                 if (nodelist1.Count > 0)
@@ -359,8 +359,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
                         }
 
 
-                        Pelbevio.eTax.Dalneren.Model.PaymentDetailModel lst = new Pelbevio.eTax.Dalneren.Model.PaymentDetailModel();
-                        lst = new Pelbevio.eTax.Dalneren.Model.PaymentDetailModel
+                        Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX lst = new Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX();
+                        lst = new Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX
                         {
                             bxh = bxh,
                             xmdm = xmdm,
@@ -406,7 +406,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
         {
             //Filtering（关联保险号 项目代码 申请序号用来唯一确定一行数据）
             SheetView sv = fpSpread1.ActiveSheet;
-            Pelbevio.eTax.Dalneren.Model.PaymentDetailModel lst;
+            Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX lst;
             if (sv.Cells[e.Row, 3].Text == "" || sv.Cells[e.Row, 3].Text == string.Empty)
             {
                 return;
@@ -416,7 +416,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             {
                 if (MessageEx.ShowAskMsg("确定要修改吗？") == System.Windows.Forms.DialogResult.OK)
                 {
-                    List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel> data_details_Selected = new List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel>();
+                    List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX> data_details_Selected = new List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX>();
                     lst = lst_qyfkmx[lst_qyfkmx.FindIndex(o => o.xmdm == sv.Cells[e.Row, 3].Tag.ToString()&& o.lc == sv.Cells[e.Row,2].Tag.ToString()&& o.bxh == sv.Cells[e.Row,1].Tag.ToString())];
                     data_details_Selected.Add(lst);
                     lst_qyfkmx_Selected = data_details_Selected;
@@ -458,7 +458,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             {
                 if (MessageEx.ShowAskMsg("确定要删除吗？") == System.Windows.Forms.DialogResult.OK)
                 {
-                    List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel> data_details_Selected = new List<Pelbevio.eTax.Dalneren.Model.PaymentDetailModel>();
+                    List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX> data_details_Selected = new List<Pelbevio.eTax.Dalneren.Model.SW_SX_QYFKMX>();
                     lst = lst_qyfkmx[lst_qyfkmx.FindIndex(o => o.xmdm == sv.Cells[e.Row, 3].Tag.ToString() && o.lc == sv.Cells[e.Row, 2].Tag.ToString() && o.bxh == sv.Cells[e.Row, 1].Tag.ToString())];
                     data_details_Selected.Add(lst);
                     lst_qyfkmx_Selected = data_details_Selected;

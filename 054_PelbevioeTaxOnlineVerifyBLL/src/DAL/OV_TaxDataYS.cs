@@ -795,17 +795,14 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 			if (row != null)
 			{
 				model.StrNSR = row["NSR"].ToString();
-				if (row["Total"].ToString() != "")
+				model.Total1 = row["Total"].ToString();
+				if (row.Table.Columns.Contains("SumJ") && row["SumJ"].ToString() != "")
 				{
-					model.Total = int.Parse(row["Total"].ToString());
+					model.StrSUMJ = double.Parse(row["SumJ"].ToString());
 				}
-				if (row.Table.Columns.Contains("SumJ"))
+				if (row.Table.Columns.Contains("SumS") && row["SumS"].ToString() != "")
 				{
-					model.StrSUMJ = row["SumJ"].ToString();
-				}
-				if (row.Table.Columns.Contains("SumS"))
-				{
-					model.StrSUMS = row["SumS"].ToString();
+					model.StrSUMS = double.Parse(row["SumS"].ToString());
 				}
 			}
 			return model;

@@ -2,7 +2,7 @@ using System;
 namespace Pelbevio.eTax.OnlineVerify.Model
 {
 	/// <summary>
-	/// 按纳税人统计的发票数量和金额
+	/// 按纳税人统计的发票份数和金额、税额合计
 	/// </summary>
 	[Serializable]
 	public partial class OV_TW_StatcModel
@@ -11,9 +11,9 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 		{}
 		#region Model
 		private string _strnsr;
-		private int _total;
-		private string _strsumj;
-		private string _strsums;
+		private string _total1;
+		private double _strsumj;
+		private double _strsums;
 		/// <summary>
 		/// StrNSR
 		/// </summary>
@@ -23,17 +23,17 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 			get{return _strnsr;}
 		}
 		/// <summary>
-		/// Total
+		/// Total1
 		/// </summary>
-		public int Total
+		public string Total1
 		{
-			set{ _total=value;}
-			get{return _total;}
+			set{ _total1=value;}
+			get{return _total1;}
 		}
 		/// <summary>
 		/// StrSUMJ
 		/// </summary>
-		public string StrSUMJ
+		public double StrSUMJ
 		{
 			set{ _strsumj=value;}
 			get{return _strsumj;}
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 		/// <summary>
 		/// StrSUMS
 		/// </summary>
-		public string StrSUMS
+		public double StrSUMS
 		{
 			set{ _strsums=value;}
 			get{return _strsums;}

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using Pelbevio.eTax.Common.DBUtility;
+namespace Pelbevio.eTax.Fpyy.DAL
+{
+	/// <summary>
+	/// 数据访问类:FP_TicketBuyer
+	/// </summary>
+	public partial class FP_TicketBuyer
+	{
+		public FP_TicketBuyer()
+		{}
+		#region  BasicMethod
+
+
+
+
+
+
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public Pelbevio.eTax.Fpyy.Model.FP_TicketBuyer DataRowToModel(DataRow row)
+		{
+			Pelbevio.eTax.Fpyy.Model.FP_TicketBuyer model=new Pelbevio.eTax.Fpyy.Model.FP_TicketBuyer();
+			if (row != null)
+			{
+				if(row["IDentityID"]!=null)
+				{
+					model.IDentityID=row["IDentityID"].ToString();
+				}
+				if(row["Name"]!=null)
+				{
+					model.Name=row["Name"].ToString();
+				}
+				if(row["Phone"]!=null)
+				{
+					model.Phone=row["Phone"].ToString();
+				}
+				if(row["IdentityType"]!=null)
+				{
+					model.IdentityType=row["IdentityType"].ToString();
+				}
+			}
+			return model;
+		}
+
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList(string strWhere)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select IDentityID,Name,Phone,IdentityType ");
+			strSql.Append(" FROM FP_TicketBuyer ");
+			if(strWhere.Trim()!="")
+			{
+				strSql.Append(" where "+strWhere);
+			}
+			return DbHelperSQL.Query(strSql.ToString());
+		}
+
+		/// <summary>
+		/// 获得前几行数据
+		/// </summary>
+		public DataSet GetList(int Top,string strWhere,string filedOrder)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("select IDentityID,Name,Phone,IdentityType ");
+			strSql.Append(" FROM FP_TicketBuyer ");
+			if(strWhere.Trim()!="")
+			{
+				strSql.Append(" where "+strWhere);
+			}
+			strSql.Append(" order by " + filedOrder);
+			if(Top>0)
+			{
+				strSql.Append(" limit "+Top.ToString());
+			}
+			return DbHelperSQL.Query(strSql.ToString());
+		}
+
+
+
+
+		#endregion  BasicMethod
+
+	}
+}
