@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// SW_SX_CKZHB_YHYYWD:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class SW_SX_CKZHB_YHYYWD
+    public class BankOutletRecord
     {
         /// <summary>
         /// Properties are upper-case while fields are lower-case; code that maps by name must use
         /// the property spelling.
         /// </summary>
-        public SW_SX_CKZHB_YHYYWD()
+        public BankOutletRecord()
         { }
         #region Model
         private string _yhhb_dm;

@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// 类 名： SW_SX_NSRHBFLH
     /// </summary>
     [System.Serializable]
-    public class SW_SX_NSRHBFLH
+    public class MergerResultingTaxpayer
     {
-        public SW_SX_NSRHBFLH()
+        public MergerResultingTaxpayer()
         { }
         #region Model
         /// <summary>

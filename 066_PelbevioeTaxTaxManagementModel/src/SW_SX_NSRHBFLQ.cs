@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// null because there is no constructor body.
     /// </summary>
     [Serializable]
-    public class SW_SX_NSRHBFLQ
+    public class MergerPreviousTaxpayer
     {
         #region Fields
 

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// </summary>
 
     [Serializable]
-    public class SW_SX_NSRHBFL_QSXX
+    public class MergerArrearsInfo
     {
         /// <summary>
         ///纳税人名称

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
     /// properties, so the properties show no documentation of their own.
     /// </summary>
     [Serializable]
-    public class SW_SX_QSRCZBDCDEZCBG
+    public class RealEstateTransferRecord
     {
         /// <summary>
         /// 纳税人名称

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
 	/// This record has two unrelated string fields. Neither is validated.
 	/// </summary>
 	[Serializable]
-	public class SW_SX_ZXDJ_QTZJ
+	public class CancelRegOtherDocument
 	{
 		private string _sjtaswzlzl;
 
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxManagement.Model
 		/// <summary>
 		/// The public parameterless constructor is kept for serializer instantiation.
 		/// </summary>
-		public SW_SX_ZXDJ_QTZJ()
+		public CancelRegOtherDocument()
 		{
 		}
 	}
