@@ -5,12 +5,12 @@ namespace Pelbevio.eTax.TaxManagement.Model
 	/// SW_SX_CWKJZDBA_QTZL:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class SW_SX_CWKJZDBA_QTZL
+	public class AccountingOtherDocument
 	{
 		/// <summary>
 		/// Holds an entry name and a note as text, both null until assigned.
 		/// </summary>
-		public SW_SX_CWKJZDBA_QTZL()
+		public AccountingOtherDocument()
 		{}
 		#region Model
 		private string _qtzlmc;
