@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 最高开票限额查询(纳税人信息)
 	/// </summary>
 	[Serializable]
-	public partial class FPXE_CX
+	public class FPXE_CX
 	{
 		public FPXE_CX()
 		{}

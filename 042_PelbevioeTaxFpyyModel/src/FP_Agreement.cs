@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 三方协议信息
 	/// </summary>
 	[Serializable]
-	public partial class FP_Agreement
+	public class FP_Agreement
 	{
 		public FP_Agreement()
 		{}

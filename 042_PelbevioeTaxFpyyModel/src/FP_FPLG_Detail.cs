@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 发票领购明细
 	/// </summary>
 	[Serializable]
-	public partial class FP_FPLG_Detail
+	public class FP_FPLG_Detail
 	{
 		public FP_FPLG_Detail()
 		{}

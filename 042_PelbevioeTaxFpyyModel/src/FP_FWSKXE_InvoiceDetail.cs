@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 发票最高开票限额申请明细
 	/// </summary>
 	[Serializable]
-	public partial class FP_FWSKXE_InvoiceDetail
+	public class FP_FWSKXE_InvoiceDetail
 	{
 		public FP_FWSKXE_InvoiceDetail()
 		{}

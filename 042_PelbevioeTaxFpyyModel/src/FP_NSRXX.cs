@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 纳税人基础信息(发票代开购买方)
 	/// </summary>
 	[Serializable]
-	public partial class FP_NSRXX
+	public class FP_NSRXX
 	{
 		public FP_NSRXX()
 		{}

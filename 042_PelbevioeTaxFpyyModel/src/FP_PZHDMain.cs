@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 票种核定申请主信息
 	/// </summary>
 	[Serializable]
-	public partial class FP_PZHDMain
+	public class FP_PZHDMain
 	{
 		public FP_PZHDMain()
 		{}

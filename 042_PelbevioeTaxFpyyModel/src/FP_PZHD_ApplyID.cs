@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 票种核定申请单号(累计购票金额)
 	/// </summary>
 	[Serializable]
-	public partial class FP_PZHD_ApplyID
+	public class FP_PZHD_ApplyID
 	{
 		public FP_PZHD_ApplyID()
 		{}

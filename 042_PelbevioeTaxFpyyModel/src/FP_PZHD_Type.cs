@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 已核定的发票种类
 	/// </summary>
 	[Serializable]
-	public partial class FP_PZHD_Type
+	public class FP_PZHD_Type
 	{
 		public FP_PZHD_Type()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 购票人
 	/// </summary>
 	[Serializable]
-	public partial class FP_TicketBuyer
+	public class FP_TicketBuyer
 	{
 		public FP_TicketBuyer()
 		{}

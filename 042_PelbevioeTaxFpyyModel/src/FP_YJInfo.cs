@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 发票验旧信息
 	/// </summary>
 	[Serializable]
-	public partial class FP_YJInfo
+	public class FP_YJInfo
 	{
 		public FP_YJInfo()
 		{}

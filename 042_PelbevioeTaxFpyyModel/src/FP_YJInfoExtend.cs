@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 发票验旧信息(带发票种类名称、发票面额)
 	/// </summary>
 	[Serializable]
-	public partial class FP_YJInfoExtend : FP_YJInfo
+	public class FP_YJInfoExtend : FP_YJInfo
 	{
 		public FP_YJInfoExtend()
 		{}

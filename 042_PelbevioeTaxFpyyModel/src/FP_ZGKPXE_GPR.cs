@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 最高开票限额购票人
 	/// </summary>
 	[Serializable]
-	public partial class FP_ZGKPXE_GPR : GPRXX
+	public class FP_ZGKPXE_GPR : GPRXX
 	{
 		public FP_ZGKPXE_GPR()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 最高开票限额申请(申请理由)
 	/// </summary>
 	[Serializable]
-	public partial class FP_ZGXE_Model
+	public class FP_ZGXE_Model
 	{
 		public FP_ZGXE_Model()
 		{}

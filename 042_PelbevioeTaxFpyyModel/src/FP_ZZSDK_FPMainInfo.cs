@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 增值税发票代开申请主信息
 	/// </summary>
 	[Serializable]
-	public partial class FP_ZZSDK_FPMainInfo
+	public class FP_ZZSDK_FPMainInfo
 	{
 		public FP_ZZSDK_FPMainInfo()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 一段连号发票的开票金额、税额合计和开票日期起止
 	/// </summary>
 	[Serializable]
-	public partial class GDCalculate
+	public class GDCalculate
 	{
 		public GDCalculate()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.Fpyy.Model
 	/// 购票人信息(证件种类、姓名)
 	/// </summary>
 	[Serializable]
-	public partial class GPRXX
+	public class GPRXX
 	{
 		public GPRXX()
 		{}

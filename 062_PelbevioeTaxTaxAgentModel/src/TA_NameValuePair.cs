@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxAgent.Model
 	/// 代理信息列表中的一行(名称、值)
 	/// </summary>
 	[Serializable]
-	public partial class TA_NameValuePair
+	public class TA_NameValuePair
 	{
 		public TA_NameValuePair()
 		{}

@@ -9,26 +9,12 @@ namespace Pelbevio.eTax.Dalneren.DAL
 	/// <summary>
 	/// 数据访问类:FP_Info
 	/// </summary>
-	public partial class FP_Info
+	public class FP_Info
 	{
 		public FP_Info()
 		{}
 		#region  BasicMethod
 
-		/// <summary>
-		/// 是否存在该记录
-		/// </summary>
-		public bool Exists(string ID)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(1) from FP_Info");
-			strSql.Append(" where ID=@ID ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@ID", SqlDbType.VarChar, 50)};
-			parameters[0].Value = ID;
-
-			return DbHelperSQL.Exists(strSql.ToString(),parameters);
-		}
 
 		/// <summary>
 		/// 增加一条数据
@@ -160,24 +146,6 @@ namespace Pelbevio.eTax.Dalneren.DAL
 				return false;
 			}
 		}
-		/// <summary>
-		/// 批量删除数据
-		/// </summary>
-		public bool DeleteList(string IDlist )
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from FP_Info ");
-			strSql.Append(" where ID in ("+IDlist + ")  ");
-			int rows=DbHelperSQL.ExecuteSql(strSql.ToString());
-			if (rows > 0)
-			{
-				return true;
-			}
-			else
-			{
-				return false;
-			}
-		}
 
 
 		/// <summary>
@@ -284,126 +252,9 @@ namespace Pelbevio.eTax.Dalneren.DAL
 			return DbHelperSQL.Query(strSql.ToString());
 		}
 
-		/// <summary>
-		/// 获得前几行数据
-		/// </summary>
-		public DataSet GetList(int Top,string strWhere,string filedOrder)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select ID,QYDM,Type,ZJMC,ZJHM,GSSL,TelNo,Address,Ext1,Ext2,Ext3,Ext4,Ext5 ");
-			strSql.Append(" FROM FP_Info ");
-			if(strWhere.Trim()!="")
-			{
-				strSql.Append(" where "+strWhere);
-			}
-			strSql.Append(" order by " + filedOrder);
-			if(Top>0)
-			{
-				strSql.Append(" limit "+Top.ToString());
-			}
-			return DbHelperSQL.Query(strSql.ToString());
-		}
 
-		/// <summary>
-		/// 获取记录总数
-		/// </summary>
-		public int GetRecordCount(string strWhere)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(1) FROM FP_Info ");
-			if(strWhere.Trim()!="")
-			{
-				strSql.Append(" where "+strWhere);
-			}
-			object obj = DbHelperSQL.GetSingle(strSql.ToString());
-			if (obj == null)
-			{
-				return 0;
-			}
-			else
-			{
-				return Convert.ToInt32(obj);
-			}
-		}
-		/// <summary>
-		/// 分页获取数据列表
-		/// </summary>
-		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("SELECT * FROM ( ");
-			strSql.Append(" SELECT ROW_NUMBER() OVER (");
-			if (!string.IsNullOrEmpty(orderby.Trim()))
-			{
-				strSql.Append("order by T." + orderby );
-			}
-			else
-			{
-				strSql.Append("order by T.ID desc");
-			}
-			strSql.Append(")AS Row, T.*  from FP_Info T ");
-			if (!string.IsNullOrEmpty(strWhere.Trim()))
-			{
-				strSql.Append(" WHERE " + strWhere);
-			}
-			strSql.Append(" ) TT");
-			strSql.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
-			return DbHelperSQL.Query(strSql.ToString());
-		}
 
-		/// <summary>
-		/// 增加一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.Dalneren.Model.FP_Info model)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("insert into FP_Info(");
-			strSql.Append("ID,QYDM,Type,ZJMC,ZJHM,GSSL,TelNo,Address,Ext1,Ext2,Ext3,Ext4,Ext5)");
-			strSql.Append(" values (");
-			strSql.Append("@ID,@QYDM,@Type,@ZJMC,@ZJHM,@GSSL,@TelNo,@Address,@Ext1,@Ext2,@Ext3,@Ext4,@Ext5)");
-			SqlParameter[] parameters = {
-					new SqlParameter("@ID", SqlDbType.VarChar, 50),
-					new SqlParameter("@QYDM", SqlDbType.Int, 4),
-					new SqlParameter("@Type", SqlDbType.Int, 4),
-					new SqlParameter("@ZJMC", SqlDbType.VarChar, 50),
-					new SqlParameter("@ZJHM", SqlDbType.VarChar, 50),
-					new SqlParameter("@GSSL", SqlDbType.Int, 4),
-					new SqlParameter("@TelNo", SqlDbType.VarChar, 50),
-					new SqlParameter("@Address", SqlDbType.VarChar, 255),
-					new SqlParameter("@Ext1", SqlDbType.VarChar, 255),
-					new SqlParameter("@Ext2", SqlDbType.VarChar, 255),
-					new SqlParameter("@Ext3", SqlDbType.VarChar, 255),
-					new SqlParameter("@Ext4", SqlDbType.VarChar, 255),
-					new SqlParameter("@Ext5", SqlDbType.VarChar, 255)};
-			parameters[0].Value = model.ID;
-			parameters[1].Value = model.QYDM;
-			parameters[2].Value = model.Type;
-			parameters[3].Value = model.ZJMC;
-			parameters[4].Value = model.ZJHM;
-			parameters[5].Value = model.GSSL;
-			parameters[6].Value = model.TelNo;
-			parameters[7].Value = model.Address;
-			parameters[8].Value = model.Ext1;
-			parameters[9].Value = model.Ext2;
-			parameters[10].Value = model.Ext3;
-			parameters[11].Value = model.Ext4;
-			parameters[12].Value = model.Ext5;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
-		/// <summary>
-		/// 删除一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetDeleteSql(string ID)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from FP_Info ");
-			strSql.Append(" where ID=@ID ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@ID", SqlDbType.VarChar, 50)};
-			parameters[0].Value = ID;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
 		#endregion  BasicMethod
 

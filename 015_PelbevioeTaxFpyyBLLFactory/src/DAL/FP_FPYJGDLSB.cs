@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_FPYJGDLSB
 	/// </summary>
-	public partial class FP_FPYJGDLSB
+	public class FP_FPYJGDLSB
 	{
 		public FP_FPYJGDLSB()
 		{}

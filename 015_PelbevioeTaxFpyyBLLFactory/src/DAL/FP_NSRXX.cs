@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_NSRXX
 	/// </summary>
-	public partial class FP_NSRXX
+	public class FP_NSRXX
 	{
 		public FP_NSRXX()
 		{}

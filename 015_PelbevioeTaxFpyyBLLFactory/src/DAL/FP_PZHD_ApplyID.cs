@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_PZHD_ApplyID
 	/// </summary>
-	public partial class FP_PZHD_ApplyID
+	public class FP_PZHD_ApplyID
 	{
 		public FP_PZHD_ApplyID()
 		{}

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_PZHD_InvoiceDetail
 	/// </summary>
-	public partial class FP_PZHD_InvoiceDetail
+	public class FP_PZHD_InvoiceDetail
 	{
 		public FP_PZHD_InvoiceDetail()
 		{}

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_SFRDXX
 	/// </summary>
-	public partial class FP_SFRDXX
+	public class FP_SFRDXX
 	{
 		public FP_SFRDXX()
 		{}

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_TicketBuyer
 	/// </summary>
-	public partial class FP_TicketBuyer
+	public class FP_TicketBuyer
 	{
 		public FP_TicketBuyer()
 		{}

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_ZZSDK_FPMainInfo
 	/// </summary>
-	public partial class FP_ZZSDK_FPMainInfo
+	public class FP_ZZSDK_FPMainInfo
 	{
 		public FP_ZZSDK_FPMainInfo()
 		{}

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.Fpyy.DAL
 	/// <summary>
 	/// 数据访问类:FP_ZZSDK_GoodsDetail
 	/// </summary>
-	public partial class FP_ZZSDK_GoodsDetail
+	public class FP_ZZSDK_GoodsDetail
 	{
 		public FP_ZZSDK_GoodsDetail()
 		{}

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_FileManager
 	/// </summary>
-	public partial class OV_FileManager
+	public class OV_FileManager
 	{
 		public OV_FileManager()
 		{}

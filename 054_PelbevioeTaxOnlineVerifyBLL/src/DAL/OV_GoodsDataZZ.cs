@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_GoodsDataZZ
 	/// </summary>
-	public partial class OV_GoodsDataZZ
+	public class OV_GoodsDataZZ
 	{
 		public OV_GoodsDataZZ()
 		{}
@@ -317,19 +317,6 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
 		}
 
-		/// <summary>
-		/// 删除一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetDeleteSql(int Number)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from OV_GoodsDataZZ ");
-			strSql.Append(" where Number=@Number ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@Number", SqlDbType.Int, 4)};
-			parameters[0].Value = Number;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
 		#endregion  BasicMethod
 		#region  ExtensionMethod

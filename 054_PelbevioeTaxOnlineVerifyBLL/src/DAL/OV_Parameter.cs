@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_Parameter
 	/// </summary>
-	public partial class OV_Parameter
+	public class OV_Parameter
 	{
 		public OV_Parameter()
 		{}
@@ -251,37 +251,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 			return DbHelperOV.Query(strSql.ToString());
 		}
 
-		/// <summary>
-		/// 增加一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineVerify.Model.OV_Parameter model)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("insert into OV_Parameter(");
-			strSql.Append("Name,StrValue)");
-			strSql.Append(" values (");
-			strSql.Append("@Name,@StrValue)");
-			SqlParameter[] parameters = {
-					new SqlParameter("@Name", SqlDbType.VarChar, 50),
-					new SqlParameter("@StrValue", SqlDbType.VarChar, 255)};
-			parameters[0].Value = model.Name;
-			parameters[1].Value = model.StrValue;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
-		/// <summary>
-		/// 删除一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetDeleteSql(string Name)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from OV_Parameter ");
-			strSql.Append(" where Name=@Name ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@Name", SqlDbType.VarChar, 50)};
-			parameters[0].Value = Name;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
 		#endregion  BasicMethod
 		#region  ExtensionMethod

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_TaxDataNet
 	/// </summary>
-	public partial class OV_TaxDataNet
+	public class OV_TaxDataNet
 	{
 		public OV_TaxDataNet()
 		{}
@@ -152,57 +152,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 			}
 		}
 
-		/// <summary>
-		/// 删除一条数据
-		/// </summary>
-		public bool Delete(string DM, string HM)
-		{
 
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from OV_TaxDataNet ");
-			strSql.Append(" where DM=@DM and HM=@HM ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@DM", SqlDbType.VarChar, 50),
-					new SqlParameter("@HM", SqlDbType.VarChar, 50)};
-			parameters[0].Value = DM;
-			parameters[1].Value = HM;
-
-			int rows=DbHelperOV.ExecuteSql(strSql.ToString(),parameters);
-			if (rows > 0)
-			{
-				return true;
-			}
-			else
-			{
-				return false;
-			}
-		}
-
-		/// <summary>
-		/// 得到一个对象实体
-		/// </summary>
-		public Pelbevio.eTax.OnlineVerify.Model.OV_TaxDataNet GetModel(string DM, string HM)
-		{
-
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select SY,DM,HM,JE,DatName,SE,KPRQ,RZRQ,HZFW,JQBH,MYTX,ERROR,RZJG,GF,XF,VUser from OV_TaxDataNet ");
-			strSql.Append(" where DM=@DM and HM=@HM ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@DM", SqlDbType.VarChar, 50),
-					new SqlParameter("@HM", SqlDbType.VarChar, 50)};
-			parameters[0].Value = DM;
-			parameters[1].Value = HM;
-
-			DataSet ds=DbHelperOV.Query(strSql.ToString(),parameters);
-			if(ds.Tables[0].Rows.Count>0)
-			{
-				return DataRowToModel(ds.Tables[0].Rows[0]);
-			}
-			else
-			{
-				return null;
-			}
-		}
 
 
 		/// <summary>
@@ -296,25 +246,6 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 			return DbHelperOV.Query(strSql.ToString());
 		}
 
-		/// <summary>
-		/// 获得前几行数据
-		/// </summary>
-		public DataSet GetList(int Top,string strWhere,string filedOrder)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select SY,DM,HM,JE,DatName,SE,KPRQ,RZRQ,HZFW,JQBH,MYTX,ERROR,RZJG,GF,XF,VUser ");
-			strSql.Append(" FROM OV_TaxDataNet ");
-			if(strWhere.Trim()!="")
-			{
-				strSql.Append(" where "+strWhere);
-			}
-			strSql.Append(" order by " + filedOrder);
-			if(Top>0)
-			{
-				strSql.Append(" limit "+Top.ToString());
-			}
-			return DbHelperOV.Query(strSql.ToString());
-		}
 
 		/// <summary>
 		/// 获取记录总数
@@ -337,93 +268,8 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 				return Convert.ToInt32(obj);
 			}
 		}
-		/// <summary>
-		/// 分页获取数据列表
-		/// </summary>
-		public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("SELECT * FROM ( ");
-			strSql.Append(" SELECT ROW_NUMBER() OVER (");
-			if (!string.IsNullOrEmpty(orderby.Trim()))
-			{
-				strSql.Append("order by T." + orderby );
-			}
-			else
-			{
-				strSql.Append("order by T.HM desc");
-			}
-			strSql.Append(")AS Row, T.*  from OV_TaxDataNet T ");
-			if (!string.IsNullOrEmpty(strWhere.Trim()))
-			{
-				strSql.Append(" WHERE " + strWhere);
-			}
-			strSql.Append(" ) TT");
-			strSql.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
-			return DbHelperOV.Query(strSql.ToString());
-		}
 
-		/// <summary>
-		/// 增加一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineVerify.Model.OV_TaxDataNet model)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("insert into OV_TaxDataNet(");
-			strSql.Append("SY,DM,HM,JE,DatName,SE,KPRQ,RZRQ,HZFW,JQBH,MYTX,ERROR,RZJG,GF,XF,VUser)");
-			strSql.Append(" values (");
-			strSql.Append("@SY,@DM,@HM,@JE,@DatName,@SE,@KPRQ,@RZRQ,@HZFW,@JQBH,@MYTX,@ERROR,@RZJG,@GF,@XF,@VUser)");
-			SqlParameter[] parameters = {
-					new SqlParameter("@SY", SqlDbType.VarChar, 50),
-					new SqlParameter("@DM", SqlDbType.VarChar, 50),
-					new SqlParameter("@HM", SqlDbType.VarChar, 50),
-					new SqlParameter("@JE", SqlDbType.Decimal, 9),
-					new SqlParameter("@DatName", SqlDbType.VarChar, 50),
-					new SqlParameter("@SE", SqlDbType.Decimal, 9),
-					new SqlParameter("@KPRQ", SqlDbType.DateTime),
-					new SqlParameter("@RZRQ", SqlDbType.DateTime),
-					new SqlParameter("@HZFW", SqlDbType.VarChar, 50),
-					new SqlParameter("@JQBH", SqlDbType.VarChar, 50),
-					new SqlParameter("@MYTX", SqlDbType.VarChar, 50),
-					new SqlParameter("@ERROR", SqlDbType.VarChar, 50),
-					new SqlParameter("@RZJG", SqlDbType.VarChar, 50),
-					new SqlParameter("@GF", SqlDbType.VarChar, 50),
-					new SqlParameter("@XF", SqlDbType.VarChar, 50),
-					new SqlParameter("@VUser", SqlDbType.VarChar, 50)};
-			parameters[0].Value = model.SY;
-			parameters[1].Value = model.DM;
-			parameters[2].Value = model.HM;
-			parameters[3].Value = model.JE;
-			parameters[4].Value = model.DatName;
-			parameters[5].Value = model.SE;
-			parameters[6].Value = model.KPRQ;
-			parameters[7].Value = model.RZRQ;
-			parameters[8].Value = model.HZFW;
-			parameters[9].Value = model.JQBH;
-			parameters[10].Value = model.MYTX;
-			parameters[11].Value = model.ERROR;
-			parameters[12].Value = model.RZJG;
-			parameters[13].Value = model.GF;
-			parameters[14].Value = model.XF;
-			parameters[15].Value = model.VUser;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
-		/// <summary>
-		/// 删除一条数据的SQL(事务序列用)
-		/// </summary>
-		public KeyValuePair<string, object> GetDeleteSql(string DM, string HM)
-		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("delete from OV_TaxDataNet ");
-			strSql.Append(" where DM=@DM and HM=@HM ");
-			SqlParameter[] parameters = {
-					new SqlParameter("@DM", SqlDbType.VarChar, 50),
-					new SqlParameter("@HM", SqlDbType.VarChar, 50)};
-			parameters[0].Value = DM;
-			parameters[1].Value = HM;
-			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-		}
 
 		#endregion  BasicMethod
 		#region  ExtensionMethod

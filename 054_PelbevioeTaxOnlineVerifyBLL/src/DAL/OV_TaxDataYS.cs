@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_TaxDataYS
 	/// </summary>
-	public partial class OV_TaxDataYS
+	public class OV_TaxDataYS
 	{
 		public OV_TaxDataYS()
 		{}

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 	/// <summary>
 	/// 数据访问类:OV_TaxDataZZ
 	/// </summary>
-	public partial class OV_TaxDataZZ
+	public class OV_TaxDataZZ
 	{
 		public OV_TaxDataZZ()
 		{}

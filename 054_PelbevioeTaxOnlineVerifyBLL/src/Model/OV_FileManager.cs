@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 认证数据包文件
 	/// </summary>
 	[Serializable]
-	public partial class OV_FileManager
+	public class OV_FileManager
 	{
 		public OV_FileManager()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 增值税发票货物明细
 	/// </summary>
 	[Serializable]
-	public partial class OV_GoodsDataZZ
+	public class OV_GoodsDataZZ
 	{
 		public OV_GoodsDataZZ()
 		{}

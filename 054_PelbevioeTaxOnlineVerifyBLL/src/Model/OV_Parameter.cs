@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 认证参数
 	/// </summary>
 	[Serializable]
-	public partial class OV_Parameter
+	public class OV_Parameter
 	{
 		public OV_Parameter()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 问题发票
 	/// </summary>
 	[Serializable]
-	public partial class OV_Question
+	public class OV_Question
 	{
 		public OV_Question()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 按纳税人统计的发票份数和金额、税额合计
 	/// </summary>
 	[Serializable]
-	public partial class OV_TW_StatcModel
+	public class OV_TW_StatcModel
 	{
 		public OV_TW_StatcModel()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 网上认证数据
 	/// </summary>
 	[Serializable]
-	public partial class OV_TaxDataNet
+	public class OV_TaxDataNet
 	{
 		public OV_TaxDataNet()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 运输发票数据
 	/// </summary>
 	[Serializable]
-	public partial class OV_TaxDataYS
+	public class OV_TaxDataYS
 	{
 		public OV_TaxDataYS()
 		{}

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 增值税专用发票抵扣联数据
 	/// </summary>
 	[Serializable]
-	public partial class OV_TaxDataZZ
+	public class OV_TaxDataZZ
 	{
 		public OV_TaxDataZZ()
 		{}

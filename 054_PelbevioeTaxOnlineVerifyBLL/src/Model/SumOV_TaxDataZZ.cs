@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 一个数据包的发票合计
 	/// </summary>
 	[Serializable]
-	public partial class SumOV_TaxDataZZ
+	public class SumOV_TaxDataZZ
 	{
 		public SumOV_TaxDataZZ()
 		{}

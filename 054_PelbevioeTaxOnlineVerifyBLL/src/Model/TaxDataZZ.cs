@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineVerify.Model
 	/// 一张增值税专用发票的认证数据(扫描/录入/报文往来用)
 	/// </summary>
 	[Serializable]
-	public partial class TaxDataZZ
+	public class TaxDataZZ
 	{
 		public TaxDataZZ()
 		{}
