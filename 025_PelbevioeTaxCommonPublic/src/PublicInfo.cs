@@ -1,4 +1,4 @@
-namespace Pelbevio.eTax.Common.Public
+namespace Pelbevio.eTax.Common.Model
 {
     #region 引用
     using Pelbevio.eTax.Common.BLLFactory;
@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.Common.Public
     /// 框架：.NET4.0<br />
     /// 日期：2016/1/14<br />
     /// </summary>
-    public class PublicInfo
+    public partial class PublicInfo
     {
         #region 方法 初始化
 

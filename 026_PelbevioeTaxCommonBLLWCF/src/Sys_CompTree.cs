@@ -3,6 +3,7 @@ using System.Data;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Model;
 using System.Collections.Generic;
+using ServiceStack;
 using ServiceStack.Text;
 
 

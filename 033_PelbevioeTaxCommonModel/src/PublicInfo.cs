@@ -4,7 +4,7 @@ namespace Pelbevio.eTax.Common.Model
     /// Process-wide session state held in static fields; every value is shared by all callers and
     /// lives until the process ends, so setting one replaces it for everyone.
     /// </summary>
-    public static class PublicInfo
+    public partial class PublicInfo
     {
         /// <summary>
         /// Held as object, so callers must cast to the expected type before use; null until set.

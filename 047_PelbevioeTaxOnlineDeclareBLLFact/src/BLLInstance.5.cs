@@ -2,7 +2,6 @@ using System;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLL;
 using Pelbevio.eTax.Common.Model;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 using IOD_GL_G109000_2 = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_GL_G109000_2;
 namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
 {

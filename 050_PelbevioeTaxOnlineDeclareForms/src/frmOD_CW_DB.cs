@@ -14,7 +14,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Forms.Properties;
 using Pelbevio.eTax.Common.Interface;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 using PublicLog = Pelbevio.eTax.Common.Public.PublicInfo;
 
 

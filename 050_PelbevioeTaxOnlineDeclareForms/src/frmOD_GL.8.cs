@@ -32,7 +32,6 @@ using FarPoint.Win.Spread.Model;
 
 using Pelbevio.eTax.Common.DBUtility;
 
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -12,7 +12,6 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using System.Data.SqlTypes;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.Interface;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -11,7 +11,6 @@ using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.TaxService.Forms;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

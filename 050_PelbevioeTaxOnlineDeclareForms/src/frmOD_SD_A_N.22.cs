@@ -11,7 +11,6 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

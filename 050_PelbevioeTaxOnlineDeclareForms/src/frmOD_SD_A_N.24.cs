@@ -16,7 +16,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -13,7 +13,6 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using BLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -25,7 +25,6 @@ using Pelbevio.eTax.OnlineDeclare.Forms;
 using System.IO;
 using System.Xml.Linq;
 using System.Collections;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -12,7 +12,6 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.TaxService.Model;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

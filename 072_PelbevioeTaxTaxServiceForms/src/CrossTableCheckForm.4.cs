@@ -12,7 +12,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

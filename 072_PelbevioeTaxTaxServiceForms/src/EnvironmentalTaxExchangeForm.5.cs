@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using PublicInfo = Pelbevio.eTax.Common.Public.PublicInfo;
 using ModelPublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 using Spread = FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxService.ClassLib;

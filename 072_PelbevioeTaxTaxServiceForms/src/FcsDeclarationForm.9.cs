@@ -16,7 +16,6 @@ using Model = Pelbevio.eTax.TaxService.Model;
 
 using Pelbevio.eTax.Common.Public;
 using Common = Pelbevio.eTax.Common.Model;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;

@@ -21,7 +21,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using ICell = NPOI.SS.UserModel.ICell;
 using IRow = NPOI.SS.UserModel.IRow;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -16,7 +16,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Interface;
 using NPOI.SS.Formula;
 using FarPoint.Excel;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -13,7 +13,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 #endregion
 

@@ -16,7 +16,6 @@ using FarPoint.Win.Spread.CellType;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_CW_KJZD_YY : Form, IFormState, ITS_SB_DeclareState

@@ -21,7 +21,6 @@ using System.IO;
 using System.Text;
 using Ionic.Zip;
 using Pelbevio.eTax.Common.Public;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

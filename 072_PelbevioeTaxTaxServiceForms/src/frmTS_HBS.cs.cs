@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState

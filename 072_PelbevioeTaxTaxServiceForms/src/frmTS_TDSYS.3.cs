@@ -14,7 +14,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Interface;
 using System.Linq;
-using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

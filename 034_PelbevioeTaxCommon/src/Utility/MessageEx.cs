@@ -92,6 +92,23 @@ namespace Pelbevio.eTax.Common.Utility
     }
 
     /// <summary>
+    /// 以Info图标显示消息框，内容中的关键字用指定字体与颜色显示 消息框有【确认[Q]】一个按钮
+    /// </summary>
+    /// <param name="strContent">消息内容</param>
+    /// <param name="strKeyText">关键字</param>
+    /// <param name="keyFont">关键字字体</param>
+    /// <param name="keyColor">关键字颜色</param>
+    /// <param name="strMode">显示方式</param>
+    public static void frmInfoMsgRichText(string strContent, string strKeyText, System.Drawing.Font keyFont, System.Drawing.Color keyColor, string strMode)
+    {
+      frmInfoMsg ask = new frmInfoMsg();
+      ask.Title = string.Empty;
+      ask.Content = strContent;
+      ask.MarkKeyText(strKeyText, keyFont, keyColor);
+      ask.ShowDialog();
+    }
+
+    /// <summary>
     /// 以Ok图标显示消息框 消息框有【确认[Q]】一个按钮 
     /// </summary>
     /// <param name="strContent">消息内容</param>
