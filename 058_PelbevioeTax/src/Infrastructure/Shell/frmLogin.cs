@@ -258,7 +258,7 @@ namespace Pelbevio.eTax.Infrastructure.Shell
                 //检查Admin的默认密码是否已经修改
                 PubMod.Sys_User userAdmin = BLL.CreateSys_User().GetModel("Admin");
                 PubMod.PublicInfo.Sys_User = userAdmin;
-                if (userAdmin.UPassword == "81aaec388138a8a2b5d0e79943c660c6")
+                if (userAdmin.UPassword == "81dc9bdb52d04dc20036dbd8313ed055")
                 {
                     MessageEx.ShowInfoMsg("友情提示：\r\n首次登陆，请设置密码\r\n默认用户名：Admin。");
                     frmSys_ChangePwd frm = new frmSys_ChangePwd();
