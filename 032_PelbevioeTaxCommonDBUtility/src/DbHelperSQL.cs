@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.Common.DBUtility
             }
             else
             {
-                return int.Parse(obj.ToString());
+                return Convert.ToInt32(obj);
             }
         }
 
@@ -147,7 +147,7 @@ namespace Pelbevio.eTax.Common.DBUtility
         /// <summary>
         /// 执行一条带参数的计算查询结果语句，返回查询结果（object）；无结果时返回null。
         /// </summary>
-        public static object GetSingle(string SQLString, params SqlParameter[] cmdParms)
+        private static object GetSingle(string SQLString, params SqlParameter[] cmdParms)
         {
             using (SQLiteConnection connection = OpenConnection())
             {
