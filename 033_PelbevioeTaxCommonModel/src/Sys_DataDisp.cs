@@ -44,6 +44,7 @@ namespace Pelbevio.eTax.Common.Model
     /// <summary>
     /// Add is 0, so an unset field of this type reads as Add.
     /// </summary>
-    public enum EnumEditState { Add = 0, Modify = 1, Delete = 2, View=3}
+    public enum EnumEditState { Add = 0, Modify = 1, Delete = 2, View=3,
+        AddNew = Add, ADDNEW = Add, STATE_ADD = Add, Edit = Modify, EDIT = Modify, Update = Modify, STATE_MODIFY = Modify, ReadOnly = View, Check = View }
    
 }

@@ -3,6 +3,10 @@
 -- program. At start UpdateTool.DbUpdate.DoUpdate() copies eTaxDB.db to DB\eTaxDB.db when that file is absent
 -- and applies its steps (Sys_Version starts empty, so every step runs and the last one is recorded).
 -- Data-layer tables are added to this same file.
+-- A table that a DbUpdate step rebuilds with ALTER TABLE ... RENAME TO temp / CREATE / INSERT ... SELECT *
+-- (Sys_Log, Sys_User, Sys_UserComp, Sys_Version, OV_Question, OV_TaxDataZZ, OD_ZZ_Hznsqyfpb1, OD_ZZ_Hznsqyfpb2)
+-- must have here exactly the columns, in the order, of that step's CREATE; a table a step creates only when
+-- absent, or a column it adds only when absent, may be written here in its final form.
 
 -- ==== Common (Pelbevio.eTax.Common.DAL) ====
 
