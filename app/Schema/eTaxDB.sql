@@ -2,7 +2,8 @@
 -- The build runs this file (tools/MakeDb, called from app/Pelbevio.eTax.csproj) into eTaxDB.db beside the
 -- program. At start UpdateTool.DbUpdate.DoUpdate() copies eTaxDB.db to DB\eTaxDB.db when that file is absent
 -- and applies its steps (Sys_Version starts empty, so every step runs and the last one is recorded).
--- Data-layer tables are added to this same file.
+-- The build runs this file first, then the other Schema/*.sql files of the main database (the data layers' tables),
+-- then UpdateTool.sql, into the same file (OnlineVerify.sql is OnlineVerify's own database).
 -- A table that a DbUpdate step rebuilds with ALTER TABLE ... RENAME TO temp / CREATE / INSERT ... SELECT *
 -- (Sys_Log, Sys_User, Sys_UserComp, Sys_Version, OV_Question, OV_TaxDataZZ, OD_ZZ_Hznsqyfpb1, OD_ZZ_Hznsqyfpb2)
 -- must have here exactly the columns, in the order, of that step's CREATE; a table a step creates only when
@@ -453,20 +454,3 @@ CREATE TABLE Sys_CompTree(
 );
 
 -- Sys_CompYhxx is created by DbUpdate's step 2001.
-
--- ==== Tables DbUpdate's steps expect to find ====
--- They are renamed and rebuilt, or get columns added, by the steps. OV_Question and OV_TaxDataZZ are in the
--- form the steps rebuild them to (INSERT ... SELECT * copies by position). The OD_ tables hold their key
--- columns here; the data layer that reads them gives them their other columns.
-CREATE TABLE OV_Question(Code INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT ,LRRQ DATETIME ,TXWJ CHAR(255),GD CHAR(50),NSR CHAR(50) NOT NULL,CZY CHAR(50),QKIND CHAR(50) NOT NULL);
-CREATE TABLE [OV_TaxDataZZ] ([SY] CHAR(50) NOT NULL, [GF] CHAR(50) NOT NULL, [XF] CHAR(50) NOT NULL, [DM] CHAR(50) NOT NULL, [HM] CHAR(50) NOT NULL, [KPRQ] DATETIME, [JE] FLOAT NOT NULL, [SE] FLOAT NOT NULL, [MW] CHAR(225), [BB] CHAR(50), [JG] CHAR(50) NOT NULL, [Flag] CHAR NOT NULL, [RZRQ] CHAR(50), [TXWJ] CHAR(255), [SL] FLOAT(0, 2), [FN] CHAR(50), [GD] CHAR(50), [FLDM] CHAR(50), [JMH] CHAR(255), [LRRQ] DATETIME NOT NULL, [PZH] CHAR(50), [LSH] FLOAT, [PC] FLOAT, [YH] CHAR(50), [Web] CHAR(50), [HZFW] CHAR(50) NOT NULL, [MW1] CHAR(255), [MW2] CHAR(255), [MW3] CHAR(255), [XFMC] CHAR(255), [GFMC] CHAR(255), [WPHS] CHAR(50), [ValidFlag] CHAR(50), [CZY] CHAR(50), [NSR] CHAR(50) NOT NULL, CONSTRAINT [PK_OV_TaxDataZZ] PRIMARY KEY ([SY]));
-CREATE TABLE OD_BB_BXX(NSRSBH CHAR(50) NOT NULL, UISZDM INTEGER NOT NULL, BDH INTEGER NOT NULL, SSSQ CHAR(50) NOT NULL);
-CREATE TABLE OD_HG_JHXZ(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_HG_JHXZ PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_HG_WSDKQD(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_HG_WSDKQD PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_ZZ_XGM_FB01(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_ZZ_XGM_FB01 PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_CW_YBQY_Syzqybdb(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_CW_YBQY_Syzqybdb PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_XF_CPY_NSBB(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_XF_CPY_NSBB PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_XF_JJJJ_NSSB(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_XF_JJJJ_NSSB PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_XF_QT_NSSB(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_XF_QT_NSSB PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_XF_XQC_NSSB(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_XF_XQC_NSSB PRIMARY KEY (BXH, LC));
-CREATE TABLE OD_XF_YL_NSSB(BXH INTEGER NOT NULL, LC INTEGER NOT NULL, CONSTRAINT PK_OD_XF_YL_NSSB PRIMARY KEY (BXH, LC));

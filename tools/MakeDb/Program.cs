@@ -1,4 +1,5 @@
-// Build-time tool: makes the starting database from the schema text. Usage: MakeDb <schema.sql> <out.db>
+// Build-time tool: makes a starting database from schema text. Usage: MakeDb <out.db> <schema.sql>...
+// The files run in the order given, in one transaction, into a new file that replaces <out.db>.
 using System;
 using System.Data.SQLite;
 using System.IO;
@@ -10,13 +11,13 @@ namespace MakeDb
     {
         private static int Main(string[] args)
         {
-            if (args.Length != 2)
+            if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: MakeDb <schema.sql> <out.db>");
+                Console.Error.WriteLine("usage: MakeDb <out.db> <schema.sql>...");
                 return 2;
             }
-            string sql = File.ReadAllText(args[0], Encoding.UTF8);
-            string dbFile = Path.GetFullPath(args[1]);
+            string dbFile = Path.GetFullPath(args[0]);
+            Directory.CreateDirectory(Path.GetDirectoryName(dbFile));
             string tmpFile = dbFile + ".tmp";
             if (File.Exists(tmpFile))
             {
@@ -29,9 +30,21 @@ namespace MakeDb
                 conn.Open();
                 using (SQLiteTransaction trans = conn.BeginTransaction())
                 {
-                    using (SQLiteCommand cmd = new SQLiteCommand(sql, conn, trans))
+                    for (int i = 1; i < args.Length; i++)
                     {
-                        cmd.ExecuteNonQuery();
+                        string sql = File.ReadAllText(args[i], Encoding.UTF8);
+                        try
+                        {
+                            using (SQLiteCommand cmd = new SQLiteCommand(sql, conn, trans))
+                            {
+                                cmd.ExecuteNonQuery();
+                            }
+                        }
+                        catch (SQLiteException ex)
+                        {
+                            Console.Error.WriteLine("MakeDb: " + args[i] + ": " + ex.Message);
+                            return 1;
+                        }
                     }
                     trans.Commit();
                 }
