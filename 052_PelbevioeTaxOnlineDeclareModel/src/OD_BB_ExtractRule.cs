@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 报表号
 		/// </summary>
-		public int TableNumber
+		public int BDH
 		{
 			set{ _bdh=value;}
 			get{return _bdh;}
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 1税额2免税收入3不征税收入
 		/// </summary>
-		public int CategoryType
+		public int SZLB
 		{
 			set{ _szlb=value;}
 			get{return _szlb;}
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 计算公式
 		/// </summary>
-		public string FormulaSM
+		public string FORMULASM
 		{
 			set{ _formulasm=value;}
 			get{return _formulasm;}

@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int RowIndex
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 行次
 		///</summary>
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 二维表行序号
 		///</summary>
-		public string ItemCode
+		public string ewbhxh
 		{
 			set{ _ewbhxh=value;}
 			get{return _ewbhxh;}
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 行名称
 		///</summary>
-		public string ItemName
+		public string hmc
 		{
 			set{ _hmc=value;}
 			get{return _hmc;}
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// 本年累计金额
 		///默认值: '0'
 		///</summary>
-		public string YearToDateAmount
+		public string bnljje
 		{
 			set{ _bnljje=value;}
 			get{return _bnljje;}
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// 本月金额
 		///默认值: '0'
 		///</summary>
-		public string PriorYearAmount
+		public string byje
 		{
 			set{ _byje=value;}
 			get{return _byje;}
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 本期金额
 		///</summary>
-		public string CurrentPeriodAmount
+		public string bqje
 		{
 			set{ _bqje=value;}
 			get{return _bqje;}
@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// 上期金额1
 		///默认值: '0'
 		///</summary>
-		public string PreviousPeriodAmount
+		public string sqje1
 		{
 			set{ _sqje1=value;}
 			get{return _sqje1;}

@@ -47,12 +47,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 行次
         ///</summary>
-        public string RowCode
+        public string HC
         {
             set { _hc = value; }
             get { return _hc; }
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 项目
         ///</summary>
-        public string ItemName
+        public string XM
         {
             set { _xm = value; }
             get { return _xm; }
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 销售费用
         ///</summary>
-        public decimal? SalesExpense
+        public decimal? XSFY
         {
             set { _xsfy = value; }
             get { return _xsfy; }
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 销售费用（其中：境外支付）
         ///</summary>
-        public decimal? SalesExpenseCumulativeAmount
+        public decimal? XSFY_QZJEZF
         {
             set { _xsfy_qzjezf = value; }
             get { return _xsfy_qzjezf; }
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 管理费用
         ///</summary>
-        public decimal? AdminExpense
+        public decimal? GLFY
         {
             set { _glfy = value; }
             get { return _glfy; }
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 管理费用（其中：境外支付）
         ///</summary>
-        public decimal? AdminExpenseCumulativeAmount
+        public decimal? GLFY_QZJEZF
         {
             set { _glfy_qzjezf = value; }
             get { return _glfy_qzjezf; }
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 财务费用
         ///</summary>
-        public decimal? FinanceExpense
+        public decimal? CWFY
         {
             set { _cwfy = value; }
             get { return _cwfy; }
@@ -116,32 +116,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 财务费用（其中：境外支付）
         ///</summary>
-        public decimal? FinanceExpenseCumulativeAmount
+        public decimal? CWFY_QZJEZF
         {
             set { _cwfy_qzjezf = value; }
             get { return _cwfy_qzjezf; }
         }
-        public string Reserved1
+        public string BY1
         {
             set { _by1 = value; }
             get { return _by1; }
         }
-        public string Reserved2
+        public string BY2
         {
             set { _by2 = value; }
             get { return _by2; }
         }
-        public string Reserved3
+        public string BY3
         {
             set { _by3 = value; }
             get { return _by3; }
         }
-        public string Reserved4
+        public string BY4
         {
             set { _by4 = value; }
             get { return _by4; }
         }
-        public string Reserved5
+        public string BY5
         {
             set { _by5 = value; }
             get { return _by5; }

@@ -37,52 +37,52 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string ShareholderName
+        public string GDMC401
         {
             set { _gdmc401 = value; }
             get { return _gdmc401; }
         }
-        public string ShareholderType
+        public string GDLX402
         {
             set { _gdlx402 = value; }
             get { return _gdlx402; }
         }
-        public string CountryCode
+        public string GJ403
         {
             set { _gj403 = value; }
             get { return _gj403; }
         }
-        public string RegistrationType
+        public string DJZCLX404
         {
             set { _djzclx404 = value; }
             get { return _djzclx404; }
         }
-        public string IdDocumentType
+        public string ZJZL405
         {
             set { _zjzl405 = value; }
             get { return _zjzl405; }
         }
-        public string TaxpayerIdOrIdNumber
+        public string NSRSBHHSFZH406
         {
             set { _nsrsbhhsfzh406 = value; }
             get { return _nsrsbhhsfzh406; }
         }
-        public DateTime? HoldingStartDate
+        public DateTime? CGQSRQ407
         {
             set { _cgqsrq407 = value; }
             get { return _cgqsrq407; }
         }
-        public decimal? HoldingRatio
+        public decimal? CGBL408
         {
             set { _cgbl408 = value; }
             get { return _cgbl408; }

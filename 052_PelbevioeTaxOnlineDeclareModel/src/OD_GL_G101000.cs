@@ -36,52 +36,52 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///默认值: 
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string RelatedPartyName
+        public string GLFMC
         {
             set { _glfmc = value; }
             get { return _glfmc; }
         }
-        public string RelatedPartyType
+        public string GLFLX
         {
             set { _glflx = value; }
             get { return _glflx; }
         }
-        public string CountryCode
+        public string GJ
         {
             set { _gj = value; }
             get { return _gj; }
         }
-        public string IdDocumentType
+        public string ZJZL
         {
             set { _zjzl = value; }
             get { return _zjzl; }
         }
-        public string TaxpayerIdOrIdNumber
+        public string NSRSBHHSFZHM
         {
             set { _nsrsbhhsfzhm = value; }
             get { return _nsrsbhhsfzhm; }
         }
-        public string RelationshipType
+        public string GLGXLX
         {
             set { _glgxlx = value; }
             get { return _glgxlx; }
         }
-        public DateTime? StartDate
+        public DateTime? QSRQ
         {
             set { _qsrq = value; }
             get { return _qsrq; }
         }
-        public DateTime? EndDate
+        public DateTime? JZRQ
         {
             set { _jzrq = value; }
             get { return _jzrq; }

@@ -30,32 +30,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public decimal? OwnersEquity
+        public decimal? SYZQYJE
         {
             set { _syzqyje = value; }
             get { return _syzqyje; }
         }
-        public decimal? RegisteredCapital
+        public decimal? SSZBJE
         {
             set { _sszbje = value; }
             get { return _sszbje; }
         }
-        public decimal? CapitalSurplus
+        public decimal? ZBGJJE
         {
             set { _zbgjje = value; }
             get { return _zbgjje; }
         }
-        public decimal? AverageInvestmentAmount
+        public decimal? PJQYTZJE
         {
             set { _pjqytzje = value; }
             get { return _pjqytzje; }

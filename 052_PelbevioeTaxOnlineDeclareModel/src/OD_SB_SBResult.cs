@@ -69,5 +69,86 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
                 this.reviewDescription = value;
             }
         }
-    }
+    		private string _itemname;
+		/// <summary>
+		/// ITEMNAME
+		/// </summary>
+		public string itemName
+		{
+			set{ _itemname=value;}
+			get{return _itemname;}
+		}
+		private string _declarationtype;
+		/// <summary>
+		/// DECLARATIONTYPE
+		/// </summary>
+		public string declarationType
+		{
+			set{ _declarationtype=value;}
+			get{return _declarationtype;}
+		}
+		private string _linenumber;
+		/// <summary>
+		/// LINENUMBER
+		/// </summary>
+		public string lineNumber
+		{
+			set{ _linenumber=value;}
+			get{return _linenumber;}
+		}
+		private string _reviewrelation;
+		/// <summary>
+		/// REVIEWRELATION
+		/// </summary>
+		public string reviewRelation
+		{
+			set{ _reviewrelation=value;}
+			get{return _reviewrelation;}
+		}
+		private string _reviewdescription;
+		/// <summary>
+		/// REVIEWDESCRIPTION
+		/// </summary>
+		public string reviewDescription
+		{
+			set{ _reviewdescription=value;}
+			get{return _reviewdescription;}
+		}
+		private string _bsm;
+		/// <summary>
+		/// BSM
+		/// </summary>
+		public string BSM
+		{
+			set{ _bsm=value;}
+			get{return _bsm;}
+		}
+		private string _lc;
+		/// <summary>
+		/// LC
+		/// </summary>
+		public string LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		private string _shgx;
+		/// <summary>
+		/// SHGX
+		/// </summary>
+		public string SHGX
+		{
+			set{ _shgx=value;}
+			get{return _shgx;}
+		}
+		private string _gzms;
+		/// <summary>
+		/// GZMS
+		/// </summary>
+		public string GZMS
+		{
+			set{ _gzms=value;}
+			get{return _gzms;}
+		}
+}
 }

@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// The XML summaries above the next two members do not match their property names; go by
         /// the names and the backing fields.
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 序号
         /// </summary>
-        public int ColumnNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 项目名称
         /// </summary>
-        public string ItemName
+        public string XMMC
         {
             set { _xmmc = value; }
             get { return _xmmc; }
@@ -70,12 +70,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// The carried-forward, asset and current-year limits are stored independently, and none of
         /// them caps another.
         /// </summary>
-        public decimal? CarriedForwardDeductionLimit
+        public decimal? YQNDJZKKCDJZE
         {
             set { _yqndjzkkcdjze = value; }
             get { return _yqndjzkkcdjze; }
         }
-        public decimal? AssetDeductionLimit
+        public decimal? ASSGDJSDKCXE
         {
             set { _assgdjsdkcxe = value; }
             get { return _assgdjsdkcxe; }
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _nstjje = value; }
             get { return _nstjje; }
         }
-        public decimal? CurrentYearDeductionLimit
+        public decimal? KJZYHNDKCDJZE
         {
             set { _kjzyhndkcdjze = value; }
             get { return _kjzyhndkcdjze; }
@@ -103,42 +103,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// The eight spare fields start out null.
         /// </summary>
-        public string Reserved1
+        public string BY1
         {
             set { _by1 = value; }
             get { return _by1; }
         }
-        public string Reserved2
+        public string BY2
         {
             set { _by2 = value; }
             get { return _by2; }
         }
-        public string Reserved3
+        public string BY3
         {
             set { _by3 = value; }
             get { return _by3; }
         }
-        public string Reserved4
+        public string BY4
         {
             set { _by4 = value; }
             get { return _by4; }
         }
-        public string Reserved5
+        public string BY5
         {
             set { _by5 = value; }
             get { return _by5; }
         }
-        public string Reserved6
+        public string BY6
         {
             set { _by6 = value; }
             get { return _by6; }
         }
-        public string Reserved7
+        public string BY7
         {
             set { _by7 = value; }
             get { return _by7; }
         }
-        public string Reserved8
+        public string BY8
         {
             set { _by8 = value; }
             get { return _by8; }

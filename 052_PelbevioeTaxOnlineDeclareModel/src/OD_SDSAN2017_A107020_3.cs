@@ -46,47 +46,47 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _by6;
 		private string _by7;
 		private string _by8;
-		public int SerialNumber
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ProjectName
+		public string XMMC
 		{
 			set{ _xmmc=value;}
 			get{return _xmmc;}
 		}
-		public string PreferentialItemName
+		public string YHSXMC
 		{
 			set{ _yhsxmc=value;}
 			get{return _yhsxmc;}
 		}
-		public string PreferentialMethod
+		public string YHFS
 		{
 			set{ _yhfs=value;}
 			get{return _yhfs;}
 		}
-		public decimal? ProjectRevenue
+		public decimal? XMSR
 		{
 			set{ _xmsr=value;}
 			get{return _xmsr;}
 		}
-		public decimal? ProjectCost
+		public decimal? XMCB
 		{
 			set{ _xmcb=value;}
 			get{return _xmcb;}
 		}
-		public decimal? RelatedTaxes
+		public decimal? XGSF
 		{
 			set{ _xgsf=value;}
 			get{return _xgsf;}
 		}
-		public decimal? AccruedExpenses
+		public decimal? YFTQJFY
 		{
 			set{ _yftqjfy=value;}
 			get{return _yftqjfy;}
@@ -96,12 +96,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _nstze=value;}
 			get{return _nstze;}
 		}
-		public decimal? ExemptProjectRevenue
+		public decimal? XMSDMSXM
 		{
 			set{ _xmsdmsxm=value;}
 			get{return _xmsdmsxm;}
 		}
-		public decimal? ReducedProjectRevenue
+		public decimal? XMSDJBXM
 		{
 			set{ _xmsdjbxm=value;}
 			get{return _xmsdjbxm;}
@@ -111,42 +111,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _jmsde=value;}
 			get{return _jmsde;}
 		}
-		public string Reserved1
+		public string BY1
 		{
 			set{ _by1=value;}
 			get{return _by1;}
 		}
-		public string Reserved2
+		public string BY2
 		{
 			set{ _by2=value;}
 			get{return _by2;}
 		}
-		public string Reserved3
+		public string BY3
 		{
 			set{ _by3=value;}
 			get{return _by3;}
 		}
-		public string Reserved4
+		public string BY4
 		{
 			set{ _by4=value;}
 			get{return _by4;}
 		}
-		public string Reserved5
+		public string BY5
 		{
 			set{ _by5=value;}
 			get{return _by5;}
 		}
-		public string Reserved6
+		public string BY6
 		{
 			set{ _by6=value;}
 			get{return _by6;}
 		}
-		public string Reserved7
+		public string BY7
 		{
 			set{ _by7=value;}
 			get{return _by7;}
 		}
-		public string Reserved8
+		public string BY8
 		{
 			set{ _by8=value;}
 			get{return _by8;}

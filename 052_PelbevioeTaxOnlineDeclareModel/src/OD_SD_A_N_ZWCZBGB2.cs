@@ -42,46 +42,54 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string CreditorName
+        public string ZQRMC
         {
             set { _zqrmc = value; }
             get { return _zqrmc; }
         }
-        public string CreditorTaxpayerId
+        public string ZQRNSSBH
         {
             set { _zqrnssbh = value; }
             get { return _zqrnssbh; }
         }
-        public string CreditorTaxAuthority
+        public string ZQRSSZGSWJG
         {
             set { _zqrsszgswjg = value; }
             get { return _zqrsszgswjg; }
         }
-        public string Reserved1
+        public string BY1
         {
             set { _by1 = value; }
             get { return _by1; }
         }
-        public string Reserved2
+        public string BY2
         {
             set { _by2 = value; }
             get { return _by2; }
         }
-        public string Reserved3
+        public string BY3
         {
             set { _by3 = value; }
             get { return _by3; }
         }
-        public string Reserved4
+        public string BY4
         {
             set { _by4 = value; }
             get { return _by4; }
         }
-        #endregion Model
+        /// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
     }
 }

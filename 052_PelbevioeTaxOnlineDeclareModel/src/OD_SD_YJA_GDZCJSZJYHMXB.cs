@@ -43,12 +43,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int RowIndex
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 行次
 		///</summary>
-		public string RowCode
+		public string HC
 		{
 			set{ _hc=value;}
 			get{return _hc;}
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 项目
 		///</summary>
-		public string ItemName
+		public string XM
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		///默认值: 0
 		///</summary>
-		public decimal? AssetValue
+		public decimal? ZCYZ
 		{
 			set{ _zcyz=value;}
 			get{return _zcyz;}
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		///默认值: 0
 		///</summary>
-		public decimal? DepreciationAmount
+		public decimal? ZZZJJE
 		{
 			set{ _zzzjje=value;}
 			get{return _zzzjje;}
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		///默认值: 0
 		///</summary>
-		public decimal? FixedAssetLoanGuaranteeAmount
+		public decimal? AZSSGDJSDYBZJJE
 		{
 			set{ _azssgdjsdybzjje=value;}
 			get{return _azssgdjsdybzjje;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		///默认值: 0
 		///</summary>
-		public decimal? DeductibleLoanInterestAmount
+		public decimal? XSJSZJYHJSDZJJE
 		{
 			set{ _xsjszjyhjsdzjje=value;}
 			get{return _xsjszjyhjsdzjje;}
@@ -113,25 +113,33 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		///默认值: 0
 		///</summary>
-		public decimal? LoanInterestAmount
+		public decimal? XSJSZJYHJE
 		{
 			set{ _xsjszjyhje=value;}
 			get{return _xsjszjyhje;}
 		}
-		public string Reserved1
+		public string BY1
 		{
 			set{ _by1=value;}
 			get{return _by1;}
 		}
-		public string Reserved2
+		public string BY2
 		{
 			set{ _by2=value;}
 			get{return _by2;}
 		}
-		public string Reserved3
+		public string BY3
 		{
 			set{ _by3=value;}
 			get{return _by3;}
+		}
+		/// <summary>
+		/// NSTJJE
+		/// </summary>
+		public decimal? NSTJJE
+		{
+			set{ _nstjje=value;}
+			get{return _nstjje;}
 		}
 		#endregion Model
 

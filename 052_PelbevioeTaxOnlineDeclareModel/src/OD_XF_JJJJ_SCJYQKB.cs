@@ -38,27 +38,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public decimal? RetailPriceGroup
+        public decimal? LSBJ
         {
             set { _lsbj = value; }
             get { return _lsbj; }
         }
-        public decimal? WholesalePriceGroup
+        public decimal? SLBJ
         {
             set { _slbj = value; }
             get { return _slbj; }
         }
-        public decimal? AverageGrade250
+        public decimal? PJ250
         {
             set { _pj250 = value; }
             get { return _pj250; }
         }
-        public decimal? AverageGrade220
+        public decimal? PJ220
         {
             set { _pj220 = value; }
             get { return _pj220; }
@@ -68,16 +68,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _huangj = value; }
             get { return _huangj; }
         }
-        public decimal? OtherGrade
+        public decimal? QTJ
         {
             set { _qtj = value; }
             get { return _qtj; }
         }
-        public decimal? TotalCigarettes
+        public decimal? JJ
         {
             set { _jj = value; }
             get { return _jj; }
         }
-        #endregion Model
+        /// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
     }
 }

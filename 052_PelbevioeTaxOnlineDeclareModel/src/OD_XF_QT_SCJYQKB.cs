@@ -35,52 +35,52 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string ProductName
+        public string YSXFPMC
         {
             set { _ysxfpmc = value; }
             get { return _ysxfpmc; }
         }
-        public string ProductCode
+        public string YSXFPDM
         {
             set { _ysxfpdm = value; }
             get { return _ysxfpdm; }
         }
-        public decimal? ProducedQuantity
+        public decimal? SCSL
         {
             set { _scsl = value; }
             get { return _scsl; }
         }
-        public decimal? SoldQuantity
+        public decimal? XSSL
         {
             set { _xssl = value; }
             get { return _xssl; }
         }
-        public decimal? ConsignedSoldQuantity
+        public decimal? WTJGSHXSSL
         {
             set { _wtjgshxssl = value; }
             get { return _wtjgshxssl; }
         }
-        public decimal? ConsignedSoldAmount
+        public decimal? WTJGSHXSE
         {
             set { _wtjgshxse = value; }
             get { return _wtjgshxse; }
         }
-        public decimal? DirectSoldQuantity
+        public decimal? CKMSXSSL
         {
             set { _ckmsxssl = value; }
             get { return _ckmsxssl; }
         }
-        public decimal? DirectSoldAmount
+        public decimal? CKMSXSE
         {
             set { _ckmsxse = value; }
             get { return _ckmsxse; }

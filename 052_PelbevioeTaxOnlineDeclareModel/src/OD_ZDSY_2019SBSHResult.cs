@@ -52,42 +52,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _flag3;
 		private string _flag4;
 		private string _flag5;
-		public int SerialNumber
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public string ItemNumber
+		public string XH
 		{
 			set{ _xh=value;}
 			get{return _xh;}
 		}
-		public string LineNumber
+		public string LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ReportName
+		public string BBMC
 		{
 			set{ _bbmc=value;}
 			get{return _bbmc;}
 		}
-		public string FormCode
+		public string BSM
 		{
 			set{ _bsm=value;}
 			get{return _bsm;}
 		}
-		public string ReviewRelation
+		public string SHGX
 		{
 			set{ _shgx=value;}
 			get{return _shgx;}
 		}
-		public string RuleDescription
+		public string GZMS
 		{
 			set{ _gzms=value;}
 			get{return _gzms;}
 		}
-		public string ReviewMethod
+		public string SHGS
 		{
 			set{ _shgs=value;}
 			get{return _shgs;}
@@ -97,27 +97,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _ismust=value;}
 			get{return _ismust;}
 		}
-		public string EntrustReviewNote
+		public string WTGSHSM
 		{
 			set{ _wtgshsm=value;}
 			get{return _wtgshsm;}
 		}
-		public string LinkRelation
+		public string LJGX
 		{
 			set{ _ljgx=value;}
 			get{return _ljgx;}
 		}
-		public string TaxpayerId
+		public string NSRSBH
 		{
 			set{ _nsrsbh=value;}
 			get{return _nsrsbh;}
 		}
-		public string BDHLeft
+		public string BDHLEFT
 		{
 			set{ _bdhleft=value;}
 			get{return _bdhleft;}
 		}
-		public string BDHRight
+		public string BDHRIGHT
 		{
 			set{ _bdhright=value;}
 			get{return _bdhright;}
@@ -127,47 +127,56 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _issaved=value;}
 			get{return _issaved;}
 		}
-		public string SHtag
+		public string SHTAG
 		{
 			set{ _shtag=value;}
 			get{return _shtag;}
 		}
-		public string ReviewStatusNote
+		public string SHQKSM
 		{
 			set{ _shqksm=value;}
 			get{return _shqksm;}
 		}
-		public string ReviewHintMessage
+		public string SHTSXX
 		{
 			set{ _shtsxx=value;}
 			get{return _shtsxx;}
 		}
-		public string Flag1
+		public string FLAG1
 		{
 			set{ _flag1=value;}
 			get{return _flag1;}
 		}
-		public string Flag2
+		public string FLAG2
 		{
 			set{ _flag2=value;}
 			get{return _flag2;}
 		}
-		public string Flag3
+		public string FLAG3
 		{
 			set{ _flag3=value;}
 			get{return _flag3;}
 		}
-		public string Flag4
+		public string FLAG4
 		{
 			set{ _flag4=value;}
 			get{return _flag4;}
 		}
-		public string Flag5
+		public string FLAG5
 		{
 			set{ _flag5=value;}
 			get{return _flag5;}
 		}
 
+		private decimal _index;
+		/// <summary>
+		/// INDEX
+		/// </summary>
+		public decimal INDEX
+		{
+			set{ _index=value;}
+			get{return _index;}
+		}
 		#endregion Model
 
 	}

@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int RowIndex
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 行次
 		///</summary>
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 应税项名称
 		///</summary>
-		public string IncomeItemName
+		public string YSXM
 		{
 			set{ _ysxm=value;}
 			get{return _ysxm;}
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 应税项代码(发票明细表中所有项目名称代码)
 		///</summary>
-		public string IncomeItemCode
+		public string YSXMDM
 		{
 			set{ _ysxmdm=value;}
 			get{return _ysxmdm;}
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 应税销售收入
 		///</summary>
-		public decimal IncomeSalesRevenue
+		public decimal YSXSSR
 		{
 			set{ _ysxssr=value;}
 			get{return _ysxssr;}
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 发票收款
 		///</summary>
-		public decimal InvoicedReceipts
+		public decimal FPSK
 		{
 			set{ _fpsk=value;}
 			get{return _fpsk;}
@@ -98,10 +98,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 预缴收款
 		///</summary>
-		public decimal ReceivedPayments
+		public decimal YJSK
 		{
 			set{ _yjsk=value;}
 			get{return _yjsk;}
+		}
+		/// <summary>
+		/// YZL
+		/// </summary>
+		public decimal YZL
+		{
+			set{ _yzl=value;}
+			get{return _yzl;}
 		}
 		#endregion Model
 

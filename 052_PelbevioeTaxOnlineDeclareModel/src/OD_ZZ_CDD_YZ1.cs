@@ -38,32 +38,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string TaxItemName
+        public string ZSXM
         {
             set { _zsxm = value; }
             get { return _zsxm; }
         }
-        public string TaxItemCode
+        public string ZSXMDM
         {
             set { _zsxmdm = value; }
             get { return _zsxmdm; }
         }
-        public decimal SalesAmount
+        public decimal XSE
         {
             set { _xse = value; }
             get { return _xse; }
         }
-        public decimal DeductibleInput
+        public decimal YDK
         {
             set { _ydk = value; }
             get { return _ydk; }
@@ -72,17 +72,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// TaxRate and the other amounts are independent stored values. Nothing in this class
         /// computes PayableTax or any other column from them.
         /// </summary>
-        public decimal TaxRate
+        public decimal YZL
         {
             set { _yzl = value; }
             get { return _yzl; }
         }
-        public decimal PayableTax
+        public decimal YJSE
         {
             set { _yjse = value; }
             get { return _yjse; }
         }
-        public decimal CostSalesAmount
+        public decimal CBXSE
         {
             set { _cbxse = value; }
             get { return _cbxse; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _cbse = value; }
             get { return _cbse; }
         }
-        public string Remarks
+        public string BZ
         {
             set { _bz = value; }
             get { return _bz; }

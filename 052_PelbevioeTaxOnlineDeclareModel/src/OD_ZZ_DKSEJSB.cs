@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -77,7 +77,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _item7 = value; }
             get { return _item7; }
         }
-        #endregion Model
+        /// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
 
     }
 }

@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 含本期填报金额
         /// </summary>
-        public decimal CurrentTotalAmount
+        public decimal BQTJE
         {
             get { return _bqtje; }
             set { _bqtje = value; }
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// 抵减金额
         /// </summary>
-        public decimal CurrentDeductibleAmount
+        public decimal BQKDJE
         {
             get { return _bqkdje; }
             set { _bqkdje = value; }
@@ -66,19 +66,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private decimal _bynum2 = 0;
         private decimal _bynum3 = 0;
 
-        public string SerialNumber
+        public string XH
         {
             get { return _xh; }
             set { _xh = value; }
         }
 
-        public string RegisteredItemName
+        public string DJXM
         {
             get { return _djxm; }
             set { _djxm = value; }
         }
 
-        public string LowestLevelItemName
+        public string JJDJXM
         {
             get { return _jjdjxm; }
             set { _jjdjxm = value; }
@@ -88,70 +88,70 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public decimal? OpeningBalance
+        public decimal? QCYE
         {
             set { _qcye = value; }
             get { return _qcye; }
         }
-        public decimal? CurrentAmount
+        public decimal? BQFSE
         {
             set { _bqfse = value; }
             get { return _bqfse; }
         }
-        public decimal? CurrentPayableTax
+        public decimal? BQYDJSE
         {
             set { _bqydjse = value; }
             get { return _bqydjse; }
         }
-        public decimal? CurrentActualTax
+        public decimal? BQSJDJSE
         {
             set { _bqsjdjse = value; }
             get { return _bqsjdjse; }
         }
-        public decimal? ClosingBalance
+        public decimal? QMYE
         {
             set { _qmye = value; }
             get { return _qmye; }
         }
-        public string Reserved1
+        public string BY1
         {
             set { _by1 = value; }
             get { return _by1; }
         }
-        public string Reserved2
+        public string BY2
         {
             set { _by2 = value; }
             get { return _by2; }
         }
-        public string Reserved3
+        public string BY3
         {
             set { _by3 = value; }
             get { return _by3; }
         }
 
-        public decimal Bynum1
+        public decimal BYNUM1
         {
             get { return _bynum1; }
             set { _bynum1 = value; }
         }
 
-        public decimal Bynum2
+        public decimal BYNUM2
         {
             get { return _bynum2; }
             set { _bynum2 = value; }
         }
 
-        public decimal Bynum3
+        public decimal BYNUM3
         {
             get { return _bynum3; }
             set { _bynum3 = value; }

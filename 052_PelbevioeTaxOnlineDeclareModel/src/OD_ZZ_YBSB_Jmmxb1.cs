@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int RowIndex
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -43,32 +43,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 行次
 		///</summary>
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ReliefTypeName
+		public string JMXZDMJMC
 		{
 			set{ _jmxzdmjmc=value;}
 			get{return _jmxzdmjmc;}
 		}
-		public decimal? CurrentReliefAmount
+		public decimal? BQFSE
 		{
 			set{ _bqfse=value;}
 			get{return _bqfse;}
 		}
-		public decimal? CurrentActualDeductedTax
+		public decimal? BQSJDJSE
 		{
 			set{ _bqsjdjse=value;}
 			get{return _bqsjdjse;}
 		}
-		public string VatReturnNumber
+		public string DYZZSBBDH
 		{
 			set{ _dyzzsbbdh=value;}
 			get{return _dyzzsbbdh;}
 		}
-		public string ExtractFlag
+		public string TQBJ
 		{
 			set{ _tqbj=value;}
 			get{return _tqbj;}
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int JmType
+		public int JMTYPE
 		{
 			set { _jmtype = value; }
 			get { return _jmtype; }
@@ -88,13 +88,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// The code and display name are separate from ReliefTypeName, and nothing here keeps the
         /// three in step.
         /// </summary>
-        public string ReliefTypeCode
+        public string JMXZDM
         {
             get { return _jmxzdm; }
             set { _jmxzdm = value; }
         }
 
-        public string ReliefTypeDisplayName
+        public string JMXZMC
         {
             get { return _jmxzmc; }
             set { _jmxzmc = value; }

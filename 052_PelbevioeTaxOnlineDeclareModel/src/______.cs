@@ -2,16 +2,16 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
     /// <summary>
-    /// ContractFilingRecord:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
+    /// OD_SDS_KJQYSDSHTBAXX2:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
     /// </summary>
     [Serializable]
-    public class ContractFilingRecord
+    public class OD_SDS_KJQYSDSHTBAXX2
     {
         /// <summary>
         /// The explicit parameterless constructor keeps the type creatable by serializers and
         /// binders. It must stay if any other constructor is added.
         /// </summary>
-        public ContractFilingRecord()
+        public OD_SDS_KJQYSDSHTBAXX2()
 		{ }
 		#region Model
 		/// <summary>
@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// LC
 		/// </summary>
-		public int LineNumber
+		public int LC
 		{
             set 
             { 
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// KJYWLX
 		/// </summary>
-		public string AccountingBusinessType
+		public string KJYWLX
 		{
             set 
             { 
@@ -110,7 +110,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FJMZZNSSBH
 		/// </summary>
-		public string NonResidentTaxNumber
+		public string FJMZZNSSBH
 		{
             set 
             { 
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRZQJMGDQMC
 		/// </summary>
-		public string TaxpayerRegionalExemptionName
+		public string NSRZQJMGDQMC
 		{
             set 
             { 
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRZQJMGDQDM
 		/// </summary>
-		public string TaxpayerRegionalExemptionCode
+		public string NSRZQJMGDQDM
 		{
             set 
             { 
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRZWMC
 		/// </summary>
-		public string TaxpayerChineseName
+		public string NSRZWMC
 		{
             set 
             { 
@@ -154,7 +154,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRYWMC
 		/// </summary>
-		public string TaxpayerEnglishName
+		public string NSRYWMC
 		{
             set 
             { 
@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JMGNSRZWMC
 		/// </summary>
-		public string ExemptEntityChineseName
+		public string JMGNSRZWMC
 		{
             set 
             { 
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JMGNSRYWMC
 		/// </summary>
-		public string ExemptEntityEnglishName
+		public string JMGNSRYWMC
 		{
             set 
             { 
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRZQJMGZWDZ
 		/// </summary>
-		public string TaxpayerChineseAddress
+		public string NSRZQJMGZWDZ
 		{
             set 
             { 
@@ -198,7 +198,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRZQJMGYWDZ
 		/// </summary>
-		public string TaxpayerEnglishAddress
+		public string NSRZQJMGYWDZ
 		{
             set 
             { 
@@ -209,7 +209,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HTMC
 		/// </summary>
-		public string ContractName
+		public string HTMC
 		{
             set 
             { 
@@ -220,7 +220,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HTBH
 		/// </summary>
-		public string ContractNumber
+		public string HTBH
 		{
             set 
             { 
@@ -231,7 +231,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HTDJBH
 		/// </summary>
-		public string ContractRegistrationNumber
+		public string HTDJBH
 		{
             set 
             { 
@@ -255,7 +255,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HTZXZZSJ
 		/// </summary>
-		public DateTime? ContractEffectiveEndDate
+		public DateTime? HTZXZZSJ
 		{
             set 
             { 
@@ -279,7 +279,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZFSDXM
 		/// </summary>
-		public string PaymentIncomeItem
+		public string ZFSDXM
 		{
             set 
             { 
@@ -290,7 +290,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// XH
 		/// </summary>
-		public string SerialNumber
+		public string XH
 		{
             set 
             { 
@@ -314,7 +314,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BY2
 		/// </summary>
-		public string Reserved2
+		public string BY2
 		{
             set 
             { 
@@ -325,7 +325,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BY3
 		/// </summary>
-		public string Reserved3
+		public string BY3
 		{
             set 
             { 
@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BY4
 		/// </summary>
-		public string Reserved4
+		public string BY4
 		{
             set 
             { 
@@ -347,7 +347,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BY5
 		/// </summary>
-		public string Reserved5
+		public string BY5
 		{
             set 
             { 
@@ -359,16 +359,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 
     }
     /// <summary>
-	/// ShareholderDividendRecord:股东股息红利情况(OD_GL_G109000_3)
+	/// OD_GL_G109000_3:股东股息红利情况(OD_GL_G109000_3)
 	/// </summary>
 	[Serializable]
-	public class ShareholderDividendRecord
+	public class OD_GL_G109000_3
 	{
 		/// <summary>
 		/// The parameterless constructor must remain public for serializers and binders that create
 		/// the object before setting its properties.
 		/// </summary>
-		public ShareholderDividendRecord()
+		public OD_GL_G109000_3()
 		{}
 		#region Model
 		/// <summary>
@@ -408,7 +408,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GDMC
 		/// </summary>
-		public string ShareholderName
+		public string GDMC
 		{
             set 
             { 
@@ -419,7 +419,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GDLX
 		/// </summary>
-		public string ShareholderType
+		public string GDLX
 		{
             set 
             { 
@@ -514,7 +514,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// XM
 		/// </summary>
-		public string ItemName
+		public string XM
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -522,7 +522,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QTJMXMMC
 		/// </summary>
-		public string OtherExemptionItemName
+		public string QTJMXMMC
 		{
 			set{ _qtjmxmmc=value;}
 			get{return _qtjmxmmc;}
@@ -530,7 +530,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QTJMXMJMXZDM
 		/// </summary>
-		public string OtherExemptionItemCode
+		public string QTJMXMJMXZDM
 		{
 			set{ _qtjmxmjmxzdm=value;}
 			get{return _qtjmxmjmxzdm;}
@@ -578,6 +578,62 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _by4=value;}
 			get{return _by4;}
+		}
+		/// <summary>
+		/// GJ
+		/// </summary>
+		public string GJ
+		{
+			set{ _gj=value;}
+			get{return _gj;}
+		}
+		/// <summary>
+		/// GXHLJE
+		/// </summary>
+		public decimal? GXHLJE
+		{
+			set{ _gxhlje=value;}
+			get{return _gxhlje;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// HTZXQSSJ
+		/// </summary>
+		public DateTime? HTZXQSSJ
+		{
+			set{ _htzxqssj=value;}
+			get{return _htzxqssj;}
+		}
+		/// <summary>
+		/// BY1
+		/// </summary>
+		public string BY1
+		{
+			set{ _by1=value;}
+			get{return _by1;}
+		}
+		/// <summary>
+		/// HTZJE
+		/// </summary>
+		public decimal? HTZJE
+		{
+			set{ _htzje=value;}
+			get{return _htzje;}
+		}
+		/// <summary>
+		/// XZ1
+		/// </summary>
+		public string XZ1
+		{
+			set{ _xz1=value;}
+			get{return _xz1;}
 		}
 		#endregion Model
 

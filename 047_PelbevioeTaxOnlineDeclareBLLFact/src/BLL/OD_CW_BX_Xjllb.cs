@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_CW_BX_Xjllb
+    /// </summary>
+    public partial class OD_CW_BX_Xjllb : IOD_CW_BX_Xjllb
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_BX_Xjllb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_BX_Xjllb();
+
+        public OD_CW_BX_Xjllb()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_CW_BX_Xjllb model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

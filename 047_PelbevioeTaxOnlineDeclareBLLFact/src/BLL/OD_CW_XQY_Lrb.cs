@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_CW_XQY_Lrb
+    /// </summary>
+    public partial class OD_CW_XQY_Lrb : IOD_CW_XQY_Lrb
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_XQY_Lrb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_XQY_Lrb();
+
+        public OD_CW_XQY_Lrb()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Lrb model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_CW_YBQY_Zcfzb
+    /// </summary>
+    public partial class OD_CW_YBQY_Zcfzb : IOD_CW_YBQY_Zcfzb
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_YBQY_Zcfzb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_YBQY_Zcfzb();
+
+        public OD_CW_YBQY_Zcfzb()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_GL_DWTZ_Gfxx
+    /// </summary>
+    public partial class OD_GL_DWTZ_Gfxx : IOD_GL_DWTZ_Gfxx
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gfxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gfxx();
+
+        public OD_GL_DWTZ_Gfxx()
+        {
+        }
+
+        public bool Delete(int BXH, int LC)
+        {
+            return dal.Delete(BXH, LC);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_GL_DWTZ_Gfxx model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SDSAN2017_A107020_6
+    /// </summary>
+    public partial class OD_SDSAN2017_A107020_6 : IOD_SDSAN2017_A107020_6
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_6 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_6();
+
+        public OD_SDSAN2017_A107020_6()
+        {
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107020_6> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+    }
+}

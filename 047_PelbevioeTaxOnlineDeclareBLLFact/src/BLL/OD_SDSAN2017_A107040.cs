@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SDSAN2017_A107040
+    /// </summary>
+    public partial class OD_SDSAN2017_A107040 : IOD_SDSAN2017_A107040
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107040 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107040();
+
+        public OD_SDSAN2017_A107040()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107040 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SDS_KJQYSDSBGB3
+    /// </summary>
+    public partial class OD_SDS_KJQYSDSBGB3 : IOD_SDS_KJQYSDSBGB3
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB3();
+
+        public OD_SDS_KJQYSDSBGB3()
+        {
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB3 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

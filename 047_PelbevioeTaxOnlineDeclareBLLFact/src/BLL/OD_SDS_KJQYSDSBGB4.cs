@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SDS_KJQYSDSBGB4
+    /// </summary>
+    public partial class OD_SDS_KJQYSDSBGB4 : IOD_SDS_KJQYSDSBGB4
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB4();
+
+        public OD_SDS_KJQYSDSBGB4()
+        {
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSBGB4 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SDS_KJQYSDSHTBAXX1
+    /// </summary>
+    public partial class OD_SDS_KJQYSDSHTBAXX1 : IOD_SDS_KJQYSDSHTBAXX1
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSHTBAXX1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSHTBAXX1();
+
+        public OD_SDS_KJQYSDSHTBAXX1()
+        {
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1 GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX1 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_A_N_107010
+    /// </summary>
+    public partial class OD_SD_A_N_107010 : IOD_SD_A_N_107010
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107010 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107010();
+
+        public OD_SD_A_N_107010()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_107010> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_107010> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_107010> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_107010>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_107010 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

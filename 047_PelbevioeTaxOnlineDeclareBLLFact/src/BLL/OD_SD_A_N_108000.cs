@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_A_N_108000
+    /// </summary>
+    public partial class OD_SD_A_N_108000 : IOD_SD_A_N_108000
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_108000 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_108000();
+
+        public OD_SD_A_N_108000()
+        {
+        }
+
+        public bool Delete(Int32 BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000 GetModel(Int32 BXH, Int32 LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_108000 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_A_N_FHBXZCTZDYNSTZMXB
+    /// </summary>
+    public partial class OD_SD_A_N_FHBXZCTZDYNSTZMXB : IOD_SD_A_N_FHBXZCTZDYNSTZMXB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_FHBXZCTZDYNSTZMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_FHBXZCTZDYNSTZMXB();
+
+        public OD_SD_A_N_FHBXZCTZDYNSTZMXB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_FHBXZCTZDYNSTZMXB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

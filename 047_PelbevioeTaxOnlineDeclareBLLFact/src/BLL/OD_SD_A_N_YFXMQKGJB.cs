@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_A_N_YFXMQKGJB
+    /// </summary>
+    public partial class OD_SD_A_N_YFXMQKGJB : IOD_SD_A_N_YFXMQKGJB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_YFXMQKGJB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_YFXMQKGJB();
+
+        public OD_SD_A_N_YFXMQKGJB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_YFXMQKGJB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_A_N_ZWCZBGB2
+    /// </summary>
+    public partial class OD_SD_A_N_ZWCZBGB2 : IOD_SD_A_N_ZWCZBGB2
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZWCZBGB2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZWCZBGB2();
+
+        public OD_SD_A_N_ZWCZBGB2()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2 GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB2 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_FLZL_03
+    /// </summary>
+    public partial class OD_SD_FLZL_03 : IOD_SD_FLZL_03
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_03 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_03();
+
+        public OD_SD_FLZL_03()
+        {
+        }
+
+        public bool Delete(Int32 BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 GetModel(Int32 BXH, Int32 LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_FLZL_04
+    /// </summary>
+    public partial class OD_SD_FLZL_04 : IOD_SD_FLZL_04
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_04 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_04();
+
+        public OD_SD_FLZL_04()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04 GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_04 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

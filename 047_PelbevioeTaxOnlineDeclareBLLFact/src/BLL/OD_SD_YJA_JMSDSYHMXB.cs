@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_YJA_JMSDSYHMXB
+    /// </summary>
+    public partial class OD_SD_YJA_JMSDSYHMXB : IOD_SD_YJA_JMSDSYHMXB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_JMSDSYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_JMSDSYHMXB();
+
+        public OD_SD_YJA_JMSDSYHMXB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_YJA_MSJJSDJMYHMXB
+    /// </summary>
+    public partial class OD_SD_YJA_MSJJSDJMYHMXB : IOD_SD_YJA_MSJJSDJMYHMXB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_MSJJSDJMYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_MSJJSDJMYHMXB();
+
+        public OD_SD_YJA_MSJJSDJMYHMXB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_MSJJSDJMYHMXB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_SD_YJA_ZB_YJNSSBB
+    /// </summary>
+    public partial class OD_SD_YJA_ZB_YJNSSBB : IOD_SD_YJA_ZB_YJNSSBB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_ZB_YJNSSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_ZB_YJNSSBB();
+
+        public OD_SD_YJA_ZB_YJNSSBB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_ZB_YJNSSBB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_WH_ZB
+    /// </summary>
+    public partial class OD_WH_ZB : IOD_WH_ZB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_ZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_ZB();
+
+        public OD_WH_ZB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_WH_ZB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_XF_CPY_BQWTJGQKBGB_1
+    /// </summary>
+    public partial class OD_XF_CPY_BQWTJGQKBGB_1 : IOD_XF_CPY_BQWTJGQKBGB_1
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQWTJGQKBGB_1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQWTJGQKBGB_1();
+
+        public OD_XF_CPY_BQWTJGQKBGB_1()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1 GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQWTJGQKBGB_1 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

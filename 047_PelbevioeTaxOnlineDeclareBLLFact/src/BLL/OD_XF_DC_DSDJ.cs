@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_XF_DC_DSDJ
+    /// </summary>
+    public partial class OD_XF_DC_DSDJ : IOD_XF_DC_DSDJ
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_DSDJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_DSDJ();
+
+        public OD_XF_DC_DSDJ()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_DSDJ model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_XF_DC_JM
+    /// </summary>
+    public partial class OD_XF_DC_JM : IOD_XF_DC_JM
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_JM dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_JM();
+
+        public OD_XF_DC_JM()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_XF_DC_JM model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

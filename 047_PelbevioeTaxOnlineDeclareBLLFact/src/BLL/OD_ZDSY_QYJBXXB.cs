@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_ZDSY_QYJBXXB
+    /// </summary>
+    public partial class OD_ZDSY_QYJBXXB : IOD_ZDSY_QYJBXXB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_QYJBXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_QYJBXXB();
+
+        public OD_ZDSY_QYJBXXB()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_QYJBXXB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

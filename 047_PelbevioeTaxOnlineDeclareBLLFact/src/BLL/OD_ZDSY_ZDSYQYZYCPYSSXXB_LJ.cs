@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ
+    /// </summary>
+    public partial class OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ : IOD_ZDSY_ZDSYQYZYCPYSSXXB_LJ
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ();
+
+        public OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_ZZ_Hdkcsbbfj3
+    /// </summary>
+    public partial class OD_ZZ_Hdkcsbbfj3 : IOD_ZZ_Hdkcsbbfj3
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hdkcsbbfj3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hdkcsbbfj3();
+
+        public OD_ZZ_Hdkcsbbfj3()
+        {
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj3 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_ZZ_XGM_FB02
+    /// </summary>
+    public partial class OD_ZZ_XGM_FB02 : IOD_ZZ_XGM_FB02
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB02 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB02();
+
+        public OD_ZZ_XGM_FB02()
+        {
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02 model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Pelbevio.eTax.OnlineDeclare.IBLL;
+
+namespace Pelbevio.eTax.OnlineDeclare.BLL
+{
+    /// <summary>
+    /// OD_ZZ_ZCFZB
+    /// </summary>
+    public partial class OD_ZZ_ZCFZB : IOD_ZZ_ZCFZB
+    {
+        private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZCFZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZCFZB();
+
+        public OD_ZZ_ZCFZB()
+        {
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZCFZB model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
+        }
+    }
+}

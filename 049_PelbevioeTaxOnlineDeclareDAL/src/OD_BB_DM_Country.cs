@@ -1,0 +1,68 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_BB_DM_Country
+    {
+        public DataSet GetModelListAll()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM from OD_BB_DM_Country ");
+            DataSet ds = DbHelperSQL.Query(strSql.ToString());
+            return ds;
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country GetModelMC(string GJMC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM from OD_BB_DM_Country ");
+            strSql.Append(" where GJMC=@GJMC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJMC", SqlDbType.VarChar, 200) };
+            parameters[0].Value = GJMC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country();
+            if (row != null)
+            {
+                if (row["GJDM"] != null)
+                {
+                    model.gjdm = row["GJDM"].ToString();
+                }
+                if (row["GJJC"] != null)
+                {
+                    model.gjjc = row["GJJC"].ToString();
+                }
+                if (row["GJMC"] != null)
+                {
+                    model.gjmc = row["GJMC"].ToString();
+                }
+                if ((row["ORDERNUM"] != null) && (row["ORDERNUM"].ToString() != ""))
+                {
+                    model.ordernum = int.Parse(row["ORDERNUM"].ToString());
+                }
+                if (row["PYJC"] != null)
+                {
+                    model.pyjc = row["PYJC"].ToString();
+                }
+                if (row["PYJM"] != null)
+                {
+                    model.pyjm = row["PYJM"].ToString();
+                }
+            }
+            return model;
+        }
+    }
+}

@@ -1,0 +1,81 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_BB_DM_WTDZLst
+    {
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select  from OD_BB_DM_WTDZLst ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select  ");
+            strSql.Append(" FROM OD_BB_DM_WTDZLst ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst();
+            if (row != null)
+            {
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_BB_DM_WTDZLst ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_WTDZLst model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_BB_DM_WTDZLst(");
+            strSql.Append(")");
+            strSql.Append(" values (");
+            strSql.Append(")");
+            SqlParameter[] parameters = new SqlParameter[] {  };
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_BB_DM_XLXX
+    {
+        public DataSet GetModelListAll()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,JIBIE,XXDM,XXLX from OD_BB_DM_XLXX ");
+            DataSet ds = DbHelperSQL.Query(strSql.ToString());
+            return ds;
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_XLXX DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_XLXX model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_XLXX();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if (row["JIBIE"] != null)
+                {
+                    model.jibie = row["JIBIE"].ToString();
+                }
+                if (row["XXDM"] != null)
+                {
+                    model.XXDM = row["XXDM"].ToString();
+                }
+                if (row["XXLX"] != null)
+                {
+                    model.XXLX = row["XXLX"].ToString();
+                }
+            }
+            return model;
+        }
+    }
+}

@@ -1,0 +1,121 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_FJMQYSDS_HDZS_NB_NSSBB3
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_FJMQYSDS_HDZS_NB_NSSBB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,LJJE,QTJMXMJMXZDM,QTJMXMMC,XM from OD_FJMQYSDS_HDZS_NB_NSSBB3 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,LJJE,QTJMXMJMXZDM,QTJMXMMC,XM ");
+            strSql.Append(" FROM OD_FJMQYSDS_HDZS_NB_NSSBB3 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["LJJE"] != null) && (row["LJJE"].ToString() != ""))
+                {
+                    model.LJJE = decimal.Parse(row["LJJE"].ToString());
+                }
+                if (row["QTJMXMJMXZDM"] != null)
+                {
+                    model.QTJMXMJMXZDM = row["QTJMXMJMXZDM"].ToString();
+                }
+                if (row["QTJMXMMC"] != null)
+                {
+                    model.QTJMXMMC = row["QTJMXMMC"].ToString();
+                }
+                if (row["XM"] != null)
+                {
+                    model.XM = row["XM"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_FJMQYSDS_HDZS_NB_NSSBB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_HDZS_NB_NSSBB3 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_FJMQYSDS_HDZS_NB_NSSBB3(");
+            strSql.Append("BXH,LC,LJJE,QTJMXMJMXZDM,QTJMXMMC,XM)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@LJJE,@QTJMXMJMXZDM,@QTJMXMMC,@XM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LJJE", SqlDbType.Decimal, 9), new SqlParameter("@QTJMXMJMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@QTJMXMMC", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.LJJE;
+            parameters[3].Value = model.QTJMXMJMXZDM;
+            parameters[4].Value = model.QTJMXMMC;
+            parameters[5].Value = model.XM;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,101 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,JE from OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,JE ");
+            strSql.Append(" FROM OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["JE"] != null) && (row["JE"].ToString() != ""))
+                {
+                    model.JE = decimal.Parse(row["JE"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB(");
+            strSql.Append("BXH,JE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@JE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.JE;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

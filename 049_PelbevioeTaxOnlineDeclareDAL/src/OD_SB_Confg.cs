@@ -1,0 +1,148 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SB_Confg
+    {
+        public bool Add(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SB_Confg(");
+            strSql.Append("BXH,NAME,NSRSBH,VALUE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@NAME,@NSRSBH,@VALUE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.Name;
+            parameters[2].Value = model.NSRSBH;
+            parameters[3].Value = model.Value;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public bool Delete(string NSRSBH, string Name)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SB_Confg ");
+            strSql.Append(" where NSRSBH=@NSRSBH and NAME=@NAME ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NAME", SqlDbType.VarChar, 200) };
+            parameters[0].Value = NSRSBH;
+            parameters[1].Value = Name;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public bool Update(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg config)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("update OD_SB_Confg set ");
+            strSql.Append("NAME=@NAME,NSRSBH=@NSRSBH,VALUE=@VALUE");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200), new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = config.Name;
+            parameters[1].Value = config.NSRSBH;
+            parameters[2].Value = config.Value;
+            parameters[3].Value = config.BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg GetModel(string NSRSBH,string Name)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,NAME,NSRSBH,VALUE from OD_SB_Confg ");
+            strSql.Append(" where NSRSBH=@NSRSBH and NAME=@NAME ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NAME", SqlDbType.VarChar, 200) };
+            parameters[0].Value = NSRSBH;
+            parameters[1].Value = Name;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public void TranDeleteAdd(List<Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg> lstConfig)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg g in lstConfig)
+            {
+                cmdList.Add(this.GetDeleteSql(g.NSRSBH, g.Name));
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,NAME,NSRSBH,VALUE ");
+            strSql.Append(" FROM OD_SB_Confg ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if (row["NAME"] != null)
+                {
+                    model.Name = row["NAME"].ToString();
+                }
+                if (row["NSRSBH"] != null)
+                {
+                    model.NSRSBH = row["NSRSBH"].ToString();
+                }
+                if (row["VALUE"] != null)
+                {
+                    model.Value = row["VALUE"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(string NSRSBH, string Name)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SB_Confg ");
+            strSql.Append(" where NSRSBH=@NSRSBH and NAME=@NAME ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NAME", SqlDbType.VarChar, 200) };
+            parameters[0].Value = NSRSBH;
+            parameters[1].Value = Name;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SB_Confg(");
+            strSql.Append("BXH,NAME,NSRSBH,VALUE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@NAME,@NSRSBH,@VALUE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.Name;
+            parameters[2].Value = model.NSRSBH;
+            parameters[3].Value = model.Value;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

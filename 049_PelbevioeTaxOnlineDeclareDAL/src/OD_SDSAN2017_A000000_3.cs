@@ -1,0 +1,131 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SDSAN2017_A000000_3
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SDSAN2017_A000000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3 GetModel(int BXH,int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,DRFPDGXHLDSYJE,GDMC,GJZCDZ,TZBL,ZJHM,ZJZL from OD_SDSAN2017_A000000_3 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH,List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,DRFPDGXHLDSYJE,GDMC,GJZCDZ,TZBL,ZJHM,ZJZL ");
+            strSql.Append(" FROM OD_SDSAN2017_A000000_3 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["DRFPDGXHLDSYJE"] != null) && (row["DRFPDGXHLDSYJE"].ToString() != ""))
+                {
+                    model.DRFPDGXHLDSYJE = decimal.Parse(row["DRFPDGXHLDSYJE"].ToString());
+                }
+                if (row["GDMC"] != null)
+                {
+                    model.GDMC = row["GDMC"].ToString();
+                }
+                if (row["GJZCDZ"] != null)
+                {
+                    model.GJZCDZ = row["GJZCDZ"].ToString();
+                }
+                if ((row["TZBL"] != null) && (row["TZBL"].ToString() != ""))
+                {
+                    model.TZBL = decimal.Parse(row["TZBL"].ToString());
+                }
+                if (row["ZJHM"] != null)
+                {
+                    model.ZJHM = row["ZJHM"].ToString();
+                }
+                if (row["ZJZL"] != null)
+                {
+                    model.ZJZL = row["ZJZL"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SDSAN2017_A000000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A000000_3 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SDSAN2017_A000000_3(");
+            strSql.Append("BXH,LC,DRFPDGXHLDSYJE,GDMC,GJZCDZ,TZBL,ZJHM,ZJZL)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@DRFPDGXHLDSYJE,@GDMC,@GJZCDZ,@TZBL,@ZJHM,@ZJZL)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@DRFPDGXHLDSYJE", SqlDbType.Decimal, 9), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GJZCDZ", SqlDbType.VarChar, 200), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@ZJHM", SqlDbType.VarChar, 200), new SqlParameter("@ZJZL", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.DRFPDGXHLDSYJE;
+            parameters[3].Value = model.GDMC;
+            parameters[4].Value = model.GJZCDZ;
+            parameters[5].Value = model.TZBL;
+            parameters[6].Value = model.ZJHM;
+            parameters[7].Value = model.ZJZL;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SDSAN2017_A107030
+    {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SDSAN2017_A107030 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SDSAN2017_A107030(");
+            strSql.Append("BXH,LC,HJJE,TZYWSSZXGXJSQY,TZYZZQCCQKJXQY)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@HJJE,@TZYWSSZXGXJSQY,@TZYZZQCCQKJXQY)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HJJE", SqlDbType.Decimal, 9), new SqlParameter("@TZYWSSZXGXJSQY", SqlDbType.Decimal, 9), new SqlParameter("@TZYZZQCCQKJXQY", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.HJJE;
+            parameters[3].Value = model.TZYWSSZXGXJSQY;
+            parameters[4].Value = model.TZYZZQCCQKJXQY;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

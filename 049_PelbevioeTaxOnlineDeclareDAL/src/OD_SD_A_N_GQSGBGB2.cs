@@ -1,0 +1,126 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_A_N_GQSGBGB2
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_GQSGBGB2 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,FGQZFDYDZCZRSDHSS,GQZRFMC,GQZRFNSSBH,GQZRFSSZGSWJG,ZRBSGQYGQZQBGQBL from OD_SD_A_N_GQSGBGB2 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,FGQZFDYDZCZRSDHSS,GQZRFMC,GQZRFNSSBH,GQZRFSSZGSWJG,ZRBSGQYGQZQBGQBL ");
+            strSql.Append(" FROM OD_SD_A_N_GQSGBGB2 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["FGQZFDYDZCZRSDHSS"] != null) && (row["FGQZFDYDZCZRSDHSS"].ToString() != ""))
+                {
+                    model.FGQZFDYDZCZRSDHSS = decimal.Parse(row["FGQZFDYDZCZRSDHSS"].ToString());
+                }
+                if (row["GQZRFMC"] != null)
+                {
+                    model.GQZRFMC = row["GQZRFMC"].ToString();
+                }
+                if (row["GQZRFNSSBH"] != null)
+                {
+                    model.GQZRFNSSBH = row["GQZRFNSSBH"].ToString();
+                }
+                if ((row["GQZRFSSZGSWJG"] != null) && (row["GQZRFSSZGSWJG"].ToString() != ""))
+                {
+                    model.GQZRFSSZGSWJG = decimal.Parse(row["GQZRFSSZGSWJG"].ToString());
+                }
+                if ((row["ZRBSGQYGQZQBGQBL"] != null) && (row["ZRBSGQYGQZQBGQBL"].ToString() != ""))
+                {
+                    model.ZRBSGQYGQZQBGQBL = decimal.Parse(row["ZRBSGQYGQZQBGQBL"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_GQSGBGB2 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB2 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_GQSGBGB2(");
+            strSql.Append("BXH,LC,FGQZFDYDZCZRSDHSS,GQZRFMC,GQZRFNSSBH,GQZRFSSZGSWJG,ZRBSGQYGQZQBGQBL)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@FGQZFDYDZCZRSDHSS,@GQZRFMC,@GQZRFNSSBH,@GQZRFSSZGSWJG,@ZRBSGQYGQZQBGQBL)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FGQZFDYDZCZRSDHSS", SqlDbType.Decimal, 9), new SqlParameter("@GQZRFMC", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@ZRBSGQYGQZQBGQBL", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.FGQZFDYDZCZRSDHSS;
+            parameters[3].Value = model.GQZRFMC;
+            parameters[4].Value = model.GQZRFNSSBH;
+            parameters[5].Value = model.GQZRFSSZGSWJG;
+            parameters[6].Value = model.ZRBSGQYGQZQBGQBL;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

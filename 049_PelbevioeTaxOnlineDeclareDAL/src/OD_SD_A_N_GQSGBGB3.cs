@@ -1,0 +1,146 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_A_N_GQSGBGB3
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_GQSGBGB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,GQZRFNSSBH,XMMC,GYJZ,ZMJZ,YJSJC,BY1,BY2,BY3,BY4 from OD_SD_A_N_GQSGBGB3 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,GQZRFNSSBH,XMMC,GYJZ,ZMJZ,YJSJC,BY1,BY2,BY3,BY4 ");
+            strSql.Append(" FROM OD_SD_A_N_GQSGBGB3 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["GQZRFNSSBH"] != null)
+                {
+                    model.GQZRFNSSBH = row["GQZRFNSSBH"].ToString();
+                }
+                if (row["XMMC"] != null)
+                {
+                    model.XMMC = row["XMMC"].ToString();
+                }
+                if ((row["GYJZ"] != null) && (row["GYJZ"].ToString() != ""))
+                {
+                    model.GYJZ = decimal.Parse(row["GYJZ"].ToString());
+                }
+                if ((row["ZMJZ"] != null) && (row["ZMJZ"].ToString() != ""))
+                {
+                    model.ZMJZ = decimal.Parse(row["ZMJZ"].ToString());
+                }
+                if ((row["YJSJC"] != null) && (row["YJSJC"].ToString() != ""))
+                {
+                    model.YJSJC = decimal.Parse(row["YJSJC"].ToString());
+                }
+                if (row["BY1"] != null)
+                {
+                    model.BY1 = row["BY1"].ToString();
+                }
+                if (row["BY2"] != null)
+                {
+                    model.BY2 = row["BY2"].ToString();
+                }
+                if (row["BY3"] != null)
+                {
+                    model.BY3 = row["BY3"].ToString();
+                }
+                if (row["BY4"] != null)
+                {
+                    model.BY4 = row["BY4"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_GQSGBGB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_GQSGBGB3 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_GQSGBGB3(");
+            strSql.Append("BXH,LC,GQZRFNSSBH,XMMC,GYJZ,ZMJZ,YJSJC,BY1,BY2,BY3,BY4)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@GQZRFNSSBH,@XMMC,@GYJZ,@ZMJZ,@YJSJC,@BY1,@BY2,@BY3,@BY4)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@GQZRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@XMMC", SqlDbType.VarChar, 200), new SqlParameter("@GYJZ", SqlDbType.Decimal, 9), new SqlParameter("@ZMJZ", SqlDbType.Decimal, 9), new SqlParameter("@YJSJC", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.GQZRFNSSBH;
+            parameters[3].Value = model.XMMC;
+            parameters[4].Value = model.GYJZ;
+            parameters[5].Value = model.ZMJZ;
+            parameters[6].Value = model.YJSJC;
+            parameters[7].Value = model.BY1;
+            parameters[8].Value = model.BY2;
+            parameters[9].Value = model.BY3;
+            parameters[10].Value = model.BY4;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

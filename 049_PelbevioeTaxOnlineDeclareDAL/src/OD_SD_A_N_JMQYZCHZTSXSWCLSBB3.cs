@@ -1,0 +1,121 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_A_N_JMQYZCHZTSXSWCLSBB3
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,JDFS,JE,KJKM,ZCGQJSJC from OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, System.Collections.Generic.List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,JDFS,JE,KJKM,ZCGQJSJC ");
+            strSql.Append(" FROM OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["JDFS"] != null) && (row["JDFS"].ToString() != ""))
+                {
+                    model.JDFS = decimal.Parse(row["JDFS"].ToString());
+                }
+                if ((row["JE"] != null) && (row["JE"].ToString() != ""))
+                {
+                    model.JE = decimal.Parse(row["JE"].ToString());
+                }
+                if ((row["KJKM"] != null) && (row["KJKM"].ToString() != ""))
+                {
+                    model.KJKM = decimal.Parse(row["KJKM"].ToString());
+                }
+                if ((row["ZCGQJSJC"] != null) && (row["ZCGQJSJC"].ToString() != ""))
+                {
+                    model.ZCGQJSJC = decimal.Parse(row["ZCGQJSJC"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_JMQYZCHZTSXSWCLSBB3 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_JMQYZCHZTSXSWCLSBB3(");
+            strSql.Append("BXH,LC,JDFS,JE,KJKM,ZCGQJSJC)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@JDFS,@JE,@KJKM,@ZCGQJSJC)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JDFS", SqlDbType.Decimal, 9), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@KJKM", SqlDbType.Decimal, 9), new SqlParameter("@ZCGQJSJC", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.JDFS;
+            parameters[3].Value = model.JE;
+            parameters[4].Value = model.KJKM;
+            parameters[5].Value = model.ZCGQJSJC;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

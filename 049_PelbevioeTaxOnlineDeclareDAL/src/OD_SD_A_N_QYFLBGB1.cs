@@ -1,0 +1,156 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_A_N_QYFLBGB1
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_QYFLBGB1 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BFLQYMC,BFLQYNSSBH,BFLQYSSZGSWJG,GYJZFZ,GYJZJZC,GYJZZC,JSJCFZ,JSJCJZC,JSJCZC,TBR,TBRQ from OD_SD_A_N_QYFLBGB1 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BFLQYMC,BFLQYNSSBH,BFLQYSSZGSWJG,GYJZFZ,GYJZJZC,GYJZZC,JSJCFZ,JSJCJZC,JSJCZC,TBR,TBRQ ");
+            strSql.Append(" FROM OD_SD_A_N_QYFLBGB1 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["BFLQYMC"] != null)
+                {
+                    model.BFLQYMC = row["BFLQYMC"].ToString();
+                }
+                if ((row["BFLQYNSSBH"] != null) && (row["BFLQYNSSBH"].ToString() != ""))
+                {
+                    model.BFLQYNSSBH = decimal.Parse(row["BFLQYNSSBH"].ToString());
+                }
+                if ((row["BFLQYSSZGSWJG"] != null) && (row["BFLQYSSZGSWJG"].ToString() != ""))
+                {
+                    model.BFLQYSSZGSWJG = decimal.Parse(row["BFLQYSSZGSWJG"].ToString());
+                }
+                if ((row["GYJZFZ"] != null) && (row["GYJZFZ"].ToString() != ""))
+                {
+                    model.GYJZFZ = decimal.Parse(row["GYJZFZ"].ToString());
+                }
+                if ((row["GYJZJZC"] != null) && (row["GYJZJZC"].ToString() != ""))
+                {
+                    model.GYJZJZC = decimal.Parse(row["GYJZJZC"].ToString());
+                }
+                if ((row["GYJZZC"] != null) && (row["GYJZZC"].ToString() != ""))
+                {
+                    model.GYJZZC = decimal.Parse(row["GYJZZC"].ToString());
+                }
+                if ((row["JSJCFZ"] != null) && (row["JSJCFZ"].ToString() != ""))
+                {
+                    model.JSJCFZ = decimal.Parse(row["JSJCFZ"].ToString());
+                }
+                if ((row["JSJCJZC"] != null) && (row["JSJCJZC"].ToString() != ""))
+                {
+                    model.JSJCJZC = decimal.Parse(row["JSJCJZC"].ToString());
+                }
+                if ((row["JSJCZC"] != null) && (row["JSJCZC"].ToString() != ""))
+                {
+                    model.JSJCZC = decimal.Parse(row["JSJCZC"].ToString());
+                }
+                if (row["TBR"] != null)
+                {
+                    model.TBR = row["TBR"].ToString();
+                }
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
+                {
+                    model.TBRQ = DateTime.Parse(row["TBRQ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_QYFLBGB1 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_QYFLBGB1 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_QYFLBGB1(");
+            strSql.Append("BXH,LC,BFLQYMC,BFLQYNSSBH,BFLQYSSZGSWJG,GYJZFZ,GYJZJZC,GYJZZC,JSJCFZ,JSJCJZC,JSJCZC,TBR,TBRQ)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@BFLQYMC,@BFLQYNSSBH,@BFLQYSSZGSWJG,@GYJZFZ,@GYJZJZC,@GYJZZC,@JSJCFZ,@JSJCJZC,@JSJCZC,@TBR,@TBRQ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BFLQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@BFLQYSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@GYJZFZ", SqlDbType.Decimal, 9), new SqlParameter("@GYJZJZC", SqlDbType.Decimal, 9), new SqlParameter("@GYJZZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCFZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJCJZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCZC", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.BFLQYMC;
+            parameters[3].Value = model.BFLQYNSSBH;
+            parameters[4].Value = model.BFLQYSSZGSWJG;
+            parameters[5].Value = model.GYJZFZ;
+            parameters[6].Value = model.GYJZJZC;
+            parameters[7].Value = model.GYJZZC;
+            parameters[8].Value = model.JSJCFZ;
+            parameters[9].Value = model.JSJCJZC;
+            parameters[10].Value = model.JSJCZC;
+            parameters[11].Value = model.TBR;
+            parameters[12].Value = model.TBRQ;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,116 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_A_N_ZWCZBGB1
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_ZWCZBGB1 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1 GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,ZWRMC,ZWRNSSBH,ZWRSSZGSWJG from OD_SD_A_N_ZWCZBGB1 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,ZWRMC,ZWRNSSBH,ZWRSSZGSWJG ");
+            strSql.Append(" FROM OD_SD_A_N_ZWCZBGB1 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["ZWRMC"] != null)
+                {
+                    model.ZWRMC = row["ZWRMC"].ToString();
+                }
+                if ((row["ZWRNSSBH"] != null) && (row["ZWRNSSBH"].ToString() != ""))
+                {
+                    model.ZWRNSSBH = decimal.Parse(row["ZWRNSSBH"].ToString());
+                }
+                if ((row["ZWRSSZGSWJG"] != null) && (row["ZWRSSZGSWJG"].ToString() != ""))
+                {
+                    model.ZWRSSZGSWJG = decimal.Parse(row["ZWRSSZGSWJG"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_ZWCZBGB1 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_ZWCZBGB1 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_ZWCZBGB1(");
+            strSql.Append("BXH,LC,ZWRMC,ZWRNSSBH,ZWRSSZGSWJG)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@ZWRMC,@ZWRNSSBH,@ZWRSSZGSWJG)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZWRMC", SqlDbType.VarChar, 200), new SqlParameter("@ZWRNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@ZWRSSZGSWJG", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.ZWRMC;
+            parameters[3].Value = model.ZWRNSSBH;
+            parameters[4].Value = model.ZWRSSZGSWJG;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_FLZL_03
+    {
+        public bool Delete(Int32 BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_FLZL_03 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 GetModel(Int32 BXH, Int32 LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,SSJE,TJJE,TZJE,ZZJE from OD_SD_FLZL_03 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,SSJE,TJJE,TZJE,ZZJE ");
+            strSql.Append(" FROM OD_SD_FLZL_03 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["SSJE"] != null) && (row["SSJE"].ToString() != ""))
+                {
+                    model.SSJE = decimal.Parse(row["SSJE"].ToString());
+                }
+                if ((row["TJJE"] != null) && (row["TJJE"].ToString() != ""))
+                {
+                    model.TJJE = decimal.Parse(row["TJJE"].ToString());
+                }
+                if ((row["TZJE"] != null) && (row["TZJE"].ToString() != ""))
+                {
+                    model.TZJE = decimal.Parse(row["TZJE"].ToString());
+                }
+                if ((row["ZZJE"] != null) && (row["ZZJE"].ToString() != ""))
+                {
+                    model.ZZJE = decimal.Parse(row["ZZJE"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_FLZL_03 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FLZL_03 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_FLZL_03(");
+            strSql.Append("BXH,LC,SSJE,TJJE,TZJE,ZZJE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@SSJE,@TJJE,@TZJE,@ZZJE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SSJE", SqlDbType.Decimal, 9), new SqlParameter("@TJJE", SqlDbType.Decimal, 9), new SqlParameter("@TZJE", SqlDbType.Decimal, 9), new SqlParameter("@ZZJE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.SSJE;
+            parameters[3].Value = model.TJJE;
+            parameters[4].Value = model.TZJE;
+            parameters[5].Value = model.ZZJE;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,294 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.OnlineDeclare.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_FZJG_CZZS
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "OD_SD_FZJG_CZZS");
+        }
+
+        public bool Exists(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) from OD_SD_FZJG_CZZS");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            return DbHelperSQL.Exists(builder.ToString(), parameters);
+        }
+
+        public bool Add(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into OD_SD_FZJG_CZZS(");
+            builder.Append("BXH,LC,NSRSBH,FZJGMC,SRZE,GZZE,ZCZE,HJ,FPBL,FPSE)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@NSRSBH,@FZJGMC,@SRZE,@GZZE,@ZCZE,@HJ,@FPBL,@FPSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 50), new SqlParameter("@FZJGMC", SqlDbType.VarChar, 50), new SqlParameter("@SRZE", SqlDbType.Decimal, 9), new SqlParameter("@GZZE", SqlDbType.Decimal, 9), new SqlParameter("@ZCZE", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@FPBL", SqlDbType.Decimal, 9), new SqlParameter("@FPSE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.NSRSBH;
+            parameters[3].Value = model.FZJGMC;
+            parameters[4].Value = model.SRZE;
+            parameters[5].Value = model.GZZE;
+            parameters[6].Value = model.ZCZE;
+            parameters[7].Value = model.HJ;
+            parameters[8].Value = model.FPBL;
+            parameters[9].Value = model.FPSE;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public bool Update(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("update OD_SD_FZJG_CZZS set ");
+            builder.Append("NSRSBH=@NSRSBH,");
+            builder.Append("FZJGMC=@FZJGMC,");
+            builder.Append("SRZE=@SRZE,");
+            builder.Append("GZZE=@GZZE,");
+            builder.Append("ZCZE=@ZCZE,");
+            builder.Append("HJ=@HJ,");
+            builder.Append("FPBL=@FPBL,");
+            builder.Append("FPSE=@FPSE");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 50), new SqlParameter("@FZJGMC", SqlDbType.VarChar, 50), new SqlParameter("@SRZE", SqlDbType.Decimal, 9), new SqlParameter("@GZZE", SqlDbType.Decimal, 9), new SqlParameter("@ZCZE", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@FPBL", SqlDbType.Decimal, 9), new SqlParameter("@FPSE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = model.NSRSBH;
+            parameters[1].Value = model.FZJGMC;
+            parameters[2].Value = model.SRZE;
+            parameters[3].Value = model.GZZE;
+            parameters[4].Value = model.ZCZE;
+            parameters[5].Value = model.HJ;
+            parameters[6].Value = model.FPBL;
+            parameters[7].Value = model.FPSE;
+            parameters[8].Value = model.BXH;
+            parameters[9].Value = model.LC;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public bool Delete(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from OD_SD_FZJG_CZZS ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select   BXH,LC,NSRSBH,FZJGMC,SRZE,GZZE,ZCZE,HJ,FPBL,FPSE from OD_SD_FZJG_CZZS ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count <= 0)
+            {
+                return null;
+            }
+            return this.DataRowToModel(set.Tables[0].Rows[0]);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS record = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    record.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    record.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["NSRSBH"] != null)
+                {
+                    record.NSRSBH = row["NSRSBH"].ToString();
+                }
+                if (row["FZJGMC"] != null)
+                {
+                    record.FZJGMC = row["FZJGMC"].ToString();
+                }
+                if ((row["SRZE"] != null) && (row["SRZE"].ToString() != ""))
+                {
+                    record.SRZE = decimal.Parse(row["SRZE"].ToString());
+                }
+                if ((row["GZZE"] != null) && (row["GZZE"].ToString() != ""))
+                {
+                    record.GZZE = decimal.Parse(row["GZZE"].ToString());
+                }
+                if ((row["ZCZE"] != null) && (row["ZCZE"].ToString() != ""))
+                {
+                    record.ZCZE = decimal.Parse(row["ZCZE"].ToString());
+                }
+                if ((row["HJ"] != null) && (row["HJ"].ToString() != ""))
+                {
+                    record.HJ = decimal.Parse(row["HJ"].ToString());
+                }
+                if ((row["FPBL"] != null) && (row["FPBL"].ToString() != ""))
+                {
+                    record.FPBL = Convert.ToDecimal(double.Parse(row["FPBL"].ToString()));
+                }
+                if ((row["FPSE"] != null) && (row["FPSE"].ToString() != ""))
+                {
+                    record.FPSE = decimal.Parse(row["FPSE"].ToString());
+                }
+            }
+            return record;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,NSRSBH,FZJGMC,SRZE,GZZE,ZCZE,HJ,FPBL,FPSE ");
+            builder.Append(" FROM OD_SD_FZJG_CZZS ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public DataSet GetList(int Top, string strWhere, string filedOrder)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select ");
+            if (Top > 0)
+            {
+                builder.Append(" top " + Top.ToString());
+            }
+            builder.Append(" BXH,LC,NSRSBH,FZJGMC,SRZE,GZZE,ZCZE,HJ,FPBL,FPSE ");
+            builder.Append(" FROM OD_SD_FZJG_CZZS ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            builder.Append(" order by " + filedOrder);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public int GetRecordCount(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) FROM OD_SD_FZJG_CZZS ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            object single = DbHelperSQL.GetSingle(builder.ToString());
+            if (single == null)
+            {
+                return 0;
+            }
+            return Convert.ToInt32(single);
+        }
+
+        public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("SELECT * FROM ( ");
+            builder.Append(" SELECT ROW_NUMBER() OVER (");
+            if (!string.IsNullOrEmpty(orderby.Trim()))
+            {
+                builder.Append("order by T." + orderby);
+            }
+            else
+            {
+                builder.Append("order by T.LC desc");
+            }
+            builder.Append(")AS Row, T.*  from OD_SD_FZJG_CZZS T ");
+            if (!string.IsNullOrEmpty(strWhere.Trim()))
+            {
+                builder.Append(" WHERE " + strWhere);
+            }
+            builder.Append(" ) TT");
+            builder.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public bool Delete(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from OD_SD_FZJG_CZZS ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS> inLst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS item in inLst)
+            {
+                cmdList.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from OD_SD_FZJG_CZZS ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_FZJG_CZZS model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into OD_SD_FZJG_CZZS(");
+            builder.Append("BXH,LC,NSRSBH,FZJGMC,SRZE,GZZE,ZCZE,HJ,FPBL,FPSE)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@NSRSBH,@FZJGMC,@SRZE,@GZZE,@ZCZE,@HJ,@FPBL,@FPSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 50), new SqlParameter("@FZJGMC", SqlDbType.VarChar, 50), new SqlParameter("@SRZE", SqlDbType.Decimal, 9), new SqlParameter("@GZZE", SqlDbType.Decimal, 9), new SqlParameter("@ZCZE", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@FPBL", SqlDbType.Decimal, 9), new SqlParameter("@FPSE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.NSRSBH;
+            parameters[3].Value = model.FZJGMC;
+            parameters[4].Value = model.SRZE;
+            parameters[5].Value = model.GZZE;
+            parameters[6].Value = model.ZCZE;
+            parameters[7].Value = model.HJ;
+            parameters[8].Value = model.FPBL;
+            parameters[9].Value = model.FPSE;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,116 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_SD_YJA_JMSDSYHMXB
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_YJA_JMSDSYHMXB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BNLJJE,JZFD,JZHMZ from OD_SD_YJA_JMSDSYHMXB ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BNLJJE,JZFD,JZHMZ ");
+            strSql.Append(" FROM OD_SD_YJA_JMSDSYHMXB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["BNLJJE"] != null) && (row["BNLJJE"].ToString() != ""))
+                {
+                    model.BNLJJE = decimal.Parse(row["BNLJJE"].ToString());
+                }
+                if ((row["JZFD"] != null) && (row["JZFD"].ToString() != ""))
+                {
+                    model.JZFD = decimal.Parse(row["JZFD"].ToString());
+                }
+                if ((row["JZHMZ"] != null) && (row["JZHMZ"].ToString() != ""))
+                {
+                    model.JZHMZ = int.Parse(row["JZHMZ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_YJA_JMSDSYHMXB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_JMSDSYHMXB model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_YJA_JMSDSYHMXB(");
+            strSql.Append("BXH,LC,BNLJJE,JZFD,JZHMZ)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@BNLJJE,@JZFD,@JZHMZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BNLJJE", SqlDbType.Decimal, 9), new SqlParameter("@JZFD", SqlDbType.Decimal, 9), new SqlParameter("@JZHMZ", SqlDbType.Int, 4) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.BNLJJE;
+            parameters[3].Value = model.JZFD;
+            parameters[4].Value = model.JZHMZ;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,131 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_XF_CPY_BQZYKCSEJSB
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_CPY_BQZYKCSEJSB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,HQY,CY,SNY,RHY,RLY,WQY from OD_XF_CPY_BQZYKCSEJSB ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,HQY,CY,SNY,RHY,RLY,WQY ");
+            strSql.Append(" FROM OD_XF_CPY_BQZYKCSEJSB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["HQY"] != null) && (row["HQY"].ToString() != ""))
+                {
+                    model.HQY = decimal.Parse(row["HQY"].ToString());
+                }
+                if ((row["CY"] != null) && (row["CY"].ToString() != ""))
+                {
+                    model.CY = decimal.Parse(row["CY"].ToString());
+                }
+                if ((row["SNY"] != null) && (row["SNY"].ToString() != ""))
+                {
+                    model.SNY = decimal.Parse(row["SNY"].ToString());
+                }
+                if ((row["RHY"] != null) && (row["RHY"].ToString() != ""))
+                {
+                    model.RHY = decimal.Parse(row["RHY"].ToString());
+                }
+                if ((row["RLY"] != null) && (row["RLY"].ToString() != ""))
+                {
+                    model.RLY = decimal.Parse(row["RLY"].ToString());
+                }
+                if ((row["WQY"] != null) && (row["WQY"].ToString() != ""))
+                {
+                    model.WQY = decimal.Parse(row["WQY"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_CPY_BQZYKCSEJSB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_XF_CPY_BQZYKCSEJSB(");
+            strSql.Append("BXH,LC,HQY,CY,SNY,RHY,RLY,WQY)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@HQY,@CY,@SNY,@RHY,@RLY,@WQY)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HQY", SqlDbType.Decimal, 9), new SqlParameter("@CY", SqlDbType.Decimal, 9), new SqlParameter("@SNY", SqlDbType.Decimal, 9), new SqlParameter("@RHY", SqlDbType.Decimal, 9), new SqlParameter("@RLY", SqlDbType.Decimal, 9), new SqlParameter("@WQY", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.HQY;
+            parameters[3].Value = model.CY;
+            parameters[4].Value = model.SNY;
+            parameters[5].Value = model.RHY;
+            parameters[6].Value = model.RLY;
+            parameters[7].Value = model.WQY;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,126 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_XF_CPY_NSBB
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_CPY_NSBB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB GetModel(int BXH, int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,PMDM,SL,XMMC,XSSL,YNSE from OD_XF_CPY_NSBB ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,PMDM,SL,XMMC,XSSL,YNSE ");
+            strSql.Append(" FROM OD_XF_CPY_NSBB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["PMDM"] != null)
+                {
+                    model.PMDM = row["PMDM"].ToString();
+                }
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
+                {
+                    model.SL = decimal.Parse(row["SL"].ToString());
+                }
+                if (row["XMMC"] != null)
+                {
+                    model.XMMC = row["XMMC"].ToString();
+                }
+                if ((row["XSSL"] != null) && (row["XSSL"].ToString() != ""))
+                {
+                    model.XSSL = decimal.Parse(row["XSSL"].ToString());
+                }
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
+                {
+                    model.YNSE = decimal.Parse(row["YNSE"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_CPY_NSBB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_NSBB model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_XF_CPY_NSBB(");
+            strSql.Append("BXH,LC,PMDM,SL,XMMC,XSSL,YNSE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@PMDM,@SL,@XMMC,@XSSL,@YNSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@PMDM", SqlDbType.VarChar, 200), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@XMMC", SqlDbType.VarChar, 200), new SqlParameter("@XSSL", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.PMDM;
+            parameters[3].Value = model.SL;
+            parameters[4].Value = model.XMMC;
+            parameters[5].Value = model.XSSL;
+            parameters[6].Value = model.YNSE;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,51 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_XF_JJJJ_JSJGBJQD
+    {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_JJJJ_JSJGBJQD ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_XF_JJJJ_JSJGBJQD(");
+            strSql.Append("BXH,LC,BZ,CCJG,GG,JSJG,PM)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@BZ,@CCJG,@GG,@JSJG,@PM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CCJG", SqlDbType.Decimal, 9), new SqlParameter("@GG", SqlDbType.VarChar, 200), new SqlParameter("@JSJG", SqlDbType.Decimal, 9), new SqlParameter("@PM", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.BZ;
+            parameters[3].Value = model.CCJG;
+            parameters[4].Value = model.GG;
+            parameters[5].Value = model.JSJG;
+            parameters[6].Value = model.PM;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,120 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_XF_JJJJ_SCJYQKB
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_JJJJ_SCJYQKB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select LC,LSBJ,SLBJ,PJ250,PJ220,HUANGJ,QTJ,JJ,BXH ");
+            strSql.Append(" FROM OD_XF_JJJJ_SCJYQKB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB();
+            if (row != null)
+            {
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["LSBJ"] != null) && (row["LSBJ"].ToString() != ""))
+                {
+                    model.LSBJ = decimal.Parse(row["LSBJ"].ToString());
+                }
+                if ((row["SLBJ"] != null) && (row["SLBJ"].ToString() != ""))
+                {
+                    model.SLBJ = decimal.Parse(row["SLBJ"].ToString());
+                }
+                if ((row["PJ250"] != null) && (row["PJ250"].ToString() != ""))
+                {
+                    model.PJ250 = decimal.Parse(row["PJ250"].ToString());
+                }
+                if ((row["PJ220"] != null) && (row["PJ220"].ToString() != ""))
+                {
+                    model.PJ220 = decimal.Parse(row["PJ220"].ToString());
+                }
+                if ((row["HUANGJ"] != null) && (row["HUANGJ"].ToString() != ""))
+                {
+                    model.HUANGJ = decimal.Parse(row["HUANGJ"].ToString());
+                }
+                if ((row["QTJ"] != null) && (row["QTJ"].ToString() != ""))
+                {
+                    model.QTJ = decimal.Parse(row["QTJ"].ToString());
+                }
+                if ((row["JJ"] != null) && (row["JJ"].ToString() != ""))
+                {
+                    model.JJ = decimal.Parse(row["JJ"].ToString());
+                }
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_XF_JJJJ_SCJYQKB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_SCJYQKB model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_XF_JJJJ_SCJYQKB(");
+            strSql.Append("LC,LSBJ,SLBJ,PJ250,PJ220,HUANGJ,QTJ,JJ,BXH)");
+            strSql.Append(" values (");
+            strSql.Append("@LC,@LSBJ,@SLBJ,@PJ250,@PJ220,@HUANGJ,@QTJ,@JJ,@BXH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LSBJ", SqlDbType.Decimal, 9), new SqlParameter("@SLBJ", SqlDbType.Decimal, 9), new SqlParameter("@PJ250", SqlDbType.Decimal, 9), new SqlParameter("@PJ220", SqlDbType.Decimal, 9), new SqlParameter("@HUANGJ", SqlDbType.Decimal, 9), new SqlParameter("@QTJ", SqlDbType.Decimal, 9), new SqlParameter("@JJ", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = model.LC;
+            parameters[1].Value = model.LSBJ;
+            parameters[2].Value = model.SLBJ;
+            parameters[3].Value = model.PJ250;
+            parameters[4].Value = model.PJ220;
+            parameters[5].Value = model.HUANGJ;
+            parameters[6].Value = model.QTJ;
+            parameters[7].Value = model.JJ;
+            parameters[8].Value = model.BXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,81 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_ZDSY_2018ZDSYQYSSXXB
+    {
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,ZBMC,BQ1,LJ1,BQ2,LJ2,BY1,BY2,BY3,BY4,BY5 ");
+            strSql.Append(" FROM OD_ZDSY_2018ZDSYQYSSXXB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2018ZDSYQYSSXXB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2018ZDSYQYSSXXB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2018ZDSYQYSSXXB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["ZBMC"] != null)
+                {
+                    model.ZBMC = row["ZBMC"].ToString();
+                }
+                if ((row["BQ1"] != null) && (row["BQ1"].ToString() != ""))
+                {
+                    model.BQ1 = decimal.Parse(row["BQ1"].ToString());
+                }
+                if ((row["LJ1"] != null) && (row["LJ1"].ToString() != ""))
+                {
+                    model.LJ1 = decimal.Parse(row["LJ1"].ToString());
+                }
+                if ((row["BQ2"] != null) && (row["BQ2"].ToString() != ""))
+                {
+                    model.BQ2 = decimal.Parse(row["BQ2"].ToString());
+                }
+                if ((row["LJ2"] != null) && (row["LJ2"].ToString() != ""))
+                {
+                    model.LJ2 = decimal.Parse(row["LJ2"].ToString());
+                }
+                if (row["BY1"] != null)
+                {
+                    model.BY1 = row["BY1"].ToString();
+                }
+                if (row["BY2"] != null)
+                {
+                    model.BY2 = row["BY2"].ToString();
+                }
+                if (row["BY3"] != null)
+                {
+                    model.BY3 = row["BY3"].ToString();
+                }
+                if (row["BY4"] != null)
+                {
+                    model.BY4 = row["BY4"].ToString();
+                }
+                if (row["BY5"] != null)
+                {
+                    model.BY5 = row["BY5"].ToString();
+                }
+            }
+            return model;
+        }
+    }
+}

@@ -1,0 +1,195 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_ZDSY_2019ZYCPYSSXXB_LJ
+    {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,CPMCDM,JLDW,QCCPKCLBN,QCCPKCLSN,BQCPCLBN,BQCPCLSN,BQCPXLBN,BQCPXLSN,CPXSJGBN,CPXSJGSN,XSSRBN,XSSRSN,CKXSSRBN,CKXSSRSN,MSXSSRBN,MSXSSRSN,YNSSSRBN,YNSSSRSN,QMCPKCLBN,QMCPKCLSN,CPMCDM2,BY1,BY2,BY3 ");
+            strSql.Append(" FROM OD_ZDSY_2019ZYCPYSSXXB_LJ ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ model = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["CPMCDM"] != null)
+                {
+                    model.CPMCDM = row["CPMCDM"].ToString();
+                }
+                if (row["JLDW"] != null)
+                {
+                    model.JLDW = row["JLDW"].ToString();
+                }
+                if ((row["QCCPKCLBN"] != null) && (row["QCCPKCLBN"].ToString() != ""))
+                {
+                    model.QCCPKCLBN = decimal.Parse(row["QCCPKCLBN"].ToString());
+                }
+                if ((row["QCCPKCLSN"] != null) && (row["QCCPKCLSN"].ToString() != ""))
+                {
+                    model.QCCPKCLSN = decimal.Parse(row["QCCPKCLSN"].ToString());
+                }
+                if ((row["BQCPCLBN"] != null) && (row["BQCPCLBN"].ToString() != ""))
+                {
+                    model.BQCPCLBN = decimal.Parse(row["BQCPCLBN"].ToString());
+                }
+                if ((row["BQCPCLSN"] != null) && (row["BQCPCLSN"].ToString() != ""))
+                {
+                    model.BQCPCLSN = decimal.Parse(row["BQCPCLSN"].ToString());
+                }
+                if ((row["BQCPXLBN"] != null) && (row["BQCPXLBN"].ToString() != ""))
+                {
+                    model.BQCPXLBN = decimal.Parse(row["BQCPXLBN"].ToString());
+                }
+                if ((row["BQCPXLSN"] != null) && (row["BQCPXLSN"].ToString() != ""))
+                {
+                    model.BQCPXLSN = decimal.Parse(row["BQCPXLSN"].ToString());
+                }
+                if ((row["CPXSJGBN"] != null) && (row["CPXSJGBN"].ToString() != ""))
+                {
+                    model.CPXSJGBN = decimal.Parse(row["CPXSJGBN"].ToString());
+                }
+                if ((row["CPXSJGSN"] != null) && (row["CPXSJGSN"].ToString() != ""))
+                {
+                    model.CPXSJGSN = decimal.Parse(row["CPXSJGSN"].ToString());
+                }
+                if ((row["XSSRBN"] != null) && (row["XSSRBN"].ToString() != ""))
+                {
+                    model.XSSRBN = decimal.Parse(row["XSSRBN"].ToString());
+                }
+                if ((row["XSSRSN"] != null) && (row["XSSRSN"].ToString() != ""))
+                {
+                    model.XSSRSN = decimal.Parse(row["XSSRSN"].ToString());
+                }
+                if ((row["CKXSSRBN"] != null) && (row["CKXSSRBN"].ToString() != ""))
+                {
+                    model.CKXSSRBN = decimal.Parse(row["CKXSSRBN"].ToString());
+                }
+                if ((row["CKXSSRSN"] != null) && (row["CKXSSRSN"].ToString() != ""))
+                {
+                    model.CKXSSRSN = decimal.Parse(row["CKXSSRSN"].ToString());
+                }
+                if ((row["MSXSSRBN"] != null) && (row["MSXSSRBN"].ToString() != ""))
+                {
+                    model.MSXSSRBN = decimal.Parse(row["MSXSSRBN"].ToString());
+                }
+                if ((row["MSXSSRSN"] != null) && (row["MSXSSRSN"].ToString() != ""))
+                {
+                    model.MSXSSRSN = decimal.Parse(row["MSXSSRSN"].ToString());
+                }
+                if ((row["YNSSSRBN"] != null) && (row["YNSSSRBN"].ToString() != ""))
+                {
+                    model.YNSSSRBN = decimal.Parse(row["YNSSSRBN"].ToString());
+                }
+                if ((row["YNSSSRSN"] != null) && (row["YNSSSRSN"].ToString() != ""))
+                {
+                    model.YNSSSRSN = decimal.Parse(row["YNSSSRSN"].ToString());
+                }
+                if ((row["QMCPKCLBN"] != null) && (row["QMCPKCLBN"].ToString() != ""))
+                {
+                    model.QMCPKCLBN = decimal.Parse(row["QMCPKCLBN"].ToString());
+                }
+                if ((row["QMCPKCLSN"] != null) && (row["QMCPKCLSN"].ToString() != ""))
+                {
+                    model.QMCPKCLSN = decimal.Parse(row["QMCPKCLSN"].ToString());
+                }
+                if (row["CPMCDM2"] != null)
+                {
+                    model.CPMCDM2 = row["CPMCDM2"].ToString();
+                }
+                if (row["BY1"] != null)
+                {
+                    model.BY1 = row["BY1"].ToString();
+                }
+                if (row["BY2"] != null)
+                {
+                    model.BY2 = row["BY2"].ToString();
+                }
+                if (row["BY3"] != null)
+                {
+                    model.BY3 = row["BY3"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZDSY_2019ZYCPYSSXXB_LJ ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2019ZYCPYSSXXB_LJ model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_ZDSY_2019ZYCPYSSXXB_LJ(");
+            strSql.Append("BXH,LC,CPMCDM,JLDW,QCCPKCLBN,QCCPKCLSN,BQCPCLBN,BQCPCLSN,BQCPXLBN,BQCPXLSN,CPXSJGBN,CPXSJGSN,XSSRBN,XSSRSN,CKXSSRBN,CKXSSRSN,MSXSSRBN,MSXSSRSN,YNSSSRBN,YNSSSRSN,QMCPKCLBN,QMCPKCLSN,CPMCDM2,BY1,BY2,BY3)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@CPMCDM,@JLDW,@QCCPKCLBN,@QCCPKCLSN,@BQCPCLBN,@BQCPCLSN,@BQCPXLBN,@BQCPXLSN,@CPXSJGBN,@CPXSJGSN,@XSSRBN,@XSSRSN,@CKXSSRBN,@CKXSSRSN,@MSXSSRBN,@MSXSSRSN,@YNSSSRBN,@YNSSSRSN,@QMCPKCLBN,@QMCPKCLSN,@CPMCDM2,@BY1,@BY2,@BY3)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CPMCDM", SqlDbType.VarChar, 200), new SqlParameter("@JLDW", SqlDbType.VarChar, 200), new SqlParameter("@QCCPKCLBN", SqlDbType.Decimal, 9), new SqlParameter("@QCCPKCLSN", SqlDbType.Decimal, 9), new SqlParameter("@BQCPCLBN", SqlDbType.Decimal, 9), new SqlParameter("@BQCPCLSN", SqlDbType.Decimal, 9), new SqlParameter("@BQCPXLBN", SqlDbType.Decimal, 9), new SqlParameter("@BQCPXLSN", SqlDbType.Decimal, 9), new SqlParameter("@CPXSJGBN", SqlDbType.Decimal, 9), new SqlParameter("@CPXSJGSN", SqlDbType.Decimal, 9), new SqlParameter("@XSSRBN", SqlDbType.Decimal, 9), new SqlParameter("@XSSRSN", SqlDbType.Decimal, 9), new SqlParameter("@CKXSSRBN", SqlDbType.Decimal, 9), new SqlParameter("@CKXSSRSN", SqlDbType.Decimal, 9), new SqlParameter("@MSXSSRBN", SqlDbType.Decimal, 9), new SqlParameter("@MSXSSRSN", SqlDbType.Decimal, 9), new SqlParameter("@YNSSSRBN", SqlDbType.Decimal, 9), new SqlParameter("@YNSSSRSN", SqlDbType.Decimal, 9), new SqlParameter("@QMCPKCLBN", SqlDbType.Decimal, 9), new SqlParameter("@QMCPKCLSN", SqlDbType.Decimal, 9), new SqlParameter("@CPMCDM2", SqlDbType.VarChar, 200), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.CPMCDM;
+            parameters[3].Value = model.JLDW;
+            parameters[4].Value = model.QCCPKCLBN;
+            parameters[5].Value = model.QCCPKCLSN;
+            parameters[6].Value = model.BQCPCLBN;
+            parameters[7].Value = model.BQCPCLSN;
+            parameters[8].Value = model.BQCPXLBN;
+            parameters[9].Value = model.BQCPXLSN;
+            parameters[10].Value = model.CPXSJGBN;
+            parameters[11].Value = model.CPXSJGSN;
+            parameters[12].Value = model.XSSRBN;
+            parameters[13].Value = model.XSSRSN;
+            parameters[14].Value = model.CKXSSRBN;
+            parameters[15].Value = model.CKXSSRSN;
+            parameters[16].Value = model.MSXSSRBN;
+            parameters[17].Value = model.MSXSSRSN;
+            parameters[18].Value = model.YNSSSRBN;
+            parameters[19].Value = model.YNSSSRSN;
+            parameters[20].Value = model.QMCPKCLBN;
+            parameters[21].Value = model.QMCPKCLSN;
+            parameters[22].Value = model.CPMCDM2;
+            parameters[23].Value = model.BY1;
+            parameters[24].Value = model.BY2;
+            parameters[25].Value = model.BY3;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

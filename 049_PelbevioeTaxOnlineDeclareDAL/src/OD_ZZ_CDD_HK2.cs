@@ -1,0 +1,100 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_ZZ_CDD_HK2
+    {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BZ,FPDM,JE,JXSE,RZ ");
+            strSql.Append(" FROM OD_ZZ_CDD_HK2 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["BZ"] != null)
+                {
+                    model.BZ = row["BZ"].ToString();
+                }
+                if (row["FPDM"] != null)
+                {
+                    model.FPDM = row["FPDM"].ToString();
+                }
+                if ((row["JE"] != null) && (row["JE"].ToString() != ""))
+                {
+                    model.JE = decimal.Parse(row["JE"].ToString());
+                }
+                if ((row["JXSE"] != null) && (row["JXSE"].ToString() != ""))
+                {
+                    model.JXSE = decimal.Parse(row["JXSE"].ToString());
+                }
+                if ((row["RZ"] != null) && (row["RZ"].ToString() != ""))
+                {
+                    model.RZ = decimal.Parse(row["RZ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZZ_CDD_HK2 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_CDD_HK2 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_ZZ_CDD_HK2(");
+            strSql.Append("BXH,LC,BZ,FPDM,JE,JXSE,RZ)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@BZ,@FPDM,@JE,@JXSE,@RZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@FPDM", SqlDbType.VarChar, 200), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JXSE", SqlDbType.Decimal, 9), new SqlParameter("@RZ", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.BZ;
+            parameters[3].Value = model.FPDM;
+            parameters[4].Value = model.JE;
+            parameters[5].Value = model.JXSE;
+            parameters[6].Value = model.RZ;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

@@ -1,0 +1,135 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_ZZ_Hdkcsbbfj2
+    {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,CPMC,DQGJNCPSL,DQMJ,DQXSHWSL,DQYXDKNCPJXSE,HDDXHSL,HYNCPMC,KCL,PJGMDJ,QCKCNCPSL,QCPJSJ,XH ");
+            strSql.Append(" FROM OD_ZZ_Hdkcsbbfj2 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["CPMC"] != null)
+                {
+                    model.CPMC = row["CPMC"].ToString();
+                }
+                if ((row["DQGJNCPSL"] != null) && (row["DQGJNCPSL"].ToString() != ""))
+                {
+                    model.DQGJNCPSL = decimal.Parse(row["DQGJNCPSL"].ToString());
+                }
+                if ((row["DQMJ"] != null) && (row["DQMJ"].ToString() != ""))
+                {
+                    model.DQMJ = decimal.Parse(row["DQMJ"].ToString());
+                }
+                if ((row["DQXSHWSL"] != null) && (row["DQXSHWSL"].ToString() != ""))
+                {
+                    model.DQXSHWSL = decimal.Parse(row["DQXSHWSL"].ToString());
+                }
+                if ((row["DQYXDKNCPJXSE"] != null) && (row["DQYXDKNCPJXSE"].ToString() != ""))
+                {
+                    model.DQYXDKNCPJXSE = decimal.Parse(row["DQYXDKNCPJXSE"].ToString());
+                }
+                if ((row["HDDXHSL"] != null) && (row["HDDXHSL"].ToString() != ""))
+                {
+                    model.HDDXHSL = decimal.Parse(row["HDDXHSL"].ToString());
+                }
+                if (row["HYNCPMC"] != null)
+                {
+                    model.HYNCPMC = row["HYNCPMC"].ToString();
+                }
+                if ((row["KCL"] != null) && (row["KCL"].ToString() != ""))
+                {
+                    model.KCL = decimal.Parse(row["KCL"].ToString());
+                }
+                if ((row["PJGMDJ"] != null) && (row["PJGMDJ"].ToString() != ""))
+                {
+                    model.PJGMDJ = decimal.Parse(row["PJGMDJ"].ToString());
+                }
+                if ((row["QCKCNCPSL"] != null) && (row["QCKCNCPSL"].ToString() != ""))
+                {
+                    model.QCKCNCPSL = decimal.Parse(row["QCKCNCPSL"].ToString());
+                }
+                if ((row["QCPJSJ"] != null) && (row["QCPJSJ"].ToString() != ""))
+                {
+                    model.QCPJSJ = decimal.Parse(row["QCPJSJ"].ToString());
+                }
+                if (row["XH"] != null)
+                {
+                    model.XH = row["XH"].ToString();
+                }
+            }
+            return model;
+        }
+
+        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZZ_Hdkcsbbfj2 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Hdkcsbbfj2 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_ZZ_Hdkcsbbfj2(");
+            strSql.Append("BXH,LC,CPMC,DQGJNCPSL,DQMJ,DQXSHWSL,DQYXDKNCPJXSE,HDDXHSL,HYNCPMC,KCL,PJGMDJ,QCKCNCPSL,QCPJSJ,XH)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@CPMC,@DQGJNCPSL,@DQMJ,@DQXSHWSL,@DQYXDKNCPJXSE,@HDDXHSL,@HYNCPMC,@KCL,@PJGMDJ,@QCKCNCPSL,@QCPJSJ,@XH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CPMC", SqlDbType.VarChar, 200), new SqlParameter("@DQGJNCPSL", SqlDbType.Decimal, 9), new SqlParameter("@DQMJ", SqlDbType.Decimal, 9), new SqlParameter("@DQXSHWSL", SqlDbType.Decimal, 9), new SqlParameter("@DQYXDKNCPJXSE", SqlDbType.Decimal, 9), new SqlParameter("@HDDXHSL", SqlDbType.Decimal, 9), new SqlParameter("@HYNCPMC", SqlDbType.VarChar, 200), new SqlParameter("@KCL", SqlDbType.Decimal, 9), new SqlParameter("@PJGMDJ", SqlDbType.Decimal, 9), new SqlParameter("@QCKCNCPSL", SqlDbType.Decimal, 9), new SqlParameter("@QCPJSJ", SqlDbType.Decimal, 9), new SqlParameter("@XH", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.CPMC;
+            parameters[3].Value = model.DQGJNCPSL;
+            parameters[4].Value = model.DQMJ;
+            parameters[5].Value = model.DQXSHWSL;
+            parameters[6].Value = model.DQYXDKNCPJXSE;
+            parameters[7].Value = model.HDDXHSL;
+            parameters[8].Value = model.HYNCPMC;
+            parameters[9].Value = model.KCL;
+            parameters[10].Value = model.PJGMDJ;
+            parameters[11].Value = model.QCKCNCPSL;
+            parameters[12].Value = model.QCPJSJ;
+            parameters[13].Value = model.XH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}

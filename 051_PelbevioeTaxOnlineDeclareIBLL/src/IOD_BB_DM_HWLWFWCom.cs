@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_BB_DM_HWLWFWCom
+	/// </summary>
+	public interface IOD_BB_DM_HWLWFWCom
+	{
+		List<OD_BB_DM_HWLWFWCom> GetModelListAllByXXType(string XXTYPE);
+	}
+}

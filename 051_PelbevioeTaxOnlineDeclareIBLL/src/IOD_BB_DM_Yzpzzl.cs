@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_BB_DM_Yzpzzl
+	/// </summary>
+	public interface IOD_BB_DM_Yzpzzl
+	{
+		OD_BB_DM_Yzpzzl GetModelByDM(string inDM);
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_BX_Zcfzb
+	/// </summary>
+	public interface IOD_CW_BX_Zcfzb
+	{
+		bool Delete(int BXH);
+		List<OD_CW_BX_Zcfzb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_BX_Zcfzb> lst);
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_DB_Zcfzb
+	/// </summary>
+	public interface IOD_CW_DB_Zcfzb
+	{
+		List<OD_CW_DB_Zcfzb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_DB_Zcfzb> lst);
+		bool Delete(int BXH);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_FZ_Lrfpb
+	/// </summary>
+	public interface IOD_CW_FZ_Lrfpb
+	{
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Lrfpb> lst);
+		List<OD_CW_FZ_Lrfpb> GetModelList(string strWhere);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_FZ_Yfzgxcmxb
+	/// </summary>
+	public interface IOD_CW_FZ_Yfzgxcmxb
+	{
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yfzgxcmxb> lst);
+		List<OD_CW_FZ_Yfzgxcmxb> GetModelList(string strWhere);
+	}
+}

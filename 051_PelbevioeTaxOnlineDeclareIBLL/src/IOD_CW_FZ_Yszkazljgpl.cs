@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_FZ_Yszkazljgpl
+	/// </summary>
+	public interface IOD_CW_FZ_Yszkazljgpl
+	{
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yszkazljgpl> lst);
+		List<OD_CW_FZ_Yszkazljgpl> GetModelList(string strWhere);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_XQY_Zcfzb
+	/// </summary>
+	public interface IOD_CW_XQY_Zcfzb
+	{
+		List<OD_CW_XQY_Zcfzb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_XQY_Zcfzb> lst);
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_CW_YBQY_Xjllb
+	/// </summary>
+	public interface IOD_CW_YBQY_Xjllb
+	{
+		List<OD_CW_YBQY_Xjllb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_YBQY_Xjllb> lst);
+		bool Delete(int BXH);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SDSAN2019_A000000_4
+	/// </summary>
+	public interface IOD_SDSAN2019_A000000_4
+	{
+		List<OD_SDSAN2019_A000000_4> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_SDSAN2019_A000000_4> lst);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SDS_KJQYSDSBGB3
+	/// </summary>
+	public interface IOD_SDS_KJQYSDSBGB3
+	{
+		bool DeleteAddTran(int inBXH, List<OD_SDS_KJQYSDSBGB3> lst);
+		List<OD_SDS_KJQYSDSBGB3> GetModelList(string strWhere);
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SDS_KJQYSDSHTBAXX2
+	/// </summary>
+	public interface IOD_SDS_KJQYSDSHTBAXX2
+	{
+		bool DeleteAddTran(int inBXH, List<OD_SDS_KJQYSDSHTBAXX2> lst);
+	}
+}

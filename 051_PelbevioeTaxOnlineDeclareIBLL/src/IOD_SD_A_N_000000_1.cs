@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SD_A_N_000000_1
+	/// </summary>
+	public interface IOD_SD_A_N_000000_1
+	{
+		OD_SD_A_N_000000_1 GetModel(int BXH, int LC);
+		List<OD_SD_A_N_000000_1> GetModelList(string strWhere);
+	}
+}

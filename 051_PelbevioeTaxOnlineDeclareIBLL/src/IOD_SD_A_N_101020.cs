@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SD_A_N_101020
+	/// </summary>
+	public interface IOD_SD_A_N_101020
+	{
+		List<OD_SD_A_N_101020> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_101020> lst);
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_SD_A_N_105020
+	/// </summary>
+	public interface IOD_SD_A_N_105020
+	{
+		OD_SD_A_N_105020 GetModel(int BXH, int LC);
+	}
+}

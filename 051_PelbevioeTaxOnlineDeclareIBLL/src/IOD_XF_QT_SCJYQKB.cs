@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_XF_QT_SCJYQKB
+	/// </summary>
+	public interface IOD_XF_QT_SCJYQKB
+	{
+		List<OD_XF_QT_SCJYQKB> GetModelList(string strWhere);
+		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_XF_QT_SCJYQKB> lst);
+	}
+}

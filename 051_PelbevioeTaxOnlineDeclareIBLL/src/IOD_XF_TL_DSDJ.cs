@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_XF_TL_DSDJ
+	/// </summary>
+	public interface IOD_XF_TL_DSDJ
+	{
+		List<OD_XF_TL_DSDJ> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_XF_TL_DSDJ> lst);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_ZDSY_2019CWXXB
+	/// </summary>
+	public interface IOD_ZDSY_2019CWXXB
+	{
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019CWXXB> lst);
+		List<OD_ZDSY_2019CWXXB> GetModelList(string strWhere);
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_ZDSY_ZDSYQYSSXXB
+	/// </summary>
+	public interface IOD_ZDSY_ZDSYQYSSXXB
+	{
+		List<OD_ZDSY_ZDSYQYSSXXB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_ZDSYQYSSXXB> lst);
+	}
+}

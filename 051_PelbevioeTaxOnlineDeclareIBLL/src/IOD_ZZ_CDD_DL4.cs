@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using Pelbevio.eTax.OnlineDeclare.Model;
+namespace Pelbevio.eTax.OnlineDeclare.IBLL
+{
+	/// <summary>
+	/// 接口层OD_ZZ_CDD_DL4
+	/// </summary>
+	public interface IOD_ZZ_CDD_DL4
+	{
+		List<OD_ZZ_CDD_DL4> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_CDD_DL4> lst);
+	}
+}

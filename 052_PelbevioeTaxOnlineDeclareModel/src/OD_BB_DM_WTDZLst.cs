@@ -1,0 +1,16 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_BB_DM_WTDZLst:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_BB_DM_WTDZLst
+	{
+		public OD_BB_DM_WTDZLst()
+		{}
+		#region Model
+		#endregion Model
+
+	}
+}

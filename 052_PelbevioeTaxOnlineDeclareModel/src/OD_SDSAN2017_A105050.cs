@@ -1,0 +1,97 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SDSAN2017_A105050:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SDSAN2017_A105050
+	{
+		public OD_SDSAN2017_A105050()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _ljjzyhndkce;
+		private decimal _nstzje;
+		private decimal _sjfse;
+		private decimal _ssgdkcl;
+		private decimal _ssje;
+		private decimal _yqndljjzkce;
+		private decimal _zzje;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// LJJZYHNDKCE
+		/// </summary>
+		public decimal LJJZYHNDKCE
+		{
+			set{ _ljjzyhndkce=value;}
+			get{return _ljjzyhndkce;}
+		}
+		/// <summary>
+		/// NSTZJE
+		/// </summary>
+		public decimal NSTZJE
+		{
+			set{ _nstzje=value;}
+			get{return _nstzje;}
+		}
+		/// <summary>
+		/// SJFSE
+		/// </summary>
+		public decimal SJFSE
+		{
+			set{ _sjfse=value;}
+			get{return _sjfse;}
+		}
+		/// <summary>
+		/// SSGDKCL
+		/// </summary>
+		public decimal SSGDKCL
+		{
+			set{ _ssgdkcl=value;}
+			get{return _ssgdkcl;}
+		}
+		/// <summary>
+		/// SSJE
+		/// </summary>
+		public decimal SSJE
+		{
+			set{ _ssje=value;}
+			get{return _ssje;}
+		}
+		/// <summary>
+		/// YQNDLJJZKCE
+		/// </summary>
+		public decimal YQNDLJJZKCE
+		{
+			set{ _yqndljjzkce=value;}
+			get{return _yqndljjzkce;}
+		}
+		/// <summary>
+		/// ZZJE
+		/// </summary>
+		public decimal ZZJE
+		{
+			set{ _zzje=value;}
+			get{return _zzje;}
+		}
+		#endregion Model
+
+	}
+}

@@ -1,0 +1,52 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SDSAN2017_A107012:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SDSAN2017_A107012
+	{
+		public OD_SDSAN2017_A107012()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private string _jbxxqylx;
+		private decimal _je;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// JBXXQYLX
+		/// </summary>
+		public string JBXXQYLX
+		{
+			set{ _jbxxqylx=value;}
+			get{return _jbxxqylx;}
+		}
+		/// <summary>
+		/// JE
+		/// </summary>
+		public decimal JE
+		{
+			set{ _je=value;}
+			get{return _je;}
+		}
+		#endregion Model
+
+	}
+}

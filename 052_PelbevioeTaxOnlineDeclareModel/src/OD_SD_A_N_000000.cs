@@ -1,0 +1,25 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SD_A_N_000000:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SD_A_N_000000
+	{
+		public OD_SD_A_N_000000()
+		{}
+		#region Model
+		private int _bxh;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
+
+	}
+}

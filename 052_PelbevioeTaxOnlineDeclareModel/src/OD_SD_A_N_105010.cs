@@ -1,0 +1,52 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SD_A_N_105010:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SD_A_N_105010
+	{
+		public OD_SD_A_N_105010()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _nstzje;
+		private decimal _ssje;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// NSTZJE
+		/// </summary>
+		public decimal NSTZJE
+		{
+			set{ _nstzje=value;}
+			get{return _nstzje;}
+		}
+		/// <summary>
+		/// SSJE
+		/// </summary>
+		public decimal SSJE
+		{
+			set{ _ssje=value;}
+			get{return _ssje;}
+		}
+		#endregion Model
+
+	}
+}

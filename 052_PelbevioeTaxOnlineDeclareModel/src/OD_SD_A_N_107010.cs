@@ -1,0 +1,34 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SD_A_N_107010:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SD_A_N_107010
+	{
+		public OD_SD_A_N_107010()
+		{}
+		#region Model
+		private int _bxh;
+		private decimal _je;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// JE
+		/// </summary>
+		public decimal JE
+		{
+			set{ _je=value;}
+			get{return _je;}
+		}
+		#endregion Model
+
+	}
+}

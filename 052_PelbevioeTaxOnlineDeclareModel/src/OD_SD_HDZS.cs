@@ -1,0 +1,43 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_SD_HDZS:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_SD_HDZS
+	{
+		public OD_SD_HDZS()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _ljje;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// LJJE
+		/// </summary>
+		public decimal LJJE
+		{
+			set{ _ljje=value;}
+			get{return _ljje;}
+		}
+		#endregion Model
+
+	}
+}

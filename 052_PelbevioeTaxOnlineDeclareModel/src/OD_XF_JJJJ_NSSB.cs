@@ -1,0 +1,97 @@
+using System;
+namespace Pelbevio.eTax.OnlineDeclare.Model
+{
+	/// <summary>
+	/// OD_XF_JJJJ_NSSB:实体类(属性说明自动提取数据库字段的描述信息)
+	/// </summary>
+	[Serializable]
+	public class OD_XF_JJJJ_NSSB
+	{
+		public OD_XF_JJJJ_NSSB()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _blsl;
+		private decimal _desl;
+		private string _pmdm;
+		private string _xmmc;
+		private decimal? _xse;
+		private decimal? _xssl;
+		private decimal? _ynse;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// BLSL
+		/// </summary>
+		public decimal BLSL
+		{
+			set{ _blsl=value;}
+			get{return _blsl;}
+		}
+		/// <summary>
+		/// DESL
+		/// </summary>
+		public decimal DESL
+		{
+			set{ _desl=value;}
+			get{return _desl;}
+		}
+		/// <summary>
+		/// PMDM
+		/// </summary>
+		public string PMDM
+		{
+			set{ _pmdm=value;}
+			get{return _pmdm;}
+		}
+		/// <summary>
+		/// XMMC
+		/// </summary>
+		public string XMMC
+		{
+			set{ _xmmc=value;}
+			get{return _xmmc;}
+		}
+		/// <summary>
+		/// XSE
+		/// </summary>
+		public decimal? XSE
+		{
+			set{ _xse=value;}
+			get{return _xse;}
+		}
+		/// <summary>
+		/// XSSL
+		/// </summary>
+		public decimal? XSSL
+		{
+			set{ _xssl=value;}
+			get{return _xssl;}
+		}
+		/// <summary>
+		/// YNSE
+		/// </summary>
+		public decimal? YNSE
+		{
+			set{ _ynse=value;}
+			get{return _ynse;}
+		}
+		#endregion Model
+
+	}
+}
