@@ -185,7 +185,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_CXCKLXSD_KJGRSDSBGB ");
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetDeleteSqlDeleteAddTranWithSLBZ(int inBXH, string SLBZ)
+        public KeyValuePair<string, object> GetDeleteSqlDeleteAddTranWithSLBZ(int inBXH, string SLBZ)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_CXCKLXSD_KJGRSDSBGB ");
@@ -206,7 +206,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_CXCKLXSD_KJGRSDSBGB model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_CXCKLXSD_KJGRSDSBGB model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_CXCKLXSD_KJGRSDSBGB(");

@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB ");
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB(");

@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_FSSRSB_YJTKFXZBJSBB ");
@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FSSRSB_YJTKFXZBJSBB model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_FSSRSB_YJTKFXZBJSBB model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_FSSRSB_YJTKFXZBJSBB(");

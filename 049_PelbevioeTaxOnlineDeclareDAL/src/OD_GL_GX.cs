@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_GL_GX_Gxdxxx(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_GL_GX_Gxdxxx(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_GL_GX_Gxdxxx ");
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_GL_GX_Gxjyb(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_GL_GX_Gxjyb(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_GL_GX_Gxjyb ");
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_GL_GX_Gxdxxx(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_GX_Gxdxxx model)
+        public KeyValuePair<string, object> GetAddSql_OD_GL_GX_Gxdxxx(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_GX_Gxdxxx model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_GL_GX_Gxdxxx(");
@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_GL_GX_Gxjyb(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_GX_Gxjyb model)
+        public KeyValuePair<string, object> GetAddSql_OD_GL_GX_Gxjyb(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_GX_Gxjyb model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_GL_GX_Gxjyb(");

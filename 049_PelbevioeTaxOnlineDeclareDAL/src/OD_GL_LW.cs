@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_GL_LW_Jwlwjy(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_GL_LW_Jwlwjy(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_GL_LW_Jwlwjy ");
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_GL_LW_Lwjyb(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_GL_LW_Lwjyb(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_GL_LW_Lwjyb ");
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_GL_LW_Jwlwjy(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_LW_Jwlwjy model)
+        public KeyValuePair<string, object> GetAddSql_OD_GL_LW_Jwlwjy(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_LW_Jwlwjy model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_GL_LW_Jwlwjy(");
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_GL_LW_Lwjyb(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_LW_Lwjyb model)
+        public KeyValuePair<string, object> GetAddSql_OD_GL_LW_Lwjyb(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_LW_Lwjyb model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_GL_LW_Lwjyb(");

@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_HG_WSDKQD ");
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetDeleteSqlDeleteAddTranzt(int zt)
+        public KeyValuePair<string, object> GetDeleteSqlDeleteAddTranzt(int zt)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_HG_WSDKQD ");
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_HG_WSDKQD model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_HG_WSDKQD model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_HG_WSDKQD(");

@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(string NSRSBH, string Name)
+        public KeyValuePair<string, object> GetDeleteSql(string NSRSBH, string Name)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SB_Confg ");
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SB_Confg(");

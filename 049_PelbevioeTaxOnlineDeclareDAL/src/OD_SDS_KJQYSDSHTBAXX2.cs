@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SDS_KJQYSDSHTBAXX2 ");
@@ -30,14 +30,14 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX2 model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SDS_KJQYSDSHTBAXX2 model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SDS_KJQYSDSHTBAXX2(");
-            strSql.Append("LC,KJYWLX,FJMZZNSSBH,NSRZQJMGDQMC,NSRZQJMGDQDM,NSRZWMC,NSRYWMC,JMGNSRZWMC,JMGNSRYWMC,NSRZQJMGZWDZ,NSRZQJMGYWDZ,HTMC,HTBH,HTDJBH,HTZXZZSJ,ZFSDXM,XH,BY2,BY3,BY4,BY5,LINENUMBER,GDMC,GDLX,XM,QTJMXMMC,QTJMXMJMXZDM,RESERVED2,RESERVED3,RESERVED4,GJ,GXHLJE,BXH,HTZXQSSJ,BY1,HTZJE,XZ1)");
+            strSql.Append("LC,KJYWLX,FJMZZNSSBH,NSRZQJMGDQMC,NSRZQJMGDQDM,NSRZWMC,NSRYWMC,JMGNSRZWMC,JMGNSRYWMC,NSRZQJMGZWDZ,NSRZQJMGYWDZ,HTMC,HTBH,HTDJBH,HTZXZZSJ,ZFSDXM,XH,BY2,BY3,BY4,BY5,HTZXQSSJ,BY1,HTZJE,BXH,XZ1)");
             strSql.Append(" values (");
-            strSql.Append("@LC,@KJYWLX,@FJMZZNSSBH,@NSRZQJMGDQMC,@NSRZQJMGDQDM,@NSRZWMC,@NSRYWMC,@JMGNSRZWMC,@JMGNSRYWMC,@NSRZQJMGZWDZ,@NSRZQJMGYWDZ,@HTMC,@HTBH,@HTDJBH,@HTZXZZSJ,@ZFSDXM,@XH,@BY2,@BY3,@BY4,@BY5,@LINENUMBER,@GDMC,@GDLX,@XM,@QTJMXMMC,@QTJMXMJMXZDM,@RESERVED2,@RESERVED3,@RESERVED4,@GJ,@GXHLJE,@BXH,@HTZXQSSJ,@BY1,@HTZJE,@XZ1)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@KJYWLX", SqlDbType.VarChar, 200), new SqlParameter("@FJMZZNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQDM", SqlDbType.VarChar, 200), new SqlParameter("@NSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGZWDZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGYWDZ", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@ZFSDXM", SqlDbType.VarChar, 200), new SqlParameter("@XH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200), new SqlParameter("@BY5", SqlDbType.VarChar, 200), new SqlParameter("@LINENUMBER", SqlDbType.Int, 4), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GDLX", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200), new SqlParameter("@QTJMXMMC", SqlDbType.VarChar, 200), new SqlParameter("@QTJMXMJMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@RESERVED2", SqlDbType.VarChar, 200), new SqlParameter("@RESERVED3", SqlDbType.VarChar, 200), new SqlParameter("@RESERVED4", SqlDbType.VarChar, 200), new SqlParameter("@GJ", SqlDbType.VarChar, 200), new SqlParameter("@GXHLJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@XZ1", SqlDbType.VarChar, 200) };
+            strSql.Append("@LC,@KJYWLX,@FJMZZNSSBH,@NSRZQJMGDQMC,@NSRZQJMGDQDM,@NSRZWMC,@NSRYWMC,@JMGNSRZWMC,@JMGNSRYWMC,@NSRZQJMGZWDZ,@NSRZQJMGYWDZ,@HTMC,@HTBH,@HTDJBH,@HTZXZZSJ,@ZFSDXM,@XH,@BY2,@BY3,@BY4,@BY5,@HTZXQSSJ,@BY1,@HTZJE,@BXH,@XZ1)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@KJYWLX", SqlDbType.VarChar, 200), new SqlParameter("@FJMZZNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQDM", SqlDbType.VarChar, 200), new SqlParameter("@NSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGZWDZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGYWDZ", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@ZFSDXM", SqlDbType.VarChar, 200), new SqlParameter("@XH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200), new SqlParameter("@BY5", SqlDbType.VarChar, 200), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XZ1", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.LC;
             parameters[1].Value = model.KJYWLX;
             parameters[2].Value = model.FJMZZNSSBH;
@@ -59,22 +59,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[18].Value = model.BY3;
             parameters[19].Value = model.BY4;
             parameters[20].Value = model.BY5;
-            parameters[21].Value = model.LineNumber;
-            parameters[22].Value = model.GDMC;
-            parameters[23].Value = model.GDLX;
-            parameters[24].Value = model.XM;
-            parameters[25].Value = model.QTJMXMMC;
-            parameters[26].Value = model.QTJMXMJMXZDM;
-            parameters[27].Value = model.Reserved2;
-            parameters[28].Value = model.Reserved3;
-            parameters[29].Value = model.Reserved4;
-            parameters[30].Value = model.GJ;
-            parameters[31].Value = model.GXHLJE;
-            parameters[32].Value = model.BXH;
-            parameters[33].Value = model.HTZXQSSJ;
-            parameters[34].Value = model.BY1;
-            parameters[35].Value = model.HTZJE;
-            parameters[36].Value = model.XZ1;
+            parameters[21].Value = model.HTZXQSSJ;
+            parameters[22].Value = model.BY1;
+            parameters[23].Value = model.HTZJE;
+            parameters[24].Value = model.BXH;
+            parameters[25].Value = model.XZ1;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_SD_A_N_109010_1(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_SD_A_N_109010_1(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SD_A_N_109010_1 ");
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql_OD_SD_A_N_109010_2(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql_OD_SD_A_N_109010_2(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SD_A_N_109010_2 ");
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_SD_A_N_109010_1(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_109010_1 model)
+        public KeyValuePair<string, object> GetAddSql_OD_SD_A_N_109010_1(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_109010_1 model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SD_A_N_109010_1(");
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql_OD_SD_A_N_109010_2(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_109010_2 model)
+        public KeyValuePair<string, object> GetAddSql_OD_SD_A_N_109010_2(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_109010_2 model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SD_A_N_109010_2(");

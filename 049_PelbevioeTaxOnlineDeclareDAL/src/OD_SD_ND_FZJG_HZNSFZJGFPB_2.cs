@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SD_ND_FZJG_HZNSFZJGFPB_2 ");
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_ND_FZJG_HZNSFZJGFPB_2 model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_ND_FZJG_HZNSFZJGFPB_2 model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SD_ND_FZJG_HZNSFZJGFPB_2(");

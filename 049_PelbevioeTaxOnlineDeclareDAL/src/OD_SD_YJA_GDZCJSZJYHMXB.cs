@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_GDZCJSZJYHMXB GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3,NSTJJE from OD_SD_YJA_GDZCJSZJYHMXB ");
+            strSql.Append("select BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3 from OD_SD_YJA_GDZCJSZJYHMXB ");
             strSql.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3,NSTJJE ");
+            strSql.Append("select BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3 ");
             strSql.Append(" FROM OD_SD_YJA_GDZCJSZJYHMXB ");
             if (strWhere.Trim() != "")
             {
@@ -111,15 +111,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BY3 = row["BY3"].ToString();
                 }
-                if ((row["NSTJJE"] != null) && (row["NSTJJE"].ToString() != ""))
-                {
-                    model.NSTJJE = decimal.Parse(row["NSTJJE"].ToString());
-                }
             }
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SD_YJA_GDZCJSZJYHMXB ");
@@ -129,14 +125,14 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_GDZCJSZJYHMXB model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJA_GDZCJSZJYHMXB model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SD_YJA_GDZCJSZJYHMXB(");
-            strSql.Append("BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3,NSTJJE)");
+            strSql.Append("BXH,LC,HC,XM,ZCYZ,ZZZJJE,AZSSGDJSDYBZJJE,XSJSZJYHJSDZJJE,XSJSZJYHJE,BY1,BY2,BY3)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@LC,@HC,@XM,@ZCYZ,@ZZZJJE,@AZSSGDJSDYBZJJE,@XSJSZJYHJSDZJJE,@XSJSZJYHJE,@BY1,@BY2,@BY3,@NSTJJE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200), new SqlParameter("@ZCYZ", SqlDbType.Decimal, 9), new SqlParameter("@ZZZJJE", SqlDbType.Decimal, 9), new SqlParameter("@AZSSGDJSDYBZJJE", SqlDbType.Decimal, 9), new SqlParameter("@XSJSZJYHJSDZJJE", SqlDbType.Decimal, 9), new SqlParameter("@XSJSZJYHJE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@NSTJJE", SqlDbType.Decimal, 9) };
+            strSql.Append("@BXH,@LC,@HC,@XM,@ZCYZ,@ZZZJJE,@AZSSGDJSDYBZJJE,@XSJSZJYHJSDZJJE,@XSJSZJYHJE,@BY1,@BY2,@BY3)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200), new SqlParameter("@ZCYZ", SqlDbType.Decimal, 9), new SqlParameter("@ZZZJJE", SqlDbType.Decimal, 9), new SqlParameter("@AZSSGDJSDYBZJJE", SqlDbType.Decimal, 9), new SqlParameter("@XSJSZJYHJSDZJJE", SqlDbType.Decimal, 9), new SqlParameter("@XSJSZJYHJE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.HC;
@@ -149,7 +145,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[9].Value = model.BY1;
             parameters[10].Value = model.BY2;
             parameters[11].Value = model.BY3;
-            parameters[12].Value = model.NSTJJE;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

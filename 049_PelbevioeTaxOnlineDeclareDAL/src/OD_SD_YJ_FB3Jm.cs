@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_SD_YJ_FB3Jm ");
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJ_FB3Jm model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_YJ_FB3Jm model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SD_YJ_FB3Jm(");

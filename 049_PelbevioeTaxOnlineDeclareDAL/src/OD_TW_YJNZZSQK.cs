@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_TW_YJNZZSQK ");
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_TW_YJNZZSQK model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_TW_YJNZZSQK model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_TW_YJNZZSQK(");

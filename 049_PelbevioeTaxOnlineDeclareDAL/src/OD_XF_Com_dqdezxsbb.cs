@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_XF_Com_dqdezxsbb ");
@@ -30,7 +30,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_Com_dqdezxsbb model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_XF_Com_dqdezxsbb model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_XF_Com_dqdezxsbb(");

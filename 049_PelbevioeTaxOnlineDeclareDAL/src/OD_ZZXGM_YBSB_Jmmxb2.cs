@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return model;
         }
 
-        private KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from OD_ZZXGM_YBSB_Jmmxb2 ");
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_ZZXGM_YBSB_Jmmxb2 model)
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_ZZXGM_YBSB_Jmmxb2 model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_ZZXGM_YBSB_Jmmxb2(");

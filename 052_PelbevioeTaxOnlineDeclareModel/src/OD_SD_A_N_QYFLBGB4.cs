@@ -203,5 +203,5 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _fqqrdsr=value;}
 			get{return _fqqrdsr;}
 		}
-}
+	}
 }

@@ -133,14 +133,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _by3=value;}
 			get{return _by3;}
 		}
-		/// <summary>
-		/// NSTJJE
-		/// </summary>
-		public decimal? NSTJJE
-		{
-			set{ _nstjje=value;}
-			get{return _nstjje;}
-		}
 		#endregion Model
 
 	}

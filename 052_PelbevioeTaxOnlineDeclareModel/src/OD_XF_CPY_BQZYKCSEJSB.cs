@@ -186,5 +186,5 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _wqy=value;}
 			get{return _wqy;}
 		}
-}
+	}
 }

@@ -163,5 +163,5 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _se=value;}
 			get{return _se;}
 		}
-}
+	}
 }

@@ -2,7 +2,7 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
     /// <summary>
-    /// OD_SDS_KJQYSDSHTBAXX2:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
+    /// ContractFilingRecord:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
     /// </summary>
     [Serializable]
     public class OD_SDS_KJQYSDSHTBAXX2
@@ -355,11 +355,51 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
             get{return _by5;}
 		}
+		/// <summary>
+		/// HTZXQSSJ
+		/// </summary>
+		public DateTime? HTZXQSSJ
+		{
+			set{ _htzxqssj=value;}
+			get{return _htzxqssj;}
+		}
+		/// <summary>
+		/// BY1
+		/// </summary>
+		public string BY1
+		{
+			set{ _by1=value;}
+			get{return _by1;}
+		}
+		/// <summary>
+		/// HTZJE
+		/// </summary>
+		public decimal? HTZJE
+		{
+			set{ _htzje=value;}
+			get{return _htzje;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// XZ1
+		/// </summary>
+		public string XZ1
+		{
+			set{ _xz1=value;}
+			get{return _xz1;}
+		}
 		#endregion Model
 
     }
     /// <summary>
-	/// OD_GL_G109000_3:股东股息红利情况(OD_GL_G109000_3)
+	/// ShareholderDividendRecord:股东股息红利情况(OD_GL_G109000_3)
 	/// </summary>
 	[Serializable]
 	public class OD_GL_G109000_3
@@ -397,7 +437,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// LC
 		/// </summary>
-		public int LineNumber
+		public int LC
 		{
             set 
             { 
@@ -452,6 +492,30 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
                 _gxhlje=value;
             }
             get{return _gxhlje;}
+		}
+		/// <summary>
+		/// GJ
+		/// </summary>
+		public string GJ
+		{
+			set{ _gj=value;}
+			get{return _gj;}
+		}
+		/// <summary>
+		/// GXHLJE
+		/// </summary>
+		public decimal? GXHLJE
+		{
+			set{ _gxhlje=value;}
+			get{return _gxhlje;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
 		}
 		#endregion Model
 
@@ -514,7 +578,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// XM
 		/// </summary>
-		public string XM
+		public string ItemName
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -522,7 +586,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QTJMXMMC
 		/// </summary>
-		public string QTJMXMMC
+		public string OtherExemptionItemName
 		{
 			set{ _qtjmxmmc=value;}
 			get{return _qtjmxmmc;}
@@ -530,7 +594,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QTJMXMJMXZDM
 		/// </summary>
-		public string QTJMXMJMXZDM
+		public string OtherExemptionItemCode
 		{
 			set{ _qtjmxmjmxzdm=value;}
 			get{return _qtjmxmjmxzdm;}
@@ -578,62 +642,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _by4=value;}
 			get{return _by4;}
-		}
-		/// <summary>
-		/// GJ
-		/// </summary>
-		public string GJ
-		{
-			set{ _gj=value;}
-			get{return _gj;}
-		}
-		/// <summary>
-		/// GXHLJE
-		/// </summary>
-		public decimal? GXHLJE
-		{
-			set{ _gxhlje=value;}
-			get{return _gxhlje;}
-		}
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
-		/// <summary>
-		/// HTZXQSSJ
-		/// </summary>
-		public DateTime? HTZXQSSJ
-		{
-			set{ _htzxqssj=value;}
-			get{return _htzxqssj;}
-		}
-		/// <summary>
-		/// BY1
-		/// </summary>
-		public string BY1
-		{
-			set{ _by1=value;}
-			get{return _by1;}
-		}
-		/// <summary>
-		/// HTZJE
-		/// </summary>
-		public decimal? HTZJE
-		{
-			set{ _htzje=value;}
-			get{return _htzje;}
-		}
-		/// <summary>
-		/// XZ1
-		/// </summary>
-		public string XZ1
-		{
-			set{ _xz1=value;}
-			get{return _xz1;}
 		}
 		#endregion Model
 

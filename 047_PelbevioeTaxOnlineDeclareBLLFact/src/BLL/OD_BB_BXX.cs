@@ -23,7 +23,8 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX> GetModelListAll()
         {
-            return dal.GetModelListAll();
+            DataSet ds = dal.GetModelListAll();
+            return DataTableToList(ds.Tables[0]);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModelByName(string BMC)

@@ -18,7 +18,8 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel> GetModelList(string NSRSBH, int UISZDM, string SSSQ)
         {
-            return dal.GetModelList(NSRSBH, UISZDM, SSSQ);
+            DataSet ds = dal.GetModelList(NSRSBH, UISZDM, SSSQ);
+            return DataTableToList(ds.Tables[0]);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel GetModel(string NSRSBH, int UISZDM, int BDH, string SSSQ)
@@ -34,6 +35,24 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         public bool Add(Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel model)
         {
             return dal.Add(model);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
     }
 }

@@ -18,12 +18,31 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country> GetModelListAll()
         {
-            return dal.GetModelListAll();
+            DataSet ds = dal.GetModelListAll();
+            return DataTableToList(ds.Tables[0]);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country GetModelMC(string GJMC)
         {
             return dal.GetModelMC(GJMC);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
     }
 }

@@ -18,7 +18,26 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX> GetModelListAll()
         {
-            return dal.GetModelListAll();
+            DataSet ds = dal.GetModelListAll();
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
     }
 }

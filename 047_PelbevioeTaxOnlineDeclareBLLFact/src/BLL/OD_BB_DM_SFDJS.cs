@@ -18,7 +18,26 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_SFDJS> GetModelListAllByXXType(string XXTYPE)
         {
-            return dal.GetModelListAllByXXType(XXTYPE);
+            DataSet ds = dal.GetModelListAllByXXType(XXTYPE);
+            return DataTableToList(ds.Tables[0]);
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_SFDJS> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_SFDJS> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_SFDJS>();
+            int rowsCount = dt.Rows.Count;
+            if (rowsCount > 0)
+            {
+                for (int n = 0; n < rowsCount; n++)
+                {
+                    Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_SFDJS model = dal.DataRowToModel(dt.Rows[n]);
+                    if (model != null)
+                    {
+                        modelList.Add(model);
+                    }
+                }
+            }
+            return modelList;
         }
     }
 }
