@@ -46,18 +46,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_BB_BSY(");
-            strSql.Append("BXH,NSRSBH,BDH,SSSQ,LRSJ,QSSJ,JZSJ,SFGSJY)");
+            strSql.Append("NSRSBH,BDH,SSSQ,LRSJ,QSSJ,JZSJ,SFGSJY)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@NSRSBH,@BDH,@SSSQ,@LRSJ,@QSSJ,@JZSJ,@SFGSJY)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200), new SqlParameter("@LRSJ", SqlDbType.DateTime), new SqlParameter("@QSSJ", SqlDbType.VarChar, 200), new SqlParameter("@JZSJ", SqlDbType.VarChar, 200), new SqlParameter("@SFGSJY", SqlDbType.Int, 4) };
-            parameters[0].Value = model.BXH;
-            parameters[1].Value = model.NSRSBH;
-            parameters[2].Value = model.BDH;
-            parameters[3].Value = model.SSSQ;
-            parameters[4].Value = model.LRSJ;
-            parameters[5].Value = model.QSSJ;
-            parameters[6].Value = model.JZSJ;
-            parameters[7].Value = model.SFGSJY;
+            strSql.Append("@NSRSBH,@BDH,@SSSQ,@LRSJ,@QSSJ,@JZSJ,@SFGSJY)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200), new SqlParameter("@LRSJ", SqlDbType.DateTime), new SqlParameter("@QSSJ", SqlDbType.VarChar, 200), new SqlParameter("@JZSJ", SqlDbType.VarChar, 200), new SqlParameter("@SFGSJY", SqlDbType.Int, 4) };
+            parameters[0].Value = model.NSRSBH;
+            parameters[1].Value = model.BDH;
+            parameters[2].Value = model.SSSQ;
+            parameters[3].Value = model.LRSJ;
+            parameters[4].Value = model.QSSJ;
+            parameters[5].Value = model.JZSJ;
+            parameters[6].Value = model.SFGSJY;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
