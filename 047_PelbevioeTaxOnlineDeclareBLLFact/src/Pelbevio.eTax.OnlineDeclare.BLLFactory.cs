@@ -20,14 +20,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
             // setting affects the next call, and each call returns a new instance.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
-                // Java is the only source that gets a working object here. Every BLL type in this
+                // Both sources get a working object here. Every BLL type in this
                 // class is built with a parameterless constructor.
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_02SY();
-                // DotNet returns null instead of throwing. Callers must check for null before use,
-                // or they hit a NullReferenceException later, away from this call.
+                // DotNet, the local database, gets the same class as Java.
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_02SY();
                 // Any other value fails fast. This includes a new enum member or a number cast to
                 // the enum, which ToString renders as digits.
                 default:
@@ -43,13 +42,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_02YB CreateOD_SD_FLZL_02YB()
         {
-            // Same rule as above: Java gets a new object, DotNet gets null, anything else throws.
+            // Same rule as above: Java and DotNet get a new object, anything else throws.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_02YB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_02YB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -60,13 +59,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_03 CreateOD_SD_FLZL_03()
         {
-            // Same source rule. A null result under DotNet is expected, not an error.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_03();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_03();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -84,7 +83,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_04();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_04();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -95,13 +94,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_05 CreateOD_SD_FLZL_05()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_05();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_05();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -112,13 +111,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_06 CreateOD_SD_FLZL_06()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_06();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_06();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -129,13 +128,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_07 CreateOD_SD_FLZL_07()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_07();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_07();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -146,13 +145,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_08 CreateOD_SD_FLZL_08()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_08();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_08();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -163,13 +162,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_09 CreateOD_SD_FLZL_09()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_09();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_09();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -180,13 +179,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_10 CreateOD_SD_FLZL_10()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_10();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_10();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -197,13 +196,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FLZL_11 CreateOD_SD_FLZL_11()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FLZL_11();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FLZL_11();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -214,13 +213,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FZJG_CZZS CreateOD_SD_FZJG_CZZS()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FZJG_CZZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FZJG_CZZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -231,13 +230,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FZJG_ND_FPB CreateOD_SD_FZJG_ND_FPB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FZJG_ND_FPB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FZJG_ND_FPB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -248,13 +247,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_FZJG_YJ_FPB CreateOD_SD_FZJG_YJ_FPB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_FZJG_YJ_FPB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_FZJG_YJ_FPB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -265,13 +264,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_HDZS CreateOD_SD_HDZS()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_HDZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_HDZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -282,13 +281,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_KJBGB_CZZS CreateOD_SD_KJBGB_CZZS()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_KJBGB_CZZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_KJBGB_CZZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -299,13 +298,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_ND_ZB_CZZS CreateOD_SD_ND_ZB_CZZS()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_ND_ZB_CZZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_ND_ZB_CZZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -316,13 +315,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_ND_ZB_FZJG CreateOD_SD_ND_ZB_FZJG()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_ND_ZB_FZJG();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_ND_ZB_FZJG();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -333,13 +332,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJ_ZB_CZZS CreateOD_SD_YJ_ZB_CZZS()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJ_ZB_CZZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJ_ZB_CZZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -350,13 +349,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_ZJG_ND_FPB CreateOD_SD_ZJG_ND_FPB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_ZJG_ND_FPB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_ZJG_ND_FPB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -367,13 +366,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_ZJG_YJ_FPB CreateOD_SD_ZJG_YJ_FPB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_ZJG_YJ_FPB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_ZJG_YJ_FPB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -384,13 +383,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJ_FB1Bzs CreateOD_SD_YJ_FB1Bzs()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJ_FB1Bzs();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJ_FB1Bzs();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -401,13 +400,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJ_FB2Gdzc CreateOD_SD_YJ_FB2Gdzc()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJ_FB2Gdzc();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJ_FB2Gdzc();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -418,13 +417,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJ_FB3Jm CreateOD_SD_YJ_FB3Jm()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJ_FB3Jm();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJ_FB3Jm();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -435,14 +434,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_A_YJFb2Hydm CreateOD_SD_A_YJFb2Hydm()
         {
-            // Unlike most factories in this class, this one returns a new BLL.OD_SD_A_YJFb2Hydm
-            // for both DotNet and Java, so callers get a non-null object under either source.
+            // Returns a new BLL.OD_SD_A_YJFb2Hydm for both DotNet and Java.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_A_YJFb2Hydm();
-                // Same type as the Java branch. Changing this to null would make DotNet callers,
-                // which get an object here today, receive null.
+                // Same type as the Java branch.
                 case EnumDataSourceType.DotNet:
                     return new BLL.OD_SD_A_YJFb2Hydm();
                 default:
@@ -455,8 +452,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJ_DYNSBAB CreateOD_SD_YJ_DYNSBAB()
         {
-            // This is one of the four factories where DotNet also gets a real object, so callers
-            // need no null check for either source.
+            // DotNet also gets a real object, so callers need no null check for either source.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
@@ -476,14 +472,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         public static IBLL.IOD_SD_ND_FZJG_HZNSFZJGFPB_1 CreateOD_SD_ND_FZJG_HZNSFZJGFPB_1()
         {
             // Both sources return the same BLL type, as in CreateOD_SD_ND_FZJG_HZNSFZJGFPB_2
-            // below. The YJA_FZJG_HZNSFZJGFPB1 and FPB2 factories further down still return null
-            // for DotNet.
+            // below.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_ND_FZJG_HZNSFZJGFPB_1();
-                // Returns a real object for DotNet too. The same name pattern under YJA returns
-                // null for DotNet, so check before copying either one.
+                // Returns a real object for DotNet too.
                 case EnumDataSourceType.DotNet:
                     return new BLL.OD_SD_ND_FZJG_HZNSFZJGFPB_1();
                 default:
@@ -514,13 +508,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJNB_HDZS CreateOD_SD_YJNB_HDZS()
         {
-            // Back to the usual rule: only Java gets an object, and DotNet gets null.
+            // The usual rule: Java and DotNet both get an object.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJNB_HDZS();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJNB_HDZS();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -531,13 +525,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_ZB_YJNSSBB CreateOD_SD_YJA_ZB_YJNSSBB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_ZB_YJNSSBB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_ZB_YJNSSBB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -548,13 +542,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_MSJJSDJMYHMXB CreateOD_SD_YJA_MSJJSDJMYHMXB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_MSJJSDJMYHMXB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_MSJJSDJMYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -565,13 +559,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_JMSDSYHMXB CreateOD_SD_YJA_JMSDSYHMXB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_JMSDSYHMXB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_JMSDSYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -583,13 +577,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_GDZCJSZJYHMXB CreateOD_SD_YJA_GDZCJSZJYHMXB()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_GDZCJSZJYHMXB();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_GDZCJSZJYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -601,14 +595,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_FZJG_HZNSFZJGFPB1 CreateOD_SD_YJA_FZJG_HZNSFZJGFPB1()
         {
-            // Null under DotNet, unlike the similarly named ND_FZJG_HZNSFZJGFPB_1 factory above,
-            // which returns an object.
+            // An object under DotNet too, like the similarly named ND_FZJG_HZNSFZJGFPB_1 factory above.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_FZJG_HZNSFZJGFPB1();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_FZJG_HZNSFZJGFPB1();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -620,13 +613,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_SD_YJA_FZJG_HZNSFZJGFPB2 CreateOD_SD_YJA_FZJG_HZNSFZJGFPB2()
         {
-            // Null under DotNet, unlike ND_FZJG_HZNSFZJGFPB_2 above.
+            // An object under DotNet too, like ND_FZJG_HZNSFZJGFPB_2 above.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_SD_YJA_FZJG_HZNSFZJGFPB2();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_SD_YJA_FZJG_HZNSFZJGFPB2();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -639,14 +632,14 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_BX_Lrb CreateOD_CW_BX_Lrb()
         {
-            // The financial-statement factories below follow the same rule: a real object only for
-            // Java, null for DotNet, and an exception otherwise.
+            // The financial-statement factories below follow the same rule: a real object for
+            // Java and DotNet, and an exception otherwise.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_BX_Lrb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_BX_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -657,13 +650,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_BX_Syzqybdb CreateOD_CW_BX_Syzqybdb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_BX_Syzqybdb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_BX_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -674,13 +667,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_BX_Xjllb CreateOD_CW_BX_Xjllb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_BX_Xjllb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_BX_Xjllb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -691,13 +684,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_BX_Zcfzb CreateOD_CW_BX_Zcfzb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_BX_Zcfzb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_BX_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -708,13 +701,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_DB_Lrb CreateOD_CW_DB_Lrb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_DB_Lrb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_DB_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -725,13 +718,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_DB_Syzqybdb CreateOD_CW_DB_Syzqybdb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_DB_Syzqybdb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_DB_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -742,13 +735,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_DB_Zcfzb CreateOD_CW_DB_Zcfzb()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_DB_Zcfzb();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_DB_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -759,13 +752,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_FZ_Chpl CreateOD_CW_FZ_Chpl()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_FZ_Chpl();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_FZ_Chpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
@@ -776,13 +769,13 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
         /// </summary>
         public static IBLL.IOD_CW_FZ_Dqtzp CreateOD_CW_FZ_Dqtzp()
         {
-            // Same source rule: null under DotNet.
+            // Same source rule.
             switch (Common.Model.PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.Java:
                     return new BLL.OD_CW_FZ_Dqtzp();
                 case EnumDataSourceType.DotNet:
-                    return null;
+                    return new BLL.OD_CW_FZ_Dqtzp();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + Common.Model.PublicInfo.DataSourceType.ToString());
             }
