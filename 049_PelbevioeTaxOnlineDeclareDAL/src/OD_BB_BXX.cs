@@ -47,16 +47,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return null;
         }
 
-        public DataSet GetList(string strWhere)
+        public DataSet GetModelList(int UISZDM)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH ");
-            strSql.Append(" FROM OD_BB_BXX ");
-            if (strWhere.Trim() != "")
-            {
-                strSql.Append(" where " + strWhere);
-            }
-            return DbHelperSQL.Query(strSql.ToString());
+            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
+            strSql.Append(" where UISZDM=@UISZDM ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
+            parameters[0].Value = UISZDM;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            return ds;
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX DataRowToModel(DataRow row)

@@ -9,16 +9,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_BB_ExtractRule
     {
-        public DataSet GetList(string strWhere)
+        public DataSet GetModelList(int UISZDM)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE ");
-            strSql.Append(" FROM OD_BB_ExtractRule ");
-            if (strWhere.Trim() != "")
-            {
-                strSql.Append(" where " + strWhere);
-            }
-            return DbHelperSQL.Query(strSql.ToString());
+            strSql.Append("select BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE from OD_BB_ExtractRule ");
+            strSql.Append(" where UISZDM=@UISZDM ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
+            parameters[0].Value = UISZDM;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            return ds;
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_ExtractRule DataRowToModel(DataRow row)

@@ -9,14 +9,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_BB_TBSM
     {
-        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BXH, int LC)
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BDH)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH from OD_BB_TBSM ");
-            strSql.Append(" where BXH=@BXH and LC=@LC ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
-            parameters[0].Value = BXH;
-            parameters[1].Value = LC;
+            strSql.Append("select BDH,TBSM from OD_BB_TBSM ");
+            strSql.Append(" where BDH=@BDH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
+            parameters[0].Value = BDH;
             DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -25,62 +24,21 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return null;
         }
 
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM> lst)
-        {
-            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
-            cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM g in lst)
-            {
-                cmdList.Add(this.GetAddSql(g));
-            }
-            DbHelperSQL.ExecuteSqlTran(cmdList);
-        }
-
-        public DataSet GetList(string strWhere)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH ");
-            strSql.Append(" FROM OD_BB_TBSM ");
-            if (strWhere.Trim() != "")
-            {
-                strSql.Append(" where " + strWhere);
-            }
-            return DbHelperSQL.Query(strSql.ToString());
-        }
-
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM DataRowToModel(DataRow row)
         {
             Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
-                    model.BXH = int.Parse(row["BXH"].ToString());
+                    model.BDH = int.Parse(row["BDH"].ToString());
+                }
+                if (row["TBSM"] != null)
+                {
+                    model.TBSM = row["TBSM"].ToString();
                 }
             }
             return model;
-        }
-
-        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from OD_BB_TBSM ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = inBXH;
-            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
-        }
-
-        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM model)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("insert into OD_BB_TBSM(");
-            strSql.Append("BXH)");
-            strSql.Append(" values (");
-            strSql.Append("@BXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = model.BXH;
-            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_CW_YBQY_Zcfzb
     {
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
+        public void DeleteAddTran(int inBXH, IList<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
             cmdList.Add(this.GetDeleteSql(inBXH));

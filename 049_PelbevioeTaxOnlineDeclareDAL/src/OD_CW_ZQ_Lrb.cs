@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_ZQ_Lrb> lst)
+        public void DeleteAddTran(int inBXH, IList<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_ZQ_Lrb> lst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
             cmdList.Add(this.GetDeleteSql(inBXH));

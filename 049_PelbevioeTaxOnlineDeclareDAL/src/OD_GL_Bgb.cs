@@ -82,21 +82,21 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.NSRSBH = row["NSRSBH"].ToString();
                 }
-                if (row["NSRSBRQ"] != null)
+                if ((row["NSRSBRQ"] != null) && (row["NSRSBRQ"].ToString() != ""))
                 {
-                    model.NSRSBRQ = row["NSRSBRQ"].ToString();
+                    model.NSRSBRQ = DateTime.Parse(row["NSRSBRQ"].ToString());
                 }
                 if (row["SLDH"] != null)
                 {
                     model.SLDH = row["SLDH"].ToString();
                 }
-                if (row["SLSBRQ"] != null)
+                if ((row["SLSBRQ"] != null) && (row["SLSBRQ"].ToString() != ""))
                 {
-                    model.SLSBRQ = row["SLSBRQ"].ToString();
+                    model.SLSBRQ = DateTime.Parse(row["SLSBRQ"].ToString());
                 }
-                if ((row["SLSWRY"] != null) && (row["SLSWRY"].ToString() != ""))
+                if (row["SLSWRY"] != null)
                 {
-                    model.SLSWRY = decimal.Parse(row["SLSWRY"].ToString());
+                    model.SLSWRY = row["SLSWRY"].ToString();
                 }
                 if (row["SWJGMC"] != null)
                 {
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,FDDBR,NSRLXDH,NSRMC,NSRSBH,NSRSBRQ,SLDH,SLSBRQ,SLSWRY,SWJGMC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@FDDBR,@NSRLXDH,@NSRMC,@NSRSBH,@NSRSBRQ,@SLDH,@SLSBRQ,@SLSWRY,@SWJGMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@NSRLXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBRQ", SqlDbType.VarChar, 200), new SqlParameter("@SLDH", SqlDbType.VarChar, 200), new SqlParameter("@SLSBRQ", SqlDbType.VarChar, 200), new SqlParameter("@SLSWRY", SqlDbType.Decimal, 9), new SqlParameter("@SWJGMC", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@NSRLXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBRQ", SqlDbType.DateTime), new SqlParameter("@SLDH", SqlDbType.VarChar, 200), new SqlParameter("@SLSBRQ", SqlDbType.DateTime), new SqlParameter("@SLSWRY", SqlDbType.VarChar, 200), new SqlParameter("@SWJGMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.FDDBR;
             parameters[2].Value = model.NSRLXDH;

@@ -74,7 +74,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ENDTIME"] != null) && (row["ENDTIME"].ToString() != ""))
                 {
-                    model.EndTime = decimal.Parse(row["ENDTIME"].ToString());
+                    model.EndTime = DateTime.Parse(row["ENDTIME"].ToString());
                 }
                 if (row["GDMC"] != null)
                 {
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["STRATIME"] != null) && (row["STRATIME"].ToString() != ""))
                 {
-                    model.StraTime = decimal.Parse(row["STRATIME"].ToString());
+                    model.StraTime = DateTime.Parse(row["STRATIME"].ToString());
                 }
                 if ((row["ZGBL"] != null) && (row["ZGBL"].ToString() != ""))
                 {
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,CGZL,ENDTIME,GDMC,GJMC,NSRSBH,STRATIME,ZGBL)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@CGZL,@ENDTIME,@GDMC,@GJMC,@NSRSBH,@STRATIME,@ZGBL)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CGZL", SqlDbType.Int, 4), new SqlParameter("@ENDTIME", SqlDbType.Decimal, 9), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GJMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@STRATIME", SqlDbType.Decimal, 9), new SqlParameter("@ZGBL", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CGZL", SqlDbType.Int, 4), new SqlParameter("@ENDTIME", SqlDbType.DateTime), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GJMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@STRATIME", SqlDbType.DateTime), new SqlParameter("@ZGBL", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.CGZL;
             parameters[2].Value = model.EndTime;

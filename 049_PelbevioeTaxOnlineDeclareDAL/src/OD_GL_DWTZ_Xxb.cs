@@ -67,9 +67,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
                 }
-                if (row["CLSJ"] != null)
+                if ((row["CLSJ"] != null) && (row["CLSJ"].ToString() != ""))
                 {
-                    model.CLSJ = row["CLSJ"].ToString();
+                    model.CLSJ = DateTime.Parse(row["CLSJ"].ToString());
                 }
                 if ((row["DRMBHL"] != null) && (row["DRMBHL"].ToString() != ""))
                 {
@@ -91,17 +91,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.ISGLR = int.Parse(row["ISGLR"].ToString());
                 }
-                if ((row["JZBWHB"] != null) && (row["JZBWHB"].ToString() != ""))
+                if (row["JZBWHB"] != null)
                 {
-                    model.JZBWHB = decimal.Parse(row["JZBWHB"].ToString());
+                    model.JZBWHB = row["JZBWHB"].ToString();
                 }
                 if ((row["NSNDQ"] != null) && (row["NSNDQ"].ToString() != ""))
                 {
-                    model.NSNDQ = decimal.Parse(row["NSNDQ"].ToString());
+                    model.NSNDQ = DateTime.Parse(row["NSNDQ"].ToString());
                 }
-                if (row["NSNDZ"] != null)
+                if ((row["NSNDZ"] != null) && (row["NSNDZ"].ToString() != ""))
                 {
-                    model.NSNDZ = row["NSNDZ"].ToString();
+                    model.NSNDZ = DateTime.Parse(row["NSNDZ"].ToString());
                 }
                 if (row["NSRSBH"] != null)
                 {
@@ -151,9 +151,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.SYB_QTSR = decimal.Parse(row["SYB_QTSR"].ToString());
                 }
-                if (row["SYB_SJ"] != null)
+                if ((row["SYB_SJ"] != null) && (row["SYB_SJ"].ToString() != ""))
                 {
-                    model.SYB_SJ = row["SYB_SJ"].ToString();
+                    model.SYB_SJ = decimal.Parse(row["SYB_SJ"].ToString());
                 }
                 if ((row["SYB_SRZE"] != null) && (row["SYB_SRZE"].ToString() != ""))
                 {
@@ -255,9 +255,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.ZYJYDZ = row["ZYJYDZ"].ToString();
                 }
-                if ((row["ZYYWFW"] != null) && (row["ZYYWFW"].ToString() != ""))
+                if (row["ZYYWFW"] != null)
                 {
-                    model.ZYYWFW = decimal.Parse(row["ZYYWFW"].ToString());
+                    model.ZYYWFW = row["ZYYWFW"].ToString();
                 }
             }
             return model;
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,CLSJ,DRMBHL,FDDBR,FDDBRDZ,ISDSGJ,ISGLR,JZBWHB,NSNDQ,NSNDZ,NSRSBH,QYMC,SYB_CB,SYB_CZZRSY,SYB_GXHLSR,SYB_KJBCZC,SYB_LXSR,SYB_LXZC,SYB_MLR,SYB_NDLRZE,SYB_QTKC,SYB_QTSR,SYB_SJ,SYB_SRZE,SYB_SYFSR,SYB_SYFZZC,SYB_ZJ,ZCDZ,ZCFZ_CH,ZCFZ_DK,ZCFZ_FSTZ,ZCFZ_GB,ZCFZ_LDFZ,ZCFZ_LDZJ,ZCFZ_QTCC,ZCFZ_QTFZ,ZCFZ_QTTZ,ZCFZ_TD,ZCFZ_WFPLR,ZCFZ_WXZC,ZCFZ_XDK,ZCFZ_XJ,ZCFZ_YFZK,ZCFZ_YSZK,ZCFZ_ZFZ,ZCFZ_ZJCC,ZCFZ_ZZC,ZYJYDZ,ZYYWFW)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@CLSJ,@DRMBHL,@FDDBR,@FDDBRDZ,@ISDSGJ,@ISGLR,@JZBWHB,@NSNDQ,@NSNDZ,@NSRSBH,@QYMC,@SYB_CB,@SYB_CZZRSY,@SYB_GXHLSR,@SYB_KJBCZC,@SYB_LXSR,@SYB_LXZC,@SYB_MLR,@SYB_NDLRZE,@SYB_QTKC,@SYB_QTSR,@SYB_SJ,@SYB_SRZE,@SYB_SYFSR,@SYB_SYFZZC,@SYB_ZJ,@ZCDZ,@ZCFZ_CH,@ZCFZ_DK,@ZCFZ_FSTZ,@ZCFZ_GB,@ZCFZ_LDFZ,@ZCFZ_LDZJ,@ZCFZ_QTCC,@ZCFZ_QTFZ,@ZCFZ_QTTZ,@ZCFZ_TD,@ZCFZ_WFPLR,@ZCFZ_WXZC,@ZCFZ_XDK,@ZCFZ_XJ,@ZCFZ_YFZK,@ZCFZ_YSZK,@ZCFZ_ZFZ,@ZCFZ_ZJCC,@ZCFZ_ZZC,@ZYJYDZ,@ZYYWFW)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CLSJ", SqlDbType.VarChar, 200), new SqlParameter("@DRMBHL", SqlDbType.Decimal, 9), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@FDDBRDZ", SqlDbType.VarChar, 200), new SqlParameter("@ISDSGJ", SqlDbType.Int, 4), new SqlParameter("@ISGLR", SqlDbType.Int, 4), new SqlParameter("@JZBWHB", SqlDbType.Decimal, 9), new SqlParameter("@NSNDQ", SqlDbType.Decimal, 9), new SqlParameter("@NSNDZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QYMC", SqlDbType.VarChar, 200), new SqlParameter("@SYB_CB", SqlDbType.Decimal, 9), new SqlParameter("@SYB_CZZRSY", SqlDbType.Decimal, 9), new SqlParameter("@SYB_GXHLSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_KJBCZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_LXSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_LXZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_MLR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_NDLRZE", SqlDbType.Decimal, 9), new SqlParameter("@SYB_QTKC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_QTSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SJ", SqlDbType.VarChar, 200), new SqlParameter("@SYB_SRZE", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SYFSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SYFZZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_ZJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZCFZ_CH", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_DK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_FSTZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_GB", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_LDFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_LDZJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTCC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTTZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_TD", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_WFPLR", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_WXZC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_XDK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_XJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_YFZK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_YSZK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZJCC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZZC", SqlDbType.Decimal, 9), new SqlParameter("@ZYJYDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZYYWFW", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CLSJ", SqlDbType.DateTime), new SqlParameter("@DRMBHL", SqlDbType.Decimal, 9), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@FDDBRDZ", SqlDbType.VarChar, 200), new SqlParameter("@ISDSGJ", SqlDbType.Int, 4), new SqlParameter("@ISGLR", SqlDbType.Int, 4), new SqlParameter("@JZBWHB", SqlDbType.VarChar, 200), new SqlParameter("@NSNDQ", SqlDbType.DateTime), new SqlParameter("@NSNDZ", SqlDbType.DateTime), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QYMC", SqlDbType.VarChar, 200), new SqlParameter("@SYB_CB", SqlDbType.Decimal, 9), new SqlParameter("@SYB_CZZRSY", SqlDbType.Decimal, 9), new SqlParameter("@SYB_GXHLSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_KJBCZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_LXSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_LXZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_MLR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_NDLRZE", SqlDbType.Decimal, 9), new SqlParameter("@SYB_QTKC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_QTSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SJ", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SRZE", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SYFSR", SqlDbType.Decimal, 9), new SqlParameter("@SYB_SYFZZC", SqlDbType.Decimal, 9), new SqlParameter("@SYB_ZJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZCFZ_CH", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_DK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_FSTZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_GB", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_LDFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_LDZJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTCC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_QTTZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_TD", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_WFPLR", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_WXZC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_XDK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_XJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_YFZK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_YSZK", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZFZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZJCC", SqlDbType.Decimal, 9), new SqlParameter("@ZCFZ_ZZC", SqlDbType.Decimal, 9), new SqlParameter("@ZYJYDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZYYWFW", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.CLSJ;
             parameters[2].Value = model.DRMBHL;

@@ -96,9 +96,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JwOrJn = int.Parse(row["JWORJN"].ToString());
                 }
-                if (row["LL"] != null)
+                if ((row["LL"] != null) && (row["LL"].ToString() != ""))
                 {
-                    model.LL = row["LL"].ToString();
+                    model.LL = decimal.Parse(row["LL"].ToString());
                 }
                 if ((row["LXSR"] != null) && (row["LXSR"].ToString() != ""))
                 {
@@ -118,11 +118,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["RZENDTIME"] != null) && (row["RZENDTIME"].ToString() != ""))
                 {
-                    model.RZEndTime = decimal.Parse(row["RZENDTIME"].ToString());
+                    model.RZEndTime = DateTime.Parse(row["RZENDTIME"].ToString());
                 }
                 if ((row["RZSTRATIME"] != null) && (row["RZSTRATIME"].ToString() != ""))
                 {
-                    model.RZStraTime = decimal.Parse(row["RZSTRATIME"].ToString());
+                    model.RZStraTime = DateTime.Parse(row["RZSTRATIME"].ToString());
                 }
             }
             return model;
@@ -145,7 +145,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,BZ,DBF,DBFL,DBFMC,GJMC,GLFMC,JWORJN,LL,LXSR,LXZC,RCJE,RRJE,RZENDTIME,RZSTRATIME)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@BZ,@DBF,@DBFL,@DBFMC,@GJMC,@GLFMC,@JWORJN,@LL,@LXSR,@LXZC,@RCJE,@RRJE,@RZENDTIME,@RZSTRATIME)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DBF", SqlDbType.Decimal, 9), new SqlParameter("@DBFL", SqlDbType.Decimal, 9), new SqlParameter("@DBFMC", SqlDbType.VarChar, 200), new SqlParameter("@GJMC", SqlDbType.VarChar, 200), new SqlParameter("@GLFMC", SqlDbType.VarChar, 200), new SqlParameter("@JWORJN", SqlDbType.Int, 4), new SqlParameter("@LL", SqlDbType.VarChar, 200), new SqlParameter("@LXSR", SqlDbType.Decimal, 9), new SqlParameter("@LXZC", SqlDbType.Decimal, 9), new SqlParameter("@RCJE", SqlDbType.Decimal, 9), new SqlParameter("@RRJE", SqlDbType.Decimal, 9), new SqlParameter("@RZENDTIME", SqlDbType.Decimal, 9), new SqlParameter("@RZSTRATIME", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DBF", SqlDbType.Decimal, 9), new SqlParameter("@DBFL", SqlDbType.Decimal, 9), new SqlParameter("@DBFMC", SqlDbType.VarChar, 200), new SqlParameter("@GJMC", SqlDbType.VarChar, 200), new SqlParameter("@GLFMC", SqlDbType.VarChar, 200), new SqlParameter("@JWORJN", SqlDbType.Int, 4), new SqlParameter("@LL", SqlDbType.Decimal, 9), new SqlParameter("@LXSR", SqlDbType.Decimal, 9), new SqlParameter("@LXZC", SqlDbType.Decimal, 9), new SqlParameter("@RCJE", SqlDbType.Decimal, 9), new SqlParameter("@RRJE", SqlDbType.Decimal, 9), new SqlParameter("@RZENDTIME", SqlDbType.DateTime), new SqlParameter("@RZSTRATIME", SqlDbType.DateTime) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.BZ;
             parameters[2].Value = model.DBF;

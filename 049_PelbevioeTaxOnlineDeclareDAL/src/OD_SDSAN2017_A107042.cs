@@ -9,6 +9,16 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_SDSAN2017_A107042
     {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SDSAN2017_A107042 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107042 GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();

@@ -9,6 +9,16 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_SD_A_N_000000_2
     {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_000000_2 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_2 GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
@@ -65,9 +75,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.GJ = row["GJ"].ToString();
                 }
-                if ((row["JJXZ"] != null) && (row["JJXZ"].ToString() != ""))
+                if (row["JJXZ"] != null)
                 {
-                    model.JJXZ = decimal.Parse(row["JJXZ"].ToString());
+                    model.JJXZ = row["JJXZ"].ToString();
                 }
                 if ((row["TZBL"] != null) && (row["TZBL"].ToString() != ""))
                 {
@@ -102,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,GDMC,GJ,JJXZ,TZBL,ZJHM,ZJZL)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@GDMC,@GJ,@JJXZ,@TZBL,@ZJHM,@ZJZL)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GJ", SqlDbType.VarChar, 200), new SqlParameter("@JJXZ", SqlDbType.Decimal, 9), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@ZJHM", SqlDbType.VarChar, 200), new SqlParameter("@ZJZL", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GJ", SqlDbType.VarChar, 200), new SqlParameter("@JJXZ", SqlDbType.VarChar, 200), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@ZJHM", SqlDbType.VarChar, 200), new SqlParameter("@ZJZL", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.GDMC;
             parameters[2].Value = model.GJ;

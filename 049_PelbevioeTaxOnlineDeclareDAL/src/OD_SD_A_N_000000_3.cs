@@ -9,6 +9,16 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_SD_A_N_000000_3
     {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_000000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_3 GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
@@ -57,13 +67,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["BTZZ"] != null) && (row["BTZZ"].ToString() != ""))
+                if (row["BTZZ"] != null)
                 {
-                    model.BTZZ = decimal.Parse(row["BTZZ"].ToString());
+                    model.BTZZ = row["BTZZ"].ToString();
                 }
-                if ((row["JJXZ"] != null) && (row["JJXZ"].ToString() != ""))
+                if (row["JJXZ"] != null)
                 {
-                    model.JJXZ = decimal.Parse(row["JJXZ"].ToString());
+                    model.JJXZ = row["JJXZ"].ToString();
                 }
                 if (row["NSRSBH"] != null)
                 {
@@ -102,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,BTZZ,JJXZ,NSRSBH,TZBL,TZJE,ZCDZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@BTZZ,@JJXZ,@NSRSBH,@TZBL,@TZJE,@ZCDZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BTZZ", SqlDbType.Decimal, 9), new SqlParameter("@JJXZ", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@TZJE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BTZZ", SqlDbType.VarChar, 200), new SqlParameter("@JJXZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@TZJE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.BTZZ;
             parameters[2].Value = model.JJXZ;

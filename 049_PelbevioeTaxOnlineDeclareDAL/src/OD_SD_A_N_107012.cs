@@ -58,17 +58,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.SRJE = decimal.Parse(row["SRJE"].ToString());
                 }
-                if ((row["YXQ"] != null) && (row["YXQ"].ToString() != ""))
+                if (row["YXQ"] != null)
                 {
-                    model.YXQ = decimal.Parse(row["YXQ"].ToString());
+                    model.YXQ = row["YXQ"].ToString();
                 }
                 if ((row["ZHLYBL"] != null) && (row["ZHLYBL"].ToString() != ""))
                 {
                     model.ZHLYBL = decimal.Parse(row["ZHLYBL"].ToString());
                 }
-                if ((row["ZHLYDZY"] != null) && (row["ZHLYDZY"].ToString() != ""))
+                if (row["ZHLYDZY"] != null)
                 {
-                    model.ZHLYDZY = decimal.Parse(row["ZHLYDZY"].ToString());
+                    model.ZHLYDZY = row["ZHLYDZY"].ToString();
                 }
             }
             return model;

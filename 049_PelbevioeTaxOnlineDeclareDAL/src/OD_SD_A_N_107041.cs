@@ -74,17 +74,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.CPFWSR = decimal.Parse(row["CPFWSR"].ToString());
                 }
-                if ((row["CPFWSY"] != null) && (row["CPFWSY"].ToString() != ""))
+                if (row["CPFWSY"] != null)
                 {
-                    model.CPFWSY = decimal.Parse(row["CPFWSY"].ToString());
+                    model.CPFWSY = row["CPFWSY"].ToString();
                 }
-                if ((row["GXJSBH"] != null) && (row["GXJSBH"].ToString() != ""))
+                if (row["GXJSBH"] != null)
                 {
-                    model.GXJSBH = decimal.Parse(row["GXJSBH"].ToString());
+                    model.GXJSBH = row["GXJSBH"].ToString();
                 }
-                if (row["GXJSSJ"] != null)
+                if ((row["GXJSSJ"] != null) && (row["GXJSSJ"].ToString() != ""))
                 {
-                    model.GXJSSJ = row["GXJSSJ"].ToString();
+                    model.GXJSSJ = DateTime.Parse(row["GXJSSJ"].ToString());
                 }
                 if ((row["JMSJE"] != null) && (row["JMSJE"].ToString() != ""))
                 {
@@ -120,15 +120,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SFFSSG"] != null) && (row["SFFSSG"].ToString() != ""))
                 {
-                    model.SFFSSG = decimal.Parse(row["SFFSSG"].ToString());
+                    model.SFFSSG = int.Parse(row["SFFSSG"].ToString());
                 }
                 if ((row["SFFSTPS"] != null) && (row["SFFSTPS"].ToString() != ""))
                 {
-                    model.SFFSTPS = decimal.Parse(row["SFFSTPS"].ToString());
+                    model.SFFSTPS = int.Parse(row["SFFSTPS"].ToString());
                 }
                 if ((row["SFYHJWF"] != null) && (row["SFYHJWF"].ToString() != ""))
                 {
-                    model.SFYHJWF = decimal.Parse(row["SFYHJWF"].ToString());
+                    model.SFYHJWF = int.Parse(row["SFYHJWF"].ToString());
                 }
                 if ((row["SJFY"] != null) && (row["SJFY"].ToString() != ""))
                 {

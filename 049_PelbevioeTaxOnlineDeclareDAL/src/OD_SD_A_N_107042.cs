@@ -62,9 +62,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JCDL9 = decimal.Parse(row["JCDL9"].ToString());
                 }
-                if ((row["JCDLSC"] != null) && (row["JCDLSC"].ToString() != ""))
+                if (row["JCDLSC"] != null)
                 {
-                    model.JCDLSC = decimal.Parse(row["JCDLSC"].ToString());
+                    model.JCDLSC = row["JCDLSC"].ToString();
                 }
                 if (row["JCDLSJ"] != null)
                 {
@@ -74,9 +74,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JMSZE = decimal.Parse(row["JMSZE"].ToString());
                 }
-                if ((row["JSJXX"] != null) && (row["JSJXX"].ToString() != ""))
+                if (row["JSJXX"] != null)
                 {
-                    model.JSJXX = decimal.Parse(row["JSJXX"].ToString());
+                    model.JSJXX = row["JSJXX"].ToString();
                 }
                 if ((row["QD3"] != null) && (row["QD3"].ToString() != ""))
                 {
@@ -106,9 +106,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.QY1 = decimal.Parse(row["QY1"].ToString());
                 }
-                if (row["QYCLRQ"] != null)
+                if ((row["QYCLRQ"] != null) && (row["QYCLRQ"].ToString() != ""))
                 {
-                    model.QYCLRQ = row["QYCLRQ"].ToString();
+                    model.QYCLRQ = DateTime.Parse(row["QYCLRQ"].ToString());
                 }
                 if ((row["QYNSR23"] != null) && (row["QYNSR23"].ToString() != ""))
                 {
@@ -146,9 +146,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.RJCP15 = decimal.Parse(row["RJCP15"].ToString());
                 }
-                if ((row["RJCPBH"] != null) && (row["RJCPBH"].ToString() != ""))
+                if (row["RJCPBH"] != null)
                 {
-                    model.RJCPBH = decimal.Parse(row["RJCPBH"].ToString());
+                    model.RJCPBH = row["RJCPBH"].ToString();
                 }
                 if ((row["RJJS26"] != null) && (row["RJJS26"].ToString() != ""))
                 {
@@ -162,13 +162,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.RJQY13 = decimal.Parse(row["RJQY13"].ToString());
                 }
-                if ((row["RJQYBH"] != null) && (row["RJQYBH"].ToString() != ""))
+                if (row["RJQYBH"] != null)
                 {
-                    model.RJQYBH = decimal.Parse(row["RJQYBH"].ToString());
+                    model.RJQYBH = row["RJQYBH"].ToString();
                 }
-                if (row["RJQYZSRQ"] != null)
+                if ((row["RJQYZSRQ"] != null) && (row["RJQYZSRQ"].ToString() != ""))
                 {
-                    model.RJQYZSRQ = row["RJQYZSRQ"].ToString();
+                    model.RJQYZSRQ = DateTime.Parse(row["RJQYZSRQ"].ToString());
                 }
                 if ((row["RJXS24"] != null) && (row["RJXS24"].ToString() != ""))
                 {

@@ -91,9 +91,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.FYQND2 = decimal.Parse(row["FYQND2"].ToString());
                 }
-                if ((row["GJDQ1"] != null) && (row["GJDQ1"].ToString() != ""))
+                if (row["GJDQ1"] != null)
                 {
-                    model.GJDQ1 = decimal.Parse(row["GJDQ1"].ToString());
+                    model.GJDQ1 = row["GJDQ1"].ToString();
                 }
                 if ((row["JBN"] != null) && (row["JBN"].ToString() != ""))
                 {
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,BNFSKS12,BNMB13,FBN3,FBNMB4,FJZ5,FYQND2,GJDQ1,JBN,JER,JSAN,JSI,JXJ,JYI,YER,YSAN,YSI,YWU,YXJ,YYI)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@BNFSKS12,@BNMB13,@FBN3,@FBNMB4,@FJZ5,@FYQND2,@GJDQ1,@JBN,@JER,@JSAN,@JSI,@JXJ,@JYI,@YER,@YSAN,@YSI,@YWU,@YXJ,@YYI)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BNFSKS12", SqlDbType.Decimal, 9), new SqlParameter("@BNMB13", SqlDbType.Decimal, 9), new SqlParameter("@FBN3", SqlDbType.Decimal, 9), new SqlParameter("@FBNMB4", SqlDbType.Decimal, 9), new SqlParameter("@FJZ5", SqlDbType.Decimal, 9), new SqlParameter("@FYQND2", SqlDbType.Decimal, 9), new SqlParameter("@GJDQ1", SqlDbType.Decimal, 9), new SqlParameter("@JBN", SqlDbType.Decimal, 9), new SqlParameter("@JER", SqlDbType.Decimal, 9), new SqlParameter("@JSAN", SqlDbType.Decimal, 9), new SqlParameter("@JSI", SqlDbType.Decimal, 9), new SqlParameter("@JXJ", SqlDbType.Decimal, 9), new SqlParameter("@JYI", SqlDbType.Decimal, 9), new SqlParameter("@YER", SqlDbType.Decimal, 9), new SqlParameter("@YSAN", SqlDbType.Decimal, 9), new SqlParameter("@YSI", SqlDbType.Decimal, 9), new SqlParameter("@YWU", SqlDbType.Decimal, 9), new SqlParameter("@YXJ", SqlDbType.Decimal, 9), new SqlParameter("@YYI", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BNFSKS12", SqlDbType.Decimal, 9), new SqlParameter("@BNMB13", SqlDbType.Decimal, 9), new SqlParameter("@FBN3", SqlDbType.Decimal, 9), new SqlParameter("@FBNMB4", SqlDbType.Decimal, 9), new SqlParameter("@FJZ5", SqlDbType.Decimal, 9), new SqlParameter("@FYQND2", SqlDbType.Decimal, 9), new SqlParameter("@GJDQ1", SqlDbType.VarChar, 200), new SqlParameter("@JBN", SqlDbType.Decimal, 9), new SqlParameter("@JER", SqlDbType.Decimal, 9), new SqlParameter("@JSAN", SqlDbType.Decimal, 9), new SqlParameter("@JSI", SqlDbType.Decimal, 9), new SqlParameter("@JXJ", SqlDbType.Decimal, 9), new SqlParameter("@JYI", SqlDbType.Decimal, 9), new SqlParameter("@YER", SqlDbType.Decimal, 9), new SqlParameter("@YSAN", SqlDbType.Decimal, 9), new SqlParameter("@YSI", SqlDbType.Decimal, 9), new SqlParameter("@YWU", SqlDbType.Decimal, 9), new SqlParameter("@YXJ", SqlDbType.Decimal, 9), new SqlParameter("@YYI", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.BNFSKS12;
             parameters[2].Value = model.BNMB13;

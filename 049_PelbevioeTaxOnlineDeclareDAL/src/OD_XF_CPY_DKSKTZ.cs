@@ -123,9 +123,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.YNYE = decimal.Parse(row["YNYE"].ToString());
                 }
-                if ((row["ZY"] != null) && (row["ZY"].ToString() != ""))
+                if (row["ZY"] != null)
                 {
-                    model.ZY = decimal.Parse(row["ZY"].ToString());
+                    model.ZY = row["ZY"].ToString();
                 }
             }
             return model;
@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,DKPZHM,DKPZKJRQ,DKPZZL,RQ,SLGJ,SLLXLY,SLQTLY,SLYE,XFSSL,YNGJ,YNLXLY,YNQTLY,YNYE,ZY)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@DKPZHM,@DKPZKJRQ,@DKPZZL,@RQ,@SLGJ,@SLLXLY,@SLQTLY,@SLYE,@XFSSL,@YNGJ,@YNLXLY,@YNQTLY,@YNYE,@ZY)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@DKPZHM", SqlDbType.VarChar, 200), new SqlParameter("@DKPZKJRQ", SqlDbType.VarChar, 200), new SqlParameter("@DKPZZL", SqlDbType.VarChar, 200), new SqlParameter("@RQ", SqlDbType.VarChar, 200), new SqlParameter("@SLGJ", SqlDbType.Decimal, 9), new SqlParameter("@SLLXLY", SqlDbType.Decimal, 9), new SqlParameter("@SLQTLY", SqlDbType.Decimal, 9), new SqlParameter("@SLYE", SqlDbType.Decimal, 9), new SqlParameter("@XFSSL", SqlDbType.Decimal, 9), new SqlParameter("@YNGJ", SqlDbType.Decimal, 9), new SqlParameter("@YNLXLY", SqlDbType.Decimal, 9), new SqlParameter("@YNQTLY", SqlDbType.Decimal, 9), new SqlParameter("@YNYE", SqlDbType.Decimal, 9), new SqlParameter("@ZY", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@DKPZHM", SqlDbType.VarChar, 200), new SqlParameter("@DKPZKJRQ", SqlDbType.VarChar, 200), new SqlParameter("@DKPZZL", SqlDbType.VarChar, 200), new SqlParameter("@RQ", SqlDbType.VarChar, 200), new SqlParameter("@SLGJ", SqlDbType.Decimal, 9), new SqlParameter("@SLLXLY", SqlDbType.Decimal, 9), new SqlParameter("@SLQTLY", SqlDbType.Decimal, 9), new SqlParameter("@SLYE", SqlDbType.Decimal, 9), new SqlParameter("@XFSSL", SqlDbType.Decimal, 9), new SqlParameter("@YNGJ", SqlDbType.Decimal, 9), new SqlParameter("@YNLXLY", SqlDbType.Decimal, 9), new SqlParameter("@YNQTLY", SqlDbType.Decimal, 9), new SqlParameter("@YNYE", SqlDbType.Decimal, 9), new SqlParameter("@ZY", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.DKPZHM;

@@ -38,9 +38,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JE = decimal.Parse(row["JE"].ToString());
                 }
-                if (row["SE"] != null)
+                if ((row["SE"] != null) && (row["SE"].ToString() != ""))
                 {
-                    model.SE = row["SE"].ToString();
+                    model.SE = decimal.Parse(row["SE"].ToString());
                 }
             }
             return model;

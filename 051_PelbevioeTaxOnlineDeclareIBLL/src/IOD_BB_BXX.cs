@@ -10,6 +10,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 		OD_BB_BXX GetModel(int BDH);
 		List<OD_BB_BXX> GetModelListAll();
 		OD_BB_BXX GetModelByName(string BMC);
-		List<OD_BB_BXX> GetModelList(string strWhere);
+		List<OD_BB_BXX> GetModelList(int UISZDM);
 	}
 }

@@ -7,6 +7,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_BB_CheckRule
 	{
-		List<OD_BB_CheckRule> GetModelList(string strWhere);
+		List<OD_BB_CheckRule> GetModelList(int UISZDM);
 	}
 }

@@ -7,6 +7,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_BB_ExtractRule
 	{
-		List<OD_BB_ExtractRule> GetModelList(string strWhere);
+		List<OD_BB_ExtractRule> GetModelList(int UISZDM);
 	}
 }

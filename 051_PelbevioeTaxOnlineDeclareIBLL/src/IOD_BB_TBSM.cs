@@ -7,8 +7,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_BB_TBSM
 	{
-		OD_BB_TBSM GetModel(int BXH, int LC);
-		List<OD_BB_TBSM> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_BB_TBSM> lst);
+		OD_BB_TBSM GetModel(int BDH);
 	}
 }

@@ -8,6 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_CW_YBQY_Syzqybdb
 	{
 		List<OD_CW_YBQY_Syzqybdb> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_CW_YBQY_Syzqybdb> lst);
+		bool DeleteAddTran(int inBXH, IList<OD_CW_YBQY_Syzqybdb> lst);
 	}
 }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_CW_YBQY_Xjllb
 	{
 		List<OD_CW_YBQY_Xjllb> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_CW_YBQY_Xjllb> lst);
+		bool DeleteAddTran(int inBXH, IList<OD_CW_YBQY_Xjllb> lst);
 		bool Delete(int BXH);
 	}
 }

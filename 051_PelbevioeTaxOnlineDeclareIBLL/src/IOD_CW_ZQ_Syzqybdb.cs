@@ -9,6 +9,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	{
 		bool Delete(int BXH);
 		List<OD_CW_ZQ_Syzqybdb> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_CW_ZQ_Syzqybdb> lst);
+		bool DeleteAddTran(int inBXH, IList<OD_CW_ZQ_Syzqybdb> lst);
 	}
 }

@@ -9,6 +9,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	{
 		bool Delete(int BXH);
 		List<OD_CW_ZQ_Xjllb> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_CW_ZQ_Xjllb> lst);
+		bool DeleteAddTran(int inBXH, IList<OD_CW_ZQ_Xjllb> lst);
 	}
 }

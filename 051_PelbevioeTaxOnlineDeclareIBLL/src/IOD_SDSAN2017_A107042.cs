@@ -7,6 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SDSAN2017_A107042
 	{
+		bool Delete(int BXH);
 		OD_SDSAN2017_A107042 GetModel(int BXH, int LC);
 		List<OD_SDSAN2017_A107042> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_SDSAN2017_A107042> lst);

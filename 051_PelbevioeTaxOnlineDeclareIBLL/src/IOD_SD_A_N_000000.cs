@@ -7,8 +7,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SD_A_N_000000
 	{
-		OD_SD_A_N_000000 GetModel(int BXH, int LC);
-		List<OD_SD_A_N_000000> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_000000> lst);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_000000_1> inLstGdxx, List<OD_SD_A_N_000000_2> inLstGfxx, List<OD_SD_A_N_000000_3> inLstGxqk);
 	}
 }

@@ -7,6 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SD_A_N_000000_2
 	{
+		bool Delete(int BXH);
 		OD_SD_A_N_000000_2 GetModel(int BXH, int LC);
 		List<OD_SD_A_N_000000_2> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_000000_2> lst);

@@ -10,14 +10,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_BB_TBSM()
 		{}
 		#region Model
-		private int _bxh;
+		private int _bdh;
+		private string _tbsm;
 		/// <summary>
-		/// BXH
+		/// BDH
 		/// </summary>
-		public int BXH
+		public int BDH
 		{
-			set{ _bxh=value;}
-			get{return _bxh;}
+			set{ _bdh=value;}
+			get{return _bdh;}
+		}
+		/// <summary>
+		/// TBSM
+		/// </summary>
+		public string TBSM
+		{
+			set{ _tbsm=value;}
+			get{return _tbsm;}
 		}
 		#endregion Model
 

@@ -15,10 +15,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _nsrlxdh;
 		private string _nsrmc;
 		private string _nsrsbh;
-		private string _nsrsbrq;
+		private DateTime _nsrsbrq;
 		private string _sldh;
-		private string _slsbrq;
-		private decimal _slswry;
+		private DateTime _slsbrq;
+		private string _slswry;
 		private string _swjgmc;
 		/// <summary>
 		/// BXH
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRSBRQ
 		/// </summary>
-		public string NSRSBRQ
+		public DateTime NSRSBRQ
 		{
 			set{ _nsrsbrq=value;}
 			get{return _nsrsbrq;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SLSBRQ
 		/// </summary>
-		public string SLSBRQ
+		public DateTime SLSBRQ
 		{
 			set{ _slsbrq=value;}
 			get{return _slsbrq;}
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SLSWRY
 		/// </summary>
-		public decimal SLSWRY
+		public string SLSWRY
 		{
 			set{ _slswry=value;}
 			get{return _slswry;}

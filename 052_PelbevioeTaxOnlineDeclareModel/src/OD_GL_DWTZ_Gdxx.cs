@@ -12,11 +12,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		#region Model
 		private int _bxh;
 		private int _cgzl;
-		private decimal _endtime;
+		private DateTime _endtime;
 		private string _gdmc;
 		private string _gjmc;
 		private string _nsrsbh;
-		private decimal _stratime;
+		private DateTime _stratime;
 		private decimal _zgbl;
 		/// <summary>
 		/// BXH
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ENDTIME
 		/// </summary>
-		public decimal EndTime
+		public DateTime EndTime
 		{
 			set{ _endtime=value;}
 			get{return _endtime;}
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// STRATIME
 		/// </summary>
-		public decimal StraTime
+		public DateTime StraTime
 		{
 			set{ _stratime=value;}
 			get{return _stratime;}

@@ -11,15 +11,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{}
 		#region Model
 		private int _bxh;
-		private string _clsj;
+		private DateTime _clsj;
 		private decimal _drmbhl;
 		private string _fddbr;
 		private string _fddbrdz;
 		private int _isdsgj;
 		private int _isglr;
-		private decimal _jzbwhb;
-		private decimal _nsndq;
-		private string _nsndz;
+		private string _jzbwhb;
+		private DateTime _nsndq;
+		private DateTime _nsndz;
 		private string _nsrsbh;
 		private string _qymc;
 		private decimal _syb_cb;
@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _syb_ndlrze;
 		private decimal _syb_qtkc;
 		private decimal _syb_qtsr;
-		private string _syb_sj;
+		private decimal _syb_sj;
 		private decimal _syb_srze;
 		private decimal _syb_syfsr;
 		private decimal _syb_syfzzc;
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _zcfz_zjcc;
 		private decimal _zcfz_zzc;
 		private string _zyjydz;
-		private decimal _zyywfw;
+		private string _zyywfw;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// CLSJ
 		/// </summary>
-		public string CLSJ
+		public DateTime CLSJ
 		{
 			set{ _clsj=value;}
 			get{return _clsj;}
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JZBWHB
 		/// </summary>
-		public decimal JZBWHB
+		public string JZBWHB
 		{
 			set{ _jzbwhb=value;}
 			get{return _jzbwhb;}
@@ -126,7 +126,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSNDQ
 		/// </summary>
-		public decimal NSNDQ
+		public DateTime NSNDQ
 		{
 			set{ _nsndq=value;}
 			get{return _nsndq;}
@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSNDZ
 		/// </summary>
-		public string NSNDZ
+		public DateTime NSNDZ
 		{
 			set{ _nsndz=value;}
 			get{return _nsndz;}
@@ -238,7 +238,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SYB_SJ
 		/// </summary>
-		public string SYB_SJ
+		public decimal SYB_SJ
 		{
 			set{ _syb_sj=value;}
 			get{return _syb_sj;}
@@ -446,7 +446,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZYYWFW
 		/// </summary>
-		public decimal ZYYWFW
+		public string ZYYWFW
 		{
 			set{ _zyywfw=value;}
 			get{return _zyywfw;}

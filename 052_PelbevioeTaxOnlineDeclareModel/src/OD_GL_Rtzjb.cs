@@ -18,13 +18,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _gjmc;
 		private string _glfmc;
 		private int _jworjn;
-		private string _ll;
+		private decimal _ll;
 		private decimal _lxsr;
 		private decimal _lxzc;
 		private decimal _rcje;
 		private decimal _rrje;
-		private decimal _rzendtime;
-		private decimal _rzstratime;
+		private DateTime _rzendtime;
+		private DateTime _rzstratime;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// LL
 		/// </summary>
-		public string LL
+		public decimal LL
 		{
 			set{ _ll=value;}
 			get{return _ll;}
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RZENDTIME
 		/// </summary>
-		public decimal RZEndTime
+		public DateTime RZEndTime
 		{
 			set{ _rzendtime=value;}
 			get{return _rzendtime;}
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RZSTRATIME
 		/// </summary>
-		public decimal RZStraTime
+		public DateTime RZStraTime
 		{
 			set{ _rzstratime=value;}
 			get{return _rzstratime;}

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         public OD_SB_SBResult() {
         }
         
-        public string ItemName {
+        public string BSM {
             get {
                 return this.itemName;
             }
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
             }
         }
         
-        public string LineNumber {
+        public string LC {
             get {
                 return this.lineNumber;
             }
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
             }
         }
         
-        public string ReviewRelation {
+        public string SHGX {
             get {
                 return this.reviewRelation;
             }
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
             }
         }
         
-        public string ReviewDescription {
+        public string GZMS {
             get {
                 return this.reviewDescription;
             }

@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private string _gdmc;
 		private string _gj;
-		private decimal _jjxz;
+		private string _jjxz;
 		private decimal _tzbl;
 		private string _zjhm;
 		private string _zjzl;
@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JJXZ
 		/// </summary>
-		public decimal JJXZ
+		public string JJXZ
 		{
 			set{ _jjxz=value;}
 			get{return _jjxz;}

@@ -11,8 +11,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{}
 		#region Model
 		private int _bxh;
-		private decimal _btzz;
-		private decimal _jjxz;
+		private string _btzz;
+		private string _jjxz;
 		private string _nsrsbh;
 		private decimal _tzbl;
 		private decimal _tzje;
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BTZZ
 		/// </summary>
-		public decimal BTZZ
+		public string BTZZ
 		{
 			set{ _btzz=value;}
 			get{return _btzz;}
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JJXZ
 		/// </summary>
-		public decimal JJXZ
+		public string JJXZ
 		{
 			set{ _jjxz=value;}
 			get{return _jjxz;}

@@ -18,9 +18,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _qdsj;
 		private string _scdcpmc;
 		private decimal _srje;
-		private decimal _yxq;
+		private string _yxq;
 		private decimal _zhlybl;
-		private decimal _zhlydzy;
+		private string _zhlydzy;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// YXQ
 		/// </summary>
-		public decimal YXQ
+		public string YXQ
 		{
 			set{ _yxq=value;}
 			get{return _yxq;}
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZHLYDZY
 		/// </summary>
-		public decimal ZHLYDZY
+		public string ZHLYDZY
 		{
 			set{ _zhlydzy=value;}
 			get{return _zhlydzy;}

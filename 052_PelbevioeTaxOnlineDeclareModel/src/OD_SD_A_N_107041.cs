@@ -22,9 +22,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _bnyfrybl;
 		private decimal _bnzgzs;
 		private decimal _cpfwsr;
-		private decimal _cpfwsy;
-		private decimal _gxjsbh;
-		private string _gxjssj;
+		private string _cpfwsy;
+		private string _gxjsbh;
+		private DateTime _gxjssj;
 		private decimal _jmsje;
 		private decimal _jnyff;
 		private decimal _jsxsr;
@@ -33,9 +33,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _qtfy;
 		private decimal _qzkjryf;
 		private decimal _ryrg;
-		private decimal _sffssg;
-		private decimal _sffstps;
-		private decimal _sfyhjwf;
+		private int _sffssg;
+		private int _sffstps;
+		private int _sfyhjwf;
 		private decimal _sjfy;
 		private decimal _wtwbyj;
 		private decimal _wxzctx;
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// CPFWSY
 		/// </summary>
-		public decimal CPFWSY
+		public string CPFWSY
 		{
 			set{ _cpfwsy=value;}
 			get{return _cpfwsy;}
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GXJSBH
 		/// </summary>
-		public decimal GXJSBH
+		public string GXJSBH
 		{
 			set{ _gxjsbh=value;}
 			get{return _gxjsbh;}
@@ -157,7 +157,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GXJSSJ
 		/// </summary>
-		public string GXJSSJ
+		public DateTime GXJSSJ
 		{
 			set{ _gxjssj=value;}
 			get{return _gxjssj;}
@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFFSSG
 		/// </summary>
-		public decimal SFFSSG
+		public int SFFSSG
 		{
 			set{ _sffssg=value;}
 			get{return _sffssg;}
@@ -237,7 +237,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFFSTPS
 		/// </summary>
-		public decimal SFFSTPS
+		public int SFFSTPS
 		{
 			set{ _sffstps=value;}
 			get{return _sffstps;}
@@ -245,7 +245,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFYHJWF
 		/// </summary>
-		public decimal SFYHJWF
+		public int SFYHJWF
 		{
 			set{ _sfyhjwf=value;}
 			get{return _sfyhjwf;}

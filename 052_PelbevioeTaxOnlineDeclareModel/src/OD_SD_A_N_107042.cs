@@ -19,10 +19,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _jcdl8;
 		private decimal _jcdl81;
 		private decimal _jcdl9;
-		private decimal _jcdlsc;
+		private string _jcdlsc;
 		private string _jcdlsj;
 		private decimal _jmsze;
-		private decimal _jsjxx;
+		private string _jsjxx;
 		private decimal _qd3;
 		private decimal _qdldht11;
 		private decimal _qrs111;
@@ -30,7 +30,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _qrs14;
 		private decimal _qrs16;
 		private decimal _qy1;
-		private string _qyclrq;
+		private DateTime _qyclrq;
 		private decimal _qynsr23;
 		private decimal _qynsr231;
 		private decimal _qysrze5;
@@ -40,12 +40,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _rjcp11;
 		private decimal _rjcp12;
 		private decimal _rjcp15;
-		private decimal _rjcpbh;
+		private string _rjcpbh;
 		private decimal _rjjs26;
 		private decimal _rjjs27;
 		private decimal _rjqy13;
-		private decimal _rjqybh;
-		private string _rjqyzsrq;
+		private string _rjqybh;
+		private DateTime _rjqyzsrq;
 		private decimal _rjxs24;
 		private decimal _yj2;
 		private decimal _yjkf17;
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JCDLSC
 		/// </summary>
-		public decimal JCDLSC
+		public string JCDLSC
 		{
 			set{ _jcdlsc=value;}
 			get{return _jcdlsc;}
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JSJXX
 		/// </summary>
-		public decimal JSJXX
+		public string JSJXX
 		{
 			set{ _jsjxx=value;}
 			get{return _jsjxx;}
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QYCLRQ
 		/// </summary>
-		public string QYCLRQ
+		public DateTime QYCLRQ
 		{
 			set{ _qyclrq=value;}
 			get{return _qyclrq;}
@@ -296,7 +296,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RJCPBH
 		/// </summary>
-		public decimal RJCPBH
+		public string RJCPBH
 		{
 			set{ _rjcpbh=value;}
 			get{return _rjcpbh;}
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RJQYBH
 		/// </summary>
-		public decimal RJQYBH
+		public string RJQYBH
 		{
 			set{ _rjqybh=value;}
 			get{return _rjqybh;}
@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RJQYZSRQ
 		/// </summary>
-		public string RJQYZSRQ
+		public DateTime RJQYZSRQ
 		{
 			set{ _rjqyzsrq=value;}
 			get{return _rjqyzsrq;}

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _fbnmb4;
 		private decimal _fjz5;
 		private decimal _fyqnd2;
-		private decimal _gjdq1;
+		private string _gjdq1;
 		private decimal _jbn;
 		private decimal _jer;
 		private decimal _jsan;
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GJDQ1
 		/// </summary>
-		public decimal GJDQ1
+		public string GJDQ1
 		{
 			set{ _gjdq1=value;}
 			get{return _gjdq1;}

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _ynlxly;
 		private decimal _ynqtly;
 		private decimal _ynye;
-		private decimal _zy;
+		private string _zy;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZY
 		/// </summary>
-		public decimal ZY
+		public string ZY
 		{
 			set{ _zy=value;}
 			get{return _zy;}

@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private decimal _je;
-		private string _se;
+		private decimal _se;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SE
 		/// </summary>
-		public string SE
+		public decimal SE
 		{
 			set{ _se=value;}
 			get{return _se;}

@@ -32,9 +32,9 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return dal.GetModelByName(BMC);
         }
 
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX> GetModelList(string strWhere)
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX> GetModelList(int UISZDM)
         {
-            DataSet ds = dal.GetList(strWhere);
+            DataSet ds = dal.GetModelList(UISZDM);
             return DataTableToList(ds.Tables[0]);
         }
 

@@ -16,9 +16,9 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule> GetModelList(string strWhere)
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule> GetModelList(int UISZDM)
         {
-            DataSet ds = dal.GetList(strWhere);
+            DataSet ds = dal.GetModelList(UISZDM);
             return DataTableToList(ds.Tables[0]);
         }
 

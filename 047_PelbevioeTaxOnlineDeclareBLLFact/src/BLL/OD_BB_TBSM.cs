@@ -16,39 +16,9 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BXH, int LC)
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BDH)
         {
-            return dal.GetModel(BXH, LC);
-        }
-
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM> GetModelList(string strWhere)
-        {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
-        }
-
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM> DataTableToList(DataTable dt)
-        {
-            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM>();
-            int rowsCount = dt.Rows.Count;
-            if (rowsCount > 0)
-            {
-                for (int n = 0; n < rowsCount; n++)
-                {
-                    Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM model = dal.DataRowToModel(dt.Rows[n]);
-                    if (model != null)
-                    {
-                        modelList.Add(model);
-                    }
-                }
-            }
-            return modelList;
+            return dal.GetModel(BDH);
         }
     }
 }

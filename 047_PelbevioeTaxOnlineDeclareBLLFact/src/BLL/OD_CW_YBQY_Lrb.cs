@@ -22,9 +22,9 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Lrb> lst)
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Lrb> lst)
         {
-            dal.DeleteAddTran(inBXH, lst);
+            dal.DeleteAddTran(inBXH, new List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Lrb>(lst));
             return true;
         }
 

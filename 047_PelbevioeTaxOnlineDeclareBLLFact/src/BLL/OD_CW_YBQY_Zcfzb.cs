@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;

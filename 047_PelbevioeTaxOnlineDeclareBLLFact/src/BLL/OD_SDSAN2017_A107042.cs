@@ -16,6 +16,11 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107042 GetModel(int BXH, int LC)
         {
             return dal.GetModel(BXH, LC);

@@ -16,39 +16,10 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000 GetModel(int BXH, int LC)
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_1> inLstGdxx, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_2> inLstGfxx, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_3> inLstGxqk)
         {
-            return dal.GetModel(BXH, LC);
-        }
-
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000> GetModelList(string strWhere)
-        {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
-        }
-
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
+            dal.DeleteAddTran(inBXH, inLstGdxx, inLstGfxx, inLstGxqk);
             return true;
-        }
-
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000> DataTableToList(DataTable dt)
-        {
-            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000>();
-            int rowsCount = dt.Rows.Count;
-            if (rowsCount > 0)
-            {
-                for (int n = 0; n < rowsCount; n++)
-                {
-                    Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000 model = dal.DataRowToModel(dt.Rows[n]);
-                    if (model != null)
-                    {
-                        modelList.Add(model);
-                    }
-                }
-            }
-            return modelList;
         }
     }
 }

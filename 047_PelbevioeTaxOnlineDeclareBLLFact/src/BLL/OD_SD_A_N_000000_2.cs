@@ -16,6 +16,11 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_2 GetModel(int BXH, int LC)
         {
             return dal.GetModel(BXH, LC);
