@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModel(int BDH)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
+            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
             strSql.Append(" where BDH=@BDH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
             parameters[0].Value = BDH;
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelListAll()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
+            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             return ds;
         }
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModelByName(string BMC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
+            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
             strSql.Append(" where BMC=@BMC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = BMC;
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelList(int UISZDM)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,ISMUST,ORDERNO,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
+            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
             strSql.Append(" where UISZDM=@UISZDM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
             parameters[0].Value = UISZDM;
@@ -79,6 +79,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BMC = row["BMC"].ToString();
                 }
+                if (row["BSM"] != null)
+                {
+                    model.BSM = row["BSM"].ToString();
+                }
                 if ((row["ISMUST"] != null) && (row["ISMUST"].ToString() != ""))
                 {
                     model.IsMust = int.Parse(row["ISMUST"].ToString());
@@ -86,6 +90,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if ((row["ORDERNO"] != null) && (row["ORDERNO"].ToString() != ""))
                 {
                     model.OrderNo = int.Parse(row["ORDERNO"].ToString());
+                }
+                if (row["SZ"] != null)
+                {
+                    model.SZ = row["SZ"].ToString();
                 }
                 if ((row["SZLB"] != null) && (row["SZLB"].ToString() != ""))
                 {

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM GetModelMC(string HBMC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select HBMC from OD_BB_DM_HBDM ");
+            strSql.Append("select HBMC,HBSZ_DM from OD_BB_DM_HBDM ");
             strSql.Append(" where HBMC=@HBMC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@HBMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = HBMC;
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM GetModelDM(string HBSZ_DM)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select HBMC from OD_BB_DM_HBDM ");
+            strSql.Append("select HBMC,HBSZ_DM from OD_BB_DM_HBDM ");
             strSql.Append(" where HBSZ_DM=@HBSZ_DM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@HBSZ_DM", SqlDbType.VarChar, 200) };
             parameters[0].Value = HBSZ_DM;
@@ -47,6 +47,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if (row["HBMC"] != null)
                 {
                     model.HBMC = row["HBMC"].ToString();
+                }
+                if (row["HBSZ_DM"] != null)
+                {
+                    model.HBSZ_DM = row["HBSZ_DM"].ToString();
                 }
             }
             return model;

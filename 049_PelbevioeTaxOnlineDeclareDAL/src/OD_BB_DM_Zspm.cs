@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm GetModelByMC(string ZSPMMC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select SL,ZSPMDM,ZSPMMC from OD_BB_DM_Zspm ");
+            strSql.Append("select SL,ZSPMDM,ZSPMMC,ZSXMDM from OD_BB_DM_Zspm ");
             strSql.Append(" where ZSPMMC=@ZSPMMC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = ZSPMMC;
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm GetModelMC(string ZSPMMC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select SL,ZSPMDM,ZSPMMC from OD_BB_DM_Zspm ");
+            strSql.Append("select SL,ZSPMDM,ZSPMMC,ZSXMDM from OD_BB_DM_Zspm ");
             strSql.Append(" where ZSPMMC=@ZSPMMC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = ZSPMMC;
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm GetModelByDM(string ZSPMDM)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select SL,ZSPMDM,ZSPMMC from OD_BB_DM_Zspm ");
+            strSql.Append("select SL,ZSPMDM,ZSPMMC,ZSXMDM from OD_BB_DM_Zspm ");
             strSql.Append(" where ZSPMDM=@ZSPMDM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ZSPMDM", SqlDbType.VarChar, 200) };
             parameters[0].Value = ZSPMDM;
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelListAll()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select SL,ZSPMDM,ZSPMMC from OD_BB_DM_Zspm ");
+            strSql.Append("select SL,ZSPMDM,ZSPMMC,ZSXMDM from OD_BB_DM_Zspm ");
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             return ds;
         }
@@ -78,6 +78,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if (row["ZSPMMC"] != null)
                 {
                     model.ZSPMMC = row["ZSPMMC"].ToString();
+                }
+                if (row["ZSXMDM"] != null)
+                {
+                    model.ZSXMDM = row["ZSXMDM"].ToString();
                 }
             }
             return model;

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelListAll()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH from OD_BB_ZZSYB_SWDKWCBDCJXSEQC ");
+            strSql.Append("select BXH,JZ,NF from OD_BB_ZZSYB_SWDKWCBDCJXSEQC ");
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             return ds;
         }
@@ -25,6 +25,14 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if (row["JZ"] != null)
+                {
+                    model.JZ = row["JZ"].ToString();
+                }
+                if (row["NF"] != null)
+                {
+                    model.NF = row["NF"].ToString();
                 }
             }
             return model;

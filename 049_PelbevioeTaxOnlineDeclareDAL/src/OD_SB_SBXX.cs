@@ -168,8 +168,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select BXH,BDNR,BDQK,CKMDTXSE,CKMSXSE,CLTIMESTAMP,CLYCDM,CSBZ,CSQK,DJZCLX_DM,FKBZ,FKNOTE,FKSJ,HY_DM,JMSE,JMSR,JMZT,JZPATH,KKBZ,KKJE,KKJG,KKZH,LRRQ,MSXSE,NSRSBH,PBBD_BZ,PBBD_MS,PBBD_NR,PZZL_DM,QBXSSR,QJLSH,QMLDS,QSSQ,QZSB,SBBZ,SBFS_DM,SBRQ,SSSQ,SWJG_DM,SZLB,XGRQ,YBTSE,YHMC,YJSE,YNSE,YSXSSR,YXBZ,YZPZXH,ZGSWRY_DM,ZSXM_DM,ZZSQ from OD_SB_SBXX ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.VarChar, 200) };
+            strSql.Append(" where QJLSH=@QJLSH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@QJLSH", SqlDbType.VarChar, 200) };
             parameters[0].Value = BXH;
             DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
@@ -181,13 +181,25 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
         public DataSet GetDataSetByBxxLst(string Nsrsbh, List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX> bmclst, string SSSQ)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select * from OD_SB_SBXX ");
-            strSql.Append(" where NSRSBH=@NSRSBH and SSSQ=@SSSQ ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200) };
-            parameters[0].Value = Nsrsbh;
-            parameters[1].Value = SSSQ;
-            return DbHelperSQL.Query(strSql.ToString(), parameters);
+            DataSet result = new DataSet();
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX bxx in bmclst)
+            {
+                if ((bxx == null) || string.IsNullOrEmpty(bxx.BMC) || result.Tables.Contains(bxx.BMC))
+                {
+                    continue;
+                }
+                StringBuilder strSql = new StringBuilder();
+                strSql.Append("select * from " + bxx.BMC);
+                strSql.Append(" where BXH in (select BXH from OD_BB_BSY where NSRSBH=@NSRSBH and BDH=@BDH and SSSQ=@SSSQ) ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200) };
+                parameters[0].Value = Nsrsbh;
+                parameters[1].Value = bxx.BDH;
+                parameters[2].Value = SSSQ;
+                DataTable dt = DbHelperSQL.Query(strSql.ToString(), parameters).Tables[0].Copy();
+                dt.TableName = bxx.BMC;
+                result.Tables.Add(dt);
+            }
+            return result;
         }
 
         public DataSet GetList(string strWhere)

@@ -34,10 +34,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SDS_KJQYSDSHTBAXX2(");
-            strSql.Append("LC,KJYWLX,FJMZZNSSBH,NSRZQJMGDQMC,NSRZQJMGDQDM,NSRZWMC,NSRYWMC,JMGNSRZWMC,JMGNSRYWMC,NSRZQJMGZWDZ,NSRZQJMGYWDZ,HTMC,HTBH,HTDJBH,HTZXZZSJ,ZFSDXM,XH,BY2,BY3,BY4,BY5,HTZXQSSJ,BY1,HTZJE,BXH,XZ1)");
+            strSql.Append("LC,KJYWLX,FJMZZNSSBH,NSRZQJMGDQMC,NSRZQJMGDQDM,NSRZWMC,NSRYWMC,JMGNSRZWMC,JMGNSRYWMC,NSRZQJMGZWDZ,NSRZQJMGYWDZ,HTMC,HTBH,HTDJBH,HTZXZZSJ,ZFSDXM,XH,BY2,BY3,BY4,BY5,BXH,XZ1,HTZXQSSJ,HTZJE,BY1)");
             strSql.Append(" values (");
-            strSql.Append("@LC,@KJYWLX,@FJMZZNSSBH,@NSRZQJMGDQMC,@NSRZQJMGDQDM,@NSRZWMC,@NSRYWMC,@JMGNSRZWMC,@JMGNSRYWMC,@NSRZQJMGZWDZ,@NSRZQJMGYWDZ,@HTMC,@HTBH,@HTDJBH,@HTZXZZSJ,@ZFSDXM,@XH,@BY2,@BY3,@BY4,@BY5,@HTZXQSSJ,@BY1,@HTZJE,@BXH,@XZ1)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@KJYWLX", SqlDbType.VarChar, 200), new SqlParameter("@FJMZZNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQDM", SqlDbType.VarChar, 200), new SqlParameter("@NSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGZWDZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGYWDZ", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@ZFSDXM", SqlDbType.VarChar, 200), new SqlParameter("@XH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200), new SqlParameter("@BY5", SqlDbType.VarChar, 200), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XZ1", SqlDbType.VarChar, 200) };
+            strSql.Append("@LC,@KJYWLX,@FJMZZNSSBH,@NSRZQJMGDQMC,@NSRZQJMGDQDM,@NSRZWMC,@NSRYWMC,@JMGNSRZWMC,@JMGNSRYWMC,@NSRZQJMGZWDZ,@NSRZQJMGYWDZ,@HTMC,@HTBH,@HTDJBH,@HTZXZZSJ,@ZFSDXM,@XH,@BY2,@BY3,@BY4,@BY5,@BXH,@XZ1,@HTZXQSSJ,@HTZJE,@BY1)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@KJYWLX", SqlDbType.VarChar, 200), new SqlParameter("@FJMZZNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGDQDM", SqlDbType.VarChar, 200), new SqlParameter("@NSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRZWMC", SqlDbType.VarChar, 200), new SqlParameter("@JMGNSRYWMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGZWDZ", SqlDbType.VarChar, 200), new SqlParameter("@NSRZQJMGYWDZ", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@ZFSDXM", SqlDbType.VarChar, 200), new SqlParameter("@XH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200), new SqlParameter("@BY5", SqlDbType.VarChar, 200), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XZ1", SqlDbType.VarChar, 200), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.LC;
             parameters[1].Value = model.KJYWLX;
             parameters[2].Value = model.FJMZZNSSBH;
@@ -59,11 +59,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[18].Value = model.BY3;
             parameters[19].Value = model.BY4;
             parameters[20].Value = model.BY5;
-            parameters[21].Value = model.HTZXQSSJ;
-            parameters[22].Value = model.BY1;
-            parameters[23].Value = model.HTZJE;
-            parameters[24].Value = model.BXH;
-            parameters[25].Value = model.XZ1;
+            parameters[21].Value = model.BXH;
+            parameters[22].Value = model.XZ1;
+            parameters[23].Value = model.HTZXQSSJ;
+            parameters[24].Value = model.HTZJE;
+            parameters[25].Value = model.BY1;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

@@ -9,6 +9,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_SD_A_N_100000
     {
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000 GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
@@ -23,17 +34,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 return this.DataRowToModel(ds.Tables[0].Rows[0]);
             }
             return null;
-        }
-
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> lst)
-        {
-            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
-            cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000 g in lst)
-            {
-                cmdList.Add(this.GetAddSql(g));
-            }
-            DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
         public DataSet GetList(string strWhere)

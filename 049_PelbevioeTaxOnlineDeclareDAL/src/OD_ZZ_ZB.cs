@@ -9,27 +9,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_ZZ_ZB
     {
-        public bool Delete(int BXH)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from OD_ZZ_ZB ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = BXH;
-            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
-        }
-
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> lst)
-        {
-            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
-            cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB g in lst)
-            {
-                cmdList.Add(this.GetAddSql(g));
-            }
-            DbHelperSQL.ExecuteSqlTran(cmdList);
-        }
-
         public Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
@@ -44,6 +23,27 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 return this.DataRowToModel(ds.Tables[0].Rows[0]);
             }
             return null;
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZZ_ZB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public DataSet GetList(string strWhere)

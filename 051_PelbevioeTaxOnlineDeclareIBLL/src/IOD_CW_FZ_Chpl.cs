@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Chpl
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Chpl> lst);
 		List<OD_CW_FZ_Chpl> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Chpl> lst);
 	}
 }

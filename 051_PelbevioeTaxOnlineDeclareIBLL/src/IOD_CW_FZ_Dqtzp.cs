@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Dqtzp
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Dqtzp> lst);
 		List<OD_CW_FZ_Dqtzp> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Dqtzp> lst);
 	}
 }

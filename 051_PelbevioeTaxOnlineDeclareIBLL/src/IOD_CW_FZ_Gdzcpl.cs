@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Gdzcpl
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Gdzcpl> lst);
 		List<OD_CW_FZ_Gdzcpl> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Gdzcpl> lst);
 	}
 }

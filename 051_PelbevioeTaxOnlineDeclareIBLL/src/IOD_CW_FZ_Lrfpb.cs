@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Lrfpb
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Lrfpb> lst);
 		List<OD_CW_FZ_Lrfpb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Lrfpb> lst);
 	}
 }

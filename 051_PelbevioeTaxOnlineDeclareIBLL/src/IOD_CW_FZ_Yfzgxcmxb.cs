@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Yfzgxcmxb
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yfzgxcmxb> lst);
 		List<OD_CW_FZ_Yfzgxcmxb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yfzgxcmxb> lst);
 	}
 }

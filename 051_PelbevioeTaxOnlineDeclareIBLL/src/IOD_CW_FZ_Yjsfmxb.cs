@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Yjsfmxb
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yjsfmxb> lst);
 		List<OD_CW_FZ_Yjsfmxb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yjsfmxb> lst);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_FZ_Yszkazljgpl
 	{
-		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yszkazljgpl> lst);
 		List<OD_CW_FZ_Yszkazljgpl> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_FZ_Yszkazljgpl> lst);
 	}
 }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_CW_XQY_Lrb
 	{
 		bool Delete(int BXH);
-		bool DeleteAddTran(int inBXH, List<OD_CW_XQY_Lrb> lst);
 		List<OD_CW_XQY_Lrb> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_CW_XQY_Lrb> lst);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SD_A_N_000000_1
 	{
-		OD_SD_A_N_000000_1 GetModel(int BXH, int LC);
 		List<OD_SD_A_N_000000_1> GetModelList(string strWhere);
+		OD_SD_A_N_000000_1 GetModel(int BXH, int LC);
 	}
 }

@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SD_A_N_100000
 	{
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_100000> lst);
 		List<OD_SD_A_N_100000> GetModelList(string strWhere);
 		OD_SD_A_N_100000 GetModel(int BXH, int LC);
-		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_100000> lst);
 	}
 }

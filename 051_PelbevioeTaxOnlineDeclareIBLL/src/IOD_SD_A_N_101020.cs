@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SD_A_N_101020
 	{
-		List<OD_SD_A_N_101020> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_101020> lst);
+		List<OD_SD_A_N_101020> GetModelList(string strWhere);
 	}
 }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SD_A_N_105100
 	{
 		OD_SD_A_N_105100 GetModel(int BXH, int LC);
-		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_105100> lst);
 		List<OD_SD_A_N_105100> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_105100> lst);
 	}
 }

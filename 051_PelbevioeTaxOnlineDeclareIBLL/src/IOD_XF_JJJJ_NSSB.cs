@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_XF_JJJJ_NSSB
 	{
-		bool Delete(int BXH);
 		List<OD_XF_JJJJ_NSSB> GetModelList(string strWhere);
+		bool Delete(int BXH);
 		bool DeleteAddTran(int inBXH, List<OD_XF_JJJJ_NSSB> lst);
 	}
 }

@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_XF_QT_BQDSDJSEJSB
 	{
-		bool DeleteAddTran(int inBXH, List<OD_XF_QT_BQDSDJSEJSB> lst);
 		bool Delete(int BXH);
 		List<OD_XF_QT_BQDSDJSEJSB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_XF_QT_BQDSDJSEJSB> lst);
 	}
 }

@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_XF_QT_NSSB
 	{
-		bool DeleteAddTran(int inBXH, List<OD_XF_QT_NSSB> lst);
 		List<OD_XF_QT_NSSB> GetModelList(string strWhere);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_XF_QT_NSSB> lst);
 	}
 }

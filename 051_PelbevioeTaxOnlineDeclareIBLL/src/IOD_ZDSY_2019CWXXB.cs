@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZDSY_2019CWXXB
 	{
-		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019CWXXB> lst);
 		List<OD_ZDSY_2019CWXXB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019CWXXB> lst);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZDSY_2019JBXXB
 	{
-		List<OD_ZDSY_2019JBXXB> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019JBXXB> lst);
+		List<OD_ZDSY_2019JBXXB> GetModelList(string strWhere);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZDSY_2019JQDCWJB
 	{
-		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019JQDCWJB> lst);
 		List<OD_ZDSY_2019JQDCWJB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2019JQDCWJB> lst);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZDSY_ZDSYQYCWXXB
 	{
-		bool DeleteAddTran(int inBXH, List<OD_ZDSY_ZDSYQYCWXXB> lst);
 		List<OD_ZDSY_ZDSYQYCWXXB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_ZDSYQYCWXXB> lst);
 	}
 }

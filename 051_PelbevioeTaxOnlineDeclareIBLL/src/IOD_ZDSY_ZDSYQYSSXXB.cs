@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZDSY_ZDSYQYSSXXB
 	{
-		List<OD_ZDSY_ZDSYQYSSXXB> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_ZDSY_ZDSYQYSSXXB> lst);
+		List<OD_ZDSY_ZDSYQYSSXXB> GetModelList(string strWhere);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_CDD_DL1
 	{
-		List<OD_ZZ_CDD_DL1> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_ZZ_CDD_DL1> lst);
+		List<OD_ZZ_CDD_DL1> GetModelList(string strWhere);
 	}
 }

@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_CPYGXCMX
 	{
-		List<OD_ZZ_CPYGXCMX> GetModelList(string strWhere);
 		bool Delete(int BXH);
 		bool DeleteAddTran(int inBXH, List<OD_ZZ_CPYGXCMX> lst);
+		List<OD_ZZ_CPYGXCMX> GetModelList(string strWhere);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_GDZCB
 	{
-		List<OD_ZZ_GDZCB> GetModelList(string strWhere);
 		bool Delete(int BXH);
+		List<OD_ZZ_GDZCB> GetModelList(string strWhere);
 	}
 }

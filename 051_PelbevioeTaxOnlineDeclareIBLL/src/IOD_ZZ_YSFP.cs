@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_YSFP
 	{
-		List<OD_ZZ_YSFP> GetModelList(string strWhere);
 		bool Delete(int BXH);
 		bool DeleteAddTran(int inBXH, List<OD_ZZ_YSFP> lst);
+		List<OD_ZZ_YSFP> GetModelList(string strWhere);
 	}
 }

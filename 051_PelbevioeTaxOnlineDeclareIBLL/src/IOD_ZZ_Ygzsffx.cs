@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_Ygzsffx
 	{
-		List<OD_ZZ_Ygzsffx> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_ZZ_Ygzsffx> lst);
+		List<OD_ZZ_Ygzsffx> GetModelList(string strWhere);
 	}
 }

@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_ZB
 	{
-		List<OD_ZZ_ZB> GetModelList(string strWhere);
-		bool Delete(int BXH);
-		bool DeleteAddTran(int inBXH, List<OD_ZZ_ZB> lst);
 		OD_ZZ_ZB GetModel(int BXH, int LC);
+		List<OD_ZZ_ZB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_ZB> lst);
+		bool Delete(int BXH);
 	}
 }

@@ -14,8 +14,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bdh;
 		private string _bjc;
 		private string _bmc;
+		private string _bsm;
 		private int _ismust;
 		private int _orderno;
+		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
 		private string _xmlpath;
@@ -52,6 +54,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			get{return _bmc;}
 		}
 		/// <summary>
+		/// BSM
+		/// </summary>
+		public string BSM
+		{
+			set{ _bsm=value;}
+			get{return _bsm;}
+		}
+		/// <summary>
 		/// ISMUST
 		/// </summary>
 		public int IsMust
@@ -66,6 +76,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _orderno=value;}
 			get{return _orderno;}
+		}
+		/// <summary>
+		/// SZ
+		/// </summary>
+		public string SZ
+		{
+			set{ _sz=value;}
+			get{return _sz;}
 		}
 		/// <summary>
 		/// SZLB

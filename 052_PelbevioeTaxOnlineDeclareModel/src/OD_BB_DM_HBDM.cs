@@ -11,6 +11,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{}
 		#region Model
 		private string _hbmc;
+		private string _hbsz_dm;
 		/// <summary>
 		/// HBMC
 		/// </summary>
@@ -18,6 +19,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _hbmc=value;}
 			get{return _hbmc;}
+		}
+		/// <summary>
+		/// HBSZ_DM
+		/// </summary>
+		public string HBSZ_DM
+		{
+			set{ _hbsz_dm=value;}
+			get{return _hbsz_dm;}
 		}
 		#endregion Model
 

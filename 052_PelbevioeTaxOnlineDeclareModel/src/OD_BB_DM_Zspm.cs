@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _sl;
 		private string _zspmdm;
 		private string _zspmmc;
+		private string _zsxmdm;
 		/// <summary>
 		/// SL
 		/// </summary>
@@ -36,6 +37,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _zspmmc=value;}
 			get{return _zspmmc;}
+		}
+		/// <summary>
+		/// ZSXMDM
+		/// </summary>
+		public string ZSXMDM
+		{
+			set{ _zsxmdm=value;}
+			get{return _zsxmdm;}
 		}
 		#endregion Model
 

@@ -11,6 +11,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{}
 		#region Model
 		private int _bxh;
+		private string _jz;
+		private string _nf;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -18,6 +20,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
+		}
+		/// <summary>
+		/// JZ
+		/// </summary>
+		public string JZ
+		{
+			set{ _jz=value;}
+			get{return _jz;}
+		}
+		/// <summary>
+		/// NF
+		/// </summary>
+		public string NF
+		{
+			set{ _nf=value;}
+			get{return _nf;}
 		}
 		#endregion Model
 

@@ -356,30 +356,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             get{return _by5;}
 		}
 		/// <summary>
-		/// HTZXQSSJ
-		/// </summary>
-		public DateTime? HTZXQSSJ
-		{
-			set{ _htzxqssj=value;}
-			get{return _htzxqssj;}
-		}
-		/// <summary>
-		/// BY1
-		/// </summary>
-		public string BY1
-		{
-			set{ _by1=value;}
-			get{return _by1;}
-		}
-		/// <summary>
-		/// HTZJE
-		/// </summary>
-		public decimal? HTZJE
-		{
-			set{ _htzje=value;}
-			get{return _htzje;}
-		}
-		/// <summary>
 		/// BXH
 		/// </summary>
 		public int BXH
@@ -394,6 +370,30 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _xz1=value;}
 			get{return _xz1;}
+		}
+		/// <summary>
+		/// HTZXQSSJ
+		/// </summary>
+		public DateTime? HTZXQSSJ
+		{
+			set{ _htzxqssj=value;}
+			get{return _htzxqssj;}
+		}
+		/// <summary>
+		/// HTZJE
+		/// </summary>
+		public decimal? HTZJE
+		{
+			set{ _htzje=value;}
+			get{return _htzje;}
+		}
+		/// <summary>
+		/// BY1
+		/// </summary>
+		public string BY1
+		{
+			set{ _by1=value;}
+			get{return _by1;}
 		}
 		#endregion Model
 

@@ -16,16 +16,16 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_FZ_Lrfpb> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_FZ_Lrfpb> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_FZ_Lrfpb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_FZ_Lrfpb> DataTableToList(DataTable dt)

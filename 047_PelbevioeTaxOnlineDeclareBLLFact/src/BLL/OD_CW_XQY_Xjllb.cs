@@ -21,16 +21,16 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return dal.Delete(BXH);
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Xjllb> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Xjllb> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Xjllb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_XQY_Xjllb> DataTableToList(DataTable dt)

@@ -16,15 +16,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_1 GetModel(int BXH, int LC)
-        {
-            return dal.GetModel(BXH, LC);
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_1> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_1 GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_000000_1> DataTableToList(DataTable dt)

@@ -16,6 +16,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
@@ -25,12 +31,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000 GetModel(int BXH, int LC)
         {
             return dal.GetModel(BXH, LC);
-        }
-
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_100000> DataTableToList(DataTable dt)

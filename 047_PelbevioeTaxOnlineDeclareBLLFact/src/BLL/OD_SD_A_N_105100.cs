@@ -21,16 +21,16 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return dal.GetModel(BXH, LC);
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105100> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105100> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105100> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105100> DataTableToList(DataTable dt)

@@ -16,15 +16,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_NSSB> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
         }
 
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_NSSB> lst)

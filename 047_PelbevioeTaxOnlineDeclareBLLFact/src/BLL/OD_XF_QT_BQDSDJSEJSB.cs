@@ -16,12 +16,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_BQDSDJSEJSB> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
         public bool Delete(int BXH)
         {
             return dal.Delete(BXH);
@@ -31,6 +25,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_BQDSDJSEJSB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_BQDSDJSEJSB> DataTableToList(DataTable dt)

@@ -16,12 +16,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_NSSB> lst)
-        {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
-        }
-
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_NSSB> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
@@ -31,6 +25,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         public bool Delete(int BXH)
         {
             return dal.Delete(BXH);
+        }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_NSSB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_QT_NSSB> DataTableToList(DataTable dt)

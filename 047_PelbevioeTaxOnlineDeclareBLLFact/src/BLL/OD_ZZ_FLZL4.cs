@@ -16,10 +16,10 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> GetModelList(string strWhere)
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> lst)
         {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
         }
 
         public bool Delete(int BXH)
@@ -27,10 +27,10 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return dal.Delete(BXH);
         }
 
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> lst)
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> GetModelList(string strWhere)
         {
-            dal.DeleteAddTran(inBXH, lst);
-            return true;
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> DataTableToList(DataTable dt)

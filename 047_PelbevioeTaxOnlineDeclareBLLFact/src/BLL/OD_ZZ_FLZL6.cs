@@ -16,12 +16,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6> GetModelList(string strWhere)
-        {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
-        }
-
         public bool Delete(int BXH)
         {
             return dal.Delete(BXH);
@@ -31,6 +25,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6> DataTableToList(DataTable dt)

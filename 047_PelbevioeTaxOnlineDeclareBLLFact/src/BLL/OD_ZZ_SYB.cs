@@ -16,6 +16,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_SYB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+
         public bool Delete(int BXH)
         {
             return dal.Delete(BXH);
@@ -25,12 +31,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_SYB> GetModelList(string strWhere)
-        {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_SYB> DataTableToList(DataTable dt)

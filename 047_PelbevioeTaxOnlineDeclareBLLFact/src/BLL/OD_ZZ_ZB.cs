@@ -16,15 +16,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> lst)
@@ -33,9 +33,9 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return true;
         }
 
-        public Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB GetModel(int BXH, int LC)
+        public bool Delete(int BXH)
         {
-            return dal.GetModel(BXH, LC);
+            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> DataTableToList(DataTable dt)
