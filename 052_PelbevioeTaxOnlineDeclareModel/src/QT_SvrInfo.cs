@@ -8,17 +8,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     /// </summary>
     public class QT_SvrInfo
     {
-        public string ServiceRegion { get; set; }
+        public string KfmxDq { get; set; }
 
-        public string ServicePost { get; set; }
+        public string KfmxGw { get; set; }
 
-        public string CustomerServiceId { get; set; }
+        public string KfmxId { get; set; }
 
-        public string CustomerServiceName { get; set; }
+        public string KfmxName { get; set; }
 
         public string KfmxPhone { get; set; }
 
-        public string TaxAuthorityCode { get; set; }
+        public string KfmxSwjgdm { get; set; }
 
         public string KfmxTelephone { get; set; }
 

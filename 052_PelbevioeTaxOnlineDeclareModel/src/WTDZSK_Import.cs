@@ -21,39 +21,39 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 被代征国家地区名称
         /// </summary>
-        public  string DelegateRegionName { get => _bdzgjdqmc; set => _bdzgjdqmc = value; }
+        public  string bdzgjdqmc { get => _bdzgjdqmc; set => _bdzgjdqmc = value; }
 
         private string _bdzfddbrsfzjlxdm;
         /// <summary>
         /// 被代征法定代表人身份证件类型代码
         /// </summary>
-        public string LegalRepIdTypeCode { get => _bdzfddbrsfzjlxdm; set => _bdzfddbrsfzjlxdm = value; }
+        public string bdzfddbrsfzjlxdm { get => _bdzfddbrsfzjlxdm; set => _bdzfddbrsfzjlxdm = value; }
 
 
         private string _bdzfddbrsfzjhm;
         /// <summary>
         /// 被代征法定代表人身份证件号码
         /// </summary>
-        public string LegalRepIdNumber { get => _bdzfddbrsfzjhm; set => _bdzfddbrsfzjhm = value; }
+        public string bdzfddbrsfzjhm { get => _bdzfddbrsfzjhm; set => _bdzfddbrsfzjhm = value; }
 
         private string _bdzdjxh;
         /// <summary>
         /// 被代征登记序号
         /// </summary>
-        public  string RegistrationNo { get => _bdzdjxh; set => _bdzdjxh = value; }
+        public  string bdzdjxh { get => _bdzdjxh; set => _bdzdjxh = value; }
 
         private  string _bdznsrsbh;
         /// <summary>
         /// 被代征纳税人识别号
         /// </summary>
-        public  string TaxpayerId { get => _bdznsrsbh; set => _bdznsrsbh = value; }
+        public  string bdznsrsbh { get => _bdznsrsbh; set => _bdznsrsbh = value; }
 
         private string _bdznsrmc;
 
         /// <summary>
         /// 被代征纳税人名称
         /// </summary>
-        public  string TaxpayerName { get => _bdznsrmc; set => _bdznsrmc = value; }
+        public  string bdznsrmc { get => _bdznsrmc; set => _bdznsrmc = value; }
 
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 税种
         /// </summary>
-        public  string TaxItemName { get => _zsxm; set => _zsxm = value; }
+        public  string zsxm { get => _zsxm; set => _zsxm = value; }
 
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 品目
         /// </summary>
-        public  string TaxItemCode { get => _zspm; set => _zspm = value; }
+        public  string zspm { get => _zspm; set => _zspm = value; }
 
         /// <summary>
         /// 开票时间
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 计税依据
         /// </summary>
-        public  string LevyBasis { get => _JSYJ; set => _JSYJ = value; }
+        public  string JSYJ { get => _JSYJ; set => _JSYJ = value; }
 
         /// <summary>
         /// 税率
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 税率
         /// </summary>
-        public  string TaxRate { get => _SL; set => _SL = value; }
+        public  string SL { get => _SL; set => _SL = value; }
 
         /// <summary>
         /// 应纳税额
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model {
         /// <summary>
         /// 需要校验的行业税种
         /// </summary>
-        public List<string> NeededTaxItemNames = new List<string>();
+        public List<string> listNeedzsxm = new List<string>();
 
         /// <summary>
         /// 需要校验的行业品目
