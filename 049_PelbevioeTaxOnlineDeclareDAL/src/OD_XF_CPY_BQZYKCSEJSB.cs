@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_BQZYKCSEJSB GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,HQY,CY,SNY,RHY,RLY,WQY from OD_XF_CPY_BQZYKCSEJSB ");
+            strSql.Append("select BXH,CY,HQY,LC,RHY,RLY,SNY,WQY from OD_XF_CPY_BQZYKCSEJSB ");
             strSql.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,HQY,CY,SNY,RHY,RLY,WQY ");
+            strSql.Append("select BXH,CY,HQY,LC,RHY,RLY,SNY,WQY ");
             strSql.Append(" FROM OD_XF_CPY_BQZYKCSEJSB ");
             if (strWhere.Trim() != "")
             {
@@ -67,21 +67,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                if ((row["CY"] != null) && (row["CY"].ToString() != ""))
                 {
-                    model.LC = int.Parse(row["LC"].ToString());
+                    model.CY = decimal.Parse(row["CY"].ToString());
                 }
                 if ((row["HQY"] != null) && (row["HQY"].ToString() != ""))
                 {
                     model.HQY = decimal.Parse(row["HQY"].ToString());
                 }
-                if ((row["CY"] != null) && (row["CY"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.CY = decimal.Parse(row["CY"].ToString());
-                }
-                if ((row["SNY"] != null) && (row["SNY"].ToString() != ""))
-                {
-                    model.SNY = decimal.Parse(row["SNY"].ToString());
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
                 if ((row["RHY"] != null) && (row["RHY"].ToString() != ""))
                 {
@@ -90,6 +86,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if ((row["RLY"] != null) && (row["RLY"].ToString() != ""))
                 {
                     model.RLY = decimal.Parse(row["RLY"].ToString());
+                }
+                if ((row["SNY"] != null) && (row["SNY"].ToString() != ""))
+                {
+                    model.SNY = decimal.Parse(row["SNY"].ToString());
                 }
                 if ((row["WQY"] != null) && (row["WQY"].ToString() != ""))
                 {
@@ -113,17 +113,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_XF_CPY_BQZYKCSEJSB(");
-            strSql.Append("BXH,LC,HQY,CY,SNY,RHY,RLY,WQY)");
+            strSql.Append("BXH,CY,HQY,LC,RHY,RLY,SNY,WQY)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@LC,@HQY,@CY,@SNY,@RHY,@RLY,@WQY)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HQY", SqlDbType.Decimal, 9), new SqlParameter("@CY", SqlDbType.Decimal, 9), new SqlParameter("@SNY", SqlDbType.Decimal, 9), new SqlParameter("@RHY", SqlDbType.Decimal, 9), new SqlParameter("@RLY", SqlDbType.Decimal, 9), new SqlParameter("@WQY", SqlDbType.Decimal, 9) };
+            strSql.Append("@BXH,@CY,@HQY,@LC,@RHY,@RLY,@SNY,@WQY)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CY", SqlDbType.Decimal, 9), new SqlParameter("@HQY", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@RHY", SqlDbType.Decimal, 9), new SqlParameter("@RLY", SqlDbType.Decimal, 9), new SqlParameter("@SNY", SqlDbType.Decimal, 9), new SqlParameter("@WQY", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
-            parameters[1].Value = model.LC;
+            parameters[1].Value = model.CY;
             parameters[2].Value = model.HQY;
-            parameters[3].Value = model.CY;
-            parameters[4].Value = model.SNY;
-            parameters[5].Value = model.RHY;
-            parameters[6].Value = model.RLY;
+            parameters[3].Value = model.LC;
+            parameters[4].Value = model.RHY;
+            parameters[5].Value = model.RLY;
+            parameters[6].Value = model.SNY;
             parameters[7].Value = model.WQY;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }

@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_CPY_JMJSB GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,CPYMC,CPYDM,XL,SL,SE from OD_XF_CPY_JMJSB ");
+            strSql.Append("select BXH,CPYDM,CPYMC,LC,SE,SL,XL from OD_XF_CPY_JMJSB ");
             strSql.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LC,CPYMC,CPYDM,XL,SL,SE ");
+            strSql.Append("select BXH,CPYDM,CPYMC,LC,SE,SL,XL ");
             strSql.Append(" FROM OD_XF_CPY_JMJSB ");
             if (strWhere.Trim() != "")
             {
@@ -67,29 +67,29 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                if (row["CPYDM"] != null)
                 {
-                    model.LC = int.Parse(row["LC"].ToString());
+                    model.CPYDM = row["CPYDM"].ToString();
                 }
                 if (row["CPYMC"] != null)
                 {
                     model.CPYMC = row["CPYMC"].ToString();
                 }
-                if (row["CPYDM"] != null)
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.CPYDM = row["CPYDM"].ToString();
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
-                if ((row["XL"] != null) && (row["XL"].ToString() != ""))
+                if ((row["SE"] != null) && (row["SE"].ToString() != ""))
                 {
-                    model.XL = decimal.Parse(row["XL"].ToString());
+                    model.SE = decimal.Parse(row["SE"].ToString());
                 }
                 if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
                     model.SL = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["SE"] != null) && (row["SE"].ToString() != ""))
+                if ((row["XL"] != null) && (row["XL"].ToString() != ""))
                 {
-                    model.SE = decimal.Parse(row["SE"].ToString());
+                    model.XL = decimal.Parse(row["XL"].ToString());
                 }
             }
             return model;
@@ -109,17 +109,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_XF_CPY_JMJSB(");
-            strSql.Append("BXH,LC,CPYMC,CPYDM,XL,SL,SE)");
+            strSql.Append("BXH,CPYDM,CPYMC,LC,SE,SL,XL)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@LC,@CPYMC,@CPYDM,@XL,@SL,@SE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CPYMC", SqlDbType.VarChar, 200), new SqlParameter("@CPYDM", SqlDbType.VarChar, 200), new SqlParameter("@XL", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SE", SqlDbType.Decimal, 9) };
+            strSql.Append("@BXH,@CPYDM,@CPYMC,@LC,@SE,@SL,@XL)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CPYDM", SqlDbType.VarChar, 200), new SqlParameter("@CPYMC", SqlDbType.VarChar, 200), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SE", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@XL", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
-            parameters[1].Value = model.LC;
+            parameters[1].Value = model.CPYDM;
             parameters[2].Value = model.CPYMC;
-            parameters[3].Value = model.CPYDM;
-            parameters[4].Value = model.XL;
+            parameters[3].Value = model.LC;
+            parameters[4].Value = model.SE;
             parameters[5].Value = model.SL;
-            parameters[6].Value = model.SE;
+            parameters[6].Value = model.XL;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

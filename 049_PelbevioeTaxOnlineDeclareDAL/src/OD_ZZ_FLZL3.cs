@@ -9,6 +9,16 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_ZZ_FLZL3
     {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZZ_FLZL3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
         public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL3> lst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
@@ -18,16 +28,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 cmdList.Add(this.GetAddSql(g));
             }
             DbHelperSQL.ExecuteSqlTran(cmdList);
-        }
-
-        public bool Delete(int BXH)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from OD_ZZ_FLZL3 ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = BXH;
-            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public DataSet GetList(string strWhere)

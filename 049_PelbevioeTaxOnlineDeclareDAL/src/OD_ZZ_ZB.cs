@@ -25,6 +25,16 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return null;
         }
 
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_ZZ_ZB ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
         public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> lst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
@@ -34,16 +44,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 cmdList.Add(this.GetAddSql(g));
             }
             DbHelperSQL.ExecuteSqlTran(cmdList);
-        }
-
-        public bool Delete(int BXH)
-        {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from OD_ZZ_ZB ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = BXH;
-            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public DataSet GetList(string strWhere)

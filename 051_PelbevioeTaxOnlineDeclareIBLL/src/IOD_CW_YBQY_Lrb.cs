@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_CW_YBQY_Lrb
 	{
+		bool Delete(int BXH);
 		List<OD_CW_YBQY_Lrb> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, IList<OD_CW_YBQY_Lrb> lst);
-		bool Delete(int BXH);
 	}
 }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_CW_YBQY_Zcfzb
 	{
 		List<OD_CW_YBQY_Zcfzb> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, IList<OD_CW_YBQY_Zcfzb> lst);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, IList<OD_CW_YBQY_Zcfzb> lst);
 	}
 }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_SDSAN2019_A108020
 	{
-		List<OD_SDSAN2019_A108020> GetModelList(string strWhere);
 		bool DeleteAddTran(int inBXH, List<OD_SDSAN2019_A108020> lst);
+		List<OD_SDSAN2019_A108020> GetModelList(string strWhere);
 	}
 }

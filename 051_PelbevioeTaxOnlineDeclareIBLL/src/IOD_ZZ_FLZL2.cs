@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_ZZ_FLZL2
 	{
 		List<OD_ZZ_FLZL2> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL2> lst);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL2> lst);
 	}
 }

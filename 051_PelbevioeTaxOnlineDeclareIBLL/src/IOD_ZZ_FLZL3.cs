@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_FLZL3
 	{
-		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL3> lst);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL3> lst);
 		List<OD_ZZ_FLZL3> GetModelList(string strWhere);
 	}
 }

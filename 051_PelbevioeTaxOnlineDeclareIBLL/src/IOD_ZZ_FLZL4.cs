@@ -7,8 +7,8 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_ZZ_FLZL4
 	{
-		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL4> lst);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_FLZL4> lst);
 		List<OD_ZZ_FLZL4> GetModelList(string strWhere);
 	}
 }

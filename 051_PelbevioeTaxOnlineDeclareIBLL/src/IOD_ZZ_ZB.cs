@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	{
 		OD_ZZ_ZB GetModel(int BXH, int LC);
 		List<OD_ZZ_ZB> GetModelList(string strWhere);
-		bool DeleteAddTran(int inBXH, List<OD_ZZ_ZB> lst);
 		bool Delete(int BXH);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_ZB> lst);
 	}
 }

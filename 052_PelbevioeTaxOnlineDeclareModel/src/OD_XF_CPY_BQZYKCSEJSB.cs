@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// The int fields default to 0 when unset; only the decimal columns can represent "no
         /// value".
         /// </summary>
-        public int SequenceNo
+        public int BXH
         {
             get
             {
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? Balance
+        public decimal? CY
         {
             get
             {
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? CurrentPeriodAmount
+        public decimal? HQY
         {
             get
             {
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public int ColumnNumber
+        public int LC
         {
             get
             {
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? CumulativeIncome
+        public decimal? RHY
         {
             get
             {
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? CumulativeDeduction
+        public decimal? RLY
         {
             get
             {
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? PriorYearAmount
+        public decimal? SNY
         {
             get
             {
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? PriorPeriodAmount
+        public decimal? WQY
         {
             get
             {
@@ -122,69 +122,5 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
                 this._wqy = value;
             }
         }
-    		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
-		/// <summary>
-		/// HQY
-		/// </summary>
-		public decimal? HQY
-		{
-			set{ _hqy=value;}
-			get{return _hqy;}
-		}
-		/// <summary>
-		/// CY
-		/// </summary>
-		public decimal? CY
-		{
-			set{ _cy=value;}
-			get{return _cy;}
-		}
-		/// <summary>
-		/// SNY
-		/// </summary>
-		public decimal? SNY
-		{
-			set{ _sny=value;}
-			get{return _sny;}
-		}
-		/// <summary>
-		/// RHY
-		/// </summary>
-		public decimal? RHY
-		{
-			set{ _rhy=value;}
-			get{return _rhy;}
-		}
-		/// <summary>
-		/// RLY
-		/// </summary>
-		public decimal? RLY
-		{
-			set{ _rly=value;}
-			get{return _rly;}
-		}
-		/// <summary>
-		/// WQY
-		/// </summary>
-		public decimal? WQY
-		{
-			set{ _wqy=value;}
-			get{return _wqy;}
-		}
-	}
+    }
 }

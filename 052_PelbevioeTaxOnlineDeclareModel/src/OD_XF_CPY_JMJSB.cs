@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// A plain int, so an unset row reads as 0, not null.
         /// </summary>
-        public int SequenceNo
+        public int BXH
         {
             get
             {
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public string CompanyCode
+        public string CPYDM
         {
             get
             {
@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public string CompanyName
+        public string CPYMC
         {
             get
             {
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public int ColumnNumber
+        public int LC
         {
             get
             {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? TaxAmount
+        public decimal? SE
         {
             get
             {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? TaxRate
+        public decimal? SL
         {
             get
             {
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             }
         }
 
-        public decimal? Limit
+        public decimal? XL
         {
             get
             {
@@ -107,61 +107,5 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
                 this._xl = value;
             }
         }
-    		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
-		/// <summary>
-		/// CPYMC
-		/// </summary>
-		public string CPYMC
-		{
-			set{ _cpymc=value;}
-			get{return _cpymc;}
-		}
-		/// <summary>
-		/// CPYDM
-		/// </summary>
-		public string CPYDM
-		{
-			set{ _cpydm=value;}
-			get{return _cpydm;}
-		}
-		/// <summary>
-		/// XL
-		/// </summary>
-		public decimal? XL
-		{
-			set{ _xl=value;}
-			get{return _xl;}
-		}
-		/// <summary>
-		/// SL
-		/// </summary>
-		public decimal? SL
-		{
-			set{ _sl=value;}
-			get{return _sl;}
-		}
-		/// <summary>
-		/// SE
-		/// </summary>
-		public decimal? SE
-		{
-			set{ _se=value;}
-			get{return _se;}
-		}
-	}
+    }
 }

@@ -16,6 +16,11 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Xjllb> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
@@ -26,11 +31,6 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Xjllb> DataTableToList(DataTable dt)

@@ -22,15 +22,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_CW_YBQY_Zcfzb> DataTableToList(DataTable dt)

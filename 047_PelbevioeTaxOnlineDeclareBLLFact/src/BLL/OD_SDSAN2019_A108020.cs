@@ -16,16 +16,16 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
-        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A108020> GetModelList(string strWhere)
-        {
-            DataSet ds = dal.GetList(strWhere);
-            return DataTableToList(ds.Tables[0]);
-        }
-
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A108020> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A108020> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A108020> DataTableToList(DataTable dt)

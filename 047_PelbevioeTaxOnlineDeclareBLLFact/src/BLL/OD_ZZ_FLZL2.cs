@@ -22,15 +22,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL2> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL2> DataTableToList(DataTable dt)

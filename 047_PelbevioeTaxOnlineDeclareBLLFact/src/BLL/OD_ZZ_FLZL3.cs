@@ -16,15 +16,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL3> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL3> GetModelList(string strWhere)

@@ -27,15 +27,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
+        public bool Delete(int BXH)
+        {
+            return dal.Delete(BXH);
+        }
+
         public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
-        }
-
-        public bool Delete(int BXH)
-        {
-            return dal.Delete(BXH);
         }
 
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_ZB> DataTableToList(DataTable dt)

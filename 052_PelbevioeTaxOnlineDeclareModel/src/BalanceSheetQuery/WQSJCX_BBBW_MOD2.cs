@@ -1,5 +1,5 @@
 using System.Xml;
-namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
+namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
 {
 	/// <summary>
 	/// 实体类WQSJCX_BBBW_MOD2 (属性说明自动提取数据库字段的描述信息)

@@ -1,4 +1,4 @@
-namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
+namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
 {
    /// <summary>
    /// Every amount, period and code is a string, so values keep the text form they were queried in
@@ -253,5 +253,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
         /// The parameterless constructor leaves all fields null except JdName.
         /// </summary>
         public WQSJCX_BBBW_MOD_CWBB_Xjllb() { }
+            public string Xmmc
+        {
+            set { _zcxmmc = value; }
+            get { return _zcxmmc; }
+        }
     }
 }

@@ -1,10 +1,10 @@
-namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
+namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
 {
    /// <summary>
    /// Balance sheet query row. Unlike the other records it is not marked Serializable, and every
    /// amount is a string, so no numeric validation happens here. BDH is nullable.
    /// </summary>
-   public class BalanceSheetRecord
+   public class WQSJCX_BBBW_MOD_CWBB_Zcfzb
     {
 
        /// <summary>
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
        /// Property names here mix lower and upper case. Any mapping by name, such as XML or column
        /// binding, depends on this exact casing.
        /// </summary>
-       public string djxh
+       public string DJXH
        {
            get { return _djxh; }
            set { _djxh = value; }
@@ -70,37 +70,37 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
            set { _jdg3zwmc = value; }
        }
 
-       public string pzxh
+       public string PZXH
        {
            get { return _pzxh; }
            set { _pzxh = value; }
        }
 
-       public string zsxmdm
+       public string ZSXMDM
        {
            get { return _zsxmdm; }
            set { _zsxmdm = value; }
        }
 
-       public string skssqq
+       public string SKSSQQ
        {
            get { return _skssqq; }
            set { _skssqq = value; }
        }
 
-       public string skssqz
+       public string SKSSQZ
        {
            get { return _skssqz; }
            set { _skssqz = value; }
        }
 
-       public string yzpzzldm
+       public string YZPZZLDM
        {
            get { return _yzpzzldm; }
            set { _yzpzzldm = value; }
        }
 
-       public string JdName
+       public string JDNAME
        {
            get { return _jdname; }
            set { _jdname = value; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
            set { _jdg3sjkzdmc = value; }
        }
 
-       public string JDInnerText
+       public string JDINNERTEXT
        {
            get { return _jdinnertext; }
            set { _jdinnertext = value; }
@@ -124,49 +124,49 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
            get { return _hmc; }
            set { _hmc = value; }
        }
-       public string EWBBXH
+       public string XH
        {
            get { return _xh; }
            set { _xh = value; }
        }
 
-       public string BylineXh
+       public string BYLINEXH
        {
            get { return _bylinexh; }
            set { _bylinexh = value; }
        }
 
-       public string BylinenName
+       public string BYLINENNAME
        {
            get { return _bylinenname; }
            set { _bylinenname = value; }
        }
 
-       public string ByColumnXh
+       public string BYCOLUMNXH
        {
            get { return _bycolumnxh; }
            set { _bycolumnxh = value; }
        }
 
-       public string ByColumnName
+       public string BYCOLUMNNAME
        {
            get { return _bycolumnname; }
            set { _bycolumnname = value; }
        }
 
-       public string BylineBJ
+       public string BYLINEBJ
        {
            get { return _bylinebj; }
            set { _bylinebj = value; }
        }
 
-       public string ByColumnBJ
+       public string BYCOLUMNBJ
        {
            get { return _bycolumnbj; }
            set { _bycolumnbj = value; }
        }
 
-       public string G3ChaxunBZ
+       public string G3CHAXUNBZ
        {
            get { return _G3chaxunbz; }
            set { _G3chaxunbz = value; }
@@ -201,5 +201,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
            get { return _ncye_qy; }
            set { _ncye_qy = value; }
        }
-    }
+    		private string _xmmczc;
+		/// <summary>
+		/// XMMCZC
+		/// </summary>
+		public string XmmcZC
+		{
+			set{ _xmmczc=value;}
+			get{return _xmmczc;}
+		}
+		private string _xmmcfzhesyzqy;
+		/// <summary>
+		/// XMMCFZHESYZQY
+		/// </summary>
+		public string XmmcFZheSYZQY
+		{
+			set{ _xmmcfzhesyzqy=value;}
+			get{return _xmmcfzhesyzqy;}
+		}
+		private string _ewbbxh;
+		/// <summary>
+		/// EWBBXH
+		/// </summary>
+		public string EWBBXH
+		{
+			set{ _ewbbxh=value;}
+			get{return _ewbbxh;}
+		}
+	    }
 }

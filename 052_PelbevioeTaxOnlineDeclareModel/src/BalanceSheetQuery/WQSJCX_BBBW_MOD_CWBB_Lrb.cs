@@ -1,10 +1,10 @@
-namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
+namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
 {
     /// <summary>
     /// Unlike the other models, this class is not marked Serializable. Amounts are kept as strings,
     /// so callers must parse them, and a null or empty value is possible.
     /// </summary>
-    public class FinancialReportIncomeRow
+    public class WQSJCX_BBBW_MOD_CWBB_Lrb
     {
         private string _bqje;
         /// <summary>
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
         /// <summary>
         /// The text is returned exactly as stored. No trimming or number formatting is applied.
         /// </summary>
-        public string CurrentAmount
+        public string BQJE
         {
             get
             {
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public int? ItemIndex
+        public int? BDH
         {
             get
             {
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string YearToDateAmount
+        public string BNLJJE
         {
             get
             {
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ByColumnBJ
+        public string BYCOLUMNBJ
         {
             get
             {
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ByColumnName
+        public string BYCOLUMNNAME
         {
             get
             {
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ByColumnXh
+        public string BYCOLUMNXH
         {
             get
             {
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string BylineBJ
+        public string BYLINEBJ
         {
             get
             {
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string BylinenName
+        public string BYLINENNAME
         {
             get
             {
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string BylineXh
+        public string BYLINEXH
         {
             get
             {
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string RegistrationId
+        public string DJXH
         {
             get
             {
@@ -157,7 +157,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
         /// Backed by _xh, which is declared at the bottom of the class with the other fields that
         /// are not declared at the top.
         /// </summary>
-        public string ReportVersionId
+        public string XH
         {
             get
             {
@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string G3ChaxunBZ
+        public string G3CHAXUNBZ
         {
             get
             {
@@ -181,7 +181,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string HeaderName
+        public string HMC
         {
             get
             {
@@ -193,7 +193,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ControlCode
+        public string JDG3SJKZDMC
         {
             get
             {
@@ -205,7 +205,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ItemName
+        public string JDG3ZWMC
         {
             get
             {
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string JDInnerText
+        public string JDINNERTEXT
         {
             get
             {
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
         /// <summary>
         /// Defaults to "aa", so an untouched row returns "aa" rather than null.
         /// </summary>
-        public string JdName
+        public string JDNAME
         {
             get
             {
@@ -244,7 +244,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string VoucherId
+        public string PZXH
         {
             get
             {
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string TaxPeriodStart
+        public string SKSSQQ
         {
             get
             {
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string TaxPeriodEnd
+        public string SKSSQZ
         {
             get
             {
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string PriorAmount
+        public string SQJE_1
         {
             get
             {
@@ -304,7 +304,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string ThisMonthAmount
+        public string BYJE
         {
             get
             {
@@ -316,7 +316,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string VoucherTypeCode
+        public string YZPZZLDM
         {
             get
             {
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
             }
         }
 
-        public string TaxItemCode
+        public string ZSXMDM
         {
             get
             {
@@ -351,5 +351,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.BalanceSheetQuery
         private string _snje;
         private string _xh;
         private string _yzpzzldm;
-    }
+    		/// <summary>
+		/// HMC
+		/// </summary>
+		public string Hmc
+		{
+			set{ _hmc=value;}
+			get{return _hmc;}
+		}
+		private string _ewbbxh;
+		/// <summary>
+		/// EWBBXH
+		/// </summary>
+		public string EWBBXH
+		{
+			set{ _ewbbxh=value;}
+			get{return _ewbbxh;}
+		}
+	    }
 }
