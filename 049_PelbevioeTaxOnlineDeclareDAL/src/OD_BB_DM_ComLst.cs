@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ComLst GetModel(int BXH, int LC)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select  from OD_BB_DM_ComLst ");
+            strSql.Append("select BXH,LC from OD_BB_DM_ComLst ");
             strSql.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select  ");
+            strSql.Append("select BXH,LC ");
             strSql.Append(" FROM OD_BB_DM_ComLst ");
             if (strWhere.Trim() != "")
             {
@@ -53,6 +53,14 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ComLst model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ComLst();
             if (row != null)
             {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
             }
             return model;
         }
@@ -71,10 +79,12 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_BB_DM_ComLst(");
-            strSql.Append(")");
+            strSql.Append("BXH,LC)");
             strSql.Append(" values (");
-            strSql.Append(")");
-            SqlParameter[] parameters = new SqlParameter[] {  };
+            strSql.Append("@BXH,@LC)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,XH,LC,BBMC,BSM,SHGX,GZMS,SHGS,ISMUST,WTGSHSM,LJGX,NSRSBH,BDHLEFT,BDHRIGHT,ISSAVED,SHTAG,SHQKSM,SHTSXX,FLAG1,FLAG2,FLAG3,FLAG4,FLAG5,INDEX ");
+            strSql.Append("select BXH,XH,LC,BBMC,BSM,SHGX,GZMS,SHGS,ISMUST,WTGSHSM,LJGX,NSRSBH,BDHLEFT,BDHRIGHT,ISSAVED,SHTAG,SHQKSM,SHTSXX,FLAG1,FLAG2,FLAG3,FLAG4,FLAG5,[INDEX] ");
             strSql.Append(" FROM OD_ZDSY_2019SBSHResult ");
             if (strWhere.Trim() != "")
             {
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_ZDSY_2019SBSHResult(");
-            strSql.Append("BXH,XH,LC,BBMC,BSM,SHGX,GZMS,SHGS,ISMUST,WTGSHSM,LJGX,NSRSBH,BDHLEFT,BDHRIGHT,ISSAVED,SHTAG,SHQKSM,SHTSXX,FLAG1,FLAG2,FLAG3,FLAG4,FLAG5,INDEX)");
+            strSql.Append("BXH,XH,LC,BBMC,BSM,SHGX,GZMS,SHGS,ISMUST,WTGSHSM,LJGX,NSRSBH,BDHLEFT,BDHRIGHT,ISSAVED,SHTAG,SHQKSM,SHTSXX,FLAG1,FLAG2,FLAG3,FLAG4,FLAG5,[INDEX])");
             strSql.Append(" values (");
             strSql.Append("@BXH,@XH,@LC,@BBMC,@BSM,@SHGX,@GZMS,@SHGS,@ISMUST,@WTGSHSM,@LJGX,@NSRSBH,@BDHLEFT,@BDHRIGHT,@ISSAVED,@SHTAG,@SHQKSM,@SHTSXX,@FLAG1,@FLAG2,@FLAG3,@FLAG4,@FLAG5,@INDEX)");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XH", SqlDbType.VarChar, 200), new SqlParameter("@LC", SqlDbType.VarChar, 200), new SqlParameter("@BBMC", SqlDbType.VarChar, 200), new SqlParameter("@BSM", SqlDbType.VarChar, 200), new SqlParameter("@SHGX", SqlDbType.VarChar, 200), new SqlParameter("@GZMS", SqlDbType.VarChar, 200), new SqlParameter("@SHGS", SqlDbType.VarChar, 200), new SqlParameter("@ISMUST", SqlDbType.VarChar, 200), new SqlParameter("@WTGSHSM", SqlDbType.VarChar, 200), new SqlParameter("@LJGX", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BDHLEFT", SqlDbType.VarChar, 200), new SqlParameter("@BDHRIGHT", SqlDbType.VarChar, 200), new SqlParameter("@ISSAVED", SqlDbType.VarChar, 200), new SqlParameter("@SHTAG", SqlDbType.VarChar, 200), new SqlParameter("@SHQKSM", SqlDbType.VarChar, 200), new SqlParameter("@SHTSXX", SqlDbType.VarChar, 200), new SqlParameter("@FLAG1", SqlDbType.VarChar, 200), new SqlParameter("@FLAG2", SqlDbType.VarChar, 200), new SqlParameter("@FLAG3", SqlDbType.VarChar, 200), new SqlParameter("@FLAG4", SqlDbType.VarChar, 200), new SqlParameter("@FLAG5", SqlDbType.VarChar, 200), new SqlParameter("@INDEX", SqlDbType.Decimal, 9) };

@@ -57,9 +57,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.LXDH = row["LXDH"].ToString();
                 }
-                if ((row["NSRDJH"] != null) && (row["NSRDJH"].ToString() != ""))
+                if (row["NSRDJH"] != null)
                 {
-                    model.NSRDJH = decimal.Parse(row["NSRDJH"].ToString());
+                    model.NSRDJH = row["NSRDJH"].ToString();
                 }
                 if (row["NSRMC"] != null)
                 {
@@ -69,13 +69,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.QYLX = row["QYLX"].ToString();
                 }
-                if ((row["SCJYD"] != null) && (row["SCJYD"].ToString() != ""))
+                if (row["SCJYD"] != null)
                 {
-                    model.SCJYD = decimal.Parse(row["SCJYD"].ToString());
+                    model.SCJYD = row["SCJYD"].ToString();
                 }
-                if ((row["SLSDLJT"] != null) && (row["SLSDLJT"].ToString() != ""))
+                if (row["SLSDLJT"] != null)
                 {
-                    model.SLSDLJT = decimal.Parse(row["SLSDLJT"].ToString());
+                    model.SLSDLJT = row["SLSDLJT"].ToString();
                 }
                 if (row["YHZH"] != null)
                 {
@@ -102,7 +102,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,FDDBR,KHYH,LXDH,NSRDJH,NSRMC,QYLX,SCJYD,SLSDLJT,YHZH)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@FDDBR,@KHYH,@LXDH,@NSRDJH,@NSRMC,@QYLX,@SCJYD,@SLSDLJT,@YHZH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@KHYH", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRDJH", SqlDbType.Decimal, 9), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@QYLX", SqlDbType.VarChar, 200), new SqlParameter("@SCJYD", SqlDbType.Decimal, 9), new SqlParameter("@SLSDLJT", SqlDbType.Decimal, 9), new SqlParameter("@YHZH", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@KHYH", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRDJH", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@QYLX", SqlDbType.VarChar, 200), new SqlParameter("@SCJYD", SqlDbType.VarChar, 200), new SqlParameter("@SLSDLJT", SqlDbType.VarChar, 200), new SqlParameter("@YHZH", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.FDDBR;

@@ -61,9 +61,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JXSE = decimal.Parse(row["JXSE"].ToString());
                 }
-                if ((row["RZ"] != null) && (row["RZ"].ToString() != ""))
+                if (row["RZ"] != null)
                 {
-                    model.RZ = decimal.Parse(row["RZ"].ToString());
+                    model.RZ = row["RZ"].ToString();
                 }
             }
             return model;
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BZ,FPDM,JE,JXSE,RZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BZ,@FPDM,@JE,@JXSE,@RZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@FPDM", SqlDbType.VarChar, 200), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JXSE", SqlDbType.Decimal, 9), new SqlParameter("@RZ", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@FPDM", SqlDbType.VarChar, 200), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JXSE", SqlDbType.Decimal, 9), new SqlParameter("@RZ", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BZ;

@@ -45,9 +45,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.LC = int.Parse(row["LC"].ToString());
                 }
-                if ((row["BSRY"] != null) && (row["BSRY"].ToString() != ""))
+                if (row["BSRY"] != null)
                 {
-                    model.BSRY = decimal.Parse(row["BSRY"].ToString());
+                    model.BSRY = row["BSRY"].ToString();
                 }
                 if (row["DUHM"] != null)
                 {
@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BSRY,DUHM,FDDBRXM,KHYH,LXDH,YHZH,YYDZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BSRY,@DUHM,@FDDBRXM,@KHYH,@LXDH,@YHZH,@YYDZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSRY", SqlDbType.Decimal, 9), new SqlParameter("@DUHM", SqlDbType.VarChar, 200), new SqlParameter("@FDDBRXM", SqlDbType.VarChar, 200), new SqlParameter("@KHYH", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@YHZH", SqlDbType.VarChar, 200), new SqlParameter("@YYDZ", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSRY", SqlDbType.VarChar, 200), new SqlParameter("@DUHM", SqlDbType.VarChar, 200), new SqlParameter("@FDDBRXM", SqlDbType.VarChar, 200), new SqlParameter("@KHYH", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@YHZH", SqlDbType.VarChar, 200), new SqlParameter("@YYDZ", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BSRY;

@@ -10,6 +10,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_BB_DM_WTDZLst()
 		{}
 		#region Model
+		private int _bxh;
+		private int _lc;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
 		#endregion Model
 
 	}

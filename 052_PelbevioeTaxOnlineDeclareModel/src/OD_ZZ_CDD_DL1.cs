@@ -15,11 +15,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _fddbr;
 		private string _khyh;
 		private string _lxdh;
-		private decimal _nsrdjh;
+		private string _nsrdjh;
 		private string _nsrmc;
 		private string _qylx;
-		private decimal _scjyd;
-		private decimal _slsdljt;
+		private string _scjyd;
+		private string _slsdljt;
 		private string _yhzh;
 		/// <summary>
 		/// BXH
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSRDJH
 		/// </summary>
-		public decimal NSRDJH
+		public string NSRDJH
 		{
 			set{ _nsrdjh=value;}
 			get{return _nsrdjh;}
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SCJYD
 		/// </summary>
-		public decimal SCJYD
+		public string SCJYD
 		{
 			set{ _scjyd=value;}
 			get{return _scjyd;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SLSDLJT
 		/// </summary>
-		public decimal SLSDLJT
+		public string SLSDLJT
 		{
 			set{ _slsdljt=value;}
 			get{return _slsdljt;}

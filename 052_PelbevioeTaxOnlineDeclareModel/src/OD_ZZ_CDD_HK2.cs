@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _fpdm;
 		private decimal _je;
 		private decimal _jxse;
-		private decimal _rz;
+		private string _rz;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// RZ
 		/// </summary>
-		public decimal RZ
+		public string RZ
 		{
 			set{ _rz=value;}
 			get{return _rz;}

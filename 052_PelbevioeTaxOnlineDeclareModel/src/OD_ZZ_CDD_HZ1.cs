@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		#region Model
 		private int _bxh;
 		private int _lc;
-		private decimal _bsry;
+		private string _bsry;
 		private string _duhm;
 		private string _fddbrxm;
 		private string _khyh;
@@ -38,7 +38,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BSRY
 		/// </summary>
-		public decimal BSRY
+		public string BSRY
 		{
 			set{ _bsry=value;}
 			get{return _bsry;}
