@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[3].Value = model.SFCX;
             parameters[4].Value = model.SSSQ;
             DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
-            object obj = DbHelperSQL.GetSingle("select max(BXH) from OD_HG_JHXZ");
+            object obj = DbHelperSQL.GetSingle("select max(ID) from OD_HG_JHXZ");
             if (obj == null)
             {
                 return 0;
@@ -36,21 +36,21 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update OD_HG_JHXZ set ");
             strSql.Append("LX=@LX,NSRSBH=@NSRSBH,QJLSH=@QJLSH,SFCX=@SFCX,SSSQ=@SSSQ");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LX", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QJLSH", SqlDbType.VarChar, 200), new SqlParameter("@SFCX", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200), new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            strSql.Append(" where ID=@ID ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LX", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QJLSH", SqlDbType.VarChar, 200), new SqlParameter("@SFCX", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200), new SqlParameter("@ID", SqlDbType.BigInt, 8) };
             parameters[0].Value = model.LX;
             parameters[1].Value = model.NSRSBH;
             parameters[2].Value = model.QJLSH;
             parameters[3].Value = model.SFCX;
             parameters[4].Value = model.SSSQ;
-            parameters[5].Value = model.BXH;
+            parameters[5].Value = model.ID;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_HG_JHXZ GetModel(long ID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LX,NSRSBH,QJLSH,SFCX,SSSQ from OD_HG_JHXZ ");
+            strSql.Append("select LX,NSRSBH,QJLSH,SFCX,SSSQ,ID from OD_HG_JHXZ ");
             strSql.Append(" where ID=@ID ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ID", SqlDbType.BigInt, 8) };
             parameters[0].Value = ID;
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,LX,NSRSBH,QJLSH,SFCX,SSSQ ");
+            strSql.Append("select LX,NSRSBH,QJLSH,SFCX,SSSQ,ID ");
             strSql.Append(" FROM OD_HG_JHXZ ");
             if (strWhere.Trim() != "")
             {
@@ -79,10 +79,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_HG_JHXZ model = new Pelbevio.eTax.OnlineDeclare.Model.OD_HG_JHXZ();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
-                {
-                    model.BXH = int.Parse(row["BXH"].ToString());
-                }
                 if ((row["LX"] != null) && (row["LX"].ToString() != ""))
                 {
                     model.LX = int.Parse(row["LX"].ToString());
@@ -102,6 +98,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if (row["SSSQ"] != null)
                 {
                     model.SSSQ = row["SSSQ"].ToString();
+                }
+                if ((row["ID"] != null) && (row["ID"].ToString() != ""))
+                {
+                    model.ID = long.Parse(row["ID"].ToString());
                 }
             }
             return model;

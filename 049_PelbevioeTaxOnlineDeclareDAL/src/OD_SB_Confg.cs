@@ -13,14 +13,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SB_Confg(");
-            strSql.Append("BXH,NAME,NSRSBH,VALUE)");
+            strSql.Append("NAME,NSRSBH,VALUE)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@NAME,@NSRSBH,@VALUE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
-            parameters[0].Value = model.BXH;
-            parameters[1].Value = model.Name;
-            parameters[2].Value = model.NSRSBH;
-            parameters[3].Value = model.Value;
+            strSql.Append("@NAME,@NSRSBH,@VALUE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.Name;
+            parameters[1].Value = model.NSRSBH;
+            parameters[2].Value = model.Value;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
@@ -39,20 +38,19 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update OD_SB_Confg set ");
-            strSql.Append("NAME=@NAME,NSRSBH=@NSRSBH,VALUE=@VALUE");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = config.Name;
-            parameters[1].Value = config.NSRSBH;
-            parameters[2].Value = config.Value;
-            parameters[3].Value = config.BXH;
+            strSql.Append("VALUE=@VALUE");
+            strSql.Append(" where NAME=@NAME and NSRSBH=@NSRSBH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@VALUE", SqlDbType.VarChar, 200), new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200) };
+            parameters[0].Value = config.Value;
+            parameters[1].Value = config.Name;
+            parameters[2].Value = config.NSRSBH;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg GetModel(string NSRSBH,string Name)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,NAME,NSRSBH,VALUE from OD_SB_Confg ");
+            strSql.Append("select NAME,NSRSBH,VALUE from OD_SB_Confg ");
             strSql.Append(" where NSRSBH=@NSRSBH and NAME=@NAME ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NAME", SqlDbType.VarChar, 200) };
             parameters[0].Value = NSRSBH;
@@ -68,6 +66,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public void DeleteAddTran(Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(model.NSRSBH, model.Name));
+            cmdList.Add(this.GetAddSql(model));
             DbHelperSQL.ExecuteSqlTran(cmdList);
         }
 
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,NAME,NSRSBH,VALUE ");
+            strSql.Append("select NAME,NSRSBH,VALUE ");
             strSql.Append(" FROM OD_SB_Confg ");
             if (strWhere.Trim() != "")
             {
@@ -99,10 +99,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Confg();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
-                {
-                    model.BXH = int.Parse(row["BXH"].ToString());
-                }
                 if (row["NAME"] != null)
                 {
                     model.Name = row["NAME"].ToString();
@@ -134,14 +130,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SB_Confg(");
-            strSql.Append("BXH,NAME,NSRSBH,VALUE)");
+            strSql.Append("NAME,NSRSBH,VALUE)");
             strSql.Append(" values (");
-            strSql.Append("@BXH,@NAME,@NSRSBH,@VALUE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
-            parameters[0].Value = model.BXH;
-            parameters[1].Value = model.Name;
-            parameters[2].Value = model.NSRSBH;
-            parameters[3].Value = model.Value;
+            strSql.Append("@NAME,@NSRSBH,@VALUE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NAME", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@VALUE", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.Name;
+            parameters[1].Value = model.NSRSBH;
+            parameters[2].Value = model.Value;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

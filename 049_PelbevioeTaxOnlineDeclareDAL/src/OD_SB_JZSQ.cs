@@ -13,11 +13,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SB_JZSQ(");
-            strSql.Append("BXH)");
+            strSql.Append("NSRSBH)");
             strSql.Append(" values (");
-            strSql.Append("@BXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = model.BXH;
+            strSql.Append("@NSRSBH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.NSRSBH;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SB_JZSQ GetModel(string NSRSBH)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH from OD_SB_JZSQ ");
+            strSql.Append("select NSRSBH from OD_SB_JZSQ ");
             strSql.Append(" where NSRSBH=@NSRSBH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200) };
             parameters[0].Value = NSRSBH;
@@ -50,10 +50,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update OD_SB_JZSQ set ");
-            strSql.Append("");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = model.BXH;
+            strSql.Append("NSRSBH=@NSRSBH");
+            strSql.Append(" where NSRSBH=@NSRSBH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.NSRSBH;
+            parameters[1].Value = model.NSRSBH;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
@@ -62,9 +63,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_SB_JZSQ model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SB_JZSQ();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                if (row["NSRSBH"] != null)
                 {
-                    model.BXH = int.Parse(row["BXH"].ToString());
+                    model.NSRSBH = row["NSRSBH"].ToString();
                 }
             }
             return model;

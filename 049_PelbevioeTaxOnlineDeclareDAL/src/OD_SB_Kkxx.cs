@@ -13,11 +13,12 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into OD_SB_Kkxx(");
-            strSql.Append("BXH)");
+            strSql.Append("NSRSBH,DZSPHM)");
             strSql.Append(" values (");
-            strSql.Append("@BXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = model.BXH;
+            strSql.Append("@NSRSBH,@DZSPHM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@DZSPHM", SqlDbType.VarChar, 200) };
+            parameters[0].Value = model.NSRSBH;
+            parameters[1].Value = model.DZSPHM;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
@@ -36,17 +37,20 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update OD_SB_Kkxx set ");
-            strSql.Append("");
-            strSql.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = sbxx.BXH;
+            strSql.Append("NSRSBH=@NSRSBH,DZSPHM=@DZSPHM");
+            strSql.Append(" where NSRSBH=@NSRSBH and DZSPHM=@DZSPHM ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@DZSPHM", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@DZSPHM", SqlDbType.VarChar, 200) };
+            parameters[0].Value = sbxx.NSRSBH;
+            parameters[1].Value = sbxx.DZSPHM;
+            parameters[2].Value = sbxx.NSRSBH;
+            parameters[3].Value = sbxx.DZSPHM;
             return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Kkxx GetModel(string NSRSBH, string dzsphm)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH from OD_SB_Kkxx ");
+            strSql.Append("select NSRSBH,DZSPHM from OD_SB_Kkxx ");
             strSql.Append(" where NSRSBH=@NSRSBH and DZSPHM=@DZSPHM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@DZSPHM", SqlDbType.VarChar, 200) };
             parameters[0].Value = NSRSBH;
@@ -62,7 +66,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH ");
+            strSql.Append("select NSRSBH,DZSPHM ");
             strSql.Append(" FROM OD_SB_Kkxx ");
             if (strWhere.Trim() != "")
             {
@@ -76,9 +80,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Kkxx model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SB_Kkxx();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                if (row["NSRSBH"] != null)
                 {
-                    model.BXH = int.Parse(row["BXH"].ToString());
+                    model.NSRSBH = row["NSRSBH"].ToString();
+                }
+                if (row["DZSPHM"] != null)
+                {
+                    model.DZSPHM = row["DZSPHM"].ToString();
                 }
             }
             return model;

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_YJFb2Hydm GetModel(string inCode)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,CODE,LYMC,MC from OD_SD_A_YJFb2Hydm ");
+            strSql.Append("select CODE,LYMC,MC from OD_SD_A_YJFb2Hydm ");
             strSql.Append(" where CODE=@CODE ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CODE", SqlDbType.VarChar, 200) };
             parameters[0].Value = inCode;
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelList()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,CODE,LYMC,MC from OD_SD_A_YJFb2Hydm ");
+            strSql.Append("select CODE,LYMC,MC from OD_SD_A_YJFb2Hydm ");
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             return ds;
         }
@@ -37,10 +37,6 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_YJFb2Hydm model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_YJFb2Hydm();
             if (row != null)
             {
-                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
-                {
-                    model.BXH = int.Parse(row["BXH"].ToString());
-                }
                 if (row["CODE"] != null)
                 {
                     model.Code = row["CODE"].ToString();

@@ -10,20 +10,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_HG_JHXZ()
 		{}
 		#region Model
-		private int _bxh;
 		private int _lx;
 		private string _nsrsbh;
 		private string _qjlsh;
 		private int _sfcx;
 		private string _sssq;
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
+		private long _id;
 		/// <summary>
 		/// LX
 		/// </summary>
@@ -63,6 +55,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _sssq=value;}
 			get{return _sssq;}
+		}
+		/// <summary>
+		/// ID
+		/// </summary>
+		public long ID
+		{
+			set{ _id=value;}
+			get{return _id;}
 		}
 		#endregion Model
 

@@ -10,18 +10,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_SB_Confg()
 		{}
 		#region Model
-		private int _bxh;
 		private string _name;
 		private string _nsrsbh;
 		private string _value;
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
 		/// <summary>
 		/// NAME
 		/// </summary>

@@ -10,14 +10,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_SB_JZSQ()
 		{}
 		#region Model
-		private int _bxh;
+		private string _nsrsbh;
 		/// <summary>
-		/// BXH
+		/// NSRSBH
 		/// </summary>
-		public int BXH
+		public string NSRSBH
 		{
-			set{ _bxh=value;}
-			get{return _bxh;}
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
 		}
 		#endregion Model
 

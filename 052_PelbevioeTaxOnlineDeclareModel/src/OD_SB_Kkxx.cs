@@ -10,14 +10,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_SB_Kkxx()
 		{}
 		#region Model
-		private int _bxh;
+		private string _nsrsbh;
+		private string _dzsphm;
 		/// <summary>
-		/// BXH
+		/// NSRSBH
 		/// </summary>
-		public int BXH
+		public string NSRSBH
 		{
-			set{ _bxh=value;}
-			get{return _bxh;}
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
+		}
+		/// <summary>
+		/// DZSPHM
+		/// </summary>
+		public string DZSPHM
+		{
+			set{ _dzsphm=value;}
+			get{return _dzsphm;}
 		}
 		#endregion Model
 

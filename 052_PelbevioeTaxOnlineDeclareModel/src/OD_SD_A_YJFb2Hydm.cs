@@ -10,18 +10,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		public OD_SD_A_YJFb2Hydm()
 		{}
 		#region Model
-		private int _bxh;
 		private string _code;
 		private string _lymc;
 		private string _mc;
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
 		/// <summary>
 		/// CODE
 		/// </summary>
