@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if (row["FORMULASM"] != null)
                 {
-                    model.FORMULASM = row["FORMULASM"].ToString();
+                    model.FormulaSM = row["FORMULASM"].ToString();
                 }
                 if (row["FORMULAVALUE"] != null)
                 {

@@ -340,23 +340,23 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BYNUM1"] != null) && (row["BYNUM1"].ToString() != ""))
                 {
-                    model.BYNUM1 = decimal.Parse(row["BYNUM1"].ToString());
+                    model.BYNum1 = decimal.Parse(row["BYNUM1"].ToString());
                 }
                 if ((row["BYNUM2"] != null) && (row["BYNUM2"].ToString() != ""))
                 {
-                    model.BYNUM2 = decimal.Parse(row["BYNUM2"].ToString());
+                    model.BYNum2 = decimal.Parse(row["BYNUM2"].ToString());
                 }
                 if ((row["BYNUM3"] != null) && (row["BYNUM3"].ToString() != ""))
                 {
-                    model.BYNUM3 = decimal.Parse(row["BYNUM3"].ToString());
+                    model.BYNum3 = decimal.Parse(row["BYNUM3"].ToString());
                 }
                 if ((row["BYNUM4"] != null) && (row["BYNUM4"].ToString() != ""))
                 {
-                    model.BYNUM4 = decimal.Parse(row["BYNUM4"].ToString());
+                    model.BYNum4 = decimal.Parse(row["BYNUM4"].ToString());
                 }
                 if ((row["BYNUM5"] != null) && (row["BYNUM5"].ToString() != ""))
                 {
-                    model.BYNUM5 = decimal.Parse(row["BYNUM5"].ToString());
+                    model.BYNum5 = decimal.Parse(row["BYNUM5"].ToString());
                 }
             }
             return model;
@@ -445,11 +445,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[62].Value = model.BY3;
             parameters[63].Value = model.BY4;
             parameters[64].Value = model.BY5;
-            parameters[65].Value = model.BYNUM1;
-            parameters[66].Value = model.BYNUM2;
-            parameters[67].Value = model.BYNUM3;
-            parameters[68].Value = model.BYNUM4;
-            parameters[69].Value = model.BYNUM5;
+            parameters[65].Value = model.BYNum1;
+            parameters[66].Value = model.BYNum2;
+            parameters[67].Value = model.BYNum3;
+            parameters[68].Value = model.BYNum4;
+            parameters[69].Value = model.BYNum5;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

@@ -87,11 +87,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if (row["BDHLEFT"] != null)
                 {
-                    model.BDHLEFT = row["BDHLEFT"].ToString();
+                    model.BDHLeft = row["BDHLEFT"].ToString();
                 }
                 if (row["BDHRIGHT"] != null)
                 {
-                    model.BDHRIGHT = row["BDHRIGHT"].ToString();
+                    model.BDHRight = row["BDHRIGHT"].ToString();
                 }
                 if (row["ISSAVED"] != null)
                 {
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if (row["SHTAG"] != null)
                 {
-                    model.SHTAG = row["SHTAG"].ToString();
+                    model.SHtag = row["SHTAG"].ToString();
                 }
                 if (row["SHQKSM"] != null)
                 {
@@ -111,23 +111,23 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if (row["FLAG1"] != null)
                 {
-                    model.FLAG1 = row["FLAG1"].ToString();
+                    model.Flag1 = row["FLAG1"].ToString();
                 }
                 if (row["FLAG2"] != null)
                 {
-                    model.FLAG2 = row["FLAG2"].ToString();
+                    model.Flag2 = row["FLAG2"].ToString();
                 }
                 if (row["FLAG3"] != null)
                 {
-                    model.FLAG3 = row["FLAG3"].ToString();
+                    model.Flag3 = row["FLAG3"].ToString();
                 }
                 if (row["FLAG4"] != null)
                 {
-                    model.FLAG4 = row["FLAG4"].ToString();
+                    model.Flag4 = row["FLAG4"].ToString();
                 }
                 if (row["FLAG5"] != null)
                 {
-                    model.FLAG5 = row["FLAG5"].ToString();
+                    model.Flag5 = row["FLAG5"].ToString();
                 }
                 if ((row["INDEX"] != null) && (row["INDEX"].ToString() != ""))
                 {
@@ -167,17 +167,17 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[9].Value = model.WTGSHSM;
             parameters[10].Value = model.LJGX;
             parameters[11].Value = model.NSRSBH;
-            parameters[12].Value = model.BDHLEFT;
-            parameters[13].Value = model.BDHRIGHT;
+            parameters[12].Value = model.BDHLeft;
+            parameters[13].Value = model.BDHRight;
             parameters[14].Value = model.IsSaved;
-            parameters[15].Value = model.SHTAG;
+            parameters[15].Value = model.SHtag;
             parameters[16].Value = model.SHQKSM;
             parameters[17].Value = model.SHTSXX;
-            parameters[18].Value = model.FLAG1;
-            parameters[19].Value = model.FLAG2;
-            parameters[20].Value = model.FLAG3;
-            parameters[21].Value = model.FLAG4;
-            parameters[22].Value = model.FLAG5;
+            parameters[18].Value = model.Flag1;
+            parameters[19].Value = model.Flag2;
+            parameters[20].Value = model.Flag3;
+            parameters[21].Value = model.Flag4;
+            parameters[22].Value = model.Flag5;
             parameters[23].Value = model.INDEX;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }

@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if (row["JMTYPE"] != null)
                 {
-                    model.JMTYPE = row["JMTYPE"].ToString();
+                    model.JMType = row["JMTYPE"].ToString();
                 }
                 if (row["JMXZDM"] != null)
                 {
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[6].Value = model.SSSQZ2;
             parameters[7].Value = model.TBSJ1;
             parameters[8].Value = model.TBSJ2;
-            parameters[9].Value = model.JMTYPE;
+            parameters[9].Value = model.JMType;
             parameters[10].Value = model.JMXZDM;
             parameters[11].Value = model.JMXZMC;
             parameters[12].Value = model.HC;

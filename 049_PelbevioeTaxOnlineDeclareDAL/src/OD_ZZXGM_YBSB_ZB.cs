@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             {
                 if ((row["BQXSBDCDXSE"] != null) && (row["BQXSBDCDXSE"].ToString() != ""))
                 {
-                    model.BQXSBDCDXSE = decimal.Parse(row["BQXSBDCDXSE"].ToString());
+                    model.Bqxsbdcdxse = decimal.Parse(row["BQXSBDCDXSE"].ToString());
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append(" values (");
             strSql.Append("@BQXSBDCDXSE,@BXH,@LC,@SSSQ,@SSSQQ1,@SSSQQ2,@SSSQZ1,@SSSQZ2,@TBSJ1,@TBSJ2,@XM1,@XM2,@HC,@BQHJJLW,@BQFWBDCHWXZC,@LJHJJLW,@LJFWBDCHWXZC,@BY1,@BY2,@BY3,@BY4,@BY5)");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BQXSBDCDXSE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 200), new SqlParameter("@SSSQQ1", SqlDbType.VarChar, 200), new SqlParameter("@SSSQQ2", SqlDbType.DateTime), new SqlParameter("@SSSQZ1", SqlDbType.VarChar, 200), new SqlParameter("@SSSQZ2", SqlDbType.DateTime), new SqlParameter("@TBSJ1", SqlDbType.VarChar, 200), new SqlParameter("@TBSJ2", SqlDbType.DateTime), new SqlParameter("@XM1", SqlDbType.VarChar, 200), new SqlParameter("@XM2", SqlDbType.VarChar, 200), new SqlParameter("@HC", SqlDbType.VarChar, 200), new SqlParameter("@BQHJJLW", SqlDbType.Decimal, 9), new SqlParameter("@BQFWBDCHWXZC", SqlDbType.Decimal, 9), new SqlParameter("@LJHJJLW", SqlDbType.Decimal, 9), new SqlParameter("@LJFWBDCHWXZC", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@BY3", SqlDbType.VarChar, 200), new SqlParameter("@BY4", SqlDbType.VarChar, 200), new SqlParameter("@BY5", SqlDbType.VarChar, 200) };
-            parameters[0].Value = model.BQXSBDCDXSE;
+            parameters[0].Value = model.Bqxsbdcdxse;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.LC;
             parameters[3].Value = model.SSSQ;

@@ -109,15 +109,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BYNUM1"] != null) && (row["BYNUM1"].ToString() != ""))
                 {
-                    model.BYNUM1 = decimal.Parse(row["BYNUM1"].ToString());
+                    model.Bynum1 = decimal.Parse(row["BYNUM1"].ToString());
                 }
                 if ((row["BYNUM2"] != null) && (row["BYNUM2"].ToString() != ""))
                 {
-                    model.BYNUM2 = decimal.Parse(row["BYNUM2"].ToString());
+                    model.Bynum2 = decimal.Parse(row["BYNUM2"].ToString());
                 }
                 if ((row["BYNUM3"] != null) && (row["BYNUM3"].ToString() != ""))
                 {
-                    model.BYNUM3 = decimal.Parse(row["BYNUM3"].ToString());
+                    model.Bynum3 = decimal.Parse(row["BYNUM3"].ToString());
                 }
             }
             return model;
@@ -156,9 +156,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[12].Value = model.BY1;
             parameters[13].Value = model.BY2;
             parameters[14].Value = model.BY3;
-            parameters[15].Value = model.BYNUM1;
-            parameters[16].Value = model.BYNUM2;
-            parameters[17].Value = model.BYNUM3;
+            parameters[15].Value = model.Bynum1;
+            parameters[16].Value = model.Bynum2;
+            parameters[17].Value = model.Bynum3;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }

@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JMTYPE"] != null) && (row["JMTYPE"].ToString() != ""))
                 {
-                    model.JMTYPE = int.Parse(row["JMTYPE"].ToString());
+                    model.JmType = int.Parse(row["JMTYPE"].ToString());
                 }
                 if (row["JMXZDM"] != null)
                 {
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[4].Value = model.BQSJDJSE;
             parameters[5].Value = model.DYZZSBBDH;
             parameters[6].Value = model.TQBJ;
-            parameters[7].Value = model.JMTYPE;
+            parameters[7].Value = model.JmType;
             parameters[8].Value = model.JMXZDM;
             parameters[9].Value = model.JMXZMC;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);

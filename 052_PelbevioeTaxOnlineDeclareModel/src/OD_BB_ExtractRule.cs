@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private int _zb_row=0;
         private int _zb_col=0;
         /// <summary>
-        /// Category starts at 1, which by the comment on CategoryType means tax amount, unless it
+        /// Category starts at 1, which by the comment on SZLB means tax amount, unless it
         /// is set to another value.
         /// </summary>
         private int _szlb=1;
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 计算公式
 		/// </summary>
-		public string FORMULASM
+		public string FormulaSM
 		{
 			set{ _formulasm=value;}
 			get{return _formulasm;}

@@ -30,7 +30,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 
         /// <summary>
         /// The XML summary on the next member calls it both sequence and row number; the name
-        /// ColumnNumber is kept as it stands.
+        /// LC is kept as it stands.
         /// </summary>
         public int BXH
         {

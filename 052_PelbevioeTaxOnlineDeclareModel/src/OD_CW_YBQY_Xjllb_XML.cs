@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _byje="0";
 		private string _sqje1="0";
 		/// <summary>
-		/// _bqje has no initializer, unlike the three amounts above it, so CurrentPeriodAmount
+		/// _bqje has no initializer, unlike the three amounts above it, so bqje
 		/// starts as null rather than "0".
 		/// </summary>
 		private string _bqje="0";

@@ -8,8 +8,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 	public class OD_FJMQYSDS_HDZS_NB_NSSBB2
 	{
 		/// <summary>
-		/// Plain serializable record for one project row of the schedule; SerialNumber and
-		/// LineNumber place the row on its form and nothing here checks them.
+		/// Plain serializable record for one project row of the schedule; BXH and
+		/// LC place the row on its form and nothing here checks them.
 		/// </summary>
 		public OD_FJMQYSDS_HDZS_NB_NSSBB2()
 		{}

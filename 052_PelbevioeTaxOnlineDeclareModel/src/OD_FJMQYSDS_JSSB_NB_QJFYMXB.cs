@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     public class OD_FJMQYSDS_JSSB_NB_QJFYMXB
     {
         /// <summary>
-        /// Expense detail row record. Nothing is set on construction, so RowIndex and LineNumber
+        /// Expense detail row record. Nothing is set on construction, so BXH and LC
         /// are 0 and every other field is null.
         /// </summary>
         public OD_FJMQYSDS_JSSB_NB_QJFYMXB()
@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private int _bxh;
         private int _lc;
         /// <summary>
-        /// RowCode is a string while LineNumber is an int, so the form's row code is kept as text
+        /// HC is a string while LC is an int, so the form's row code is kept as text
         /// exactly as supplied.
         /// </summary>
         private string _hc;

@@ -74,7 +74,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             get { return _xm; }
         }
         /// <summary>
-        /// Setting this does not change YearDate, and the reverse holds too.
+        /// Setting this does not change ND2, and the reverse holds too.
         /// </summary>
         public string ND1
         {

@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private string _nsrsbhhsfzh406;
         private DateTime? _cgqsrq407;
         /// <summary>
-        /// HoldingRatio is a nullable decimal with no range check. Whether it holds a fraction or a
+        /// CGBL408 is a nullable decimal with no range check. Whether it holds a fraction or a
         /// percentage is decided only by whoever writes it.
         /// </summary>
         private decimal? _cgbl408;

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     public class OD_GL_G101000
     {
         /// <summary>
-        /// Row record whose constructor sets nothing: RowIndex and LineNumber start at 0, and every
+        /// Row record whose constructor sets nothing: BXH and LC start at 0, and every
         /// string and both dates start as null.
         /// </summary>
         public OD_GL_G101000()
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private string _glgxlx;
         /// <summary>
         /// Nullable dates let an unfilled or open-ended period stay null. Nothing here checks that
-        /// StartDate falls before EndDate.
+        /// QSRQ falls before JZRQ.
         /// </summary>
         private DateTime? _qsrq;
         private DateTime? _jzrq;

@@ -8,8 +8,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     public class OD_GL_G109000_1
     {
         /// <summary>
-        /// Row record with a public parameterless constructor that sets nothing, so RowIndex and
-        /// LineNumber start at 0 and every amount starts as null.
+        /// Row record with a public parameterless constructor that sets nothing, so BXH and
+        /// LC start at 0 and every amount starts as null.
         /// </summary>
         public OD_GL_G109000_1()
         { }

@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _lc = value; }
         }
         /// <summary>
-        /// Read and written on its own; changing it does not update PreparedDate, and the reverse
+        /// Read and written on its own; changing it does not update TBRQ2, and the reverse
         /// holds too.
         /// </summary>
         public string TBRQ
@@ -301,7 +301,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _xfs = value; }
         }
         /// <summary>
-        /// Has no link to WorkDateText; callers must set both when both are read.
+        /// Has no link to GZRQ2; callers must set both when both are read.
         /// </summary>
         public DateTime? GZRQ
         {
@@ -364,7 +364,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _hdjsjg = value; }
         }
         /// <summary>
-        /// The decimal quantity; QuantityText is separate text and is not parsed from it.
+        /// The decimal quantity; SL2 is separate text and is not parsed from it.
         /// </summary>
         public decimal SL
         {
@@ -406,7 +406,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             set { _jsr = value; }
         }
         /// <summary>
-        /// Has no link to PaymentDateText; each must be set on its own.
+        /// Has no link to JSRQ2; each must be set on its own.
         /// </summary>
         public DateTime? JSRQ
         {
@@ -459,27 +459,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// <summary>
         /// The numeric spares start at 0; their meaning is not set in this class.
         /// </summary>
-        public decimal BYNUM1
+        public decimal BYNum1
         {
             get { return _bynum1; }
             set { _bynum1 = value; }
         }
-        public decimal BYNUM2
+        public decimal BYNum2
         {
             get { return _bynum2; }
             set { _bynum2 = value; }
         }
-        public decimal BYNUM3
+        public decimal BYNum3
         {
             get { return _bynum3; }
             set { _bynum3 = value; }
         }
-        public decimal BYNUM4
+        public decimal BYNum4
         {
             get { return _bynum4; }
             set { _bynum4 = value; }
         }
-        public decimal BYNUM5
+        public decimal BYNum5
         {
             get { return _bynum5; }
             set { _bynum5 = value; }

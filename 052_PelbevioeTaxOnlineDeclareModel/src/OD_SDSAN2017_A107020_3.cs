@@ -30,7 +30,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal? _nstze;
 		private decimal? _xmsdmsxm;
 		/// <summary>
-		/// ExemptProjectRevenue and ReducedProjectRevenue are separate columns and nothing here
+		/// XMSDMSXM and XMSDJBXM are separate columns and nothing here
 		/// stops a row from filling both.
 		/// </summary>
 		private decimal? _xmsdjbxm;

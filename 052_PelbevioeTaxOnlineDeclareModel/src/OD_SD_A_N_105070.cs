@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _fgyzzje=0;
 		/// <summary>
 		/// NSTZJE keeps its short name as it stands; it is a separate field from
-		/// TaxAdjustmentAmount, so setting one leaves the other unchanged.
+		/// GYNSTZJE, so setting one leaves the other unchanged.
 		/// </summary>
 		private decimal _nstzje=0;
 		public int BXH

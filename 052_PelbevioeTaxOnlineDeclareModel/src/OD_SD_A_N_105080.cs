@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			get{return _nsje;}
 		}
 		/// <summary>
-		/// TaxAdjustment is text while NSJE holds an amount; the two are not linked here.
+		/// NSTZ is text while NSJE holds an amount; the two are not linked here.
 		/// </summary>
 		public string NSTZ
 		{

@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			get{return _nstzje;}
 		}
 		/// <summary>
-		/// ProjectName is declared after the amounts but maps to the _xmmc field near the top;
+		/// XMMC is declared after the amounts but maps to the _xmmc field near the top;
 		/// property order differs from field order.
 		/// </summary>
 		public string XMMC

@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _gqzrfnssbh;
 		private string _xmmc;
 		/// <summary>
-		/// The initial and final values and TaxableGainLoss are stored separately; the gain or loss
+		/// The initial and final values and YJSJC are stored separately; the gain or loss
 		/// is not recomputed from the two values here.
 		/// </summary>
 		private decimal? _gyjz;

@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///</summary>
         public int RowIndex
         {
-            // RowIndex and LineNumber default to 0, so an unset row looks the same as one numbered
+            // RowIndex and LC default to 0, so an unset row looks the same as one numbered
             // 0.
             set { _bxh = value; }
             get { return _bxh; }

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		/// <summary>
-		/// RowCode is a string kept separately from the int LineNumber, so the form's row code is
+		/// HC is a string kept separately from the int LC, so the form's row code is
 		/// preserved as text.
 		/// </summary>
 		private string _hc;

@@ -19,8 +19,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal? _xse;
 		private decimal? _ysk;
 		/// <summary>
-		/// PrepaymentRate is stored as given, with no range check, and PrepaidTaxAmount is not
-		/// computed from it and SalesAmount here.
+		/// YZL is stored as given, with no range check, and YJSE is not
+		/// computed from it and XSE here.
 		/// </summary>
 		private decimal? _yzl;
 		private decimal? _yjse;

@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         }
 
         /// <summary>
-        /// Stored apart from VoucherTypeName, and nothing here keeps the two consistent.
+        /// Stored apart from PZZLMC, and nothing here keeps the two consistent.
         /// </summary>
         public string PZZLDM
         {

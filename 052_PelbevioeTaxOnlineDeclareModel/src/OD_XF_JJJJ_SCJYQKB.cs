@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private int _bxh;
         private int _lc;
         /// <summary>
-        /// Each column is an independent value. TotalCigarettes is stored as given, not summed from
+        /// Each column is an independent value. JJ is stored as given, not summed from
         /// the other columns here.
         /// </summary>
         private decimal? _lsbj;

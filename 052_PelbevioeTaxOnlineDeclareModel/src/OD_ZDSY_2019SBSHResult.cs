@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 	public class OD_ZDSY_2019SBSHResult
 	{
 		/// <summary>
-		/// One review result row; every field except SerialNumber is a string, so item and line
+		/// One review result row; every field except BXH is a string, so item and line
 		/// numbers are compared as text, not numbers.
 		/// </summary>
 		public OD_ZDSY_2019SBSHResult()
@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private string _xh;
 		/// <summary>
-		/// LineNumber is a string here while most other records use int; converting between them
+		/// LC is a string here while most other records use int; converting between them
 		/// needs a parse that can fail on empty or non-numeric text.
 		/// </summary>
 		private string _lc;
@@ -112,12 +112,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _nsrsbh=value;}
 			get{return _nsrsbh;}
 		}
-		public string BDHLEFT
+		public string BDHLeft
 		{
 			set{ _bdhleft=value;}
 			get{return _bdhleft;}
 		}
-		public string BDHRIGHT
+		public string BDHRight
 		{
 			set{ _bdhright=value;}
 			get{return _bdhright;}
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _issaved=value;}
 			get{return _issaved;}
 		}
-		public string SHTAG
+		public string SHtag
 		{
 			set{ _shtag=value;}
 			get{return _shtag;}
@@ -142,27 +142,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _shtsxx=value;}
 			get{return _shtsxx;}
 		}
-		public string FLAG1
+		public string Flag1
 		{
 			set{ _flag1=value;}
 			get{return _flag1;}
 		}
-		public string FLAG2
+		public string Flag2
 		{
 			set{ _flag2=value;}
 			get{return _flag2;}
 		}
-		public string FLAG3
+		public string Flag3
 		{
 			set{ _flag3=value;}
 			get{return _flag3;}
 		}
-		public string FLAG4
+		public string Flag4
 		{
 			set{ _flag4=value;}
 			get{return _flag4;}
 		}
-		public string FLAG5
+		public string Flag5
 		{
 			set{ _flag5=value;}
 			get{return _flag5;}

@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set { _tbsj2 = value; }
 		}
 
-		public string JMTYPE
+		public string JMType
 		{
 			get { return _jmtype; }
 			set { _jmtype = value; }

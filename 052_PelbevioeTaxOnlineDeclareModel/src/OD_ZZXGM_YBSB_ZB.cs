@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         /// This property is declared before BXH; anything that depends on reflection order sees it
         /// first.
         /// </summary>
-        public Nullable<decimal> BQXSBDCDXSE
+        public Nullable<decimal> Bqxsbdcdxse
         {
             get { return _bqxsbdcdxse; }
             set { _bqxsbdcdxse = value; }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 	public class OD_ZZ_CDD_DL4
 	{
 		/// <summary>
-		/// One row of the VAT payable schedule, keyed by SerialNumber and LineNumber.
+		/// One row of the VAT payable schedule, keyed by BXH and LC.
 		/// </summary>
 		public OD_ZZ_CDD_DL4()
 		{}

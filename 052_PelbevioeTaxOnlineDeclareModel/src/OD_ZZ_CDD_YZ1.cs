@@ -69,8 +69,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             get { return _ydk; }
         }
         /// <summary>
-        /// TaxRate and the other amounts are independent stored values. Nothing in this class
-        /// computes PayableTax or any other column from them.
+        /// YZL and the other amounts are independent stored values. Nothing in this class
+        /// computes YJSE or any other column from them.
         /// </summary>
         public decimal YZL
         {

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 	public class OD_ZZ_Com_Fjsfb_1
 	{
 		/// <summary>
-		/// Identity and signature block of a return, one row per SerialNumber and LineNumber.
+		/// Identity and signature block of a return, one row per BXH and LC.
 		/// </summary>
 		public OD_ZZ_Com_Fjsfb_1()
 		{}
@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int  _lc;
 		private string _mc;
 		/// <summary>
-		/// RegistrationType is a nullable int while the registration type name and code are
+		/// DJLB is a nullable int while the registration type name and code are
 		/// strings; nothing here keeps the three consistent.
 		/// </summary>
 		private int? _djlb;
@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _sfzjlxmc;
 		private string _sfzjlxdm;
 		/// <summary>
-		/// IdNumber and AgentIdNumber are strings so leading zeros and letter check characters are
+		/// SFZJHM and DLRSFZH are strings so leading zeros and letter check characters are
 		/// preserved.
 		/// </summary>
 		private string _sfzjhm;

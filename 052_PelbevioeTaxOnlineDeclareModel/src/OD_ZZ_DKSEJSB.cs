@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///</summary>
         public int RowIndex
         {
-            // RowIndex and LineNumber are plain ints, so an unset row reads as 0, not as missing.
+            // RowIndex and LC are plain ints, so an unset row reads as 0, not as missing.
             set { _bxh = value; }
             get { return _bxh; }
         }

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private decimal? _bqsjdjse;
         private decimal? _qmye;
         /// <summary>
-        /// SerialNumber and the two item names are plain strings with no format check, and they
+        /// XH and the two item names are plain strings with no format check, and they
         /// start as null.
         /// </summary>
         private string _xh;
@@ -139,19 +139,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
             get { return _by3; }
         }
 
-        public decimal BYNUM1
+        public decimal Bynum1
         {
             get { return _bynum1; }
             set { _bynum1 = value; }
         }
 
-        public decimal BYNUM2
+        public decimal Bynum2
         {
             get { return _bynum2; }
             set { _bynum2 = value; }
         }
 
-        public decimal BYNUM3
+        public decimal Bynum3
         {
             get { return _bynum3; }
             set { _bynum3 = value; }

@@ -36,12 +36,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private DateTime? _skssqz;
 		private decimal? _hdjsyj;
 		/// <summary>
-		/// TaxRate is a decimal with no range check; whether it holds a fraction or a percentage is
+		/// SLZSL is a decimal with no range check; whether it holds a fraction or a percentage is
 		/// not fixed by this class.
 		/// </summary>
 		private decimal? _slzsl;
 		/// <summary>
-		/// CurrentPeriodTaxDue, JMSE, CurrentPeriodTaxPaid and CurrentPeriodTaxRefund are stored as
+		/// BQYNSE, JMSE, BQYJSE and BQYBTSE are stored as
 		/// entered, not derived from one another here.
 		/// </summary>
 		private decimal? _bqynse;
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal? _bqyjse;
 		private decimal? _bqybtse;
 		/// <summary>
-		/// ConsumptionCategory is a free string, not validated against a list.
+		/// XFSLB is a free string, not validated against a list.
 		/// </summary>
 		private string _xfslb;
 		private string _by1;

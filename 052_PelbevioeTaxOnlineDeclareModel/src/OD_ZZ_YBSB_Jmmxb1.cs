@@ -78,14 +78,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		///默认值: 
 		///0
 		///</summary>
-		public int JMTYPE
+		public int JmType
 		{
 			set { _jmtype = value; }
 			get { return _jmtype; }
 		}
 
         /// <summary>
-        /// The code and display name are separate from ReliefTypeName, and nothing here keeps the
+        /// The code and display name are separate from JMXZDMJMC, and nothing here keeps the
         /// three in step.
         /// </summary>
         public string JMXZDM

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
     {
         private string _bqje;
         /// <summary>
-        /// ItemIndex is the only numeric field, and it is nullable.
+        /// BDH is the only numeric field, and it is nullable.
         /// </summary>
         private int? _bdh;
         private string _bnljje;
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYCOLUMNBJ
+        public string ByColumnBJ
         {
             get
             {
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYCOLUMNNAME
+        public string ByColumnName
         {
             get
             {
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYCOLUMNXH
+        public string ByColumnXh
         {
             get
             {
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYLINEBJ
+        public string BylineBJ
         {
             get
             {
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYLINENNAME
+        public string BylinenName
         {
             get
             {
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string BYLINEXH
+        public string BylineXh
         {
             get
             {
@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string G3CHAXUNBZ
+        public string G3ChaxunBZ
         {
             get
             {
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
             }
         }
 
-        public string JDINNERTEXT
+        public string JDInnerText
         {
             get
             {
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
         /// <summary>
         /// Defaults to "aa", so an untouched row returns "aa" rather than null.
         /// </summary>
-        public string JDNAME
+        public string JdName
         {
             get
             {

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
        private string _jdg3sjkzdmc;
        private string _jdinnertext;
        /// <summary>
-       /// The backing field is named _xh but is exposed as EWBBXH. Search by the property name when
+       /// The backing field is named _xh but is exposed as XH. Search by the property name when
        /// tracing uses.
        /// </summary>
        private string _xh;
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
        /// Property names here mix lower and upper case. Any mapping by name, such as XML or column
        /// binding, depends on this exact casing.
        /// </summary>
-       public string DJXH
+       public string djxh
        {
            get { return _djxh; }
            set { _djxh = value; }
@@ -70,37 +70,37 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
            set { _jdg3zwmc = value; }
        }
 
-       public string PZXH
+       public string pzxh
        {
            get { return _pzxh; }
            set { _pzxh = value; }
        }
 
-       public string ZSXMDM
+       public string zsxmdm
        {
            get { return _zsxmdm; }
            set { _zsxmdm = value; }
        }
 
-       public string SKSSQQ
+       public string skssqq
        {
            get { return _skssqq; }
            set { _skssqq = value; }
        }
 
-       public string SKSSQZ
+       public string skssqz
        {
            get { return _skssqz; }
            set { _skssqz = value; }
        }
 
-       public string YZPZZLDM
+       public string yzpzzldm
        {
            get { return _yzpzzldm; }
            set { _yzpzzldm = value; }
        }
 
-       public string JDNAME
+       public string JdName
        {
            get { return _jdname; }
            set { _jdname = value; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
            set { _jdg3sjkzdmc = value; }
        }
 
-       public string JDINNERTEXT
+       public string JDInnerText
        {
            get { return _jdinnertext; }
            set { _jdinnertext = value; }
@@ -130,43 +130,43 @@ namespace Pelbevio.eTax.OnlineDeclare.Model.WQSJCX
            set { _xh = value; }
        }
 
-       public string BYLINEXH
+       public string BylineXh
        {
            get { return _bylinexh; }
            set { _bylinexh = value; }
        }
 
-       public string BYLINENNAME
+       public string BylinenName
        {
            get { return _bylinenname; }
            set { _bylinenname = value; }
        }
 
-       public string BYCOLUMNXH
+       public string ByColumnXh
        {
            get { return _bycolumnxh; }
            set { _bycolumnxh = value; }
        }
 
-       public string BYCOLUMNNAME
+       public string ByColumnName
        {
            get { return _bycolumnname; }
            set { _bycolumnname = value; }
        }
 
-       public string BYLINEBJ
+       public string BylineBJ
        {
            get { return _bylinebj; }
            set { _bylinebj = value; }
        }
 
-       public string BYCOLUMNBJ
+       public string ByColumnBJ
        {
            get { return _bycolumnbj; }
            set { _bycolumnbj = value; }
        }
 
-       public string G3CHAXUNBZ
+       public string G3ChaxunBZ
        {
            get { return _G3chaxunbz; }
            set { _G3chaxunbz = value; }
