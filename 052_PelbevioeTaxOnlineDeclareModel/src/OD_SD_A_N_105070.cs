@@ -2,7 +2,7 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
 	/// <summary>
-	/// TaxAdjustmentSummary:实体类(属性说明自动提取数据库字段的描述信息)
+	/// OD_SD_A_N_105070:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
 	public class OD_SD_A_N_105070

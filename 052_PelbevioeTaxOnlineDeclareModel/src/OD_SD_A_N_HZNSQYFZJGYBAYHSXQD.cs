@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     /// <summary>
     /// Head-office and branch taxpayer details for one row. All values are strings without
     /// validation, including identifiers and phone numbers, so format checks belong to the caller.
-    /// XH is a string here, unlike InvoiceItemDetail, where it is an int.
+    /// XH is a string here, unlike OD_ZZ_CDD_DX2, where it is an int.
     /// </summary>
     [Serializable]
     public class OD_SD_A_N_HZNSQYFZJGYBAYHSXQD

@@ -3,7 +3,7 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
     /// <summary>
-    /// Voucher-type line. RZ is a decimal here, whereas InvoiceCertifiedDetail uses a Y/N string.
+    /// Voucher-type line. RZ is a decimal here, whereas OD_ZZ_CDD_TL2 uses a Y/N string.
     /// SKSB is documented as a form number but is stored as a decimal defaulting to 0, so leading
     /// zeros or letters cannot be represented.
     /// </summary>

@@ -2,7 +2,7 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
 	/// <summary>
-	/// TaxpayerIdentityForm:实体类(属性说明自动提取数据库字段的描述信息)
+	/// OD_ZZ_Com_Fjsfb_1:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
 	public class OD_ZZ_Com_Fjsfb_1

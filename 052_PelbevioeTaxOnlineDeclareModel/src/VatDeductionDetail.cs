@@ -4,7 +4,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 {
     /// <summary>
     /// VAT amount and tax for one cell. Both default to 0 and cannot be null, unlike
-    /// VatTaxRateDetail, where the same fields are nullable.
+    /// OD_ZZ_FLZL2, where the same fields are nullable.
     /// </summary>
     [Serializable]
     public class VatDeductionDetail

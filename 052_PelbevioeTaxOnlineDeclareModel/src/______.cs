@@ -2,7 +2,7 @@ using System;
 namespace Pelbevio.eTax.OnlineDeclare.Model
 {
     /// <summary>
-    /// ContractFilingRecord:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
+    /// OD_SDS_KJQYSDSHTBAXX2:企业所得税合同备案(OD_SDS_KJQYSDSHTBAXX2)
     /// </summary>
     [Serializable]
     public class OD_SDS_KJQYSDSHTBAXX2
@@ -399,7 +399,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 
     }
     /// <summary>
-	/// ShareholderDividendRecord:股东股息红利情况(OD_GL_G109000_3)
+	/// OD_GL_G109000_3:股东股息红利情况(OD_GL_G109000_3)
 	/// </summary>
 	[Serializable]
 	public class OD_GL_G109000_3
