@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_BSY
     /// </summary>
-    public partial class OD_BB_BSY : IOD_BB_BSY
+    public class OD_BB_BSY : IOD_BB_BSY
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BSY dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BSY();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_BXX
     /// </summary>
-    public partial class OD_BB_BXX : IOD_BB_BXX
+    public class OD_BB_BXX : IOD_BB_BXX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BXX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BXX();
 

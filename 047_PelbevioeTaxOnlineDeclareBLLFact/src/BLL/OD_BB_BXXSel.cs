@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_BXXSel
     /// </summary>
-    public partial class OD_BB_BXXSel : IOD_BB_BXXSel
+    public class OD_BB_BXXSel : IOD_BB_BXXSel
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BXXSel dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_BXXSel();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_CheckRule
     /// </summary>
-    public partial class OD_BB_CheckRule : IOD_BB_CheckRule
+    public class OD_BB_CheckRule : IOD_BB_CheckRule
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_CheckRule dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_CheckRule();
 

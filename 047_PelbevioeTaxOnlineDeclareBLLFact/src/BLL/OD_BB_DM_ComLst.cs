@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_ComLst
     /// </summary>
-    public partial class OD_BB_DM_ComLst : IOD_BB_DM_ComLst
+    public class OD_BB_DM_ComLst : IOD_BB_DM_ComLst
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ComLst dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ComLst();
 

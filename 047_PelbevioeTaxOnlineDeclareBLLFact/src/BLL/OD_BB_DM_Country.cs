@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_Country
     /// </summary>
-    public partial class OD_BB_DM_Country : IOD_BB_DM_Country
+    public class OD_BB_DM_Country : IOD_BB_DM_Country
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Country dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Country();
 

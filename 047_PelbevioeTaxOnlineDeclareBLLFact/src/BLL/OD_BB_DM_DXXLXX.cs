@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_DXXLXX
     /// </summary>
-    public partial class OD_BB_DM_DXXLXX : IOD_BB_DM_DXXLXX
+    public class OD_BB_DM_DXXLXX : IOD_BB_DM_DXXLXX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_DXXLXX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_DXXLXX();
 

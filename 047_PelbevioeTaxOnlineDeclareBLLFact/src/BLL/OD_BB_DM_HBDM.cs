@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_HBDM
     /// </summary>
-    public partial class OD_BB_DM_HBDM : IOD_BB_DM_HBDM
+    public class OD_BB_DM_HBDM : IOD_BB_DM_HBDM
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HBDM dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HBDM();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_HWLWFWCom
     /// </summary>
-    public partial class OD_BB_DM_HWLWFWCom : IOD_BB_DM_HWLWFWCom
+    public class OD_BB_DM_HWLWFWCom : IOD_BB_DM_HWLWFWCom
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HWLWFWCom dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HWLWFWCom();
 

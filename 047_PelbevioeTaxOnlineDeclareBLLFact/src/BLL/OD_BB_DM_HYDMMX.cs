@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_HYDMMX
     /// </summary>
-    public partial class OD_BB_DM_HYDMMX : IOD_BB_DM_HYDMMX
+    public class OD_BB_DM_HYDMMX : IOD_BB_DM_HYDMMX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HYDMMX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_HYDMMX();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_JMLst
     /// </summary>
-    public partial class OD_BB_DM_JMLst : IOD_BB_DM_JMLst
+    public class OD_BB_DM_JMLst : IOD_BB_DM_JMLst
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_JMLst dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_JMLst();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_QYJTDM
     /// </summary>
-    public partial class OD_BB_DM_QYJTDM : IOD_BB_DM_QYJTDM
+    public class OD_BB_DM_QYJTDM : IOD_BB_DM_QYJTDM
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_QYJTDM dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_QYJTDM();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_SFDJS
     /// </summary>
-    public partial class OD_BB_DM_SFDJS : IOD_BB_DM_SFDJS
+    public class OD_BB_DM_SFDJS : IOD_BB_DM_SFDJS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_SFDJS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_SFDJS();
 

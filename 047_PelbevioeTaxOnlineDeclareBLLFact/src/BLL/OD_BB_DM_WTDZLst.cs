@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_WTDZLst
     /// </summary>
-    public partial class OD_BB_DM_WTDZLst : IOD_BB_DM_WTDZLst
+    public class OD_BB_DM_WTDZLst : IOD_BB_DM_WTDZLst
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_WTDZLst dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_WTDZLst();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_XLXX
     /// </summary>
-    public partial class OD_BB_DM_XLXX : IOD_BB_DM_XLXX
+    public class OD_BB_DM_XLXX : IOD_BB_DM_XLXX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_XLXX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_XLXX();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_Yzpzzl
     /// </summary>
-    public partial class OD_BB_DM_Yzpzzl : IOD_BB_DM_Yzpzzl
+    public class OD_BB_DM_Yzpzzl : IOD_BB_DM_Yzpzzl
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Yzpzzl dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Yzpzzl();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_ZS
     /// </summary>
-    public partial class OD_BB_DM_ZS : IOD_BB_DM_ZS
+    public class OD_BB_DM_ZS : IOD_BB_DM_ZS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ZS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ZS();
 

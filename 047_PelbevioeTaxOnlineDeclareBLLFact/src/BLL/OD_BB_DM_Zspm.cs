@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_Zspm
     /// </summary>
-    public partial class OD_BB_DM_Zspm : IOD_BB_DM_Zspm
+    public class OD_BB_DM_Zspm : IOD_BB_DM_Zspm
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Zspm dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_Zspm();
 

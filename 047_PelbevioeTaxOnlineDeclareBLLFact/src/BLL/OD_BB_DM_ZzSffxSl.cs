@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_DM_ZzSffxSl
     /// </summary>
-    public partial class OD_BB_DM_ZzSffxSl : IOD_BB_DM_ZzSffxSl
+    public class OD_BB_DM_ZzSffxSl : IOD_BB_DM_ZzSffxSl
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ZzSffxSl dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_DM_ZzSffxSl();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_ExtractRule
     /// </summary>
-    public partial class OD_BB_ExtractRule : IOD_BB_ExtractRule
+    public class OD_BB_ExtractRule : IOD_BB_ExtractRule
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_ExtractRule dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_ExtractRule();
 

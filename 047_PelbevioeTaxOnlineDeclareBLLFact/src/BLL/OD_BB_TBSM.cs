@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_TBSM
     /// </summary>
-    public partial class OD_BB_TBSM : IOD_BB_TBSM
+    public class OD_BB_TBSM : IOD_BB_TBSM
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_TBSM dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_TBSM();
 

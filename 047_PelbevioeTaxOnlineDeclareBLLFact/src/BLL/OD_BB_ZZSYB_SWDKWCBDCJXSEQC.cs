@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_BB_ZZSYB_SWDKWCBDCJXSEQC
     /// </summary>
-    public partial class OD_BB_ZZSYB_SWDKWCBDCJXSEQC : IOD_BB_ZZSYB_SWDKWCBDCJXSEQC
+    public class OD_BB_ZZSYB_SWDKWCBDCJXSEQC : IOD_BB_ZZSYB_SWDKWCBDCJXSEQC
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_ZZSYB_SWDKWCBDCJXSEQC dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_BB_ZZSYB_SWDKWCBDCJXSEQC();
 

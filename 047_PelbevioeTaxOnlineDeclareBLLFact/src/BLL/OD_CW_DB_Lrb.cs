@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_DB_Lrb
     /// </summary>
-    public partial class OD_CW_DB_Lrb : IOD_CW_DB_Lrb
+    public class OD_CW_DB_Lrb : IOD_CW_DB_Lrb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_DB_Lrb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_DB_Lrb();
 

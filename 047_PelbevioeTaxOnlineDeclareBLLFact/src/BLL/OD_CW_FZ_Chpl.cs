@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Chpl
     /// </summary>
-    public partial class OD_CW_FZ_Chpl : IOD_CW_FZ_Chpl
+    public class OD_CW_FZ_Chpl : IOD_CW_FZ_Chpl
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Chpl dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Chpl();
 

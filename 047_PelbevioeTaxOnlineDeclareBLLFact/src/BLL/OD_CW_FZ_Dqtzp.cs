@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Dqtzp
     /// </summary>
-    public partial class OD_CW_FZ_Dqtzp : IOD_CW_FZ_Dqtzp
+    public class OD_CW_FZ_Dqtzp : IOD_CW_FZ_Dqtzp
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Dqtzp dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Dqtzp();
 

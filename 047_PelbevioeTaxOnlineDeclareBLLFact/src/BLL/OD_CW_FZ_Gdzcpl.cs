@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Gdzcpl
     /// </summary>
-    public partial class OD_CW_FZ_Gdzcpl : IOD_CW_FZ_Gdzcpl
+    public class OD_CW_FZ_Gdzcpl : IOD_CW_FZ_Gdzcpl
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Gdzcpl dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Gdzcpl();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Lrfpb
     /// </summary>
-    public partial class OD_CW_FZ_Lrfpb : IOD_CW_FZ_Lrfpb
+    public class OD_CW_FZ_Lrfpb : IOD_CW_FZ_Lrfpb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Lrfpb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Lrfpb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Yfzgxcmxb
     /// </summary>
-    public partial class OD_CW_FZ_Yfzgxcmxb : IOD_CW_FZ_Yfzgxcmxb
+    public class OD_CW_FZ_Yfzgxcmxb : IOD_CW_FZ_Yfzgxcmxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yfzgxcmxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yfzgxcmxb();
 

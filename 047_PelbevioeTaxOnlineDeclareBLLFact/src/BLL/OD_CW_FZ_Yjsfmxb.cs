@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Yjsfmxb
     /// </summary>
-    public partial class OD_CW_FZ_Yjsfmxb : IOD_CW_FZ_Yjsfmxb
+    public class OD_CW_FZ_Yjsfmxb : IOD_CW_FZ_Yjsfmxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yjsfmxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yjsfmxb();
 

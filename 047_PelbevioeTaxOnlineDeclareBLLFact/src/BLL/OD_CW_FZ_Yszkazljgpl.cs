@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_FZ_Yszkazljgpl
     /// </summary>
-    public partial class OD_CW_FZ_Yszkazljgpl : IOD_CW_FZ_Yszkazljgpl
+    public class OD_CW_FZ_Yszkazljgpl : IOD_CW_FZ_Yszkazljgpl
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yszkazljgpl dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_FZ_Yszkazljgpl();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_SY_Czbzsrzcb
     /// </summary>
-    public partial class OD_CW_SY_Czbzsrzcb : IOD_CW_SY_Czbzsrzcb
+    public class OD_CW_SY_Czbzsrzcb : IOD_CW_SY_Czbzsrzcb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_SY_Czbzsrzcb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_SY_Czbzsrzcb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_SY_Srzcb
     /// </summary>
-    public partial class OD_CW_SY_Srzcb : IOD_CW_SY_Srzcb
+    public class OD_CW_SY_Srzcb : IOD_CW_SY_Srzcb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_SY_Srzcb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_SY_Srzcb();
 

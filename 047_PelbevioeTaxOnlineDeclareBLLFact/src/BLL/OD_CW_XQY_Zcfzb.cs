@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_XQY_Zcfzb
     /// </summary>
-    public partial class OD_CW_XQY_Zcfzb : IOD_CW_XQY_Zcfzb
+    public class OD_CW_XQY_Zcfzb : IOD_CW_XQY_Zcfzb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_XQY_Zcfzb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_XQY_Zcfzb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_YH_Lrb
     /// </summary>
-    public partial class OD_CW_YH_Lrb : IOD_CW_YH_Lrb
+    public class OD_CW_YH_Lrb : IOD_CW_YH_Lrb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_YH_Lrb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_YH_Lrb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_ZQ_Syzqybdb
     /// </summary>
-    public partial class OD_CW_ZQ_Syzqybdb : IOD_CW_ZQ_Syzqybdb
+    public class OD_CW_ZQ_Syzqybdb : IOD_CW_ZQ_Syzqybdb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_ZQ_Syzqybdb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_ZQ_Syzqybdb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CW_ZQ_Xjllb
     /// </summary>
-    public partial class OD_CW_ZQ_Xjllb : IOD_CW_ZQ_Xjllb
+    public class OD_CW_ZQ_Xjllb : IOD_CW_ZQ_Xjllb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_ZQ_Xjllb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CW_ZQ_Xjllb();
 

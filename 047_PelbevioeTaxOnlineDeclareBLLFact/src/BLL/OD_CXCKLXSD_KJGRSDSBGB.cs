@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_CXCKLXSD_KJGRSDSBGB
     /// </summary>
-    public partial class OD_CXCKLXSD_KJGRSDSBGB : IOD_CXCKLXSD_KJGRSDSBGB
+    public class OD_CXCKLXSD_KJGRSDSBGB : IOD_CXCKLXSD_KJGRSDSBGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_CXCKLXSD_KJGRSDSBGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_CXCKLXSD_KJGRSDSBGB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_HDZS_NB_NSSBB2
     /// </summary>
-    public partial class OD_FJMQYSDS_HDZS_NB_NSSBB2 : IOD_FJMQYSDS_HDZS_NB_NSSBB2
+    public class OD_FJMQYSDS_HDZS_NB_NSSBB2 : IOD_FJMQYSDS_HDZS_NB_NSSBB2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_HDZS_NB_NSSBB2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_HDZS_NB_NSSBB2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_HDZS_YJB_NSSBB3
     /// </summary>
-    public partial class OD_FJMQYSDS_HDZS_YJB_NSSBB3 : IOD_FJMQYSDS_HDZS_YJB_NSSBB3
+    public class OD_FJMQYSDS_HDZS_YJB_NSSBB3 : IOD_FJMQYSDS_HDZS_YJB_NSSBB3
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_HDZS_YJB_NSSBB3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_HDZS_YJB_NSSBB3();
 

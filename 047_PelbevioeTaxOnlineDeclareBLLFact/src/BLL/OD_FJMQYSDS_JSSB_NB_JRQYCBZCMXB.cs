@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB : IOD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB
+    public class OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB : IOD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_JRQYCBZCMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_JRQYSRMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_JRQYSRMXB : IOD_FJMQYSDS_JSSB_NB_JRQYSRMXB
+    public class OD_FJMQYSDS_JSSB_NB_JRQYSRMXB : IOD_FJMQYSDS_JSSB_NB_JRQYSRMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_JRQYSRMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_JRQYSRMXB();
 

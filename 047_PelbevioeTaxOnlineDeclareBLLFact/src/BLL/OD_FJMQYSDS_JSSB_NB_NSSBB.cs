@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_NSSBB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_NSSBB : IOD_FJMQYSDS_JSSB_NB_NSSBB
+    public class OD_FJMQYSDS_JSSB_NB_NSSBB : IOD_FJMQYSDS_JSSB_NB_NSSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_NSSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_NSSBB();
 

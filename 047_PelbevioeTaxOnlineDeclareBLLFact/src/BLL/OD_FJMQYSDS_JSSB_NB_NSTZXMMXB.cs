@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_NSTZXMMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_NSTZXMMXB : IOD_FJMQYSDS_JSSB_NB_NSTZXMMXB
+    public class OD_FJMQYSDS_JSSB_NB_NSTZXMMXB : IOD_FJMQYSDS_JSSB_NB_NSTZXMMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_NSTZXMMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_NSTZXMMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_QJFYMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_QJFYMXB : IOD_FJMQYSDS_JSSB_NB_QJFYMXB
+    public class OD_FJMQYSDS_JSSB_NB_QJFYMXB : IOD_FJMQYSDS_JSSB_NB_QJFYMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_QJFYMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_QJFYMXB();
 

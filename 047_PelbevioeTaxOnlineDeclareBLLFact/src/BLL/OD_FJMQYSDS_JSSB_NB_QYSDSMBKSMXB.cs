@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB : IOD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB
+    public class OD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB : IOD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_QYSDSMBKSMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_SSYHMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_SSYHMXB : IOD_FJMQYSDS_JSSB_NB_SSYHMXB
+    public class OD_FJMQYSDS_JSSB_NB_SSYHMXB : IOD_FJMQYSDS_JSSB_NB_SSYHMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_SSYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_SSYHMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB : IOD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB
+    public class OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB : IOD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_YBQYCBZCMXB();
 

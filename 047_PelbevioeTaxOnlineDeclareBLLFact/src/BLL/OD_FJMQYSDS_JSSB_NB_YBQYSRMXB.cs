@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_NB_YBQYSRMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_NB_YBQYSRMXB : IOD_FJMQYSDS_JSSB_NB_YBQYSRMXB
+    public class OD_FJMQYSDS_JSSB_NB_YBQYSRMXB : IOD_FJMQYSDS_JSSB_NB_YBQYSRMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_YBQYSRMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_NB_YBQYSRMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FJMQYSDS_JSSB_YJB_SSYHMXB
     /// </summary>
-    public partial class OD_FJMQYSDS_JSSB_YJB_SSYHMXB : IOD_FJMQYSDS_JSSB_YJB_SSYHMXB
+    public class OD_FJMQYSDS_JSSB_YJB_SSYHMXB : IOD_FJMQYSDS_JSSB_YJB_SSYHMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_YJB_SSYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FJMQYSDS_JSSB_YJB_SSYHMXB();
 

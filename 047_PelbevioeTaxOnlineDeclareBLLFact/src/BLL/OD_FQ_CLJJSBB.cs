@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FQ_CLJJSBB
     /// </summary>
-    public partial class OD_FQ_CLJJSBB : IOD_FQ_CLJJSBB
+    public class OD_FQ_CLJJSBB : IOD_FQ_CLJJSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FQ_CLJJSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FQ_CLJJSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FSSRSB_FSSRTYSBB
     /// </summary>
-    public partial class OD_FSSRSB_FSSRTYSBB : IOD_FSSRSB_FSSRTYSBB
+    public class OD_FSSRSB_FSSRTYSBB : IOD_FSSRSB_FSSRTYSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_FSSRTYSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_FSSRTYSBB();
 

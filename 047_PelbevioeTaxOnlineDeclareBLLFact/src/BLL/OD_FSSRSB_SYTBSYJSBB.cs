@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FSSRSB_SYTBSYJSBB
     /// </summary>
-    public partial class OD_FSSRSB_SYTBSYJSBB : IOD_FSSRSB_SYTBSYJSBB
+    public class OD_FSSRSB_SYTBSYJSBB : IOD_FSSRSB_SYTBSYJSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_SYTBSYJSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_SYTBSYJSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_FSSRSB_YJTKFXZBJSBB
     /// </summary>
-    public partial class OD_FSSRSB_YJTKFXZBJSBB : IOD_FSSRSB_YJTKFXZBJSBB
+    public class OD_FSSRSB_YJTKFXZBJSBB : IOD_FSSRSB_YJTKFXZBJSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_YJTKFXZBJSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_FSSRSB_YJTKFXZBJSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Bgb
     /// </summary>
-    public partial class OD_GL_Bgb : IOD_GL_Bgb
+    public class OD_GL_Bgb : IOD_GL_Bgb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Bgb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Bgb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ
     /// </summary>
-    public partial class OD_GL_DWTZ : IOD_GL_DWTZ
+    public class OD_GL_DWTZ : IOD_GL_DWTZ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ();
 

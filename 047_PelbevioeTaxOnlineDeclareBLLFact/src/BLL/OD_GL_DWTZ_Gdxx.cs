@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ_Gdxx
     /// </summary>
-    public partial class OD_GL_DWTZ_Gdxx : IOD_GL_DWTZ_Gdxx
+    public class OD_GL_DWTZ_Gdxx : IOD_GL_DWTZ_Gdxx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gdxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gdxx();
 

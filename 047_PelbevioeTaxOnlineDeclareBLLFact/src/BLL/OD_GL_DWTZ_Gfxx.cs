@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ_Gfxx
     /// </summary>
-    public partial class OD_GL_DWTZ_Gfxx : IOD_GL_DWTZ_Gfxx
+    public class OD_GL_DWTZ_Gfxx : IOD_GL_DWTZ_Gfxx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gfxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gfxx();
 

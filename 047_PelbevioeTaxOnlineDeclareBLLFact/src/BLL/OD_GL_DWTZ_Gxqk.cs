@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ_Gxqk
     /// </summary>
-    public partial class OD_GL_DWTZ_Gxqk : IOD_GL_DWTZ_Gxqk
+    public class OD_GL_DWTZ_Gxqk : IOD_GL_DWTZ_Gxqk
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gxqk dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Gxqk();
 

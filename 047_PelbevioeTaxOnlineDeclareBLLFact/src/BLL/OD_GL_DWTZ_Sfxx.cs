@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ_Sfxx
     /// </summary>
-    public partial class OD_GL_DWTZ_Sfxx : IOD_GL_DWTZ_Sfxx
+    public class OD_GL_DWTZ_Sfxx : IOD_GL_DWTZ_Sfxx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Sfxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Sfxx();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_DWTZ_Xxb
     /// </summary>
-    public partial class OD_GL_DWTZ_Xxb : IOD_GL_DWTZ_Xxb
+    public class OD_GL_DWTZ_Xxb : IOD_GL_DWTZ_Xxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Xxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_DWTZ_Xxb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Dwzfkxqkb
     /// </summary>
-    public partial class OD_GL_Dwzfkxqkb : IOD_GL_Dwzfkxqkb
+    public class OD_GL_Dwzfkxqkb : IOD_GL_Dwzfkxqkb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Dwzfkxqkb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Dwzfkxqkb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G000000_4
     /// </summary>
-    public partial class OD_GL_G000000_4 : IOD_GL_G000000_4
+    public class OD_GL_G000000_4 : IOD_GL_G000000_4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G000000_4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G000000_4();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G100000_1
     /// </summary>
-    public partial class OD_GL_G100000_1 : IOD_GL_G100000_1
+    public class OD_GL_G100000_1 : IOD_GL_G100000_1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G100000_1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G100000_1();
 

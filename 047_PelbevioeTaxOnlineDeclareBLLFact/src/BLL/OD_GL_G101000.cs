@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G101000
     /// </summary>
-    public partial class OD_GL_G101000 : IOD_GL_G101000
+    public class OD_GL_G101000 : IOD_GL_G101000
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G101000 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G101000();
 

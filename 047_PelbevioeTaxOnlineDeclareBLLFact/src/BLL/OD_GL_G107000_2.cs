@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G107000_2
     /// </summary>
-    public partial class OD_GL_G107000_2 : IOD_GL_G107000_2
+    public class OD_GL_G107000_2 : IOD_GL_G107000_2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G107000_2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G107000_2();
 

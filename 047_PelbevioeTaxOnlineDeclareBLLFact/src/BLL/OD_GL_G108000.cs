@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G108000
     /// </summary>
-    public partial class OD_GL_G108000 : IOD_GL_G108000
+    public class OD_GL_G108000 : IOD_GL_G108000
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G108000 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G108000();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G110000_3
     /// </summary>
-    public partial class OD_GL_G110000_3 : IOD_GL_G110000_3
+    public class OD_GL_G110000_3 : IOD_GL_G110000_3
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G110000_3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G110000_3();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G112000QD
     /// </summary>
-    public partial class OD_GL_G112000QD : IOD_GL_G112000QD
+    public class OD_GL_G112000QD : IOD_GL_G112000QD
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G112000QD dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G112000QD();
 

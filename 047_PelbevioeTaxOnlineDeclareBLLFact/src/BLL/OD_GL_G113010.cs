@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G113010
     /// </summary>
-    public partial class OD_GL_G113010 : IOD_GL_G113010
+    public class OD_GL_G113010 : IOD_GL_G113010
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G113010 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G113010();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G113020
     /// </summary>
-    public partial class OD_GL_G113020 : IOD_GL_G113020
+    public class OD_GL_G113020 : IOD_GL_G113020
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G113020 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G113020();
 

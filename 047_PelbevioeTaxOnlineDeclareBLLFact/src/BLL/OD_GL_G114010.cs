@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G114010
     /// </summary>
-    public partial class OD_GL_G114010 : IOD_GL_G114010
+    public class OD_GL_G114010 : IOD_GL_G114010
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114010 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114010();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G114020
     /// </summary>
-    public partial class OD_GL_G114020 : IOD_GL_G114020
+    public class OD_GL_G114020 : IOD_GL_G114020
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114020 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114020();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_G114030
     /// </summary>
-    public partial class OD_GL_G114030 : IOD_GL_G114030
+    public class OD_GL_G114030 : IOD_GL_G114030
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114030 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_G114030();
 

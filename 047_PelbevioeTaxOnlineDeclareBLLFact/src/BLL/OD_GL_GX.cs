@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_GX
     /// </summary>
-    public partial class OD_GL_GX : IOD_GL_GX
+    public class OD_GL_GX : IOD_GL_GX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_GX_Gxdxxx
     /// </summary>
-    public partial class OD_GL_GX_Gxdxxx : IOD_GL_GX_Gxdxxx
+    public class OD_GL_GX_Gxdxxx : IOD_GL_GX_Gxdxxx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX_Gxdxxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX_Gxdxxx();
 

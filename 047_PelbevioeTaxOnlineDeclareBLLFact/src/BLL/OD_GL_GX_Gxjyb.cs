@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_GX_Gxjyb
     /// </summary>
-    public partial class OD_GL_GX_Gxjyb : IOD_GL_GX_Gxjyb
+    public class OD_GL_GX_Gxjyb : IOD_GL_GX_Gxjyb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX_Gxjyb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_GX_Gxjyb();
 

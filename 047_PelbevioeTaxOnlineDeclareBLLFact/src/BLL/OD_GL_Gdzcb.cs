@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Gdzcb
     /// </summary>
-    public partial class OD_GL_Gdzcb : IOD_GL_Gdzcb
+    public class OD_GL_Gdzcb : IOD_GL_Gdzcb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Gdzcb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Gdzcb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Glgxb
     /// </summary>
-    public partial class OD_GL_Glgxb : IOD_GL_Glgxb
+    public class OD_GL_Glgxb : IOD_GL_Glgxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Glgxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Glgxb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Gljyhzb
     /// </summary>
-    public partial class OD_GL_Gljyhzb : IOD_GL_Gljyhzb
+    public class OD_GL_Gljyhzb : IOD_GL_Gljyhzb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Gljyhzb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Gljyhzb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_LW
     /// </summary>
-    public partial class OD_GL_LW : IOD_GL_LW
+    public class OD_GL_LW : IOD_GL_LW
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW();
 

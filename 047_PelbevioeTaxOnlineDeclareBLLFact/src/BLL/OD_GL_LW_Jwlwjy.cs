@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_LW_Jwlwjy
     /// </summary>
-    public partial class OD_GL_LW_Jwlwjy : IOD_GL_LW_Jwlwjy
+    public class OD_GL_LW_Jwlwjy : IOD_GL_LW_Jwlwjy
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW_Jwlwjy dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW_Jwlwjy();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_LW_Lwjyb
     /// </summary>
-    public partial class OD_GL_LW_Lwjyb : IOD_GL_LW_Lwjyb
+    public class OD_GL_LW_Lwjyb : IOD_GL_LW_Lwjyb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW_Lwjyb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_LW_Lwjyb();
 

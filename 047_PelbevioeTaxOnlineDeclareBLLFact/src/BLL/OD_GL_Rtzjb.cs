@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Rtzjb
     /// </summary>
-    public partial class OD_GL_Rtzjb : IOD_GL_Rtzjb
+    public class OD_GL_Rtzjb : IOD_GL_Rtzjb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Rtzjb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Rtzjb();
 

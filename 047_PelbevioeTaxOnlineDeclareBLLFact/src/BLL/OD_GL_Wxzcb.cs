@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GL_Wxzcb
     /// </summary>
-    public partial class OD_GL_Wxzcb : IOD_GL_Wxzcb
+    public class OD_GL_Wxzcb : IOD_GL_Wxzcb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Wxzcb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GL_Wxzcb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_GZS_CLGZSNSSBB
     /// </summary>
-    public partial class OD_GZS_CLGZSNSSBB : IOD_GZS_CLGZSNSSBB
+    public class OD_GZS_CLGZSNSSBB : IOD_GZS_CLGZSNSSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_GZS_CLGZSNSSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_GZS_CLGZSNSSBB();
 

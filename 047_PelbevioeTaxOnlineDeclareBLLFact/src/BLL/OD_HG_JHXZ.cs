@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_HG_JHXZ
     /// </summary>
-    public partial class OD_HG_JHXZ : IOD_HG_JHXZ
+    public class OD_HG_JHXZ : IOD_HG_JHXZ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_HG_JHXZ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_HG_JHXZ();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_HG_WSDKQD
     /// </summary>
-    public partial class OD_HG_WSDKQD : IOD_HG_WSDKQD
+    public class OD_HG_WSDKQD : IOD_HG_WSDKQD
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_HG_WSDKQD dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_HG_WSDKQD();
 

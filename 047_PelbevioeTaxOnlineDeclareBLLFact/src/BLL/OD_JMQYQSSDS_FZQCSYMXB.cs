@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_JMQYQSSDS_FZQCSYMXB
     /// </summary>
-    public partial class OD_JMQYQSSDS_FZQCSYMXB : IOD_JMQYQSSDS_FZQCSYMXB
+    public class OD_JMQYQSSDS_FZQCSYMXB : IOD_JMQYQSSDS_FZQCSYMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_FZQCSYMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_FZQCSYMXB();
 

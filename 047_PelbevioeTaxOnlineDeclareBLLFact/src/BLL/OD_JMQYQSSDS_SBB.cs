@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_JMQYQSSDS_SBB
     /// </summary>
-    public partial class OD_JMQYQSSDS_SBB : IOD_JMQYQSSDS_SBB
+    public class OD_JMQYQSSDS_SBB : IOD_JMQYQSSDS_SBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_JMQYQSSDS_SYCCJSHFPMXB1
     /// </summary>
-    public partial class OD_JMQYQSSDS_SYCCJSHFPMXB1 : IOD_JMQYQSSDS_SYCCJSHFPMXB1
+    public class OD_JMQYQSSDS_SYCCJSHFPMXB1 : IOD_JMQYQSSDS_SYCCJSHFPMXB1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SYCCJSHFPMXB1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SYCCJSHFPMXB1();
 

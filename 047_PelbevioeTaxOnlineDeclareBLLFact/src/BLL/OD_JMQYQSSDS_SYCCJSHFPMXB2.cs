@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_JMQYQSSDS_SYCCJSHFPMXB2
     /// </summary>
-    public partial class OD_JMQYQSSDS_SYCCJSHFPMXB2 : IOD_JMQYQSSDS_SYCCJSHFPMXB2
+    public class OD_JMQYQSSDS_SYCCJSHFPMXB2 : IOD_JMQYQSSDS_SYCCJSHFPMXB2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SYCCJSHFPMXB2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_SYCCJSHFPMXB2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_JMQYQSSDS_ZCCZSYMXB
     /// </summary>
-    public partial class OD_JMQYQSSDS_ZCCZSYMXB : IOD_JMQYQSSDS_ZCCZSYMXB
+    public class OD_JMQYQSSDS_ZCCZSYMXB : IOD_JMQYQSSDS_ZCCZSYMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_ZCCZSYMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_JMQYQSSDS_ZCCZSYMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SB_Confg
     /// </summary>
-    public partial class OD_SB_Confg : IOD_SB_Confg
+    public class OD_SB_Confg : IOD_SB_Confg
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_Confg dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_Confg();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SB_JZSQ
     /// </summary>
-    public partial class OD_SB_JZSQ : IOD_SB_JZSQ
+    public class OD_SB_JZSQ : IOD_SB_JZSQ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_JZSQ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_JZSQ();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SB_Kkxx
     /// </summary>
-    public partial class OD_SB_Kkxx : IOD_SB_Kkxx
+    public class OD_SB_Kkxx : IOD_SB_Kkxx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_Kkxx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_Kkxx();
 

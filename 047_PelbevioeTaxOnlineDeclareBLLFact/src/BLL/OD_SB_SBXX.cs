@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SB_SBXX
     /// </summary>
-    public partial class OD_SB_SBXX : IOD_SB_SBXX
+    public class OD_SB_SBXX : IOD_SB_SBXX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_SBXX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_SBXX();
 

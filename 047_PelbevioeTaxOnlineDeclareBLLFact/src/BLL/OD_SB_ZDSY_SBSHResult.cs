@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SB_ZDSY_SBSHResult
     /// </summary>
-    public partial class OD_SB_ZDSY_SBSHResult : IOD_SB_ZDSY_SBSHResult
+    public class OD_SB_ZDSY_SBSHResult : IOD_SB_ZDSY_SBSHResult
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_ZDSY_SBSHResult dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SB_ZDSY_SBSHResult();
 

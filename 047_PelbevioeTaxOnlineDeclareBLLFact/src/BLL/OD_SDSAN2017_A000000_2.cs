@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A000000_2
     /// </summary>
-    public partial class OD_SDSAN2017_A000000_2 : IOD_SDSAN2017_A000000_2
+    public class OD_SDSAN2017_A000000_2 : IOD_SDSAN2017_A000000_2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A000000_2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A000000_2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A105050
     /// </summary>
-    public partial class OD_SDSAN2017_A105050 : IOD_SDSAN2017_A105050
+    public class OD_SDSAN2017_A105050 : IOD_SDSAN2017_A105050
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105050 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105050();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A105070
     /// </summary>
-    public partial class OD_SDSAN2017_A105070 : IOD_SDSAN2017_A105070
+    public class OD_SDSAN2017_A105070 : IOD_SDSAN2017_A105070
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105070 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105070();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A105090
     /// </summary>
-    public partial class OD_SDSAN2017_A105090 : IOD_SDSAN2017_A105090
+    public class OD_SDSAN2017_A105090 : IOD_SDSAN2017_A105090
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105090 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105090();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A105120
     /// </summary>
-    public partial class OD_SDSAN2017_A105120 : IOD_SDSAN2017_A105120
+    public class OD_SDSAN2017_A105120 : IOD_SDSAN2017_A105120
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105120 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A105120();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107010
     /// </summary>
-    public partial class OD_SDSAN2017_A107010 : IOD_SDSAN2017_A107010
+    public class OD_SDSAN2017_A107010 : IOD_SDSAN2017_A107010
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107010 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107010();
 

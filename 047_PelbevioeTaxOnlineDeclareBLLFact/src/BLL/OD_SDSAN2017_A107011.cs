@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107011
     /// </summary>
-    public partial class OD_SDSAN2017_A107011 : IOD_SDSAN2017_A107011
+    public class OD_SDSAN2017_A107011 : IOD_SDSAN2017_A107011
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107011 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107011();
 

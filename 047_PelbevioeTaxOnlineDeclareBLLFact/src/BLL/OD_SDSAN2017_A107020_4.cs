@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107020_4
     /// </summary>
-    public partial class OD_SDSAN2017_A107020_4 : IOD_SDSAN2017_A107020_4
+    public class OD_SDSAN2017_A107020_4 : IOD_SDSAN2017_A107020_4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_4();
 

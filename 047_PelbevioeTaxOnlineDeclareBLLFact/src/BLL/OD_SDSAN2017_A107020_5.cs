@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107020_5
     /// </summary>
-    public partial class OD_SDSAN2017_A107020_5 : IOD_SDSAN2017_A107020_5
+    public class OD_SDSAN2017_A107020_5 : IOD_SDSAN2017_A107020_5
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_5 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_5();
 

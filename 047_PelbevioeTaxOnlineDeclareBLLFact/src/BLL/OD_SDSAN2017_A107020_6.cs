@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107020_6
     /// </summary>
-    public partial class OD_SDSAN2017_A107020_6 : IOD_SDSAN2017_A107020_6
+    public class OD_SDSAN2017_A107020_6 : IOD_SDSAN2017_A107020_6
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_6 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107020_6();
 

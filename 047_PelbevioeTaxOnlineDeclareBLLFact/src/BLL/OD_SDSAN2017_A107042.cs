@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2017_A107042
     /// </summary>
-    public partial class OD_SDSAN2017_A107042 : IOD_SDSAN2017_A107042
+    public class OD_SDSAN2017_A107042 : IOD_SDSAN2017_A107042
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107042 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2017_A107042();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A000000_4
     /// </summary>
-    public partial class OD_SDSAN2019_A000000_4 : IOD_SDSAN2019_A000000_4
+    public class OD_SDSAN2019_A000000_4 : IOD_SDSAN2019_A000000_4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A000000_4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A000000_4();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A106000
     /// </summary>
-    public partial class OD_SDSAN2019_A106000 : IOD_SDSAN2019_A106000
+    public class OD_SDSAN2019_A106000 : IOD_SDSAN2019_A106000
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A106000 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A106000();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A107020_8
     /// </summary>
-    public partial class OD_SDSAN2019_A107020_8 : IOD_SDSAN2019_A107020_8
+    public class OD_SDSAN2019_A107020_8 : IOD_SDSAN2019_A107020_8
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107020_8 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107020_8();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A107020_9
     /// </summary>
-    public partial class OD_SDSAN2019_A107020_9 : IOD_SDSAN2019_A107020_9
+    public class OD_SDSAN2019_A107020_9 : IOD_SDSAN2019_A107020_9
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107020_9 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107020_9();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A107042_1
     /// </summary>
-    public partial class OD_SDSAN2019_A107042_1 : IOD_SDSAN2019_A107042_1
+    public class OD_SDSAN2019_A107042_1 : IOD_SDSAN2019_A107042_1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107042_1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107042_1();
 

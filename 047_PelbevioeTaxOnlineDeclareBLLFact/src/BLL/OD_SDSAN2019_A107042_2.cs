@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A107042_2
     /// </summary>
-    public partial class OD_SDSAN2019_A107042_2 : IOD_SDSAN2019_A107042_2
+    public class OD_SDSAN2019_A107042_2 : IOD_SDSAN2019_A107042_2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107042_2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A107042_2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDSAN2019_A108020
     /// </summary>
-    public partial class OD_SDSAN2019_A108020 : IOD_SDSAN2019_A108020
+    public class OD_SDSAN2019_A108020 : IOD_SDSAN2019_A108020
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A108020 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDSAN2019_A108020();
 

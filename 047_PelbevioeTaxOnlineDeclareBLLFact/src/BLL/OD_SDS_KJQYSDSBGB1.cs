@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDS_KJQYSDSBGB1
     /// </summary>
-    public partial class OD_SDS_KJQYSDSBGB1 : IOD_SDS_KJQYSDSBGB1
+    public class OD_SDS_KJQYSDSBGB1 : IOD_SDS_KJQYSDSBGB1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB1();
 

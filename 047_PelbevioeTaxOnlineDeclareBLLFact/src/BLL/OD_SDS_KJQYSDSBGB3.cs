@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDS_KJQYSDSBGB3
     /// </summary>
-    public partial class OD_SDS_KJQYSDSBGB3 : IOD_SDS_KJQYSDSBGB3
+    public class OD_SDS_KJQYSDSBGB3 : IOD_SDS_KJQYSDSBGB3
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB3();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDS_KJQYSDSBGB4
     /// </summary>
-    public partial class OD_SDS_KJQYSDSBGB4 : IOD_SDS_KJQYSDSBGB4
+    public class OD_SDS_KJQYSDSBGB4 : IOD_SDS_KJQYSDSBGB4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSBGB4();
 

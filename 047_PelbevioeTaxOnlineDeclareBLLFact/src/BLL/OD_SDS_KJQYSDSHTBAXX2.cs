@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SDS_KJQYSDSHTBAXX2
     /// </summary>
-    public partial class OD_SDS_KJQYSDSHTBAXX2 : IOD_SDS_KJQYSDSHTBAXX2
+    public class OD_SDS_KJQYSDSHTBAXX2 : IOD_SDS_KJQYSDSHTBAXX2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSHTBAXX2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SDS_KJQYSDSHTBAXX2();
 

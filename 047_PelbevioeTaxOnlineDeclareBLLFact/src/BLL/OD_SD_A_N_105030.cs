@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_105030
     /// </summary>
-    public partial class OD_SD_A_N_105030 : IOD_SD_A_N_105030
+    public class OD_SD_A_N_105030 : IOD_SD_A_N_105030
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105030 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105030();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_105040
     /// </summary>
-    public partial class OD_SD_A_N_105040 : IOD_SD_A_N_105040
+    public class OD_SD_A_N_105040 : IOD_SD_A_N_105040
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105040 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105040();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_105060
     /// </summary>
-    public partial class OD_SD_A_N_105060 : IOD_SD_A_N_105060
+    public class OD_SD_A_N_105060 : IOD_SD_A_N_105060
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105060 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105060();
 

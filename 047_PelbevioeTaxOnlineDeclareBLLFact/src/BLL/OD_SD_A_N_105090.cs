@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_105090
     /// </summary>
-    public partial class OD_SD_A_N_105090 : IOD_SD_A_N_105090
+    public class OD_SD_A_N_105090 : IOD_SD_A_N_105090
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105090 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_105090();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_107010
     /// </summary>
-    public partial class OD_SD_A_N_107010 : IOD_SD_A_N_107010
+    public class OD_SD_A_N_107010 : IOD_SD_A_N_107010
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107010 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107010();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_107014
     /// </summary>
-    public partial class OD_SD_A_N_107014 : IOD_SD_A_N_107014
+    public class OD_SD_A_N_107014 : IOD_SD_A_N_107014
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107014 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107014();
 

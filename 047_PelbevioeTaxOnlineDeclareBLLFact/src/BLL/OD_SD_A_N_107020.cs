@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_107020
     /// </summary>
-    public partial class OD_SD_A_N_107020 : IOD_SD_A_N_107020
+    public class OD_SD_A_N_107020 : IOD_SD_A_N_107020
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107020 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107020();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_107030
     /// </summary>
-    public partial class OD_SD_A_N_107030 : IOD_SD_A_N_107030
+    public class OD_SD_A_N_107030 : IOD_SD_A_N_107030
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107030 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_107030();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_FHBXZCTZDYNSTZMXB
     /// </summary>
-    public partial class OD_SD_A_N_FHBXZCTZDYNSTZMXB : IOD_SD_A_N_FHBXZCTZDYNSTZMXB
+    public class OD_SD_A_N_FHBXZCTZDYNSTZMXB : IOD_SD_A_N_FHBXZCTZDYNSTZMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_FHBXZCTZDYNSTZMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_FHBXZCTZDYNSTZMXB();
 

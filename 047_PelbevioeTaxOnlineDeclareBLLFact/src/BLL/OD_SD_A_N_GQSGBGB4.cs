@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_GQSGBGB4
     /// </summary>
-    public partial class OD_SD_A_N_GQSGBGB4 : IOD_SD_A_N_GQSGBGB4
+    public class OD_SD_A_N_GQSGBGB4 : IOD_SD_A_N_GQSGBGB4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_GQSGBGB4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_GQSGBGB4();
 

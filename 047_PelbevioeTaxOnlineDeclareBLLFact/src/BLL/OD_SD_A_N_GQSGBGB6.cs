@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_GQSGBGB6
     /// </summary>
-    public partial class OD_SD_A_N_GQSGBGB6 : IOD_SD_A_N_GQSGBGB6
+    public class OD_SD_A_N_GQSGBGB6 : IOD_SD_A_N_GQSGBGB6
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_GQSGBGB6 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_GQSGBGB6();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_HZNSQYFZJGYBAYHSXQD
     /// </summary>
-    public partial class OD_SD_A_N_HZNSQYFZJGYBAYHSXQD : IOD_SD_A_N_HZNSQYFZJGYBAYHSXQD
+    public class OD_SD_A_N_HZNSQYFZJGYBAYHSXQD : IOD_SD_A_N_HZNSQYFZJGYBAYHSXQD
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_HZNSQYFZJGYBAYHSXQD dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_HZNSQYFZJGYBAYHSXQD();
 

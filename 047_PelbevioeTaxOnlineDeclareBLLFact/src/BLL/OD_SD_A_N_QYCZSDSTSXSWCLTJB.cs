@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_QYCZSDSTSXSWCLTJB
     /// </summary>
-    public partial class OD_SD_A_N_QYCZSDSTSXSWCLTJB : IOD_SD_A_N_QYCZSDSTSXSWCLTJB
+    public class OD_SD_A_N_QYCZSDSTSXSWCLTJB : IOD_SD_A_N_QYCZSDSTSXSWCLTJB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_QYCZSDSTSXSWCLTJB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_QYCZSDSTSXSWCLTJB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_QYHBBGB5
     /// </summary>
-    public partial class OD_SD_A_N_QYHBBGB5 : IOD_SD_A_N_QYHBBGB5
+    public class OD_SD_A_N_QYHBBGB5 : IOD_SD_A_N_QYHBBGB5
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_QYHBBGB5 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_QYHBBGB5();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_TSXCLBGB
     /// </summary>
-    public partial class OD_SD_A_N_TSXCLBGB : IOD_SD_A_N_TSXCLBGB
+    public class OD_SD_A_N_TSXCLBGB : IOD_SD_A_N_TSXCLBGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_TSXCLBGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_TSXCLBGB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_YFXMQKGJB
     /// </summary>
-    public partial class OD_SD_A_N_YFXMQKGJB : IOD_SD_A_N_YFXMQKGJB
+    public class OD_SD_A_N_YFXMQKGJB : IOD_SD_A_N_YFXMQKGJB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_YFXMQKGJB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_YFXMQKGJB();
 

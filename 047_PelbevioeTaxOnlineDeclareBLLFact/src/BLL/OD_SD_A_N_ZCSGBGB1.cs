@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_ZCSGBGB1
     /// </summary>
-    public partial class OD_SD_A_N_ZCSGBGB1 : IOD_SD_A_N_ZCSGBGB1
+    public class OD_SD_A_N_ZCSGBGB1 : IOD_SD_A_N_ZCSGBGB1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZCSGBGB1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZCSGBGB1();
 

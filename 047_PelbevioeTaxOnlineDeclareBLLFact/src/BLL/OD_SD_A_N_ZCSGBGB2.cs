@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_N_ZCSGBGB2
     /// </summary>
-    public partial class OD_SD_A_N_ZCSGBGB2 : IOD_SD_A_N_ZCSGBGB2
+    public class OD_SD_A_N_ZCSGBGB2 : IOD_SD_A_N_ZCSGBGB2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZCSGBGB2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_N_ZCSGBGB2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_A_YJFb2Hydm
     /// </summary>
-    public partial class OD_SD_A_YJFb2Hydm : IOD_SD_A_YJFb2Hydm
+    public class OD_SD_A_YJFb2Hydm : IOD_SD_A_YJFb2Hydm
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_YJFb2Hydm dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_A_YJFb2Hydm();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_01JR
     /// </summary>
-    public partial class OD_SD_FLZL_01JR : IOD_SD_FLZL_01JR
+    public class OD_SD_FLZL_01JR : IOD_SD_FLZL_01JR
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01JR dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01JR();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_01SY
     /// </summary>
-    public partial class OD_SD_FLZL_01SY : IOD_SD_FLZL_01SY
+    public class OD_SD_FLZL_01SY : IOD_SD_FLZL_01SY
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01SY dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01SY();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_01YB
     /// </summary>
-    public partial class OD_SD_FLZL_01YB : IOD_SD_FLZL_01YB
+    public class OD_SD_FLZL_01YB : IOD_SD_FLZL_01YB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01YB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_01YB();
 

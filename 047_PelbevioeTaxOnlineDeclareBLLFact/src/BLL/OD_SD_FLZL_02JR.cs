@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_02JR
     /// </summary>
-    public partial class OD_SD_FLZL_02JR : IOD_SD_FLZL_02JR
+    public class OD_SD_FLZL_02JR : IOD_SD_FLZL_02JR
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_02JR dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_02JR();
 

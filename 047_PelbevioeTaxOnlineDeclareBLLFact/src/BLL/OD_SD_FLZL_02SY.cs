@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_02SY
     /// </summary>
-    public partial class OD_SD_FLZL_02SY : IOD_SD_FLZL_02SY
+    public class OD_SD_FLZL_02SY : IOD_SD_FLZL_02SY
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_02SY dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_02SY();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_03
     /// </summary>
-    public partial class OD_SD_FLZL_03 : IOD_SD_FLZL_03
+    public class OD_SD_FLZL_03 : IOD_SD_FLZL_03
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_03 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_03();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_04
     /// </summary>
-    public partial class OD_SD_FLZL_04 : IOD_SD_FLZL_04
+    public class OD_SD_FLZL_04 : IOD_SD_FLZL_04
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_04 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_04();
 

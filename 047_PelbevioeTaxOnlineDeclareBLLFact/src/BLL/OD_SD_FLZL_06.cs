@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_06
     /// </summary>
-    public partial class OD_SD_FLZL_06 : IOD_SD_FLZL_06
+    public class OD_SD_FLZL_06 : IOD_SD_FLZL_06
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_06 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_06();
 

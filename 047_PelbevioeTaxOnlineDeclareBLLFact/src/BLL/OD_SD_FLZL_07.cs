@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_07
     /// </summary>
-    public partial class OD_SD_FLZL_07 : IOD_SD_FLZL_07
+    public class OD_SD_FLZL_07 : IOD_SD_FLZL_07
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_07 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_07();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_08
     /// </summary>
-    public partial class OD_SD_FLZL_08 : IOD_SD_FLZL_08
+    public class OD_SD_FLZL_08 : IOD_SD_FLZL_08
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_08 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_08();
 

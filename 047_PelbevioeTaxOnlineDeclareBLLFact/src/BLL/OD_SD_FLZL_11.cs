@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FLZL_11
     /// </summary>
-    public partial class OD_SD_FLZL_11 : IOD_SD_FLZL_11
+    public class OD_SD_FLZL_11 : IOD_SD_FLZL_11
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_11 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FLZL_11();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_FZJG_CZZS
     /// </summary>
-    public partial class OD_SD_FZJG_CZZS : IOD_SD_FZJG_CZZS
+    public class OD_SD_FZJG_CZZS : IOD_SD_FZJG_CZZS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FZJG_CZZS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_FZJG_CZZS();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_HDZS
     /// </summary>
-    public partial class OD_SD_HDZS : IOD_SD_HDZS
+    public class OD_SD_HDZS : IOD_SD_HDZS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_HDZS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_HDZS();
 

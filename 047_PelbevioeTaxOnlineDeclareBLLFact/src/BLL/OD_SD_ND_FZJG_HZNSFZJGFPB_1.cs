@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_ND_FZJG_HZNSFZJGFPB_1
     /// </summary>
-    public partial class OD_SD_ND_FZJG_HZNSFZJGFPB_1 : IOD_SD_ND_FZJG_HZNSFZJGFPB_1
+    public class OD_SD_ND_FZJG_HZNSFZJGFPB_1 : IOD_SD_ND_FZJG_HZNSFZJGFPB_1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ND_FZJG_HZNSFZJGFPB_1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ND_FZJG_HZNSFZJGFPB_1();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_ND_ZB_FZJG
     /// </summary>
-    public partial class OD_SD_ND_ZB_FZJG : IOD_SD_ND_ZB_FZJG
+    public class OD_SD_ND_ZB_FZJG : IOD_SD_ND_ZB_FZJG
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ND_ZB_FZJG dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ND_ZB_FZJG();
 

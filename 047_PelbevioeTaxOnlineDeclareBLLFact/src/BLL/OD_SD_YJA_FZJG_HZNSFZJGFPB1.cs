@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJA_FZJG_HZNSFZJGFPB1
     /// </summary>
-    public partial class OD_SD_YJA_FZJG_HZNSFZJGFPB1 : IOD_SD_YJA_FZJG_HZNSFZJGFPB1
+    public class OD_SD_YJA_FZJG_HZNSFZJGFPB1 : IOD_SD_YJA_FZJG_HZNSFZJGFPB1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_FZJG_HZNSFZJGFPB1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_FZJG_HZNSFZJGFPB1();
 

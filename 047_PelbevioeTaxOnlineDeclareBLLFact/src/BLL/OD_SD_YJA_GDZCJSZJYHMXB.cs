@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJA_GDZCJSZJYHMXB
     /// </summary>
-    public partial class OD_SD_YJA_GDZCJSZJYHMXB : IOD_SD_YJA_GDZCJSZJYHMXB
+    public class OD_SD_YJA_GDZCJSZJYHMXB : IOD_SD_YJA_GDZCJSZJYHMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_GDZCJSZJYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_GDZCJSZJYHMXB();
 

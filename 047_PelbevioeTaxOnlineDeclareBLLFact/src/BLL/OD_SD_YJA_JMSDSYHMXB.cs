@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJA_JMSDSYHMXB
     /// </summary>
-    public partial class OD_SD_YJA_JMSDSYHMXB : IOD_SD_YJA_JMSDSYHMXB
+    public class OD_SD_YJA_JMSDSYHMXB : IOD_SD_YJA_JMSDSYHMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_JMSDSYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_JMSDSYHMXB();
 

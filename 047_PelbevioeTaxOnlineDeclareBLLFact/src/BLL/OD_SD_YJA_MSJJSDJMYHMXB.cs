@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJA_MSJJSDJMYHMXB
     /// </summary>
-    public partial class OD_SD_YJA_MSJJSDJMYHMXB : IOD_SD_YJA_MSJJSDJMYHMXB
+    public class OD_SD_YJA_MSJJSDJMYHMXB : IOD_SD_YJA_MSJJSDJMYHMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_MSJJSDJMYHMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_MSJJSDJMYHMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJA_ZB_YJNSSBB
     /// </summary>
-    public partial class OD_SD_YJA_ZB_YJNSSBB : IOD_SD_YJA_ZB_YJNSSBB
+    public class OD_SD_YJA_ZB_YJNSSBB : IOD_SD_YJA_ZB_YJNSSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_ZB_YJNSSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJA_ZB_YJNSSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJNB_HDZS
     /// </summary>
-    public partial class OD_SD_YJNB_HDZS : IOD_SD_YJNB_HDZS
+    public class OD_SD_YJNB_HDZS : IOD_SD_YJNB_HDZS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJNB_HDZS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJNB_HDZS();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJ_DYNSBAB
     /// </summary>
-    public partial class OD_SD_YJ_DYNSBAB : IOD_SD_YJ_DYNSBAB
+    public class OD_SD_YJ_DYNSBAB : IOD_SD_YJ_DYNSBAB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_DYNSBAB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_DYNSBAB();
 

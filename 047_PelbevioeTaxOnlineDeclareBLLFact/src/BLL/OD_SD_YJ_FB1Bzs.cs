@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJ_FB1Bzs
     /// </summary>
-    public partial class OD_SD_YJ_FB1Bzs : IOD_SD_YJ_FB1Bzs
+    public class OD_SD_YJ_FB1Bzs : IOD_SD_YJ_FB1Bzs
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB1Bzs dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB1Bzs();
 

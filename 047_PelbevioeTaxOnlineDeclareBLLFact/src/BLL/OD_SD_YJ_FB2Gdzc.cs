@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJ_FB2Gdzc
     /// </summary>
-    public partial class OD_SD_YJ_FB2Gdzc : IOD_SD_YJ_FB2Gdzc
+    public class OD_SD_YJ_FB2Gdzc : IOD_SD_YJ_FB2Gdzc
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB2Gdzc dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB2Gdzc();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJ_FB3Jm
     /// </summary>
-    public partial class OD_SD_YJ_FB3Jm : IOD_SD_YJ_FB3Jm
+    public class OD_SD_YJ_FB3Jm : IOD_SD_YJ_FB3Jm
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB3Jm dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_FB3Jm();
 

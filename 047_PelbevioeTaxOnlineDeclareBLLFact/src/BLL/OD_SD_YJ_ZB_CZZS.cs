@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_YJ_ZB_CZZS
     /// </summary>
-    public partial class OD_SD_YJ_ZB_CZZS : IOD_SD_YJ_ZB_CZZS
+    public class OD_SD_YJ_ZB_CZZS : IOD_SD_YJ_ZB_CZZS
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_ZB_CZZS dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_YJ_ZB_CZZS();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_ZJG_ND_FPB
     /// </summary>
-    public partial class OD_SD_ZJG_ND_FPB : IOD_SD_ZJG_ND_FPB
+    public class OD_SD_ZJG_ND_FPB : IOD_SD_ZJG_ND_FPB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ZJG_ND_FPB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ZJG_ND_FPB();
 

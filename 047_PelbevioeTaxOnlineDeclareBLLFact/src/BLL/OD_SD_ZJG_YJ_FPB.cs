@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SD_ZJG_YJ_FPB
     /// </summary>
-    public partial class OD_SD_ZJG_YJ_FPB : IOD_SD_ZJG_YJ_FPB
+    public class OD_SD_ZJG_YJ_FPB : IOD_SD_ZJG_YJ_FPB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ZJG_YJ_FPB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SD_ZJG_YJ_FPB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SSQYDC_HWLWFWB
     /// </summary>
-    public partial class OD_SSQYDC_HWLWFWB : IOD_SSQYDC_HWLWFWB
+    public class OD_SSQYDC_HWLWFWB : IOD_SSQYDC_HWLWFWB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_HWLWFWB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_HWLWFWB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SSQYDC_QYB
     /// </summary>
-    public partial class OD_SSQYDC_QYB : IOD_SSQYDC_QYB
+    public class OD_SSQYDC_QYB : IOD_SSQYDC_QYB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_QYB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_QYB();
 

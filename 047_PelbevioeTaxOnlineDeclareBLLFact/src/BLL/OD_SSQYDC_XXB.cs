@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_SSQYDC_XXB
     /// </summary>
-    public partial class OD_SSQYDC_XXB : IOD_SSQYDC_XXB
+    public class OD_SSQYDC_XXB : IOD_SSQYDC_XXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_XXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_SSQYDC_XXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_TW_QDJXSEQK
     /// </summary>
-    public partial class OD_TW_QDJXSEQK : IOD_TW_QDJXSEQK
+    public class OD_TW_QDJXSEQK : IOD_TW_QDJXSEQK
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_TW_QDJXSEQK dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_TW_QDJXSEQK();
 

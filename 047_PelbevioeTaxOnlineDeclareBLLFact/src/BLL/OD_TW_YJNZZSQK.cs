@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_TW_YJNZZSQK
     /// </summary>
-    public partial class OD_TW_YJNZZSQK : IOD_TW_YJNZZSQK
+    public class OD_TW_YJNZZSQK : IOD_TW_YJNZZSQK
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_TW_YJNZZSQK dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_TW_YJNZZSQK();
 

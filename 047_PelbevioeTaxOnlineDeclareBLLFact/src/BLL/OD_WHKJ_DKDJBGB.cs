@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_WHKJ_DKDJBGB
     /// </summary>
-    public partial class OD_WHKJ_DKDJBGB : IOD_WHKJ_DKDJBGB
+    public class OD_WHKJ_DKDJBGB : IOD_WHKJ_DKDJBGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WHKJ_DKDJBGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WHKJ_DKDJBGB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_WH_FB
     /// </summary>
-    public partial class OD_WH_FB : IOD_WH_FB
+    public class OD_WH_FB : IOD_WH_FB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_FB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_FB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_WH_ZB
     /// </summary>
-    public partial class OD_WH_ZB : IOD_WH_ZB
+    public class OD_WH_ZB : IOD_WH_ZB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_ZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WH_ZB();
 

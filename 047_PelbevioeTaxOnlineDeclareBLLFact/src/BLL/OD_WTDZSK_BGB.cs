@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_WTDZSK_BGB
     /// </summary>
-    public partial class OD_WTDZSK_BGB : IOD_WTDZSK_BGB
+    public class OD_WTDZSK_BGB : IOD_WTDZSK_BGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WTDZSK_BGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WTDZSK_BGB();
 

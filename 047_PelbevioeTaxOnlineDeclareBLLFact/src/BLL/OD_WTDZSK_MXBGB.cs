@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_WTDZSK_MXBGB
     /// </summary>
-    public partial class OD_WTDZSK_MXBGB : IOD_WTDZSK_MXBGB
+    public class OD_WTDZSK_MXBGB : IOD_WTDZSK_MXBGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_WTDZSK_MXBGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_WTDZSK_MXBGB();
 

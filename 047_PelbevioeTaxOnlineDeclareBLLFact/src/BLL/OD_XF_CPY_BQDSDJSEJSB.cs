@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_BQDSDJSEJSB
     /// </summary>
-    public partial class OD_XF_CPY_BQDSDJSEJSB : IOD_XF_CPY_BQDSDJSEJSB
+    public class OD_XF_CPY_BQDSDJSEJSB : IOD_XF_CPY_BQDSDJSEJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQDSDJSEJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQDSDJSEJSB();
 

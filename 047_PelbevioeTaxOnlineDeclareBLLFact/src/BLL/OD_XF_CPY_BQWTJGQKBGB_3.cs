@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_BQWTJGQKBGB_3
     /// </summary>
-    public partial class OD_XF_CPY_BQWTJGQKBGB_3 : IOD_XF_CPY_BQWTJGQKBGB_3
+    public class OD_XF_CPY_BQWTJGQKBGB_3 : IOD_XF_CPY_BQWTJGQKBGB_3
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQWTJGQKBGB_3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQWTJGQKBGB_3();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_BQZYKCSEJSB
     /// </summary>
-    public partial class OD_XF_CPY_BQZYKCSEJSB : IOD_XF_CPY_BQZYKCSEJSB
+    public class OD_XF_CPY_BQZYKCSEJSB : IOD_XF_CPY_BQZYKCSEJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQZYKCSEJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQZYKCSEJSB();
 

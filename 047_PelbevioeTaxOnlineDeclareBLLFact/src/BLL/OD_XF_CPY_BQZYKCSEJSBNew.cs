@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_BQZYKCSEJSBNew
     /// </summary>
-    public partial class OD_XF_CPY_BQZYKCSEJSBNew : IOD_XF_CPY_BQZYKCSEJSBNew
+    public class OD_XF_CPY_BQZYKCSEJSBNew : IOD_XF_CPY_BQZYKCSEJSBNew
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQZYKCSEJSBNew dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_BQZYKCSEJSBNew();
 

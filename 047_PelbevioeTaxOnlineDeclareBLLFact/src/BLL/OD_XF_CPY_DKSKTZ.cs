@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_DKSKTZ
     /// </summary>
-    public partial class OD_XF_CPY_DKSKTZ : IOD_XF_CPY_DKSKTZ
+    public class OD_XF_CPY_DKSKTZ : IOD_XF_CPY_DKSKTZ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_DKSKTZ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_DKSKTZ();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_JMJSB
     /// </summary>
-    public partial class OD_XF_CPY_JMJSB : IOD_XF_CPY_JMJSB
+    public class OD_XF_CPY_JMJSB : IOD_XF_CPY_JMJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_JMJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_JMJSB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_KCBGB
     /// </summary>
-    public partial class OD_XF_CPY_KCBGB : IOD_XF_CPY_KCBGB
+    public class OD_XF_CPY_KCBGB : IOD_XF_CPY_KCBGB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_KCBGB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_KCBGB();
 

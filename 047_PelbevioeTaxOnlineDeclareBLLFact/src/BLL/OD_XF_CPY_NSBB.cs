@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_NSBB
     /// </summary>
-    public partial class OD_XF_CPY_NSBB : IOD_XF_CPY_NSBB
+    public class OD_XF_CPY_NSBB : IOD_XF_CPY_NSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_NSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_NSBB();
 

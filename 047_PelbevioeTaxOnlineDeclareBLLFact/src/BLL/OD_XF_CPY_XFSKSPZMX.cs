@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_CPY_XFSKSPZMX
     /// </summary>
-    public partial class OD_XF_CPY_XFSKSPZMX : IOD_XF_CPY_XFSKSPZMX
+    public class OD_XF_CPY_XFSKSPZMX : IOD_XF_CPY_XFSKSPZMX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_XFSKSPZMX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_CPY_XFSKSPZMX();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_Com_Fjsfb_1
     /// </summary>
-    public partial class OD_XF_Com_Fjsfb_1 : IOD_XF_Com_Fjsfb_1
+    public class OD_XF_Com_Fjsfb_1 : IOD_XF_Com_Fjsfb_1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Fjsfb_1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Fjsfb_1();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_Com_Fjsfb_2
     /// </summary>
-    public partial class OD_XF_Com_Fjsfb_2 : IOD_XF_Com_Fjsfb_2
+    public class OD_XF_Com_Fjsfb_2 : IOD_XF_Com_Fjsfb_2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Fjsfb_2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Fjsfb_2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_Com_Jmmxb
     /// </summary>
-    public partial class OD_XF_Com_Jmmxb : IOD_XF_Com_Jmmxb
+    public class OD_XF_Com_Jmmxb : IOD_XF_Com_Jmmxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Jmmxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_Jmmxb();
 

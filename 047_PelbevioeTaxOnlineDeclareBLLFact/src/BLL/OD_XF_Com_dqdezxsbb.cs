@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_Com_dqdezxsbb
     /// </summary>
-    public partial class OD_XF_Com_dqdezxsbb : IOD_XF_Com_dqdezxsbb
+    public class OD_XF_Com_dqdezxsbb : IOD_XF_Com_dqdezxsbb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_dqdezxsbb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_Com_dqdezxsbb();
 

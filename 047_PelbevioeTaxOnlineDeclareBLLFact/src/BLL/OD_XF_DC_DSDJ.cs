@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_DC_DSDJ
     /// </summary>
-    public partial class OD_XF_DC_DSDJ : IOD_XF_DC_DSDJ
+    public class OD_XF_DC_DSDJ : IOD_XF_DC_DSDJ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_DSDJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_DSDJ();
 

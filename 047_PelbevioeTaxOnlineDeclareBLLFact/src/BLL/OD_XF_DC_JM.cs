@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_DC_JM
     /// </summary>
-    public partial class OD_XF_DC_JM : IOD_XF_DC_JM
+    public class OD_XF_DC_JM : IOD_XF_DC_JM
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_JM dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_DC_JM();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JJJJ_BJZBSBB
     /// </summary>
-    public partial class OD_XF_JJJJ_BJZBSBB : IOD_XF_JJJJ_BJZBSBB
+    public class OD_XF_JJJJ_BJZBSBB : IOD_XF_JJJJ_BJZBSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_BJZBSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_BJZBSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JJJJ_BQZYDJSEJSB
     /// </summary>
-    public partial class OD_XF_JJJJ_BQZYDJSEJSB : IOD_XF_JJJJ_BQZYDJSEJSB
+    public class OD_XF_JJJJ_BQZYDJSEJSB : IOD_XF_JJJJ_BQZYDJSEJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_BQZYDJSEJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_BQZYDJSEJSB();
 

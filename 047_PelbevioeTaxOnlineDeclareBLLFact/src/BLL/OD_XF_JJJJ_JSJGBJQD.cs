@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JJJJ_JSJGBJQD
     /// </summary>
-    public partial class OD_XF_JJJJ_JSJGBJQD : IOD_XF_JJJJ_JSJGBJQD
+    public class OD_XF_JJJJ_JSJGBJQD : IOD_XF_JJJJ_JSJGBJQD
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_JSJGBJQD dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_JSJGBJQD();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JJJJ_NSSB
     /// </summary>
-    public partial class OD_XF_JJJJ_NSSB : IOD_XF_JJJJ_NSSB
+    public class OD_XF_JJJJ_NSSB : IOD_XF_JJJJ_NSSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_NSSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JJJJ_NSSB();
 

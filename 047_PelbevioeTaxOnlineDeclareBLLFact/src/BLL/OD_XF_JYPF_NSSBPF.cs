@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JYPF_NSSBPF
     /// </summary>
-    public partial class OD_XF_JYPF_NSSBPF : IOD_XF_JYPF_NSSBPF
+    public class OD_XF_JYPF_NSSBPF : IOD_XF_JYPF_NSSBPF
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JYPF_NSSBPF dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JYPF_NSSBPF();
 

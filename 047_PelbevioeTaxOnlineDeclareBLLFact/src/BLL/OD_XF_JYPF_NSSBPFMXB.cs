@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_JYPF_NSSBPFMXB
     /// </summary>
-    public partial class OD_XF_JYPF_NSSBPFMXB : IOD_XF_JYPF_NSSBPFMXB
+    public class OD_XF_JYPF_NSSBPFMXB : IOD_XF_JYPF_NSSBPFMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JYPF_NSSBPFMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_JYPF_NSSBPFMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_QT_ZYKCXFSPZMXB
     /// </summary>
-    public partial class OD_XF_QT_ZYKCXFSPZMXB : IOD_XF_QT_ZYKCXFSPZMXB
+    public class OD_XF_QT_ZYKCXFSPZMXB : IOD_XF_QT_ZYKCXFSPZMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_QT_ZYKCXFSPZMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_QT_ZYKCXFSPZMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_TL_DSDJ
     /// </summary>
-    public partial class OD_XF_TL_DSDJ : IOD_XF_TL_DSDJ
+    public class OD_XF_TL_DSDJ : IOD_XF_TL_DSDJ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_TL_DSDJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_TL_DSDJ();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_TL_ZB
     /// </summary>
-    public partial class OD_XF_TL_ZB : IOD_XF_TL_ZB
+    public class OD_XF_TL_ZB : IOD_XF_TL_ZB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_TL_ZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_TL_ZB();
 

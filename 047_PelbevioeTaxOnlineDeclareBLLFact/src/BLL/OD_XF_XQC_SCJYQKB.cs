@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_XQC_SCJYQKB
     /// </summary>
-    public partial class OD_XF_XQC_SCJYQKB : IOD_XF_XQC_SCJYQKB
+    public class OD_XF_XQC_SCJYQKB : IOD_XF_XQC_SCJYQKB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_XQC_SCJYQKB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_XQC_SCJYQKB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_YL_BQZYKCSEJSB
     /// </summary>
-    public partial class OD_XF_YL_BQZYKCSEJSB : IOD_XF_YL_BQZYKCSEJSB
+    public class OD_XF_YL_BQZYKCSEJSB : IOD_XF_YL_BQZYKCSEJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_BQZYKCSEJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_BQZYKCSEJSB();
 

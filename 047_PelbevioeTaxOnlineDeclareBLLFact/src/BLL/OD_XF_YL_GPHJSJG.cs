@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_YL_GPHJSJG
     /// </summary>
-    public partial class OD_XF_YL_GPHJSJG : IOD_XF_YL_GPHJSJG
+    public class OD_XF_YL_GPHJSJG : IOD_XF_YL_GPHJSJG
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_GPHJSJG dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_GPHJSJG();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_XF_YL_XSMXB
     /// </summary>
-    public partial class OD_XF_YL_XSMXB : IOD_XF_YL_XSMXB
+    public class OD_XF_YL_XSMXB : IOD_XF_YL_XSMXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_XSMXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_XF_YL_XSMXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2018ZDSYQYSSXXB
     /// </summary>
-    public partial class OD_ZDSY_2018ZDSYQYSSXXB : IOD_ZDSY_2018ZDSYQYSSXXB
+    public class OD_ZDSY_2018ZDSYQYSSXXB : IOD_ZDSY_2018ZDSYQYSSXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2018ZDSYQYSSXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2018ZDSYQYSSXXB();
 

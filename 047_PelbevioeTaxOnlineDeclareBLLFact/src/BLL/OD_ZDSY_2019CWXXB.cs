@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019CWXXB
     /// </summary>
-    public partial class OD_ZDSY_2019CWXXB : IOD_ZDSY_2019CWXXB
+    public class OD_ZDSY_2019CWXXB : IOD_ZDSY_2019CWXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019CWXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019CWXXB();
 

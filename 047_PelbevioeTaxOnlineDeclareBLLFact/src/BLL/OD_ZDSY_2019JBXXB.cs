@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019JBXXB
     /// </summary>
-    public partial class OD_ZDSY_2019JBXXB : IOD_ZDSY_2019JBXXB
+    public class OD_ZDSY_2019JBXXB : IOD_ZDSY_2019JBXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019JBXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019JBXXB();
 

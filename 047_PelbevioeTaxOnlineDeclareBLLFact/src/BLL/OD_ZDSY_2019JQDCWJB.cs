@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019JQDCWJB
     /// </summary>
-    public partial class OD_ZDSY_2019JQDCWJB : IOD_ZDSY_2019JQDCWJB
+    public class OD_ZDSY_2019JQDCWJB : IOD_ZDSY_2019JQDCWJB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019JQDCWJB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019JQDCWJB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019SBSHResult
     /// </summary>
-    public partial class OD_ZDSY_2019SBSHResult : IOD_ZDSY_2019SBSHResult
+    public class OD_ZDSY_2019SBSHResult : IOD_ZDSY_2019SBSHResult
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019SBSHResult dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019SBSHResult();
 

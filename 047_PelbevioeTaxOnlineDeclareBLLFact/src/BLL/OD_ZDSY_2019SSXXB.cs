@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019SSXXB
     /// </summary>
-    public partial class OD_ZDSY_2019SSXXB : IOD_ZDSY_2019SSXXB
+    public class OD_ZDSY_2019SSXXB : IOD_ZDSY_2019SSXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019SSXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019SSXXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019ZYCPYSSXXB_BY
     /// </summary>
-    public partial class OD_ZDSY_2019ZYCPYSSXXB_BY : IOD_ZDSY_2019ZYCPYSSXXB_BY
+    public class OD_ZDSY_2019ZYCPYSSXXB_BY : IOD_ZDSY_2019ZYCPYSSXXB_BY
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019ZYCPYSSXXB_BY dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019ZYCPYSSXXB_BY();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_2019ZYCPYSSXXB_LJ
     /// </summary>
-    public partial class OD_ZDSY_2019ZYCPYSSXXB_LJ : IOD_ZDSY_2019ZYCPYSSXXB_LJ
+    public class OD_ZDSY_2019ZYCPYSSXXB_LJ : IOD_ZDSY_2019ZYCPYSSXXB_LJ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019ZYCPYSSXXB_LJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_2019ZYCPYSSXXB_LJ();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_QYJBXXB
     /// </summary>
-    public partial class OD_ZDSY_QYJBXXB : IOD_ZDSY_QYJBXXB
+    public class OD_ZDSY_QYJBXXB : IOD_ZDSY_QYJBXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_QYJBXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_QYJBXXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_ZDSYQYCWXXB
     /// </summary>
-    public partial class OD_ZDSY_ZDSYQYCWXXB : IOD_ZDSY_ZDSYQYCWXXB
+    public class OD_ZDSY_ZDSYQYCWXXB : IOD_ZDSY_ZDSYQYCWXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYCWXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYCWXXB();
 

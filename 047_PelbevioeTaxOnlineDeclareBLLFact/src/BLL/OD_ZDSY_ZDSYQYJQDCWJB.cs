@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_ZDSYQYJQDCWJB
     /// </summary>
-    public partial class OD_ZDSY_ZDSYQYJQDCWJB : IOD_ZDSY_ZDSYQYJQDCWJB
+    public class OD_ZDSY_ZDSYQYJQDCWJB : IOD_ZDSY_ZDSYQYJQDCWJB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYJQDCWJB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYJQDCWJB();
 

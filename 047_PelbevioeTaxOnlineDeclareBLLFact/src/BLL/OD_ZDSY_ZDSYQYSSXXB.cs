@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_ZDSYQYSSXXB
     /// </summary>
-    public partial class OD_ZDSY_ZDSYQYSSXXB : IOD_ZDSY_ZDSYQYSSXXB
+    public class OD_ZDSY_ZDSYQYSSXXB : IOD_ZDSY_ZDSYQYSSXXB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYSSXXB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYSSXXB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_ZDSYQYZYCPYSSXXB_BY
     /// </summary>
-    public partial class OD_ZDSY_ZDSYQYZYCPYSSXXB_BY : IOD_ZDSY_ZDSYQYZYCPYSSXXB_BY
+    public class OD_ZDSY_ZDSYQYZYCPYSSXXB_BY : IOD_ZDSY_ZDSYQYZYCPYSSXXB_BY
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_BY dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_BY();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ
     /// </summary>
-    public partial class OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ : IOD_ZDSY_ZDSYQYZYCPYSSXXB_LJ
+    public class OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ : IOD_ZDSY_ZDSYQYZYCPYSSXXB_LJ
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZDSY_ZDSYQYZYCPYSSXXB_LJ();
 

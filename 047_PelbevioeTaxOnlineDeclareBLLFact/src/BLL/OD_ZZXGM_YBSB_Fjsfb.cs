@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZXGM_YBSB_Fjsfb
     /// </summary>
-    public partial class OD_ZZXGM_YBSB_Fjsfb : IOD_ZZXGM_YBSB_Fjsfb
+    public class OD_ZZXGM_YBSB_Fjsfb : IOD_ZZXGM_YBSB_Fjsfb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_Fjsfb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_Fjsfb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZXGM_YBSB_Jmmxb2
     /// </summary>
-    public partial class OD_ZZXGM_YBSB_Jmmxb2 : IOD_ZZXGM_YBSB_Jmmxb2
+    public class OD_ZZXGM_YBSB_Jmmxb2 : IOD_ZZXGM_YBSB_Jmmxb2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_Jmmxb2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_Jmmxb2();
 

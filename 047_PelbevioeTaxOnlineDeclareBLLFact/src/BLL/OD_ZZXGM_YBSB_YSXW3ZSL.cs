@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZXGM_YBSB_YSXW3ZSL
     /// </summary>
-    public partial class OD_ZZXGM_YBSB_YSXW3ZSL : IOD_ZZXGM_YBSB_YSXW3ZSL
+    public class OD_ZZXGM_YBSB_YSXW3ZSL : IOD_ZZXGM_YBSB_YSXW3ZSL
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_YSXW3ZSL dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_YSXW3ZSL();
 

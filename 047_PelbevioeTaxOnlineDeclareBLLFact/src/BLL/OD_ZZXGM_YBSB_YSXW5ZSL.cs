@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZXGM_YBSB_YSXW5ZSL
     /// </summary>
-    public partial class OD_ZZXGM_YBSB_YSXW5ZSL : IOD_ZZXGM_YBSB_YSXW5ZSL
+    public class OD_ZZXGM_YBSB_YSXW5ZSL : IOD_ZZXGM_YBSB_YSXW5ZSL
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_YSXW5ZSL dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_YSXW5ZSL();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZXGM_YBSB_ZB
     /// </summary>
-    public partial class OD_ZZXGM_YBSB_ZB : IOD_ZZXGM_YBSB_ZB
+    public class OD_ZZXGM_YBSB_ZB : IOD_ZZXGM_YBSB_ZB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_ZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZXGM_YBSB_ZB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_CDD_TL2
     /// </summary>
-    public partial class OD_ZZ_CDD_TL2 : IOD_ZZ_CDD_TL2
+    public class OD_ZZ_CDD_TL2 : IOD_ZZ_CDD_TL2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_CDD_TL2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_CDD_TL2();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_CPYGXCMX
     /// </summary>
-    public partial class OD_ZZ_CPYGXCMX : IOD_ZZ_CPYGXCMX
+    public class OD_ZZ_CPYGXCMX : IOD_ZZ_CPYGXCMX
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_CPYGXCMX dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_CPYGXCMX();
 

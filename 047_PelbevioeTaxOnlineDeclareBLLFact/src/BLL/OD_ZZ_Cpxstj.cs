@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Cpxstj
     /// </summary>
-    public partial class OD_ZZ_Cpxstj : IOD_ZZ_Cpxstj
+    public class OD_ZZ_Cpxstj : IOD_ZZ_Cpxstj
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Cpxstj dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Cpxstj();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_DKSEJSB
     /// </summary>
-    public partial class OD_ZZ_DKSEJSB : IOD_ZZ_DKSEJSB
+    public class OD_ZZ_DKSEJSB : IOD_ZZ_DKSEJSB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_DKSEJSB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_DKSEJSB();
 

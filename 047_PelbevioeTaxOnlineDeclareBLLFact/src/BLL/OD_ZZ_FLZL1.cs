@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL1
     /// </summary>
-    public partial class OD_ZZ_FLZL1 : IOD_ZZ_FLZL1
+    public class OD_ZZ_FLZL1 : IOD_ZZ_FLZL1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL1();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL2
     /// </summary>
-    public partial class OD_ZZ_FLZL2 : IOD_ZZ_FLZL2
+    public class OD_ZZ_FLZL2 : IOD_ZZ_FLZL2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL2();
 

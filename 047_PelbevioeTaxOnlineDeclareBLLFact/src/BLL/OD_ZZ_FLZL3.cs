@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL3
     /// </summary>
-    public partial class OD_ZZ_FLZL3 : IOD_ZZ_FLZL3
+    public class OD_ZZ_FLZL3 : IOD_ZZ_FLZL3
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL3 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL3();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL4
     /// </summary>
-    public partial class OD_ZZ_FLZL4 : IOD_ZZ_FLZL4
+    public class OD_ZZ_FLZL4 : IOD_ZZ_FLZL4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL4();
 

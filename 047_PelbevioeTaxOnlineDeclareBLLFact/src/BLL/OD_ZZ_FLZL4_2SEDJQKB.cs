@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL4_2SEDJQKB
     /// </summary>
-    public partial class OD_ZZ_FLZL4_2SEDJQKB : IOD_ZZ_FLZL4_2SEDJQKB
+    public class OD_ZZ_FLZL4_2SEDJQKB : IOD_ZZ_FLZL4_2SEDJQKB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL4_2SEDJQKB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL4_2SEDJQKB();
 

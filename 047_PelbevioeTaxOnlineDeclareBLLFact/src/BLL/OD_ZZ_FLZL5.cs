@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL5
     /// </summary>
-    public partial class OD_ZZ_FLZL5 : IOD_ZZ_FLZL5
+    public class OD_ZZ_FLZL5 : IOD_ZZ_FLZL5
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL5 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL5();
 

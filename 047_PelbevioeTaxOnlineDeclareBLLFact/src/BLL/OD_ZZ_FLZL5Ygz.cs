@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL5Ygz
     /// </summary>
-    public partial class OD_ZZ_FLZL5Ygz : IOD_ZZ_FLZL5Ygz
+    public class OD_ZZ_FLZL5Ygz : IOD_ZZ_FLZL5Ygz
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL5Ygz dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL5Ygz();
 

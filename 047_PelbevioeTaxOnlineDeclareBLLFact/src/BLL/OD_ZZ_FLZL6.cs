@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_FLZL6
     /// </summary>
-    public partial class OD_ZZ_FLZL6 : IOD_ZZ_FLZL6
+    public class OD_ZZ_FLZL6 : IOD_ZZ_FLZL6
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL6 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_FLZL6();
 

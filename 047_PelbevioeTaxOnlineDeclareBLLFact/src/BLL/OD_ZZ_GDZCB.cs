@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_GDZCB
     /// </summary>
-    public partial class OD_ZZ_GDZCB : IOD_ZZ_GDZCB
+    public class OD_ZZ_GDZCB : IOD_ZZ_GDZCB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_GDZCB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_GDZCB();
 

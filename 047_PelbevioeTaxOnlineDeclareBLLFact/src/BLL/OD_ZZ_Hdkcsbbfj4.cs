@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Hdkcsbbfj4
     /// </summary>
-    public partial class OD_ZZ_Hdkcsbbfj4 : IOD_ZZ_Hdkcsbbfj4
+    public class OD_ZZ_Hdkcsbbfj4 : IOD_ZZ_Hdkcsbbfj4
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hdkcsbbfj4 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hdkcsbbfj4();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Hznsqyfpb1
     /// </summary>
-    public partial class OD_ZZ_Hznsqyfpb1 : IOD_ZZ_Hznsqyfpb1
+    public class OD_ZZ_Hznsqyfpb1 : IOD_ZZ_Hznsqyfpb1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hznsqyfpb1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hznsqyfpb1();
 

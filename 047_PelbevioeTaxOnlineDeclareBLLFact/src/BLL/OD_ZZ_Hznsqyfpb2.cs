@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Hznsqyfpb2
     /// </summary>
-    public partial class OD_ZZ_Hznsqyfpb2 : IOD_ZZ_Hznsqyfpb2
+    public class OD_ZZ_Hznsqyfpb2 : IOD_ZZ_Hznsqyfpb2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hznsqyfpb2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Hznsqyfpb2();
 

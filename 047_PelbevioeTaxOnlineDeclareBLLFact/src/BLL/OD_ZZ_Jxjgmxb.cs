@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Jxjgmxb
     /// </summary>
-    public partial class OD_ZZ_Jxjgmxb : IOD_ZZ_Jxjgmxb
+    public class OD_ZZ_Jxjgmxb : IOD_ZZ_Jxjgmxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Jxjgmxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Jxjgmxb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_SYB
     /// </summary>
-    public partial class OD_ZZ_SYB : IOD_ZZ_SYB
+    public class OD_ZZ_SYB : IOD_ZZ_SYB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_SYB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_SYB();
 

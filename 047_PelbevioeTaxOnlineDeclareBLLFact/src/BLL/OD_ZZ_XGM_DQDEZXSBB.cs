@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_XGM_DQDEZXSBB
     /// </summary>
-    public partial class OD_ZZ_XGM_DQDEZXSBB : IOD_ZZ_XGM_DQDEZXSBB
+    public class OD_ZZ_XGM_DQDEZXSBB : IOD_ZZ_XGM_DQDEZXSBB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_DQDEZXSBB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_DQDEZXSBB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_XGM_FB01
     /// </summary>
-    public partial class OD_ZZ_XGM_FB01 : IOD_ZZ_XGM_FB01
+    public class OD_ZZ_XGM_FB01 : IOD_ZZ_XGM_FB01
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB01 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB01();
 

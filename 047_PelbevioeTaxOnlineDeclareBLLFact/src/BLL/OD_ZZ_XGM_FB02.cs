@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_XGM_FB02
     /// </summary>
-    public partial class OD_ZZ_XGM_FB02 : IOD_ZZ_XGM_FB02
+    public class OD_ZZ_XGM_FB02 : IOD_ZZ_XGM_FB02
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB02 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_XGM_FB02();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YBSB_Fjsfb
     /// </summary>
-    public partial class OD_ZZ_YBSB_Fjsfb : IOD_ZZ_YBSB_Fjsfb
+    public class OD_ZZ_YBSB_Fjsfb : IOD_ZZ_YBSB_Fjsfb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Fjsfb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Fjsfb();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YBSB_Jmmxb1
     /// </summary>
-    public partial class OD_ZZ_YBSB_Jmmxb1 : IOD_ZZ_YBSB_Jmmxb1
+    public class OD_ZZ_YBSB_Jmmxb1 : IOD_ZZ_YBSB_Jmmxb1
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Jmmxb1 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Jmmxb1();
 

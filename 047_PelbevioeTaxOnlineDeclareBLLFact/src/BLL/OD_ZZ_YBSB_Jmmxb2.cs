@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YBSB_Jmmxb2
     /// </summary>
-    public partial class OD_ZZ_YBSB_Jmmxb2 : IOD_ZZ_YBSB_Jmmxb2
+    public class OD_ZZ_YBSB_Jmmxb2 : IOD_ZZ_YBSB_Jmmxb2
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Jmmxb2 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Jmmxb2();
 

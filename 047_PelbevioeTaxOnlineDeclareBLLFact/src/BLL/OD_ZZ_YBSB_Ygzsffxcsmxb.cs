@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YBSB_Ygzsffxcsmxb
     /// </summary>
-    public partial class OD_ZZ_YBSB_Ygzsffxcsmxb : IOD_ZZ_YBSB_Ygzsffxcsmxb
+    public class OD_ZZ_YBSB_Ygzsffxcsmxb : IOD_ZZ_YBSB_Ygzsffxcsmxb
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Ygzsffxcsmxb dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YBSB_Ygzsffxcsmxb();
 

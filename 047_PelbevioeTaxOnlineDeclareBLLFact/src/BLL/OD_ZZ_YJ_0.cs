@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YJ_0
     /// </summary>
-    public partial class OD_ZZ_YJ_0 : IOD_ZZ_YJ_0
+    public class OD_ZZ_YJ_0 : IOD_ZZ_YJ_0
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YJ_0 dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YJ_0();
 

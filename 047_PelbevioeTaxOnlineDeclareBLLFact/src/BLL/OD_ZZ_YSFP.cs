@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_YSFP
     /// </summary>
-    public partial class OD_ZZ_YSFP : IOD_ZZ_YSFP
+    public class OD_ZZ_YSFP : IOD_ZZ_YSFP
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YSFP dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_YSFP();
 

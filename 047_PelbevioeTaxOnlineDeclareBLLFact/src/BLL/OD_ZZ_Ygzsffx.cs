@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_Ygzsffx
     /// </summary>
-    public partial class OD_ZZ_Ygzsffx : IOD_ZZ_Ygzsffx
+    public class OD_ZZ_Ygzsffx : IOD_ZZ_Ygzsffx
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Ygzsffx dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_Ygzsffx();
 

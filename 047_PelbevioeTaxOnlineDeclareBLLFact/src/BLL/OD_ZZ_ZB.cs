@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_ZB
     /// </summary>
-    public partial class OD_ZZ_ZB : IOD_ZZ_ZB
+    public class OD_ZZ_ZB : IOD_ZZ_ZB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZB();
 

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
     /// <summary>
     /// OD_ZZ_ZCFZB
     /// </summary>
-    public partial class OD_ZZ_ZCFZB : IOD_ZZ_ZCFZB
+    public class OD_ZZ_ZCFZB : IOD_ZZ_ZCFZB
     {
         private readonly Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZCFZB dal = new Pelbevio.eTax.OnlineDeclare.DAL.OD_ZZ_ZCFZB();
 
