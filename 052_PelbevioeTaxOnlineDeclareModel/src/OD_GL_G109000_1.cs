@@ -8,8 +8,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
     public class OD_GL_G109000_1
     {
         /// <summary>
-        /// Row record with a public parameterless constructor that sets nothing, so RowIndex and
-        /// LineNumber start at 0 and every amount starts as null.
+        /// Row record with a public parameterless constructor that sets nothing, so BXH and
+        /// LC start at 0 and every amount starts as null.
         /// </summary>
         public OD_GL_G109000_1()
         { }
@@ -30,32 +30,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         ///0
         ///0
         ///</summary>
-        public int RowIndex
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public decimal? OwnersEquity
+        public decimal? SYZQYJE
         {
             set { _syzqyje = value; }
             get { return _syzqyje; }
         }
-        public decimal? RegisteredCapital
+        public decimal? SSZBJE
         {
             set { _sszbje = value; }
             get { return _sszbje; }
         }
-        public decimal? CapitalSurplus
+        public decimal? ZBGJJE
         {
             set { _zbgjje = value; }
             get { return _zbgjje; }
         }
-        public decimal? AverageInvestmentAmount
+        public decimal? PJQYTZJE
         {
             set { _pjqytzje = value; }
             get { return _pjqytzje; }

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 	public class OD_ZDSY_2019SBSHResult
 	{
 		/// <summary>
-		/// One review result row; every field except SerialNumber is a string, so item and line
+		/// One review result row; every field except BXH is a string, so item and line
 		/// numbers are compared as text, not numbers.
 		/// </summary>
 		public OD_ZDSY_2019SBSHResult()
@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private string _xh;
 		/// <summary>
-		/// LineNumber is a string here while most other records use int; converting between them
+		/// LC is a string here while most other records use int; converting between them
 		/// needs a parse that can fail on empty or non-numeric text.
 		/// </summary>
 		private string _lc;
@@ -52,42 +52,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _flag3;
 		private string _flag4;
 		private string _flag5;
-		public int SerialNumber
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public string ItemNumber
+		public string XH
 		{
 			set{ _xh=value;}
 			get{return _xh;}
 		}
-		public string LineNumber
+		public string LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ReportName
+		public string BBMC
 		{
 			set{ _bbmc=value;}
 			get{return _bbmc;}
 		}
-		public string FormCode
+		public string BSM
 		{
 			set{ _bsm=value;}
 			get{return _bsm;}
 		}
-		public string ReviewRelation
+		public string SHGX
 		{
 			set{ _shgx=value;}
 			get{return _shgx;}
 		}
-		public string RuleDescription
+		public string GZMS
 		{
 			set{ _gzms=value;}
 			get{return _gzms;}
 		}
-		public string ReviewMethod
+		public string SHGS
 		{
 			set{ _shgs=value;}
 			get{return _shgs;}
@@ -97,17 +97,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _ismust=value;}
 			get{return _ismust;}
 		}
-		public string EntrustReviewNote
+		public string WTGSHSM
 		{
 			set{ _wtgshsm=value;}
 			get{return _wtgshsm;}
 		}
-		public string LinkRelation
+		public string LJGX
 		{
 			set{ _ljgx=value;}
 			get{return _ljgx;}
 		}
-		public string TaxpayerId
+		public string NSRSBH
 		{
 			set{ _nsrsbh=value;}
 			get{return _nsrsbh;}
@@ -132,12 +132,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			set{ _shtag=value;}
 			get{return _shtag;}
 		}
-		public string ReviewStatusNote
+		public string SHQKSM
 		{
 			set{ _shqksm=value;}
 			get{return _shqksm;}
 		}
-		public string ReviewHintMessage
+		public string SHTSXX
 		{
 			set{ _shtsxx=value;}
 			get{return _shtsxx;}
@@ -168,6 +168,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			get{return _flag5;}
 		}
 
+		private decimal _index;
+		/// <summary>
+		/// INDEX
+		/// </summary>
+		public decimal INDEX
+		{
+			set{ _index=value;}
+			get{return _index;}
+		}
 		#endregion Model
 
 	}
