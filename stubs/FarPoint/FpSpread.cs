@@ -14,8 +14,11 @@ using FarPoint.Win.Spread.CellType;
 namespace FarPoint.Win.Spread
 {
     [ToolboxItem(true)]
-    public partial class FpSpread : Control
+    public partial class FpSpread : Control, ISupportInitialize
     {
+        /// <summary>Designer code brackets its settings with these; the control applies them as they come.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly VScrollBar vbar = new VScrollBar();
         readonly HScrollBar hbar = new HScrollBar();
         int activeSheetIndex;

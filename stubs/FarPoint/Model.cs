@@ -72,8 +72,11 @@ namespace FarPoint.Win.Spread
     }
 
     /// <summary>One sheet of an FpSpread.</summary>
-    public class SheetView
+    public class SheetView : System.ComponentModel.ISupportInitialize
     {
+        /// <summary>Designer code brackets its settings with these; the sheet applies them as they come.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
         internal List<LineData> rows = new List<LineData>();
         internal List<LineData> cols = new List<LineData>();
         internal int version;
