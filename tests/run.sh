@@ -4,10 +4,15 @@ set -eo pipefail
 cd "$(dirname "$0")/.."
 dotnet build Pelbevio.eTax.sln -c Debug -nologo -v:q -clp:ErrorsOnly "$@"
 packages="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')"
-runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The tests run beside the program (its configuration files and starting database), with the runner copied there
+# too, so that Application.StartupPath is that folder as it is for the program.
+out=tests/bin/Debug/net48
+cp -ru app/bin/Debug/net48/. "$out"/
+cp -f "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
+runner="$out/xunit.console.exe"
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
+xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)
