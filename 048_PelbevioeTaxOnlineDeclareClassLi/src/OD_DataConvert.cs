@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
     /// <summary>
     /// 数据处理
     /// </summary>
-    public static class OD_DataConvert
+    public class OD_DataConvert
     {
         #region 金额
 

@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// Holds the period step of the chosen mode; it stays 1 unless the constructor sets it.
         /// </summary>
         int pubMMOrSSInt = 1;
-        ClassLib.EnumMonthSeasonYear pubMonthSeasonYear = ClassLib.EnumMonthSeasonYear.MSY;
+        OnlineDeclare.ClassLib.EnumMonthSeasonYear pubMonthSeasonYear = OnlineDeclare.ClassLib.EnumMonthSeasonYear.MSY;
         decimal pubDivde = 0;
         string xqrq = string.Empty;
         /// <summary>
@@ -45,12 +45,12 @@ namespace Pelbevio.eTax.TaxService.Forms
         #endregion
 
         #region 构造函数
-        public DeclarationSheetForm(ClassLib.EnumMonthSeasonYear inMonthSeasonYear)
+        public DeclarationSheetForm(OnlineDeclare.ClassLib.EnumMonthSeasonYear inMonthSeasonYear)
         {
             pubMonthSeasonYear = inMonthSeasonYear;
             // Only SY and JY load period strings; any other value keeps the empty strings, a step
             // of 1 and a divisor of 0, so a division by pubDivde would fail.
-            if (pubMonthSeasonYear == ClassLib.EnumMonthSeasonYear.SY)
+            if (pubMonthSeasonYear == OnlineDeclare.ClassLib.EnumMonthSeasonYear.SY)
             {
                 pubSQ = ClassLib.TS_SB_Date.MonthString;
                 pubSQL = ClassLib.TS_SB_Date.MonthStringL;
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Twelve periods a year when filing monthly.
                 pubDivde = 12;
             }
-            else if (pubMonthSeasonYear == ClassLib.EnumMonthSeasonYear.JY)
+            else if (pubMonthSeasonYear == OnlineDeclare.ClassLib.EnumMonthSeasonYear.JY)
             {
                 pubSQ = ClassLib.TS_SB_Date.SeasonString;
                 pubSQL = ClassLib.TS_SB_Date.SeasonStringL;

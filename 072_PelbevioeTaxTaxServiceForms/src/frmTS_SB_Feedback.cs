@@ -34,10 +34,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
         #region 申报细分类别
-        ClassLib.EnumMonthSeasonYear monthSeasonYear;/// <summary>
+        OnlineDeclare.ClassLib.EnumMonthSeasonYear monthSeasonYear;/// <summary>
         /// 按月按年按季申报
         /// </summary>
-        public ClassLib.EnumMonthSeasonYear EnumMonthSeasonYear
+        public OnlineDeclare.ClassLib.EnumMonthSeasonYear EnumMonthSeasonYear
         {
             get { return monthSeasonYear; }
             set { monthSeasonYear = value; }
