@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Model;
+
+namespace Pelbevio.eTax.OnlineDeclare.ClassLib
+{
+    /// <summary>
+    /// 申报处理（与 TS_SB_Declare 相同）
+    /// </summary>
+    public class OD_SB_Declare : TS_SB_Declare
+    {
+        /// <summary>
+        /// 是否可以修改当前税种（税种类别 inSZLB）本月的申报数据：本月已申报成功或申报处理中时提示并返回 false
+        /// </summary>
+        public static bool FxIfCanEditMsg(int inSZLB)
+        {
+            string sbFilter = "NSRSBH='" + PublicInfo.Sys_Comp.NSRSBH + "' and SZLB='" + inSZLB.ToString()
+                + "' and strftime('%Y-%m',SBRQ)='" + DateTime.Now.ToString("yyyy-MM") + "'";
+            List<TS_SB_SBXX> sbxxList = BLLInstance.CreateTS_SB_SBXX().GetModelList(sbFilter);
+            foreach (TS_SB_SBXX item in sbxxList)
+            {
+                if (item.SBBZ == 1)
+                {
+                    MessageEx.ShowWarnMsg("当前税期报表已经申报成功，不允许修改。");
+                    return false;
+                }
+                if (item.SBBZ == 3)
+                {
+                    MessageEx.ShowWarnMsg("当前税期报表申报处理中，不允许修改。");
+                    return false;
+                }
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.TaxService.ClassLib;
+
+namespace Pelbevio.eTax.OnlineDeclare.ClassLib
+{
+    /// <summary>
+    /// XML文件信息类，此类二次封装OD_BB_BXX类信息（其余与 TS_XMLFileInfoEx 相同）
+    /// </summary>
+    public class OD_XMLFileInfoEx : TS_XMLFileInfoEx
+    {
+        // 表格基本属性
+        private OD_BB_BXX fldOD_BB_BXX;
+        /// <summary>
+        /// Also copies the form number and short name into TS_BB_BXX, which FpSOperater reads.
+        /// </summary>
+        public OD_BB_BXX OD_BB_BXX
+        {
+            get { return this.fldOD_BB_BXX; }
+            set
+            {
+                this.fldOD_BB_BXX = value;
+                if (value != null)
+                {
+                    this.TS_BB_BXX.BDH = value.BDH;
+                    this.TS_BB_BXX.BJC = value.BJC;
+                }
+            }
+        }
+    }
+}
