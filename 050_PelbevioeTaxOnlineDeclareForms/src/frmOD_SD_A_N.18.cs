@@ -114,42 +114,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     // text is converted by GetDecimalFromCellText, so the grid must never show
                     // "--" in a cell that is meant to carry a real amount.
                     if (sv.Cells[index1 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index1 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index1 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index1 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index1 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index1 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index1 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index1 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index1 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index1 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index1 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index1 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index1 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index1 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index1 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index1 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -167,42 +167,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index2 + i, 4].Text;
                     model.YHFS = sv.Cells[index2 + i, 5].Text;
                     if (sv.Cells[index2 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index2 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index2 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index2 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index2 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index2 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index2 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index2 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index2 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index2 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index2 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index2 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index2 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index2 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index2 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index2 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index2 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -220,42 +220,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index3 + i, 4].Text;
                     model.YHFS = sv.Cells[index3 + i, 5].Text;
                     if (sv.Cells[index3 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index3 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index3 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index3 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index3 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index3 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index3 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index3 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index3 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index3 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index3 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index3 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index3 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index3 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index3 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index3 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index3 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -273,42 +273,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index4 + i, 4].Text;
                     model.YHFS = sv.Cells[index4 + i, 5].Text;
                     if (sv.Cells[index4 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index4 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index4 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index4 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index4 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index4 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index4 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index4 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index4 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index4 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index4 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index4 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index4 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index4 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index4 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index4 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index4 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -326,42 +326,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index5 + i, 4].Text;
                     model.YHFS = sv.Cells[index5 + i, 5].Text;
                     if (sv.Cells[index5 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index5 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index5 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index5 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index5 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index5 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index5 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index5 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index5 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index5 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index5 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index5 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index5 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index5 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index5 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index5 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index5 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -379,42 +379,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index6 + i, 4].Text;
                     model.YHFS = sv.Cells[index6 + i, 5].Text;
                     if (sv.Cells[index6 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index6 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index6 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index6 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index6 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index6 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index6 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index6 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index6 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index6 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index6 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index6 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index6 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index6 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index6 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index6 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index6 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -432,42 +432,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index7 + i, 4].Text;
                     model.YHFS = sv.Cells[index7 + i, 5].Text;
                     if (sv.Cells[index7 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index7 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index7 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index7 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index7 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index7 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index7 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index7 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index7 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index7 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index7 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index7 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index7 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index7 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index7 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index7 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index7 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -486,42 +486,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index8 + i, 4].Text;
                     model.YHFS = sv.Cells[index8 + i, 5].Text;
                     if (sv.Cells[index8 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index8 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index8 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index8 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index8 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index8 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index8 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index8 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index8 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index8 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index8 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index8 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index8 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index8 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index8 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index8 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index8 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }
@@ -542,42 +542,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     model.YHSXMC = sv.Cells[index9 + i, 4].Text;
                     model.YHFS = sv.Cells[index9 + i, 5].Text;
                     if (sv.Cells[index9 + i, 6].Text != "--") {
-                        model.XMSR = sv.Cells[index9 + i, 6].Text.GetDecimalFromCellText();
+                        model.XMSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 6].Text);
                     } else {
                         model.XMSR = 0M;
                     }
                     if (sv.Cells[index9 + i, 7].Text != "--") {
-                        model.XMCB = sv.Cells[index9 + i, 7].Text.GetDecimalFromCellText();
+                        model.XMCB = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 7].Text);
                     } else {
                         model.XMCB = 0M;
                     }
                     if (sv.Cells[index9 + i, 8].Text != "--") {
-                        model.XGSF = sv.Cells[index9 + i, 8].Text.GetDecimalFromCellText();
+                        model.XGSF = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 8].Text);
                     } else {
                         model.XGSF = 0M;
                     }
                     if (sv.Cells[index9 + i, 9].Text != "--") {
-                        model.YFTQJFY = sv.Cells[index9 + i, 9].Text.GetDecimalFromCellText();
+                        model.YFTQJFY = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 9].Text);
                     } else {
                         model.YFTQJFY = 0M;
                     }
                     if (sv.Cells[index9 + i, 10].Text != "--") {
-                        model.NSTZE = sv.Cells[index9 + i, 10].Text.GetDecimalFromCellText();
+                        model.NSTZE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 10].Text);
                     } else {
                         model.NSTZE = 0M;
                     }
                     if (sv.Cells[index9 + i, 11].Text != "--") {
-                        model.XMSDMSXM = sv.Cells[index9 + i, 11].Text.GetDecimalFromCellText();
+                        model.XMSDMSXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 11].Text);
                     } else {
                         model.XMSDMSXM = 0M;
                     }
                     if (sv.Cells[index9 + i, 12].Text != "--") {
-                        model.XMSDJBXM = sv.Cells[index9 + i, 12].Text.GetDecimalFromCellText();
+                        model.XMSDJBXM = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 12].Text);
                     } else {
                         model.XMSDJBXM = 0M;
                     }
                     if (sv.Cells[index9 + i, 13].Text != "--") {
-                        model.JMSDE = sv.Cells[index9 + i, 13].Text.GetDecimalFromCellText();
+                        model.JMSDE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index9 + i, 13].Text);
                     } else {
                         model.JMSDE = 0M;
                     }

@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     // Month and season periods are checked only when the period end falls on or
                     // before 2018-05-31. Later periods skip the relief-row checks entirely.
-                    blnCheckXiaoWei = strYZRQ.GetDatetimeFromCellText2() <= "2018-05-31".GetDatetimeFromCellText2();
+                    blnCheckXiaoWei = OD_DataConvert.GetDatetimeFromCellText2(strYZRQ) <= OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
                 }
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Year)
@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Yearly periods are checked only when the period end year is 2017 or earlier.
                     // GetDatetimeFromCellText2 is dereferenced with .Value here, so it must yield
                     // a date for a non-empty end string.
-                    blnCheckXiaoWei = strYZRQ.GetDatetimeFromCellText2().Value.Year <= 2017;
+                    blnCheckXiaoWei = OD_DataConvert.GetDatetimeFromCellText2(strYZRQ).Value.Year <= 2017;
                 }
             }
 
@@ -434,9 +434,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Yearly filings before 2018-01-01 skip this check. Between 2019-01-01 and
                 // 2019-06-01, both bounds exclusive, the check uses type 582. At all other times
                 // it uses 581. The comparison is against the machine clock, not the filing period.
-                if (!(DateTime.Now < "2018-01-01".GetDatetimeFromCellText2()))
+                if (!(DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2018-01-01")))
                 {
-                    if (DateTime.Now > "2019-01-01".GetDatetimeFromCellText2() && DateTime.Now < "2019-06-01".GetDatetimeFromCellText2())
+                    if (DateTime.Now > OD_DataConvert.GetDatetimeFromCellText2("2019-01-01") && DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2019-06-01"))
                     {
                         OD_BB_BSY BSYModel = BLLInstance.CreateOD_BB_BSY().GetModel(strNSRSBH, 582, strCYRQ);
                         if (BSYModel == null)

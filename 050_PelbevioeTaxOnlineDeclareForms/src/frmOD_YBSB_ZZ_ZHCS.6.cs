@@ -425,8 +425,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Column e.Column - 1 is read before the range check, so an edit in column 0
                     // of these rows would read column -1.
                     string ph = sheetView.Cells[e.Row, e.Column - 1].Text;
-                    decimal lastValue = ph.GetDecimalFromCellText();
-                    decimal currValue = sheetView.Cells[e.Row, e.Column].Text.GetDecimalFromCellText();
+                    decimal lastValue = OD_DataConvert.GetDecimalFromCellText(ph);
+                    decimal currValue = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[e.Row, e.Column].Text);
                     if (e.Column == 3 || e.Column == 5 || e.Column == 7 || e.Column == 9)
                     {
                         // The result is written as full decimal text without rounding, for example

@@ -443,10 +443,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             BXH = temModel.BXH,//申报基本信息编号
                             LC = i,//申报基本信息行次
 
-                            BQYSHW = sv.Cells[(i + 5), 4].Text.GetDecimalFromCellText(),//本期应税货物
-                            BQYSFW = sv.Cells[(i + 5), 5].Text.GetDecimalFromCellText(),//本期应税服务
-                            LJYSHW = sv.Cells[(i + 5), 6].Text.GetDecimalFromCellText(),//累计应税货物
-                            LJYSFW = sv.Cells[(i + 5), 7].Text.GetDecimalFromCellText(),//累计应税服务
+                            BQYSHW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 4].Text),//本期应税货物
+                            BQYSFW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 5].Text),//本期应税服务
+                            LJYSHW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 6].Text),//累计应税货物
+                            LJYSFW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 7].Text),//累计应税服务
                         };
 
                         // Ends any pending edit so the typed value reaches the cell. It runs only
@@ -493,7 +493,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             BXH = temModel.BXH,//申报基本信息编号
                             LC = i,//申报基本信息行次
 
-                            QCYE = sv.Cells[6, 0].Text.GetDecimalFromCellText(),//上期留抵税额
+                            QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[6, 0].Text),//上期留抵税额
                             BQFSE = 0,//本期发生额
                             BQKCE1 = 0,//本期抵减额
                             QMYE = 0,//期末余额
@@ -555,8 +555,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                             BQYSHW = 0,//本期应税货物
                             BQYSFW = 0,//本期应税服务
-                            LJYSHW = sv.Cells[(i + 5), 6].Text.GetDecimalFromCellText(),//累计应税货物
-                            LJYSFW = sv.Cells[(i + 5), 7].Text.GetDecimalFromCellText(),//累计应税服务
+                            LJYSHW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 6].Text),//累计应税货物
+                            LJYSFW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 7].Text),//累计应税服务
                         };
 
                         fpSpread1.StopCellEditing();

@@ -188,22 +188,22 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         XmlNodeList pkbz1 = ((XmlElement)xn).GetElementsByTagName("oo");
                         XmlNodeList nsrsbh1 = ((XmlElement)xn).GetElementsByTagName("qq");
 
-                        sfxydjuuid = sfxydjuuid1.Count > 0 ? sfxydjuuid1[0].InnerText.TS_NULLToEmpty() : "";
-                        djxh = djxh1.Count > 0 ? djxh1[0].InnerText.TS_NULLToEmpty() : "";
-                        skssswjg_dm = skssswjg_dm1.Count > 0 ? skssswjg_dm1[0].InnerText.TS_NULLToEmpty() : "";
-                        sfxyh = sfxyh1.Count > 0 ? sfxyh1[0].InnerText.TS_NULLToEmpty() : "";
-                        yhhb_dm = yhhb_dm1.Count > 0 ? yhhb_dm1[0].InnerText.TS_NULLToEmpty() : "";
-                        yhyywd_dm = yhyywd_dm1.Count > 0 ? yhyywd_dm1[0].InnerText.TS_NULLToEmpty() : "";
-                        xzqhsz_dm = xzqhsz_dm1.Count > 0 ? xzqhsz_dm1[0].InnerText.TS_NULLToEmpty() : "";
-                        qsyhhh = qsyhhh1.Count > 0 ? qsyhhh1[0].InnerText.TS_NULLToEmpty() : "";
-                        khyhhh = khyhhh1.Count > 0 ? khyhhh1[0].InnerText.TS_NULLToEmpty() : "";
-                        jkzh = jkzh1.Count > 0 ? jkzh1[0].InnerText.TS_NULLToEmpty() : "";
-                        jkzhmc = jkzhmc1.Count > 0 ? jkzhmc1[0].InnerText.TS_NULLToEmpty() : "";
-                        sfxyzt_dm = sfxyzt_dm1.Count > 0 ? sfxyzt_dm1[0].InnerText.TS_NULLToEmpty() : "";
-                        sfxyyzxx = sfxyyzxx1.Count > 0 ? sfxyyzxx1[0].InnerText.TS_NULLToEmpty() : "";
-                        sfxyyztg_rq = sfxyyztg_rq1.Count > 0 ? sfxyyztg_rq1[0].InnerText.TS_NULLToEmpty() : "";
-                        pkbz = pkbz1.Count > 0 ? pkbz1[0].InnerText.TS_NULLToEmpty() : "";
-                        nsrsbh = nsrsbh1.Count > 0 ? nsrsbh1[0].InnerText.TS_NULLToEmpty() : "";
+                        sfxydjuuid = sfxydjuuid1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(sfxydjuuid1[0].InnerText) : "";
+                        djxh = djxh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(djxh1[0].InnerText) : "";
+                        skssswjg_dm = skssswjg_dm1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(skssswjg_dm1[0].InnerText) : "";
+                        sfxyh = sfxyh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(sfxyh1[0].InnerText) : "";
+                        yhhb_dm = yhhb_dm1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(yhhb_dm1[0].InnerText) : "";
+                        yhyywd_dm = yhyywd_dm1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(yhyywd_dm1[0].InnerText) : "";
+                        xzqhsz_dm = xzqhsz_dm1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(xzqhsz_dm1[0].InnerText) : "";
+                        qsyhhh = qsyhhh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(qsyhhh1[0].InnerText) : "";
+                        khyhhh = khyhhh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(khyhhh1[0].InnerText) : "";
+                        jkzh = jkzh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(jkzh1[0].InnerText) : "";
+                        jkzhmc = jkzhmc1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(jkzhmc1[0].InnerText) : "";
+                        sfxyzt_dm = sfxyzt_dm1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(sfxyzt_dm1[0].InnerText) : "";
+                        sfxyyzxx = sfxyyzxx1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(sfxyyzxx1[0].InnerText) : "";
+                        sfxyyztg_rq = sfxyyztg_rq1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(sfxyyztg_rq1[0].InnerText) : "";
+                        pkbz = pkbz1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(pkbz1[0].InnerText) : "";
+                        nsrsbh = nsrsbh1.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(nsrsbh1[0].InnerText) : "";
 
                         //实体类
                         SW_SX_WQSFXY SX_WQSFXY = new SW_SX_WQSFXY();
@@ -407,7 +407,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         foreach (XmlNode xn in nodelist)
                         {
                             XmlNodeList qzFile = ((XmlElement)xn).GetElementsByTagName("qzFile");
-                            Image_Info = qzFile.Count > 0 ? qzFile[0].InnerText.TS_NULLToEmpty() : "";
+                            Image_Info = qzFile.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(qzFile[0].InnerText) : "";
                         }
                         if (Image_Info == "")
                         {

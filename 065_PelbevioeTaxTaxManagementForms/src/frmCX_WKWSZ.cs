@@ -493,7 +493,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                                       ZSPM = g.First().ZSPM,
                                       JKQX = g.First().JKQX,
                                       KJRQ = g.First().KJRQ,
-                                      SJJE = g.Sum(t => Convert.ToDecimal(t.SJJE.TS_NULLToF0())),
+                                      SJJE = g.Sum(t => Convert.ToDecimal(TS_SX_TextToCode.TS_NULLToF0(t.SJJE))),
                                       SKSSQQ = g.Min(t => t.SKSSQQ),
                                       SKSSQZ = g.Max(t => t.SKSSQZ),
                                   });
@@ -601,8 +601,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // Position 12 is the total in Chinese capital form and position 13 is the same total
             // as a plain decimal. Both are summed with empty amounts counting as 0. Position 14 is
             // the number of records.
-            theXmlNode.ChildNodes.Item(12).InnerText = chang(Convert.ToDouble(lst_wkwsz.Sum(t => Convert.ToDecimal(t.SJJE.TS_NULLToF0()))));
-            theXmlNode.ChildNodes.Item(13).InnerText = lst_wkwsz.Sum(t => Convert.ToDecimal(t.SJJE.TS_NULLToF0())).ToString();
+            theXmlNode.ChildNodes.Item(12).InnerText = chang(Convert.ToDouble(lst_wkwsz.Sum(t => Convert.ToDecimal(TS_SX_TextToCode.TS_NULLToF0(t.SJJE)))));
+            theXmlNode.ChildNodes.Item(13).InnerText = lst_wkwsz.Sum(t => Convert.ToDecimal(TS_SX_TextToCode.TS_NULLToF0(t.SJJE))).ToString();
             theXmlNode.ChildNodes.Item(14).InnerText = lst_wkwsz.Count().ToString();
             theXmlNode.ChildNodes.Item(15).InnerText = ls_zsxm;
             theXmlNode.ChildNodes.Item(16).InnerText = "0001";

@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             SCJYCSDZ = sheetview.Cells[i, 1].Text.Trim(),
                             XKZYXQXQ = sheetview.Cells[i, 2].Text,
                             XKZYXQXZ = sheetview.Cells[i, 3].Text,
-                            PFKDL = sheetview.Cells[i, 4].Value.ToString().TS_NULLToEmpty(),
+                            PFKDL = TS_SX_TextToCode.TS_NULLToEmpty(sheetview.Cells[i, 4].Value.ToString()),
                             SYBH = sheetview.Cells[i, 5].Text.Trim(),
                             SYYXQXQ = sheetview.Cells[i, 6].Text.Trim(),
                             SYYXQXZ = sheetview.Cells[i, 7].Text.Trim(),
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 SCJYCSDZ = sheetview.Cells[i, 1].Text.Trim(),
                                 XKZYXQXQ = sheetview.Cells[i, 2].Text,
                                 XKZYXQXZ = sheetview.Cells[i, 3].Text,
-                                PFKDL = sheetview.Cells[i, 4].Value.ToString().TS_NULLToEmpty(),
+                                PFKDL = TS_SX_TextToCode.TS_NULLToEmpty(sheetview.Cells[i, 4].Value.ToString()),
                                 SYBH = sheetview.Cells[i, 5].Text.Trim(),
                                 SYYXQXQ = sheetview.Cells[i, 6].Text.Trim(),
                                 SYYXQXZ = sheetview.Cells[i, 7].Text.Trim(),
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     list_hbs_10121021_select[j].SCJYCSDZ = sheetview.Cells[i, 1].Text.Trim();
                                     list_hbs_10121021_select[j].XKZYXQXQ = sheetview.Cells[i, 2].Text;
                                     list_hbs_10121021_select[j].XKZYXQXZ = sheetview.Cells[i, 3].Text;
-                                    list_hbs_10121021_select[j].PFKDL = sheetview.Cells[i, 4].Value.ToString().TS_NULLToEmpty();
+                                    list_hbs_10121021_select[j].PFKDL = TS_SX_TextToCode.TS_NULLToEmpty(sheetview.Cells[i, 4].Value.ToString());
                                     list_hbs_10121021_select[j].SYBH = sheetview.Cells[i, 5].Text.Trim();
                                     list_hbs_10121021_select[j].SYYXQXQ = sheetview.Cells[i, 6].Text.Trim();
                                     list_hbs_10121021_select[j].SYYXQXZ = sheetview.Cells[i, 7].Text.Trim();

@@ -488,14 +488,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行适用税率不能为空，请核实！");
                             return false;
                         }
-                        if (sv.Cells[i, 6].Text.GetDecimalFromCellText() > sv.Cells[i, 6].Text.GetDecimalFromCellText())
+                        if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) > TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减免税额不能大于计征税额，请核实！");
                             return false;
                         }
                         // Reduced area plus exempt area may not exceed the taxable area. Example:
                         // taxable 100, reduced 60, exempt 50 fails because 110 > 100.
-                        if (sv.Cells[i, 5].Text.GetDecimalFromCellText() + sv.Cells[i, 6].Text.GetDecimalFromCellText() > sv.Cells[i, 3].Text.GetDecimalFromCellText())
+                        if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text) + TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) > TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 3].Text))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减免面积不能大于计税面积，请核实！");
                             return false;
@@ -503,26 +503,26 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // A row may carry reduced area or exempt area, not both. The same applies
                         // to the two tax amounts in columns 12 and 15. A case that qualifies for
                         // both goes on two rows.
-                        if (sv.Cells[i, 5].Text.GetDecimalFromCellText() > 0 && sv.Cells[i, 6].Text.GetDecimalFromCellText() > 0)
+                        if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text) > 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) > 0)
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行，同一行减税面积或免税面积只能填列一项。如同时符合减税和免税，请分行填列。请核实。");
                             return false;
                         }
-                        if (sv.Cells[i, 12].Text.GetDecimalFromCellText() > 0 && sv.Cells[i, 15].Text.GetDecimalFromCellText() > 0)
+                        if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 12].Text) > 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 15].Text) > 0)
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行，同一行减税税额或免税税额只能填列一项。如同时符合减税和免税，请分行填列。请核实。");
                             return false;
                         }                        
                         // A positive reduced area needs a positive reduced tax. The same pairing
                         // rule applies to exempt area and exempt tax below.
-                        if ((sv.Cells[i, 5].Text.GetDecimalFromCellText() > 0 && sv.Cells[i, 12].Text.GetDecimalFromCellText() <= 0)
-                            || (sv.Cells[i, 5].Text.GetDecimalFromCellText() < 0 && sv.Cells[i, 12].Text.GetDecimalFromCellText() > 0))
+                        if ((TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text) > 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 12].Text) <= 0)
+                            || (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text) < 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 12].Text) > 0))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减税面积不为空时，减税税额应大于0；或者减税面积为空时，减税税额应等于0，请核实。");
                             return false;
                         }
-                        if ((sv.Cells[i, 6].Text.GetDecimalFromCellText() > 0 && sv.Cells[i, 15].Text.GetDecimalFromCellText() <= 0)
-                          || (sv.Cells[i, 6].Text.GetDecimalFromCellText() < 0 && sv.Cells[i, 15].Text.GetDecimalFromCellText() > 0))
+                        if ((TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) > 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 15].Text) <= 0)
+                          || (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) < 0 && TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 15].Text) > 0))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行免税面积不为空时，免税税额应大于0；或者免税面积为空时，免税税额应等于0，请核实。");
                             return false;
@@ -530,19 +530,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // Any relief amount, or a non-empty relief code, makes the row a relief
                         // row. A relief row needs a code, a positive total relief area and a
                         // positive total relief tax.
-                        if ((sv.Cells[i, 10].Text.GetDecimalFromCellText() > 0 || sv.Cells[i, 12].Text.GetDecimalFromCellText() > 0 || sv.Cells[i, 15].Text.GetDecimalFromCellText() > 0) || (sv.Cells[i, 10].Text != "" && sv.Cells[i, 10].Text != null))
+                        if ((TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 10].Text) > 0 || TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 12].Text) > 0 || TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 15].Text) > 0) || (sv.Cells[i, 10].Text != "" && sv.Cells[i, 10].Text != null))
                         {
                             if (sv.Cells[i, 10].Text == "" || sv.Cells[i, 10].Text == null)
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减免性质代码不能为空，请核实！");
                                 return false;
                             }
-                            if (sv.Cells[i, 5].Text.GetDecimalFromCellText() + sv.Cells[i, 6].Text.GetDecimalFromCellText() <= 0)
+                            if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text) + TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 6].Text) <= 0)
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减免面积不能为空和为0，请核实！");
                                 return false;
                             }
-                            if (sv.Cells[i, 12].Text.GetDecimalFromCellText() + sv.Cells[i, 15].Text.GetDecimalFromCellText() <= 0)
+                            if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 12].Text) + TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 15].Text) <= 0)
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行减免税额不能为空和为0，请核实！");
                                 return false;
@@ -563,7 +563,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 return false;
                             }
                         }
-                        if (sv.Cells[i, 19].Text.GetDecimalFromCellText() < 0)
+                        if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 19].Text) < 0)
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行应缴税额不能小于0，请核实！");
                             return false;
@@ -667,17 +667,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                         lc = i,
                         zspm = sheet.Cells[i, 1].Value.ToString(),
                         zszm = sheet.Cells[i, 2].Value.ToString(),
-                        jsmj = sheet.Cells[i, 3].Text.GetDecimalFromCellText(),
-                        jmmj = sheet.Cells[i, 5].Text.GetDecimalFromCellText(),
-                        msmj = sheet.Cells[i, 6].Text.GetDecimalFromCellText(),
-                        sl = sheet.Cells[i, 7].Text.GetDecimalFromCellText(),
-                        jzse = sheet.Cells[i, 8].Text.GetDecimalFromCellText(),
+                        jsmj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
+                        jmmj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
+                        msmj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 6].Text),
+                        sl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 7].Text),
+                        jzse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 8].Text),
                         jmxzdm = sheet.Cells[i, 10].Text.Trim(),
-                        jmse = sheet.Cells[i, 12].Text.GetDecimalFromCellText(),
-                        msse = sheet.Cells[i, 15].Text.GetDecimalFromCellText(),
-                        xgm_jm = sheet.Cells[i, 17].Text.GetDecimalFromCellText(),
-                        yjse = sheet.Cells[i, 18].Text.GetDecimalFromCellText(),
-                        ynse = sheet.Cells[i, 19].Text.GetDecimalFromCellText()
+                        jmse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 12].Text),
+                        msse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 15].Text),
+                        xgm_jm = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 17].Text),
+                        yjse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 18].Text),
+                        ynse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 19].Text)
                         
                     };
                     fpSpread1.StopCellEditing();

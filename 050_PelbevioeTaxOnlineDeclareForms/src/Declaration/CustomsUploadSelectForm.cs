@@ -80,7 +80,7 @@ public partial class CustomsUploadSelectForm : Form
                         // Substring(0, 10) keeps the date part of the formatted DateTime. It
                         // relies on the current culture printing the date in ten characters and
                         // throws if the text is shorter.
-                        dgvBXX.Rows[RowIndex].Cells[4].Value = (models[r].TFRQ).ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10);
+                        dgvBXX.Rows[RowIndex].Cells[4].Value = OD_DataConvert.GetDatetimeFromCellText2((models[r].TFRQ).ToString()).ToString().Substring(0, 10);
                         dgvBXX.Rows[RowIndex].Cells[5].Value = models[r].SKJE.ToString();
                         dgvBXX.Rows[RowIndex].Cells[6].Value = models[r].BZ.ToString();
                     }
@@ -107,7 +107,7 @@ public partial class CustomsUploadSelectForm : Form
                         dgvBXX.Rows[RowIndex].Cells[1].Value = models[r].JKSHM.ToString();
                         dgvBXX.Rows[RowIndex].Cells[2].Value = models[r].KADM.ToString();
                         dgvBXX.Rows[RowIndex].Cells[3].Value = models[r].KAMC.ToString();
-                        dgvBXX.Rows[RowIndex].Cells[4].Value = (models[r].TFRQ).ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10);
+                        dgvBXX.Rows[RowIndex].Cells[4].Value = OD_DataConvert.GetDatetimeFromCellText2((models[r].TFRQ).ToString()).ToString().Substring(0, 10);
                         dgvBXX.Rows[RowIndex].Cells[5].Value = models[r].SKJE.ToString();
                         dgvBXX.Rows[RowIndex].Cells[6].Value = models[r].BZ.ToString();
                     }
@@ -220,8 +220,8 @@ public partial class CustomsUploadSelectForm : Form
                                 JKSHM = dgvBXX.Rows[j].Cells[1].Value.ToString(),
                                 KADM = dgvBXX.Rows[j].Cells[2].Value.ToString(),
                                 KAMC = dgvBXX.Rows[j].Cells[3].Value.ToString(),
-                                TFRQ = dgvBXX.Rows[j].Cells[4].Value.ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10).GetDatetimeFromCellText(),
-                                SKJE = dgvBXX.Rows[j].Cells[5].Value.ToString().GetDecimalFromCellText(),
+                                TFRQ = OD_DataConvert.GetDatetimeFromCellText(OD_DataConvert.GetDatetimeFromCellText2(dgvBXX.Rows[j].Cells[4].Value.ToString()).ToString().Substring(0, 10)),
+                                SKJE = OD_DataConvert.GetDecimalFromCellText(dgvBXX.Rows[j].Cells[5].Value.ToString()),
                                 BZ = dgvBXX.Rows[j].Cells[6].Value.ToString(),
                                 ZT = "0",
                                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH.ToString(),
@@ -238,8 +238,8 @@ public partial class CustomsUploadSelectForm : Form
                                 JKSHM = dgvBXX.Rows[j].Cells[1].Value.ToString(),
                                 KADM = dgvBXX.Rows[j].Cells[2].Value.ToString(),
                                 KAMC = dgvBXX.Rows[j].Cells[3].Value.ToString(),
-                                TFRQ = dgvBXX.Rows[j].Cells[4].Value.ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10).GetDatetimeFromCellText(),
-                                SKJE = dgvBXX.Rows[j].Cells[5].Value.ToString().GetDecimalFromCellText(),
+                                TFRQ = OD_DataConvert.GetDatetimeFromCellText(OD_DataConvert.GetDatetimeFromCellText2(dgvBXX.Rows[j].Cells[4].Value.ToString()).ToString().Substring(0, 10)),
+                                SKJE = OD_DataConvert.GetDecimalFromCellText(dgvBXX.Rows[j].Cells[5].Value.ToString()),
                                 BZ = dgvBXX.Rows[j].Cells[6].Value.ToString(),
                                 ZT = "1",
                                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH.ToString(),
@@ -344,7 +344,7 @@ public partial class CustomsUploadSelectForm : Form
                     doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[0].InnerText = dgvBXX.Rows[j].Cells[1].Value.ToString();
                     doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[4].InnerText = dgvBXX.Rows[j].Cells[2].Value.ToString();
                     doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[3].InnerText = dgvBXX.Rows[j].Cells[3].Value.ToString();
-                    doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[1].InnerText = dgvBXX.Rows[j].Cells[4].Value.ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10);
+                    doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[1].InnerText = OD_DataConvert.GetDatetimeFromCellText2(dgvBXX.Rows[j].Cells[4].Value.ToString()).ToString().Substring(0, 10);
                     doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[2].InnerText = dgvBXX.Rows[j].Cells[5].Value.ToString();
                     doc.GetElementsByTagName("Records")[0].ChildNodes[n].Attributes[5].InnerText = dgvBXX.Rows[j].Cells[6].Value.ToString();
                     n++;
@@ -486,8 +486,8 @@ public partial class CustomsUploadSelectForm : Form
                             JKSHM = dgvBXX.Rows[j].Cells[1].Value.ToString(),
                             KADM = dgvBXX.Rows[j].Cells[2].Value.ToString(),
                             KAMC = dgvBXX.Rows[j].Cells[3].Value.ToString(),
-                            TFRQ = dgvBXX.Rows[j].Cells[4].Value.ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10).GetDatetimeFromCellText(),
-                            SKJE = dgvBXX.Rows[j].Cells[5].Value.ToString().GetDecimalFromCellText(),
+                            TFRQ = OD_DataConvert.GetDatetimeFromCellText(OD_DataConvert.GetDatetimeFromCellText2(dgvBXX.Rows[j].Cells[4].Value.ToString()).ToString().Substring(0, 10)),
+                            SKJE = OD_DataConvert.GetDecimalFromCellText(dgvBXX.Rows[j].Cells[5].Value.ToString()),
                             BZ = dgvBXX.Rows[j].Cells[6].Value.ToString(),
                             ZT = "0"
                         };
@@ -502,8 +502,8 @@ public partial class CustomsUploadSelectForm : Form
                             JKSHM = dgvBXX.Rows[j].Cells[1].Value.ToString(),
                             KADM = dgvBXX.Rows[j].Cells[2].Value.ToString(),
                             KAMC = dgvBXX.Rows[j].Cells[3].Value.ToString(),
-                            TFRQ = dgvBXX.Rows[j].Cells[4].Value.ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10).GetDatetimeFromCellText(),
-                            SKJE = dgvBXX.Rows[j].Cells[5].Value.ToString().GetDecimalFromCellText(),
+                            TFRQ = OD_DataConvert.GetDatetimeFromCellText(OD_DataConvert.GetDatetimeFromCellText2(dgvBXX.Rows[j].Cells[4].Value.ToString()).ToString().Substring(0, 10)),
+                            SKJE = OD_DataConvert.GetDecimalFromCellText(dgvBXX.Rows[j].Cells[5].Value.ToString()),
                             BZ = dgvBXX.Rows[j].Cells[6].Value.ToString(),
                             ZT = "1",
                             NSRSBH = PublicInfo.Sys_Comp.NSRSBH.ToString(),
@@ -536,7 +536,7 @@ public partial class CustomsUploadSelectForm : Form
                     dgvBXX.Rows[RowIndex].Cells[1].Value = models[r].JKSHM.ToString();
                     dgvBXX.Rows[RowIndex].Cells[2].Value = models[r].KADM.ToString();
                     dgvBXX.Rows[RowIndex].Cells[3].Value = models[r].KAMC.ToString();
-                    dgvBXX.Rows[RowIndex].Cells[4].Value = (models[r].TFRQ).ToString().GetDatetimeFromCellText2().ToString().Substring(0, 10);
+                    dgvBXX.Rows[RowIndex].Cells[4].Value = OD_DataConvert.GetDatetimeFromCellText2((models[r].TFRQ).ToString()).ToString().Substring(0, 10);
                     dgvBXX.Rows[RowIndex].Cells[5].Value = models[r].SKJE.ToString();
                     dgvBXX.Rows[RowIndex].Cells[6].Value = models[r].BZ.ToString();
                 }

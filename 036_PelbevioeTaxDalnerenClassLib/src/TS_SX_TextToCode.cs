@@ -1,0 +1,59 @@
+// The TaxManagement forms (065) call this class without importing Dalneren.ClassLib; the alias reaches it.
+global using TS_SX_TextToCode = Pelbevio.eTax.Dalneren.ClassLib.TS_SX_TextToCode;
+
+using System;
+
+namespace Pelbevio.eTax.Dalneren.ClassLib
+{
+    /// <summary>
+    /// 报文取值：空值转成报文里用的空串、0 或 0.00，日期转成 yyyy-MM-dd
+    /// </summary>
+    public class TS_SX_TextToCode
+    {
+        /// <summary>
+        /// null 转为空串
+        /// </summary>
+        public static string TS_NULLToEmpty(string strText)
+        {
+            if (strText == null) return string.Empty;
+            return strText;
+        }
+
+        /// <summary>
+        /// null 或 DBNull 转为空串，其余取 ToString()
+        /// </summary>
+        public static string TS_ObjectToString(object objValue)
+        {
+            if (objValue == null || objValue == DBNull.Value) return string.Empty;
+            return objValue.ToString();
+        }
+
+        /// <summary>
+        /// 空值转为 0（标识、序号类字段）
+        /// </summary>
+        public static string TS_NULLTo0(string strText)
+        {
+            if (string.IsNullOrEmpty(strText) || strText.Trim() == string.Empty) return "0";
+            return strText;
+        }
+
+        /// <summary>
+        /// 空值转为 0.00（金额类字段）
+        /// </summary>
+        public static string TS_NULLToF0(string strText)
+        {
+            if (string.IsNullOrEmpty(strText) || strText.Trim() == string.Empty) return "0.00";
+            return strText;
+        }
+
+        /// <summary>
+        /// 日期文本转为 yyyy-MM-dd；空值或不是日期的文本转为空串
+        /// </summary>
+        public static string TS_DATE(string strText)
+        {
+            DateTime dt;
+            if (string.IsNullOrEmpty(strText) || !DateTime.TryParse(strText.Trim(), out dt)) return string.Empty;
+            return dt.ToString("yyyy-MM-dd");
+        }
+    }
+}
