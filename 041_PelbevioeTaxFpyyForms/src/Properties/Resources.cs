@@ -1,0 +1,21 @@
+using System.Drawing;
+using Pelbevio.eTax.Common;
+
+namespace Pelbevio.eTax.Fpyy.Forms.Properties
+{
+    /// <summary>
+    /// Resources of this part: images are blank placeholders and Excel templates empty workbooks (no image or
+    /// template file of the project exists); XML templates are the plainest documents the code reads.
+    /// </summary>
+    internal class Resources
+    {
+        internal static string Expand { get { return @"<expand><wjbh /><wjmxVo /></expand>"; } }
+        internal static Bitmap Search { get { return ResourcePlaceholder.Image(); } }
+        internal static string String { get { return @""; } }
+        internal static Bitmap _12 { get { return ResourcePlaceholder.Image(); } }
+        internal static Bitmap _13 { get { return ResourcePlaceholder.Image(); } }
+        internal static Bitmap _14 { get { return ResourcePlaceholder.Image(); } }
+        internal static Bitmap _32 { get { return ResourcePlaceholder.Image(); } }
+        internal static Bitmap _9 { get { return ResourcePlaceholder.Image(); } }
+    }
+}
