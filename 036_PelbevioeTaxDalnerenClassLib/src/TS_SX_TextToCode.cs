@@ -55,5 +55,13 @@ namespace Pelbevio.eTax.Dalneren.ClassLib
             if (string.IsNullOrEmpty(strText) || !DateTime.TryParse(strText.Trim(), out dt)) return string.Empty;
             return dt.ToString("yyyy-MM-dd");
         }
+
+        /// <summary>
+        /// 身份证件类型名称转代码（OD_BB_TextToCode 的代码表）
+        /// </summary>
+        public static string TS_DM_SFZJLX(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_TextToCode.OD_DM_SFZJLX(strMC);
+        }
     }
 }

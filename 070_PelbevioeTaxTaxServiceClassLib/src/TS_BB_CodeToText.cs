@@ -1,0 +1,115 @@
+namespace Pelbevio.eTax.TaxService.ClassLib
+{
+    /// <summary>
+    /// 代码转名称（与 OnlineDeclare.ClassLib.OD_BB_CodeToText 相同的代码表）
+    /// </summary>
+    public class TS_BB_CodeToText
+    {
+
+        public static string TS_DM_CW_XMLX(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_CW_XMLX(strDM);
+        }
+
+        public static string TS_DM_DJLB(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_DJLB(strDM);
+        }
+
+        public static string TS_DM_DJLB_01(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_DJLB_01(strDM);
+        }
+
+        public static string TS_DM_DJLB_yhs(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_DJLB_yhs(strDM);
+        }
+
+        public static string TS_DM_DJZCLX(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_DJZCLX(strDM);
+        }
+
+        public static string TS_DM_JJKFQ(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_JJKFQ(strDM);
+        }
+
+        public static string TS_DM_JLDW(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_JLDW(strDM);
+        }
+
+        public static string TS_DM_NSRZT(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_NSRZT(strDM);
+        }
+
+        public static string TS_DM_QS_QSZYDX(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_QS_QSZYDX(strDM);
+        }
+
+        public static string TS_DM_QS_QSZYFS(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_QS_QSZYFS(strDM);
+        }
+
+        public static string TS_DM_QS_QSZYYT(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_QS_QSZYYT(strDM);
+        }
+
+        public static string TS_DM_SFZJLX(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_SFZJLX(strDM);
+        }
+
+        public static string TS_DM_TDDJ(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_TDDJ(strDM);
+        }
+
+        public static string TS_DM_WRLB(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_WRLB(strDM);
+        }
+
+        public static string TS_DM_YHS_XM(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_YHS_XM(strDM);
+        }
+
+        public static string TS_DM_ZSPM(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_ZSPM(strMC);
+        }
+
+        public static string TS_DM_ZSPM_LB(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_ZSPM_LB(strMC);
+        }
+
+        public static string TS_SD_Comlst_GDZYS_ZSPM(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_SD_Comlst_GDZYS_ZSPM(strMC);
+        }
+
+        public static string TS_SD_Comlst_ZSXM(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_SD_Comlst_ZSXM(strMC);
+        }
+
+        public static string[] TS_SD_Comlst_ZYS_CS(string strMC)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_SD_Comlst_ZYS_CS(strMC);
+        }
+
+        public static String get_rq(String rq, String lx)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.get_rq(rq, lx);
+        }
+
+    }
+}
