@@ -379,7 +379,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[j, i].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[j, i].Text = Pelbevio.eTax.OnlineDeclare.ClassLib.HSSFOp.GetCellString(rows1.Cells[i]);
+                                fpSpread1.ActiveSheet.Cells[j, i].Text = Pelbevio.eTax.TaxService.ClassLib.HSSFOp.GetCellString(rows1.Cells[i]);
                             }
                         }
                     }
@@ -391,7 +391,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[j, i].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[j, i].Text = Pelbevio.eTax.OnlineDeclare.ClassLib.HSSFOp.GetCellString(rows1.Cells[i]);
+                                fpSpread1.ActiveSheet.Cells[j, i].Text = Pelbevio.eTax.TaxService.ClassLib.HSSFOp.GetCellString(rows1.Cells[i]);
                             }
                         }
                     }

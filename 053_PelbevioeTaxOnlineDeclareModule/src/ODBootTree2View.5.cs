@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             lblGp2 = new System.Windows.Forms.Label();
             btnSBResult = new Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx();
             btnJCSJWrite = new Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx();
-            buttonEx14 = new Pelbevio.eTax.TaxService.ClassLib.ButtonEx();
+            buttonEx14 = new Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx();
             pnlAll.SuspendLayout();
             sectionFourteenPanel.SuspendLayout();
             pnl7.SuspendLayout();

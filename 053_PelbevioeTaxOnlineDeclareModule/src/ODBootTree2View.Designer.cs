@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             try
             {
                 if (!VerifyAuth()) return;
-                Pelbevio.eTax.TaxService.ClassLib.ButtonEx bt = (Pelbevio.eTax.TaxService.ClassLib.ButtonEx)sender;               
+                Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx bt = (Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx)sender;               
                 if (bt != null && bt.Tag != null)
                 {
                     Application.DoEvents();

@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
         private ButtonEx btnFxZfsb;
         private ButtonEx btnFxSfjn;
         private ButtonEx btnEX_WQSJCX;
-        private Pelbevio.eTax.TaxService.ClassLib.ButtonEx buttonEx14;
+        private Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx buttonEx14;
         private System.Windows.Forms.Panel sectionFifteenPanel;
         private System.Windows.Forms.Panel sectionFourteenPanel;
         private ButtonEx buttonEx9;

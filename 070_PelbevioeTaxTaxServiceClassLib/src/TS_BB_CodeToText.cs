@@ -1,3 +1,5 @@
+using System;
+
 namespace Pelbevio.eTax.TaxService.ClassLib
 {
     /// <summary>

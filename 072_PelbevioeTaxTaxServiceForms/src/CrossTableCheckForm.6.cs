@@ -530,7 +530,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void tsbFullScreen_Click(object sender, EventArgs e)
         {
-            Pelbevio.eTax.TaxService.ClassLib.FullScreenForm.FullUnFull(this, this.tsbFullScreen);
+            Pelbevio.eTax.OnlineDeclare.ClassLib.FullScreenForm.FullUnFull(this, this.tsbFullScreen);
         }
 
         private void frmOD_CW_XQY_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

@@ -526,7 +526,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void tsbFullScreen_Click(object sender, EventArgs e)
         {
-            ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
+            OnlineDeclare.ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
         }
 
         private void frmOD_ZYS_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

@@ -616,7 +616,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         #region 最大化最小化
         private void tsbFullScreen_Click(object sender, EventArgs e)
         {
-            Pelbevio.eTax.TaxService.ClassLib.FullScreenForm.FullUnFull(this, this.tsbFullScreen);
+            Pelbevio.eTax.OnlineDeclare.ClassLib.FullScreenForm.FullUnFull(this, this.tsbFullScreen);
         }
         private void frmOD_CW_XQY_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {

@@ -1942,7 +1942,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void tsbFullScreen_Click(object sender, EventArgs e)
         {
-            Pelbevio.eTax.TaxService.ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
+            Pelbevio.eTax.OnlineDeclare.ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
         }
 
         /// <summary>

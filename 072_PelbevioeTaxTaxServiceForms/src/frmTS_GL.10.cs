@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         #region 全屏切换
         private void tsbFullScreen_Click(object sender, EventArgs e)
         {
-            Pelbevio.eTax.TaxService.ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
+            Pelbevio.eTax.OnlineDeclare.ClassLib.FullScreenForm.FullUnFull(this, tsbFullScreen);
         }
         #endregion
 
