@@ -79,6 +79,11 @@ namespace Pelbevio.eTax.BootModule
         /// </summary>
         public static string ApplicationId = "";
 
+        public static string LrrDM = "";    //录入人代码
+        public static string ZZSLBDM = "";  //增值税类别代码
+        public static string smyz = "";     //纳税人实名验证
+        public static string swjgks = "";   //主管税务机关名称
+
         #region 方法
 
         /// <summary>

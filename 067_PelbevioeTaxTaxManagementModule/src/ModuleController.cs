@@ -871,7 +871,7 @@ namespace Pelbevio.eTax.TaxManagementModule
                 // code shorter than five characters leaves FxParm.SwjgDM unchanged, so it keeps
                 // whatever value it had before. ZGSWJG must not be null here, or the Length call
                 // throws.
-                OnlineDeclare.ClassLib.FxParm.SwjgDM = PublicInfo.Sys_Comp.ZGSWJG.Substring(0,5);
+                BootModule.FxParm.SwjgDM = PublicInfo.Sys_Comp.ZGSWJG.Substring(0,5);
             }
         }
     }
