@@ -449,4 +449,17 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         OD_GZS_CLGZS = 19   //车辆购置税
 
     }
+
+    /// <summary>
+    /// 表名：增值税主表、附列资料一（按名称取 OD_BB_BXX）
+    /// </summary>
+    public enum EnumOD_ZZ_ZB
+    {
+        OD_ZZ_ZB
+    }
+
+    public enum EnumOD_ZZ_FLZL1
+    {
+        OD_ZZ_FLZL1
+    }
 }
