@@ -6,7 +6,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Fpyy.BLL;
 using Pelbevio.eTax.Fpyy.ClassLib;
-using Pelbevio.eTax.Fpyy.CtrlLib;
 using Pelbevio.eTax.Fpyy.Model;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using System.Xml;
 using System.Xml.Linq;
 using Pelbevio.eTax.Fpyy.Model;
 using System.IO;
-using Pelbevio.eTax.Fpyy.CtrlLib;
 
 namespace Pelbevio.eTax.Fpyy.Forms
 {

@@ -12,7 +12,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Fpyy.CtrlLib;
 using Pelbevio.eTax.Fpyy.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Fpyy.Model;

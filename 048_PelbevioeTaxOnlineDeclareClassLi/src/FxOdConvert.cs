@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.OnlineDeclare.Model.ExceptXml;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using System.Windows.Forms;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;

@@ -6,8 +6,6 @@ using System.Xml;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.BLLFactory;
-using Pelbevio.eTax.Common.BLLFactory.DataAccess;
-using Pelbevio.eTax.Common.Model.XmlNode;
 using Pelbevio.eTax.Common.Public;
 
 

@@ -6,7 +6,6 @@ using System.Xml;
 using Pelbevio.eTax.OnlineDeclare.Model.WQSJCX;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX.WQSJCX_SBBBWCX;
 using Pelbevio.eTax.Common.Model;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Fpyy.ClassLib.EntityClass;
 using System.Xml;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.OnlineDeclare.Model;

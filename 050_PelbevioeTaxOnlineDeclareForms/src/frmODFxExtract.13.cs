@@ -12,7 +12,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Public.DataVerify;
 using System.Xml;
 
 

@@ -12,7 +12,6 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.BLLFactory;
 using Ionic.Zip;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.TaxService.Model.Extend;
 using Pelbevio.eTax.TaxService.BLLFactory;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

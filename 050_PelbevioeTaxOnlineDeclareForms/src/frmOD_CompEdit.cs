@@ -4,12 +4,10 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.SysParameter;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.Forms.Common;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 

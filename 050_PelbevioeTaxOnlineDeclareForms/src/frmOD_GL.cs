@@ -10,7 +10,6 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.Model.Excel;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Interface;
 using FarPoint.Win.Spread;

@@ -8,7 +8,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.TaxService.Model.FrmTaxServiceEntity;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Data;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.SB;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -21,7 +21,6 @@ using FarPoint;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.IBLL;
-using Pelbevio.eTax.TaxService.Forms.SYS;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using System.IO;
 using Pelbevio.eTax.TaxService.BLLFactory;

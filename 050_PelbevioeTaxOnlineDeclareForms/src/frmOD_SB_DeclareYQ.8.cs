@@ -28,7 +28,6 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using Ionic.Zip;
 using System.Security.Cryptography.X509Certificates;
-using Pelbevio.eTax.OnlineDeclare.Forms.Public;
 using System.Security.Cryptography;
 using System.Xml.Xsl;
 using Pelbevio.eTax.Common.Security;

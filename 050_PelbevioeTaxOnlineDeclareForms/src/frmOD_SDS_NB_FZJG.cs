@@ -11,10 +11,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.OnlineDeclare.ClassLib._CZBBDecl.CtrlLib;
-using Pelbevio.eTax.OnlineDeclare.ClassLib._CmnBBDecl.CtrlLib_A;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.OnlineDeclare.ClassLib._CmnBBDecl.CtrlLib;
 using Pelbevio.eTax.Common.Interface;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -14,7 +14,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;
 
-using Pelbevio.eTax.OnlineDeclare.ClassLib.TestCase;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 

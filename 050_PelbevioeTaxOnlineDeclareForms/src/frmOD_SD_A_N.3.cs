@@ -19,13 +19,8 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.OnlineDeclare.Model.SD;
-using Pelbevio.eTax.OnlineDeclare.Model.Common;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model.SoftParam;
-using Pelbevio.eTax.TaxService.ClassLib.Model.SoftParam;
-using Pelbevio.eTax.Common.Model.SoftParam;
-using Pelbevio.eTax.TaxService.ClassLib.Model.FJTBGL;
-using Pelbevio.eTax.TaxService.ClassLib.Model.Home;
 using Pelbevio.eTax.Common.DBUtility;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms {

@@ -12,7 +12,6 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.OnlineDeclare.OnlineDeclareMng;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 

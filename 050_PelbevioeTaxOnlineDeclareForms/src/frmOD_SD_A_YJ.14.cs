@@ -18,7 +18,6 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.Common_Class;
 
 
 #endregion

@@ -11,7 +11,6 @@ using FarPoint;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.CtrlEx;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using System.Xml;
@@ -25,7 +24,6 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.Common.Security;
 
 using Pelbevio.eTax.TaxService.Forms;
-using Pelbevio.eTax.Common.DBUtility.Exceptions;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

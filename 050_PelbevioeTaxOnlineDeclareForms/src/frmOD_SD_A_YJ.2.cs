@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.BLLFactory;
-using Pelbevio.eTax.Common.DBUtility.Database;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Public;

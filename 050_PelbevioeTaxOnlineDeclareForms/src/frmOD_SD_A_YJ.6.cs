@@ -5,17 +5,12 @@ using FarPoint.Win.Spread;
 
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Public.PublicClass;
-using Pelbevio.eTax.Common.Public.PublicForm;
-using Pelbevio.eTax.Common.Public.PublicFormControl;
 using Pelbevio.eTax.Common.Utility;
 
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.FormulaDefine;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.TaxService.ClassLib.BGSB;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -7,21 +7,14 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.Common.Model.Enum;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.Params;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.Forms;
-using Pelbevio.eTax.Common.Reported;
-using Pelbevio.eTax.Common.Model.LCDate;
-using Pelbevio.eTax.Common.Utility.Excel;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.FileOperater;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

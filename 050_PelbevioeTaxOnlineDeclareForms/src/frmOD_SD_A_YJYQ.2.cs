@@ -8,8 +8,6 @@ using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.SDS;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.CtrlInstance;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;

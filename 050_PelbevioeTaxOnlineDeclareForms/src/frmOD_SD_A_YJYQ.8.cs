@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.ConstModel;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
@@ -19,7 +18,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.BLLFactory;
-using Pelbevio.eTax.Common.Business;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -13,7 +13,6 @@ using System.Xml;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.Common.Model.DSF;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

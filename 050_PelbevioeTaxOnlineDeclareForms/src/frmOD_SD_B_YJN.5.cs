@@ -5,19 +5,16 @@ using System.Windows.Forms;
 using System.Data;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.Common.Model.Enum;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.Model;
 
 using Pelbevio.eTax.OnlineDeclare.IBLL;
-using Pelbevio.eTax.OnlineDeclare.IBLL.S2_SB_InComeTax;
 using Pelbevio.eTax.OnlineDeclare.IBLL.ZB_InComTax;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.TaxService.BLLFactory;
 
-using Pelbevio.eTax.TaxService.Model.Declare;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;

@@ -4,24 +4,15 @@ using System.Drawing;
 using System.Windows.Forms;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.Utils;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.CheckClasses;
-using Pelbevio.eTax.OnlineDeclare.Forms.Utils;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
-using Pelbevio.eTax.OnlineDeclare.Form.DataInput;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.CheckClasses.Items;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperate;
 using Pelbevio.eTax.Common.Public;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.CheckClasses.Base;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperate.Base;
 using System.Linq;
-using Pelbevio.eTax.OnlineDeclare.IBLL.SBBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory.SBBLL;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -15,26 +15,19 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Public.FomulaEdit;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.Model.Exchange;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
-using Pelbevio.eTax.TaxService.ClassLib.BLL;
-using Pelbevio.eTax.TaxService.ClassLib.Convert;
-using Pelbevio.eTax.TaxService.ClassLib.Formula;
-using Pelbevio.eTax.TaxService.ClassLib.ViewOption;
 using Pelbevio.eTax.TaxService.IBLL;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.Auxi;
 
 #endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Pelbevio.eTax.TaxService.Forms.CheckControl;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;

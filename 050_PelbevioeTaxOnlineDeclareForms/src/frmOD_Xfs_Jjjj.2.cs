@@ -18,7 +18,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Public;
-using Pelbevio.eTax.Common.HttpUtility;
 
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;

@@ -10,7 +10,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.Forms.文件报送;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
 

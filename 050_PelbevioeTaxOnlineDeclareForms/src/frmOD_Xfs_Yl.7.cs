@@ -6,19 +6,15 @@ using System.Windows.Forms;
 using System.Xml;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.OnlineDeclare.Forms.Actions;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.OnlineDeclare.Forms.WorkAttach;
-using Pelbevio.eTax.OnlineDeclare.Forms.WorkBench5;
 using Pelbevio.eTax.Common.Model;
 using System.Linq;
 using System.IO;
-using Pelbevio.eTax.OnlineDeclare.Forms.Tools;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

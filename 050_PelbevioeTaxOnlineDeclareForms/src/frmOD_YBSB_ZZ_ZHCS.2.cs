@@ -12,7 +12,6 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Common.Utility.UI;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Interface;
 
@@ -33,7 +32,6 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 
-using Pelbevio.eTax.Common.Public.Common;
 using Pelbevio.eTax.TaxService.Forms;
 using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 

@@ -9,8 +9,6 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
-using Pelbevio.eTax.OnlineDeclare.Forms.Other;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.DetailEntities;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
 using System.Drawing.Printing;

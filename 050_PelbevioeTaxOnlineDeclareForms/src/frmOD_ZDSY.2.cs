@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.Enum;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.XMLClass;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using System.IO;
 using System.Linq;

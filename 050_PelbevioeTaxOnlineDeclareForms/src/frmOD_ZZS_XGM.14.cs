@@ -9,15 +9,10 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms.Properties;
-using Pelbevio.eTax.OnlineDeclare.Forms.TableFields;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Model;
 using FarPoint.Win.Spread;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.AuxiliaryFill;
-using Pelbevio.eTax.OnlineDeclare.Receive;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.Fill;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.SAXUtility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

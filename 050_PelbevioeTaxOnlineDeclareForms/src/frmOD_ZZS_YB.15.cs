@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.Public;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.CommonControl;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;

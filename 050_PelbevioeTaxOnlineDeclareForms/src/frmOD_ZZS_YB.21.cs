@@ -11,7 +11,6 @@ using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
-using Pelbevio.eTax.Common.Model.ModelEx;
 using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -11,14 +11,10 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.GlobalStatic;
-using Pelbevio.eTax.OnlineDeclare.Forms.Zzsyb_hzGx;
 using Pelbevio.eTax.OnlineDeclare.Forms.ZZS_YB_JJDJ;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.Model.Entity;
 using Pelbevio.eTax.Common.Http4J;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.TSSM;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -9,8 +9,6 @@ using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.Forms.DialogBox;
-using Pelbevio.eTax.OnlineDeclare.Forms.Print;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 

@@ -12,7 +12,6 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.SbfjclCommon;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;

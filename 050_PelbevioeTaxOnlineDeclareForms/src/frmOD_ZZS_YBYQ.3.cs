@@ -8,18 +8,13 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.JiSuan;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.Forms;
-using Pelbevio.eTax.OnlineDeclare.Helper;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.SB_ZZS;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.SB_CheckRule;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.JiSuan.SB_ZZS_YBYQ;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -11,18 +11,15 @@ using FarPoint.Win.Spread.Model;
 
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.Common.Enum;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
-using Pelbevio.eTax.Common.Class;
 using Pelbevio.eTax.Common.Interface;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Forms;
 using Ionic.Zip;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.TaxService.Forms;

@@ -7,7 +7,6 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Constants;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
-using Pelbevio.eTax.Infrastructure.Localization;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclareModule;
 using Microsoft.Practices.CompositeUI;

@@ -10,14 +10,12 @@ using Microsoft.Practices.CompositeUI.Utility;
 using Pelbevio.eTax.Common.Utility;
 using Microsoft.Practices.CompositeUI;
 using Pelbevio.eTax.Infrastructure;
-using Pelbevio.eTax.Common.EnumDefine;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Infrastructure.Interface.Parameter;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.OnlineDeclare.Forms.Common;
 
 
 namespace Pelbevio.eTax.OnlineDeclareModule

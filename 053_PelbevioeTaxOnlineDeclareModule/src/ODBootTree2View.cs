@@ -15,7 +15,6 @@ using Pelbevio.eTax.TaxServiceModule;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.TaxService.ClassLib;
 
-using Pelbevio.eTax.Common.Model.SB;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.TaxService.Forms;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
-using Pelbevio.eTax.Infrastructure.Localization;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Microsoft.Practices.CompositeUI;

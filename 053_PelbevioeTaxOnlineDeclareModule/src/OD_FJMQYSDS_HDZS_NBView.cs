@@ -4,7 +4,6 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
-using Pelbevio.eTax.Infrastructure.Localization;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Microsoft.Practices.CompositeUI;

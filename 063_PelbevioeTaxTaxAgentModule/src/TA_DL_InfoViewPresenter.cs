@@ -3,7 +3,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
 using Pelbevio.eTax.TaxAgent;
-using Pelbevio.eTax.TaxAgent.BLL.MessageManager;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.Utility;
 

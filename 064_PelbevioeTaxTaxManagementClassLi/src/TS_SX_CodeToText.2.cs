@@ -2,15 +2,9 @@ using System;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Common.Model.Const;
-using Pelbevio.eTax.TaxManagement.Model.Const;
-using Pelbevio.eTax.TaxManagement.Model.CarInfo;
-using Pelbevio.eTax.TaxManagement.ClassLib.Query;
-using Pelbevio.eTax.TaxManagement.Model.FWSQInfo;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.Common.Model.PZLY;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxManagement.Model;
 

@@ -17,9 +17,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.BLL.ZXSW;
-using Pelbevio.eTax.TaxManagement.BLL.TaxInfo;
-using Pelbevio.eTax.TaxManagement.BLL.FTPUpLoad;
 using System.Drawing.Drawing2D;
 using Spire.Xls;
 #endregion

@@ -10,9 +10,7 @@ using System.Xml;
 using System.IO;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.Forms.TYBB;
 using AxAcroPDFLib;
-using Pelbevio.eTax.TaxManagement.BLL.TaxProxy;
 
 namespace Pelbevio.eTax.TaxManagement.Forms
 {

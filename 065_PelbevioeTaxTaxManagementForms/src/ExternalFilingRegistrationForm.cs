@@ -10,7 +10,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxManagement.ClassLib;
-using Pelbevio.eTax.TaxManagement.ClassLib.InterfaceLib;
 using Spire.Xls;
 namespace Pelbevio.eTax.TaxManagement.Forms
 {

@@ -8,7 +8,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.BLL;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.Model.Constdefine;
 using Microsoft.Win32;
 using System.Xml;
 using System.Text;

@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Common.Utility.MessageModule;
 using Pelbevio.eTax.Common.Model;
 using System.Xml;
 

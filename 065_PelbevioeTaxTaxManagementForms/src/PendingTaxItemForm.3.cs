@@ -7,22 +7,12 @@ using System.Xml;
 
 
 using Pelbevio.eTax.TaxManagement.ClassLib;
-using Pelbevio.eTax.Common.Controls;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.TaxManagement.ClassLib.IFDTool;
-using Pelbevio.eTax.TaxManagement.Controls;
-using Pelbevio.eTax.TaxManagement.BLL.AdvanceCollectTax;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.BLL.SecondTax;
-using Pelbevio.eTax.TaxManagement.IService;
-using Pelbevio.eTax.TaxManagement.BLL.Print;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.TaxManagement.BLL.SBBW;
-using Pelbevio.eTax.TaxManagement.BLL.SBBW._97.国税.印花税;
-using Pelbevio.eTax.TaxManagement.BLL.SBBW._97.国税.印花税.印花税;
 
 namespace Pelbevio.eTax.TaxManagement.Forms
 {

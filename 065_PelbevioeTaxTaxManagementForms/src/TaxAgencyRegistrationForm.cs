@@ -6,9 +6,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     using FarPoint.Win.Spread.CellType;
     using Pelbevio.eTax.Common.Model;
     using Pelbevio.eTax.Common.Utility;
-    using Pelbevio.eTax.OnlineDeclare.ClassLib.WebResult;
-    using Pelbevio.eTax.OnlineDeclare.ClassLib.WebService;
-    using Pelbevio.eTax.OnlineDeclare.ClassLib.Utility;
     using Pelbevio.eTax.TaxManagement.BLL;
     using Pelbevio.eTax.TaxManagement.ClassLib;
     using Pelbevio.eTax.TaxManagement.Model;

@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.BLL.TaxParams;
 
 using System.IO;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 
 using System.Xml;
-using Pelbevio.eTax.TaxManagement.BLL.TaxBusiness;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 
 namespace Pelbevio.eTax.TaxManagement.Forms

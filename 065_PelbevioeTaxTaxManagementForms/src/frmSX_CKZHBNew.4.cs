@@ -8,11 +8,9 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.ClassLib;
-using Pelbevio.eTax.TaxManagement.Forms.SXLib;
 using Pelbevio.eTax.TaxManagement.Model;
 using SXManger;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.TaxManagement.Forms.Templet;
 using Pelbevio.eTax.TaxManagement.BLL;
 
 namespace Pelbevio.eTax.TaxManagement.Forms

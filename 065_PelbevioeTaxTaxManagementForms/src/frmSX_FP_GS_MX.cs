@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.ClassLib.Business_Support;
 using Pelbevio.eTax.Common.Utility;
 using System.IO;
-using Pelbevio.eTax.TaxManagement.Forms.Common.UIHelper.Setting_Form;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.CtrlGlobals;
-using Pelbevio.eTax.TaxManagement.Forms.BasicForms;
 using System.Xml;
 using FarPoint.Win.Spread;
 

@@ -6,7 +6,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.DOE_System;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;

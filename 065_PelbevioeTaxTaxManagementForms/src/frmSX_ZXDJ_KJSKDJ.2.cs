@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using Pelbevio.eTax.TaxManagement.Model;
 using Pelbevio.eTax.TaxManagement.BLL;
 using Pelbevio.eTax.TaxManagement.ClassLib;
-using Pelbevio.eTax.TaxManagement.ClassLib.XMLOpr;
-using Pelbevio.eTax.OnlineDeclare.ClassLib.Utility;
 using System.Xml;
 using System.IO;
 using System.Web;

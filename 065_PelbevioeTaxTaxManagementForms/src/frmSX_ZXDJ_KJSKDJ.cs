@@ -13,7 +13,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.BLL;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using Pelbevio.eTax.TaxManagement.Forms.SB_Clear;
 using System.IO;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 

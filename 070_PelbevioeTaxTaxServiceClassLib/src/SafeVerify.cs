@@ -10,9 +10,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
-using Pelbevio.eTax.TaxService.IBLL.ECS_CONNECT;
-using Pelbevio.eTax.TaxService.Model.BOs.ECS;
-using Pelbevio.eTax.TaxService.Model.DOs;
 using Pelbevio.eTax.Common.Public;
 
 

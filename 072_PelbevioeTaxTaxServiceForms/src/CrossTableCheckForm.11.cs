@@ -10,12 +10,9 @@ using System.Xml;
 using System.IO;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.TaxService.ClassLib.Software.FormManager;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.TaxService.Forms.AppForm;
-using Pelbevio.eTax.TaxService.ClassLib.Software;
 using System.Data.SqlClient;
 
 namespace Pelbevio.eTax.TaxService.Forms

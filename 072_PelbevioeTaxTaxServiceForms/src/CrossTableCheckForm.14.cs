@@ -8,7 +8,6 @@ using FarPoint.Win;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.TaxService.Model.ViewModelClass;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;

@@ -15,7 +15,6 @@ using System.IO;
 using System.Xml;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.Common.BLLFactory;
-using Pelbevio.eTax.Common.Model.Security;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

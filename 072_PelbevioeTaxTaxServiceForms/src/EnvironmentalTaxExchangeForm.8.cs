@@ -14,10 +14,8 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
-using Pelbevio.eTax.TaxService.Model.Validate;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.TaxService.ClassLib.JsonObject;
 using System.Xml;
 
 namespace Pelbevio.eTax.TaxService.Forms

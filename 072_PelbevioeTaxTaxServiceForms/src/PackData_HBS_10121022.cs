@@ -4,7 +4,6 @@ using System.IO;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Public;
-using Pelbevio.eTax.TaxService.ClassLib.TSCert;
 using Ionic.Zip;
 using System.Windows.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.Common.Public.ClassExpand;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using FarPoint.Win.Spread;
-using Pelbevio.eTax.Common.Public.Class;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Security;
 namespace Pelbevio.eTax.TaxService.Forms

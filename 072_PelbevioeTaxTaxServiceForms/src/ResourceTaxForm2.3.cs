@@ -11,7 +11,6 @@ using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Http4J;
 using FarPoint.Win.Spread.UndoRedo;
-using Pelbevio.eTax.Common.Utility.Win;
 using System.Collections;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Security;

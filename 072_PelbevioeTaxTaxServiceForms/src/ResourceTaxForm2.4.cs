@@ -11,7 +11,6 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.ClassLib.Properties;
-using Pelbevio.eTax.TaxService.ClassLib.Common;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Interface;
 using NPOI.SS.Formula;

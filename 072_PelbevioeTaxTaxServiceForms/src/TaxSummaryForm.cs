@@ -20,7 +20,6 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
 using Pelbevio.eTax.Common.IBLL.XmlFileManage;
-using Pelbevio.eTax.Common.BLLFactory.XmlFileManage;
 
 using System.Xml.Serialization;
 using FarPoint.Excel;

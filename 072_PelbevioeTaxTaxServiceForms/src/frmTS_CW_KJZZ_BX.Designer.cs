@@ -16,7 +16,6 @@ using System.Drawing;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using System.Xml.Serialization;
 using Pelbevio.eTax.TaxService.Model;
-using Pelbevio.eTax.TaxService.ClassLib.TSConst;
 using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
 

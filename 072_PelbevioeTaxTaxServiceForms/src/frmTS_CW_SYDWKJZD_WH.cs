@@ -11,7 +11,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.PublicInfo;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Interface;

@@ -4,7 +4,6 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.TaxService.ClassLib;
-using Pelbevio.eTax.TaxService.Enum;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxService.BLL;
 using Pelbevio.eTax.Common.Model;

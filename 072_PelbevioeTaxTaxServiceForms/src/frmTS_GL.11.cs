@@ -2,19 +2,14 @@ using System;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.BLLFactory;
-using Pelbevio.eTax.Common.CommonBLL;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Common.FormPublic;
-using Pelbevio.eTax.Common.FormInfo;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLL;
 using Pelbevio.eTax.TaxService.BLLFactory;
-using Pelbevio.eTax.TaxService.ClassLib.FP_Model;
-using Pelbevio.eTax.Common.ConfigFile;
 
 
 using FarPoint.Win.Spread;

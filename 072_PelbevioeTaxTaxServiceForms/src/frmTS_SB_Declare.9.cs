@@ -17,7 +17,6 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using System.Security.Cryptography.X509Certificates;
-using Pelbevio.eTax.Common.Model.Security;
 using Pelbevio.eTax.Common.Http4J;
 
 namespace Pelbevio.eTax.TaxService.Forms

@@ -10,10 +10,7 @@ using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Common.Utility.TypeCode;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Common.Utility.Excel;
-using Pelbevio.eTax.Common.Utility.Public;
 using Pelbevio.eTax.Common.Model;
 
 using Pelbevio.eTax.TaxService.BLLFactory;

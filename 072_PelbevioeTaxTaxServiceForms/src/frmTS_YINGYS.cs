@@ -16,9 +16,6 @@ using NPOI.SS.UserModel;
 using FarPoint.Excel;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Common.Public.Common;
-using Pelbevio.eTax.Common.Public.Common.Table;
-using Pelbevio.eTax.Common.Public.Common.FP;
 using Pelbevio.eTax.Common.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms

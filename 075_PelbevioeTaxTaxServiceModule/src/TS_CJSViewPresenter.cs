@@ -1,6 +1,5 @@
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Pelbevio.eTax.TaxService.ClassLib.DAL;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
 

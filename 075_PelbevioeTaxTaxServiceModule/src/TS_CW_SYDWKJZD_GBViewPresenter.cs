@@ -2,11 +2,9 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.TaxDecSBInfos;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.CommManage;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
 

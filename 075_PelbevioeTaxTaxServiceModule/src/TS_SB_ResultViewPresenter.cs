@@ -4,8 +4,6 @@ using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.TaxService.Forms;
-using Pelbevio.eTax.TaxService.Model.ETaxModelIn;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.CommManage;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;

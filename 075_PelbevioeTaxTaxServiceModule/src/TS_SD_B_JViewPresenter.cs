@@ -2,8 +2,6 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.TaxDecSBInfos;
-using Pelbevio.eTax.TaxService.ClassLib.BLL.CommManage;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Services;

@@ -11,8 +11,6 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.DBUtility;
 using FarPoint.Win.Spread;
-using Pelbevio.eTax.OnlineDeclare.Forms.BB;
-using Pelbevio.eTax.Common.Exception;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Utility;
 using NPOI.HSSF.UserModel;

@@ -8,12 +8,10 @@ using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
-using Pelbevio.eTax.OnlineDeclare.Forms.Other;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.Common.Utility;
 
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.TaxBureau;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Interface;

@@ -8,7 +8,6 @@ using System.Windows.Forms.Extend;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Pelbevio.eTax.Common.Forms;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;

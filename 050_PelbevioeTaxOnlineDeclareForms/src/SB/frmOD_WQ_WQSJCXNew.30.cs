@@ -11,7 +11,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.Forms.Interface;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB

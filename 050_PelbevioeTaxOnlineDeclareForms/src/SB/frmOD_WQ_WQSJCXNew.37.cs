@@ -1,5 +1,4 @@
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Model.PublicInfo;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;

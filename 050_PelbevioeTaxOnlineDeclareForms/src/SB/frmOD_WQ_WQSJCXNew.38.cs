@@ -11,7 +11,6 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.Forms.CommForms;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB

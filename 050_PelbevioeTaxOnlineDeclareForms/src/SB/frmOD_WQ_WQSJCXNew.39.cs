@@ -10,7 +10,6 @@ using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.OnlineDeclare.Forms.Common;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.BLLFactory;

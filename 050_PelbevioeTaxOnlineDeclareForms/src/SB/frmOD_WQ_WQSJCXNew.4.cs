@@ -9,7 +9,6 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
-using Pelbevio.eTax.OnlineDeclare.CtrlLib.ExtCtrl;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using NPOI.SS.UserModel;
 using System;

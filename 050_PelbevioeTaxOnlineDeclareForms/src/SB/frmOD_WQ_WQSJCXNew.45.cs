@@ -8,7 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
  using Pelbevio.eTax.OnlineDeclare.BLLFactory;
  using Pelbevio.eTax.OnlineDeclare.ClassLib;
  using Pelbevio.eTax.OnlineDeclare.CtrlLib;
- using Pelbevio.eTax.OnlineDeclare.CtrlLib.SheetPattern;
  using Pelbevio.eTax.OnlineDeclare.IBLL;
  using Pelbevio.eTax.OnlineDeclare.Model;
  using Microsoft.VisualBasic;

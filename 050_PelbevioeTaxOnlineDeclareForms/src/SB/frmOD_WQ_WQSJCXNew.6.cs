@@ -13,7 +13,6 @@ using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.Common.Interface.Log;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
-using Pelbevio.eTax.TaxService.Forms.Message;
 using Pelbevio.eTax.Common.IBLL.Dictionaries;
 using Pelbevio.eTax.TaxService.IBLL;
 

@@ -21,7 +21,6 @@ using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Updater;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Infrastructure.Library;
 using Pelbevio.eTax.SystemSetting.Forms;
 using System.ServiceModel;
 
