@@ -9,6 +9,7 @@ using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.Model.WQSJCX;
