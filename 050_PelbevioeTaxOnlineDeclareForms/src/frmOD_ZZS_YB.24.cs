@@ -19,6 +19,7 @@ using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
 using Ionic.Zip;
 using Pelbevio.eTax.TaxService.ClassLib;
+using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -19,6 +19,7 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
+using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
 using Pelbevio.eTax.TaxService.Forms;
 
 

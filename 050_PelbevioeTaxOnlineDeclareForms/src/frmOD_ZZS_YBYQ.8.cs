@@ -16,6 +16,7 @@ using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
+using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
