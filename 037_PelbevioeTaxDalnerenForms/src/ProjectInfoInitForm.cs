@@ -9,6 +9,7 @@ using Pelbevio.eTax.Dalneren.ClassLib;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using WaitFormService = Pelbevio.eTax.TaxManagement.ClassLib.WaitFormService;
 #endregion
 
 namespace Pelbevio.eTax.Dalneren.Forms

@@ -114,7 +114,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
             
             XmlDocument xmldoc = new XmlDocument();
             xmldoc.Load(Path.Combine(Application.StartupPath, @"TaxService\SBMB\TaxMLBw_ZDY_SFZRDXX.xml"));
-            XmlNode guid = ComMethod.GetNodeByPath(xmldoc, "taxML");
+            XmlNode guid = XmlOpr.GetNodeByPath(xmldoc, "taxML");
 
             //xml拼接
             guid.ChildNodes.Item(0).InnerText = PublicInfo.Sys_Comp.NSRSBH;
