@@ -214,7 +214,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         FSSRSB =16,     //非税收入申报
         OD_ZZ_XGMYBSB = 17,  //增值税小规模纳税人预缴税款申报
         OD_CXCKLXSD=18,  //出国出境旅行社税单
-        OD_GZS_CLGZS=19   //车辆购置税
+        OD_GZS_CLGZS=19, //车辆购置税
+        // Spellings the forms use for the members above.
+        OD_JMQYQSSDS = JMQYQSSDS,
+        FSSRSBB = FSSRSB,
+        CW_XQYFZ = XQYFZ
     }
 
     /// <summary>
@@ -304,7 +308,9 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         FSSRSB = 16,     //非税收入申报
         OD_ZZ_XGMYBSB = 17, //增值税小规模纳税人预缴税款申报
         OD_CXCKLXSD = 18,  //出国出境旅行社税单
-        OD_GZS_CLGZS = 19   //车辆购置税
+        OD_GZS_CLGZS = 19, //车辆购置税
+        // Spellings the forms use for the members above.
+        OD_JMQYQSSDS = JMQYQSSDS
     }
 
     /// <summary>

@@ -83,6 +83,12 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         WHSYJSF = 22601,
         WTDZSK = 150,
         FSSR = 30149,
-        FSSR_SY = 30710
+        FSSR_SY = 30710,
+        // Spellings the forms use for the members above.
+        cjs = CJS,
+        TS_TYSB = TYSB,
+        TS_CW_SYDWKJZD_KX = CW_SYDWKJZD_KX,
+        QYKJZD_MH = CW_QYKJZD_MH,
+        CWKJZZ_ZQ = CW_KJZZ_ZQ
     }
 }
