@@ -5,6 +5,9 @@ using System.IO;
 using System.Xml;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Dalneren.ClassLib;
+using SxSoap = Pelbevio.eTax.TaxManagement.ClassLib.SxSoap;
+using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
+using SxParm = Pelbevio.eTax.TaxManagement.ClassLib.SxParm;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread;
 
@@ -15,7 +18,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
        /// <summary>
        /// Records shown and submitted; must be set before the form is shown.
        /// </summary>
-       public List<ChangeRecord> lst_xmbgdj;
+       public List<SW_SX_XMBGDJ> lst_xmbgdj;
         /// <summary>
         /// Set true only when the second call reports success; callers read it after the form
         /// closes.

@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
         private int _zb_row=0;
         private int _zb_col=0;
         /// <summary>
-        /// Category starts at 1, which by the comment on CategoryType means tax amount, unless it
+        /// Category starts at 1, which by the comment on SZLB means tax amount, unless it
         /// is set to another value.
         /// </summary>
         private int _szlb=1;
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 报表号
 		/// </summary>
-		public int TableNumber
+		public int BDH
 		{
 			set{ _bdh=value;}
 			get{return _bdh;}
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// 1税额2免税收入3不征税收入
 		/// </summary>
-		public int CategoryType
+		public int SZLB
 		{
 			set{ _szlb=value;}
 			get{return _szlb;}

@@ -1,0 +1,56 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_BB_CheckRule
+    {
+        public DataSet GetModelList(int UISZDM)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,BJX1,BJX2,GZMX,LJGX,SHGX from OD_BB_CheckRule ");
+            strSql.Append(" where UISZDM=@UISZDM ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
+            parameters[0].Value = UISZDM;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            return ds;
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if (row["BJX1"] != null)
+                {
+                    model.BJX1 = row["BJX1"].ToString();
+                }
+                if (row["BJX2"] != null)
+                {
+                    model.BJX2 = row["BJX2"].ToString();
+                }
+                if (row["GZMX"] != null)
+                {
+                    model.GZMX = row["GZMX"].ToString();
+                }
+                if (row["LJGX"] != null)
+                {
+                    model.LJGX = row["LJGX"].ToString();
+                }
+                if ((row["SHGX"] != null) && (row["SHGX"].ToString() != ""))
+                {
+                    model.SHGX = int.Parse(row["SHGX"].ToString());
+                }
+            }
+            return model;
+        }
+    }
+}

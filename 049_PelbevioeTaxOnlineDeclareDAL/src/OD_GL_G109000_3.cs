@@ -1,0 +1,136 @@
+namespace Pelbevio.eTax.OnlineDeclare.DAL
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    public class OD_GL_G109000_3
+    {
+        public bool Delete(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_GL_G109000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            return (DbHelperSQL.ExecuteSql(strSql.ToString(), parameters) > 0);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 GetModel(int BXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select LC,GDMC,GDLX,GJ,GXHLJE,BXH from OD_GL_G109000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public void DeleteAddTran(int inBXH,List<Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 GetModel(int BXH,int LC)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select LC,GDMC,GDLX,GJ,GXHLJE,BXH from OD_GL_G109000_3 ");
+            strSql.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(ds.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select LC,GDMC,GDLX,GJ,GXHLJE,BXH ");
+            strSql.Append(" FROM OD_GL_G109000_3 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3();
+            if (row != null)
+            {
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if (row["GDMC"] != null)
+                {
+                    model.GDMC = row["GDMC"].ToString();
+                }
+                if (row["GDLX"] != null)
+                {
+                    model.GDLX = row["GDLX"].ToString();
+                }
+                if (row["GJ"] != null)
+                {
+                    model.GJ = row["GJ"].ToString();
+                }
+                if ((row["GXHLJE"] != null) && (row["GXHLJE"].ToString() != ""))
+                {
+                    model.GXHLJE = decimal.Parse(row["GXHLJE"].ToString());
+                }
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_GL_G109000_3 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_GL_G109000_3 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_GL_G109000_3(");
+            strSql.Append("LC,GDMC,GDLX,GJ,GXHLJE,BXH)");
+            strSql.Append(" values (");
+            strSql.Append("@LC,@GDMC,@GDLX,@GJ,@GXHLJE,@BXH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@GDMC", SqlDbType.VarChar, 200), new SqlParameter("@GDLX", SqlDbType.VarChar, 200), new SqlParameter("@GJ", SqlDbType.VarChar, 200), new SqlParameter("@GXHLJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = model.LC;
+            parameters[1].Value = model.GDMC;
+            parameters[2].Value = model.GDLX;
+            parameters[3].Value = model.GJ;
+            parameters[4].Value = model.GXHLJE;
+            parameters[5].Value = model.BXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+    }
+}
