@@ -13,6 +13,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.Model;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 
