@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       }
       catch
       {
-        int num = (int) MessageEx.ShowWarnMsg("系统提示：\r\n\r\n数据绑定出现异常");
+        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n数据绑定出现异常");
       }
     }
 
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       string text2 = this.dt_end.Text;
       if (string.Compare(text2, text1) < 0)
       {
-        int num1 = (int) MessageEx.ShowWarnMsg("系统提示：\r\n\r\n【申请期起】不能大于【申请期止】");
+        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n【申请期起】不能大于【申请期止】");
       }
       else
       {
@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
           this.tsslInfo.Text = "查询失败...";
           this.tspbInfo.Value = 100;
           Application.DoEvents();
-          int num2 = (int) MessageEx.ShowWarnMsg(sxResult.Value);
+          MessageEx.ShowWarnMsg(sxResult.Value);
         }
       }
     }
