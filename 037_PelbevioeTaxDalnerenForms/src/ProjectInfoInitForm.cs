@@ -11,6 +11,7 @@ using SxResult = Pelbevio.eTax.TaxManagement.ClassLib.SxResult;
 using Pelbevio.eTax.Dalneren.Model;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using WaitFormService = Pelbevio.eTax.TaxManagement.ClassLib.WaitFormService;
 #endregion
 
 namespace Pelbevio.eTax.Dalneren.Forms

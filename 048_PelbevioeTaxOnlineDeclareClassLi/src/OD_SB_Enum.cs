@@ -1,3 +1,6 @@
+// The TaxService forms (072) read EnumModuleType too; the alias gives every file this one.
+global using EnumModuleType = Pelbevio.eTax.OnlineDeclare.ClassLib.EnumModuleType;
+
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 {
     /// <summary>
@@ -19,7 +22,138 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// Stored values are explicit, so reordering members leaves existing data unchanged.
         /// </summary>
         OnlineDeclare = 0,
-        FinanceExchange = 1
+        FinanceExchange = 1,
+        // The modes the forms of 050 and 072 set and compare (each form its own); every name keeps its own value.
+        ST_CW = 2,
+        Declare = 3,
+        Normal = 4,
+        Default = 5,
+        TaxService = 6,
+        Query = 7,
+        SB = 8,
+        Edit = 9,
+        ExadminTax = 10,
+        MT_CW_FZ_Chpl = 11,
+        MT_CW_FZ_Dqtzpl = 12,
+        MT_CW_FZ_Gdzcpl = 13,
+        ModuleTS = 14,
+        None = 15,
+        SBSBMK = 16,
+        Single = 17,
+        TSSBDataReport = 18,
+        Unknown = 19,
+        eNormal = 20,
+        模块一 = 21,
+        模拟申报 = 22,
+        申报 = 23,
+        税务申报 = 24,
+        纳税申报 = 25,
+        网上申报 = 26,
+        AppOnLine = 27,
+        BGCX = 28,
+        BGLR = 29,
+        B_GZZD_DZSB = 30,
+        Batch = 31,
+        Browse = 32,
+        BusinessSel = 33,
+        CheckTax = 34,
+        Client = 35,
+        Combobox = 36,
+        Company = 37,
+        Dec = 38,
+        Declare28 = 39,
+        DeclareModule = 40,
+        Empty = 41,
+        Enterprise = 42,
+        EnterpriseAccount = 43,
+        Extract = 44,
+        FXReview = 45,
+        FillReport = 46,
+        FormMDI = 47,
+        FormSingle = 48,
+        GH = 49,
+        General = 50,
+        Guide = 51,
+        ITS = 52,
+        InfoMgr = 53,
+        Input = 54,
+        Ledger = 55,
+        LookOnly = 56,
+        MODULE_DEP = 57,
+        MT_CW_FZ_Lrfpb = 58,
+        MT_CW_FZ_Yfzgxcmxb = 59,
+        MT_CW_FZ_Yjsfmxb = 60,
+        MT_CW_FZ_Yszkazljgpl = 61,
+        MT_CW_XQY_Lrb = 62,
+        MT_CW_XQY_Xjllb = 63,
+        MT_CW_XQY_Zcfzb = 64,
+        MT_NotSet = 65,
+        Main = 66,
+        MainOperate = 67,
+        ManageModule = 68,
+        ModuleType_Self = 69,
+        ModuleWBS = 70,
+        NetDeclare = 71,
+        NetMode = 72,
+        NewDeclare = 73,
+        OfflineMode = 74,
+        OnlyRead = 75,
+        POS = 76,
+        QueryOperate = 77,
+        QuickNetDeclare = 78,
+        Report = 79,
+        SBCX = 80,
+        SB_SBMainWithChoose = 81,
+        ST_NW = 82,
+        SUBORDINATE = 83,
+        Search = 84,
+        Search28 = 85,
+        SelfHelp = 86,
+        SheBao = 87,
+        ShenHe = 88,
+        SkdjCamera = 89,
+        TSForCW = 90,
+        TSTaxationReport = 91,
+        Tax = 92,
+        TaxBar = 93,
+        TaxBureau = 94,
+        TaxDeclare = 95,
+        TaxImited = 96,
+        TaxperBizCapbility = 97,
+        Third = 98,
+        Venus = 99,
+        View = 100,
+        WJDCMK = 101,
+        WSSB = 102,
+        Web = 103,
+        WebSB = 104,
+        _01纳税申报 = 105,
+        ad_Sb = 106,
+        eBizDefault = 107,
+        eFeedBack = 108,
+        eTaxTypeSP = 109,
+        enumOD_SB_XZ = 110,
+        web纳税申报 = 111,
+        一般申报 = 112,
+        专业版 = 113,
+        主界面 = 114,
+        信息采集 = 115,
+        反馈结果查询 = 116,
+        变更 = 117,
+        填报 = 118,
+        报表填写模块 = 119,
+        报表设计 = 120,
+        查询统计 = 121,
+        模块二 = 122,
+        涉税事项反馈 = 123,
+        申报模块 = 124,
+        税务版 = 125,
+        税费种申报 = 126,
+        简便申报 = 127,
+        网络版 = 128,
+        货物运输业_一般纳税人 = 129,
+        遍历单表 = 130,
+        首次 = 131
     }
 
     /// <summary>
@@ -80,7 +214,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         FSSRSB =16,     //非税收入申报
         OD_ZZ_XGMYBSB = 17,  //增值税小规模纳税人预缴税款申报
         OD_CXCKLXSD=18,  //出国出境旅行社税单
-        OD_GZS_CLGZS=19   //车辆购置税
+        OD_GZS_CLGZS=19, //车辆购置税
+        // Spellings the forms use for the members above.
+        OD_JMQYQSSDS = JMQYQSSDS,
+        FSSRSBB = FSSRSB,
+        CW_XQYFZ = XQYFZ
     }
 
     /// <summary>
@@ -170,7 +308,9 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         FSSRSB = 16,     //非税收入申报
         OD_ZZ_XGMYBSB = 17, //增值税小规模纳税人预缴税款申报
         OD_CXCKLXSD = 18,  //出国出境旅行社税单
-        OD_GZS_CLGZS = 19   //车辆购置税
+        OD_GZS_CLGZS = 19, //车辆购置税
+        // Spellings the forms use for the members above.
+        OD_JMQYQSSDS = JMQYQSSDS
     }
 
     /// <summary>
@@ -314,5 +454,18 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         OD_CXCKLXSD = 18, //出国出境旅行社税单
         OD_GZS_CLGZS = 19   //车辆购置税
 
+    }
+
+    /// <summary>
+    /// 表名：增值税主表、附列资料一（按名称取 OD_BB_BXX）
+    /// </summary>
+    public enum EnumOD_ZZ_ZB
+    {
+        OD_ZZ_ZB
+    }
+
+    public enum EnumOD_ZZ_FLZL1
+    {
+        OD_ZZ_FLZL1
     }
 }

@@ -15,7 +15,6 @@ using Pelbevio.eTax.TaxServiceModule;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.TaxService.ClassLib;
 
-using Pelbevio.eTax.Common.Model.SB;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.TaxService.Forms;
@@ -45,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
         private ButtonEx btnFxZfsb;
         private ButtonEx btnFxSfjn;
         private ButtonEx btnEX_WQSJCX;
-        private Pelbevio.eTax.TaxService.ClassLib.ButtonEx buttonEx14;
+        private Pelbevio.eTax.OnlineDeclare.CtrlLib.ButtonEx buttonEx14;
         private System.Windows.Forms.Panel sectionFifteenPanel;
         private System.Windows.Forms.Panel sectionFourteenPanel;
         private ButtonEx buttonEx9;

@@ -11,7 +11,6 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
-using Pelbevio.eTax.OnlineDeclare.Common;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.Model.WQSJCX;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
@@ -27,10 +26,6 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Ionic.Zip;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Security;
-using Pelbevio.eTax.Common.Public.BLL;
-using Pelbevio.eTax.OnlineDeclare.Model.SB.SBCW;
-using Pelbevio.eTax.OnlineDeclare.Model.SB.SCJG;
-using Pelbevio.eTax.TaxService.Model.TCSH;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.DBUtility;
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
