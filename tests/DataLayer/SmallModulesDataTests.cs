@@ -159,3 +159,66 @@ namespace Pelbevio.eTax.Tests.DataLayer
         }
     }
 }
+
+namespace Pelbevio.eTax.Tests.DataLayer
+{
+    /// <summary>
+    /// TaxManagement (023 BLL over 018 DAL): its code lists are XML files under TaxManagement/XMLDB beside the program;
+    /// each test writes the files it reads (putting back any that were there).
+    /// </summary>
+    public class TaxManagementCodeListTests : IDisposable
+    {
+        private readonly string dir = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, System.IO.Path.Combine("TaxManagement", "XMLDB"));
+        private readonly Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
+
+        private void Write(string name, string rows)
+        {
+            string path = System.IO.Path.Combine(dir, name);
+            System.IO.Directory.CreateDirectory(dir);
+            if (!saved.ContainsKey(path))
+            {
+                saved[path] = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : null;
+            }
+            System.IO.File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<root>" + rows + "</root>");
+        }
+
+        public void Dispose()
+        {
+            foreach (var file in saved)
+            {
+                if (file.Value == null) System.IO.File.Delete(file.Key); else System.IO.File.WriteAllBytes(file.Key, file.Value);
+            }
+        }
+
+        [Fact]
+        public void ItemListsKeepValidEntriesOfTheClassAndLookupsMatchExactly()
+        {
+            Write("XML_TS_SX_ComLst_Sxdm.xml",
+                "<r Type=\"DM_SXZL\" Code=\"01\" Name=\"甲\" Ssdl=\"A\" Sszl=\"x\" Yxbz=\"Y\"/>" +
+                "<r Type=\"DM_SXZL\" Code=\"02\" Name=\"乙\" Ssdl=\"A\" Sszl=\"x\" Yxbz=\"N\"/>" +
+                "<r Type=\"DM_SXZL\" Code=\"03\" Name=\"丙\" Ssdl=\"B\" Sszl=\"x\" Yxbz=\"Y\"/>");
+            Write("XML_TS_SX_ComLst_ZS.xml",
+                "<r Type=\"zsxm\" Code=\"10101\" Name=\"增值税\"/>" +
+                "<r Type=\"zspm\" Code=\"101010101\" Name=\"货物\"/>" +
+                "<r Type=\"zspm\" Code=\"102020101\" Name=\"货物\"/>");
+            var bll = new Pelbevio.eTax.TaxManagement.BLL.TS_SX_ComLst();
+
+            Assert.Equal(new[] { "01" }, bll.GetModelList("DM_SXZL", "A").Select(r => r.Code));
+            Assert.Equal("增值税", bll.GetModel("zsxm", "10101").Name);
+            Assert.Equal(string.Empty, bll.GetModel("zsxm", "99999").Name);
+            Assert.Equal("10101", bll.GetModelByName("zsxm", "增值税", null).Code);
+            Assert.Equal("102020101", bll.GetModelByName("zspm", "货物", "10202").Code);
+        }
+
+        [Fact]
+        public void IndustryLookupFallsBackToOtherBusinessServices()
+        {
+            Write("XML_TS_BB_DM_HYDMMX.xml", "<r HYDM=\" 6510 \" HYMC=\"软件开发\"/><r HYDM=\"7299\" HYMC=\"其他未列明商务服务业\"/>");
+            var bll = new Pelbevio.eTax.TaxManagement.BLL.TS_BB_DM_HYDMMX();
+
+            Assert.Equal("软件开发", bll.GetModel("6510").MC);
+            Assert.Equal("7299", bll.GetModel("0000").DM);
+            Assert.Equal(new[] { "6510", "7299" }, bll.GetModelList("").Select(r => r.DM));
+        }
+    }
+}
