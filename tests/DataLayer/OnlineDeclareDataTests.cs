@@ -117,6 +117,9 @@ namespace Pelbevio.eTax.Tests.DataLayer
             Assert.Equal("外国子公司", xx.QYMC);
             Assert.Equal(start.AddMonths(11), xx.NSNDZ);
 
+            Assert.True(BLLInstance.CreateOD_GL_DWTZ_Gfxx().Delete(31, 1));
+            Assert.Null(BLLInstance.CreateOD_GL_DWTZ_Gfxx().GetModel(31, 1));
+
             dwtz.DeleteAddTran(31, new List<OD_GL_DWTZ_Gdxx>(), new List<OD_GL_DWTZ_Gfxx>(), new List<OD_GL_DWTZ_Gxqk>(),
                 new List<OD_GL_DWTZ_Sfxx>(), new List<OD_GL_DWTZ_Xxb>());
             Assert.Empty(BLLInstance.CreateOD_GL_DWTZ_Gdxx().GetModelList("BXH=31"));
@@ -218,6 +221,40 @@ namespace Pelbevio.eTax.Tests.DataLayer
             Assert.Equal("Y", cfg.GetModel("A", "KKYH").Value);
             Assert.True(cfg.Delete("A", "KKYH"));
             Assert.Null(cfg.GetModel("A", "KKYH"));
+        }
+
+        [Fact]
+        public void MemberKeyedDeleteAddTranReplacesOneMembersRowsOfTheForm()
+        {
+            // frmOD_GL_G112000 keeps one set of rows per member (BJXH) of the form and reads them back with an
+            // unquoted "BJXH=n" filter.
+            var bll = BLLInstance.CreateOD_GL_G112000();
+            bll.DeleteAddTranWithBJXH(41, "1", new List<OD_GL_G112000> { new OD_GL_G112000 { BXH = 41, LC = 1, BJXH = "1", NSRMC = "成员一", ZCZBJE = 10m } });
+            bll.DeleteAddTranWithBJXH(41, "2", new List<OD_GL_G112000> { new OD_GL_G112000 { BXH = 41, LC = 1, BJXH = "2", NSRMC = "成员二", SZGNSNDJZRQ = new DateTime(2023, 12, 31) } });
+            bll.DeleteAddTranWithBJXH(41, "1", new List<OD_GL_G112000> { new OD_GL_G112000 { BXH = 41, LC = 1, BJXH = "1", NSRMC = "成员一改" } });
+
+            Assert.Equal("成员一改", Assert.Single(bll.GetModelListWithBJXH("BXH = 41 and BJXH=1")).NSRMC);
+            OD_GL_G112000 two = bll.GetModelWithBJXH(41, "2");
+            Assert.Equal(new DateTime(2023, 12, 31), two.SZGNSNDJZRQ);
+            Assert.Null(two.SSGS);
+            Assert.True(bll.DeleteWithBJXH(41, "2"));
+            Assert.Equal(new[] { "1" }, bll.GetModelList("BXH=41").ConvertAll(r => r.BJXH));
+        }
+
+        [Fact]
+        public void OptionalTablesChosenPerTaxpayerScreenAndPeriod()
+        {
+            var sel = BLLInstance.CreateOD_BB_BXXSel();
+            Assert.True(sel.Add(new OD_BB_BXXSel { NSRSBH = "N", UISZDM = 1440, BDH = 105000, SSSQ = "2023", OrderNo = 2 }));
+            sel.Add(new OD_BB_BXXSel { NSRSBH = "N", UISZDM = 1440, BDH = 106000, SSSQ = "2023", OrderNo = 1 });
+            sel.Add(new OD_BB_BXXSel { NSRSBH = "N", UISZDM = 1440, BDH = 105000, SSSQ = "2022" });
+
+            Assert.Equal(new[] { 105000, 106000 }, sel.GetModelList("N", 1440, "2023").Select(r => r.BDH).OrderBy(b => b));
+            Assert.Equal(2, sel.GetModel("N", 1440, 105000, "2023").OrderNo);
+            Assert.Null(sel.GetModel("N", 1440, 107000, "2023"));
+            Assert.True(sel.Delete("N", 1440, "2023"));
+            Assert.Empty(sel.GetModelList("N", 1440, "2023"));
+            Assert.Single(sel.GetModelList("N", 1440, "2022"));
         }
     }
 }
