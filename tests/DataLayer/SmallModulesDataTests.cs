@@ -157,6 +157,38 @@ namespace Pelbevio.eTax.Tests.DataLayer
             files.DeleteTran(new List<string> { "a.dat" });
             Assert.Equal("b.dat", files.GetModelList("NSH='N'").Single().FileName);
         }
+
+        [Fact]
+        public void VerifyQuestionAddReturnsItsCodeAndIsQueriedByKind()
+        {
+            var q = Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_Question();
+            var day = new DateTime(2024, 7, 1);
+            int first = q.Add(new OV_Question { LRRQ = day, TXWJ = "1.jpg", NSR = "N", QKIND = "ZZ" });
+            int second = q.Add(new OV_Question { LRRQ = day, TXWJ = "2.jpg", NSR = "N", QKIND = "YS" });
+            Assert.True(first > 0);
+            Assert.Equal(first + 1, second);
+
+            Assert.Equal("1.jpg", q.QueryQuestion("NSR='N'", "ZZ").Tables[0].Rows.Cast<System.Data.DataRow>().Single()["TXWJ"]);
+            Assert.True(q.DeleteEx("1.jpg"));
+            Assert.Empty(q.QueryQuestion("", "ZZ").Tables[0].Rows.Cast<System.Data.DataRow>());
+            Assert.Single(q.QueryQuestion("", "YS").Tables[0].Rows.Cast<System.Data.DataRow>());
+        }
+
+        [Fact]
+        public void VerifyNetResultsAreKeyedByInvoiceCodeAndNumber()
+        {
+            var net = Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_TaxDataNet();
+            var day = new DateTime(2024, 8, 2);
+            Assert.True(net.Add(new OV_TaxDataNet { DM = "4400", HM = "0001", JE = 5m, KPRQ = day, RZRQ = day, RZJG = "0", VUser = "u" }));
+            Assert.True(net.Exists("4400", "0001"));
+            Assert.False(net.Exists("4400", "0002"));
+
+            net.Update(new OV_TaxDataNet { DM = "4400", HM = "0001", JE = 6m, KPRQ = day, RZRQ = day, RZJG = "1", VUser = "u" });
+            OV_TaxDataNet row = net.GetModelList("DM='4400'").Single();
+            Assert.Equal("1", row.RZJG);
+            Assert.Equal(6m, row.JE);
+            Assert.Equal(1, net.GetRecordCount("VUser='u'"));
+        }
     }
 }
 
