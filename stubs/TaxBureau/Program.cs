@@ -45,7 +45,8 @@
 //    /wssb/servlet_fktb         <response><row><qjlsh/>...</row></response> from stored submissions
 //    /wssb/servlet_sdssj        base data: <response><flag>0|1</flag><sqsj>xml</sqsj></response>
 //    /wssb/servlet_hgtb, /wssb/servlet_verificate   plain <response><flag/>...</response>
-//    /wssb/servlet_*            any other servlet: stored; gzip+base64 <response><flag>0</flag><qjlsh/>
+//    /wssb/servlet_*            any other servlet: stored; gzip+base64 <response><flag>0</flag><returnCode>000</returnCode>
+//                               <returnMessage/><qjlsh/> (the servlet_do* callers read returnCode, the others flag)
 //    /wssb/qxgl/tzgl/TZGG_<id>.html  a notice of the data file
 //    /jspt/jsptKfmx_kfmxEszs.action  SWJGDM -> es_response customer-service directory
 //  OnlineVerify (invoice authentication):
@@ -506,9 +507,9 @@ namespace TaxBureau
         private string GenericServlet(Req req)
         {
             string nsrsbh = req.Fields["NSRSBH"] ?? req.Fields["nsrsbh"] ?? string.Empty;
-            if (!Known(nsrsbh)) return "<response><flag>1</flag><message>纳税人不存在</message></response>";
+            if (!Known(nsrsbh)) return "<response><flag>1</flag><returnCode>001</returnCode><returnMessage>纳税人不存在</returnMessage><message>纳税人不存在</message></response>";
             string lsh = Store("servlet", nsrsbh, req.Path, FieldsXml(req.Fields), null, null);
-            StringBuilder sb = new StringBuilder("<response><flag>0</flag><qjlsh>" + lsh + "</qjlsh><message>处理成功</message>");
+            StringBuilder sb = new StringBuilder("<response><flag>0</flag><returnCode>000</returnCode><returnMessage>处理成功</returnMessage><qjlsh>" + lsh + "</qjlsh><message>处理成功</message>");
             // the plan/record queries list what was stored for this taxpayer and servlet pair
             if (req.Path.StartsWith("/wssb/servlet_get") || req.Path.EndsWith("_cx"))
             {
