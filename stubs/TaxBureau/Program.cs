@@ -36,11 +36,11 @@
 //                               -> <response><flag>0..5</flag></response>
 //    /GetXMLAction.do           NSRSBH -> URL-escaped DZSBB/SB_NSRJBXX registration file, "0" unknown
 //    /wssb/khdCsh_jcxx.action, /wssb/khdCsh_ysbxx.action -> gzip+base64 of the same, or of "0"
-//    /wssb/servlet_ca           CA handshake: CLIENT-HELLO with clientHello = the key's certificate
-//                               serial -> "0::<serverHello>::<serverRandom>"; CLIENT-AUTHCODE passes
-//                               ("0::...") only when a taxpayer of the data file holds that serial
-//                               and clientAuthCode equals SHA1-hex(serial + serverHello), else
-//                               "-1::<reason>".
+//    /wssb/servlet_ca           CA handshake: CLIENT-HELLO with clientHello = hex(random) "." hex(the key's
+//                               certificate) -> "0::<serverHello>::<serverRandom>"; CLIENT-AUTHCODE passes
+//                               ("0::...") only when a taxpayer of the data file holds that certificate's
+//                               serial number and clientAuthCode is the certificate's RSA-SHA256 signature
+//                               (hex) of clientHello + serverHello, else "-1::<reason>".
 //    /wssb/servlet_checkdate    gzip+base64 <response><time/><lock/></response>
 //    /wssb/servlet_fktb         <response><row><qjlsh/>...</row></response> from stored submissions
 //    /wssb/servlet_sdssj        base data: <response><flag>0|1</flag><sqsj>xml</sqsj></response>
@@ -63,6 +63,7 @@ using System.Linq;
 using System.Net;
 using System.Security;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -460,10 +461,20 @@ namespace TaxBureau
                     _serverHellos.Remove(random);
                 }
                 string[] sp = pair.Split('|');
-                XmlNode tp = Data().SelectSingleNode("TaxBureau/Taxpayer[@CaSerial!='' and @CaSerial=" + XPathLiteral(sp[0]) + "]");
+                X509Certificate2 cert;
+                byte[] signature;
+                try
+                {
+                    cert = new X509Certificate2(FromHex(sp[0].Substring(sp[0].IndexOf('.') + 1)));
+                    signature = FromHex(req.Fields["clientAuthCode"] ?? string.Empty);
+                }
+                catch (Exception) { return "-1::证书认证失败"; }
+                XmlNode tp = Data().SelectSingleNode("TaxBureau/Taxpayer[@CaSerial!='' and @CaSerial=" + XPathLiteral(cert.SerialNumber) + "]");
                 if (tp == null) return "-1::证书未在税务机关登记";
-                string expected = Sha1Hex(sp[0] + sp[1]);
-                if (!string.Equals(expected, req.Fields["clientAuthCode"] ?? string.Empty, StringComparison.OrdinalIgnoreCase)) return "-1::证书认证失败";
+                using (RSA key = cert.GetRSAPublicKey())
+                {
+                    if (key == null || !key.VerifyData(Encoding.UTF8.GetBytes(sp[0] + sp[1]), signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)) return "-1::证书认证失败";
+                }
                 return "0::认证成功";
             }
             return "-1::未知请求";
@@ -807,10 +818,11 @@ namespace TaxBureau
             }
         }
 
-        private static string Sha1Hex(string s)
+        private static byte[] FromHex(string hex)
         {
-            using (SHA1 sha = SHA1.Create())
-                return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("X2")));
+            byte[] bytes = new byte[hex.Length / 2];
+            for (int i = 0; i < bytes.Length; i++) bytes[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+            return bytes;
         }
 
         #endregion
