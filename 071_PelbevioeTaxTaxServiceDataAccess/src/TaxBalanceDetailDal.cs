@@ -8,13 +8,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     using System.Data.SqlClient;
     using System.Text;
 
-    public class TaxBalanceDetailDal
+    public class TS_CW_XQY_Yjsfmxb
     {
-        public TaxBalanceDetailDal()
+        public TS_CW_XQY_Yjsfmxb()
         {
         }
 
-        public bool Add(Pelbevio.eTax.TaxService.Model.TaxBalanceDetail model)
+        public bool Add(Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb model)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
@@ -53,11 +53,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return DbHelperSQL.ExecuteSql(builder.ToString(), values) > 0;
         }
 
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TaxBalanceDetail> inLst)
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb> inLst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
             cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (Pelbevio.eTax.TaxService.Model.TaxBalanceDetail item in inLst)
+            foreach (Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb item in inLst)
             {
                 cmdList.Add(this.GetAddSql(item));
             }
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return DbHelperSQL.Exists(builder.ToString(), sqlParameterArray);
         }
 
-        public Pelbevio.eTax.TaxService.Model.TaxBalanceDetail GetModel(int BXH, int LC)
+        public Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb GetModel(int BXH, int LC)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             (sqlParameterArray = parameters)[0].Value = BXH;
             sqlParameterArray[1].Value = LC;
-            Pelbevio.eTax.TaxService.Model.TaxBalanceDetail model = new Pelbevio.eTax.TaxService.Model.TaxBalanceDetail();
+            Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb model = new Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb();
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)
             {
@@ -93,9 +93,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return null;
         }
 
-        public Pelbevio.eTax.TaxService.Model.TaxBalanceDetail DataRowToModel(DataRow row)
+        public Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb DataRowToModel(DataRow row)
         {
-            Pelbevio.eTax.TaxService.Model.TaxBalanceDetail model = new Pelbevio.eTax.TaxService.Model.TaxBalanceDetail();
+            Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb model = new Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb();
             if (row != null)
             {
                 if (((row["BXH"] != null) && (row["BXH"].ToString() != "")))
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return Convert.ToInt32(single);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TaxBalanceDetail model)
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb model)
         {
             SqlParameter[] parameterArray;
             StringBuilder builder = new StringBuilder();
@@ -219,7 +219,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return new KeyValuePair<string, object>(builder.ToString(), values);
         }
 
-        public bool Update(Pelbevio.eTax.TaxService.Model.TaxBalanceDetail model)
+        public bool Update(Pelbevio.eTax.TaxService.Model.TS_CW_XQY_Yjsfmxb model)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();

@@ -10,8 +10,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
     /// <summary>
     /// 数据访问类:TS_ZYS_20702001
     /// </summary>
-    public class TaxReliefDal {
-        public TaxReliefDal() {}
+    public class TS_ZYS_20702001 {
+        public TS_ZYS_20702001() {}
 
         /// <summary>
         /// 得到最大ID
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public bool Add(Pelbevio.eTax.TaxService.Model.TaxReliefRecord model) {
+        public bool Add(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into TS_ZYS_20702001(");
             strSql.Append("bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse)");
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public bool Update(Pelbevio.eTax.TaxService.Model.TaxReliefRecord model) {
+        public bool Update(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update TS_ZYS_20702001 set ");
             strSql.Append("zspm=@zspm,");
@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Pelbevio.eTax.TaxService.Model.TaxReliefRecord GetModel(int bxh, int lc) {
+        public Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 GetModel(int bxh, int lc) {
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
             parameters[0].Value = bxh;
             parameters[1].Value = lc;
 
-            Pelbevio.eTax.TaxService.Model.TaxReliefRecord model = new Pelbevio.eTax.TaxService.Model.TaxReliefRecord();
+            Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model = new Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001();
             DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
             if(ds.Tables[0].Rows.Count > 0) {
                 return DataRowToModel(ds.Tables[0].Rows[0]);
@@ -192,8 +192,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Pelbevio.eTax.TaxService.Model.TaxReliefRecord DataRowToModel(DataRow row) {
-            Pelbevio.eTax.TaxService.Model.TaxReliefRecord model = new Pelbevio.eTax.TaxService.Model.TaxReliefRecord();
+        public Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 DataRowToModel(DataRow row) {
+            Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model = new Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001();
             if(row != null) {
                 if(row["bxh"] != null && row["bxh"].ToString() != "") {
                     model.bxh = int.Parse(row["bxh"].ToString());
@@ -312,7 +312,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// 批量新增的时候先要删除
         /// </summary>
         /// <param name="inLst"></param>
-        public void DeleteAddTran(int inBXH, List<TaxReliefRecord> inLst) {
+        public void DeleteAddTran(int inBXH, List<TS_ZYS_20702001> inLst) {
             List<KeyValuePair<string, object>> sqlList = new List<KeyValuePair<string, object>>();
             sqlList.Add(GetDeleteSql(inBXH));
             foreach(var item in inLst) {
@@ -342,7 +342,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TaxReliefRecord model) {
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into TS_ZYS_20702001(");
             strSql.Append("bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse)");

@@ -8,13 +8,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     using System.Data.SqlClient;
     using System.Text;
 
-    public class VatDeclarationDetailDal
+    public class TS_TDZZS_21304001
     {
-        public VatDeclarationDetailDal()
+        public TS_TDZZS_21304001()
         {
         }
 
-        public bool Add(Pelbevio.eTax.TaxService.Model.VatDeclarationDetail model)
+        public bool Add(Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 model)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
@@ -44,11 +44,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return DbHelperSQL.ExecuteSql(builder.ToString(), values) > 0;
         }
 
-        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.VatDeclarationDetail> inLst)
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001> inLst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
             cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (Pelbevio.eTax.TaxService.Model.VatDeclarationDetail item in inLst)
+            foreach (Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 item in inLst)
             {
                 cmdList.Add(this.GetAddSql(item));
             }
@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return DbHelperSQL.Exists(builder.ToString(), sqlParameterArray);
         }
 
-        public Pelbevio.eTax.TaxService.Model.VatDeclarationDetail GetModel(int bxh, int lc)
+        public Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 GetModel(int bxh, int lc)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
             (sqlParameterArray = parameters)[0].Value = bxh;
             sqlParameterArray[1].Value = lc;
-            Pelbevio.eTax.TaxService.Model.VatDeclarationDetail model = new Pelbevio.eTax.TaxService.Model.VatDeclarationDetail();
+            Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 model = new Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001();
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)
             {
@@ -84,9 +84,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return null;
         }
 
-        public Pelbevio.eTax.TaxService.Model.VatDeclarationDetail DataRowToModel(DataRow row)
+        public Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 DataRowToModel(DataRow row)
         {
-            Pelbevio.eTax.TaxService.Model.VatDeclarationDetail model = new Pelbevio.eTax.TaxService.Model.VatDeclarationDetail();
+            Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 model = new Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001();
             if (row != null)
             {
                 if (((row["bxh"] != null) && (row["bxh"].ToString() != "")))
@@ -191,7 +191,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return Convert.ToInt32(single);
         }
 
-        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.VatDeclarationDetail model)
+        private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 model)
         {
             SqlParameter[] parameterArray;
             StringBuilder builder = new StringBuilder();
@@ -220,7 +220,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return new KeyValuePair<string, object>(builder.ToString(), values);
         }
 
-        public bool Update(Pelbevio.eTax.TaxService.Model.VatDeclarationDetail model)
+        public bool Update(Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304001 model)
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();

@@ -7,15 +7,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     using System.Windows.Forms;
     using System.Xml;
 
-    public class XmlCodeTableDal
+    public class TS_BB_DM_QSQSZYYT
     {
-        public XmlCodeTableDal()
+        public TS_BB_DM_QSQSZYYT()
         {
         }
 
-        public Pelbevio.eTax.TaxService.Model.CodeItem GetModel(string inDM)
+        public Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT GetModel(string inDM)
         {
-            Pelbevio.eTax.TaxService.Model.CodeItem codeItem = null;
+            Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT codeItem = null;
             string filename = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_DM_QSQSZYYT.xml");
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 if (node.Attributes["DM"].Value.Trim() == inDM.ToString())
                 {
-                    Pelbevio.eTax.TaxService.Model.CodeItem found = new Pelbevio.eTax.TaxService.Model.CodeItem();
+                    Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT found = new Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT();
                     found.DM = node.Attributes["DM"].Value.Trim();
                     found.MC = node.Attributes["MC"].Value;
                     codeItem = found;
@@ -34,19 +34,19 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return codeItem;
         }
 
-        public List<Pelbevio.eTax.TaxService.Model.CodeItem> GetModelList(string strWhere)
+        public List<Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT> GetModelList(string strWhere)
         {
-            List<Pelbevio.eTax.TaxService.Model.CodeItem> list = new List<Pelbevio.eTax.TaxService.Model.CodeItem>();
+            List<Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT> list = new List<Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT>();
             string filename = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_DM_QSQSZYYT.xml");
             XmlDocument document = new XmlDocument();
             document.XmlResolver = null;
             document.Load(filename);
             foreach (XmlNode node in document.ChildNodes[1].ChildNodes)
             {
-                Pelbevio.eTax.TaxService.Model.CodeItem codeItem = new Pelbevio.eTax.TaxService.Model.CodeItem();
+                Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT codeItem = new Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT();
                 codeItem.DM = node.Attributes["DM"].Value.Trim();
                 codeItem.MC = node.Attributes["MC"].Value;
-                Pelbevio.eTax.TaxService.Model.CodeItem item = codeItem;
+                Pelbevio.eTax.TaxService.Model.TS_BB_DM_QSQSZYYT item = codeItem;
                 list.Add(item);
             }
             return list;

@@ -8,7 +8,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     using System.Data.SqlClient;
     using System.Text;
 
-    public class ZbRecordAccess
+    public class TS_CW_SY_FZZHZB_ZB
     {
         public int GetMaxId()
         {
@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return DbHelperSQL.Exists(builder.ToString(), parameterArray);
         }
 
-        public bool Add(ZbRecord model)
+        public bool Add(TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CW_SY_FZZHZB_ZB(");
@@ -147,7 +147,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return false;
         }
 
-        public bool Update(ZbRecord model)
+        public bool Update(TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("update TS_CW_SY_FZZHZB_ZB set ");
@@ -374,7 +374,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return false;
         }
 
-        public ZbRecord GetModel(int BXH, int LC)
+        public TS_CW_SY_FZZHZB_ZB GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select  top 1 BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15 from TS_CW_SY_FZZHZB_ZB ");
@@ -390,9 +390,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return null;
         }
 
-        public ZbRecord DataRowToModel(DataRow row)
+        public TS_CW_SY_FZZHZB_ZB DataRowToModel(DataRow row)
         {
-            ZbRecord tsCwSyFzzhzbZb = new ZbRecord();
+            TS_CW_SY_FZZHZB_ZB tsCwSyFzzhzbZb = new TS_CW_SY_FZZHZB_ZB();
             if (row != null)
             {
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
@@ -862,11 +862,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return false;
         }
 
-        public void DeleteAddTran(int inBXH, List<ZbRecord> inLst)
+        public void DeleteAddTran(int inBXH, List<TS_CW_SY_FZZHZB_ZB> inLst)
         {
             List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
             cmdList.Add(this.GetDeleteSql(inBXH));
-            foreach (ZbRecord tswp_grjbxx in inLst)
+            foreach (TS_CW_SY_FZZHZB_ZB tswp_grjbxx in inLst)
             {
                 cmdList.Add(this.GetAddSql(tswp_grjbxx));
             }
@@ -883,7 +883,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             return new KeyValuePair<string, object>(builder.ToString(), parameterArray);
         }
 
-        private KeyValuePair<string, object> GetAddSql(ZbRecord model)
+        private KeyValuePair<string, object> GetAddSql(TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CW_SY_FZZHZB_ZB(");

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TZGG
 	/// </summary>
-	public interface IAnnouncementStore
+	public interface ITS_TZGG
 	{
         /// <summary>
         /// The only contract here that adds a single record; it has no delete or transactional

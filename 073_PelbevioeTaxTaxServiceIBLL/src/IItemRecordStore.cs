@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TDZZSXMXX
 	/// </summary>
-	public interface IItemRecordStore
+	public interface ITS_TDZZSXMXX
 	{
         List<Pelbevio.eTax.TaxService.Model.TS_TDZZSXMXX> GetModelList(string strWhere);
         Pelbevio.eTax.TaxService.Model.TS_TDZZSXMXX GetModel(string TDZZSXMBH);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TYSB_20001001
 	/// </summary>
-	public interface IRecordStore20001001
+	public interface ITS_TYSB_20001001
 	{
         bool Delete(int BXH,int LC);
         Pelbevio.eTax.TaxService.Model.TS_TYSB_20001001 GetModel(int BXH,int LC);

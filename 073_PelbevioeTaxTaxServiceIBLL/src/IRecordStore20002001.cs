@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TYSB_20002001
 	/// </summary>
-	public interface IRecordStore20002001
+	public interface ITS_TYSB_20002001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_TYSB_20002001 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YYS_20301004
 	/// </summary>
-	public interface IRecordStore20301004
+	public interface ITS_YYS_20301004
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_YYS_20301004 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YYS_20302008
 	/// </summary>
-	public interface IRecordStore20302008
+	public interface ITS_YYS_20302008
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_YYS_20302008 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YYS_20302013
 	/// </summary>
-	public interface IRecordStore20302013
+	public interface ITS_YYS_20302013
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_YYS_20302013 GetModel(int BXH, int LC);

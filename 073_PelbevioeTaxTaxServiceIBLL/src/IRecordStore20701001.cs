@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_ZYS_20701001
 	/// </summary>
-	public interface IRecordStore20701001
+	public interface ITS_ZYS_20701001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_ZYS_20701001 GetModel(int BXH, int LC);

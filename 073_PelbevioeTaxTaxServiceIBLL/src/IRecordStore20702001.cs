@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_ZYS_20702001
 	/// </summary>
-	public interface IRecordStore20702001
+	public interface ITS_ZYS_20702001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_ZYS_20703002
 	/// </summary>
-	public interface IRecordStore20703002
+	public interface ITS_ZYS_20703002
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002 GetModel(int BXH, int LC);

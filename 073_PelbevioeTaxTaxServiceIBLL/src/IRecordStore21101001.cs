@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口层TS_YHS_21101001
     /// </summary>
-    public interface IRecordStore21101001
+    public interface ITS_YHS_21101001
     {
         /// <summary>
         /// This overload takes BXH alone, while the one below needs BXH and LC together to pick a

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TDZZS_21302001
 	/// </summary>
-	public interface IRecordStore21302001
+	public interface ITS_TDZZS_21302001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_TDZZS_21302001 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TDZZS_21303001
 	/// </summary>
-	public interface IRecordStore21303001
+	public interface ITS_TDZZS_21303001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_TDZZS_21303001 GetModel(int BXH, int LC);

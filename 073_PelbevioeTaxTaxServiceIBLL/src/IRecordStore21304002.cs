@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_TDZZS_21304002
 	/// </summary>
-	public interface IRecordStore21304002
+	public interface ITS_TDZZS_21304002
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304002 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YANYS_22001001
 	/// </summary>
-	public interface IRecordStore22001001
+	public interface ITS_YANYS_22001001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_YANYS_22001001 GetModel(int BXH, int LC);

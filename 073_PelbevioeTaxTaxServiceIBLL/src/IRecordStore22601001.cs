@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WHSYJSF_22601001
 	/// </summary>
-	public interface IRecordStore22601001
+	public interface ITS_WHSYJSF_22601001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_WHSYJSF_22601001 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WTDZ_29902001
 	/// </summary>
-	public interface IRecordStore29902001
+	public interface ITS_WTDZ_29902001
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_WTDZ_29902001 GetModel(int BXH, int LC);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WTDZMX_29902002
 	/// </summary>
-	public interface IRecordStore29902002
+	public interface ITS_WTDZMX_29902002
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_WTDZMX_29902002 GetModel(int BXH, int LC);

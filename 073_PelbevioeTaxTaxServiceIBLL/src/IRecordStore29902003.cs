@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WTDZMX_29902003
 	/// </summary>
-	public interface IRecordStore29902003
+	public interface ITS_WTDZMX_29902003
 	{
         bool Delete(int BXH, int LC);
         Pelbevio.eTax.TaxService.Model.TS_WTDZMX_29902003 GetModel(int BXH, int LC);

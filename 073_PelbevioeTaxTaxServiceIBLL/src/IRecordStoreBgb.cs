@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WTDZSK_BGB
 	/// </summary>
-	public interface IRecordStoreBgb
+	public interface ITS_WTDZSK_BGB
 	{
         /// <summary>
         /// Deletes by BXH alone, unlike GetModel, which needs both BXH and LC to pick one row.

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_WTDZSK_MXBGB
 	/// </summary>
-	public interface IRecordStoreMxBgb
+	public interface ITS_WTDZSK_MXBGB
 	{
         /// <summary>
         /// Deletes by BXH alone, unlike GetModel, which needs both BXH and LC to pick one row.

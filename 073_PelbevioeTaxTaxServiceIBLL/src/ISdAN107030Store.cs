@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 企业所得税月(季)度预缴纳税申报表(B类，2018年版)_按照上一纳税年度应纳税所得额平均额预缴
     /// </summary>
-    public interface ISdAN107030Store
+    public interface ITS_SD_A_N_107030
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdAN107030Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107030 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdAN107030Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107030> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows stored under inBXH with lst. The delete and the inserts run in one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN107030Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107030> lst);
     }
 }

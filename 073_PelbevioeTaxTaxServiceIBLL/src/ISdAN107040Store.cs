@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 减免所得税优惠明细表(A107040)
     /// </summary>
-    public interface ISdAN107040Store
+    public interface ITS_SD_A_N_107040
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdAN107040Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107040 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdAN107040Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107040> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst. The delete and the inserts share one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN107040Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107040> lst);
     }
 }

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 符合条件的小型微利企业减免企业所得税优惠明细汇总表A107041
     /// </summary>
-    public interface ISdAN107041Store
+    public interface ITS_SD_A_N_107041
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdAN107041Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107041 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdAN107041Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107041> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows stored under inBXH with lst. The delete and the inserts run in one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN107041Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_107041> lst);
     }
 }

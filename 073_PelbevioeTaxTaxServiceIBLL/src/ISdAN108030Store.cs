@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 综合所得企业境外所得对应扣除分摊表(A108030)
     /// </summary>
-    public interface ISdAN108030Store
+    public interface ITS_SD_A_N_108030
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdAN108030Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_A_N_108030 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdAN108030Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_108030> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst. The delete and the inserts share one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN108030Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_108030> lst);
     }
 }

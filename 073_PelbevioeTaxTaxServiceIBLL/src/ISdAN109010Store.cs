@@ -5,12 +5,12 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 个人股东减免税明细统计表(A109010)
     /// </summary>
-    public interface ISdAN109010Store
+    public interface ITS_SD_A_N_109010
     {
         /// <summary>
         /// Replaces both the shareholder list and the share list under inBXH in one transaction.
         /// Neither list can end up updated without the other.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdAN109010Part1Record> inLstGdxx, List<Pelbevio.eTax.TaxService.Model.SdAN109010Part2Record> inLstGfxx);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_109010_1> inLstGdxx, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_109010_2> inLstGfxx);
     }
 }

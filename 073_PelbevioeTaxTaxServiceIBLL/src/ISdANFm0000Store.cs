@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 附报事项申报表
     /// </summary>
-    public interface ISdANFm0000Store
+    public interface ITS_SD_A_N_FM0000
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdANFm0000Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_A_N_FM0000 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdANFm0000Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_FM0000> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst. The delete and the inserts share one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdANFm0000Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_A_N_FM0000> lst);
     }
 }

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 企业所得税月（季）度预缴和年度纳税申报表居民企业（2017版）_03成本费用明细表
     /// </summary>
-    public interface ISdFlzl03Store
+    public interface ITS_SD_FLZL_03
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdFlzl03Record GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_FLZL_03 GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdFlzl03Record> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_FLZL_03> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows stored under inBXH with lst. The delete and the inserts run in one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdFlzl03Record> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_FLZL_03> lst);
     }
 }

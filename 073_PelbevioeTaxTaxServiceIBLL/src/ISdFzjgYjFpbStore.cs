@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 企业所得税分支机构情况分摊比例计算表 
     /// </summary>
-    public interface ISdFzjgYjFpbStore
+    public interface ITS_SD_FZJG_YJ_FPB
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdFzjgYjFpbRecord GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_FZJG_YJ_FPB GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdFzjgYjFpbRecord> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_FZJG_YJ_FPB> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst. The delete and the inserts share one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdFzjgYjFpbRecord> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_FZJG_YJ_FPB> lst);
     }
 }

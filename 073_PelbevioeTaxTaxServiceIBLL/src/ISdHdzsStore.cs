@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// Store for SdHdzs records. Rows are keyed by BXH with LC inside it. DeleteAddTran swaps a
     /// whole BXH set in one transaction.
     /// </summary>
-    public interface ISdHdzsStore
+    public interface ITS_SD_HDZS
     {
         /// <summary>
         /// 删除一批数据
@@ -16,17 +16,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdHdzsRecord GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_HDZS GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdHdzsRecord> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_HDZS> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst in one transaction, so a failed insert keeps the
         /// old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdHdzsRecord> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_HDZS> lst);
     }
 }

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 年度企业所得税分支机构指标计算表 
     /// </summary>
-    public interface ISdNdZbFzjgStore
+    public interface ITS_SD_ND_ZB_FZJG
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdNdZbFzjgRecord GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_ND_ZB_FZJG GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdNdZbFzjgRecord> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_ND_ZB_FZJG> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst. The delete and the inserts share one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdNdZbFzjgRecord> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_ND_ZB_FZJG> lst);
     }
 }

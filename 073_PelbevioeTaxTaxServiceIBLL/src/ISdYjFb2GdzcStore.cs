@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 企业所得税月（季）度预缴纳税申报(A类，2018版)附报事项说明及资料-固定资产加速折旧（扣除）优惠明细表
     /// </summary>
-    public interface ISdYjFb2GdzcStore
+    public interface ITS_SD_YJ_FB2Gdzc
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SdYjFb2GdzcRecord GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SD_YJ_FB2Gdzc GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SdYjFb2GdzcRecord> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SD_YJ_FB2Gdzc> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows stored under inBXH with lst. The delete and the inserts run in one
         /// transaction, so a failed insert keeps the old rows. An empty lst only clears them.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SdYjFb2GdzcRecord> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SD_YJ_FB2Gdzc> lst);
     }
 }

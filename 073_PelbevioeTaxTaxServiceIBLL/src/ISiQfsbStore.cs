@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
     /// <summary>
     /// 接口表 欠费报文
     /// </summary>
-    public interface ISiQfsbStore
+    public interface ITS_SI_QFSB
     {
         /// <summary>
         /// 删除一批数据
@@ -15,17 +15,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        Pelbevio.eTax.TaxService.Model.SiQfsbRecord GetModel(int BXH,int LC);
+        Pelbevio.eTax.TaxService.Model.TS_SI_QFSB GetModel(int BXH,int LC);
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        List<Pelbevio.eTax.TaxService.Model.SiQfsbRecord> GetModelList(string strWhere);
+        List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> GetModelList(string strWhere);
         
         /// <summary>
         /// Replaces all rows under inBXH with lst in one transaction, so a failed insert keeps the
         /// old rows. Delete, unlike this, removes one BXH and LC pair.
         /// </summary>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.SiQfsbRecord> lst);
+        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> lst);
     }
 }

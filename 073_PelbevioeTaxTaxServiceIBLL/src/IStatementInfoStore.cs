@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YSBXX
 	/// </summary>
-	public interface IStatementInfoStore
+	public interface ITS_YSBXX
 	{
         Pelbevio.eTax.TaxService.Model.TS_YSBXX GetModel(string SFZRDPZUUID, string ND, string YS);
         List<Pelbevio.eTax.TaxService.Model.TS_YSBXX> GetModelList(string strWhere);

@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.IBLL
 	/// <summary>
 	/// 接口层TS_YSBTJ
 	/// </summary>
-	public interface IStatisticsStore
+	public interface ITS_YSBTJ
 	{
         /// <summary>
         /// Read-only contract: records are looked up by YSBTJUUID or a condition string, with no

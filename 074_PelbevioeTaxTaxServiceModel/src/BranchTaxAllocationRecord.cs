@@ -6,23 +6,23 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 汇总缴纳企业所得税总机构纳税分摊表
     /// </summary>
     [Serializable]
-    public class BranchTaxAllocationRecord
+    public class TS_SD_YJA_FZJG_HZNSFZJGFPB1
     {
         /// <summary>
         /// This allocation row initialises every amount to 0, so an unset row shows zero tax
         /// instead of empty.
         /// </summary>
-        public BranchTaxAllocationRecord()
+        public TS_SD_YJA_FZJG_HZNSFZJGFPB1()
 		{}
         private int _bxh;
-        public int RowSerial
+        public int BXH
         {
             get { return _bxh; }
             set { _bxh = value; }
 
         }
         private int _lc;
-        public int LineNo
+        public int LC
         {
             get { return _lc; }
             set { _lc = value; }
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 总机构名称
         /// </summary>
-        public string HeadOfficeName
+        public string ZJGMC
         {
             get { return _zjgmc; }
             set { _zjgmc = value; }
@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 总机构纳税人识别号
         /// </summary>
-        public string HeadOfficeTaxpayerId
+        public string ZJGNSRSBH
         {
             get { return _zjgnsrsbh; }
             set { _zjgnsrsbh = value; }
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 总机构分摊税额
         /// </summary>
-        public decimal? HeadOfficeAllocatedTax
+        public decimal? ZJGFTSDSE
         {
             get { return _zjgftsdse; }
             set { _zjgftsdse = value; }
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 总机构财政集中分配应补（退）所得税额
         /// </summary>
-        public decimal? HeadOfficeAdvanceTax
+        public decimal? ZJGCZJZFPSDSE
         {
             // This value can be an amount to pay or to refund, as the comment's 应补（退） says, so a
             // negative value is meaningful here and must not be clamped.
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 分支机构分摊税额
         /// </summary>
-        public decimal? BranchAllocatedTax
+        public decimal? FZJGFTSDSE
         {
             get { return _fzjgftsdse; }
             set { _fzjgftsdse = value; }
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段1
         /// </summary>
-        public string Spare1
+        public string BY1
         {
             // Spare strings start null.
             get { return _by1; }
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段2
         /// </summary>
-        public string Spare2
+        public string BY2
         {
             get { return _by2; }
             set { _by2 = value; }
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段3
         /// </summary>
-        public string Spare3
+        public string BY3
         {
             get { return _by3; }
             set { _by3 = value; }

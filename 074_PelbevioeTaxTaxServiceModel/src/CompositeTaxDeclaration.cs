@@ -10,7 +10,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// shape, so renaming or retyping a field breaks reading data written by the other side.
     /// </summary>
     [Serializable]
-    public class CompositeTaxDeclaration
+    public class TS_HBS_10121023
     {
         /// <summary>
         /// 报表内序号
@@ -185,7 +185,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The parameterless constructor is what serializers and object initializers rely on; all
         /// strings start null and all decimals start at zero.
         /// </summary>
-        public CompositeTaxDeclaration()
+        public TS_HBS_10121023()
         { }
         #region Model
 
@@ -193,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Position of the row inside the report, separate from the printed line number below; the
         /// two need not match.
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -202,67 +202,67 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Line number as printed on the form; several rows may share a line when a line repeats.
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
 
-        public string ItemCategory
+        public string LB
         {
             set { _lb = value; }
             get { return _lb; }
         }
 
-        public string RegionCode
+        public string XZQH
         {
             set { _xzqh = value; }
             get { return _xzqh; }
         }
 
-        public string StreetAddress
+        public string JDXZ
         {
             set { _jdxz = value; }
             get { return _jdxz; }
         }
 
-        public string ResponsibleTaxOffice
+        public string ZGSWJ
         {
             set { _zgswj = value; }
             get { return _zgswj; }
         }
 
-        public string ServiceSequence
+        public string GTFW_XH
         {
             set { _gtfw_xh = value; }
             get { return _gtfw_xh; }
         }
 
-        public string ServiceLevyItemName
+        public string GTFW_ZSPM
         {
             set { _gtfw_zspm = value; }
             get { return _gtfw_zspm; }
         }
 
-        public string ServiceLevySubItemName
+        public string GTFW_ZSZM
         {
             set { _gtfw_zszm = value; }
             get { return _gtfw_zszm; }
         }
 
-        public string ServiceDescription
+        public string GTFW_GTFWMS
         {
             set { _gtfw_gtfwms = value; }
             get { return _gtfw_gtfwms; }
         }
 
-        public string ServiceReserve1
+        public string GTFW_YL1
         {
             set { _gtfw_yl1 = value; }
             get { return _gtfw_yl1; }
         }
 
-        public string ServiceReserve2
+        public string GTFW_YL2
         {
             set { _gtfw_yl2 = value; }
             get { return _gtfw_yl2; }
@@ -272,55 +272,55 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Meaning of the two numeric columns depends on the item category of the row; they carry
         /// no fixed unit here.
         /// </summary>
-        public decimal ServiceAmount1
+        public decimal GTFW_NUM1
         {
             set { _gtfw_num1 = value; }
             get { return _gtfw_num1; }
         }
 
-        public decimal ServiceAmount2
+        public decimal GTFW_NUM2
         {
             set { _gtfw_num2 = value; }
             get { return _gtfw_num2; }
         }
 
-        public string ConversionDeptCode
+        public string HGZH_SSBM
         {
             set { _hgzh_ssbm = value; }
             get { return _hgzh_ssbm; }
         }
 
-        public string ConversionDeptName
+        public string HGZH_SSMC
         {
             set { _hgzh_ssmc = value; }
             get { return _hgzh_ssmc; }
         }
 
-        public string ConversionLevyItemName
+        public string HGZH_ZSPM
         {
             set { _hgzh_zspm = value; }
             get { return _hgzh_zspm; }
         }
 
-        public string ConversionLevySubItemName
+        public string HGZH_ZSZM
         {
             set { _hgzh_zszm = value; }
             get { return _hgzh_zszm; }
         }
 
-        public string ConversionSourceBasis
+        public string HGZH_ZHLYGT
         {
             set { _hgzh_zhlygt = value; }
             get { return _hgzh_zhlygt; }
         }
 
-        public string ConversionSourceItem
+        public string HGZH_ZHLYCW
         {
             set { _hgzh_zhlycw = value; }
             get { return _hgzh_zhlycw; }
         }
 
-        public string ConversionSourceMethod
+        public string HGZH_ZHLYFS
         {
             set { _hgzh_zhlyfs = value; }
             get { return _hgzh_zhlyfs; }
@@ -330,67 +330,67 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Stored as an unscaled decimal; nothing here fixes whether it is a fraction or a
         /// percentage, so callers must agree on the scale.
         /// </summary>
-        public decimal ConversionSourceRate
+        public decimal HGZH_ZHLYNL
         {
             set { _hgzh_zhlynl = value; }
             get { return _hgzh_zhlynl; }
         }
 
-        public string ConversionReserve1
+        public string HGZH_YL1
         {
             set { _hgzh_yl1 = value; }
             get { return _hgzh_yl1; }
         }
 
-        public string ConversionReserve2
+        public string HGZH_YL2
         {
             set { _hgzh_yl2 = value; }
             get { return _hgzh_yl2; }
         }
 
-        public decimal ConversionAmount1
+        public decimal HGZH_NUM1
         {
             set { _hgzh_num1 = value; }
             get { return _hgzh_num1; }
         }
 
-        public decimal ConversionAmount2
+        public decimal HGZH_NUM2
         {
             set { _hgzh_num2 = value; }
             get { return _hgzh_num2; }
         }
 
-        public string DisposalDeptCode
+        public string HGCZ_SSBM
         {
             set { _hgcz_ssbm = value; }
             get { return _hgcz_ssbm; }
         }
 
-        public string DisposalDeptName
+        public string HGCZ_SSMC
         {
             set { _hgcz_ssmc = value; }
             get { return _hgcz_ssmc; }
         }
 
-        public string DisposalLevyItemName
+        public string HGCZ_ZSPM
         {
             set { _hgcz_zspm = value; }
             get { return _hgcz_zspm; }
         }
 
-        public string DisposalLevySubItemName
+        public string HGCZ_ZSZM
         {
             set { _hgcz_zszm = value; }
             get { return _hgcz_zszm; }
         }
 
-        public string DisposalServiceSource
+        public string HGCZ_CZGTFWLY
         {
             set { _hgcz_czgtfwly = value; }
             get { return _hgcz_czgtfwly; }
         }
 
-        public string DisposalMethod
+        public string HGCZ_CZFS
         {
             set { _hgcz_czfs = value; }
             get { return _hgcz_czfs; }
@@ -399,61 +399,61 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Same scaling caveat as the conversion rate: the value is kept exactly as supplied.
         /// </summary>
-        public decimal DisposalRate
+        public decimal HGCZ_CZNL
         {
             set { _hgcz_cznl = value; }
             get { return _hgcz_cznl; }
         }
 
-        public string DisposalReserve1
+        public string HGCZ_YL1
         {
             set { _hgcz_yl1 = value; }
             get { return _hgcz_yl1; }
         }
 
-        public string DisposalReserve2
+        public string HGCZ_YL2
         {
             set { _hgcz_yl2 = value; }
             get { return _hgcz_yl2; }
         }
 
-        public decimal DisposalAmount1
+        public decimal HGCZ_NUM1
         {
             set { _hgcz_num1 = value; }
             get { return _hgcz_num1; }
         }
 
-        public decimal DisposalAmount2
+        public decimal HGCZ_NUM2
         {
             set { _hgcz_num2 = value; }
             get { return _hgcz_num2; }
         }
 
-        public string AssetDeptCode
+        public string HGZC_SSBM
         {
             set { _hgzc_ssbm = value; }
             get { return _hgzc_ssbm; }
         }
 
-        public string AssetDeptName
+        public string HGZC_SSMC
         {
             set { _hgzc_ssmc = value; }
             get { return _hgzc_ssmc; }
         }
 
-        public string AssetBasicSituation
+        public string HGZC_JBQK
         {
             set { _hgzc_jbqk = value; }
             get { return _hgzc_jbqk; }
         }
 
-        public string AssetLevyItemName
+        public string HGZC_ZSPM
         {
             set { _hgzc_zspm = value; }
             get { return _hgzc_zspm; }
         }
 
-        public string AssetLevySubItemName
+        public string HGZC_ZSZM
         {
             set { _hgzc_zszm = value; }
             get { return _hgzc_zszm; }
@@ -462,49 +462,49 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Same scaling caveat as the other rates in this row.
         /// </summary>
-        public decimal AssetRate
+        public decimal HGZC_ZCNL
         {
             set { _hgzc_zcnl = value; }
             get { return _hgzc_zcnl; }
         }
 
-        public string AssetReserve1
+        public string HGZC_YL1
         {
             set { _hgzc_yl1 = value; }
             get { return _hgzc_yl1; }
         }
 
-        public string AssetReserve2
+        public string HGZC_YL2
         {
             set { _hgzc_yl2 = value; }
             get { return _hgzc_yl2; }
         }
 
-        public decimal AssetAmount1
+        public decimal HGZC_NUM1
         {
             set { _hgzc_num1 = value; }
             get { return _hgzc_num1; }
         }
 
-        public decimal AssetAmount2
+        public decimal HGZC_NUM2
         {
             set { _hgzc_num2 = value; }
             get { return _hgzc_num2; }
         }
 
-        public string QuestionSequence
+        public string JSWT_XH
         {
             set { _jswt_xh = value; }
             get { return _jswt_xh; }
         }
 
-        public string QuestionType
+        public string JSWT_LX
         {
             set { _jswt_lx = value; }
             get { return _jswt_lx; }
         }
 
-        public string QuestionRaisingUnit
+        public string JSWT_WTDWMC
         {
             set { _jswt_wtdwmc = value; }
             get { return _jswt_wtdwmc; }
@@ -513,31 +513,31 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Kept as a string so leading zeros and letters in the identifier survive.
         /// </summary>
-        public string QuestionTaxpayerId
+        public string JSWT_NSRSBH
         {
             set { _jswt_nsrsbh = value; }
             get { return _jswt_nsrsbh; }
         }
 
-        public string QuestionLevyItemName
+        public string JSWT_ZSPM
         {
             set { _jswt_zspm = value; }
             get { return _jswt_zspm; }
         }
 
-        public string QuestionLevySubItemName
+        public string JSWT_ZSZM
         {
             set { _jswt_zszm = value; }
             get { return _jswt_zszm; }
         }
 
-        public string QuestionHandlingMethod
+        public string JSWT_CZFS
         {
             set { _jswt_czfs = value; }
             get { return _jswt_czfs; }
         }
 
-        public string QuestionRemarks
+        public string JSWT_ZZHFXSM
         {
             set { _jswt_zzhfxsm = value; }
             get { return _jswt_zzhfxsm; }
@@ -546,31 +546,31 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Kept as a string so a leading zero or a plus sign is not lost.
         /// </summary>
-        public string QuestionContactPhone
+        public string JSWT_LXDH
         {
             set { _jswt_lxdh = value; }
             get { return _jswt_lxdh; }
         }
 
-        public string QuestionReserve1
+        public string JSWT_YL1
         {
             set { _jswt_yl1 = value; }
             get { return _jswt_yl1; }
         }
 
-        public string QuestionReserve2
+        public string JSWT_YL2
         {
             set { _jswt_yl2 = value; }
             get { return _jswt_yl2; }
         }
 
-        public decimal QuestionAmount1
+        public decimal JSWT_NUM1
         {
             set { _jswt_num1 = value; }
             get { return _jswt_num1; }
         }
 
-        public decimal QuestionAmount2
+        public decimal JSWT_NUM2
         {
             set { _jswt_num2 = value; }
             get { return _jswt_num2; }

@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// ConsumptionProductDetail:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class ConsumptionProductDetail
+    public class TS_HBS_10121001_cpw
     {
         #region Model
         /// <summary>
         /// 产品名称
         /// </summary>
-        public string ProductName
+        public string cpmc
         {
             set { _cpmc = value; }
             get { return _cpmc; }
@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 原料名称
         /// </summary>
-        public string RawMaterialName
+        public string ylmc
         {
             set { _ylmc = value; }
             get { return _ylmc; }
@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 工艺名称
         /// </summary>
-        public string ProcessName
+        public string gymc
         {
             set { _gymc = value; }
             get { return _gymc; }
@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计量单位
         /// </summary>
-        public string UnitOfMeasure
+        public string dw
         {
             set { _dw = value; }
             get { return _dw; }
@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 产污系数
         /// </summary>
-        public string FinishedGoodsRatio
+        public string cwxs
         {
             set { _cwxs = value; }
             get { return _cwxs; }
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 排污系数
         /// </summary>
-        public string PartsRatio
+        public string pwxs
         {
             set { _pwxs = value; }
             get { return _pwxs; }
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算名称
         /// </summary>
-        public string TaxBasisName
+        public string jsmc
         {
             set { _jsmc = value; }
             get { return _jsmc; }

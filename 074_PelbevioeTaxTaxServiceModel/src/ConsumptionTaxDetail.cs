@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// ConsumptionTaxDetail:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class ConsumptionTaxDetail
+    public class TS_HBS_10121025
     {
-        public ConsumptionTaxDetail()
+        public TS_HBS_10121025()
         { }
         #region Model
         private int _bxh;
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 产品名称
         /// </summary>
-        public string ProductName
+        public string CPMC
         {
             set { _cpmc = value; }
             get { return _cpmc; }
@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 原料名称
         /// </summary>
-        public string RawMaterialName
+        public string YLMC
         {
             set { _ylmc = value; }
             get { return _ylmc; }
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 工艺名称
         /// </summary>
-        public string ProcessName
+        public string GYMC
         {
             set { _gymc = value; }
             get { return _gymc; }
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 规模等级
         /// </summary>
-        public string PurchaseGrade
+        public string GMDJ
         {
             set { _gmdj = value; }
             get { return _gmdj; }
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目
         /// </summary>
-        public string LevyProductName
+        public string ZSPM
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目
         /// </summary>
-        public string LevyItemName
+        public string ZSZM
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算基数
         /// </summary>
-        public string TaxBasisCalculation
+        public string JSJS
         {
             set { _jsjs = value; }
             get { return _jsjs; }
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 污染物单位
         /// </summary>
-        public string ForeignUnit
+        public string WRWDW
         {
             set { _wrwdw = value; }
             get { return _wrwdw; }
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 产污系数
         /// </summary>
-        public decimal FinishedRatio
+        public decimal CWXS
         {
             set { _cwxs = value; }
             get { return _cwxs; }
@@ -147,7 +147,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 名称
         /// </summary>
-        public string DestinationTaxName
+        public string MDJSMC
         {
             set { _mdjsmc = value; }
             get { return _mdjsmc; }
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 排污系数
         /// </summary>
-        public decimal PartsRatio
+        public decimal PWXS
         {
             set { _pwxs = value; }
             get { return _pwxs; }
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段1
         /// </summary>
-        public string Reserved1
+        public string YL1
         {
             set { _yl1 = value; }
             get { return _yl1; }
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段2
         /// </summary>
-        public string Reserved2
+        public string YL2
         {
             set { _yl2 = value; }
             get { return _yl2; }
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段3
         /// </summary>
-        public string Reserved3
+        public string YL3
         {
             set { _yl3 = value; }
             get { return _yl3; }
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段4
         /// </summary>
-        public string Reserved4
+        public string YL4
         {
             set { _yl4 = value; }
             get { return _yl4; }
@@ -227,7 +227,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 排污系数UUID
         /// </summary>
-        public string PartsRatioUuid
+        public string PWXSUUID
         {
             set { _pwxsuuid = value; }
             get { return _pwxsuuid; }
@@ -235,7 +235,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算基数单位
         /// </summary>
-        public string TaxBasisUnit
+        public string JSJSDW
         {
             set { _jsjsdw = value; }
             get { return _jsjsdw; }
@@ -243,7 +243,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 申报标志
         /// </summary>
-        public string DeclarationFlag
+        public string SBBZ
         {
             set { _sbbz = value; }
             get { return _sbbz; }
@@ -251,7 +251,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 污染物类别代码
         /// </summary>
-        public string BusinessCategoryCode
+        public string zywrwlbDm
         {
             set { _zywrwlbDm = value; }
             get { return _zywrwlbDm; }
@@ -259,7 +259,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 基础信息UUID
         /// </summary>
-        public string ConsumptionInfoUuid
+        public string hbsjcxxuuid
         {
             set { _hbsjcxxuuid = value; }
             get { return _hbsjcxxuuid; }
@@ -267,7 +267,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 处置方式
         /// </summary>
-        public string OperationMode
+        public string czfs
         {
             set { _czfs = value; }
             get { return _czfs; }
@@ -275,7 +275,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效标识
         /// </summary>
-        public string ValidFlag
+        public string yxbz
         {
             set { _yxbz = value; }
             get { return _yxbz; }

@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// ConsumptionTaxItemForm:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class ConsumptionTaxItemForm
+    public class TS_HBS_10121003
     {
-        public ConsumptionTaxItemForm()
+        public TS_HBS_10121003()
         { }
         #region Model
         private int _bxh;
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 月份
         /// </summary>
-        public string Month
+        public string yf
         {
             set { _yf = value; }
             get { return _yf; }
@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目
         /// </summary>
-        public string LevyProductName
+        public string zspm
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -74,7 +74,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目名称
         /// </summary>
-        public string LevyProductLabel
+        public string zspm_mc
         {
             set { _zspm_mc = value; }
             get { return _zspm_mc; }
@@ -82,7 +82,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目
         /// </summary>
-        public string LevyItemName
+        public string zszm
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目名称
         /// </summary>
-        public string LevyItemLabel
+        public string zszm_mc
         {
             set { _zszm_mc = value; }
             get { return _zszm_mc; }
@@ -98,7 +98,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本月产生量
         /// </summary>
-        public decimal PeriodPurchaseQuantity
+        public decimal bygtfwcl
         {
             set { _bygtfwcl = value; }
             get { return _bygtfwcl; }
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本月处置量
         /// </summary>
-        public decimal PeriodPurchaseVolume
+        public decimal bygtfwccl
         {
             set { _bygtfwccl = value; }
             get { return _bygtfwccl; }
@@ -114,7 +114,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本月自处置量
         /// </summary>
-        public decimal PeriodPurchaseWeight
+        public decimal bygtfwczl
         {
             set { _bygtfwczl = value; }
             get { return _bygtfwczl; }
@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本月排放量
         /// </summary>
-        public decimal PeriodOwnProductionQuantity
+        public decimal byysgtfwppl
         {
             set { _byysgtfwppl = value; }
             get { return _byysgtfwppl; }
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 金额1
         /// </summary>
-        public decimal Amount1
+        public decimal JE1
         {
             set { _je1 = value; }
             get { return _je1; }
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 金额2
         /// </summary>
-        public decimal Amount2
+        public decimal JE2
         {
             set { _je2 = value; }
             get { return _je2; }
@@ -146,7 +146,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注1
         /// </summary>
-        public string Remark1
+        public string BZ1
         {
             set { _bz1 = value; }
             get { return _bz1; }
@@ -154,7 +154,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注2
         /// </summary>
-        public string Remark2
+        public string BZ2
         {
             set { _bz2 = value; }
             get { return _bz2; }

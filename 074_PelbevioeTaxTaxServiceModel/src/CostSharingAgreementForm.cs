@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// CostSharingAgreementForm:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class CostSharingAgreementForm
+    public class TS_GL_G110000_2
     {
-        public CostSharingAgreementForm()
+        public TS_GL_G110000_2()
         { }
         #region Model
         private int _bxh;
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 成本分摊协议名称
         /// </summary>
-        public string CostSharingAgreementName
+        public string CBFTXYMC
         {
             set { _cbftxymc = value; }
             get { return _cbftxymc; }
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 协议各方成员名称
         /// </summary>
-        public string ParticipantName
+        public string XYGFCYMC
         {
             set { _xygfcymc = value; }
             get { return _xygfcymc; }
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 国家(地区)
         /// </summary>
-        public string Country
+        public string GJ
         {
             set { _gj = value; }
             get { return _gj; }
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 关联关系类型
         /// </summary>
-        public string RelationType
+        public string GLGXLX
         {
             set { _glgxlx = value; }
             get { return _glgxlx; }
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 参与协议起始日期
         /// </summary>
-        public DateTime? AgreementStartDate
+        public DateTime? CYXYQSRQ
         {
             set { _cyxyqsrq = value; }
             get { return _cyxyqsrq; }
@@ -103,7 +103,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 参与协议截至日期
         /// </summary>
-        public DateTime? AgreementEndDate
+        public DateTime? CYXYJZRQ
         {
             set { _cyxyjzrq = value; }
             get { return _cyxyjzrq; }
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度实际分摊成本金额标志
         /// </summary>
-        public string CurrentYearCostBasisFlag
+        public string BNDSJFTCBJEBZ
         {
             set { _bndsjftcbjebz = value; }
             get { return _bndsjftcbjebz; }
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度实际分摊成本金额
         /// </summary>
-        public decimal? CurrentYearCostBasisAmount
+        public decimal? BNDSJFTCBJEJE
         {
             set { _bndsjftcbjeje = value; }
             get { return _bndsjftcbjeje; }
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度实际分摊成本金额折合人民币金额
         /// </summary>
-        public decimal? CurrentYearCostBasisRmb
+        public decimal? BNDSJFTCBJERMBJE
         {
             set { _bndsjftcbjermbje = value; }
             get { return _bndsjftcbjermbje; }
@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度计入资产发生金额标志
         /// </summary>
-        public string CurrentYearContributionFlag
+        public string BNDJRZFJEBZ
         {
             set { _bndjrzfjebz = value; }
             get { return _bndjrzfjebz; }
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度计入资产发生金额
         /// </summary>
-        public decimal? CurrentYearContributionAmount
+        public decimal? BNDJRZFJEJE
         {
             set { _bndjrzfjeje = value; }
             get { return _bndjrzfjeje; }
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度计入资产发生金额折合人民币金额
         /// </summary>
-        public decimal? CurrentYearContributionRmb
+        public decimal? BNDJRZFJEEMBJE
         {
             set { _bndjrzfjeembje = value; }
             get { return _bndjrzfjeembje; }
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度调增应纳税所得额标志
         /// </summary>
-        public string CurrentYearSharingFlag
+        public string BNDTCBCJEBZ
         {
             set { _bndtcbcjebz = value; }
             get { return _bndtcbcjebz; }
@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度调增应纳税所得额金额
         /// </summary>
-        public decimal? CurrentYearSharingAmount
+        public decimal? BNDTCBCJEJE
         {
             set { _bndtcbcjeje = value; }
             get { return _bndtcbcjeje; }
@@ -175,7 +175,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度调增应纳税所得额折合人民币金额
         /// </summary>
-        public decimal? CurrentYearSharingRmb
+        public decimal? BNDTCBCJERMBJE
         {
             set { _bndtcbcjermbje = value; }
             get { return _bndtcbcjermbje; }
@@ -183,7 +183,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段1
         /// </summary>
-        public string Reserved1
+        public string BY1
         {
             set { _By1 = value; }
             get { return _By1; }
@@ -191,7 +191,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段2
         /// </summary>
-        public string Reserved2
+        public string BY2
         {
             set { _By2 = value; }
             get { return _By2; }
@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预留字段3
         /// </summary>
-        public string Reserved3
+        public string BY3
         {
             set { _By3 = value; }
             get { return _By3; }

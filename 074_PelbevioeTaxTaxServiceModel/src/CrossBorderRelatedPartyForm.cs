@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// CrossBorderRelatedPartyForm:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class CrossBorderRelatedPartyForm
+    public class TS_GL_G113010
     {
-        public CrossBorderRelatedPartyForm()
+        public TS_GL_G113010()
         { }
         #region Model
         private int _bxh;
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 日期
         /// </summary>
-        public string Date
+        public string RQ
         {
             set { _rq = value; }
             get { return _rq; }
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 境外
         /// </summary>
-        public decimal? OverseasGeneralAmount
+        public decimal? JWGNJY
         {
             set { _jwgnjy = value; }
             get { return _jwgnjy; }
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 境外非
         /// </summary>
-        public decimal? OverseasNonGeneralAmount
+        public decimal? JWFGNJY
         {
             set { _jwfgnjy = value; }
             get { return _jwfgnjy; }
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 境内
         /// </summary>
-        public decimal? DomesticGeneralAmount
+        public decimal? JNGNJY
         {
             set { _jngnjy = value; }
             get { return _jngnjy; }
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 境内非
         /// </summary>
-        public decimal? DomesticNonGeneralAmount
+        public decimal? JNFGNJY
         {
             set { _jnfgnjy = value; }
             get { return _jnfgnjy; }
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计 
         /// </summary>
-        public decimal? Total
+        public decimal? HJ
         {
             set { _hj = value; }
             get { return _hj; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注说明
         /// </summary>
-        public string ExchangeNote
+        public string HFBZSM
         {
             set { _hfbzsm = value; }
             get { return _hfbzsm; }

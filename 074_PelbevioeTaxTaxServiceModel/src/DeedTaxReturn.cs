@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 实体类DeedTaxReturn 。(属性说明自动提取数据库字段的描述信息) 
     /// </summary> 
     [Serializable]
-    public class DeedTaxReturn
+    public class TS_QS_21901001
     {
         /// <summary>
         /// The explicit empty public constructor keeps the type creatable by serializers and
         /// binders that need a parameterless constructor.
         /// </summary>
-        public DeedTaxReturn()
+        public TS_QS_21901001()
         { }
 
         #region Model
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 补录号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 流程
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 保单号
         /// </summary>
-        public int FormNumber
+        public int BDH
         {
             set { _bdh = value; }
             get { return _bdh; }
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 管理部门
         /// </summary>
-        public string ManagementCode
+        public string GLBM
         {
             set { _glbm = value; }
             get { return _glbm; }
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人识别号
         /// </summary>
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人名称
         /// </summary>
-        public string TaxpayerName
+        public string NSRMC
         {
             set { _nsrmc = value; }
             get { return _nsrmc; }
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 产权证编号
         /// </summary>
-        public string ProjectCode
+        public string XMDM
         {
             set { _xmdm = value; }
             get { return _xmdm; }
@@ -147,7 +147,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 产权证书名称
         /// </summary>
-        public string ProjectName
+        public string XMMC
         {
             set { _xmmc = value; }
             get { return _xmmc; }
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属期起
         /// </summary>
-        public string ApplyStartDate
+        public string sqq
         {
             set { _sqq = value; }
             get { return _sqq; }
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属期止
         /// </summary>
-        public string ApplyEndDate
+        public string sqz
         {
             set { _sqz = value; }
             get { return _sqz; }
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 填表日期
         /// </summary>
-        public string FilingDate
+        public string tbrq
         {
             set { _tbrq = value; }
             get { return _tbrq; }
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方名称
         /// </summary>
-        public string TransferorName
+        public string csf_mc
         {
             set { _csf_mc = value; }
             get { return _csf_mc; }
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方纳税人类别
         /// </summary>
-        public string TransferorTaxpayerType
+        public string csf_nsrlb
         {
             set { _csf_nsrlb = value; }
             get { return _csf_nsrlb; }
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方登记注册类型
         /// </summary>
-        public string TransferorRegisterType
+        public string csf_zclx
         {
             set { _csf_zclx = value; }
             get { return _csf_zclx; }
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方行业
         /// </summary>
-        public string TransferorIndustry
+        public string csf_hy
         {
             set { _csf_hy = value; }
             get { return _csf_hy; }
@@ -211,7 +211,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方身份证件类型
         /// </summary>
-        public string TransferorIdType
+        public string csf_sfzjlx
         {
             set { _csf_sfzjlx = value; }
             get { return _csf_sfzjlx; }
@@ -219,7 +219,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方身份证件名称
         /// </summary>
-        public string TransferorIdName
+        public string csf_sfzjmc
         {
             set { _csf_sfzjmc = value; }
             get { return _csf_sfzjmc; }
@@ -227,7 +227,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方身份证件号码
         /// </summary>
-        public string TransferorIdNumber
+        public string csf_sfzjhm
         {
             set { _csf_sfzjhm = value; }
             get { return _csf_sfzjhm; }
@@ -235,7 +235,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方联系人
         /// </summary>
-        public string TransferorContact
+        public string csf_lxr
         {
             set { _csf_lxr = value; }
             get { return _csf_lxr; }
@@ -243,7 +243,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出售方联系方式
         /// </summary>
-        public string TransferorContactInfo
+        public string csf_lxfs
         {
             set { _csf_lxfs = value; }
             get { return _csf_lxfs; }
@@ -251,7 +251,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方名称
         /// </summary>
-        public string TransfereeName
+        public string zrf_mc
         {
             set { _zrf_mc = value; }
             get { return _zrf_mc; }
@@ -259,7 +259,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方纳税人类别
         /// </summary>
-        public string TransfereeTaxpayerType
+        public string zrf_nsrlb
         {
             set { _zrf_nsrlb = value; }
             get { return _zrf_nsrlb; }
@@ -267,7 +267,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方识别号
         /// </summary>
-        public string TransfereeTaxId
+        public string zrf_sbh
         {
             set { _zrf_sbh = value; }
             get { return _zrf_sbh; }
@@ -275,7 +275,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方登记注册类型
         /// </summary>
-        public string TransfereeRegisterType
+        public string zrf_zclx
         {
             set { _zrf_zclx = value; }
             get { return _zrf_zclx; }
@@ -283,7 +283,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方行业
         /// </summary>
-        public string TransfereeIndustry
+        public string zrf_hy
         {
             set { _zrf_hy = value; }
             get { return _zrf_hy; }
@@ -291,7 +291,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方身份证件类型
         /// </summary>
-        public string TransfereeIdType
+        public string zrf_sfzjlx
         {
             set { _zrf_sfzjlx = value; }
             get { return _zrf_sfzjlx; }
@@ -299,7 +299,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方身份证件名称
         /// </summary>
-        public string TransfereeIdName
+        public string zrf_sfzjmc
         {
             set { _zrf_sfzjmc = value; }
             get { return _zrf_sfzjmc; }
@@ -307,7 +307,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方身份证件号码
         /// </summary>
-        public string TransfereeIdNumber
+        public string zrf_sfzjhm
         {
             set { _zrf_sfzjhm = value; }
             get { return _zrf_sfzjhm; }
@@ -315,7 +315,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受让方联系方式
         /// </summary>
-        public string TransfereeContactInfo
+        public string zrf_lxfs
         {
             set { _zrf_lxfs = value; }
             get { return _zrf_lxfs; }
@@ -323,7 +323,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合同签订日期
         /// </summary>
-        public string ContractSignDate
+        public string htqdrq
         {
             set { _htqdrq = value; }
             get { return _htqdrq; }
@@ -331,7 +331,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房屋坐落地
         /// </summary>
-        public string PropertyAddress
+        public string fwdz
         {
             set { _fwdz = value; }
             get { return _fwdz; }
@@ -339,7 +339,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 权属转移对象
         /// </summary>
-        public string TransferObject
+        public string qszydx
         {
             set { _qszydx = value; }
             get { return _qszydx; }
@@ -347,7 +347,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 权属转移方式
         /// </summary>
-        public string TransferMethod
+        public string qszyfs
         {
             set { _qszyfs = value; }
             get { return _qszyfs; }
@@ -355,7 +355,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 用途
         /// </summary>
-        public string PropertyUse
+        public string yt
         {
             set { _yt = value; }
             get { return _yt; }
@@ -363,7 +363,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 物业总费
         /// </summary>
-        public string PenaltyFlag
+        public string wyzf
         {
             set { _wyzf = value; }
             get { return _wyzf; }
@@ -371,7 +371,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 权属转移面积
         /// </summary>
-        public decimal TransferArea
+        public decimal qszymj
         {
             set { _qszymj = value; }
             get { return _qszymj; }
@@ -379,7 +379,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 成交价格
         /// </summary>
-        public decimal DealPrice
+        public decimal cjjg
         {
             set { _cjjg = value; }
             get { return _cjjg; }
@@ -387,7 +387,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 成交单价
         /// </summary>
-        public decimal DealUnitPrice
+        public decimal cjdj
         {
             set { _cjdj = value; }
             get { return _cjdj; }
@@ -395,7 +395,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 评估价格
         /// </summary>
-        public decimal AppraisedPrice
+        public decimal pgjg
         {
             set { _pgjg = value; }
             get { return _pgjg; }
@@ -403,7 +403,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算价格
         /// </summary>
-        public decimal TaxBasePrice
+        public decimal jsjg
         {
             set { _jsjg = value; }
             get { return _jsjg; }
@@ -411,7 +411,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税率
         /// </summary>
-        public decimal TaxRate
+        public decimal sl
         {
             set { _sl = value; }
             get { return _sl; }
@@ -419,7 +419,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计征税额
         /// </summary>
-        public decimal AssessedTax
+        public decimal jzse
         {
             set { _jzse = value; }
             get { return _jzse; }
@@ -427,7 +427,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质代码
         /// </summary>
-        public string ExemptionTypeCode
+        public string jmxzdm
         {
             set { _jmxzdm = value; }
             get { return _jmxzdm; }
@@ -435,7 +435,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税额
         /// </summary>
-        public decimal ExemptionAmount
+        public decimal jmse
         {
             set { _jmse = value; }
             get { return _jmse; }
@@ -443,7 +443,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已纳税额
         /// </summary>
-        public decimal PayableTax
+        public decimal ynse
         {
             set { _ynse = value; }
             get { return _ynse; }
@@ -452,7 +452,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人
         /// </summary>
-        public string AgentName
+        public string DLR
         {
             set { _dlr = value; }
             get { return _dlr; }
@@ -460,7 +460,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人身份证号
         /// </summary>
-        public string AgentIdNumber
+        public string DLRSFZH
         {
             set { _dlrsfzh = value; }
             get { return _dlrsfzh; }
@@ -468,7 +468,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理人
         /// </summary>
-        public string AcceptorName
+        public string SLR
         {
             set { _slr = value; }
             get { return _slr; }
@@ -476,7 +476,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理日期
         /// </summary>
-        public string AcceptDate
+        public string SLRQ
         {
             set { _slrq = value; }
             get { return _slrq; }
@@ -484,7 +484,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理单位代码编码
         /// </summary>
-        public string AcceptingOffice
+        public string SLJG
         {
             set { _sljg = value; }
             get { return _sljg; }

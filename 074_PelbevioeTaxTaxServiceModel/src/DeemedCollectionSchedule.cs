@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// DeemedCollectionSchedule实体类 
     /// </summary> 
     [Serializable]
-    public class DeemedCollectionSchedule
+    public class TS_SD_YJNB_HDZS
     {
         /// <summary>
         /// Record for one row of the deemed-collection schedule; the empty constructor supports
         /// serializers that need a parameterless constructor.
         /// </summary>
-        public DeemedCollectionSchedule()
+        public TS_SD_YJNB_HDZS()
         { }
         #region Model
         private int _bxh;
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// XXWLQY1
         /// </summary>
-        public int? NonTaxIndustryCode1
+        public int? Xxwlqy1
         {
             set { _xxwlqy1 = value; }
             get { return _xxwlqy1; }
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// XXWLQY2
         /// </summary>
-        public int? NonTaxIndustryCode2
+        public int? Xxwlqy2
         {
             set { _xxwlqy2 = value; }
             get { return _xxwlqy2; }
@@ -70,23 +70,23 @@ namespace Pelbevio.eTax.TaxService.Model
         /// These four properties sit inside the Model region while the older ones follow it;
         /// placement has no effect on behaviour or serialization.
         /// </summary>
-        public decimal? QuarterStartHeadcount
+        public decimal? Jccyrs
         {
             set { _jccyrs = value; }
             get { return _jccyrs; }
         }
 
-        public decimal? ExemptHeadcount
+        public decimal? Jmcyrs
         {
             set { _jmcyrs = value; }
             get { return _jmcyrs; }
         }
-        public decimal? StartTotalAssets
+        public decimal? Jczcze
         {
             set { _jczcze = value; }
             get { return _jczcze; }
         }
-        public decimal? ExemptTotalAssets
+        public decimal? Jmzcze
         {
             set { _jmzcze = value; }
             get { return _jmzcze; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BXH
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// LC
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// HC
         /// </summary>
-        public string RowCode
+        public string HC
         {
             set { _hc = value; }
             get { return _hc; }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// XM
         /// </summary>
-        public string ItemName
+        public string XM
         {
             set { _xm = value; }
             get { return _xm; }
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// HDZSFS
         /// </summary>
-        public int? DeemedMethod
+        public int? HDZSFS
         {
             set { _hdzsfs = value; }
             get { return _hdzsfs; }
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BNLJJE
         /// </summary>
-        public decimal? YearToDateAmount
+        public decimal? BNLJJE
         {
             set { _bnljje = value; }
             get { return _bnljje; }
@@ -145,7 +145,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BQJE
         /// </summary>
-        public decimal? CurrentPeriodAmount
+        public decimal? BQJE
         {
             set { _bqje = value; }
             get { return _bqje; }
@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// XXWLQY
         /// </summary>
-        public int? NonTaxIndustryCode
+        public int? XXWLQY
         {
             set { _xxwlqy = value; }
             get { return _xxwlqy; }
@@ -161,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// QMCYRS
         /// </summary>
-        public decimal? PeriodEndHeadcount
+        public decimal? QMCYRS
         {
             set { _qmcyrs = value; }
             get { return _qmcyrs; }
@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// SSHYMXDM
         /// </summary>
-        public string IndustryDetailCode
+        public string SSHYMXDM
         {
             set { _sshymxdm = value; }
             get { return _sshymxdm; }
@@ -177,7 +177,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// GJXZHJZHY
         /// </summary>
-        public int? RestrictedIndustryCode
+        public int? GJXZHJZHY
         {
             set { _gjxzhjzhy = value; }
             get { return _gjxzhjzhy; }
@@ -193,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// ZCZE
         /// </summary>
-        public decimal? TotalAssets
+        public decimal? ZCZE
         {
             set { _zcze = value; }
             get { return _zcze; }
@@ -201,7 +201,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BY1
         /// </summary>
-        public string Reserved1
+        public string BY1
         {
             set { _by1 = value; }
             get { return _by1; }
@@ -209,7 +209,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BY2
         /// </summary>
-        public string Reserved2
+        public string BY2
         {
             set { _by2 = value; }
             get { return _by2; }
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BY3
         /// </summary>
-        public string Reserved3
+        public string BY3
         {
             set { _by3 = value; }
             get { return _by3; }
@@ -225,7 +225,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BY4
         /// </summary>
-        public string Reserved4
+        public string BY4
         {
             set { _by4 = value; }
             get { return _by4; }
@@ -233,7 +233,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// BY5
         /// </summary>
-        public string Reserved5
+        public string BY5
         {
             set { _by5 = value; }
             get { return _by5; }

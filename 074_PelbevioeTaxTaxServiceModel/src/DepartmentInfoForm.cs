@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// DepartmentInfoForm:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class DepartmentInfoForm
+    public class TS_GL_G000000_2
     {
-        public DepartmentInfoForm()
+        public TS_GL_G000000_2()
         { }
         #region Model
         private int _bxh;
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 部门名称
         /// </summary>
-        public string DepartmentName
+        public string BMMC201
         {
             set { _bmmc201 = value; }
             get { return _bmmc201; }
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 部门业务范围
         /// </summary>
-        public string DepartmentBusinessScope
+        public string BMLXDZJYWFW202
         {
             set { _bmlxdzjywfw202 = value; }
             get { return _bmlxdzjywfw202; }
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 部门员工数量
         /// </summary>
-        public decimal? EmployeeCount
+        public decimal? YGSL203
         {
             set { _ygsl203 = value; }
             get { return _ygsl203; }
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 上一级部门名称
         /// </summary>
-        public string ParentDepartmentName
+        public string SYJBMMC204
         {
             set { _syjbmmc204 = value; }
             get { return _syjbmmc204; }

@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 核定减免税优惠明细表
     /// </summary>
 	[Serializable]
-	public class DischargeLevyRecord
+	public class TS_HBS_10121022
 	{
         #region Model
         /// <summary>
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 批复库代码
         /// </summary>
-        public string DischargeCategory
+        public string PFKDL
         {
             // Setters store the value as is; null strings are allowed for every text property in
             // this class.
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税源编号
         /// </summary>
-        public string UnitCode
+        public string SYBH
         {
             set { _sybh = value; }
             get { return _sybh; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 批复库编号
         /// </summary>
-        public string DischargeNo
+        public string PFKBH
         {
             set { _pfkbh = value; }
             get { return _pfkbh; }
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 批复库名称
         /// </summary>
-        public string DischargeName
+        public string PFKMC
         {
             set { _pfkmc = value; }
             get { return _pfkmc; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目代码
         /// </summary>
-        public string TaxItemName
+        public string ZSPM
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目代码
         /// </summary>
-        public string TaxItemCode
+        public string ZSZM
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受减免性质额计算项目_年度应征
         /// </summary>
-        public decimal PermitAnnualLimit
+        public decimal XKPFNDXZ
         {
             // Non-nullable: clearing this means setting 0, since null cannot be stored.
             set { _xkpfndxz = value; }
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本征期批复量计算项目_执行标准
         /// </summary>
-        public string StandardDischargeLimit
+        public string BZPFXZ_ZXBZ
         {
             // The standard is text while the annual value beside it is a decimal, so the two are
             // kept and read separately.
@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本征期批复量计算项目_本年度值
         /// </summary>
-        public decimal StandardAnnualLimit
+        public decimal BZPFXZ_BZNDZ
         {
             set { _bzpfxz_bzndz = value; }
             get { return _bzpfxz_bzndz; }
@@ -156,7 +156,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 无人物批复量计算项目_计税方法
         /// </summary>
-        public string PollutantCalcMethod
+        public string WRWPFLJSFF
         {
             set { _wrwpfljsff = value; }
             get { return _wrwpfljsff; }
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 冗余字段1
         /// </summary>
-        public string Reserved1
+        public string YL1
         {
             set { _yl1 = value; }
             get { return _yl1; }
@@ -172,7 +172,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 冗余字段2
         /// </summary>
-        public string Reserved2
+        public string YL2
         {
             set { _yl2 = value; }
             get { return _yl2; }
@@ -180,7 +180,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 冗余字段3
         /// </summary>
-        public string Reserved3
+        public string YL3
         {
             set { _yl3 = value; }
             get { return _yl3; }
@@ -188,7 +188,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 冗余字段4
         /// </summary>
-        public string Reserved4
+        public string YL4
         {
             set { _yl4 = value; }
             get { return _yl4; }
@@ -228,7 +228,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 得请税务事项基础信息uuid
         /// </summary>
-        public string CurrentTaskInfoId
+        public string dqswrwjcxxuuid
         {
             set { _dqswrwjcxxuuid = value; }
             get { return _dqswrwjcxxuuid; }
@@ -236,7 +236,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 系统生成编号
         /// </summary>
-        public string UnitId
+        public string syuuid
         {
             set { _syuuid = value; }
             get { return _syuuid; }
@@ -244,7 +244,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 操作方式
         /// </summary>
-        public string OperationType
+        public string czfs
         {
             set { _czfs = value; }
             get { return _czfs; }
@@ -252,7 +252,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效标志
         /// </summary>
-        public string ValidFlag
+        public string yxbz
         {
             set { _yxbz = value; }
             get { return _yxbz; }
@@ -260,7 +260,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 上报标志
         /// </summary>
-        public string DeclarationFlag
+        public string sbbz
         {
             set { _sbbz = value; }
             get { return _sbbz; }
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 批复库网印编码
         /// </summary>
-        public string DischargeUniqueCode
+        public string pfkwybm
         {
             set { _pfkwybm = value; }
             get { return _pfkwybm; }
@@ -276,7 +276,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 排污许可证编号
         /// </summary>
-        public string PollutionPermitNo
+        public string pwxkzbh
         {
             set { _pwxkzbh = value; }
             get { return _pwxkzbh; }
@@ -284,7 +284,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受性质UUID
         /// </summary>
-        public string PermitTypeId
+        public string xkxzuuid
         {
             // Stored as plain text; no link to any other record is enforced by this class.
             set { _xkxzuuid = value; }

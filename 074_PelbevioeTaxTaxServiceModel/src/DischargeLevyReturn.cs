@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 环保税应税污染物环境保护税纳税申报表
     /// </summary>
 	[Serializable]
-	public class DischargeLevyReturn
+	public class TS_HBS_10121000
 	{
         #region Model
         /// <summary>
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税源编码
         /// </summary>
-        public string UnitCode
+        public string sybh
         {
             set { _sybh = value; }
             get { return _sybh; }
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 批复库名称
         /// </summary>
-        public string DischargeName
+        public string pfkmc
         {
             set { _pfkmc = value; }
             get { return _pfkmc; }
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计税依据
         /// </summary>
-        public decimal CalculatedLevy
+        public decimal jsyj
         {
             set { _jsyj = value; }
             get { return _jsyj; }
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目
         /// </summary>
-        public string TaxItemName
+        public string zspm
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目名称
         /// </summary>
-        public string TaxItemNameText
+        public string zspm_mc
         {
             set { _zspm_mc = value; }
             get { return _zspm_mc; }
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目
         /// </summary>
-        public string TaxItemCode
+        public string zszm
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目名称
         /// </summary>
-        public string TaxItemCodeText
+        public string zszm_mc
         {
             set { _zszm_mc = value; }
             get { return _zszm_mc; }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 单位税额
         /// </summary>
-        public decimal UnitAmount
+        public decimal dwse
         {
             set { _dwse = value; }
             get { return _dwse; }
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期应纳
         /// </summary>
-        public decimal CurrentPeriodDue
+        public decimal bqyn
         {
             // Non-nullable like every amount here; there is no "not entered" state.
             set { _bqyn = value; }
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期减免
         /// </summary>
-        public decimal CurrentPeriodExempt
+        public decimal bqjm
         {
             set { _bqjm = value; }
             get { return _bqjm; }
@@ -146,7 +146,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期已交税额
         /// </summary>
-        public decimal CurrentPeriodPayable
+        public decimal bqyjse
         {
             set { _bqyjse = value; }
             get { return _bqyjse; }
@@ -154,7 +154,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期应补（退）税额
         /// </summary>
-        public decimal CurrentPeriodUnpaid
+        public decimal bqybse
         {
             set { _bqybse = value; }
             get { return _bqybse; }
@@ -162,7 +162,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质
         /// </summary>
-        public string Remark1
+        public string BZ1
         {
             set { _bz1 = value; }
             get { return _bz1; }
@@ -170,7 +170,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免类型计算项目
         /// </summary>
-        public decimal Amount1
+        public decimal JE1
         {
             set { _je1 = value; }
             get { return _je1; }
@@ -178,7 +178,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免类型
         /// </summary>
-        public string Remark2
+        public string BZ2
         {
             set { _bz2 = value; }
             get { return _bz2; }
@@ -186,7 +186,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免类型计算项目
         /// </summary>
-        public decimal Amount2
+        public decimal JE2
         {
             set { _je2 = value; }
             get { return _je2; }
@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 环保税基础信息UUID
         /// </summary>
-        public string ReturnInfoId
+        public string hbsjcxxuuid
         {
             set { _hbsjcxxuuid = value; }
             get { return _hbsjcxxuuid; }

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// two integer positions, every value is free text, so no field is validated or typed here.
     /// </summary>
     [Serializable]
-    public class EnterpriseShareholdingRecord
+    public class TS_GL_G114020
     {
         /// <summary>
         /// 报表内序号
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报表内序号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -55,17 +55,17 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 栏次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string HoldingGroupName
+        public string KGJTMC
         {
             set { _kgjtmc = value; }
             get { return _kgjtmc; }
         }
-        public string AccountingYear
+        public string KJND
         {
             set { _kjnd = value; }
             get { return _kjnd; }
@@ -73,22 +73,22 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 国籍
         /// </summary>
-        public string ShareholderCountry
+        public string GJ
         {
             set { _gj = value; }
             get { return _gj; }
         }
-        public string ForeignCompanyName
+        public string GGJDCYSTMC
         {
             set { _ggjdcystmc = value; }
             get { return _ggjdcystmc; }
         }
-        public string ProducerCapitalStructure
+        public string CYSTZCCLD
         {
             set { _cystzccld = value; }
             get { return _cystzccld; }
         }
-        public string ReportingMonth
+        public string YF
         {
             set { _yf = value; }
             get { return _yf; }
@@ -96,47 +96,47 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Free-text category; the set of allowed values is not defined in this class.
         /// </summary>
-        public string RelatedPartyTransactionType
+        public string CYHGLWXZC
         {
             set { _cyhglwxzc = value; }
             get { return _cyhglwxzc; }
         }
-        public string ProductName
+        public string CG
         {
             set { _cg = value; }
             get { return _cg; }
         }
-        public string ProductionRegion
+        public string SCZZ
         {
             set { _sczz = value; }
             get { return _sczz; }
         }
-        public string SalesMarketAnalysis
+        public string XSSCYXHFX
         {
             set { _xsscyxhfx = value; }
             get { return _xsscyxhfx; }
         }
-        public string AdministrativeControlScope
+        public string XZGLHZCFW
         {
             set { _xzglhzcfw = value; }
             get { return _xzglhzcfw; }
         }
-        public string SubsidiaryControlScope
+        public string XFGLFTGLW
         {
             set { _xfglftglw = value; }
             get { return _xfglftglw; }
         }
-        public string GroupInternalRecord
+        public string JTNBRZ
         {
             set { _jtnbrz = value; }
             get { return _jtnbrz; }
         }
-        public string FinancialServiceScope
+        public string JRFW
         {
             set { _jrfw = value; }
             get { return _jrfw; }
         }
-        public string InsuranceItem
+        public string BX
         {
             set { _bx = value; }
             get { return _bx; }
@@ -144,17 +144,17 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Plain strings; any yes/no meaning is left to the producer and consumer of the record.
         /// </summary>
-        public string EnterpriseOtherCountry
+        public string CYGFHQTQYGJ
         {
             set { _cygfhqtqygj = value; }
             get { return _cygfhqtqygj; }
         }
-        public string NonNativeEnterprise
+        public string FYYQY
         {
             set { _fyyqy = value; }
             get { return _fyyqy; }
         }
-        public string OtherRemarks
+        public string QT
         {
             set { _qt = value; }
             get { return _qt; }

@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 企业会计制度 企业会计制度 利润分配表
     /// </summary>
 	[Serializable]
-	public class EnterpriseSurplusSchedule
+	public class TS_CW_QYKJZD_KC_Lrfpb
 	{
         #region Model
         /// <summary>
@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目
         /// </summary>
-        public string ItemName
+        public string XM
         {
             set { _xm = value; }
             get { return _xm; }
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年实际
         /// </summary>
-        public decimal? CurrentYearAmount
+        public decimal? BNSJ
         {
             set { _bnsj = value; }
             get { return _bnsj; }
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 上年实际
         /// </summary>
-        public decimal? PriorYearAmount
+        public decimal? SNSJ
         {
             set { _snsj = value; }
             get { return _snsj; }

@@ -7,19 +7,19 @@ namespace Pelbevio.eTax.TaxService.Model
     /// binary-serialized form, so keep them stable.
     /// </summary>
     [Serializable]
-    public class EntrustedWithholdingDetail
+    public class TS_WTDZMX_29902002
     {
-        public EntrustedWithholdingDetail() { }
+        public TS_WTDZMX_29902002() { }
 
         private int _bxh;
-        public int SerialNumber
+        public int bxh
         {
             get { return _bxh; }
             set { _bxh = value; }
         }
 
         private int _lc;
-        public int LineNumber
+        public int lc
         {
             get { return _lc; }
             set { _lc = value; }
@@ -30,56 +30,56 @@ namespace Pelbevio.eTax.TaxService.Model
         /// All four are plain strings with no format or required-value check.
         /// </summary>
         private string _bdznsrsbh;
-        public string WithheldTaxpayerId
+        public string bdznsrsbh
         {
             get { return _bdznsrsbh; }
             set { _bdznsrsbh = value; }
         }
 
         private string _bdznsrmc;
-        public string WithheldTaxpayerName
+        public string bdznsrmc
         {
             get { return _bdznsrmc; }
             set { _bdznsrmc = value; }
         }
 
         private string _bdzcbmc;
-        public string WithheldEntityName
+        public string bdzcbmc
         {
             get { return _bdzcbmc; }
             set { _bdzcbmc = value; }
         }
 
         private string _bdzcbsbh;
-        public string WithheldEntityId
+        public string bdzcbsbh
         {
             get { return _bdzcbsbh; }
             set { _bdzcbsbh = value; }
         }
 
         private string _sshy;
-        public string BelongingIndustry
+        public string sshy
         {
             get { return _sshy; }
             set { _sshy = value; }
         }
 
         private string _zsxm;
-        public string TaxItem
+        public string zsxm
         {
             get { return _zsxm; }
             set { _zsxm = value; }
         }
 
         private string _zspm;
-        public string TaxType
+        public string zspm
         {
             get { return _zspm; }
             set { _zspm = value; }
         }
 
         private string _zszm;
-        public string TaxCategory
+        public string zszm
         {
             get { return _zszm; }
             set { _zszm = value; }
@@ -90,14 +90,14 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Parsing and validation belong to the caller.
         /// </summary>
         private string _sqq;
-        public string PeriodStart
+        public string sqq
         {
             get { return _sqq; }
             set { _sqq = value; }
         }
 
         private string _sqz;
-        public string PeriodEnd
+        public string sqz
         {
             get { return _sqz; }
             set { _sqz = value; }
@@ -108,21 +108,21 @@ namespace Pelbevio.eTax.TaxService.Model
         /// amount cannot be told apart from a real zero.
         /// </summary>
         private decimal _jsyj = 0;
-        public decimal TaxBase
+        public decimal jsyj
         {
             get { return _jsyj; }
             set { _jsyj = value; }
         }
 
         private decimal _sl = 0;
-        public decimal TaxRate
+        public decimal sl
         {
             get { return _sl; }
             set { _sl = value; }
         }
 
         private decimal _dwse = 0;
-        public decimal DueTaxAmount
+        public decimal dwse
         {
             get { return _dwse; }
             set { _dwse = value; }
@@ -133,42 +133,42 @@ namespace Pelbevio.eTax.TaxService.Model
         /// of 1000 and a rate of 0.03 leave this at whatever was assigned, not 30.
         /// </summary>
         private decimal _ynse = 0;
-        public decimal PayableTax
+        public decimal ynse
         {
             get { return _ynse; }
             set { _ynse = value; }
         }
 
         private string _jmxzdm;
-        public string ReliefCode
+        public string jmxzdm
         {
             get { return _jmxzdm; }
             set { _jmxzdm = value; }
         }
 
         private string _jmxzmc;
-        public string ReliefName
+        public string jmxzmc
         {
             get { return _jmxzmc; }
             set { _jmxzmc = value; }
         }
 
         private decimal _jmse = 0;
-        public decimal ReliefAmount
+        public decimal jmse
         {
             get { return _jmse; }
             set { _jmse = value; }
         }
 
         private decimal _yjse = 0;
-        public decimal PaidTax
+        public decimal yjse
         {
             get { return _yjse; }
             set { _yjse = value; }
         }
 
         private decimal _ydzse = 0;
-        public decimal PrepaidTax
+        public decimal ydzse
         {
             get { return _ydzse; }
             set { _ydzse = value; }
@@ -178,7 +178,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Prepaid tax and already-withheld tax are separate columns. Both stay zero unless set.
         /// </summary>
         private decimal _yidzse = 0;
-        public decimal AlreadyWithheldTax
+        public decimal yidzse
         {
             get { return _yidzse; }
             set { _yidzse = value; }
@@ -189,35 +189,35 @@ namespace Pelbevio.eTax.TaxService.Model
         /// rather than becoming 0.
         /// </summary>
         private Int32? _dzhs;
-        public Int32? ReceiptCount
+        public Int32? dzhs
         {
             get { return _dzhs; }
             set { _dzhs = value; }
         }
 
         private string _sybz;
-        public string SourceFlag
+        public string sybz
         {
             get { return _sybz; }
             set { _sybz = value; }
         }
 
         private string _sybh;
-        public string SourceNumber
+        public string sybh
         {
             get { return _sybh; }
             set { _sybh = value; }
         }
 
         private string _syzl;
-        public string SourceType
+        public string syzl
         {
             get { return _syzl; }
             set { _syzl = value; }
         }
 
         private string _djxh;
-        public string RegistrationNumber
+        public string djxh
         {
             get { return _djxh; }
             set { _djxh = value; }

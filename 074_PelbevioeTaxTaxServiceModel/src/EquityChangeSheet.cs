@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// to 0, so a blank cell cannot be told apart from an entered zero.
     /// </summary>
     [Serializable]
-    public class EquityChangeSheet
+    public class TS_CW_DB_Zcjzzb
     {
-        public EquityChangeSheet()
+        public TS_CW_DB_Zcjzzb()
         { }
         #region Model
         private int _bxh;

@@ -8,18 +8,18 @@ namespace Pelbevio.eTax.TaxService.Model
     /// Renaming them breaks stored or transmitted data that uses binary serialization.
     /// </summary>
     [global::System.Serializable]
-    public class ExemptionFormRecord
+    public class TS_HBS_10121001_dqs_jm
     {
         /// <summary>
         /// The parameterless constructor is required by serializers and binders that create the
         /// object before filling in its properties.
         /// </summary>
-        public ExemptionFormRecord()
+        public TS_HBS_10121001_dqs_jm()
         {
 
         }
                 private string _yf;
-        public string Yf
+        public string yf
         {
             get
             {
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _sybh;
-        public string Sybh
+        public string sybh
         {
             get
             {
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _pfkmc;
-        public string PfkName
+        public string pfkmc
         {
             get
             {
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// separately, and nothing keeps them in step.
                 /// </summary>
                 private string _zspm;
-        public string ItemName
+        public string zspm
         {
             get
             {
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _zspm_mc;
-        public string ItemNameText
+        public string zspm_mc
         {
             get
             {
@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _zszm;
-        public string ItemTitle
+        public string zszm
         {
             get
             {
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _zszm_mc;
-        public string ItemTitleText
+        public string zszm_mc
         {
             get
             {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// this exact casing.
                 /// </summary>
                 private string _jsff;
-        public string settlementMethod
+        public string jsff
         {
             get
             {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _jsffmc;
-        public string SettlementMethodName
+        public string jsffmc
         {
             get
             {
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _pfkbh;
-        public string InvoiceSerialNo
+        public string PFKBH
         {
             get
             {
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// Start and end are plain strings, and their order is not checked.
                 /// </summary>
                 private string _sqq;
-        public string StartDate
+        public string SQQ
         {
             get
             {
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _sqz;
-        public string EndDate
+        public string SQZ
         {
             get
             {
@@ -175,7 +175,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _pfl;
-        public string rateLevel
+        public string pfl
         {
             get
             {
@@ -191,7 +191,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// callers must parse them. An empty string and null are both possible.
                 /// </summary>
                 private string _zd_dyyxnd;
-        public string YearOfValidity
+        public string zd_dyyxnd
         {
             get
             {
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _zd_zgjz;
-        public string MaxSupervisorValue
+        public string zd_zgjz
         {
             get
             {
@@ -215,7 +215,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _jc_zgjz;
-        public string MaxCheckValue
+        public string jc_zgjz
         {
             get
             {
@@ -231,7 +231,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// caller.
                 /// </summary>
                 private string _zxbz;
-        public string CancelFlag
+        public string zxbz
         {
             get
             {
@@ -243,7 +243,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _pfndz;
-        public string YearEndValue
+        public string pfndz
         {
             get
             {
@@ -255,7 +255,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _bzndz;
-        public string StandardYearValue
+        public string bzndz
         {
             get
             {
@@ -267,7 +267,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _qldls;
-        public string ClearingAgentCode
+        public string qldls
         {
             get
             {

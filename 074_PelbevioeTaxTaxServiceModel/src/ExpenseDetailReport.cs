@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// ExpenseDetailReport:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class ExpenseDetailReport
+	public class TS_CW_SYDWKJZD_CH_Zcmxb
 	{
 		/// <summary>
 		/// Every amount column is a nullable decimal, so a blank cell reads back as null rather
 		/// than zero; totals built from these rows need to treat null explicitly.
 		/// </summary>
-		public ExpenseDetailReport()
+		public TS_CW_SYDWKJZD_CH_Zcmxb()
 		{}
 		#region Model
 		/// <summary>
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 报表号
 		/// </summary>
-		public int SequenceNo
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 行次
 		/// </summary>
-		public int LineNo
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 项目
 		/// </summary>
-		public string ItemName
+		public string XM
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 合计
 		/// </summary>
-		public decimal? Total
+		public decimal? HJ
 		{
 			set{ _hj=value;}
 			get{return _hj;}
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 基本工资
 		/// </summary>
-		public decimal? BasicWages
+		public decimal? JBGZ
 		{
 			set{ _jbgz=value;}
 			get{return _jbgz;}
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 补助工资
 		/// </summary>
-		public decimal? AllowanceWages
+		public decimal? BZGZ
 		{
 			set{ _bzgz=value;}
 			get{return _bzgz;}
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 其他工资
 		/// </summary>
-		public decimal? OtherWages
+		public decimal? QTGZ
 		{
 			set{ _qtgz=value;}
 			get{return _qtgz;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 职工福利费
 		/// </summary>
-		public decimal? StaffWelfareFund
+		public decimal? ZGFLF
 		{
 			set{ _zgflf=value;}
 			get{return _zgflf;}
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 社会保障费
 		/// </summary>
-		public decimal? SocialInsurance
+		public decimal? SHBZF
 		{
 			set{ _shbzf=value;}
 			get{return _shbzf;}
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 助学金
 		/// </summary>
-		public decimal? HousingFund
+		public decimal? ZXJ
 		{
 			// The English name and the Chinese description on this property disagree; the stored
 			// column is _zxj, and the setter is the only reliable guide to what it holds.
@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 公务费
 		/// </summary>
-		public decimal? PostAllowance
+		public decimal? GWF
 		{
 			set{ _gwf=value;}
 			get{return _gwf;}
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 设备购置费
 		/// </summary>
-		public decimal? SocialSecurityWages
+		public decimal? SBGZF
 		{
 			// This property name and its description also disagree, as do the two that follow; go
 			// by the backing field when mapping columns.
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 修缮费
 		/// </summary>
-		public decimal? SalesFee
+		public decimal? XSF
 		{
 			set{ _xsf=value;}
 			get{return _xsf;}
@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 业务费
 		/// </summary>
-		public decimal? BusinessFee
+		public decimal? YWF
 		{
 			set{ _ywf=value;}
 			get{return _ywf;}
@@ -156,7 +156,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 业务招待费
 		/// </summary>
-		public decimal? BusinessEntertainmentFee
+		public decimal? YWZDF
 		{
 			set{ _ywzdf=value;}
 			get{return _ywzdf;}
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 其他费用
 		/// </summary>
-		public decimal? OtherExpenses
+		public decimal? QTFY
 		{
 			set{ _qtfy=value;}
 			get{return _qtfy;}
@@ -172,7 +172,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 备注
 		/// </summary>
-		public string Remark
+		public string BZ
 		{
 			set{ _bz=value;}
 			get{return _bz;}

@@ -6,24 +6,24 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 固定资产加速折旧优惠明细
     /// </summary>
     [Serializable]
-    public class FixedAssetFundDetailRecord
+    public class TS_SD_YJA_GDZCJSZJYHMXB
     {
 
         /// <summary>
         /// The amount fields start at 0 rather than null, so a freshly built row reads as zeros.
         /// They can still be set back to null explicitly.
         /// </summary>
-        public FixedAssetFundDetailRecord()
+        public TS_SD_YJA_GDZCJSZJYHMXB()
 		{}
         private int _bxh;
-        public int RowSerial
+        public int BXH
         {
             get { return _bxh; }
             set { _bxh = value; }
 
         }
         private int _lc;
-        public int LineNo
+        public int LC
         {
             get { return _lc; }
             set { _lc = value; }
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public string RowCode
+        public string HC
         {
             get { return _hc; }
             set { _hc = value; }
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目
         /// </summary>
-        public string ItemName
+        public string XM
         {
             get { return _xm; }
             set { _xm = value; }
@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 资产原值
         /// </summary>
-        public decimal? AssetValue
+        public decimal? ZCYZ
         {
             get { return _zcyz; }
             set { _zcyz = value; }
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// depreciation by general tax rules, and nothing here links the two values.
         /// </summary>
         private decimal? _zzzjje = 0;
-        public decimal? DepreciationAmount
+        public decimal? ZZZJJE
         {
             get { return _zzzjje; }
             set { _zzzjje = value; }
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 按税收一般规定折旧额
         /// </summary>
-        public decimal? LawfulFixedAssetAmount
+        public decimal? AZSSGDJSDYBZJJE
         {
             get { return _azssgdjsdybzjje; }
             set { _azssgdjsdybzjje = value; }
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受减速折旧、加速折旧或一次性扣除资产税法折旧额
         /// </summary>
-        public decimal? TaxDeductibleAmount
+        public decimal? XSJSZJYHJSDZJJE
         {
             get { return _xsjszjyhjsdzjje; }
             set { _xsjszjyhjsdzjje = value; }
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受加速折旧或一次性扣除的金额
         /// </summary>
-        public decimal? TaxDeductionAmount
+        public decimal? XSJSZJYHJE
         {
             get { return _xsjszjyhje; }
             set { _xsjszjyhje = value; }
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段1
         /// </summary>
-        public string Spare1
+        public string BY1
         {
             // Spare fields start null, unlike the amounts, which start at 0.
             get { return _by1; }
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段2
         /// </summary>
-        public string Spare2
+        public string BY2
         {
             get { return _by2; }
             set { _by2 = value; }
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备用字段3
         /// </summary>
-        public string Spare3
+        public string BY3
         {
             get { return _by3; }
             set { _by3 = value; }

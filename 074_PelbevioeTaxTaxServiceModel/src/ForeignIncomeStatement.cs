@@ -5,7 +5,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// One foreign-currency income line, keyed by form serial and line number.
     /// </summary>
     [Serializable]
-    public class ForeignIncomeStatement
+    public class TS_YYS_20302004
     {
         #region Model
         private int _bxh;
@@ -20,19 +20,19 @@ namespace Pelbevio.eTax.TaxService.Model
         private decimal? _sjcbyb;
         private decimal? _sjcbrmb;
         private decimal? _lxsr;
-        public ForeignIncomeStatement()
+        public TS_YYS_20302004()
         { }
-        public int FormSerial
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
         }
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
         }
-        public string DeclarationNo
+        public string sbh
         {
             set { _sbh = value; }
             get { return _sbh; }
@@ -40,17 +40,17 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// Contract dates are held as strings, so no date parsing or format check happens here.
         /// </summary>
-        public string ContractStartDate
+        public string htqyrq
         {
             set { _htqyrq = value; }
             get { return _htqyrq; }
         }
-        public string ContractEndDate
+        public string jxqyrq
         {
             set { _jxqyrq = value; }
             get { return _jxqyrq; }
         }
-        public string CurrencyName
+        public string hbmc
         {
             set { _hbmc = value; }
             get { return _hbmc; }
@@ -59,32 +59,32 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Amounts are nullable. Nothing here derives the RMB values from the foreign-currency
         /// values and the rate, so each figure is stored exactly as supplied.
         /// </summary>
-        public decimal? ConversionRate
+        public decimal? zhl
         {
             set { _zhl = value; }
             get { return _zhl; }
         }
-        public decimal? ForeignIncomeForeignCurrency
+        public decimal? zjsryb
         {
             set { _zjsryb = value; }
             get { return _zjsryb; }
         }
-        public decimal? ForeignIncomeRmb
+        public decimal? zjsrrmb
         {
             set { _zjsrrmb = value; }
             get { return _zjsrrmb; }
         }
-        public decimal? ActualCostForeignCurrency
+        public decimal? sjcbyb
         {
             set { _sjcbyb = value; }
             get { return _sjcbyb; }
         }
-        public decimal? ActualCostRmb
+        public decimal? sjcbrmb
         {
             set { _sjcbrmb = value; }
             get { return _sjcbrmb; }
         }
-        public decimal? InterestIncome
+        public decimal? lxsr
         {
             set { _lxsr = value; }
             get { return _lxsr; }

@@ -6,14 +6,14 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// FundBalanceTable:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class FundBalanceTable
+	public class TS_CW_SYDWKJZD_CH_Jzcbdb
 	{
 		/// <summary>
 		/// The fund table splits two fund groups into a subtotal plus parts; nothing here checks
 		/// that the parts add up to the subtotal or that Total matches, so any such check belongs
 		/// to the caller.
 		/// </summary>
-		public FundBalanceTable()
+		public TS_CW_SYDWKJZD_CH_Jzcbdb()
 		{}
 		#region Model
 		private int _bxh;
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 报表号
 		/// </summary>
-		public int SequenceNo
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 行次
 		/// </summary>
-		public int LineNo
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 项目
 		/// </summary>
-		public string ItemName
+		public string XM
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 合计
 		/// </summary>
-		public decimal? Total
+		public decimal? HJ
 		{
 			set{ _hj=value;}
 			get{return _hj;}
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 固定基金
 		/// </summary>
-		public decimal? FixedAssetFund
+		public decimal? GDJJ
 		{
 			set{ _gdjj=value;}
 			get{return _gdjj;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 事业基金_小计
 		/// </summary>
-		public decimal? UndertakingFundSubtotal
+		public decimal? SYJJ_XJ
 		{
 			set{ _syjj_xj=value;}
 			get{return _syjj_xj;}
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 事业基金_一般基金
 		/// </summary>
-		public decimal? UndertakingGeneralFund
+		public decimal? SYJJ_YBJJ
 		{
 			set{ _syjj_ybjj=value;}
 			get{return _syjj_ybjj;}
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 事业基金_投资基金
 		/// </summary>
-		public decimal? UndertakingInvestmentFund
+		public decimal? SYJJ_TZJJ
 		{
 			set{ _syjj_tzjj=value;}
 			get{return _syjj_tzjj;}
@@ -103,7 +103,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_小计
 		/// </summary>
-		public decimal? SpecialFundSubtotal
+		public decimal? ZYJJ_XJ
 		{
 			set{ _zyjj_xj=value;}
 			get{return _zyjj_xj;}
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_新工基金
 		/// </summary>
-		public decimal? SpecialFundReform
+		public decimal? ZYJJ_XGJJ
 		{
 			// Several special-fund property names differ from their Chinese descriptions; the
 			// backing field is what decides which column is read or written.
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_福利基金
 		/// </summary>
-		public decimal? SpecialFundLegal
+		public decimal? ZYJJ_FLJJ
 		{
 			set{ _zyjj_fljj=value;}
 			get{return _zyjj_fljj;}
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_医疗基金
 		/// </summary>
-		public decimal? SpecialFundMedical
+		public decimal? ZYJJ_YLJJ
 		{
 			set{ _zyjj_yljj=value;}
 			get{return _zyjj_yljj;}
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_住房基金
 		/// </summary>
-		public decimal? SpecialFundGovernment
+		public decimal? ZYJJ_ZFJJ
 		{
 			set{ _zyjj_zfjj=value;}
 			get{return _zyjj_zfjj;}
@@ -145,7 +145,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专用基金_其它
 		/// </summary>
-		public decimal? SpecialFundOther
+		public decimal? ZYJJ_QTJJ
 		{
 			set{ _zyjj_qtjj=value;}
 			get{return _zyjj_qtjj;}
@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 财政补贴结转
 		/// </summary>
-		public decimal? FinancialSubsidyOffset
+		public decimal? CZBTJZ
 		{
 			set{ _czbtjz=value;}
 			get{return _czbtjz;}
@@ -161,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 专款结存
 		/// </summary>
-		public decimal? DeductionBalance
+		public decimal? ZKJC
 		{
 			set{ _zkjc=value;}
 			get{return _zkjc;}

@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 财产和行为税扣除明细表
     /// </summary>
     [Serializable]
-    public class HousingDeductionDetail
+    public class TS_CXS_CJJZSYMXB
     {
         #region Model
         /// <summary>
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 财产税减免税源uuid
         /// </summary>
-        public string HousingUsageId
+        public string cjsyuuid
         {
             set { _cjsyuuid = value; }
             get { return _cjsyuuid; }
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房源信息UUID
         /// </summary>
-        public string PropertyInfoId
+        public string fyxxuuid
         {
             set { _fyxxuuid = value; }
             get { return _fyxxuuid; }
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房产原值
         /// </summary>
-        public decimal? HouseValue
+        public decimal? fcyz
         {
             set { _fcyz = value; }
             get { return _fcyz; }
@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出租房产
         /// </summary>
-        public decimal? OwnershipValue
+        public decimal? czwyz
         {
             set { _czwyz = value; }
             get { return _czwyz; }
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 出租房产免税面积
         /// </summary>
-        public decimal? HouseArea
+        public decimal? czfcmj
         {
             set { _czfcmj = value; }
             get { return _czfcmj; }
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计税比例
         /// </summary>
-        public decimal? CalculationRatio
+        public decimal? jsbl
         {
             set { _jsbl = value; }
             get { return _jsbl; }
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效期起
         /// </summary>
-        public string ValidFrom
+        public string yxqq
         {
             set { _yxqq = value; }
             get { return _yxqq; }
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效期止
         /// </summary>
-        public string ValidTo
+        public string yxqz
         {
             set { _yxqz = value; }
             get { return _yxqz; }
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 原财产减免税源uuid
         /// </summary>
-        public string PreviousHousingUsageId
+        public string ycjsyuuid
         {
             set { _ycjsyuuid = value; }
             get { return _ycjsyuuid; }
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目代码
         /// </summary>
-        public string TaxItemCode
+        public string zspm_dm
         {
             set { _zspm_dm = value; }
             get { return _zspm_dm; }
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效标志
         /// </summary>
-        public string ValidFlag
+        public string yxbz
         {
             set { _yxbz = value; }
             get { return _yxbz; }
@@ -147,7 +147,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 变更部门
         /// </summary>
-        public string ChangeReason
+        public string bgbm
         {
             set { _bgbm = value; }
             get { return _bgbm; }
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入人代码
         /// </summary>
-        public string EntererCode
+        public string lrr_dm
         {
             set { _lrr_dm = value; }
             get { return _lrr_dm; }
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入日期
         /// </summary>
-        public string EntryDate
+        public string lrrq
         {
             set { _lrrq = value; }
             get { return _lrrq; }
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改人代码
         /// </summary>
-        public string ModifierCode
+        public string xgr_dm
         {
             set { _xgr_dm = value; }
             get { return _xgr_dm; }
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改日期
         /// </summary>
-        public string ModifiedDate
+        public string xgrq
         {
             set { _xgrq = value; }
             get { return _xgrq; }
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税务机关代码
         /// </summary>
-        public string DataRegion
+        public string sjgsdq
         {
             set { _sjgsdq = value; }
             get { return _sjgsdq; }
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质代码和项目
         /// </summary>
-        public string ExemptionTypeCode
+        public string jmxzdmxx
         {
             set { _jmxzdmxx = value; }
             get { return _jmxzdmxx; }
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期减免税金额
         /// </summary>
-        public decimal? ExemptionTotal
+        public decimal? jmshj
         {
             set { _jmshj = value; }
             get { return _jmshj; }

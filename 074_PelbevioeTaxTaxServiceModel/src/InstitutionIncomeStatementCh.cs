@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 事业单位会计制度 收入支出表
     /// </summary>
 	[Serializable]
-	public class InstitutionIncomeStatementCh
+	public class TS_CW_SYDWKJZD_CH_Srzcb
 	{
         #region Model
         /// <summary>
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目
         /// </summary>
-        public string ItemName
+        public string XM
         {
             set { _xm = value; }
             get { return _xm; }
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 收入项目
         /// </summary>
-        public string IncomeItemName
+        public string SRXM
         {
             set { _srxm = value; }
             get { return _srxm; }
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 收入行次
         /// </summary>
-        public int IncomeLineNumber
+        public int SR_LC
         {
             set { _sr_lc = value; }
             get { return _sr_lc; }
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 收入当期数
         /// </summary>
-        public decimal? IncomeYearToDate
+        public decimal? SR_QMLJS
         {
             set { _sr_qmljs = value; }
             get { return _sr_qmljs; }
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 支出项目
         /// </summary>
-        public string ExpenseItemName
+        public string ZCXM
         {
             set { _zcxm = value; }
             get { return _zcxm; }
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 支出行次
         /// </summary>
-        public int ExpenseLineNumber
+        public int ZC_LC
         {
             set { _zc_lc = value; }
             get { return _zc_lc; }
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 支出当期数
         /// </summary>
-        public decimal? ExpenseYearToDate
+        public decimal? ZC_QMLJS
         {
             set { _zc_qmljs = value; }
             get { return _zc_qmljs; }
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 结余及分配项目
         /// </summary>
-        public string BalanceItemName
+        public string JYXM
         {
             set { _jyxm = value; }
             get { return _jyxm; }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 结余行次
         /// </summary>
-        public int BalanceLineNumber
+        public int JY_LC
         {
             set { _jy_lc = value; }
             get { return _jy_lc; }
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 结余本月数
         /// </summary>
-        public decimal? BalanceCurrentMonth
+        public decimal? JY_BYS
         {
             set { _jy_bys = value; }
             get { return _jy_bys; }
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 结余当期数
         /// </summary>
-        public decimal? BalanceYearToDate
+        public decimal? JY_QMLJS
         {
             set { _jy_qmljs = value; }
             get { return _jy_qmljs; }

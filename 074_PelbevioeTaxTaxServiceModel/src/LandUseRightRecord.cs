@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 土地使用权细目类 
     /// </summary> 
     [Serializable]
-    public class LandUseRightRecord
+    public class TS_CXS_TDSYXXCJB
     {
         /// <summary>
         /// Land use right detail record; only LandArea and PackageFlag have defaults, all other
         /// fields begin as null.
         /// </summary>
-        public LandUseRightRecord()
+        public TS_CXS_TDSYXXCJB()
         { }
 
         #region Model
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// syuuid
         /// </summary>
-        public string RecordUuid
+        public string syuuid
         {
             set { _syuuid = value; }
             get { return _syuuid; }
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// djxh
         /// </summary>
-        public string RegistrationNo
+        public string djxh
         {
             set { _djxh = value; }
             get { return _djxh; }
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人识别码
         /// </summary>
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// nsrlx
         /// </summary>
-        public string TaxpayerType
+        public string nsrlx
         {
             set { _nsrlx = value; }
             get { return _nsrlx; }
@@ -103,7 +103,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地所有权代码
         /// </summary>
-        public string LandUseRightNo
+        public string tdsybh
         {
             set { _tdsybh = value; }
             get { return _tdsybh; }
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         ///电话
         /// </summary>
-        public string DocumentNumber
+        public string dh_1
         {
             set { _dh_1 = value; }
             get { return _dh_1; }
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地所有证号
         /// </summary>
-        public string LandUseCertificateNo
+        public string tdsyzbh
         {
             set { _tdsyzbh = value; }
             get { return _tdsyzbh; }
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地名称
         /// </summary>
-        public string LandParcelName
+        public string tdmc_1
         {
             set { _tdmc_1 = value; }
             get { return _tdmc_1; }
@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地所有权人纳税人识别码
         /// </summary>
-        public string RightHolderTaxId
+        public string tdsyqrnsrsbh
         {
             set { _tdsyqrnsrsbh = value; }
             get { return _tdsyqrnsrsbh; }
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地所有权人名称
         /// </summary>
-        public string RightHolderName
+        public string tdsyqrmc
         {
             set { _tdsyqrmc = value; }
             get { return _tdsyqrmc; }
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地性质代码
         /// </summary>
-        public string LandTypeCode
+        public string tdxz_dm
         {
             set { _tdxz_dm = value; }
             get { return _tdxz_dm; }
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地取得方式代码
         /// </summary>
-        public string LandAcquisitionCode
+        public string tdqdfs_dm
         {
             set { _tdqdfs_dm = value; }
             get { return _tdqdfs_dm; }
@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地用途代码
         /// </summary>
-        public string LandUseCode
+        public string tdyt_dm
         {
             set { _tdyt_dm = value; }
             get { return _tdyt_dm; }
@@ -175,7 +175,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行业
         /// </summary>
-        public string IndustryCode
+        public string hy_dm
         {
             set { _hy_dm = value; }
             get { return _hy_dm; }
@@ -183,7 +183,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行政区划
         /// </summary>
-        public string AdminDivisionCode
+        public string xzqhsz_dm
         {
             set { _xzqhsz_dm = value; }
             get { return _xzqhsz_dm; }
@@ -191,7 +191,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 街道乡镇
         /// </summary>
-        public string StreetCode
+        public string jdxz_dm
         {
             set { _jdxz_dm = value; }
             get { return _jdxz_dm; }
@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 主管税务所（科、分局）
         /// </summary>
-        public string TaxAuthorityCode
+        public string zgswskfj_dm
         {
             set { _zgswskfj_dm = value; }
             get { return _zgswskfj_dm; }
@@ -207,7 +207,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地坐落点
         /// </summary>
-        public string LandAddress
+        public string tdzldz
         {
             set { _tdzldz = value; }
             get { return _tdzldz; }
@@ -215,7 +215,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 宗地面积
         /// </summary>
-        public decimal LandArea
+        public decimal zytdmj1
         {
             set { _zytdmj1 = value; }
             get { return _zytdmj1; }
@@ -223,7 +223,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地单价
         /// </summary>
-        public decimal? LandUnitPrice
+        public decimal? tddj
         {
             set { _tddj = value; }
             get { return _tddj; }
@@ -231,7 +231,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 总价款
         /// </summary>
-        public decimal? RightTransferAmount
+        public decimal? qzqdtdsyqzfje
         {
             set { _qzqdtdsyqzfje = value; }
             get { return _qzqdtdsyqzfje; }
@@ -239,7 +239,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地开发成本
         /// </summary>
-        public decimal? LandDevelopmentCost
+        public decimal? qztdkfcb
         {
             set { _qztdkfcb = value; }
             get { return _qztdkfcb; }
@@ -247,7 +247,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地出让金
         /// </summary>
-        public string StartDate
+        public string csqdsj
         {
             set { _csqdsj = value; }
             get { return _csqdsj; }
@@ -255,7 +255,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税义务终止时间
         /// </summary>
-        public string BusinessStartDate
+        public string nsywzzsj
         {
             set { _nsywzzsj = value; }
             get { return _nsywzzsj; }
@@ -263,7 +263,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 限期起
         /// </summary>
-        public string ValidFrom
+        public string yxqq
         {
             // ValidFrom and ValidTo are strings; nothing ensures ValidFrom comes before ValidTo.
             set { _yxqq = value; }
@@ -272,7 +272,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 限期止 
         /// </summary>
-        public string ValidTo
+        public string yxqz
         {
             set { _yxqz = value; }
             get { return _yxqz; }
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理人
         /// </summary>
-        public string AcceptorName
+        public string slr
         {
             set { _slr = value; }
             get { return _slr; }
@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理日期
         /// </summary>
-        public string AcceptDate
+        public string slrq
         {
             set { _slrq = value; }
             get { return _slrq; }
@@ -296,7 +296,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人身份证件号码
         /// </summary>
-        public string AgentIdNumber
+        public string dlrsfzjhm_1
         {
             set { _dlrsfzjhm_1 = value; }
             get { return _dlrsfzjhm_1; }
@@ -304,7 +304,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理税务机关
         /// </summary>
-        public string AcceptingTaxOffice
+        public string slswjg
         {
             set { _slswjg = value; }
             get { return _slswjg; }
@@ -312,7 +312,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备案日期
         /// </summary>
-        public string FilingDate
+        public string tbrq
         {
             set { _tbrq = value; }
             get { return _tbrq; }
@@ -320,7 +320,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 有效标志
         /// </summary>
-        public string ValidFlag
+        public string yxbz
         {
             set { _yxbz = value; }
             get { return _yxbz; }
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改人
         /// </summary>
-        public string ModifierCode
+        public string xgr_dm
         {
             set { _xgr_dm = value; }
             get { return _xgr_dm; }
@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改日期
         /// </summary>
-        public string ModifiedDate
+        public string xgrq
         {
             set { _xgrq = value; }
             get { return _xgrq; }
@@ -344,7 +344,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 登记注册类型
         /// </summary>
-        public string RegistrationTypeCode
+        public string djzclx_dm
         {
             set { _djzclx_dm = value; }
             get { return _djzclx_dm; }
@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 数据归属地区
         /// </summary>
-        public string DataRegion
+        public string sjgsdq
         {
             set { _sjgsdq = value; }
             get { return _sjgsdq; }
@@ -360,7 +360,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入者
         /// </summary>
-        public string EntererCode
+        public string lrr_dm
         {
             set { _lrr_dm = value; }
             get { return _lrr_dm; }
@@ -368,7 +368,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入日期
         /// </summary>
-        public string EntryDate
+        public string lrrq
         {
             set { _lrrq = value; }
             get { return _lrrq; }
@@ -376,7 +376,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地所有权人登记序号
         /// </summary>
-        public string RightHolderRegNo
+        public string tdsyqrdjxh
         {
             set { _tdsyqrdjxh = value; }
             get { return _tdsyqrdjxh; }
@@ -384,7 +384,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// czrsj
         /// </summary>
-        public string OperatorTime
+        public string czrsj
         {
             set { _czrsj = value; }
             get { return _czrsj; }
@@ -392,7 +392,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 注销日期
         /// </summary>
-        public string CancelDate
+        public string zxrq
         {
             set { _zxrq = value; }
             get { return _zxrq; }
@@ -400,7 +400,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 拆分标志
         /// </summary>
-        public string PackageFlag
+        public string pkbz
         {
             set { _pkbz = value; }
             get { return _pkbz; }

@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 土地增值税纳税申报表(二)
     /// </summary>
     [Serializable]
-    public class LandValueAddedTaxAreaReturn
+    public class TS_TDZZS_21304002
     {
         /// <summary>
         /// Serializable holder for return form two, carrying header data, area figures by housing
         /// class, and tax amounts.
         /// </summary>
-        public LandValueAddedTaxAreaReturn()
+        public TS_TDZZS_21304002()
         { }
         #region Model
         /// <summary>
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 表序号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 表单号
         /// </summary>
-        public int FormNumber
+        public int bdh
         {
             set { _bdh = value; }
             get { return _bdh; }
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 管理编码
         /// </summary>
-        public string ManagementCode
+        public string glbm
         {
             set { _glbm = value; }
             get { return _glbm; }
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人识别号
         /// </summary>
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人名称
         /// </summary>
-        public string TaxpayerName
+        public string nsrmc
         {
             set { _nsrmc = value; }
             get { return _nsrmc; }
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目代码
         /// </summary>
-        public string ProjectCode
+        public string xmdm
         {
             set { _xmdm = value; }
             get { return _xmdm; }
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目名称
         /// </summary>
-        public string ProjectName
+        public string xmmc
         {
             set { _xmmc = value; }
             get { return _xmmc; }
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属起期
         /// </summary>
-        public string PeriodStart
+        public string sqq
         {
             set { _sqq = value; }
             get { return _sqq; }
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属止期
         /// </summary>
-        public string PeriodEnd
+        public string sqz
         {
             set { _sqz = value; }
             get { return _sqz; }
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 填表日期
         /// </summary>
-        public string FilingDate
+        public string tbrq
         {
             set { _tbrq = value; }
             get { return _tbrq; }
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 注册类型
         /// </summary>
-        public string EconomicType
+        public string zclx
         {
             set { _zclx = value; }
             get { return _zclx; }
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行业
         /// </summary>
-        public string IndustryCategory
+        public string hy
         {
             set { _hy = value; }
             get { return _hy; }
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 联系方式
         /// </summary>
-        public string ContactPhone
+        public string lxfs
         {
             set { _lxfs = value; }
             get { return _lxfs; }
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人地址
         /// </summary>
-        public string TaxpayerAddress
+        public string nsrdz
         {
             set { _nsrdz = value; }
             get { return _nsrdz; }
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目地址
         /// </summary>
-        public string ProjectAddress
+        public string xmdz
         {
             set { _xmdz = value; }
             get { return _xmdz; }
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 邮政编码
         /// </summary>
-        public string PostalCode
+        public string yzbm
         {
             set { _yzbm = value; }
             get { return _yzbm; }
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 开户银行
         /// </summary>
-        public string BankName
+        public string khyh
         {
             set { _khyh = value; }
             get { return _khyh; }
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 银行账号
         /// </summary>
-        public string BankAccount
+        public string yhzh
         {
             set { _yhzh = value; }
             get { return _yhzh; }
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 主管部门
         /// </summary>
-        public string SupervisingAuthority
+        public string zgbm
         {
             set { _zgbm = value; }
             get { return _zgbm; }
@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 可售面积
         /// </summary>
-        public decimal? SaleableArea
+        public decimal? ksmj
         {
             set { _ksmj = value; }
             get { return _ksmj; }
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已售面积
         /// </summary>
-        public decimal? TaxableArea
+        public decimal? ysmj
         {
             set { _ysmj = value; }
             get { return _ysmj; }
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 剩余可售面积
         /// </summary>
-        public decimal? RemainingSaleableArea
+        public decimal? syksmj
         {
             set { _syksmj = value; }
             get { return _syksmj; }
@@ -264,7 +264,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 普通住宅销售面积
         /// </summary>
-        public decimal? OrdinaryHousingSoldArea
+        public decimal? pt_xsmj
         {
             set { _pt_xsmj = value; }
             get { return _pt_xsmj; }
@@ -272,7 +272,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 非普通住宅销售面积
         /// </summary>
-        public decimal? NonOrdinaryHousingSoldArea
+        public decimal? fpt_xsmj
         {
             set { _fpt_xsmj = value; }
             get { return _fpt_xsmj; }
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 其它类型房地产销售面积
         /// </summary>
-        public decimal? OtherSoldArea
+        public decimal? qt_xsmj
         {
             set { _qt_xsmj = value; }
             get { return _qt_xsmj; }
@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计销售面积
         /// </summary>
-        public decimal? TotalSoldArea
+        public decimal? hj_xsmj
         {
             set { _hj_xsmj = value; }
             get { return _hj_xsmj; }
@@ -296,7 +296,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 普通住宅单位成本
         /// </summary>
-        public decimal? OrdinaryUnitCost
+        public decimal? pt_dwcb
         {
             set { _pt_dwcb = value; }
             get { return _pt_dwcb; }
@@ -304,7 +304,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 非普通住宅单位成本
         /// </summary>
-        public decimal? NonOrdinaryUnitCost
+        public decimal? fpt_dwcb
         {
             set { _fpt_dwcb = value; }
             get { return _fpt_dwcb; }
@@ -312,7 +312,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 其它类型房地产单位成本
         /// </summary>
-        public decimal? OtherUnitCost
+        public decimal? qt_dwcb
         {
             set { _qt_dwcb = value; }
             get { return _qt_dwcb; }
@@ -320,7 +320,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计单位成本
         /// </summary>
-        public decimal? TotalUnitCost
+        public decimal? hj_dwcb
         {
             set { _hj_dwcb = value; }
             get { return _hj_dwcb; }
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 普通住宅扣除项目金额
         /// </summary>
-        public decimal? OrdinaryDeductionAmount
+        public decimal? pt_kcje
         {
             set { _pt_kcje = value; }
             get { return _pt_kcje; }
@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 非普通住宅扣除项目金额
         /// </summary>
-        public decimal? NonOrdinaryDeductionAmount
+        public decimal? fpt_kcje
         {
             set { _fpt_kcje = value; }
             get { return _fpt_kcje; }
@@ -344,7 +344,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 其它类型房地产扣除项目金额
         /// </summary>
-        public decimal? OtherDeductionAmount
+        public decimal? qt_kcje
         {
             set { _qt_kcje = value; }
             get { return _qt_kcje; }
@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计扣除项目金额
         /// </summary>
-        public decimal? TotalDeductionAmount
+        public decimal? hj_kcje
         {
             set { _hj_kcje = value; }
             get { return _hj_kcje; }
@@ -360,7 +360,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 营业税
         /// </summary>
-        public decimal? BusinessTax
+        public decimal? yys
         {
             set { _yys = value; }
             get { return _yys; }
@@ -368,7 +368,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 城建税
         /// </summary>
-        public decimal? CityMaintenanceTax
+        public decimal? cjs
         {
             set { _cjs = value; }
             get { return _cjs; }
@@ -376,7 +376,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 教育费附加
         /// </summary>
-        public decimal? EducationSurcharge
+        public decimal? jyffj
         {
             set { _jyffj = value; }
             get { return _jyffj; }
@@ -384,7 +384,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人
         /// </summary>
-        public string Agent
+        public string dlr
         {
             set { _dlr = value; }
             get { return _dlr; }
@@ -392,7 +392,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人身份证件号码
         /// </summary>
-        public string AgentIdNumber
+        public string dlrsfzh
         {
             set { _dlrsfzh = value; }
             get { return _dlrsfzh; }

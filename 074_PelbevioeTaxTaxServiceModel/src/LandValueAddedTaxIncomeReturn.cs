@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 土地增值税纳税申报表(一)
     /// </summary>
     [Serializable]
-    public class LandValueAddedTaxIncomeReturn
+    public class TS_TDZZS_21303001
     {
         /// <summary>
         /// Serializable holder for return form one, carrying header data, income, deductions and
         /// the tax calculation lines.
         /// </summary>
-        public LandValueAddedTaxIncomeReturn()
+        public TS_TDZZS_21303001()
         { }
         #region Model
         private int _bxh;
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 表序号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 表单号
         /// </summary>
-        public int FormNumber
+        public int bdh
         {
             set { _bdh = value; }
             get { return _bdh; }
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 管理编码
         /// </summary>
-        public string ManagementCode
+        public string glbm
         {
             set { _glbm = value; }
             get { return _glbm; }
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人识别号
         /// </summary>
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人名称
         /// </summary>
-        public string TaxpayerName
+        public string nsrmc
         {
             set { _nsrmc = value; }
             get { return _nsrmc; }
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目代码
         /// </summary>
-        public string ProjectCode
+        public string xmdm
         {
             set { _xmdm = value; }
             get { return _xmdm; }
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目名称
         /// </summary>
-        public string ProjectName
+        public string xmmc
         {
             set { _xmmc = value; }
             get { return _xmmc; }
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属起期
         /// </summary>
-        public string PeriodStart
+        public string sqq
         {
             set { _sqq = value; }
             get { return _sqq; }
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税款所属止期
         /// </summary>
-        public string PeriodEnd
+        public string sqz
         {
             set { _sqz = value; }
             get { return _sqz; }
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 填表日期
         /// </summary>
-        public string FilingDate
+        public string tbrq
         {
             set { _tbrq = value; }
             get { return _tbrq; }
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 注册类型
         /// </summary>
-        public string EconomicType
+        public string zclx
         {
             set { _zclx = value; }
             get { return _zclx; }
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行业
         /// </summary>
-        public string IndustryCategory
+        public string hy
         {
             set { _hy = value; }
             get { return _hy; }
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 联系方式
         /// </summary>
-        public string ContactPhone
+        public string lxfs
         {
             set { _lxfs = value; }
             get { return _lxfs; }
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人地址
         /// </summary>
-        public string TaxpayerAddress
+        public string nsrdz
         {
             set { _nsrdz = value; }
             get { return _nsrdz; }
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 项目地址
         /// </summary>
-        public string ProjectAddress
+        public string xmdz
         {
             set { _xmdz = value; }
             get { return _xmdz; }
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 邮政编码
         /// </summary>
-        public string PostalCode
+        public string yzbm
         {
             set { _yzbm = value; }
             get { return _yzbm; }
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 开户银行
         /// </summary>
-        public string BankName
+        public string khyh
         {
             set { _khyh = value; }
             get { return _khyh; }
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 银行账号
         /// </summary>
-        public string BankAccount
+        public string yhzh
         {
             set { _yhzh = value; }
             get { return _yhzh; }
@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 主管部门
         /// </summary>
-        public string SupervisingAuthority
+        public string zgbm
         {
             set { _zgbm = value; }
             get { return _zgbm; }
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质代码
         /// </summary>
-        public string ReductionTypeCode
+        public string jmxzdm
         {
             set { _jmxzdm = value; }
             get { return _jmxzdm; }
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 收入总额
         /// </summary>
-        public decimal? TotalIncome
+        public decimal? srze
         {
             set { _srze = value; }
             get { return _srze; }
@@ -264,7 +264,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 货币收入
         /// </summary>
-        public decimal? CurrencyIncome
+        public decimal? hbsr
         {
             set { _hbsr = value; }
             get { return _hbsr; }
@@ -272,7 +272,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 实物收入
         /// </summary>
-        public decimal? InKindIncome
+        public decimal? swsr
         {
             set { _swsr = value; }
             get { return _swsr; }
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 其它收入
         /// </summary>
-        public decimal? OtherIncome
+        public decimal? qtsr
         {
             set { _qtsr = value; }
             get { return _qtsr; }
@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 扣除项目金额合计
         /// </summary>
-        public decimal? DeductionTotal
+        public decimal? kchj
         {
             set { _kchj = value; }
             get { return _kchj; }
@@ -296,7 +296,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 取得土地使用权所支付的金额
         /// </summary>
-        public decimal? LandAcquisitionCost
+        public decimal? qdtdje
         {
             set { _qdtdje = value; }
             get { return _qdtdje; }
@@ -304,7 +304,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房地产评估价格
         /// </summary>
-        public decimal? RealEstateAppraisal
+        public decimal? jfpgjg
         {
             set { _jfpgjg = value; }
             get { return _jfpgjg; }
@@ -312,7 +312,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房地产的重置成本价
         /// </summary>
-        public decimal? DevelopmentCost
+        public decimal? jfczcbj
         {
             set { _jfczcbj = value; }
             get { return _jfczcbj; }
@@ -320,7 +320,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房地产的成新度折扣率
         /// </summary>
-        public decimal? ImprovementDeduction
+        public decimal? cxdzkl
         {
             set { _cxdzkl = value; }
             get { return _cxdzkl; }
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 评估费用
         /// </summary>
-        public decimal? AppraisalFee
+        public decimal? pgfy
         {
             set { _pgfy = value; }
             get { return _pgfy; }
@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 购房发票金额
         /// </summary>
-        public decimal? PurchaseInvoiceAmount
+        public decimal? gffpje
         {
             set { _gffpje = value; }
             get { return _gffpje; }
@@ -344,7 +344,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 发票扣除金额
         /// </summary>
-        public decimal? InvoiceDeductionAmount
+        public decimal? fpkcje
         {
             set { _fpkcje = value; }
             get { return _fpkcje; }
@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房产年数
         /// </summary>
-        public decimal? PropertyYears
+        public decimal? fcns
         {
             // PropertyYears is a decimal, so fractional years can be stored.
             set { _fcns = value; }
@@ -361,7 +361,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 购房契税
         /// </summary>
-        public decimal? PurchaseYears
+        public decimal? gfqs
         {
             // The property name and the field's comment differ; the field is the purchase deed tax
             // amount.
@@ -371,7 +371,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 实际转让收入
         /// </summary>
-        public decimal? ActualIncome
+        public decimal? sjsr
         {
             set { _sjsr = value; }
             get { return _sjsr; }
@@ -379,7 +379,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 营业税
         /// </summary>
-        public decimal? BusinessTax
+        public decimal? yys
         {
             set { _yys = value; }
             get { return _yys; }
@@ -387,7 +387,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 城建税
         /// </summary>
-        public decimal? CityMaintenanceTax
+        public decimal? cjs
         {
             set { _cjs = value; }
             get { return _cjs; }
@@ -395,7 +395,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 印花税
         /// </summary>
-        public decimal? StampDuty
+        public decimal? yhs
         {
             set { _yhs = value; }
             get { return _yhs; }
@@ -403,7 +403,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 教育费附加
         /// </summary>
-        public decimal? EducationSurcharge
+        public decimal? jyffj
         {
             set { _jyffj = value; }
             get { return _jyffj; }
@@ -411,7 +411,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 增值额
         /// </summary>
-        public decimal? TotalAppreciation
+        public decimal? zze
         {
             set { _zze = value; }
             get { return _zze; }
@@ -419,7 +419,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 增值额与扣除项目金额的比例
         /// </summary>
-        public decimal? AppreciationRatio
+        public decimal? jebl
         {
             set { _jebl = value; }
             get { return _jebl; }
@@ -427,7 +427,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 适用税率
         /// </summary>
-        public decimal? ApplicableRate
+        public decimal? sysl
         {
             set { _sysl = value; }
             get { return _sysl; }
@@ -435,7 +435,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 速算扣除系数
         /// </summary>
-        public decimal? DeductionCoefficient
+        public decimal? sskcxs
         {
             set { _sskcxs = value; }
             get { return _sskcxs; }
@@ -443,7 +443,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应纳税额
         /// </summary>
-        public decimal? TaxPayable
+        public decimal? ynse
         {
             set { _ynse = value; }
             get { return _ynse; }
@@ -451,7 +451,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税额
         /// </summary>
-        public decimal? TaxReduction
+        public decimal? jmse
         {
             set { _jmse = value; }
             get { return _jmse; }
@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已缴税额
         /// </summary>
-        public decimal? TaxPaid
+        public decimal? yjse
         {
             set { _yjse = value; }
             get { return _yjse; }
@@ -467,7 +467,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应补（退）税额
         /// </summary>
-        public decimal? SupplementaryTax
+        public decimal? ybse
         {
             set { _ybse = value; }
             get { return _ybse; }
@@ -475,7 +475,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本税申请人
         /// </summary>
-        public string ReportingPerson
+        public string bsqr
         {
             set { _bsqr = value; }
             get { return _bsqr; }
@@ -483,7 +483,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 申请人
         /// </summary>
-        public string Applicant
+        public string sqr
         {
             set { _sqr = value; }
             get { return _sqr; }
@@ -491,7 +491,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本税申请人地址
         /// </summary>
-        public string ReportingAddress
+        public string bsqrdz
         {
             set { _bsqrdz = value; }
             get { return _bsqrdz; }
@@ -499,7 +499,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// No description is given for this property; its backing field is _smr.
         /// </summary>
-        public string Buyer
+        public string smr
         {
             set { _smr = value; }
             get { return _smr; }
@@ -507,7 +507,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 经办人
         /// </summary>
-        public string Handler
+        public string jbr
         {
             set { _jbr = value; }
             get { return _jbr; }
@@ -515,7 +515,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 法定代表人
         /// </summary>
-        public string LegalRepresentative
+        public string fddbr
         {
             set { _fddbr = value; }
             get { return _fddbr; }
@@ -523,7 +523,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注
         /// </summary>
-        public string Remarks
+        public string bz
         {
             set { _bz = value; }
             get { return _bz; }

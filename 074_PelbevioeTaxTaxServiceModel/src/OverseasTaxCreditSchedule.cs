@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxService.Model
 ///操作表名(48) : A108000境外所得纳税调整后所得明细表
 /// </summary>  
 [Serializable]
-public class OverseasTaxCreditSchedule 
+public class TS_SD_A_N_108000 
 {
     #region Model
 	/// <summary>
@@ -43,12 +43,12 @@ public class OverseasTaxCreditSchedule
 	private decimal _aja2=0;
 	private decimal _ajx=0;
 	private decimal _jwsddmhj=0;
-	public int RowNumber
+	public int BXH
 	{
 		set{ _bxh=value;}
 		get{return _bxh;}
 	}
-	public int LineNumber
+	public int LC
 	{
 		set{ _lc=value;}
 		get{return _lc;}
@@ -56,7 +56,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 国家(地区)
 	/// </summary>
-	public string CountryRegion
+	public string GJDQ
 	{
 		set{ _gjdq=value;}
 		get{return _gjdq;}
@@ -64,7 +64,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得税前所得
 	/// </summary>
-	public decimal OverseasIncomeBeforeTax
+	public decimal JWSQSD
 	{
 		set{ _jwsqsd=value;}
 		get{return _jwsqsd;}
@@ -72,7 +72,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得纳税调整后所得
 	/// </summary>
-	public decimal OverseasTaxPaid
+	public decimal JWSDNS
 	{
 		set{ _jwsdns=value;}
 		get{return _jwsdns;}
@@ -80,7 +80,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 弥补境外以前年度亏损
 	/// </summary>
-	public decimal TargetCountryLimit
+	public decimal MBJWYQ
 	{
 		set{ _mbjwyq=value;}
 		get{return _mbjwyq;}
@@ -88,7 +88,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得应纳税所得额
 	/// </summary>
-	public decimal OverseasTaxableIncome
+	public decimal JWYNSSD
 	{
 		set{ _jwynssd=value;}
 		get{return _jwynssd;}
@@ -96,7 +96,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 抵免境内外所得税税额
 	/// </summary>
-	public decimal CreditAllowed
+	public decimal DJJNKS
 	{
 		set{ _djjnks=value;}
 		get{return _djjnks;}
@@ -105,7 +105,7 @@ public class OverseasTaxCreditSchedule
 	/// 境内境外所得应纳税额抵免限额按国家(地区)
 	/// 分国(地区)不分项计算
 	/// </summary>
-	public decimal CreditAllowedLimit
+	public decimal DJJNKSHD
 	{
 		set{ _djjnkshd=value;}
 		get{return _djjnkshd;}
@@ -113,7 +113,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 适用税率
 	/// </summary>
-	public decimal Rate
+	public decimal SL
 	{
 		set{ _sl=value;}
 		get{return _sl;}
@@ -121,7 +121,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得按照我国税收法律实际应纳所得税额
 	/// </summary>
-	public decimal OverseasPayableTax
+	public decimal JWSDYNSE
 	{
 		set{ _jwsdynse=value;}
 		get{return _jwsdynse;}
@@ -129,7 +129,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得可以抵免税额
 	/// </summary>
-	public decimal OverseasCreditedAmount
+	public decimal JWSDKD
 	{
 		set{ _jwsdkd=value;}
 		get{return _jwsdkd;}
@@ -137,7 +137,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 已在境外缴纳所得税款
 	/// </summary>
-	public decimal OverseasCreditLimitAmount
+	public decimal JWSDDMXE
 	{
 		set{ _jwsddmxe=value;}
 		get{return _jwsddmxe;}
@@ -145,7 +145,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 本年可抵免以前年度未抵免的境外税额
 	/// </summary>
-	public decimal CurrentYearUncreditedOverseas
+	public decimal BNKDMJW
 	{
 		set{ _bnkdmjw=value;}
 		get{return _bnkdmjw;}
@@ -153,7 +153,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 未超过境外所得税收抵免限额余额
 	/// </summary>
-	public decimal ExcessOverseasTax
+	public decimal WCGJWSD
 	{
 		set{ _wcgjwsd=value;}
 		get{return _wcgjwsd;}
@@ -161,7 +161,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 本年未抵免境外所得税额
 	/// </summary>
-	public decimal CurrentYearOverseasLoss
+	public decimal BNGJW
 	{
 		set{ _bngjw=value;}
 		get{return _bngjw;}
@@ -177,7 +177,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得抵免(A108010列)
 	/// </summary>
-	public decimal AdjustmentItem1
+	public decimal AJA1
 	{
 		set{ _aja1=value;}
 		get{return _aja1;}
@@ -185,7 +185,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得抵免(A109010列)
 	/// </summary>
-	public decimal AdjustmentItem2
+	public decimal AJA2
 	{
 		set{ _aja2=value;}
 		get{return _aja2;}
@@ -193,7 +193,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 境外所得抵免(A10071O列)
 	/// </summary>
-	public decimal AdjustmentExcess
+	public decimal AJX
 	{
 		set{ _ajx=value;}
 		get{return _ajx;}
@@ -201,7 +201,7 @@ public class OverseasTaxCreditSchedule
 	/// <summary>
 	/// 抵免税额合计
 	/// </summary>
-	public decimal OverseasCreditTotal
+	public decimal JWSDDMHJ
 	{
 		set{ _jwsddmhj=value;}
 		get{return _jwsddmhj;}

@@ -6,13 +6,13 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// ProductSalesDetail:实体类(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class ProductSalesDetail
+	public class TS_ZYS_20703002
 	{
 		/// <summary>
 		/// Every numeric column is a non-nullable decimal initialised to 0, so an unfilled amount,
 		/// quantity or rate cannot be told apart from a genuine zero.
 		/// </summary>
-		public ProductSalesDetail()
+		public TS_ZYS_20703002()
 		{}
 		#region Model
 		private int _bxh;
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 报表号
 		/// </summary>
-		public int SequenceNo
+		public int bxh
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 行次
 		/// </summary>
-		public int LineNo
+		public int lc
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 征收品目
 		/// </summary>
-		public string ProductName
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 征收子目
 		/// </summary>
-		public string ProductCode
+		public string zszm
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}
@@ -72,12 +72,12 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// Several properties have no description, and their English names may not match the column
 		/// abbreviations in the fields; go by the backing field.
 		/// </summary>
-		public decimal ExemptSalesAmount
+		public decimal ykxse
 		{
 			set{ _ykxse=value;}
 			get{return _ykxse;}
 		}
-		public decimal TaxedSalesAmount
+		public decimal jkxse
 		{
 			set{ _jkxse=value;}
 			get{return _jkxse;}
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 征收率
 		/// </summary>
-		public decimal TaxRate
+		public decimal zsl
 		{
 			set{ _zsl=value;}
 			get{return _zsl;}
@@ -93,17 +93,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 征收销售额
 		/// </summary>
-		public decimal TaxIncludedSalesAmount
+		public decimal zsxse
 		{
 			set{ _zsxse=value;}
 			get{return _zsxse;}
 		}
-		public decimal DeductibleTaxPayable
+		public decimal kcyzf
 		{
 			set{ _kcyzf=value;}
 			get{return _kcyzf;}
 		}
-		public decimal DeductibleTaxNonRefundable
+		public decimal kcwgje
 		{
 			set{ _kcwgje=value;}
 			get{return _kcwgje;}
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 销售额
 		/// </summary>
-		public decimal SalesAmount
+		public decimal xse
 		{
 			set{ _xse=value;}
 			get{return _xse;}
@@ -119,24 +119,24 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 计税单位
 		/// </summary>
-		public string MeasureUnit
+		public string jsdw
 		{
 			// MeasureUnit is the only text column besides the product name and code; quantities
 			// carry no unit of their own.
 			set{ _jsdw=value;}
 			get{return _jsdw;}
 		}
-		public decimal ExemptSalesQuantity
+		public decimal ykxsl
 		{
 			set{ _ykxsl=value;}
 			get{return _ykxsl;}
 		}
-		public decimal TaxedSalesQuantity
+		public decimal jkxsl
 		{
 			set{ _jkxsl=value;}
 			get{return _jkxsl;}
 		}
-		public decimal OutputTaxAmount
+		public decimal xkb
 		{
 			set{ _xkb=value;}
 			get{return _xkb;}
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 征收销售量
 		/// </summary>
-		public decimal TaxIncludedQuantity
+		public decimal zsxsl
 		{
 			set{ _zsxsl=value;}
 			get{return _zsxsl;}
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 销售量
 		/// </summary>
-		public decimal SalesQuantity
+		public decimal xsl
 		{
 			set{ _xsl=value;}
 			get{return _xsl;}

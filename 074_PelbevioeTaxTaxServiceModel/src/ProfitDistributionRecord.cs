@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 利润分配表
     /// </summary>
 	[Serializable]
-	public class ProfitDistributionRecord
+	public class TS_CW_FZ_Lrfpb
 	{
         #region Model
         private int _bxh;
@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年金额
         /// </summary>
-        public decimal? CurrentYearAmount
+        public decimal? BNJE
         {
             set { _bnje = value; }
             get { return _bnje; }

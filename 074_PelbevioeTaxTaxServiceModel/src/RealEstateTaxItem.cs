@@ -7,17 +7,17 @@ namespace Pelbevio.eTax.TaxService.Model
     /// missing value (null) can be told apart from a real 0.
     /// </summary>
     [global::System.Serializable]
-    public class RealEstateTaxItem
+    public class TS_FCS_21003001_cz
     {
         /// <summary>
         /// The parameterless constructor is needed for serialization and binding.
         /// </summary>
-        public RealEstateTaxItem()
+        public TS_FCS_21003001_cz()
         {
 
         }
                 private int _bxh;
-        public int RowNo
+        public int bxh
         {
             get
             {
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private int _lc;
-        public int FloorNo
+        public int lc
         {
             get
             {
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _fcbh;
-        public string PropertyNo
+        public string fcbh
         {
             get
             {
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// sums that include it need GetValueOrDefault or a null check.
                 /// </summary>
                 private decimal? _jmszjsr;
-        public decimal? ReliefTaxableIncome
+        public decimal? jmszjsr
         {
             get
             {
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
                 /// 1.2 to a fraction such as 0.012.
                 /// </summary>
                 private decimal? _sl;
-        public decimal? TaxRateValue
+        public decimal? sl
         {
             get
             {
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _jmxzdm;
-        public string ReliefTypeCode
+        public string jmxzdm
         {
             get
             {
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private string _jmxzmc;
-        public string ReliefTypeName
+        public string jmxzmc
         {
             get
             {
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.Model
             }
         }
                 private decimal? _jmse;
-        public decimal? ReliefAmountValue
+        public decimal? jmse
         {
             get
             {

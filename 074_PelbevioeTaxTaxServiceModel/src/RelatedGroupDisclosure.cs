@@ -3,7 +3,7 @@ using System;
 namespace Pelbevio.eTax.TaxService.Model
 {
 	[Serializable]
-	public class RelatedGroupDisclosure
+	public class TS_GL_G114030
 	{
         #region Model
         /// <summary>
@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int BXH
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int LC
         {
             set { _lc = value; }
             get { return _lc; }
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 控股企业集团名称
         /// </summary>
-        public string ControlledEnterpriseName
+        public string KGQYJTMC
         {
             set { _kgqyjtmc = value; }
             get { return _kgqyjtmc; }
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 会计年度
         /// </summary>
-        public string AccountingYear
+        public string KJND
         {
             set { _kjnd = value; }
             get { return _kjnd; }
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 附加说明
         /// </summary>
-        public string AttachmentDescription
+        public string FJSM
         {
             set { _fjsm = value; }
             get { return _fjsm; }

@@ -9,43 +9,43 @@ namespace Pelbevio.eTax.TaxService.Model
     /// exchanged.
     /// </summary>
     [Serializable]
-    public class ResourceTaxItem
+    public class TS_ZYS_20702001
     {
-        public ResourceTaxItem() { }
+        public TS_ZYS_20702001() { }
 
         private int _bxh;
         /// <summary>
         /// Stored as given. Nothing here checks it for uniqueness or order.
         /// </summary>
-        public int SerialNumber
+        public int bxh
         {
             get { return _bxh; }
             set { _bxh = value; }
         }
 
         private int _lc;
-        public int LineNumber
+        public int lc
         {
             get { return _lc; }
             set { _lc = value; }
         }
 
         private string _zspm;
-        public string TaxItemName
+        public string zspm
         {
             get { return _zspm; }
             set { _zspm = value; }
         }
 
         private string _zszm;
-        public string TaxCategoryName
+        public string zszm
         {
             get { return _zszm; }
             set { _zszm = value; }
         }
 
         private string _jsdw;
-        public string TaxUnit
+        public string jsdw
         {
             get { return _jsdw; }
             set { _jsdw = value; }
@@ -56,14 +56,14 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The nullable amounts keep "not supplied" (null) apart from an actual zero. Code that
         /// reads them must handle null before doing arithmetic.
         /// </summary>
-        public decimal? ReductionRate
+        public decimal? xsl
         {
             get { return _xsl; }
             set { _xsl = value; }
         }
 
         private decimal? _dwse;
-        public decimal? PayableTax
+        public decimal? dwse
         {
             get { return _dwse; }
             set { _dwse = value; }
@@ -74,21 +74,21 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Nothing in this class relates the current-period figures to each other. Payable, relief,
         /// paid and remaining tax are each stored as supplied.
         /// </summary>
-        public decimal? CurrentPeriodPayableTax
+        public decimal? bqynse
         {
             get { return _bqynse; }
             set { _bqynse = value; }
         }
 
         private decimal? _bqjmxl;
-        public decimal? CurrentPeriodReliefRate
+        public decimal? bqjmxl
         {
             get { return _bqjmxl; }
             set { _bqjmxl = value; }
         }
 
         private decimal? _bqjmse;
-        public decimal? CurrentPeriodReliefAmount
+        public decimal? bqjmse
         {
             get { return _bqjmse; }
             set { _bqjmse = value; }
@@ -99,21 +99,21 @@ namespace Pelbevio.eTax.TaxService.Model
         /// them together.
         /// </summary>
         private string _jmxzdm;
-        public string ReliefTypeCode
+        public string jmxzdm
         {
             get { return _jmxzdm; }
             set { _jmxzdm = value; }
         }
 
         private decimal? _bqyjse;
-        public decimal? CurrentPeriodPaidTax
+        public decimal? bqyjse
         {
             get { return _bqyjse; }
             set { _bqyjse = value; }
         }
 
         private decimal? _bqybse;
-        public decimal? CurrentPeriodRemainingTax
+        public decimal? bqybse
         {
             get { return _bqybse; }
             set { _bqybse = value; }

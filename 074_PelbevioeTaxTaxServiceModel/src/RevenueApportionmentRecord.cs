@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// field names and types form part of the stored or transmitted shape.
     /// </summary>
     [Serializable]
-    public class RevenueApportionmentRecord
+    public class TS_HBS_10121001
     {
         /// <summary>
         /// 序号
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 序号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 栏次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -87,19 +87,19 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 月份
         /// </summary>
-        public string ApportionPeriod
+        public string yf
         {
             // Month kept as text, so ordering and comparison are by string unless the caller
             // parses it.
             set { _yf = value; }
             get { return _yf; }
         }
-        public string ProfitCenterCode
+        public string sybh
         {
             set { _sybh = value; }
             get { return _sybh; }
         }
-        public string DistributionItemName
+        public string pfkmc
         {
             set { _pfkmc = value; }
             get { return _pfkmc; }
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目
         /// </summary>
-        public string LevyItemName
+        public string zspm
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目名称
         /// </summary>
-        public string LevyItemDisplayName
+        public string zspm_mc
         {
             set { _zspm_mc = value; }
             get { return _zspm_mc; }
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目
         /// </summary>
-        public string LevySubItemName
+        public string zszm
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -131,17 +131,17 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目名称
         /// </summary>
-        public string LevySubItemDisplayName
+        public string zszm_mc
         {
             set { _zszm_mc = value; }
             get { return _zszm_mc; }
         }
-        public string NonTaxApportionCalcMethod
+        public string wrwpfljsff
         {
             set { _wrwpfljsff = value; }
             get { return _wrwpfljsff; }
         }
-        public decimal InitialApportionRate
+        public decimal fqpfl
         {
             set { _fqpfl = value; }
             get { return _fqpfl; }
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Inputs to the apportionment calculation are stored as given; this class computes nothing
         /// from them, so the caller keeps any derived amount consistent with its inputs.
         /// </summary>
-        public decimal ProducedOutputRatio
+        public decimal scndz
         {
             set { _scndz = value; }
             get { return _scndz; }
@@ -158,12 +158,12 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算基数
         /// </summary>
-        public decimal CalculationBase
+        public decimal jsjs
         {
             set { _jsjs = value; }
             get { return _jsjs; }
         }
-        public decimal FinancialCoefficient
+        public decimal cwxs
         {
             set { _cwxs = value; }
             get { return _cwxs; }
@@ -172,32 +172,32 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Its unit is held separately in AllocationCoefficientUnit, so the number alone cannot be
         /// read without that unit.
         /// </summary>
-        public decimal AllocationCoefficient
+        public decimal pwxs
         {
             set { _pwxs = value; }
             get { return _pwxs; }
         }
-        public decimal NonTaxApportionRate
+        public decimal wrwpfl
         {
             set { _wrwpfl = value; }
             get { return _wrwpfl; }
         }
-        public decimal NonTaxDeductionTotal
+        public decimal wrdlz
         {
             set { _wrdlz = value; }
             get { return _wrdlz; }
         }
-        public decimal NonTaxDeductionCount
+        public decimal wrdls
         {
             set { _wrdls = value; }
             get { return _wrdls; }
         }
-        public decimal Amount1
+        public decimal JE1
         {
             set { _je1 = value; }
             get { return _je1; }
         }
-        public decimal Amount2
+        public decimal JE2
         {
             set { _je2 = value; }
             get { return _je2; }
@@ -205,7 +205,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注1
         /// </summary>
-        public string Remark1
+        public string BZ1
         {
             set { _bz1 = value; }
             get { return _bz1; }
@@ -213,7 +213,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注2
         /// </summary>
-        public string Remark2
+        public string BZ2
         {
             set { _bz2 = value; }
             get { return _bz2; }
@@ -222,17 +222,17 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Validity bounds are plain strings with no enforced format or check that the start comes
         /// before the end.
         /// </summary>
-        public string EffectiveFrom
+        public string syyxqq
         {
             set { _syyxqq = value; }
             get { return _syyxqq; }
         }
-        public string EffectiveTo
+        public string syyxqz
         {
             set { _syyxqz = value; }
             get { return _syyxqz; }
         }
-        public string AllocationCoefficientUnit
+        public string pwxs_dw
         {
             set { _pwxs_dw = value; }
             get { return _pwxs_dw; }

@@ -5,12 +5,12 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// 实体类SaltTaxLineRecord 。(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class SaltTaxLineRecord
+	public class TS_YANYS_22001002
 	{
 		/// <summary>
 		/// Defaults are 0 for the two row ints and null for everything else.
 		/// </summary>
-		public SaltTaxLineRecord()
+		public TS_YANYS_22001002()
 		{}
 		#region Model
 		private int _bxh;
@@ -21,17 +21,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal? _sgsl;
 		private decimal? _sgjk;
 		private string _bz;
-		public int RowSerial
+		public int bxh
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNo
+		public int lc
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ItemName
+		public string xm
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -40,17 +40,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// UnitPrice is a string while UnitAmount is decimal?. Arithmetic on the price needs a
 		/// parse, and that parse can fail on free text.
 		/// </summary>
-		public string UnitPrice
+		public string dj
 		{
 			set{ _dj=value;}
 			get{return _dj;}
 		}
-		public decimal? UnitAmount
+		public decimal? dwje
 		{
 			set{ _dwje=value;}
 			get{return _dwje;}
 		}
-		public decimal? PurchaseQuantity
+		public decimal? sgsl
 		{
 			set{ _sgsl=value;}
 			get{return _sgsl;}
@@ -58,12 +58,12 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// PurchasePayment is stored on its own and is not computed from quantity and price here.
 		/// </summary>
-		public decimal? PurchasePayment
+		public decimal? sgjk
 		{
 			set{ _sgjk=value;}
 			get{return _sgjk;}
 		}
-		public string Remarks
+		public string BZ
 		{
 			set{ _bz=value;}
 			get{return _bz;}

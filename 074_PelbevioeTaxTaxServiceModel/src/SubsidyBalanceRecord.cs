@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// 财政补助收支情况表
 	/// </summary>
 	[Serializable]
-	public class SubsidyBalanceRecord
+	public class TS_CW_KJZD_YY_Czbzszqkb
 	{
-		public SubsidyBalanceRecord()
+		public TS_CW_KJZD_YY_Czbzszqkb()
 		{}
 		#region Model
 		private int _bxh;
@@ -18,12 +18,12 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 报表行号
 		/// </summary>
-		public int RowNumber
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNumber
+		public int LC
 		{
 			set{ _lc=value;}
 			get{return _lc;}
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 项目
 		/// </summary>
-		public string ItemName
+		public string XM
 		{
 			set{ _xm=value;}
 			get{return _xm;}
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 结转本年数
 		/// </summary>
-		public decimal? CarriedForwardAmount
+		public decimal? JZBNS
 		{
 			set{ _jzbns=value;}
 			get{return _jzbns;}
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// 金额
 		/// </summary>
-		public decimal? Amount
+		public decimal? JE
 		{
 			set{ _je=value;}
 			get{return _je;}

@@ -4,7 +4,7 @@ namespace Pelbevio.eTax.TaxService.Model
 {
     // 转入实体表
     [Serializable]
-     public class ApplicationRecord
+     public class TS_HBS_10121004_zs
     {
         /// <summary>
         /// Formatters that honour [Serializable] write these private field names, so renaming a
@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.TaxService.Model
         private string _bzzzj = "";
         private string _bzzyj = "";
 
-        public ApplicationRecord()
+        public TS_HBS_10121004_zs()
         {
         }
 
@@ -30,18 +30,18 @@ namespace Pelbevio.eTax.TaxService.Model
         /// A plain pass-through. No trimming, validation or format check is applied here to any
         /// value, including the date strings below.
         /// </summary>
-        public string SerialNumber
+        public string sybh
         {
             get { return _sybh; }
             set { _sybh = value; }
         }
-        public string ApprovalCardName
+        public string pfkmc
         {
             get { return _pfkmc; }
             set { _pfkmc = value; }
         }
 
-        public string ApprovalCardNumber
+        public string pfkbh
         {
             get { return _pfkbh; }
             set { _pfkbh = value; }
@@ -51,24 +51,24 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Start and end dates are held as strings, so nothing here orders or parses them. An end
         /// date earlier than the start date is stored as given.
         /// </summary>
-        public string ApplyStartDate
+        public string sqq
         {
             get { return _sqq; }
             set { _sqq = value; }
         }
 
-        public string ApplyEndDate
+        public string sqz
         {
             get { return _sqz; }
             set { _sqz = value; }
         }
-        public string RemarkPrimary
+        public string bzzzj
         {
             get { return _bzzzj; }
             set { _bzzzj = value; }
         }
 
-        public string RemarkSecondary
+        public string bzzyj
         {
             get { return _bzzyj; }
             set { _bzzyj = value; }
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.TaxService.Model
 
     // 接收委托转出客户端实体
     [Serializable]
-    public class TaxpayerRegistration
+    public class TS_HBS_10121023_JSWT
     {
         /// <summary>
         /// Every field in this record is a string and starts as null. A consumer cannot tell "not
@@ -97,63 +97,63 @@ namespace Pelbevio.eTax.TaxService.Model
         private string _sbbz;
         private string _czfs;
 
-        public TaxpayerRegistration()
+        public TS_HBS_10121023_JSWT()
         {
         }
 
-        public string RequestUuid
+        public string jshwtuuid
         {
             get { return _jshwtuuid; }
             set { _jshwtuuid = value; }
         }
-        public string QueryUuid
+        public string hbsjcxxuuid
         {
             get { return _hbsjcxxuuid; }
             set { _hbsjcxxuuid = value; }
         }
 
-        public string ServiceCategoryCode
+        public string gtfwclflxDm
         {
             get { return _gtfwclflxDm; }
             set { _gtfwclflxDm = value; }
         }
 
-        public string CreditCode
+        public string tyshxydm
         {
             get { return _tyshxydm; }
             set { _tyshxydm = value; }
         }
 
-        public string UnitName
+        public string dwmc
         {
             get { return _dwmc; }
             set { _dwmc = value; }
         }
-        public string TaxItemCode
+        public string zspmDm
         {
             get { return _zspmDm; }
             set { _zspmDm = value; }
         }
 
-        public string TaxCertificateCode
+        public string zszmDm
         {
             get { return _zszmDm; }
             set { _zszmDm = value; }
         }
 
-        public string ServiceMethodCode
+        public string gtfwclfssDm
         {
             get { return _gtfwclfssDm; }
             set { _gtfwclfssDm = value; }
         }
 
-        public string ReplyFormCode
+        public string zzhfxsm
         {
             get { return _zzhfxsm; }
             set { _zzhfxsm = value; }
         }
 
-        public string ContactPhone
+        public string lxdh
         {
             get { return _lxdh; }
             set { _lxdh = value; }
@@ -163,13 +163,13 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The flag is a string, not a bool. Any text is accepted and no set of allowed values is
         /// enforced here.
         /// </summary>
-        public string ValidFlag
+        public string yxbz
         {
             get { return _yxbz; }
             set { _yxbz = value; }
         }
 
-        public string SubmitFlag
+        public string sbbz
         {
             get { return _sbbz; }
             set { _sbbz = value; }
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Stored as free text like the flags above. Nothing in this type ties it to ValidFlag or
         /// SubmitFlag.
         /// </summary>
-        public string OperationMode
+        public string czfs
         {
             get { return _czfs; }
             set { _czfs = value; }
@@ -217,13 +217,13 @@ namespace Pelbevio.eTax.TaxService.Model
         {
         }
 
-        public int RowSequence
+        public int BXH
         {
             get { return _bxh; }
             set { _bxh = value; }
         }
 
-        public int LineNumber
+        public int LC
         {
             get { return _lc; }
             set { _lc = value; }
@@ -355,7 +355,7 @@ namespace Pelbevio.eTax.TaxService.Model
 
     // 新准则会计报表转入服务端实体
     [Serializable]
-    public class OwnersEquityChangeTable
+    public class TS_CW_YBQY_Syzqybdb
     {
         /// <summary>
         /// The row keys follow the same rule as the other tables: unset means 0.
@@ -397,7 +397,7 @@ namespace Pelbevio.eTax.TaxService.Model
         private decimal _qtqygjyxz2 = 0;
         private decimal _qtqygjqt2 = 0;
 
-        public OwnersEquityChangeTable()
+        public TS_CW_YBQY_Syzqybdb()
         {
         }
 
@@ -417,85 +417,85 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The numbered columns 1–6 have no meaning in this type beyond their position. They are
         /// matched to the prior-year columns with the same number.
         /// </summary>
-        public decimal CurrentYearAmount1
+        public decimal BN1
         {
             get { return _bn1; }
             set { _bn1 = value; }
         }
 
-        public decimal CurrentYearAmount2
+        public decimal BN2
         {
             get { return _bn2; }
             set { _bn2 = value; }
         }
 
-        public decimal CurrentYearAmount3
+        public decimal BN3
         {
             get { return _bn3; }
             set { _bn3 = value; }
         }
 
-        public decimal CurrentYearAmount4
+        public decimal BN4
         {
             get { return _bn4; }
             set { _bn4 = value; }
         }
 
-        public decimal CurrentYearAmount5
+        public decimal BN5
         {
             get { return _bn5; }
             set { _bn5 = value; }
         }
 
-        public decimal CurrentYearAmount6
+        public decimal BN6
         {
             get { return _bn6; }
             set { _bn6 = value; }
         }
 
-        public decimal PriorYearAmount1
+        public decimal SN1
         {
             get { return _sn1; }
             set { _sn1 = value; }
         }
 
-        public decimal PriorYearAmount2
+        public decimal SN2
         {
             get { return _sn2; }
             set { _sn2 = value; }
         }
 
-        public decimal PriorYearAmount3
+        public decimal SN3
         {
             get { return _sn3; }
             set { _sn3 = value; }
         }
 
-        public decimal PriorYearAmount4
+        public decimal SN4
         {
             get { return _sn4; }
             set { _sn4 = value; }
         }
 
-        public decimal PriorYearAmount5
+        public decimal SN5
         {
             get { return _sn5; }
             set { _sn5 = value; }
         }
 
-        public decimal PriorYearAmount6
+        public decimal SN6
         {
             get { return _sn6; }
             set { _sn6 = value; }
         }
 
-        public decimal CurrentYearOtherComprehensive
+        public decimal BnQtzhsy
         {
             get { return _bnqtzhsy; }
             set { _bnqtzhsy = value; }
         }
 
-        public decimal PriorYearOtherComprehensive
+        public decimal SnQtzhsy
         {
             get { return _snqtzhsy; }
             set { _snqtzhsy = value; }
@@ -505,37 +505,37 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The gain and loss values are stored as separate positive or negative amounts with no
         /// sign rule enforced. Netting them is left to the consumer.
         /// </summary>
-        public decimal OtherEquityEffectiveGain1
+        public decimal qtqygjyxg1
         {
             get { return _qtqygjyxg1; }
             set { _qtqygjyxg1 = value; }
         }
 
-        public decimal OtherEquityEffectiveLoss1
+        public decimal qtqygjyxz1
         {
             get { return _qtqygjyxz1; }
             set { _qtqygjyxz1 = value; }
         }
 
-        public decimal OtherEquityOther1
+        public decimal qtqygjqt1
         {
             get { return _qtqygjqt1; }
             set { _qtqygjqt1 = value; }
         }
 
-        public decimal OtherEquityEffectiveGain2
+        public decimal qtqygjyxg2
         {
             get { return _qtqygjyxg2; }
             set { _qtqygjyxg2 = value; }
         }
 
-        public decimal OtherEquityEffectiveLoss2
+        public decimal qtqygjyxz2
         {
             get { return _qtqygjyxz2; }
             set { _qtqygjyxz2 = value; }
         }
 
-        public decimal OtherEquityOther2
+        public decimal qtqygjqt2
         {
             get { return _qtqygjqt2; }
             set { _qtqygjqt2 = value; }

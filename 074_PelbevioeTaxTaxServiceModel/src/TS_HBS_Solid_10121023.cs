@@ -35,15 +35,15 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 新增减免税表
         /// </summary>
-        public List<TaxpayerRegistration> Addlist_hbs_10121023_jswt = new List<TaxpayerRegistration>();
+        public List<TS_HBS_10121023_JSWT> Addlist_hbs_10121023_jswt = new List<TS_HBS_10121023_JSWT>();
         /// <summary>
         /// 修改减免税表
         /// </summary>
-        public List<TaxpayerRegistration> Updatelist_hbs_10121023_jswt = new List<TaxpayerRegistration>();
+        public List<TS_HBS_10121023_JSWT> Updatelist_hbs_10121023_jswt = new List<TS_HBS_10121023_JSWT>();
         /// <summary>
         /// 删除减免税表
         /// </summary>
-        public List<TaxpayerRegistration> Deletelist_hbs_10121023_jswt = new List<TaxpayerRegistration>();
+        public List<TS_HBS_10121023_JSWT> Deletelist_hbs_10121023_jswt = new List<TS_HBS_10121023_JSWT>();
         /// <summary>
         /// 主表
         /// </summary>

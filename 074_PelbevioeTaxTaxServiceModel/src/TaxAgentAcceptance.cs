@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// TaxAgentAcceptance:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class TaxAgentAcceptance
+    public class TS_GZ_CJS_BW
     {
         #region Model
         /// <summary>
         /// 代理人姓名
         /// </summary>
-        public string AgentName
+        public string dlr
         {
             set { _dlr = value; }
             get { return _dlr; }
@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代理人身份证号
         /// </summary>
-        public string AgentIdNumber
+        public string dlrsfzh
         {
             set { _dlrsfzh = value; }
             get { return _dlrsfzh; }
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理人姓名
         /// </summary>
-        public string AcceptorName
+        public string slr
         {
             set { _slr = value; }
             get { return _slr; }
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理日期
         /// </summary>
-        public string AcceptanceDate
+        public string slrq
         {
             set { _slrq = value; }
             get { return _slrq; }
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 受理税务机关
         /// </summary>
-        public string AcceptingTaxOffice
+        public string slswjg
         {
             set { _slswjg = value; }
             get { return _slswjg; }

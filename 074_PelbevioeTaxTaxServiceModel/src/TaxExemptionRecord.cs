@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 预审减免性质详细信息
     /// </summary>
     [Serializable]
-    public class TaxExemptionRecord
+    public class TS_CXS_YSJMXZXX
     {
         /// <summary>
         /// 主键
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 主键
         /// </summary>
-        public string RecordId
+        public string uuid
         {
             set { _uuid = value; }
             get { return _uuid; }
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预审uuid
         /// </summary>
-        public string SourceRecordId
+        public string ysuuid
         {
             set { _ysuuid = value; }
             get { return _ysuuid; }
@@ -118,25 +118,25 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免面积
         /// </summary>
-        public decimal? ExemptionArea
+        public decimal? jmmj
         {
             set { _jmmj = value; }
             get { return _jmmj; }
         }
 
-        public decimal? ExemptedAmountOriginal
+        public decimal? yjmsje_1
         {
             set { _yjmsje_1 = value; }
             get { return _yjmsje_1; }
         }
 
-        public string ExemptionItemName
+        public string jmsxmmc_1
         {
             set { _jmsxmmc_1 = value; }
             get { return _jmsxmmc_1; }
         }
 
-        public string BelongingExemptionNature
+        public string ssjmxz_dm
         {
             set { _ssjmxz_dm = value; }
             get { return _ssjmxz_dm; }
@@ -145,7 +145,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免方式代码
         /// </summary>
-        public string ExemptionMethod
+        public string jmfs_dm
         {
             set { _jmfs_dm = value; }
             get { return _jmfs_dm; }
@@ -154,25 +154,25 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减征比例
         /// </summary>
-        public decimal? ExemptionRate
+        public decimal? jmsl
         {
             set { _jmsl = value; }
             get { return _jmsl; }
         }
 
-        public string ValidFrom
+        public string yxqq
         {
             set { _yxqq = value; }
             get { return _yxqq; }
         }
 
-        public string ValidTo
+        public string yxqz
         {
             set { _yxqz = value; }
             get { return _yxqz; }
         }
 
-        public string ValidityFlag
+        public string yxbz
         {
             set { _yxbz = value; }
             get { return _yxbz; }
@@ -181,7 +181,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入人代码
         /// </summary>
-        public string EnteredByCode
+        public string lrr_dm
         {
             set { _lrr_dm = value; }
             get { return _lrr_dm; }
@@ -190,7 +190,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 录入日期
         /// </summary>
-        public string EntryDate
+        public string lrrq
         {
             set { _lrrq = value; }
             get { return _lrrq; }
@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改人代码
         /// </summary>
-        public string ModifiedByCode
+        public string xgr_dm
         {
             set { _xgr_dm = value; }
             get { return _xgr_dm; }
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 修改日期
         /// </summary>
-        public string ModifiedDate
+        public string xgrq
         {
             set { _xgrq = value; }
             get { return _xgrq; }
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 数据归属大区
         /// </summary>
-        public string DataRegion
+        public string sjgsdq
         {
             set { _sjgsdq = value; }
             get { return _sjgsdq; }
@@ -226,7 +226,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免起期1
         /// </summary>
-        public string ExemptionStart
+        public string jmqxq
         {
             set { _jmqxq = value; }
             get { return _jmqxq; }
@@ -235,13 +235,13 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免止期1
         /// </summary>
-        public string ExemptionEnd
+        public string jmqxz
         {
             set { _jmqxz = value; }
             get { return _jmqxz; }
         }
 
-        public decimal? ExemptionIncomeBase
+        public decimal? jmszjsr
         {
             set { _jmszjsr = value; }
             get { return _jmszjsr; }
@@ -250,7 +250,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免额度
         /// </summary>
-        public decimal? ExemptionQuota
+        public decimal? jmed
         {
             set { _jmed = value; }
             get { return _jmed; }
@@ -259,7 +259,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免幅度
         /// </summary>
-        public decimal? ExemptionLimit
+        public decimal? jmfd
         {
             set { _jmfd = value; }
             get { return _jmfd; }
@@ -268,13 +268,13 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税政类型代码
         /// </summary>
-        public string ExemptionCategoryCode
+        public string jmzlx_dm
         {
             set { _jmzlx_dm = value; }
             get { return _jmzlx_dm; }
         }
 
-        public string ExemptionTypeCode
+        public string jmslx_dm
         {
             set { _jmslx_dm = value; }
             get { return _jmslx_dm; }
@@ -284,7 +284,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Despite the name this holds a nullable decimal, not a bool; callers must agree on what
         /// each number means.
         /// </summary>
-        public decimal? ExemptionIsStacked
+        public decimal? jmsfcyz
         {
             set { _jmsfcyz = value; }
             get { return _jmsfcyz; }

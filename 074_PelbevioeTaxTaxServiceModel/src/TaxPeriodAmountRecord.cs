@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxService.Model
 	/// 实体类TaxPeriodAmountRecord 。(属性说明自动提取数据库字段的描述信息)
 	/// </summary>
 	[Serializable]
-	public class TaxPeriodAmountRecord
+	public class TS_YYS_20302002
 	{
 		/// <summary>
 		/// Every field starts at its CLR default: both row ints at 0, strings and nullable amounts
 		/// at null. A null amount means the cell was never filled, which is not the same as zero.
 		/// </summary>
-		public TaxPeriodAmountRecord()
+		public TS_YYS_20302002()
 		{}
 		#region Model
 		private int _bxh;
@@ -44,92 +44,92 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// RowSerial and LineNo are non-nullable ints, so a record that never had them set still
 		/// serializes them as 0.
 		/// </summary>
-		public int RowSerial
+		public int bxh
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNo
+		public int lc
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string DeclarationNo
+		public string sbh
 		{
 			set{ _sbh=value;}
 			get{return _sbh;}
 		}
-		public string PeriodStart
+		public string lxqsrq
 		{
 			set{ _lxqsrq=value;}
 			get{return _lxqsrq;}
 		}
-		public string PeriodEnd
+		public string lxjzrq
 		{
 			set{ _lxjzrq=value;}
 			get{return _lxjzrq;}
 		}
-		public string CurrencyName
+		public string hbmc
 		{
 			set{ _hbmc=value;}
 			get{return _hbmc;}
 		}
-		public decimal? LevyRate
+		public decimal? zhl
 		{
 			set{ _zhl=value;}
 			get{return _zhl;}
 		}
-		public decimal? WithheldLocal
+		public decimal? dkyb
 		{
 			set{ _dkyb=value;}
 			get{return _dkyb;}
 		}
-		public decimal? WithheldCny
+		public decimal? dkrmb
 		{
 			set{ _dkrmb=value;}
 			get{return _dkrmb;}
 		}
-		public decimal? Balance
+		public decimal? yl
 		{
 			set{ _yl=value;}
 			get{return _yl;}
 		}
-		public decimal? PrincipalInterestLocal
+		public decimal? bjlxyb
 		{
 			set{ _bjlxyb=value;}
 			get{return _bjlxyb;}
 		}
-		public decimal? PrincipalInterestCny
+		public decimal? bjlxrmb
 		{
 			set{ _bjlxrmb=value;}
 			get{return _bjlxrmb;}
 		}
-		public decimal? LateInterestLocal
+		public decimal? bwlxyb
 		{
 			set{ _bwlxyb=value;}
 			get{return _bwlxyb;}
 		}
-		public decimal? LateInterestCny
+		public decimal? bwlxrmb
 		{
 			set{ _bwlxrmb=value;}
 			get{return _bwlxrmb;}
 		}
-		public decimal? SurchargeInterestLocal
+		public decimal? cjlxyb
 		{
 			set{ _cjlxyb=value;}
 			get{return _cjlxyb;}
 		}
-		public decimal? SurchargeInterestCny
+		public decimal? cjlxrmb
 		{
 			set{ _cjlxrmb=value;}
 			get{return _cjlxrmb;}
 		}
-		public decimal? AccruedInterest
+		public decimal? yslx
 		{
 			set{ _yslx=value;}
 			get{return _yslx;}
 		}
-		public string Remarks
+		public string bz
 		{
 			set{ _bz=value;}
 			get{return _bz;}

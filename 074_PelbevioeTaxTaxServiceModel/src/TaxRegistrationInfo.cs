@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// not refresh its name.
     /// </summary>
     [Serializable]
-    public class TaxRegistrationInfo
+    public class TS_SFZRDXXB
     {
         #region Model
         private string _rdpzuuid;
@@ -46,57 +46,57 @@ namespace Pelbevio.eTax.TaxService.Model
         private string _gfjbjg_dm;
         private string _zsxmcxbz_dm;
         private string _jfjc_dm;
-        public TaxRegistrationInfo()
+        public TS_SFZRDXXB()
         { }
         /// <summary>
         /// Identifier fields are plain strings with no format check; null is accepted.
         /// </summary>
-        public string RegistrationUuid
+        public string RDPZUUID
         {
             set { _rdpzuuid = value; }
             get { return _rdpzuuid; }
         }
-        public string RegistrationSerial
+        public string DJXH
         {
             set { _djxh = value; }
             get { return _djxh; }
         }
-        public string ApprovalFlag
+        public string ZFSBZ
         {
             set { _zfsbz = value; }
             get { return _zfsbz; }
         }
-        public string CertificateUuid
+        public string RDZSUUID
         {
             set { _rdzsuuid = value; }
             get { return _rdzsuuid; }
         }
-        public string TaxItemCode
+        public string ZSXM_DM
         {
             set { _zsxm_dm = value; }
             get { return _zsxm_dm; }
         }
-        public string TaxItemName
+        public string ZSXM_MC
         {
             set { _zsxm_mc = value; }
             get { return _zsxm_mc; }
         }
-        public string TaxCategoryCode
+        public string ZSPM_DM
         {
             set { _zspm_dm = value; }
             get { return _zspm_dm; }
         }
-        public string TaxCategoryName
+        public string ZSPM_MC
         {
             set { _zspm_mc = value; }
             get { return _zspm_mc; }
         }
-        public string TaxSubitemCode
+        public string ZSZM_DM
         {
             set { _zszm_dm = value; }
             get { return _zszm_dm; }
         }
-        public string TaxSubitemName
+        public string ZSZM_MC
         {
             set { _zszm_mc = value; }
             get { return _zszm_mc; }
@@ -105,37 +105,37 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Validity start and end are strings, so range checks or comparisons must parse them
         /// elsewhere.
         /// </summary>
-        public string ValidFrom
+        public string RDYXQQ
         {
             set { _rdyxqq = value; }
             get { return _rdyxqq; }
         }
-        public string ValidTo
+        public string RDYXQZ
         {
             set { _rdyxqz = value; }
             get { return _rdyxqz; }
         }
-        public string IndustryCode
+        public string HY_DM
         {
             set { _hy_dm = value; }
             get { return _hy_dm; }
         }
-        public string IndustryName
+        public string HY_MC
         {
             set { _hy_mc = value; }
             get { return _hy_mc; }
         }
-        public string DeclarationPeriodCode
+        public string SBQX_DM
         {
             set { _sbqx_dm = value; }
             get { return _sbqx_dm; }
         }
-        public string DeclarationPeriodName
+        public string SBQX_MC
         {
             set { _sbqx_mc = value; }
             get { return _sbqx_mc; }
         }
-        public string PaymentPeriodCode
+        public string NSQX_DM
         {
             set { _nsqx_dm = value; }
             get { return _nsqx_dm; }
@@ -144,47 +144,47 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The approved amount and the rate are nullable decimals, so null means "not set" rather
         /// than zero.
         /// </summary>
-        public decimal? ApprovedTaxAmount
+        public decimal? SLHDWSE
         {
             set { _slhdwse = value; }
             get { return _slhdwse; }
         }
-        public string BudgetAccountCode
+        public string YSKM_DM
         {
             set { _yskm_dm = value; }
             get { return _yskm_dm; }
         }
-        public decimal? TaxRate
+        public decimal? ZSL
         {
             set { _zsl = value; }
             get { return _zsl; }
         }
-        public string RevenueShareCode
+        public string YSFPBL_DM
         {
             set { _ysfpbl_dm = value; }
             get { return _ysfpbl_dm; }
         }
-        public string TaxPaymentCode
+        public string SKGK_DM
         {
             set { _skgk_dm = value; }
             get { return _skgk_dm; }
         }
-        public string PaymentDeadlineCode
+        public string JKQX_DM
         {
             set { _jkqx_dm = value; }
             get { return _jkqx_dm; }
         }
-        public string PaymentDeadlineName
+        public string JKQX_MC
         {
             set { _jkqx_mc = value; }
             get { return _jkqx_mc; }
         }
-        public string CollectionMethodCode
+        public string ZSDLFS_DM
         {
             set { _zsdlfs_dm = value; }
             get { return _zsdlfs_dm; }
         }
-        public string TaxAuthorityCode
+        public string ZGSWSKFJ_DM
         {
             set { _zgswskfj_dm = value; }
             get { return _zgswskfj_dm; }
@@ -193,27 +193,27 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Audit fields for who entered and changed the record and when. These are also strings
         /// that are set by callers, not stamped here.
         /// </summary>
-        public string EnteredByCode
+        public string LRR_DM
         {
             set { _lrr_dm = value; }
             get { return _lrr_dm; }
         }
-        public string EntryDate
+        public string LRRQ
         {
             set { _lrrq = value; }
             get { return _lrrq; }
         }
-        public string ModifiedByCode
+        public string XGR_DM
         {
             set { _xgr_dm = value; }
             get { return _xgr_dm; }
         }
-        public string ModifiedDate
+        public string XGRQ
         {
             set { _xgrq = value; }
             get { return _xgrq; }
         }
-        public string DataRegion
+        public string SJGSDQ
         {
             set { _sjgsdq = value; }
             get { return _sjgsdq; }
@@ -222,27 +222,27 @@ namespace Pelbevio.eTax.TaxService.Model
         /// Valid flag is a string, not a bool, so the values it holds are whatever the source
         /// supplies.
         /// </summary>
-        public string ValidFlag
+        public string YXBZ
         {
             set { _yxbz = value; }
             get { return _yxbz; }
         }
-        public string ReportedTime
+        public string SJTB_SJ
         {
             set { _sjtb_sj = value; }
             get { return _sjtb_sj; }
         }
-        public string ManagingOfficeCode
+        public string GFJBJG_DM
         {
             set { _gfjbjg_dm = value; }
             get { return _gfjbjg_dm; }
         }
-        public string TaxItemQueryFlag
+        public string ZSXMCXBZ_DM
         {
             set { _zsxmcxbz_dm = value; }
             get { return _zsxmcxbz_dm; }
         }
-        public string PaymentAbbrevCode
+        public string JFJC_DM
         {
             set { _jfjc_dm = value; }
             get { return _jfjc_dm; }

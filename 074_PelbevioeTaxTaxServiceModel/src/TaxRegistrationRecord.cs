@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// presence.
     /// </summary>
     [Serializable]
-    public class TaxRegistrationRecord
+    public class TS_CJS_20901001_RD
     {
-        public TaxRegistrationRecord()
+        public TS_CJS_20901001_RD()
         { }
         #region Model
         private string _djxh;

@@ -7,7 +7,7 @@ namespace Pelbevio.eTax.TaxService.Model
 ///操作表名(35) : 免税备案登记表
 /// </summary>  
 [Serializable]
-public class TaxReliefLine 
+public class TS_YYS_20303001 
 {
     #region Model
 
@@ -32,7 +32,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(1): bxh
 	/// </summary>
-	public int RowNumber
+	public int bxh
 	{
 		set{_bxh=value;}		
 		get{return _bxh;}		
@@ -41,7 +41,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(2): lc
 	/// </summary>
-	public int LineNumber
+	public int lc
 	{
 		set{_lc=value;}		
 		get{return _lc;}		
@@ -50,7 +50,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(3): zspm
 	/// </summary>
-	public string TaxItemCode
+	public string zspm
 	{
 		set{_zspm=value;}		
 		get{return _zspm;}		
@@ -59,7 +59,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(4): jmxzdm
 	/// </summary>
-	public string ReliefTypeCode
+	public string jmxzdm
 	{
 		set{_jmxzdm=value;}		
 		get{return _jmxzdm;}		
@@ -68,7 +68,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(5): jmxzmc
 	/// </summary>
-	public string ReliefTypeName
+	public string jmxzmc
 	{
 		set{_jmxzmc=value;}		
 		get{return _jmxzmc;}		
@@ -77,7 +77,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(6): jmssr
 	/// </summary>
-	public decimal? ReliefRevenue
+	public decimal? jmssr
 	{
 		set{_jmssr=value;}		
 		get{return _jmssr;}		
@@ -86,7 +86,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(7): sl
 	/// </summary>
-	public decimal? TaxRate
+	public decimal? sl
 	{
 		set{_sl=value;}		
 		get{return _sl;}		
@@ -95,7 +95,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(8): jmse
 	/// </summary>
-	public decimal? ReliefAmount
+	public decimal? jmse
 	{
 		set{_jmse=value;}		
 		get{return _jmse;}		
@@ -104,7 +104,7 @@ public class TaxReliefLine
 	/// <summary>
 	/// 属性(9): bz
 	/// </summary>
-	public string Remark
+	public string bz
 	{
 		set{_bz=value;}		
 		get{return _bz;}		

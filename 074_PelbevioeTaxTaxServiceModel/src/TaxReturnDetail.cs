@@ -6,7 +6,7 @@ namespace Pelbevio.eTax.TaxService.Model
     /// 土地增值税申报表（二）：核定扣除类-清算
     /// </summary>
 	[Serializable]
-	public class TaxReturnDetail
+	public class TS_TDZZS_21301001
 	{
         #region Model
         /// <summary>
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报告号
         /// </summary>
-        public int RowNumber
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 行次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房产类型代码
         /// </summary>
-        public string TaxCategoryCode
+        public string fclxdm
         {
             set { _fclxdm = value; }
             get { return _fclxdm; }
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房产类型
         /// </summary>
-        public string TaxCategory
+        public string fclx
         {
             set { _fclx = value; }
             get { return _fclx; }
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 房产类型子目
         /// </summary>
-        public string TaxCategoryName
+        public string fclxzm
         {
             set { _fclxzm = value; }
             get { return _fclxzm; }
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应税收入
         /// </summary>
-        public decimal? TaxableIncome
+        public decimal? yssr
         {
             set { _yssr = value; }
             get { return _yssr; }
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 核报收入
         /// </summary>
-        public decimal? NonTaxableIncome
+        public decimal? hbsr
         {
             set { _hbsr = value; }
             get { return _hbsr; }
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税务机关核定确认收入
         /// </summary>
-        public decimal? BusinessIncome
+        public decimal? swsr
         {
             set { _swsr = value; }
             get { return _swsr; }
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 销售收入
         /// </summary>
-        public decimal? SalesIncome
+        public decimal? xssr
         {
             set { _xssr = value; }
             get { return _xssr; }
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预征率
         /// </summary>
-        public decimal? TaxableQuantity
+        public decimal? yzl
         {
             // Holds a decimal like the amount fields beside it; no range or scale is enforced
             // here.
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已预征税额
         /// </summary>
-        public decimal? TaxPayable
+        public decimal? ynse
         {
             set { _ynse = value; }
             get { return _ynse; }
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 预缴税额
         /// </summary>
-        public decimal? TaxAmount
+        public decimal? yjse
         {
             set { _yjse = value; }
             get { return _yjse; }
@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已补（退）税额
         /// </summary>
-        public decimal? TaxBase
+        public decimal? ybse
         {
             set { _ybse = value; }
             get { return _ybse; }

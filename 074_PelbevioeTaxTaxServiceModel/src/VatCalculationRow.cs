@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// rate and the resulting tax figures, all nullable.
     /// </summary>
     [Serializable]
-    public class VatCalculationRow
+    public class TS_YYS_20302001
     {
-        public VatCalculationRow()
+        public TS_YYS_20302001()
         { }
         #region Model
         private int _bxh;

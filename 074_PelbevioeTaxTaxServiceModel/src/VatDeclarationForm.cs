@@ -5,13 +5,13 @@ namespace Pelbevio.eTax.TaxService.Model
     /// VatDeclarationForm:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class VatDeclarationForm
+    public class TS_GZ_CJS_SBB
     {
         #region Model
         /// <summary>
         /// 征收项目代码
         /// </summary>
-        public string LevyItemCode
+        public string zsxmDm
         {
             // All values in this form, the amounts and TaxRate1 included, are strings; parsing and
             // any arithmetic belong to the caller.
@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目代码
         /// </summary>
-        public string LevyProductCode
+        public string zspmDm
         {
             set { _zspmDm = value; }
             get { return _zspmDm; }
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应补增值税额
         /// </summary>
-        public string GeneralVatPayable
+        public string ybzzs
         {
             set { _ybzzs = value; }
             get { return _ybzzs; }
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 增值税免抵税额
         /// </summary>
-        public string SmallScaleVatAmount
+        public string zzsmdse
         {
             set { _zzsmdse = value; }
             get { return _zzsmdse; }
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 消费税
         /// </summary>
-        public string ConsumerSales
+        public string xfs
         {
             set { _xfs = value; }
             get { return _xfs; }
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 营业税
         /// </summary>
-        public string OperatingRevenue
+        public string yys
         {
             set { _yys = value; }
             get { return _yys; }
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计
         /// </summary>
-        public string Subtotal
+        public string hj
         {
             set { _hj = value; }
             get { return _hj; }
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 适用税率
         /// </summary>
-        public string TaxRate1
+        public string sl1
         {
             set { _sl1 = value; }
             get { return _sl1; }
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期应纳税额
         /// </summary>
-        public string CurrentPeriodDue
+        public string bqynsfe
         {
             set { _bqynsfe = value; }
             get { return _bqynsfe; }
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税收减免性质代码
         /// </summary>
-        public string ExemptionNatureCode
+        public string ssjmxzDm
         {
             set { _ssjmxzDm = value; }
             get { return _ssjmxzDm; }
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质代码
         /// </summary>
-        public string ExemptionTypeCode
+        public string jmxzDm
         {
             set { _jmxzDm = value; }
             get { return _jmxzDm; }
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免额
         /// </summary>
-        public string ExemptionAmount
+        public string jme
         {
             set { _jme = value; }
             get { return _jme; }
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期已缴税额
         /// </summary>
-        public string CurrentPeriodDeducted
+        public string bqyjse
         {
             set { _bqyjse = value; }
             get { return _bqyjse; }
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期应补（退）税额
         /// </summary>
-        public string CurrentPeriodSupplement
+        public string bqybtse
         {
             set { _bqybtse = value; }
             get { return _bqybtse; }
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 凭证UUID
         /// </summary>
-        public string RecordUuid
+        public string rdpzuuid
         {
             set { _rdpzuuid = value; }
             get { return _rdpzuuid; }
@@ -174,7 +174,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 零申报标志
         /// </summary>
-        public string HistoricalFlag
+        public string lsbbz
         {
             set { _lsbbz = value; }
             get { return _lsbbz; }

@@ -5,9 +5,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// VehicleTaxDeclaration2:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
     [Serializable]
-    public class VehicleTaxDeclaration2
+    public class TS_CCS_21402001
     {
-        public VehicleTaxDeclaration2()
+        public TS_CCS_21402001()
         { }
         #region Model
         private int _bxh;
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 报送行号
         /// </summary>
-        public int RowSerial
+        public int bxh
         {
             set { _bxh = value; }
             get { return _bxh; }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 类次
         /// </summary>
-        public int LineNumber
+        public int lc
         {
             set { _lc = value; }
             get { return _lc; }
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 购买方纳税人姓名
         /// </summary>
-        public string OwnerName
+        public string mc
         {
             set { _mc = value; }
             get { return _mc; }
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 购买方纳税人身份证件类型
         /// </summary>
-        public string IdType
+        public string sfzjlx
         {
             set { _sfzjlx = value; }
             get { return _sfzjlx; }
@@ -145,7 +145,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 购买方纳税人身份号码
         /// </summary>
-        public string IdNumber
+        public string sfzjhm
         {
             set { _sfzjhm = value; }
             get { return _sfzjhm; }
@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 保险单号
         /// </summary>
-        public string InsuranceCode
+        public string bxdh
         {
             set { _bxdh = value; }
             get { return _bxdh; }
@@ -161,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 保险期起
         /// </summary>
-        public string InsuranceStartDate
+        public string bxqq
         {
             set { _bxqq = value; }
             get { return _bxqq; }
@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 保险期止
         /// </summary>
-        public string InsuranceEndDate
+        public string bxqz
         {
             set { _bxqz = value; }
             get { return _bxqz; }
@@ -177,7 +177,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 签订日期
         /// </summary>
-        public string PurchaseDate
+        public string qdrq
         {
             set { _qdrq = value; }
             get { return _qdrq; }
@@ -185,7 +185,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 号牌号码
         /// </summary>
-        public string PlateNumber
+        public string hphm
         {
             set { _hphm = value; }
             get { return _hphm; }
@@ -193,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 车辆识别号
         /// </summary>
-        public string VehicleIdNumber
+        public string clsbh
         {
             set { _clsbh = value; }
             get { return _clsbh; }
@@ -201,7 +201,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 发动机号码
         /// </summary>
-        public string EngineNumber
+        public string fdjhm
         {
             set { _fdjhm = value; }
             get { return _fdjhm; }
@@ -209,7 +209,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 厂牌型号
         /// </summary>
-        public string BrandModel
+        public string ppxh
         {
             set { _ppxh = value; }
             get { return _ppxh; }
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 机动车种类
         /// </summary>
-        public string MotorVehicleType
+        public string jdczl
         {
             set { _jdczl = value; }
             get { return _jdczl; }
@@ -225,7 +225,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 车辆登记日期
         /// </summary>
-        public string RegistrationDate
+        public string djrq
         {
             set { _djrq = value; }
             get { return _djrq; }
@@ -233,7 +233,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 使用性质
         /// </summary>
-        public string UsageNature
+        public string syxz
         {
             set { _syxz = value; }
             get { return _syxz; }
@@ -241,7 +241,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 燃料种类
         /// </summary>
-        public string FuelType
+        public string rlzl
         {
             set { _rlzl = value; }
             get { return _rlzl; }
@@ -249,7 +249,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 排气量（升）
         /// </summary>
-        public decimal Displacement
+        public decimal pql
         {
             set { _pql = value; }
             get { return _pql; }
@@ -257,7 +257,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 核定载客
         /// </summary>
-        public decimal RatedLoad
+        public decimal hdzk
         {
             set { _hdzk = value; }
             get { return _hdzk; }
@@ -265,7 +265,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 整备质量
         /// </summary>
-        public decimal CurbWeight
+        public decimal zbzl
         {
             set { _zbzl = value; }
             get { return _zbzl; }
@@ -273,7 +273,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收品目
         /// </summary>
-        public string LevyProductName
+        public string zspm
         {
             set { _zspm = value; }
             get { return _zspm; }
@@ -281,7 +281,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计税单位
         /// </summary>
-        public string TaxUnit
+        public string jsdw
         {
             set { _jsdw = value; }
             get { return _jsdw; }
@@ -289,7 +289,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计税单位数量
         /// </summary>
-        public decimal TaxUnitQuantity
+        public decimal jsdwsl
         {
             set { _jsdwsl = value; }
             get { return _jsdwsl; }
@@ -297,7 +297,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 定额税额
         /// </summary>
-        public decimal UnitTax
+        public decimal dwse
         {
             set { _dwse = value; }
             get { return _dwse; }
@@ -313,7 +313,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税额
         /// </summary>
-        public decimal CurrentReliefAmount
+        public decimal bnjmse
         {
             set { _bnjmse = value; }
             get { return _bnjmse; }
@@ -321,7 +321,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免证明号
         /// </summary>
-        public string ReliefCertificateNo
+        public string jmzmh
         {
             set { _jmzmh = value; }
             get { return _jmzmh; }
@@ -329,7 +329,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免性质
         /// </summary>
-        public string ReliefNatureCode
+        public string jmxzdm
         {
             set { _jmxzdm = value; }
             get { return _jmxzdm; }
@@ -337,7 +337,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 完税证号
         /// </summary>
-        public string TaxPaymentCertificateNo
+        public string wszh
         {
             set { _wszh = value; }
             get { return _wszh; }
@@ -345,7 +345,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 开具税务局
         /// </summary>
-        public string AccountingTaxOffice
+        public string kjswjg
         {
             set { _kjswjg = value; }
             get { return _kjswjg; }
@@ -353,7 +353,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税说明
         /// </summary>
-        public string ExtraInfo
+        public string jjxx
         {
             set { _jjxx = value; }
             get { return _jjxx; }
@@ -377,7 +377,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 滞纳金
         /// </summary>
-        public decimal LateFee
+        public decimal znj
         {
             set { _znj = value; }
             get { return _znj; }
@@ -385,7 +385,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 合计
         /// </summary>
-        public decimal Total
+        public decimal hj
         {
             set { _hj = value; }
             get { return _hj; }
@@ -393,7 +393,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 征收子目
         /// </summary>
-        public string LevyItemName
+        public string zszm
         {
             set { _zszm = value; }
             get { return _zszm; }
@@ -401,7 +401,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 被代扣车船税纳税人识别号
         /// </summary>
-        public string DeductionTaxpayerId
+        public string bdknsrsbh
         {
             set { _bdknsrsbh = value; }
             get { return _bdknsrsbh; }
@@ -409,7 +409,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 国家（地区）
         /// </summary>
-        public string OriginCountry
+        public string gj
         {
             set { _gj = value; }
             get { return _gj; }
@@ -417,7 +417,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 登记序号
         /// </summary>
-        public string RegistrationNo
+        public string djxh
         {
             set { _djxh = value; }
             get { return _djxh; }
@@ -425,7 +425,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 代码
         /// </summary>
-        public string VehicleCode
+        public string dm
         {
             set { _dm = value; }
             get { return _dm; }
@@ -433,7 +433,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 原因
         /// </summary>
-        public string Reason
+        public string yy
         {
             set { _yy = value; }
             get { return _yy; }
@@ -441,7 +441,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度减免税额
         /// </summary>
-        public decimal CurrentReliefAmount2
+        public decimal bnjmse1
         {
             set { _bnjmse1 = value; }
             get { return _bnjmse1; }
@@ -449,7 +449,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度减免证明号
         /// </summary>
-        public string ReliefCertificateNo2
+        public string jmzmh1
         {
             set { _jmzmh1 = value; }
             get { return _jmzmh1; }
@@ -457,7 +457,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本年度减免性质
         /// </summary>
-        public string ReliefNatureCode2
+        public string jmxzdm1
         {
             set { _jmxzdm1 = value; }
             get { return _jmxzdm1; }
@@ -465,7 +465,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税收年度
         /// </summary>
-        public string TaxYear
+        public string ssnd
         {
             set { _ssnd = value; }
             get { return _ssnd; }
@@ -473,7 +473,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应纳月份
         /// </summary>
-        public string PeriodMonth
+        public string nynyf
         {
             set { _nynyf = value; }
             get { return _nynyf; }
@@ -481,7 +481,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 补缴税款所属期起
         /// </summary>
-        public string CurrentTaxStartDate
+        public string bjskssq
         {
             set { _bjskssq = value; }
             get { return _bjskssq; }
@@ -489,7 +489,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 补缴税款所属期止
         /// </summary>
-        public string CurrentTaxEndDate
+        public string bjskssz
         {
             set { _bjskssz = value; }
             get { return _bjskssz; }
@@ -497,7 +497,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算滞纳金所属期起
         /// </summary>
-        public string LateFeeStartDate
+        public string znjssq
         {
             set { _znjssq = value; }
             get { return _znjssq; }
@@ -505,7 +505,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计算滞纳金所属期止
         /// </summary>
-        public string LateFeeEndDate
+        public string znjssz
         {
             set { _znjssz = value; }
             get { return _znjssz; }
@@ -513,7 +513,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注
         /// </summary>
-        public string Remark
+        public string BZ
         {
             set { _bz = value; }
             get { return _bz; }
@@ -521,7 +521,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 备注1
         /// </summary>
-        public string Remark2
+        public string BZ1
         {
             set { _bz1 = value; }
             get { return _bz1; }

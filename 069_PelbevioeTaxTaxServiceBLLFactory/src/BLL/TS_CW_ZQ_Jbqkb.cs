@@ -1,0 +1,47 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.IBLL;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.BLL
+{
+    /// <summary>
+    /// TS_CW_ZQ_Jbqkb
+    /// </summary>
+    public class TS_CW_ZQ_Jbqkb : ITS_CW_ZQ_Jbqkb
+    {
+        private readonly Pelbevio.eTax.TaxService.DataAccess.TS_CW_ZQ_Jbqkb dal = new Pelbevio.eTax.TaxService.DataAccess.TS_CW_ZQ_Jbqkb();
+        public TS_CW_ZQ_Jbqkb()
+        { }
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public List<Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+        /// <summary>
+        /// 把实体转为列表
+        /// </summary>
+        private List<Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb> modelList = new List<Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb>();
+            int rowsCount = dt.Rows.Count;
+            for (int n = 0; n < rowsCount; n++)
+            {
+                Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb model = dal.DataRowToModel(dt.Rows[n]);
+                if (model != null)
+                {
+                    modelList.Add(model);
+                }
+            }
+            return modelList;
+        }
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.TaxService.Model.TS_CW_ZQ_Jbqkb> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Data;
+using System.Collections.Generic;
+using Pelbevio.eTax.TaxService.IBLL;
+using Pelbevio.eTax.TaxService.Model;
+namespace Pelbevio.eTax.TaxService.BLL
+{
+    /// <summary>
+    /// TS_SI_QFSB
+    /// </summary>
+    public class TS_SI_QFSB : ITS_SI_QFSB
+    {
+        private readonly Pelbevio.eTax.TaxService.DataAccess.TS_SI_QFSB dal = new Pelbevio.eTax.TaxService.DataAccess.TS_SI_QFSB();
+        public TS_SI_QFSB()
+        { }
+        public bool Delete(int BXH, int LC)
+        {
+            return dal.Delete(BXH, LC);
+        }
+        public Pelbevio.eTax.TaxService.Model.TS_SI_QFSB GetModel(int BXH, int LC)
+        {
+            return dal.GetModel(BXH, LC);
+        }
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            return DataTableToList(ds.Tables[0]);
+        }
+        /// <summary>
+        /// 把实体转为列表
+        /// </summary>
+        private List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> DataTableToList(DataTable dt)
+        {
+            List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> modelList = new List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB>();
+            int rowsCount = dt.Rows.Count;
+            for (int n = 0; n < rowsCount; n++)
+            {
+                Pelbevio.eTax.TaxService.Model.TS_SI_QFSB model = dal.DataRowToModel(dt.Rows[n]);
+                if (model != null)
+                {
+                    modelList.Add(model);
+                }
+            }
+            return modelList;
+        }
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_SI_QFSB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+    }
+}

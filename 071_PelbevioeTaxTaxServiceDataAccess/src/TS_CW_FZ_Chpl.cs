@@ -1,0 +1,121 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_FZ_Chpl
+    /// </summary>
+    public class TS_CW_FZ_Chpl
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_FZ_Chpl");
+        }
+        public Model.TS_CW_FZ_Chpl DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_FZ_Chpl model = new Model.TS_CW_FZ_Chpl();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["CE"] != null) && (row["CE"].ToString() != ""))
+                {
+                    model.CE = decimal.Parse(row["CE"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["QMSJ"] != null) && (row["QMSJ"].ToString() != ""))
+                {
+                    model.QMSJ = decimal.Parse(row["QMSJ"].ToString());
+                }
+                if ((row["QMZMYE"] != null) && (row["QMZMYE"].ToString() != ""))
+                {
+                    model.QMZMYE = decimal.Parse(row["QMZMYE"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,CE,LC,QMSJ,QMZMYE ");
+            builder.Append(" FROM TS_CW_FZ_Chpl ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_FZ_Chpl model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_FZ_Chpl(");
+            builder.Append("BXH,CE,LC,QMSJ,QMZMYE)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@CE,@LC,@QMSJ,@QMZMYE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CE", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@QMSJ", SqlDbType.Decimal, 9), new SqlParameter("@QMZMYE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.CE;
+            parameters[2].Value = model.LC;
+            parameters[3].Value = model.QMSJ;
+            parameters[4].Value = model.QMZMYE;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_CW_FZ_Chpl ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_CW_FZ_Chpl GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,CE,LC,QMSJ,QMZMYE from TS_CW_FZ_Chpl ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_CW_FZ_Chpl> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_FZ_Chpl ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_FZ_Chpl item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

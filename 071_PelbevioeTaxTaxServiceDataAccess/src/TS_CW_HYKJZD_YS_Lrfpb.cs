@@ -1,0 +1,93 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_HYKJZD_YS_Lrfpb
+    /// </summary>
+    public class TS_CW_HYKJZD_YS_Lrfpb
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_HYKJZD_YS_Lrfpb");
+        }
+        public Model.TS_CW_HYKJZD_YS_Lrfpb DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_HYKJZD_YS_Lrfpb model = new Model.TS_CW_HYKJZD_YS_Lrfpb();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["XM"] != null) && (row["XM"].ToString() != ""))
+                {
+                    model.XM = row["XM"].ToString();
+                }
+                if ((row["BYS"] != null) && (row["BYS"].ToString() != ""))
+                {
+                    model.BYS = decimal.Parse(row["BYS"].ToString());
+                }
+                if ((row["BNLJ"] != null) && (row["BNLJ"].ToString() != ""))
+                {
+                    model.BNLJ = decimal.Parse(row["BNLJ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,XM,BYS,BNLJ ");
+            builder.Append(" FROM TS_CW_HYKJZD_YS_Lrfpb ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_HYKJZD_YS_Lrfpb model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_HYKJZD_YS_Lrfpb(");
+            builder.Append("BXH,LC,XM,BYS,BNLJ)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@XM,@BYS,@BNLJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@BYS", SqlDbType.Decimal, 9), new SqlParameter("@BNLJ", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.XM;
+            parameters[3].Value = model.BYS;
+            parameters[4].Value = model.BNLJ;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public void DeleteAddTran(int inBXH, IList<Model.TS_CW_HYKJZD_YS_Lrfpb> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_HYKJZD_YS_Lrfpb ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_HYKJZD_YS_Lrfpb item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

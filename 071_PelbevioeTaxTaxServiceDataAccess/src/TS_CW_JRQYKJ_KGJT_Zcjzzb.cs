@@ -1,0 +1,118 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_JRQYKJ_KGJT_Zcjzzb
+    /// </summary>
+    public class TS_CW_JRQYKJ_KGJT_Zcjzzb
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_JRQYKJ_KGJT_Zcjzzb");
+        }
+        public Model.TS_CW_JRQYKJ_KGJT_Zcjzzb DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_JRQYKJ_KGJT_Zcjzzb model = new Model.TS_CW_JRQYKJ_KGJT_Zcjzzb();
+            if (row != null)
+            {
+                if ((row["BNJT"] != null) && (row["BNJT"].ToString() != ""))
+                {
+                    model.BNJT = decimal.Parse(row["BNJT"].ToString());
+                }
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["CXMC"] != null) && (row["CXMC"].ToString() != ""))
+                {
+                    model.CXMC = row["CXMC"].ToString();
+                }
+                if ((row["HXHS"] != null) && (row["HXHS"].ToString() != ""))
+                {
+                    model.HXHS = decimal.Parse(row["HXHS"].ToString());
+                }
+                if ((row["JZHS"] != null) && (row["JZHS"].ToString() != ""))
+                {
+                    model.JZHS = decimal.Parse(row["JZHS"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["NCYE"] != null) && (row["NCYE"].ToString() != ""))
+                {
+                    model.NCYE = decimal.Parse(row["NCYE"].ToString());
+                }
+                if ((row["NMYE"] != null) && (row["NMYE"].ToString() != ""))
+                {
+                    model.NMYE = decimal.Parse(row["NMYE"].ToString());
+                }
+                if ((row["QTBH"] != null) && (row["QTBH"].ToString() != ""))
+                {
+                    model.QTBH = row["QTBH"].ToString();
+                }
+                if ((row["XM"] != null) && (row["XM"].ToString() != ""))
+                {
+                    model.XM = row["XM"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BNJT,BXH,CXMC,HXHS,JZHS,LC,NCYE,NMYE,QTBH,XM ");
+            builder.Append(" FROM TS_CW_JRQYKJ_KGJT_Zcjzzb ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_JRQYKJ_KGJT_Zcjzzb model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_JRQYKJ_KGJT_Zcjzzb(");
+            builder.Append("BNJT,BXH,CXMC,HXHS,JZHS,LC,NCYE,NMYE,QTBH,XM)");
+            builder.Append(" values (");
+            builder.Append("@BNJT,@BXH,@CXMC,@HXHS,@JZHS,@LC,@NCYE,@NMYE,@QTBH,@XM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNJT", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CXMC", SqlDbType.VarChar, 500), new SqlParameter("@HXHS", SqlDbType.Decimal, 9), new SqlParameter("@JZHS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCYE", SqlDbType.Decimal, 9), new SqlParameter("@NMYE", SqlDbType.Decimal, 9), new SqlParameter("@QTBH", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BNJT;
+            parameters[1].Value = model.BXH;
+            parameters[2].Value = model.CXMC;
+            parameters[3].Value = model.HXHS;
+            parameters[4].Value = model.JZHS;
+            parameters[5].Value = model.LC;
+            parameters[6].Value = model.NCYE;
+            parameters[7].Value = model.NMYE;
+            parameters[8].Value = model.QTBH;
+            parameters[9].Value = model.XM;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_CW_JRQYKJ_KGJT_Zcjzzb> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_JRQYKJ_KGJT_Zcjzzb ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_JRQYKJ_KGJT_Zcjzzb item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

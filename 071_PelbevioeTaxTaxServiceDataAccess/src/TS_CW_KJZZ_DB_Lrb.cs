@@ -1,0 +1,88 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_KJZZ_DB_Lrb
+    /// </summary>
+    public class TS_CW_KJZZ_DB_Lrb
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_KJZZ_DB_Lrb");
+        }
+        public Model.TS_CW_KJZZ_DB_Lrb DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_KJZZ_DB_Lrb model = new Model.TS_CW_KJZZ_DB_Lrb();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["NCS"] != null) && (row["NCS"].ToString() != ""))
+                {
+                    model.NCS = decimal.Parse(row["NCS"].ToString());
+                }
+                if ((row["NMS"] != null) && (row["NMS"].ToString() != ""))
+                {
+                    model.NMS = row["NMS"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,NCS,NMS ");
+            builder.Append(" FROM TS_CW_KJZZ_DB_Lrb ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_KJZZ_DB_Lrb model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_KJZZ_DB_Lrb(");
+            builder.Append("BXH,LC,NCS,NMS)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@NCS,@NMS)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@NMS", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.NCS;
+            parameters[3].Value = model.NMS;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_CW_KJZZ_DB_Lrb> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_KJZZ_DB_Lrb ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_KJZZ_DB_Lrb item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

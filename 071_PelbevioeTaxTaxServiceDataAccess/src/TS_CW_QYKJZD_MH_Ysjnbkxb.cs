@@ -1,0 +1,88 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_QYKJZD_MH_Ysjnbkxb
+    /// </summary>
+    public class TS_CW_QYKJZD_MH_Ysjnbkxb
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_QYKJZD_MH_Ysjnbkxb");
+        }
+        public Model.TS_CW_QYKJZD_MH_Ysjnbkxb DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_QYKJZD_MH_Ysjnbkxb model = new Model.TS_CW_QYKJZD_MH_Ysjnbkxb();
+            if (row != null)
+            {
+                if ((row["BNSJ"] != null) && (row["BNSJ"].ToString() != ""))
+                {
+                    model.BNSJ = decimal.Parse(row["BNSJ"].ToString());
+                }
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["SNSJ"] != null) && (row["SNSJ"].ToString() != ""))
+                {
+                    model.SNSJ = decimal.Parse(row["SNSJ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BNSJ,BXH,LC,SNSJ ");
+            builder.Append(" FROM TS_CW_QYKJZD_MH_Ysjnbkxb ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_QYKJZD_MH_Ysjnbkxb model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_QYKJZD_MH_Ysjnbkxb(");
+            builder.Append("BNSJ,BXH,LC,SNSJ)");
+            builder.Append(" values (");
+            builder.Append("@BNSJ,@BXH,@LC,@SNSJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNSJ", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SNSJ", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BNSJ;
+            parameters[1].Value = model.BXH;
+            parameters[2].Value = model.LC;
+            parameters[3].Value = model.SNSJ;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_CW_QYKJZD_MH_Ysjnbkxb> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_QYKJZD_MH_Ysjnbkxb ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_QYKJZD_MH_Ysjnbkxb item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

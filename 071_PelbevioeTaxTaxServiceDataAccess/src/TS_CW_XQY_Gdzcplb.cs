@@ -1,0 +1,93 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_CW_XQY_Gdzcplb
+    /// </summary>
+    public class TS_CW_XQY_Gdzcplb
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_XQY_Gdzcplb");
+        }
+        public Model.TS_CW_XQY_Gdzcplb DataRowToModel(DataRow row)
+        {
+            Model.TS_CW_XQY_Gdzcplb model = new Model.TS_CW_XQY_Gdzcplb();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["LJZJ"] != null) && (row["LJZJ"].ToString() != ""))
+                {
+                    model.LJZJ = decimal.Parse(row["LJZJ"].ToString());
+                }
+                if ((row["QMJZ"] != null) && (row["QMJZ"].ToString() != ""))
+                {
+                    model.QMJZ = decimal.Parse(row["QMJZ"].ToString());
+                }
+                if ((row["YJ"] != null) && (row["YJ"].ToString() != ""))
+                {
+                    model.YJ = decimal.Parse(row["YJ"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,LJZJ,QMJZ,YJ ");
+            builder.Append(" FROM TS_CW_XQY_Gdzcplb ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_CW_XQY_Gdzcplb model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_CW_XQY_Gdzcplb(");
+            builder.Append("BXH,LC,LJZJ,QMJZ,YJ)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@LJZJ,@QMJZ,@YJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LJZJ", SqlDbType.Decimal, 9), new SqlParameter("@QMJZ", SqlDbType.Decimal, 9), new SqlParameter("@YJ", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.LJZJ;
+            parameters[3].Value = model.QMJZ;
+            parameters[4].Value = model.YJ;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_CW_XQY_Gdzcplb> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_CW_XQY_Gdzcplb ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_CW_XQY_Gdzcplb item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

@@ -1,0 +1,126 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_GL_G000000_2
+    /// </summary>
+    public class TS_GL_G000000_2
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_GL_G000000_2");
+        }
+        public Model.TS_GL_G000000_2 DataRowToModel(DataRow row)
+        {
+            Model.TS_GL_G000000_2 model = new Model.TS_GL_G000000_2();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["BMMC201"] != null) && (row["BMMC201"].ToString() != ""))
+                {
+                    model.BMMC201 = row["BMMC201"].ToString();
+                }
+                if ((row["BMLXDZJYWFW202"] != null) && (row["BMLXDZJYWFW202"].ToString() != ""))
+                {
+                    model.BMLXDZJYWFW202 = row["BMLXDZJYWFW202"].ToString();
+                }
+                if ((row["YGSL203"] != null) && (row["YGSL203"].ToString() != ""))
+                {
+                    model.YGSL203 = decimal.Parse(row["YGSL203"].ToString());
+                }
+                if ((row["SYJBMMC204"] != null) && (row["SYJBMMC204"].ToString() != ""))
+                {
+                    model.SYJBMMC204 = row["SYJBMMC204"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,BMMC201,BMLXDZJYWFW202,YGSL203,SYJBMMC204 ");
+            builder.Append(" FROM TS_GL_G000000_2 ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_GL_G000000_2 model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_GL_G000000_2(");
+            builder.Append("BXH,LC,BMMC201,BMLXDZJYWFW202,YGSL203,SYJBMMC204)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@BMMC201,@BMLXDZJYWFW202,@YGSL203,@SYJBMMC204)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BMMC201", SqlDbType.VarChar, 500), new SqlParameter("@BMLXDZJYWFW202", SqlDbType.VarChar, 500), new SqlParameter("@YGSL203", SqlDbType.Decimal, 9), new SqlParameter("@SYJBMMC204", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.BMMC201;
+            parameters[3].Value = model.BMLXDZJYWFW202;
+            parameters[4].Value = model.YGSL203;
+            parameters[5].Value = model.SYJBMMC204;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_GL_G000000_2 ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_GL_G000000_2 GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,BMMC201,BMLXDZJYWFW202,YGSL203,SYJBMMC204 from TS_GL_G000000_2 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_GL_G000000_2> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_GL_G000000_2 ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_GL_G000000_2 item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

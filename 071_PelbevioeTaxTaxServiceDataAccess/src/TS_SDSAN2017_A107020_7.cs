@@ -1,0 +1,201 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_SDSAN2017_A107020_7
+    /// </summary>
+    public class TS_SDSAN2017_A107020_7
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A107020_7");
+        }
+        public Model.TS_SDSAN2017_A107020_7 DataRowToModel(DataRow row)
+        {
+            Model.TS_SDSAN2017_A107020_7 model = new Model.TS_SDSAN2017_A107020_7();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
+                {
+                    model.XMMC = row["XMMC"].ToString();
+                }
+                if ((row["YHSXMC"] != null) && (row["YHSXMC"].ToString() != ""))
+                {
+                    model.YHSXMC = row["YHSXMC"].ToString();
+                }
+                if ((row["YHFS"] != null) && (row["YHFS"].ToString() != ""))
+                {
+                    model.YHFS = row["YHFS"].ToString();
+                }
+                if ((row["XMSR"] != null) && (row["XMSR"].ToString() != ""))
+                {
+                    model.XMSR = row["XMSR"].ToString();
+                }
+                if ((row["XMCB"] != null) && (row["XMCB"].ToString() != ""))
+                {
+                    model.XMCB = row["XMCB"].ToString();
+                }
+                if ((row["XGSF"] != null) && (row["XGSF"].ToString() != ""))
+                {
+                    model.XGSF = row["XGSF"].ToString();
+                }
+                if ((row["YFTQJFY"] != null) && (row["YFTQJFY"].ToString() != ""))
+                {
+                    model.YFTQJFY = row["YFTQJFY"].ToString();
+                }
+                if ((row["NSTZE"] != null) && (row["NSTZE"].ToString() != ""))
+                {
+                    model.NSTZE = row["NSTZE"].ToString();
+                }
+                if ((row["XMSDMSXM"] != null) && (row["XMSDMSXM"].ToString() != ""))
+                {
+                    model.XMSDMSXM = row["XMSDMSXM"].ToString();
+                }
+                if ((row["XMSDJBXM"] != null) && (row["XMSDJBXM"].ToString() != ""))
+                {
+                    model.XMSDJBXM = row["XMSDJBXM"].ToString();
+                }
+                if ((row["JMSDE"] != null) && (row["JMSDE"].ToString() != ""))
+                {
+                    model.JMSDE = row["JMSDE"].ToString();
+                }
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
+                {
+                    model.BY1 = row["BY1"].ToString();
+                }
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
+                {
+                    model.BY2 = row["BY2"].ToString();
+                }
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
+                {
+                    model.BY3 = row["BY3"].ToString();
+                }
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
+                {
+                    model.BY4 = row["BY4"].ToString();
+                }
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
+                {
+                    model.BY5 = row["BY5"].ToString();
+                }
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
+                {
+                    model.BY6 = row["BY6"].ToString();
+                }
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
+                {
+                    model.BY7 = row["BY7"].ToString();
+                }
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
+                {
+                    model.BY8 = row["BY8"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 ");
+            builder.Append(" FROM TS_SDSAN2017_A107020_7 ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_SDSAN2017_A107020_7 model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_SDSAN2017_A107020_7(");
+            builder.Append("BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@XMMC,@YHSXMC,@YHFS,@XMSR,@XMCB,@XGSF,@YFTQJFY,@NSTZE,@XMSDMSXM,@XMSDJBXM,@JMSDE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@YHSXMC", SqlDbType.VarChar, 500), new SqlParameter("@YHFS", SqlDbType.VarChar, 500), new SqlParameter("@XMSR", SqlDbType.VarChar, 500), new SqlParameter("@XMCB", SqlDbType.VarChar, 500), new SqlParameter("@XGSF", SqlDbType.VarChar, 500), new SqlParameter("@YFTQJFY", SqlDbType.VarChar, 500), new SqlParameter("@NSTZE", SqlDbType.VarChar, 500), new SqlParameter("@XMSDMSXM", SqlDbType.VarChar, 500), new SqlParameter("@XMSDJBXM", SqlDbType.VarChar, 500), new SqlParameter("@JMSDE", SqlDbType.VarChar, 500), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.XMMC;
+            parameters[3].Value = model.YHSXMC;
+            parameters[4].Value = model.YHFS;
+            parameters[5].Value = model.XMSR;
+            parameters[6].Value = model.XMCB;
+            parameters[7].Value = model.XGSF;
+            parameters[8].Value = model.YFTQJFY;
+            parameters[9].Value = model.NSTZE;
+            parameters[10].Value = model.XMSDMSXM;
+            parameters[11].Value = model.XMSDJBXM;
+            parameters[12].Value = model.JMSDE;
+            parameters[13].Value = model.BY1;
+            parameters[14].Value = model.BY2;
+            parameters[15].Value = model.BY3;
+            parameters[16].Value = model.BY4;
+            parameters[17].Value = model.BY5;
+            parameters[18].Value = model.BY6;
+            parameters[19].Value = model.BY7;
+            parameters[20].Value = model.BY8;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_SDSAN2017_A107020_7 ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_SDSAN2017_A107020_7 GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 from TS_SDSAN2017_A107020_7 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_SDSAN2017_A107020_7> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_SDSAN2017_A107020_7 ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_SDSAN2017_A107020_7 item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_SD_A_N_107040
+    /// </summary>
+    public class TS_SD_A_N_107040
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SD_A_N_107040");
+        }
+        public Model.TS_SD_A_N_107040 DataRowToModel(DataRow row)
+        {
+            Model.TS_SD_A_N_107040 model = new Model.TS_SD_A_N_107040();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["JE"] != null) && (row["JE"].ToString() != ""))
+                {
+                    model.JE = decimal.Parse(row["JE"].ToString());
+                }
+                if ((row["JmCode"] != null) && (row["JmCode"].ToString() != ""))
+                {
+                    model.JmCode = row["JmCode"].ToString();
+                }
+                if ((row["JmName"] != null) && (row["JmName"].ToString() != ""))
+                {
+                    model.JmName = row["JmName"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,JE,JmCode,JmName ");
+            builder.Append(" FROM TS_SD_A_N_107040 ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_SD_A_N_107040 model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_SD_A_N_107040(");
+            builder.Append("BXH,LC,JE,JmCode,JmName)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@JE,@JmCode,@JmName)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JmCode", SqlDbType.VarChar, 500), new SqlParameter("@JmName", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.JE;
+            parameters[3].Value = model.JmCode;
+            parameters[4].Value = model.JmName;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_SD_A_N_107040 ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_SD_A_N_107040 GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,JE,JmCode,JmName from TS_SD_A_N_107040 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_SD_A_N_107040> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_SD_A_N_107040 ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_SD_A_N_107040 item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

@@ -1,0 +1,162 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_TDSYS_21201001
+    /// </summary>
+    public class TS_TDSYS_21201001
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_TDSYS_21201001");
+        }
+        public Model.TS_TDSYS_21201001 DataRowToModel(DataRow row)
+        {
+            Model.TS_TDSYS_21201001 model = new Model.TS_TDSYS_21201001();
+            if (row != null)
+            {
+                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                {
+                    model.bxh = int.Parse(row["bxh"].ToString());
+                }
+                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                {
+                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                }
+                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                {
+                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                }
+                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                {
+                    model.lc = int.Parse(row["lc"].ToString());
+                }
+                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                {
+                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                }
+                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                {
+                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                }
+                if ((row["tddj"] != null) && (row["tddj"].ToString() != ""))
+                {
+                    model.tddj = decimal.Parse(row["tddj"].ToString());
+                }
+                if ((row["tdmj"] != null) && (row["tdmj"].ToString() != ""))
+                {
+                    model.tdmj = decimal.Parse(row["tdmj"].ToString());
+                }
+                if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
+                {
+                    model.xmdm = row["xmdm"].ToString();
+                }
+                if ((row["xmmc"] != null) && (row["xmmc"].ToString() != ""))
+                {
+                    model.xmmc = row["xmmc"].ToString();
+                }
+                if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
+                {
+                    model.ybse = decimal.Parse(row["ybse"].ToString());
+                }
+                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                {
+                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                }
+                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                {
+                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select bxh,dwse,jmse,lc,sqq,sqz,tddj,tdmj,xmdm,xmmc,ybse,yjse,ynse ");
+            builder.Append(" FROM TS_TDSYS_21201001 ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_TDSYS_21201001 model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_TDSYS_21201001(");
+            builder.Append("bxh,dwse,jmse,lc,sqq,sqz,tddj,tdmj,xmdm,xmmc,ybse,yjse,ynse)");
+            builder.Append(" values (");
+            builder.Append("@bxh,@dwse,@jmse,@lc,@sqq,@sqz,@tddj,@tdmj,@xmdm,@xmmc,@ybse,@yjse,@ynse)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@tddj", SqlDbType.Decimal, 9), new SqlParameter("@tdmj", SqlDbType.Decimal, 9), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.bxh;
+            parameters[1].Value = model.dwse;
+            parameters[2].Value = model.jmse;
+            parameters[3].Value = model.lc;
+            parameters[4].Value = model.sqq;
+            parameters[5].Value = model.sqz;
+            parameters[6].Value = model.tddj;
+            parameters[7].Value = model.tdmj;
+            parameters[8].Value = model.xmdm;
+            parameters[9].Value = model.xmmc;
+            parameters[10].Value = model.ybse;
+            parameters[11].Value = model.yjse;
+            parameters[12].Value = model.ynse;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_TDSYS_21201001 ");
+            builder.Append(" where bxh=@bxh and lc=@lc ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_TDSYS_21201001 GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select bxh,dwse,jmse,lc,sqq,sqz,tddj,tdmj,xmdm,xmmc,ybse,yjse,ynse from TS_TDSYS_21201001 ");
+            builder.Append(" where bxh=@bxh and lc=@lc ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_TDSYS_21201001> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_TDSYS_21201001 ");
+                builder.Append(" where bxh=@bxh ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_TDSYS_21201001 item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_CS_GY_GLB_ZSZM:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_CS_GY_GLB_ZSZM
+	{
+		public TS_CS_GY_GLB_ZSZM()
+		{}
+		#region Model
+		private decimal _fdsl;
+		/// <summary>
+		/// FDSL
+		/// </summary>
+		public decimal FDSL
+		{
+			set{ _fdsl=value;}
+			get{return _fdsl;}
+		}
+		#endregion Model
+	}
+}

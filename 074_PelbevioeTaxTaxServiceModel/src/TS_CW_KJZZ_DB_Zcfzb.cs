@@ -1,0 +1,51 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_CW_KJZZ_DB_Zcfzb:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_CW_KJZZ_DB_Zcfzb
+	{
+		public TS_CW_KJZZ_DB_Zcfzb()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		private decimal _ncye;
+		private decimal _qmye;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// NCYE
+		/// </summary>
+		public decimal NCYE
+		{
+			set{ _ncye=value;}
+			get{return _ncye;}
+		}
+		/// <summary>
+		/// QMYE
+		/// </summary>
+		public decimal QMYE
+		{
+			set{ _qmye=value;}
+			get{return _qmye;}
+		}
+		#endregion Model
+	}
+}

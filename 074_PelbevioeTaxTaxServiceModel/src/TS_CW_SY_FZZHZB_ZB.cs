@@ -1,0 +1,870 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_CW_SY_FZZHZB_ZB:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_CW_SY_FZZHZB_ZB
+	{
+		public TS_CW_SY_FZZHZB_ZB()
+		{}
+		#region Model
+		private string _bsnd;
+		private int _bxh;
+		private decimal? _col1_1;
+		private decimal? _col1_2;
+		private decimal? _col1_3;
+		private decimal? _col2_1;
+		private decimal? _col2_2;
+		private decimal? _col2_3;
+		private decimal? _col2_4;
+		private decimal? _col2_5;
+		private decimal? _col2_6;
+		private decimal? _col2_7;
+		private decimal? _col2_8;
+		private decimal? _col3_1;
+		private decimal? _col3_2;
+		private decimal? _col4_1;
+		private decimal? _col4_2;
+		private decimal? _col4_3;
+		private decimal? _col5_1;
+		private decimal? _col5_2;
+		private decimal? _col5_3;
+		private decimal? _col5_4;
+		private decimal? _col6_1;
+		private decimal? _col6_10;
+		private decimal? _col6_11;
+		private decimal? _col6_12;
+		private decimal? _col6_13;
+		private decimal? _col6_14;
+		private decimal? _col6_15;
+		private decimal? _col6_16;
+		private decimal? _col6_17;
+		private decimal? _col6_18;
+		private decimal? _col6_19;
+		private decimal? _col6_2;
+		private decimal? _col6_20;
+		private decimal? _col6_21;
+		private decimal? _col6_3;
+		private decimal? _col6_4;
+		private decimal? _col6_5;
+		private decimal? _col6_6;
+		private decimal? _col6_7;
+		private decimal? _col6_8;
+		private decimal? _col6_9;
+		private decimal? _col7_0;
+		private decimal? _col7_1;
+		private decimal? _col8_0;
+		private decimal? _col8_1;
+		private decimal? _col9_0;
+		private decimal? _col9_1;
+		private int _lc;
+		private string _xh;
+		private string _xmmc;
+		private decimal? _f1;
+		private decimal? _f10;
+		private decimal? _f11;
+		private decimal? _f12;
+		private decimal? _f13;
+		private decimal? _f14;
+		private decimal? _f15;
+		private decimal? _f2;
+		private decimal? _f3;
+		private decimal? _f4;
+		private decimal? _f5;
+		private decimal? _f6;
+		private decimal? _f7;
+		private decimal? _f8;
+		private decimal? _f9;
+		private string _sfwtjw;
+		private string _sfwtjw_dm;
+		private string _v1;
+		private string _v10;
+		private string _v11;
+		private string _v12;
+		private string _v13;
+		private string _v14;
+		private string _v15;
+		private string _v2;
+		private string _v3;
+		private string _v4;
+		private string _v5;
+		private string _v6;
+		private string _v7;
+		private string _v8;
+		private string _v9;
+		private string _wtystsfczgl;
+		private string _wtystsfczgl_dm;
+		private string _xmbh;
+		private string _xmsszt;
+		private string _xmsszt_dm;
+		private string _yfcg;
+		private string _yfcgzsh;
+		private string _yfxs;
+		private string _yfxs_dm;
+		private string _zbhfyhzc;
+		private string _zbhfyhzc_dm;
+		/// <summary>
+		/// BSND
+		/// </summary>
+		public string BSND
+		{
+			set{ _bsnd=value;}
+			get{return _bsnd;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// COL1_1
+		/// </summary>
+		public decimal? COL1_1
+		{
+			set{ _col1_1=value;}
+			get{return _col1_1;}
+		}
+		/// <summary>
+		/// COL1_2
+		/// </summary>
+		public decimal? COL1_2
+		{
+			set{ _col1_2=value;}
+			get{return _col1_2;}
+		}
+		/// <summary>
+		/// COL1_3
+		/// </summary>
+		public decimal? COL1_3
+		{
+			set{ _col1_3=value;}
+			get{return _col1_3;}
+		}
+		/// <summary>
+		/// COL2_1
+		/// </summary>
+		public decimal? COL2_1
+		{
+			set{ _col2_1=value;}
+			get{return _col2_1;}
+		}
+		/// <summary>
+		/// COL2_2
+		/// </summary>
+		public decimal? COL2_2
+		{
+			set{ _col2_2=value;}
+			get{return _col2_2;}
+		}
+		/// <summary>
+		/// COL2_3
+		/// </summary>
+		public decimal? COL2_3
+		{
+			set{ _col2_3=value;}
+			get{return _col2_3;}
+		}
+		/// <summary>
+		/// COL2_4
+		/// </summary>
+		public decimal? COL2_4
+		{
+			set{ _col2_4=value;}
+			get{return _col2_4;}
+		}
+		/// <summary>
+		/// COL2_5
+		/// </summary>
+		public decimal? COL2_5
+		{
+			set{ _col2_5=value;}
+			get{return _col2_5;}
+		}
+		/// <summary>
+		/// COL2_6
+		/// </summary>
+		public decimal? COL2_6
+		{
+			set{ _col2_6=value;}
+			get{return _col2_6;}
+		}
+		/// <summary>
+		/// COL2_7
+		/// </summary>
+		public decimal? COL2_7
+		{
+			set{ _col2_7=value;}
+			get{return _col2_7;}
+		}
+		/// <summary>
+		/// COL2_8
+		/// </summary>
+		public decimal? COL2_8
+		{
+			set{ _col2_8=value;}
+			get{return _col2_8;}
+		}
+		/// <summary>
+		/// COL3_1
+		/// </summary>
+		public decimal? COL3_1
+		{
+			set{ _col3_1=value;}
+			get{return _col3_1;}
+		}
+		/// <summary>
+		/// COL3_2
+		/// </summary>
+		public decimal? COL3_2
+		{
+			set{ _col3_2=value;}
+			get{return _col3_2;}
+		}
+		/// <summary>
+		/// COL4_1
+		/// </summary>
+		public decimal? COL4_1
+		{
+			set{ _col4_1=value;}
+			get{return _col4_1;}
+		}
+		/// <summary>
+		/// COL4_2
+		/// </summary>
+		public decimal? COL4_2
+		{
+			set{ _col4_2=value;}
+			get{return _col4_2;}
+		}
+		/// <summary>
+		/// COL4_3
+		/// </summary>
+		public decimal? COL4_3
+		{
+			set{ _col4_3=value;}
+			get{return _col4_3;}
+		}
+		/// <summary>
+		/// COL5_1
+		/// </summary>
+		public decimal? COL5_1
+		{
+			set{ _col5_1=value;}
+			get{return _col5_1;}
+		}
+		/// <summary>
+		/// COL5_2
+		/// </summary>
+		public decimal? COL5_2
+		{
+			set{ _col5_2=value;}
+			get{return _col5_2;}
+		}
+		/// <summary>
+		/// COL5_3
+		/// </summary>
+		public decimal? COL5_3
+		{
+			set{ _col5_3=value;}
+			get{return _col5_3;}
+		}
+		/// <summary>
+		/// COL5_4
+		/// </summary>
+		public decimal? COL5_4
+		{
+			set{ _col5_4=value;}
+			get{return _col5_4;}
+		}
+		/// <summary>
+		/// COL6_1
+		/// </summary>
+		public decimal? COL6_1
+		{
+			set{ _col6_1=value;}
+			get{return _col6_1;}
+		}
+		/// <summary>
+		/// COL6_10
+		/// </summary>
+		public decimal? COL6_10
+		{
+			set{ _col6_10=value;}
+			get{return _col6_10;}
+		}
+		/// <summary>
+		/// COL6_11
+		/// </summary>
+		public decimal? COL6_11
+		{
+			set{ _col6_11=value;}
+			get{return _col6_11;}
+		}
+		/// <summary>
+		/// COL6_12
+		/// </summary>
+		public decimal? COL6_12
+		{
+			set{ _col6_12=value;}
+			get{return _col6_12;}
+		}
+		/// <summary>
+		/// COL6_13
+		/// </summary>
+		public decimal? COL6_13
+		{
+			set{ _col6_13=value;}
+			get{return _col6_13;}
+		}
+		/// <summary>
+		/// COL6_14
+		/// </summary>
+		public decimal? COL6_14
+		{
+			set{ _col6_14=value;}
+			get{return _col6_14;}
+		}
+		/// <summary>
+		/// COL6_15
+		/// </summary>
+		public decimal? COL6_15
+		{
+			set{ _col6_15=value;}
+			get{return _col6_15;}
+		}
+		/// <summary>
+		/// COL6_16
+		/// </summary>
+		public decimal? COL6_16
+		{
+			set{ _col6_16=value;}
+			get{return _col6_16;}
+		}
+		/// <summary>
+		/// COL6_17
+		/// </summary>
+		public decimal? COL6_17
+		{
+			set{ _col6_17=value;}
+			get{return _col6_17;}
+		}
+		/// <summary>
+		/// COL6_18
+		/// </summary>
+		public decimal? COL6_18
+		{
+			set{ _col6_18=value;}
+			get{return _col6_18;}
+		}
+		/// <summary>
+		/// COL6_19
+		/// </summary>
+		public decimal? COL6_19
+		{
+			set{ _col6_19=value;}
+			get{return _col6_19;}
+		}
+		/// <summary>
+		/// COL6_2
+		/// </summary>
+		public decimal? COL6_2
+		{
+			set{ _col6_2=value;}
+			get{return _col6_2;}
+		}
+		/// <summary>
+		/// COL6_20
+		/// </summary>
+		public decimal? COL6_20
+		{
+			set{ _col6_20=value;}
+			get{return _col6_20;}
+		}
+		/// <summary>
+		/// COL6_21
+		/// </summary>
+		public decimal? COL6_21
+		{
+			set{ _col6_21=value;}
+			get{return _col6_21;}
+		}
+		/// <summary>
+		/// COL6_3
+		/// </summary>
+		public decimal? COL6_3
+		{
+			set{ _col6_3=value;}
+			get{return _col6_3;}
+		}
+		/// <summary>
+		/// COL6_4
+		/// </summary>
+		public decimal? COL6_4
+		{
+			set{ _col6_4=value;}
+			get{return _col6_4;}
+		}
+		/// <summary>
+		/// COL6_5
+		/// </summary>
+		public decimal? COL6_5
+		{
+			set{ _col6_5=value;}
+			get{return _col6_5;}
+		}
+		/// <summary>
+		/// COL6_6
+		/// </summary>
+		public decimal? COL6_6
+		{
+			set{ _col6_6=value;}
+			get{return _col6_6;}
+		}
+		/// <summary>
+		/// COL6_7
+		/// </summary>
+		public decimal? COL6_7
+		{
+			set{ _col6_7=value;}
+			get{return _col6_7;}
+		}
+		/// <summary>
+		/// COL6_8
+		/// </summary>
+		public decimal? COL6_8
+		{
+			set{ _col6_8=value;}
+			get{return _col6_8;}
+		}
+		/// <summary>
+		/// COL6_9
+		/// </summary>
+		public decimal? COL6_9
+		{
+			set{ _col6_9=value;}
+			get{return _col6_9;}
+		}
+		/// <summary>
+		/// COL7_0
+		/// </summary>
+		public decimal? COL7_0
+		{
+			set{ _col7_0=value;}
+			get{return _col7_0;}
+		}
+		/// <summary>
+		/// COL7_1
+		/// </summary>
+		public decimal? COL7_1
+		{
+			set{ _col7_1=value;}
+			get{return _col7_1;}
+		}
+		/// <summary>
+		/// COL8_0
+		/// </summary>
+		public decimal? COL8_0
+		{
+			set{ _col8_0=value;}
+			get{return _col8_0;}
+		}
+		/// <summary>
+		/// COL8_1
+		/// </summary>
+		public decimal? COL8_1
+		{
+			set{ _col8_1=value;}
+			get{return _col8_1;}
+		}
+		/// <summary>
+		/// COL9_0
+		/// </summary>
+		public decimal? COL9_0
+		{
+			set{ _col9_0=value;}
+			get{return _col9_0;}
+		}
+		/// <summary>
+		/// COL9_1
+		/// </summary>
+		public decimal? COL9_1
+		{
+			set{ _col9_1=value;}
+			get{return _col9_1;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// XH
+		/// </summary>
+		public string XH
+		{
+			set{ _xh=value;}
+			get{return _xh;}
+		}
+		/// <summary>
+		/// XMMC
+		/// </summary>
+		public string XMMC
+		{
+			set{ _xmmc=value;}
+			get{return _xmmc;}
+		}
+		/// <summary>
+		/// F1
+		/// </summary>
+		public decimal? F1
+		{
+			set{ _f1=value;}
+			get{return _f1;}
+		}
+		/// <summary>
+		/// F10
+		/// </summary>
+		public decimal? F10
+		{
+			set{ _f10=value;}
+			get{return _f10;}
+		}
+		/// <summary>
+		/// F11
+		/// </summary>
+		public decimal? F11
+		{
+			set{ _f11=value;}
+			get{return _f11;}
+		}
+		/// <summary>
+		/// F12
+		/// </summary>
+		public decimal? F12
+		{
+			set{ _f12=value;}
+			get{return _f12;}
+		}
+		/// <summary>
+		/// F13
+		/// </summary>
+		public decimal? F13
+		{
+			set{ _f13=value;}
+			get{return _f13;}
+		}
+		/// <summary>
+		/// F14
+		/// </summary>
+		public decimal? F14
+		{
+			set{ _f14=value;}
+			get{return _f14;}
+		}
+		/// <summary>
+		/// F15
+		/// </summary>
+		public decimal? F15
+		{
+			set{ _f15=value;}
+			get{return _f15;}
+		}
+		/// <summary>
+		/// F2
+		/// </summary>
+		public decimal? F2
+		{
+			set{ _f2=value;}
+			get{return _f2;}
+		}
+		/// <summary>
+		/// F3
+		/// </summary>
+		public decimal? F3
+		{
+			set{ _f3=value;}
+			get{return _f3;}
+		}
+		/// <summary>
+		/// F4
+		/// </summary>
+		public decimal? F4
+		{
+			set{ _f4=value;}
+			get{return _f4;}
+		}
+		/// <summary>
+		/// F5
+		/// </summary>
+		public decimal? F5
+		{
+			set{ _f5=value;}
+			get{return _f5;}
+		}
+		/// <summary>
+		/// F6
+		/// </summary>
+		public decimal? F6
+		{
+			set{ _f6=value;}
+			get{return _f6;}
+		}
+		/// <summary>
+		/// F7
+		/// </summary>
+		public decimal? F7
+		{
+			set{ _f7=value;}
+			get{return _f7;}
+		}
+		/// <summary>
+		/// F8
+		/// </summary>
+		public decimal? F8
+		{
+			set{ _f8=value;}
+			get{return _f8;}
+		}
+		/// <summary>
+		/// F9
+		/// </summary>
+		public decimal? F9
+		{
+			set{ _f9=value;}
+			get{return _f9;}
+		}
+		/// <summary>
+		/// SFWTJW
+		/// </summary>
+		public string SFWTJW
+		{
+			set{ _sfwtjw=value;}
+			get{return _sfwtjw;}
+		}
+		/// <summary>
+		/// SFWTJW_DM
+		/// </summary>
+		public string SFWTJW_DM
+		{
+			set{ _sfwtjw_dm=value;}
+			get{return _sfwtjw_dm;}
+		}
+		/// <summary>
+		/// V1
+		/// </summary>
+		public string V1
+		{
+			set{ _v1=value;}
+			get{return _v1;}
+		}
+		/// <summary>
+		/// V10
+		/// </summary>
+		public string V10
+		{
+			set{ _v10=value;}
+			get{return _v10;}
+		}
+		/// <summary>
+		/// V11
+		/// </summary>
+		public string V11
+		{
+			set{ _v11=value;}
+			get{return _v11;}
+		}
+		/// <summary>
+		/// V12
+		/// </summary>
+		public string V12
+		{
+			set{ _v12=value;}
+			get{return _v12;}
+		}
+		/// <summary>
+		/// V13
+		/// </summary>
+		public string V13
+		{
+			set{ _v13=value;}
+			get{return _v13;}
+		}
+		/// <summary>
+		/// V14
+		/// </summary>
+		public string V14
+		{
+			set{ _v14=value;}
+			get{return _v14;}
+		}
+		/// <summary>
+		/// V15
+		/// </summary>
+		public string V15
+		{
+			set{ _v15=value;}
+			get{return _v15;}
+		}
+		/// <summary>
+		/// V2
+		/// </summary>
+		public string V2
+		{
+			set{ _v2=value;}
+			get{return _v2;}
+		}
+		/// <summary>
+		/// V3
+		/// </summary>
+		public string V3
+		{
+			set{ _v3=value;}
+			get{return _v3;}
+		}
+		/// <summary>
+		/// V4
+		/// </summary>
+		public string V4
+		{
+			set{ _v4=value;}
+			get{return _v4;}
+		}
+		/// <summary>
+		/// V5
+		/// </summary>
+		public string V5
+		{
+			set{ _v5=value;}
+			get{return _v5;}
+		}
+		/// <summary>
+		/// V6
+		/// </summary>
+		public string V6
+		{
+			set{ _v6=value;}
+			get{return _v6;}
+		}
+		/// <summary>
+		/// V7
+		/// </summary>
+		public string V7
+		{
+			set{ _v7=value;}
+			get{return _v7;}
+		}
+		/// <summary>
+		/// V8
+		/// </summary>
+		public string V8
+		{
+			set{ _v8=value;}
+			get{return _v8;}
+		}
+		/// <summary>
+		/// V9
+		/// </summary>
+		public string V9
+		{
+			set{ _v9=value;}
+			get{return _v9;}
+		}
+		/// <summary>
+		/// WTYSTSFCZGL
+		/// </summary>
+		public string WTYSTSFCZGL
+		{
+			set{ _wtystsfczgl=value;}
+			get{return _wtystsfczgl;}
+		}
+		/// <summary>
+		/// WTYSTSFCZGL_DM
+		/// </summary>
+		public string WTYSTSFCZGL_DM
+		{
+			set{ _wtystsfczgl_dm=value;}
+			get{return _wtystsfczgl_dm;}
+		}
+		/// <summary>
+		/// XMBH
+		/// </summary>
+		public string XMBH
+		{
+			set{ _xmbh=value;}
+			get{return _xmbh;}
+		}
+		/// <summary>
+		/// XMSSZT
+		/// </summary>
+		public string XMSSZT
+		{
+			set{ _xmsszt=value;}
+			get{return _xmsszt;}
+		}
+		/// <summary>
+		/// XMSSZT_DM
+		/// </summary>
+		public string XMSSZT_DM
+		{
+			set{ _xmsszt_dm=value;}
+			get{return _xmsszt_dm;}
+		}
+		/// <summary>
+		/// YFCG
+		/// </summary>
+		public string YFCG
+		{
+			set{ _yfcg=value;}
+			get{return _yfcg;}
+		}
+		/// <summary>
+		/// YFCGZSH
+		/// </summary>
+		public string YFCGZSH
+		{
+			set{ _yfcgzsh=value;}
+			get{return _yfcgzsh;}
+		}
+		/// <summary>
+		/// YFXS
+		/// </summary>
+		public string YFXS
+		{
+			set{ _yfxs=value;}
+			get{return _yfxs;}
+		}
+		/// <summary>
+		/// YFXS_DM
+		/// </summary>
+		public string YFXS_DM
+		{
+			set{ _yfxs_dm=value;}
+			get{return _yfxs_dm;}
+		}
+		/// <summary>
+		/// ZBHFYHZC
+		/// </summary>
+		public string ZBHFYHZC
+		{
+			set{ _zbhfyhzc=value;}
+			get{return _zbhfyhzc;}
+		}
+		/// <summary>
+		/// ZBHFYHZC_DM
+		/// </summary>
+		public string ZBHFYHZC_DM
+		{
+			set{ _zbhfyhzc_dm=value;}
+			get{return _zbhfyhzc_dm;}
+		}
+		#endregion Model
+	}
+}

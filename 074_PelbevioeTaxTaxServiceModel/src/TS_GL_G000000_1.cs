@@ -1,0 +1,330 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_GL_G000000_1:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_GL_G000000_1
+	{
+		public TS_GL_G000000_1()
+		{}
+		#region Model
+		private int? _bndzbtqzl124;
+		private int _bzdwgbbgdbsqy123;
+		private decimal _djzclx110;
+		private int _dlfr112;
+		private int _dlhs114;
+		private decimal _fddbr113;
+		private decimal _jydz104djs;
+		private decimal _jydz104gj;
+		private decimal _jydz104sf;
+		private decimal _jyfw105;
+		private decimal _jzbwb119;
+		private decimal _nsrmc101;
+		private decimal _nsrsbh102;
+		private int? _qdhzzxcbftxy126;
+		private int _qyjtzzkgqy120;
+		private decimal _qyjtzzkgqymc121;
+		private decimal _qyjtzzkgqyszgj122;
+		private int _sblx;
+		private decimal _ssgpdm117;
+		private int _ssgs116;
+		private decimal _sshy111;
+		private decimal _ssjys118;
+		private string _sydkjzz115;
+		private string _tzze109bz;
+		private decimal _tzze109je;
+		private decimal _zcdz103djs;
+		private decimal _zcdz103gj;
+		private decimal _zcdz103sf;
+		private string _zczb108bz;
+		private decimal _zczb108je;
+		private decimal _zgdsjg107;
+		private decimal _zggsjg106;
+		private int _zxyydjap125;
+		private int _bxh;
+		private int _lc;
+		/// <summary>
+		/// BNDZBTQZL124
+		/// </summary>
+		public int? BNDZBTQZL124
+		{
+			set{ _bndzbtqzl124=value;}
+			get{return _bndzbtqzl124;}
+		}
+		/// <summary>
+		/// BZDWGBBGDBSQY123
+		/// </summary>
+		public int BZDWGBBGDBSQY123
+		{
+			set{ _bzdwgbbgdbsqy123=value;}
+			get{return _bzdwgbbgdbsqy123;}
+		}
+		/// <summary>
+		/// DJZCLX110
+		/// </summary>
+		public decimal DJZCLX110
+		{
+			set{ _djzclx110=value;}
+			get{return _djzclx110;}
+		}
+		/// <summary>
+		/// DLFR112
+		/// </summary>
+		public int DLFR112
+		{
+			set{ _dlfr112=value;}
+			get{return _dlfr112;}
+		}
+		/// <summary>
+		/// DLHS114
+		/// </summary>
+		public int DLHS114
+		{
+			set{ _dlhs114=value;}
+			get{return _dlhs114;}
+		}
+		/// <summary>
+		/// FDDBR113
+		/// </summary>
+		public decimal FDDBR113
+		{
+			set{ _fddbr113=value;}
+			get{return _fddbr113;}
+		}
+		/// <summary>
+		/// JYDZ104DJS
+		/// </summary>
+		public decimal JYDZ104DJS
+		{
+			set{ _jydz104djs=value;}
+			get{return _jydz104djs;}
+		}
+		/// <summary>
+		/// JYDZ104GJ
+		/// </summary>
+		public decimal JYDZ104GJ
+		{
+			set{ _jydz104gj=value;}
+			get{return _jydz104gj;}
+		}
+		/// <summary>
+		/// JYDZ104SF
+		/// </summary>
+		public decimal JYDZ104SF
+		{
+			set{ _jydz104sf=value;}
+			get{return _jydz104sf;}
+		}
+		/// <summary>
+		/// JYFW105
+		/// </summary>
+		public decimal JYFW105
+		{
+			set{ _jyfw105=value;}
+			get{return _jyfw105;}
+		}
+		/// <summary>
+		/// JZBWB119
+		/// </summary>
+		public decimal JZBWB119
+		{
+			set{ _jzbwb119=value;}
+			get{return _jzbwb119;}
+		}
+		/// <summary>
+		/// NSRMC101
+		/// </summary>
+		public decimal NSRMC101
+		{
+			set{ _nsrmc101=value;}
+			get{return _nsrmc101;}
+		}
+		/// <summary>
+		/// NSRSBH102
+		/// </summary>
+		public decimal NSRSBH102
+		{
+			set{ _nsrsbh102=value;}
+			get{return _nsrsbh102;}
+		}
+		/// <summary>
+		/// QDHZZXCBFTXY126
+		/// </summary>
+		public int? QDHZZXCBFTXY126
+		{
+			set{ _qdhzzxcbftxy126=value;}
+			get{return _qdhzzxcbftxy126;}
+		}
+		/// <summary>
+		/// QYJTZZKGQY120
+		/// </summary>
+		public int QYJTZZKGQY120
+		{
+			set{ _qyjtzzkgqy120=value;}
+			get{return _qyjtzzkgqy120;}
+		}
+		/// <summary>
+		/// QYJTZZKGQYMC121
+		/// </summary>
+		public decimal QYJTZZKGQYMC121
+		{
+			set{ _qyjtzzkgqymc121=value;}
+			get{return _qyjtzzkgqymc121;}
+		}
+		/// <summary>
+		/// QYJTZZKGQYSZGJ122
+		/// </summary>
+		public decimal QYJTZZKGQYSZGJ122
+		{
+			set{ _qyjtzzkgqyszgj122=value;}
+			get{return _qyjtzzkgqyszgj122;}
+		}
+		/// <summary>
+		/// SBLX
+		/// </summary>
+		public int SBLX
+		{
+			set{ _sblx=value;}
+			get{return _sblx;}
+		}
+		/// <summary>
+		/// SSGPDM117
+		/// </summary>
+		public decimal SSGPDM117
+		{
+			set{ _ssgpdm117=value;}
+			get{return _ssgpdm117;}
+		}
+		/// <summary>
+		/// SSGS116
+		/// </summary>
+		public int SSGS116
+		{
+			set{ _ssgs116=value;}
+			get{return _ssgs116;}
+		}
+		/// <summary>
+		/// SSHY111
+		/// </summary>
+		public decimal SSHY111
+		{
+			set{ _sshy111=value;}
+			get{return _sshy111;}
+		}
+		/// <summary>
+		/// SSJYS118
+		/// </summary>
+		public decimal SSJYS118
+		{
+			set{ _ssjys118=value;}
+			get{return _ssjys118;}
+		}
+		/// <summary>
+		/// SYDKJZZ115
+		/// </summary>
+		public string SYDKJZZ115
+		{
+			set{ _sydkjzz115=value;}
+			get{return _sydkjzz115;}
+		}
+		/// <summary>
+		/// TZZE109BZ
+		/// </summary>
+		public string TZZE109BZ
+		{
+			set{ _tzze109bz=value;}
+			get{return _tzze109bz;}
+		}
+		/// <summary>
+		/// TZZE109JE
+		/// </summary>
+		public decimal TZZE109JE
+		{
+			set{ _tzze109je=value;}
+			get{return _tzze109je;}
+		}
+		/// <summary>
+		/// ZCDZ103DJS
+		/// </summary>
+		public decimal ZCDZ103DJS
+		{
+			set{ _zcdz103djs=value;}
+			get{return _zcdz103djs;}
+		}
+		/// <summary>
+		/// ZCDZ103GJ
+		/// </summary>
+		public decimal ZCDZ103GJ
+		{
+			set{ _zcdz103gj=value;}
+			get{return _zcdz103gj;}
+		}
+		/// <summary>
+		/// ZCDZ103SF
+		/// </summary>
+		public decimal ZCDZ103SF
+		{
+			set{ _zcdz103sf=value;}
+			get{return _zcdz103sf;}
+		}
+		/// <summary>
+		/// ZCZB108BZ
+		/// </summary>
+		public string ZCZB108BZ
+		{
+			set{ _zczb108bz=value;}
+			get{return _zczb108bz;}
+		}
+		/// <summary>
+		/// ZCZB108JE
+		/// </summary>
+		public decimal ZCZB108JE
+		{
+			set{ _zczb108je=value;}
+			get{return _zczb108je;}
+		}
+		/// <summary>
+		/// ZGDSJG107
+		/// </summary>
+		public decimal ZGDSJG107
+		{
+			set{ _zgdsjg107=value;}
+			get{return _zgdsjg107;}
+		}
+		/// <summary>
+		/// ZGGSJG106
+		/// </summary>
+		public decimal ZGGSJG106
+		{
+			set{ _zggsjg106=value;}
+			get{return _zggsjg106;}
+		}
+		/// <summary>
+		/// ZXYYDJAP125
+		/// </summary>
+		public int ZXYYDJAP125
+		{
+			set{ _zxyydjap125=value;}
+			get{return _zxyydjap125;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		#endregion Model
+	}
+}

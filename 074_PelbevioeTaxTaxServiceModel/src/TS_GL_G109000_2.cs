@@ -1,0 +1,78 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_GL_G109000_2:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_GL_G109000_2
+	{
+		public TS_GL_G109000_2()
+		{}
+		#region Model
+		private int _bxh;
+		private decimal _gxhlje;
+		private decimal _jnfgnfgd;
+		private decimal _jngnfgd;
+		private decimal _jwfgnfgd;
+		private decimal _jwgnfgd;
+		private int _lc;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// GXHLJE
+		/// </summary>
+		public decimal GXHLJE
+		{
+			set{ _gxhlje=value;}
+			get{return _gxhlje;}
+		}
+		/// <summary>
+		/// JNFGNFGD
+		/// </summary>
+		public decimal JNFGNFGD
+		{
+			set{ _jnfgnfgd=value;}
+			get{return _jnfgnfgd;}
+		}
+		/// <summary>
+		/// JNGNFGD
+		/// </summary>
+		public decimal JNGNFGD
+		{
+			set{ _jngnfgd=value;}
+			get{return _jngnfgd;}
+		}
+		/// <summary>
+		/// JWFGNFGD
+		/// </summary>
+		public decimal JWFGNFGD
+		{
+			set{ _jwfgnfgd=value;}
+			get{return _jwfgnfgd;}
+		}
+		/// <summary>
+		/// JWGNFGD
+		/// </summary>
+		public decimal JWGNFGD
+		{
+			set{ _jwgnfgd=value;}
+			get{return _jwgnfgd;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_HBS_10121021:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_HBS_10121021
+	{
+		public TS_HBS_10121021()
+		{}
+		#region Model
+		private int _lc;
+		private int _bxh;
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_SB_Config:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_SB_Config
+	{
+		public TS_SB_Config()
+		{}
+		#region Model
+		private int _bxh;
+		private int _lc;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,105 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_SB_SFXY:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_SB_SFXY
+	{
+		public TS_SB_SFXY()
+		{}
+		#region Model
+		private string _djxh;
+		private string _dsqt;
+		private string _dssbf;
+		private string _dssz;
+		private string _gsqt;
+		private string _gssz;
+		private string _jkzh;
+		private string _jkzhmc;
+		private string _nsrsbh;
+		private string _sfxyh;
+		/// <summary>
+		/// djxh
+		/// </summary>
+		public string djxh
+		{
+			set{ _djxh=value;}
+			get{return _djxh;}
+		}
+		/// <summary>
+		/// dsqt
+		/// </summary>
+		public string dsqt
+		{
+			set{ _dsqt=value;}
+			get{return _dsqt;}
+		}
+		/// <summary>
+		/// dssbf
+		/// </summary>
+		public string dssbf
+		{
+			set{ _dssbf=value;}
+			get{return _dssbf;}
+		}
+		/// <summary>
+		/// dssz
+		/// </summary>
+		public string dssz
+		{
+			set{ _dssz=value;}
+			get{return _dssz;}
+		}
+		/// <summary>
+		/// gsqt
+		/// </summary>
+		public string gsqt
+		{
+			set{ _gsqt=value;}
+			get{return _gsqt;}
+		}
+		/// <summary>
+		/// gssz
+		/// </summary>
+		public string gssz
+		{
+			set{ _gssz=value;}
+			get{return _gssz;}
+		}
+		/// <summary>
+		/// jkzh
+		/// </summary>
+		public string jkzh
+		{
+			set{ _jkzh=value;}
+			get{return _jkzh;}
+		}
+		/// <summary>
+		/// jkzhmc
+		/// </summary>
+		public string jkzhmc
+		{
+			set{ _jkzhmc=value;}
+			get{return _jkzhmc;}
+		}
+		/// <summary>
+		/// nsrsbh
+		/// </summary>
+		public string nsrsbh
+		{
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
+		}
+		/// <summary>
+		/// sfxyh
+		/// </summary>
+		public string sfxyh
+		{
+			set{ _sfxyh=value;}
+			get{return _sfxyh;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_SDSAN2017_A107030:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_SDSAN2017_A107030
+	{
+		public TS_SDSAN2017_A107030()
+		{}
+		#region Model
+		private int _lc;
+		private int _bxh;
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		#endregion Model
+	}
+}

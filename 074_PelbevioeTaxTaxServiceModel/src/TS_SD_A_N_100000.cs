@@ -1,0 +1,42 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_SD_A_N_100000:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_SD_A_N_100000
+	{
+		public TS_SD_A_N_100000()
+		{}
+		#region Model
+		private int _lc;
+		private int _bxh;
+		private decimal _je;
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// JE
+		/// </summary>
+		public decimal JE
+		{
+			set{ _je=value;}
+			get{return _je;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,150 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_SD_FZJG_YJ_FPB:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_SD_FZJG_YJ_FPB
+	{
+		public TS_SD_FZJG_YJ_FPB()
+		{}
+		#region Model
+		private int _bxh;
+		private decimal _fpbl;
+		private decimal _fpse;
+		private decimal _fzjgftsdse;
+		private string _fzjgmc;
+		private decimal _gzze;
+		private int _lc;
+		private string _nsrsbh;
+		private decimal _srze;
+		private decimal _ynssde;
+		private decimal _zcze;
+		private decimal _zjgczjzfpsdse;
+		private decimal _zjgftsdse;
+		private string _zjgnsrmc;
+		private string _zjgnsrsbh;
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// FPBL
+		/// </summary>
+		public decimal FPBL
+		{
+			set{ _fpbl=value;}
+			get{return _fpbl;}
+		}
+		/// <summary>
+		/// FPSE
+		/// </summary>
+		public decimal FPSE
+		{
+			set{ _fpse=value;}
+			get{return _fpse;}
+		}
+		/// <summary>
+		/// FZJGFTSDSE
+		/// </summary>
+		public decimal FZJGFTSDSE
+		{
+			set{ _fzjgftsdse=value;}
+			get{return _fzjgftsdse;}
+		}
+		/// <summary>
+		/// FZJGMC
+		/// </summary>
+		public string FZJGMC
+		{
+			set{ _fzjgmc=value;}
+			get{return _fzjgmc;}
+		}
+		/// <summary>
+		/// GZZE
+		/// </summary>
+		public decimal GZZE
+		{
+			set{ _gzze=value;}
+			get{return _gzze;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// NSRSBH
+		/// </summary>
+		public string NSRSBH
+		{
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
+		}
+		/// <summary>
+		/// SRZE
+		/// </summary>
+		public decimal SRZE
+		{
+			set{ _srze=value;}
+			get{return _srze;}
+		}
+		/// <summary>
+		/// YNSSDE
+		/// </summary>
+		public decimal YNSSDE
+		{
+			set{ _ynssde=value;}
+			get{return _ynssde;}
+		}
+		/// <summary>
+		/// ZCZE
+		/// </summary>
+		public decimal ZCZE
+		{
+			set{ _zcze=value;}
+			get{return _zcze;}
+		}
+		/// <summary>
+		/// ZJGCZJZFPSDSE
+		/// </summary>
+		public decimal ZJGCZJZFPSDSE
+		{
+			set{ _zjgczjzfpsdse=value;}
+			get{return _zjgczjzfpsdse;}
+		}
+		/// <summary>
+		/// ZJGFTSDSE
+		/// </summary>
+		public decimal ZJGFTSDSE
+		{
+			set{ _zjgftsdse=value;}
+			get{return _zjgftsdse;}
+		}
+		/// <summary>
+		/// ZJGNSRMC
+		/// </summary>
+		public string ZJGNSRMC
+		{
+			set{ _zjgnsrmc=value;}
+			get{return _zjgnsrmc;}
+		}
+		/// <summary>
+		/// ZJGNSRSBH
+		/// </summary>
+		public string ZJGNSRSBH
+		{
+			set{ _zjgnsrsbh=value;}
+			get{return _zjgnsrsbh;}
+		}
+		#endregion Model
+	}
+}

@@ -1,0 +1,114 @@
+using System;
+namespace Pelbevio.eTax.TaxService.Model
+{
+	/// <summary>
+	/// TS_YYS_20302012:实体类
+	/// </summary>
+	[Serializable]
+	public class TS_YYS_20302012
+	{
+		public TS_YYS_20302012()
+		{}
+		#region Model
+		private string _dm;
+		private string _hbmc;
+		private decimal _jc;
+		private decimal _zhl;
+		private decimal _zmcj;
+		private decimal _zmrj;
+		private decimal _zrmbjc;
+		private int _bxh;
+		private decimal _jcye;
+		private int _lc;
+		private decimal _sqzrfc;
+		/// <summary>
+		/// dm
+		/// </summary>
+		public string dm
+		{
+			set{ _dm=value;}
+			get{return _dm;}
+		}
+		/// <summary>
+		/// hbmc
+		/// </summary>
+		public string hbmc
+		{
+			set{ _hbmc=value;}
+			get{return _hbmc;}
+		}
+		/// <summary>
+		/// jc
+		/// </summary>
+		public decimal jc
+		{
+			set{ _jc=value;}
+			get{return _jc;}
+		}
+		/// <summary>
+		/// zhl
+		/// </summary>
+		public decimal zhl
+		{
+			set{ _zhl=value;}
+			get{return _zhl;}
+		}
+		/// <summary>
+		/// zmcj
+		/// </summary>
+		public decimal zmcj
+		{
+			set{ _zmcj=value;}
+			get{return _zmcj;}
+		}
+		/// <summary>
+		/// zmrj
+		/// </summary>
+		public decimal zmrj
+		{
+			set{ _zmrj=value;}
+			get{return _zmrj;}
+		}
+		/// <summary>
+		/// zrmbjc
+		/// </summary>
+		public decimal zrmbjc
+		{
+			set{ _zrmbjc=value;}
+			get{return _zrmbjc;}
+		}
+		/// <summary>
+		/// bxh
+		/// </summary>
+		public int bxh
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
+		}
+		/// <summary>
+		/// jcye
+		/// </summary>
+		public decimal jcye
+		{
+			set{ _jcye=value;}
+			get{return _jcye;}
+		}
+		/// <summary>
+		/// lc
+		/// </summary>
+		public int lc
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
+		/// sqzrfc
+		/// </summary>
+		public decimal sqzrfc
+		{
+			set{ _sqzrfc=value;}
+			get{return _sqzrfc;}
+		}
+		#endregion Model
+	}
+}
