@@ -18,33 +18,33 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_BB_DM_Country model = new Model.TS_BB_DM_Country();
             if (row != null)
             {
-                if ((row["CountryName"] != null) && (row["CountryName"].ToString() != ""))
+                if ((row["GJMC"] != null) && (row["GJMC"].ToString() != ""))
                 {
-                    model.CountryName = row["CountryName"].ToString();
+                    model.gjmc = row["GJMC"].ToString();
                 }
-                if ((row["CountryCode"] != null) && (row["CountryCode"].ToString() != ""))
+                if ((row["GJDM"] != null) && (row["GJDM"].ToString() != ""))
                 {
-                    model.CountryCode = row["CountryCode"].ToString();
+                    model.gjdm = row["GJDM"].ToString();
                 }
-                if ((row["CountryShortName"] != null) && (row["CountryShortName"].ToString() != ""))
+                if ((row["GJJC"] != null) && (row["GJJC"].ToString() != ""))
                 {
-                    model.CountryShortName = row["CountryShortName"].ToString();
+                    model.gjjc = row["GJJC"].ToString();
                 }
-                if ((row["PinyinAbbreviation"] != null) && (row["PinyinAbbreviation"].ToString() != ""))
+                if ((row["PYJC"] != null) && (row["PYJC"].ToString() != ""))
                 {
-                    model.PinyinAbbreviation = row["PinyinAbbreviation"].ToString();
+                    model.PinyinAbbreviation = row["PYJC"].ToString();
                 }
-                if ((row["PinyinFullName"] != null) && (row["PinyinFullName"].ToString() != ""))
+                if ((row["PYJM"] != null) && (row["PYJM"].ToString() != ""))
                 {
-                    model.PinyinFullName = row["PinyinFullName"].ToString();
+                    model.PinyinFullName = row["PYJM"].ToString();
                 }
-                if ((row["ordernum"] != null) && (row["ordernum"].ToString() != ""))
+                if ((row["ORDERNUM"] != null) && (row["ORDERNUM"].ToString() != ""))
                 {
-                    model.ordernum = int.Parse(row["ordernum"].ToString());
+                    model.ordernum = int.Parse(row["ORDERNUM"].ToString());
                 }
-                if ((row["id"] != null) && (row["id"].ToString() != ""))
+                if ((row["ID"] != null) && (row["ID"].ToString() != ""))
                 {
-                    model.id = long.Parse(row["id"].ToString());
+                    model.id = long.Parse(row["ID"].ToString());
                 }
             }
             return model;
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select CountryName,CountryCode,CountryShortName,PinyinAbbreviation,PinyinFullName,ordernum,id ");
+            builder.Append("select GJMC,GJDM,GJJC,PYJC,PYJM,ORDERNUM,ID ");
             builder.Append(" FROM TS_BB_DM_Country ");
             if (strWhere.Trim() != "")
             {
@@ -65,13 +65,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_BB_DM_Country(");
-            builder.Append("CountryName,CountryCode,CountryShortName,PinyinAbbreviation,PinyinFullName,ordernum,id)");
+            builder.Append("GJMC,GJDM,GJJC,PYJC,PYJM,ORDERNUM,ID)");
             builder.Append(" values (");
-            builder.Append("@CountryName,@CountryCode,@CountryShortName,@PinyinAbbreviation,@PinyinFullName,@ordernum,@id)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CountryName", SqlDbType.VarChar, 500), new SqlParameter("@CountryCode", SqlDbType.VarChar, 500), new SqlParameter("@CountryShortName", SqlDbType.VarChar, 500), new SqlParameter("@PinyinAbbreviation", SqlDbType.VarChar, 500), new SqlParameter("@PinyinFullName", SqlDbType.VarChar, 500), new SqlParameter("@ordernum", SqlDbType.Int, 4), new SqlParameter("@id", SqlDbType.BigInt, 8) };
-            parameters[0].Value = model.CountryName;
-            parameters[1].Value = model.CountryCode;
-            parameters[2].Value = model.CountryShortName;
+            builder.Append("@GJMC,@GJDM,@GJJC,@PYJC,@PYJM,@ORDERNUM,@ID)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJMC", SqlDbType.VarChar, 500), new SqlParameter("@GJDM", SqlDbType.VarChar, 500), new SqlParameter("@GJJC", SqlDbType.VarChar, 500), new SqlParameter("@PYJC", SqlDbType.VarChar, 500), new SqlParameter("@PYJM", SqlDbType.VarChar, 500), new SqlParameter("@ORDERNUM", SqlDbType.Int, 4), new SqlParameter("@ID", SqlDbType.BigInt, 8) };
+            parameters[0].Value = model.gjmc;
+            parameters[1].Value = model.gjdm;
+            parameters[2].Value = model.gjjc;
             parameters[3].Value = model.PinyinAbbreviation;
             parameters[4].Value = model.PinyinFullName;
             parameters[5].Value = model.ordernum;
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_BB_DM_Country> GetModelListAll()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select CountryName,CountryCode,CountryShortName,PinyinAbbreviation,PinyinFullName,ordernum,id from TS_BB_DM_Country ");
+            builder.Append("select GJMC,GJDM,GJJC,PYJC,PYJM,ORDERNUM,ID from TS_BB_DM_Country ");
             DataSet set = DbHelperSQL.Query(builder.ToString());
             List<Model.TS_BB_DM_Country> list = new List<Model.TS_BB_DM_Country>();
             foreach (DataRow row in set.Tables[0].Rows)
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_BB_DM_Country GetModelMC(string MC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select CountryName,CountryCode,CountryShortName,PinyinAbbreviation,PinyinFullName,ordernum,id from TS_BB_DM_Country ");
+            builder.Append("select GJMC,GJDM,GJJC,PYJC,PYJM,ORDERNUM,ID from TS_BB_DM_Country ");
             builder.Append(" where MC=@MC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@MC", SqlDbType.VarChar, 500) };
             parameters[0].Value = MC;

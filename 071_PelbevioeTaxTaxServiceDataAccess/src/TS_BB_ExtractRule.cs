@@ -18,29 +18,29 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_BB_ExtractRule model = new Model.TS_BB_ExtractRule();
             if (row != null)
             {
-                if ((row["ReportNumber"] != null) && (row["ReportNumber"].ToString() != ""))
+                if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
-                    model.ReportNumber = int.Parse(row["ReportNumber"].ToString());
+                    model.ReportNumber = int.Parse(row["BDH"].ToString());
                 }
-                if ((row["ZB_Row"] != null) && (row["ZB_Row"].ToString() != ""))
+                if ((row["ZB_ROW"] != null) && (row["ZB_ROW"].ToString() != ""))
                 {
-                    model.ZB_Row = int.Parse(row["ZB_Row"].ToString());
+                    model.ZB_Row = int.Parse(row["ZB_ROW"].ToString());
                 }
-                if ((row["ZB_Col"] != null) && (row["ZB_Col"].ToString() != ""))
+                if ((row["ZB_COL"] != null) && (row["ZB_COL"].ToString() != ""))
                 {
-                    model.ZB_Col = int.Parse(row["ZB_Col"].ToString());
+                    model.ZB_Col = int.Parse(row["ZB_COL"].ToString());
                 }
-                if ((row["DataCategory"] != null) && (row["DataCategory"].ToString() != ""))
+                if ((row["SZLB"] != null) && (row["SZLB"].ToString() != ""))
                 {
-                    model.DataCategory = int.Parse(row["DataCategory"].ToString());
+                    model.DataCategory = int.Parse(row["SZLB"].ToString());
                 }
-                if ((row["FormulaSM"] != null) && (row["FormulaSM"].ToString() != ""))
+                if ((row["FORMULASM"] != null) && (row["FORMULASM"].ToString() != ""))
                 {
-                    model.FormulaSM = row["FormulaSM"].ToString();
+                    model.FormulaSM = row["FORMULASM"].ToString();
                 }
-                if ((row["FormulaValue"] != null) && (row["FormulaValue"].ToString() != ""))
+                if ((row["FORMULAVALUE"] != null) && (row["FORMULAVALUE"].ToString() != ""))
                 {
-                    model.FormulaValue = row["FormulaValue"].ToString();
+                    model.FormulaValue = row["FORMULAVALUE"].ToString();
                 }
             }
             return model;
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ReportNumber,ZB_Row,ZB_Col,DataCategory,FormulaSM,FormulaValue ");
+            builder.Append("select BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE ");
             builder.Append(" FROM TS_BB_ExtractRule ");
             if (strWhere.Trim() != "")
             {
@@ -61,10 +61,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_BB_ExtractRule(");
-            builder.Append("ReportNumber,ZB_Row,ZB_Col,DataCategory,FormulaSM,FormulaValue)");
+            builder.Append("BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE)");
             builder.Append(" values (");
-            builder.Append("@ReportNumber,@ZB_Row,@ZB_Col,@DataCategory,@FormulaSM,@FormulaValue)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ReportNumber", SqlDbType.Int, 4), new SqlParameter("@ZB_Row", SqlDbType.Int, 4), new SqlParameter("@ZB_Col", SqlDbType.Int, 4), new SqlParameter("@DataCategory", SqlDbType.Int, 4), new SqlParameter("@FormulaSM", SqlDbType.VarChar, 500), new SqlParameter("@FormulaValue", SqlDbType.VarChar, 500) };
+            builder.Append("@BDH,@ZB_ROW,@ZB_COL,@SZLB,@FORMULASM,@FORMULAVALUE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@ZB_ROW", SqlDbType.Int, 4), new SqlParameter("@ZB_COL", SqlDbType.Int, 4), new SqlParameter("@SZLB", SqlDbType.Int, 4), new SqlParameter("@FORMULASM", SqlDbType.VarChar, 500), new SqlParameter("@FORMULAVALUE", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.ReportNumber;
             parameters[1].Value = model.ZB_Row;
             parameters[2].Value = model.ZB_Col;
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_BB_ExtractRule> GetModelList(int inBDH)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ReportNumber,ZB_Row,ZB_Col,DataCategory,FormulaSM,FormulaValue from TS_BB_ExtractRule ");
+            builder.Append("select BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE from TS_BB_ExtractRule ");
             builder.Append(" where BDH=@BDH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
             parameters[0].Value = inBDH;

@@ -22,205 +22,205 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CCS_21402001 model = new Model.TS_CCS_21402001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["mc"] != null) && (row["mc"].ToString() != ""))
+                if ((row["MC"] != null) && (row["MC"].ToString() != ""))
                 {
-                    model.mc = row["mc"].ToString();
+                    model.mc = row["MC"].ToString();
                 }
-                if ((row["sfzjlx"] != null) && (row["sfzjlx"].ToString() != ""))
+                if ((row["SFZJLX"] != null) && (row["SFZJLX"].ToString() != ""))
                 {
-                    model.sfzjlx = row["sfzjlx"].ToString();
+                    model.sfzjlx = row["SFZJLX"].ToString();
                 }
-                if ((row["sfzjhm"] != null) && (row["sfzjhm"].ToString() != ""))
+                if ((row["SFZJHM"] != null) && (row["SFZJHM"].ToString() != ""))
                 {
-                    model.sfzjhm = row["sfzjhm"].ToString();
+                    model.sfzjhm = row["SFZJHM"].ToString();
                 }
-                if ((row["bxdh"] != null) && (row["bxdh"].ToString() != ""))
+                if ((row["BXDH"] != null) && (row["BXDH"].ToString() != ""))
                 {
-                    model.bxdh = row["bxdh"].ToString();
+                    model.bxdh = row["BXDH"].ToString();
                 }
-                if ((row["bxqq"] != null) && (row["bxqq"].ToString() != ""))
+                if ((row["BXQQ"] != null) && (row["BXQQ"].ToString() != ""))
                 {
-                    model.bxqq = row["bxqq"].ToString();
+                    model.bxqq = row["BXQQ"].ToString();
                 }
-                if ((row["bxqz"] != null) && (row["bxqz"].ToString() != ""))
+                if ((row["BXQZ"] != null) && (row["BXQZ"].ToString() != ""))
                 {
-                    model.bxqz = row["bxqz"].ToString();
+                    model.bxqz = row["BXQZ"].ToString();
                 }
-                if ((row["qdrq"] != null) && (row["qdrq"].ToString() != ""))
+                if ((row["QDRQ"] != null) && (row["QDRQ"].ToString() != ""))
                 {
-                    model.qdrq = row["qdrq"].ToString();
+                    model.qdrq = row["QDRQ"].ToString();
                 }
-                if ((row["hphm"] != null) && (row["hphm"].ToString() != ""))
+                if ((row["HPHM"] != null) && (row["HPHM"].ToString() != ""))
                 {
-                    model.hphm = row["hphm"].ToString();
+                    model.hphm = row["HPHM"].ToString();
                 }
-                if ((row["clsbh"] != null) && (row["clsbh"].ToString() != ""))
+                if ((row["CLSBH"] != null) && (row["CLSBH"].ToString() != ""))
                 {
-                    model.clsbh = row["clsbh"].ToString();
+                    model.clsbh = row["CLSBH"].ToString();
                 }
-                if ((row["fdjhm"] != null) && (row["fdjhm"].ToString() != ""))
+                if ((row["FDJHM"] != null) && (row["FDJHM"].ToString() != ""))
                 {
-                    model.fdjhm = row["fdjhm"].ToString();
+                    model.fdjhm = row["FDJHM"].ToString();
                 }
-                if ((row["ppxh"] != null) && (row["ppxh"].ToString() != ""))
+                if ((row["PPXH"] != null) && (row["PPXH"].ToString() != ""))
                 {
-                    model.ppxh = row["ppxh"].ToString();
+                    model.ppxh = row["PPXH"].ToString();
                 }
-                if ((row["jdczl"] != null) && (row["jdczl"].ToString() != ""))
+                if ((row["JDCZL"] != null) && (row["JDCZL"].ToString() != ""))
                 {
-                    model.jdczl = row["jdczl"].ToString();
+                    model.jdczl = row["JDCZL"].ToString();
                 }
-                if ((row["djrq"] != null) && (row["djrq"].ToString() != ""))
+                if ((row["DJRQ"] != null) && (row["DJRQ"].ToString() != ""))
                 {
-                    model.djrq = row["djrq"].ToString();
+                    model.djrq = row["DJRQ"].ToString();
                 }
-                if ((row["syxz"] != null) && (row["syxz"].ToString() != ""))
+                if ((row["SYXZ"] != null) && (row["SYXZ"].ToString() != ""))
                 {
-                    model.syxz = row["syxz"].ToString();
+                    model.syxz = row["SYXZ"].ToString();
                 }
-                if ((row["rlzl"] != null) && (row["rlzl"].ToString() != ""))
+                if ((row["RLZL"] != null) && (row["RLZL"].ToString() != ""))
                 {
-                    model.rlzl = row["rlzl"].ToString();
+                    model.rlzl = row["RLZL"].ToString();
                 }
-                if ((row["pql"] != null) && (row["pql"].ToString() != ""))
+                if ((row["PQL"] != null) && (row["PQL"].ToString() != ""))
                 {
-                    model.pql = decimal.Parse(row["pql"].ToString());
+                    model.pql = decimal.Parse(row["PQL"].ToString());
                 }
-                if ((row["hdzk"] != null) && (row["hdzk"].ToString() != ""))
+                if ((row["HDZK"] != null) && (row["HDZK"].ToString() != ""))
                 {
-                    model.hdzk = decimal.Parse(row["hdzk"].ToString());
+                    model.hdzk = decimal.Parse(row["HDZK"].ToString());
                 }
-                if ((row["zbzl"] != null) && (row["zbzl"].ToString() != ""))
+                if ((row["ZBZL"] != null) && (row["ZBZL"].ToString() != ""))
                 {
-                    model.zbzl = decimal.Parse(row["zbzl"].ToString());
+                    model.zbzl = decimal.Parse(row["ZBZL"].ToString());
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
+                if ((row["JSDW"] != null) && (row["JSDW"].ToString() != ""))
                 {
-                    model.jsdw = row["jsdw"].ToString();
+                    model.jsdw = row["JSDW"].ToString();
                 }
-                if ((row["jsdwsl"] != null) && (row["jsdwsl"].ToString() != ""))
+                if ((row["JSDWSL"] != null) && (row["JSDWSL"].ToString() != ""))
                 {
-                    model.jsdwsl = decimal.Parse(row["jsdwsl"].ToString());
+                    model.jsdwsl = decimal.Parse(row["JSDWSL"].ToString());
                 }
-                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["nynse"] != null) && (row["nynse"].ToString() != ""))
+                if ((row["NYNSE"] != null) && (row["NYNSE"].ToString() != ""))
                 {
-                    model.nynse = decimal.Parse(row["nynse"].ToString());
+                    model.nynse = decimal.Parse(row["NYNSE"].ToString());
                 }
-                if ((row["bnjmse"] != null) && (row["bnjmse"].ToString() != ""))
+                if ((row["BNJMSE"] != null) && (row["BNJMSE"].ToString() != ""))
                 {
-                    model.bnjmse = decimal.Parse(row["bnjmse"].ToString());
+                    model.bnjmse = decimal.Parse(row["BNJMSE"].ToString());
                 }
-                if ((row["jmzmh"] != null) && (row["jmzmh"].ToString() != ""))
+                if ((row["JMZMH"] != null) && (row["JMZMH"].ToString() != ""))
                 {
-                    model.jmzmh = row["jmzmh"].ToString();
+                    model.jmzmh = row["JMZMH"].ToString();
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["wszh"] != null) && (row["wszh"].ToString() != ""))
+                if ((row["WSZH"] != null) && (row["WSZH"].ToString() != ""))
                 {
-                    model.wszh = row["wszh"].ToString();
+                    model.wszh = row["WSZH"].ToString();
                 }
-                if ((row["kjswjg"] != null) && (row["kjswjg"].ToString() != ""))
+                if ((row["KJSWJG"] != null) && (row["KJSWJG"].ToString() != ""))
                 {
-                    model.kjswjg = row["kjswjg"].ToString();
+                    model.kjswjg = row["KJSWJG"].ToString();
                 }
-                if ((row["jjxx"] != null) && (row["jjxx"].ToString() != ""))
+                if ((row["JJXX"] != null) && (row["JJXX"].ToString() != ""))
                 {
-                    model.jjxx = row["jjxx"].ToString();
+                    model.jjxx = row["JJXX"].ToString();
                 }
-                if ((row["dnynse"] != null) && (row["dnynse"].ToString() != ""))
+                if ((row["DNYNSE"] != null) && (row["DNYNSE"].ToString() != ""))
                 {
-                    model.dnynse = decimal.Parse(row["dnynse"].ToString());
+                    model.dnynse = decimal.Parse(row["DNYNSE"].ToString());
                 }
-                if ((row["wnbjse"] != null) && (row["wnbjse"].ToString() != ""))
+                if ((row["WNBJSE"] != null) && (row["WNBJSE"].ToString() != ""))
                 {
-                    model.wnbjse = decimal.Parse(row["wnbjse"].ToString());
+                    model.wnbjse = decimal.Parse(row["WNBJSE"].ToString());
                 }
-                if ((row["znj"] != null) && (row["znj"].ToString() != ""))
+                if ((row["ZNJ"] != null) && (row["ZNJ"].ToString() != ""))
                 {
-                    model.znj = decimal.Parse(row["znj"].ToString());
+                    model.znj = decimal.Parse(row["ZNJ"].ToString());
                 }
-                if ((row["hj"] != null) && (row["hj"].ToString() != ""))
+                if ((row["HJ"] != null) && (row["HJ"].ToString() != ""))
                 {
-                    model.hj = decimal.Parse(row["hj"].ToString());
+                    model.hj = decimal.Parse(row["HJ"].ToString());
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["bdknsrsbh"] != null) && (row["bdknsrsbh"].ToString() != ""))
+                if ((row["BDKNSRSBH"] != null) && (row["BDKNSRSBH"].ToString() != ""))
                 {
-                    model.bdknsrsbh = row["bdknsrsbh"].ToString();
+                    model.bdknsrsbh = row["BDKNSRSBH"].ToString();
                 }
-                if ((row["gj"] != null) && (row["gj"].ToString() != ""))
+                if ((row["GJ"] != null) && (row["GJ"].ToString() != ""))
                 {
-                    model.gj = row["gj"].ToString();
+                    model.gj = row["GJ"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.djxh = row["djxh"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
-                if ((row["dm"] != null) && (row["dm"].ToString() != ""))
+                if ((row["DM"] != null) && (row["DM"].ToString() != ""))
                 {
-                    model.dm = row["dm"].ToString();
+                    model.dm = row["DM"].ToString();
                 }
-                if ((row["yy"] != null) && (row["yy"].ToString() != ""))
+                if ((row["YY"] != null) && (row["YY"].ToString() != ""))
                 {
-                    model.yy = row["yy"].ToString();
+                    model.yy = row["YY"].ToString();
                 }
-                if ((row["bnjmse1"] != null) && (row["bnjmse1"].ToString() != ""))
+                if ((row["BNJMSE1"] != null) && (row["BNJMSE1"].ToString() != ""))
                 {
-                    model.bnjmse1 = decimal.Parse(row["bnjmse1"].ToString());
+                    model.bnjmse1 = decimal.Parse(row["BNJMSE1"].ToString());
                 }
-                if ((row["jmzmh1"] != null) && (row["jmzmh1"].ToString() != ""))
+                if ((row["JMZMH1"] != null) && (row["JMZMH1"].ToString() != ""))
                 {
-                    model.jmzmh1 = row["jmzmh1"].ToString();
+                    model.jmzmh1 = row["JMZMH1"].ToString();
                 }
-                if ((row["jmxzdm1"] != null) && (row["jmxzdm1"].ToString() != ""))
+                if ((row["JMXZDM1"] != null) && (row["JMXZDM1"].ToString() != ""))
                 {
-                    model.jmxzdm1 = row["jmxzdm1"].ToString();
+                    model.jmxzdm1 = row["JMXZDM1"].ToString();
                 }
-                if ((row["ssnd"] != null) && (row["ssnd"].ToString() != ""))
+                if ((row["SSND"] != null) && (row["SSND"].ToString() != ""))
                 {
-                    model.ssnd = row["ssnd"].ToString();
+                    model.ssnd = row["SSND"].ToString();
                 }
-                if ((row["nynyf"] != null) && (row["nynyf"].ToString() != ""))
+                if ((row["NYNYF"] != null) && (row["NYNYF"].ToString() != ""))
                 {
-                    model.nynyf = row["nynyf"].ToString();
+                    model.nynyf = row["NYNYF"].ToString();
                 }
-                if ((row["bjskssq"] != null) && (row["bjskssq"].ToString() != ""))
+                if ((row["BJSKSSQ"] != null) && (row["BJSKSSQ"].ToString() != ""))
                 {
-                    model.bjskssq = row["bjskssq"].ToString();
+                    model.bjskssq = row["BJSKSSQ"].ToString();
                 }
-                if ((row["bjskssz"] != null) && (row["bjskssz"].ToString() != ""))
+                if ((row["BJSKSSZ"] != null) && (row["BJSKSSZ"].ToString() != ""))
                 {
-                    model.bjskssz = row["bjskssz"].ToString();
+                    model.bjskssz = row["BJSKSSZ"].ToString();
                 }
-                if ((row["znjssq"] != null) && (row["znjssq"].ToString() != ""))
+                if ((row["ZNJSSQ"] != null) && (row["ZNJSSQ"].ToString() != ""))
                 {
-                    model.znjssq = row["znjssq"].ToString();
+                    model.znjssq = row["ZNJSSQ"].ToString();
                 }
-                if ((row["znjssz"] != null) && (row["znjssz"].ToString() != ""))
+                if ((row["ZNJSSZ"] != null) && (row["ZNJSSZ"].ToString() != ""))
                 {
-                    model.znjssz = row["znjssz"].ToString();
+                    model.znjssz = row["ZNJSSZ"].ToString();
                 }
                 if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
                 {
@@ -237,7 +237,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,mc,sfzjlx,sfzjhm,bxdh,bxqq,bxqz,qdrq,hphm,clsbh,fdjhm,ppxh,jdczl,djrq,syxz,rlzl,pql,hdzk,zbzl,zspm,jsdw,jsdwsl,dwse,nynse,bnjmse,jmzmh,jmxzdm,wszh,kjswjg,jjxx,dnynse,wnbjse,znj,hj,zszm,bdknsrsbh,gj,djxh,dm,yy,bnjmse1,jmzmh1,jmxzdm1,ssnd,nynyf,bjskssq,bjskssz,znjssq,znjssz,BZ,BZ1 ");
+            builder.Append("select BXH,LC,MC,SFZJLX,SFZJHM,BXDH,BXQQ,BXQZ,QDRQ,HPHM,CLSBH,FDJHM,PPXH,JDCZL,DJRQ,SYXZ,RLZL,PQL,HDZK,ZBZL,ZSPM,JSDW,JSDWSL,DWSE,NYNSE,BNJMSE,JMZMH,JMXZDM,WSZH,KJSWJG,JJXX,DNYNSE,WNBJSE,ZNJ,HJ,ZSZM,BDKNSRSBH,GJ,DJXH,DM,YY,BNJMSE1,JMZMH1,JMXZDM1,SSND,NYNYF,BJSKSSQ,BJSKSSZ,ZNJSSQ,ZNJSSZ,BZ,BZ1 ");
             builder.Append(" FROM TS_CCS_21402001 ");
             if (strWhere.Trim() != "")
             {
@@ -249,10 +249,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CCS_21402001(");
-            builder.Append("bxh,lc,mc,sfzjlx,sfzjhm,bxdh,bxqq,bxqz,qdrq,hphm,clsbh,fdjhm,ppxh,jdczl,djrq,syxz,rlzl,pql,hdzk,zbzl,zspm,jsdw,jsdwsl,dwse,nynse,bnjmse,jmzmh,jmxzdm,wszh,kjswjg,jjxx,dnynse,wnbjse,znj,hj,zszm,bdknsrsbh,gj,djxh,dm,yy,bnjmse1,jmzmh1,jmxzdm1,ssnd,nynyf,bjskssq,bjskssz,znjssq,znjssz,BZ,BZ1)");
+            builder.Append("BXH,LC,MC,SFZJLX,SFZJHM,BXDH,BXQQ,BXQZ,QDRQ,HPHM,CLSBH,FDJHM,PPXH,JDCZL,DJRQ,SYXZ,RLZL,PQL,HDZK,ZBZL,ZSPM,JSDW,JSDWSL,DWSE,NYNSE,BNJMSE,JMZMH,JMXZDM,WSZH,KJSWJG,JJXX,DNYNSE,WNBJSE,ZNJ,HJ,ZSZM,BDKNSRSBH,GJ,DJXH,DM,YY,BNJMSE1,JMZMH1,JMXZDM1,SSND,NYNYF,BJSKSSQ,BJSKSSZ,ZNJSSQ,ZNJSSZ,BZ,BZ1)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@mc,@sfzjlx,@sfzjhm,@bxdh,@bxqq,@bxqz,@qdrq,@hphm,@clsbh,@fdjhm,@ppxh,@jdczl,@djrq,@syxz,@rlzl,@pql,@hdzk,@zbzl,@zspm,@jsdw,@jsdwsl,@dwse,@nynse,@bnjmse,@jmzmh,@jmxzdm,@wszh,@kjswjg,@jjxx,@dnynse,@wnbjse,@znj,@hj,@zszm,@bdknsrsbh,@gj,@djxh,@dm,@yy,@bnjmse1,@jmzmh1,@jmxzdm1,@ssnd,@nynyf,@bjskssq,@bjskssz,@znjssq,@znjssz,@BZ,@BZ1)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mc", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@bxdh", SqlDbType.VarChar, 500), new SqlParameter("@bxqq", SqlDbType.VarChar, 500), new SqlParameter("@bxqz", SqlDbType.VarChar, 500), new SqlParameter("@qdrq", SqlDbType.VarChar, 500), new SqlParameter("@hphm", SqlDbType.VarChar, 500), new SqlParameter("@clsbh", SqlDbType.VarChar, 500), new SqlParameter("@fdjhm", SqlDbType.VarChar, 500), new SqlParameter("@ppxh", SqlDbType.VarChar, 500), new SqlParameter("@jdczl", SqlDbType.VarChar, 500), new SqlParameter("@djrq", SqlDbType.VarChar, 500), new SqlParameter("@syxz", SqlDbType.VarChar, 500), new SqlParameter("@rlzl", SqlDbType.VarChar, 500), new SqlParameter("@pql", SqlDbType.Decimal, 9), new SqlParameter("@hdzk", SqlDbType.Decimal, 9), new SqlParameter("@zbzl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@jsdwsl", SqlDbType.Decimal, 9), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@nynse", SqlDbType.Decimal, 9), new SqlParameter("@bnjmse", SqlDbType.Decimal, 9), new SqlParameter("@jmzmh", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@wszh", SqlDbType.VarChar, 500), new SqlParameter("@kjswjg", SqlDbType.VarChar, 500), new SqlParameter("@jjxx", SqlDbType.VarChar, 500), new SqlParameter("@dnynse", SqlDbType.Decimal, 9), new SqlParameter("@wnbjse", SqlDbType.Decimal, 9), new SqlParameter("@znj", SqlDbType.Decimal, 9), new SqlParameter("@hj", SqlDbType.Decimal, 9), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@bdknsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@gj", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@dm", SqlDbType.VarChar, 500), new SqlParameter("@yy", SqlDbType.VarChar, 500), new SqlParameter("@bnjmse1", SqlDbType.Decimal, 9), new SqlParameter("@jmzmh1", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm1", SqlDbType.VarChar, 500), new SqlParameter("@ssnd", SqlDbType.VarChar, 500), new SqlParameter("@nynyf", SqlDbType.VarChar, 500), new SqlParameter("@bjskssq", SqlDbType.VarChar, 500), new SqlParameter("@bjskssz", SqlDbType.VarChar, 500), new SqlParameter("@znjssq", SqlDbType.VarChar, 500), new SqlParameter("@znjssz", SqlDbType.VarChar, 500), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@BZ1", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@MC,@SFZJLX,@SFZJHM,@BXDH,@BXQQ,@BXQZ,@QDRQ,@HPHM,@CLSBH,@FDJHM,@PPXH,@JDCZL,@DJRQ,@SYXZ,@RLZL,@PQL,@HDZK,@ZBZL,@ZSPM,@JSDW,@JSDWSL,@DWSE,@NYNSE,@BNJMSE,@JMZMH,@JMXZDM,@WSZH,@KJSWJG,@JJXX,@DNYNSE,@WNBJSE,@ZNJ,@HJ,@ZSZM,@BDKNSRSBH,@GJ,@DJXH,@DM,@YY,@BNJMSE1,@JMZMH1,@JMXZDM1,@SSND,@NYNYF,@BJSKSSQ,@BJSKSSZ,@ZNJSSQ,@ZNJSSZ,@BZ,@BZ1)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@MC", SqlDbType.VarChar, 500), new SqlParameter("@SFZJLX", SqlDbType.VarChar, 500), new SqlParameter("@SFZJHM", SqlDbType.VarChar, 500), new SqlParameter("@BXDH", SqlDbType.VarChar, 500), new SqlParameter("@BXQQ", SqlDbType.VarChar, 500), new SqlParameter("@BXQZ", SqlDbType.VarChar, 500), new SqlParameter("@QDRQ", SqlDbType.VarChar, 500), new SqlParameter("@HPHM", SqlDbType.VarChar, 500), new SqlParameter("@CLSBH", SqlDbType.VarChar, 500), new SqlParameter("@FDJHM", SqlDbType.VarChar, 500), new SqlParameter("@PPXH", SqlDbType.VarChar, 500), new SqlParameter("@JDCZL", SqlDbType.VarChar, 500), new SqlParameter("@DJRQ", SqlDbType.VarChar, 500), new SqlParameter("@SYXZ", SqlDbType.VarChar, 500), new SqlParameter("@RLZL", SqlDbType.VarChar, 500), new SqlParameter("@PQL", SqlDbType.Decimal, 9), new SqlParameter("@HDZK", SqlDbType.Decimal, 9), new SqlParameter("@ZBZL", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@JSDW", SqlDbType.VarChar, 500), new SqlParameter("@JSDWSL", SqlDbType.Decimal, 9), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@NYNSE", SqlDbType.Decimal, 9), new SqlParameter("@BNJMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMZMH", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@WSZH", SqlDbType.VarChar, 500), new SqlParameter("@KJSWJG", SqlDbType.VarChar, 500), new SqlParameter("@JJXX", SqlDbType.VarChar, 500), new SqlParameter("@DNYNSE", SqlDbType.Decimal, 9), new SqlParameter("@WNBJSE", SqlDbType.Decimal, 9), new SqlParameter("@ZNJ", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@BDKNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@DM", SqlDbType.VarChar, 500), new SqlParameter("@YY", SqlDbType.VarChar, 500), new SqlParameter("@BNJMSE1", SqlDbType.Decimal, 9), new SqlParameter("@JMZMH1", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM1", SqlDbType.VarChar, 500), new SqlParameter("@SSND", SqlDbType.VarChar, 500), new SqlParameter("@NYNYF", SqlDbType.VarChar, 500), new SqlParameter("@BJSKSSQ", SqlDbType.VarChar, 500), new SqlParameter("@BJSKSSZ", SqlDbType.VarChar, 500), new SqlParameter("@ZNJSSQ", SqlDbType.VarChar, 500), new SqlParameter("@ZNJSSZ", SqlDbType.VarChar, 500), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@BZ1", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.mc;
@@ -311,8 +311,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_CCS_21402001 ");
-            builder.Append(" where bxh=@bxh ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
             {
@@ -324,8 +324,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_CCS_21402001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -337,9 +337,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_CCS_21402001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,mc,sfzjlx,sfzjhm,bxdh,bxqq,bxqz,qdrq,hphm,clsbh,fdjhm,ppxh,jdczl,djrq,syxz,rlzl,pql,hdzk,zbzl,zspm,jsdw,jsdwsl,dwse,nynse,bnjmse,jmzmh,jmxzdm,wszh,kjswjg,jjxx,dnynse,wnbjse,znj,hj,zszm,bdknsrsbh,gj,djxh,dm,yy,bnjmse1,jmzmh1,jmxzdm1,ssnd,nynyf,bjskssq,bjskssz,znjssq,znjssz,BZ,BZ1 from TS_CCS_21402001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,MC,SFZJLX,SFZJHM,BXDH,BXQQ,BXQZ,QDRQ,HPHM,CLSBH,FDJHM,PPXH,JDCZL,DJRQ,SYXZ,RLZL,PQL,HDZK,ZBZL,ZSPM,JSDW,JSDWSL,DWSE,NYNSE,BNJMSE,JMZMH,JMXZDM,WSZH,KJSWJG,JJXX,DNYNSE,WNBJSE,ZNJ,HJ,ZSZM,BDKNSRSBH,GJ,DJXH,DM,YY,BNJMSE1,JMZMH1,JMXZDM1,SSND,NYNYF,BJSKSSQ,BJSKSSZ,ZNJSSQ,ZNJSSZ,BZ,BZ1 from TS_CCS_21402001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -355,8 +355,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_CCS_21402001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

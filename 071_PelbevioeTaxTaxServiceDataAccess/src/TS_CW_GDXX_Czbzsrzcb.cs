@@ -36,11 +36,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["BNS"] != null) && (row["BNS"].ToString() != ""))
                 {
-                    model.BNS = row["BNS"].ToString();
+                    model.BNS = decimal.Parse(row["BNS"].ToString());
                 }
                 if ((row["SNS"] != null) && (row["SNS"].ToString() != ""))
                 {
-                    model.SNS = row["SNS"].ToString();
+                    model.SNS = decimal.Parse(row["SNS"].ToString());
                 }
             }
             return model;
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,XM,BNS,SNS)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@XM,@BNS,@SNS)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@BNS", SqlDbType.VarChar, 500), new SqlParameter("@SNS", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@BNS", SqlDbType.Decimal, 9), new SqlParameter("@SNS", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.XM;

@@ -96,251 +96,251 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["COL1_1"] != null) && (row["COL1_1"].ToString() != ""))
                 {
-                    model.COL1_1 = row["COL1_1"].ToString();
+                    model.COL1_1 = decimal.Parse(row["COL1_1"].ToString());
                 }
                 if ((row["COL1_2"] != null) && (row["COL1_2"].ToString() != ""))
                 {
-                    model.COL1_2 = row["COL1_2"].ToString();
+                    model.COL1_2 = decimal.Parse(row["COL1_2"].ToString());
                 }
                 if ((row["COL1_3"] != null) && (row["COL1_3"].ToString() != ""))
                 {
-                    model.COL1_3 = row["COL1_3"].ToString();
+                    model.COL1_3 = decimal.Parse(row["COL1_3"].ToString());
                 }
                 if ((row["COL2_1"] != null) && (row["COL2_1"].ToString() != ""))
                 {
-                    model.COL2_1 = row["COL2_1"].ToString();
+                    model.COL2_1 = decimal.Parse(row["COL2_1"].ToString());
                 }
                 if ((row["COL2_2"] != null) && (row["COL2_2"].ToString() != ""))
                 {
-                    model.COL2_2 = row["COL2_2"].ToString();
+                    model.COL2_2 = decimal.Parse(row["COL2_2"].ToString());
                 }
                 if ((row["COL2_3"] != null) && (row["COL2_3"].ToString() != ""))
                 {
-                    model.COL2_3 = row["COL2_3"].ToString();
+                    model.COL2_3 = decimal.Parse(row["COL2_3"].ToString());
                 }
                 if ((row["COL2_4"] != null) && (row["COL2_4"].ToString() != ""))
                 {
-                    model.COL2_4 = row["COL2_4"].ToString();
+                    model.COL2_4 = decimal.Parse(row["COL2_4"].ToString());
                 }
                 if ((row["COL2_5"] != null) && (row["COL2_5"].ToString() != ""))
                 {
-                    model.COL2_5 = row["COL2_5"].ToString();
+                    model.COL2_5 = decimal.Parse(row["COL2_5"].ToString());
                 }
                 if ((row["COL2_6"] != null) && (row["COL2_6"].ToString() != ""))
                 {
-                    model.COL2_6 = row["COL2_6"].ToString();
+                    model.COL2_6 = decimal.Parse(row["COL2_6"].ToString());
                 }
                 if ((row["COL2_7"] != null) && (row["COL2_7"].ToString() != ""))
                 {
-                    model.COL2_7 = row["COL2_7"].ToString();
+                    model.COL2_7 = decimal.Parse(row["COL2_7"].ToString());
                 }
                 if ((row["COL2_8"] != null) && (row["COL2_8"].ToString() != ""))
                 {
-                    model.COL2_8 = row["COL2_8"].ToString();
+                    model.COL2_8 = decimal.Parse(row["COL2_8"].ToString());
                 }
                 if ((row["COL3_1"] != null) && (row["COL3_1"].ToString() != ""))
                 {
-                    model.COL3_1 = row["COL3_1"].ToString();
+                    model.COL3_1 = decimal.Parse(row["COL3_1"].ToString());
                 }
                 if ((row["COL3_2"] != null) && (row["COL3_2"].ToString() != ""))
                 {
-                    model.COL3_2 = row["COL3_2"].ToString();
+                    model.COL3_2 = decimal.Parse(row["COL3_2"].ToString());
                 }
                 if ((row["COL4_1"] != null) && (row["COL4_1"].ToString() != ""))
                 {
-                    model.COL4_1 = row["COL4_1"].ToString();
+                    model.COL4_1 = decimal.Parse(row["COL4_1"].ToString());
                 }
                 if ((row["COL4_2"] != null) && (row["COL4_2"].ToString() != ""))
                 {
-                    model.COL4_2 = row["COL4_2"].ToString();
+                    model.COL4_2 = decimal.Parse(row["COL4_2"].ToString());
                 }
                 if ((row["COL4_3"] != null) && (row["COL4_3"].ToString() != ""))
                 {
-                    model.COL4_3 = row["COL4_3"].ToString();
+                    model.COL4_3 = decimal.Parse(row["COL4_3"].ToString());
                 }
                 if ((row["COL5_1"] != null) && (row["COL5_1"].ToString() != ""))
                 {
-                    model.COL5_1 = row["COL5_1"].ToString();
+                    model.COL5_1 = decimal.Parse(row["COL5_1"].ToString());
                 }
                 if ((row["COL5_2"] != null) && (row["COL5_2"].ToString() != ""))
                 {
-                    model.COL5_2 = row["COL5_2"].ToString();
+                    model.COL5_2 = decimal.Parse(row["COL5_2"].ToString());
                 }
                 if ((row["COL5_3"] != null) && (row["COL5_3"].ToString() != ""))
                 {
-                    model.COL5_3 = row["COL5_3"].ToString();
+                    model.COL5_3 = decimal.Parse(row["COL5_3"].ToString());
                 }
                 if ((row["COL5_4"] != null) && (row["COL5_4"].ToString() != ""))
                 {
-                    model.COL5_4 = row["COL5_4"].ToString();
+                    model.COL5_4 = decimal.Parse(row["COL5_4"].ToString());
                 }
                 if ((row["COL6_1"] != null) && (row["COL6_1"].ToString() != ""))
                 {
-                    model.COL6_1 = row["COL6_1"].ToString();
+                    model.COL6_1 = decimal.Parse(row["COL6_1"].ToString());
                 }
                 if ((row["COL6_2"] != null) && (row["COL6_2"].ToString() != ""))
                 {
-                    model.COL6_2 = row["COL6_2"].ToString();
+                    model.COL6_2 = decimal.Parse(row["COL6_2"].ToString());
                 }
                 if ((row["COL6_3"] != null) && (row["COL6_3"].ToString() != ""))
                 {
-                    model.COL6_3 = row["COL6_3"].ToString();
+                    model.COL6_3 = decimal.Parse(row["COL6_3"].ToString());
                 }
                 if ((row["COL6_4"] != null) && (row["COL6_4"].ToString() != ""))
                 {
-                    model.COL6_4 = row["COL6_4"].ToString();
+                    model.COL6_4 = decimal.Parse(row["COL6_4"].ToString());
                 }
                 if ((row["COL6_5"] != null) && (row["COL6_5"].ToString() != ""))
                 {
-                    model.COL6_5 = row["COL6_5"].ToString();
+                    model.COL6_5 = decimal.Parse(row["COL6_5"].ToString());
                 }
                 if ((row["COL6_6"] != null) && (row["COL6_6"].ToString() != ""))
                 {
-                    model.COL6_6 = row["COL6_6"].ToString();
+                    model.COL6_6 = decimal.Parse(row["COL6_6"].ToString());
                 }
                 if ((row["COL6_7"] != null) && (row["COL6_7"].ToString() != ""))
                 {
-                    model.COL6_7 = row["COL6_7"].ToString();
+                    model.COL6_7 = decimal.Parse(row["COL6_7"].ToString());
                 }
                 if ((row["COL6_8"] != null) && (row["COL6_8"].ToString() != ""))
                 {
-                    model.COL6_8 = row["COL6_8"].ToString();
+                    model.COL6_8 = decimal.Parse(row["COL6_8"].ToString());
                 }
                 if ((row["COL6_9"] != null) && (row["COL6_9"].ToString() != ""))
                 {
-                    model.COL6_9 = row["COL6_9"].ToString();
+                    model.COL6_9 = decimal.Parse(row["COL6_9"].ToString());
                 }
                 if ((row["COL6_10"] != null) && (row["COL6_10"].ToString() != ""))
                 {
-                    model.COL6_10 = row["COL6_10"].ToString();
+                    model.COL6_10 = decimal.Parse(row["COL6_10"].ToString());
                 }
                 if ((row["COL6_11"] != null) && (row["COL6_11"].ToString() != ""))
                 {
-                    model.COL6_11 = row["COL6_11"].ToString();
+                    model.COL6_11 = decimal.Parse(row["COL6_11"].ToString());
                 }
                 if ((row["COL6_12"] != null) && (row["COL6_12"].ToString() != ""))
                 {
-                    model.COL6_12 = row["COL6_12"].ToString();
+                    model.COL6_12 = decimal.Parse(row["COL6_12"].ToString());
                 }
                 if ((row["COL6_13"] != null) && (row["COL6_13"].ToString() != ""))
                 {
-                    model.COL6_13 = row["COL6_13"].ToString();
+                    model.COL6_13 = decimal.Parse(row["COL6_13"].ToString());
                 }
                 if ((row["COL6_14"] != null) && (row["COL6_14"].ToString() != ""))
                 {
-                    model.COL6_14 = row["COL6_14"].ToString();
+                    model.COL6_14 = decimal.Parse(row["COL6_14"].ToString());
                 }
                 if ((row["COL6_15"] != null) && (row["COL6_15"].ToString() != ""))
                 {
-                    model.COL6_15 = row["COL6_15"].ToString();
+                    model.COL6_15 = decimal.Parse(row["COL6_15"].ToString());
                 }
                 if ((row["COL6_16"] != null) && (row["COL6_16"].ToString() != ""))
                 {
-                    model.COL6_16 = row["COL6_16"].ToString();
+                    model.COL6_16 = decimal.Parse(row["COL6_16"].ToString());
                 }
                 if ((row["COL6_17"] != null) && (row["COL6_17"].ToString() != ""))
                 {
-                    model.COL6_17 = row["COL6_17"].ToString();
+                    model.COL6_17 = decimal.Parse(row["COL6_17"].ToString());
                 }
                 if ((row["COL6_18"] != null) && (row["COL6_18"].ToString() != ""))
                 {
-                    model.COL6_18 = row["COL6_18"].ToString();
+                    model.COL6_18 = decimal.Parse(row["COL6_18"].ToString());
                 }
                 if ((row["COL6_19"] != null) && (row["COL6_19"].ToString() != ""))
                 {
-                    model.COL6_19 = row["COL6_19"].ToString();
+                    model.COL6_19 = decimal.Parse(row["COL6_19"].ToString());
                 }
                 if ((row["COL6_20"] != null) && (row["COL6_20"].ToString() != ""))
                 {
-                    model.COL6_20 = row["COL6_20"].ToString();
+                    model.COL6_20 = decimal.Parse(row["COL6_20"].ToString());
                 }
                 if ((row["COL6_21"] != null) && (row["COL6_21"].ToString() != ""))
                 {
-                    model.COL6_21 = row["COL6_21"].ToString();
+                    model.COL6_21 = decimal.Parse(row["COL6_21"].ToString());
                 }
                 if ((row["COL7_0"] != null) && (row["COL7_0"].ToString() != ""))
                 {
-                    model.COL7_0 = row["COL7_0"].ToString();
+                    model.COL7_0 = decimal.Parse(row["COL7_0"].ToString());
                 }
                 if ((row["COL7_1"] != null) && (row["COL7_1"].ToString() != ""))
                 {
-                    model.COL7_1 = row["COL7_1"].ToString();
+                    model.COL7_1 = decimal.Parse(row["COL7_1"].ToString());
                 }
                 if ((row["COL8_0"] != null) && (row["COL8_0"].ToString() != ""))
                 {
-                    model.COL8_0 = row["COL8_0"].ToString();
+                    model.COL8_0 = decimal.Parse(row["COL8_0"].ToString());
                 }
                 if ((row["COL8_1"] != null) && (row["COL8_1"].ToString() != ""))
                 {
-                    model.COL8_1 = row["COL8_1"].ToString();
+                    model.COL8_1 = decimal.Parse(row["COL8_1"].ToString());
                 }
                 if ((row["COL9_0"] != null) && (row["COL9_0"].ToString() != ""))
                 {
-                    model.COL9_0 = row["COL9_0"].ToString();
+                    model.COL9_0 = decimal.Parse(row["COL9_0"].ToString());
                 }
                 if ((row["COL9_1"] != null) && (row["COL9_1"].ToString() != ""))
                 {
-                    model.COL9_1 = row["COL9_1"].ToString();
+                    model.COL9_1 = decimal.Parse(row["COL9_1"].ToString());
                 }
                 if ((row["F1"] != null) && (row["F1"].ToString() != ""))
                 {
-                    model.F1 = row["F1"].ToString();
+                    model.F1 = decimal.Parse(row["F1"].ToString());
                 }
                 if ((row["F2"] != null) && (row["F2"].ToString() != ""))
                 {
-                    model.F2 = row["F2"].ToString();
+                    model.F2 = decimal.Parse(row["F2"].ToString());
                 }
                 if ((row["F3"] != null) && (row["F3"].ToString() != ""))
                 {
-                    model.F3 = row["F3"].ToString();
+                    model.F3 = decimal.Parse(row["F3"].ToString());
                 }
                 if ((row["F4"] != null) && (row["F4"].ToString() != ""))
                 {
-                    model.F4 = row["F4"].ToString();
+                    model.F4 = decimal.Parse(row["F4"].ToString());
                 }
                 if ((row["F5"] != null) && (row["F5"].ToString() != ""))
                 {
-                    model.F5 = row["F5"].ToString();
+                    model.F5 = decimal.Parse(row["F5"].ToString());
                 }
                 if ((row["F6"] != null) && (row["F6"].ToString() != ""))
                 {
-                    model.F6 = row["F6"].ToString();
+                    model.F6 = decimal.Parse(row["F6"].ToString());
                 }
                 if ((row["F7"] != null) && (row["F7"].ToString() != ""))
                 {
-                    model.F7 = row["F7"].ToString();
+                    model.F7 = decimal.Parse(row["F7"].ToString());
                 }
                 if ((row["F8"] != null) && (row["F8"].ToString() != ""))
                 {
-                    model.F8 = row["F8"].ToString();
+                    model.F8 = decimal.Parse(row["F8"].ToString());
                 }
                 if ((row["F9"] != null) && (row["F9"].ToString() != ""))
                 {
-                    model.F9 = row["F9"].ToString();
+                    model.F9 = decimal.Parse(row["F9"].ToString());
                 }
                 if ((row["F10"] != null) && (row["F10"].ToString() != ""))
                 {
-                    model.F10 = row["F10"].ToString();
+                    model.F10 = decimal.Parse(row["F10"].ToString());
                 }
                 if ((row["F11"] != null) && (row["F11"].ToString() != ""))
                 {
-                    model.F11 = row["F11"].ToString();
+                    model.F11 = decimal.Parse(row["F11"].ToString());
                 }
                 if ((row["F12"] != null) && (row["F12"].ToString() != ""))
                 {
-                    model.F12 = row["F12"].ToString();
+                    model.F12 = decimal.Parse(row["F12"].ToString());
                 }
                 if ((row["F13"] != null) && (row["F13"].ToString() != ""))
                 {
-                    model.F13 = row["F13"].ToString();
+                    model.F13 = decimal.Parse(row["F13"].ToString());
                 }
                 if ((row["F14"] != null) && (row["F14"].ToString() != ""))
                 {
-                    model.F14 = row["F14"].ToString();
+                    model.F14 = decimal.Parse(row["F14"].ToString());
                 }
                 if ((row["F15"] != null) && (row["F15"].ToString() != ""))
                 {
-                    model.F15 = row["F15"].ToString();
+                    model.F15 = decimal.Parse(row["F15"].ToString());
                 }
                 if ((row["V1"] != null) && (row["V1"].ToString() != ""))
                 {
@@ -424,7 +424,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@BSND,@XH,@XMMC,@XMBH,@YFXS,@YFXS_DM,@ZBHFYHZC,@ZBHFYHZC_DM,@XMSSZT,@XMSSZT_DM,@WTYSTSFCZGL,@WTYSTSFCZGL_DM,@SFWTJW,@SFWTJW_DM,@YFCG,@YFCGZSH,@COL1_1,@COL1_2,@COL1_3,@COL2_1,@COL2_2,@COL2_3,@COL2_4,@COL2_5,@COL2_6,@COL2_7,@COL2_8,@COL3_1,@COL3_2,@COL4_1,@COL4_2,@COL4_3,@COL5_1,@COL5_2,@COL5_3,@COL5_4,@COL6_1,@COL6_2,@COL6_3,@COL6_4,@COL6_5,@COL6_6,@COL6_7,@COL6_8,@COL6_9,@COL6_10,@COL6_11,@COL6_12,@COL6_13,@COL6_14,@COL6_15,@COL6_16,@COL6_17,@COL6_18,@COL6_19,@COL6_20,@COL6_21,@COL7_0,@COL7_1,@COL8_0,@COL8_1,@COL9_0,@COL9_1,@F1,@F2,@F3,@F4,@F5,@F6,@F7,@F8,@F9,@F10,@F11,@F12,@F13,@F14,@F15,@V1,@V2,@V3,@V4,@V5,@V6,@V7,@V8,@V9,@V10,@V11,@V12,@V13,@V14,@V15)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@XH", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@XMBH", SqlDbType.VarChar, 500), new SqlParameter("@YFXS", SqlDbType.VarChar, 500), new SqlParameter("@YFXS_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZBHFYHZC", SqlDbType.VarChar, 500), new SqlParameter("@ZBHFYHZC_DM", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT_DM", SqlDbType.VarChar, 500), new SqlParameter("@WTYSTSFCZGL", SqlDbType.VarChar, 500), new SqlParameter("@WTYSTSFCZGL_DM", SqlDbType.VarChar, 500), new SqlParameter("@SFWTJW", SqlDbType.VarChar, 500), new SqlParameter("@SFWTJW_DM", SqlDbType.VarChar, 500), new SqlParameter("@YFCG", SqlDbType.VarChar, 500), new SqlParameter("@YFCGZSH", SqlDbType.VarChar, 500), new SqlParameter("@COL1_1", SqlDbType.VarChar, 500), new SqlParameter("@COL1_2", SqlDbType.VarChar, 500), new SqlParameter("@COL1_3", SqlDbType.VarChar, 500), new SqlParameter("@COL2_1", SqlDbType.VarChar, 500), new SqlParameter("@COL2_2", SqlDbType.VarChar, 500), new SqlParameter("@COL2_3", SqlDbType.VarChar, 500), new SqlParameter("@COL2_4", SqlDbType.VarChar, 500), new SqlParameter("@COL2_5", SqlDbType.VarChar, 500), new SqlParameter("@COL2_6", SqlDbType.VarChar, 500), new SqlParameter("@COL2_7", SqlDbType.VarChar, 500), new SqlParameter("@COL2_8", SqlDbType.VarChar, 500), new SqlParameter("@COL3_1", SqlDbType.VarChar, 500), new SqlParameter("@COL3_2", SqlDbType.VarChar, 500), new SqlParameter("@COL4_1", SqlDbType.VarChar, 500), new SqlParameter("@COL4_2", SqlDbType.VarChar, 500), new SqlParameter("@COL4_3", SqlDbType.VarChar, 500), new SqlParameter("@COL5_1", SqlDbType.VarChar, 500), new SqlParameter("@COL5_2", SqlDbType.VarChar, 500), new SqlParameter("@COL5_3", SqlDbType.VarChar, 500), new SqlParameter("@COL5_4", SqlDbType.VarChar, 500), new SqlParameter("@COL6_1", SqlDbType.VarChar, 500), new SqlParameter("@COL6_2", SqlDbType.VarChar, 500), new SqlParameter("@COL6_3", SqlDbType.VarChar, 500), new SqlParameter("@COL6_4", SqlDbType.VarChar, 500), new SqlParameter("@COL6_5", SqlDbType.VarChar, 500), new SqlParameter("@COL6_6", SqlDbType.VarChar, 500), new SqlParameter("@COL6_7", SqlDbType.VarChar, 500), new SqlParameter("@COL6_8", SqlDbType.VarChar, 500), new SqlParameter("@COL6_9", SqlDbType.VarChar, 500), new SqlParameter("@COL6_10", SqlDbType.VarChar, 500), new SqlParameter("@COL6_11", SqlDbType.VarChar, 500), new SqlParameter("@COL6_12", SqlDbType.VarChar, 500), new SqlParameter("@COL6_13", SqlDbType.VarChar, 500), new SqlParameter("@COL6_14", SqlDbType.VarChar, 500), new SqlParameter("@COL6_15", SqlDbType.VarChar, 500), new SqlParameter("@COL6_16", SqlDbType.VarChar, 500), new SqlParameter("@COL6_17", SqlDbType.VarChar, 500), new SqlParameter("@COL6_18", SqlDbType.VarChar, 500), new SqlParameter("@COL6_19", SqlDbType.VarChar, 500), new SqlParameter("@COL6_20", SqlDbType.VarChar, 500), new SqlParameter("@COL6_21", SqlDbType.VarChar, 500), new SqlParameter("@COL7_0", SqlDbType.VarChar, 500), new SqlParameter("@COL7_1", SqlDbType.VarChar, 500), new SqlParameter("@COL8_0", SqlDbType.VarChar, 500), new SqlParameter("@COL8_1", SqlDbType.VarChar, 500), new SqlParameter("@COL9_0", SqlDbType.VarChar, 500), new SqlParameter("@COL9_1", SqlDbType.VarChar, 500), new SqlParameter("@F1", SqlDbType.VarChar, 500), new SqlParameter("@F2", SqlDbType.VarChar, 500), new SqlParameter("@F3", SqlDbType.VarChar, 500), new SqlParameter("@F4", SqlDbType.VarChar, 500), new SqlParameter("@F5", SqlDbType.VarChar, 500), new SqlParameter("@F6", SqlDbType.VarChar, 500), new SqlParameter("@F7", SqlDbType.VarChar, 500), new SqlParameter("@F8", SqlDbType.VarChar, 500), new SqlParameter("@F9", SqlDbType.VarChar, 500), new SqlParameter("@F10", SqlDbType.VarChar, 500), new SqlParameter("@F11", SqlDbType.VarChar, 500), new SqlParameter("@F12", SqlDbType.VarChar, 500), new SqlParameter("@F13", SqlDbType.VarChar, 500), new SqlParameter("@F14", SqlDbType.VarChar, 500), new SqlParameter("@F15", SqlDbType.VarChar, 500), new SqlParameter("@V1", SqlDbType.VarChar, 500), new SqlParameter("@V2", SqlDbType.VarChar, 500), new SqlParameter("@V3", SqlDbType.VarChar, 500), new SqlParameter("@V4", SqlDbType.VarChar, 500), new SqlParameter("@V5", SqlDbType.VarChar, 500), new SqlParameter("@V6", SqlDbType.VarChar, 500), new SqlParameter("@V7", SqlDbType.VarChar, 500), new SqlParameter("@V8", SqlDbType.VarChar, 500), new SqlParameter("@V9", SqlDbType.VarChar, 500), new SqlParameter("@V10", SqlDbType.VarChar, 500), new SqlParameter("@V11", SqlDbType.VarChar, 500), new SqlParameter("@V12", SqlDbType.VarChar, 500), new SqlParameter("@V13", SqlDbType.VarChar, 500), new SqlParameter("@V14", SqlDbType.VarChar, 500), new SqlParameter("@V15", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@XH", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@XMBH", SqlDbType.VarChar, 500), new SqlParameter("@YFXS", SqlDbType.VarChar, 500), new SqlParameter("@YFXS_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZBHFYHZC", SqlDbType.VarChar, 500), new SqlParameter("@ZBHFYHZC_DM", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT_DM", SqlDbType.VarChar, 500), new SqlParameter("@WTYSTSFCZGL", SqlDbType.VarChar, 500), new SqlParameter("@WTYSTSFCZGL_DM", SqlDbType.VarChar, 500), new SqlParameter("@SFWTJW", SqlDbType.VarChar, 500), new SqlParameter("@SFWTJW_DM", SqlDbType.VarChar, 500), new SqlParameter("@YFCG", SqlDbType.VarChar, 500), new SqlParameter("@YFCGZSH", SqlDbType.VarChar, 500), new SqlParameter("@COL1_1", SqlDbType.Decimal, 9), new SqlParameter("@COL1_2", SqlDbType.Decimal, 9), new SqlParameter("@COL1_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_1", SqlDbType.Decimal, 9), new SqlParameter("@COL2_2", SqlDbType.Decimal, 9), new SqlParameter("@COL2_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_4", SqlDbType.Decimal, 9), new SqlParameter("@COL2_5", SqlDbType.Decimal, 9), new SqlParameter("@COL2_6", SqlDbType.Decimal, 9), new SqlParameter("@COL2_7", SqlDbType.Decimal, 9), new SqlParameter("@COL2_8", SqlDbType.Decimal, 9), new SqlParameter("@COL3_1", SqlDbType.Decimal, 9), new SqlParameter("@COL3_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_1", SqlDbType.Decimal, 9), new SqlParameter("@COL4_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_1", SqlDbType.Decimal, 9), new SqlParameter("@COL5_2", SqlDbType.Decimal, 9), new SqlParameter("@COL5_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_1", SqlDbType.Decimal, 9), new SqlParameter("@COL6_2", SqlDbType.Decimal, 9), new SqlParameter("@COL6_3", SqlDbType.Decimal, 9), new SqlParameter("@COL6_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_5", SqlDbType.Decimal, 9), new SqlParameter("@COL6_6", SqlDbType.Decimal, 9), new SqlParameter("@COL6_7", SqlDbType.Decimal, 9), new SqlParameter("@COL6_8", SqlDbType.Decimal, 9), new SqlParameter("@COL6_9", SqlDbType.Decimal, 9), new SqlParameter("@COL6_10", SqlDbType.Decimal, 9), new SqlParameter("@COL6_11", SqlDbType.Decimal, 9), new SqlParameter("@COL6_12", SqlDbType.Decimal, 9), new SqlParameter("@COL6_13", SqlDbType.Decimal, 9), new SqlParameter("@COL6_14", SqlDbType.Decimal, 9), new SqlParameter("@COL6_15", SqlDbType.Decimal, 9), new SqlParameter("@COL6_16", SqlDbType.Decimal, 9), new SqlParameter("@COL6_17", SqlDbType.Decimal, 9), new SqlParameter("@COL6_18", SqlDbType.Decimal, 9), new SqlParameter("@COL6_19", SqlDbType.Decimal, 9), new SqlParameter("@COL6_20", SqlDbType.Decimal, 9), new SqlParameter("@COL6_21", SqlDbType.Decimal, 9), new SqlParameter("@COL7_0", SqlDbType.Decimal, 9), new SqlParameter("@COL7_1", SqlDbType.Decimal, 9), new SqlParameter("@COL8_0", SqlDbType.Decimal, 9), new SqlParameter("@COL8_1", SqlDbType.Decimal, 9), new SqlParameter("@COL9_0", SqlDbType.Decimal, 9), new SqlParameter("@COL9_1", SqlDbType.Decimal, 9), new SqlParameter("@F1", SqlDbType.Decimal, 9), new SqlParameter("@F2", SqlDbType.Decimal, 9), new SqlParameter("@F3", SqlDbType.Decimal, 9), new SqlParameter("@F4", SqlDbType.Decimal, 9), new SqlParameter("@F5", SqlDbType.Decimal, 9), new SqlParameter("@F6", SqlDbType.Decimal, 9), new SqlParameter("@F7", SqlDbType.Decimal, 9), new SqlParameter("@F8", SqlDbType.Decimal, 9), new SqlParameter("@F9", SqlDbType.Decimal, 9), new SqlParameter("@F10", SqlDbType.Decimal, 9), new SqlParameter("@F11", SqlDbType.Decimal, 9), new SqlParameter("@F12", SqlDbType.Decimal, 9), new SqlParameter("@F13", SqlDbType.Decimal, 9), new SqlParameter("@F14", SqlDbType.Decimal, 9), new SqlParameter("@F15", SqlDbType.Decimal, 9), new SqlParameter("@V1", SqlDbType.VarChar, 500), new SqlParameter("@V2", SqlDbType.VarChar, 500), new SqlParameter("@V3", SqlDbType.VarChar, 500), new SqlParameter("@V4", SqlDbType.VarChar, 500), new SqlParameter("@V5", SqlDbType.VarChar, 500), new SqlParameter("@V6", SqlDbType.VarChar, 500), new SqlParameter("@V7", SqlDbType.VarChar, 500), new SqlParameter("@V8", SqlDbType.VarChar, 500), new SqlParameter("@V9", SqlDbType.VarChar, 500), new SqlParameter("@V10", SqlDbType.VarChar, 500), new SqlParameter("@V11", SqlDbType.VarChar, 500), new SqlParameter("@V12", SqlDbType.VarChar, 500), new SqlParameter("@V13", SqlDbType.VarChar, 500), new SqlParameter("@V14", SqlDbType.VarChar, 500), new SqlParameter("@V15", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BSND;

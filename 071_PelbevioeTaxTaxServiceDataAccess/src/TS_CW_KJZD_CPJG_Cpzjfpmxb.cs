@@ -36,63 +36,63 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["CPXSE"] != null) && (row["CPXSE"].ToString() != ""))
                 {
-                    model.CPXSE = row["CPXSE"].ToString();
+                    model.CPXSE = decimal.Parse(row["CPXSE"].ToString());
                 }
                 if ((row["CPFJ_BL"] != null) && (row["CPFJ_BL"].ToString() != ""))
                 {
-                    model.CPFJ_BL = row["CPFJ_BL"].ToString();
+                    model.CPFJ_BL = decimal.Parse(row["CPFJ_BL"].ToString());
                 }
                 if ((row["CPFJ_JJ"] != null) && (row["CPFJ_JJ"].ToString() != ""))
                 {
-                    model.CPFJ_JJ = row["CPFJ_JJ"].ToString();
+                    model.CPFJ_JJ = decimal.Parse(row["CPFJ_JJ"].ToString());
                 }
                 if ((row["CPFJ_TJJJ"] != null) && (row["CPFJ_TJJJ"].ToString() != ""))
                 {
-                    model.CPFJ_TJJJ = row["CPFJ_TJJJ"].ToString();
+                    model.CPFJ_TJJJ = decimal.Parse(row["CPFJ_TJJJ"].ToString());
                 }
                 if ((row["CPFJ_XJ"] != null) && (row["CPFJ_XJ"].ToString() != ""))
                 {
-                    model.CPFJ_XJ = row["CPFJ_XJ"].ToString();
+                    model.CPFJ_XJ = decimal.Parse(row["CPFJ_XJ"].ToString());
                 }
                 if ((row["ZJJE"] != null) && (row["ZJJE"].ToString() != ""))
                 {
-                    model.ZJJE = row["ZJJE"].ToString();
+                    model.ZJJE = decimal.Parse(row["ZJJE"].ToString());
                 }
                 if ((row["CPGY_BL"] != null) && (row["CPGY_BL"].ToString() != ""))
                 {
-                    model.CPGY_BL = row["CPGY_BL"].ToString();
+                    model.CPGY_BL = decimal.Parse(row["CPGY_BL"].ToString());
                 }
                 if ((row["CPGY_JTJJ"] != null) && (row["CPGY_JTJJ"].ToString() != ""))
                 {
-                    model.CPGY_JTJJ = row["CPGY_JTJJ"].ToString();
+                    model.CPGY_JTJJ = decimal.Parse(row["CPGY_JTJJ"].ToString());
                 }
                 if ((row["CPGY_QJJJ"] != null) && (row["CPGY_QJJJ"].ToString() != ""))
                 {
-                    model.CPGY_QJJJ = row["CPGY_QJJJ"].ToString();
+                    model.CPGY_QJJJ = decimal.Parse(row["CPGY_QJJJ"].ToString());
                 }
                 if ((row["CPGY_SJSJ"] != null) && (row["CPGY_SJSJ"].ToString() != ""))
                 {
-                    model.CPGY_SJSJ = row["CPGY_SJSJ"].ToString();
+                    model.CPGY_SJSJ = decimal.Parse(row["CPGY_SJSJ"].ToString());
                 }
                 if ((row["CPYWF_FXJG"] != null) && (row["CPYWF_FXJG"].ToString() != ""))
                 {
-                    model.CPYWF_FXJG = row["CPYWF_FXJG"].ToString();
+                    model.CPYWF_FXJG = decimal.Parse(row["CPYWF_FXJG"].ToString());
                 }
                 if ((row["CPYWF_SJXSJG"] != null) && (row["CPYWF_SJXSJG"].ToString() != ""))
                 {
-                    model.CPYWF_SJXSJG = row["CPYWF_SJXSJG"].ToString();
+                    model.CPYWF_SJXSJG = decimal.Parse(row["CPYWF_SJXSJG"].ToString());
                 }
                 if ((row["CPYWF_SJYX"] != null) && (row["CPYWF_SJYX"].ToString() != ""))
                 {
-                    model.CPYWF_SJYX = row["CPYWF_SJYX"].ToString();
+                    model.CPYWF_SJYX = decimal.Parse(row["CPYWF_SJYX"].ToString());
                 }
                 if ((row["CPYWF_XJ"] != null) && (row["CPYWF_XJ"].ToString() != ""))
                 {
-                    model.CPYWF_XJ = row["CPYWF_XJ"].ToString();
+                    model.CPYWF_XJ = decimal.Parse(row["CPYWF_XJ"].ToString());
                 }
                 if ((row["CPDXF"] != null) && (row["CPDXF"].ToString() != ""))
                 {
-                    model.CPDXF = row["CPDXF"].ToString();
+                    model.CPDXF = decimal.Parse(row["CPDXF"].ToString());
                 }
             }
             return model;
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,XM,CPXSE,CPFJ_BL,CPFJ_JJ,CPFJ_TJJJ,CPFJ_XJ,ZJJE,CPGY_BL,CPGY_JTJJ,CPGY_QJJJ,CPGY_SJSJ,CPYWF_FXJG,CPYWF_SJXSJG,CPYWF_SJYX,CPYWF_XJ,CPDXF)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@XM,@CPXSE,@CPFJ_BL,@CPFJ_JJ,@CPFJ_TJJJ,@CPFJ_XJ,@ZJJE,@CPGY_BL,@CPGY_JTJJ,@CPGY_QJJJ,@CPGY_SJSJ,@CPYWF_FXJG,@CPYWF_SJXSJG,@CPYWF_SJYX,@CPYWF_XJ,@CPDXF)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@CPXSE", SqlDbType.VarChar, 500), new SqlParameter("@CPFJ_BL", SqlDbType.VarChar, 500), new SqlParameter("@CPFJ_JJ", SqlDbType.VarChar, 500), new SqlParameter("@CPFJ_TJJJ", SqlDbType.VarChar, 500), new SqlParameter("@CPFJ_XJ", SqlDbType.VarChar, 500), new SqlParameter("@ZJJE", SqlDbType.VarChar, 500), new SqlParameter("@CPGY_BL", SqlDbType.VarChar, 500), new SqlParameter("@CPGY_JTJJ", SqlDbType.VarChar, 500), new SqlParameter("@CPGY_QJJJ", SqlDbType.VarChar, 500), new SqlParameter("@CPGY_SJSJ", SqlDbType.VarChar, 500), new SqlParameter("@CPYWF_FXJG", SqlDbType.VarChar, 500), new SqlParameter("@CPYWF_SJXSJG", SqlDbType.VarChar, 500), new SqlParameter("@CPYWF_SJYX", SqlDbType.VarChar, 500), new SqlParameter("@CPYWF_XJ", SqlDbType.VarChar, 500), new SqlParameter("@CPDXF", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@CPXSE", SqlDbType.Decimal, 9), new SqlParameter("@CPFJ_BL", SqlDbType.Decimal, 9), new SqlParameter("@CPFJ_JJ", SqlDbType.Decimal, 9), new SqlParameter("@CPFJ_TJJJ", SqlDbType.Decimal, 9), new SqlParameter("@CPFJ_XJ", SqlDbType.Decimal, 9), new SqlParameter("@ZJJE", SqlDbType.Decimal, 9), new SqlParameter("@CPGY_BL", SqlDbType.Decimal, 9), new SqlParameter("@CPGY_JTJJ", SqlDbType.Decimal, 9), new SqlParameter("@CPGY_QJJJ", SqlDbType.Decimal, 9), new SqlParameter("@CPGY_SJSJ", SqlDbType.Decimal, 9), new SqlParameter("@CPYWF_FXJG", SqlDbType.Decimal, 9), new SqlParameter("@CPYWF_SJXSJG", SqlDbType.Decimal, 9), new SqlParameter("@CPYWF_SJYX", SqlDbType.Decimal, 9), new SqlParameter("@CPYWF_XJ", SqlDbType.Decimal, 9), new SqlParameter("@CPDXF", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.XM;

@@ -78,37 +78,37 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.SN6 = decimal.Parse(row["SN6"].ToString());
                 }
-                if ((row["BnQtzhsy"] != null) && (row["BnQtzhsy"].ToString() != ""))
+                if ((row["BNQTZHSY"] != null) && (row["BNQTZHSY"].ToString() != ""))
                 {
-                    model.BnQtzhsy = decimal.Parse(row["BnQtzhsy"].ToString());
+                    model.BnQtzhsy = decimal.Parse(row["BNQTZHSY"].ToString());
                 }
-                if ((row["SnQtzhsy"] != null) && (row["SnQtzhsy"].ToString() != ""))
+                if ((row["SNQTZHSY"] != null) && (row["SNQTZHSY"].ToString() != ""))
                 {
-                    model.SnQtzhsy = decimal.Parse(row["SnQtzhsy"].ToString());
+                    model.SnQtzhsy = decimal.Parse(row["SNQTZHSY"].ToString());
                 }
-                if ((row["qtqygjyxg1"] != null) && (row["qtqygjyxg1"].ToString() != ""))
+                if ((row["QTQYGJYXG1"] != null) && (row["QTQYGJYXG1"].ToString() != ""))
                 {
-                    model.qtqygjyxg1 = decimal.Parse(row["qtqygjyxg1"].ToString());
+                    model.qtqygjyxg1 = decimal.Parse(row["QTQYGJYXG1"].ToString());
                 }
-                if ((row["qtqygjyxz1"] != null) && (row["qtqygjyxz1"].ToString() != ""))
+                if ((row["QTQYGJYXZ1"] != null) && (row["QTQYGJYXZ1"].ToString() != ""))
                 {
-                    model.qtqygjyxz1 = decimal.Parse(row["qtqygjyxz1"].ToString());
+                    model.qtqygjyxz1 = decimal.Parse(row["QTQYGJYXZ1"].ToString());
                 }
-                if ((row["qtqygjqt1"] != null) && (row["qtqygjqt1"].ToString() != ""))
+                if ((row["QTQYGJQT1"] != null) && (row["QTQYGJQT1"].ToString() != ""))
                 {
-                    model.qtqygjqt1 = decimal.Parse(row["qtqygjqt1"].ToString());
+                    model.qtqygjqt1 = decimal.Parse(row["QTQYGJQT1"].ToString());
                 }
-                if ((row["qtqygjyxg2"] != null) && (row["qtqygjyxg2"].ToString() != ""))
+                if ((row["QTQYGJYXG2"] != null) && (row["QTQYGJYXG2"].ToString() != ""))
                 {
-                    model.qtqygjyxg2 = decimal.Parse(row["qtqygjyxg2"].ToString());
+                    model.qtqygjyxg2 = decimal.Parse(row["QTQYGJYXG2"].ToString());
                 }
-                if ((row["qtqygjyxz2"] != null) && (row["qtqygjyxz2"].ToString() != ""))
+                if ((row["QTQYGJYXZ2"] != null) && (row["QTQYGJYXZ2"].ToString() != ""))
                 {
-                    model.qtqygjyxz2 = decimal.Parse(row["qtqygjyxz2"].ToString());
+                    model.qtqygjyxz2 = decimal.Parse(row["QTQYGJYXZ2"].ToString());
                 }
-                if ((row["qtqygjqt2"] != null) && (row["qtqygjqt2"].ToString() != ""))
+                if ((row["QTQYGJQT2"] != null) && (row["QTQYGJQT2"].ToString() != ""))
                 {
-                    model.qtqygjqt2 = decimal.Parse(row["qtqygjqt2"].ToString());
+                    model.qtqygjqt2 = decimal.Parse(row["QTQYGJQT2"].ToString());
                 }
             }
             return model;
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,BN1,BN2,BN3,BN4,BN5,BN6,SN1,SN2,SN3,SN4,SN5,SN6,BnQtzhsy,SnQtzhsy,qtqygjyxg1,qtqygjyxz1,qtqygjqt1,qtqygjyxg2,qtqygjyxz2,qtqygjqt2 ");
+            builder.Append("select BXH,LC,BN1,BN2,BN3,BN4,BN5,BN6,SN1,SN2,SN3,SN4,SN5,SN6,BNQTZHSY,SNQTZHSY,QTQYGJYXG1,QTQYGJYXZ1,QTQYGJQT1,QTQYGJYXG2,QTQYGJYXZ2,QTQYGJQT2 ");
             builder.Append(" FROM TS_CW_YBQY_Syzqybdb ");
             if (strWhere.Trim() != "")
             {
@@ -129,10 +129,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CW_YBQY_Syzqybdb(");
-            builder.Append("BXH,LC,BN1,BN2,BN3,BN4,BN5,BN6,SN1,SN2,SN3,SN4,SN5,SN6,BnQtzhsy,SnQtzhsy,qtqygjyxg1,qtqygjyxz1,qtqygjqt1,qtqygjyxg2,qtqygjyxz2,qtqygjqt2)");
+            builder.Append("BXH,LC,BN1,BN2,BN3,BN4,BN5,BN6,SN1,SN2,SN3,SN4,SN5,SN6,BNQTZHSY,SNQTZHSY,QTQYGJYXG1,QTQYGJYXZ1,QTQYGJQT1,QTQYGJYXG2,QTQYGJYXZ2,QTQYGJQT2)");
             builder.Append(" values (");
-            builder.Append("@BXH,@LC,@BN1,@BN2,@BN3,@BN4,@BN5,@BN6,@SN1,@SN2,@SN3,@SN4,@SN5,@SN6,@BnQtzhsy,@SnQtzhsy,@qtqygjyxg1,@qtqygjyxz1,@qtqygjqt1,@qtqygjyxg2,@qtqygjyxz2,@qtqygjqt2)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BN1", SqlDbType.Decimal, 9), new SqlParameter("@BN2", SqlDbType.Decimal, 9), new SqlParameter("@BN3", SqlDbType.Decimal, 9), new SqlParameter("@BN4", SqlDbType.Decimal, 9), new SqlParameter("@BN5", SqlDbType.Decimal, 9), new SqlParameter("@BN6", SqlDbType.Decimal, 9), new SqlParameter("@SN1", SqlDbType.Decimal, 9), new SqlParameter("@SN2", SqlDbType.Decimal, 9), new SqlParameter("@SN3", SqlDbType.Decimal, 9), new SqlParameter("@SN4", SqlDbType.Decimal, 9), new SqlParameter("@SN5", SqlDbType.Decimal, 9), new SqlParameter("@SN6", SqlDbType.Decimal, 9), new SqlParameter("@BnQtzhsy", SqlDbType.Decimal, 9), new SqlParameter("@SnQtzhsy", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjyxg1", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjyxz1", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjqt1", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjyxg2", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjyxz2", SqlDbType.Decimal, 9), new SqlParameter("@qtqygjqt2", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@BN1,@BN2,@BN3,@BN4,@BN5,@BN6,@SN1,@SN2,@SN3,@SN4,@SN5,@SN6,@BNQTZHSY,@SNQTZHSY,@QTQYGJYXG1,@QTQYGJYXZ1,@QTQYGJQT1,@QTQYGJYXG2,@QTQYGJYXZ2,@QTQYGJQT2)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BN1", SqlDbType.Decimal, 9), new SqlParameter("@BN2", SqlDbType.Decimal, 9), new SqlParameter("@BN3", SqlDbType.Decimal, 9), new SqlParameter("@BN4", SqlDbType.Decimal, 9), new SqlParameter("@BN5", SqlDbType.Decimal, 9), new SqlParameter("@BN6", SqlDbType.Decimal, 9), new SqlParameter("@SN1", SqlDbType.Decimal, 9), new SqlParameter("@SN2", SqlDbType.Decimal, 9), new SqlParameter("@SN3", SqlDbType.Decimal, 9), new SqlParameter("@SN4", SqlDbType.Decimal, 9), new SqlParameter("@SN5", SqlDbType.Decimal, 9), new SqlParameter("@SN6", SqlDbType.Decimal, 9), new SqlParameter("@BNQTZHSY", SqlDbType.Decimal, 9), new SqlParameter("@SNQTZHSY", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJYXG1", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJYXZ1", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJQT1", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJYXG2", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJYXZ2", SqlDbType.Decimal, 9), new SqlParameter("@QTQYGJQT2", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BN1;

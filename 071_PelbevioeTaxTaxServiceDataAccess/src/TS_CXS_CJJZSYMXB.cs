@@ -18,81 +18,81 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CXS_CJJZSYMXB model = new Model.TS_CXS_CJJZSYMXB();
             if (row != null)
             {
-                if ((row["cjsyuuid"] != null) && (row["cjsyuuid"].ToString() != ""))
+                if ((row["CJSYUUID"] != null) && (row["CJSYUUID"].ToString() != ""))
                 {
-                    model.cjsyuuid = row["cjsyuuid"].ToString();
+                    model.cjsyuuid = row["CJSYUUID"].ToString();
                 }
-                if ((row["fyxxuuid"] != null) && (row["fyxxuuid"].ToString() != ""))
+                if ((row["FYXXUUID"] != null) && (row["FYXXUUID"].ToString() != ""))
                 {
-                    model.fyxxuuid = row["fyxxuuid"].ToString();
+                    model.fyxxuuid = row["FYXXUUID"].ToString();
                 }
-                if ((row["fcyz"] != null) && (row["fcyz"].ToString() != ""))
+                if ((row["FCYZ"] != null) && (row["FCYZ"].ToString() != ""))
                 {
-                    model.fcyz = decimal.Parse(row["fcyz"].ToString());
+                    model.fcyz = decimal.Parse(row["FCYZ"].ToString());
                 }
-                if ((row["czwyz"] != null) && (row["czwyz"].ToString() != ""))
+                if ((row["CZWYZ"] != null) && (row["CZWYZ"].ToString() != ""))
                 {
-                    model.czwyz = decimal.Parse(row["czwyz"].ToString());
+                    model.czwyz = decimal.Parse(row["CZWYZ"].ToString());
                 }
-                if ((row["czfcmj"] != null) && (row["czfcmj"].ToString() != ""))
+                if ((row["CZFCMJ"] != null) && (row["CZFCMJ"].ToString() != ""))
                 {
-                    model.czfcmj = decimal.Parse(row["czfcmj"].ToString());
+                    model.czfcmj = decimal.Parse(row["CZFCMJ"].ToString());
                 }
-                if ((row["jsbl"] != null) && (row["jsbl"].ToString() != ""))
+                if ((row["JSBL"] != null) && (row["JSBL"].ToString() != ""))
                 {
-                    model.jsbl = decimal.Parse(row["jsbl"].ToString());
+                    model.jsbl = decimal.Parse(row["JSBL"].ToString());
                 }
-                if ((row["yxqq"] != null) && (row["yxqq"].ToString() != ""))
+                if ((row["YXQQ"] != null) && (row["YXQQ"].ToString() != ""))
                 {
-                    model.yxqq = row["yxqq"].ToString();
+                    model.yxqq = row["YXQQ"].ToString();
                 }
-                if ((row["yxqz"] != null) && (row["yxqz"].ToString() != ""))
+                if ((row["YXQZ"] != null) && (row["YXQZ"].ToString() != ""))
                 {
-                    model.yxqz = row["yxqz"].ToString();
+                    model.yxqz = row["YXQZ"].ToString();
                 }
-                if ((row["ycjsyuuid"] != null) && (row["ycjsyuuid"].ToString() != ""))
+                if ((row["YCJSYUUID"] != null) && (row["YCJSYUUID"].ToString() != ""))
                 {
-                    model.ycjsyuuid = row["ycjsyuuid"].ToString();
+                    model.ycjsyuuid = row["YCJSYUUID"].ToString();
                 }
-                if ((row["zspm_dm"] != null) && (row["zspm_dm"].ToString() != ""))
+                if ((row["ZSPM_DM"] != null) && (row["ZSPM_DM"].ToString() != ""))
                 {
-                    model.zspm_dm = row["zspm_dm"].ToString();
+                    model.zspm_dm = row["ZSPM_DM"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if ((row["YXBZ"] != null) && (row["YXBZ"].ToString() != ""))
                 {
-                    model.yxbz = row["yxbz"].ToString();
+                    model.yxbz = row["YXBZ"].ToString();
                 }
-                if ((row["bgbm"] != null) && (row["bgbm"].ToString() != ""))
+                if ((row["BGBM"] != null) && (row["BGBM"].ToString() != ""))
                 {
-                    model.bgbm = row["bgbm"].ToString();
+                    model.bgbm = row["BGBM"].ToString();
                 }
-                if ((row["lrr_dm"] != null) && (row["lrr_dm"].ToString() != ""))
+                if ((row["LRR_DM"] != null) && (row["LRR_DM"].ToString() != ""))
                 {
-                    model.lrr_dm = row["lrr_dm"].ToString();
+                    model.lrr_dm = row["LRR_DM"].ToString();
                 }
-                if ((row["lrrq"] != null) && (row["lrrq"].ToString() != ""))
+                if ((row["LRRQ"] != null) && (row["LRRQ"].ToString() != ""))
                 {
-                    model.lrrq = row["lrrq"].ToString();
+                    model.lrrq = row["LRRQ"].ToString();
                 }
-                if ((row["xgr_dm"] != null) && (row["xgr_dm"].ToString() != ""))
+                if ((row["XGR_DM"] != null) && (row["XGR_DM"].ToString() != ""))
                 {
-                    model.xgr_dm = row["xgr_dm"].ToString();
+                    model.xgr_dm = row["XGR_DM"].ToString();
                 }
-                if ((row["xgrq"] != null) && (row["xgrq"].ToString() != ""))
+                if ((row["XGRQ"] != null) && (row["XGRQ"].ToString() != ""))
                 {
-                    model.xgrq = row["xgrq"].ToString();
+                    model.xgrq = row["XGRQ"].ToString();
                 }
-                if ((row["sjgsdq"] != null) && (row["sjgsdq"].ToString() != ""))
+                if ((row["SJGSDQ"] != null) && (row["SJGSDQ"].ToString() != ""))
                 {
-                    model.sjgsdq = row["sjgsdq"].ToString();
+                    model.sjgsdq = row["SJGSDQ"].ToString();
                 }
-                if ((row["jmxzdmxx"] != null) && (row["jmxzdmxx"].ToString() != ""))
+                if ((row["JMXZDMXX"] != null) && (row["JMXZDMXX"].ToString() != ""))
                 {
-                    model.jmxzdmxx = row["jmxzdmxx"].ToString();
+                    model.jmxzdmxx = row["JMXZDMXX"].ToString();
                 }
-                if ((row["jmshj"] != null) && (row["jmshj"].ToString() != ""))
+                if ((row["JMSHJ"] != null) && (row["JMSHJ"].ToString() != ""))
                 {
-                    model.jmshj = decimal.Parse(row["jmshj"].ToString());
+                    model.jmshj = decimal.Parse(row["JMSHJ"].ToString());
                 }
             }
             return model;
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select cjsyuuid,fyxxuuid,fcyz,czwyz,czfcmj,jsbl,yxqq,yxqz,ycjsyuuid,zspm_dm,yxbz,bgbm,lrr_dm,lrrq,xgr_dm,xgrq,sjgsdq,jmxzdmxx,jmshj ");
+            builder.Append("select CJSYUUID,FYXXUUID,FCYZ,CZWYZ,CZFCMJ,JSBL,YXQQ,YXQZ,YCJSYUUID,ZSPM_DM,YXBZ,BGBM,LRR_DM,LRRQ,XGR_DM,XGRQ,SJGSDQ,JMXZDMXX,JMSHJ ");
             builder.Append(" FROM TS_CXS_CJJZSYMXB ");
             if (strWhere.Trim() != "")
             {
@@ -113,10 +113,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CXS_CJJZSYMXB(");
-            builder.Append("cjsyuuid,fyxxuuid,fcyz,czwyz,czfcmj,jsbl,yxqq,yxqz,ycjsyuuid,zspm_dm,yxbz,bgbm,lrr_dm,lrrq,xgr_dm,xgrq,sjgsdq,jmxzdmxx,jmshj)");
+            builder.Append("CJSYUUID,FYXXUUID,FCYZ,CZWYZ,CZFCMJ,JSBL,YXQQ,YXQZ,YCJSYUUID,ZSPM_DM,YXBZ,BGBM,LRR_DM,LRRQ,XGR_DM,XGRQ,SJGSDQ,JMXZDMXX,JMSHJ)");
             builder.Append(" values (");
-            builder.Append("@cjsyuuid,@fyxxuuid,@fcyz,@czwyz,@czfcmj,@jsbl,@yxqq,@yxqz,@ycjsyuuid,@zspm_dm,@yxbz,@bgbm,@lrr_dm,@lrrq,@xgr_dm,@xgrq,@sjgsdq,@jmxzdmxx,@jmshj)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@cjsyuuid", SqlDbType.VarChar, 500), new SqlParameter("@fyxxuuid", SqlDbType.VarChar, 500), new SqlParameter("@fcyz", SqlDbType.Decimal, 9), new SqlParameter("@czwyz", SqlDbType.Decimal, 9), new SqlParameter("@czfcmj", SqlDbType.Decimal, 9), new SqlParameter("@jsbl", SqlDbType.Decimal, 9), new SqlParameter("@yxqq", SqlDbType.VarChar, 500), new SqlParameter("@yxqz", SqlDbType.VarChar, 500), new SqlParameter("@ycjsyuuid", SqlDbType.VarChar, 500), new SqlParameter("@zspm_dm", SqlDbType.VarChar, 500), new SqlParameter("@yxbz", SqlDbType.VarChar, 500), new SqlParameter("@bgbm", SqlDbType.VarChar, 500), new SqlParameter("@lrr_dm", SqlDbType.VarChar, 500), new SqlParameter("@lrrq", SqlDbType.VarChar, 500), new SqlParameter("@xgr_dm", SqlDbType.VarChar, 500), new SqlParameter("@xgrq", SqlDbType.VarChar, 500), new SqlParameter("@sjgsdq", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdmxx", SqlDbType.VarChar, 500), new SqlParameter("@jmshj", SqlDbType.Decimal, 9) };
+            builder.Append("@CJSYUUID,@FYXXUUID,@FCYZ,@CZWYZ,@CZFCMJ,@JSBL,@YXQQ,@YXQZ,@YCJSYUUID,@ZSPM_DM,@YXBZ,@BGBM,@LRR_DM,@LRRQ,@XGR_DM,@XGRQ,@SJGSDQ,@JMXZDMXX,@JMSHJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CJSYUUID", SqlDbType.VarChar, 500), new SqlParameter("@FYXXUUID", SqlDbType.VarChar, 500), new SqlParameter("@FCYZ", SqlDbType.Decimal, 9), new SqlParameter("@CZWYZ", SqlDbType.Decimal, 9), new SqlParameter("@CZFCMJ", SqlDbType.Decimal, 9), new SqlParameter("@JSBL", SqlDbType.Decimal, 9), new SqlParameter("@YXQQ", SqlDbType.VarChar, 500), new SqlParameter("@YXQZ", SqlDbType.VarChar, 500), new SqlParameter("@YCJSYUUID", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_DM", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@BGBM", SqlDbType.VarChar, 500), new SqlParameter("@LRR_DM", SqlDbType.VarChar, 500), new SqlParameter("@LRRQ", SqlDbType.VarChar, 500), new SqlParameter("@XGR_DM", SqlDbType.VarChar, 500), new SqlParameter("@XGRQ", SqlDbType.VarChar, 500), new SqlParameter("@SJGSDQ", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDMXX", SqlDbType.VarChar, 500), new SqlParameter("@JMSHJ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.cjsyuuid;
             parameters[1].Value = model.fyxxuuid;
             parameters[2].Value = model.fcyz;
@@ -142,8 +142,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_CXS_CJJZSYMXB ");
-            builder.Append(" where cjsyuuid=@cjsyuuid ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@cjsyuuid", SqlDbType.VarChar, 500) };
+            builder.Append(" where CJSYUUID=@CJSYUUID ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CJSYUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = cjsyuuid;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
             {
@@ -163,9 +163,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_CXS_CJJZSYMXB GetModel(string cjsyuuid)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select cjsyuuid,fyxxuuid,fcyz,czwyz,czfcmj,jsbl,yxqq,yxqz,ycjsyuuid,zspm_dm,yxbz,bgbm,lrr_dm,lrrq,xgr_dm,xgrq,sjgsdq,jmxzdmxx,jmshj from TS_CXS_CJJZSYMXB ");
-            builder.Append(" where cjsyuuid=@cjsyuuid ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@cjsyuuid", SqlDbType.VarChar, 500) };
+            builder.Append("select CJSYUUID,FYXXUUID,FCYZ,CZWYZ,CZFCMJ,JSBL,YXQQ,YXQZ,YCJSYUUID,ZSPM_DM,YXBZ,BGBM,LRR_DM,LRRQ,XGR_DM,XGRQ,SJGSDQ,JMXZDMXX,JMSHJ from TS_CXS_CJJZSYMXB ");
+            builder.Append(" where CJSYUUID=@CJSYUUID ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CJSYUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = cjsyuuid;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)
@@ -180,8 +180,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_CXS_CJJZSYMXB ");
-                builder.Append(" where cjsyuuid=@cjsyuuid ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@cjsyuuid", SqlDbType.VarChar, 500) };
+                builder.Append(" where CJSYUUID=@CJSYUUID ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CJSYUUID", SqlDbType.VarChar, 500) };
                 parameters[0].Value = cjsyuuid;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

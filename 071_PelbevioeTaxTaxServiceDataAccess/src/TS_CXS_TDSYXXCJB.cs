@@ -18,177 +18,173 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CXS_TDSYXXCJB model = new Model.TS_CXS_TDSYXXCJB();
             if (row != null)
             {
-                if ((row["syuuid"] != null) && (row["syuuid"].ToString() != ""))
+                if ((row["SYUUID"] != null) && (row["SYUUID"].ToString() != ""))
                 {
-                    model.syuuid = row["syuuid"].ToString();
+                    model.syuuid = row["SYUUID"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.djxh = row["djxh"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.nsrsbh = row["nsrsbh"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
-                if ((row["nsrlx"] != null) && (row["nsrlx"].ToString() != ""))
+                if ((row["NSRLX"] != null) && (row["NSRLX"].ToString() != ""))
                 {
-                    model.nsrlx = row["nsrlx"].ToString();
+                    model.nsrlx = row["NSRLX"].ToString();
                 }
-                if ((row["tdsybh"] != null) && (row["tdsybh"].ToString() != ""))
+                if ((row["TDSYBH"] != null) && (row["TDSYBH"].ToString() != ""))
                 {
-                    model.tdsybh = row["tdsybh"].ToString();
+                    model.tdsybh = row["TDSYBH"].ToString();
                 }
-                if ((row["dh_1"] != null) && (row["dh_1"].ToString() != ""))
+                if ((row["DH_1"] != null) && (row["DH_1"].ToString() != ""))
                 {
-                    model.dh_1 = row["dh_1"].ToString();
+                    model.dh_1 = row["DH_1"].ToString();
                 }
-                if ((row["tdsyzbh"] != null) && (row["tdsyzbh"].ToString() != ""))
+                if ((row["TDSYZBH"] != null) && (row["TDSYZBH"].ToString() != ""))
                 {
-                    model.tdsyzbh = row["tdsyzbh"].ToString();
+                    model.tdsyzbh = row["TDSYZBH"].ToString();
                 }
-                if ((row["tdmc_1"] != null) && (row["tdmc_1"].ToString() != ""))
+                if ((row["TDMC_1"] != null) && (row["TDMC_1"].ToString() != ""))
                 {
-                    model.tdmc_1 = row["tdmc_1"].ToString();
+                    model.tdmc_1 = row["TDMC_1"].ToString();
                 }
-                if ((row["tdsyqrnsrsbh"] != null) && (row["tdsyqrnsrsbh"].ToString() != ""))
+                if ((row["TDSYQRNSRSBH"] != null) && (row["TDSYQRNSRSBH"].ToString() != ""))
                 {
-                    model.tdsyqrnsrsbh = row["tdsyqrnsrsbh"].ToString();
+                    model.tdsyqrnsrsbh = row["TDSYQRNSRSBH"].ToString();
                 }
-                if ((row["tdsyqrmc"] != null) && (row["tdsyqrmc"].ToString() != ""))
+                if ((row["TDSYQRMC"] != null) && (row["TDSYQRMC"].ToString() != ""))
                 {
-                    model.tdsyqrmc = row["tdsyqrmc"].ToString();
+                    model.tdsyqrmc = row["TDSYQRMC"].ToString();
                 }
-                if ((row["tdxz_dm"] != null) && (row["tdxz_dm"].ToString() != ""))
+                if ((row["TDXZ_DM"] != null) && (row["TDXZ_DM"].ToString() != ""))
                 {
-                    model.tdxz_dm = row["tdxz_dm"].ToString();
+                    model.tdxz_dm = row["TDXZ_DM"].ToString();
                 }
-                if ((row["tdqdfs_dm"] != null) && (row["tdqdfs_dm"].ToString() != ""))
+                if ((row["TDQDFS_DM"] != null) && (row["TDQDFS_DM"].ToString() != ""))
                 {
-                    model.tdqdfs_dm = row["tdqdfs_dm"].ToString();
+                    model.tdqdfs_dm = row["TDQDFS_DM"].ToString();
                 }
-                if ((row["tdyt_dm"] != null) && (row["tdyt_dm"].ToString() != ""))
+                if ((row["TDYT_DM"] != null) && (row["TDYT_DM"].ToString() != ""))
                 {
-                    model.tdyt_dm = row["tdyt_dm"].ToString();
+                    model.tdyt_dm = row["TDYT_DM"].ToString();
                 }
-                if ((row["hy_dm"] != null) && (row["hy_dm"].ToString() != ""))
+                if ((row["HY_DM"] != null) && (row["HY_DM"].ToString() != ""))
                 {
-                    model.hy_dm = row["hy_dm"].ToString();
+                    model.hy_dm = row["HY_DM"].ToString();
                 }
-                if ((row["xzqhsz_dm"] != null) && (row["xzqhsz_dm"].ToString() != ""))
+                if ((row["XZQHSZ_DM"] != null) && (row["XZQHSZ_DM"].ToString() != ""))
                 {
-                    model.xzqhsz_dm = row["xzqhsz_dm"].ToString();
+                    model.xzqhsz_dm = row["XZQHSZ_DM"].ToString();
                 }
-                if ((row["jdxz_dm"] != null) && (row["jdxz_dm"].ToString() != ""))
+                if ((row["JDXZ_DM"] != null) && (row["JDXZ_DM"].ToString() != ""))
                 {
-                    model.jdxz_dm = row["jdxz_dm"].ToString();
+                    model.jdxz_dm = row["JDXZ_DM"].ToString();
                 }
-                if ((row["zgswskfj_dm"] != null) && (row["zgswskfj_dm"].ToString() != ""))
+                if ((row["ZGSWSKFJ_DM"] != null) && (row["ZGSWSKFJ_DM"].ToString() != ""))
                 {
-                    model.zgswskfj_dm = row["zgswskfj_dm"].ToString();
+                    model.zgswskfj_dm = row["ZGSWSKFJ_DM"].ToString();
                 }
-                if ((row["tdzldz"] != null) && (row["tdzldz"].ToString() != ""))
+                if ((row["TDZLDZ"] != null) && (row["TDZLDZ"].ToString() != ""))
                 {
-                    model.tdzldz = row["tdzldz"].ToString();
+                    model.tdzldz = row["TDZLDZ"].ToString();
                 }
-                if ((row["zytdmj1"] != null) && (row["zytdmj1"].ToString() != ""))
+                if ((row["ZYTDMJ1"] != null) && (row["ZYTDMJ1"].ToString() != ""))
                 {
-                    model.zytdmj1 = decimal.Parse(row["zytdmj1"].ToString());
+                    model.zytdmj1 = decimal.Parse(row["ZYTDMJ1"].ToString());
                 }
-                if ((row["tddj"] != null) && (row["tddj"].ToString() != ""))
+                if ((row["TDDJ"] != null) && (row["TDDJ"].ToString() != ""))
                 {
-                    model.tddj = decimal.Parse(row["tddj"].ToString());
+                    model.tddj = decimal.Parse(row["TDDJ"].ToString());
                 }
-                if ((row["qzqdtdsyqzfje"] != null) && (row["qzqdtdsyqzfje"].ToString() != ""))
+                if ((row["QZQDTDSYQZFJE"] != null) && (row["QZQDTDSYQZFJE"].ToString() != ""))
                 {
-                    model.qzqdtdsyqzfje = decimal.Parse(row["qzqdtdsyqzfje"].ToString());
+                    model.qzqdtdsyqzfje = decimal.Parse(row["QZQDTDSYQZFJE"].ToString());
                 }
-                if ((row["qztdkfcb"] != null) && (row["qztdkfcb"].ToString() != ""))
+                if ((row["QZTDKFCB"] != null) && (row["QZTDKFCB"].ToString() != ""))
                 {
-                    model.qztdkfcb = decimal.Parse(row["qztdkfcb"].ToString());
+                    model.qztdkfcb = decimal.Parse(row["QZTDKFCB"].ToString());
                 }
-                if ((row["csqdsj"] != null) && (row["csqdsj"].ToString() != ""))
+                if ((row["CSQDSJ"] != null) && (row["CSQDSJ"].ToString() != ""))
                 {
-                    model.csqdsj = row["csqdsj"].ToString();
+                    model.csqdsj = row["CSQDSJ"].ToString();
                 }
-                if ((row["nsywzzsj"] != null) && (row["nsywzzsj"].ToString() != ""))
+                if ((row["NSYWZZSJ"] != null) && (row["NSYWZZSJ"].ToString() != ""))
                 {
-                    model.nsywzzsj = row["nsywzzsj"].ToString();
+                    model.nsywzzsj = row["NSYWZZSJ"].ToString();
                 }
-                if ((row["yxqq"] != null) && (row["yxqq"].ToString() != ""))
+                if ((row["YXQQ"] != null) && (row["YXQQ"].ToString() != ""))
                 {
-                    model.yxqq = row["yxqq"].ToString();
+                    model.yxqq = row["YXQQ"].ToString();
                 }
-                if ((row["yxqz"] != null) && (row["yxqz"].ToString() != ""))
+                if ((row["YXQZ"] != null) && (row["YXQZ"].ToString() != ""))
                 {
-                    model.yxqz = row["yxqz"].ToString();
+                    model.yxqz = row["YXQZ"].ToString();
                 }
-                if ((row["slr"] != null) && (row["slr"].ToString() != ""))
+                if ((row["SLR"] != null) && (row["SLR"].ToString() != ""))
                 {
-                    model.slr = row["slr"].ToString();
+                    model.slr = row["SLR"].ToString();
                 }
-                if ((row["slrq"] != null) && (row["slrq"].ToString() != ""))
+                if ((row["SLRQ"] != null) && (row["SLRQ"].ToString() != ""))
                 {
-                    model.slrq = row["slrq"].ToString();
+                    model.slrq = row["SLRQ"].ToString();
                 }
-                if ((row["dlrsfzjhm_1"] != null) && (row["dlrsfzjhm_1"].ToString() != ""))
+                if ((row["DLRSFZJHM_1"] != null) && (row["DLRSFZJHM_1"].ToString() != ""))
                 {
-                    model.dlrsfzjhm_1 = row["dlrsfzjhm_1"].ToString();
+                    model.dlrsfzjhm_1 = row["DLRSFZJHM_1"].ToString();
                 }
-                if ((row["slswjg"] != null) && (row["slswjg"].ToString() != ""))
+                if ((row["SLSWJG"] != null) && (row["SLSWJG"].ToString() != ""))
                 {
-                    model.slswjg = row["slswjg"].ToString();
+                    model.slswjg = row["SLSWJG"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
                 {
-                    model.tbrq = row["tbrq"].ToString();
+                    model.tbrq = row["TBRQ"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if ((row["YXBZ"] != null) && (row["YXBZ"].ToString() != ""))
                 {
-                    model.yxbz = row["yxbz"].ToString();
+                    model.yxbz = row["YXBZ"].ToString();
                 }
-                if ((row["xgr_dm"] != null) && (row["xgr_dm"].ToString() != ""))
+                if ((row["XGR_DM"] != null) && (row["XGR_DM"].ToString() != ""))
                 {
-                    model.xgr_dm = row["xgr_dm"].ToString();
+                    model.xgr_dm = row["XGR_DM"].ToString();
                 }
-                if ((row["xgrq"] != null) && (row["xgrq"].ToString() != ""))
+                if ((row["XGRQ"] != null) && (row["XGRQ"].ToString() != ""))
                 {
-                    model.xgrq = row["xgrq"].ToString();
+                    model.xgrq = row["XGRQ"].ToString();
                 }
-                if ((row["djzclx_dm"] != null) && (row["djzclx_dm"].ToString() != ""))
+                if ((row["DJZCLX_DM"] != null) && (row["DJZCLX_DM"].ToString() != ""))
                 {
-                    model.djzclx_dm = row["djzclx_dm"].ToString();
+                    model.djzclx_dm = row["DJZCLX_DM"].ToString();
                 }
-                if ((row["sjgsdq"] != null) && (row["sjgsdq"].ToString() != ""))
+                if ((row["SJGSDQ"] != null) && (row["SJGSDQ"].ToString() != ""))
                 {
-                    model.sjgsdq = row["sjgsdq"].ToString();
+                    model.sjgsdq = row["SJGSDQ"].ToString();
                 }
-                if ((row["lrr_dm"] != null) && (row["lrr_dm"].ToString() != ""))
+                if ((row["LRR_DM"] != null) && (row["LRR_DM"].ToString() != ""))
                 {
-                    model.lrr_dm = row["lrr_dm"].ToString();
+                    model.lrr_dm = row["LRR_DM"].ToString();
                 }
-                if ((row["lrrq"] != null) && (row["lrrq"].ToString() != ""))
+                if ((row["LRRQ"] != null) && (row["LRRQ"].ToString() != ""))
                 {
-                    model.lrrq = row["lrrq"].ToString();
+                    model.lrrq = row["LRRQ"].ToString();
                 }
-                if ((row["tdsyqrdjxh"] != null) && (row["tdsyqrdjxh"].ToString() != ""))
+                if ((row["TDSYQRDJXH"] != null) && (row["TDSYQRDJXH"].ToString() != ""))
                 {
-                    model.tdsyqrdjxh = row["tdsyqrdjxh"].ToString();
+                    model.tdsyqrdjxh = row["TDSYQRDJXH"].ToString();
                 }
-                if ((row["czrsj"] != null) && (row["czrsj"].ToString() != ""))
+                if ((row["CZRSJ"] != null) && (row["CZRSJ"].ToString() != ""))
                 {
-                    model.czrsj = row["czrsj"].ToString();
+                    model.czrsj = row["CZRSJ"].ToString();
                 }
-                if ((row["zxrq"] != null) && (row["zxrq"].ToString() != ""))
+                if ((row["ZXRQ"] != null) && (row["ZXRQ"].ToString() != ""))
                 {
-                    model.zxrq = row["zxrq"].ToString();
+                    model.zxrq = row["ZXRQ"].ToString();
                 }
-                if ((row["pkbz"] != null) && (row["pkbz"].ToString() != ""))
+                if ((row["PKBZ"] != null) && (row["PKBZ"].ToString() != ""))
                 {
-                    model.pkbz = row["pkbz"].ToString();
-                }
-                if ((row["lx"] != null) && (row["lx"].ToString() != ""))
-                {
-                    model.lx = row["lx"].ToString();
+                    model.pkbz = row["PKBZ"].ToString();
                 }
             }
             return model;
@@ -197,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select syuuid,djxh,nsrsbh,nsrlx,tdsybh,dh_1,tdsyzbh,tdmc_1,tdsyqrnsrsbh,tdsyqrmc,tdxz_dm,tdqdfs_dm,tdyt_dm,hy_dm,xzqhsz_dm,jdxz_dm,zgswskfj_dm,tdzldz,zytdmj1,tddj,qzqdtdsyqzfje,qztdkfcb,csqdsj,nsywzzsj,yxqq,yxqz,slr,slrq,dlrsfzjhm_1,slswjg,tbrq,yxbz,xgr_dm,xgrq,djzclx_dm,sjgsdq,lrr_dm,lrrq,tdsyqrdjxh,czrsj,zxrq,pkbz,lx ");
+            builder.Append("select SYUUID,DJXH,NSRSBH,NSRLX,TDSYBH,DH_1,TDSYZBH,TDMC_1,TDSYQRNSRSBH,TDSYQRMC,TDXZ_DM,TDQDFS_DM,TDYT_DM,HY_DM,XZQHSZ_DM,JDXZ_DM,ZGSWSKFJ_DM,TDZLDZ,ZYTDMJ1,TDDJ,QZQDTDSYQZFJE,QZTDKFCB,CSQDSJ,NSYWZZSJ,YXQQ,YXQZ,SLR,SLRQ,DLRSFZJHM_1,SLSWJG,TBRQ,YXBZ,XGR_DM,XGRQ,DJZCLX_DM,SJGSDQ,LRR_DM,LRRQ,TDSYQRDJXH,CZRSJ,ZXRQ,PKBZ ");
             builder.Append(" FROM TS_CXS_TDSYXXCJB ");
             if (strWhere.Trim() != "")
             {
@@ -209,10 +205,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CXS_TDSYXXCJB(");
-            builder.Append("syuuid,djxh,nsrsbh,nsrlx,tdsybh,dh_1,tdsyzbh,tdmc_1,tdsyqrnsrsbh,tdsyqrmc,tdxz_dm,tdqdfs_dm,tdyt_dm,hy_dm,xzqhsz_dm,jdxz_dm,zgswskfj_dm,tdzldz,zytdmj1,tddj,qzqdtdsyqzfje,qztdkfcb,csqdsj,nsywzzsj,yxqq,yxqz,slr,slrq,dlrsfzjhm_1,slswjg,tbrq,yxbz,xgr_dm,xgrq,djzclx_dm,sjgsdq,lrr_dm,lrrq,tdsyqrdjxh,czrsj,zxrq,pkbz,lx)");
+            builder.Append("SYUUID,DJXH,NSRSBH,NSRLX,TDSYBH,DH_1,TDSYZBH,TDMC_1,TDSYQRNSRSBH,TDSYQRMC,TDXZ_DM,TDQDFS_DM,TDYT_DM,HY_DM,XZQHSZ_DM,JDXZ_DM,ZGSWSKFJ_DM,TDZLDZ,ZYTDMJ1,TDDJ,QZQDTDSYQZFJE,QZTDKFCB,CSQDSJ,NSYWZZSJ,YXQQ,YXQZ,SLR,SLRQ,DLRSFZJHM_1,SLSWJG,TBRQ,YXBZ,XGR_DM,XGRQ,DJZCLX_DM,SJGSDQ,LRR_DM,LRRQ,TDSYQRDJXH,CZRSJ,ZXRQ,PKBZ)");
             builder.Append(" values (");
-            builder.Append("@syuuid,@djxh,@nsrsbh,@nsrlx,@tdsybh,@dh_1,@tdsyzbh,@tdmc_1,@tdsyqrnsrsbh,@tdsyqrmc,@tdxz_dm,@tdqdfs_dm,@tdyt_dm,@hy_dm,@xzqhsz_dm,@jdxz_dm,@zgswskfj_dm,@tdzldz,@zytdmj1,@tddj,@qzqdtdsyqzfje,@qztdkfcb,@csqdsj,@nsywzzsj,@yxqq,@yxqz,@slr,@slrq,@dlrsfzjhm_1,@slswjg,@tbrq,@yxbz,@xgr_dm,@xgrq,@djzclx_dm,@sjgsdq,@lrr_dm,@lrrq,@tdsyqrdjxh,@czrsj,@zxrq,@pkbz,@lx)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@syuuid", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@nsrlx", SqlDbType.VarChar, 500), new SqlParameter("@tdsybh", SqlDbType.VarChar, 500), new SqlParameter("@dh_1", SqlDbType.VarChar, 500), new SqlParameter("@tdsyzbh", SqlDbType.VarChar, 500), new SqlParameter("@tdmc_1", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqrnsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqrmc", SqlDbType.VarChar, 500), new SqlParameter("@tdxz_dm", SqlDbType.VarChar, 500), new SqlParameter("@tdqdfs_dm", SqlDbType.VarChar, 500), new SqlParameter("@tdyt_dm", SqlDbType.VarChar, 500), new SqlParameter("@hy_dm", SqlDbType.VarChar, 500), new SqlParameter("@xzqhsz_dm", SqlDbType.VarChar, 500), new SqlParameter("@jdxz_dm", SqlDbType.VarChar, 500), new SqlParameter("@zgswskfj_dm", SqlDbType.VarChar, 500), new SqlParameter("@tdzldz", SqlDbType.VarChar, 500), new SqlParameter("@zytdmj1", SqlDbType.Decimal, 9), new SqlParameter("@tddj", SqlDbType.Decimal, 9), new SqlParameter("@qzqdtdsyqzfje", SqlDbType.Decimal, 9), new SqlParameter("@qztdkfcb", SqlDbType.Decimal, 9), new SqlParameter("@csqdsj", SqlDbType.VarChar, 500), new SqlParameter("@nsywzzsj", SqlDbType.VarChar, 500), new SqlParameter("@yxqq", SqlDbType.VarChar, 500), new SqlParameter("@yxqz", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.VarChar, 500), new SqlParameter("@slrq", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzjhm_1", SqlDbType.VarChar, 500), new SqlParameter("@slswjg", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@yxbz", SqlDbType.VarChar, 500), new SqlParameter("@xgr_dm", SqlDbType.VarChar, 500), new SqlParameter("@xgrq", SqlDbType.VarChar, 500), new SqlParameter("@djzclx_dm", SqlDbType.VarChar, 500), new SqlParameter("@sjgsdq", SqlDbType.VarChar, 500), new SqlParameter("@lrr_dm", SqlDbType.VarChar, 500), new SqlParameter("@lrrq", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqrdjxh", SqlDbType.VarChar, 500), new SqlParameter("@czrsj", SqlDbType.VarChar, 500), new SqlParameter("@zxrq", SqlDbType.VarChar, 500), new SqlParameter("@pkbz", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
+            builder.Append("@SYUUID,@DJXH,@NSRSBH,@NSRLX,@TDSYBH,@DH_1,@TDSYZBH,@TDMC_1,@TDSYQRNSRSBH,@TDSYQRMC,@TDXZ_DM,@TDQDFS_DM,@TDYT_DM,@HY_DM,@XZQHSZ_DM,@JDXZ_DM,@ZGSWSKFJ_DM,@TDZLDZ,@ZYTDMJ1,@TDDJ,@QZQDTDSYQZFJE,@QZTDKFCB,@CSQDSJ,@NSYWZZSJ,@YXQQ,@YXQZ,@SLR,@SLRQ,@DLRSFZJHM_1,@SLSWJG,@TBRQ,@YXBZ,@XGR_DM,@XGRQ,@DJZCLX_DM,@SJGSDQ,@LRR_DM,@LRRQ,@TDSYQRDJXH,@CZRSJ,@ZXRQ,@PKBZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRLX", SqlDbType.VarChar, 500), new SqlParameter("@TDSYBH", SqlDbType.VarChar, 500), new SqlParameter("@DH_1", SqlDbType.VarChar, 500), new SqlParameter("@TDSYZBH", SqlDbType.VarChar, 500), new SqlParameter("@TDMC_1", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRMC", SqlDbType.VarChar, 500), new SqlParameter("@TDXZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDQDFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDYT_DM", SqlDbType.VarChar, 500), new SqlParameter("@HY_DM", SqlDbType.VarChar, 500), new SqlParameter("@XZQHSZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@JDXZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWSKFJ_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDZLDZ", SqlDbType.VarChar, 500), new SqlParameter("@ZYTDMJ1", SqlDbType.Decimal, 9), new SqlParameter("@TDDJ", SqlDbType.Decimal, 9), new SqlParameter("@QZQDTDSYQZFJE", SqlDbType.Decimal, 9), new SqlParameter("@QZTDKFCB", SqlDbType.Decimal, 9), new SqlParameter("@CSQDSJ", SqlDbType.VarChar, 500), new SqlParameter("@NSYWZZSJ", SqlDbType.VarChar, 500), new SqlParameter("@YXQQ", SqlDbType.VarChar, 500), new SqlParameter("@YXQZ", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@SLRQ", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZJHM_1", SqlDbType.VarChar, 500), new SqlParameter("@SLSWJG", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@XGR_DM", SqlDbType.VarChar, 500), new SqlParameter("@XGRQ", SqlDbType.VarChar, 500), new SqlParameter("@DJZCLX_DM", SqlDbType.VarChar, 500), new SqlParameter("@SJGSDQ", SqlDbType.VarChar, 500), new SqlParameter("@LRR_DM", SqlDbType.VarChar, 500), new SqlParameter("@LRRQ", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRDJXH", SqlDbType.VarChar, 500), new SqlParameter("@CZRSJ", SqlDbType.VarChar, 500), new SqlParameter("@ZXRQ", SqlDbType.VarChar, 500), new SqlParameter("@PKBZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.syuuid;
             parameters[1].Value = model.djxh;
             parameters[2].Value = model.nsrsbh;
@@ -255,15 +251,14 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameters[39].Value = model.czrsj;
             parameters[40].Value = model.zxrq;
             parameters[41].Value = model.pkbz;
-            parameters[42].Value = model.lx;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public bool Delete(string syuuid)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_CXS_TDSYXXCJB ");
-            builder.Append(" where syuuid=@syuuid ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@syuuid", SqlDbType.VarChar, 500) };
+            builder.Append(" where SYUUID=@SYUUID ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = syuuid;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
             {
@@ -274,9 +269,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_CXS_TDSYXXCJB GetModel(string syuuid)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select syuuid,djxh,nsrsbh,nsrlx,tdsybh,dh_1,tdsyzbh,tdmc_1,tdsyqrnsrsbh,tdsyqrmc,tdxz_dm,tdqdfs_dm,tdyt_dm,hy_dm,xzqhsz_dm,jdxz_dm,zgswskfj_dm,tdzldz,zytdmj1,tddj,qzqdtdsyqzfje,qztdkfcb,csqdsj,nsywzzsj,yxqq,yxqz,slr,slrq,dlrsfzjhm_1,slswjg,tbrq,yxbz,xgr_dm,xgrq,djzclx_dm,sjgsdq,lrr_dm,lrrq,tdsyqrdjxh,czrsj,zxrq,pkbz,lx from TS_CXS_TDSYXXCJB ");
-            builder.Append(" where syuuid=@syuuid ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@syuuid", SqlDbType.VarChar, 500) };
+            builder.Append("select SYUUID,DJXH,NSRSBH,NSRLX,TDSYBH,DH_1,TDSYZBH,TDMC_1,TDSYQRNSRSBH,TDSYQRMC,TDXZ_DM,TDQDFS_DM,TDYT_DM,HY_DM,XZQHSZ_DM,JDXZ_DM,ZGSWSKFJ_DM,TDZLDZ,ZYTDMJ1,TDDJ,QZQDTDSYQZFJE,QZTDKFCB,CSQDSJ,NSYWZZSJ,YXQQ,YXQZ,SLR,SLRQ,DLRSFZJHM_1,SLSWJG,TBRQ,YXBZ,XGR_DM,XGRQ,DJZCLX_DM,SJGSDQ,LRR_DM,LRRQ,TDSYQRDJXH,CZRSJ,ZXRQ,PKBZ from TS_CXS_TDSYXXCJB ");
+            builder.Append(" where SYUUID=@SYUUID ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = syuuid;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)
@@ -291,15 +286,64 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_CXS_TDSYXXCJB ");
-                builder.Append(" where syuuid=@syuuid and lx=@lx ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@syuuid", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
+                builder.Append(" where SYUUID=@SYUUID and lx=@lx ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
                 parameters[0].Value = syuuid;
                 parameters[1].Value = lx;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             foreach (Model.TS_CXS_TDSYXXCJB item in lst)
             {
-                cmdLst.Add(this.GetAddSql(item));
+                StringBuilder builder = new StringBuilder();
+                builder.Append("insert into TS_CXS_TDSYXXCJB(");
+                builder.Append("SYUUID,DJXH,NSRSBH,NSRLX,TDSYBH,DH_1,TDSYZBH,TDMC_1,TDSYQRNSRSBH,TDSYQRMC,TDXZ_DM,TDQDFS_DM,TDYT_DM,HY_DM,XZQHSZ_DM,JDXZ_DM,ZGSWSKFJ_DM,TDZLDZ,ZYTDMJ1,TDDJ,QZQDTDSYQZFJE,QZTDKFCB,CSQDSJ,NSYWZZSJ,YXQQ,YXQZ,SLR,SLRQ,DLRSFZJHM_1,SLSWJG,TBRQ,YXBZ,XGR_DM,XGRQ,DJZCLX_DM,SJGSDQ,LRR_DM,LRRQ,TDSYQRDJXH,CZRSJ,ZXRQ,PKBZ,lx)");
+                builder.Append(" values (");
+                builder.Append("@SYUUID,@DJXH,@NSRSBH,@NSRLX,@TDSYBH,@DH_1,@TDSYZBH,@TDMC_1,@TDSYQRNSRSBH,@TDSYQRMC,@TDXZ_DM,@TDQDFS_DM,@TDYT_DM,@HY_DM,@XZQHSZ_DM,@JDXZ_DM,@ZGSWSKFJ_DM,@TDZLDZ,@ZYTDMJ1,@TDDJ,@QZQDTDSYQZFJE,@QZTDKFCB,@CSQDSJ,@NSYWZZSJ,@YXQQ,@YXQZ,@SLR,@SLRQ,@DLRSFZJHM_1,@SLSWJG,@TBRQ,@YXBZ,@XGR_DM,@XGRQ,@DJZCLX_DM,@SJGSDQ,@LRR_DM,@LRRQ,@TDSYQRDJXH,@CZRSJ,@ZXRQ,@PKBZ,@lx)");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRLX", SqlDbType.VarChar, 500), new SqlParameter("@TDSYBH", SqlDbType.VarChar, 500), new SqlParameter("@DH_1", SqlDbType.VarChar, 500), new SqlParameter("@TDSYZBH", SqlDbType.VarChar, 500), new SqlParameter("@TDMC_1", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRMC", SqlDbType.VarChar, 500), new SqlParameter("@TDXZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDQDFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDYT_DM", SqlDbType.VarChar, 500), new SqlParameter("@HY_DM", SqlDbType.VarChar, 500), new SqlParameter("@XZQHSZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@JDXZ_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWSKFJ_DM", SqlDbType.VarChar, 500), new SqlParameter("@TDZLDZ", SqlDbType.VarChar, 500), new SqlParameter("@ZYTDMJ1", SqlDbType.Decimal, 9), new SqlParameter("@TDDJ", SqlDbType.Decimal, 9), new SqlParameter("@QZQDTDSYQZFJE", SqlDbType.Decimal, 9), new SqlParameter("@QZTDKFCB", SqlDbType.Decimal, 9), new SqlParameter("@CSQDSJ", SqlDbType.VarChar, 500), new SqlParameter("@NSYWZZSJ", SqlDbType.VarChar, 500), new SqlParameter("@YXQQ", SqlDbType.VarChar, 500), new SqlParameter("@YXQZ", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@SLRQ", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZJHM_1", SqlDbType.VarChar, 500), new SqlParameter("@SLSWJG", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@XGR_DM", SqlDbType.VarChar, 500), new SqlParameter("@XGRQ", SqlDbType.VarChar, 500), new SqlParameter("@DJZCLX_DM", SqlDbType.VarChar, 500), new SqlParameter("@SJGSDQ", SqlDbType.VarChar, 500), new SqlParameter("@LRR_DM", SqlDbType.VarChar, 500), new SqlParameter("@LRRQ", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQRDJXH", SqlDbType.VarChar, 500), new SqlParameter("@CZRSJ", SqlDbType.VarChar, 500), new SqlParameter("@ZXRQ", SqlDbType.VarChar, 500), new SqlParameter("@PKBZ", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
+                parameters[0].Value = item.syuuid;
+                parameters[1].Value = item.djxh;
+                parameters[2].Value = item.nsrsbh;
+                parameters[3].Value = item.nsrlx;
+                parameters[4].Value = item.tdsybh;
+                parameters[5].Value = item.dh_1;
+                parameters[6].Value = item.tdsyzbh;
+                parameters[7].Value = item.tdmc_1;
+                parameters[8].Value = item.tdsyqrnsrsbh;
+                parameters[9].Value = item.tdsyqrmc;
+                parameters[10].Value = item.tdxz_dm;
+                parameters[11].Value = item.tdqdfs_dm;
+                parameters[12].Value = item.tdyt_dm;
+                parameters[13].Value = item.hy_dm;
+                parameters[14].Value = item.xzqhsz_dm;
+                parameters[15].Value = item.jdxz_dm;
+                parameters[16].Value = item.zgswskfj_dm;
+                parameters[17].Value = item.tdzldz;
+                parameters[18].Value = item.zytdmj1;
+                parameters[19].Value = item.tddj;
+                parameters[20].Value = item.qzqdtdsyqzfje;
+                parameters[21].Value = item.qztdkfcb;
+                parameters[22].Value = item.csqdsj;
+                parameters[23].Value = item.nsywzzsj;
+                parameters[24].Value = item.yxqq;
+                parameters[25].Value = item.yxqz;
+                parameters[26].Value = item.slr;
+                parameters[27].Value = item.slrq;
+                parameters[28].Value = item.dlrsfzjhm_1;
+                parameters[29].Value = item.slswjg;
+                parameters[30].Value = item.tbrq;
+                parameters[31].Value = item.yxbz;
+                parameters[32].Value = item.xgr_dm;
+                parameters[33].Value = item.xgrq;
+                parameters[34].Value = item.djzclx_dm;
+                parameters[35].Value = item.sjgsdq;
+                parameters[36].Value = item.lrr_dm;
+                parameters[37].Value = item.lrrq;
+                parameters[38].Value = item.tdsyqrdjxh;
+                parameters[39].Value = item.czrsj;
+                parameters[40].Value = item.zxrq;
+                parameters[41].Value = item.pkbz;
+                parameters[42].Value = lx;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

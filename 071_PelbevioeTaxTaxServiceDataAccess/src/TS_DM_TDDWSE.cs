@@ -18,25 +18,25 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_DM_TDDWSE model = new Model.TS_DM_TDDWSE();
             if (row != null)
             {
-                if ((row["tddj_dm"] != null) && (row["tddj_dm"].ToString() != ""))
+                if ((row["TDDJ_DM"] != null) && (row["TDDJ_DM"].ToString() != ""))
                 {
-                    model.tddj_dm = row["tddj_dm"].ToString();
+                    model.tddj_dm = row["TDDJ_DM"].ToString();
                 }
-                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["xybz"] != null) && (row["xybz"].ToString() != ""))
+                if ((row["XYBZ"] != null) && (row["XYBZ"].ToString() != ""))
                 {
-                    model.xybz = row["xybz"].ToString();
+                    model.xybz = row["XYBZ"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if ((row["YXBZ"] != null) && (row["YXBZ"].ToString() != ""))
                 {
-                    model.yxbz = row["yxbz"].ToString();
+                    model.yxbz = row["YXBZ"].ToString();
                 }
-                if ((row["swjg_dm"] != null) && (row["swjg_dm"].ToString() != ""))
+                if ((row["SWJG_DM"] != null) && (row["SWJG_DM"].ToString() != ""))
                 {
-                    model.swjg_dm = row["swjg_dm"].ToString();
+                    model.swjg_dm = row["SWJG_DM"].ToString();
                 }
             }
             return model;
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select tddj_dm,dwse,xybz,yxbz,swjg_dm ");
+            builder.Append("select TDDJ_DM,DWSE,XYBZ,YXBZ,SWJG_DM ");
             builder.Append(" FROM TS_DM_TDDWSE ");
             if (strWhere.Trim() != "")
             {
@@ -57,10 +57,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_DM_TDDWSE(");
-            builder.Append("tddj_dm,dwse,xybz,yxbz,swjg_dm)");
+            builder.Append("TDDJ_DM,DWSE,XYBZ,YXBZ,SWJG_DM)");
             builder.Append(" values (");
-            builder.Append("@tddj_dm,@dwse,@xybz,@yxbz,@swjg_dm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@tddj_dm", SqlDbType.VarChar, 500), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@xybz", SqlDbType.VarChar, 500), new SqlParameter("@yxbz", SqlDbType.VarChar, 500), new SqlParameter("@swjg_dm", SqlDbType.VarChar, 500) };
+            builder.Append("@TDDJ_DM,@DWSE,@XYBZ,@YXBZ,@SWJG_DM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@TDDJ_DM", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@XYBZ", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@SWJG_DM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.tddj_dm;
             parameters[1].Value = model.dwse;
             parameters[2].Value = model.xybz;
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_DM_TDDWSE GetModel(string DM)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select tddj_dm,dwse,xybz,yxbz,swjg_dm from TS_DM_TDDWSE ");
+            builder.Append("select TDDJ_DM,DWSE,XYBZ,YXBZ,SWJG_DM from TS_DM_TDDWSE ");
             builder.Append(" where DM=@DM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 500) };
             parameters[0].Value = DM;

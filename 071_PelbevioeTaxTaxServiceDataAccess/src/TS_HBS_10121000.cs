@@ -22,61 +22,61 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_HBS_10121000 model = new Model.TS_HBS_10121000();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["sybh"] != null) && (row["sybh"].ToString() != ""))
+                if ((row["SYBH"] != null) && (row["SYBH"].ToString() != ""))
                 {
-                    model.sybh = row["sybh"].ToString();
+                    model.sybh = row["SYBH"].ToString();
                 }
-                if ((row["pfkmc"] != null) && (row["pfkmc"].ToString() != ""))
+                if ((row["PFKMC"] != null) && (row["PFKMC"].ToString() != ""))
                 {
-                    model.pfkmc = row["pfkmc"].ToString();
+                    model.pfkmc = row["PFKMC"].ToString();
                 }
-                if ((row["jsyj"] != null) && (row["jsyj"].ToString() != ""))
+                if ((row["JSYJ"] != null) && (row["JSYJ"].ToString() != ""))
                 {
-                    model.jsyj = decimal.Parse(row["jsyj"].ToString());
+                    model.jsyj = decimal.Parse(row["JSYJ"].ToString());
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zspm_mc"] != null) && (row["zspm_mc"].ToString() != ""))
+                if ((row["ZSPM_MC"] != null) && (row["ZSPM_MC"].ToString() != ""))
                 {
-                    model.zspm_mc = row["zspm_mc"].ToString();
+                    model.zspm_mc = row["ZSPM_MC"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["zszm_mc"] != null) && (row["zszm_mc"].ToString() != ""))
+                if ((row["ZSZM_MC"] != null) && (row["ZSZM_MC"].ToString() != ""))
                 {
-                    model.zszm_mc = row["zszm_mc"].ToString();
+                    model.zszm_mc = row["ZSZM_MC"].ToString();
                 }
-                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["bqyn"] != null) && (row["bqyn"].ToString() != ""))
+                if ((row["BQYN"] != null) && (row["BQYN"].ToString() != ""))
                 {
-                    model.bqyn = decimal.Parse(row["bqyn"].ToString());
+                    model.bqyn = decimal.Parse(row["BQYN"].ToString());
                 }
-                if ((row["bqjm"] != null) && (row["bqjm"].ToString() != ""))
+                if ((row["BQJM"] != null) && (row["BQJM"].ToString() != ""))
                 {
-                    model.bqjm = decimal.Parse(row["bqjm"].ToString());
+                    model.bqjm = decimal.Parse(row["BQJM"].ToString());
                 }
-                if ((row["bqyjse"] != null) && (row["bqyjse"].ToString() != ""))
+                if ((row["BQYJSE"] != null) && (row["BQYJSE"].ToString() != ""))
                 {
-                    model.bqyjse = decimal.Parse(row["bqyjse"].ToString());
+                    model.bqyjse = decimal.Parse(row["BQYJSE"].ToString());
                 }
-                if ((row["bqybse"] != null) && (row["bqybse"].ToString() != ""))
+                if ((row["BQYBSE"] != null) && (row["BQYBSE"].ToString() != ""))
                 {
-                    model.bqybse = decimal.Parse(row["bqybse"].ToString());
+                    model.bqybse = decimal.Parse(row["BQYBSE"].ToString());
                 }
                 if ((row["BZ1"] != null) && (row["BZ1"].ToString() != ""))
                 {
@@ -94,9 +94,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.JE2 = decimal.Parse(row["JE2"].ToString());
                 }
-                if ((row["hbsjcxxuuid"] != null) && (row["hbsjcxxuuid"].ToString() != ""))
+                if ((row["HBSJCXXUUID"] != null) && (row["HBSJCXXUUID"].ToString() != ""))
                 {
-                    model.hbsjcxxuuid = row["hbsjcxxuuid"].ToString();
+                    model.hbsjcxxuuid = row["HBSJCXXUUID"].ToString();
                 }
             }
             return model;
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sybh,pfkmc,jsyj,zspm,zspm_mc,zszm,zszm_mc,dwse,bqyn,bqjm,bqyjse,bqybse,BZ1,JE1,BZ2,JE2,hbsjcxxuuid ");
+            builder.Append("select BXH,LC,SYBH,PFKMC,JSYJ,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,DWSE,BQYN,BQJM,BQYJSE,BQYBSE,BZ1,JE1,BZ2,JE2,HBSJCXXUUID ");
             builder.Append(" FROM TS_HBS_10121000 ");
             if (strWhere.Trim() != "")
             {
@@ -117,10 +117,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_HBS_10121000(");
-            builder.Append("bxh,lc,sybh,pfkmc,jsyj,zspm,zspm_mc,zszm,zszm_mc,dwse,bqyn,bqjm,bqyjse,bqybse,BZ1,JE1,BZ2,JE2,hbsjcxxuuid)");
+            builder.Append("BXH,LC,SYBH,PFKMC,JSYJ,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,DWSE,BQYN,BQJM,BQYJSE,BQYBSE,BZ1,JE1,BZ2,JE2,HBSJCXXUUID)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@sybh,@pfkmc,@jsyj,@zspm,@zspm_mc,@zszm,@zszm_mc,@dwse,@bqyn,@bqjm,@bqyjse,@bqybse,@BZ1,@JE1,@BZ2,@JE2,@hbsjcxxuuid)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sybh", SqlDbType.VarChar, 500), new SqlParameter("@pfkmc", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@zszm_mc", SqlDbType.VarChar, 500), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@bqyn", SqlDbType.Decimal, 9), new SqlParameter("@bqjm", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@BZ2", SqlDbType.VarChar, 500), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@hbsjcxxuuid", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@SYBH,@PFKMC,@JSYJ,@ZSPM,@ZSPM_MC,@ZSZM,@ZSZM_MC,@DWSE,@BQYN,@BQJM,@BQYJSE,@BQYBSE,@BZ1,@JE1,@BZ2,@JE2,@HBSJCXXUUID)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKMC", SqlDbType.VarChar, 500), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM_MC", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYN", SqlDbType.Decimal, 9), new SqlParameter("@BQJM", SqlDbType.Decimal, 9), new SqlParameter("@BQYJSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYBSE", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@BZ2", SqlDbType.VarChar, 500), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@HBSJCXXUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.sybh;
@@ -146,8 +146,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_HBS_10121000 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -159,9 +159,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_HBS_10121000 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sybh,pfkmc,jsyj,zspm,zspm_mc,zszm,zszm_mc,dwse,bqyn,bqjm,bqyjse,bqybse,BZ1,JE1,BZ2,JE2,hbsjcxxuuid from TS_HBS_10121000 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,SYBH,PFKMC,JSYJ,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,DWSE,BQYN,BQJM,BQYJSE,BQYBSE,BZ1,JE1,BZ2,JE2,HBSJCXXUUID from TS_HBS_10121000 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -177,8 +177,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_HBS_10121000 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

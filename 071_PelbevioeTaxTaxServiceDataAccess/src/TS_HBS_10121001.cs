@@ -22,77 +22,77 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_HBS_10121001 model = new Model.TS_HBS_10121001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["yf"] != null) && (row["yf"].ToString() != ""))
+                if ((row["YF"] != null) && (row["YF"].ToString() != ""))
                 {
-                    model.yf = row["yf"].ToString();
+                    model.yf = row["YF"].ToString();
                 }
-                if ((row["sybh"] != null) && (row["sybh"].ToString() != ""))
+                if ((row["SYBH"] != null) && (row["SYBH"].ToString() != ""))
                 {
-                    model.sybh = row["sybh"].ToString();
+                    model.sybh = row["SYBH"].ToString();
                 }
-                if ((row["pfkmc"] != null) && (row["pfkmc"].ToString() != ""))
+                if ((row["PFKMC"] != null) && (row["PFKMC"].ToString() != ""))
                 {
-                    model.pfkmc = row["pfkmc"].ToString();
+                    model.pfkmc = row["PFKMC"].ToString();
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zspm_mc"] != null) && (row["zspm_mc"].ToString() != ""))
+                if ((row["ZSPM_MC"] != null) && (row["ZSPM_MC"].ToString() != ""))
                 {
-                    model.zspm_mc = row["zspm_mc"].ToString();
+                    model.zspm_mc = row["ZSPM_MC"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["zszm_mc"] != null) && (row["zszm_mc"].ToString() != ""))
+                if ((row["ZSZM_MC"] != null) && (row["ZSZM_MC"].ToString() != ""))
                 {
-                    model.zszm_mc = row["zszm_mc"].ToString();
+                    model.zszm_mc = row["ZSZM_MC"].ToString();
                 }
-                if ((row["wrwpfljsff"] != null) && (row["wrwpfljsff"].ToString() != ""))
+                if ((row["WRWPFLJSFF"] != null) && (row["WRWPFLJSFF"].ToString() != ""))
                 {
-                    model.wrwpfljsff = row["wrwpfljsff"].ToString();
+                    model.wrwpfljsff = row["WRWPFLJSFF"].ToString();
                 }
-                if ((row["fqpfl"] != null) && (row["fqpfl"].ToString() != ""))
+                if ((row["FQPFL"] != null) && (row["FQPFL"].ToString() != ""))
                 {
-                    model.fqpfl = decimal.Parse(row["fqpfl"].ToString());
+                    model.fqpfl = decimal.Parse(row["FQPFL"].ToString());
                 }
-                if ((row["scndz"] != null) && (row["scndz"].ToString() != ""))
+                if ((row["SCNDZ"] != null) && (row["SCNDZ"].ToString() != ""))
                 {
-                    model.scndz = decimal.Parse(row["scndz"].ToString());
+                    model.scndz = decimal.Parse(row["SCNDZ"].ToString());
                 }
-                if ((row["jsjs"] != null) && (row["jsjs"].ToString() != ""))
+                if ((row["JSJS"] != null) && (row["JSJS"].ToString() != ""))
                 {
-                    model.jsjs = decimal.Parse(row["jsjs"].ToString());
+                    model.jsjs = decimal.Parse(row["JSJS"].ToString());
                 }
-                if ((row["cwxs"] != null) && (row["cwxs"].ToString() != ""))
+                if ((row["CWXS"] != null) && (row["CWXS"].ToString() != ""))
                 {
-                    model.cwxs = decimal.Parse(row["cwxs"].ToString());
+                    model.cwxs = decimal.Parse(row["CWXS"].ToString());
                 }
-                if ((row["pwxs"] != null) && (row["pwxs"].ToString() != ""))
+                if ((row["PWXS"] != null) && (row["PWXS"].ToString() != ""))
                 {
-                    model.pwxs = decimal.Parse(row["pwxs"].ToString());
+                    model.pwxs = decimal.Parse(row["PWXS"].ToString());
                 }
-                if ((row["wrwpfl"] != null) && (row["wrwpfl"].ToString() != ""))
+                if ((row["WRWPFL"] != null) && (row["WRWPFL"].ToString() != ""))
                 {
-                    model.wrwpfl = decimal.Parse(row["wrwpfl"].ToString());
+                    model.wrwpfl = decimal.Parse(row["WRWPFL"].ToString());
                 }
-                if ((row["wrdlz"] != null) && (row["wrdlz"].ToString() != ""))
+                if ((row["WRDLZ"] != null) && (row["WRDLZ"].ToString() != ""))
                 {
-                    model.wrdlz = decimal.Parse(row["wrdlz"].ToString());
+                    model.wrdlz = decimal.Parse(row["WRDLZ"].ToString());
                 }
-                if ((row["wrdls"] != null) && (row["wrdls"].ToString() != ""))
+                if ((row["WRDLS"] != null) && (row["WRDLS"].ToString() != ""))
                 {
-                    model.wrdls = decimal.Parse(row["wrdls"].ToString());
+                    model.wrdls = decimal.Parse(row["WRDLS"].ToString());
                 }
                 if ((row["JE1"] != null) && (row["JE1"].ToString() != ""))
                 {
@@ -110,17 +110,17 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.BZ2 = row["BZ2"].ToString();
                 }
-                if ((row["syyxqq"] != null) && (row["syyxqq"].ToString() != ""))
+                if ((row["SYYXQQ"] != null) && (row["SYYXQQ"].ToString() != ""))
                 {
-                    model.syyxqq = row["syyxqq"].ToString();
+                    model.syyxqq = row["SYYXQQ"].ToString();
                 }
-                if ((row["syyxqz"] != null) && (row["syyxqz"].ToString() != ""))
+                if ((row["SYYXQZ"] != null) && (row["SYYXQZ"].ToString() != ""))
                 {
-                    model.syyxqz = row["syyxqz"].ToString();
+                    model.syyxqz = row["SYYXQZ"].ToString();
                 }
-                if ((row["pwxs_dw"] != null) && (row["pwxs_dw"].ToString() != ""))
+                if ((row["PWXS_DW"] != null) && (row["PWXS_DW"].ToString() != ""))
                 {
-                    model.pwxs_dw = row["pwxs_dw"].ToString();
+                    model.pwxs_dw = row["PWXS_DW"].ToString();
                 }
             }
             return model;
@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,sybh,pfkmc,zspm,zspm_mc,zszm,zszm_mc,wrwpfljsff,fqpfl,scndz,jsjs,cwxs,pwxs,wrwpfl,wrdlz,wrdls,JE1,JE2,BZ1,BZ2,syyxqq,syyxqz,pwxs_dw ");
+            builder.Append("select BXH,LC,YF,SYBH,PFKMC,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,WRWPFLJSFF,FQPFL,SCNDZ,JSJS,CWXS,PWXS,WRWPFL,WRDLZ,WRDLS,JE1,JE2,BZ1,BZ2,SYYXQQ,SYYXQZ,PWXS_DW ");
             builder.Append(" FROM TS_HBS_10121001 ");
             if (strWhere.Trim() != "")
             {
@@ -141,10 +141,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_HBS_10121001(");
-            builder.Append("bxh,lc,yf,sybh,pfkmc,zspm,zspm_mc,zszm,zszm_mc,wrwpfljsff,fqpfl,scndz,jsjs,cwxs,pwxs,wrwpfl,wrdlz,wrdls,JE1,JE2,BZ1,BZ2,syyxqq,syyxqz,pwxs_dw)");
+            builder.Append("BXH,LC,YF,SYBH,PFKMC,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,WRWPFLJSFF,FQPFL,SCNDZ,JSJS,CWXS,PWXS,WRWPFL,WRDLZ,WRDLS,JE1,JE2,BZ1,BZ2,SYYXQQ,SYYXQZ,PWXS_DW)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@yf,@sybh,@pfkmc,@zspm,@zspm_mc,@zszm,@zszm_mc,@wrwpfljsff,@fqpfl,@scndz,@jsjs,@cwxs,@pwxs,@wrwpfl,@wrdlz,@wrdls,@JE1,@JE2,@BZ1,@BZ2,@syyxqq,@syyxqz,@pwxs_dw)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@sybh", SqlDbType.VarChar, 500), new SqlParameter("@pfkmc", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@zszm_mc", SqlDbType.VarChar, 500), new SqlParameter("@wrwpfljsff", SqlDbType.VarChar, 500), new SqlParameter("@fqpfl", SqlDbType.Decimal, 9), new SqlParameter("@scndz", SqlDbType.Decimal, 9), new SqlParameter("@jsjs", SqlDbType.Decimal, 9), new SqlParameter("@cwxs", SqlDbType.Decimal, 9), new SqlParameter("@pwxs", SqlDbType.Decimal, 9), new SqlParameter("@wrwpfl", SqlDbType.Decimal, 9), new SqlParameter("@wrdlz", SqlDbType.Decimal, 9), new SqlParameter("@wrdls", SqlDbType.Decimal, 9), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@BZ2", SqlDbType.VarChar, 500), new SqlParameter("@syyxqq", SqlDbType.VarChar, 500), new SqlParameter("@syyxqz", SqlDbType.VarChar, 500), new SqlParameter("@pwxs_dw", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@YF,@SYBH,@PFKMC,@ZSPM,@ZSPM_MC,@ZSZM,@ZSZM_MC,@WRWPFLJSFF,@FQPFL,@SCNDZ,@JSJS,@CWXS,@PWXS,@WRWPFL,@WRDLZ,@WRDLS,@JE1,@JE2,@BZ1,@BZ2,@SYYXQQ,@SYYXQZ,@PWXS_DW)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM_MC", SqlDbType.VarChar, 500), new SqlParameter("@WRWPFLJSFF", SqlDbType.VarChar, 500), new SqlParameter("@FQPFL", SqlDbType.Decimal, 9), new SqlParameter("@SCNDZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJS", SqlDbType.Decimal, 9), new SqlParameter("@CWXS", SqlDbType.Decimal, 9), new SqlParameter("@PWXS", SqlDbType.Decimal, 9), new SqlParameter("@WRWPFL", SqlDbType.Decimal, 9), new SqlParameter("@WRDLZ", SqlDbType.Decimal, 9), new SqlParameter("@WRDLS", SqlDbType.Decimal, 9), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@BZ2", SqlDbType.VarChar, 500), new SqlParameter("@SYYXQQ", SqlDbType.VarChar, 500), new SqlParameter("@SYYXQZ", SqlDbType.VarChar, 500), new SqlParameter("@PWXS_DW", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.yf;
@@ -176,8 +176,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_HBS_10121001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -189,9 +189,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_HBS_10121001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,sybh,pfkmc,zspm,zspm_mc,zszm,zszm_mc,wrwpfljsff,fqpfl,scndz,jsjs,cwxs,pwxs,wrwpfl,wrdlz,wrdls,JE1,JE2,BZ1,BZ2,syyxqq,syyxqz,pwxs_dw from TS_HBS_10121001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,YF,SYBH,PFKMC,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,WRWPFLJSFF,FQPFL,SCNDZ,JSJS,CWXS,PWXS,WRWPFL,WRDLZ,WRDLS,JE1,JE2,BZ1,BZ2,SYYXQQ,SYYXQZ,PWXS_DW from TS_HBS_10121001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -207,8 +207,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_HBS_10121001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

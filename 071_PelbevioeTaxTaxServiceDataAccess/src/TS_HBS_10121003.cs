@@ -22,49 +22,49 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_HBS_10121003 model = new Model.TS_HBS_10121003();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["yf"] != null) && (row["yf"].ToString() != ""))
+                if ((row["YF"] != null) && (row["YF"].ToString() != ""))
                 {
-                    model.yf = row["yf"].ToString();
+                    model.yf = row["YF"].ToString();
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zspm_mc"] != null) && (row["zspm_mc"].ToString() != ""))
+                if ((row["ZSPM_MC"] != null) && (row["ZSPM_MC"].ToString() != ""))
                 {
-                    model.zspm_mc = row["zspm_mc"].ToString();
+                    model.zspm_mc = row["ZSPM_MC"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["zszm_mc"] != null) && (row["zszm_mc"].ToString() != ""))
+                if ((row["ZSZM_MC"] != null) && (row["ZSZM_MC"].ToString() != ""))
                 {
-                    model.zszm_mc = row["zszm_mc"].ToString();
+                    model.zszm_mc = row["ZSZM_MC"].ToString();
                 }
-                if ((row["bygtfwcl"] != null) && (row["bygtfwcl"].ToString() != ""))
+                if ((row["BYGTFWCL"] != null) && (row["BYGTFWCL"].ToString() != ""))
                 {
-                    model.bygtfwcl = decimal.Parse(row["bygtfwcl"].ToString());
+                    model.bygtfwcl = decimal.Parse(row["BYGTFWCL"].ToString());
                 }
-                if ((row["bygtfwccl"] != null) && (row["bygtfwccl"].ToString() != ""))
+                if ((row["BYGTFWCCL"] != null) && (row["BYGTFWCCL"].ToString() != ""))
                 {
-                    model.bygtfwccl = decimal.Parse(row["bygtfwccl"].ToString());
+                    model.bygtfwccl = decimal.Parse(row["BYGTFWCCL"].ToString());
                 }
-                if ((row["bygtfwczl"] != null) && (row["bygtfwczl"].ToString() != ""))
+                if ((row["BYGTFWCZL"] != null) && (row["BYGTFWCZL"].ToString() != ""))
                 {
-                    model.bygtfwczl = decimal.Parse(row["bygtfwczl"].ToString());
+                    model.bygtfwczl = decimal.Parse(row["BYGTFWCZL"].ToString());
                 }
-                if ((row["byysgtfwppl"] != null) && (row["byysgtfwppl"].ToString() != ""))
+                if ((row["BYYSGTFWPPL"] != null) && (row["BYYSGTFWPPL"].ToString() != ""))
                 {
-                    model.byysgtfwppl = decimal.Parse(row["byysgtfwppl"].ToString());
+                    model.byysgtfwppl = decimal.Parse(row["BYYSGTFWPPL"].ToString());
                 }
                 if ((row["JE1"] != null) && (row["JE1"].ToString() != ""))
                 {
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,zspm,zspm_mc,zszm,zszm_mc,bygtfwcl,bygtfwccl,bygtfwczl,byysgtfwppl,JE1,JE2,BZ1,BZ2 ");
+            builder.Append("select BXH,LC,YF,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,BYGTFWCL,BYGTFWCCL,BYGTFWCZL,BYYSGTFWPPL,JE1,JE2,BZ1,BZ2 ");
             builder.Append(" FROM TS_HBS_10121003 ");
             if (strWhere.Trim() != "")
             {
@@ -101,10 +101,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_HBS_10121003(");
-            builder.Append("bxh,lc,yf,zspm,zspm_mc,zszm,zszm_mc,bygtfwcl,bygtfwccl,bygtfwczl,byysgtfwppl,JE1,JE2,BZ1,BZ2)");
+            builder.Append("BXH,LC,YF,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,BYGTFWCL,BYGTFWCCL,BYGTFWCZL,BYYSGTFWPPL,JE1,JE2,BZ1,BZ2)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@yf,@zspm,@zspm_mc,@zszm,@zszm_mc,@bygtfwcl,@bygtfwccl,@bygtfwczl,@byysgtfwppl,@JE1,@JE2,@BZ1,@BZ2)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@zszm_mc", SqlDbType.VarChar, 500), new SqlParameter("@bygtfwcl", SqlDbType.Decimal, 9), new SqlParameter("@bygtfwccl", SqlDbType.Decimal, 9), new SqlParameter("@bygtfwczl", SqlDbType.Decimal, 9), new SqlParameter("@byysgtfwppl", SqlDbType.Decimal, 9), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@BZ2", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@YF,@ZSPM,@ZSPM_MC,@ZSZM,@ZSZM_MC,@BYGTFWCL,@BYGTFWCCL,@BYGTFWCZL,@BYYSGTFWPPL,@JE1,@JE2,@BZ1,@BZ2)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM_MC", SqlDbType.VarChar, 500), new SqlParameter("@BYGTFWCL", SqlDbType.Decimal, 9), new SqlParameter("@BYGTFWCCL", SqlDbType.Decimal, 9), new SqlParameter("@BYGTFWCZL", SqlDbType.Decimal, 9), new SqlParameter("@BYYSGTFWPPL", SqlDbType.Decimal, 9), new SqlParameter("@JE1", SqlDbType.Decimal, 9), new SqlParameter("@JE2", SqlDbType.Decimal, 9), new SqlParameter("@BZ1", SqlDbType.VarChar, 500), new SqlParameter("@BZ2", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.yf;
@@ -126,8 +126,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_HBS_10121003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -139,9 +139,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_HBS_10121003 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,zspm,zspm_mc,zszm,zszm_mc,bygtfwcl,bygtfwccl,bygtfwczl,byysgtfwppl,JE1,JE2,BZ1,BZ2 from TS_HBS_10121003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,YF,ZSPM,ZSPM_MC,ZSZM,ZSZM_MC,BYGTFWCL,BYGTFWCCL,BYGTFWCZL,BYYSGTFWPPL,JE1,JE2,BZ1,BZ2 from TS_HBS_10121003 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -157,8 +157,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_HBS_10121003 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

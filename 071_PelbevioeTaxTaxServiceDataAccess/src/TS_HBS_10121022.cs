@@ -102,37 +102,37 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.NUM4 = decimal.Parse(row["NUM4"].ToString());
                 }
-                if ((row["dqswrwjcxxuuid"] != null) && (row["dqswrwjcxxuuid"].ToString() != ""))
+                if ((row["DQSWRWJCXXUUID"] != null) && (row["DQSWRWJCXXUUID"].ToString() != ""))
                 {
-                    model.dqswrwjcxxuuid = row["dqswrwjcxxuuid"].ToString();
+                    model.dqswrwjcxxuuid = row["DQSWRWJCXXUUID"].ToString();
                 }
-                if ((row["syuuid"] != null) && (row["syuuid"].ToString() != ""))
+                if ((row["SYUUID"] != null) && (row["SYUUID"].ToString() != ""))
                 {
-                    model.syuuid = row["syuuid"].ToString();
+                    model.syuuid = row["SYUUID"].ToString();
                 }
-                if ((row["czfs"] != null) && (row["czfs"].ToString() != ""))
+                if ((row["CZFS"] != null) && (row["CZFS"].ToString() != ""))
                 {
-                    model.czfs = row["czfs"].ToString();
+                    model.czfs = row["CZFS"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if ((row["YXBZ"] != null) && (row["YXBZ"].ToString() != ""))
                 {
-                    model.yxbz = row["yxbz"].ToString();
+                    model.yxbz = row["YXBZ"].ToString();
                 }
-                if ((row["sbbz"] != null) && (row["sbbz"].ToString() != ""))
+                if ((row["SBBZ"] != null) && (row["SBBZ"].ToString() != ""))
                 {
-                    model.sbbz = row["sbbz"].ToString();
+                    model.sbbz = row["SBBZ"].ToString();
                 }
-                if ((row["pfkwybm"] != null) && (row["pfkwybm"].ToString() != ""))
+                if ((row["PFKWYBM"] != null) && (row["PFKWYBM"].ToString() != ""))
                 {
-                    model.pfkwybm = row["pfkwybm"].ToString();
+                    model.pfkwybm = row["PFKWYBM"].ToString();
                 }
-                if ((row["pwxkzbh"] != null) && (row["pwxkzbh"].ToString() != ""))
+                if ((row["PWXKZBH"] != null) && (row["PWXKZBH"].ToString() != ""))
                 {
-                    model.pwxkzbh = row["pwxkzbh"].ToString();
+                    model.pwxkzbh = row["PWXKZBH"].ToString();
                 }
-                if ((row["xkxzuuid"] != null) && (row["xkxzuuid"].ToString() != ""))
+                if ((row["XKXZUUID"] != null) && (row["XKXZUUID"].ToString() != ""))
                 {
-                    model.xkxzuuid = row["xkxzuuid"].ToString();
+                    model.xkxzuuid = row["XKXZUUID"].ToString();
                 }
             }
             return model;
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,dqswrwjcxxuuid,syuuid,czfs,yxbz,sbbz,pfkwybm,pwxkzbh,xkxzuuid ");
+            builder.Append("select BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,DQSWRWJCXXUUID,SYUUID,CZFS,YXBZ,SBBZ,PFKWYBM,PWXKZBH,XKXZUUID ");
             builder.Append(" FROM TS_HBS_10121022 ");
             if (strWhere.Trim() != "")
             {
@@ -153,10 +153,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_HBS_10121022(");
-            builder.Append("BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,dqswrwjcxxuuid,syuuid,czfs,yxbz,sbbz,pfkwybm,pwxkzbh,xkxzuuid)");
+            builder.Append("BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,DQSWRWJCXXUUID,SYUUID,CZFS,YXBZ,SBBZ,PFKWYBM,PWXKZBH,XKXZUUID)");
             builder.Append(" values (");
-            builder.Append("@BXH,@LC,@PFKDL,@SYBH,@PFKBH,@PFKMC,@ZSPM,@ZSZM,@XKPFNDXZ,@BZPFXZ_ZXBZ,@BZPFXZ_BZNDZ,@WRWPFLJSFF,@YL1,@YL2,@YL3,@YL4,@NUM1,@NUM2,@NUM3,@NUM4,@dqswrwjcxxuuid,@syuuid,@czfs,@yxbz,@sbbz,@pfkwybm,@pwxkzbh,@xkxzuuid)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@PFKDL", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@XKPFNDXZ", SqlDbType.Decimal, 9), new SqlParameter("@BZPFXZ_ZXBZ", SqlDbType.VarChar, 500), new SqlParameter("@BZPFXZ_BZNDZ", SqlDbType.Decimal, 9), new SqlParameter("@WRWPFLJSFF", SqlDbType.VarChar, 500), new SqlParameter("@YL1", SqlDbType.VarChar, 500), new SqlParameter("@YL2", SqlDbType.VarChar, 500), new SqlParameter("@YL3", SqlDbType.VarChar, 500), new SqlParameter("@YL4", SqlDbType.VarChar, 500), new SqlParameter("@NUM1", SqlDbType.Decimal, 9), new SqlParameter("@NUM2", SqlDbType.Decimal, 9), new SqlParameter("@NUM3", SqlDbType.Decimal, 9), new SqlParameter("@NUM4", SqlDbType.Decimal, 9), new SqlParameter("@dqswrwjcxxuuid", SqlDbType.VarChar, 500), new SqlParameter("@syuuid", SqlDbType.VarChar, 500), new SqlParameter("@czfs", SqlDbType.VarChar, 500), new SqlParameter("@yxbz", SqlDbType.VarChar, 500), new SqlParameter("@sbbz", SqlDbType.VarChar, 500), new SqlParameter("@pfkwybm", SqlDbType.VarChar, 500), new SqlParameter("@pwxkzbh", SqlDbType.VarChar, 500), new SqlParameter("@xkxzuuid", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@PFKDL,@SYBH,@PFKBH,@PFKMC,@ZSPM,@ZSZM,@XKPFNDXZ,@BZPFXZ_ZXBZ,@BZPFXZ_BZNDZ,@WRWPFLJSFF,@YL1,@YL2,@YL3,@YL4,@NUM1,@NUM2,@NUM3,@NUM4,@DQSWRWJCXXUUID,@SYUUID,@CZFS,@YXBZ,@SBBZ,@PFKWYBM,@PWXKZBH,@XKXZUUID)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@PFKDL", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKBH", SqlDbType.VarChar, 500), new SqlParameter("@PFKMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@XKPFNDXZ", SqlDbType.Decimal, 9), new SqlParameter("@BZPFXZ_ZXBZ", SqlDbType.VarChar, 500), new SqlParameter("@BZPFXZ_BZNDZ", SqlDbType.Decimal, 9), new SqlParameter("@WRWPFLJSFF", SqlDbType.VarChar, 500), new SqlParameter("@YL1", SqlDbType.VarChar, 500), new SqlParameter("@YL2", SqlDbType.VarChar, 500), new SqlParameter("@YL3", SqlDbType.VarChar, 500), new SqlParameter("@YL4", SqlDbType.VarChar, 500), new SqlParameter("@NUM1", SqlDbType.Decimal, 9), new SqlParameter("@NUM2", SqlDbType.Decimal, 9), new SqlParameter("@NUM3", SqlDbType.Decimal, 9), new SqlParameter("@NUM4", SqlDbType.Decimal, 9), new SqlParameter("@DQSWRWJCXXUUID", SqlDbType.VarChar, 500), new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@CZFS", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@SBBZ", SqlDbType.VarChar, 500), new SqlParameter("@PFKWYBM", SqlDbType.VarChar, 500), new SqlParameter("@PWXKZBH", SqlDbType.VarChar, 500), new SqlParameter("@XKXZUUID", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.PFKDL;
@@ -204,7 +204,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_HBS_10121022 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,dqswrwjcxxuuid,syuuid,czfs,yxbz,sbbz,pfkwybm,pwxkzbh,xkxzuuid from TS_HBS_10121022 ");
+            builder.Append("select BXH,LC,PFKDL,SYBH,PFKBH,PFKMC,ZSPM,ZSZM,XKPFNDXZ,BZPFXZ_ZXBZ,BZPFXZ_BZNDZ,WRWPFLJSFF,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,DQSWRWJCXXUUID,SYUUID,CZFS,YXBZ,SBBZ,PFKWYBM,PWXKZBH,XKXZUUID from TS_HBS_10121022 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

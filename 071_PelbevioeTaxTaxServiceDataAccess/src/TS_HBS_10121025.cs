@@ -118,21 +118,21 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.SBBZ = row["SBBZ"].ToString();
                 }
-                if ((row["zywrwlbDm"] != null) && (row["zywrwlbDm"].ToString() != ""))
+                if ((row["ZYWRWLBDM"] != null) && (row["ZYWRWLBDM"].ToString() != ""))
                 {
-                    model.zywrwlbDm = row["zywrwlbDm"].ToString();
+                    model.zywrwlbDm = row["ZYWRWLBDM"].ToString();
                 }
-                if ((row["hbsjcxxuuid"] != null) && (row["hbsjcxxuuid"].ToString() != ""))
+                if ((row["HBSJCXXUUID"] != null) && (row["HBSJCXXUUID"].ToString() != ""))
                 {
-                    model.hbsjcxxuuid = row["hbsjcxxuuid"].ToString();
+                    model.hbsjcxxuuid = row["HBSJCXXUUID"].ToString();
                 }
-                if ((row["czfs"] != null) && (row["czfs"].ToString() != ""))
+                if ((row["CZFS"] != null) && (row["CZFS"].ToString() != ""))
                 {
-                    model.czfs = row["czfs"].ToString();
+                    model.czfs = row["CZFS"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if ((row["YXBZ"] != null) && (row["YXBZ"].ToString() != ""))
                 {
-                    model.yxbz = row["yxbz"].ToString();
+                    model.yxbz = row["YXBZ"].ToString();
                 }
             }
             return model;
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,zywrwlbDm,hbsjcxxuuid,czfs,yxbz ");
+            builder.Append("select BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,ZYWRWLBDM,HBSJCXXUUID,CZFS,YXBZ ");
             builder.Append(" FROM TS_HBS_10121025 ");
             if (strWhere.Trim() != "")
             {
@@ -153,10 +153,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_HBS_10121025(");
-            builder.Append("BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,zywrwlbDm,hbsjcxxuuid,czfs,yxbz)");
+            builder.Append("BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,ZYWRWLBDM,HBSJCXXUUID,CZFS,YXBZ)");
             builder.Append(" values (");
-            builder.Append("@BXH,@LC,@CPMC,@YLMC,@GYMC,@GMDJ,@ZSPM,@ZSZM,@JSJS,@WRWDW,@CWXS,@MDJSMC,@PWXS,@YL1,@YL2,@YL3,@YL4,@NUM1,@NUM2,@NUM3,@NUM4,@PWXSUUID,@JSJSDW,@SBBZ,@zywrwlbDm,@hbsjcxxuuid,@czfs,@yxbz)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CPMC", SqlDbType.VarChar, 500), new SqlParameter("@YLMC", SqlDbType.VarChar, 500), new SqlParameter("@GYMC", SqlDbType.VarChar, 500), new SqlParameter("@GMDJ", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@JSJS", SqlDbType.VarChar, 500), new SqlParameter("@WRWDW", SqlDbType.VarChar, 500), new SqlParameter("@CWXS", SqlDbType.Decimal, 9), new SqlParameter("@MDJSMC", SqlDbType.VarChar, 500), new SqlParameter("@PWXS", SqlDbType.Decimal, 9), new SqlParameter("@YL1", SqlDbType.VarChar, 500), new SqlParameter("@YL2", SqlDbType.VarChar, 500), new SqlParameter("@YL3", SqlDbType.VarChar, 500), new SqlParameter("@YL4", SqlDbType.VarChar, 500), new SqlParameter("@NUM1", SqlDbType.Decimal, 9), new SqlParameter("@NUM2", SqlDbType.Decimal, 9), new SqlParameter("@NUM3", SqlDbType.Decimal, 9), new SqlParameter("@NUM4", SqlDbType.Decimal, 9), new SqlParameter("@PWXSUUID", SqlDbType.VarChar, 500), new SqlParameter("@JSJSDW", SqlDbType.VarChar, 500), new SqlParameter("@SBBZ", SqlDbType.VarChar, 500), new SqlParameter("@zywrwlbDm", SqlDbType.VarChar, 500), new SqlParameter("@hbsjcxxuuid", SqlDbType.VarChar, 500), new SqlParameter("@czfs", SqlDbType.VarChar, 500), new SqlParameter("@yxbz", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@CPMC,@YLMC,@GYMC,@GMDJ,@ZSPM,@ZSZM,@JSJS,@WRWDW,@CWXS,@MDJSMC,@PWXS,@YL1,@YL2,@YL3,@YL4,@NUM1,@NUM2,@NUM3,@NUM4,@PWXSUUID,@JSJSDW,@SBBZ,@ZYWRWLBDM,@HBSJCXXUUID,@CZFS,@YXBZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CPMC", SqlDbType.VarChar, 500), new SqlParameter("@YLMC", SqlDbType.VarChar, 500), new SqlParameter("@GYMC", SqlDbType.VarChar, 500), new SqlParameter("@GMDJ", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@JSJS", SqlDbType.VarChar, 500), new SqlParameter("@WRWDW", SqlDbType.VarChar, 500), new SqlParameter("@CWXS", SqlDbType.Decimal, 9), new SqlParameter("@MDJSMC", SqlDbType.VarChar, 500), new SqlParameter("@PWXS", SqlDbType.Decimal, 9), new SqlParameter("@YL1", SqlDbType.VarChar, 500), new SqlParameter("@YL2", SqlDbType.VarChar, 500), new SqlParameter("@YL3", SqlDbType.VarChar, 500), new SqlParameter("@YL4", SqlDbType.VarChar, 500), new SqlParameter("@NUM1", SqlDbType.Decimal, 9), new SqlParameter("@NUM2", SqlDbType.Decimal, 9), new SqlParameter("@NUM3", SqlDbType.Decimal, 9), new SqlParameter("@NUM4", SqlDbType.Decimal, 9), new SqlParameter("@PWXSUUID", SqlDbType.VarChar, 500), new SqlParameter("@JSJSDW", SqlDbType.VarChar, 500), new SqlParameter("@SBBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZYWRWLBDM", SqlDbType.VarChar, 500), new SqlParameter("@HBSJCXXUUID", SqlDbType.VarChar, 500), new SqlParameter("@CZFS", SqlDbType.VarChar, 500), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.CPMC;
@@ -204,7 +204,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_HBS_10121025 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,zywrwlbDm,hbsjcxxuuid,czfs,yxbz from TS_HBS_10121025 ");
+            builder.Append("select BXH,LC,CPMC,YLMC,GYMC,GMDJ,ZSPM,ZSZM,JSJS,WRWDW,CWXS,MDJSMC,PWXS,YL1,YL2,YL3,YL4,NUM1,NUM2,NUM3,NUM4,PWXSUUID,JSJSDW,SBBZ,ZYWRWLBDM,HBSJCXXUUID,CZFS,YXBZ from TS_HBS_10121025 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_QS_21901001 model = new Model.TS_QS_21901001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
                 if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
@@ -38,9 +38,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.GLBM = row["GLBM"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.nsrsbh = row["nsrsbh"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
                 if ((row["NSRMC"] != null) && (row["NSRMC"].ToString() != ""))
                 {
@@ -54,153 +54,153 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.XMMC = row["XMMC"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.sqq = row["sqq"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.sqz = row["sqz"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
                 {
-                    model.tbrq = row["tbrq"].ToString();
+                    model.tbrq = row["TBRQ"].ToString();
                 }
-                if ((row["csf_mc"] != null) && (row["csf_mc"].ToString() != ""))
+                if ((row["CSF_MC"] != null) && (row["CSF_MC"].ToString() != ""))
                 {
-                    model.csf_mc = row["csf_mc"].ToString();
+                    model.csf_mc = row["CSF_MC"].ToString();
                 }
-                if ((row["csf_nsrlb"] != null) && (row["csf_nsrlb"].ToString() != ""))
+                if ((row["CSF_NSRLB"] != null) && (row["CSF_NSRLB"].ToString() != ""))
                 {
-                    model.csf_nsrlb = row["csf_nsrlb"].ToString();
+                    model.csf_nsrlb = row["CSF_NSRLB"].ToString();
                 }
-                if ((row["csf_zclx"] != null) && (row["csf_zclx"].ToString() != ""))
+                if ((row["CSF_ZCLX"] != null) && (row["CSF_ZCLX"].ToString() != ""))
                 {
-                    model.csf_zclx = row["csf_zclx"].ToString();
+                    model.csf_zclx = row["CSF_ZCLX"].ToString();
                 }
-                if ((row["csf_hy"] != null) && (row["csf_hy"].ToString() != ""))
+                if ((row["CSF_HY"] != null) && (row["CSF_HY"].ToString() != ""))
                 {
-                    model.csf_hy = row["csf_hy"].ToString();
+                    model.csf_hy = row["CSF_HY"].ToString();
                 }
-                if ((row["csf_sfzjlx"] != null) && (row["csf_sfzjlx"].ToString() != ""))
+                if ((row["CSF_SFZJLX"] != null) && (row["CSF_SFZJLX"].ToString() != ""))
                 {
-                    model.csf_sfzjlx = row["csf_sfzjlx"].ToString();
+                    model.csf_sfzjlx = row["CSF_SFZJLX"].ToString();
                 }
-                if ((row["csf_sfzjmc"] != null) && (row["csf_sfzjmc"].ToString() != ""))
+                if ((row["CSF_SFZJMC"] != null) && (row["CSF_SFZJMC"].ToString() != ""))
                 {
-                    model.csf_sfzjmc = row["csf_sfzjmc"].ToString();
+                    model.csf_sfzjmc = row["CSF_SFZJMC"].ToString();
                 }
-                if ((row["csf_sfzjhm"] != null) && (row["csf_sfzjhm"].ToString() != ""))
+                if ((row["CSF_SFZJHM"] != null) && (row["CSF_SFZJHM"].ToString() != ""))
                 {
-                    model.csf_sfzjhm = row["csf_sfzjhm"].ToString();
+                    model.csf_sfzjhm = row["CSF_SFZJHM"].ToString();
                 }
-                if ((row["csf_lxr"] != null) && (row["csf_lxr"].ToString() != ""))
+                if ((row["CSF_LXR"] != null) && (row["CSF_LXR"].ToString() != ""))
                 {
-                    model.csf_lxr = row["csf_lxr"].ToString();
+                    model.csf_lxr = row["CSF_LXR"].ToString();
                 }
-                if ((row["csf_lxfs"] != null) && (row["csf_lxfs"].ToString() != ""))
+                if ((row["CSF_LXFS"] != null) && (row["CSF_LXFS"].ToString() != ""))
                 {
-                    model.csf_lxfs = row["csf_lxfs"].ToString();
+                    model.csf_lxfs = row["CSF_LXFS"].ToString();
                 }
-                if ((row["zrf_mc"] != null) && (row["zrf_mc"].ToString() != ""))
+                if ((row["ZRF_MC"] != null) && (row["ZRF_MC"].ToString() != ""))
                 {
-                    model.zrf_mc = row["zrf_mc"].ToString();
+                    model.zrf_mc = row["ZRF_MC"].ToString();
                 }
-                if ((row["zrf_nsrlb"] != null) && (row["zrf_nsrlb"].ToString() != ""))
+                if ((row["ZRF_NSRLB"] != null) && (row["ZRF_NSRLB"].ToString() != ""))
                 {
-                    model.zrf_nsrlb = row["zrf_nsrlb"].ToString();
+                    model.zrf_nsrlb = row["ZRF_NSRLB"].ToString();
                 }
-                if ((row["zrf_sbh"] != null) && (row["zrf_sbh"].ToString() != ""))
+                if ((row["ZRF_SBH"] != null) && (row["ZRF_SBH"].ToString() != ""))
                 {
-                    model.zrf_sbh = row["zrf_sbh"].ToString();
+                    model.zrf_sbh = row["ZRF_SBH"].ToString();
                 }
-                if ((row["zrf_zclx"] != null) && (row["zrf_zclx"].ToString() != ""))
+                if ((row["ZRF_ZCLX"] != null) && (row["ZRF_ZCLX"].ToString() != ""))
                 {
-                    model.zrf_zclx = row["zrf_zclx"].ToString();
+                    model.zrf_zclx = row["ZRF_ZCLX"].ToString();
                 }
-                if ((row["zrf_hy"] != null) && (row["zrf_hy"].ToString() != ""))
+                if ((row["ZRF_HY"] != null) && (row["ZRF_HY"].ToString() != ""))
                 {
-                    model.zrf_hy = row["zrf_hy"].ToString();
+                    model.zrf_hy = row["ZRF_HY"].ToString();
                 }
-                if ((row["zrf_sfzjlx"] != null) && (row["zrf_sfzjlx"].ToString() != ""))
+                if ((row["ZRF_SFZJLX"] != null) && (row["ZRF_SFZJLX"].ToString() != ""))
                 {
-                    model.zrf_sfzjlx = row["zrf_sfzjlx"].ToString();
+                    model.zrf_sfzjlx = row["ZRF_SFZJLX"].ToString();
                 }
-                if ((row["zrf_sfzjmc"] != null) && (row["zrf_sfzjmc"].ToString() != ""))
+                if ((row["ZRF_SFZJMC"] != null) && (row["ZRF_SFZJMC"].ToString() != ""))
                 {
-                    model.zrf_sfzjmc = row["zrf_sfzjmc"].ToString();
+                    model.zrf_sfzjmc = row["ZRF_SFZJMC"].ToString();
                 }
-                if ((row["zrf_sfzjhm"] != null) && (row["zrf_sfzjhm"].ToString() != ""))
+                if ((row["ZRF_SFZJHM"] != null) && (row["ZRF_SFZJHM"].ToString() != ""))
                 {
-                    model.zrf_sfzjhm = row["zrf_sfzjhm"].ToString();
+                    model.zrf_sfzjhm = row["ZRF_SFZJHM"].ToString();
                 }
-                if ((row["zrf_lxfs"] != null) && (row["zrf_lxfs"].ToString() != ""))
+                if ((row["ZRF_LXFS"] != null) && (row["ZRF_LXFS"].ToString() != ""))
                 {
-                    model.zrf_lxfs = row["zrf_lxfs"].ToString();
+                    model.zrf_lxfs = row["ZRF_LXFS"].ToString();
                 }
-                if ((row["htqdrq"] != null) && (row["htqdrq"].ToString() != ""))
+                if ((row["HTQDRQ"] != null) && (row["HTQDRQ"].ToString() != ""))
                 {
-                    model.htqdrq = row["htqdrq"].ToString();
+                    model.htqdrq = row["HTQDRQ"].ToString();
                 }
-                if ((row["fwdz"] != null) && (row["fwdz"].ToString() != ""))
+                if ((row["FWDZ"] != null) && (row["FWDZ"].ToString() != ""))
                 {
-                    model.fwdz = row["fwdz"].ToString();
+                    model.fwdz = row["FWDZ"].ToString();
                 }
-                if ((row["qszydx"] != null) && (row["qszydx"].ToString() != ""))
+                if ((row["QSZYDX"] != null) && (row["QSZYDX"].ToString() != ""))
                 {
-                    model.qszydx = row["qszydx"].ToString();
+                    model.qszydx = row["QSZYDX"].ToString();
                 }
-                if ((row["qszyfs"] != null) && (row["qszyfs"].ToString() != ""))
+                if ((row["QSZYFS"] != null) && (row["QSZYFS"].ToString() != ""))
                 {
-                    model.qszyfs = row["qszyfs"].ToString();
+                    model.qszyfs = row["QSZYFS"].ToString();
                 }
-                if ((row["yt"] != null) && (row["yt"].ToString() != ""))
+                if ((row["YT"] != null) && (row["YT"].ToString() != ""))
                 {
-                    model.yt = row["yt"].ToString();
+                    model.yt = row["YT"].ToString();
                 }
-                if ((row["wyzf"] != null) && (row["wyzf"].ToString() != ""))
+                if ((row["WYZF"] != null) && (row["WYZF"].ToString() != ""))
                 {
-                    model.wyzf = row["wyzf"].ToString();
+                    model.wyzf = row["WYZF"].ToString();
                 }
-                if ((row["qszymj"] != null) && (row["qszymj"].ToString() != ""))
+                if ((row["QSZYMJ"] != null) && (row["QSZYMJ"].ToString() != ""))
                 {
-                    model.qszymj = decimal.Parse(row["qszymj"].ToString());
+                    model.qszymj = decimal.Parse(row["QSZYMJ"].ToString());
                 }
-                if ((row["cjjg"] != null) && (row["cjjg"].ToString() != ""))
+                if ((row["CJJG"] != null) && (row["CJJG"].ToString() != ""))
                 {
-                    model.cjjg = decimal.Parse(row["cjjg"].ToString());
+                    model.cjjg = decimal.Parse(row["CJJG"].ToString());
                 }
-                if ((row["cjdj"] != null) && (row["cjdj"].ToString() != ""))
+                if ((row["CJDJ"] != null) && (row["CJDJ"].ToString() != ""))
                 {
-                    model.cjdj = decimal.Parse(row["cjdj"].ToString());
+                    model.cjdj = decimal.Parse(row["CJDJ"].ToString());
                 }
-                if ((row["pgjg"] != null) && (row["pgjg"].ToString() != ""))
+                if ((row["PGJG"] != null) && (row["PGJG"].ToString() != ""))
                 {
-                    model.pgjg = decimal.Parse(row["pgjg"].ToString());
+                    model.pgjg = decimal.Parse(row["PGJG"].ToString());
                 }
-                if ((row["jsjg"] != null) && (row["jsjg"].ToString() != ""))
+                if ((row["JSJG"] != null) && (row["JSJG"].ToString() != ""))
                 {
-                    model.jsjg = decimal.Parse(row["jsjg"].ToString());
+                    model.jsjg = decimal.Parse(row["JSJG"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["jzse"] != null) && (row["jzse"].ToString() != ""))
+                if ((row["JZSE"] != null) && (row["JZSE"].ToString() != ""))
                 {
-                    model.jzse = decimal.Parse(row["jzse"].ToString());
+                    model.jzse = decimal.Parse(row["JZSE"].ToString());
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
                 if ((row["DLR"] != null) && (row["DLR"].ToString() != ""))
                 {
@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,BDH,GLBM,nsrsbh,NSRMC,XMDM,XMMC,sqq,sqz,tbrq,csf_mc,csf_nsrlb,csf_zclx,csf_hy,csf_sfzjlx,csf_sfzjmc,csf_sfzjhm,csf_lxr,csf_lxfs,zrf_mc,zrf_nsrlb,zrf_sbh,zrf_zclx,zrf_hy,zrf_sfzjlx,zrf_sfzjmc,zrf_sfzjhm,zrf_lxfs,htqdrq,fwdz,qszydx,qszyfs,yt,wyzf,qszymj,cjjg,cjdj,pgjg,jsjg,sl,jzse,jmxzdm,jmse,ynse,DLR,DLRSFZH,SLR,SLRQ,SLJG ");
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,CSF_MC,CSF_NSRLB,CSF_ZCLX,CSF_HY,CSF_SFZJLX,CSF_SFZJMC,CSF_SFZJHM,CSF_LXR,CSF_LXFS,ZRF_MC,ZRF_NSRLB,ZRF_SBH,ZRF_ZCLX,ZRF_HY,ZRF_SFZJLX,ZRF_SFZJMC,ZRF_SFZJHM,ZRF_LXFS,HTQDRQ,FWDZ,QSZYDX,QSZYFS,YT,WYZF,QSZYMJ,CJJG,CJDJ,PGJG,JSJG,SL,JZSE,JMXZDM,JMSE,YNSE,DLR,DLRSFZH,SLR,SLRQ,SLJG ");
             builder.Append(" FROM TS_QS_21901001 ");
             if (strWhere.Trim() != "")
             {
@@ -241,10 +241,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_QS_21901001(");
-            builder.Append("bxh,lc,BDH,GLBM,nsrsbh,NSRMC,XMDM,XMMC,sqq,sqz,tbrq,csf_mc,csf_nsrlb,csf_zclx,csf_hy,csf_sfzjlx,csf_sfzjmc,csf_sfzjhm,csf_lxr,csf_lxfs,zrf_mc,zrf_nsrlb,zrf_sbh,zrf_zclx,zrf_hy,zrf_sfzjlx,zrf_sfzjmc,zrf_sfzjhm,zrf_lxfs,htqdrq,fwdz,qszydx,qszyfs,yt,wyzf,qszymj,cjjg,cjdj,pgjg,jsjg,sl,jzse,jmxzdm,jmse,ynse,DLR,DLRSFZH,SLR,SLRQ,SLJG)");
+            builder.Append("BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,CSF_MC,CSF_NSRLB,CSF_ZCLX,CSF_HY,CSF_SFZJLX,CSF_SFZJMC,CSF_SFZJHM,CSF_LXR,CSF_LXFS,ZRF_MC,ZRF_NSRLB,ZRF_SBH,ZRF_ZCLX,ZRF_HY,ZRF_SFZJLX,ZRF_SFZJMC,ZRF_SFZJHM,ZRF_LXFS,HTQDRQ,FWDZ,QSZYDX,QSZYFS,YT,WYZF,QSZYMJ,CJJG,CJDJ,PGJG,JSJG,SL,JZSE,JMXZDM,JMSE,YNSE,DLR,DLRSFZH,SLR,SLRQ,SLJG)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@BDH,@GLBM,@nsrsbh,@NSRMC,@XMDM,@XMMC,@sqq,@sqz,@tbrq,@csf_mc,@csf_nsrlb,@csf_zclx,@csf_hy,@csf_sfzjlx,@csf_sfzjmc,@csf_sfzjhm,@csf_lxr,@csf_lxfs,@zrf_mc,@zrf_nsrlb,@zrf_sbh,@zrf_zclx,@zrf_hy,@zrf_sfzjlx,@zrf_sfzjmc,@zrf_sfzjhm,@zrf_lxfs,@htqdrq,@fwdz,@qszydx,@qszyfs,@yt,@wyzf,@qszymj,@cjjg,@cjdj,@pgjg,@jsjg,@sl,@jzse,@jmxzdm,@jmse,@ynse,@DLR,@DLRSFZH,@SLR,@SLRQ,@SLJG)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@GLBM", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@csf_mc", SqlDbType.VarChar, 500), new SqlParameter("@csf_nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@csf_zclx", SqlDbType.VarChar, 500), new SqlParameter("@csf_hy", SqlDbType.VarChar, 500), new SqlParameter("@csf_sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@csf_sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@csf_sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@csf_lxr", SqlDbType.VarChar, 500), new SqlParameter("@csf_lxfs", SqlDbType.VarChar, 500), new SqlParameter("@zrf_mc", SqlDbType.VarChar, 500), new SqlParameter("@zrf_nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@zrf_sbh", SqlDbType.VarChar, 500), new SqlParameter("@zrf_zclx", SqlDbType.VarChar, 500), new SqlParameter("@zrf_hy", SqlDbType.VarChar, 500), new SqlParameter("@zrf_sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@zrf_sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@zrf_sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@zrf_lxfs", SqlDbType.VarChar, 500), new SqlParameter("@htqdrq", SqlDbType.VarChar, 500), new SqlParameter("@fwdz", SqlDbType.VarChar, 500), new SqlParameter("@qszydx", SqlDbType.VarChar, 500), new SqlParameter("@qszyfs", SqlDbType.VarChar, 500), new SqlParameter("@yt", SqlDbType.VarChar, 500), new SqlParameter("@wyzf", SqlDbType.VarChar, 500), new SqlParameter("@qszymj", SqlDbType.Decimal, 9), new SqlParameter("@cjjg", SqlDbType.Decimal, 9), new SqlParameter("@cjdj", SqlDbType.Decimal, 9), new SqlParameter("@pgjg", SqlDbType.Decimal, 9), new SqlParameter("@jsjg", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@jzse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@DLR", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZH", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@SLRQ", SqlDbType.VarChar, 500), new SqlParameter("@SLJG", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDH,@GLBM,@NSRSBH,@NSRMC,@XMDM,@XMMC,@SQQ,@SQZ,@TBRQ,@CSF_MC,@CSF_NSRLB,@CSF_ZCLX,@CSF_HY,@CSF_SFZJLX,@CSF_SFZJMC,@CSF_SFZJHM,@CSF_LXR,@CSF_LXFS,@ZRF_MC,@ZRF_NSRLB,@ZRF_SBH,@ZRF_ZCLX,@ZRF_HY,@ZRF_SFZJLX,@ZRF_SFZJMC,@ZRF_SFZJHM,@ZRF_LXFS,@HTQDRQ,@FWDZ,@QSZYDX,@QSZYFS,@YT,@WYZF,@QSZYMJ,@CJJG,@CJDJ,@PGJG,@JSJG,@SL,@JZSE,@JMXZDM,@JMSE,@YNSE,@DLR,@DLRSFZH,@SLR,@SLRQ,@SLJG)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@GLBM", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@CSF_MC", SqlDbType.VarChar, 500), new SqlParameter("@CSF_NSRLB", SqlDbType.VarChar, 500), new SqlParameter("@CSF_ZCLX", SqlDbType.VarChar, 500), new SqlParameter("@CSF_HY", SqlDbType.VarChar, 500), new SqlParameter("@CSF_SFZJLX", SqlDbType.VarChar, 500), new SqlParameter("@CSF_SFZJMC", SqlDbType.VarChar, 500), new SqlParameter("@CSF_SFZJHM", SqlDbType.VarChar, 500), new SqlParameter("@CSF_LXR", SqlDbType.VarChar, 500), new SqlParameter("@CSF_LXFS", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_NSRLB", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_SBH", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_ZCLX", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_HY", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_SFZJLX", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_SFZJMC", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_SFZJHM", SqlDbType.VarChar, 500), new SqlParameter("@ZRF_LXFS", SqlDbType.VarChar, 500), new SqlParameter("@HTQDRQ", SqlDbType.VarChar, 500), new SqlParameter("@FWDZ", SqlDbType.VarChar, 500), new SqlParameter("@QSZYDX", SqlDbType.VarChar, 500), new SqlParameter("@QSZYFS", SqlDbType.VarChar, 500), new SqlParameter("@YT", SqlDbType.VarChar, 500), new SqlParameter("@WYZF", SqlDbType.VarChar, 500), new SqlParameter("@QSZYMJ", SqlDbType.Decimal, 9), new SqlParameter("@CJJG", SqlDbType.Decimal, 9), new SqlParameter("@CJDJ", SqlDbType.Decimal, 9), new SqlParameter("@PGJG", SqlDbType.Decimal, 9), new SqlParameter("@JSJG", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@JZSE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@DLR", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZH", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@SLRQ", SqlDbType.VarChar, 500), new SqlParameter("@SLJG", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.BDH;
@@ -300,9 +300,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_QS_21901001 GetModel(int bxh, int lc)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,BDH,GLBM,nsrsbh,NSRMC,XMDM,XMMC,sqq,sqz,tbrq,csf_mc,csf_nsrlb,csf_zclx,csf_hy,csf_sfzjlx,csf_sfzjmc,csf_sfzjhm,csf_lxr,csf_lxfs,zrf_mc,zrf_nsrlb,zrf_sbh,zrf_zclx,zrf_hy,zrf_sfzjlx,zrf_sfzjmc,zrf_sfzjhm,zrf_lxfs,htqdrq,fwdz,qszydx,qszyfs,yt,wyzf,qszymj,cjjg,cjdj,pgjg,jsjg,sl,jzse,jmxzdm,jmse,ynse,DLR,DLRSFZH,SLR,SLRQ,SLJG from TS_QS_21901001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,CSF_MC,CSF_NSRLB,CSF_ZCLX,CSF_HY,CSF_SFZJLX,CSF_SFZJMC,CSF_SFZJHM,CSF_LXR,CSF_LXFS,ZRF_MC,ZRF_NSRLB,ZRF_SBH,ZRF_ZCLX,ZRF_HY,ZRF_SFZJLX,ZRF_SFZJMC,ZRF_SFZJHM,ZRF_LXFS,HTQDRQ,FWDZ,QSZYDX,QSZYFS,YT,WYZF,QSZYMJ,CJJG,CJDJ,PGJG,JSJG,SL,JZSE,JMXZDM,JMSE,YNSE,DLR,DLRSFZH,SLR,SLRQ,SLJG from TS_QS_21901001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = bxh;
             parameters[1].Value = lc;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -318,8 +318,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_QS_21901001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -66,13 +66,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.ZZSQ = decimal.Parse(row["ZZSQ"].ToString());
                 }
-                if ((row["SZLB"] != null) && (row["SZLB"].ToString() != ""))
-                {
-                    model.SZLB = row["SZLB"].ToString();
-                }
                 if ((row["XMDM"] != null) && (row["XMDM"].ToString() != ""))
                 {
                     model.XMDM = row["XMDM"].ToString();
+                }
+                if ((row["SZLB"] != null) && (row["SZLB"].ToString() != ""))
+                {
+                    model.SZLB = row["SZLB"].ToString();
                 }
             }
             return model;
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,SZLB,XMDM ");
+            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,XMDM,SZLB ");
             builder.Append(" FROM TS_SB_SBXX ");
             if (strWhere.Trim() != "")
             {
@@ -93,10 +93,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SB_SBXX(");
-            builder.Append("SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,SZLB,XMDM)");
+            builder.Append("SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,XMDM,SZLB)");
             builder.Append(" values (");
-            builder.Append("@SBBZ,@BXH,@DJXH,@KKBZ,@KKJE,@NSRSBH,@PZZL_DM,@QSSQ,@SSSQ,@ZSXM_DM,@ZZSQ,@SZLB,@XMDM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SBBZ", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@KKBZ", SqlDbType.VarChar, 500), new SqlParameter("@KKJE", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@PZZL_DM", SqlDbType.VarChar, 500), new SqlParameter("@QSSQ", SqlDbType.Decimal, 9), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZZSQ", SqlDbType.Decimal, 9), new SqlParameter("@SZLB", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500) };
+            builder.Append("@SBBZ,@BXH,@DJXH,@KKBZ,@KKJE,@NSRSBH,@PZZL_DM,@QSSQ,@SSSQ,@ZSXM_DM,@ZZSQ,@XMDM,@SZLB)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SBBZ", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@KKBZ", SqlDbType.VarChar, 500), new SqlParameter("@KKJE", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@PZZL_DM", SqlDbType.VarChar, 500), new SqlParameter("@QSSQ", SqlDbType.Decimal, 9), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZZSQ", SqlDbType.Decimal, 9), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.SBBZ;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.DJXH;
@@ -108,8 +108,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameters[8].Value = model.SSSQ;
             parameters[9].Value = model.ZSXM_DM;
             parameters[10].Value = model.ZZSQ;
-            parameters[11].Value = model.SZLB;
-            parameters[12].Value = model.XMDM;
+            parameters[11].Value = model.XMDM;
+            parameters[12].Value = model.SZLB;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public long Add(Model.TS_SB_SBXX obj)
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SB_SBXX GetModel(string DJXH, string SZLB, string SSSQ)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,SZLB,XMDM from TS_SB_SBXX ");
+            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,XMDM,SZLB from TS_SB_SBXX ");
             builder.Append(" where DJXH=@DJXH and SZLB=@SZLB and SSSQ=@SSSQ ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
             parameters[0].Value = DJXH;
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SB_SBXX GetModel(string DJXH, string SZLB, string SSSQ, string XMDM)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,SZLB,XMDM from TS_SB_SBXX ");
+            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,XMDM,SZLB from TS_SB_SBXX ");
             builder.Append(" where DJXH=@DJXH and SZLB=@SZLB and SSSQ=@SSSQ and XMDM=@XMDM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500) };
             parameters[0].Value = DJXH;
@@ -196,7 +196,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SB_SBXX GetModelQJLSH(string BXH)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,SZLB,XMDM from TS_SB_SBXX ");
+            builder.Append("select SBBZ,BXH,DJXH,KKBZ,KKJE,NSRSBH,PZZL_DM,QSSQ,SSSQ,ZSXM_DM,ZZSQ,XMDM,SZLB from TS_SB_SBXX ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.VarChar, 500) };
             parameters[0].Value = BXH;

@@ -13,102 +13,106 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_SDSAN2017_A000000_1
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A000000_1");
+        }
         public Model.TS_SDSAN2017_A000000_1 DataRowToModel(DataRow row)
         {
             Model.TS_SDSAN2017_A000000_1 model = new Model.TS_SDSAN2017_A000000_1();
             if (row != null)
             {
-                if ((row["FormSerial"] != null) && (row["FormSerial"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.FormSerial = int.Parse(row["FormSerial"].ToString());
+                    model.FormSerial = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNumber"] != null) && (row["LineNumber"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNumber = int.Parse(row["LineNumber"].ToString());
+                    model.LineNumber = int.Parse(row["LC"].ToString());
                 }
-                if ((row["CooperativeEnterpriseFlag"] != null) && (row["CooperativeEnterpriseFlag"].ToString() != ""))
+                if ((row["HZNSQY101"] != null) && (row["HZNSQY101"].ToString() != ""))
                 {
-                    model.CooperativeEnterpriseFlag = int.Parse(row["CooperativeEnterpriseFlag"].ToString());
+                    model.CooperativeEnterpriseFlag = int.Parse(row["HZNSQY101"].ToString());
                 }
-                if ((row["TechnologyInvestmentRatio"] != null) && (row["TechnologyInvestmentRatio"].ToString() != ""))
+                if ((row["JZJNBL101"] != null) && (row["JZJNBL101"].ToString() != ""))
                 {
-                    model.TechnologyInvestmentRatio = decimal.Parse(row["TechnologyInvestmentRatio"].ToString());
+                    model.TechnologyInvestmentRatio = decimal.Parse(row["JZJNBL101"].ToString());
                 }
-                if ((row["IndustryDetailCode"] != null) && (row["IndustryDetailCode"].ToString() != ""))
+                if ((row["SSHYMXDM102"] != null) && (row["SSHYMXDM102"].ToString() != ""))
                 {
-                    model.IndustryDetailCode = row["IndustryDetailCode"].ToString();
+                    model.IndustryDetailCode = row["SSHYMXDM102"].ToString();
                 }
-                if ((row["TotalAssets"] != null) && (row["TotalAssets"].ToString() != ""))
+                if ((row["ZCZE103"] != null) && (row["ZCZE103"].ToString() != ""))
                 {
-                    model.TotalAssets = decimal.Parse(row["TotalAssets"].ToString());
+                    model.TotalAssets = decimal.Parse(row["ZCZE103"].ToString());
                 }
                 if ((row["CYRS104"] != null) && (row["CYRS104"].ToString() != ""))
                 {
                     model.CYRS104 = decimal.Parse(row["CYRS104"].ToString());
                 }
-                if ((row["NationalKeyIndustryCode"] != null) && (row["NationalKeyIndustryCode"].ToString() != ""))
+                if ((row["GJXZJZHY105"] != null) && (row["GJXZJZHY105"].ToString() != ""))
                 {
-                    model.NationalKeyIndustryCode = int.Parse(row["NationalKeyIndustryCode"].ToString());
+                    model.NationalKeyIndustryCode = int.Parse(row["GJXZJZHY105"].ToString());
                 }
-                if ((row["CompanyNatureFlag"] != null) && (row["CompanyNatureFlag"].ToString() != ""))
+                if ((row["FYLZZ106"] != null) && (row["FYLZZ106"].ToString() != ""))
                 {
-                    model.CompanyNatureFlag = int.Parse(row["CompanyNatureFlag"].ToString());
+                    model.CompanyNatureFlag = int.Parse(row["FYLZZ106"].ToString());
                 }
-                if ((row["ForeignManagementFlag"] != null) && (row["ForeignManagementFlag"].ToString() != ""))
+                if ((row["CZJWGLJY107"] != null) && (row["CZJWGLJY107"].ToString() != ""))
                 {
-                    model.ForeignManagementFlag = int.Parse(row["ForeignManagementFlag"].ToString());
+                    model.ForeignManagementFlag = int.Parse(row["CZJWGLJY107"].ToString());
                 }
-                if ((row["ListedSubsidiaryCode"] != null) && (row["ListedSubsidiaryCode"].ToString() != ""))
+                if ((row["SSGS1108"] != null) && (row["SSGS1108"].ToString() != ""))
                 {
-                    model.ListedSubsidiaryCode = int.Parse(row["ListedSubsidiaryCode"].ToString());
+                    model.ListedSubsidiaryCode = int.Parse(row["SSGS1108"].ToString());
                 }
-                if ((row["ListedSubsidiaryName"] != null) && (row["ListedSubsidiaryName"].ToString() != ""))
+                if ((row["SSGS2108"] != null) && (row["SSGS2108"].ToString() != ""))
                 {
-                    model.ListedSubsidiaryName = row["ListedSubsidiaryName"].ToString();
+                    model.ListedSubsidiaryName = row["SSGS2108"].ToString();
                 }
-                if ((row["OverseasInvestmentFlag"] != null) && (row["OverseasInvestmentFlag"].ToString() != ""))
+                if ((row["CSGQTZYW109"] != null) && (row["CSGQTZYW109"].ToString() != ""))
                 {
-                    model.OverseasInvestmentFlag = int.Parse(row["OverseasInvestmentFlag"].ToString());
+                    model.OverseasInvestmentFlag = int.Parse(row["CSGQTZYW109"].ToString());
                 }
-                if ((row["TechOrgName"] != null) && (row["TechOrgName"].ToString() != ""))
+                if ((row["SYKJZZ1110"] != null) && (row["SYKJZZ1110"].ToString() != ""))
                 {
-                    model.TechOrgName = row["TechOrgName"].ToString();
+                    model.TechOrgName = row["SYKJZZ1110"].ToString();
                 }
-                if ((row["TechOrgCode"] != null) && (row["TechOrgCode"].ToString() != ""))
+                if ((row["SYKJZZ2110"] != null) && (row["SYKJZZ2110"].ToString() != ""))
                 {
-                    model.TechOrgCode = int.Parse(row["TechOrgCode"].ToString());
+                    model.TechOrgCode = int.Parse(row["SYKJZZ2110"].ToString());
                 }
-                if ((row["Reserve1"] != null) && (row["Reserve1"].ToString() != ""))
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
-                    model.Reserve1 = row["Reserve1"].ToString();
+                    model.Reserve1 = row["BY1"].ToString();
                 }
-                if ((row["Reserve2"] != null) && (row["Reserve2"].ToString() != ""))
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
                 {
-                    model.Reserve2 = row["Reserve2"].ToString();
+                    model.Reserve2 = row["BY2"].ToString();
                 }
-                if ((row["Reserve3"] != null) && (row["Reserve3"].ToString() != ""))
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
                 {
-                    model.Reserve3 = row["Reserve3"].ToString();
+                    model.Reserve3 = row["BY3"].ToString();
                 }
-                if ((row["Reserve4"] != null) && (row["Reserve4"].ToString() != ""))
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
                 {
-                    model.Reserve4 = row["Reserve4"].ToString();
+                    model.Reserve4 = row["BY4"].ToString();
                 }
-                if ((row["Reserve5"] != null) && (row["Reserve5"].ToString() != ""))
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
                 {
-                    model.Reserve5 = row["Reserve5"].ToString();
+                    model.Reserve5 = row["BY5"].ToString();
                 }
-                if ((row["Reserve6"] != null) && (row["Reserve6"].ToString() != ""))
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
                 {
-                    model.Reserve6 = row["Reserve6"].ToString();
+                    model.Reserve6 = row["BY6"].ToString();
                 }
-                if ((row["Reserve7"] != null) && (row["Reserve7"].ToString() != ""))
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
                 {
-                    model.Reserve7 = row["Reserve7"].ToString();
+                    model.Reserve7 = row["BY7"].ToString();
                 }
-                if ((row["Reserve8"] != null) && (row["Reserve8"].ToString() != ""))
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
                 {
-                    model.Reserve8 = row["Reserve8"].ToString();
+                    model.Reserve8 = row["BY8"].ToString();
                 }
             }
             return model;
@@ -117,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select FormSerial,LineNumber,CooperativeEnterpriseFlag,TechnologyInvestmentRatio,IndustryDetailCode,TotalAssets,CYRS104,NationalKeyIndustryCode,CompanyNatureFlag,ForeignManagementFlag,ListedSubsidiaryCode,ListedSubsidiaryName,OverseasInvestmentFlag,TechOrgName,TechOrgCode,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8 ");
+            builder.Append("select BXH,LC,HZNSQY101,JZJNBL101,SSHYMXDM102,ZCZE103,CYRS104,GJXZJZHY105,FYLZZ106,CZJWGLJY107,SSGS1108,SSGS2108,CSGQTZYW109,SYKJZZ1110,SYKJZZ2110,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 ");
             builder.Append(" FROM TS_SDSAN2017_A000000_1 ");
             if (strWhere.Trim() != "")
             {
@@ -129,10 +133,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A000000_1(");
-            builder.Append("FormSerial,LineNumber,CooperativeEnterpriseFlag,TechnologyInvestmentRatio,IndustryDetailCode,TotalAssets,CYRS104,NationalKeyIndustryCode,CompanyNatureFlag,ForeignManagementFlag,ListedSubsidiaryCode,ListedSubsidiaryName,OverseasInvestmentFlag,TechOrgName,TechOrgCode,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8)");
+            builder.Append("BXH,LC,HZNSQY101,JZJNBL101,SSHYMXDM102,ZCZE103,CYRS104,GJXZJZHY105,FYLZZ106,CZJWGLJY107,SSGS1108,SSGS2108,CSGQTZYW109,SYKJZZ1110,SYKJZZ2110,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
             builder.Append(" values (");
-            builder.Append("@FormSerial,@LineNumber,@CooperativeEnterpriseFlag,@TechnologyInvestmentRatio,@IndustryDetailCode,@TotalAssets,@CYRS104,@NationalKeyIndustryCode,@CompanyNatureFlag,@ForeignManagementFlag,@ListedSubsidiaryCode,@ListedSubsidiaryName,@OverseasInvestmentFlag,@TechOrgName,@TechOrgCode,@Reserve1,@Reserve2,@Reserve3,@Reserve4,@Reserve5,@Reserve6,@Reserve7,@Reserve8)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@FormSerial", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@CooperativeEnterpriseFlag", SqlDbType.Int, 4), new SqlParameter("@TechnologyInvestmentRatio", SqlDbType.Decimal, 9), new SqlParameter("@IndustryDetailCode", SqlDbType.VarChar, 500), new SqlParameter("@TotalAssets", SqlDbType.Decimal, 9), new SqlParameter("@CYRS104", SqlDbType.Decimal, 9), new SqlParameter("@NationalKeyIndustryCode", SqlDbType.Int, 4), new SqlParameter("@CompanyNatureFlag", SqlDbType.Int, 4), new SqlParameter("@ForeignManagementFlag", SqlDbType.Int, 4), new SqlParameter("@ListedSubsidiaryCode", SqlDbType.Int, 4), new SqlParameter("@ListedSubsidiaryName", SqlDbType.VarChar, 500), new SqlParameter("@OverseasInvestmentFlag", SqlDbType.Int, 4), new SqlParameter("@TechOrgName", SqlDbType.VarChar, 500), new SqlParameter("@TechOrgCode", SqlDbType.Int, 4), new SqlParameter("@Reserve1", SqlDbType.VarChar, 500), new SqlParameter("@Reserve2", SqlDbType.VarChar, 500), new SqlParameter("@Reserve3", SqlDbType.VarChar, 500), new SqlParameter("@Reserve4", SqlDbType.VarChar, 500), new SqlParameter("@Reserve5", SqlDbType.VarChar, 500), new SqlParameter("@Reserve6", SqlDbType.VarChar, 500), new SqlParameter("@Reserve7", SqlDbType.VarChar, 500), new SqlParameter("@Reserve8", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@HZNSQY101,@JZJNBL101,@SSHYMXDM102,@ZCZE103,@CYRS104,@GJXZJZHY105,@FYLZZ106,@CZJWGLJY107,@SSGS1108,@SSGS2108,@CSGQTZYW109,@SYKJZZ1110,@SYKJZZ2110,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HZNSQY101", SqlDbType.Int, 4), new SqlParameter("@JZJNBL101", SqlDbType.Decimal, 9), new SqlParameter("@SSHYMXDM102", SqlDbType.VarChar, 500), new SqlParameter("@ZCZE103", SqlDbType.Decimal, 9), new SqlParameter("@CYRS104", SqlDbType.Decimal, 9), new SqlParameter("@GJXZJZHY105", SqlDbType.Int, 4), new SqlParameter("@FYLZZ106", SqlDbType.Int, 4), new SqlParameter("@CZJWGLJY107", SqlDbType.Int, 4), new SqlParameter("@SSGS1108", SqlDbType.Int, 4), new SqlParameter("@SSGS2108", SqlDbType.VarChar, 500), new SqlParameter("@CSGQTZYW109", SqlDbType.Int, 4), new SqlParameter("@SYKJZZ1110", SqlDbType.VarChar, 500), new SqlParameter("@SYKJZZ2110", SqlDbType.Int, 4), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.FormSerial;
             parameters[1].Value = model.LineNumber;
             parameters[2].Value = model.CooperativeEnterpriseFlag;
@@ -174,7 +178,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A000000_1 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select FormSerial,LineNumber,CooperativeEnterpriseFlag,TechnologyInvestmentRatio,IndustryDetailCode,TotalAssets,CYRS104,NationalKeyIndustryCode,CompanyNatureFlag,ForeignManagementFlag,ListedSubsidiaryCode,ListedSubsidiaryName,OverseasInvestmentFlag,TechOrgName,TechOrgCode,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8 from TS_SDSAN2017_A000000_1 ");
+            builder.Append("select BXH,LC,HZNSQY101,JZJNBL101,SSHYMXDM102,ZCZE103,CYRS104,GJXZJZHY105,FYLZZ106,CZJWGLJY107,SSGS1108,SSGS2108,CSGQTZYW109,SYKJZZ1110,SYKJZZ2110,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 from TS_SDSAN2017_A000000_1 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -199,37 +203,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_SDSAN2017_A000000_1 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_SDSAN2017_A000000_1(");
-                builder.Append("FormSerial,LineNumber,CooperativeEnterpriseFlag,TechnologyInvestmentRatio,IndustryDetailCode,TotalAssets,CYRS104,NationalKeyIndustryCode,CompanyNatureFlag,ForeignManagementFlag,ListedSubsidiaryCode,ListedSubsidiaryName,OverseasInvestmentFlag,TechOrgName,TechOrgCode,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8,BXH)");
-                builder.Append(" values (");
-                builder.Append("@FormSerial,@LineNumber,@CooperativeEnterpriseFlag,@TechnologyInvestmentRatio,@IndustryDetailCode,@TotalAssets,@CYRS104,@NationalKeyIndustryCode,@CompanyNatureFlag,@ForeignManagementFlag,@ListedSubsidiaryCode,@ListedSubsidiaryName,@OverseasInvestmentFlag,@TechOrgName,@TechOrgCode,@Reserve1,@Reserve2,@Reserve3,@Reserve4,@Reserve5,@Reserve6,@Reserve7,@Reserve8,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@FormSerial", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@CooperativeEnterpriseFlag", SqlDbType.Int, 4), new SqlParameter("@TechnologyInvestmentRatio", SqlDbType.Decimal, 9), new SqlParameter("@IndustryDetailCode", SqlDbType.VarChar, 500), new SqlParameter("@TotalAssets", SqlDbType.Decimal, 9), new SqlParameter("@CYRS104", SqlDbType.Decimal, 9), new SqlParameter("@NationalKeyIndustryCode", SqlDbType.Int, 4), new SqlParameter("@CompanyNatureFlag", SqlDbType.Int, 4), new SqlParameter("@ForeignManagementFlag", SqlDbType.Int, 4), new SqlParameter("@ListedSubsidiaryCode", SqlDbType.Int, 4), new SqlParameter("@ListedSubsidiaryName", SqlDbType.VarChar, 500), new SqlParameter("@OverseasInvestmentFlag", SqlDbType.Int, 4), new SqlParameter("@TechOrgName", SqlDbType.VarChar, 500), new SqlParameter("@TechOrgCode", SqlDbType.Int, 4), new SqlParameter("@Reserve1", SqlDbType.VarChar, 500), new SqlParameter("@Reserve2", SqlDbType.VarChar, 500), new SqlParameter("@Reserve3", SqlDbType.VarChar, 500), new SqlParameter("@Reserve4", SqlDbType.VarChar, 500), new SqlParameter("@Reserve5", SqlDbType.VarChar, 500), new SqlParameter("@Reserve6", SqlDbType.VarChar, 500), new SqlParameter("@Reserve7", SqlDbType.VarChar, 500), new SqlParameter("@Reserve8", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.FormSerial;
-                parameters[1].Value = item.LineNumber;
-                parameters[2].Value = item.CooperativeEnterpriseFlag;
-                parameters[3].Value = item.TechnologyInvestmentRatio;
-                parameters[4].Value = item.IndustryDetailCode;
-                parameters[5].Value = item.TotalAssets;
-                parameters[6].Value = item.CYRS104;
-                parameters[7].Value = item.NationalKeyIndustryCode;
-                parameters[8].Value = item.CompanyNatureFlag;
-                parameters[9].Value = item.ForeignManagementFlag;
-                parameters[10].Value = item.ListedSubsidiaryCode;
-                parameters[11].Value = item.ListedSubsidiaryName;
-                parameters[12].Value = item.OverseasInvestmentFlag;
-                parameters[13].Value = item.TechOrgName;
-                parameters[14].Value = item.TechOrgCode;
-                parameters[15].Value = item.Reserve1;
-                parameters[16].Value = item.Reserve2;
-                parameters[17].Value = item.Reserve3;
-                parameters[18].Value = item.Reserve4;
-                parameters[19].Value = item.Reserve5;
-                parameters[20].Value = item.Reserve6;
-                parameters[21].Value = item.Reserve7;
-                parameters[22].Value = item.Reserve8;
-                parameters[23].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

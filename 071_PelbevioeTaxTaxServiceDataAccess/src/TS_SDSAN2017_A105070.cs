@@ -13,34 +13,38 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_SDSAN2017_A105070
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A105070");
+        }
         public Model.TS_SDSAN2017_A105070 DataRowToModel(DataRow row)
         {
             Model.TS_SDSAN2017_A105070 model = new Model.TS_SDSAN2017_A105070();
             if (row != null)
             {
-                if ((row["RowNumber"] != null) && (row["RowNumber"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.RowNumber = int.Parse(row["RowNumber"].ToString());
+                    model.RowNumber = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNumber"] != null) && (row["LineNumber"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNumber = int.Parse(row["LineNumber"].ToString());
+                    model.LineNumber = int.Parse(row["LC"].ToString());
                 }
-                if ((row["ProjectName"] != null) && (row["ProjectName"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.ProjectName = row["ProjectName"].ToString();
+                    model.ProjectName = row["XMMC"].ToString();
                 }
                 if ((row["ZZJE"] != null) && (row["ZZJE"].ToString() != ""))
                 {
                     model.ZZJE = decimal.Parse(row["ZZJE"].ToString());
                 }
-                if ((row["PriorYearCarryForward"] != null) && (row["PriorYearCarryForward"].ToString() != ""))
+                if ((row["YQNDJZKKCDJZE"] != null) && (row["YQNDJZKKCDJZE"].ToString() != ""))
                 {
-                    model.PriorYearCarryForward = decimal.Parse(row["PriorYearCarryForward"].ToString());
+                    model.PriorYearCarryForward = decimal.Parse(row["YQNDJZKKCDJZE"].ToString());
                 }
-                if ((row["ExcessDeductibleAmount"] != null) && (row["ExcessDeductibleAmount"].ToString() != ""))
+                if ((row["ASSGDJSDKCXE"] != null) && (row["ASSGDJSDKCXE"].ToString() != ""))
                 {
-                    model.ExcessDeductibleAmount = decimal.Parse(row["ExcessDeductibleAmount"].ToString());
+                    model.ExcessDeductibleAmount = decimal.Parse(row["ASSGDJSDKCXE"].ToString());
                 }
                 if ((row["SSJE"] != null) && (row["SSJE"].ToString() != ""))
                 {
@@ -54,41 +58,41 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.NSTJJE = decimal.Parse(row["NSTJJE"].ToString());
                 }
-                if ((row["CurrentYearDeductibleBalance"] != null) && (row["CurrentYearDeductibleBalance"].ToString() != ""))
+                if ((row["KJZYHNDKCDJZE"] != null) && (row["KJZYHNDKCDJZE"].ToString() != ""))
                 {
-                    model.CurrentYearDeductibleBalance = decimal.Parse(row["CurrentYearDeductibleBalance"].ToString());
+                    model.CurrentYearDeductibleBalance = decimal.Parse(row["KJZYHNDKCDJZE"].ToString());
                 }
-                if ((row["Remark1"] != null) && (row["Remark1"].ToString() != ""))
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
-                    model.Remark1 = row["Remark1"].ToString();
+                    model.Remark1 = row["BY1"].ToString();
                 }
-                if ((row["Remark2"] != null) && (row["Remark2"].ToString() != ""))
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
                 {
-                    model.Remark2 = row["Remark2"].ToString();
+                    model.Remark2 = row["BY2"].ToString();
                 }
-                if ((row["Remark3"] != null) && (row["Remark3"].ToString() != ""))
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
                 {
-                    model.Remark3 = row["Remark3"].ToString();
+                    model.Remark3 = row["BY3"].ToString();
                 }
-                if ((row["Remark4"] != null) && (row["Remark4"].ToString() != ""))
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
                 {
-                    model.Remark4 = row["Remark4"].ToString();
+                    model.Remark4 = row["BY4"].ToString();
                 }
-                if ((row["Remark5"] != null) && (row["Remark5"].ToString() != ""))
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
                 {
-                    model.Remark5 = row["Remark5"].ToString();
+                    model.Remark5 = row["BY5"].ToString();
                 }
-                if ((row["Remark6"] != null) && (row["Remark6"].ToString() != ""))
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
                 {
-                    model.Remark6 = row["Remark6"].ToString();
+                    model.Remark6 = row["BY6"].ToString();
                 }
-                if ((row["Remark7"] != null) && (row["Remark7"].ToString() != ""))
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
                 {
-                    model.Remark7 = row["Remark7"].ToString();
+                    model.Remark7 = row["BY7"].ToString();
                 }
-                if ((row["Remark8"] != null) && (row["Remark8"].ToString() != ""))
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
                 {
-                    model.Remark8 = row["Remark8"].ToString();
+                    model.Remark8 = row["BY8"].ToString();
                 }
             }
             return model;
@@ -97,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowNumber,LineNumber,ProjectName,ZZJE,PriorYearCarryForward,ExcessDeductibleAmount,SSJE,NSTZJE,NSTJJE,CurrentYearDeductibleBalance,Remark1,Remark2,Remark3,Remark4,Remark5,Remark6,Remark7,Remark8 ");
+            builder.Append("select BXH,LC,XMMC,ZZJE,YQNDJZKKCDJZE,ASSGDJSDKCXE,SSJE,NSTZJE,NSTJJE,KJZYHNDKCDJZE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 ");
             builder.Append(" FROM TS_SDSAN2017_A105070 ");
             if (strWhere.Trim() != "")
             {
@@ -109,10 +113,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A105070(");
-            builder.Append("RowNumber,LineNumber,ProjectName,ZZJE,PriorYearCarryForward,ExcessDeductibleAmount,SSJE,NSTZJE,NSTJJE,CurrentYearDeductibleBalance,Remark1,Remark2,Remark3,Remark4,Remark5,Remark6,Remark7,Remark8)");
+            builder.Append("BXH,LC,XMMC,ZZJE,YQNDJZKKCDJZE,ASSGDJSDKCXE,SSJE,NSTZJE,NSTJJE,KJZYHNDKCDJZE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
             builder.Append(" values (");
-            builder.Append("@RowNumber,@LineNumber,@ProjectName,@ZZJE,@PriorYearCarryForward,@ExcessDeductibleAmount,@SSJE,@NSTZJE,@NSTJJE,@CurrentYearDeductibleBalance,@Remark1,@Remark2,@Remark3,@Remark4,@Remark5,@Remark6,@Remark7,@Remark8)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowNumber", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@ZZJE", SqlDbType.Decimal, 9), new SqlParameter("@PriorYearCarryForward", SqlDbType.Decimal, 9), new SqlParameter("@ExcessDeductibleAmount", SqlDbType.Decimal, 9), new SqlParameter("@SSJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTZJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTJJE", SqlDbType.Decimal, 9), new SqlParameter("@CurrentYearDeductibleBalance", SqlDbType.Decimal, 9), new SqlParameter("@Remark1", SqlDbType.VarChar, 500), new SqlParameter("@Remark2", SqlDbType.VarChar, 500), new SqlParameter("@Remark3", SqlDbType.VarChar, 500), new SqlParameter("@Remark4", SqlDbType.VarChar, 500), new SqlParameter("@Remark5", SqlDbType.VarChar, 500), new SqlParameter("@Remark6", SqlDbType.VarChar, 500), new SqlParameter("@Remark7", SqlDbType.VarChar, 500), new SqlParameter("@Remark8", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@XMMC,@ZZJE,@YQNDJZKKCDJZE,@ASSGDJSDKCXE,@SSJE,@NSTZJE,@NSTJJE,@KJZYHNDKCDJZE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@ZZJE", SqlDbType.Decimal, 9), new SqlParameter("@YQNDJZKKCDJZE", SqlDbType.Decimal, 9), new SqlParameter("@ASSGDJSDKCXE", SqlDbType.Decimal, 9), new SqlParameter("@SSJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTZJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTJJE", SqlDbType.Decimal, 9), new SqlParameter("@KJZYHNDKCDJZE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.RowNumber;
             parameters[1].Value = model.LineNumber;
             parameters[2].Value = model.ProjectName;
@@ -149,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A105070 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowNumber,LineNumber,ProjectName,ZZJE,PriorYearCarryForward,ExcessDeductibleAmount,SSJE,NSTZJE,NSTJJE,CurrentYearDeductibleBalance,Remark1,Remark2,Remark3,Remark4,Remark5,Remark6,Remark7,Remark8 from TS_SDSAN2017_A105070 ");
+            builder.Append("select BXH,LC,XMMC,ZZJE,YQNDJZKKCDJZE,ASSGDJSDKCXE,SSJE,NSTZJE,NSTJJE,KJZYHNDKCDJZE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 from TS_SDSAN2017_A105070 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -174,32 +178,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_SDSAN2017_A105070 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_SDSAN2017_A105070(");
-                builder.Append("RowNumber,LineNumber,ProjectName,ZZJE,PriorYearCarryForward,ExcessDeductibleAmount,SSJE,NSTZJE,NSTJJE,CurrentYearDeductibleBalance,Remark1,Remark2,Remark3,Remark4,Remark5,Remark6,Remark7,Remark8,BXH)");
-                builder.Append(" values (");
-                builder.Append("@RowNumber,@LineNumber,@ProjectName,@ZZJE,@PriorYearCarryForward,@ExcessDeductibleAmount,@SSJE,@NSTZJE,@NSTJJE,@CurrentYearDeductibleBalance,@Remark1,@Remark2,@Remark3,@Remark4,@Remark5,@Remark6,@Remark7,@Remark8,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowNumber", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@ZZJE", SqlDbType.Decimal, 9), new SqlParameter("@PriorYearCarryForward", SqlDbType.Decimal, 9), new SqlParameter("@ExcessDeductibleAmount", SqlDbType.Decimal, 9), new SqlParameter("@SSJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTZJE", SqlDbType.Decimal, 9), new SqlParameter("@NSTJJE", SqlDbType.Decimal, 9), new SqlParameter("@CurrentYearDeductibleBalance", SqlDbType.Decimal, 9), new SqlParameter("@Remark1", SqlDbType.VarChar, 500), new SqlParameter("@Remark2", SqlDbType.VarChar, 500), new SqlParameter("@Remark3", SqlDbType.VarChar, 500), new SqlParameter("@Remark4", SqlDbType.VarChar, 500), new SqlParameter("@Remark5", SqlDbType.VarChar, 500), new SqlParameter("@Remark6", SqlDbType.VarChar, 500), new SqlParameter("@Remark7", SqlDbType.VarChar, 500), new SqlParameter("@Remark8", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.RowNumber;
-                parameters[1].Value = item.LineNumber;
-                parameters[2].Value = item.ProjectName;
-                parameters[3].Value = item.ZZJE;
-                parameters[4].Value = item.PriorYearCarryForward;
-                parameters[5].Value = item.ExcessDeductibleAmount;
-                parameters[6].Value = item.SSJE;
-                parameters[7].Value = item.NSTZJE;
-                parameters[8].Value = item.NSTJJE;
-                parameters[9].Value = item.CurrentYearDeductibleBalance;
-                parameters[10].Value = item.Remark1;
-                parameters[11].Value = item.Remark2;
-                parameters[12].Value = item.Remark3;
-                parameters[13].Value = item.Remark4;
-                parameters[14].Value = item.Remark5;
-                parameters[15].Value = item.Remark6;
-                parameters[16].Value = item.Remark7;
-                parameters[17].Value = item.Remark8;
-                parameters[18].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

@@ -13,94 +13,98 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_SDSAN2017_A107020_5
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A107020_5");
+        }
         public Model.TS_SDSAN2017_A107020_5 DataRowToModel(DataRow row)
         {
             Model.TS_SDSAN2017_A107020_5 model = new Model.TS_SDSAN2017_A107020_5();
             if (row != null)
             {
-                if ((row["RowSerial"] != null) && (row["RowSerial"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.RowSerial = int.Parse(row["RowSerial"].ToString());
+                    model.RowSerial = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNo"] != null) && (row["LineNo"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNo = int.Parse(row["LineNo"].ToString());
+                    model.LineNo = int.Parse(row["LC"].ToString());
                 }
-                if ((row["ProjectName"] != null) && (row["ProjectName"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.ProjectName = row["ProjectName"].ToString();
+                    model.XMMC = row["XMMC"].ToString();
                 }
-                if ((row["PreferentialItemName"] != null) && (row["PreferentialItemName"].ToString() != ""))
+                if ((row["YHSXMC"] != null) && (row["YHSXMC"].ToString() != ""))
                 {
-                    model.PreferentialItemName = row["PreferentialItemName"].ToString();
+                    model.PreferentialItemName = row["YHSXMC"].ToString();
                 }
-                if ((row["PreferentialMethod"] != null) && (row["PreferentialMethod"].ToString() != ""))
+                if ((row["YHFS"] != null) && (row["YHFS"].ToString() != ""))
                 {
-                    model.PreferentialMethod = row["PreferentialMethod"].ToString();
+                    model.PreferentialMethod = row["YHFS"].ToString();
                 }
-                if ((row["ProjectIncome"] != null) && (row["ProjectIncome"].ToString() != ""))
+                if ((row["XMSR"] != null) && (row["XMSR"].ToString() != ""))
                 {
-                    model.ProjectIncome = decimal.Parse(row["ProjectIncome"].ToString());
+                    model.ProjectIncome = decimal.Parse(row["XMSR"].ToString());
                 }
-                if ((row["ProjectCost"] != null) && (row["ProjectCost"].ToString() != ""))
+                if ((row["XMCB"] != null) && (row["XMCB"].ToString() != ""))
                 {
-                    model.ProjectCost = decimal.Parse(row["ProjectCost"].ToString());
+                    model.ProjectCost = decimal.Parse(row["XMCB"].ToString());
                 }
-                if ((row["RelatedTaxes"] != null) && (row["RelatedTaxes"].ToString() != ""))
+                if ((row["XGSF"] != null) && (row["XGSF"].ToString() != ""))
                 {
-                    model.RelatedTaxes = decimal.Parse(row["RelatedTaxes"].ToString());
+                    model.RelatedTaxes = decimal.Parse(row["XGSF"].ToString());
                 }
-                if ((row["AccruedPeriodExpense"] != null) && (row["AccruedPeriodExpense"].ToString() != ""))
+                if ((row["YFTQJFY"] != null) && (row["YFTQJFY"].ToString() != ""))
                 {
-                    model.AccruedPeriodExpense = decimal.Parse(row["AccruedPeriodExpense"].ToString());
+                    model.AccruedPeriodExpense = decimal.Parse(row["YFTQJFY"].ToString());
                 }
                 if ((row["NSTZE"] != null) && (row["NSTZE"].ToString() != ""))
                 {
                     model.NSTZE = decimal.Parse(row["NSTZE"].ToString());
                 }
-                if ((row["ProjectExemptItem"] != null) && (row["ProjectExemptItem"].ToString() != ""))
+                if ((row["XMSDMSXM"] != null) && (row["XMSDMSXM"].ToString() != ""))
                 {
-                    model.ProjectExemptItem = decimal.Parse(row["ProjectExemptItem"].ToString());
+                    model.ProjectExemptItem = decimal.Parse(row["XMSDMSXM"].ToString());
                 }
-                if ((row["ProjectReducedItem"] != null) && (row["ProjectReducedItem"].ToString() != ""))
+                if ((row["XMSDJBXM"] != null) && (row["XMSDJBXM"].ToString() != ""))
                 {
-                    model.ProjectReducedItem = decimal.Parse(row["ProjectReducedItem"].ToString());
+                    model.ProjectReducedItem = decimal.Parse(row["XMSDJBXM"].ToString());
                 }
                 if ((row["JMSDE"] != null) && (row["JMSDE"].ToString() != ""))
                 {
                     model.JMSDE = decimal.Parse(row["JMSDE"].ToString());
                 }
-                if ((row["Spare1"] != null) && (row["Spare1"].ToString() != ""))
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
-                    model.Spare1 = row["Spare1"].ToString();
+                    model.Spare1 = row["BY1"].ToString();
                 }
-                if ((row["Spare2"] != null) && (row["Spare2"].ToString() != ""))
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
                 {
-                    model.Spare2 = row["Spare2"].ToString();
+                    model.Spare2 = row["BY2"].ToString();
                 }
-                if ((row["Spare3"] != null) && (row["Spare3"].ToString() != ""))
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
                 {
-                    model.Spare3 = row["Spare3"].ToString();
+                    model.Spare3 = row["BY3"].ToString();
                 }
-                if ((row["Spare4"] != null) && (row["Spare4"].ToString() != ""))
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
                 {
-                    model.Spare4 = row["Spare4"].ToString();
+                    model.Spare4 = row["BY4"].ToString();
                 }
-                if ((row["Spare5"] != null) && (row["Spare5"].ToString() != ""))
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
                 {
-                    model.Spare5 = row["Spare5"].ToString();
+                    model.Spare5 = row["BY5"].ToString();
                 }
-                if ((row["Spare6"] != null) && (row["Spare6"].ToString() != ""))
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
                 {
-                    model.Spare6 = row["Spare6"].ToString();
+                    model.Spare6 = row["BY6"].ToString();
                 }
-                if ((row["Spare7"] != null) && (row["Spare7"].ToString() != ""))
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
                 {
-                    model.Spare7 = row["Spare7"].ToString();
+                    model.Spare7 = row["BY7"].ToString();
                 }
-                if ((row["Spare8"] != null) && (row["Spare8"].ToString() != ""))
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
                 {
-                    model.Spare8 = row["Spare8"].ToString();
+                    model.Spare8 = row["BY8"].ToString();
                 }
             }
             return model;
@@ -109,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowSerial,LineNo,ProjectName,PreferentialItemName,PreferentialMethod,ProjectIncome,ProjectCost,RelatedTaxes,AccruedPeriodExpense,NSTZE,ProjectExemptItem,ProjectReducedItem,JMSDE,Spare1,Spare2,Spare3,Spare4,Spare5,Spare6,Spare7,Spare8 ");
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 ");
             builder.Append(" FROM TS_SDSAN2017_A107020_5 ");
             if (strWhere.Trim() != "")
             {
@@ -121,13 +125,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A107020_5(");
-            builder.Append("RowSerial,LineNo,ProjectName,PreferentialItemName,PreferentialMethod,ProjectIncome,ProjectCost,RelatedTaxes,AccruedPeriodExpense,NSTZE,ProjectExemptItem,ProjectReducedItem,JMSDE,Spare1,Spare2,Spare3,Spare4,Spare5,Spare6,Spare7,Spare8)");
+            builder.Append("BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
             builder.Append(" values (");
-            builder.Append("@RowSerial,@LineNo,@ProjectName,@PreferentialItemName,@PreferentialMethod,@ProjectIncome,@ProjectCost,@RelatedTaxes,@AccruedPeriodExpense,@NSTZE,@ProjectExemptItem,@ProjectReducedItem,@JMSDE,@Spare1,@Spare2,@Spare3,@Spare4,@Spare5,@Spare6,@Spare7,@Spare8)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowSerial", SqlDbType.Int, 4), new SqlParameter("@LineNo", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialItemName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialMethod", SqlDbType.VarChar, 500), new SqlParameter("@ProjectIncome", SqlDbType.Decimal, 9), new SqlParameter("@ProjectCost", SqlDbType.Decimal, 9), new SqlParameter("@RelatedTaxes", SqlDbType.Decimal, 9), new SqlParameter("@AccruedPeriodExpense", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@ProjectExemptItem", SqlDbType.Decimal, 9), new SqlParameter("@ProjectReducedItem", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@Spare1", SqlDbType.VarChar, 500), new SqlParameter("@Spare2", SqlDbType.VarChar, 500), new SqlParameter("@Spare3", SqlDbType.VarChar, 500), new SqlParameter("@Spare4", SqlDbType.VarChar, 500), new SqlParameter("@Spare5", SqlDbType.VarChar, 500), new SqlParameter("@Spare6", SqlDbType.VarChar, 500), new SqlParameter("@Spare7", SqlDbType.VarChar, 500), new SqlParameter("@Spare8", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@XMMC,@YHSXMC,@YHFS,@XMSR,@XMCB,@XGSF,@YFTQJFY,@NSTZE,@XMSDMSXM,@XMSDJBXM,@JMSDE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@YHSXMC", SqlDbType.VarChar, 500), new SqlParameter("@YHFS", SqlDbType.VarChar, 500), new SqlParameter("@XMSR", SqlDbType.Decimal, 9), new SqlParameter("@XMCB", SqlDbType.Decimal, 9), new SqlParameter("@XGSF", SqlDbType.Decimal, 9), new SqlParameter("@YFTQJFY", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@XMSDMSXM", SqlDbType.Decimal, 9), new SqlParameter("@XMSDJBXM", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.RowSerial;
             parameters[1].Value = model.LineNo;
-            parameters[2].Value = model.ProjectName;
+            parameters[2].Value = model.XMMC;
             parameters[3].Value = model.PreferentialItemName;
             parameters[4].Value = model.PreferentialMethod;
             parameters[5].Value = model.ProjectIncome;
@@ -164,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A107020_5 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowSerial,LineNo,ProjectName,PreferentialItemName,PreferentialMethod,ProjectIncome,ProjectCost,RelatedTaxes,AccruedPeriodExpense,NSTZE,ProjectExemptItem,ProjectReducedItem,JMSDE,Spare1,Spare2,Spare3,Spare4,Spare5,Spare6,Spare7,Spare8 from TS_SDSAN2017_A107020_5 ");
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 from TS_SDSAN2017_A107020_5 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -189,35 +193,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_SDSAN2017_A107020_5 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_SDSAN2017_A107020_5(");
-                builder.Append("RowSerial,LineNo,ProjectName,PreferentialItemName,PreferentialMethod,ProjectIncome,ProjectCost,RelatedTaxes,AccruedPeriodExpense,NSTZE,ProjectExemptItem,ProjectReducedItem,JMSDE,Spare1,Spare2,Spare3,Spare4,Spare5,Spare6,Spare7,Spare8,BXH)");
-                builder.Append(" values (");
-                builder.Append("@RowSerial,@LineNo,@ProjectName,@PreferentialItemName,@PreferentialMethod,@ProjectIncome,@ProjectCost,@RelatedTaxes,@AccruedPeriodExpense,@NSTZE,@ProjectExemptItem,@ProjectReducedItem,@JMSDE,@Spare1,@Spare2,@Spare3,@Spare4,@Spare5,@Spare6,@Spare7,@Spare8,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowSerial", SqlDbType.Int, 4), new SqlParameter("@LineNo", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialItemName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialMethod", SqlDbType.VarChar, 500), new SqlParameter("@ProjectIncome", SqlDbType.Decimal, 9), new SqlParameter("@ProjectCost", SqlDbType.Decimal, 9), new SqlParameter("@RelatedTaxes", SqlDbType.Decimal, 9), new SqlParameter("@AccruedPeriodExpense", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@ProjectExemptItem", SqlDbType.Decimal, 9), new SqlParameter("@ProjectReducedItem", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@Spare1", SqlDbType.VarChar, 500), new SqlParameter("@Spare2", SqlDbType.VarChar, 500), new SqlParameter("@Spare3", SqlDbType.VarChar, 500), new SqlParameter("@Spare4", SqlDbType.VarChar, 500), new SqlParameter("@Spare5", SqlDbType.VarChar, 500), new SqlParameter("@Spare6", SqlDbType.VarChar, 500), new SqlParameter("@Spare7", SqlDbType.VarChar, 500), new SqlParameter("@Spare8", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.RowSerial;
-                parameters[1].Value = item.LineNo;
-                parameters[2].Value = item.ProjectName;
-                parameters[3].Value = item.PreferentialItemName;
-                parameters[4].Value = item.PreferentialMethod;
-                parameters[5].Value = item.ProjectIncome;
-                parameters[6].Value = item.ProjectCost;
-                parameters[7].Value = item.RelatedTaxes;
-                parameters[8].Value = item.AccruedPeriodExpense;
-                parameters[9].Value = item.NSTZE;
-                parameters[10].Value = item.ProjectExemptItem;
-                parameters[11].Value = item.ProjectReducedItem;
-                parameters[12].Value = item.JMSDE;
-                parameters[13].Value = item.Spare1;
-                parameters[14].Value = item.Spare2;
-                parameters[15].Value = item.Spare3;
-                parameters[16].Value = item.Spare4;
-                parameters[17].Value = item.Spare5;
-                parameters[18].Value = item.Spare6;
-                parameters[19].Value = item.Spare7;
-                parameters[20].Value = item.Spare8;
-                parameters[21].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

@@ -13,94 +13,98 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_SDSAN2017_A107020_6
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A107020_6");
+        }
         public Model.TS_SDSAN2017_A107020_6 DataRowToModel(DataRow row)
         {
             Model.TS_SDSAN2017_A107020_6 model = new Model.TS_SDSAN2017_A107020_6();
             if (row != null)
             {
-                if ((row["FormSerial"] != null) && (row["FormSerial"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.FormSerial = int.Parse(row["FormSerial"].ToString());
+                    model.FormSerial = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNumber"] != null) && (row["LineNumber"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNumber = int.Parse(row["LineNumber"].ToString());
+                    model.LineNumber = int.Parse(row["LC"].ToString());
                 }
-                if ((row["ProjectName"] != null) && (row["ProjectName"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.ProjectName = row["ProjectName"].ToString();
+                    model.XMMC = row["XMMC"].ToString();
                 }
-                if ((row["PreferentialItemName"] != null) && (row["PreferentialItemName"].ToString() != ""))
+                if ((row["YHSXMC"] != null) && (row["YHSXMC"].ToString() != ""))
                 {
-                    model.PreferentialItemName = row["PreferentialItemName"].ToString();
+                    model.PreferentialItemName = row["YHSXMC"].ToString();
                 }
-                if ((row["PreferentialMethod"] != null) && (row["PreferentialMethod"].ToString() != ""))
+                if ((row["YHFS"] != null) && (row["YHFS"].ToString() != ""))
                 {
-                    model.PreferentialMethod = row["PreferentialMethod"].ToString();
+                    model.PreferentialMethod = row["YHFS"].ToString();
                 }
-                if ((row["ProjectRevenue"] != null) && (row["ProjectRevenue"].ToString() != ""))
+                if ((row["XMSR"] != null) && (row["XMSR"].ToString() != ""))
                 {
-                    model.ProjectRevenue = decimal.Parse(row["ProjectRevenue"].ToString());
+                    model.ProjectRevenue = decimal.Parse(row["XMSR"].ToString());
                 }
-                if ((row["ProjectCost"] != null) && (row["ProjectCost"].ToString() != ""))
+                if ((row["XMCB"] != null) && (row["XMCB"].ToString() != ""))
                 {
-                    model.ProjectCost = decimal.Parse(row["ProjectCost"].ToString());
+                    model.ProjectCost = decimal.Parse(row["XMCB"].ToString());
                 }
-                if ((row["RelatedTaxes"] != null) && (row["RelatedTaxes"].ToString() != ""))
+                if ((row["XGSF"] != null) && (row["XGSF"].ToString() != ""))
                 {
-                    model.RelatedTaxes = decimal.Parse(row["RelatedTaxes"].ToString());
+                    model.RelatedTaxes = decimal.Parse(row["XGSF"].ToString());
                 }
-                if ((row["PrepaidPeriodExpense"] != null) && (row["PrepaidPeriodExpense"].ToString() != ""))
+                if ((row["YFTQJFY"] != null) && (row["YFTQJFY"].ToString() != ""))
                 {
-                    model.PrepaidPeriodExpense = decimal.Parse(row["PrepaidPeriodExpense"].ToString());
+                    model.PrepaidPeriodExpense = decimal.Parse(row["YFTQJFY"].ToString());
                 }
                 if ((row["NSTZE"] != null) && (row["NSTZE"].ToString() != ""))
                 {
                     model.NSTZE = decimal.Parse(row["NSTZE"].ToString());
                 }
-                if ((row["ProjectSdMainItem"] != null) && (row["ProjectSdMainItem"].ToString() != ""))
+                if ((row["XMSDMSXM"] != null) && (row["XMSDMSXM"].ToString() != ""))
                 {
-                    model.ProjectSdMainItem = decimal.Parse(row["ProjectSdMainItem"].ToString());
+                    model.ProjectSdMainItem = decimal.Parse(row["XMSDMSXM"].ToString());
                 }
-                if ((row["ProjectSdBasicItem"] != null) && (row["ProjectSdBasicItem"].ToString() != ""))
+                if ((row["XMSDJBXM"] != null) && (row["XMSDJBXM"].ToString() != ""))
                 {
-                    model.ProjectSdBasicItem = decimal.Parse(row["ProjectSdBasicItem"].ToString());
+                    model.ProjectSdBasicItem = decimal.Parse(row["XMSDJBXM"].ToString());
                 }
                 if ((row["JMSDE"] != null) && (row["JMSDE"].ToString() != ""))
                 {
                     model.JMSDE = decimal.Parse(row["JMSDE"].ToString());
                 }
-                if ((row["Reserve1"] != null) && (row["Reserve1"].ToString() != ""))
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
-                    model.Reserve1 = row["Reserve1"].ToString();
+                    model.Reserve1 = row["BY1"].ToString();
                 }
-                if ((row["Reserve2"] != null) && (row["Reserve2"].ToString() != ""))
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
                 {
-                    model.Reserve2 = row["Reserve2"].ToString();
+                    model.Reserve2 = row["BY2"].ToString();
                 }
-                if ((row["Reserve3"] != null) && (row["Reserve3"].ToString() != ""))
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
                 {
-                    model.Reserve3 = row["Reserve3"].ToString();
+                    model.Reserve3 = row["BY3"].ToString();
                 }
-                if ((row["Reserve4"] != null) && (row["Reserve4"].ToString() != ""))
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
                 {
-                    model.Reserve4 = row["Reserve4"].ToString();
+                    model.Reserve4 = row["BY4"].ToString();
                 }
-                if ((row["Reserve5"] != null) && (row["Reserve5"].ToString() != ""))
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
                 {
-                    model.Reserve5 = row["Reserve5"].ToString();
+                    model.Reserve5 = row["BY5"].ToString();
                 }
-                if ((row["Reserve6"] != null) && (row["Reserve6"].ToString() != ""))
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
                 {
-                    model.Reserve6 = row["Reserve6"].ToString();
+                    model.Reserve6 = row["BY6"].ToString();
                 }
-                if ((row["Reserve7"] != null) && (row["Reserve7"].ToString() != ""))
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
                 {
-                    model.Reserve7 = row["Reserve7"].ToString();
+                    model.Reserve7 = row["BY7"].ToString();
                 }
-                if ((row["Reserve8"] != null) && (row["Reserve8"].ToString() != ""))
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
                 {
-                    model.Reserve8 = row["Reserve8"].ToString();
+                    model.Reserve8 = row["BY8"].ToString();
                 }
             }
             return model;
@@ -109,7 +113,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select FormSerial,LineNumber,ProjectName,PreferentialItemName,PreferentialMethod,ProjectRevenue,ProjectCost,RelatedTaxes,PrepaidPeriodExpense,NSTZE,ProjectSdMainItem,ProjectSdBasicItem,JMSDE,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8 ");
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 ");
             builder.Append(" FROM TS_SDSAN2017_A107020_6 ");
             if (strWhere.Trim() != "")
             {
@@ -121,13 +125,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A107020_6(");
-            builder.Append("FormSerial,LineNumber,ProjectName,PreferentialItemName,PreferentialMethod,ProjectRevenue,ProjectCost,RelatedTaxes,PrepaidPeriodExpense,NSTZE,ProjectSdMainItem,ProjectSdBasicItem,JMSDE,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8)");
+            builder.Append("BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
             builder.Append(" values (");
-            builder.Append("@FormSerial,@LineNumber,@ProjectName,@PreferentialItemName,@PreferentialMethod,@ProjectRevenue,@ProjectCost,@RelatedTaxes,@PrepaidPeriodExpense,@NSTZE,@ProjectSdMainItem,@ProjectSdBasicItem,@JMSDE,@Reserve1,@Reserve2,@Reserve3,@Reserve4,@Reserve5,@Reserve6,@Reserve7,@Reserve8)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@FormSerial", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialItemName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialMethod", SqlDbType.VarChar, 500), new SqlParameter("@ProjectRevenue", SqlDbType.Decimal, 9), new SqlParameter("@ProjectCost", SqlDbType.Decimal, 9), new SqlParameter("@RelatedTaxes", SqlDbType.Decimal, 9), new SqlParameter("@PrepaidPeriodExpense", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@ProjectSdMainItem", SqlDbType.Decimal, 9), new SqlParameter("@ProjectSdBasicItem", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@Reserve1", SqlDbType.VarChar, 500), new SqlParameter("@Reserve2", SqlDbType.VarChar, 500), new SqlParameter("@Reserve3", SqlDbType.VarChar, 500), new SqlParameter("@Reserve4", SqlDbType.VarChar, 500), new SqlParameter("@Reserve5", SqlDbType.VarChar, 500), new SqlParameter("@Reserve6", SqlDbType.VarChar, 500), new SqlParameter("@Reserve7", SqlDbType.VarChar, 500), new SqlParameter("@Reserve8", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@XMMC,@YHSXMC,@YHFS,@XMSR,@XMCB,@XGSF,@YFTQJFY,@NSTZE,@XMSDMSXM,@XMSDJBXM,@JMSDE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@YHSXMC", SqlDbType.VarChar, 500), new SqlParameter("@YHFS", SqlDbType.VarChar, 500), new SqlParameter("@XMSR", SqlDbType.Decimal, 9), new SqlParameter("@XMCB", SqlDbType.Decimal, 9), new SqlParameter("@XGSF", SqlDbType.Decimal, 9), new SqlParameter("@YFTQJFY", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@XMSDMSXM", SqlDbType.Decimal, 9), new SqlParameter("@XMSDJBXM", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.FormSerial;
             parameters[1].Value = model.LineNumber;
-            parameters[2].Value = model.ProjectName;
+            parameters[2].Value = model.XMMC;
             parameters[3].Value = model.PreferentialItemName;
             parameters[4].Value = model.PreferentialMethod;
             parameters[5].Value = model.ProjectRevenue;
@@ -164,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A107020_6 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select FormSerial,LineNumber,ProjectName,PreferentialItemName,PreferentialMethod,ProjectRevenue,ProjectCost,RelatedTaxes,PrepaidPeriodExpense,NSTZE,ProjectSdMainItem,ProjectSdBasicItem,JMSDE,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8 from TS_SDSAN2017_A107020_6 ");
+            builder.Append("select BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8 from TS_SDSAN2017_A107020_6 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -189,35 +193,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_SDSAN2017_A107020_6 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_SDSAN2017_A107020_6(");
-                builder.Append("FormSerial,LineNumber,ProjectName,PreferentialItemName,PreferentialMethod,ProjectRevenue,ProjectCost,RelatedTaxes,PrepaidPeriodExpense,NSTZE,ProjectSdMainItem,ProjectSdBasicItem,JMSDE,Reserve1,Reserve2,Reserve3,Reserve4,Reserve5,Reserve6,Reserve7,Reserve8,BXH)");
-                builder.Append(" values (");
-                builder.Append("@FormSerial,@LineNumber,@ProjectName,@PreferentialItemName,@PreferentialMethod,@ProjectRevenue,@ProjectCost,@RelatedTaxes,@PrepaidPeriodExpense,@NSTZE,@ProjectSdMainItem,@ProjectSdBasicItem,@JMSDE,@Reserve1,@Reserve2,@Reserve3,@Reserve4,@Reserve5,@Reserve6,@Reserve7,@Reserve8,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@FormSerial", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@ProjectName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialItemName", SqlDbType.VarChar, 500), new SqlParameter("@PreferentialMethod", SqlDbType.VarChar, 500), new SqlParameter("@ProjectRevenue", SqlDbType.Decimal, 9), new SqlParameter("@ProjectCost", SqlDbType.Decimal, 9), new SqlParameter("@RelatedTaxes", SqlDbType.Decimal, 9), new SqlParameter("@PrepaidPeriodExpense", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@ProjectSdMainItem", SqlDbType.Decimal, 9), new SqlParameter("@ProjectSdBasicItem", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@Reserve1", SqlDbType.VarChar, 500), new SqlParameter("@Reserve2", SqlDbType.VarChar, 500), new SqlParameter("@Reserve3", SqlDbType.VarChar, 500), new SqlParameter("@Reserve4", SqlDbType.VarChar, 500), new SqlParameter("@Reserve5", SqlDbType.VarChar, 500), new SqlParameter("@Reserve6", SqlDbType.VarChar, 500), new SqlParameter("@Reserve7", SqlDbType.VarChar, 500), new SqlParameter("@Reserve8", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.FormSerial;
-                parameters[1].Value = item.LineNumber;
-                parameters[2].Value = item.ProjectName;
-                parameters[3].Value = item.PreferentialItemName;
-                parameters[4].Value = item.PreferentialMethod;
-                parameters[5].Value = item.ProjectRevenue;
-                parameters[6].Value = item.ProjectCost;
-                parameters[7].Value = item.RelatedTaxes;
-                parameters[8].Value = item.PrepaidPeriodExpense;
-                parameters[9].Value = item.NSTZE;
-                parameters[10].Value = item.ProjectSdMainItem;
-                parameters[11].Value = item.ProjectSdBasicItem;
-                parameters[12].Value = item.JMSDE;
-                parameters[13].Value = item.Reserve1;
-                parameters[14].Value = item.Reserve2;
-                parameters[15].Value = item.Reserve3;
-                parameters[16].Value = item.Reserve4;
-                parameters[17].Value = item.Reserve5;
-                parameters[18].Value = item.Reserve6;
-                parameters[19].Value = item.Reserve7;
-                parameters[20].Value = item.Reserve8;
-                parameters[21].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

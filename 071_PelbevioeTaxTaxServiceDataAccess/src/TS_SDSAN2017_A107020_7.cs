@@ -44,35 +44,35 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["XMSR"] != null) && (row["XMSR"].ToString() != ""))
                 {
-                    model.XMSR = row["XMSR"].ToString();
+                    model.XMSR = decimal.Parse(row["XMSR"].ToString());
                 }
                 if ((row["XMCB"] != null) && (row["XMCB"].ToString() != ""))
                 {
-                    model.XMCB = row["XMCB"].ToString();
+                    model.XMCB = decimal.Parse(row["XMCB"].ToString());
                 }
                 if ((row["XGSF"] != null) && (row["XGSF"].ToString() != ""))
                 {
-                    model.XGSF = row["XGSF"].ToString();
+                    model.XGSF = decimal.Parse(row["XGSF"].ToString());
                 }
                 if ((row["YFTQJFY"] != null) && (row["YFTQJFY"].ToString() != ""))
                 {
-                    model.YFTQJFY = row["YFTQJFY"].ToString();
+                    model.YFTQJFY = decimal.Parse(row["YFTQJFY"].ToString());
                 }
                 if ((row["NSTZE"] != null) && (row["NSTZE"].ToString() != ""))
                 {
-                    model.NSTZE = row["NSTZE"].ToString();
+                    model.NSTZE = decimal.Parse(row["NSTZE"].ToString());
                 }
                 if ((row["XMSDMSXM"] != null) && (row["XMSDMSXM"].ToString() != ""))
                 {
-                    model.XMSDMSXM = row["XMSDMSXM"].ToString();
+                    model.XMSDMSXM = decimal.Parse(row["XMSDMSXM"].ToString());
                 }
                 if ((row["XMSDJBXM"] != null) && (row["XMSDJBXM"].ToString() != ""))
                 {
-                    model.XMSDJBXM = row["XMSDJBXM"].ToString();
+                    model.XMSDJBXM = decimal.Parse(row["XMSDJBXM"].ToString());
                 }
                 if ((row["JMSDE"] != null) && (row["JMSDE"].ToString() != ""))
                 {
-                    model.JMSDE = row["JMSDE"].ToString();
+                    model.JMSDE = decimal.Parse(row["JMSDE"].ToString());
                 }
                 if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,XMMC,YHSXMC,YHFS,XMSR,XMCB,XGSF,YFTQJFY,NSTZE,XMSDMSXM,XMSDJBXM,JMSDE,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@XMMC,@YHSXMC,@YHFS,@XMSR,@XMCB,@XGSF,@YFTQJFY,@NSTZE,@XMSDMSXM,@XMSDJBXM,@JMSDE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@YHSXMC", SqlDbType.VarChar, 500), new SqlParameter("@YHFS", SqlDbType.VarChar, 500), new SqlParameter("@XMSR", SqlDbType.VarChar, 500), new SqlParameter("@XMCB", SqlDbType.VarChar, 500), new SqlParameter("@XGSF", SqlDbType.VarChar, 500), new SqlParameter("@YFTQJFY", SqlDbType.VarChar, 500), new SqlParameter("@NSTZE", SqlDbType.VarChar, 500), new SqlParameter("@XMSDMSXM", SqlDbType.VarChar, 500), new SqlParameter("@XMSDJBXM", SqlDbType.VarChar, 500), new SqlParameter("@JMSDE", SqlDbType.VarChar, 500), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@YHSXMC", SqlDbType.VarChar, 500), new SqlParameter("@YHFS", SqlDbType.VarChar, 500), new SqlParameter("@XMSR", SqlDbType.Decimal, 9), new SqlParameter("@XMCB", SqlDbType.Decimal, 9), new SqlParameter("@XGSF", SqlDbType.Decimal, 9), new SqlParameter("@YFTQJFY", SqlDbType.Decimal, 9), new SqlParameter("@NSTZE", SqlDbType.Decimal, 9), new SqlParameter("@XMSDMSXM", SqlDbType.Decimal, 9), new SqlParameter("@XMSDJBXM", SqlDbType.Decimal, 9), new SqlParameter("@JMSDE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.XMMC;

@@ -13,174 +13,178 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_SDSAN2017_A107042
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_SDSAN2017_A107042");
+        }
         public Model.TS_SDSAN2017_A107042 DataRowToModel(DataRow row)
         {
             Model.TS_SDSAN2017_A107042 model = new Model.TS_SDSAN2017_A107042();
             if (row != null)
             {
-                if ((row["SerialNumber"] != null) && (row["SerialNumber"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.SerialNumber = int.Parse(row["SerialNumber"].ToString());
+                    model.SerialNumber = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNumber"] != null) && (row["LineNumber"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNumber = int.Parse(row["LineNumber"].ToString());
+                    model.LineNumber = int.Parse(row["LC"].ToString());
                 }
-                if ((row["SmallScaleEnterpriseFlag"] != null) && (row["SmallScaleEnterpriseFlag"].ToString() != ""))
+                if ((row["JCDLSCQYXKXW8WM1"] != null) && (row["JCDLSCQYXKXW8WM1"].ToString() != ""))
                 {
-                    model.SmallScaleEnterpriseFlag = row["SmallScaleEnterpriseFlag"].ToString();
+                    model.SmallScaleEnterpriseFlag = int.Parse(row["JCDLSCQYXKXW8WM1"].ToString());
                 }
-                if ((row["SmallScaleEnterpriseNote"] != null) && (row["SmallScaleEnterpriseNote"].ToString() != ""))
+                if ((row["JCDLSCQYXKXW8WM2"] != null) && (row["JCDLSCQYXKXW8WM2"].ToString() != ""))
                 {
-                    model.SmallScaleEnterpriseNote = row["SmallScaleEnterpriseNote"].ToString();
+                    model.SmallScaleEnterpriseNote = row["JCDLSCQYXKXW8WM2"].ToString();
                 }
-                if ((row["EnterpriseCategory25Flag"] != null) && (row["EnterpriseCategory25Flag"].ToString() != ""))
+                if ((row["JCDLSCQYXKXY25WM1"] != null) && (row["JCDLSCQYXKXY25WM1"].ToString() != ""))
                 {
-                    model.EnterpriseCategory25Flag = row["EnterpriseCategory25Flag"].ToString();
+                    model.EnterpriseCategory25Flag = int.Parse(row["JCDLSCQYXKXY25WM1"].ToString());
                 }
-                if ((row["EnterpriseCategory25Note"] != null) && (row["EnterpriseCategory25Note"].ToString() != ""))
+                if ((row["JCDLSCQYXKXY25WM2"] != null) && (row["JCDLSCQYXKXY25WM2"].ToString() != ""))
                 {
-                    model.EnterpriseCategory25Note = row["EnterpriseCategory25Note"].ToString();
+                    model.EnterpriseCategory25Note = row["JCDLSCQYXKXY25WM2"].ToString();
                 }
-                if ((row["InvestmentEnterpriseFlag"] != null) && (row["InvestmentEnterpriseFlag"].ToString() != ""))
+                if ((row["JCDLSCQYTZE80YY1"] != null) && (row["JCDLSCQYTZE80YY1"].ToString() != ""))
                 {
-                    model.InvestmentEnterpriseFlag = row["InvestmentEnterpriseFlag"].ToString();
+                    model.InvestmentEnterpriseFlag = int.Parse(row["JCDLSCQYTZE80YY1"].ToString());
                 }
-                if ((row["InvestmentEnterpriseNote"] != null) && (row["InvestmentEnterpriseNote"].ToString() != ""))
+                if ((row["JCDLSCQYTZE80YY2"] != null) && (row["JCDLSCQYTZE80YY2"].ToString() != ""))
                 {
-                    model.InvestmentEnterpriseNote = row["InvestmentEnterpriseNote"].ToString();
+                    model.InvestmentEnterpriseNote = row["JCDLSCQYTZE80YY2"].ToString();
                 }
-                if ((row["NonSmallScaleEnterpriseFlag"] != null) && (row["NonSmallScaleEnterpriseFlag"].ToString() != ""))
+                if ((row["JCDLSJQYXBFETJ1"] != null) && (row["JCDLSJQYXBFETJ1"].ToString() != ""))
                 {
-                    model.NonSmallScaleEnterpriseFlag = row["NonSmallScaleEnterpriseFlag"].ToString();
+                    model.NonSmallScaleEnterpriseFlag = int.Parse(row["JCDLSJQYXBFETJ1"].ToString());
                 }
-                if ((row["NonSmallScaleEnterpriseNote"] != null) && (row["NonSmallScaleEnterpriseNote"].ToString() != ""))
+                if ((row["JCDLSJQYXBFETJ2"] != null) && (row["JCDLSJQYXBFETJ2"].ToString() != ""))
                 {
-                    model.NonSmallScaleEnterpriseNote = row["NonSmallScaleEnterpriseNote"].ToString();
+                    model.NonSmallScaleEnterpriseNote = row["JCDLSJQYXBFETJ2"].ToString();
                 }
-                if ((row["KeyNonSmallScaleEnterpriseFlag"] != null) && (row["KeyNonSmallScaleEnterpriseFlag"].ToString() != ""))
+                if ((row["JCDLSJQYZDQY1"] != null) && (row["JCDLSJQYZDQY1"].ToString() != ""))
                 {
-                    model.KeyNonSmallScaleEnterpriseFlag = row["KeyNonSmallScaleEnterpriseFlag"].ToString();
+                    model.KeyNonSmallScaleEnterpriseFlag = int.Parse(row["JCDLSJQYZDQY1"].ToString());
                 }
-                if ((row["KeyNonSmallScaleEnterpriseNote"] != null) && (row["KeyNonSmallScaleEnterpriseNote"].ToString() != ""))
+                if ((row["JCDLSJQYZDQY2"] != null) && (row["JCDLSJQYZDQY2"].ToString() != ""))
                 {
-                    model.KeyNonSmallScaleEnterpriseNote = row["KeyNonSmallScaleEnterpriseNote"].ToString();
+                    model.KeyNonSmallScaleEnterpriseNote = row["JCDLSJQYZDQY2"].ToString();
                 }
-                if ((row["SmallEnterpriseFlag"] != null) && (row["SmallEnterpriseFlag"].ToString() != ""))
+                if ((row["RJQY1"] != null) && (row["RJQY1"].ToString() != ""))
                 {
-                    model.SmallEnterpriseFlag = row["SmallEnterpriseFlag"].ToString();
+                    model.SmallEnterpriseFlag = int.Parse(row["RJQY1"].ToString());
                 }
-                if ((row["SmallEnterpriseNote"] != null) && (row["SmallEnterpriseNote"].ToString() != ""))
+                if ((row["RJQY2"] != null) && (row["RJQY2"].ToString() != ""))
                 {
-                    model.SmallEnterpriseNote = row["SmallEnterpriseNote"].ToString();
+                    model.SmallEnterpriseNote = row["RJQY2"].ToString();
                 }
-                if ((row["SmallEnterpriseNonKeyFlag"] != null) && (row["SmallEnterpriseNonKeyFlag"].ToString() != ""))
+                if ((row["RJQYXBFETJ1"] != null) && (row["RJQYXBFETJ1"].ToString() != ""))
                 {
-                    model.SmallEnterpriseNonKeyFlag = row["SmallEnterpriseNonKeyFlag"].ToString();
+                    model.SmallEnterpriseNonKeyFlag = int.Parse(row["RJQYXBFETJ1"].ToString());
                 }
-                if ((row["SmallEnterpriseNonKeyNote"] != null) && (row["SmallEnterpriseNonKeyNote"].ToString() != ""))
+                if ((row["RJQYXBFETJ2"] != null) && (row["RJQYXBFETJ2"].ToString() != ""))
                 {
-                    model.SmallEnterpriseNonKeyNote = row["SmallEnterpriseNonKeyNote"].ToString();
+                    model.SmallEnterpriseNonKeyNote = row["RJQYXBFETJ2"].ToString();
                 }
-                if ((row["SmallEnterpriseKeyFlag"] != null) && (row["SmallEnterpriseKeyFlag"].ToString() != ""))
+                if ((row["RJQYZDQY1"] != null) && (row["RJQYZDQY1"].ToString() != ""))
                 {
-                    model.SmallEnterpriseKeyFlag = row["SmallEnterpriseKeyFlag"].ToString();
+                    model.SmallEnterpriseKeyFlag = int.Parse(row["RJQYZDQY1"].ToString());
                 }
-                if ((row["SmallEnterpriseKeyNote"] != null) && (row["SmallEnterpriseKeyNote"].ToString() != ""))
+                if ((row["RJQYZDQY2"] != null) && (row["RJQYZDQY2"].ToString() != ""))
                 {
-                    model.SmallEnterpriseKeyNote = row["SmallEnterpriseKeyNote"].ToString();
+                    model.SmallEnterpriseKeyNote = row["RJQYZDQY2"].ToString();
                 }
-                if ((row["CrossBorderEnterpriseFlag"] != null) && (row["CrossBorderEnterpriseFlag"].ToString() != ""))
+                if ((row["JCDLCSFZQY1"] != null) && (row["JCDLCSFZQY1"].ToString() != ""))
                 {
-                    model.CrossBorderEnterpriseFlag = row["CrossBorderEnterpriseFlag"].ToString();
+                    model.CrossBorderEnterpriseFlag = int.Parse(row["JCDLCSFZQY1"].ToString());
                 }
-                if ((row["CrossBorderEnterpriseNote"] != null) && (row["CrossBorderEnterpriseNote"].ToString() != ""))
+                if ((row["JCDLCSFZQY2"] != null) && (row["JCDLCSFZQY2"].ToString() != ""))
                 {
-                    model.CrossBorderEnterpriseNote = row["CrossBorderEnterpriseNote"].ToString();
+                    model.CrossBorderEnterpriseNote = row["JCDLCSFZQY2"].ToString();
                 }
-                if ((row["ForeignFinancedHighTechFlag"] != null) && (row["ForeignFinancedHighTechFlag"].ToString() != ""))
+                if ((row["JCDLGJZYCLHZYSB1"] != null) && (row["JCDLGJZYCLHZYSB1"].ToString() != ""))
                 {
-                    model.ForeignFinancedHighTechFlag = row["ForeignFinancedHighTechFlag"].ToString();
+                    model.ForeignFinancedHighTechFlag = int.Parse(row["JCDLGJZYCLHZYSB1"].ToString());
                 }
-                if ((row["ForeignFinancedHighTechNote"] != null) && (row["ForeignFinancedHighTechNote"].ToString() != ""))
+                if ((row["JCDLGJZYCLHZYSB2"] != null) && (row["JCDLGJZYCLHZYSB2"].ToString() != ""))
                 {
-                    model.ForeignFinancedHighTechNote = row["ForeignFinancedHighTechNote"].ToString();
+                    model.ForeignFinancedHighTechNote = row["JCDLGJZYCLHZYSB2"].ToString();
                 }
-                if ((row["ForeignFinancedReliefFlag"] != null) && (row["ForeignFinancedReliefFlag"].ToString() != ""))
+                if ((row["JCDLGJZYCLHZYSBJMFS1"] != null) && (row["JCDLGJZYCLHZYSBJMFS1"].ToString() != ""))
                 {
-                    model.ForeignFinancedReliefFlag = row["ForeignFinancedReliefFlag"].ToString();
+                    model.ForeignFinancedReliefFlag = int.Parse(row["JCDLGJZYCLHZYSBJMFS1"].ToString());
                 }
-                if ((row["ForeignFinancedReliefNote"] != null) && (row["ForeignFinancedReliefNote"].ToString() != ""))
+                if ((row["JCDLGJZYCLHZYSBJMFS2"] != null) && (row["JCDLGJZYCLHZYSBJMFS2"].ToString() != ""))
                 {
-                    model.ForeignFinancedReliefNote = row["ForeignFinancedReliefNote"].ToString();
+                    model.ForeignFinancedReliefNote = row["JCDLGJZYCLHZYSBJMFS2"].ToString();
                 }
-                if ((row["StartYearDate"] != null) && (row["StartYearDate"].ToString() != ""))
+                if ((row["HLNDKSJSYHND1"] != null) && (row["HLNDKSJSYHND1"].ToString() != ""))
                 {
-                    model.StartYearDate = DateTime.Parse(row["StartYearDate"].ToString());
+                    model.StartYearDate = DateTime.Parse(row["HLNDKSJSYHND1"].ToString());
                 }
-                if ((row["StartYearNote"] != null) && (row["StartYearNote"].ToString() != ""))
+                if ((row["HLNDKSJSYHND2"] != null) && (row["HLNDKSJSYHND2"].ToString() != ""))
                 {
-                    model.StartYearNote = row["StartYearNote"].ToString();
+                    model.StartYearNote = row["HLNDKSJSYHND2"].ToString();
                 }
-                if ((row["Reserved1"] != null) && (row["Reserved1"].ToString() != ""))
+                if ((row["BY1"] != null) && (row["BY1"].ToString() != ""))
                 {
-                    model.Reserved1 = row["Reserved1"].ToString();
+                    model.Reserved1 = row["BY1"].ToString();
                 }
-                if ((row["Reserved2"] != null) && (row["Reserved2"].ToString() != ""))
+                if ((row["BY2"] != null) && (row["BY2"].ToString() != ""))
                 {
-                    model.Reserved2 = row["Reserved2"].ToString();
+                    model.Reserved2 = row["BY2"].ToString();
                 }
-                if ((row["Reserved3"] != null) && (row["Reserved3"].ToString() != ""))
+                if ((row["BY3"] != null) && (row["BY3"].ToString() != ""))
                 {
-                    model.Reserved3 = row["Reserved3"].ToString();
+                    model.Reserved3 = row["BY3"].ToString();
                 }
-                if ((row["Reserved4"] != null) && (row["Reserved4"].ToString() != ""))
+                if ((row["BY4"] != null) && (row["BY4"].ToString() != ""))
                 {
-                    model.Reserved4 = row["Reserved4"].ToString();
+                    model.Reserved4 = row["BY4"].ToString();
                 }
-                if ((row["Reserved5"] != null) && (row["Reserved5"].ToString() != ""))
+                if ((row["BY5"] != null) && (row["BY5"].ToString() != ""))
                 {
-                    model.Reserved5 = row["Reserved5"].ToString();
+                    model.Reserved5 = row["BY5"].ToString();
                 }
-                if ((row["Reserved6"] != null) && (row["Reserved6"].ToString() != ""))
+                if ((row["BY6"] != null) && (row["BY6"].ToString() != ""))
                 {
-                    model.Reserved6 = row["Reserved6"].ToString();
+                    model.Reserved6 = row["BY6"].ToString();
                 }
-                if ((row["Reserved7"] != null) && (row["Reserved7"].ToString() != ""))
+                if ((row["BY7"] != null) && (row["BY7"].ToString() != ""))
                 {
-                    model.Reserved7 = row["Reserved7"].ToString();
+                    model.Reserved7 = row["BY7"].ToString();
                 }
-                if ((row["Reserved8"] != null) && (row["Reserved8"].ToString() != ""))
+                if ((row["BY8"] != null) && (row["BY8"].ToString() != ""))
                 {
-                    model.Reserved8 = row["Reserved8"].ToString();
+                    model.Reserved8 = row["BY8"].ToString();
                 }
-                if ((row["Reserved9"] != null) && (row["Reserved9"].ToString() != ""))
+                if ((row["BY9"] != null) && (row["BY9"].ToString() != ""))
                 {
-                    model.Reserved9 = row["Reserved9"].ToString();
+                    model.Reserved9 = row["BY9"].ToString();
                 }
-                if ((row["Reserved10"] != null) && (row["Reserved10"].ToString() != ""))
+                if ((row["BY10"] != null) && (row["BY10"].ToString() != ""))
                 {
-                    model.Reserved10 = row["Reserved10"].ToString();
+                    model.Reserved10 = row["BY10"].ToString();
                 }
-                if ((row["Reserved11"] != null) && (row["Reserved11"].ToString() != ""))
+                if ((row["BY11"] != null) && (row["BY11"].ToString() != ""))
                 {
-                    model.Reserved11 = row["Reserved11"].ToString();
+                    model.Reserved11 = row["BY11"].ToString();
                 }
-                if ((row["Reserved12"] != null) && (row["Reserved12"].ToString() != ""))
+                if ((row["BY12"] != null) && (row["BY12"].ToString() != ""))
                 {
-                    model.Reserved12 = row["Reserved12"].ToString();
+                    model.Reserved12 = row["BY12"].ToString();
                 }
-                if ((row["Reserved13"] != null) && (row["Reserved13"].ToString() != ""))
+                if ((row["BY13"] != null) && (row["BY13"].ToString() != ""))
                 {
-                    model.Reserved13 = row["Reserved13"].ToString();
+                    model.Reserved13 = row["BY13"].ToString();
                 }
-                if ((row["Reserved14"] != null) && (row["Reserved14"].ToString() != ""))
+                if ((row["BY14"] != null) && (row["BY14"].ToString() != ""))
                 {
-                    model.Reserved14 = row["Reserved14"].ToString();
+                    model.Reserved14 = row["BY14"].ToString();
                 }
-                if ((row["Reserved15"] != null) && (row["Reserved15"].ToString() != ""))
+                if ((row["BY15"] != null) && (row["BY15"].ToString() != ""))
                 {
-                    model.Reserved15 = row["Reserved15"].ToString();
+                    model.Reserved15 = row["BY15"].ToString();
                 }
             }
             return model;
@@ -189,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SerialNumber,LineNumber,SmallScaleEnterpriseFlag,SmallScaleEnterpriseNote,EnterpriseCategory25Flag,EnterpriseCategory25Note,InvestmentEnterpriseFlag,InvestmentEnterpriseNote,NonSmallScaleEnterpriseFlag,NonSmallScaleEnterpriseNote,KeyNonSmallScaleEnterpriseFlag,KeyNonSmallScaleEnterpriseNote,SmallEnterpriseFlag,SmallEnterpriseNote,SmallEnterpriseNonKeyFlag,SmallEnterpriseNonKeyNote,SmallEnterpriseKeyFlag,SmallEnterpriseKeyNote,CrossBorderEnterpriseFlag,CrossBorderEnterpriseNote,ForeignFinancedHighTechFlag,ForeignFinancedHighTechNote,ForeignFinancedReliefFlag,ForeignFinancedReliefNote,StartYearDate,StartYearNote,Reserved1,Reserved2,Reserved3,Reserved4,Reserved5,Reserved6,Reserved7,Reserved8,Reserved9,Reserved10,Reserved11,Reserved12,Reserved13,Reserved14,Reserved15 ");
+            builder.Append("select BXH,LC,JCDLSCQYXKXW8WM1,JCDLSCQYXKXW8WM2,JCDLSCQYXKXY25WM1,JCDLSCQYXKXY25WM2,JCDLSCQYTZE80YY1,JCDLSCQYTZE80YY2,JCDLSJQYXBFETJ1,JCDLSJQYXBFETJ2,JCDLSJQYZDQY1,JCDLSJQYZDQY2,RJQY1,RJQY2,RJQYXBFETJ1,RJQYXBFETJ2,RJQYZDQY1,RJQYZDQY2,JCDLCSFZQY1,JCDLCSFZQY2,JCDLGJZYCLHZYSB1,JCDLGJZYCLHZYSB2,JCDLGJZYCLHZYSBJMFS1,JCDLGJZYCLHZYSBJMFS2,HLNDKSJSYHND1,HLNDKSJSYHND2,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8,BY9,BY10,BY11,BY12,BY13,BY14,BY15 ");
             builder.Append(" FROM TS_SDSAN2017_A107042 ");
             if (strWhere.Trim() != "")
             {
@@ -201,10 +205,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A107042(");
-            builder.Append("SerialNumber,LineNumber,SmallScaleEnterpriseFlag,SmallScaleEnterpriseNote,EnterpriseCategory25Flag,EnterpriseCategory25Note,InvestmentEnterpriseFlag,InvestmentEnterpriseNote,NonSmallScaleEnterpriseFlag,NonSmallScaleEnterpriseNote,KeyNonSmallScaleEnterpriseFlag,KeyNonSmallScaleEnterpriseNote,SmallEnterpriseFlag,SmallEnterpriseNote,SmallEnterpriseNonKeyFlag,SmallEnterpriseNonKeyNote,SmallEnterpriseKeyFlag,SmallEnterpriseKeyNote,CrossBorderEnterpriseFlag,CrossBorderEnterpriseNote,ForeignFinancedHighTechFlag,ForeignFinancedHighTechNote,ForeignFinancedReliefFlag,ForeignFinancedReliefNote,StartYearDate,StartYearNote,Reserved1,Reserved2,Reserved3,Reserved4,Reserved5,Reserved6,Reserved7,Reserved8,Reserved9,Reserved10,Reserved11,Reserved12,Reserved13,Reserved14,Reserved15)");
+            builder.Append("BXH,LC,JCDLSCQYXKXW8WM1,JCDLSCQYXKXW8WM2,JCDLSCQYXKXY25WM1,JCDLSCQYXKXY25WM2,JCDLSCQYTZE80YY1,JCDLSCQYTZE80YY2,JCDLSJQYXBFETJ1,JCDLSJQYXBFETJ2,JCDLSJQYZDQY1,JCDLSJQYZDQY2,RJQY1,RJQY2,RJQYXBFETJ1,RJQYXBFETJ2,RJQYZDQY1,RJQYZDQY2,JCDLCSFZQY1,JCDLCSFZQY2,JCDLGJZYCLHZYSB1,JCDLGJZYCLHZYSB2,JCDLGJZYCLHZYSBJMFS1,JCDLGJZYCLHZYSBJMFS2,HLNDKSJSYHND1,HLNDKSJSYHND2,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8,BY9,BY10,BY11,BY12,BY13,BY14,BY15)");
             builder.Append(" values (");
-            builder.Append("@SerialNumber,@LineNumber,@SmallScaleEnterpriseFlag,@SmallScaleEnterpriseNote,@EnterpriseCategory25Flag,@EnterpriseCategory25Note,@InvestmentEnterpriseFlag,@InvestmentEnterpriseNote,@NonSmallScaleEnterpriseFlag,@NonSmallScaleEnterpriseNote,@KeyNonSmallScaleEnterpriseFlag,@KeyNonSmallScaleEnterpriseNote,@SmallEnterpriseFlag,@SmallEnterpriseNote,@SmallEnterpriseNonKeyFlag,@SmallEnterpriseNonKeyNote,@SmallEnterpriseKeyFlag,@SmallEnterpriseKeyNote,@CrossBorderEnterpriseFlag,@CrossBorderEnterpriseNote,@ForeignFinancedHighTechFlag,@ForeignFinancedHighTechNote,@ForeignFinancedReliefFlag,@ForeignFinancedReliefNote,@StartYearDate,@StartYearNote,@Reserved1,@Reserved2,@Reserved3,@Reserved4,@Reserved5,@Reserved6,@Reserved7,@Reserved8,@Reserved9,@Reserved10,@Reserved11,@Reserved12,@Reserved13,@Reserved14,@Reserved15)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SerialNumber", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@SmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@EnterpriseCategory25Flag", SqlDbType.VarChar, 500), new SqlParameter("@EnterpriseCategory25Note", SqlDbType.VarChar, 500), new SqlParameter("@InvestmentEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@InvestmentEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@NonSmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@NonSmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@KeyNonSmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@KeyNonSmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNonKeyFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNonKeyNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseKeyFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseKeyNote", SqlDbType.VarChar, 500), new SqlParameter("@CrossBorderEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@CrossBorderEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedHighTechFlag", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedHighTechNote", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedReliefFlag", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedReliefNote", SqlDbType.VarChar, 500), new SqlParameter("@StartYearDate", SqlDbType.DateTime, 8), new SqlParameter("@StartYearNote", SqlDbType.VarChar, 500), new SqlParameter("@Reserved1", SqlDbType.VarChar, 500), new SqlParameter("@Reserved2", SqlDbType.VarChar, 500), new SqlParameter("@Reserved3", SqlDbType.VarChar, 500), new SqlParameter("@Reserved4", SqlDbType.VarChar, 500), new SqlParameter("@Reserved5", SqlDbType.VarChar, 500), new SqlParameter("@Reserved6", SqlDbType.VarChar, 500), new SqlParameter("@Reserved7", SqlDbType.VarChar, 500), new SqlParameter("@Reserved8", SqlDbType.VarChar, 500), new SqlParameter("@Reserved9", SqlDbType.VarChar, 500), new SqlParameter("@Reserved10", SqlDbType.VarChar, 500), new SqlParameter("@Reserved11", SqlDbType.VarChar, 500), new SqlParameter("@Reserved12", SqlDbType.VarChar, 500), new SqlParameter("@Reserved13", SqlDbType.VarChar, 500), new SqlParameter("@Reserved14", SqlDbType.VarChar, 500), new SqlParameter("@Reserved15", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@JCDLSCQYXKXW8WM1,@JCDLSCQYXKXW8WM2,@JCDLSCQYXKXY25WM1,@JCDLSCQYXKXY25WM2,@JCDLSCQYTZE80YY1,@JCDLSCQYTZE80YY2,@JCDLSJQYXBFETJ1,@JCDLSJQYXBFETJ2,@JCDLSJQYZDQY1,@JCDLSJQYZDQY2,@RJQY1,@RJQY2,@RJQYXBFETJ1,@RJQYXBFETJ2,@RJQYZDQY1,@RJQYZDQY2,@JCDLCSFZQY1,@JCDLCSFZQY2,@JCDLGJZYCLHZYSB1,@JCDLGJZYCLHZYSB2,@JCDLGJZYCLHZYSBJMFS1,@JCDLGJZYCLHZYSBJMFS2,@HLNDKSJSYHND1,@HLNDKSJSYHND2,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6,@BY7,@BY8,@BY9,@BY10,@BY11,@BY12,@BY13,@BY14,@BY15)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JCDLSCQYXKXW8WM1", SqlDbType.Int, 4), new SqlParameter("@JCDLSCQYXKXW8WM2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLSCQYXKXY25WM1", SqlDbType.Int, 4), new SqlParameter("@JCDLSCQYXKXY25WM2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLSCQYTZE80YY1", SqlDbType.Int, 4), new SqlParameter("@JCDLSCQYTZE80YY2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLSJQYXBFETJ1", SqlDbType.Int, 4), new SqlParameter("@JCDLSJQYXBFETJ2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLSJQYZDQY1", SqlDbType.Int, 4), new SqlParameter("@JCDLSJQYZDQY2", SqlDbType.VarChar, 500), new SqlParameter("@RJQY1", SqlDbType.Int, 4), new SqlParameter("@RJQY2", SqlDbType.VarChar, 500), new SqlParameter("@RJQYXBFETJ1", SqlDbType.Int, 4), new SqlParameter("@RJQYXBFETJ2", SqlDbType.VarChar, 500), new SqlParameter("@RJQYZDQY1", SqlDbType.Int, 4), new SqlParameter("@RJQYZDQY2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLCSFZQY1", SqlDbType.Int, 4), new SqlParameter("@JCDLCSFZQY2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLGJZYCLHZYSB1", SqlDbType.Int, 4), new SqlParameter("@JCDLGJZYCLHZYSB2", SqlDbType.VarChar, 500), new SqlParameter("@JCDLGJZYCLHZYSBJMFS1", SqlDbType.Int, 4), new SqlParameter("@JCDLGJZYCLHZYSBJMFS2", SqlDbType.VarChar, 500), new SqlParameter("@HLNDKSJSYHND1", SqlDbType.DateTime, 8), new SqlParameter("@HLNDKSJSYHND2", SqlDbType.VarChar, 500), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500), new SqlParameter("@BY7", SqlDbType.VarChar, 500), new SqlParameter("@BY8", SqlDbType.VarChar, 500), new SqlParameter("@BY9", SqlDbType.VarChar, 500), new SqlParameter("@BY10", SqlDbType.VarChar, 500), new SqlParameter("@BY11", SqlDbType.VarChar, 500), new SqlParameter("@BY12", SqlDbType.VarChar, 500), new SqlParameter("@BY13", SqlDbType.VarChar, 500), new SqlParameter("@BY14", SqlDbType.VarChar, 500), new SqlParameter("@BY15", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.SerialNumber;
             parameters[1].Value = model.LineNumber;
             parameters[2].Value = model.SmallScaleEnterpriseFlag;
@@ -264,7 +268,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A107042 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SerialNumber,LineNumber,SmallScaleEnterpriseFlag,SmallScaleEnterpriseNote,EnterpriseCategory25Flag,EnterpriseCategory25Note,InvestmentEnterpriseFlag,InvestmentEnterpriseNote,NonSmallScaleEnterpriseFlag,NonSmallScaleEnterpriseNote,KeyNonSmallScaleEnterpriseFlag,KeyNonSmallScaleEnterpriseNote,SmallEnterpriseFlag,SmallEnterpriseNote,SmallEnterpriseNonKeyFlag,SmallEnterpriseNonKeyNote,SmallEnterpriseKeyFlag,SmallEnterpriseKeyNote,CrossBorderEnterpriseFlag,CrossBorderEnterpriseNote,ForeignFinancedHighTechFlag,ForeignFinancedHighTechNote,ForeignFinancedReliefFlag,ForeignFinancedReliefNote,StartYearDate,StartYearNote,Reserved1,Reserved2,Reserved3,Reserved4,Reserved5,Reserved6,Reserved7,Reserved8,Reserved9,Reserved10,Reserved11,Reserved12,Reserved13,Reserved14,Reserved15 from TS_SDSAN2017_A107042 ");
+            builder.Append("select BXH,LC,JCDLSCQYXKXW8WM1,JCDLSCQYXKXW8WM2,JCDLSCQYXKXY25WM1,JCDLSCQYXKXY25WM2,JCDLSCQYTZE80YY1,JCDLSCQYTZE80YY2,JCDLSJQYXBFETJ1,JCDLSJQYXBFETJ2,JCDLSJQYZDQY1,JCDLSJQYZDQY2,RJQY1,RJQY2,RJQYXBFETJ1,RJQYXBFETJ2,RJQYZDQY1,RJQYZDQY2,JCDLCSFZQY1,JCDLCSFZQY2,JCDLGJZYCLHZYSB1,JCDLGJZYCLHZYSB2,JCDLGJZYCLHZYSBJMFS1,JCDLGJZYCLHZYSBJMFS2,HLNDKSJSYHND1,HLNDKSJSYHND2,BY1,BY2,BY3,BY4,BY5,BY6,BY7,BY8,BY9,BY10,BY11,BY12,BY13,BY14,BY15 from TS_SDSAN2017_A107042 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -289,55 +293,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_SDSAN2017_A107042 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_SDSAN2017_A107042(");
-                builder.Append("SerialNumber,LineNumber,SmallScaleEnterpriseFlag,SmallScaleEnterpriseNote,EnterpriseCategory25Flag,EnterpriseCategory25Note,InvestmentEnterpriseFlag,InvestmentEnterpriseNote,NonSmallScaleEnterpriseFlag,NonSmallScaleEnterpriseNote,KeyNonSmallScaleEnterpriseFlag,KeyNonSmallScaleEnterpriseNote,SmallEnterpriseFlag,SmallEnterpriseNote,SmallEnterpriseNonKeyFlag,SmallEnterpriseNonKeyNote,SmallEnterpriseKeyFlag,SmallEnterpriseKeyNote,CrossBorderEnterpriseFlag,CrossBorderEnterpriseNote,ForeignFinancedHighTechFlag,ForeignFinancedHighTechNote,ForeignFinancedReliefFlag,ForeignFinancedReliefNote,StartYearDate,StartYearNote,Reserved1,Reserved2,Reserved3,Reserved4,Reserved5,Reserved6,Reserved7,Reserved8,Reserved9,Reserved10,Reserved11,Reserved12,Reserved13,Reserved14,Reserved15,BXH)");
-                builder.Append(" values (");
-                builder.Append("@SerialNumber,@LineNumber,@SmallScaleEnterpriseFlag,@SmallScaleEnterpriseNote,@EnterpriseCategory25Flag,@EnterpriseCategory25Note,@InvestmentEnterpriseFlag,@InvestmentEnterpriseNote,@NonSmallScaleEnterpriseFlag,@NonSmallScaleEnterpriseNote,@KeyNonSmallScaleEnterpriseFlag,@KeyNonSmallScaleEnterpriseNote,@SmallEnterpriseFlag,@SmallEnterpriseNote,@SmallEnterpriseNonKeyFlag,@SmallEnterpriseNonKeyNote,@SmallEnterpriseKeyFlag,@SmallEnterpriseKeyNote,@CrossBorderEnterpriseFlag,@CrossBorderEnterpriseNote,@ForeignFinancedHighTechFlag,@ForeignFinancedHighTechNote,@ForeignFinancedReliefFlag,@ForeignFinancedReliefNote,@StartYearDate,@StartYearNote,@Reserved1,@Reserved2,@Reserved3,@Reserved4,@Reserved5,@Reserved6,@Reserved7,@Reserved8,@Reserved9,@Reserved10,@Reserved11,@Reserved12,@Reserved13,@Reserved14,@Reserved15,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SerialNumber", SqlDbType.Int, 4), new SqlParameter("@LineNumber", SqlDbType.Int, 4), new SqlParameter("@SmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@EnterpriseCategory25Flag", SqlDbType.VarChar, 500), new SqlParameter("@EnterpriseCategory25Note", SqlDbType.VarChar, 500), new SqlParameter("@InvestmentEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@InvestmentEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@NonSmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@NonSmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@KeyNonSmallScaleEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@KeyNonSmallScaleEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNonKeyFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseNonKeyNote", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseKeyFlag", SqlDbType.VarChar, 500), new SqlParameter("@SmallEnterpriseKeyNote", SqlDbType.VarChar, 500), new SqlParameter("@CrossBorderEnterpriseFlag", SqlDbType.VarChar, 500), new SqlParameter("@CrossBorderEnterpriseNote", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedHighTechFlag", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedHighTechNote", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedReliefFlag", SqlDbType.VarChar, 500), new SqlParameter("@ForeignFinancedReliefNote", SqlDbType.VarChar, 500), new SqlParameter("@StartYearDate", SqlDbType.DateTime, 8), new SqlParameter("@StartYearNote", SqlDbType.VarChar, 500), new SqlParameter("@Reserved1", SqlDbType.VarChar, 500), new SqlParameter("@Reserved2", SqlDbType.VarChar, 500), new SqlParameter("@Reserved3", SqlDbType.VarChar, 500), new SqlParameter("@Reserved4", SqlDbType.VarChar, 500), new SqlParameter("@Reserved5", SqlDbType.VarChar, 500), new SqlParameter("@Reserved6", SqlDbType.VarChar, 500), new SqlParameter("@Reserved7", SqlDbType.VarChar, 500), new SqlParameter("@Reserved8", SqlDbType.VarChar, 500), new SqlParameter("@Reserved9", SqlDbType.VarChar, 500), new SqlParameter("@Reserved10", SqlDbType.VarChar, 500), new SqlParameter("@Reserved11", SqlDbType.VarChar, 500), new SqlParameter("@Reserved12", SqlDbType.VarChar, 500), new SqlParameter("@Reserved13", SqlDbType.VarChar, 500), new SqlParameter("@Reserved14", SqlDbType.VarChar, 500), new SqlParameter("@Reserved15", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.SerialNumber;
-                parameters[1].Value = item.LineNumber;
-                parameters[2].Value = item.SmallScaleEnterpriseFlag;
-                parameters[3].Value = item.SmallScaleEnterpriseNote;
-                parameters[4].Value = item.EnterpriseCategory25Flag;
-                parameters[5].Value = item.EnterpriseCategory25Note;
-                parameters[6].Value = item.InvestmentEnterpriseFlag;
-                parameters[7].Value = item.InvestmentEnterpriseNote;
-                parameters[8].Value = item.NonSmallScaleEnterpriseFlag;
-                parameters[9].Value = item.NonSmallScaleEnterpriseNote;
-                parameters[10].Value = item.KeyNonSmallScaleEnterpriseFlag;
-                parameters[11].Value = item.KeyNonSmallScaleEnterpriseNote;
-                parameters[12].Value = item.SmallEnterpriseFlag;
-                parameters[13].Value = item.SmallEnterpriseNote;
-                parameters[14].Value = item.SmallEnterpriseNonKeyFlag;
-                parameters[15].Value = item.SmallEnterpriseNonKeyNote;
-                parameters[16].Value = item.SmallEnterpriseKeyFlag;
-                parameters[17].Value = item.SmallEnterpriseKeyNote;
-                parameters[18].Value = item.CrossBorderEnterpriseFlag;
-                parameters[19].Value = item.CrossBorderEnterpriseNote;
-                parameters[20].Value = item.ForeignFinancedHighTechFlag;
-                parameters[21].Value = item.ForeignFinancedHighTechNote;
-                parameters[22].Value = item.ForeignFinancedReliefFlag;
-                parameters[23].Value = item.ForeignFinancedReliefNote;
-                parameters[24].Value = item.StartYearDate;
-                parameters[25].Value = item.StartYearNote;
-                parameters[26].Value = item.Reserved1;
-                parameters[27].Value = item.Reserved2;
-                parameters[28].Value = item.Reserved3;
-                parameters[29].Value = item.Reserved4;
-                parameters[30].Value = item.Reserved5;
-                parameters[31].Value = item.Reserved6;
-                parameters[32].Value = item.Reserved7;
-                parameters[33].Value = item.Reserved8;
-                parameters[34].Value = item.Reserved9;
-                parameters[35].Value = item.Reserved10;
-                parameters[36].Value = item.Reserved11;
-                parameters[37].Value = item.Reserved12;
-                parameters[38].Value = item.Reserved13;
-                parameters[39].Value = item.Reserved14;
-                parameters[40].Value = item.Reserved15;
-                parameters[41].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

@@ -34,13 +34,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.JE = decimal.Parse(row["JE"].ToString());
                 }
-                if ((row["JmCode"] != null) && (row["JmCode"].ToString() != ""))
+                if ((row["JMCODE"] != null) && (row["JMCODE"].ToString() != ""))
                 {
-                    model.JmCode = row["JmCode"].ToString();
+                    model.JmCode = row["JMCODE"].ToString();
                 }
-                if ((row["JmName"] != null) && (row["JmName"].ToString() != ""))
+                if ((row["JMNAME"] != null) && (row["JMNAME"].ToString() != ""))
                 {
-                    model.JmName = row["JmName"].ToString();
+                    model.JmName = row["JMNAME"].ToString();
                 }
             }
             return model;
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,JE,JmCode,JmName ");
+            builder.Append("select BXH,LC,JE,JMCODE,JMNAME ");
             builder.Append(" FROM TS_SD_A_N_107040 ");
             if (strWhere.Trim() != "")
             {
@@ -61,10 +61,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_A_N_107040(");
-            builder.Append("BXH,LC,JE,JmCode,JmName)");
+            builder.Append("BXH,LC,JE,JMCODE,JMNAME)");
             builder.Append(" values (");
-            builder.Append("@BXH,@LC,@JE,@JmCode,@JmName)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JmCode", SqlDbType.VarChar, 500), new SqlParameter("@JmName", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@JE,@JMCODE,@JMNAME)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@JMCODE", SqlDbType.VarChar, 500), new SqlParameter("@JMNAME", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.JE;
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_A_N_107040 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,JE,JmCode,JmName from TS_SD_A_N_107040 ");
+            builder.Append("select BXH,LC,JE,JMCODE,JMNAME from TS_SD_A_N_107040 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

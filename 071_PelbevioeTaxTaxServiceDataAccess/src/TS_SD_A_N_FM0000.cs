@@ -30,9 +30,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.LC = int.Parse(row["LC"].ToString());
                 }
-                if ((row["CValue"] != null) && (row["CValue"].ToString() != ""))
+                if ((row["CVALUE"] != null) && (row["CVALUE"].ToString() != ""))
                 {
-                    model.CValue = row["CValue"].ToString();
+                    model.CValue = row["CVALUE"].ToString();
                 }
                 if ((row["FDDBR"] != null) && (row["FDDBR"].ToString() != ""))
                 {
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,CValue,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3 ");
+            builder.Append("select BXH,LC,CVALUE,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3 ");
             builder.Append(" FROM TS_SD_A_N_FM0000 ");
             if (strWhere.Trim() != "")
             {
@@ -97,10 +97,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_A_N_FM0000(");
-            builder.Append("BXH,LC,CValue,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3)");
+            builder.Append("BXH,LC,CVALUE,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3)");
             builder.Append(" values (");
-            builder.Append("@BXH,@LC,@CValue,@FDDBR,@KJZG,@JBR,@SLR,@JBRZYZJHM,@TBRQ,@DLSBRQ,@SLRQ,@BY1,@BY2,@BY3)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CValue", SqlDbType.VarChar, 500), new SqlParameter("@FDDBR", SqlDbType.VarChar, 500), new SqlParameter("@KJZG", SqlDbType.VarChar, 500), new SqlParameter("@JBR", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@JBRZYZJHM", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.DateTime, 8), new SqlParameter("@DLSBRQ", SqlDbType.DateTime, 8), new SqlParameter("@SLRQ", SqlDbType.DateTime, 8), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@CVALUE,@FDDBR,@KJZG,@JBR,@SLR,@JBRZYZJHM,@TBRQ,@DLSBRQ,@SLRQ,@BY1,@BY2,@BY3)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CVALUE", SqlDbType.VarChar, 500), new SqlParameter("@FDDBR", SqlDbType.VarChar, 500), new SqlParameter("@KJZG", SqlDbType.VarChar, 500), new SqlParameter("@JBR", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@JBRZYZJHM", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.DateTime, 8), new SqlParameter("@DLSBRQ", SqlDbType.DateTime, 8), new SqlParameter("@SLRQ", SqlDbType.DateTime, 8), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.CValue;
@@ -133,7 +133,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_A_N_FM0000 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select BXH,LC,CValue,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3 from TS_SD_A_N_FM0000 ");
+            builder.Append("select BXH,LC,CVALUE,FDDBR,KJZG,JBR,SLR,JBRZYZJHM,TBRQ,DLSBRQ,SLRQ,BY1,BY2,BY3 from TS_SD_A_N_FM0000 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

@@ -18,9 +18,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SD_A_YJFb2Hydm model = new Model.TS_SD_A_YJFb2Hydm();
             if (row != null)
             {
-                if ((row["Code"] != null) && (row["Code"].ToString() != ""))
+                if ((row["CODE"] != null) && (row["CODE"].ToString() != ""))
                 {
-                    model.Code = row["Code"].ToString();
+                    model.Code = row["CODE"].ToString();
                 }
                 if ((row["C1"] != null) && (row["C1"].ToString() != ""))
                 {
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Code,C1,C2,C3,MC,LYDM,LYMC ");
+            builder.Append("select CODE,C1,C2,C3,MC,LYDM,LYMC ");
             builder.Append(" FROM TS_SD_A_YJFb2Hydm ");
             if (strWhere.Trim() != "")
             {
@@ -65,10 +65,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_A_YJFb2Hydm(");
-            builder.Append("Code,C1,C2,C3,MC,LYDM,LYMC)");
+            builder.Append("CODE,C1,C2,C3,MC,LYDM,LYMC)");
             builder.Append(" values (");
-            builder.Append("@Code,@C1,@C2,@C3,@MC,@LYDM,@LYMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@Code", SqlDbType.VarChar, 500), new SqlParameter("@C1", SqlDbType.VarChar, 500), new SqlParameter("@C2", SqlDbType.VarChar, 500), new SqlParameter("@C3", SqlDbType.VarChar, 500), new SqlParameter("@MC", SqlDbType.VarChar, 500), new SqlParameter("@LYDM", SqlDbType.VarChar, 500), new SqlParameter("@LYMC", SqlDbType.VarChar, 500) };
+            builder.Append("@CODE,@C1,@C2,@C3,@MC,@LYDM,@LYMC)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CODE", SqlDbType.VarChar, 500), new SqlParameter("@C1", SqlDbType.VarChar, 500), new SqlParameter("@C2", SqlDbType.VarChar, 500), new SqlParameter("@C3", SqlDbType.VarChar, 500), new SqlParameter("@MC", SqlDbType.VarChar, 500), new SqlParameter("@LYDM", SqlDbType.VarChar, 500), new SqlParameter("@LYMC", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.Code;
             parameters[1].Value = model.C1;
             parameters[2].Value = model.C2;
@@ -81,9 +81,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_A_YJFb2Hydm GetModel(string inCode)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Code,C1,C2,C3,MC,LYDM,LYMC from TS_SD_A_YJFb2Hydm ");
-            builder.Append(" where Code=@Code ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@Code", SqlDbType.VarChar, 500) };
+            builder.Append("select CODE,C1,C2,C3,MC,LYDM,LYMC from TS_SD_A_YJFb2Hydm ");
+            builder.Append(" where CODE=@CODE ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CODE", SqlDbType.VarChar, 500) };
             parameters[0].Value = inCode;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_SD_A_YJFb2Hydm> GetModelList()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Code,C1,C2,C3,MC,LYDM,LYMC from TS_SD_A_YJFb2Hydm ");
+            builder.Append("select CODE,C1,C2,C3,MC,LYDM,LYMC from TS_SD_A_YJFb2Hydm ");
             DataSet set = DbHelperSQL.Query(builder.ToString());
             List<Model.TS_SD_A_YJFb2Hydm> list = new List<Model.TS_SD_A_YJFb2Hydm>();
             foreach (DataRow row in set.Tables[0].Rows)

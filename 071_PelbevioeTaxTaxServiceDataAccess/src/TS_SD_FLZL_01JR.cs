@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JE"] != null) && (row["JE"].ToString() != ""))
                 {
-                    model.JE = row["JE"].ToString();
+                    model.JE = decimal.Parse(row["JE"].ToString());
                 }
             }
             return model;
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,JE)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@JE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.JE;

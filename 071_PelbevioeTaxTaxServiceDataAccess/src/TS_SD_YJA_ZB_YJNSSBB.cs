@@ -22,25 +22,25 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SD_YJA_ZB_YJNSSBB model = new Model.TS_SD_YJA_ZB_YJNSSBB();
             if (row != null)
             {
-                if ((row["Gjxzhjzhy"] != null) && (row["Gjxzhjzhy"].ToString() != ""))
+                if ((row["GJXZHJZHY"] != null) && (row["GJXZHJZHY"].ToString() != ""))
                 {
-                    model.Gjxzhjzhy = int.Parse(row["Gjxzhjzhy"].ToString());
+                    model.Gjxzhjzhy = int.Parse(row["GJXZHJZHY"].ToString());
                 }
-                if ((row["Jccyrs"] != null) && (row["Jccyrs"].ToString() != ""))
+                if ((row["JCCYRS"] != null) && (row["JCCYRS"].ToString() != ""))
                 {
-                    model.Jccyrs = decimal.Parse(row["Jccyrs"].ToString());
+                    model.Jccyrs = decimal.Parse(row["JCCYRS"].ToString());
                 }
-                if ((row["Jmcyrs"] != null) && (row["Jmcyrs"].ToString() != ""))
+                if ((row["JMCYRS"] != null) && (row["JMCYRS"].ToString() != ""))
                 {
-                    model.Jmcyrs = decimal.Parse(row["Jmcyrs"].ToString());
+                    model.Jmcyrs = decimal.Parse(row["JMCYRS"].ToString());
                 }
-                if ((row["Jczcze"] != null) && (row["Jczcze"].ToString() != ""))
+                if ((row["JCZCZE"] != null) && (row["JCZCZE"].ToString() != ""))
                 {
-                    model.Jczcze = decimal.Parse(row["Jczcze"].ToString());
+                    model.Jczcze = decimal.Parse(row["JCZCZE"].ToString());
                 }
-                if ((row["Jmzcze"] != null) && (row["Jmzcze"].ToString() != ""))
+                if ((row["JMZCZE"] != null) && (row["JMZCZE"].ToString() != ""))
                 {
-                    model.Jmzcze = decimal.Parse(row["Jmzcze"].ToString());
+                    model.Jmzcze = decimal.Parse(row["JMZCZE"].ToString());
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Gjxzhjzhy,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6 ");
+            builder.Append("select GJXZHJZHY,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6 ");
             builder.Append(" FROM TS_SD_YJA_ZB_YJNSSBB ");
             if (strWhere.Trim() != "")
             {
@@ -161,10 +161,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_YJA_ZB_YJNSSBB(");
-            builder.Append("Gjxzhjzhy,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6)");
+            builder.Append("GJXZHJZHY,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6)");
             builder.Append(" values (");
-            builder.Append("@Gjxzhjzhy,@Jccyrs,@Jmcyrs,@Jczcze,@Jmzcze,@BXH,@LC,@YJFS,@QYLX,@HC,@XM,@BNLJJE,@BQJE,@XXWLQY,@KJXZXQY,@GXJSQY,@JSRGDYNSSX,@QMCYES,@ZJGFTBL,@CZJZFPBL,@QBFZJGFTBL,@ZJGJYZTSCJYZNBMFTBL,@FZJGBQFPBL,@FZJGBQYBTSE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@Gjxzhjzhy", SqlDbType.Int, 4), new SqlParameter("@Jccyrs", SqlDbType.Decimal, 9), new SqlParameter("@Jmcyrs", SqlDbType.Decimal, 9), new SqlParameter("@Jczcze", SqlDbType.Decimal, 9), new SqlParameter("@Jmzcze", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@YJFS", SqlDbType.Int, 4), new SqlParameter("@QYLX", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@BNLJJE", SqlDbType.Decimal, 9), new SqlParameter("@BQJE", SqlDbType.Decimal, 9), new SqlParameter("@XXWLQY", SqlDbType.Int, 4), new SqlParameter("@KJXZXQY", SqlDbType.Int, 4), new SqlParameter("@GXJSQY", SqlDbType.Int, 4), new SqlParameter("@JSRGDYNSSX", SqlDbType.Int, 4), new SqlParameter("@QMCYES", SqlDbType.Decimal, 9), new SqlParameter("@ZJGFTBL", SqlDbType.Decimal, 9), new SqlParameter("@CZJZFPBL", SqlDbType.Decimal, 9), new SqlParameter("@QBFZJGFTBL", SqlDbType.Decimal, 9), new SqlParameter("@ZJGJYZTSCJYZNBMFTBL", SqlDbType.Decimal, 9), new SqlParameter("@FZJGBQFPBL", SqlDbType.Decimal, 9), new SqlParameter("@FZJGBQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500) };
+            builder.Append("@GJXZHJZHY,@JCCYRS,@JMCYRS,@JCZCZE,@JMZCZE,@BXH,@LC,@YJFS,@QYLX,@HC,@XM,@BNLJJE,@BQJE,@XXWLQY,@KJXZXQY,@GXJSQY,@JSRGDYNSSX,@QMCYES,@ZJGFTBL,@CZJZFPBL,@QBFZJGFTBL,@ZJGJYZTSCJYZNBMFTBL,@FZJGBQFPBL,@FZJGBQYBTSE,@BY1,@BY2,@BY3,@BY4,@BY5,@BY6)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJXZHJZHY", SqlDbType.Int, 4), new SqlParameter("@JCCYRS", SqlDbType.Decimal, 9), new SqlParameter("@JMCYRS", SqlDbType.Decimal, 9), new SqlParameter("@JCZCZE", SqlDbType.Decimal, 9), new SqlParameter("@JMZCZE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@YJFS", SqlDbType.Int, 4), new SqlParameter("@QYLX", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@BNLJJE", SqlDbType.Decimal, 9), new SqlParameter("@BQJE", SqlDbType.Decimal, 9), new SqlParameter("@XXWLQY", SqlDbType.Int, 4), new SqlParameter("@KJXZXQY", SqlDbType.Int, 4), new SqlParameter("@GXJSQY", SqlDbType.Int, 4), new SqlParameter("@JSRGDYNSSX", SqlDbType.Int, 4), new SqlParameter("@QMCYES", SqlDbType.Decimal, 9), new SqlParameter("@ZJGFTBL", SqlDbType.Decimal, 9), new SqlParameter("@CZJZFPBL", SqlDbType.Decimal, 9), new SqlParameter("@QBFZJGFTBL", SqlDbType.Decimal, 9), new SqlParameter("@ZJGJYZTSCJYZNBMFTBL", SqlDbType.Decimal, 9), new SqlParameter("@FZJGBQFPBL", SqlDbType.Decimal, 9), new SqlParameter("@FZJGBQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500), new SqlParameter("@BY6", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.Gjxzhjzhy;
             parameters[1].Value = model.Jccyrs;
             parameters[2].Value = model.Jmcyrs;
@@ -213,7 +213,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_YJA_ZB_YJNSSBB GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Gjxzhjzhy,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6 from TS_SD_YJA_ZB_YJNSSBB ");
+            builder.Append("select GJXZHJZHY,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,YJFS,QYLX,HC,XM,BNLJJE,BQJE,XXWLQY,KJXZXQY,GXJSQY,JSRGDYNSSX,QMCYES,ZJGFTBL,CZJZFPBL,QBFZJGFTBL,ZJGJYZTSCJYZNBMFTBL,FZJGBQFPBL,FZJGBQYBTSE,BY1,BY2,BY3,BY4,BY5,BY6 from TS_SD_YJA_ZB_YJNSSBB ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

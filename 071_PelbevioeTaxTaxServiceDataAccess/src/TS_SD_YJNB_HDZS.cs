@@ -22,29 +22,29 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SD_YJNB_HDZS model = new Model.TS_SD_YJNB_HDZS();
             if (row != null)
             {
-                if ((row["Xxwlqy1"] != null) && (row["Xxwlqy1"].ToString() != ""))
+                if ((row["XXWLQY1"] != null) && (row["XXWLQY1"].ToString() != ""))
                 {
-                    model.Xxwlqy1 = int.Parse(row["Xxwlqy1"].ToString());
+                    model.Xxwlqy1 = int.Parse(row["XXWLQY1"].ToString());
                 }
-                if ((row["Xxwlqy2"] != null) && (row["Xxwlqy2"].ToString() != ""))
+                if ((row["XXWLQY2"] != null) && (row["XXWLQY2"].ToString() != ""))
                 {
-                    model.Xxwlqy2 = int.Parse(row["Xxwlqy2"].ToString());
+                    model.Xxwlqy2 = int.Parse(row["XXWLQY2"].ToString());
                 }
-                if ((row["Jccyrs"] != null) && (row["Jccyrs"].ToString() != ""))
+                if ((row["JCCYRS"] != null) && (row["JCCYRS"].ToString() != ""))
                 {
-                    model.Jccyrs = decimal.Parse(row["Jccyrs"].ToString());
+                    model.Jccyrs = decimal.Parse(row["JCCYRS"].ToString());
                 }
-                if ((row["Jmcyrs"] != null) && (row["Jmcyrs"].ToString() != ""))
+                if ((row["JMCYRS"] != null) && (row["JMCYRS"].ToString() != ""))
                 {
-                    model.Jmcyrs = decimal.Parse(row["Jmcyrs"].ToString());
+                    model.Jmcyrs = decimal.Parse(row["JMCYRS"].ToString());
                 }
-                if ((row["Jczcze"] != null) && (row["Jczcze"].ToString() != ""))
+                if ((row["JCZCZE"] != null) && (row["JCZCZE"].ToString() != ""))
                 {
-                    model.Jczcze = decimal.Parse(row["Jczcze"].ToString());
+                    model.Jczcze = decimal.Parse(row["JCZCZE"].ToString());
                 }
-                if ((row["Jmzcze"] != null) && (row["Jmzcze"].ToString() != ""))
+                if ((row["JMZCZE"] != null) && (row["JMZCZE"].ToString() != ""))
                 {
-                    model.Jmzcze = decimal.Parse(row["Jmzcze"].ToString());
+                    model.Jmzcze = decimal.Parse(row["JMZCZE"].ToString());
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Xxwlqy1,Xxwlqy2,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5 ");
+            builder.Append("select XXWLQY1,XXWLQY2,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5 ");
             builder.Append(" FROM TS_SD_YJNB_HDZS ");
             if (strWhere.Trim() != "")
             {
@@ -137,10 +137,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_YJNB_HDZS(");
-            builder.Append("Xxwlqy1,Xxwlqy2,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5)");
+            builder.Append("XXWLQY1,XXWLQY2,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5)");
             builder.Append(" values (");
-            builder.Append("@Xxwlqy1,@Xxwlqy2,@Jccyrs,@Jmcyrs,@Jczcze,@Jmzcze,@BXH,@LC,@HC,@XM,@HDZSFS,@BNLJJE,@BQJE,@XXWLQY,@QMCYRS,@SSHYMXDM,@GJXZHJZHY,@CYRS,@ZCZE,@BY1,@BY2,@BY3,@BY4,@BY5)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@Xxwlqy1", SqlDbType.Int, 4), new SqlParameter("@Xxwlqy2", SqlDbType.Int, 4), new SqlParameter("@Jccyrs", SqlDbType.Decimal, 9), new SqlParameter("@Jmcyrs", SqlDbType.Decimal, 9), new SqlParameter("@Jczcze", SqlDbType.Decimal, 9), new SqlParameter("@Jmzcze", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@HDZSFS", SqlDbType.Int, 4), new SqlParameter("@BNLJJE", SqlDbType.Decimal, 9), new SqlParameter("@BQJE", SqlDbType.Decimal, 9), new SqlParameter("@XXWLQY", SqlDbType.Int, 4), new SqlParameter("@QMCYRS", SqlDbType.Decimal, 9), new SqlParameter("@SSHYMXDM", SqlDbType.VarChar, 500), new SqlParameter("@GJXZHJZHY", SqlDbType.Int, 4), new SqlParameter("@CYRS", SqlDbType.VarChar, 500), new SqlParameter("@ZCZE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500) };
+            builder.Append("@XXWLQY1,@XXWLQY2,@JCCYRS,@JMCYRS,@JCZCZE,@JMZCZE,@BXH,@LC,@HC,@XM,@HDZSFS,@BNLJJE,@BQJE,@XXWLQY,@QMCYRS,@SSHYMXDM,@GJXZHJZHY,@CYRS,@ZCZE,@BY1,@BY2,@BY3,@BY4,@BY5)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@XXWLQY1", SqlDbType.Int, 4), new SqlParameter("@XXWLQY2", SqlDbType.Int, 4), new SqlParameter("@JCCYRS", SqlDbType.Decimal, 9), new SqlParameter("@JMCYRS", SqlDbType.Decimal, 9), new SqlParameter("@JCZCZE", SqlDbType.Decimal, 9), new SqlParameter("@JMZCZE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HC", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@HDZSFS", SqlDbType.Int, 4), new SqlParameter("@BNLJJE", SqlDbType.Decimal, 9), new SqlParameter("@BQJE", SqlDbType.Decimal, 9), new SqlParameter("@XXWLQY", SqlDbType.Int, 4), new SqlParameter("@QMCYRS", SqlDbType.Decimal, 9), new SqlParameter("@SSHYMXDM", SqlDbType.VarChar, 500), new SqlParameter("@GJXZHJZHY", SqlDbType.Int, 4), new SqlParameter("@CYRS", SqlDbType.VarChar, 500), new SqlParameter("@ZCZE", SqlDbType.Decimal, 9), new SqlParameter("@BY1", SqlDbType.VarChar, 500), new SqlParameter("@BY2", SqlDbType.VarChar, 500), new SqlParameter("@BY3", SqlDbType.VarChar, 500), new SqlParameter("@BY4", SqlDbType.VarChar, 500), new SqlParameter("@BY5", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.Xxwlqy1;
             parameters[1].Value = model.Xxwlqy2;
             parameters[2].Value = model.Jccyrs;
@@ -183,7 +183,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_YJNB_HDZS GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select Xxwlqy1,Xxwlqy2,Jccyrs,Jmcyrs,Jczcze,Jmzcze,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5 from TS_SD_YJNB_HDZS ");
+            builder.Append("select XXWLQY1,XXWLQY2,JCCYRS,JMCYRS,JCZCZE,JMZCZE,BXH,LC,HC,XM,HDZSFS,BNLJJE,BQJE,XXWLQY,QMCYRS,SSHYMXDM,GJXZHJZHY,CYRS,ZCZE,BY1,BY2,BY3,BY4,BY5 from TS_SD_YJNB_HDZS ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

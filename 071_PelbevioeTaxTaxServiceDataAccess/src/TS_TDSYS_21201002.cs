@@ -13,74 +13,78 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     /// </summary>
     public class TS_TDSYS_21201002
     {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_TDSYS_21201002");
+        }
         public Model.TS_TDSYS_21201002 DataRowToModel(DataRow row)
         {
             Model.TS_TDSYS_21201002 model = new Model.TS_TDSYS_21201002();
             if (row != null)
             {
-                if ((row["RowSerial"] != null) && (row["RowSerial"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.RowSerial = int.Parse(row["RowSerial"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["LineNo"] != null) && (row["LineNo"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.LineNo = int.Parse(row["LineNo"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["ItemCode"] != null) && (row["ItemCode"].ToString() != ""))
+                if ((row["XMDM"] != null) && (row["XMDM"].ToString() != ""))
                 {
-                    model.ItemCode = row["ItemCode"].ToString();
+                    model.xmdm = row["XMDM"].ToString();
                 }
-                if ((row["ItemName"] != null) && (row["ItemName"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.ItemName = row["ItemName"].ToString();
+                    model.xmmc = row["XMMC"].ToString();
                 }
-                if ((row["LandNo"] != null) && (row["LandNo"].ToString() != ""))
+                if ((row["TDBH"] != null) && (row["TDBH"].ToString() != ""))
                 {
-                    model.LandNo = row["LandNo"].ToString();
+                    model.tdbh = row["TDBH"].ToString();
                 }
-                if ((row["ParcelNo"] != null) && (row["ParcelNo"].ToString() != ""))
+                if ((row["DH"] != null) && (row["DH"].ToString() != ""))
                 {
-                    model.ParcelNo = row["ParcelNo"].ToString();
+                    model.dh = row["DH"].ToString();
                 }
-                if ((row["LandGrade"] != null) && (row["LandGrade"].ToString() != ""))
+                if ((row["TDDJ"] != null) && (row["TDDJ"].ToString() != ""))
                 {
-                    model.LandGrade = row["LandGrade"].ToString();
+                    model.tddj = row["TDDJ"].ToString();
                 }
-                if ((row["UnitTax"] != null) && (row["UnitTax"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.UnitTax = decimal.Parse(row["UnitTax"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["LandArea"] != null) && (row["LandArea"].ToString() != ""))
+                if ((row["TDMJ"] != null) && (row["TDMJ"].ToString() != ""))
                 {
-                    model.LandArea = decimal.Parse(row["LandArea"].ToString());
+                    model.tdmj = decimal.Parse(row["TDMJ"].ToString());
                 }
-                if ((row["PeriodStart"] != null) && (row["PeriodStart"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.PeriodStart = row["PeriodStart"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["PeriodEnd"] != null) && (row["PeriodEnd"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.PeriodEnd = row["PeriodEnd"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["TaxDue"] != null) && (row["TaxDue"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.TaxDue = decimal.Parse(row["TaxDue"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["TaxReduction"] != null) && (row["TaxReduction"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.TaxReduction = decimal.Parse(row["TaxReduction"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["TaxBalance"] != null) && (row["TaxBalance"].ToString() != ""))
+                if ((row["JZE"] != null) && (row["JZE"].ToString() != ""))
                 {
-                    model.TaxBalance = decimal.Parse(row["TaxBalance"].ToString());
+                    model.jze = decimal.Parse(row["JZE"].ToString());
                 }
-                if ((row["PrepaidTax"] != null) && (row["PrepaidTax"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.PrepaidTax = decimal.Parse(row["PrepaidTax"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["PaidTax"] != null) && (row["PaidTax"].ToString() != ""))
+                if ((row["YBSE"] != null) && (row["YBSE"].ToString() != ""))
                 {
-                    model.PaidTax = decimal.Parse(row["PaidTax"].ToString());
+                    model.ybse = decimal.Parse(row["YBSE"].ToString());
                 }
             }
             return model;
@@ -89,7 +93,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowSerial,LineNo,ItemCode,ItemName,LandNo,ParcelNo,LandGrade,UnitTax,LandArea,PeriodStart,PeriodEnd,TaxDue,TaxReduction,TaxBalance,PrepaidTax,PaidTax ");
+            builder.Append("select BXH,LC,XMDM,XMMC,TDBH,DH,TDDJ,DWSE,TDMJ,SQQ,SQZ,YNSE,JMSE,JZE,YJSE,YBSE ");
             builder.Append(" FROM TS_TDSYS_21201002 ");
             if (strWhere.Trim() != "")
             {
@@ -101,26 +105,26 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDSYS_21201002(");
-            builder.Append("RowSerial,LineNo,ItemCode,ItemName,LandNo,ParcelNo,LandGrade,UnitTax,LandArea,PeriodStart,PeriodEnd,TaxDue,TaxReduction,TaxBalance,PrepaidTax,PaidTax)");
+            builder.Append("BXH,LC,XMDM,XMMC,TDBH,DH,TDDJ,DWSE,TDMJ,SQQ,SQZ,YNSE,JMSE,JZE,YJSE,YBSE)");
             builder.Append(" values (");
-            builder.Append("@RowSerial,@LineNo,@ItemCode,@ItemName,@LandNo,@ParcelNo,@LandGrade,@UnitTax,@LandArea,@PeriodStart,@PeriodEnd,@TaxDue,@TaxReduction,@TaxBalance,@PrepaidTax,@PaidTax)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowSerial", SqlDbType.Int, 4), new SqlParameter("@LineNo", SqlDbType.Int, 4), new SqlParameter("@ItemCode", SqlDbType.VarChar, 500), new SqlParameter("@ItemName", SqlDbType.VarChar, 500), new SqlParameter("@LandNo", SqlDbType.VarChar, 500), new SqlParameter("@ParcelNo", SqlDbType.VarChar, 500), new SqlParameter("@LandGrade", SqlDbType.VarChar, 500), new SqlParameter("@UnitTax", SqlDbType.Decimal, 9), new SqlParameter("@LandArea", SqlDbType.Decimal, 9), new SqlParameter("@PeriodStart", SqlDbType.VarChar, 500), new SqlParameter("@PeriodEnd", SqlDbType.VarChar, 500), new SqlParameter("@TaxDue", SqlDbType.Decimal, 9), new SqlParameter("@TaxReduction", SqlDbType.Decimal, 9), new SqlParameter("@TaxBalance", SqlDbType.Decimal, 9), new SqlParameter("@PrepaidTax", SqlDbType.Decimal, 9), new SqlParameter("@PaidTax", SqlDbType.Decimal, 9) };
-            parameters[0].Value = model.RowSerial;
-            parameters[1].Value = model.LineNo;
-            parameters[2].Value = model.ItemCode;
-            parameters[3].Value = model.ItemName;
-            parameters[4].Value = model.LandNo;
-            parameters[5].Value = model.ParcelNo;
-            parameters[6].Value = model.LandGrade;
-            parameters[7].Value = model.UnitTax;
-            parameters[8].Value = model.LandArea;
-            parameters[9].Value = model.PeriodStart;
-            parameters[10].Value = model.PeriodEnd;
-            parameters[11].Value = model.TaxDue;
-            parameters[12].Value = model.TaxReduction;
-            parameters[13].Value = model.TaxBalance;
-            parameters[14].Value = model.PrepaidTax;
-            parameters[15].Value = model.PaidTax;
+            builder.Append("@BXH,@LC,@XMDM,@XMMC,@TDBH,@DH,@TDDJ,@DWSE,@TDMJ,@SQQ,@SQZ,@YNSE,@JMSE,@JZE,@YJSE,@YBSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@TDBH", SqlDbType.VarChar, 500), new SqlParameter("@DH", SqlDbType.VarChar, 500), new SqlParameter("@TDDJ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@TDMJ", SqlDbType.Decimal, 9), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JZE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YBSE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.bxh;
+            parameters[1].Value = model.lc;
+            parameters[2].Value = model.xmdm;
+            parameters[3].Value = model.xmmc;
+            parameters[4].Value = model.tdbh;
+            parameters[5].Value = model.dh;
+            parameters[6].Value = model.tddj;
+            parameters[7].Value = model.dwse;
+            parameters[8].Value = model.tdmj;
+            parameters[9].Value = model.sqq;
+            parameters[10].Value = model.sqz;
+            parameters[11].Value = model.ynse;
+            parameters[12].Value = model.jmse;
+            parameters[13].Value = model.jze;
+            parameters[14].Value = model.yjse;
+            parameters[15].Value = model.ybse;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public bool Delete(int BXH, int LC)
@@ -140,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDSYS_21201002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RowSerial,LineNo,ItemCode,ItemName,LandNo,ParcelNo,LandGrade,UnitTax,LandArea,PeriodStart,PeriodEnd,TaxDue,TaxReduction,TaxBalance,PrepaidTax,PaidTax from TS_TDSYS_21201002 ");
+            builder.Append("select BXH,LC,XMDM,XMMC,TDBH,DH,TDDJ,DWSE,TDMJ,SQQ,SQZ,YNSE,JMSE,JZE,YJSE,YBSE from TS_TDSYS_21201002 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
@@ -165,30 +169,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             foreach (Model.TS_TDSYS_21201002 item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_TDSYS_21201002(");
-                builder.Append("RowSerial,LineNo,ItemCode,ItemName,LandNo,ParcelNo,LandGrade,UnitTax,LandArea,PeriodStart,PeriodEnd,TaxDue,TaxReduction,TaxBalance,PrepaidTax,PaidTax,BXH)");
-                builder.Append(" values (");
-                builder.Append("@RowSerial,@LineNo,@ItemCode,@ItemName,@LandNo,@ParcelNo,@LandGrade,@UnitTax,@LandArea,@PeriodStart,@PeriodEnd,@TaxDue,@TaxReduction,@TaxBalance,@PrepaidTax,@PaidTax,@BXH)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RowSerial", SqlDbType.Int, 4), new SqlParameter("@LineNo", SqlDbType.Int, 4), new SqlParameter("@ItemCode", SqlDbType.VarChar, 500), new SqlParameter("@ItemName", SqlDbType.VarChar, 500), new SqlParameter("@LandNo", SqlDbType.VarChar, 500), new SqlParameter("@ParcelNo", SqlDbType.VarChar, 500), new SqlParameter("@LandGrade", SqlDbType.VarChar, 500), new SqlParameter("@UnitTax", SqlDbType.Decimal, 9), new SqlParameter("@LandArea", SqlDbType.Decimal, 9), new SqlParameter("@PeriodStart", SqlDbType.VarChar, 500), new SqlParameter("@PeriodEnd", SqlDbType.VarChar, 500), new SqlParameter("@TaxDue", SqlDbType.Decimal, 9), new SqlParameter("@TaxReduction", SqlDbType.Decimal, 9), new SqlParameter("@TaxBalance", SqlDbType.Decimal, 9), new SqlParameter("@PrepaidTax", SqlDbType.Decimal, 9), new SqlParameter("@PaidTax", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-                parameters[0].Value = item.RowSerial;
-                parameters[1].Value = item.LineNo;
-                parameters[2].Value = item.ItemCode;
-                parameters[3].Value = item.ItemName;
-                parameters[4].Value = item.LandNo;
-                parameters[5].Value = item.ParcelNo;
-                parameters[6].Value = item.LandGrade;
-                parameters[7].Value = item.UnitTax;
-                parameters[8].Value = item.LandArea;
-                parameters[9].Value = item.PeriodStart;
-                parameters[10].Value = item.PeriodEnd;
-                parameters[11].Value = item.TaxDue;
-                parameters[12].Value = item.TaxReduction;
-                parameters[13].Value = item.TaxBalance;
-                parameters[14].Value = item.PrepaidTax;
-                parameters[15].Value = item.PaidTax;
-                parameters[16].Value = inBXH;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

@@ -22,241 +22,241 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDSYS_21201003 model = new Model.TS_TDSYS_21201003();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["bdh"] != null) && (row["bdh"].ToString() != ""))
+                if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
-                    model.bdh = int.Parse(row["bdh"].ToString());
+                    model.bdh = int.Parse(row["BDH"].ToString());
                 }
-                if ((row["glbm"] != null) && (row["glbm"].ToString() != ""))
+                if ((row["GLBM"] != null) && (row["GLBM"].ToString() != ""))
                 {
-                    model.glbm = row["glbm"].ToString();
+                    model.glbm = row["GLBM"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.nsrsbh = row["nsrsbh"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
-                if ((row["nsrmc"] != null) && (row["nsrmc"].ToString() != ""))
+                if ((row["NSRMC"] != null) && (row["NSRMC"].ToString() != ""))
                 {
-                    model.nsrmc = row["nsrmc"].ToString();
+                    model.nsrmc = row["NSRMC"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
                 {
-                    model.tbrq = row["tbrq"].ToString();
+                    model.tbrq = row["TBRQ"].ToString();
                 }
-                if ((row["nsrlb"] != null) && (row["nsrlb"].ToString() != ""))
+                if ((row["NSRLB"] != null) && (row["NSRLB"].ToString() != ""))
                 {
-                    model.nsrlb = row["nsrlb"].ToString();
+                    model.nsrlb = row["NSRLB"].ToString();
                 }
-                if ((row["sfzjlx"] != null) && (row["sfzjlx"].ToString() != ""))
+                if ((row["SFZJLX"] != null) && (row["SFZJLX"].ToString() != ""))
                 {
-                    model.sfzjlx = row["sfzjlx"].ToString();
+                    model.sfzjlx = row["SFZJLX"].ToString();
                 }
-                if ((row["sfzjmc"] != null) && (row["sfzjmc"].ToString() != ""))
+                if ((row["SFZJMC"] != null) && (row["SFZJMC"].ToString() != ""))
                 {
-                    model.sfzjmc = row["sfzjmc"].ToString();
+                    model.sfzjmc = row["SFZJMC"].ToString();
                 }
-                if ((row["sfzjhm"] != null) && (row["sfzjhm"].ToString() != ""))
+                if ((row["SFZJHM"] != null) && (row["SFZJHM"].ToString() != ""))
                 {
-                    model.sfzjhm = row["sfzjhm"].ToString();
+                    model.sfzjhm = row["SFZJHM"].ToString();
                 }
-                if ((row["tdbh"] != null) && (row["tdbh"].ToString() != ""))
+                if ((row["TDBH"] != null) && (row["TDBH"].ToString() != ""))
                 {
-                    model.tdbh = row["tdbh"].ToString();
+                    model.tdbh = row["TDBH"].ToString();
                 }
-                if ((row["dh"] != null) && (row["dh"].ToString() != ""))
+                if ((row["DH"] != null) && (row["DH"].ToString() != ""))
                 {
-                    model.dh = row["dh"].ToString();
+                    model.dh = row["DH"].ToString();
                 }
-                if ((row["tdmc"] != null) && (row["tdmc"].ToString() != ""))
+                if ((row["TDMC"] != null) && (row["TDMC"].ToString() != ""))
                 {
-                    model.tdmc = row["tdmc"].ToString();
+                    model.tdmc = row["TDMC"].ToString();
                 }
-                if ((row["nsrlx"] != null) && (row["nsrlx"].ToString() != ""))
+                if ((row["NSRLX"] != null) && (row["NSRLX"].ToString() != ""))
                 {
-                    model.nsrlx = row["nsrlx"].ToString();
+                    model.nsrlx = row["NSRLX"].ToString();
                 }
-                if ((row["tdsyqsbh"] != null) && (row["tdsyqsbh"].ToString() != ""))
+                if ((row["TDSYQSBH"] != null) && (row["TDSYQSBH"].ToString() != ""))
                 {
-                    model.tdsyqsbh = row["tdsyqsbh"].ToString();
+                    model.tdsyqsbh = row["TDSYQSBH"].ToString();
                 }
-                if ((row["tdsyqmc"] != null) && (row["tdsyqmc"].ToString() != ""))
+                if ((row["TDSYQMC"] != null) && (row["TDSYQMC"].ToString() != ""))
                 {
-                    model.tdsyqmc = row["tdsyqmc"].ToString();
+                    model.tdsyqmc = row["TDSYQMC"].ToString();
                 }
-                if ((row["tdsyqzh"] != null) && (row["tdsyqzh"].ToString() != ""))
+                if ((row["TDSYQZH"] != null) && (row["TDSYQZH"].ToString() != ""))
                 {
-                    model.tdsyqzh = row["tdsyqzh"].ToString();
+                    model.tdsyqzh = row["TDSYQZH"].ToString();
                 }
-                if ((row["tdxz"] != null) && (row["tdxz"].ToString() != ""))
+                if ((row["TDXZ"] != null) && (row["TDXZ"].ToString() != ""))
                 {
-                    model.tdxz = row["tdxz"].ToString();
+                    model.tdxz = row["TDXZ"].ToString();
                 }
-                if ((row["tdqdfs"] != null) && (row["tdqdfs"].ToString() != ""))
+                if ((row["TDQDFS"] != null) && (row["TDQDFS"].ToString() != ""))
                 {
-                    model.tdqdfs = row["tdqdfs"].ToString();
+                    model.tdqdfs = row["TDQDFS"].ToString();
                 }
-                if ((row["tdyt"] != null) && (row["tdyt"].ToString() != ""))
+                if ((row["TDYT"] != null) && (row["TDYT"].ToString() != ""))
                 {
-                    model.tdyt = row["tdyt"].ToString();
+                    model.tdyt = row["TDYT"].ToString();
                 }
-                if ((row["sheng"] != null) && (row["sheng"].ToString() != ""))
+                if ((row["SHENG"] != null) && (row["SHENG"].ToString() != ""))
                 {
-                    model.sheng = row["sheng"].ToString();
+                    model.sheng = row["SHENG"].ToString();
                 }
-                if ((row["shi"] != null) && (row["shi"].ToString() != ""))
+                if ((row["SHI"] != null) && (row["SHI"].ToString() != ""))
                 {
-                    model.shi = row["shi"].ToString();
+                    model.shi = row["SHI"].ToString();
                 }
-                if ((row["qx"] != null) && (row["qx"].ToString() != ""))
+                if ((row["QX"] != null) && (row["QX"].ToString() != ""))
                 {
-                    model.qx = row["qx"].ToString();
+                    model.qx = row["QX"].ToString();
                 }
-                if ((row["jd"] != null) && (row["jd"].ToString() != ""))
+                if ((row["JD"] != null) && (row["JD"].ToString() != ""))
                 {
-                    model.jd = row["jd"].ToString();
+                    model.jd = row["JD"].ToString();
                 }
-                if ((row["qtdz"] != null) && (row["qtdz"].ToString() != ""))
+                if ((row["QTDZ"] != null) && (row["QTDZ"].ToString() != ""))
                 {
-                    model.qtdz = row["qtdz"].ToString();
+                    model.qtdz = row["QTDZ"].ToString();
                 }
-                if ((row["zgkg"] != null) && (row["zgkg"].ToString() != ""))
+                if ((row["ZGKG"] != null) && (row["ZGKG"].ToString() != ""))
                 {
-                    model.zgkg = row["zgkg"].ToString();
+                    model.zgkg = row["ZGKG"].ToString();
                 }
-                if ((row["tdqdrq"] != null) && (row["tdqdrq"].ToString() != ""))
+                if ((row["TDQDRQ"] != null) && (row["TDQDRQ"].ToString() != ""))
                 {
-                    model.tdqdrq = row["tdqdrq"].ToString();
+                    model.tdqdrq = row["TDQDRQ"].ToString();
                 }
-                if ((row["bglx"] != null) && (row["bglx"].ToString() != ""))
+                if ((row["BGLX"] != null) && (row["BGLX"].ToString() != ""))
                 {
-                    model.bglx = row["bglx"].ToString();
+                    model.bglx = row["BGLX"].ToString();
                 }
-                if ((row["bgrq"] != null) && (row["bgrq"].ToString() != ""))
+                if ((row["BGRQ"] != null) && (row["BGRQ"].ToString() != ""))
                 {
-                    model.bgrq = row["bgrq"].ToString();
+                    model.bgrq = row["BGRQ"].ToString();
                 }
-                if ((row["zdmj"] != null) && (row["zdmj"].ToString() != ""))
+                if ((row["ZDMJ"] != null) && (row["ZDMJ"].ToString() != ""))
                 {
-                    model.zdmj = decimal.Parse(row["zdmj"].ToString());
+                    model.zdmj = decimal.Parse(row["ZDMJ"].ToString());
                 }
-                if ((row["tddj"] != null) && (row["tddj"].ToString() != ""))
+                if ((row["TDDJ"] != null) && (row["TDDJ"].ToString() != ""))
                 {
-                    model.tddj = row["tddj"].ToString();
+                    model.tddj = row["TDDJ"].ToString();
                 }
-                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["dj"] != null) && (row["dj"].ToString() != ""))
+                if ((row["DJ"] != null) && (row["DJ"].ToString() != ""))
                 {
-                    model.dj = decimal.Parse(row["dj"].ToString());
+                    model.dj = decimal.Parse(row["DJ"].ToString());
                 }
-                if ((row["zfje"] != null) && (row["zfje"].ToString() != ""))
+                if ((row["ZFJE"] != null) && (row["ZFJE"].ToString() != ""))
                 {
-                    model.zfje = decimal.Parse(row["zfje"].ToString());
+                    model.zfje = decimal.Parse(row["ZFJE"].ToString());
                 }
-                if ((row["kfcb"] != null) && (row["kfcb"].ToString() != ""))
+                if ((row["KFCB"] != null) && (row["KFCB"].ToString() != ""))
                 {
-                    model.kfcb = decimal.Parse(row["kfcb"].ToString());
+                    model.kfcb = decimal.Parse(row["KFCB"].ToString());
                 }
-                if ((row["jmxzdm1"] != null) && (row["jmxzdm1"].ToString() != ""))
+                if ((row["JMXZDM1"] != null) && (row["JMXZDM1"].ToString() != ""))
                 {
-                    model.jmxzdm1 = row["jmxzdm1"].ToString();
+                    model.jmxzdm1 = row["JMXZDM1"].ToString();
                 }
-                if ((row["jmxzmc1"] != null) && (row["jmxzmc1"].ToString() != ""))
+                if ((row["JMXZMC1"] != null) && (row["JMXZMC1"].ToString() != ""))
                 {
-                    model.jmxzmc1 = row["jmxzmc1"].ToString();
+                    model.jmxzmc1 = row["JMXZMC1"].ToString();
                 }
-                if ((row["jmksrq1"] != null) && (row["jmksrq1"].ToString() != ""))
+                if ((row["JMKSRQ1"] != null) && (row["JMKSRQ1"].ToString() != ""))
                 {
-                    model.jmksrq1 = row["jmksrq1"].ToString();
+                    model.jmksrq1 = row["JMKSRQ1"].ToString();
                 }
-                if ((row["jmjsrq1"] != null) && (row["jmjsrq1"].ToString() != ""))
+                if ((row["JMJSRQ1"] != null) && (row["JMJSRQ1"].ToString() != ""))
                 {
-                    model.jmjsrq1 = row["jmjsrq1"].ToString();
+                    model.jmjsrq1 = row["JMJSRQ1"].ToString();
                 }
-                if ((row["jmtdmj1"] != null) && (row["jmtdmj1"].ToString() != ""))
+                if ((row["JMTDMJ1"] != null) && (row["JMTDMJ1"].ToString() != ""))
                 {
-                    model.jmtdmj1 = decimal.Parse(row["jmtdmj1"].ToString());
+                    model.jmtdmj1 = decimal.Parse(row["JMTDMJ1"].ToString());
                 }
-                if ((row["yjmse1"] != null) && (row["yjmse1"].ToString() != ""))
+                if ((row["YJMSE1"] != null) && (row["YJMSE1"].ToString() != ""))
                 {
-                    model.yjmse1 = decimal.Parse(row["yjmse1"].ToString());
+                    model.yjmse1 = decimal.Parse(row["YJMSE1"].ToString());
                 }
-                if ((row["jmxzdm2"] != null) && (row["jmxzdm2"].ToString() != ""))
+                if ((row["JMXZDM2"] != null) && (row["JMXZDM2"].ToString() != ""))
                 {
-                    model.jmxzdm2 = row["jmxzdm2"].ToString();
+                    model.jmxzdm2 = row["JMXZDM2"].ToString();
                 }
-                if ((row["jmxzmc2"] != null) && (row["jmxzmc2"].ToString() != ""))
+                if ((row["JMXZMC2"] != null) && (row["JMXZMC2"].ToString() != ""))
                 {
-                    model.jmxzmc2 = row["jmxzmc2"].ToString();
+                    model.jmxzmc2 = row["JMXZMC2"].ToString();
                 }
-                if ((row["jmksrq2"] != null) && (row["jmksrq2"].ToString() != ""))
+                if ((row["JMKSRQ2"] != null) && (row["JMKSRQ2"].ToString() != ""))
                 {
-                    model.jmksrq2 = row["jmksrq2"].ToString();
+                    model.jmksrq2 = row["JMKSRQ2"].ToString();
                 }
-                if ((row["jmjsrq2"] != null) && (row["jmjsrq2"].ToString() != ""))
+                if ((row["JMJSRQ2"] != null) && (row["JMJSRQ2"].ToString() != ""))
                 {
-                    model.jmjsrq2 = row["jmjsrq2"].ToString();
+                    model.jmjsrq2 = row["JMJSRQ2"].ToString();
                 }
-                if ((row["jmtdmj2"] != null) && (row["jmtdmj2"].ToString() != ""))
+                if ((row["JMTDMJ2"] != null) && (row["JMTDMJ2"].ToString() != ""))
                 {
-                    model.jmtdmj2 = decimal.Parse(row["jmtdmj2"].ToString());
+                    model.jmtdmj2 = decimal.Parse(row["JMTDMJ2"].ToString());
                 }
-                if ((row["yjmse2"] != null) && (row["yjmse2"].ToString() != ""))
+                if ((row["YJMSE2"] != null) && (row["YJMSE2"].ToString() != ""))
                 {
-                    model.yjmse2 = decimal.Parse(row["yjmse2"].ToString());
+                    model.yjmse2 = decimal.Parse(row["YJMSE2"].ToString());
                 }
-                if ((row["jmxzdm3"] != null) && (row["jmxzdm3"].ToString() != ""))
+                if ((row["JMXZDM3"] != null) && (row["JMXZDM3"].ToString() != ""))
                 {
-                    model.jmxzdm3 = row["jmxzdm3"].ToString();
+                    model.jmxzdm3 = row["JMXZDM3"].ToString();
                 }
-                if ((row["jmxzmc3"] != null) && (row["jmxzmc3"].ToString() != ""))
+                if ((row["JMXZMC3"] != null) && (row["JMXZMC3"].ToString() != ""))
                 {
-                    model.jmxzmc3 = row["jmxzmc3"].ToString();
+                    model.jmxzmc3 = row["JMXZMC3"].ToString();
                 }
-                if ((row["jmksrq3"] != null) && (row["jmksrq3"].ToString() != ""))
+                if ((row["JMKSRQ3"] != null) && (row["JMKSRQ3"].ToString() != ""))
                 {
-                    model.jmksrq3 = row["jmksrq3"].ToString();
+                    model.jmksrq3 = row["JMKSRQ3"].ToString();
                 }
-                if ((row["jmjsrq3"] != null) && (row["jmjsrq3"].ToString() != ""))
+                if ((row["JMJSRQ3"] != null) && (row["JMJSRQ3"].ToString() != ""))
                 {
-                    model.jmjsrq3 = row["jmjsrq3"].ToString();
+                    model.jmjsrq3 = row["JMJSRQ3"].ToString();
                 }
-                if ((row["jmtdmj3"] != null) && (row["jmtdmj3"].ToString() != ""))
+                if ((row["JMTDMJ3"] != null) && (row["JMTDMJ3"].ToString() != ""))
                 {
-                    model.jmtdmj3 = decimal.Parse(row["jmtdmj3"].ToString());
+                    model.jmtdmj3 = decimal.Parse(row["JMTDMJ3"].ToString());
                 }
-                if ((row["yjmse3"] != null) && (row["yjmse3"].ToString() != ""))
+                if ((row["YJMSE3"] != null) && (row["YJMSE3"].ToString() != ""))
                 {
-                    model.yjmse3 = decimal.Parse(row["yjmse3"].ToString());
+                    model.yjmse3 = decimal.Parse(row["YJMSE3"].ToString());
                 }
-                if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
+                if ((row["DLR"] != null) && (row["DLR"].ToString() != ""))
                 {
-                    model.dlr = row["dlr"].ToString();
+                    model.dlr = row["DLR"].ToString();
                 }
-                if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
+                if ((row["DLRSFZH"] != null) && (row["DLRSFZH"].ToString() != ""))
                 {
-                    model.dlrsfzh = row["dlrsfzh"].ToString();
+                    model.dlrsfzh = row["DLRSFZH"].ToString();
                 }
-                if ((row["slr"] != null) && (row["slr"].ToString() != ""))
+                if ((row["SLR"] != null) && (row["SLR"].ToString() != ""))
                 {
-                    model.slr = row["slr"].ToString();
+                    model.slr = row["SLR"].ToString();
                 }
-                if ((row["slrq"] != null) && (row["slrq"].ToString() != ""))
+                if ((row["SLRQ"] != null) && (row["SLRQ"].ToString() != ""))
                 {
-                    model.slrq = row["slrq"].ToString();
+                    model.slrq = row["SLRQ"].ToString();
                 }
-                if ((row["sljg"] != null) && (row["sljg"].ToString() != ""))
+                if ((row["SLJG"] != null) && (row["SLJG"].ToString() != ""))
                 {
-                    model.sljg = row["sljg"].ToString();
+                    model.sljg = row["SLJG"].ToString();
                 }
             }
             return model;
@@ -265,7 +265,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,tbrq,nsrlb,sfzjlx,sfzjmc,sfzjhm,tdbh,dh,tdmc,nsrlx,tdsyqsbh,tdsyqmc,tdsyqzh,tdxz,tdqdfs,tdyt,sheng,shi,qx,jd,qtdz,zgkg,tdqdrq,bglx,bgrq,zdmj,tddj,dwse,dj,zfje,kfcb,jmxzdm1,jmxzmc1,jmksrq1,jmjsrq1,jmtdmj1,yjmse1,jmxzdm2,jmxzmc2,jmksrq2,jmjsrq2,jmtdmj2,yjmse2,jmxzdm3,jmxzmc3,jmksrq3,jmjsrq3,jmtdmj3,yjmse3,dlr,dlrsfzh,slr,slrq,sljg ");
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,TBRQ,NSRLB,SFZJLX,SFZJMC,SFZJHM,TDBH,DH,TDMC,NSRLX,TDSYQSBH,TDSYQMC,TDSYQZH,TDXZ,TDQDFS,TDYT,SHENG,SHI,QX,JD,QTDZ,ZGKG,TDQDRQ,BGLX,BGRQ,ZDMJ,TDDJ,DWSE,DJ,ZFJE,KFCB,JMXZDM1,JMXZMC1,JMKSRQ1,JMJSRQ1,JMTDMJ1,YJMSE1,JMXZDM2,JMXZMC2,JMKSRQ2,JMJSRQ2,JMTDMJ2,YJMSE2,JMXZDM3,JMXZMC3,JMKSRQ3,JMJSRQ3,JMTDMJ3,YJMSE3,DLR,DLRSFZH,SLR,SLRQ,SLJG ");
             builder.Append(" FROM TS_TDSYS_21201003 ");
             if (strWhere.Trim() != "")
             {
@@ -277,10 +277,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDSYS_21201003(");
-            builder.Append("bxh,lc,bdh,glbm,nsrsbh,nsrmc,tbrq,nsrlb,sfzjlx,sfzjmc,sfzjhm,tdbh,dh,tdmc,nsrlx,tdsyqsbh,tdsyqmc,tdsyqzh,tdxz,tdqdfs,tdyt,sheng,shi,qx,jd,qtdz,zgkg,tdqdrq,bglx,bgrq,zdmj,tddj,dwse,dj,zfje,kfcb,jmxzdm1,jmxzmc1,jmksrq1,jmjsrq1,jmtdmj1,yjmse1,jmxzdm2,jmxzmc2,jmksrq2,jmjsrq2,jmtdmj2,yjmse2,jmxzdm3,jmxzmc3,jmksrq3,jmjsrq3,jmtdmj3,yjmse3,dlr,dlrsfzh,slr,slrq,sljg)");
+            builder.Append("BXH,LC,BDH,GLBM,NSRSBH,NSRMC,TBRQ,NSRLB,SFZJLX,SFZJMC,SFZJHM,TDBH,DH,TDMC,NSRLX,TDSYQSBH,TDSYQMC,TDSYQZH,TDXZ,TDQDFS,TDYT,SHENG,SHI,QX,JD,QTDZ,ZGKG,TDQDRQ,BGLX,BGRQ,ZDMJ,TDDJ,DWSE,DJ,ZFJE,KFCB,JMXZDM1,JMXZMC1,JMKSRQ1,JMJSRQ1,JMTDMJ1,YJMSE1,JMXZDM2,JMXZMC2,JMKSRQ2,JMJSRQ2,JMTDMJ2,YJMSE2,JMXZDM3,JMXZMC3,JMKSRQ3,JMJSRQ3,JMTDMJ3,YJMSE3,DLR,DLRSFZH,SLR,SLRQ,SLJG)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@bdh,@glbm,@nsrsbh,@nsrmc,@tbrq,@nsrlb,@sfzjlx,@sfzjmc,@sfzjhm,@tdbh,@dh,@tdmc,@nsrlx,@tdsyqsbh,@tdsyqmc,@tdsyqzh,@tdxz,@tdqdfs,@tdyt,@sheng,@shi,@qx,@jd,@qtdz,@zgkg,@tdqdrq,@bglx,@bgrq,@zdmj,@tddj,@dwse,@dj,@zfje,@kfcb,@jmxzdm1,@jmxzmc1,@jmksrq1,@jmjsrq1,@jmtdmj1,@yjmse1,@jmxzdm2,@jmxzmc2,@jmksrq2,@jmjsrq2,@jmtdmj2,@yjmse2,@jmxzdm3,@jmxzmc3,@jmksrq3,@jmjsrq3,@jmtdmj3,@yjmse3,@dlr,@dlrsfzh,@slr,@slrq,@sljg)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@tdbh", SqlDbType.VarChar, 500), new SqlParameter("@dh", SqlDbType.VarChar, 500), new SqlParameter("@tdmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrlx", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqsbh", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqmc", SqlDbType.VarChar, 500), new SqlParameter("@tdsyqzh", SqlDbType.VarChar, 500), new SqlParameter("@tdxz", SqlDbType.VarChar, 500), new SqlParameter("@tdqdfs", SqlDbType.VarChar, 500), new SqlParameter("@tdyt", SqlDbType.VarChar, 500), new SqlParameter("@sheng", SqlDbType.VarChar, 500), new SqlParameter("@shi", SqlDbType.VarChar, 500), new SqlParameter("@qx", SqlDbType.VarChar, 500), new SqlParameter("@jd", SqlDbType.VarChar, 500), new SqlParameter("@qtdz", SqlDbType.VarChar, 500), new SqlParameter("@zgkg", SqlDbType.VarChar, 500), new SqlParameter("@tdqdrq", SqlDbType.VarChar, 500), new SqlParameter("@bglx", SqlDbType.VarChar, 500), new SqlParameter("@bgrq", SqlDbType.VarChar, 500), new SqlParameter("@zdmj", SqlDbType.Decimal, 9), new SqlParameter("@tddj", SqlDbType.VarChar, 500), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@dj", SqlDbType.Decimal, 9), new SqlParameter("@zfje", SqlDbType.Decimal, 9), new SqlParameter("@kfcb", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm1", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc1", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq1", SqlDbType.VarChar, 500), new SqlParameter("@jmjsrq1", SqlDbType.VarChar, 500), new SqlParameter("@jmtdmj1", SqlDbType.Decimal, 9), new SqlParameter("@yjmse1", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm2", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc2", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq2", SqlDbType.VarChar, 500), new SqlParameter("@jmjsrq2", SqlDbType.VarChar, 500), new SqlParameter("@jmtdmj2", SqlDbType.Decimal, 9), new SqlParameter("@yjmse2", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm3", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc3", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq3", SqlDbType.VarChar, 500), new SqlParameter("@jmjsrq3", SqlDbType.VarChar, 500), new SqlParameter("@jmtdmj3", SqlDbType.Decimal, 9), new SqlParameter("@yjmse3", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzh", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.VarChar, 500), new SqlParameter("@slrq", SqlDbType.VarChar, 500), new SqlParameter("@sljg", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDH,@GLBM,@NSRSBH,@NSRMC,@TBRQ,@NSRLB,@SFZJLX,@SFZJMC,@SFZJHM,@TDBH,@DH,@TDMC,@NSRLX,@TDSYQSBH,@TDSYQMC,@TDSYQZH,@TDXZ,@TDQDFS,@TDYT,@SHENG,@SHI,@QX,@JD,@QTDZ,@ZGKG,@TDQDRQ,@BGLX,@BGRQ,@ZDMJ,@TDDJ,@DWSE,@DJ,@ZFJE,@KFCB,@JMXZDM1,@JMXZMC1,@JMKSRQ1,@JMJSRQ1,@JMTDMJ1,@YJMSE1,@JMXZDM2,@JMXZMC2,@JMKSRQ2,@JMJSRQ2,@JMTDMJ2,@YJMSE2,@JMXZDM3,@JMXZMC3,@JMKSRQ3,@JMJSRQ3,@JMTDMJ3,@YJMSE3,@DLR,@DLRSFZH,@SLR,@SLRQ,@SLJG)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@GLBM", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@NSRLB", SqlDbType.VarChar, 500), new SqlParameter("@SFZJLX", SqlDbType.VarChar, 500), new SqlParameter("@SFZJMC", SqlDbType.VarChar, 500), new SqlParameter("@SFZJHM", SqlDbType.VarChar, 500), new SqlParameter("@TDBH", SqlDbType.VarChar, 500), new SqlParameter("@DH", SqlDbType.VarChar, 500), new SqlParameter("@TDMC", SqlDbType.VarChar, 500), new SqlParameter("@NSRLX", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQSBH", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQMC", SqlDbType.VarChar, 500), new SqlParameter("@TDSYQZH", SqlDbType.VarChar, 500), new SqlParameter("@TDXZ", SqlDbType.VarChar, 500), new SqlParameter("@TDQDFS", SqlDbType.VarChar, 500), new SqlParameter("@TDYT", SqlDbType.VarChar, 500), new SqlParameter("@SHENG", SqlDbType.VarChar, 500), new SqlParameter("@SHI", SqlDbType.VarChar, 500), new SqlParameter("@QX", SqlDbType.VarChar, 500), new SqlParameter("@JD", SqlDbType.VarChar, 500), new SqlParameter("@QTDZ", SqlDbType.VarChar, 500), new SqlParameter("@ZGKG", SqlDbType.VarChar, 500), new SqlParameter("@TDQDRQ", SqlDbType.VarChar, 500), new SqlParameter("@BGLX", SqlDbType.VarChar, 500), new SqlParameter("@BGRQ", SqlDbType.VarChar, 500), new SqlParameter("@ZDMJ", SqlDbType.Decimal, 9), new SqlParameter("@TDDJ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DJ", SqlDbType.Decimal, 9), new SqlParameter("@ZFJE", SqlDbType.Decimal, 9), new SqlParameter("@KFCB", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM1", SqlDbType.VarChar, 500), new SqlParameter("@JMXZMC1", SqlDbType.VarChar, 500), new SqlParameter("@JMKSRQ1", SqlDbType.VarChar, 500), new SqlParameter("@JMJSRQ1", SqlDbType.VarChar, 500), new SqlParameter("@JMTDMJ1", SqlDbType.Decimal, 9), new SqlParameter("@YJMSE1", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM2", SqlDbType.VarChar, 500), new SqlParameter("@JMXZMC2", SqlDbType.VarChar, 500), new SqlParameter("@JMKSRQ2", SqlDbType.VarChar, 500), new SqlParameter("@JMJSRQ2", SqlDbType.VarChar, 500), new SqlParameter("@JMTDMJ2", SqlDbType.Decimal, 9), new SqlParameter("@YJMSE2", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM3", SqlDbType.VarChar, 500), new SqlParameter("@JMXZMC3", SqlDbType.VarChar, 500), new SqlParameter("@JMKSRQ3", SqlDbType.VarChar, 500), new SqlParameter("@JMJSRQ3", SqlDbType.VarChar, 500), new SqlParameter("@JMTDMJ3", SqlDbType.Decimal, 9), new SqlParameter("@YJMSE3", SqlDbType.Decimal, 9), new SqlParameter("@DLR", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZH", SqlDbType.VarChar, 500), new SqlParameter("@SLR", SqlDbType.VarChar, 500), new SqlParameter("@SLRQ", SqlDbType.VarChar, 500), new SqlParameter("@SLJG", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.bdh;
@@ -346,8 +346,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDSYS_21201003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -359,9 +359,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDSYS_21201003 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,tbrq,nsrlb,sfzjlx,sfzjmc,sfzjhm,tdbh,dh,tdmc,nsrlx,tdsyqsbh,tdsyqmc,tdsyqzh,tdxz,tdqdfs,tdyt,sheng,shi,qx,jd,qtdz,zgkg,tdqdrq,bglx,bgrq,zdmj,tddj,dwse,dj,zfje,kfcb,jmxzdm1,jmxzmc1,jmksrq1,jmjsrq1,jmtdmj1,yjmse1,jmxzdm2,jmxzmc2,jmksrq2,jmjsrq2,jmtdmj2,yjmse2,jmxzdm3,jmxzmc3,jmksrq3,jmjsrq3,jmtdmj3,yjmse3,dlr,dlrsfzh,slr,slrq,sljg from TS_TDSYS_21201003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,TBRQ,NSRLB,SFZJLX,SFZJMC,SFZJHM,TDBH,DH,TDMC,NSRLX,TDSYQSBH,TDSYQMC,TDSYQZH,TDXZ,TDQDFS,TDYT,SHENG,SHI,QX,JD,QTDZ,ZGKG,TDQDRQ,BGLX,BGRQ,ZDMJ,TDDJ,DWSE,DJ,ZFJE,KFCB,JMXZDM1,JMXZMC1,JMKSRQ1,JMJSRQ1,JMTDMJ1,YJMSE1,JMXZDM2,JMXZMC2,JMKSRQ2,JMJSRQ2,JMTDMJ2,YJMSE2,JMXZDM3,JMXZMC3,JMKSRQ3,JMJSRQ3,JMTDMJ3,YJMSE3,DLR,DLRSFZH,SLR,SLRQ,SLJG from TS_TDSYS_21201003 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -377,8 +377,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDSYS_21201003 ");
-                builder.Append(" where nsrsbh=@nsrsbh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500) };
+                builder.Append(" where NSRSBH=@NSRSBH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500) };
                 parameters[0].Value = NSRSBH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

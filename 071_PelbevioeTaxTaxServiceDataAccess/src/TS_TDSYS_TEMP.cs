@@ -18,105 +18,105 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDSYS_TEMP model = new Model.TS_TDSYS_TEMP();
             if (row != null)
             {
-                if ((row["RecordUuid"] != null) && (row["RecordUuid"].ToString() != ""))
+                if ((row["SYUUID"] != null) && (row["SYUUID"].ToString() != ""))
                 {
-                    model.RecordUuid = row["RecordUuid"].ToString();
+                    model.syuuid = row["SYUUID"].ToString();
                 }
-                if ((row["TaxBasis"] != null) && (row["TaxBasis"].ToString() != ""))
+                if ((row["JSYJ"] != null) && (row["JSYJ"].ToString() != ""))
                 {
-                    model.TaxBasis = decimal.Parse(row["TaxBasis"].ToString());
+                    model.jsyj = decimal.Parse(row["JSYJ"].ToString());
                 }
-                if ((row["LandGradeCode"] != null) && (row["LandGradeCode"].ToString() != ""))
+                if ((row["TDDJDM"] != null) && (row["TDDJDM"].ToString() != ""))
                 {
-                    model.LandGradeCode = row["LandGradeCode"].ToString();
+                    model.tddjDm = row["TDDJDM"].ToString();
                 }
-                if ((row["TaxRate"] != null) && (row["TaxRate"].ToString() != ""))
+                if ((row["SL1"] != null) && (row["SL1"].ToString() != ""))
                 {
-                    model.TaxRate = decimal.Parse(row["TaxRate"].ToString());
+                    model.sl1 = decimal.Parse(row["SL1"].ToString());
                 }
-                if ((row["ReductionCode1"] != null) && (row["ReductionCode1"].ToString() != ""))
+                if ((row["SSJMXZDM1"] != null) && (row["SSJMXZDM1"].ToString() != ""))
                 {
-                    model.ReductionCode1 = row["ReductionCode1"].ToString();
+                    model.ssjmxzdm1 = row["SSJMXZDM1"].ToString();
                 }
-                if ((row["ReductionName1"] != null) && (row["ReductionName1"].ToString() != ""))
+                if ((row["JMSXMMC1"] != null) && (row["JMSXMMC1"].ToString() != ""))
                 {
-                    model.ReductionName1 = row["ReductionName1"].ToString();
+                    model.jmsxmmc1 = row["JMSXMMC1"].ToString();
                 }
-                if ((row["ReducedArea1"] != null) && (row["ReducedArea1"].ToString() != ""))
+                if ((row["JMMJ1"] != null) && (row["JMMJ1"].ToString() != ""))
                 {
-                    model.ReducedArea1 = decimal.Parse(row["ReducedArea1"].ToString());
+                    model.jmmj1 = decimal.Parse(row["JMMJ1"].ToString());
                 }
-                if ((row["ReducedAmount1"] != null) && (row["ReducedAmount1"].ToString() != ""))
+                if ((row["YJMSJE1"] != null) && (row["YJMSJE1"].ToString() != ""))
                 {
-                    model.ReducedAmount1 = decimal.Parse(row["ReducedAmount1"].ToString());
+                    model.yjmsje1 = decimal.Parse(row["YJMSJE1"].ToString());
                 }
-                if ((row["ReductionCode2"] != null) && (row["ReductionCode2"].ToString() != ""))
+                if ((row["SSJMXZDM2"] != null) && (row["SSJMXZDM2"].ToString() != ""))
                 {
-                    model.ReductionCode2 = row["ReductionCode2"].ToString();
+                    model.ssjmxzdm2 = row["SSJMXZDM2"].ToString();
                 }
-                if ((row["ReductionName2"] != null) && (row["ReductionName2"].ToString() != ""))
+                if ((row["JMSXMMC2"] != null) && (row["JMSXMMC2"].ToString() != ""))
                 {
-                    model.ReductionName2 = row["ReductionName2"].ToString();
+                    model.jmsxmmc2 = row["JMSXMMC2"].ToString();
                 }
-                if ((row["ReducedArea2"] != null) && (row["ReducedArea2"].ToString() != ""))
+                if ((row["JMMJ2"] != null) && (row["JMMJ2"].ToString() != ""))
                 {
-                    model.ReducedArea2 = decimal.Parse(row["ReducedArea2"].ToString());
+                    model.jmmj2 = decimal.Parse(row["JMMJ2"].ToString());
                 }
-                if ((row["ReducedAmount2"] != null) && (row["ReducedAmount2"].ToString() != ""))
+                if ((row["YJMSJE2"] != null) && (row["YJMSJE2"].ToString() != ""))
                 {
-                    model.ReducedAmount2 = decimal.Parse(row["ReducedAmount2"].ToString());
+                    model.yjmsje2 = decimal.Parse(row["YJMSJE2"].ToString());
                 }
-                if ((row["ReductionCode3"] != null) && (row["ReductionCode3"].ToString() != ""))
+                if ((row["SSJMXZDM3"] != null) && (row["SSJMXZDM3"].ToString() != ""))
                 {
-                    model.ReductionCode3 = row["ReductionCode3"].ToString();
+                    model.ssjmxzdm3 = row["SSJMXZDM3"].ToString();
                 }
-                if ((row["ReductionName3"] != null) && (row["ReductionName3"].ToString() != ""))
+                if ((row["JMSXMMC3"] != null) && (row["JMSXMMC3"].ToString() != ""))
                 {
-                    model.ReductionName3 = row["ReductionName3"].ToString();
+                    model.jmsxmmc3 = row["JMSXMMC3"].ToString();
                 }
-                if ((row["ReducedArea3"] != null) && (row["ReducedArea3"].ToString() != ""))
+                if ((row["JMMJ3"] != null) && (row["JMMJ3"].ToString() != ""))
                 {
-                    model.ReducedArea3 = decimal.Parse(row["ReducedArea3"].ToString());
+                    model.jmmj3 = decimal.Parse(row["JMMJ3"].ToString());
                 }
-                if ((row["ReducedAmount3"] != null) && (row["ReducedAmount3"].ToString() != ""))
+                if ((row["YJMSJE3"] != null) && (row["YJMSJE3"].ToString() != ""))
                 {
-                    model.ReducedAmount3 = decimal.Parse(row["ReducedAmount3"].ToString());
+                    model.yjmsje3 = decimal.Parse(row["YJMSJE3"].ToString());
                 }
-                if ((row["TaxPeriod"] != null) && (row["TaxPeriod"].ToString() != ""))
+                if ((row["SSNY"] != null) && (row["SSNY"].ToString() != ""))
                 {
-                    model.TaxPeriod = row["TaxPeriod"].ToString();
+                    model.ssny = row["SSNY"].ToString();
                 }
-                if ((row["TaxDue"] != null) && (row["TaxDue"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.TaxDue = decimal.Parse(row["TaxDue"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["TaxReduction"] != null) && (row["TaxReduction"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.TaxReduction = decimal.Parse(row["TaxReduction"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["TaxPaid"] != null) && (row["TaxPaid"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.TaxPaid = decimal.Parse(row["TaxPaid"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["NetTaxAdjustment"] != null) && (row["NetTaxAdjustment"].ToString() != ""))
+                if ((row["YBTSE"] != null) && (row["YBTSE"].ToString() != ""))
                 {
-                    model.NetTaxAdjustment = decimal.Parse(row["NetTaxAdjustment"].ToString());
+                    model.ybtse = decimal.Parse(row["YBTSE"].ToString());
                 }
-                if ((row["TaxpayerId"] != null) && (row["TaxpayerId"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.TaxpayerId = row["TaxpayerId"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
-                if ((row["LandParcelNumber"] != null) && (row["LandParcelNumber"].ToString() != ""))
+                if ((row["TDBH"] != null) && (row["TDBH"].ToString() != ""))
                 {
-                    model.LandParcelNumber = row["LandParcelNumber"].ToString();
+                    model.tdbh = row["TDBH"].ToString();
                 }
-                if ((row["ReceiptNumber"] != null) && (row["ReceiptNumber"].ToString() != ""))
+                if ((row["DH"] != null) && (row["DH"].ToString() != ""))
                 {
-                    model.ReceiptNumber = row["ReceiptNumber"].ToString();
+                    model.dh = row["DH"].ToString();
                 }
-                if ((row["RegistrationNumber"] != null) && (row["RegistrationNumber"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.RegistrationNumber = row["RegistrationNumber"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
             }
             return model;
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RecordUuid,TaxBasis,LandGradeCode,TaxRate,ReductionCode1,ReductionName1,ReducedArea1,ReducedAmount1,ReductionCode2,ReductionName2,ReducedArea2,ReducedAmount2,ReductionCode3,ReductionName3,ReducedArea3,ReducedAmount3,TaxPeriod,TaxDue,TaxReduction,TaxPaid,NetTaxAdjustment,TaxpayerId,LandParcelNumber,ReceiptNumber,RegistrationNumber ");
+            builder.Append("select SYUUID,JSYJ,TDDJDM,SL1,SSJMXZDM1,JMSXMMC1,JMMJ1,YJMSJE1,SSJMXZDM2,JMSXMMC2,JMMJ2,YJMSJE2,SSJMXZDM3,JMSXMMC3,JMMJ3,YJMSJE3,SSNY,YNSE,JMSE,YJSE,YBTSE,NSRSBH,TDBH,DH,DJXH ");
             builder.Append(" FROM TS_TDSYS_TEMP ");
             if (strWhere.Trim() != "")
             {
@@ -137,43 +137,43 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDSYS_TEMP(");
-            builder.Append("RecordUuid,TaxBasis,LandGradeCode,TaxRate,ReductionCode1,ReductionName1,ReducedArea1,ReducedAmount1,ReductionCode2,ReductionName2,ReducedArea2,ReducedAmount2,ReductionCode3,ReductionName3,ReducedArea3,ReducedAmount3,TaxPeriod,TaxDue,TaxReduction,TaxPaid,NetTaxAdjustment,TaxpayerId,LandParcelNumber,ReceiptNumber,RegistrationNumber)");
+            builder.Append("SYUUID,JSYJ,TDDJDM,SL1,SSJMXZDM1,JMSXMMC1,JMMJ1,YJMSJE1,SSJMXZDM2,JMSXMMC2,JMMJ2,YJMSJE2,SSJMXZDM3,JMSXMMC3,JMMJ3,YJMSJE3,SSNY,YNSE,JMSE,YJSE,YBTSE,NSRSBH,TDBH,DH,DJXH)");
             builder.Append(" values (");
-            builder.Append("@RecordUuid,@TaxBasis,@LandGradeCode,@TaxRate,@ReductionCode1,@ReductionName1,@ReducedArea1,@ReducedAmount1,@ReductionCode2,@ReductionName2,@ReducedArea2,@ReducedAmount2,@ReductionCode3,@ReductionName3,@ReducedArea3,@ReducedAmount3,@TaxPeriod,@TaxDue,@TaxReduction,@TaxPaid,@NetTaxAdjustment,@TaxpayerId,@LandParcelNumber,@ReceiptNumber,@RegistrationNumber)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RecordUuid", SqlDbType.VarChar, 500), new SqlParameter("@TaxBasis", SqlDbType.Decimal, 9), new SqlParameter("@LandGradeCode", SqlDbType.VarChar, 500), new SqlParameter("@TaxRate", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode1", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName1", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea1", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount1", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode2", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName2", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea2", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount2", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode3", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName3", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea3", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount3", SqlDbType.Decimal, 9), new SqlParameter("@TaxPeriod", SqlDbType.VarChar, 500), new SqlParameter("@TaxDue", SqlDbType.Decimal, 9), new SqlParameter("@TaxReduction", SqlDbType.Decimal, 9), new SqlParameter("@TaxPaid", SqlDbType.Decimal, 9), new SqlParameter("@NetTaxAdjustment", SqlDbType.Decimal, 9), new SqlParameter("@TaxpayerId", SqlDbType.VarChar, 500), new SqlParameter("@LandParcelNumber", SqlDbType.VarChar, 500), new SqlParameter("@ReceiptNumber", SqlDbType.VarChar, 500), new SqlParameter("@RegistrationNumber", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.RecordUuid;
-            parameters[1].Value = model.TaxBasis;
-            parameters[2].Value = model.LandGradeCode;
-            parameters[3].Value = model.TaxRate;
-            parameters[4].Value = model.ReductionCode1;
-            parameters[5].Value = model.ReductionName1;
-            parameters[6].Value = model.ReducedArea1;
-            parameters[7].Value = model.ReducedAmount1;
-            parameters[8].Value = model.ReductionCode2;
-            parameters[9].Value = model.ReductionName2;
-            parameters[10].Value = model.ReducedArea2;
-            parameters[11].Value = model.ReducedAmount2;
-            parameters[12].Value = model.ReductionCode3;
-            parameters[13].Value = model.ReductionName3;
-            parameters[14].Value = model.ReducedArea3;
-            parameters[15].Value = model.ReducedAmount3;
-            parameters[16].Value = model.TaxPeriod;
-            parameters[17].Value = model.TaxDue;
-            parameters[18].Value = model.TaxReduction;
-            parameters[19].Value = model.TaxPaid;
-            parameters[20].Value = model.NetTaxAdjustment;
-            parameters[21].Value = model.TaxpayerId;
-            parameters[22].Value = model.LandParcelNumber;
-            parameters[23].Value = model.ReceiptNumber;
-            parameters[24].Value = model.RegistrationNumber;
+            builder.Append("@SYUUID,@JSYJ,@TDDJDM,@SL1,@SSJMXZDM1,@JMSXMMC1,@JMMJ1,@YJMSJE1,@SSJMXZDM2,@JMSXMMC2,@JMMJ2,@YJMSJE2,@SSJMXZDM3,@JMSXMMC3,@JMMJ3,@YJMSJE3,@SSNY,@YNSE,@JMSE,@YJSE,@YBTSE,@NSRSBH,@TDBH,@DH,@DJXH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@TDDJDM", SqlDbType.VarChar, 500), new SqlParameter("@SL1", SqlDbType.Decimal, 9), new SqlParameter("@SSJMXZDM1", SqlDbType.VarChar, 500), new SqlParameter("@JMSXMMC1", SqlDbType.VarChar, 500), new SqlParameter("@JMMJ1", SqlDbType.Decimal, 9), new SqlParameter("@YJMSJE1", SqlDbType.Decimal, 9), new SqlParameter("@SSJMXZDM2", SqlDbType.VarChar, 500), new SqlParameter("@JMSXMMC2", SqlDbType.VarChar, 500), new SqlParameter("@JMMJ2", SqlDbType.Decimal, 9), new SqlParameter("@YJMSJE2", SqlDbType.Decimal, 9), new SqlParameter("@SSJMXZDM3", SqlDbType.VarChar, 500), new SqlParameter("@JMSXMMC3", SqlDbType.VarChar, 500), new SqlParameter("@JMMJ3", SqlDbType.Decimal, 9), new SqlParameter("@YJMSJE3", SqlDbType.Decimal, 9), new SqlParameter("@SSNY", SqlDbType.VarChar, 500), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YBTSE", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@TDBH", SqlDbType.VarChar, 500), new SqlParameter("@DH", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.syuuid;
+            parameters[1].Value = model.jsyj;
+            parameters[2].Value = model.tddjDm;
+            parameters[3].Value = model.sl1;
+            parameters[4].Value = model.ssjmxzdm1;
+            parameters[5].Value = model.jmsxmmc1;
+            parameters[6].Value = model.jmmj1;
+            parameters[7].Value = model.yjmsje1;
+            parameters[8].Value = model.ssjmxzdm2;
+            parameters[9].Value = model.jmsxmmc2;
+            parameters[10].Value = model.jmmj2;
+            parameters[11].Value = model.yjmsje2;
+            parameters[12].Value = model.ssjmxzdm3;
+            parameters[13].Value = model.jmsxmmc3;
+            parameters[14].Value = model.jmmj3;
+            parameters[15].Value = model.yjmsje3;
+            parameters[16].Value = model.ssny;
+            parameters[17].Value = model.ynse;
+            parameters[18].Value = model.jmse;
+            parameters[19].Value = model.yjse;
+            parameters[20].Value = model.ybtse;
+            parameters[21].Value = model.nsrsbh;
+            parameters[22].Value = model.tdbh;
+            parameters[23].Value = model.dh;
+            parameters[24].Value = model.djxh;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public bool Delete(string syuuid, string ssny)
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDSYS_TEMP ");
-            builder.Append(" where syuuid=@syuuid and ssny=@ssny ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@syuuid", SqlDbType.VarChar, 500), new SqlParameter("@ssny", SqlDbType.VarChar, 500) };
+            builder.Append(" where SYUUID=@SYUUID and SSNY=@SSNY ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@SSNY", SqlDbType.VarChar, 500) };
             parameters[0].Value = syuuid;
             parameters[1].Value = ssny;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -185,9 +185,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDSYS_TEMP GetModel(string nsrsbh, string syuuid, string ssny)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select RecordUuid,TaxBasis,LandGradeCode,TaxRate,ReductionCode1,ReductionName1,ReducedArea1,ReducedAmount1,ReductionCode2,ReductionName2,ReducedArea2,ReducedAmount2,ReductionCode3,ReductionName3,ReducedArea3,ReducedAmount3,TaxPeriod,TaxDue,TaxReduction,TaxPaid,NetTaxAdjustment,TaxpayerId,LandParcelNumber,ReceiptNumber,RegistrationNumber from TS_TDSYS_TEMP ");
-            builder.Append(" where nsrsbh=@nsrsbh and syuuid=@syuuid and ssny=@ssny ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@syuuid", SqlDbType.VarChar, 500), new SqlParameter("@ssny", SqlDbType.VarChar, 500) };
+            builder.Append("select SYUUID,JSYJ,TDDJDM,SL1,SSJMXZDM1,JMSXMMC1,JMMJ1,YJMSJE1,SSJMXZDM2,JMSXMMC2,JMMJ2,YJMSJE2,SSJMXZDM3,JMSXMMC3,JMMJ3,YJMSJE3,SSNY,YNSE,JMSE,YJSE,YBTSE,NSRSBH,TDBH,DH,DJXH from TS_TDSYS_TEMP ");
+            builder.Append(" where NSRSBH=@NSRSBH and SYUUID=@SYUUID and SSNY=@SSNY ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@SSNY", SqlDbType.VarChar, 500) };
             parameters[0].Value = nsrsbh;
             parameters[1].Value = syuuid;
             parameters[2].Value = ssny;
@@ -204,46 +204,14 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDSYS_TEMP ");
-                builder.Append(" where nsrsbh=@nsrsbh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500) };
+                builder.Append(" where NSRSBH=@NSRSBH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500) };
                 parameters[0].Value = nsrsbh;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             foreach (Model.TS_TDSYS_TEMP item in lst)
             {
-                StringBuilder builder = new StringBuilder();
-                builder.Append("insert into TS_TDSYS_TEMP(");
-                builder.Append("RecordUuid,TaxBasis,LandGradeCode,TaxRate,ReductionCode1,ReductionName1,ReducedArea1,ReducedAmount1,ReductionCode2,ReductionName2,ReducedArea2,ReducedAmount2,ReductionCode3,ReductionName3,ReducedArea3,ReducedAmount3,TaxPeriod,TaxDue,TaxReduction,TaxPaid,NetTaxAdjustment,TaxpayerId,LandParcelNumber,ReceiptNumber,RegistrationNumber,nsrsbh)");
-                builder.Append(" values (");
-                builder.Append("@RecordUuid,@TaxBasis,@LandGradeCode,@TaxRate,@ReductionCode1,@ReductionName1,@ReducedArea1,@ReducedAmount1,@ReductionCode2,@ReductionName2,@ReducedArea2,@ReducedAmount2,@ReductionCode3,@ReductionName3,@ReducedArea3,@ReducedAmount3,@TaxPeriod,@TaxDue,@TaxReduction,@TaxPaid,@NetTaxAdjustment,@TaxpayerId,@LandParcelNumber,@ReceiptNumber,@RegistrationNumber,@nsrsbh)");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@RecordUuid", SqlDbType.VarChar, 500), new SqlParameter("@TaxBasis", SqlDbType.Decimal, 9), new SqlParameter("@LandGradeCode", SqlDbType.VarChar, 500), new SqlParameter("@TaxRate", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode1", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName1", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea1", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount1", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode2", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName2", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea2", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount2", SqlDbType.Decimal, 9), new SqlParameter("@ReductionCode3", SqlDbType.VarChar, 500), new SqlParameter("@ReductionName3", SqlDbType.VarChar, 500), new SqlParameter("@ReducedArea3", SqlDbType.Decimal, 9), new SqlParameter("@ReducedAmount3", SqlDbType.Decimal, 9), new SqlParameter("@TaxPeriod", SqlDbType.VarChar, 500), new SqlParameter("@TaxDue", SqlDbType.Decimal, 9), new SqlParameter("@TaxReduction", SqlDbType.Decimal, 9), new SqlParameter("@TaxPaid", SqlDbType.Decimal, 9), new SqlParameter("@NetTaxAdjustment", SqlDbType.Decimal, 9), new SqlParameter("@TaxpayerId", SqlDbType.VarChar, 500), new SqlParameter("@LandParcelNumber", SqlDbType.VarChar, 500), new SqlParameter("@ReceiptNumber", SqlDbType.VarChar, 500), new SqlParameter("@RegistrationNumber", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500) };
-                parameters[0].Value = item.RecordUuid;
-                parameters[1].Value = item.TaxBasis;
-                parameters[2].Value = item.LandGradeCode;
-                parameters[3].Value = item.TaxRate;
-                parameters[4].Value = item.ReductionCode1;
-                parameters[5].Value = item.ReductionName1;
-                parameters[6].Value = item.ReducedArea1;
-                parameters[7].Value = item.ReducedAmount1;
-                parameters[8].Value = item.ReductionCode2;
-                parameters[9].Value = item.ReductionName2;
-                parameters[10].Value = item.ReducedArea2;
-                parameters[11].Value = item.ReducedAmount2;
-                parameters[12].Value = item.ReductionCode3;
-                parameters[13].Value = item.ReductionName3;
-                parameters[14].Value = item.ReducedArea3;
-                parameters[15].Value = item.ReducedAmount3;
-                parameters[16].Value = item.TaxPeriod;
-                parameters[17].Value = item.TaxDue;
-                parameters[18].Value = item.TaxReduction;
-                parameters[19].Value = item.TaxPaid;
-                parameters[20].Value = item.NetTaxAdjustment;
-                parameters[21].Value = item.TaxpayerId;
-                parameters[22].Value = item.LandParcelNumber;
-                parameters[23].Value = item.ReceiptNumber;
-                parameters[24].Value = item.RegistrationNumber;
-                parameters[25].Value = nsrsbh;
-                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+                cmdLst.Add(this.GetAddSql(item));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);
         }

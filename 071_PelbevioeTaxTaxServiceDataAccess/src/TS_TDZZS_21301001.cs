@@ -22,57 +22,57 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDZZS_21301001 model = new Model.TS_TDZZS_21301001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["fclxdm"] != null) && (row["fclxdm"].ToString() != ""))
+                if ((row["FCLXDM"] != null) && (row["FCLXDM"].ToString() != ""))
                 {
-                    model.fclxdm = row["fclxdm"].ToString();
+                    model.fclxdm = row["FCLXDM"].ToString();
                 }
-                if ((row["fclx"] != null) && (row["fclx"].ToString() != ""))
+                if ((row["FCLX"] != null) && (row["FCLX"].ToString() != ""))
                 {
-                    model.fclx = row["fclx"].ToString();
+                    model.fclx = row["FCLX"].ToString();
                 }
-                if ((row["fclxzm"] != null) && (row["fclxzm"].ToString() != ""))
+                if ((row["FCLXZM"] != null) && (row["FCLXZM"].ToString() != ""))
                 {
-                    model.fclxzm = row["fclxzm"].ToString();
+                    model.fclxzm = row["FCLXZM"].ToString();
                 }
-                if ((row["yssr"] != null) && (row["yssr"].ToString() != ""))
+                if ((row["YSSR"] != null) && (row["YSSR"].ToString() != ""))
                 {
-                    model.yssr = decimal.Parse(row["yssr"].ToString());
+                    model.yssr = decimal.Parse(row["YSSR"].ToString());
                 }
-                if ((row["hbsr"] != null) && (row["hbsr"].ToString() != ""))
+                if ((row["HBSR"] != null) && (row["HBSR"].ToString() != ""))
                 {
-                    model.hbsr = decimal.Parse(row["hbsr"].ToString());
+                    model.hbsr = decimal.Parse(row["HBSR"].ToString());
                 }
-                if ((row["swsr"] != null) && (row["swsr"].ToString() != ""))
+                if ((row["SWSR"] != null) && (row["SWSR"].ToString() != ""))
                 {
-                    model.swsr = decimal.Parse(row["swsr"].ToString());
+                    model.swsr = decimal.Parse(row["SWSR"].ToString());
                 }
-                if ((row["xssr"] != null) && (row["xssr"].ToString() != ""))
+                if ((row["XSSR"] != null) && (row["XSSR"].ToString() != ""))
                 {
-                    model.xssr = decimal.Parse(row["xssr"].ToString());
+                    model.xssr = decimal.Parse(row["XSSR"].ToString());
                 }
-                if ((row["yzl"] != null) && (row["yzl"].ToString() != ""))
+                if ((row["YZL"] != null) && (row["YZL"].ToString() != ""))
                 {
-                    model.yzl = decimal.Parse(row["yzl"].ToString());
+                    model.yzl = decimal.Parse(row["YZL"].ToString());
                 }
-                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
+                if ((row["YBSE"] != null) && (row["YBSE"].ToString() != ""))
                 {
-                    model.ybse = decimal.Parse(row["ybse"].ToString());
+                    model.ybse = decimal.Parse(row["YBSE"].ToString());
                 }
             }
             return model;
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,fclxdm,fclx,fclxzm,yssr,hbsr,swsr,xssr,yzl,ynse,yjse,ybse ");
+            builder.Append("select BXH,LC,FCLXDM,FCLX,FCLXZM,YSSR,HBSR,SWSR,XSSR,YZL,YNSE,YJSE,YBSE ");
             builder.Append(" FROM TS_TDZZS_21301001 ");
             if (strWhere.Trim() != "")
             {
@@ -93,10 +93,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDZZS_21301001(");
-            builder.Append("bxh,lc,fclxdm,fclx,fclxzm,yssr,hbsr,swsr,xssr,yzl,ynse,yjse,ybse)");
+            builder.Append("BXH,LC,FCLXDM,FCLX,FCLXZM,YSSR,HBSR,SWSR,XSSR,YZL,YNSE,YJSE,YBSE)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@fclxdm,@fclx,@fclxzm,@yssr,@hbsr,@swsr,@xssr,@yzl,@ynse,@yjse,@ybse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@fclxdm", SqlDbType.VarChar, 500), new SqlParameter("@fclx", SqlDbType.VarChar, 500), new SqlParameter("@fclxzm", SqlDbType.VarChar, 500), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@hbsr", SqlDbType.Decimal, 9), new SqlParameter("@swsr", SqlDbType.Decimal, 9), new SqlParameter("@xssr", SqlDbType.Decimal, 9), new SqlParameter("@yzl", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@FCLXDM,@FCLX,@FCLXZM,@YSSR,@HBSR,@SWSR,@XSSR,@YZL,@YNSE,@YJSE,@YBSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FCLXDM", SqlDbType.VarChar, 500), new SqlParameter("@FCLX", SqlDbType.VarChar, 500), new SqlParameter("@FCLXZM", SqlDbType.VarChar, 500), new SqlParameter("@YSSR", SqlDbType.Decimal, 9), new SqlParameter("@HBSR", SqlDbType.Decimal, 9), new SqlParameter("@SWSR", SqlDbType.Decimal, 9), new SqlParameter("@XSSR", SqlDbType.Decimal, 9), new SqlParameter("@YZL", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YBSE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.fclxdm;
@@ -116,8 +116,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDZZS_21301001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -129,9 +129,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDZZS_21301001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,fclxdm,fclx,fclxzm,yssr,hbsr,swsr,xssr,yzl,ynse,yjse,ybse from TS_TDZZS_21301001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,FCLXDM,FCLX,FCLXZM,YSSR,HBSR,SWSR,XSSR,YZL,YNSE,YJSE,YBSE from TS_TDZZS_21301001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -147,8 +147,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDZZS_21301001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,225 +22,225 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDZZS_21303001 model = new Model.TS_TDZZS_21303001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["bdh"] != null) && (row["bdh"].ToString() != ""))
+                if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
-                    model.bdh = int.Parse(row["bdh"].ToString());
+                    model.bdh = int.Parse(row["BDH"].ToString());
                 }
-                if ((row["glbm"] != null) && (row["glbm"].ToString() != ""))
+                if ((row["GLBM"] != null) && (row["GLBM"].ToString() != ""))
                 {
-                    model.glbm = row["glbm"].ToString();
+                    model.glbm = row["GLBM"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.nsrsbh = row["nsrsbh"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
-                if ((row["nsrmc"] != null) && (row["nsrmc"].ToString() != ""))
+                if ((row["NSRMC"] != null) && (row["NSRMC"].ToString() != ""))
                 {
-                    model.nsrmc = row["nsrmc"].ToString();
+                    model.nsrmc = row["NSRMC"].ToString();
                 }
-                if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
+                if ((row["XMDM"] != null) && (row["XMDM"].ToString() != ""))
                 {
-                    model.xmdm = row["xmdm"].ToString();
+                    model.xmdm = row["XMDM"].ToString();
                 }
-                if ((row["xmmc"] != null) && (row["xmmc"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.xmmc = row["xmmc"].ToString();
+                    model.xmmc = row["XMMC"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.sqq = row["sqq"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.sqz = row["sqz"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
                 {
-                    model.tbrq = row["tbrq"].ToString();
+                    model.tbrq = row["TBRQ"].ToString();
                 }
-                if ((row["zclx"] != null) && (row["zclx"].ToString() != ""))
+                if ((row["ZCLX"] != null) && (row["ZCLX"].ToString() != ""))
                 {
-                    model.zclx = row["zclx"].ToString();
+                    model.zclx = row["ZCLX"].ToString();
                 }
-                if ((row["hy"] != null) && (row["hy"].ToString() != ""))
+                if ((row["HY"] != null) && (row["HY"].ToString() != ""))
                 {
-                    model.hy = row["hy"].ToString();
+                    model.hy = row["HY"].ToString();
                 }
-                if ((row["lxfs"] != null) && (row["lxfs"].ToString() != ""))
+                if ((row["LXFS"] != null) && (row["LXFS"].ToString() != ""))
                 {
-                    model.lxfs = row["lxfs"].ToString();
+                    model.lxfs = row["LXFS"].ToString();
                 }
-                if ((row["nsrdz"] != null) && (row["nsrdz"].ToString() != ""))
+                if ((row["NSRDZ"] != null) && (row["NSRDZ"].ToString() != ""))
                 {
-                    model.nsrdz = row["nsrdz"].ToString();
+                    model.nsrdz = row["NSRDZ"].ToString();
                 }
-                if ((row["xmdz"] != null) && (row["xmdz"].ToString() != ""))
+                if ((row["XMDZ"] != null) && (row["XMDZ"].ToString() != ""))
                 {
-                    model.xmdz = row["xmdz"].ToString();
+                    model.xmdz = row["XMDZ"].ToString();
                 }
-                if ((row["yzbm"] != null) && (row["yzbm"].ToString() != ""))
+                if ((row["YZBM"] != null) && (row["YZBM"].ToString() != ""))
                 {
-                    model.yzbm = row["yzbm"].ToString();
+                    model.yzbm = row["YZBM"].ToString();
                 }
-                if ((row["khyh"] != null) && (row["khyh"].ToString() != ""))
+                if ((row["KHYH"] != null) && (row["KHYH"].ToString() != ""))
                 {
-                    model.khyh = row["khyh"].ToString();
+                    model.khyh = row["KHYH"].ToString();
                 }
-                if ((row["yhzh"] != null) && (row["yhzh"].ToString() != ""))
+                if ((row["YHZH"] != null) && (row["YHZH"].ToString() != ""))
                 {
-                    model.yhzh = row["yhzh"].ToString();
+                    model.yhzh = row["YHZH"].ToString();
                 }
-                if ((row["zgbm"] != null) && (row["zgbm"].ToString() != ""))
+                if ((row["ZGBM"] != null) && (row["ZGBM"].ToString() != ""))
                 {
-                    model.zgbm = row["zgbm"].ToString();
+                    model.zgbm = row["ZGBM"].ToString();
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["srze"] != null) && (row["srze"].ToString() != ""))
+                if ((row["SRZE"] != null) && (row["SRZE"].ToString() != ""))
                 {
-                    model.srze = decimal.Parse(row["srze"].ToString());
+                    model.srze = decimal.Parse(row["SRZE"].ToString());
                 }
-                if ((row["hbsr"] != null) && (row["hbsr"].ToString() != ""))
+                if ((row["HBSR"] != null) && (row["HBSR"].ToString() != ""))
                 {
-                    model.hbsr = decimal.Parse(row["hbsr"].ToString());
+                    model.hbsr = decimal.Parse(row["HBSR"].ToString());
                 }
-                if ((row["swsr"] != null) && (row["swsr"].ToString() != ""))
+                if ((row["SWSR"] != null) && (row["SWSR"].ToString() != ""))
                 {
-                    model.swsr = decimal.Parse(row["swsr"].ToString());
+                    model.swsr = decimal.Parse(row["SWSR"].ToString());
                 }
-                if ((row["qtsr"] != null) && (row["qtsr"].ToString() != ""))
+                if ((row["QTSR"] != null) && (row["QTSR"].ToString() != ""))
                 {
-                    model.qtsr = decimal.Parse(row["qtsr"].ToString());
+                    model.qtsr = decimal.Parse(row["QTSR"].ToString());
                 }
-                if ((row["kchj"] != null) && (row["kchj"].ToString() != ""))
+                if ((row["KCHJ"] != null) && (row["KCHJ"].ToString() != ""))
                 {
-                    model.kchj = decimal.Parse(row["kchj"].ToString());
+                    model.kchj = decimal.Parse(row["KCHJ"].ToString());
                 }
-                if ((row["qdtdje"] != null) && (row["qdtdje"].ToString() != ""))
+                if ((row["QDTDJE"] != null) && (row["QDTDJE"].ToString() != ""))
                 {
-                    model.qdtdje = decimal.Parse(row["qdtdje"].ToString());
+                    model.qdtdje = decimal.Parse(row["QDTDJE"].ToString());
                 }
-                if ((row["jfpgjg"] != null) && (row["jfpgjg"].ToString() != ""))
+                if ((row["JFPGJG"] != null) && (row["JFPGJG"].ToString() != ""))
                 {
-                    model.jfpgjg = decimal.Parse(row["jfpgjg"].ToString());
+                    model.jfpgjg = decimal.Parse(row["JFPGJG"].ToString());
                 }
-                if ((row["jfczcbj"] != null) && (row["jfczcbj"].ToString() != ""))
+                if ((row["JFCZCBJ"] != null) && (row["JFCZCBJ"].ToString() != ""))
                 {
-                    model.jfczcbj = decimal.Parse(row["jfczcbj"].ToString());
+                    model.jfczcbj = decimal.Parse(row["JFCZCBJ"].ToString());
                 }
-                if ((row["cxdzkl"] != null) && (row["cxdzkl"].ToString() != ""))
+                if ((row["CXDZKL"] != null) && (row["CXDZKL"].ToString() != ""))
                 {
-                    model.cxdzkl = decimal.Parse(row["cxdzkl"].ToString());
+                    model.cxdzkl = decimal.Parse(row["CXDZKL"].ToString());
                 }
-                if ((row["pgfy"] != null) && (row["pgfy"].ToString() != ""))
+                if ((row["PGFY"] != null) && (row["PGFY"].ToString() != ""))
                 {
-                    model.pgfy = decimal.Parse(row["pgfy"].ToString());
+                    model.pgfy = decimal.Parse(row["PGFY"].ToString());
                 }
-                if ((row["gffpje"] != null) && (row["gffpje"].ToString() != ""))
+                if ((row["GFFPJE"] != null) && (row["GFFPJE"].ToString() != ""))
                 {
-                    model.gffpje = decimal.Parse(row["gffpje"].ToString());
+                    model.gffpje = decimal.Parse(row["GFFPJE"].ToString());
                 }
-                if ((row["fpkcje"] != null) && (row["fpkcje"].ToString() != ""))
+                if ((row["FPKCJE"] != null) && (row["FPKCJE"].ToString() != ""))
                 {
-                    model.fpkcje = decimal.Parse(row["fpkcje"].ToString());
+                    model.fpkcje = decimal.Parse(row["FPKCJE"].ToString());
                 }
-                if ((row["fcns"] != null) && (row["fcns"].ToString() != ""))
+                if ((row["FCNS"] != null) && (row["FCNS"].ToString() != ""))
                 {
-                    model.fcns = decimal.Parse(row["fcns"].ToString());
+                    model.fcns = decimal.Parse(row["FCNS"].ToString());
                 }
-                if ((row["gfqs"] != null) && (row["gfqs"].ToString() != ""))
+                if ((row["GFQS"] != null) && (row["GFQS"].ToString() != ""))
                 {
-                    model.gfqs = decimal.Parse(row["gfqs"].ToString());
+                    model.gfqs = decimal.Parse(row["GFQS"].ToString());
                 }
-                if ((row["sjsr"] != null) && (row["sjsr"].ToString() != ""))
+                if ((row["SJSR"] != null) && (row["SJSR"].ToString() != ""))
                 {
-                    model.sjsr = decimal.Parse(row["sjsr"].ToString());
+                    model.sjsr = decimal.Parse(row["SJSR"].ToString());
                 }
-                if ((row["yys"] != null) && (row["yys"].ToString() != ""))
+                if ((row["YYS"] != null) && (row["YYS"].ToString() != ""))
                 {
-                    model.yys = decimal.Parse(row["yys"].ToString());
+                    model.yys = decimal.Parse(row["YYS"].ToString());
                 }
-                if ((row["cjs"] != null) && (row["cjs"].ToString() != ""))
+                if ((row["CJS"] != null) && (row["CJS"].ToString() != ""))
                 {
-                    model.cjs = decimal.Parse(row["cjs"].ToString());
+                    model.cjs = decimal.Parse(row["CJS"].ToString());
                 }
-                if ((row["yhs"] != null) && (row["yhs"].ToString() != ""))
+                if ((row["YHS"] != null) && (row["YHS"].ToString() != ""))
                 {
-                    model.yhs = decimal.Parse(row["yhs"].ToString());
+                    model.yhs = decimal.Parse(row["YHS"].ToString());
                 }
-                if ((row["jyffj"] != null) && (row["jyffj"].ToString() != ""))
+                if ((row["JYFFJ"] != null) && (row["JYFFJ"].ToString() != ""))
                 {
-                    model.jyffj = decimal.Parse(row["jyffj"].ToString());
+                    model.jyffj = decimal.Parse(row["JYFFJ"].ToString());
                 }
-                if ((row["zze"] != null) && (row["zze"].ToString() != ""))
+                if ((row["ZZE"] != null) && (row["ZZE"].ToString() != ""))
                 {
-                    model.zze = decimal.Parse(row["zze"].ToString());
+                    model.zze = decimal.Parse(row["ZZE"].ToString());
                 }
-                if ((row["jebl"] != null) && (row["jebl"].ToString() != ""))
+                if ((row["JEBL"] != null) && (row["JEBL"].ToString() != ""))
                 {
-                    model.jebl = decimal.Parse(row["jebl"].ToString());
+                    model.jebl = decimal.Parse(row["JEBL"].ToString());
                 }
-                if ((row["sysl"] != null) && (row["sysl"].ToString() != ""))
+                if ((row["SYSL"] != null) && (row["SYSL"].ToString() != ""))
                 {
-                    model.sysl = decimal.Parse(row["sysl"].ToString());
+                    model.sysl = decimal.Parse(row["SYSL"].ToString());
                 }
-                if ((row["sskcxs"] != null) && (row["sskcxs"].ToString() != ""))
+                if ((row["SSKCXS"] != null) && (row["SSKCXS"].ToString() != ""))
                 {
-                    model.sskcxs = decimal.Parse(row["sskcxs"].ToString());
+                    model.sskcxs = decimal.Parse(row["SSKCXS"].ToString());
                 }
-                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
+                if ((row["YBSE"] != null) && (row["YBSE"].ToString() != ""))
                 {
-                    model.ybse = decimal.Parse(row["ybse"].ToString());
+                    model.ybse = decimal.Parse(row["YBSE"].ToString());
                 }
-                if ((row["bsqr"] != null) && (row["bsqr"].ToString() != ""))
+                if ((row["BSQR"] != null) && (row["BSQR"].ToString() != ""))
                 {
-                    model.bsqr = row["bsqr"].ToString();
+                    model.bsqr = row["BSQR"].ToString();
                 }
-                if ((row["sqr"] != null) && (row["sqr"].ToString() != ""))
+                if ((row["SQR"] != null) && (row["SQR"].ToString() != ""))
                 {
-                    model.sqr = row["sqr"].ToString();
+                    model.sqr = row["SQR"].ToString();
                 }
-                if ((row["bsqrdz"] != null) && (row["bsqrdz"].ToString() != ""))
+                if ((row["BSQRDZ"] != null) && (row["BSQRDZ"].ToString() != ""))
                 {
-                    model.bsqrdz = row["bsqrdz"].ToString();
+                    model.bsqrdz = row["BSQRDZ"].ToString();
                 }
-                if ((row["smr"] != null) && (row["smr"].ToString() != ""))
+                if ((row["SMR"] != null) && (row["SMR"].ToString() != ""))
                 {
-                    model.smr = row["smr"].ToString();
+                    model.smr = row["SMR"].ToString();
                 }
-                if ((row["jbr"] != null) && (row["jbr"].ToString() != ""))
+                if ((row["JBR"] != null) && (row["JBR"].ToString() != ""))
                 {
-                    model.jbr = row["jbr"].ToString();
+                    model.jbr = row["JBR"].ToString();
                 }
-                if ((row["fddbr"] != null) && (row["fddbr"].ToString() != ""))
+                if ((row["FDDBR"] != null) && (row["FDDBR"].ToString() != ""))
                 {
-                    model.fddbr = row["fddbr"].ToString();
+                    model.fddbr = row["FDDBR"].ToString();
                 }
-                if ((row["bz"] != null) && (row["bz"].ToString() != ""))
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
                 {
-                    model.bz = row["bz"].ToString();
+                    model.bz = row["BZ"].ToString();
                 }
             }
             return model;
@@ -249,7 +249,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,jmxzdm,srze,hbsr,swsr,qtsr,kchj,qdtdje,jfpgjg,jfczcbj,cxdzkl,pgfy,gffpje,fpkcje,fcns,gfqs,sjsr,yys,cjs,yhs,jyffj,zze,jebl,sysl,sskcxs,ynse,jmse,yjse,ybse,bsqr,sqr,bsqrdz,smr,jbr,fddbr,bz ");
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,JMXZDM,SRZE,HBSR,SWSR,QTSR,KCHJ,QDTDJE,JFPGJG,JFCZCBJ,CXDZKL,PGFY,GFFPJE,FPKCJE,FCNS,GFQS,SJSR,YYS,CJS,YHS,JYFFJ,ZZE,JEBL,SYSL,SSKCXS,YNSE,JMSE,YJSE,YBSE,BSQR,SQR,BSQRDZ,SMR,JBR,FDDBR,BZ ");
             builder.Append(" FROM TS_TDZZS_21303001 ");
             if (strWhere.Trim() != "")
             {
@@ -261,10 +261,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDZZS_21303001(");
-            builder.Append("bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,jmxzdm,srze,hbsr,swsr,qtsr,kchj,qdtdje,jfpgjg,jfczcbj,cxdzkl,pgfy,gffpje,fpkcje,fcns,gfqs,sjsr,yys,cjs,yhs,jyffj,zze,jebl,sysl,sskcxs,ynse,jmse,yjse,ybse,bsqr,sqr,bsqrdz,smr,jbr,fddbr,bz)");
+            builder.Append("BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,JMXZDM,SRZE,HBSR,SWSR,QTSR,KCHJ,QDTDJE,JFPGJG,JFCZCBJ,CXDZKL,PGFY,GFFPJE,FPKCJE,FCNS,GFQS,SJSR,YYS,CJS,YHS,JYFFJ,ZZE,JEBL,SYSL,SSKCXS,YNSE,JMSE,YJSE,YBSE,BSQR,SQR,BSQRDZ,SMR,JBR,FDDBR,BZ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@bdh,@glbm,@nsrsbh,@nsrmc,@xmdm,@xmmc,@sqq,@sqz,@tbrq,@zclx,@hy,@lxfs,@nsrdz,@xmdz,@yzbm,@khyh,@yhzh,@zgbm,@jmxzdm,@srze,@hbsr,@swsr,@qtsr,@kchj,@qdtdje,@jfpgjg,@jfczcbj,@cxdzkl,@pgfy,@gffpje,@fpkcje,@fcns,@gfqs,@sjsr,@yys,@cjs,@yhs,@jyffj,@zze,@jebl,@sysl,@sskcxs,@ynse,@jmse,@yjse,@ybse,@bsqr,@sqr,@bsqrdz,@smr,@jbr,@fddbr,@bz)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@zclx", SqlDbType.VarChar, 500), new SqlParameter("@hy", SqlDbType.VarChar, 500), new SqlParameter("@lxfs", SqlDbType.VarChar, 500), new SqlParameter("@nsrdz", SqlDbType.VarChar, 500), new SqlParameter("@xmdz", SqlDbType.VarChar, 500), new SqlParameter("@yzbm", SqlDbType.VarChar, 500), new SqlParameter("@khyh", SqlDbType.VarChar, 500), new SqlParameter("@yhzh", SqlDbType.VarChar, 500), new SqlParameter("@zgbm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@srze", SqlDbType.Decimal, 9), new SqlParameter("@hbsr", SqlDbType.Decimal, 9), new SqlParameter("@swsr", SqlDbType.Decimal, 9), new SqlParameter("@qtsr", SqlDbType.Decimal, 9), new SqlParameter("@kchj", SqlDbType.Decimal, 9), new SqlParameter("@qdtdje", SqlDbType.Decimal, 9), new SqlParameter("@jfpgjg", SqlDbType.Decimal, 9), new SqlParameter("@jfczcbj", SqlDbType.Decimal, 9), new SqlParameter("@cxdzkl", SqlDbType.Decimal, 9), new SqlParameter("@pgfy", SqlDbType.Decimal, 9), new SqlParameter("@gffpje", SqlDbType.Decimal, 9), new SqlParameter("@fpkcje", SqlDbType.Decimal, 9), new SqlParameter("@fcns", SqlDbType.Decimal, 9), new SqlParameter("@gfqs", SqlDbType.Decimal, 9), new SqlParameter("@sjsr", SqlDbType.Decimal, 9), new SqlParameter("@yys", SqlDbType.Decimal, 9), new SqlParameter("@cjs", SqlDbType.Decimal, 9), new SqlParameter("@yhs", SqlDbType.Decimal, 9), new SqlParameter("@jyffj", SqlDbType.Decimal, 9), new SqlParameter("@zze", SqlDbType.Decimal, 9), new SqlParameter("@jebl", SqlDbType.Decimal, 9), new SqlParameter("@sysl", SqlDbType.Decimal, 9), new SqlParameter("@sskcxs", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@bsqr", SqlDbType.VarChar, 500), new SqlParameter("@sqr", SqlDbType.VarChar, 500), new SqlParameter("@bsqrdz", SqlDbType.VarChar, 500), new SqlParameter("@smr", SqlDbType.VarChar, 500), new SqlParameter("@jbr", SqlDbType.VarChar, 500), new SqlParameter("@fddbr", SqlDbType.VarChar, 500), new SqlParameter("@bz", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDH,@GLBM,@NSRSBH,@NSRMC,@XMDM,@XMMC,@SQQ,@SQZ,@TBRQ,@ZCLX,@HY,@LXFS,@NSRDZ,@XMDZ,@YZBM,@KHYH,@YHZH,@ZGBM,@JMXZDM,@SRZE,@HBSR,@SWSR,@QTSR,@KCHJ,@QDTDJE,@JFPGJG,@JFCZCBJ,@CXDZKL,@PGFY,@GFFPJE,@FPKCJE,@FCNS,@GFQS,@SJSR,@YYS,@CJS,@YHS,@JYFFJ,@ZZE,@JEBL,@SYSL,@SSKCXS,@YNSE,@JMSE,@YJSE,@YBSE,@BSQR,@SQR,@BSQRDZ,@SMR,@JBR,@FDDBR,@BZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@GLBM", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@ZCLX", SqlDbType.VarChar, 500), new SqlParameter("@HY", SqlDbType.VarChar, 500), new SqlParameter("@LXFS", SqlDbType.VarChar, 500), new SqlParameter("@NSRDZ", SqlDbType.VarChar, 500), new SqlParameter("@XMDZ", SqlDbType.VarChar, 500), new SqlParameter("@YZBM", SqlDbType.VarChar, 500), new SqlParameter("@KHYH", SqlDbType.VarChar, 500), new SqlParameter("@YHZH", SqlDbType.VarChar, 500), new SqlParameter("@ZGBM", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@SRZE", SqlDbType.Decimal, 9), new SqlParameter("@HBSR", SqlDbType.Decimal, 9), new SqlParameter("@SWSR", SqlDbType.Decimal, 9), new SqlParameter("@QTSR", SqlDbType.Decimal, 9), new SqlParameter("@KCHJ", SqlDbType.Decimal, 9), new SqlParameter("@QDTDJE", SqlDbType.Decimal, 9), new SqlParameter("@JFPGJG", SqlDbType.Decimal, 9), new SqlParameter("@JFCZCBJ", SqlDbType.Decimal, 9), new SqlParameter("@CXDZKL", SqlDbType.Decimal, 9), new SqlParameter("@PGFY", SqlDbType.Decimal, 9), new SqlParameter("@GFFPJE", SqlDbType.Decimal, 9), new SqlParameter("@FPKCJE", SqlDbType.Decimal, 9), new SqlParameter("@FCNS", SqlDbType.Decimal, 9), new SqlParameter("@GFQS", SqlDbType.Decimal, 9), new SqlParameter("@SJSR", SqlDbType.Decimal, 9), new SqlParameter("@YYS", SqlDbType.Decimal, 9), new SqlParameter("@CJS", SqlDbType.Decimal, 9), new SqlParameter("@YHS", SqlDbType.Decimal, 9), new SqlParameter("@JYFFJ", SqlDbType.Decimal, 9), new SqlParameter("@ZZE", SqlDbType.Decimal, 9), new SqlParameter("@JEBL", SqlDbType.Decimal, 9), new SqlParameter("@SYSL", SqlDbType.Decimal, 9), new SqlParameter("@SSKCXS", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YBSE", SqlDbType.Decimal, 9), new SqlParameter("@BSQR", SqlDbType.VarChar, 500), new SqlParameter("@SQR", SqlDbType.VarChar, 500), new SqlParameter("@BSQRDZ", SqlDbType.VarChar, 500), new SqlParameter("@SMR", SqlDbType.VarChar, 500), new SqlParameter("@JBR", SqlDbType.VarChar, 500), new SqlParameter("@FDDBR", SqlDbType.VarChar, 500), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.bdh;
@@ -326,8 +326,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDZZS_21303001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -339,9 +339,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDZZS_21303001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,jmxzdm,srze,hbsr,swsr,qtsr,kchj,qdtdje,jfpgjg,jfczcbj,cxdzkl,pgfy,gffpje,fpkcje,fcns,gfqs,sjsr,yys,cjs,yhs,jyffj,zze,jebl,sysl,sskcxs,ynse,jmse,yjse,ybse,bsqr,sqr,bsqrdz,smr,jbr,fddbr,bz from TS_TDZZS_21303001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,JMXZDM,SRZE,HBSR,SWSR,QTSR,KCHJ,QDTDJE,JFPGJG,JFCZCBJ,CXDZKL,PGFY,GFFPJE,FPKCJE,FCNS,GFQS,SJSR,YYS,CJS,YHS,JYFFJ,ZZE,JEBL,SYSL,SSKCXS,YNSE,JMSE,YJSE,YBSE,BSQR,SQR,BSQRDZ,SMR,JBR,FDDBR,BZ from TS_TDZZS_21303001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -357,8 +357,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDZZS_21303001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,165 +22,165 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDZZS_21304002 model = new Model.TS_TDZZS_21304002();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["bdh"] != null) && (row["bdh"].ToString() != ""))
+                if ((row["BDH"] != null) && (row["BDH"].ToString() != ""))
                 {
-                    model.bdh = int.Parse(row["bdh"].ToString());
+                    model.bdh = int.Parse(row["BDH"].ToString());
                 }
-                if ((row["glbm"] != null) && (row["glbm"].ToString() != ""))
+                if ((row["GLBM"] != null) && (row["GLBM"].ToString() != ""))
                 {
-                    model.glbm = row["glbm"].ToString();
+                    model.glbm = row["GLBM"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
                 {
-                    model.nsrsbh = row["nsrsbh"].ToString();
+                    model.nsrsbh = row["NSRSBH"].ToString();
                 }
-                if ((row["nsrmc"] != null) && (row["nsrmc"].ToString() != ""))
+                if ((row["NSRMC"] != null) && (row["NSRMC"].ToString() != ""))
                 {
-                    model.nsrmc = row["nsrmc"].ToString();
+                    model.nsrmc = row["NSRMC"].ToString();
                 }
-                if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
+                if ((row["XMDM"] != null) && (row["XMDM"].ToString() != ""))
                 {
-                    model.xmdm = row["xmdm"].ToString();
+                    model.xmdm = row["XMDM"].ToString();
                 }
-                if ((row["xmmc"] != null) && (row["xmmc"].ToString() != ""))
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
-                    model.xmmc = row["xmmc"].ToString();
+                    model.xmmc = row["XMMC"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.sqq = row["sqq"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.sqz = row["sqz"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if ((row["TBRQ"] != null) && (row["TBRQ"].ToString() != ""))
                 {
-                    model.tbrq = row["tbrq"].ToString();
+                    model.tbrq = row["TBRQ"].ToString();
                 }
-                if ((row["zclx"] != null) && (row["zclx"].ToString() != ""))
+                if ((row["ZCLX"] != null) && (row["ZCLX"].ToString() != ""))
                 {
-                    model.zclx = row["zclx"].ToString();
+                    model.zclx = row["ZCLX"].ToString();
                 }
-                if ((row["hy"] != null) && (row["hy"].ToString() != ""))
+                if ((row["HY"] != null) && (row["HY"].ToString() != ""))
                 {
-                    model.hy = row["hy"].ToString();
+                    model.hy = row["HY"].ToString();
                 }
-                if ((row["lxfs"] != null) && (row["lxfs"].ToString() != ""))
+                if ((row["LXFS"] != null) && (row["LXFS"].ToString() != ""))
                 {
-                    model.lxfs = row["lxfs"].ToString();
+                    model.lxfs = row["LXFS"].ToString();
                 }
-                if ((row["nsrdz"] != null) && (row["nsrdz"].ToString() != ""))
+                if ((row["NSRDZ"] != null) && (row["NSRDZ"].ToString() != ""))
                 {
-                    model.nsrdz = row["nsrdz"].ToString();
+                    model.nsrdz = row["NSRDZ"].ToString();
                 }
-                if ((row["xmdz"] != null) && (row["xmdz"].ToString() != ""))
+                if ((row["XMDZ"] != null) && (row["XMDZ"].ToString() != ""))
                 {
-                    model.xmdz = row["xmdz"].ToString();
+                    model.xmdz = row["XMDZ"].ToString();
                 }
-                if ((row["yzbm"] != null) && (row["yzbm"].ToString() != ""))
+                if ((row["YZBM"] != null) && (row["YZBM"].ToString() != ""))
                 {
-                    model.yzbm = row["yzbm"].ToString();
+                    model.yzbm = row["YZBM"].ToString();
                 }
-                if ((row["khyh"] != null) && (row["khyh"].ToString() != ""))
+                if ((row["KHYH"] != null) && (row["KHYH"].ToString() != ""))
                 {
-                    model.khyh = row["khyh"].ToString();
+                    model.khyh = row["KHYH"].ToString();
                 }
-                if ((row["yhzh"] != null) && (row["yhzh"].ToString() != ""))
+                if ((row["YHZH"] != null) && (row["YHZH"].ToString() != ""))
                 {
-                    model.yhzh = row["yhzh"].ToString();
+                    model.yhzh = row["YHZH"].ToString();
                 }
-                if ((row["zgbm"] != null) && (row["zgbm"].ToString() != ""))
+                if ((row["ZGBM"] != null) && (row["ZGBM"].ToString() != ""))
                 {
-                    model.zgbm = row["zgbm"].ToString();
+                    model.zgbm = row["ZGBM"].ToString();
                 }
-                if ((row["ksmj"] != null) && (row["ksmj"].ToString() != ""))
+                if ((row["KSMJ"] != null) && (row["KSMJ"].ToString() != ""))
                 {
-                    model.ksmj = decimal.Parse(row["ksmj"].ToString());
+                    model.ksmj = decimal.Parse(row["KSMJ"].ToString());
                 }
-                if ((row["ysmj"] != null) && (row["ysmj"].ToString() != ""))
+                if ((row["YSMJ"] != null) && (row["YSMJ"].ToString() != ""))
                 {
-                    model.ysmj = decimal.Parse(row["ysmj"].ToString());
+                    model.ysmj = decimal.Parse(row["YSMJ"].ToString());
                 }
-                if ((row["syksmj"] != null) && (row["syksmj"].ToString() != ""))
+                if ((row["SYKSMJ"] != null) && (row["SYKSMJ"].ToString() != ""))
                 {
-                    model.syksmj = decimal.Parse(row["syksmj"].ToString());
+                    model.syksmj = decimal.Parse(row["SYKSMJ"].ToString());
                 }
-                if ((row["pt_xsmj"] != null) && (row["pt_xsmj"].ToString() != ""))
+                if ((row["PT_XSMJ"] != null) && (row["PT_XSMJ"].ToString() != ""))
                 {
-                    model.pt_xsmj = decimal.Parse(row["pt_xsmj"].ToString());
+                    model.pt_xsmj = decimal.Parse(row["PT_XSMJ"].ToString());
                 }
-                if ((row["fpt_xsmj"] != null) && (row["fpt_xsmj"].ToString() != ""))
+                if ((row["FPT_XSMJ"] != null) && (row["FPT_XSMJ"].ToString() != ""))
                 {
-                    model.fpt_xsmj = decimal.Parse(row["fpt_xsmj"].ToString());
+                    model.fpt_xsmj = decimal.Parse(row["FPT_XSMJ"].ToString());
                 }
-                if ((row["qt_xsmj"] != null) && (row["qt_xsmj"].ToString() != ""))
+                if ((row["QT_XSMJ"] != null) && (row["QT_XSMJ"].ToString() != ""))
                 {
-                    model.qt_xsmj = decimal.Parse(row["qt_xsmj"].ToString());
+                    model.qt_xsmj = decimal.Parse(row["QT_XSMJ"].ToString());
                 }
-                if ((row["hj_xsmj"] != null) && (row["hj_xsmj"].ToString() != ""))
+                if ((row["HJ_XSMJ"] != null) && (row["HJ_XSMJ"].ToString() != ""))
                 {
-                    model.hj_xsmj = decimal.Parse(row["hj_xsmj"].ToString());
+                    model.hj_xsmj = decimal.Parse(row["HJ_XSMJ"].ToString());
                 }
-                if ((row["pt_dwcb"] != null) && (row["pt_dwcb"].ToString() != ""))
+                if ((row["PT_DWCB"] != null) && (row["PT_DWCB"].ToString() != ""))
                 {
-                    model.pt_dwcb = decimal.Parse(row["pt_dwcb"].ToString());
+                    model.pt_dwcb = decimal.Parse(row["PT_DWCB"].ToString());
                 }
-                if ((row["fpt_dwcb"] != null) && (row["fpt_dwcb"].ToString() != ""))
+                if ((row["FPT_DWCB"] != null) && (row["FPT_DWCB"].ToString() != ""))
                 {
-                    model.fpt_dwcb = decimal.Parse(row["fpt_dwcb"].ToString());
+                    model.fpt_dwcb = decimal.Parse(row["FPT_DWCB"].ToString());
                 }
-                if ((row["qt_dwcb"] != null) && (row["qt_dwcb"].ToString() != ""))
+                if ((row["QT_DWCB"] != null) && (row["QT_DWCB"].ToString() != ""))
                 {
-                    model.qt_dwcb = decimal.Parse(row["qt_dwcb"].ToString());
+                    model.qt_dwcb = decimal.Parse(row["QT_DWCB"].ToString());
                 }
-                if ((row["hj_dwcb"] != null) && (row["hj_dwcb"].ToString() != ""))
+                if ((row["HJ_DWCB"] != null) && (row["HJ_DWCB"].ToString() != ""))
                 {
-                    model.hj_dwcb = decimal.Parse(row["hj_dwcb"].ToString());
+                    model.hj_dwcb = decimal.Parse(row["HJ_DWCB"].ToString());
                 }
-                if ((row["pt_kcje"] != null) && (row["pt_kcje"].ToString() != ""))
+                if ((row["PT_KCJE"] != null) && (row["PT_KCJE"].ToString() != ""))
                 {
-                    model.pt_kcje = decimal.Parse(row["pt_kcje"].ToString());
+                    model.pt_kcje = decimal.Parse(row["PT_KCJE"].ToString());
                 }
-                if ((row["fpt_kcje"] != null) && (row["fpt_kcje"].ToString() != ""))
+                if ((row["FPT_KCJE"] != null) && (row["FPT_KCJE"].ToString() != ""))
                 {
-                    model.fpt_kcje = decimal.Parse(row["fpt_kcje"].ToString());
+                    model.fpt_kcje = decimal.Parse(row["FPT_KCJE"].ToString());
                 }
-                if ((row["qt_kcje"] != null) && (row["qt_kcje"].ToString() != ""))
+                if ((row["QT_KCJE"] != null) && (row["QT_KCJE"].ToString() != ""))
                 {
-                    model.qt_kcje = decimal.Parse(row["qt_kcje"].ToString());
+                    model.qt_kcje = decimal.Parse(row["QT_KCJE"].ToString());
                 }
-                if ((row["hj_kcje"] != null) && (row["hj_kcje"].ToString() != ""))
+                if ((row["HJ_KCJE"] != null) && (row["HJ_KCJE"].ToString() != ""))
                 {
-                    model.hj_kcje = decimal.Parse(row["hj_kcje"].ToString());
+                    model.hj_kcje = decimal.Parse(row["HJ_KCJE"].ToString());
                 }
-                if ((row["yys"] != null) && (row["yys"].ToString() != ""))
+                if ((row["YYS"] != null) && (row["YYS"].ToString() != ""))
                 {
-                    model.yys = decimal.Parse(row["yys"].ToString());
+                    model.yys = decimal.Parse(row["YYS"].ToString());
                 }
-                if ((row["cjs"] != null) && (row["cjs"].ToString() != ""))
+                if ((row["CJS"] != null) && (row["CJS"].ToString() != ""))
                 {
-                    model.cjs = decimal.Parse(row["cjs"].ToString());
+                    model.cjs = decimal.Parse(row["CJS"].ToString());
                 }
-                if ((row["jyffj"] != null) && (row["jyffj"].ToString() != ""))
+                if ((row["JYFFJ"] != null) && (row["JYFFJ"].ToString() != ""))
                 {
-                    model.jyffj = decimal.Parse(row["jyffj"].ToString());
+                    model.jyffj = decimal.Parse(row["JYFFJ"].ToString());
                 }
-                if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
+                if ((row["DLR"] != null) && (row["DLR"].ToString() != ""))
                 {
-                    model.dlr = row["dlr"].ToString();
+                    model.dlr = row["DLR"].ToString();
                 }
-                if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
+                if ((row["DLRSFZH"] != null) && (row["DLRSFZH"].ToString() != ""))
                 {
-                    model.dlrsfzh = row["dlrsfzh"].ToString();
+                    model.dlrsfzh = row["DLRSFZH"].ToString();
                 }
             }
             return model;
@@ -189,7 +189,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,ksmj,ysmj,syksmj,pt_xsmj,fpt_xsmj,qt_xsmj,hj_xsmj,pt_dwcb,fpt_dwcb,qt_dwcb,hj_dwcb,pt_kcje,fpt_kcje,qt_kcje,hj_kcje,yys,cjs,jyffj,dlr,dlrsfzh ");
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,KSMJ,YSMJ,SYKSMJ,PT_XSMJ,FPT_XSMJ,QT_XSMJ,HJ_XSMJ,PT_DWCB,FPT_DWCB,QT_DWCB,HJ_DWCB,PT_KCJE,FPT_KCJE,QT_KCJE,HJ_KCJE,YYS,CJS,JYFFJ,DLR,DLRSFZH ");
             builder.Append(" FROM TS_TDZZS_21304002 ");
             if (strWhere.Trim() != "")
             {
@@ -201,10 +201,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDZZS_21304002(");
-            builder.Append("bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,ksmj,ysmj,syksmj,pt_xsmj,fpt_xsmj,qt_xsmj,hj_xsmj,pt_dwcb,fpt_dwcb,qt_dwcb,hj_dwcb,pt_kcje,fpt_kcje,qt_kcje,hj_kcje,yys,cjs,jyffj,dlr,dlrsfzh)");
+            builder.Append("BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,KSMJ,YSMJ,SYKSMJ,PT_XSMJ,FPT_XSMJ,QT_XSMJ,HJ_XSMJ,PT_DWCB,FPT_DWCB,QT_DWCB,HJ_DWCB,PT_KCJE,FPT_KCJE,QT_KCJE,HJ_KCJE,YYS,CJS,JYFFJ,DLR,DLRSFZH)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@bdh,@glbm,@nsrsbh,@nsrmc,@xmdm,@xmmc,@sqq,@sqz,@tbrq,@zclx,@hy,@lxfs,@nsrdz,@xmdz,@yzbm,@khyh,@yhzh,@zgbm,@ksmj,@ysmj,@syksmj,@pt_xsmj,@fpt_xsmj,@qt_xsmj,@hj_xsmj,@pt_dwcb,@fpt_dwcb,@qt_dwcb,@hj_dwcb,@pt_kcje,@fpt_kcje,@qt_kcje,@hj_kcje,@yys,@cjs,@jyffj,@dlr,@dlrsfzh)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@zclx", SqlDbType.VarChar, 500), new SqlParameter("@hy", SqlDbType.VarChar, 500), new SqlParameter("@lxfs", SqlDbType.VarChar, 500), new SqlParameter("@nsrdz", SqlDbType.VarChar, 500), new SqlParameter("@xmdz", SqlDbType.VarChar, 500), new SqlParameter("@yzbm", SqlDbType.VarChar, 500), new SqlParameter("@khyh", SqlDbType.VarChar, 500), new SqlParameter("@yhzh", SqlDbType.VarChar, 500), new SqlParameter("@zgbm", SqlDbType.VarChar, 500), new SqlParameter("@ksmj", SqlDbType.Decimal, 9), new SqlParameter("@ysmj", SqlDbType.Decimal, 9), new SqlParameter("@syksmj", SqlDbType.Decimal, 9), new SqlParameter("@pt_xsmj", SqlDbType.Decimal, 9), new SqlParameter("@fpt_xsmj", SqlDbType.Decimal, 9), new SqlParameter("@qt_xsmj", SqlDbType.Decimal, 9), new SqlParameter("@hj_xsmj", SqlDbType.Decimal, 9), new SqlParameter("@pt_dwcb", SqlDbType.Decimal, 9), new SqlParameter("@fpt_dwcb", SqlDbType.Decimal, 9), new SqlParameter("@qt_dwcb", SqlDbType.Decimal, 9), new SqlParameter("@hj_dwcb", SqlDbType.Decimal, 9), new SqlParameter("@pt_kcje", SqlDbType.Decimal, 9), new SqlParameter("@fpt_kcje", SqlDbType.Decimal, 9), new SqlParameter("@qt_kcje", SqlDbType.Decimal, 9), new SqlParameter("@hj_kcje", SqlDbType.Decimal, 9), new SqlParameter("@yys", SqlDbType.Decimal, 9), new SqlParameter("@cjs", SqlDbType.Decimal, 9), new SqlParameter("@jyffj", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzh", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDH,@GLBM,@NSRSBH,@NSRMC,@XMDM,@XMMC,@SQQ,@SQZ,@TBRQ,@ZCLX,@HY,@LXFS,@NSRDZ,@XMDZ,@YZBM,@KHYH,@YHZH,@ZGBM,@KSMJ,@YSMJ,@SYKSMJ,@PT_XSMJ,@FPT_XSMJ,@QT_XSMJ,@HJ_XSMJ,@PT_DWCB,@FPT_DWCB,@QT_DWCB,@HJ_DWCB,@PT_KCJE,@FPT_KCJE,@QT_KCJE,@HJ_KCJE,@YYS,@CJS,@JYFFJ,@DLR,@DLRSFZH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@GLBM", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@TBRQ", SqlDbType.VarChar, 500), new SqlParameter("@ZCLX", SqlDbType.VarChar, 500), new SqlParameter("@HY", SqlDbType.VarChar, 500), new SqlParameter("@LXFS", SqlDbType.VarChar, 500), new SqlParameter("@NSRDZ", SqlDbType.VarChar, 500), new SqlParameter("@XMDZ", SqlDbType.VarChar, 500), new SqlParameter("@YZBM", SqlDbType.VarChar, 500), new SqlParameter("@KHYH", SqlDbType.VarChar, 500), new SqlParameter("@YHZH", SqlDbType.VarChar, 500), new SqlParameter("@ZGBM", SqlDbType.VarChar, 500), new SqlParameter("@KSMJ", SqlDbType.Decimal, 9), new SqlParameter("@YSMJ", SqlDbType.Decimal, 9), new SqlParameter("@SYKSMJ", SqlDbType.Decimal, 9), new SqlParameter("@PT_XSMJ", SqlDbType.Decimal, 9), new SqlParameter("@FPT_XSMJ", SqlDbType.Decimal, 9), new SqlParameter("@QT_XSMJ", SqlDbType.Decimal, 9), new SqlParameter("@HJ_XSMJ", SqlDbType.Decimal, 9), new SqlParameter("@PT_DWCB", SqlDbType.Decimal, 9), new SqlParameter("@FPT_DWCB", SqlDbType.Decimal, 9), new SqlParameter("@QT_DWCB", SqlDbType.Decimal, 9), new SqlParameter("@HJ_DWCB", SqlDbType.Decimal, 9), new SqlParameter("@PT_KCJE", SqlDbType.Decimal, 9), new SqlParameter("@FPT_KCJE", SqlDbType.Decimal, 9), new SqlParameter("@QT_KCJE", SqlDbType.Decimal, 9), new SqlParameter("@HJ_KCJE", SqlDbType.Decimal, 9), new SqlParameter("@YYS", SqlDbType.Decimal, 9), new SqlParameter("@CJS", SqlDbType.Decimal, 9), new SqlParameter("@JYFFJ", SqlDbType.Decimal, 9), new SqlParameter("@DLR", SqlDbType.VarChar, 500), new SqlParameter("@DLRSFZH", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.bdh;
@@ -251,8 +251,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDZZS_21304002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -264,9 +264,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDZZS_21304002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdh,glbm,nsrsbh,nsrmc,xmdm,xmmc,sqq,sqz,tbrq,zclx,hy,lxfs,nsrdz,xmdz,yzbm,khyh,yhzh,zgbm,ksmj,ysmj,syksmj,pt_xsmj,fpt_xsmj,qt_xsmj,hj_xsmj,pt_dwcb,fpt_dwcb,qt_dwcb,hj_dwcb,pt_kcje,fpt_kcje,qt_kcje,hj_kcje,yys,cjs,jyffj,dlr,dlrsfzh from TS_TDZZS_21304002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDH,GLBM,NSRSBH,NSRMC,XMDM,XMMC,SQQ,SQZ,TBRQ,ZCLX,HY,LXFS,NSRDZ,XMDZ,YZBM,KHYH,YHZH,ZGBM,KSMJ,YSMJ,SYKSMJ,PT_XSMJ,FPT_XSMJ,QT_XSMJ,HJ_XSMJ,PT_DWCB,FPT_DWCB,QT_DWCB,HJ_DWCB,PT_KCJE,FPT_KCJE,QT_KCJE,HJ_KCJE,YYS,CJS,JYFFJ,DLR,DLRSFZH from TS_TDZZS_21304002 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -282,8 +282,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDZZS_21304002 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

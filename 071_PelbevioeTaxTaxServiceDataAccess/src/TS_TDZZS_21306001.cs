@@ -22,29 +22,29 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_TDZZS_21306001 model = new Model.TS_TDZZS_21306001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["ptje"] != null) && (row["ptje"].ToString() != ""))
+                if ((row["PTJE"] != null) && (row["PTJE"].ToString() != ""))
                 {
-                    model.ptje = decimal.Parse(row["ptje"].ToString());
+                    model.ptje = decimal.Parse(row["PTJE"].ToString());
                 }
-                if ((row["fptje"] != null) && (row["fptje"].ToString() != ""))
+                if ((row["FPTJE"] != null) && (row["FPTJE"].ToString() != ""))
                 {
-                    model.fptje = decimal.Parse(row["fptje"].ToString());
+                    model.fptje = decimal.Parse(row["FPTJE"].ToString());
                 }
-                if ((row["qtje"] != null) && (row["qtje"].ToString() != ""))
+                if ((row["QTJE"] != null) && (row["QTJE"].ToString() != ""))
                 {
-                    model.qtje = decimal.Parse(row["qtje"].ToString());
+                    model.qtje = decimal.Parse(row["QTJE"].ToString());
                 }
-                if ((row["hj"] != null) && (row["hj"].ToString() != ""))
+                if ((row["HJ"] != null) && (row["HJ"].ToString() != ""))
                 {
-                    model.hj = decimal.Parse(row["hj"].ToString());
+                    model.hj = decimal.Parse(row["HJ"].ToString());
                 }
             }
             return model;
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,ptje,fptje,qtje,hj ");
+            builder.Append("select BXH,LC,PTJE,FPTJE,QTJE,HJ ");
             builder.Append(" FROM TS_TDZZS_21306001 ");
             if (strWhere.Trim() != "")
             {
@@ -65,10 +65,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_TDZZS_21306001(");
-            builder.Append("bxh,lc,ptje,fptje,qtje,hj)");
+            builder.Append("BXH,LC,PTJE,FPTJE,QTJE,HJ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@ptje,@fptje,@qtje,@hj)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@ptje", SqlDbType.Decimal, 9), new SqlParameter("@fptje", SqlDbType.Decimal, 9), new SqlParameter("@qtje", SqlDbType.Decimal, 9), new SqlParameter("@hj", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@PTJE,@FPTJE,@QTJE,@HJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@PTJE", SqlDbType.Decimal, 9), new SqlParameter("@FPTJE", SqlDbType.Decimal, 9), new SqlParameter("@QTJE", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.ptje;
@@ -81,8 +81,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_TDZZS_21306001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -94,9 +94,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_TDZZS_21306001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,ptje,fptje,qtje,hj from TS_TDZZS_21306001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,PTJE,FPTJE,QTJE,HJ from TS_TDZZS_21306001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -112,8 +112,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_TDZZS_21306001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,113 +22,113 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_WTDZMX_29902002 model = new Model.TS_WTDZMX_29902002();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["bdznsrsbh"] != null) && (row["bdznsrsbh"].ToString() != ""))
+                if ((row["BDZNSRSBH"] != null) && (row["BDZNSRSBH"].ToString() != ""))
                 {
-                    model.bdznsrsbh = row["bdznsrsbh"].ToString();
+                    model.bdznsrsbh = row["BDZNSRSBH"].ToString();
                 }
-                if ((row["bdznsrmc"] != null) && (row["bdznsrmc"].ToString() != ""))
+                if ((row["BDZNSRMC"] != null) && (row["BDZNSRMC"].ToString() != ""))
                 {
-                    model.bdznsrmc = row["bdznsrmc"].ToString();
+                    model.bdznsrmc = row["BDZNSRMC"].ToString();
                 }
-                if ((row["bdzcbmc"] != null) && (row["bdzcbmc"].ToString() != ""))
+                if ((row["BDZCBMC"] != null) && (row["BDZCBMC"].ToString() != ""))
                 {
-                    model.bdzcbmc = row["bdzcbmc"].ToString();
+                    model.bdzcbmc = row["BDZCBMC"].ToString();
                 }
-                if ((row["bdzcbsbh"] != null) && (row["bdzcbsbh"].ToString() != ""))
+                if ((row["BDZCBSBH"] != null) && (row["BDZCBSBH"].ToString() != ""))
                 {
-                    model.bdzcbsbh = row["bdzcbsbh"].ToString();
+                    model.bdzcbsbh = row["BDZCBSBH"].ToString();
                 }
-                if ((row["sshy"] != null) && (row["sshy"].ToString() != ""))
+                if ((row["SSHY"] != null) && (row["SSHY"].ToString() != ""))
                 {
-                    model.sshy = row["sshy"].ToString();
+                    model.sshy = row["SSHY"].ToString();
                 }
-                if ((row["zsxm"] != null) && (row["zsxm"].ToString() != ""))
+                if ((row["ZSXM"] != null) && (row["ZSXM"].ToString() != ""))
                 {
-                    model.zsxm = row["zsxm"].ToString();
+                    model.zsxm = row["ZSXM"].ToString();
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.sqq = row["sqq"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.sqz = row["sqz"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["jsyj"] != null) && (row["jsyj"].ToString() != ""))
+                if ((row["JSYJ"] != null) && (row["JSYJ"].ToString() != ""))
                 {
-                    model.jsyj = decimal.Parse(row["jsyj"].ToString());
+                    model.jsyj = decimal.Parse(row["JSYJ"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
+                if ((row["DWSE"] != null) && (row["DWSE"].ToString() != ""))
                 {
-                    model.dwse = decimal.Parse(row["dwse"].ToString());
+                    model.dwse = decimal.Parse(row["DWSE"].ToString());
                 }
-                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["jmxzmc"] != null) && (row["jmxzmc"].ToString() != ""))
+                if ((row["JMXZMC"] != null) && (row["JMXZMC"].ToString() != ""))
                 {
-                    model.jmxzmc = row["jmxzmc"].ToString();
+                    model.jmxzmc = row["JMXZMC"].ToString();
                 }
-                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["ydzse"] != null) && (row["ydzse"].ToString() != ""))
+                if ((row["YDZSE"] != null) && (row["YDZSE"].ToString() != ""))
                 {
-                    model.ydzse = decimal.Parse(row["ydzse"].ToString());
+                    model.ydzse = decimal.Parse(row["YDZSE"].ToString());
                 }
-                if ((row["yidzse"] != null) && (row["yidzse"].ToString() != ""))
+                if ((row["YIDZSE"] != null) && (row["YIDZSE"].ToString() != ""))
                 {
-                    model.yidzse = decimal.Parse(row["yidzse"].ToString());
+                    model.yidzse = decimal.Parse(row["YIDZSE"].ToString());
                 }
-                if ((row["dzhs"] != null) && (row["dzhs"].ToString() != ""))
+                if ((row["DZHS"] != null) && (row["DZHS"].ToString() != ""))
                 {
-                    model.dzhs = int.Parse(row["dzhs"].ToString());
+                    model.dzhs = int.Parse(row["DZHS"].ToString());
                 }
-                if ((row["sybz"] != null) && (row["sybz"].ToString() != ""))
+                if ((row["SYBZ"] != null) && (row["SYBZ"].ToString() != ""))
                 {
-                    model.sybz = row["sybz"].ToString();
+                    model.sybz = row["SYBZ"].ToString();
                 }
-                if ((row["sybh"] != null) && (row["sybh"].ToString() != ""))
+                if ((row["SYBH"] != null) && (row["SYBH"].ToString() != ""))
                 {
-                    model.sybh = row["sybh"].ToString();
+                    model.sybh = row["SYBH"].ToString();
                 }
-                if ((row["syzl"] != null) && (row["syzl"].ToString() != ""))
+                if ((row["SYZL"] != null) && (row["SYZL"].ToString() != ""))
                 {
-                    model.syzl = row["syzl"].ToString();
+                    model.syzl = row["SYZL"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.djxh = row["djxh"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
             }
             return model;
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdznsrsbh,bdznsrmc,bdzcbmc,bdzcbsbh,sshy,zsxm,zspm,zszm,sqq,sqz,jsyj,sl,dwse,ynse,jmxzdm,jmxzmc,jmse,yjse,ydzse,yidzse,dzhs,sybz,sybh,syzl,djxh ");
+            builder.Append("select BXH,LC,BDZNSRSBH,BDZNSRMC,BDZCBMC,BDZCBSBH,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,JSYJ,SL,DWSE,YNSE,JMXZDM,JMXZMC,JMSE,YJSE,YDZSE,YIDZSE,DZHS,SYBZ,SYBH,SYZL,DJXH ");
             builder.Append(" FROM TS_WTDZMX_29902002 ");
             if (strWhere.Trim() != "")
             {
@@ -149,10 +149,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_WTDZMX_29902002(");
-            builder.Append("bxh,lc,bdznsrsbh,bdznsrmc,bdzcbmc,bdzcbsbh,sshy,zsxm,zspm,zszm,sqq,sqz,jsyj,sl,dwse,ynse,jmxzdm,jmxzmc,jmse,yjse,ydzse,yidzse,dzhs,sybz,sybh,syzl,djxh)");
+            builder.Append("BXH,LC,BDZNSRSBH,BDZNSRMC,BDZCBMC,BDZCBSBH,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,JSYJ,SL,DWSE,YNSE,JMXZDM,JMXZMC,JMSE,YJSE,YDZSE,YIDZSE,DZHS,SYBZ,SYBH,SYZL,DJXH)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@bdznsrsbh,@bdznsrmc,@bdzcbmc,@bdzcbsbh,@sshy,@zsxm,@zspm,@zszm,@sqq,@sqz,@jsyj,@sl,@dwse,@ynse,@jmxzdm,@jmxzmc,@jmse,@yjse,@ydzse,@yidzse,@dzhs,@sybz,@sybh,@syzl,@djxh)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@bdznsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@bdznsrmc", SqlDbType.VarChar, 500), new SqlParameter("@bdzcbmc", SqlDbType.VarChar, 500), new SqlParameter("@bdzcbsbh", SqlDbType.VarChar, 500), new SqlParameter("@sshy", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ydzse", SqlDbType.Decimal, 9), new SqlParameter("@yidzse", SqlDbType.Decimal, 9), new SqlParameter("@dzhs", SqlDbType.Int, 4), new SqlParameter("@sybz", SqlDbType.VarChar, 500), new SqlParameter("@sybh", SqlDbType.VarChar, 500), new SqlParameter("@syzl", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDZNSRSBH,@BDZNSRMC,@BDZCBMC,@BDZCBSBH,@SSHY,@ZSXM,@ZSPM,@ZSZM,@SQQ,@SQZ,@JSYJ,@SL,@DWSE,@YNSE,@JMXZDM,@JMXZMC,@JMSE,@YJSE,@YDZSE,@YIDZSE,@DZHS,@SYBZ,@SYBH,@SYZL,@DJXH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZCBMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZCBSBH", SqlDbType.VarChar, 500), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YIDZSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Int, 4), new SqlParameter("@SYBZ", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@SYZL", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.bdznsrsbh;
@@ -186,8 +186,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_WTDZMX_29902002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -199,9 +199,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_WTDZMX_29902002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdznsrsbh,bdznsrmc,bdzcbmc,bdzcbsbh,sshy,zsxm,zspm,zszm,sqq,sqz,jsyj,sl,dwse,ynse,jmxzdm,jmxzmc,jmse,yjse,ydzse,yidzse,dzhs,sybz,sybh,syzl,djxh from TS_WTDZMX_29902002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDZNSRSBH,BDZNSRMC,BDZCBMC,BDZCBSBH,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,JSYJ,SL,DWSE,YNSE,JMXZDM,JMXZMC,JMSE,YJSE,YDZSE,YIDZSE,DZHS,SYBZ,SYBH,SYZL,DJXH from TS_WTDZMX_29902002 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -217,8 +217,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_WTDZMX_29902002 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

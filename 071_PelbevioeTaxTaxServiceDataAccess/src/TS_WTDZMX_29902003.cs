@@ -22,141 +22,141 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_WTDZMX_29902003 model = new Model.TS_WTDZMX_29902003();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["bdznsrsbh"] != null) && (row["bdznsrsbh"].ToString() != ""))
+                if ((row["BDZNSRSBH"] != null) && (row["BDZNSRSBH"].ToString() != ""))
                 {
-                    model.bdznsrsbh = row["bdznsrsbh"].ToString();
+                    model.bdznsrsbh = row["BDZNSRSBH"].ToString();
                 }
-                if ((row["bdznsrmc"] != null) && (row["bdznsrmc"].ToString() != ""))
+                if ((row["BDZNSRMC"] != null) && (row["BDZNSRMC"].ToString() != ""))
                 {
-                    model.bdznsrmc = row["bdznsrmc"].ToString();
+                    model.bdznsrmc = row["BDZNSRMC"].ToString();
                 }
-                if ((row["bdzdjzclx"] != null) && (row["bdzdjzclx"].ToString() != ""))
+                if ((row["BDZDJZCLX"] != null) && (row["BDZDJZCLX"].ToString() != ""))
                 {
-                    model.bdzdjzclx = row["bdzdjzclx"].ToString();
+                    model.bdzdjzclx = row["BDZDJZCLX"].ToString();
                 }
-                if ((row["bdzdz"] != null) && (row["bdzdz"].ToString() != ""))
+                if ((row["BDZDZ"] != null) && (row["BDZDZ"].ToString() != ""))
                 {
-                    model.bdzdz = row["bdzdz"].ToString();
+                    model.bdzdz = row["BDZDZ"].ToString();
                 }
-                if ((row["pzzl"] != null) && (row["pzzl"].ToString() != ""))
+                if ((row["PZZL"] != null) && (row["PZZL"].ToString() != ""))
                 {
-                    model.pzzl = row["pzzl"].ToString();
+                    model.pzzl = row["PZZL"].ToString();
                 }
-                if ((row["pzzg"] != null) && (row["pzzg"].ToString() != ""))
+                if ((row["PZZG"] != null) && (row["PZZG"].ToString() != ""))
                 {
-                    model.pzzg = row["pzzg"].ToString();
+                    model.pzzg = row["PZZG"].ToString();
                 }
-                if ((row["pzhm"] != null) && (row["pzhm"].ToString() != ""))
+                if ((row["PZHM"] != null) && (row["PZHM"].ToString() != ""))
                 {
-                    model.pzhm = row["pzhm"].ToString();
+                    model.pzhm = row["PZHM"].ToString();
                 }
-                if ((row["kjrq"] != null) && (row["kjrq"].ToString() != ""))
+                if ((row["KJRQ"] != null) && (row["KJRQ"].ToString() != ""))
                 {
-                    model.kjrq = row["kjrq"].ToString();
+                    model.kjrq = row["KJRQ"].ToString();
                 }
-                if ((row["tfrq"] != null) && (row["tfrq"].ToString() != ""))
+                if ((row["TFRQ"] != null) && (row["TFRQ"].ToString() != ""))
                 {
-                    model.tfrq = row["tfrq"].ToString();
+                    model.tfrq = row["TFRQ"].ToString();
                 }
-                if ((row["sshy"] != null) && (row["sshy"].ToString() != ""))
+                if ((row["SSHY"] != null) && (row["SSHY"].ToString() != ""))
                 {
-                    model.sshy = row["sshy"].ToString();
+                    model.sshy = row["SSHY"].ToString();
                 }
-                if ((row["zsxm"] != null) && (row["zsxm"].ToString() != ""))
+                if ((row["ZSXM"] != null) && (row["ZSXM"].ToString() != ""))
                 {
-                    model.zsxm = row["zsxm"].ToString();
+                    model.zsxm = row["ZSXM"].ToString();
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if ((row["SQQ"] != null) && (row["SQQ"].ToString() != ""))
                 {
-                    model.sqq = row["sqq"].ToString();
+                    model.sqq = row["SQQ"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if ((row["SQZ"] != null) && (row["SQZ"].ToString() != ""))
                 {
-                    model.sqz = row["sqz"].ToString();
+                    model.sqz = row["SQZ"].ToString();
                 }
-                if ((row["yskm"] != null) && (row["yskm"].ToString() != ""))
+                if ((row["YSKM"] != null) && (row["YSKM"].ToString() != ""))
                 {
-                    model.yskm = row["yskm"].ToString();
+                    model.yskm = row["YSKM"].ToString();
                 }
-                if ((row["ysfpbl"] != null) && (row["ysfpbl"].ToString() != ""))
+                if ((row["YSFPBL"] != null) && (row["YSFPBL"].ToString() != ""))
                 {
-                    model.ysfpbl = row["ysfpbl"].ToString();
+                    model.ysfpbl = row["YSFPBL"].ToString();
                 }
-                if ((row["skgk"] != null) && (row["skgk"].ToString() != ""))
+                if ((row["SKGK"] != null) && (row["SKGK"].ToString() != ""))
                 {
-                    model.skgk = row["skgk"].ToString();
+                    model.skgk = row["SKGK"].ToString();
                 }
-                if ((row["kssl"] != null) && (row["kssl"].ToString() != ""))
+                if ((row["KSSL"] != null) && (row["KSSL"].ToString() != ""))
                 {
-                    model.kssl = decimal.Parse(row["kssl"].ToString());
+                    model.kssl = decimal.Parse(row["KSSL"].ToString());
                 }
-                if ((row["jsje"] != null) && (row["jsje"].ToString() != ""))
+                if ((row["JSJE"] != null) && (row["JSJE"].ToString() != ""))
                 {
-                    model.jsje = decimal.Parse(row["jsje"].ToString());
+                    model.jsje = decimal.Parse(row["JSJE"].ToString());
                 }
-                if ((row["xssr"] != null) && (row["xssr"].ToString() != ""))
+                if ((row["XSSR"] != null) && (row["XSSR"].ToString() != ""))
                 {
-                    model.xssr = decimal.Parse(row["xssr"].ToString());
+                    model.xssr = decimal.Parse(row["XSSR"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["kjse"] != null) && (row["kjse"].ToString() != ""))
+                if ((row["KJSE"] != null) && (row["KJSE"].ToString() != ""))
                 {
-                    model.kjse = decimal.Parse(row["kjse"].ToString());
+                    model.kjse = decimal.Parse(row["KJSE"].ToString());
                 }
-                if ((row["sjse"] != null) && (row["sjse"].ToString() != ""))
+                if ((row["SJSE"] != null) && (row["SJSE"].ToString() != ""))
                 {
-                    model.sjse = decimal.Parse(row["sjse"].ToString());
+                    model.sjse = decimal.Parse(row["SJSE"].ToString());
                 }
-                if ((row["hzjkspzzl"] != null) && (row["hzjkspzzl"].ToString() != ""))
+                if ((row["HZJKSPZZL"] != null) && (row["HZJKSPZZL"].ToString() != ""))
                 {
-                    model.hzjkspzzl = row["hzjkspzzl"].ToString();
+                    model.hzjkspzzl = row["HZJKSPZZL"].ToString();
                 }
-                if ((row["hzjkspzzg"] != null) && (row["hzjkspzzg"].ToString() != ""))
+                if ((row["HZJKSPZZG"] != null) && (row["HZJKSPZZG"].ToString() != ""))
                 {
-                    model.hzjkspzzg = row["hzjkspzzg"].ToString();
+                    model.hzjkspzzg = row["HZJKSPZZG"].ToString();
                 }
-                if ((row["hzjkshm"] != null) && (row["hzjkshm"].ToString() != ""))
+                if ((row["HZJKSHM"] != null) && (row["HZJKSHM"].ToString() != ""))
                 {
-                    model.hzjkshm = row["hzjkshm"].ToString();
+                    model.hzjkshm = row["HZJKSHM"].ToString();
                 }
-                if ((row["zgswjgdm"] != null) && (row["zgswjgdm"].ToString() != ""))
+                if ((row["ZGSWJGDM"] != null) && (row["ZGSWJGDM"].ToString() != ""))
                 {
-                    model.zgswjgdm = row["zgswjgdm"].ToString();
+                    model.zgswjgdm = row["ZGSWJGDM"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.djxh = row["djxh"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
-                if ((row["pzhq"] != null) && (row["pzhq"].ToString() != ""))
+                if ((row["PZHQ"] != null) && (row["PZHQ"].ToString() != ""))
                 {
-                    model.pzhq = row["pzhq"].ToString();
+                    model.pzhq = row["PZHQ"].ToString();
                 }
-                if ((row["pzhz"] != null) && (row["pzhz"].ToString() != ""))
+                if ((row["PZHZ"] != null) && (row["PZHZ"].ToString() != ""))
                 {
-                    model.pzhz = row["pzhz"].ToString();
+                    model.pzhz = row["PZHZ"].ToString();
                 }
             }
             return model;
@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdznsrsbh,bdznsrmc,bdzdjzclx,bdzdz,pzzl,pzzg,pzhm,kjrq,tfrq,sshy,zsxm,zspm,zszm,sqq,sqz,yskm,ysfpbl,skgk,kssl,jsje,xssr,sl,yjse,kjse,sjse,hzjkspzzl,hzjkspzzg,hzjkshm,zgswjgdm,djxh,pzhq,pzhz ");
+            builder.Append("select BXH,LC,BDZNSRSBH,BDZNSRMC,BDZDJZCLX,BDZDZ,PZZL,PZZG,PZHM,KJRQ,TFRQ,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,YSKM,YSFPBL,SKGK,KSSL,JSJE,XSSR,SL,YJSE,KJSE,SJSE,HZJKSPZZL,HZJKSPZZG,HZJKSHM,ZGSWJGDM,DJXH,PZHQ,PZHZ ");
             builder.Append(" FROM TS_WTDZMX_29902003 ");
             if (strWhere.Trim() != "")
             {
@@ -177,10 +177,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_WTDZMX_29902003(");
-            builder.Append("bxh,lc,bdznsrsbh,bdznsrmc,bdzdjzclx,bdzdz,pzzl,pzzg,pzhm,kjrq,tfrq,sshy,zsxm,zspm,zszm,sqq,sqz,yskm,ysfpbl,skgk,kssl,jsje,xssr,sl,yjse,kjse,sjse,hzjkspzzl,hzjkspzzg,hzjkshm,zgswjgdm,djxh,pzhq,pzhz)");
+            builder.Append("BXH,LC,BDZNSRSBH,BDZNSRMC,BDZDJZCLX,BDZDZ,PZZL,PZZG,PZHM,KJRQ,TFRQ,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,YSKM,YSFPBL,SKGK,KSSL,JSJE,XSSR,SL,YJSE,KJSE,SJSE,HZJKSPZZL,HZJKSPZZG,HZJKSHM,ZGSWJGDM,DJXH,PZHQ,PZHZ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@bdznsrsbh,@bdznsrmc,@bdzdjzclx,@bdzdz,@pzzl,@pzzg,@pzhm,@kjrq,@tfrq,@sshy,@zsxm,@zspm,@zszm,@sqq,@sqz,@yskm,@ysfpbl,@skgk,@kssl,@jsje,@xssr,@sl,@yjse,@kjse,@sjse,@hzjkspzzl,@hzjkspzzg,@hzjkshm,@zgswjgdm,@djxh,@pzhq,@pzhz)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@bdznsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@bdznsrmc", SqlDbType.VarChar, 500), new SqlParameter("@bdzdjzclx", SqlDbType.VarChar, 500), new SqlParameter("@bdzdz", SqlDbType.VarChar, 500), new SqlParameter("@pzzl", SqlDbType.VarChar, 500), new SqlParameter("@pzzg", SqlDbType.VarChar, 500), new SqlParameter("@pzhm", SqlDbType.VarChar, 500), new SqlParameter("@kjrq", SqlDbType.VarChar, 500), new SqlParameter("@tfrq", SqlDbType.VarChar, 500), new SqlParameter("@sshy", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@yskm", SqlDbType.VarChar, 500), new SqlParameter("@ysfpbl", SqlDbType.VarChar, 500), new SqlParameter("@skgk", SqlDbType.VarChar, 500), new SqlParameter("@kssl", SqlDbType.Decimal, 9), new SqlParameter("@jsje", SqlDbType.Decimal, 9), new SqlParameter("@xssr", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@kjse", SqlDbType.Decimal, 9), new SqlParameter("@sjse", SqlDbType.Decimal, 9), new SqlParameter("@hzjkspzzl", SqlDbType.VarChar, 500), new SqlParameter("@hzjkspzzg", SqlDbType.VarChar, 500), new SqlParameter("@hzjkshm", SqlDbType.VarChar, 500), new SqlParameter("@zgswjgdm", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@pzhq", SqlDbType.VarChar, 500), new SqlParameter("@pzhz", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@BDZNSRSBH,@BDZNSRMC,@BDZDJZCLX,@BDZDZ,@PZZL,@PZZG,@PZHM,@KJRQ,@TFRQ,@SSHY,@ZSXM,@ZSPM,@ZSZM,@SQQ,@SQZ,@YSKM,@YSFPBL,@SKGK,@KSSL,@JSJE,@XSSR,@SL,@YJSE,@KJSE,@SJSE,@HZJKSPZZL,@HZJKSPZZG,@HZJKSHM,@ZGSWJGDM,@DJXH,@PZHQ,@PZHZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZDJZCLX", SqlDbType.VarChar, 500), new SqlParameter("@BDZDZ", SqlDbType.VarChar, 500), new SqlParameter("@PZZL", SqlDbType.VarChar, 500), new SqlParameter("@PZZG", SqlDbType.VarChar, 500), new SqlParameter("@PZHM", SqlDbType.VarChar, 500), new SqlParameter("@KJRQ", SqlDbType.VarChar, 500), new SqlParameter("@TFRQ", SqlDbType.VarChar, 500), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@SQQ", SqlDbType.VarChar, 500), new SqlParameter("@SQZ", SqlDbType.VarChar, 500), new SqlParameter("@YSKM", SqlDbType.VarChar, 500), new SqlParameter("@YSFPBL", SqlDbType.VarChar, 500), new SqlParameter("@SKGK", SqlDbType.VarChar, 500), new SqlParameter("@KSSL", SqlDbType.Decimal, 9), new SqlParameter("@JSJE", SqlDbType.Decimal, 9), new SqlParameter("@XSSR", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@KJSE", SqlDbType.Decimal, 9), new SqlParameter("@SJSE", SqlDbType.Decimal, 9), new SqlParameter("@HZJKSPZZL", SqlDbType.VarChar, 500), new SqlParameter("@HZJKSPZZG", SqlDbType.VarChar, 500), new SqlParameter("@HZJKSHM", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWJGDM", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@PZHQ", SqlDbType.VarChar, 500), new SqlParameter("@PZHZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.bdznsrsbh;
@@ -221,8 +221,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_WTDZMX_29902003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -234,9 +234,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_WTDZMX_29902003 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,bdznsrsbh,bdznsrmc,bdzdjzclx,bdzdz,pzzl,pzzg,pzhm,kjrq,tfrq,sshy,zsxm,zspm,zszm,sqq,sqz,yskm,ysfpbl,skgk,kssl,jsje,xssr,sl,yjse,kjse,sjse,hzjkspzzl,hzjkspzzg,hzjkshm,zgswjgdm,djxh,pzhq,pzhz from TS_WTDZMX_29902003 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,BDZNSRSBH,BDZNSRMC,BDZDJZCLX,BDZDZ,PZZL,PZZG,PZHM,KJRQ,TFRQ,SSHY,ZSXM,ZSPM,ZSZM,SQQ,SQZ,YSKM,YSFPBL,SKGK,KSSL,JSJE,XSSR,SL,YJSE,KJSE,SJSE,HZJKSPZZL,HZJKSPZZG,HZJKSHM,ZGSWJGDM,DJXH,PZHQ,PZHZ from TS_WTDZMX_29902003 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -252,8 +252,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_WTDZMX_29902003 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,33 +22,33 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YANYS_22001002 model = new Model.TS_YANYS_22001002();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["xm"] != null) && (row["xm"].ToString() != ""))
+                if ((row["XM"] != null) && (row["XM"].ToString() != ""))
                 {
-                    model.xm = row["xm"].ToString();
+                    model.xm = row["XM"].ToString();
                 }
-                if ((row["dj"] != null) && (row["dj"].ToString() != ""))
+                if ((row["DJ"] != null) && (row["DJ"].ToString() != ""))
                 {
-                    model.dj = row["dj"].ToString();
+                    model.dj = row["DJ"].ToString();
                 }
-                if ((row["dwje"] != null) && (row["dwje"].ToString() != ""))
+                if ((row["DWJE"] != null) && (row["DWJE"].ToString() != ""))
                 {
-                    model.dwje = decimal.Parse(row["dwje"].ToString());
+                    model.dwje = decimal.Parse(row["DWJE"].ToString());
                 }
-                if ((row["sgsl"] != null) && (row["sgsl"].ToString() != ""))
+                if ((row["SGSL"] != null) && (row["SGSL"].ToString() != ""))
                 {
-                    model.sgsl = decimal.Parse(row["sgsl"].ToString());
+                    model.sgsl = decimal.Parse(row["SGSL"].ToString());
                 }
-                if ((row["sgjk"] != null) && (row["sgjk"].ToString() != ""))
+                if ((row["SGJK"] != null) && (row["SGJK"].ToString() != ""))
                 {
-                    model.sgjk = decimal.Parse(row["sgjk"].ToString());
+                    model.sgjk = decimal.Parse(row["SGJK"].ToString());
                 }
                 if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
                 {
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,xm,dj,dwje,sgsl,sgjk,BZ ");
+            builder.Append("select BXH,LC,XM,DJ,DWJE,SGSL,SGJK,BZ ");
             builder.Append(" FROM TS_YANYS_22001002 ");
             if (strWhere.Trim() != "")
             {
@@ -73,10 +73,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YANYS_22001002(");
-            builder.Append("bxh,lc,xm,dj,dwje,sgsl,sgjk,BZ)");
+            builder.Append("BXH,LC,XM,DJ,DWJE,SGSL,SGJK,BZ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@xm,@dj,@dwje,@sgsl,@sgjk,@BZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@dj", SqlDbType.VarChar, 500), new SqlParameter("@dwje", SqlDbType.Decimal, 9), new SqlParameter("@sgsl", SqlDbType.Decimal, 9), new SqlParameter("@sgjk", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@XM,@DJ,@DWJE,@SGSL,@SGJK,@BZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@DJ", SqlDbType.VarChar, 500), new SqlParameter("@DWJE", SqlDbType.Decimal, 9), new SqlParameter("@SGSL", SqlDbType.Decimal, 9), new SqlParameter("@SGJK", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.xm;
@@ -91,8 +91,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YANYS_22001002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -104,9 +104,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YANYS_22001002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,xm,dj,dwje,sgsl,sgjk,BZ from TS_YANYS_22001002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,XM,DJ,DWJE,SGSL,SGJK,BZ from TS_YANYS_22001002 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -122,8 +122,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YANYS_22001002 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

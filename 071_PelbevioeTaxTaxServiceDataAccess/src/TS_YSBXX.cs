@@ -26,9 +26,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.NSRSBH = row["NSRSBH"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
-                    model.djxh = row["djxh"].ToString();
+                    model.djxh = row["DJXH"].ToString();
                 }
                 if ((row["ZSXM_DM"] != null) && (row["ZSXM_DM"].ToString() != ""))
                 {
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SFZRDPZUUID,NSRSBH,djxh,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM ");
+            builder.Append("select SFZRDPZUUID,NSRSBH,DJXH,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM ");
             builder.Append(" FROM TS_YSBXX ");
             if (strWhere.Trim() != "")
             {
@@ -129,10 +129,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YSBXX(");
-            builder.Append("SFZRDPZUUID,NSRSBH,djxh,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM)");
+            builder.Append("SFZRDPZUUID,NSRSBH,DJXH,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM)");
             builder.Append(" values (");
-            builder.Append("@SFZRDPZUUID,@NSRSBH,@djxh,@ZSXM_DM,@ZSPM_DM,@ZSZM_DM,@ZSLHDWSE,@ZFSBZ,@ZSUUID,@NSQXDM,@ZSDLFSDM,@ZSFS_DM,@ND,@YF,@ZGSWSKFJ_DM,@YZPZZLDM,@SKSSQQ,@SKSSQZ,@SBQX,@SYBH,@SYBZDM,@SBRQ,@GDSLXDM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SFZRDPZUUID", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSLHDWSE", SqlDbType.Decimal, 9), new SqlParameter("@ZFSBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZSUUID", SqlDbType.VarChar, 500), new SqlParameter("@NSQXDM", SqlDbType.VarChar, 500), new SqlParameter("@ZSDLFSDM", SqlDbType.VarChar, 500), new SqlParameter("@ZSFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWSKFJ_DM", SqlDbType.VarChar, 500), new SqlParameter("@YZPZZLDM", SqlDbType.VarChar, 500), new SqlParameter("@SKSSQQ", SqlDbType.VarChar, 500), new SqlParameter("@SKSSQZ", SqlDbType.VarChar, 500), new SqlParameter("@SBQX", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@SYBZDM", SqlDbType.VarChar, 500), new SqlParameter("@SBRQ", SqlDbType.VarChar, 500), new SqlParameter("@GDSLXDM", SqlDbType.VarChar, 500) };
+            builder.Append("@SFZRDPZUUID,@NSRSBH,@DJXH,@ZSXM_DM,@ZSPM_DM,@ZSZM_DM,@ZSLHDWSE,@ZFSBZ,@ZSUUID,@NSQXDM,@ZSDLFSDM,@ZSFS_DM,@ND,@YF,@ZGSWSKFJ_DM,@YZPZZLDM,@SKSSQQ,@SKSSQZ,@SBQX,@SYBH,@SYBZDM,@SBRQ,@GDSLXDM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SFZRDPZUUID", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSPM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSLHDWSE", SqlDbType.Decimal, 9), new SqlParameter("@ZFSBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZSUUID", SqlDbType.VarChar, 500), new SqlParameter("@NSQXDM", SqlDbType.VarChar, 500), new SqlParameter("@ZSDLFSDM", SqlDbType.VarChar, 500), new SqlParameter("@ZSFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWSKFJ_DM", SqlDbType.VarChar, 500), new SqlParameter("@YZPZZLDM", SqlDbType.VarChar, 500), new SqlParameter("@SKSSQQ", SqlDbType.VarChar, 500), new SqlParameter("@SKSSQZ", SqlDbType.VarChar, 500), new SqlParameter("@SBQX", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@SYBZDM", SqlDbType.VarChar, 500), new SqlParameter("@SBRQ", SqlDbType.VarChar, 500), new SqlParameter("@GDSLXDM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.SFZRDPZUUID;
             parameters[1].Value = model.NSRSBH;
             parameters[2].Value = model.djxh;
@@ -161,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YSBXX GetModel(string SFZRDPZUUID, string ND, string YS)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SFZRDPZUUID,NSRSBH,djxh,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM from TS_YSBXX ");
+            builder.Append("select SFZRDPZUUID,NSRSBH,DJXH,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM from TS_YSBXX ");
             builder.Append(" where SFZRDPZUUID=@SFZRDPZUUID and ND=@ND and YS=@YS ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SFZRDPZUUID", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YS", SqlDbType.VarChar, 500) };
             parameters[0].Value = SFZRDPZUUID;
@@ -180,8 +180,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YSBXX ");
-                builder.Append(" where djxh=@djxh and ND=@ND and YF=@YF ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YF", SqlDbType.VarChar, 500) };
+                builder.Append(" where DJXH=@DJXH and ND=@ND and YF=@YF ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YF", SqlDbType.VarChar, 500) };
                 parameters[0].Value = DJXH;
                 parameters[1].Value = ND;
                 parameters[2].Value = YF;

@@ -22,29 +22,29 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20301004 model = new Model.TS_YYS_20301004();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["lb"] != null) && (row["lb"].ToString() != ""))
+                if ((row["LB"] != null) && (row["LB"].ToString() != ""))
                 {
-                    model.lb = row["lb"].ToString();
+                    model.lb = row["LB"].ToString();
                 }
-                if ((row["xm"] != null) && (row["xm"].ToString() != ""))
+                if ((row["XM"] != null) && (row["XM"].ToString() != ""))
                 {
-                    model.xm = row["xm"].ToString();
+                    model.xm = row["XM"].ToString();
                 }
-                if ((row["jcxm"] != null) && (row["jcxm"].ToString() != ""))
+                if ((row["JCXM"] != null) && (row["JCXM"].ToString() != ""))
                 {
-                    model.jcxm = row["jcxm"].ToString();
+                    model.jcxm = row["JCXM"].ToString();
                 }
-                if ((row["je"] != null) && (row["je"].ToString() != ""))
+                if ((row["JE"] != null) && (row["JE"].ToString() != ""))
                 {
-                    model.je = decimal.Parse(row["je"].ToString());
+                    model.je = decimal.Parse(row["JE"].ToString());
                 }
             }
             return model;
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,lb,xm,jcxm,je ");
+            builder.Append("select BXH,LC,LB,XM,JCXM,JE ");
             builder.Append(" FROM TS_YYS_20301004 ");
             if (strWhere.Trim() != "")
             {
@@ -65,10 +65,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20301004(");
-            builder.Append("bxh,lc,lb,xm,jcxm,je)");
+            builder.Append("BXH,LC,LB,XM,JCXM,JE)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@lb,@xm,@jcxm,@je)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@jcxm", SqlDbType.VarChar, 500), new SqlParameter("@je", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@LB,@XM,@JCXM,@JE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LB", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@JCXM", SqlDbType.VarChar, 500), new SqlParameter("@JE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.lb;
@@ -81,8 +81,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20301004 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -94,9 +94,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20301004 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,lb,xm,jcxm,je from TS_YYS_20301004 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,LB,XM,JCXM,JE from TS_YYS_20301004 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -112,8 +112,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20301004 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

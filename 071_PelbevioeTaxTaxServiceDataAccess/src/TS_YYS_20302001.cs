@@ -22,61 +22,61 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20302001 model = new Model.TS_YYS_20302001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["xm"] != null) && (row["xm"].ToString() != ""))
+                if ((row["XM"] != null) && (row["XM"].ToString() != ""))
                 {
-                    model.xm = row["xm"].ToString();
+                    model.xm = row["XM"].ToString();
                 }
-                if ((row["yssr"] != null) && (row["yssr"].ToString() != ""))
+                if ((row["YSSR"] != null) && (row["YSSR"].ToString() != ""))
                 {
-                    model.yssr = decimal.Parse(row["yssr"].ToString());
+                    model.yssr = decimal.Parse(row["YSSR"].ToString());
                 }
-                if ((row["ysjce"] != null) && (row["ysjce"].ToString() != ""))
+                if ((row["YSJCE"] != null) && (row["YSJCE"].ToString() != ""))
                 {
-                    model.ysjce = decimal.Parse(row["ysjce"].ToString());
+                    model.ysjce = decimal.Parse(row["YSJCE"].ToString());
                 }
-                if ((row["ysyye"] != null) && (row["ysyye"].ToString() != ""))
+                if ((row["YSYYE"] != null) && (row["YSYYE"].ToString() != ""))
                 {
-                    model.ysyye = decimal.Parse(row["ysyye"].ToString());
+                    model.ysyye = decimal.Parse(row["YSYYE"].ToString());
                 }
-                if ((row["mssr"] != null) && (row["mssr"].ToString() != ""))
+                if ((row["MSSR"] != null) && (row["MSSR"].ToString() != ""))
                 {
-                    model.mssr = decimal.Parse(row["mssr"].ToString());
+                    model.mssr = decimal.Parse(row["MSSR"].ToString());
                 }
-                if ((row["msjce"] != null) && (row["msjce"].ToString() != ""))
+                if ((row["MSJCE"] != null) && (row["MSJCE"].ToString() != ""))
                 {
-                    model.msjce = decimal.Parse(row["msjce"].ToString());
+                    model.msjce = decimal.Parse(row["MSJCE"].ToString());
                 }
-                if ((row["msyye"] != null) && (row["msyye"].ToString() != ""))
+                if ((row["MSYYE"] != null) && (row["MSYYE"].ToString() != ""))
                 {
-                    model.msyye = decimal.Parse(row["msyye"].ToString());
+                    model.msyye = decimal.Parse(row["MSYYE"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["ynse"] != null) && (row["ynse"].ToString() != ""))
+                if ((row["YNSE"] != null) && (row["YNSE"].ToString() != ""))
                 {
-                    model.ynse = decimal.Parse(row["ynse"].ToString());
+                    model.ynse = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
+                if ((row["YJSE"] != null) && (row["YJSE"].ToString() != ""))
                 {
-                    model.yjse = decimal.Parse(row["yjse"].ToString());
+                    model.yjse = decimal.Parse(row["YJSE"].ToString());
                 }
-                if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
+                if ((row["YBSE"] != null) && (row["YBSE"].ToString() != ""))
                 {
-                    model.ybse = decimal.Parse(row["ybse"].ToString());
+                    model.ybse = decimal.Parse(row["YBSE"].ToString());
                 }
             }
             return model;
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,xm,yssr,ysjce,ysyye,mssr,msjce,msyye,sl,ynse,jmse,yjse,ybse ");
+            builder.Append("select BXH,LC,XM,YSSR,YSJCE,YSYYE,MSSR,MSJCE,MSYYE,SL,YNSE,JMSE,YJSE,YBSE ");
             builder.Append(" FROM TS_YYS_20302001 ");
             if (strWhere.Trim() != "")
             {
@@ -97,10 +97,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20302001(");
-            builder.Append("bxh,lc,xm,yssr,ysjce,ysyye,mssr,msjce,msyye,sl,ynse,jmse,yjse,ybse)");
+            builder.Append("BXH,LC,XM,YSSR,YSJCE,YSYYE,MSSR,MSJCE,MSYYE,SL,YNSE,JMSE,YJSE,YBSE)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@xm,@yssr,@ysjce,@ysyye,@mssr,@msjce,@msyye,@sl,@ynse,@jmse,@yjse,@ybse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@ysjce", SqlDbType.Decimal, 9), new SqlParameter("@ysyye", SqlDbType.Decimal, 9), new SqlParameter("@mssr", SqlDbType.Decimal, 9), new SqlParameter("@msjce", SqlDbType.Decimal, 9), new SqlParameter("@msyye", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@XM,@YSSR,@YSJCE,@YSYYE,@MSSR,@MSJCE,@MSYYE,@SL,@YNSE,@JMSE,@YJSE,@YBSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500), new SqlParameter("@YSSR", SqlDbType.Decimal, 9), new SqlParameter("@YSJCE", SqlDbType.Decimal, 9), new SqlParameter("@YSYYE", SqlDbType.Decimal, 9), new SqlParameter("@MSSR", SqlDbType.Decimal, 9), new SqlParameter("@MSJCE", SqlDbType.Decimal, 9), new SqlParameter("@MSYYE", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YBSE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.xm;
@@ -121,8 +121,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20302001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -134,9 +134,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20302001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,xm,yssr,ysjce,ysyye,mssr,msjce,msyye,sl,ynse,jmse,yjse,ybse from TS_YYS_20302001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,XM,YSSR,YSJCE,YSYYE,MSSR,MSJCE,MSYYE,SL,YNSE,JMSE,YJSE,YBSE from TS_YYS_20302001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -152,8 +152,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20302001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,77 +22,77 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20302002 model = new Model.TS_YYS_20302002();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["sbh"] != null) && (row["sbh"].ToString() != ""))
+                if ((row["SBH"] != null) && (row["SBH"].ToString() != ""))
                 {
-                    model.sbh = row["sbh"].ToString();
+                    model.sbh = row["SBH"].ToString();
                 }
-                if ((row["lxqsrq"] != null) && (row["lxqsrq"].ToString() != ""))
+                if ((row["LXQSRQ"] != null) && (row["LXQSRQ"].ToString() != ""))
                 {
-                    model.lxqsrq = row["lxqsrq"].ToString();
+                    model.lxqsrq = row["LXQSRQ"].ToString();
                 }
-                if ((row["lxjzrq"] != null) && (row["lxjzrq"].ToString() != ""))
+                if ((row["LXJZRQ"] != null) && (row["LXJZRQ"].ToString() != ""))
                 {
-                    model.lxjzrq = row["lxjzrq"].ToString();
+                    model.lxjzrq = row["LXJZRQ"].ToString();
                 }
-                if ((row["hbmc"] != null) && (row["hbmc"].ToString() != ""))
+                if ((row["HBMC"] != null) && (row["HBMC"].ToString() != ""))
                 {
-                    model.hbmc = row["hbmc"].ToString();
+                    model.hbmc = row["HBMC"].ToString();
                 }
-                if ((row["zhl"] != null) && (row["zhl"].ToString() != ""))
+                if ((row["ZHL"] != null) && (row["ZHL"].ToString() != ""))
                 {
-                    model.zhl = decimal.Parse(row["zhl"].ToString());
+                    model.zhl = decimal.Parse(row["ZHL"].ToString());
                 }
-                if ((row["dkyb"] != null) && (row["dkyb"].ToString() != ""))
+                if ((row["DKYB"] != null) && (row["DKYB"].ToString() != ""))
                 {
-                    model.dkyb = decimal.Parse(row["dkyb"].ToString());
+                    model.dkyb = decimal.Parse(row["DKYB"].ToString());
                 }
-                if ((row["dkrmb"] != null) && (row["dkrmb"].ToString() != ""))
+                if ((row["DKRMB"] != null) && (row["DKRMB"].ToString() != ""))
                 {
-                    model.dkrmb = decimal.Parse(row["dkrmb"].ToString());
+                    model.dkrmb = decimal.Parse(row["DKRMB"].ToString());
                 }
-                if ((row["yl"] != null) && (row["yl"].ToString() != ""))
+                if ((row["YL"] != null) && (row["YL"].ToString() != ""))
                 {
-                    model.yl = decimal.Parse(row["yl"].ToString());
+                    model.yl = decimal.Parse(row["YL"].ToString());
                 }
-                if ((row["bjlxyb"] != null) && (row["bjlxyb"].ToString() != ""))
+                if ((row["BJLXYB"] != null) && (row["BJLXYB"].ToString() != ""))
                 {
-                    model.bjlxyb = decimal.Parse(row["bjlxyb"].ToString());
+                    model.bjlxyb = decimal.Parse(row["BJLXYB"].ToString());
                 }
-                if ((row["bjlxrmb"] != null) && (row["bjlxrmb"].ToString() != ""))
+                if ((row["BJLXRMB"] != null) && (row["BJLXRMB"].ToString() != ""))
                 {
-                    model.bjlxrmb = decimal.Parse(row["bjlxrmb"].ToString());
+                    model.bjlxrmb = decimal.Parse(row["BJLXRMB"].ToString());
                 }
-                if ((row["bwlxyb"] != null) && (row["bwlxyb"].ToString() != ""))
+                if ((row["BWLXYB"] != null) && (row["BWLXYB"].ToString() != ""))
                 {
-                    model.bwlxyb = decimal.Parse(row["bwlxyb"].ToString());
+                    model.bwlxyb = decimal.Parse(row["BWLXYB"].ToString());
                 }
-                if ((row["bwlxrmb"] != null) && (row["bwlxrmb"].ToString() != ""))
+                if ((row["BWLXRMB"] != null) && (row["BWLXRMB"].ToString() != ""))
                 {
-                    model.bwlxrmb = decimal.Parse(row["bwlxrmb"].ToString());
+                    model.bwlxrmb = decimal.Parse(row["BWLXRMB"].ToString());
                 }
-                if ((row["cjlxyb"] != null) && (row["cjlxyb"].ToString() != ""))
+                if ((row["CJLXYB"] != null) && (row["CJLXYB"].ToString() != ""))
                 {
-                    model.cjlxyb = decimal.Parse(row["cjlxyb"].ToString());
+                    model.cjlxyb = decimal.Parse(row["CJLXYB"].ToString());
                 }
-                if ((row["cjlxrmb"] != null) && (row["cjlxrmb"].ToString() != ""))
+                if ((row["CJLXRMB"] != null) && (row["CJLXRMB"].ToString() != ""))
                 {
-                    model.cjlxrmb = decimal.Parse(row["cjlxrmb"].ToString());
+                    model.cjlxrmb = decimal.Parse(row["CJLXRMB"].ToString());
                 }
-                if ((row["yslx"] != null) && (row["yslx"].ToString() != ""))
+                if ((row["YSLX"] != null) && (row["YSLX"].ToString() != ""))
                 {
-                    model.yslx = decimal.Parse(row["yslx"].ToString());
+                    model.yslx = decimal.Parse(row["YSLX"].ToString());
                 }
-                if ((row["bz"] != null) && (row["bz"].ToString() != ""))
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
                 {
-                    model.bz = row["bz"].ToString();
+                    model.bz = row["BZ"].ToString();
                 }
             }
             return model;
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sbh,lxqsrq,lxjzrq,hbmc,zhl,dkyb,dkrmb,yl,bjlxyb,bjlxrmb,bwlxyb,bwlxrmb,cjlxyb,cjlxrmb,yslx,bz ");
+            builder.Append("select BXH,LC,SBH,LXQSRQ,LXJZRQ,HBMC,ZHL,DKYB,DKRMB,YL,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,CJLXYB,CJLXRMB,YSLX,BZ ");
             builder.Append(" FROM TS_YYS_20302002 ");
             if (strWhere.Trim() != "")
             {
@@ -113,10 +113,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20302002(");
-            builder.Append("bxh,lc,sbh,lxqsrq,lxjzrq,hbmc,zhl,dkyb,dkrmb,yl,bjlxyb,bjlxrmb,bwlxyb,bwlxrmb,cjlxyb,cjlxrmb,yslx,bz)");
+            builder.Append("BXH,LC,SBH,LXQSRQ,LXJZRQ,HBMC,ZHL,DKYB,DKRMB,YL,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,CJLXYB,CJLXRMB,YSLX,BZ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@sbh,@lxqsrq,@lxjzrq,@hbmc,@zhl,@dkyb,@dkrmb,@yl,@bjlxyb,@bjlxrmb,@bwlxyb,@bwlxrmb,@cjlxyb,@cjlxrmb,@yslx,@bz)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@lxqsrq", SqlDbType.VarChar, 500), new SqlParameter("@lxjzrq", SqlDbType.VarChar, 500), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@zhl", SqlDbType.Decimal, 9), new SqlParameter("@dkyb", SqlDbType.Decimal, 9), new SqlParameter("@dkrmb", SqlDbType.Decimal, 9), new SqlParameter("@yl", SqlDbType.Decimal, 9), new SqlParameter("@bjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@cjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@cjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@yslx", SqlDbType.Decimal, 9), new SqlParameter("@bz", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@SBH,@LXQSRQ,@LXJZRQ,@HBMC,@ZHL,@DKYB,@DKRMB,@YL,@BJLXYB,@BJLXRMB,@BWLXYB,@BWLXRMB,@CJLXYB,@CJLXRMB,@YSLX,@BZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SBH", SqlDbType.VarChar, 500), new SqlParameter("@LXQSRQ", SqlDbType.VarChar, 500), new SqlParameter("@LXJZRQ", SqlDbType.VarChar, 500), new SqlParameter("@HBMC", SqlDbType.VarChar, 500), new SqlParameter("@ZHL", SqlDbType.Decimal, 9), new SqlParameter("@DKYB", SqlDbType.Decimal, 9), new SqlParameter("@DKRMB", SqlDbType.Decimal, 9), new SqlParameter("@YL", SqlDbType.Decimal, 9), new SqlParameter("@BJLXYB", SqlDbType.Decimal, 9), new SqlParameter("@BJLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@BWLXYB", SqlDbType.Decimal, 9), new SqlParameter("@BWLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@CJLXYB", SqlDbType.Decimal, 9), new SqlParameter("@CJLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@YSLX", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.sbh;
@@ -141,8 +141,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20302002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -154,9 +154,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20302002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sbh,lxqsrq,lxjzrq,hbmc,zhl,dkyb,dkrmb,yl,bjlxyb,bjlxrmb,bwlxyb,bwlxrmb,cjlxyb,cjlxrmb,yslx,bz from TS_YYS_20302002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,SBH,LXQSRQ,LXJZRQ,HBMC,ZHL,DKYB,DKRMB,YL,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,CJLXYB,CJLXRMB,YSLX,BZ from TS_YYS_20302002 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -172,8 +172,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20302002 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

@@ -22,53 +22,53 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20302004 model = new Model.TS_YYS_20302004();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["sbh"] != null) && (row["sbh"].ToString() != ""))
+                if ((row["SBH"] != null) && (row["SBH"].ToString() != ""))
                 {
-                    model.sbh = row["sbh"].ToString();
+                    model.sbh = row["SBH"].ToString();
                 }
-                if ((row["htqyrq"] != null) && (row["htqyrq"].ToString() != ""))
+                if ((row["HTQYRQ"] != null) && (row["HTQYRQ"].ToString() != ""))
                 {
-                    model.htqyrq = row["htqyrq"].ToString();
+                    model.htqyrq = row["HTQYRQ"].ToString();
                 }
-                if ((row["jxqyrq"] != null) && (row["jxqyrq"].ToString() != ""))
+                if ((row["JXQYRQ"] != null) && (row["JXQYRQ"].ToString() != ""))
                 {
-                    model.jxqyrq = row["jxqyrq"].ToString();
+                    model.jxqyrq = row["JXQYRQ"].ToString();
                 }
-                if ((row["hbmc"] != null) && (row["hbmc"].ToString() != ""))
+                if ((row["HBMC"] != null) && (row["HBMC"].ToString() != ""))
                 {
-                    model.hbmc = row["hbmc"].ToString();
+                    model.hbmc = row["HBMC"].ToString();
                 }
-                if ((row["zhl"] != null) && (row["zhl"].ToString() != ""))
+                if ((row["ZHL"] != null) && (row["ZHL"].ToString() != ""))
                 {
-                    model.zhl = decimal.Parse(row["zhl"].ToString());
+                    model.zhl = decimal.Parse(row["ZHL"].ToString());
                 }
-                if ((row["zjsryb"] != null) && (row["zjsryb"].ToString() != ""))
+                if ((row["ZJSRYB"] != null) && (row["ZJSRYB"].ToString() != ""))
                 {
-                    model.zjsryb = decimal.Parse(row["zjsryb"].ToString());
+                    model.zjsryb = decimal.Parse(row["ZJSRYB"].ToString());
                 }
-                if ((row["zjsrrmb"] != null) && (row["zjsrrmb"].ToString() != ""))
+                if ((row["ZJSRRMB"] != null) && (row["ZJSRRMB"].ToString() != ""))
                 {
-                    model.zjsrrmb = decimal.Parse(row["zjsrrmb"].ToString());
+                    model.zjsrrmb = decimal.Parse(row["ZJSRRMB"].ToString());
                 }
-                if ((row["sjcbyb"] != null) && (row["sjcbyb"].ToString() != ""))
+                if ((row["SJCBYB"] != null) && (row["SJCBYB"].ToString() != ""))
                 {
-                    model.sjcbyb = decimal.Parse(row["sjcbyb"].ToString());
+                    model.sjcbyb = decimal.Parse(row["SJCBYB"].ToString());
                 }
-                if ((row["sjcbrmb"] != null) && (row["sjcbrmb"].ToString() != ""))
+                if ((row["SJCBRMB"] != null) && (row["SJCBRMB"].ToString() != ""))
                 {
-                    model.sjcbrmb = decimal.Parse(row["sjcbrmb"].ToString());
+                    model.sjcbrmb = decimal.Parse(row["SJCBRMB"].ToString());
                 }
-                if ((row["lxsr"] != null) && (row["lxsr"].ToString() != ""))
+                if ((row["LXSR"] != null) && (row["LXSR"].ToString() != ""))
                 {
-                    model.lxsr = decimal.Parse(row["lxsr"].ToString());
+                    model.lxsr = decimal.Parse(row["LXSR"].ToString());
                 }
             }
             return model;
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sbh,htqyrq,jxqyrq,hbmc,zhl,zjsryb,zjsrrmb,sjcbyb,sjcbrmb,lxsr ");
+            builder.Append("select BXH,LC,SBH,HTQYRQ,JXQYRQ,HBMC,ZHL,ZJSRYB,ZJSRRMB,SJCBYB,SJCBRMB,LXSR ");
             builder.Append(" FROM TS_YYS_20302004 ");
             if (strWhere.Trim() != "")
             {
@@ -89,10 +89,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20302004(");
-            builder.Append("bxh,lc,sbh,htqyrq,jxqyrq,hbmc,zhl,zjsryb,zjsrrmb,sjcbyb,sjcbrmb,lxsr)");
+            builder.Append("BXH,LC,SBH,HTQYRQ,JXQYRQ,HBMC,ZHL,ZJSRYB,ZJSRRMB,SJCBYB,SJCBRMB,LXSR)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@sbh,@htqyrq,@jxqyrq,@hbmc,@zhl,@zjsryb,@zjsrrmb,@sjcbyb,@sjcbrmb,@lxsr)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@htqyrq", SqlDbType.VarChar, 500), new SqlParameter("@jxqyrq", SqlDbType.VarChar, 500), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@zhl", SqlDbType.Decimal, 9), new SqlParameter("@zjsryb", SqlDbType.Decimal, 9), new SqlParameter("@zjsrrmb", SqlDbType.Decimal, 9), new SqlParameter("@sjcbyb", SqlDbType.Decimal, 9), new SqlParameter("@sjcbrmb", SqlDbType.Decimal, 9), new SqlParameter("@lxsr", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@SBH,@HTQYRQ,@JXQYRQ,@HBMC,@ZHL,@ZJSRYB,@ZJSRRMB,@SJCBYB,@SJCBRMB,@LXSR)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SBH", SqlDbType.VarChar, 500), new SqlParameter("@HTQYRQ", SqlDbType.VarChar, 500), new SqlParameter("@JXQYRQ", SqlDbType.VarChar, 500), new SqlParameter("@HBMC", SqlDbType.VarChar, 500), new SqlParameter("@ZHL", SqlDbType.Decimal, 9), new SqlParameter("@ZJSRYB", SqlDbType.Decimal, 9), new SqlParameter("@ZJSRRMB", SqlDbType.Decimal, 9), new SqlParameter("@SJCBYB", SqlDbType.Decimal, 9), new SqlParameter("@SJCBRMB", SqlDbType.Decimal, 9), new SqlParameter("@LXSR", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.sbh;
@@ -111,8 +111,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20302004 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -124,9 +124,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20302004 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,sbh,htqyrq,jxqyrq,hbmc,zhl,zjsryb,zjsrrmb,sjcbyb,sjcbrmb,lxsr from TS_YYS_20302004 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,SBH,HTQYRQ,JXQYRQ,HBMC,ZHL,ZJSRYB,ZJSRRMB,SJCBYB,SJCBRMB,LXSR from TS_YYS_20302004 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -142,8 +142,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20302004 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

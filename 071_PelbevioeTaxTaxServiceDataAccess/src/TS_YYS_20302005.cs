@@ -22,61 +22,61 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20302005 model = new Model.TS_YYS_20302005();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["yf"] != null) && (row["yf"].ToString() != ""))
+                if ((row["YF"] != null) && (row["YF"].ToString() != ""))
                 {
-                    model.yf = row["yf"].ToString();
+                    model.yf = row["YF"].ToString();
                 }
-                if ((row["wtyw"] != null) && (row["wtyw"].ToString() != ""))
+                if ((row["WTYW"] != null) && (row["WTYW"].ToString() != ""))
                 {
-                    model.wtyw = decimal.Parse(row["wtyw"].ToString());
+                    model.wtyw = decimal.Parse(row["WTYW"].ToString());
                 }
-                if ((row["dlfx"] != null) && (row["dlfx"].ToString() != ""))
+                if ((row["DLFX"] != null) && (row["DLFX"].ToString() != ""))
                 {
-                    model.dlfx = decimal.Parse(row["dlfx"].ToString());
+                    model.dlfx = decimal.Parse(row["DLFX"].ToString());
                 }
-                if ((row["dlbd"] != null) && (row["dlbd"].ToString() != ""))
+                if ((row["DLBD"] != null) && (row["DLBD"].ToString() != ""))
                 {
-                    model.dlbd = decimal.Parse(row["dlbd"].ToString());
+                    model.dlbd = decimal.Parse(row["DLBD"].ToString());
                 }
-                if ((row["dlsj"] != null) && (row["dlsj"].ToString() != ""))
+                if ((row["DLSJ"] != null) && (row["DLSJ"].ToString() != ""))
                 {
-                    model.dlsj = decimal.Parse(row["dlsj"].ToString());
+                    model.dlsj = decimal.Parse(row["DLSJ"].ToString());
                 }
-                if ((row["qtdl"] != null) && (row["qtdl"].ToString() != ""))
+                if ((row["QTDL"] != null) && (row["QTDL"].ToString() != ""))
                 {
-                    model.qtdl = decimal.Parse(row["qtdl"].ToString());
+                    model.qtdl = decimal.Parse(row["QTDL"].ToString());
                 }
-                if ((row["zxyw"] != null) && (row["zxyw"].ToString() != ""))
+                if ((row["ZXYW"] != null) && (row["ZXYW"].ToString() != ""))
                 {
-                    model.zxyw = decimal.Parse(row["zxyw"].ToString());
+                    model.zxyw = decimal.Parse(row["ZXYW"].ToString());
                 }
-                if ((row["clw"] != null) && (row["clw"].ToString() != ""))
+                if ((row["CLW"] != null) && (row["CLW"].ToString() != ""))
                 {
-                    model.clw = decimal.Parse(row["clw"].ToString());
+                    model.clw = decimal.Parse(row["CLW"].ToString());
                 }
-                if ((row["ydf"] != null) && (row["ydf"].ToString() != ""))
+                if ((row["YDF"] != null) && (row["YDF"].ToString() != ""))
                 {
-                    model.ydf = decimal.Parse(row["ydf"].ToString());
+                    model.ydf = decimal.Parse(row["YDF"].ToString());
                 }
-                if ((row["gbf"] != null) && (row["gbf"].ToString() != ""))
+                if ((row["GBF"] != null) && (row["GBF"].ToString() != ""))
                 {
-                    model.gbf = decimal.Parse(row["gbf"].ToString());
+                    model.gbf = decimal.Parse(row["GBF"].ToString());
                 }
-                if ((row["qtyw"] != null) && (row["qtyw"].ToString() != ""))
+                if ((row["QTYW"] != null) && (row["QTYW"].ToString() != ""))
                 {
-                    model.qtyw = decimal.Parse(row["qtyw"].ToString());
+                    model.qtyw = decimal.Parse(row["QTYW"].ToString());
                 }
-                if ((row["xj"] != null) && (row["xj"].ToString() != ""))
+                if ((row["XJ"] != null) && (row["XJ"].ToString() != ""))
                 {
-                    model.xj = decimal.Parse(row["xj"].ToString());
+                    model.xj = decimal.Parse(row["XJ"].ToString());
                 }
             }
             return model;
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,wtyw,dlfx,dlbd,dlsj,qtdl,zxyw,clw,ydf,gbf,qtyw,xj ");
+            builder.Append("select BXH,LC,YF,WTYW,DLFX,DLBD,DLSJ,QTDL,ZXYW,CLW,YDF,GBF,QTYW,XJ ");
             builder.Append(" FROM TS_YYS_20302005 ");
             if (strWhere.Trim() != "")
             {
@@ -97,10 +97,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20302005(");
-            builder.Append("bxh,lc,yf,wtyw,dlfx,dlbd,dlsj,qtdl,zxyw,clw,ydf,gbf,qtyw,xj)");
+            builder.Append("BXH,LC,YF,WTYW,DLFX,DLBD,DLSJ,QTDL,ZXYW,CLW,YDF,GBF,QTYW,XJ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@yf,@wtyw,@dlfx,@dlbd,@dlsj,@qtdl,@zxyw,@clw,@ydf,@gbf,@qtyw,@xj)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@wtyw", SqlDbType.Decimal, 9), new SqlParameter("@dlfx", SqlDbType.Decimal, 9), new SqlParameter("@dlbd", SqlDbType.Decimal, 9), new SqlParameter("@dlsj", SqlDbType.Decimal, 9), new SqlParameter("@qtdl", SqlDbType.Decimal, 9), new SqlParameter("@zxyw", SqlDbType.Decimal, 9), new SqlParameter("@clw", SqlDbType.Decimal, 9), new SqlParameter("@ydf", SqlDbType.Decimal, 9), new SqlParameter("@gbf", SqlDbType.Decimal, 9), new SqlParameter("@qtyw", SqlDbType.Decimal, 9), new SqlParameter("@xj", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@YF,@WTYW,@DLFX,@DLBD,@DLSJ,@QTDL,@ZXYW,@CLW,@YDF,@GBF,@QTYW,@XJ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@WTYW", SqlDbType.Decimal, 9), new SqlParameter("@DLFX", SqlDbType.Decimal, 9), new SqlParameter("@DLBD", SqlDbType.Decimal, 9), new SqlParameter("@DLSJ", SqlDbType.Decimal, 9), new SqlParameter("@QTDL", SqlDbType.Decimal, 9), new SqlParameter("@ZXYW", SqlDbType.Decimal, 9), new SqlParameter("@CLW", SqlDbType.Decimal, 9), new SqlParameter("@YDF", SqlDbType.Decimal, 9), new SqlParameter("@GBF", SqlDbType.Decimal, 9), new SqlParameter("@QTYW", SqlDbType.Decimal, 9), new SqlParameter("@XJ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.yf;
@@ -121,8 +121,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20302005 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -134,9 +134,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20302005 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,yf,wtyw,dlfx,dlbd,dlsj,qtdl,zxyw,clw,ydf,gbf,qtyw,xj from TS_YYS_20302005 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,YF,WTYW,DLFX,DLBD,DLSJ,QTDL,ZXYW,CLW,YDF,GBF,QTYW,XJ from TS_YYS_20302005 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -152,8 +152,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20302005 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

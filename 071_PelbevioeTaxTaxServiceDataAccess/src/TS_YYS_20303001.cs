@@ -22,41 +22,41 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YYS_20303001 model = new Model.TS_YYS_20303001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["jmxzmc"] != null) && (row["jmxzmc"].ToString() != ""))
+                if ((row["JMXZMC"] != null) && (row["JMXZMC"].ToString() != ""))
                 {
-                    model.jmxzmc = row["jmxzmc"].ToString();
+                    model.jmxzmc = row["JMXZMC"].ToString();
                 }
-                if ((row["jmssr"] != null) && (row["jmssr"].ToString() != ""))
+                if ((row["JMSSR"] != null) && (row["JMSSR"].ToString() != ""))
                 {
-                    model.jmssr = decimal.Parse(row["jmssr"].ToString());
+                    model.jmssr = decimal.Parse(row["JMSSR"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
+                if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
-                    model.jmse = decimal.Parse(row["jmse"].ToString());
+                    model.jmse = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["bz"] != null) && (row["bz"].ToString() != ""))
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
                 {
-                    model.bz = row["bz"].ToString();
+                    model.bz = row["BZ"].ToString();
                 }
             }
             return model;
@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,jmxzdm,jmxzmc,jmssr,sl,jmse,bz ");
+            builder.Append("select BXH,LC,ZSPM,JMXZDM,JMXZMC,JMSSR,SL,JMSE,BZ ");
             builder.Append(" FROM TS_YYS_20303001 ");
             if (strWhere.Trim() != "")
             {
@@ -77,10 +77,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_YYS_20303001(");
-            builder.Append("bxh,lc,zspm,jmxzdm,jmxzmc,jmssr,sl,jmse,bz)");
+            builder.Append("BXH,LC,ZSPM,JMXZDM,JMXZMC,JMSSR,SL,JMSE,BZ)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@zspm,@jmxzdm,@jmxzmc,@jmssr,@sl,@jmse,@bz)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@jmssr", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@bz", SqlDbType.VarChar, 500) };
+            builder.Append("@BXH,@LC,@ZSPM,@JMXZDM,@JMXZMC,@JMSSR,@SL,@JMSE,@BZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 500), new SqlParameter("@JMSSR", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.zspm;
@@ -96,8 +96,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_YYS_20303001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -109,9 +109,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_YYS_20303001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,jmxzdm,jmxzmc,jmssr,sl,jmse,bz from TS_YYS_20303001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,ZSPM,JMXZDM,JMXZMC,JMSSR,SL,JMSE,BZ from TS_YYS_20303001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -127,8 +127,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_YYS_20303001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

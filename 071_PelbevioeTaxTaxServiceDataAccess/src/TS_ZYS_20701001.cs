@@ -22,61 +22,61 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_ZYS_20701001 model = new Model.TS_ZYS_20701001();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["xsl"] != null) && (row["xsl"].ToString() != ""))
+                if ((row["XSL"] != null) && (row["XSL"].ToString() != ""))
                 {
-                    model.xsl = decimal.Parse(row["xsl"].ToString());
+                    model.xsl = decimal.Parse(row["XSL"].ToString());
                 }
-                if ((row["xse"] != null) && (row["xse"].ToString() != ""))
+                if ((row["XSE"] != null) && (row["XSE"].ToString() != ""))
                 {
-                    model.xse = decimal.Parse(row["xse"].ToString());
+                    model.xse = decimal.Parse(row["XSE"].ToString());
                 }
-                if ((row["zsl"] != null) && (row["zsl"].ToString() != ""))
+                if ((row["ZSL"] != null) && (row["ZSL"].ToString() != ""))
                 {
-                    model.zsl = decimal.Parse(row["zsl"].ToString());
+                    model.zsl = decimal.Parse(row["ZSL"].ToString());
                 }
-                if ((row["sl"] != null) && (row["sl"].ToString() != ""))
+                if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
-                    model.sl = decimal.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["bqynse"] != null) && (row["bqynse"].ToString() != ""))
+                if ((row["BQYNSE"] != null) && (row["BQYNSE"].ToString() != ""))
                 {
-                    model.bqynse = decimal.Parse(row["bqynse"].ToString());
+                    model.bqynse = decimal.Parse(row["BQYNSE"].ToString());
                 }
-                if ((row["jzbl"] != null) && (row["jzbl"].ToString() != ""))
+                if ((row["JZBL"] != null) && (row["JZBL"].ToString() != ""))
                 {
-                    model.jzbl = decimal.Parse(row["jzbl"].ToString());
+                    model.jzbl = decimal.Parse(row["JZBL"].ToString());
                 }
-                if ((row["bqjmse"] != null) && (row["bqjmse"].ToString() != ""))
+                if ((row["BQJMSE"] != null) && (row["BQJMSE"].ToString() != ""))
                 {
-                    model.bqjmse = decimal.Parse(row["bqjmse"].ToString());
+                    model.bqjmse = decimal.Parse(row["BQJMSE"].ToString());
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
                 {
-                    model.jmxzdm = row["jmxzdm"].ToString();
+                    model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["bqyjse"] != null) && (row["bqyjse"].ToString() != ""))
+                if ((row["BQYJSE"] != null) && (row["BQYJSE"].ToString() != ""))
                 {
-                    model.bqyjse = decimal.Parse(row["bqyjse"].ToString());
+                    model.bqyjse = decimal.Parse(row["BQYJSE"].ToString());
                 }
-                if ((row["bqybse"] != null) && (row["bqybse"].ToString() != ""))
+                if ((row["BQYBSE"] != null) && (row["BQYBSE"].ToString() != ""))
                 {
-                    model.bqybse = decimal.Parse(row["bqybse"].ToString());
+                    model.bqybse = decimal.Parse(row["BQYBSE"].ToString());
                 }
             }
             return model;
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,zszm,xsl,xse,zsl,sl,bqynse,jzbl,bqjmse,jmxzdm,bqyjse,bqybse ");
+            builder.Append("select BXH,LC,ZSPM,ZSZM,XSL,XSE,ZSL,SL,BQYNSE,JZBL,BQJMSE,JMXZDM,BQYJSE,BQYBSE ");
             builder.Append(" FROM TS_ZYS_20701001 ");
             if (strWhere.Trim() != "")
             {
@@ -97,10 +97,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_ZYS_20701001(");
-            builder.Append("bxh,lc,zspm,zszm,xsl,xse,zsl,sl,bqynse,jzbl,bqjmse,jmxzdm,bqyjse,bqybse)");
+            builder.Append("BXH,LC,ZSPM,ZSZM,XSL,XSE,ZSL,SL,BQYNSE,JZBL,BQJMSE,JMXZDM,BQYJSE,BQYBSE)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@zspm,@zszm,@xsl,@xse,@zsl,@sl,@bqynse,@jzbl,@bqjmse,@jmxzdm,@bqyjse,@bqybse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@xsl", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@zsl", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@jzbl", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqybse", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@ZSPM,@ZSZM,@XSL,@XSE,@ZSL,@SL,@BQYNSE,@JZBL,@BQJMSE,@JMXZDM,@BQYJSE,@BQYBSE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@XSL", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSL", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@BQYNSE", SqlDbType.Decimal, 9), new SqlParameter("@JZBL", SqlDbType.Decimal, 9), new SqlParameter("@BQJMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@BQYJSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYBSE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.zspm;
@@ -121,8 +121,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_ZYS_20701001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -134,9 +134,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_ZYS_20701001 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,zszm,xsl,xse,zsl,sl,bqynse,jzbl,bqjmse,jmxzdm,bqyjse,bqybse from TS_ZYS_20701001 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,ZSPM,ZSZM,XSL,XSE,ZSL,SL,BQYNSE,JZBL,BQJMSE,JMXZDM,BQYJSE,BQYBSE from TS_ZYS_20701001 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -152,8 +152,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_ZYS_20701001 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

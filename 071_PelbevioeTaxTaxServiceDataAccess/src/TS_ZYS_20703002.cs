@@ -22,73 +22,73 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_ZYS_20703002 model = new Model.TS_ZYS_20703002();
             if (row != null)
             {
-                if ((row["bxh"] != null) && (row["bxh"].ToString() != ""))
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.bxh = int.Parse(row["bxh"].ToString());
+                    model.bxh = int.Parse(row["BXH"].ToString());
                 }
-                if ((row["lc"] != null) && (row["lc"].ToString() != ""))
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
-                    model.lc = int.Parse(row["lc"].ToString());
+                    model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
+                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.zspm = row["zspm"].ToString();
+                    model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
+                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
                 {
-                    model.zszm = row["zszm"].ToString();
+                    model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["ykxse"] != null) && (row["ykxse"].ToString() != ""))
+                if ((row["YKXSE"] != null) && (row["YKXSE"].ToString() != ""))
                 {
-                    model.ykxse = decimal.Parse(row["ykxse"].ToString());
+                    model.ykxse = decimal.Parse(row["YKXSE"].ToString());
                 }
-                if ((row["jkxse"] != null) && (row["jkxse"].ToString() != ""))
+                if ((row["JKXSE"] != null) && (row["JKXSE"].ToString() != ""))
                 {
-                    model.jkxse = decimal.Parse(row["jkxse"].ToString());
+                    model.jkxse = decimal.Parse(row["JKXSE"].ToString());
                 }
-                if ((row["zsl"] != null) && (row["zsl"].ToString() != ""))
+                if ((row["ZSL"] != null) && (row["ZSL"].ToString() != ""))
                 {
-                    model.zsl = decimal.Parse(row["zsl"].ToString());
+                    model.zsl = decimal.Parse(row["ZSL"].ToString());
                 }
-                if ((row["zsxse"] != null) && (row["zsxse"].ToString() != ""))
+                if ((row["ZSXSE"] != null) && (row["ZSXSE"].ToString() != ""))
                 {
-                    model.zsxse = decimal.Parse(row["zsxse"].ToString());
+                    model.zsxse = decimal.Parse(row["ZSXSE"].ToString());
                 }
-                if ((row["kcyzf"] != null) && (row["kcyzf"].ToString() != ""))
+                if ((row["KCYZF"] != null) && (row["KCYZF"].ToString() != ""))
                 {
-                    model.kcyzf = decimal.Parse(row["kcyzf"].ToString());
+                    model.kcyzf = decimal.Parse(row["KCYZF"].ToString());
                 }
-                if ((row["kcwgje"] != null) && (row["kcwgje"].ToString() != ""))
+                if ((row["KCWGJE"] != null) && (row["KCWGJE"].ToString() != ""))
                 {
-                    model.kcwgje = decimal.Parse(row["kcwgje"].ToString());
+                    model.kcwgje = decimal.Parse(row["KCWGJE"].ToString());
                 }
-                if ((row["xse"] != null) && (row["xse"].ToString() != ""))
+                if ((row["XSE"] != null) && (row["XSE"].ToString() != ""))
                 {
-                    model.xse = decimal.Parse(row["xse"].ToString());
+                    model.xse = decimal.Parse(row["XSE"].ToString());
                 }
-                if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
+                if ((row["JSDW"] != null) && (row["JSDW"].ToString() != ""))
                 {
-                    model.jsdw = row["jsdw"].ToString();
+                    model.jsdw = row["JSDW"].ToString();
                 }
-                if ((row["ykxsl"] != null) && (row["ykxsl"].ToString() != ""))
+                if ((row["YKXSL"] != null) && (row["YKXSL"].ToString() != ""))
                 {
-                    model.ykxsl = decimal.Parse(row["ykxsl"].ToString());
+                    model.ykxsl = decimal.Parse(row["YKXSL"].ToString());
                 }
-                if ((row["jkxsl"] != null) && (row["jkxsl"].ToString() != ""))
+                if ((row["JKXSL"] != null) && (row["JKXSL"].ToString() != ""))
                 {
-                    model.jkxsl = decimal.Parse(row["jkxsl"].ToString());
+                    model.jkxsl = decimal.Parse(row["JKXSL"].ToString());
                 }
-                if ((row["xkb"] != null) && (row["xkb"].ToString() != ""))
+                if ((row["XKB"] != null) && (row["XKB"].ToString() != ""))
                 {
-                    model.xkb = decimal.Parse(row["xkb"].ToString());
+                    model.xkb = decimal.Parse(row["XKB"].ToString());
                 }
-                if ((row["zsxsl"] != null) && (row["zsxsl"].ToString() != ""))
+                if ((row["ZSXSL"] != null) && (row["ZSXSL"].ToString() != ""))
                 {
-                    model.zsxsl = decimal.Parse(row["zsxsl"].ToString());
+                    model.zsxsl = decimal.Parse(row["ZSXSL"].ToString());
                 }
-                if ((row["xsl"] != null) && (row["xsl"].ToString() != ""))
+                if ((row["XSL"] != null) && (row["XSL"].ToString() != ""))
                 {
-                    model.xsl = decimal.Parse(row["xsl"].ToString());
+                    model.xsl = decimal.Parse(row["XSL"].ToString());
                 }
             }
             return model;
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,zszm,ykxse,jkxse,zsl,zsxse,kcyzf,kcwgje,xse,jsdw,ykxsl,jkxsl,xkb,zsxsl,xsl ");
+            builder.Append("select BXH,LC,ZSPM,ZSZM,YKXSE,JKXSE,ZSL,ZSXSE,KCYZF,KCWGJE,XSE,JSDW,YKXSL,JKXSL,XKB,ZSXSL,XSL ");
             builder.Append(" FROM TS_ZYS_20703002 ");
             if (strWhere.Trim() != "")
             {
@@ -109,10 +109,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_ZYS_20703002(");
-            builder.Append("bxh,lc,zspm,zszm,ykxse,jkxse,zsl,zsxse,kcyzf,kcwgje,xse,jsdw,ykxsl,jkxsl,xkb,zsxsl,xsl)");
+            builder.Append("BXH,LC,ZSPM,ZSZM,YKXSE,JKXSE,ZSL,ZSXSE,KCYZF,KCWGJE,XSE,JSDW,YKXSL,JKXSL,XKB,ZSXSL,XSL)");
             builder.Append(" values (");
-            builder.Append("@bxh,@lc,@zspm,@zszm,@ykxse,@jkxse,@zsl,@zsxse,@kcyzf,@kcwgje,@xse,@jsdw,@ykxsl,@jkxsl,@xkb,@zsxsl,@xsl)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@ykxse", SqlDbType.Decimal, 9), new SqlParameter("@jkxse", SqlDbType.Decimal, 9), new SqlParameter("@zsl", SqlDbType.Decimal, 9), new SqlParameter("@zsxse", SqlDbType.Decimal, 9), new SqlParameter("@kcyzf", SqlDbType.Decimal, 9), new SqlParameter("@kcwgje", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@ykxsl", SqlDbType.Decimal, 9), new SqlParameter("@jkxsl", SqlDbType.Decimal, 9), new SqlParameter("@xkb", SqlDbType.Decimal, 9), new SqlParameter("@zsxsl", SqlDbType.Decimal, 9), new SqlParameter("@xsl", SqlDbType.Decimal, 9) };
+            builder.Append("@BXH,@LC,@ZSPM,@ZSZM,@YKXSE,@JKXSE,@ZSL,@ZSXSE,@KCYZF,@KCWGJE,@XSE,@JSDW,@YKXSL,@JKXSL,@XKB,@ZSXSL,@XSL)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500), new SqlParameter("@YKXSE", SqlDbType.Decimal, 9), new SqlParameter("@JKXSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSL", SqlDbType.Decimal, 9), new SqlParameter("@ZSXSE", SqlDbType.Decimal, 9), new SqlParameter("@KCYZF", SqlDbType.Decimal, 9), new SqlParameter("@KCWGJE", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@JSDW", SqlDbType.VarChar, 500), new SqlParameter("@YKXSL", SqlDbType.Decimal, 9), new SqlParameter("@JKXSL", SqlDbType.Decimal, 9), new SqlParameter("@XKB", SqlDbType.Decimal, 9), new SqlParameter("@ZSXSL", SqlDbType.Decimal, 9), new SqlParameter("@XSL", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.lc;
             parameters[2].Value = model.zspm;
@@ -136,8 +136,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_ZYS_20703002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
@@ -149,9 +149,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_ZYS_20703002 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bxh,lc,zspm,zszm,ykxse,jkxse,zsl,zsxse,kcyzf,kcwgje,xse,jsdw,ykxsl,jkxsl,xkb,zsxsl,xsl from TS_ZYS_20703002 ");
-            builder.Append(" where bxh=@bxh and lc=@lc ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
+            builder.Append("select BXH,LC,ZSPM,ZSZM,YKXSE,JKXSE,ZSL,ZSXSE,KCYZF,KCWGJE,XSE,JSDW,YKXSL,JKXSL,XKB,ZSXSL,XSL from TS_ZYS_20703002 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
@@ -167,8 +167,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_ZYS_20703002 ");
-                builder.Append(" where bxh=@bxh ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4) };
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
                 parameters[0].Value = inBXH;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }

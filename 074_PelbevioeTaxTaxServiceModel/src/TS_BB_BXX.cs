@@ -20,9 +20,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
+		private string _pzzldm;
 		private string _bmc;
 		private string _nsrsbh;
-		private string _pzzldm;
 		private string _sssq;
 		/// <summary>
 		/// IsMust
@@ -105,6 +105,14 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _uiszdm;}
 		}
 		/// <summary>
+		/// PZZLDM
+		/// </summary>
+		public string PZZLDM
+		{
+			set{ _pzzldm=value;}
+			get{return _pzzldm;}
+		}
+		/// <summary>
 		/// BMC
 		/// </summary>
 		public string BMC
@@ -119,14 +127,6 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _nsrsbh=value;}
 			get{return _nsrsbh;}
-		}
-		/// <summary>
-		/// PZZLDM
-		/// </summary>
-		public string PZZLDM
-		{
-			set{ _pzzldm=value;}
-			get{return _pzzldm;}
 		}
 		/// <summary>
 		/// SSSQ

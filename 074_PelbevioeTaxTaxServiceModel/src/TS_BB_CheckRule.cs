@@ -29,7 +29,7 @@ public class TS_BB_CheckRule
 	private string _ljgx;
 	private string _bjx2;
 	private int _shgx=2;
-	public int UiDisplayCode
+	public int UISZDM
 	{
 		set{ _uiszdm=value;}
 		get{return _uiszdm;}
@@ -37,7 +37,7 @@ public class TS_BB_CheckRule
 	/// <summary>
 	/// 运算公式
 	/// </summary>
-	public string RuleFormula
+	public string GZMX
 	{
 		set{ _gzmx=value;}
 		get{return _gzmx;}
@@ -45,7 +45,7 @@ public class TS_BB_CheckRule
 	/// <summary>
 	/// 表间项1
 	/// </summary>
-	public string CompareItem1
+	public string BJX1
 	{
 		set{ _bjx1=value;}
 		get{return _bjx1;}
@@ -53,17 +53,17 @@ public class TS_BB_CheckRule
 	/// <summary>
 	/// 连接关系
 	/// </summary>
-	public string LogicRelation
+	public string LJGX
 	{
 		set{ _ljgx=value;}
 		get{return _ljgx;}
 	}
-	public string CompareItem2
+	public string BJX2
 	{
 		set{ _bjx2=value;}
 		get{return _bjx2;}
 	}
-	public int ReviewRelation
+	public int SHGX
 	{
 		set{ _shgx=value;}
 		get{return _shgx;}

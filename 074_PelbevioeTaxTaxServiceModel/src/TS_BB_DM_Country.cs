@@ -23,17 +23,17 @@ using System;
 		/// The id is a long with no initializer, so it is zero until assigned and cannot be null.
 		/// </summary>
 		private long _id;
-		public string CountryName
+		public string gjmc
 		{
 			set{ _gjmc=value;}
 			get{return _gjmc;}
 		}
-		public string CountryCode
+		public string gjdm
 		{
 			set{ _gjdm=value;}
 			get{return _gjdm;}
 		}
-		public string CountryShortName
+		public string gjjc
 		{
 			set{ _gjjc=value;}
 			get{return _gjjc;}

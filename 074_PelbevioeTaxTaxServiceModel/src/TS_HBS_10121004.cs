@@ -217,13 +217,13 @@ namespace Pelbevio.eTax.TaxService.Model
         {
         }
 
-        public int BXH
+        public int RowSequence
         {
             get { return _bxh; }
             set { _bxh = value; }
         }
 
-        public int LC
+        public int LineNumber
         {
             get { return _lc; }
             set { _lc = value; }
@@ -401,13 +401,13 @@ namespace Pelbevio.eTax.TaxService.Model
         {
         }
 
-        public int RowSequence
+        public int BXH
         {
             get { return _bxh; }
             set { _bxh = value; }
         }
 
-        public int LineNumber
+        public int LC
         {
             get { return _lc; }
             set { _lc = value; }

@@ -50,107 +50,107 @@ namespace Pelbevio.eTax.TaxService.Model
         private string _xzqhszDm;
         private string _zgswskfjDm;
         private string _gtfwsbbz;
-        public string MergerInfoUuid
+        public string hbsjcxxuuid
         {
             set { _hbsjcxxuuid = value; }
             get { return _hbsjcxxuuid; }
         }
-        public string RegistrationNo
+        public string djxh
         {
             set { _djxh = value; }
             get { return _djxh; }
         }
-        public string MergerContact
+        public string hblxr
         {
             set { _hblxr = value; }
             get { return _hblxr; }
         }
-        public string ContactPhone
+        public string lxdh
         {
             set { _lxdh = value; }
             get { return _lxdh; }
         }
-        public string MainBusinessCode
+        public string zywrwlbsDm
         {
             set { _zywrwlbsDm = value; }
             get { return _zywrwlbsDm; }
         }
-        public string IsTransferredFlag
+        public string sfcycycsfjsbz
         {
             set { _sfcycycsfjsbz = value; }
             get { return _sfcycycsfjsbz; }
         }
-        public string IsPermitFlag
+        public string sfqdpwxkzbz
         {
             set { _sfqdpwxkzbz = value; }
             get { return _sfqdpwxkzbz; }
         }
-        public string FilingDate
+        public string tbrq
         {
             set { _tbrq = value; }
             get { return _tbrq; }
         }
-        public string FilerName
+        public string tbrxm
         {
             set { _tbrxm = value; }
             get { return _tbrxm; }
         }
-        public string TaxAuthorityCode
+        public string zgswjgDm
         {
             set { _zgswjgDm = value; }
             get { return _zgswjgDm; }
         }
-        public string Handler
+        public string jbr
         {
             set { _jbr = value; }
             get { return _jbr; }
         }
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
         }
-        public string TaxpayerName
+        public string nsrmc
         {
             set { _nsrmc = value; }
             get { return _nsrmc; }
         }
-        public string EntryDate
+        public string lrrq
         {
             set { _lrrq = value; }
             get { return _lrrq; }
         }
-        public string IsOnlineSubmitFlag
+        public string sfscxwsjzclcs
         {
             set { _sfscxwsjzclcs = value; }
             get { return _sfscxwsjzclcs; }
         }
-        public string IsOnlineAcceptFlag
+        public string sfsshljjzclcs
         {
             set { _sfsshljjzclcs = value; }
             get { return _sfsshljjzclcs; }
         }
-        public string IsStaffTransferFlag
+        public string sfczhygc
         {
             set { _sfczhygc = value; }
             get { return _sfczhygc; }
         }
-        public string TownshipCode
+        public string jdxzDm
         {
             set { _jdxzDm = value; }
             get { return _jdxzDm; }
         }
-        public string RegionCode
+        public string xzqhszDm
         {
             set { _xzqhszDm = value; }
             get { return _xzqhszDm; }
         }
-        public string TaxBureauCode
+        public string zgswskfjDm
         {
             set { _zgswskfjDm = value; }
             get { return _zgswskfjDm; }
         }
-        public string IndividualBusinessFlag
+        public string gtfwsbbz
         {
             set { _gtfwsbbz = value; }
             get { return _gtfwsbbz; }

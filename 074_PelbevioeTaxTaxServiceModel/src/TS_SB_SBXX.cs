@@ -21,8 +21,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sssq;
 		private string _zsxm_dm;
 		private decimal _zzsq;
-		private string _szlb;
 		private string _xmdm;
+		private string _szlb;
 		/// <summary>
 		/// SBBZ
 		/// </summary>
@@ -112,20 +112,20 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _zzsq;}
 		}
 		/// <summary>
-		/// SZLB
-		/// </summary>
-		public string SZLB
-		{
-			set{ _szlb=value;}
-			get{return _szlb;}
-		}
-		/// <summary>
 		/// XMDM
 		/// </summary>
 		public string XMDM
 		{
 			set{ _xmdm=value;}
 			get{return _xmdm;}
+		}
+		/// <summary>
+		/// SZLB
+		/// </summary>
+		public string SZLB
+		{
+			set{ _szlb=value;}
+			get{return _szlb;}
 		}
 		#endregion Model
 	}

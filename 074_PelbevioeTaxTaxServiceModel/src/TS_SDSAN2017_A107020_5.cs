@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
             set { _lc = value; }
             get { return _lc; }
         }
-        public string ProjectName
+        public string XMMC
         {
             set { _xmmc = value; }
             get { return _xmmc; }

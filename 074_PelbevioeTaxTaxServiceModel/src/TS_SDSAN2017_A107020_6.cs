@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.Model
             get { return _lc; }
             set { _lc=value; }
         }
-        public string ProjectName
+        public string XMMC
         {
             get { return _xmmc; }
             set { _xmmc = value; }

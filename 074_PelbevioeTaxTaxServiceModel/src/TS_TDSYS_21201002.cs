@@ -37,82 +37,82 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal? _jze;
 		private decimal? _yjse;
 		private decimal? _ybse;
-		public int RowSerial
+		public int bxh
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
 		}
-		public int LineNo
+		public int lc
 		{
 			set{ _lc=value;}
 			get{return _lc;}
 		}
-		public string ItemCode
+		public string xmdm
 		{
 			set{ _xmdm=value;}
 			get{return _xmdm;}
 		}
-		public string ItemName
+		public string xmmc
 		{
 			set{ _xmmc=value;}
 			get{return _xmmc;}
 		}
-		public string LandNo
+		public string tdbh
 		{
 			set{ _tdbh=value;}
 			get{return _tdbh;}
 		}
-		public string ParcelNo
+		public string dh
 		{
 			set{ _dh=value;}
 			get{return _dh;}
 		}
-		public string LandGrade
+		public string tddj
 		{
 			set{ _tddj=value;}
 			get{return _tddj;}
 		}
-		public decimal? UnitTax
+		public decimal? dwse
 		{
 			set{ _dwse=value;}
 			get{return _dwse;}
 		}
-		public decimal? LandArea
+		public decimal? tdmj
 		{
 			set{ _tdmj=value;}
 			get{return _tdmj;}
 		}
-		public string PeriodStart
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
 		}
-		public string PeriodEnd
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}
 		}
-		public decimal? TaxDue
+		public decimal? ynse
 		{
 			set{ _ynse=value;}
 			get{return _ynse;}
 		}
-		public decimal? TaxReduction
+		public decimal? jmse
 		{
 			set{ _jmse=value;}
 			get{return _jmse;}
 		}
-		public decimal? TaxBalance
+		public decimal? jze
 		{
 			set{ _jze=value;}
 			get{return _jze;}
 		}
-		public decimal? PrepaidTax
+		public decimal? yjse
 		{
 			set{ _yjse=value;}
 			get{return _yjse;}
 		}
-		public decimal? PaidTax
+		public decimal? ybse
 		{
 			set{ _ybse=value;}
 			get{return _ybse;}

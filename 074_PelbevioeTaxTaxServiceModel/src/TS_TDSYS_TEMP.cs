@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 数据uuid
         /// </summary>
-        public string RecordUuid
+        public string syuuid
         {
             set { _syuuid = value; }
             get { return _syuuid; }
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 计税依据
         /// </summary>
-        public decimal? TaxBasis
+        public decimal? jsyj
         {
             set { _jsyj = value; }
             get { return _jsyj; }
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地等级代码
         /// </summary>
-        public string LandGradeCode
+        public string tddjDm
         {
             set { _tddjdm = value; }
             get { return _tddjdm; }
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 税率
         /// </summary>
-        public decimal? TaxRate
+        public decimal? sl1
         {
             set { _sl1 = value; }
             get { return _sl1; }
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受优惠的事项性质代码1
         /// </summary>
-        public string ReductionCode1
+        public string ssjmxzdm1
         {
             set { _ssjmxzdm1 = value; }
             get { return _ssjmxzdm1; }
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税项目名称1
         /// </summary>
-        public string ReductionName1
+        public string jmsxmmc1
         {
             set { _jmsxmmc1 = value; }
             get { return _jmsxmmc1; }
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 免(减)税土地面积（平方米）1
         /// </summary>
-        public decimal? ReducedArea1
+        public decimal? jmmj1
         {
             set { _jmmj1 = value; }
             get { return _jmmj1; }
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期免税额1
         /// </summary>
-        public decimal? ReducedAmount1
+        public decimal? yjmsje1
         {
             set { _yjmsje1 = value; }
             get { return _yjmsje1; }
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受优惠的事项性质代码2
         /// </summary>
-        public string ReductionCode2
+        public string ssjmxzdm2
         {
             set { _ssjmxzdm2 = value; }
             get { return _ssjmxzdm2; }
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税项目名称2
         /// </summary>
-        public string ReductionName2
+        public string jmsxmmc2
         {
             set { _jmsxmmc2 = value; }
             get { return _jmsxmmc2; }
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 免(减)税土地面积（平方米）2
         /// </summary>
-        public decimal? ReducedArea2
+        public decimal? jmmj2
         {
             set { _jmmj2 = value; }
             get { return _jmmj2; }
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期免税额2
         /// </summary>
-        public decimal? ReducedAmount2
+        public decimal? yjmsje2
         {
             set { _yjmsje2 = value; }
             get { return _yjmsje2; }
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 享受优惠的事项性质代码3
         /// </summary>
-        public string ReductionCode3
+        public string ssjmxzdm3
         {
             set { _ssjmxzdm3 = value; }
             get { return _ssjmxzdm3; }
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税项目名称3
         /// </summary>
-        public string ReductionName3
+        public string jmsxmmc3
         {
             set { _jmsxmmc3 = value; }
             get { return _jmsxmmc3; }
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 免(减)税土地面积（平方米）3
         /// </summary>
-        public decimal? ReducedArea3
+        public decimal? jmmj3
         {
             set { _jmmj3 = value; }
             get { return _jmmj3; }
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期免税额3
         /// </summary>
-        public decimal? ReducedAmount3
+        public decimal? yjmsje3
         {
             set { _yjmsje3 = value; }
             get { return _yjmsje3; }
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 所属年月
         /// </summary>
-        public string TaxPeriod
+        public string ssny
         {
             set { _ssny = value; }
             get { return _ssny; }
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 应纳税额
         /// </summary>
-        public decimal? TaxDue
+        public decimal? ynse
         {
             set { _ynse = value; }
             get { return _ynse; }
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 减免税额
         /// </summary>
-        public decimal? TaxReduction
+        public decimal? jmse
         {
             set { _jmse = value; }
             get { return _jmse; }
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 已缴税额
         /// </summary>
-        public decimal? TaxPaid
+        public decimal? yjse
         {
             set { _yjse = value; }
             get { return _yjse; }
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 本期应补（退）税额
         /// </summary>
-        public decimal? NetTaxAdjustment
+        public decimal? ybtse
         {
             set { _ybtse = value; }
             get { return _ybtse; }
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 纳税人识别号
         /// </summary>
-        public string TaxpayerId
+        public string nsrsbh
         {
             set { _nsrsbh = value; }
             get { return _nsrsbh; }
@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 土地编号
         /// </summary>
-        public string LandParcelNumber
+        public string tdbh
         {
             set { _tdbh = value; }
             get { return _tdbh; }
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 地号
         /// </summary>
-        public string ReceiptNumber
+        public string dh
         {
             set { _dh = value; }
             get { return _dh; }
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Model
         /// <summary>
         /// 登记序号
         /// </summary>
-        public string RegistrationNumber
+        public string djxh
         {
             set { _djxh = value; }
             get { return _djxh; }
