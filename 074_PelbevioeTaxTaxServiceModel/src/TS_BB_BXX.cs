@@ -20,10 +20,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
-		private string _pzzldm;
-		private string _bmc;
 		private string _nsrsbh;
 		private string _sssq;
+		private string _bmc;
+		private string _pzzldm;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -105,22 +105,6 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _uiszdm;}
 		}
 		/// <summary>
-		/// PZZLDM
-		/// </summary>
-		public string PZZLDM
-		{
-			set{ _pzzldm=value;}
-			get{return _pzzldm;}
-		}
-		/// <summary>
-		/// BMC
-		/// </summary>
-		public string BMC
-		{
-			set{ _bmc=value;}
-			get{return _bmc;}
-		}
-		/// <summary>
 		/// Nsrsbh
 		/// </summary>
 		public string Nsrsbh
@@ -135,6 +119,22 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _sssq=value;}
 			get{return _sssq;}
+		}
+		/// <summary>
+		/// BMC
+		/// </summary>
+		public string BMC
+		{
+			set{ _bmc=value;}
+			get{return _bmc;}
+		}
+		/// <summary>
+		/// PZZLDM
+		/// </summary>
+		public string PZZLDM
+		{
+			set{ _pzzldm=value;}
+			get{return _pzzldm;}
 		}
 		#endregion Model
 	}

@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.BLL
         private readonly Pelbevio.eTax.TaxService.DataAccess.TS_SB_SBXX dal = new Pelbevio.eTax.TaxService.DataAccess.TS_SB_SBXX();
         public TS_SB_SBXX()
         { }
-        public long Add(Pelbevio.eTax.TaxService.Model.TS_SB_SBXX obj)
+        public long Add(DeclarationInfo obj)
         {
             return dal.Add(obj);
         }
@@ -21,26 +21,26 @@ namespace Pelbevio.eTax.TaxService.BLL
         {
             return dal.Delete(BXH);
         }
-        public bool Update(Pelbevio.eTax.TaxService.Model.TS_SB_SBXX sbxx)
+        public bool Update(DeclarationInfo sbxx)
         {
             return dal.Update(sbxx);
         }
-        public Pelbevio.eTax.TaxService.Model.TS_SB_SBXX GetModel(string DJXH, string SZLB, string SSSQ)
+        public DeclarationInfo GetModel(string DJXH, string SZLB, string SSSQ)
         {
             return dal.GetModel(DJXH, SZLB, SSSQ);
         }
-        public Pelbevio.eTax.TaxService.Model.TS_SB_SBXX GetModel(string DJXH, string SZLB, string SSSQ, string XMDM)
+        public DeclarationInfo GetModel(string DJXH, string SZLB, string SSSQ, string XMDM)
         {
             return dal.GetModel(DJXH, SZLB, SSSQ, XMDM);
         }
-        public Pelbevio.eTax.TaxService.Model.TS_SB_SBXX GetModelQJLSH(string BXH)
+        public DeclarationInfo GetModelQJLSH(string BXH)
         {
             return dal.GetModelQJLSH(BXH);
         }
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public List<Pelbevio.eTax.TaxService.Model.TS_SB_SBXX> GetModelList(string strWhere)
+        public List<DeclarationInfo> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
@@ -48,13 +48,13 @@ namespace Pelbevio.eTax.TaxService.BLL
         /// <summary>
         /// 把实体转为列表
         /// </summary>
-        private List<Pelbevio.eTax.TaxService.Model.TS_SB_SBXX> DataTableToList(DataTable dt)
+        private List<Pelbevio.eTax.TaxService.Model.DeclarationInfo> DataTableToList(DataTable dt)
         {
-            List<Pelbevio.eTax.TaxService.Model.TS_SB_SBXX> modelList = new List<Pelbevio.eTax.TaxService.Model.TS_SB_SBXX>();
+            List<Pelbevio.eTax.TaxService.Model.DeclarationInfo> modelList = new List<Pelbevio.eTax.TaxService.Model.DeclarationInfo>();
             int rowsCount = dt.Rows.Count;
             for (int n = 0; n < rowsCount; n++)
             {
-                Pelbevio.eTax.TaxService.Model.TS_SB_SBXX model = dal.DataRowToModel(dt.Rows[n]);
+                Pelbevio.eTax.TaxService.Model.DeclarationInfo model = dal.DataRowToModel(dt.Rows[n]);
                 if (model != null)
                 {
                     modelList.Add(model);
