@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
-                    model.BXH = row["BXH"].ToString();
+                    model.BXH = int.Parse(row["BXH"].ToString());
                 }
                 if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BDH,BXH,DJXH,JZSJ,LRSJ,NSRSBH,QSSJ,SFGSJY,SSSQ,XMDM)");
             builder.Append(" values (");
             builder.Append("@BDH,@BXH,@DJXH,@JZSJ,@LRSJ,@NSRSBH,@QSSJ,@SFGSJY,@SSSQ,@XMDM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BDH;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.DJXH;
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("update TS_BB_BSY set ");
             builder.Append("BXH=@BXH,JZSJ=@JZSJ,LRSJ=@LRSJ,NSRSBH=@NSRSBH,QSSJ=@QSSJ,SFGSJY=@SFGSJY,XMDM=@XMDM");
             builder.Append(" where DJXH=@DJXH and BDH=@BDH and SSSQ=@SSSQ ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.VarChar, 500), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.JZSJ;
             parameters[2].Value = model.LRSJ;

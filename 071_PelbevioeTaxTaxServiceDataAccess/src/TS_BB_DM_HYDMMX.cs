@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["HYDM1"] != null) && (row["HYDM1"].ToString() != ""))
                 {
-                    model.HYDM1 = decimal.Parse(row["HYDM1"].ToString());
+                    model.HYDM1 = row["HYDM1"].ToString();
                 }
                 if ((row["MC"] != null) && (row["MC"].ToString() != ""))
                 {
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("DM,HYDM1,MC)");
             builder.Append(" values (");
             builder.Append("@DM,@HYDM1,@MC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 500), new SqlParameter("@HYDM1", SqlDbType.Decimal, 9), new SqlParameter("@MC", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 500), new SqlParameter("@HYDM1", SqlDbType.VarChar, 500), new SqlParameter("@MC", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.DM;
             parameters[1].Value = model.HYDM1;
             parameters[2].Value = model.MC;

@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jmxzdm1"] != null) && (row["jmxzdm1"].ToString() != ""))
                 {
-                    model.jmxzdm1 = decimal.Parse(row["jmxzdm1"].ToString());
+                    model.jmxzdm1 = row["jmxzdm1"].ToString();
                 }
                 if ((row["jmzmh"] != null) && (row["jmzmh"].ToString() != ""))
                 {
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jmzmh1"] != null) && (row["jmzmh1"].ToString() != ""))
                 {
-                    model.jmzmh1 = decimal.Parse(row["jmzmh1"].ToString());
+                    model.jmzmh1 = row["jmzmh1"].ToString();
                 }
                 if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
                 {
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bnybse,bnyjse,bxh,ccsbh,dnynse,dwse,hphm,jmxzdm,jmxzdm1,jmzmh,jmzmh1,jsdw,jsdwsl,lc,njmse,njmse1,nynse,zspm,zszm)");
             builder.Append(" values (");
             builder.Append("@bnybse,@bnyjse,@bxh,@ccsbh,@dnynse,@dwse,@hphm,@jmxzdm,@jmxzdm1,@jmzmh,@jmzmh1,@jsdw,@jsdwsl,@lc,@njmse,@njmse1,@nynse,@zspm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bnybse", SqlDbType.Decimal, 9), new SqlParameter("@bnyjse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@ccsbh", SqlDbType.VarChar, 500), new SqlParameter("@dnynse", SqlDbType.Decimal, 9), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@hphm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm1", SqlDbType.Decimal, 9), new SqlParameter("@jmzmh", SqlDbType.VarChar, 500), new SqlParameter("@jmzmh1", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@jsdwsl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@njmse", SqlDbType.Decimal, 9), new SqlParameter("@njmse1", SqlDbType.Decimal, 9), new SqlParameter("@nynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bnybse", SqlDbType.Decimal, 9), new SqlParameter("@bnyjse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@ccsbh", SqlDbType.VarChar, 500), new SqlParameter("@dnynse", SqlDbType.Decimal, 9), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@hphm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm1", SqlDbType.VarChar, 500), new SqlParameter("@jmzmh", SqlDbType.VarChar, 500), new SqlParameter("@jmzmh1", SqlDbType.VarChar, 500), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@jsdwsl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@njmse", SqlDbType.Decimal, 9), new SqlParameter("@njmse1", SqlDbType.Decimal, 9), new SqlParameter("@nynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bnybse;
             parameters[1].Value = model.bnyjse;
             parameters[2].Value = model.bxh;

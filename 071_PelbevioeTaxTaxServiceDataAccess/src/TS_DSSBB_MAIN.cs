@@ -447,7 +447,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             return null;
         }
-        public void DeleteAddTran(int inBXH, List<Model.TS_DSSBB_MAIN> lst)
+        public void DeleteAddTran(int inBXH, IList<Model.TS_DSSBB_MAIN> lst)
         {
             List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
             {

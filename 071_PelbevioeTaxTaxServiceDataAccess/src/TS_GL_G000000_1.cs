@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JYDZ104GJ"] != null) && (row["JYDZ104GJ"].ToString() != ""))
                 {
-                    model.JYDZ104GJ = decimal.Parse(row["JYDZ104GJ"].ToString());
+                    model.JYDZ104GJ = row["JYDZ104GJ"].ToString();
                 }
                 if ((row["JYDZ104SF"] != null) && (row["JYDZ104SF"].ToString() != ""))
                 {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["NSRSBH102"] != null) && (row["NSRSBH102"].ToString() != ""))
                 {
-                    model.NSRSBH102 = decimal.Parse(row["NSRSBH102"].ToString());
+                    model.NSRSBH102 = row["NSRSBH102"].ToString();
                 }
                 if ((row["QDHZZXCBFTXY126"] != null) && (row["QDHZZXCBFTXY126"].ToString() != ""))
                 {
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SSGPDM117"] != null) && (row["SSGPDM117"].ToString() != ""))
                 {
-                    model.SSGPDM117 = decimal.Parse(row["SSGPDM117"].ToString());
+                    model.SSGPDM117 = row["SSGPDM117"].ToString();
                 }
                 if ((row["SSGS116"] != null) && (row["SSGS116"].ToString() != ""))
                 {
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZCDZ103GJ"] != null) && (row["ZCDZ103GJ"].ToString() != ""))
                 {
-                    model.ZCDZ103GJ = decimal.Parse(row["ZCDZ103GJ"].ToString());
+                    model.ZCDZ103GJ = row["ZCDZ103GJ"].ToString();
                 }
                 if ((row["ZCDZ103SF"] != null) && (row["ZCDZ103SF"].ToString() != ""))
                 {
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNDZBTQZL124,BZDWGBBGDBSQY123,DJZCLX110,DLFR112,DLHS114,FDDBR113,JYDZ104DJS,JYDZ104GJ,JYDZ104SF,JYFW105,JZBWB119,NSRMC101,NSRSBH102,QDHZZXCBFTXY126,QYJTZZKGQY120,QYJTZZKGQYMC121,QYJTZZKGQYSZGJ122,SBLX,SSGPDM117,SSGS116,SSHY111,SSJYS118,SYDKJZZ115,TZZE109BZ,TZZE109JE,ZCDZ103DJS,ZCDZ103GJ,ZCDZ103SF,ZCZB108BZ,ZCZB108JE,ZGDSJG107,ZGGSJG106,ZXYYDJAP125,BXH,LC)");
             builder.Append(" values (");
             builder.Append("@BNDZBTQZL124,@BZDWGBBGDBSQY123,@DJZCLX110,@DLFR112,@DLHS114,@FDDBR113,@JYDZ104DJS,@JYDZ104GJ,@JYDZ104SF,@JYFW105,@JZBWB119,@NSRMC101,@NSRSBH102,@QDHZZXCBFTXY126,@QYJTZZKGQY120,@QYJTZZKGQYMC121,@QYJTZZKGQYSZGJ122,@SBLX,@SSGPDM117,@SSGS116,@SSHY111,@SSJYS118,@SYDKJZZ115,@TZZE109BZ,@TZZE109JE,@ZCDZ103DJS,@ZCDZ103GJ,@ZCDZ103SF,@ZCZB108BZ,@ZCZB108JE,@ZGDSJG107,@ZGGSJG106,@ZXYYDJAP125,@BXH,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.Decimal, 9), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104DJS", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104GJ", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104SF", SqlDbType.Decimal, 9), new SqlParameter("@JYFW105", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB119", SqlDbType.Decimal, 9), new SqlParameter("@NSRMC101", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH102", SqlDbType.Decimal, 9), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.Decimal, 9), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.Decimal, 9), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.Decimal, 9), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.Decimal, 9), new SqlParameter("@SSJYS118", SqlDbType.Decimal, 9), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103GJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103SF", SqlDbType.Decimal, 9), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.Decimal, 9), new SqlParameter("@ZGGSJG106", SqlDbType.Decimal, 9), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.Decimal, 9), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104DJS", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104GJ", SqlDbType.VarChar, 500), new SqlParameter("@JYDZ104SF", SqlDbType.Decimal, 9), new SqlParameter("@JYFW105", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB119", SqlDbType.Decimal, 9), new SqlParameter("@NSRMC101", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH102", SqlDbType.VarChar, 500), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.Decimal, 9), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.Decimal, 9), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.VarChar, 500), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.Decimal, 9), new SqlParameter("@SSJYS118", SqlDbType.Decimal, 9), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103GJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCDZ103SF", SqlDbType.Decimal, 9), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.Decimal, 9), new SqlParameter("@ZGGSJG106", SqlDbType.Decimal, 9), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.BNDZBTQZL124;
             parameters[1].Value = model.BZDWGBBGDBSQY123;
             parameters[2].Value = model.DJZCLX110;

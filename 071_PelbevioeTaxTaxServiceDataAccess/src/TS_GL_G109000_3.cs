@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["GJ"] != null) && (row["GJ"].ToString() != ""))
                 {
-                    model.GJ = decimal.Parse(row["GJ"].ToString());
+                    model.GJ = row["GJ"].ToString();
                 }
                 if ((row["GXHLJE"] != null) && (row["GXHLJE"].ToString() != ""))
                 {
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,GDLX,GDMC,GJ,GXHLJE,LC)");
             builder.Append(" values (");
             builder.Append("@BXH,@GDLX,@GDMC,@GJ,@GXHLJE,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GDLX", SqlDbType.VarChar, 500), new SqlParameter("@GDMC", SqlDbType.VarChar, 500), new SqlParameter("@GJ", SqlDbType.Decimal, 9), new SqlParameter("@GXHLJE", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GDLX", SqlDbType.VarChar, 500), new SqlParameter("@GDMC", SqlDbType.VarChar, 500), new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@GXHLJE", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.GDLX;
             parameters[2].Value = model.GDMC;

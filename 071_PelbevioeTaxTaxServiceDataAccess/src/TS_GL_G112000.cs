@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JYDZGJ"] != null) && (row["JYDZGJ"].ToString() != ""))
                 {
-                    model.JYDZGJ = decimal.Parse(row["JYDZGJ"].ToString());
+                    model.JYDZGJ = row["JYDZGJ"].ToString();
                 }
                 if ((row["JYFW"] != null) && (row["JYFW"].ToString() != ""))
                 {
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SSHY"] != null) && (row["SSHY"].ToString() != ""))
                 {
-                    model.SSHY = decimal.Parse(row["SSHY"].ToString());
+                    model.SSHY = row["SSHY"].ToString();
                 }
                 if ((row["SSJYS"] != null) && (row["SSJYS"].ToString() != ""))
                 {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZCDZGJ"] != null) && (row["ZCDZGJ"].ToString() != ""))
                 {
-                    model.ZCDZGJ = decimal.Parse(row["ZCDZGJ"].ToString());
+                    model.ZCDZGJ = row["ZCDZGJ"].ToString();
                 }
                 if ((row["ZCZBBZ"] != null) && (row["ZCZBBZ"].ToString() != ""))
                 {
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,BZGBCWBB,DLFR,DLHS,FDDBRHFZR,JYDZGJ,JYFW,JZBWB,LC,NSRMC,NSRSBH,SJSF,SSGPDM,SSGS,SSHY,SSJYS,SYSDSXZDSZMC,SZGNSNDJZRQ,SZGNSNDQSRQ,TZZEBZ,TZZEJE,XSSDSXZDSZDSSYH,ZCDZGJ,ZCZBBZ,ZCZBJE)");
             builder.Append(" values (");
             builder.Append("@BXH,@BZGBCWBB,@DLFR,@DLHS,@FDDBRHFZR,@JYDZGJ,@JYFW,@JZBWB,@LC,@NSRMC,@NSRSBH,@SJSF,@SSGPDM,@SSGS,@SSHY,@SSJYS,@SYSDSXZDSZMC,@SZGNSNDJZRQ,@SZGNSNDQSRQ,@TZZEBZ,@TZZEJE,@XSSDSXZDSZDSSYH,@ZCDZGJ,@ZCZBBZ,@ZCZBJE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZGBCWBB", SqlDbType.Int, 4), new SqlParameter("@DLFR", SqlDbType.Int, 4), new SqlParameter("@DLHS", SqlDbType.Int, 4), new SqlParameter("@FDDBRHFZR", SqlDbType.Decimal, 9), new SqlParameter("@JYDZGJ", SqlDbType.Decimal, 9), new SqlParameter("@JYFW", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SJSF", SqlDbType.Decimal, 9), new SqlParameter("@SSGPDM", SqlDbType.VarChar, 500), new SqlParameter("@SSGS", SqlDbType.Int, 4), new SqlParameter("@SSHY", SqlDbType.Decimal, 9), new SqlParameter("@SSJYS", SqlDbType.Decimal, 9), new SqlParameter("@SYSDSXZDSZMC", SqlDbType.VarChar, 500), new SqlParameter("@SZGNSNDJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@SZGNSNDQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@TZZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZEJE", SqlDbType.Decimal, 9), new SqlParameter("@XSSDSXZDSZDSSYH", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZGJ", SqlDbType.Decimal, 9), new SqlParameter("@ZCZBBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBJE", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZGBCWBB", SqlDbType.Int, 4), new SqlParameter("@DLFR", SqlDbType.Int, 4), new SqlParameter("@DLHS", SqlDbType.Int, 4), new SqlParameter("@FDDBRHFZR", SqlDbType.Decimal, 9), new SqlParameter("@JYDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@JYFW", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SJSF", SqlDbType.Decimal, 9), new SqlParameter("@SSGPDM", SqlDbType.VarChar, 500), new SqlParameter("@SSGS", SqlDbType.Int, 4), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@SSJYS", SqlDbType.Decimal, 9), new SqlParameter("@SYSDSXZDSZMC", SqlDbType.VarChar, 500), new SqlParameter("@SZGNSNDJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@SZGNSNDQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@TZZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZEJE", SqlDbType.Decimal, 9), new SqlParameter("@XSSDSXZDSZDSSYH", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBJE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.BZGBCWBB;
             parameters[2].Value = model.DLFR;

@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["GJ"] != null) && (row["GJ"].ToString() != ""))
                 {
-                    model.GJ = decimal.Parse(row["GJ"].ToString());
+                    model.GJ = row["GJ"].ToString();
                 }
                 if ((row["GYRS"] != null) && (row["GYRS"].ToString() != ""))
                 {
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNDJTDQYSDS,BXH,GJ,GYRS,LC,LCSY,SQLR,SRFGLF,SRGLF,SRZJ,YJNQYSDS,YXZC,ZCZB)");
             builder.Append(" values (");
             builder.Append("@BNDJTDQYSDS,@BXH,@GJ,@GYRS,@LC,@LCSY,@SQLR,@SRFGLF,@SRGLF,@SRZJ,@YJNQYSDS,@YXZC,@ZCZB)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDJTDQYSDS", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GJ", SqlDbType.Decimal, 9), new SqlParameter("@GYRS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LCSY", SqlDbType.Decimal, 9), new SqlParameter("@SQLR", SqlDbType.Decimal, 9), new SqlParameter("@SRFGLF", SqlDbType.Decimal, 9), new SqlParameter("@SRGLF", SqlDbType.Decimal, 9), new SqlParameter("@SRZJ", SqlDbType.Decimal, 9), new SqlParameter("@YJNQYSDS", SqlDbType.Decimal, 9), new SqlParameter("@YXZC", SqlDbType.Decimal, 9), new SqlParameter("@ZCZB", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDJTDQYSDS", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@GYRS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LCSY", SqlDbType.Decimal, 9), new SqlParameter("@SQLR", SqlDbType.Decimal, 9), new SqlParameter("@SRFGLF", SqlDbType.Decimal, 9), new SqlParameter("@SRGLF", SqlDbType.Decimal, 9), new SqlParameter("@SRZJ", SqlDbType.Decimal, 9), new SqlParameter("@YJNQYSDS", SqlDbType.Decimal, 9), new SqlParameter("@YXZC", SqlDbType.Decimal, 9), new SqlParameter("@ZCZB", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BNDJTDQYSDS;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.GJ;

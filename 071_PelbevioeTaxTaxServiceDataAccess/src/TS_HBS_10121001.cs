@@ -201,7 +201,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             return null;
         }
-        public void DeleteAddTran(int inBXH, List<Model.TS_HBS_10121001> lst)
+        public void DeleteAddTran(int inBXH, IList<Model.TS_HBS_10121001> lst)
         {
             List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
             {

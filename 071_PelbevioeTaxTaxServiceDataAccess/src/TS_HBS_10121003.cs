@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             return null;
         }
-        public void DeleteAddTran(int inBXH, List<Model.TS_HBS_10121003> lst)
+        public void DeleteAddTran(int inBXH, IList<Model.TS_HBS_10121003> lst)
         {
             List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
             {

@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SKSSQ"] != null) && (row["SKSSQ"].ToString() != ""))
                 {
-                    model.SKSSQ = decimal.Parse(row["SKSSQ"].ToString());
+                    model.SKSSQ = row["SKSSQ"].ToString();
                 }
                 if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
                 {
-                    model.ZSPM = decimal.Parse(row["ZSPM"].ToString());
+                    model.ZSPM = row["ZSPM"].ToString();
                 }
                 if ((row["ZSXM"] != null) && (row["ZSXM"].ToString() != ""))
                 {
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BQYBTSE,BQYJE,BQYNSE,bxh,JFYJ,JMFE,JMXZ,lc,SKSQZ,SKSSQ,SL,SSKCS,YJFJS,YJFJSJCE,ZPPMMC,ZSBL,ZSPM,ZSXM,ZSXMMC)");
             builder.Append(" values (");
             builder.Append("@BQYBTSE,@BQYJE,@BQYNSE,@bxh,@JFYJ,@JMFE,@JMXZ,@lc,@SKSQZ,@SKSSQ,@SL,@SSKCS,@YJFJS,@YJFJSJCE,@ZPPMMC,@ZSBL,@ZSPM,@ZSXM,@ZSXMMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNSE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SKSQZ", SqlDbType.Decimal, 9), new SqlParameter("@SKSSQ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZPPMMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.Decimal, 9), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNSE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SKSQZ", SqlDbType.Decimal, 9), new SqlParameter("@SKSSQ", SqlDbType.VarChar, 500), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZPPMMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BQYBTSE;
             parameters[1].Value = model.BQYJE;
             parameters[2].Value = model.BQYNSE;

@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
                 {
-                    model.zspm = decimal.Parse(row["zspm"].ToString());
+                    model.zspm = row["zspm"].ToString();
                 }
             }
             return model;
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,jmse,jsyj,lc,sl,ybse,yjse,ynse,zspm)");
             builder.Append(" values (");
             builder.Append("@bxh,@jmse,@jsyj,@lc,@sl,@ybse,@yjse,@ynse,@zspm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.jmse;
             parameters[2].Value = model.jsyj;

@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
                 {
-                    model.zspm = decimal.Parse(row["zspm"].ToString());
+                    model.zspm = row["zspm"].ToString();
                 }
                 if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
                 {
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqybse,bqjmse,bqyjse,bqynse,bxh,hsl,jsdw,jze,lc,sl,xse,xsl,zspm,zszm)");
             builder.Append(" values (");
             builder.Append("@bqybse,@bqjmse,@bqyjse,@bqynse,@bxh,@hsl,@jsdw,@jze,@lc,@sl,@xse,@xsl,@zspm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hsl", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.Decimal, 9), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@xsl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.Decimal, 9), new SqlParameter("@zszm", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hsl", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.Decimal, 9), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@xsl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bqybse;
             parameters[1].Value = model.bqjmse;
             parameters[2].Value = model.bqyjse;

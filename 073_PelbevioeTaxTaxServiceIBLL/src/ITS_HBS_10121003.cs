@@ -23,6 +23,6 @@ namespace Pelbevio.eTax.TaxService.IBLL
         /// </summary>
         /// <param name="lst">要添加的对象列表</param>
         /// <returns>成功返回true,失败false</returns>
-        bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121003> lst);
+        bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.TaxService.Model.TS_HBS_10121003> lst);
     }
 }

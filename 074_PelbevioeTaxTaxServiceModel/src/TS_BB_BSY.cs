@@ -11,7 +11,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private int _bdh;
-		private string _bxh;
+		private int _bxh;
 		private string _djxh;
 		private string _jzsj;
 		private DateTime? _lrsj;
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// BXH
 		/// </summary>
-		public string BXH
+		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}

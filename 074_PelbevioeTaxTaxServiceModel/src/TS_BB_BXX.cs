@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _ismust;
 		private int _orderno;
-		private decimal _xmlpath;
+		private string _xmlpath;
 		private int _bdh;
 		private string _bjc;
 		private string _bsm;
@@ -20,10 +20,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
-		private string _nsrsbh;
 		private string _sssq;
-		private string _bmc;
 		private string _pzzldm;
+		private string _bmc;
+		private string _nsrsbh;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XmlPath
 		/// </summary>
-		public decimal XmlPath
+		public string XmlPath
 		{
 			set{ _xmlpath=value;}
 			get{return _xmlpath;}
@@ -105,20 +105,20 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _uiszdm;}
 		}
 		/// <summary>
-		/// Nsrsbh
-		/// </summary>
-		public string Nsrsbh
-		{
-			set{ _nsrsbh=value;}
-			get{return _nsrsbh;}
-		}
-		/// <summary>
 		/// SSSQ
 		/// </summary>
 		public string SSSQ
 		{
 			set{ _sssq=value;}
 			get{return _sssq;}
+		}
+		/// <summary>
+		/// PZZLDM
+		/// </summary>
+		public string PZZLDM
+		{
+			set{ _pzzldm=value;}
+			get{return _pzzldm;}
 		}
 		/// <summary>
 		/// BMC
@@ -129,12 +129,12 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _bmc;}
 		}
 		/// <summary>
-		/// PZZLDM
+		/// Nsrsbh
 		/// </summary>
-		public string PZZLDM
+		public string Nsrsbh
 		{
-			set{ _pzzldm=value;}
-			get{return _pzzldm;}
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
 		}
 		#endregion Model
 	}

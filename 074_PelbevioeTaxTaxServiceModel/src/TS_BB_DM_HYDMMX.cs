@@ -11,7 +11,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private string _dm;
-		private decimal _hydm1;
+		private string _hydm1;
 		private string _mc;
 		/// <summary>
 		/// DM
@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// HYDM1
 		/// </summary>
-		public decimal HYDM1
+		public string HYDM1
 		{
 			set{ _hydm1=value;}
 			get{return _hydm1;}

@@ -18,9 +18,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _dwse;
 		private string _hphm;
 		private string _jmxzdm;
-		private decimal _jmxzdm1;
+		private string _jmxzdm1;
 		private string _jmzmh;
-		private decimal _jmzmh1;
+		private string _jmzmh1;
 		private string _jsdw;
 		private decimal _jsdwsl;
 		private int _lc;
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzdm1
 		/// </summary>
-		public decimal jmxzdm1
+		public string jmxzdm1
 		{
 			set{ _jmxzdm1=value;}
 			get{return _jmxzdm1;}
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmzmh1
 		/// </summary>
-		public decimal jmzmh1
+		public string jmzmh1
 		{
 			set{ _jmzmh1=value;}
 			get{return _jmzmh1;}

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _bxh;
 		private string _ccxm;
-		private decimal _ccxmbz;
+		private string _ccxmbz;
 		private string _djxh;
 		private decimal _dkdjbs;
 		private string _dkdjxm;
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _sl;
 		private decimal _sqq;
 		private decimal _sqz;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zsxm;
 		private decimal _zszm;
 		/// <summary>
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ccxmbz
 		/// </summary>
-		public decimal ccxmbz
+		public string ccxmbz
 		{
 			set{ _ccxmbz=value;}
 			get{return _ccxmbz;}
@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

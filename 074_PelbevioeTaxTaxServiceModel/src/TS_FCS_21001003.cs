@@ -35,9 +35,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jmksrq1;
 		private decimal _jmksrq2;
 		private decimal _jmksrq3;
-		private decimal _jmxzdm1;
-		private decimal _jmxzdm2;
-		private decimal _jmxzdm3;
+		private string _jmxzdm1;
+		private string _jmxzdm2;
+		private string _jmxzdm3;
 		private decimal _jmxzmc1;
 		private decimal _jmxzmc2;
 		private decimal _jmxzmc3;
@@ -269,7 +269,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzdm1
 		/// </summary>
-		public decimal jmxzdm1
+		public string jmxzdm1
 		{
 			set{ _jmxzdm1=value;}
 			get{return _jmxzdm1;}
@@ -277,7 +277,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzdm2
 		/// </summary>
-		public decimal jmxzdm2
+		public string jmxzdm2
 		{
 			set{ _jmxzdm2=value;}
 			get{return _jmxzdm2;}
@@ -285,7 +285,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzdm3
 		/// </summary>
-		public decimal jmxzdm3
+		public string jmxzdm3
 		{
 			set{ _jmxzdm3=value;}
 			get{return _jmxzdm3;}

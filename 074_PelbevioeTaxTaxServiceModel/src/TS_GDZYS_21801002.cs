@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _sl;
 		private decimal _xgm_jm;
 		private decimal _yjse;
-		private decimal _zspm;
+		private string _zspm;
 		private decimal _zszm;
 		/// <summary>
 		/// ynse
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

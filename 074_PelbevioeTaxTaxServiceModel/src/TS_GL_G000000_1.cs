@@ -17,18 +17,18 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _dlhs114;
 		private decimal _fddbr113;
 		private decimal _jydz104djs;
-		private decimal _jydz104gj;
+		private string _jydz104gj;
 		private decimal _jydz104sf;
 		private decimal _jyfw105;
 		private decimal _jzbwb119;
 		private decimal _nsrmc101;
-		private decimal _nsrsbh102;
+		private string _nsrsbh102;
 		private int? _qdhzzxcbftxy126;
 		private int _qyjtzzkgqy120;
 		private decimal _qyjtzzkgqymc121;
 		private decimal _qyjtzzkgqyszgj122;
 		private int _sblx;
-		private decimal _ssgpdm117;
+		private string _ssgpdm117;
 		private int _ssgs116;
 		private decimal _sshy111;
 		private decimal _ssjys118;
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _tzze109bz;
 		private decimal _tzze109je;
 		private decimal _zcdz103djs;
-		private decimal _zcdz103gj;
+		private string _zcdz103gj;
 		private decimal _zcdz103sf;
 		private string _zczb108bz;
 		private decimal _zczb108je;
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYDZ104GJ
 		/// </summary>
-		public decimal JYDZ104GJ
+		public string JYDZ104GJ
 		{
 			set{ _jydz104gj=value;}
 			get{return _jydz104gj;}
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// NSRSBH102
 		/// </summary>
-		public decimal NSRSBH102
+		public string NSRSBH102
 		{
 			set{ _nsrsbh102=value;}
 			get{return _nsrsbh102;}
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSGPDM117
 		/// </summary>
-		public decimal SSGPDM117
+		public string SSGPDM117
 		{
 			set{ _ssgpdm117=value;}
 			get{return _ssgpdm117;}
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZCDZ103GJ
 		/// </summary>
-		public decimal ZCDZ103GJ
+		public string ZCDZ103GJ
 		{
 			set{ _zcdz103gj=value;}
 			get{return _zcdz103gj;}

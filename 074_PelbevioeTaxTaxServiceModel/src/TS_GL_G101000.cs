@@ -10,7 +10,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_GL_G101000()
 		{}
 		#region Model
-		private decimal _gj;
+		private string _gj;
 		private string _glflx;
 		private string _glfmc;
 		private string _glgxlx;
@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GJ
 		/// </summary>
-		public decimal GJ
+		public string GJ
 		{
 			set{ _gj=value;}
 			get{return _gj;}

@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private string _gdlx;
 		private string _gdmc;
-		private decimal _gj;
+		private string _gj;
 		private decimal _gxhlje;
 		private int _lc;
 		/// <summary>
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GJ
 		/// </summary>
-		public decimal GJ
+		public string GJ
 		{
 			set{ _gj=value;}
 			get{return _gj;}

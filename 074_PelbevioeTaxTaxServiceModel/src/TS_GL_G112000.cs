@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _dlfr;
 		private int _dlhs;
 		private decimal _fddbrhfzr;
-		private decimal _jydzgj;
+		private string _jydzgj;
 		private decimal _jyfw;
 		private decimal _jzbwb;
 		private int _lc;
@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _sjsf;
 		private string _ssgpdm;
 		private int _ssgs;
-		private decimal _sshy;
+		private string _sshy;
 		private decimal _ssjys;
 		private string _sysdsxzdszmc;
 		private DateTime _szgnsndjzrq;
@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _tzzebz;
 		private decimal _tzzeje;
 		private decimal _xssdsxzdszdssyh;
-		private decimal _zcdzgj;
+		private string _zcdzgj;
 		private string _zczbbz;
 		private decimal _zczbje;
 		/// <summary>
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYDZGJ
 		/// </summary>
-		public decimal JYDZGJ
+		public string JYDZGJ
 		{
 			set{ _jydzgj=value;}
 			get{return _jydzgj;}
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSHY
 		/// </summary>
-		public decimal SSHY
+		public string SSHY
 		{
 			set{ _sshy=value;}
 			get{return _sshy;}
@@ -214,7 +214,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZCDZGJ
 		/// </summary>
-		public decimal ZCDZGJ
+		public string ZCDZGJ
 		{
 			set{ _zcdzgj=value;}
 			get{return _zcdzgj;}

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private decimal _bndjtdqysds;
 		private int _bxh;
-		private decimal _gj;
+		private string _gj;
 		private decimal _gyrs;
 		private int _lc;
 		private decimal _lcsy;
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GJ
 		/// </summary>
-		public decimal GJ
+		public string GJ
 		{
 			set{ _gj=value;}
 			get{return _gj;}

@@ -19,14 +19,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jmxz;
 		private int _lc;
 		private decimal _sksqz;
-		private decimal _skssq;
+		private string _skssq;
 		private decimal _sl;
 		private decimal _sskcs;
 		private decimal _yjfjs;
 		private decimal _yjfjsjce;
 		private string _zppmmc;
 		private decimal _zsbl;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zsxm;
 		private string _zsxmmc;
 		/// <summary>
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SKSSQ
 		/// </summary>
-		public decimal SKSSQ
+		public string SKSSQ
 		{
 			set{ _skssq=value;}
 			get{return _skssq;}
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSPM
 		/// </summary>
-		public decimal ZSPM
+		public string ZSPM
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _ybse;
 		private decimal _yjse;
 		private decimal _ynse;
-		private decimal _zspm;
+		private string _zspm;
 		/// <summary>
 		/// bxh
 		/// </summary>
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

@@ -10,34 +10,26 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_WTDZSK_BGB()
 		{}
 		#region Model
-		private int _lc;
 		private int _bxh;
-		private string _bdzrskssqq;
-		private string _bdzrskssqz;
+		private int _lc;
+		private DateTime _bdzrskssqq;
+		private DateTime _bdzrskssqz;
 		private string _bz;
 		private decimal _dwse;
 		private decimal _dzhs;
-		private string _dzrskssqq;
-		private string _dzrskssqz;
+		private DateTime _dzrskssqq;
+		private DateTime _dzrskssqz;
 		private decimal _flag1;
 		private decimal _jmse;
 		private decimal _jsyj;
 		private decimal _sl;
-		private decimal _sshy;
+		private string _sshy;
 		private decimal _ydzse;
 		private decimal _yjdzse;
 		private decimal _yjsk;
 		private decimal _ynse;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zsxm;
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -47,9 +39,17 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _bxh;}
 		}
 		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
+		}
+		/// <summary>
 		/// BDZRSKSSQQ
 		/// </summary>
-		public string BDZRSKSSQQ
+		public DateTime BDZRSKSSQQ
 		{
 			set{ _bdzrskssqq=value;}
 			get{return _bdzrskssqq;}
@@ -57,7 +57,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// BDZRSKSSQZ
 		/// </summary>
-		public string BDZRSKSSQZ
+		public DateTime BDZRSKSSQZ
 		{
 			set{ _bdzrskssqz=value;}
 			get{return _bdzrskssqz;}
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// DZRSKSSQQ
 		/// </summary>
-		public string DZRSKSSQQ
+		public DateTime DZRSKSSQQ
 		{
 			set{ _dzrskssqq=value;}
 			get{return _dzrskssqq;}
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// DZRSKSSQZ
 		/// </summary>
-		public string DZRSKSSQZ
+		public DateTime DZRSKSSQZ
 		{
 			set{ _dzrskssqz=value;}
 			get{return _dzrskssqz;}
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSHY
 		/// </summary>
-		public decimal SSHY
+		public string SSHY
 		{
 			set{ _sshy=value;}
 			get{return _sshy;}
@@ -177,7 +177,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSPM
 		/// </summary>
-		public decimal ZSPM
+		public string ZSPM
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

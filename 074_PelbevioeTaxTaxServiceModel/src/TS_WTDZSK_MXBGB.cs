@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _yjdzse;
 		private decimal _yjsk;
 		private decimal _ynse;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zsxm;
 		private decimal _zszm;
 		/// <summary>
@@ -250,7 +250,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSPM
 		/// </summary>
-		public decimal ZSPM
+		public string ZSPM
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

@@ -20,11 +20,11 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _sl;
 		private decimal _sqq;
 		private decimal _sqz;
-		private decimal _sshy;
+		private string _sshy;
 		private decimal _yidzse;
 		private decimal _yjse;
 		private decimal _ynse;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zsxm;
 		/// <summary>
 		/// ydzse
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sshy
 		/// </summary>
-		public decimal sshy
+		public string sshy
 		{
 			set{ _sshy=value;}
 			get{return _sshy;}
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

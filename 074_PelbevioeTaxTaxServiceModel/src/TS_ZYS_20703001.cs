@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _sl;
 		private decimal _xse;
 		private decimal _xsl;
-		private decimal _zspm;
+		private string _zspm;
 		private decimal _zszm;
 		/// <summary>
 		/// bqybse
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

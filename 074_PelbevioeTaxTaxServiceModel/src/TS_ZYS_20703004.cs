@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jzbl;
 		private int _lc;
 		private decimal _sl;
-		private decimal _zspm;
+		private string _zspm;
 		private string _zszm;
 		/// <summary>
 		/// bqjmse
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zspm
 		/// </summary>
-		public decimal zspm
+		public string zspm
 		{
 			set{ _zspm=value;}
 			get{return _zspm;}

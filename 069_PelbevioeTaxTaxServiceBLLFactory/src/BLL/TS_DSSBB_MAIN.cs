@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.TaxService.BLL
             }
             return modelList;
         }
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN> lst)
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;

@@ -46,9 +46,9 @@ namespace Pelbevio.eTax.TaxService.BLL
             }
             return modelList;
         }
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121002> lst)
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.TaxService.Model.TS_HBS_10121002> lst)
         {
-            dal.DeleteAddTran(inBXH, lst);
+            dal.DeleteAddTran(inBXH, new List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121002>(lst));
             return true;
         }
     }

@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.TaxService.BLL
             }
             return modelList;
         }
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121003> lst)
+        public bool DeleteAddTran(int inBXH, IList<Pelbevio.eTax.TaxService.Model.TS_HBS_10121003> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;
