@@ -21,9 +21,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _szlb;
 		private int _uiszdm;
 		private string _sssq;
-		private string _pzzldm;
-		private string _bmc;
 		private string _nsrsbh;
+		private string _bmc;
+		private string _pzzldm;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -113,12 +113,12 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _sssq;}
 		}
 		/// <summary>
-		/// PZZLDM
+		/// Nsrsbh
 		/// </summary>
-		public string PZZLDM
+		public string Nsrsbh
 		{
-			set{ _pzzldm=value;}
-			get{return _pzzldm;}
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
 		}
 		/// <summary>
 		/// BMC
@@ -129,12 +129,12 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _bmc;}
 		}
 		/// <summary>
-		/// Nsrsbh
+		/// PZZLDM
 		/// </summary>
-		public string Nsrsbh
+		public string PZZLDM
 		{
-			set{ _nsrsbh=value;}
-			get{return _nsrsbh;}
+			set{ _pzzldm=value;}
+			get{return _pzzldm;}
 		}
 		#endregion Model
 	}

@@ -10,13 +10,13 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_HBS_Noise_10121024()
 		{}
 		#region Model
-		private Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _addlist_hbs_noise;
-		private Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _deletelist_hbs_noise;
-		private Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _updatelist_hbs_noise;
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _addlist_hbs_noise;
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _deletelist_hbs_noise;
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _updatelist_hbs_noise;
 		/// <summary>
 		/// Addlist_hbs_noise
 		/// </summary>
-		public Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> Addlist_hbs_noise
+		public global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> Addlist_hbs_noise
 		{
 			set{ _addlist_hbs_noise=value;}
 			get{return _addlist_hbs_noise;}
@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// Deletelist_hbs_noise
 		/// </summary>
-		public Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> Deletelist_hbs_noise
+		public global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> Deletelist_hbs_noise
 		{
 			set{ _deletelist_hbs_noise=value;}
 			get{return _deletelist_hbs_noise;}
@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// UPdatelist_hbs_noise
 		/// </summary>
-		public Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> UPdatelist_hbs_noise
+		public global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> UPdatelist_hbs_noise
 		{
 			set{ _updatelist_hbs_noise=value;}
 			get{return _updatelist_hbs_noise;}

@@ -10,17 +10,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_SD_A_N_100000()
 		{}
 		#region Model
-		private int _bxh;
 		private int _lc;
+		private int _bxh;
 		private decimal _je;
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
 		/// <summary>
 		/// LC
 		/// </summary>
@@ -28,6 +20,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _lc=value;}
 			get{return _lc;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
 		}
 		/// <summary>
 		/// JE

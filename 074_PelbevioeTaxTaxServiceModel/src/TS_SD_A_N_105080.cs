@@ -10,16 +10,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_SD_A_N_105080()
 		{}
 		#region Model
-		private int _bxh;
 		private int _lc;
-		/// <summary>
-		/// BXH
-		/// </summary>
-		public int BXH
-		{
-			set{ _bxh=value;}
-			get{return _bxh;}
-		}
+		private int _bxh;
 		/// <summary>
 		/// LC
 		/// </summary>
@@ -27,6 +19,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _lc=value;}
 			get{return _lc;}
+		}
+		/// <summary>
+		/// BXH
+		/// </summary>
+		public int BXH
+		{
+			set{ _bxh=value;}
+			get{return _bxh;}
 		}
 		#endregion Model
 	}
