@@ -22,20 +22,17 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             // creates.
             switch (PublicInfo.DataSourceType)
             {
-                // Only this source has a concrete BLL class. The result is typed as the interface
+                // Both sources get the same concrete BLL class. The result is typed as the interface
                 // so callers stay independent of the class behind it.
                 case EnumDataSourceType.SqlSugarDataSource:
+                case EnumDataSourceType.SqlDataSource:
                     // Each call builds a new instance, so two callers never share state through
                     // this factory.
                     return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105080();
-                // SqlDataSource has no body of its own, so it falls through to default and throws
-                // like any value the enum does not define.
-                case EnumDataSourceType.SqlDataSource:
                 default:
                     // A plain System.Exception, with the value appended straight after the setting
-                    // name. SqlDataSource gives
-                    // "Common.Model.PublicInfo.DataSourceTypeSqlDataSource", and an undefined
-                    // value such as 7 gives "Common.Model.PublicInfo.DataSourceType7".
+                    // name. An undefined value such as 7 gives
+                    // "Common.Model.PublicInfo.DataSourceType7".
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
         }
@@ -49,13 +46,13 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_105081 CreateTS_SD_A_N_105081()
         {
 
-            // Only SqlSugarDataSource yields TS_SD_A_N_105081. Every other value, SqlDataSource
-            // included, ends in the throw below.
+            // SqlSugarDataSource and SqlDataSource yield TS_SD_A_N_105081. Every other value
+            // ends in the throw below.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105081();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105081();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -74,8 +71,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105090();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105090();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -95,8 +92,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105091();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105091();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -116,8 +113,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105100();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105100();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -137,8 +134,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105110();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105110();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -153,13 +150,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_105120 CreateTS_SD_A_N_105120()
         {
 
-            // The listed SqlDataSource case has no body and so shares the default throw. It is not
-            // a supported source.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105120();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_105120();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -179,8 +174,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_106000();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_106000();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -200,8 +195,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107010();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107010();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -221,8 +216,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107011();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107011();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -242,8 +237,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107012();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107012();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -263,8 +258,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107013();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107013();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -279,13 +274,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_107014 CreateTS_SD_A_N_107014()
         {
 
-            // SqlDataSource reaches the same throw as an undefined value because its case label is
-            // empty.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107014();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107014();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -305,8 +298,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107020();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107020();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -326,8 +319,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107030();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107030();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -342,13 +335,13 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_107040 CreateTS_SD_A_N_107040()
         {
 
-            // Only SqlSugarDataSource is accepted, and every other setting stops the caller with
-            // an exception.
+            // SqlSugarDataSource and SqlDataSource are accepted, and every other setting stops the
+            // caller with an exception.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107040();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107040();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -368,8 +361,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107041();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107041();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -389,8 +382,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107042();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107042();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -405,13 +398,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_107050 CreateTS_SD_A_N_107050()
         {
 
-            // Empty case labels fall through in C#, so SqlDataSource is handled exactly like
-            // default.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107050();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_107050();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -431,8 +422,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108000();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108000();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -452,8 +443,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108010();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108010();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -473,8 +464,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108020();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108020();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -489,13 +480,12 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_108030 CreateTS_SD_A_N_108030()
         {
 
-            // Only one data source is supported. Requesting this form under any other source
-            // throws.
+            // Requesting this form under a source other than the two named ones throws.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108030();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_108030();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -515,8 +505,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109000();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109000();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -536,8 +526,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -557,8 +547,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010_1();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010_1();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -573,13 +563,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SD_A_N_109010_2 CreateTS_SD_A_N_109010_2()
         {
 
-            // SqlDataSource is named but shares the default branch, so it is rejected like an
-            // unknown value.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010_2();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_109010_2();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -598,8 +586,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_FM0000();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_FM0000();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -615,12 +603,12 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         {
 
             // The exception text ends with the configured value, for example
-            // "...DataSourceTypeSqlDataSource".
+            // "...DataSourceType7".
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_YFXMQKGJB();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SD_A_N_YFXMQKGJB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -635,13 +623,13 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SDSAN2017_A000000_1 CreateTS_SDSAN2017_A000000_1()
         {
 
-            // Only SqlSugarDataSource gives a TS_SDSAN2017_A000000_1, and anything else throws
-            // System.Exception.
+            // SqlSugarDataSource and SqlDataSource give a TS_SDSAN2017_A000000_1, and anything
+            // else throws System.Exception.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_1();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_1();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -661,8 +649,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_2();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_2();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -681,8 +669,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_3();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A000000_3();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -702,8 +690,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105050();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105050();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -718,13 +706,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SDSAN2017_A105070 CreateTS_SDSAN2017_A105070()
         {
 
-            // The empty SqlDataSource label falls into default, so that setting always throws for
-            // this form.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105070();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105070();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -744,8 +730,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105080();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105080();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -765,8 +751,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105090();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105090();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -786,8 +772,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105120();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A105120();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -807,8 +793,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107010();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107010();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -828,8 +814,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107011();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107011();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -849,8 +835,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107012();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107012();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -870,8 +856,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_1();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_1();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -891,8 +877,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_2();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_2();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -907,13 +893,11 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SDSAN2017_A107020_3 CreateTS_SDSAN2017_A107020_3()
         {
 
-            // SqlDataSource shares the default throw because its case has no statements of its
-            // own.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_3();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_3();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -933,8 +917,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_4();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_4();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -953,8 +937,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_5();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_5();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -969,13 +953,13 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         public static ITS_SDSAN2017_A107020_6 CreateTS_SDSAN2017_A107020_6()
         {
 
-            // Only SqlSugarDataSource leads to TS_SDSAN2017_A107020_6, and every other configured
-            // value ends in the throw.
+            // SqlSugarDataSource and SqlDataSource lead to TS_SDSAN2017_A107020_6, and every other
+            // configured value ends in the throw.
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_6();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_6();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -995,8 +979,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_7();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107020_7();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
@@ -1016,8 +1000,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.SqlSugarDataSource:
-                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107030();
                 case EnumDataSourceType.SqlDataSource:
+                    return new Pelbevio.eTax.TaxService.BLL.TS_SDSAN2017_A107030();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }

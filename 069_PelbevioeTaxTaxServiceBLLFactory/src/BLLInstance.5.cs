@@ -9,8 +9,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
     {
         #region ITS_SDSAN2017_A107040
         /// <summary>
-        /// Builds the business object for form A107040. Only OleDb yields an object; SQLServer and
-        /// any other value throw. The return value is never null.
+        /// Builds the business object for form A107040. OleDb and SQLServer yield an object; any
+        /// other value throws. The return value is never null.
         /// </summary>
         public static ITS_SDSAN2017_A107040 CreateTS_SDSAN2017_A107040()
         {
@@ -20,18 +20,12 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SDSAN2017_A107040();
                 case EnumDataSourceType.SQLServer:
-                // SQLServer has no case body of its own here, so it falls through to default and
-                // throws the same exception as an unknown source. This differs from the factories
-                // further down, which return null for SQLServer. Callers of the three SDSAN2017
-                // factories must be ready for an exception on that source, not a null check.
+                    return new TS_SDSAN2017_A107040();
                 default:
                     // The message is the property path with the enum name appended and no
-                    // separator between them, so an SQLServer setting yields text ending in
-                    // "DataSourceTypeSQLServer". The plain Exception type carries no field that
-                    // tells an SQLServer refusal apart from an unrecognised value; only the text
-                    // differs.
+                    // separator between them, so an undefined value such as 7 yields text ending in
+                    // "DataSourceType7".
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
         }
@@ -39,15 +33,15 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         #region ITS_SDSAN2017_A107041
         /// <summary>
         /// Builds the business object for form A107041. The rules match CreateTS_SDSAN2017_A107040:
-        /// OleDb gives a new object, and every other source, SQLServer included, throws.
+        /// OleDb and SQLServer give a new object, and every other source throws.
         /// </summary>
         public static ITS_SDSAN2017_A107041 CreateTS_SDSAN2017_A107041()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SDSAN2017_A107041();
                 case EnumDataSourceType.SQLServer:
+                    return new TS_SDSAN2017_A107041();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -56,15 +50,15 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         #region ITS_SDSAN2017_A107042
         /// <summary>
         /// Builds the business object for form A107042. The rules match the other SDSAN2017
-        /// factories: the result is never null, and non-OleDb sources throw.
+        /// factories: the result is never null, and sources other than OleDb and SQLServer throw.
         /// </summary>
         public static ITS_SDSAN2017_A107042 CreateTS_SDSAN2017_A107042()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SDSAN2017_A107042();
                 case EnumDataSourceType.SQLServer:
+                    return new TS_SDSAN2017_A107042();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -72,21 +66,16 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         #endregion
         #region ITS_SD_YJNB_HDZS
         /// <summary>
-        /// Builds the business object for TS_SD_YJNB_HDZS. OleDb gives a new instance, SQLServer
-        /// gives null, and any other source throws.
+        /// Builds the business object for TS_SD_YJNB_HDZS. OleDb and SQLServer give a new
+        /// instance, and any other source throws.
         /// </summary>
         public static ITS_SD_YJNB_HDZS CreateTS_SD_YJNB_HDZS()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJNB_HDZS();
                 case EnumDataSourceType.SQLServer:
-                    // For SQLServer this factory returns null instead of throwing, so a caller
-                    // that dereferences the result without checking gets a NullReferenceException
-                    // far from here. Any new SQLServer implementation must replace this null, or
-                    // callers that rely on the null check will change behaviour.
-                    return null;
+                    return new TS_SD_YJNB_HDZS();
                 default:
                     // Only values other than OleDb and SQLServer reach here, for example an enum
                     // value added later or an integer cast to the enum. Adding a member to
@@ -98,8 +87,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         #endregion
         #region ITS_SD_YJA_ZB_YJNSSBB
         /// <summary>
-        /// This method and every factory below it follow one pattern: OleDb gives a new instance,
-        /// SQLServer gives null, and an unrecognised source throws. A change to that pattern should
+        /// This method and every factory below it follow one pattern: OleDb and SQLServer give a new
+        /// instance, and an unrecognised source throws. A change to that pattern should
         /// be made in all of them alike, so that callers do not need to know which form they asked
         /// for.
         /// </summary>
@@ -108,9 +97,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_ZB_YJNSSBB();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_ZB_YJNSSBB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -122,9 +110,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_MSJJSDJMYHMXB();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_MSJJSDJMYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -136,9 +123,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_JMSDSYHMXB();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_JMSDSYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -150,9 +136,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_GDZCJSZJYHMXB();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_GDZCJSZJYHMXB();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -168,9 +153,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_FZJG_HZNSFZJGFPB1();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_FZJG_HZNSFZJGFPB1();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -182,9 +166,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_SD_YJA_FZJG_HZNSFZJGFPB2();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_SD_YJA_FZJG_HZNSFZJGFPB2();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -203,9 +186,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_BX_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_BX_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -217,9 +199,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_BX_Syzqybdb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_BX_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -231,9 +212,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_BX_Xjllb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_BX_Xjllb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -245,9 +225,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_BX_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_BX_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -260,9 +239,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_DB_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_DB_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -274,9 +252,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_DB_Syzqybdb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_DB_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -288,9 +265,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_DB_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_DB_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -308,9 +284,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Chpl();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Chpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -322,9 +297,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Dqtzp();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Dqtzp();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -336,9 +310,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Gdzcpl();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Gdzcpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -350,9 +323,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Lrfpb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Lrfpb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -364,9 +336,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Yfzgxcmxb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Yfzgxcmxb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -378,9 +349,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Yjsfmxb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Yjsfmxb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -392,9 +362,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_FZ_Yszkazljgpl();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_FZ_Yszkazljgpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -404,16 +373,15 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
         #region ITS_CW_SY_Czbzsrzcb
         /// <summary>
         /// The SY group uses Srzcb and Czbzsrzcb in place of Lrb. Like the other CW factories, it
-        /// returns null for SQLServer.
+        /// returns a new instance for OleDb and SQLServer.
         /// </summary>
         public static ITS_CW_SY_Czbzsrzcb CreateTS_CW_SY_Czbzsrzcb()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_SY_Czbzsrzcb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_SY_Czbzsrzcb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -425,9 +393,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_SY_Srzcb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_SY_Srzcb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -439,9 +406,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_SY_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_SY_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -459,9 +425,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Yjsfmxb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Yjsfmxb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -476,9 +441,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Lrbnb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Lrbnb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -493,9 +457,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Xjllbnb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Xjllbnb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -507,9 +470,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Chpl();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Chpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -521,9 +483,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Dqtzpl();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Dqtzpl();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -535,9 +496,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -549,9 +509,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Xjllb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Xjllb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -563,9 +522,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_XQY_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_XQY_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -574,16 +532,15 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
 
         #region ITS_CW_YBQY_Lrb
         /// <summary>
-        /// The YBQY factories follow the same OleDb, null and throw rule as every other CW group.
+        /// The YBQY factories follow the same OleDb/SQLServer and throw rule as every other CW group.
         /// </summary>
         public static ITS_CW_YBQY_Lrb CreateTS_CW_YBQY_Lrb()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YBQY_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YBQY_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -595,9 +552,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YBQY_Syzqybdb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YBQY_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -609,9 +565,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YBQY_Xjllb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YBQY_Xjllb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -623,9 +578,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YBQY_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YBQY_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -634,16 +588,15 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
 
         #region ITS_CW_YH_Lrb
         /// <summary>
-        /// The YH factories follow the same OleDb, null and throw rule as every other CW group.
+        /// The YH factories follow the same OleDb/SQLServer and throw rule as every other CW group.
         /// </summary>
         public static ITS_CW_YH_Lrb CreateTS_CW_YH_Lrb()
         {
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YH_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YH_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -655,9 +608,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YH_Syzqybdb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YH_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -669,9 +621,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YH_Xjllb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YH_Xjllb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -683,9 +634,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_YH_Zcfzb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_YH_Zcfzb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -702,9 +652,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_ZQ_Lrb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_ZQ_Lrb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
@@ -716,9 +665,8 @@ namespace Pelbevio.eTax.TaxService.BLLFactory
             switch (PublicInfo.DataSourceType)
             {
                 case EnumDataSourceType.OleDb:
-                    return new TS_CW_ZQ_Syzqybdb();
                 case EnumDataSourceType.SQLServer:
-                    return null;
+                    return new TS_CW_ZQ_Syzqybdb();
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType.ToString());
             }
