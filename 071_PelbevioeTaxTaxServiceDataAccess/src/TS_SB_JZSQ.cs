@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("update TS_SB_JZSQ set ");
-            builder.Append("");
+            builder.Append("NSRSBH=@NSRSBH");
             builder.Append(" where NSRSBH=@NSRSBH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.NSRSBH;

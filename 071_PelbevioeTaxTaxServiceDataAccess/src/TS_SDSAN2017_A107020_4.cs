@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SDSAN2017_A107020_4 model = new Model.TS_SDSAN2017_A107020_4();
             if (row != null)
             {
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
-                {
-                    model.LC = int.Parse(row["LC"].ToString());
-                }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
                 if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
                 {
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,XMMC ");
+            builder.Append("select BXH,LC,XMMC ");
             builder.Append(" FROM TS_SDSAN2017_A107020_4 ");
             if (strWhere.Trim() != "")
             {
@@ -53,12 +53,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A107020_4(");
-            builder.Append("LC,BXH,XMMC)");
+            builder.Append("BXH,LC,XMMC)");
             builder.Append(" values (");
-            builder.Append("@LC,@BXH,@XMMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.LC;
-            parameters[1].Value = model.BXH;
+            builder.Append("@BXH,@LC,@XMMC)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@XMMC", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
             parameters[2].Value = model.XMMC;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A107020_4 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,XMMC from TS_SDSAN2017_A107020_4 ");
+            builder.Append("select BXH,LC,XMMC from TS_SDSAN2017_A107020_4 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

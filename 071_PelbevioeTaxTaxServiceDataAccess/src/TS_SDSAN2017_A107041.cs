@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SDSAN2017_A107041 model = new Model.TS_SDSAN2017_A107041();
             if (row != null)
             {
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
-                {
-                    model.LC = int.Parse(row["LC"].ToString());
-                }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
             }
             return model;
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH ");
+            builder.Append("select BXH,LC ");
             builder.Append(" FROM TS_SDSAN2017_A107041 ");
             if (strWhere.Trim() != "")
             {
@@ -49,12 +49,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SDSAN2017_A107041(");
-            builder.Append("LC,BXH)");
+            builder.Append("BXH,LC)");
             builder.Append(" values (");
-            builder.Append("@LC,@BXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4) };
-            parameters[0].Value = model.LC;
-            parameters[1].Value = model.BXH;
+            builder.Append("@BXH,@LC)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public bool Delete(int BXH)
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SDSAN2017_A107041 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH from TS_SDSAN2017_A107041 ");
+            builder.Append("select BXH,LC from TS_SDSAN2017_A107041 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_SD_A_N_100000 model = new Model.TS_SD_A_N_100000();
             if (row != null)
             {
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
-                {
-                    model.LC = int.Parse(row["LC"].ToString());
-                }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
                 if ((row["JE"] != null) && (row["JE"].ToString() != ""))
                 {
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,JE ");
+            builder.Append("select BXH,LC,JE ");
             builder.Append(" FROM TS_SD_A_N_100000 ");
             if (strWhere.Trim() != "")
             {
@@ -53,12 +53,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_A_N_100000(");
-            builder.Append("LC,BXH,JE)");
+            builder.Append("BXH,LC,JE)");
             builder.Append(" values (");
-            builder.Append("@LC,@BXH,@JE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9) };
-            parameters[0].Value = model.LC;
-            parameters[1].Value = model.BXH;
+            builder.Append("@BXH,@LC,@JE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
             parameters[2].Value = model.JE;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_SD_A_N_100000 GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,JE from TS_SD_A_N_100000 ");
+            builder.Append("select BXH,LC,JE from TS_SD_A_N_100000 ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_WTDZSK_BGB model = new Model.TS_WTDZSK_BGB();
             if (row != null)
             {
-                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
-                {
-                    model.LC = int.Parse(row["LC"].ToString());
-                }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
                 }
                 if ((row["BDZRSKSSQQ"] != null) && (row["BDZRSKSSQQ"].ToString() != ""))
                 {
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM ");
+            builder.Append("select BXH,LC,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM ");
             builder.Append(" FROM TS_WTDZSK_BGB ");
             if (strWhere.Trim() != "")
             {
@@ -121,12 +121,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_WTDZSK_BGB(");
-            builder.Append("LC,BXH,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM)");
+            builder.Append("BXH,LC,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM)");
             builder.Append(" values (");
-            builder.Append("@LC,@BXH,@BDZRSKSSQQ,@BDZRSKSSQZ,@BZ,@DWSE,@DZHS,@DZRSKSSQQ,@DZRSKSSQZ,@Flag1,@JMSE,@JSYJ,@SL,@SSHY,@YDZSE,@YJDZSE,@YJSK,@YNSE,@ZSPM,@ZSXM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@Flag1", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.LC;
-            parameters[1].Value = model.BXH;
+            builder.Append("@BXH,@LC,@BDZRSKSSQQ,@BDZRSKSSQZ,@BZ,@DWSE,@DZHS,@DZRSKSSQQ,@DZRSKSSQZ,@Flag1,@JMSE,@JSYJ,@SL,@SSHY,@YDZSE,@YJDZSE,@YJSK,@YNSE,@ZSPM,@ZSXM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@Flag1", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
             parameters[2].Value = model.BDZRSKSSQQ;
             parameters[3].Value = model.BDZRSKSSQZ;
             parameters[4].Value = model.BZ;
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_WTDZSK_BGB GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,BXH,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM from TS_WTDZSK_BGB ");
+            builder.Append("select BXH,LC,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM from TS_WTDZSK_BGB ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;

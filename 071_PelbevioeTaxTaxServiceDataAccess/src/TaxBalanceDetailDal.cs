@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_CW_XQY_Yjsfmxb(");
+            builder.Append("insert into TS_CW_XQY_Yjsfmxb(");
             builder.Append("BXH,LC,QMZMYE,NCZMYE)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@QMZMYE,@NCZMYE)");
@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append("delete from TS_CW_XQY_Yjsfmxb ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] values = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             (sqlParameterArray = values)[0].Value = BXH;
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append("delete from TS_CW_XQY_Yjsfmxb ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] values = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             (sqlParameterArray = values)[0].Value = BXH;
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Exists(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) from Model.TS_CW_XQY_Yjsfmxb");
+            builder.Append("select count(1) from TS_CW_XQY_Yjsfmxb");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] sqlParameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             sqlParameterArray[0].Value = BXH;
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("select   BXH,LC,QMZMYE,NCZMYE from Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append("select   BXH,LC,QMZMYE,NCZMYE from TS_CW_XQY_Yjsfmxb ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             (sqlParameterArray = parameters)[0].Value = BXH;
@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select BXH,LC,QMZMYE,NCZMYE ");
-            builder.Append(" FROM Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append(" FROM TS_CW_XQY_Yjsfmxb ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 builder.Append(" top " + Top.ToString());
             }
             builder.Append(" BXH,LC,QMZMYE,NCZMYE ");
-            builder.Append(" FROM Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append(" FROM TS_CW_XQY_Yjsfmxb ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -161,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 builder.Append("order by T.LC desc");
             }
-            builder.Append(")AS Row, T.*  from Model.TS_CW_XQY_Yjsfmxb T ");
+            builder.Append(")AS Row, T.*  from TS_CW_XQY_Yjsfmxb T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 builder.Append(" WHERE " + strWhere);
@@ -173,13 +173,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 
         public int GetMaxId()
         {
-            return DbHelperSQL.GetMaxID("BXH", "Model.TS_CW_XQY_Yjsfmxb");
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_XQY_Yjsfmxb");
         }
 
         public int GetRecordCount(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) FROM Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append("select count(1) FROM TS_CW_XQY_Yjsfmxb ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -196,7 +196,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] parameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_CW_XQY_Yjsfmxb(");
+            builder.Append("insert into TS_CW_XQY_Yjsfmxb(");
             builder.Append("BXH,LC,QMZMYE,NCZMYE)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@QMZMYE,@NCZMYE)");
@@ -212,7 +212,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_XQY_Yjsfmxb ");
+            builder.Append("delete from TS_CW_XQY_Yjsfmxb ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] values = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             (sqlParameterArray = values)[0].Value = BXH;
@@ -223,7 +223,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("update Model.TS_CW_XQY_Yjsfmxb set ");
+            builder.Append("update TS_CW_XQY_Yjsfmxb set ");
             builder.Append("QMZMYE=@QMZMYE,");
             builder.Append("NCZMYE=@NCZMYE");
             builder.Append(" where BXH=@BXH and LC=@LC ");

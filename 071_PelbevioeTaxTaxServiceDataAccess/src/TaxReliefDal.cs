@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// </summary>
         /// <returns></returns>
         public int GetMaxId() {
-            return DbHelperSQL.GetMaxID("bxh", "Model.TS_ZYS_20702001");
+            return DbHelperSQL.GetMaxID("bxh", "TS_ZYS_20702001");
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <returns></returns>
         public bool Exists(int bxh, int lc) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(1) from Model.TS_ZYS_20702001");
+            strSql.Append("select count(1) from TS_ZYS_20702001");
             strSql.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] parameters = {
 					new SqlParameter("@bxh", SqlDbType.Int,4),
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <returns></returns>
         public bool Add(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("insert into Model.TS_ZYS_20702001(");
+            strSql.Append("insert into TS_ZYS_20702001(");
             strSql.Append("bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse)");
             strSql.Append(" values (");
             strSql.Append("@bxh,@lc,@zspm,@zszm,@jsdw,@xsl,@dwse,@bqynse,@bqjmxl,@bqjmse,@jmxzdm,@bqyjse,@bqybse)");
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <returns></returns>
         public bool Update(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update Model.TS_ZYS_20702001 set ");
+            strSql.Append("update TS_ZYS_20702001 set ");
             strSql.Append("zspm=@zspm,");
             strSql.Append("zszm=@zszm,");
             strSql.Append("jsdw=@jsdw,");
@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         public bool Delete(int bxh, int lc) {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from Model.TS_ZYS_20702001 ");
+            strSql.Append("delete from TS_ZYS_20702001 ");
             strSql.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] parameters = {
 					new SqlParameter("@bxh", SqlDbType.Int,4),
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ");
-            strSql.Append(" top 1 bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse from Model.TS_ZYS_20702001 ");
+            strSql.Append(" top 1 bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse from TS_ZYS_20702001 ");
             strSql.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] parameters = {
 					new SqlParameter("@bxh", SqlDbType.Int,4),
@@ -246,7 +246,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(
                 "select bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse ");
-            strSql.Append(" FROM Model.TS_ZYS_20702001 ");
+            strSql.Append(" FROM TS_ZYS_20702001 ");
             if(strWhere.Trim() != "") {
                 strSql.Append(" where " + strWhere);
             }
@@ -263,7 +263,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
                 strSql.Append(" top " + Top.ToString());
             }
             strSql.Append(" bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse ");
-            strSql.Append(" FROM Model.TS_ZYS_20702001 ");
+            strSql.Append(" FROM TS_ZYS_20702001 ");
             if(strWhere.Trim() != "") {
                 strSql.Append(" where " + strWhere);
             }
@@ -276,7 +276,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// </summary>
         public int GetRecordCount(string strWhere) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(1) FROM Model.TS_ZYS_20702001 ");
+            strSql.Append("select count(1) FROM TS_ZYS_20702001 ");
             if(strWhere.Trim() != "") {
                 strSql.Append(" where " + strWhere);
             }
@@ -299,7 +299,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
             } else {
                 strSql.Append("order by T.lc desc");
             }
-            strSql.Append(")AS Row, T.*  from Model.TS_ZYS_20702001 T ");
+            strSql.Append(")AS Row, T.*  from TS_ZYS_20702001 T ");
             if(!string.IsNullOrEmpty(strWhere.Trim())) {
                 strSql.Append(" WHERE " + strWhere);
             }
@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <returns></returns>
         private KeyValuePair<string, object> GetDeleteSql(int BXH) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("delete from Model.TS_ZYS_20702001 ");
+            strSql.Append("delete from TS_ZYS_20702001 ");
             strSql.Append(" where BXH=@BXH ");
             SqlParameter[] parameters = {
 					new SqlParameter("@BXH", SqlDbType.Int,4)};
@@ -344,7 +344,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         /// <returns></returns>
         private KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001 model) {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("insert into Model.TS_ZYS_20702001(");
+            strSql.Append("insert into TS_ZYS_20702001(");
             strSql.Append("bxh,lc,zspm,zszm,jsdw,xsl,dwse,bqynse,bqjmxl,bqjmse,jmxzdm,bqyjse,bqybse)");
             strSql.Append(" values (");
             strSql.Append("@bxh,@lc,@zspm,@zszm,@jsdw,@xsl,@dwse,@bqynse,@bqjmxl,@bqjmse,@jmxzdm,@bqyjse,@bqybse)");

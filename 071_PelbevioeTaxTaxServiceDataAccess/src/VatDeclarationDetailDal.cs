@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_TDZZS_21304001(");
+            builder.Append("insert into TS_TDZZS_21304001(");
             builder.Append("bxh,lc,ptje,fptje,qtje,hj)");
             builder.Append(" values (");
             builder.Append("@bxh,@lc,@ptje,@fptje,@qtje,@hj)");
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_TDZZS_21304001 ");
+            builder.Append("delete from TS_TDZZS_21304001 ");
             builder.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] values = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
             (sqlParameterArray = values)[0].Value = bxh;
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Exists(int bxh, int lc)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) from Model.TS_TDZZS_21304001");
+            builder.Append("select count(1) from TS_TDZZS_21304001");
             builder.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] sqlParameterArray = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
             sqlParameterArray[0].Value = bxh;
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("select  top 1 bxh,lc,ptje,fptje,qtje,hj from Model.TS_TDZZS_21304001 ");
+            builder.Append("select  top 1 bxh,lc,ptje,fptje,qtje,hj from TS_TDZZS_21304001 ");
             builder.Append(" where bxh=@bxh and lc=@lc ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
             (sqlParameterArray = parameters)[0].Value = bxh;
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select bxh,lc,ptje,fptje,qtje,hj ");
-            builder.Append(" FROM Model.TS_TDZZS_21304001 ");
+            builder.Append(" FROM TS_TDZZS_21304001 ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 builder.Append(" top " + Top.ToString());
             }
             builder.Append(" bxh,lc,ptje,fptje,qtje,hj ");
-            builder.Append(" FROM Model.TS_TDZZS_21304001 ");
+            builder.Append(" FROM TS_TDZZS_21304001 ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 builder.Append("order by T.lc desc");
             }
-            builder.Append(")AS Row, T.*  from Model.TS_TDZZS_21304001 T ");
+            builder.Append(")AS Row, T.*  from TS_TDZZS_21304001 T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 builder.Append(" WHERE " + strWhere);
@@ -172,13 +172,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 
         public int GetMaxId()
         {
-            return DbHelperSQL.GetMaxID("bxh", "Model.TS_TDZZS_21304001");
+            return DbHelperSQL.GetMaxID("bxh", "TS_TDZZS_21304001");
         }
 
         public int GetRecordCount(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) FROM Model.TS_TDZZS_21304001 ");
+            builder.Append("select count(1) FROM TS_TDZZS_21304001 ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] parameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_TDZZS_21304001(");
+            builder.Append("insert into TS_TDZZS_21304001(");
             builder.Append("bxh,lc,ptje,fptje,qtje,hj)");
             builder.Append(" values (");
             builder.Append("@bxh,@lc,@ptje,@fptje,@qtje,@hj)");
@@ -213,7 +213,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_TDZZS_21304001 ");
+            builder.Append("delete from TS_TDZZS_21304001 ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] values = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             (sqlParameterArray = values)[0].Value = BXH;
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             SqlParameter[] sqlParameterArray;
             StringBuilder builder = new StringBuilder();
-            builder.Append("update Model.TS_TDZZS_21304001 set ");
+            builder.Append("update TS_TDZZS_21304001 set ");
             builder.Append("ptje=@ptje,");
             builder.Append("fptje=@fptje,");
             builder.Append("qtje=@qtje,");

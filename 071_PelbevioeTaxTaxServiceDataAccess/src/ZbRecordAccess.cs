@@ -12,13 +12,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
     {
         public int GetMaxId()
         {
-            return DbHelperSQL.GetMaxID("BXH", "Model.TS_CW_SY_FZZHZB_ZB");
+            return DbHelperSQL.GetMaxID("BXH", "TS_CW_SY_FZZHZB_ZB");
         }
 
         public bool Exists(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) from Model.TS_CW_SY_FZZHZB_ZB");
+            builder.Append("select count(1) from TS_CW_SY_FZZHZB_ZB");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameterArray[0].Value = BXH;
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Add(Model.TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_CW_SY_FZZHZB_ZB(");
+            builder.Append("insert into TS_CW_SY_FZZHZB_ZB(");
             builder.Append("BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@BSND,@XH,@XMMC,@XMBH,@YFXS,@YFXS_DM,@ZBHFYHZC,@ZBHFYHZC_DM,@XMSSZT,@XMSSZT_DM,@WTYSTSFCZGL,@WTYSTSFCZGL_DM,@SFWTJW,@SFWTJW_DM,@YFCG,@YFCGZSH,@COL1_1,@COL1_2,@COL1_3,@COL2_1,@COL2_2,@COL2_3,@COL2_4,@COL2_5,@COL2_6,@COL2_7,@COL2_8,@COL3_1,@COL3_2,@COL4_1,@COL4_2,@COL4_3,@COL5_1,@COL5_2,@COL5_3,@COL5_4,@COL6_1,@COL6_2,@COL6_3,@COL6_4,@COL6_5,@COL6_6,@COL6_7,@COL6_8,@COL6_9,@COL6_10,@COL6_11,@COL6_12,@COL6_13,@COL6_14,@COL6_15,@COL6_16,@COL6_17,@COL6_18,@COL6_19,@COL6_20,@COL6_21,@COL7_0,@COL7_1,@COL8_0,@COL8_1,@COL9_0,@COL9_1,@F1,@F2,@F3,@F4,@F5,@F6,@F7,@F8,@F9,@F10,@F11,@F12,@F13,@F14,@F15,@V1,@V2,@V3,@V4,@V5,@V6,@V7,@V8,@V9,@V10,@V11,@V12,@V13,@V14,@V15)");
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Update(Model.TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("update Model.TS_CW_SY_FZZHZB_ZB set ");
+            builder.Append("update TS_CW_SY_FZZHZB_ZB set ");
             builder.Append("BSND=@BSND,");
             builder.Append("XH=@XH,");
             builder.Append("XMMC=@XMMC,");
@@ -362,7 +362,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Delete(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append("delete from TS_CW_SY_FZZHZB_ZB ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameterArray[0].Value = BXH;
@@ -377,7 +377,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_CW_SY_FZZHZB_ZB GetModel(int BXH, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select  top 1 BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15 from Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append("select  top 1 BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15 from TS_CW_SY_FZZHZB_ZB ");
             builder.Append(" where BXH=@BXH and LC=@LC ");
             SqlParameter[] parameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameterArray[0].Value = BXH;
@@ -783,7 +783,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15 ");
-            builder.Append(" FROM Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append(" FROM TS_CW_SY_FZZHZB_ZB ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -800,7 +800,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 builder.Append(" top " + Top.ToString());
             }
             builder.Append(" BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15 ");
-            builder.Append(" FROM Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append(" FROM TS_CW_SY_FZZHZB_ZB ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -812,7 +812,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public int GetRecordCount(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(1) FROM Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append("select count(1) FROM TS_CW_SY_FZZHZB_ZB ");
             if (strWhere.Trim() != "")
             {
                 builder.Append(" where " + strWhere);
@@ -838,7 +838,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 builder.Append("order by T.LC desc");
             }
-            builder.Append(")AS Row, T.*  from Model.TS_CW_SY_FZZHZB_ZB T ");
+            builder.Append(")AS Row, T.*  from TS_CW_SY_FZZHZB_ZB T ");
             if (!string.IsNullOrEmpty(strWhere.Trim()))
             {
                 builder.Append(" WHERE " + strWhere);
@@ -851,7 +851,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public bool Delete(int BXH)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append("delete from TS_CW_SY_FZZHZB_ZB ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameterArray[0].Value = BXH;
@@ -876,7 +876,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         private KeyValuePair<string, object> GetDeleteSql(int BXH)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("delete from Model.TS_CW_SY_FZZHZB_ZB ");
+            builder.Append("delete from TS_CW_SY_FZZHZB_ZB ");
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameterArray[0].Value = BXH;
@@ -886,7 +886,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         private KeyValuePair<string, object> GetAddSql(Model.TS_CW_SY_FZZHZB_ZB model)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("insert into Model.TS_CW_SY_FZZHZB_ZB(");
+            builder.Append("insert into TS_CW_SY_FZZHZB_ZB(");
             builder.Append("BXH,LC,BSND,XH,XMMC,XMBH,YFXS,YFXS_DM,ZBHFYHZC,ZBHFYHZC_DM,XMSSZT,XMSSZT_DM,WTYSTSFCZGL,WTYSTSFCZGL_DM,SFWTJW,SFWTJW_DM,YFCG,YFCGZSH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_2,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_20,COL6_21,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,V1,V2,V3,V4,V5,V6,V7,V8,V9,V10,V11,V12,V13,V14,V15)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@BSND,@XH,@XMMC,@XMBH,@YFXS,@YFXS_DM,@ZBHFYHZC,@ZBHFYHZC_DM,@XMSSZT,@XMSSZT_DM,@WTYSTSFCZGL,@WTYSTSFCZGL_DM,@SFWTJW,@SFWTJW_DM,@YFCG,@YFCGZSH,@COL1_1,@COL1_2,@COL1_3,@COL2_1,@COL2_2,@COL2_3,@COL2_4,@COL2_5,@COL2_6,@COL2_7,@COL2_8,@COL3_1,@COL3_2,@COL4_1,@COL4_2,@COL4_3,@COL5_1,@COL5_2,@COL5_3,@COL5_4,@COL6_1,@COL6_2,@COL6_3,@COL6_4,@COL6_5,@COL6_6,@COL6_7,@COL6_8,@COL6_9,@COL6_10,@COL6_11,@COL6_12,@COL6_13,@COL6_14,@COL6_15,@COL6_16,@COL6_17,@COL6_18,@COL6_19,@COL6_20,@COL6_21,@COL7_0,@COL7_1,@COL8_0,@COL8_1,@COL9_0,@COL9_1,@F1,@F2,@F3,@F4,@F5,@F6,@F7,@F8,@F9,@F10,@F11,@F12,@F13,@F14,@F15,@V1,@V2,@V3,@V4,@V5,@V6,@V7,@V8,@V9,@V10,@V11,@V12,@V13,@V14,@V15)");

@@ -20,10 +20,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
-		private string _sssq;
 		private string _nsrsbh;
-		private string _bmc;
 		private string _pzzldm;
+		private string _sssq;
+		private string _bmc;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -105,14 +105,6 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _uiszdm;}
 		}
 		/// <summary>
-		/// SSSQ
-		/// </summary>
-		public string SSSQ
-		{
-			set{ _sssq=value;}
-			get{return _sssq;}
-		}
-		/// <summary>
 		/// Nsrsbh
 		/// </summary>
 		public string Nsrsbh
@@ -121,20 +113,28 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _nsrsbh;}
 		}
 		/// <summary>
-		/// BMC
-		/// </summary>
-		public string BMC
-		{
-			set{ _bmc=value;}
-			get{return _bmc;}
-		}
-		/// <summary>
 		/// PZZLDM
 		/// </summary>
 		public string PZZLDM
 		{
 			set{ _pzzldm=value;}
 			get{return _pzzldm;}
+		}
+		/// <summary>
+		/// SSSQ
+		/// </summary>
+		public string SSSQ
+		{
+			set{ _sssq=value;}
+			get{return _sssq;}
+		}
+		/// <summary>
+		/// BMC
+		/// </summary>
+		public string BMC
+		{
+			set{ _bmc=value;}
+			get{return _bmc;}
 		}
 		#endregion Model
 	}

@@ -10,17 +10,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_SDSAN2017_A107020_4()
 		{}
 		#region Model
-		private int _lc;
 		private int _bxh;
+		private int _lc;
 		private string _xmmc;
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -28,6 +20,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
 		}
 		/// <summary>
 		/// XMMC

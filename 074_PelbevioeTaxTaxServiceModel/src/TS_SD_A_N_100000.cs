@@ -10,17 +10,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_SD_A_N_100000()
 		{}
 		#region Model
-		private int _lc;
 		private int _bxh;
+		private int _lc;
 		private decimal _je;
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -28,6 +20,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
 		}
 		/// <summary>
 		/// JE

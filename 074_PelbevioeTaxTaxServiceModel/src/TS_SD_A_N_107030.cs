@@ -10,16 +10,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_SD_A_N_107030()
 		{}
 		#region Model
-		private int _lc;
 		private int _bxh;
-		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
+		private int _lc;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -27,6 +19,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
 		}
 		#endregion Model
 	}

@@ -10,8 +10,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_WTDZSK_BGB()
 		{}
 		#region Model
-		private int _lc;
 		private int _bxh;
+		private int _lc;
 		private DateTime _bdzrskssqq;
 		private DateTime _bdzrskssqz;
 		private string _bz;
@@ -31,20 +31,20 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _zspm;
 		private string _zsxm;
 		/// <summary>
-		/// LC
-		/// </summary>
-		public int LC
-		{
-			set{ _lc=value;}
-			get{return _lc;}
-		}
-		/// <summary>
 		/// BXH
 		/// </summary>
 		public int BXH
 		{
 			set{ _bxh=value;}
 			get{return _bxh;}
+		}
+		/// <summary>
+		/// LC
+		/// </summary>
+		public int LC
+		{
+			set{ _lc=value;}
+			get{return _lc;}
 		}
 		/// <summary>
 		/// BDZRSKSSQQ
