@@ -123,19 +123,19 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("update TS_BB_BSY set ");
-            builder.Append("BXH=@BXH,JZSJ=@JZSJ,LRSJ=@LRSJ,NSRSBH=@NSRSBH,QSSJ=@QSSJ,SFGSJY=@SFGSJY,XMDM=@XMDM");
-            builder.Append(" where DJXH=@DJXH and BDH=@BDH and SSSQ=@SSSQ ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.BXH;
-            parameters[1].Value = model.JZSJ;
-            parameters[2].Value = model.LRSJ;
-            parameters[3].Value = model.NSRSBH;
-            parameters[4].Value = model.QSSJ;
-            parameters[5].Value = model.SFGSJY;
-            parameters[6].Value = model.XMDM;
-            parameters[7].Value = model.BDH;
-            parameters[8].Value = model.DJXH;
-            parameters[9].Value = model.SSSQ;
+            builder.Append("BDH=@BDH,DJXH=@DJXH,JZSJ=@JZSJ,LRSJ=@LRSJ,NSRSBH=@NSRSBH,QSSJ=@QSSJ,SFGSJY=@SFGSJY,SSSQ=@SSSQ,XMDM=@XMDM");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@JZSJ", SqlDbType.VarChar, 500), new SqlParameter("@LRSJ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@QSSJ", SqlDbType.VarChar, 500), new SqlParameter("@SFGSJY", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = model.BDH;
+            parameters[1].Value = model.DJXH;
+            parameters[2].Value = model.JZSJ;
+            parameters[3].Value = model.LRSJ;
+            parameters[4].Value = model.NSRSBH;
+            parameters[5].Value = model.QSSJ;
+            parameters[6].Value = model.SFGSJY;
+            parameters[7].Value = model.SSSQ;
+            parameters[8].Value = model.XMDM;
+            parameters[9].Value = model.BXH;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
             {
                 return true;

@@ -338,18 +338,18 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("update TS_SB_SBXX set ");
-            builder.Append("BDNR=@BDNR,BDQK=@BDQK,BXH=@BXH,CKMDTXSE=@CKMDTXSE,CKMSXSE=@CKMSXSE,CLTIMESTAMP=@CLTIMESTAMP,CLYCDM=@CLYCDM,CSBZ=@CSBZ,CSQK=@CSQK,DJZCLX_DM=@DJZCLX_DM,FKBZ=@FKBZ,FKNOTE=@FKNOTE,FKSJ=@FKSJ,HY_DM=@HY_DM,JMSE=@JMSE,JMSR=@JMSR,JMZT=@JMZT,JZPath=@JZPath,KKBZ=@KKBZ,KKJE=@KKJE,KKJG=@KKJG,KKZH=@KKZH,LRRQ=@LRRQ,MSXSE=@MSXSE,NSRSBH=@NSRSBH,PBBD_BZ=@PBBD_BZ,PBBD_MS=@PBBD_MS,PBBD_NR=@PBBD_NR,PZZL_DM=@PZZL_DM,QBXSSR=@QBXSSR,QJLSH=@QJLSH,QMLDS=@QMLDS,QSSQ=@QSSQ,QZSB=@QZSB,SBBZ=@SBBZ,SBFS_DM=@SBFS_DM,SBRQ=@SBRQ,SWJG_DM=@SWJG_DM,XGRQ=@XGRQ,XMDM=@XMDM,YBTSE=@YBTSE,YHMC=@YHMC,YJSE=@YJSE,YNSE=@YNSE,YSXSSR=@YSXSSR,YXBZ=@YXBZ,YZPZXH=@YZPZXH,ZGSWRY_DM=@ZGSWRY_DM,ZSXM_DM=@ZSXM_DM,ZZSQ=@ZZSQ");
-            builder.Append(" where DJXH=@DJXH and SZLB=@SZLB and SSSQ=@SSSQ ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDNR", SqlDbType.VarChar, 500), new SqlParameter("@BDQK", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CKMDTXSE", SqlDbType.Decimal, 9), new SqlParameter("@CKMSXSE", SqlDbType.Decimal, 9), new SqlParameter("@CLTIMESTAMP", SqlDbType.Decimal, 9), new SqlParameter("@CLYCDM", SqlDbType.VarChar, 500), new SqlParameter("@CSBZ", SqlDbType.VarChar, 500), new SqlParameter("@CSQK", SqlDbType.VarChar, 500), new SqlParameter("@DJZCLX_DM", SqlDbType.VarChar, 500), new SqlParameter("@FKBZ", SqlDbType.VarChar, 500), new SqlParameter("@FKNOTE", SqlDbType.VarChar, 500), new SqlParameter("@FKSJ", SqlDbType.VarChar, 500), new SqlParameter("@HY_DM", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSR", SqlDbType.Decimal, 9), new SqlParameter("@JMZT", SqlDbType.VarChar, 500), new SqlParameter("@JZPath", SqlDbType.VarChar, 500), new SqlParameter("@KKBZ", SqlDbType.VarChar, 500), new SqlParameter("@KKJE", SqlDbType.Int, 4), new SqlParameter("@KKJG", SqlDbType.VarChar, 500), new SqlParameter("@KKZH", SqlDbType.VarChar, 500), new SqlParameter("@LRRQ", SqlDbType.VarChar, 500), new SqlParameter("@MSXSE", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_BZ", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_MS", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_NR", SqlDbType.VarChar, 500), new SqlParameter("@PZZL_DM", SqlDbType.VarChar, 500), new SqlParameter("@QBXSSR", SqlDbType.Decimal, 9), new SqlParameter("@QJLSH", SqlDbType.VarChar, 500), new SqlParameter("@QMLDS", SqlDbType.Decimal, 9), new SqlParameter("@QSSQ", SqlDbType.DateTime, 8), new SqlParameter("@QZSB", SqlDbType.VarChar, 500), new SqlParameter("@SBBZ", SqlDbType.Int, 4), new SqlParameter("@SBFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@SBRQ", SqlDbType.DateTime, 8), new SqlParameter("@SWJG_DM", SqlDbType.VarChar, 500), new SqlParameter("@XGRQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@YBTSE", SqlDbType.Decimal, 9), new SqlParameter("@YHMC", SqlDbType.VarChar, 500), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@YSXSSR", SqlDbType.Decimal, 9), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@YZPZXH", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWRY_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZZSQ", SqlDbType.DateTime, 8), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.Int, 4) };
+            builder.Append("BDNR=@BDNR,BDQK=@BDQK,CKMDTXSE=@CKMDTXSE,CKMSXSE=@CKMSXSE,CLTIMESTAMP=@CLTIMESTAMP,CLYCDM=@CLYCDM,CSBZ=@CSBZ,CSQK=@CSQK,DJXH=@DJXH,DJZCLX_DM=@DJZCLX_DM,FKBZ=@FKBZ,FKNOTE=@FKNOTE,FKSJ=@FKSJ,HY_DM=@HY_DM,JMSE=@JMSE,JMSR=@JMSR,JMZT=@JMZT,JZPath=@JZPath,KKBZ=@KKBZ,KKJE=@KKJE,KKJG=@KKJG,KKZH=@KKZH,LRRQ=@LRRQ,MSXSE=@MSXSE,NSRSBH=@NSRSBH,PBBD_BZ=@PBBD_BZ,PBBD_MS=@PBBD_MS,PBBD_NR=@PBBD_NR,PZZL_DM=@PZZL_DM,QBXSSR=@QBXSSR,QJLSH=@QJLSH,QMLDS=@QMLDS,QSSQ=@QSSQ,QZSB=@QZSB,SBBZ=@SBBZ,SBFS_DM=@SBFS_DM,SBRQ=@SBRQ,SSSQ=@SSSQ,SWJG_DM=@SWJG_DM,SZLB=@SZLB,XGRQ=@XGRQ,XMDM=@XMDM,YBTSE=@YBTSE,YHMC=@YHMC,YJSE=@YJSE,YNSE=@YNSE,YSXSSR=@YSXSSR,YXBZ=@YXBZ,YZPZXH=@YZPZXH,ZGSWRY_DM=@ZGSWRY_DM,ZSXM_DM=@ZSXM_DM,ZZSQ=@ZZSQ");
+            builder.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDNR", SqlDbType.VarChar, 500), new SqlParameter("@BDQK", SqlDbType.VarChar, 500), new SqlParameter("@CKMDTXSE", SqlDbType.Decimal, 9), new SqlParameter("@CKMSXSE", SqlDbType.Decimal, 9), new SqlParameter("@CLTIMESTAMP", SqlDbType.Decimal, 9), new SqlParameter("@CLYCDM", SqlDbType.VarChar, 500), new SqlParameter("@CSBZ", SqlDbType.VarChar, 500), new SqlParameter("@CSQK", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@DJZCLX_DM", SqlDbType.VarChar, 500), new SqlParameter("@FKBZ", SqlDbType.VarChar, 500), new SqlParameter("@FKNOTE", SqlDbType.VarChar, 500), new SqlParameter("@FKSJ", SqlDbType.VarChar, 500), new SqlParameter("@HY_DM", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSR", SqlDbType.Decimal, 9), new SqlParameter("@JMZT", SqlDbType.VarChar, 500), new SqlParameter("@JZPath", SqlDbType.VarChar, 500), new SqlParameter("@KKBZ", SqlDbType.VarChar, 500), new SqlParameter("@KKJE", SqlDbType.Int, 4), new SqlParameter("@KKJG", SqlDbType.VarChar, 500), new SqlParameter("@KKZH", SqlDbType.VarChar, 500), new SqlParameter("@LRRQ", SqlDbType.VarChar, 500), new SqlParameter("@MSXSE", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_BZ", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_MS", SqlDbType.VarChar, 500), new SqlParameter("@PBBD_NR", SqlDbType.VarChar, 500), new SqlParameter("@PZZL_DM", SqlDbType.VarChar, 500), new SqlParameter("@QBXSSR", SqlDbType.Decimal, 9), new SqlParameter("@QJLSH", SqlDbType.VarChar, 500), new SqlParameter("@QMLDS", SqlDbType.Decimal, 9), new SqlParameter("@QSSQ", SqlDbType.DateTime, 8), new SqlParameter("@QZSB", SqlDbType.VarChar, 500), new SqlParameter("@SBBZ", SqlDbType.Int, 4), new SqlParameter("@SBFS_DM", SqlDbType.VarChar, 500), new SqlParameter("@SBRQ", SqlDbType.DateTime, 8), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@SWJG_DM", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.Int, 4), new SqlParameter("@XGRQ", SqlDbType.VarChar, 500), new SqlParameter("@XMDM", SqlDbType.VarChar, 500), new SqlParameter("@YBTSE", SqlDbType.Decimal, 9), new SqlParameter("@YHMC", SqlDbType.VarChar, 500), new SqlParameter("@YJSE", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@YSXSSR", SqlDbType.Decimal, 9), new SqlParameter("@YXBZ", SqlDbType.VarChar, 500), new SqlParameter("@YZPZXH", SqlDbType.VarChar, 500), new SqlParameter("@ZGSWRY_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM_DM", SqlDbType.VarChar, 500), new SqlParameter("@ZZSQ", SqlDbType.DateTime, 8), new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameters[0].Value = sbxx.BDNR;
             parameters[1].Value = sbxx.BDQK;
-            parameters[2].Value = sbxx.BXH;
-            parameters[3].Value = sbxx.CKMDTXSE;
-            parameters[4].Value = sbxx.CKMSXSE;
-            parameters[5].Value = sbxx.CLTIMESTAMP;
-            parameters[6].Value = sbxx.CLYCDM;
-            parameters[7].Value = sbxx.CSBZ;
-            parameters[8].Value = sbxx.CSQK;
+            parameters[2].Value = sbxx.CKMDTXSE;
+            parameters[3].Value = sbxx.CKMSXSE;
+            parameters[4].Value = sbxx.CLTIMESTAMP;
+            parameters[5].Value = sbxx.CLYCDM;
+            parameters[6].Value = sbxx.CSBZ;
+            parameters[7].Value = sbxx.CSQK;
+            parameters[8].Value = sbxx.DJXH;
             parameters[9].Value = sbxx.DJZCLX_DM;
             parameters[10].Value = sbxx.FKBZ;
             parameters[11].Value = sbxx.FKNOTE;
@@ -378,22 +378,22 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameters[34].Value = sbxx.SBBZ;
             parameters[35].Value = sbxx.SBFS_DM;
             parameters[36].Value = sbxx.SBRQ;
-            parameters[37].Value = sbxx.SWJG_DM;
-            parameters[38].Value = sbxx.XGRQ;
-            parameters[39].Value = sbxx.XMDM;
-            parameters[40].Value = sbxx.YBTSE;
-            parameters[41].Value = sbxx.YHMC;
-            parameters[42].Value = sbxx.YJSE;
-            parameters[43].Value = sbxx.YNSE;
-            parameters[44].Value = sbxx.YSXSSR;
-            parameters[45].Value = sbxx.YXBZ;
-            parameters[46].Value = sbxx.YZPZXH;
-            parameters[47].Value = sbxx.ZGSWRY_DM;
-            parameters[48].Value = sbxx.ZSXM_DM;
-            parameters[49].Value = sbxx.ZZSQ;
-            parameters[50].Value = sbxx.DJXH;
-            parameters[51].Value = sbxx.SSSQ;
-            parameters[52].Value = sbxx.SZLB;
+            parameters[37].Value = sbxx.SSSQ;
+            parameters[38].Value = sbxx.SWJG_DM;
+            parameters[39].Value = sbxx.SZLB;
+            parameters[40].Value = sbxx.XGRQ;
+            parameters[41].Value = sbxx.XMDM;
+            parameters[42].Value = sbxx.YBTSE;
+            parameters[43].Value = sbxx.YHMC;
+            parameters[44].Value = sbxx.YJSE;
+            parameters[45].Value = sbxx.YNSE;
+            parameters[46].Value = sbxx.YSXSSR;
+            parameters[47].Value = sbxx.YXBZ;
+            parameters[48].Value = sbxx.YZPZXH;
+            parameters[49].Value = sbxx.ZGSWRY_DM;
+            parameters[50].Value = sbxx.ZSXM_DM;
+            parameters[51].Value = sbxx.ZZSQ;
+            parameters[52].Value = sbxx.BXH;
             if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
             {
                 return true;
@@ -437,8 +437,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select BDNR,BDQK,BXH,CKMDTXSE,CKMSXSE,CLTIMESTAMP,CLYCDM,CSBZ,CSQK,DJXH,DJZCLX_DM,FKBZ,FKNOTE,FKSJ,HY_DM,JMSE,JMSR,JMZT,JZPath,KKBZ,KKJE,KKJG,KKZH,LRRQ,MSXSE,NSRSBH,PBBD_BZ,PBBD_MS,PBBD_NR,PZZL_DM,QBXSSR,QJLSH,QMLDS,QSSQ,QZSB,SBBZ,SBFS_DM,SBRQ,SSSQ,SWJG_DM,SZLB,XGRQ,XMDM,YBTSE,YHMC,YJSE,YNSE,YSXSSR,YXBZ,YZPZXH,ZGSWRY_DM,ZSXM_DM,ZZSQ from TS_SB_SBXX ");
-            builder.Append(" where BXH=@BXH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.VarChar, 500) };
+            builder.Append(" where QJLSH=@QJLSH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@QJLSH", SqlDbType.VarChar, 500) };
             parameters[0].Value = BXH;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
             if (set.Tables[0].Rows.Count > 0)

@@ -26,13 +26,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.LJJE1 = decimal.Parse(row["LJJE1"].ToString());
                 }
-                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
-                {
-                    model.DJXH = row["DJXH"].ToString();
-                }
                 if ((row["LB"] != null) && (row["LB"].ToString() != ""))
                 {
                     model.LB = row["LB"].ToString();
+                }
+                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
+                {
+                    model.DJXH = row["DJXH"].ToString();
                 }
             }
             return model;
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,LJJE1,DJXH,LB ");
+            builder.Append("select LC,LJJE1,LB,DJXH ");
             builder.Append(" FROM TS_SD_YJ_A_LJ ");
             if (strWhere.Trim() != "")
             {
@@ -53,20 +53,20 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_SD_YJ_A_LJ(");
-            builder.Append("LC,LJJE1,DJXH,LB)");
+            builder.Append("LC,LJJE1,LB,DJXH)");
             builder.Append(" values (");
-            builder.Append("@LC,@LJJE1,@DJXH,@LB)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LJJE1", SqlDbType.Decimal, 9), new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@LB", SqlDbType.VarChar, 500) };
+            builder.Append("@LC,@LJJE1,@LB,@DJXH)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@LJJE1", SqlDbType.Decimal, 9), new SqlParameter("@LB", SqlDbType.VarChar, 500), new SqlParameter("@DJXH", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.LC;
             parameters[1].Value = model.LJJE1;
-            parameters[2].Value = model.DJXH;
-            parameters[3].Value = model.LB;
+            parameters[2].Value = model.LB;
+            parameters[3].Value = model.DJXH;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public Model.TS_SD_YJ_A_LJ GetModel(string DJXH, string LB, int LC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select LC,LJJE1,DJXH,LB from TS_SD_YJ_A_LJ ");
+            builder.Append("select LC,LJJE1,LB,DJXH from TS_SD_YJ_A_LJ ");
             builder.Append(" where DJXH=@DJXH and LB=@LB and LC=@LC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@LB", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = DJXH;

@@ -20,10 +20,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sz;
 		private int _szlb;
 		private int _uiszdm;
-		private string _nsrsbh;
-		private string _pzzldm;
-		private string _sssq;
 		private string _bmc;
+		private string _pzzldm;
+		private string _nsrsbh;
+		private string _sssq;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -105,12 +105,12 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _uiszdm;}
 		}
 		/// <summary>
-		/// Nsrsbh
+		/// BMC
 		/// </summary>
-		public string Nsrsbh
+		public string BMC
 		{
-			set{ _nsrsbh=value;}
-			get{return _nsrsbh;}
+			set{ _bmc=value;}
+			get{return _bmc;}
 		}
 		/// <summary>
 		/// PZZLDM
@@ -121,20 +121,20 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _pzzldm;}
 		}
 		/// <summary>
+		/// Nsrsbh
+		/// </summary>
+		public string Nsrsbh
+		{
+			set{ _nsrsbh=value;}
+			get{return _nsrsbh;}
+		}
+		/// <summary>
 		/// SSSQ
 		/// </summary>
 		public string SSSQ
 		{
 			set{ _sssq=value;}
 			get{return _sssq;}
-		}
-		/// <summary>
-		/// BMC
-		/// </summary>
-		public string BMC
-		{
-			set{ _bmc=value;}
-			get{return _bmc;}
 		}
 		#endregion Model
 	}

@@ -12,8 +12,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _lc;
 		private decimal _ljje1;
-		private string _djxh;
 		private string _lb;
+		private string _djxh;
 		/// <summary>
 		/// LC
 		/// </summary>
@@ -31,20 +31,20 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _ljje1;}
 		}
 		/// <summary>
-		/// DJXH
-		/// </summary>
-		public string DJXH
-		{
-			set{ _djxh=value;}
-			get{return _djxh;}
-		}
-		/// <summary>
 		/// LB
 		/// </summary>
 		public string LB
 		{
 			set{ _lb=value;}
 			get{return _lb;}
+		}
+		/// <summary>
+		/// DJXH
+		/// </summary>
+		public string DJXH
+		{
+			set{ _djxh=value;}
+			get{return _djxh;}
 		}
 		#endregion Model
 	}
