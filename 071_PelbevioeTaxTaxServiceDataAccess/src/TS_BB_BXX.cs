@@ -62,10 +62,6 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.BMC = row["BMC"].ToString();
                 }
-                if ((row["PZZLDM"] != null) && (row["PZZLDM"].ToString() != ""))
-                {
-                    model.PZZLDM = row["PZZLDM"].ToString();
-                }
                 if ((row["Nsrsbh"] != null) && (row["Nsrsbh"].ToString() != ""))
                 {
                     model.Nsrsbh = row["Nsrsbh"].ToString();
@@ -74,6 +70,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.SSSQ = row["SSSQ"].ToString();
                 }
+                if ((row["PZZLDM"] != null) && (row["PZZLDM"].ToString() != ""))
+                {
+                    model.PZZLDM = row["PZZLDM"].ToString();
+                }
             }
             return model;
         }
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM ");
             builder.Append(" FROM TS_BB_BXX ");
             if (strWhere.Trim() != "")
             {
@@ -93,10 +93,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_BB_BXX(");
-            builder.Append("IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ)");
+            builder.Append("IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM)");
             builder.Append(" values (");
-            builder.Append("@IsMust,@OrderNo,@XmlPath,@BDH,@BJC,@BSM,@BW,@SZ,@SZLB,@UISZDM,@BMC,@PZZLDM,@Nsrsbh,@SSSQ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@IsMust", SqlDbType.Int, 4), new SqlParameter("@OrderNo", SqlDbType.Int, 4), new SqlParameter("@XmlPath", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@BJC", SqlDbType.VarChar, 500), new SqlParameter("@BSM", SqlDbType.VarChar, 500), new SqlParameter("@BW", SqlDbType.Int, 4), new SqlParameter("@SZ", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.Int, 4), new SqlParameter("@UISZDM", SqlDbType.Int, 4), new SqlParameter("@BMC", SqlDbType.VarChar, 500), new SqlParameter("@PZZLDM", SqlDbType.VarChar, 500), new SqlParameter("@Nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
+            builder.Append("@IsMust,@OrderNo,@XmlPath,@BDH,@BJC,@BSM,@BW,@SZ,@SZLB,@UISZDM,@BMC,@Nsrsbh,@SSSQ,@PZZLDM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@IsMust", SqlDbType.Int, 4), new SqlParameter("@OrderNo", SqlDbType.Int, 4), new SqlParameter("@XmlPath", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@BJC", SqlDbType.VarChar, 500), new SqlParameter("@BSM", SqlDbType.VarChar, 500), new SqlParameter("@BW", SqlDbType.Int, 4), new SqlParameter("@SZ", SqlDbType.VarChar, 500), new SqlParameter("@SZLB", SqlDbType.Int, 4), new SqlParameter("@UISZDM", SqlDbType.Int, 4), new SqlParameter("@BMC", SqlDbType.VarChar, 500), new SqlParameter("@Nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500), new SqlParameter("@PZZLDM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.IsMust;
             parameters[1].Value = model.OrderNo;
             parameters[2].Value = model.XmlPath;
@@ -108,15 +108,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameters[8].Value = model.SZLB;
             parameters[9].Value = model.UISZDM;
             parameters[10].Value = model.BMC;
-            parameters[11].Value = model.PZZLDM;
-            parameters[12].Value = model.Nsrsbh;
-            parameters[13].Value = model.SSSQ;
+            parameters[11].Value = model.Nsrsbh;
+            parameters[12].Value = model.SSSQ;
+            parameters[13].Value = model.PZZLDM;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public Model.TS_BB_BXX GetModel(int inBMC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ from TS_BB_BXX ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM from TS_BB_BXX ");
             builder.Append(" where BDH=@BDH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
             parameters[0].Value = inBMC;
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public Model.TS_BB_BXX GetModelByName(string inBMC)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ from TS_BB_BXX ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM from TS_BB_BXX ");
             builder.Append(" where BMC=@BMC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BMC", SqlDbType.VarChar, 500) };
             parameters[0].Value = inBMC;
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_BB_BXX> GetModelList(int inUISZDM)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ from TS_BB_BXX ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM from TS_BB_BXX ");
             builder.Append(" where UISZDM=@UISZDM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
             parameters[0].Value = inUISZDM;
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_BB_BXX> GetModelListByPZZLDM(string inPZZLDM)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ from TS_BB_BXX ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM from TS_BB_BXX ");
             builder.Append(" where PZZLDM=@PZZLDM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@PZZLDM", SqlDbType.VarChar, 500) };
             parameters[0].Value = inPZZLDM;
@@ -174,7 +174,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public List<Model.TS_BB_BXX> GetModelListAll()
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,PZZLDM,Nsrsbh,SSSQ from TS_BB_BXX ");
+            builder.Append("select IsMust,OrderNo,XmlPath,BDH,BJC,BSM,BW,SZ,SZLB,UISZDM,BMC,Nsrsbh,SSSQ,PZZLDM from TS_BB_BXX ");
             DataSet set = DbHelperSQL.Query(builder.ToString());
             List<Model.TS_BB_BXX> list = new List<Model.TS_BB_BXX>();
             foreach (DataRow row in set.Tables[0].Rows)

@@ -21,9 +21,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _szlb;
 		private int _uiszdm;
 		private string _bmc;
-		private string _pzzldm;
 		private string _nsrsbh;
 		private string _sssq;
+		private string _pzzldm;
 		/// <summary>
 		/// IsMust
 		/// </summary>
@@ -113,14 +113,6 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _bmc;}
 		}
 		/// <summary>
-		/// PZZLDM
-		/// </summary>
-		public string PZZLDM
-		{
-			set{ _pzzldm=value;}
-			get{return _pzzldm;}
-		}
-		/// <summary>
 		/// Nsrsbh
 		/// </summary>
 		public string Nsrsbh
@@ -135,6 +127,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _sssq=value;}
 			get{return _sssq;}
+		}
+		/// <summary>
+		/// PZZLDM
+		/// </summary>
+		public string PZZLDM
+		{
+			set{ _pzzldm=value;}
+			get{return _pzzldm;}
 		}
 		#endregion Model
 	}
