@@ -1,0 +1,197 @@
+namespace Pelbevio.eTax.TaxService.DataAccess
+{
+    using Pelbevio.eTax.Common.DBUtility;
+    using Pelbevio.eTax.TaxService.Model;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+
+    /// <summary>
+    /// 数据访问类:TS_YYS_20302008
+    /// </summary>
+    public class TS_YYS_20302008
+    {
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("BXH", "TS_YYS_20302008");
+        }
+        public Model.TS_YYS_20302008 DataRowToModel(DataRow row)
+        {
+            Model.TS_YYS_20302008 model = new Model.TS_YYS_20302008();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.bxh = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.lc = int.Parse(row["LC"].ToString());
+                }
+                if ((row["SBH"] != null) && (row["SBH"].ToString() != ""))
+                {
+                    model.sbh = row["SBH"].ToString();
+                }
+                if ((row["QYRQ"] != null) && (row["QYRQ"].ToString() != ""))
+                {
+                    model.qyrq = row["QYRQ"].ToString();
+                }
+                if ((row["HBMC"] != null) && (row["HBMC"].ToString() != ""))
+                {
+                    model.hbmc = row["HBMC"].ToString();
+                }
+                if ((row["ZHL"] != null) && (row["ZHL"].ToString() != ""))
+                {
+                    model.zhl = decimal.Parse(row["ZHL"].ToString());
+                }
+                if ((row["DKYB"] != null) && (row["DKYB"].ToString() != ""))
+                {
+                    model.dkyb = decimal.Parse(row["DKYB"].ToString());
+                }
+                if ((row["DKRMB"] != null) && (row["DKRMB"].ToString() != ""))
+                {
+                    model.dkrmb = decimal.Parse(row["DKRMB"].ToString());
+                }
+                if ((row["YL1"] != null) && (row["YL1"].ToString() != ""))
+                {
+                    model.yl1 = decimal.Parse(row["YL1"].ToString());
+                }
+                if ((row["BJLXYB"] != null) && (row["BJLXYB"].ToString() != ""))
+                {
+                    model.bjlxyb = decimal.Parse(row["BJLXYB"].ToString());
+                }
+                if ((row["BJLXRMB"] != null) && (row["BJLXRMB"].ToString() != ""))
+                {
+                    model.bjlxrmb = decimal.Parse(row["BJLXRMB"].ToString());
+                }
+                if ((row["BWLXYB"] != null) && (row["BWLXYB"].ToString() != ""))
+                {
+                    model.bwlxyb = decimal.Parse(row["BWLXYB"].ToString());
+                }
+                if ((row["BWLXRMB"] != null) && (row["BWLXRMB"].ToString() != ""))
+                {
+                    model.bwlxrmb = decimal.Parse(row["BWLXRMB"].ToString());
+                }
+                if ((row["YL2"] != null) && (row["YL2"].ToString() != ""))
+                {
+                    model.yl2 = decimal.Parse(row["YL2"].ToString());
+                }
+                if ((row["ZDLXYB"] != null) && (row["ZDLXYB"].ToString() != ""))
+                {
+                    model.zdlxyb = decimal.Parse(row["ZDLXYB"].ToString());
+                }
+                if ((row["ZDLXRMB"] != null) && (row["ZDLXRMB"].ToString() != ""))
+                {
+                    model.zdlxrmb = decimal.Parse(row["ZDLXRMB"].ToString());
+                }
+                if ((row["CJLXYB"] != null) && (row["CJLXYB"].ToString() != ""))
+                {
+                    model.cjlxyb = decimal.Parse(row["CJLXYB"].ToString());
+                }
+                if ((row["CJLXRMB"] != null) && (row["CJLXRMB"].ToString() != ""))
+                {
+                    model.cjlxrmb = decimal.Parse(row["CJLXRMB"].ToString());
+                }
+                if ((row["YSLX"] != null) && (row["YSLX"].ToString() != ""))
+                {
+                    model.yslx = decimal.Parse(row["YSLX"].ToString());
+                }
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
+                {
+                    model.bz = row["BZ"].ToString();
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,SBH,QYRQ,HBMC,ZHL,DKYB,DKRMB,YL1,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,YL2,ZDLXYB,ZDLXRMB,CJLXYB,CJLXRMB,YSLX,BZ ");
+            builder.Append(" FROM TS_YYS_20302008 ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+        private KeyValuePair<string, object> GetAddSql(Model.TS_YYS_20302008 model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into TS_YYS_20302008(");
+            builder.Append("BXH,LC,SBH,QYRQ,HBMC,ZHL,DKYB,DKRMB,YL1,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,YL2,ZDLXYB,ZDLXRMB,CJLXYB,CJLXRMB,YSLX,BZ)");
+            builder.Append(" values (");
+            builder.Append("@BXH,@LC,@SBH,@QYRQ,@HBMC,@ZHL,@DKYB,@DKRMB,@YL1,@BJLXYB,@BJLXRMB,@BWLXYB,@BWLXRMB,@YL2,@ZDLXYB,@ZDLXRMB,@CJLXYB,@CJLXRMB,@YSLX,@BZ)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SBH", SqlDbType.VarChar, 500), new SqlParameter("@QYRQ", SqlDbType.VarChar, 500), new SqlParameter("@HBMC", SqlDbType.VarChar, 500), new SqlParameter("@ZHL", SqlDbType.Decimal, 9), new SqlParameter("@DKYB", SqlDbType.Decimal, 9), new SqlParameter("@DKRMB", SqlDbType.Decimal, 9), new SqlParameter("@YL1", SqlDbType.Decimal, 9), new SqlParameter("@BJLXYB", SqlDbType.Decimal, 9), new SqlParameter("@BJLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@BWLXYB", SqlDbType.Decimal, 9), new SqlParameter("@BWLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@YL2", SqlDbType.Decimal, 9), new SqlParameter("@ZDLXYB", SqlDbType.Decimal, 9), new SqlParameter("@ZDLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@CJLXYB", SqlDbType.Decimal, 9), new SqlParameter("@CJLXRMB", SqlDbType.Decimal, 9), new SqlParameter("@YSLX", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.bxh;
+            parameters[1].Value = model.lc;
+            parameters[2].Value = model.sbh;
+            parameters[3].Value = model.qyrq;
+            parameters[4].Value = model.hbmc;
+            parameters[5].Value = model.zhl;
+            parameters[6].Value = model.dkyb;
+            parameters[7].Value = model.dkrmb;
+            parameters[8].Value = model.yl1;
+            parameters[9].Value = model.bjlxyb;
+            parameters[10].Value = model.bjlxrmb;
+            parameters[11].Value = model.bwlxyb;
+            parameters[12].Value = model.bwlxrmb;
+            parameters[13].Value = model.yl2;
+            parameters[14].Value = model.zdlxyb;
+            parameters[15].Value = model.zdlxrmb;
+            parameters[16].Value = model.cjlxyb;
+            parameters[17].Value = model.cjlxrmb;
+            parameters[18].Value = model.yslx;
+            parameters[19].Value = model.bz;
+            return new KeyValuePair<string, object>(builder.ToString(), parameters);
+        }
+        public bool Delete(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from TS_YYS_20302008 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            if (DbHelperSQL.ExecuteSql(builder.ToString(), parameters) > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+        public Model.TS_YYS_20302008 GetModel(int BXH, int LC)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select BXH,LC,SBH,QYRQ,HBMC,ZHL,DKYB,DKRMB,YL1,BJLXYB,BJLXRMB,BWLXYB,BWLXRMB,YL2,ZDLXYB,ZDLXRMB,CJLXYB,CJLXRMB,YSLX,BZ from TS_YYS_20302008 ");
+            builder.Append(" where BXH=@BXH and LC=@LC ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            parameters[0].Value = BXH;
+            parameters[1].Value = LC;
+            DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);
+            if (set.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(set.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+        public void DeleteAddTran(int inBXH, List<Model.TS_YYS_20302008> lst)
+        {
+            List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
+            {
+                StringBuilder builder = new StringBuilder();
+                builder.Append("delete from TS_YYS_20302008 ");
+                builder.Append(" where BXH=@BXH ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+                parameters[0].Value = inBXH;
+                cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
+            }
+            foreach (Model.TS_YYS_20302008 item in lst)
+            {
+                cmdLst.Add(this.GetAddSql(item));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdLst);
+        }
+    }
+}
