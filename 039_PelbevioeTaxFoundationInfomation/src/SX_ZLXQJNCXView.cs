@@ -1,0 +1,59 @@
+using System;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.ObjectBuilder;
+
+namespace Pelbevio.eTax.FoundationInfomationModule {
+    /// <summary>
+    /// 责令限期缴纳查询
+    /// </summary>
+    [SmartPart]
+    public partial class SX_ZLXQJNCXView : UserControl, ISX_ZLXQJNCXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.TaxManagement.Forms.frmCX_ZLXQJN_CX frm = new Pelbevio.eTax.TaxManagement.Forms.frmCX_ZLXQJN_CX();
+        public SX_ZLXQJNCXView() {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e) {
+            this._presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
+        private void SX_ZLXQJNCXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
+        }
+
+        [CreateNew]
+        public SX_ZLXQJNCXViewPresenter Presenter {
+            set {
+                this._presenter = value;
+                this._presenter.View = this;
+            }
+        }
+
+        private SX_ZLXQJNCXViewPresenter _presenter = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                if (this._presenter != null) {
+                    this._presenter.Dispose();
+                }
+                if (components != null) {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

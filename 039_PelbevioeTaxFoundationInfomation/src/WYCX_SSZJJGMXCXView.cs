@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.ObjectBuilder;
+
+namespace Pelbevio.eTax.FoundationInfomationModule {
+    /// <summary>
+    /// 涉税中介机构明细查询
+    /// </summary>
+    [SmartPart]
+    public partial class WYCX_SSZJJGMXCXView : UserControl, IWYCX_SSZJJGMXCXView {
+        public WYCX_SSZJJGMXCXView() {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e) {
+            this._presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        private void WYCX_SSZJJGMXCXView_Load(object sender, EventArgs e) {
+        }
+
+        [CreateNew]
+        public WYCX_SSZJJGMXCXViewPresenter Presenter {
+            set {
+                this._presenter = value;
+                this._presenter.View = this;
+            }
+        }
+
+        private WYCX_SSZJJGMXCXViewPresenter _presenter = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                if (this._presenter != null) {
+                    this._presenter.Dispose();
+                }
+                if (components != null) {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

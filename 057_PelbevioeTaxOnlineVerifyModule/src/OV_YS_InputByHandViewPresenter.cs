@@ -1,0 +1,34 @@
+using Pelbevio.eTax.Infrastructure.Interface;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface.Services;
+
+namespace Pelbevio.eTax.OnlineVerifyModule
+{
+    /// <summary>
+    /// 运输发票手工录入
+    /// </summary>
+    public class OV_YS_InputByHandViewPresenter : Presenter<IOV_YS_InputByHandView>
+    {
+        /// <summary>
+        /// ViewReady 触发方法
+        /// </summary>
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+            ChangeTitle("运输发票手工录入");
+        }
+        public override void OnCloseView()
+        {
+
+        }
+        /// <summary>
+        /// 修改头信息
+        /// </summary>
+        internal void ChangeTitle(string strTitle)
+        {
+            IWorkspaceLocatorService _workspaceLocator = WorkItem.Services.Get<IWorkspaceLocatorService>();
+            IWorkspace currentWorkspace = _workspaceLocator.FindContainingWorkspace(WorkItem, View);
+            currentWorkspace.ApplySmartPartInfo(View, new SmartPartInfo(strTitle, strTitle));
+        }
+    }
+}

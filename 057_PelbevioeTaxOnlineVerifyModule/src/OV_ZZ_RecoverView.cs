@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.ObjectBuilder;
+
+namespace Pelbevio.eTax.OnlineVerifyModule {
+    /// <summary>
+    /// 增值税专用发票数据恢复
+    /// </summary>
+    [SmartPart]
+    public partial class OV_ZZ_RecoverView : UserControl, IOV_ZZ_RecoverView {
+        public OV_ZZ_RecoverView() {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e) {
+            this._presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        private void OV_ZZ_RecoverView_Load(object sender, EventArgs e) {
+        }
+
+        [CreateNew]
+        public OV_ZZ_RecoverViewPresenter Presenter {
+            set {
+                this._presenter = value;
+                this._presenter.View = this;
+            }
+        }
+
+        private OV_ZZ_RecoverViewPresenter _presenter = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                if (this._presenter != null) {
+                    this._presenter.Dispose();
+                }
+                if (components != null) {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

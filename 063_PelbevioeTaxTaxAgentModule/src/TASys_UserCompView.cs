@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.ObjectBuilder;
+
+namespace Pelbevio.eTax.TaxAgentModule {
+    /// <summary>
+    /// 用户企业授权
+    /// </summary>
+    [SmartPart]
+    public partial class TASys_UserCompView : UserControl, ITASys_UserCompView {
+        public TASys_UserCompView() {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e) {
+            this._presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        private void TASys_UserCompView_Load(object sender, EventArgs e) {
+        }
+
+        [CreateNew]
+        public TASys_UserCompViewPresenter Presenter {
+            set {
+                this._presenter = value;
+                this._presenter.View = this;
+            }
+        }
+
+        private TASys_UserCompViewPresenter _presenter = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                if (this._presenter != null) {
+                    this._presenter.Dispose();
+                }
+                if (components != null) {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
