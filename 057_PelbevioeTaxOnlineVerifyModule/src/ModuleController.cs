@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineVerifyModule
             // lookup fails.
             WorkItem.UIExtensionSites["MainToolbar"].Add(tsbConnectWASU);
             // The Tag names the command this button raises; it must equal a handled command name,
-            // here the "OnlineVerifyCmd" case that does nothing.
+            // here "OnlineVerifyCmd", which opens the module's navigation tree.
             tsbConnectWASU.Tag = "OnlineVerifyCmd";
         }
 
@@ -73,8 +73,9 @@ namespace Pelbevio.eTax.OnlineVerifyModule
             Command cmd = (Command)sender;
             switch (cmd.Name)
             {
-                // The toolbar button's command is handled but deliberately opens no view.
+                // The toolbar button's command opens the module's navigation tree.
                 case "OnlineVerifyCmd":
+                    this.ShowViewInWorkspace<OVBootTreeView>("LeftWorkspace");
                     break;
                 case "OV_ZZ_InputByScanCmd":
                     this.ShowViewInWorkspace<OV_ZZ_InputByScanView>();

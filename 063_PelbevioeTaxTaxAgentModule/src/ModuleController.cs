@@ -80,6 +80,7 @@ namespace Pelbevio.eTax.TaxAgentModule
         /// <param name="e"></param>
         [CommandHandler("TA_DL_InfoCmd")]
         [CommandHandler("TABootTreeCmd")]
+        [CommandHandler("TaxAgentCmd")]
         [CommandHandler("TAWelcomeCmd")]
         [CommandHandler("TAChangeNSRCmd")]
         [CommandHandler("TASys_CompCmd")]
@@ -95,6 +96,7 @@ namespace Pelbevio.eTax.TaxAgentModule
             switch (c.Name)
             {
                 case "TABootTreeCmd":
+                case "TaxAgentCmd":
                     // Only the navigation tree names a workspace, "LeftWorkspace"; the other views
                     // use the default workspace.
                     this.ShowViewInWorkspace<TABootTreeView>("LeftWorkspace");
