@@ -12,7 +12,7 @@ cp -f "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 runner="$out/xunit.console.exe"
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
+timeout -k 10 1500 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)
