@@ -99,6 +99,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         }
         public bool Add(Model.TS_BB_BSY model)
         {
+            model.BXH = DbHelperSQL.GetMaxID("BXH", "TS_BB_BSY");
             KeyValuePair<string, object> cmd = this.GetAddSql(model);
             if (DbHelperSQL.ExecuteSql(cmd.Key, (SqlParameter[])cmd.Value) > 0)
             {

@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select GJMC,GJDM,GJJC,PYJC,PYJM,ORDERNUM,ID from TS_BB_DM_Country ");
-            builder.Append(" where MC=@MC ");
+            builder.Append(" where GJMC=@MC ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@MC", SqlDbType.VarChar, 500) };
             parameters[0].Value = MC;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);

@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select TDDJ_DM,DWSE,XYBZ,YXBZ,SWJG_DM from TS_DM_TDDWSE ");
-            builder.Append(" where DM=@DM ");
+            builder.Append(" where TDDJ_DM=@DM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 500) };
             parameters[0].Value = DM;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);

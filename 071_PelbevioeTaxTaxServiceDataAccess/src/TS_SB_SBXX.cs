@@ -449,13 +449,25 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         }
         public DataSet GetDataSetByBxxLst(string Nsrsbh, List<Model.TS_BB_BXX> bmclst, string SSSQ)
         {
-            StringBuilder builder = new StringBuilder();
-            builder.Append("select * from TS_SB_SBXX ");
-            builder.Append(" where NSRSBH=@NSRSBH and SSSQ=@SSSQ ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
-            parameters[0].Value = Nsrsbh;
-            parameters[1].Value = SSSQ;
-            return DbHelperSQL.Query(builder.ToString(), parameters);
+            DataSet result = new DataSet();
+            foreach (Model.TS_BB_BXX bxx in bmclst)
+            {
+                if ((bxx == null) || string.IsNullOrEmpty(bxx.BMC) || result.Tables.Contains(bxx.BMC))
+                {
+                    continue;
+                }
+                StringBuilder builder = new StringBuilder();
+                builder.Append("select * from " + bxx.BMC);
+                builder.Append(" where BXH in (select BXH from TS_BB_BSY where DJXH=@DJXH and BDH=@BDH and SSSQ=@SSSQ) ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DJXH", SqlDbType.VarChar, 500), new SqlParameter("@BDH", SqlDbType.Int, 4), new SqlParameter("@SSSQ", SqlDbType.VarChar, 500) };
+                parameters[0].Value = Nsrsbh;
+                parameters[1].Value = bxx.BDH;
+                parameters[2].Value = SSSQ;
+                DataTable table = DbHelperSQL.Query(builder.ToString(), parameters).Tables[0].Copy();
+                table.TableName = bxx.BMC;
+                result.Tables.Add(table);
+            }
+            return result;
         }
     }
 }

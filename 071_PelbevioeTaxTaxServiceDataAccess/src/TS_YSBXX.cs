@@ -162,7 +162,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("select SFZRDPZUUID,NSRSBH,DJXH,ZSXM_DM,ZSPM_DM,ZSZM_DM,ZSLHDWSE,ZFSBZ,ZSUUID,NSQXDM,ZSDLFSDM,ZSFS_DM,ND,YF,ZGSWSKFJ_DM,YZPZZLDM,SKSSQQ,SKSSQZ,SBQX,SYBH,SYBZDM,SBRQ,GDSLXDM from TS_YSBXX ");
-            builder.Append(" where SFZRDPZUUID=@SFZRDPZUUID and ND=@ND and YS=@YS ");
+            builder.Append(" where SFZRDPZUUID=@SFZRDPZUUID and ND=@ND and YF=@YS ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SFZRDPZUUID", SqlDbType.VarChar, 500), new SqlParameter("@ND", SqlDbType.VarChar, 500), new SqlParameter("@YS", SqlDbType.VarChar, 500) };
             parameters[0].Value = SFZRDPZUUID;
             parameters[1].Value = ND;
