@@ -5,6 +5,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
+using TS_SB_SBXX = Pelbevio.eTax.TaxService.Model.DeclarationInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using FarPoint.Win.Spread;
+using FarPoint.Win;
 using System.Windows.Forms;
 using System.Xml;
 using Pelbevio.eTax.Common.Utility;
@@ -10,6 +11,7 @@ using Pelbevio.eTax.Common.Model;
 using System.IO;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.TaxService.BLL;
+using TS_BB_ComLstItem = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstItem;
 
 namespace Pelbevio.eTax.TaxService.ClassLib
 {
@@ -1095,7 +1097,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                     DisplayBBZT(fs, SSSQ);
                 }
                 Pelbevio.eTax.TaxService.BLL.TS_SB_SBXX sbxxbll = new Pelbevio.eTax.TaxService.BLL.TS_SB_SBXX();
-                Pelbevio.eTax.TaxService.Model.TS_SB_SBXX sbxx = sbxxbll.GetModel(PublicInfo.Sys_Comp.G3_djxh, SZ, SSSQ);
+                Pelbevio.eTax.TaxService.Model.DeclarationInfo sbxx = sbxxbll.GetModel(PublicInfo.Sys_Comp.G3_djxh, SZ, SSSQ);
 
                 // When no filing record exists, this overload returns without touching the cells,
                 // so any earlier red/locked state stays.
@@ -1153,7 +1155,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                     DisplayBBZT(fs, SSSQ, XMDM);
                 }
                 Pelbevio.eTax.TaxService.BLL.TS_SB_SBXX sbxxbll = new Pelbevio.eTax.TaxService.BLL.TS_SB_SBXX();
-                Pelbevio.eTax.TaxService.Model.TS_SB_SBXX sbxx = sbxxbll.GetModel(PublicInfo.Sys_Comp.G3_djxh, SZ, SSSQ, XMDM);
+                Pelbevio.eTax.TaxService.Model.DeclarationInfo sbxx = sbxxbll.GetModel(PublicInfo.Sys_Comp.G3_djxh, SZ, SSSQ, XMDM);
 
                 // Unlike the three-argument overload, a missing record here resets every cell to
                 // black and focusable.

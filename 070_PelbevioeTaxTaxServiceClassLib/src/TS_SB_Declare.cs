@@ -16,6 +16,7 @@ using System.Xml.Serialization;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using TS_SB_SBXX = Pelbevio.eTax.TaxService.Model.DeclarationInfo;
 
 
 namespace Pelbevio.eTax.TaxService.ClassLib
