@@ -15,6 +15,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

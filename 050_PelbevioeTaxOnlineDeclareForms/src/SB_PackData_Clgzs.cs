@@ -9,6 +9,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.OnlineDeclare.Forms;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

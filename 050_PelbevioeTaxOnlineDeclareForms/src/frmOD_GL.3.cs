@@ -19,6 +19,7 @@ using Pelbevio.eTax.Common.DBUtility;
 using FarPoint.Win.Spread.Excel8;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.Common.Utility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

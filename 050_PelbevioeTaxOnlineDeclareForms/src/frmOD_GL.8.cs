@@ -31,6 +31,7 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
 using Pelbevio.eTax.Common.DBUtility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -17,6 +17,7 @@ using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_GL : IFormState, IOD_SB_DeclareState

@@ -19,6 +19,7 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_JMQYQSSDS : Form, IFormState, IOD_SB_DeclareState

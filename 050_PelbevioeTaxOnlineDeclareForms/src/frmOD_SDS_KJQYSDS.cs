@@ -25,6 +25,7 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
 using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

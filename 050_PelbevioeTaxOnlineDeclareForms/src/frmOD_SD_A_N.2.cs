@@ -15,6 +15,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.Model;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

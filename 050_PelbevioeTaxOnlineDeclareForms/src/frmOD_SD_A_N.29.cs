@@ -12,6 +12,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Interface;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     /// <summary>

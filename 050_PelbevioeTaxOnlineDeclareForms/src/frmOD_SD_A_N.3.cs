@@ -22,6 +22,7 @@ using Pelbevio.eTax.OnlineDeclare.Model.SD;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model.SoftParam;
 using Pelbevio.eTax.Common.DBUtility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms {
     public partial class frmOD_SD_A_N : Form, IFormState, IOD_SB_DeclareState, IFinalGetData {

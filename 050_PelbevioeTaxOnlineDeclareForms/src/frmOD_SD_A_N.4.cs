@@ -13,6 +13,7 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Interface;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

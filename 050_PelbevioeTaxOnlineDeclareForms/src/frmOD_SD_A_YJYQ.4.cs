@@ -20,6 +20,7 @@ using Microsoft.VisualBasic;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using Pelbevio.eTax.Common.Security;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

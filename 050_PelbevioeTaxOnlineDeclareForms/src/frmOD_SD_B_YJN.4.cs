@@ -13,6 +13,7 @@ using System.Xml;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using FarPoint.Win.Spread.CellType;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

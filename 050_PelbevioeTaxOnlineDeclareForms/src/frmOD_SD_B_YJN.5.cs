@@ -20,6 +20,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.TaxService.ClassLib;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

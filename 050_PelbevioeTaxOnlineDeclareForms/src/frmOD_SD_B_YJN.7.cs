@@ -18,6 +18,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using System.Linq;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -14,6 +14,7 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.Common.Public;
 using System.Linq;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory.SBBLL;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

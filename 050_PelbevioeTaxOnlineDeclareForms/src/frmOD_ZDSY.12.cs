@@ -22,6 +22,7 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 #region 使用的命名空间
 
 

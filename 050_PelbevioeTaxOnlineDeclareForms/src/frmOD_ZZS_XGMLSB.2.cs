@@ -18,6 +18,7 @@ using CLASSLIBSB = Pelbevio.eTax.TaxService.ClassLib;
 using System.Xml.Linq;
 using System.Linq;
 using Pelbevio.eTax.Common.IBLL;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

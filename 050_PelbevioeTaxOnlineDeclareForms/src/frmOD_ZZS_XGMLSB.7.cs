@@ -17,6 +17,7 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.BLLFactory;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -16,6 +16,7 @@ using FarPoint.Win.Spread;
 using Utility = Pelbevio.eTax.Common.Utility;
 using System.IO;
 using Pelbevio.eTax.Common.Model;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     /// <summary>

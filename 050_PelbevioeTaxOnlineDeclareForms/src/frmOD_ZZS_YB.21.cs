@@ -12,6 +12,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.Common.Utility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -21,6 +21,7 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
 using Pelbevio.eTax.TaxService.Forms;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

@@ -21,6 +21,7 @@ using FarPoint.Win;
 using System.Linq;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.DBUtility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -17,6 +17,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

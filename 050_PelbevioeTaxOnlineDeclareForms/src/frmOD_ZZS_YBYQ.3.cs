@@ -15,6 +15,7 @@ using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

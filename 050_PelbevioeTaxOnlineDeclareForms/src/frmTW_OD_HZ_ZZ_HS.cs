@@ -10,6 +10,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using System.IO;
+using Sys_CompTree = Pelbevio.eTax.Common.Model.Sys_CompTree;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

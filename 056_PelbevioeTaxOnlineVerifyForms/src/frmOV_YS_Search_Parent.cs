@@ -19,6 +19,7 @@ using NPOI.SS.UserModel;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Public;
 using NPOI.SS.Util;
+using BLLInstance = Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineVerify.Forms
 {
     public partial class frmOV_YS_Search_Parent : Form

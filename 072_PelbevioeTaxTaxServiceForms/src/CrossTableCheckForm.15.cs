@@ -20,6 +20,13 @@ using Ionic.Zip;
 using Pelbevio.eTax.TaxService.BLL;
 using FarPoint.PluginCalendar.WinForms;
 using System.Linq;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_HBS_10121000 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121000;
+using TS_HBS_10121001 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121001;
+using TS_HBS_10121002 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121002;
+using TS_HBS_10121003 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121003;
+using TS_HBS_10121004 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121004;
+using TS_HBS_10121005 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121005;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState

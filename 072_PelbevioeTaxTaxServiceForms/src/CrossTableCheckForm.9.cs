@@ -15,6 +15,7 @@ using System.IO;
 using System.Xml;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.Common.BLLFactory;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

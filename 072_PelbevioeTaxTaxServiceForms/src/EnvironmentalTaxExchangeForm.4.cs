@@ -12,6 +12,10 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_DSSBB_MAIN = Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN;
+using TS_HBS_10121022 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121022;
+using TS_HBS_10121023 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121023;
 
 
 

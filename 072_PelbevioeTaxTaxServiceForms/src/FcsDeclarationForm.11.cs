@@ -17,6 +17,9 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using FarPoint.Win.Spread.CellType;
 using System.Xml;
 using System.IO;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_FCS_21001002_cj = Pelbevio.eTax.TaxService.Model.TS_FCS_21001002_cj;
+using TS_FCS_21001002_cz = Pelbevio.eTax.TaxService.Model.TS_FCS_21001002_cz;
 
 #endregion
 

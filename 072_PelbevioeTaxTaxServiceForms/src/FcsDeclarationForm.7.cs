@@ -15,6 +15,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState

@@ -18,6 +18,7 @@ using System.IO;
 using Pelbevio.eTax.TaxService.BLL;
 
 using Pelbevio.eTax.TaxService.ClassLib;
+using TS_CXS_YSJMXZXX = Pelbevio.eTax.TaxService.Model.TS_CXS_YSJMXZXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

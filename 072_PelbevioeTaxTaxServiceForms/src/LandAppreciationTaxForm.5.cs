@@ -14,6 +14,11 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using Pelbevio.eTax.Common.Utility;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_DSSBB_MAIN = Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN;
+using TS_TDZZS_21304002 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304002;
+using TS_TDZZS_21305001 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21305001;
+using TS_TDZZS_21306001 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21306001;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

@@ -17,6 +17,8 @@ using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
 using System.IO;
 using System.Text;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
+using TS_CXS_FYXXCJB = Pelbevio.eTax.TaxService.Model.TS_CXS_FYXXCJB;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

@@ -15,6 +15,13 @@ using Pelbevio.eTax.Common.Utility;
 using System.Xml;
 using Ionic.Zip;
 using Pelbevio.eTax.TaxService.BLL;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_CXS_FYXXCJB = Pelbevio.eTax.TaxService.Model.TS_CXS_FYXXCJB;
+using TS_ZYS_20702001 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001;
+using TS_ZYS_20703001 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703001;
+using TS_ZYS_20703002 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002;
+using TS_ZYS_20703003 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703003;
+using TS_ZYS_20703004 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703004;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -11,6 +11,9 @@ using System.Xml;
 using System.IO;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.TaxService.BLL;
+using TS_CXS_CJJZSYMXB = Pelbevio.eTax.TaxService.Model.TS_CXS_CJJZSYMXB;
+using TS_CXS_CZJZSYMXB = Pelbevio.eTax.TaxService.Model.TS_CXS_CZJZSYMXB;
+using TS_CXS_YSJMXZXX = Pelbevio.eTax.TaxService.Model.TS_CXS_YSJMXZXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -18,6 +18,8 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.BLL;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
+using TS_SFZRDXXB = Pelbevio.eTax.TaxService.Model.TS_SFZRDXXB;
+using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

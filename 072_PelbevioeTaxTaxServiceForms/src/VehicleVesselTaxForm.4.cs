@@ -19,6 +19,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

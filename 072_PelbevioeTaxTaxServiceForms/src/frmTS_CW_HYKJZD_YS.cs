@@ -16,6 +16,7 @@ using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
 using Ionic.Zip;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

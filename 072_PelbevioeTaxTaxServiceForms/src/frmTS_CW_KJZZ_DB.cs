@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.BLLFactory;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

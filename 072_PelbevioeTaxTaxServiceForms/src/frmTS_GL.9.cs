@@ -13,6 +13,20 @@ using Pelbevio.eTax.Common.BLLFactory;
 using FarPoint.Win.Spread.Model;
 using NPOI.HSSF.UserModel;
 using System.IO;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
+using TS_GL_G000000_1 = Pelbevio.eTax.TaxService.Model.TS_GL_G000000_1;
+using TS_GL_G102000 = Pelbevio.eTax.TaxService.Model.TS_GL_G102000;
+using TS_GL_G103000 = Pelbevio.eTax.TaxService.Model.TS_GL_G103000;
+using TS_GL_G104000 = Pelbevio.eTax.TaxService.Model.TS_GL_G104000;
+using TS_GL_G105000 = Pelbevio.eTax.TaxService.Model.TS_GL_G105000;
+using TS_GL_G106000 = Pelbevio.eTax.TaxService.Model.TS_GL_G106000;
+using TS_GL_G107000_1 = Pelbevio.eTax.TaxService.Model.TS_GL_G107000_1;
+using TS_GL_G107000_2 = Pelbevio.eTax.TaxService.Model.TS_GL_G107000_2;
+using TS_GL_G108000 = Pelbevio.eTax.TaxService.Model.TS_GL_G108000;
+using TS_GL_G109000_1 = Pelbevio.eTax.TaxService.Model.TS_GL_G109000_1;
+using TS_GL_G110000_2 = Pelbevio.eTax.TaxService.Model.TS_GL_G110000_2;
+using TS_GL_G112000 = Pelbevio.eTax.TaxService.Model.TS_GL_G112000;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -9,6 +9,9 @@ using Pelbevio.eTax.TaxService.BLL;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Public;
+using TS_SDSAN2017_A107020_4 = Pelbevio.eTax.TaxService.Model.TS_SDSAN2017_A107020_4;
+using TS_SDSAN2017_A107020_5 = Pelbevio.eTax.TaxService.Model.TS_SDSAN2017_A107020_5;
+using TS_SDSAN2017_A107020_6 = Pelbevio.eTax.TaxService.Model.TS_SDSAN2017_A107020_6;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

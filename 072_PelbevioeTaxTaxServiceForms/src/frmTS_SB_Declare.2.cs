@@ -15,6 +15,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Ionic.Zip;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -16,6 +16,7 @@ using NPOI.HSSF.Util;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using NPOI.POIFS.FileSystem;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_SB_Declare : Form

@@ -15,6 +15,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win;
+using TS_TDSYS_TEMP = Pelbevio.eTax.TaxService.Model.TS_TDSYS_TEMP;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_TDSYS : Form, IFormState, ITS_SB_DeclareState

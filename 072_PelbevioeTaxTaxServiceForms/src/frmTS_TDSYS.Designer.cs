@@ -17,6 +17,9 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using Microsoft.VisualBasic;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
+using TS_BB_BXXSel = Pelbevio.eTax.TaxService.Model.TS_BB_BXXSel;
+using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -26,6 +26,20 @@ using Ionic.Zip;
 using Pelbevio.eTax.Common.Http4J;
 using System.Runtime.Remoting.Messaging;
 using FarPoint.Excel;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_YYS_20301002 = Pelbevio.eTax.TaxService.Model.TS_YYS_20301002;
+using TS_YYS_20301003 = Pelbevio.eTax.TaxService.Model.TS_YYS_20301003;
+using TS_YYS_20301005 = Pelbevio.eTax.TaxService.Model.TS_YYS_20301005;
+using TS_YYS_20302001 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302001;
+using TS_YYS_20302002 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302002;
+using TS_YYS_20302003 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302003;
+using TS_YYS_20302004 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302004;
+using TS_YYS_20302005 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302005;
+using TS_YYS_20302006 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302006;
+using TS_YYS_20302007 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302007;
+using TS_YYS_20302008 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302008;
+using TS_YYS_20302009 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302009;
+using TS_YYS_20302012 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302012;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -21,6 +21,7 @@ using FarPoint.Win.Spread.CellType;//spread使用
 using FarPoint.Win.Spread;//spread
 using FarPoint.Win.Spread.Model;//spread
 using FarPoint.Win;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

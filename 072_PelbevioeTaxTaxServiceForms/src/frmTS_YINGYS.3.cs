@@ -18,6 +18,14 @@ using Pelbevio.eTax.Common.Public;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_DSSBB_MAIN = Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN;
+using TS_YYS_20301006 = Pelbevio.eTax.TaxService.Model.TS_YYS_20301006;
+using TS_YYS_20302001 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302001;
+using TS_YYS_20302002 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302002;
+using TS_YYS_20302003 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302003;
+using TS_YYS_20302004 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302004;
+using TS_YYS_20302005 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302005;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -29,6 +29,7 @@ using Ionic.Zip;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread.CellType;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
     ///<summary>

@@ -11,6 +11,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

@@ -27,6 +27,7 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

@@ -16,6 +16,7 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.Model;
 using System.Collections;
 using System.Linq;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

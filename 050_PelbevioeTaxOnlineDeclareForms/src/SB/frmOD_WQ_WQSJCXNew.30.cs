@@ -12,6 +12,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

@@ -26,6 +26,7 @@ using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.Public;
 using System.Linq.Expressions;
 using Ionic.Zip;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

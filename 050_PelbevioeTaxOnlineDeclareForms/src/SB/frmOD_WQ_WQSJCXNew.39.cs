@@ -14,6 +14,7 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB

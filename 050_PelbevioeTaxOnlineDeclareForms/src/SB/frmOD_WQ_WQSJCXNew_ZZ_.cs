@@ -16,6 +16,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using FarPoint.Win;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
