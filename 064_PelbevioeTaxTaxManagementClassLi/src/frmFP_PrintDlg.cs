@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
+using frmFP_PrintSetDlg = Pelbevio.eTax.TaxService.ClassLib.frmFP_PrintSetDlg;
 
 
 namespace Pelbevio.eTax.TaxManagement.ClassLib
