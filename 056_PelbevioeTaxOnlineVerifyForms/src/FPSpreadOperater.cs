@@ -6,6 +6,8 @@ using FarPoint.Win.Spread;
 using System.Windows.Forms;
 using System.IO;
 using FarPoint.Win.Spread.CellType;
+using FarPoint.Win;
+using frmFP_PrintDlg = Pelbevio.eTax.TaxService.ClassLib.frmFP_PrintDlg;
 
 
 namespace Pelbevio.eTax.OnlineVerify.Forms
