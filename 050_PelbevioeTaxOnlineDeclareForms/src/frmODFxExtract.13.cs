@@ -13,6 +13,7 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using System.Xml;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms

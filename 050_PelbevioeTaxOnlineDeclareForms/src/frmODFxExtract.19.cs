@@ -13,6 +13,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Ionic.Zip;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -22,6 +22,7 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.Security;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

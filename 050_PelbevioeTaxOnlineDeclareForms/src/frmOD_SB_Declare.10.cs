@@ -16,6 +16,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Utility;
 using Ionic.Zip;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

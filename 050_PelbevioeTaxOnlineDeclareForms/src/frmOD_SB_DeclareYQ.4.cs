@@ -24,6 +24,7 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using System.IO;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
 

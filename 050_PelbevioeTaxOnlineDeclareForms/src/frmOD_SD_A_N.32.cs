@@ -20,6 +20,7 @@ using Pelbevio.eTax.TaxService.Forms;
 using LBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 using Common = Pelbevio.eTax.OnlineDeclare.ClassLib.Common;
 using DataGridView = System.Windows.Forms.DataGridView;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_SD_A_N : Form, IFormState, IOD_SB_DeclareState, IFinalGetData

@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.BLLFactory;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

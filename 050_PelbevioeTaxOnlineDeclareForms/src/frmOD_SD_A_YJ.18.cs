@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
     using System.IO;
     using System.Windows.Forms;
     using System.Xml;
+    using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 
     public partial class frmOD_SD_A_YJ : Form, IFormState, IOD_SB_DeclareState, IFinalGetData

@@ -22,6 +22,7 @@ using System.Drawing;
 using Ionic.Zip;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

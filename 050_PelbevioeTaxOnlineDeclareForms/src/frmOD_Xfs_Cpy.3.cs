@@ -21,6 +21,7 @@ using FarPoint.Win;
 using System.Security.Cryptography.X509Certificates;
 using Ionic.Zip;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     public partial class frmOD_Xfs_Cpy : Form, IFormState, IOD_SB_DeclareState

@@ -13,6 +13,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;
 using FarPoint.Win.Spread;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

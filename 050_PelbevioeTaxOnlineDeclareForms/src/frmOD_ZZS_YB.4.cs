@@ -18,6 +18,7 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.Common.Security;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

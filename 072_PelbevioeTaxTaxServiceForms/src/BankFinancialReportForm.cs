@@ -18,6 +18,21 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.BLL;
 using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
+using TS_CW_YH_Jbqkb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Jbqkb;
+using TS_CW_YH_Lrb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Lrb;
+using TS_CW_YH_Sjjnqkb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Sjjnqkb;
+using TS_CW_YH_Syzqybdb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Syzqybdb;
+using TS_CW_YH_Xjllb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Xjllb;
+using TS_CW_YH_Xtywlrb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Xtywlrb;
+using TS_CW_YH_Xtywzcfzb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Xtywzcfzb;
+using TS_CW_YH_Yywszmxb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Yywszmxb;
+using TS_CW_YH_Zcfzb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Zcfzb;
+using TS_CW_YH_Zcjzzb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Zcjzzb;
+using TS_CW_YH_Zcqkb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Zcqkb;
+using TS_CW_YH_Zczlqkb = Pelbevio.eTax.TaxService.Model.TS_CW_YH_Zczlqkb;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

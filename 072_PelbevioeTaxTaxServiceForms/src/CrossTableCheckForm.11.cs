@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;
 using System.Data.SqlClient;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

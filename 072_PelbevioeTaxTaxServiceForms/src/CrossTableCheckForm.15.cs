@@ -27,6 +27,7 @@ using TS_HBS_10121002 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121002;
 using TS_HBS_10121003 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121003;
 using TS_HBS_10121004 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121004;
 using TS_HBS_10121005 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121005;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState

@@ -11,6 +11,12 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
+using TS_SD_YJA_FZJG_HZNSFZJGFPB1 = Pelbevio.eTax.TaxService.Model.TS_SD_YJA_FZJG_HZNSFZJGFPB1;
+using TS_SD_YJA_FZJG_HZNSFZJGFPB2 = Pelbevio.eTax.TaxService.Model.TS_SD_YJA_FZJG_HZNSFZJGFPB2;
+using TS_SD_YJA_ZB_YJNSSBB = Pelbevio.eTax.TaxService.Model.TS_SD_YJA_ZB_YJNSSBB;
+using TS_SD_YJ_A_LJ = Pelbevio.eTax.TaxService.Model.TS_SD_YJ_A_LJ;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -20,6 +20,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 using Pelbevio.eTax.Common.Public;
 using System.Xml;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -17,6 +17,8 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
+using TS_HBS_10121022 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121022;
+using TS_HBS_10121025 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121025;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -16,6 +16,7 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState

@@ -21,6 +21,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using ICell = NPOI.SS.UserModel.ICell;
 using IRow = NPOI.SS.UserModel.IRow;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Collections;
 using FarPoint.Win.Spread.CellType;
 using System.IO;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class FormTS_FCSY_CZYSXX : Form

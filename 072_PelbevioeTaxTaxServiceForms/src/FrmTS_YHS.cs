@@ -18,6 +18,8 @@ using Pelbevio.eTax.TaxService.IBLL;
 using FarPoint.Win;
 using Pelbevio.eTax.Common.Interface;
 using System.Xml;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

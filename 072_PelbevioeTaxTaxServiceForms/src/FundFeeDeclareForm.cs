@@ -15,6 +15,7 @@ using System.Drawing;
 using System.Collections;
 using Pelbevio.eTax.Common.Interface;
 using System.Linq;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -16,6 +16,7 @@ using Pelbevio.eTax.Common.Http4J;
 using BaseDataBLL = Pelbevio.eTax.Common.BLLFactory.BLLFactory;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Interface;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -19,6 +19,7 @@ using TS_DSSBB_MAIN = Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN;
 using TS_TDZZS_21304002 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21304002;
 using TS_TDZZS_21305001 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21305001;
 using TS_TDZZS_21306001 = Pelbevio.eTax.TaxService.Model.TS_TDZZS_21306001;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

@@ -19,6 +19,7 @@ using FarPoint.Win.Spread;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using System.Linq;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -18,6 +18,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Utility;
 using NPOI.HSSF.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -23,6 +23,14 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_CXS_TDSYXXCJB = Pelbevio.eTax.TaxService.Model.TS_CXS_TDSYXXCJB;
+using TS_ZYS_20702001 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20702001;
+using TS_ZYS_20703001 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703001;
+using TS_ZYS_20703002 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703002;
+using TS_ZYS_20703003 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703003;
+using TS_ZYS_20703004 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703004;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

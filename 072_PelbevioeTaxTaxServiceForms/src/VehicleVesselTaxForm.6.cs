@@ -17,6 +17,12 @@ using NPOI.SS.UserModel;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Public;
 using FarPoint.Win.Spread;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_CCS_21401001 = Pelbevio.eTax.TaxService.Model.TS_CCS_21401001;
+using TS_CCS_21401002 = Pelbevio.eTax.TaxService.Model.TS_CCS_21401002;
+using TS_CCS_21401003 = Pelbevio.eTax.TaxService.Model.TS_CCS_21401003;
+using TS_CS_GY_GLB_ZSPM = Pelbevio.eTax.TaxService.Model.TS_CS_GY_GLB_ZSPM;
+using TS_CS_GY_GLB_ZSZM = Pelbevio.eTax.TaxService.Model.TS_CS_GY_GLB_ZSZM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary> 车船税申报表 </summary>

@@ -23,6 +23,10 @@ using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;
 using System.Collections;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_CCS_21402001 = Pelbevio.eTax.TaxService.Model.TS_CCS_21402001;
+using TS_DSSBB_MAIN = Pelbevio.eTax.TaxService.Model.TS_DSSBB_MAIN;
+using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 
 #endregion
 

@@ -16,6 +16,8 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLL;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using TS_BB_BSY = Pelbevio.eTax.TaxService.Model.TS_BB_BSY;
+using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

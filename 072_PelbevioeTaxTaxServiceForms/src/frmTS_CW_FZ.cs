@@ -13,6 +13,7 @@ using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
 using System.Collections;
 using Pelbevio.eTax.Common.Interface;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_CW_FZ : Form, IFormState, ITS_SB_DeclareState

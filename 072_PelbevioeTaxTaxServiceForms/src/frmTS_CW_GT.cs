@@ -15,6 +15,7 @@ using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using Pelbevio.eTax.TaxService.Forms.Properties;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

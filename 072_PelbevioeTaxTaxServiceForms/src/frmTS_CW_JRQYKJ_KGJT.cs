@@ -20,6 +20,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

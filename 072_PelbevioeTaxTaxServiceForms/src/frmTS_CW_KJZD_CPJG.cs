@@ -19,6 +19,7 @@ using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 using FarPoint.Excel;
 using Pelbevio.eTax.Common.Interface;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

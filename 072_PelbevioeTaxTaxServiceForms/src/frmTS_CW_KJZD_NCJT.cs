@@ -12,6 +12,7 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

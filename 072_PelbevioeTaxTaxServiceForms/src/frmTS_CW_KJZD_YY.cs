@@ -16,6 +16,7 @@ using FarPoint.Win.Spread.CellType;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_CW_KJZD_YY : Form, IFormState, ITS_SB_DeclareState

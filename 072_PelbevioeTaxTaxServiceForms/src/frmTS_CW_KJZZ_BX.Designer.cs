@@ -18,6 +18,7 @@ using System.Xml.Serialization;
 using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread;
 using NPOI.HSSF.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

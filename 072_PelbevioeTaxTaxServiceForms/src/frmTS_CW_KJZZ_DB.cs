@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.BLLFactory;
 using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -16,6 +16,7 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Model;
 using NPOI.HSSF.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

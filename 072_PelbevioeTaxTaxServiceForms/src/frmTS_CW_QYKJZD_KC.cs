@@ -16,6 +16,7 @@ using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using NPOI.HSSF.UserModel;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

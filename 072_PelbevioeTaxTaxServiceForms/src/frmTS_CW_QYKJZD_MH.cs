@@ -11,6 +11,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -21,6 +21,7 @@ using System.IO;
 using System.Text;
 using Ionic.Zip;
 using Pelbevio.eTax.Common.Public;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -19,6 +19,7 @@ using FarPoint.Win;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Security;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

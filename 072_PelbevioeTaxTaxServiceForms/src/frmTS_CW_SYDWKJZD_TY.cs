@@ -15,6 +15,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

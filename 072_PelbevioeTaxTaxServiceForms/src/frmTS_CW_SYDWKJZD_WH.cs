@@ -23,6 +23,8 @@ using NPOI.POIFS.FileSystem;
 using NPOI.HPSF;
 using NPOI.HSSF.Model;
 using NPOI.SS;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -17,6 +17,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 using FarPoint.Win.Spread;
 using System.IO;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

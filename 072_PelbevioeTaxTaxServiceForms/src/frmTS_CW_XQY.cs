@@ -19,6 +19,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

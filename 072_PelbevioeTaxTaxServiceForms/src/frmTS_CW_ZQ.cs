@@ -18,6 +18,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using System.Linq;
 
 using Ionic.Zip;//压缩，解压
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -19,6 +19,7 @@ using Pelbevio.eTax.Common.Http4J;
 using FarPoint.Excel;
 using System.Linq;
 using Pelbevio.eTax.Common.Interface;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

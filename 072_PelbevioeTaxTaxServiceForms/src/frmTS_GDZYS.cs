@@ -15,6 +15,7 @@ using Pelbevio.eTax.TaxService.Forms.Properties;
 using Pelbevio.eTax.TaxService.Model;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

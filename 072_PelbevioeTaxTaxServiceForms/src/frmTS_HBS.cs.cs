@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState

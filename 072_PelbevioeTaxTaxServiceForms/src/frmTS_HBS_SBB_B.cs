@@ -25,6 +25,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Ionic.Zip;
 using System.IO.Compression;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -17,6 +17,8 @@ using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
 using NPOI.HSSF.UserModel;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -13,6 +13,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Http4J;
 using Ionic.Zip;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

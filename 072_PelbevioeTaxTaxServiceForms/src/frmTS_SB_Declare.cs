@@ -14,6 +14,7 @@ using Ionic.Zip;
 using Common;
 using Pelbevio.eTax.Common.Model;
 using System.Xml.Serialization;
+using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

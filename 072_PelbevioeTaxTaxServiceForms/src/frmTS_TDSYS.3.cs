@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Interface;
 using System.Linq;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -19,6 +19,7 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Security;
 using System.Data;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 #endregion
 

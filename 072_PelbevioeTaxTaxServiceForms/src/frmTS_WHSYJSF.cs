@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.Utility;
 using NPOI.HSSF.UserModel;
 using System.Linq;
 using System.Collections.Generic;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -28,6 +28,7 @@ using AxCRYPTOCXLib;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using System.Linq;
+using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 
 namespace Pelbevio.eTax.TaxService.Forms

@@ -40,6 +40,7 @@ using TS_YYS_20302007 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302007;
 using TS_YYS_20302008 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302008;
 using TS_YYS_20302009 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302009;
 using TS_YYS_20302012 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302012;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -26,6 +26,7 @@ using TS_YYS_20302002 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302002;
 using TS_YYS_20302003 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302003;
 using TS_YYS_20302004 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302004;
 using TS_YYS_20302005 = Pelbevio.eTax.TaxService.Model.TS_YYS_20302005;
+using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {

@@ -18,6 +18,7 @@ using Pelbevio.eTax.Common.DBUtility;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.Model.SQL.SqlHelper;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

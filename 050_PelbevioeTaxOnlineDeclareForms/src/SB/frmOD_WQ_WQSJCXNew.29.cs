@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

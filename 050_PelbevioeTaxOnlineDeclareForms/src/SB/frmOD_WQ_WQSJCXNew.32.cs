@@ -19,6 +19,7 @@ using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.Common.Http4J;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {

@@ -24,6 +24,7 @@ using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Common.BLLFactory;
 using Ionic.Zip;
 using Pelbevio.eTax.Common.Http4J;
+using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
