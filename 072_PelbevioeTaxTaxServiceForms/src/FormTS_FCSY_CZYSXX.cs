@@ -622,7 +622,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     // Server time is used first, and the local date in yyyy-MM-dd form when it is
                     // empty. The get_rq result is the earliest change date accepted here.
-                    fp = TS_Call_Interface.servertime;
+                    fp = TS_Call_Interface.get_servertime();
                     if (fp == "")
                     {
                         fp = DateTime.Now.ToString("yyyy-MM-dd");

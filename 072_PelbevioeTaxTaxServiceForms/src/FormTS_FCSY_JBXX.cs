@@ -388,7 +388,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string e_time = "";
             // Server time is preferred. Local time, formatted as yyyy-MM-dd, is used only when the
             // server time is empty.
-            s_time = TS_Call_Interface.servertime;
+            s_time = TS_Call_Interface.get_servertime();
             if (s_time == "")
             {   //时间取不到，用本地的时间
                 s_time = System.DateTime.Now.ToString("yyyy-MM-dd");

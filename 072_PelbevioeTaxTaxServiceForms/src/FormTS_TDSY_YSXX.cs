@@ -1182,7 +1182,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     string dqsj = string.Empty;
                     // Server time is preferred. The local date is used only when no server time is
                     // known.
-                    dqsj = TS_Call_Interface.servertime;
+                    dqsj = TS_Call_Interface.get_servertime();
                     if (dqsj == "")
                     {
                         dqsj = DateTime.Now.ToString("yyyy-MM-dd");

@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string NSRZT = string.Empty;
             List<Pelbevio.eTax.Common.Http4J.JDataBody> jdbList = new TS_SB_Declare().GetExtractSfzrdList(NSRSBH, DJZCLXDM, "2", NSRZT, ZGSWJG_DM, TXT);
             // The notice ID is posted along with the taxpayer identifiers.
-            JDataBody id = new JDataBody(EnumJDataType.PLAIN, "ID", this.model_tz.ID); //ID
+            JDataBody id = new JDataBody(EnumJDataType.PLAIN, "ID", this.model_tz.ID.ToString()); //ID
             jdbList.Add(id);
             JResult jr = new JResult { Flag = EnumJFlag.FAIL };//访问过程异常
             JTransmit jTransmit;
