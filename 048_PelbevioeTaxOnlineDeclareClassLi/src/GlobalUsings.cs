@@ -5,3 +5,5 @@ global using HSSFOp = Pelbevio.eTax.TaxService.ClassLib.HSSFOp;
 // The parameters of the remote session (FxParm) are BootModule's; HitResult is this library's.
 global using FxParm = Pelbevio.eTax.BootModule.FxParm;
 global using HitResult = Pelbevio.eTax.OnlineDeclare.ClassLib.HitResult;
+// The OnlineDeclare forms' name/value rows (OD_SB_NameValuePair) are TaxService.ClassLib's TS_SB_NameValuePair.
+global using OD_SB_NameValuePair = Pelbevio.eTax.TaxService.ClassLib.TS_SB_NameValuePair;
