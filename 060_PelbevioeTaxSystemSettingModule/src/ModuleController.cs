@@ -107,15 +107,17 @@ namespace Pelbevio.eTax.SystemSettingModule
 
         /// <summary>
         /// SSBootTreeCmd is also bound to ShowSystemSettingViews, but only this handler acts on it,
-        /// placing the tree in LeftWorkspace.
+        /// placing the tree in LeftWorkspace; the toolbar button's SystemSettingCmd opens the tree too.
         /// </summary>
         [CommandHandler("SSBootTreeCmd")]
+        [CommandHandler("SystemSettingCmd")]
         public void ShowBootTreeViews(object sender, EventArgs e)
         {
             Command thisCommand = (Command)sender;
             switch (thisCommand.Name)
             {
                 case "SSBootTreeCmd":
+                case "SystemSettingCmd":
                     ShowViewInWorkspace<SSBootTreeView>("LeftWorkspace");
                     break;
             }
