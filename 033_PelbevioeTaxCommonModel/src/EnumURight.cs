@@ -3,7 +3,7 @@ namespace Pelbevio.eTax.Common.Model
     /// <summary>
     /// Stored as a 64-bit mask. Rights are combined with | and tested with &amp;. The chk members
     /// reuse the bits of YYDJAP through SYWH and DALNEREN, so a test for one also matches its twin.
-    /// Sys_User uses bit 29, which is 0x20000000.
+    /// Sys_User uses bit 29, which is 0x20000000; ModifyTaxInfo (用户管理 in the settings tree) shares it.
     /// </summary>
     public enum EnumURight : long {
         OnlineDeclare = 0x1L,
@@ -27,6 +27,7 @@ namespace Pelbevio.eTax.Common.Model
         DALNEREN = 0x40000L,
         KQYSSSX = 0x80000L,
         Sys_User = 0x20000000L,
+        ModifyTaxInfo = 0x20000000L,
 
         chkbszm = 0x1000L,
         chkxxcx = 0x2000L,
