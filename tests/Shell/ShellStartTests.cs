@@ -100,6 +100,7 @@ namespace Pelbevio.eTax.Tests.Shell
             Assert.Equal(new[] { "Pelbevio.eTax.Infrastructure.Layout", "Pelbevio.eTax.BootModule" }, loaded.Take(2));
             Assert.Contains("网上认证", buttons);
             Assert.Contains("税务代理", buttons);
+            Assert.Contains("系统管理", buttons);
             Assert.Equal("TABootTreeView", treeShown.GetType().Name);
             Assert.True(stillOpen);
             Assert.Contains(ui.Messages, m => m.Contains("确定要退出吗"));
