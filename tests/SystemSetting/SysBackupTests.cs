@@ -50,15 +50,11 @@ namespace Pelbevio.eTax.Tests.SystemSetting
             Sys_Comp savedComp = PublicInfo.Sys_Comp;
             using (new Saved(Path.Combine("DB", "eTaxDB.db")))
             using (new Saved("Hsoftback.xml"))
-            using (new Saved("ReleaseList.xml"))
             {
                 try
                 {
                     PublicInfo.Sys_User = new Sys_User { UName = "admin" };
                     PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "110101000000000" };
-                    // The installed program carries ReleaseList.xml (the updater's version record); the build doesn't.
-                    File.WriteAllText(Path.Combine(Home, "ReleaseList.xml"),
-                        "<ReleaseList><ReleaseVersion>1.0.0</ReleaseVersion></ReleaseList>");
                     string db = Path.Combine(Home, "DB", "eTaxDB.db");
                     File.Copy(Path.Combine(Home, "eTaxDB.db"), db);
                     byte[] original = File.ReadAllBytes(db);
