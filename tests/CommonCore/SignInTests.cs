@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.Tests.CommonCore
             return result;
         }
 
-        private static void Click(frmLogin login, string name, string password)
+        internal static void Click(frmLogin login, string name, string password)
         {
             ((ComboBox)typeof(frmLogin).GetField("txtUName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login)).Text = name;
             login.txtUPassword.Text = password;
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.Tests.CommonCore
         }
 
         /// <summary>Admin as after the first run: its password no longer the default, so Shown asks nothing.</summary>
-        private static void SetAdminPassword(string password)
+        internal static void SetAdminPassword(string password)
         {
             DbHelperSQL.ExecuteSql("update Sys_User set UPassword=@UPassword where UName=@UName",
                 new SqlParameter("@UPassword", MD5Service.GetMD5FromString(password)), new SqlParameter("@UName", "Admin"));

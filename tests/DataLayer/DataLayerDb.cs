@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Tests.CommonCore;
 
 namespace Pelbevio.eTax.Tests.DataLayer
 {
@@ -12,17 +13,13 @@ namespace Pelbevio.eTax.Tests.DataLayer
     /// </summary>
     public abstract class DataLayerDb : IDisposable
     {
-        private readonly string oldConnectionString = PubConstant.ConnectionString;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "etax-dl-" + Guid.NewGuid().ToString("N"));
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly string ovSaved = Path.Combine(Path.GetTempPath(), "etax-ov-" + Guid.NewGuid().ToString("N") + ".db");
         private readonly string ovDb = Path.Combine(Application.StartupPath, Path.Combine("OnlineVerify", Path.Combine("DB", "eTaxDB.db")));
 
         protected DataLayerDb()
         {
-            Directory.CreateDirectory(dir);
-            string copy = Path.Combine(dir, "eTaxDB.db");
-            File.Copy(Path.Combine(Application.StartupPath, "eTaxDB.db"), copy);
-            File.Copy(ovDb, Path.Combine(dir, "ov.db"));
-            PubConstant.ConnectionString = "Data Source=" + copy;
+            File.Copy(ovDb, ovSaved);
         }
 
         /// <summary>Runs SQL on the copy, for rows that come from outside the program (code lists, bureau replies).</summary>
@@ -33,10 +30,10 @@ namespace Pelbevio.eTax.Tests.DataLayer
 
         public void Dispose()
         {
-            PubConstant.ConnectionString = oldConnectionString;
             System.Data.SQLite.SQLiteConnection.ClearAllPools();
-            File.Copy(Path.Combine(dir, "ov.db"), ovDb, true);
-            try { Directory.Delete(dir, true); } catch (IOException) { }
+            db.Dispose();
+            File.Copy(ovSaved, ovDb, true);
+            File.Delete(ovSaved);
         }
     }
 }

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
-using Pelbevio.eTax.Common.DBUtility;
-using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Infrastructure.Layout;
 using Pelbevio.eTax.Infrastructure.Shell;
 using Pelbevio.eTax.Tests.CommonCore;
@@ -51,25 +48,17 @@ namespace Pelbevio.eTax.Tests.Shell
             }
         }
 
-        private static void SignIn(frmLogin login)
-        {
-            ((ComboBox)typeof(frmLogin).GetField("txtUName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login)).Text = "Admin";
-            login.txtUPassword.Text = "abcd5678";
-            typeof(frmLogin).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void ShellSignsInLoadsModulesAndToolbarButtonRunsItsCommand()
         {
-            DbHelperSQL.ExecuteSql("update Sys_User set UPassword=@UPassword where UName=@UName",
-                new SqlParameter("@UPassword", MD5Service.GetMD5FromString("abcd5678")), new SqlParameter("@UName", "Admin"));
+            SignInTests.SetAdminPassword("abcd5678");
             UiRun ui = new UiRun();
             ui.OnOtherForm = f =>
             {
                 frmLogin login = f as frmLogin;
                 if (login != null)
                 {
-                    login.BeginInvoke(new Action(() => SignIn(login)));
+                    login.BeginInvoke(new Action(() => SignInTests.Click(login, "Admin", "abcd5678")));
                 }
             };
 
