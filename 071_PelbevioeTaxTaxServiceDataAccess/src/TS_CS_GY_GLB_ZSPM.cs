@@ -18,6 +18,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CS_GY_GLB_ZSPM model = new Model.TS_CS_GY_GLB_ZSPM();
             if (row != null)
             {
+                if ((row["ZSPM_DM"] != null) && (row["ZSPM_DM"].ToString() != ""))
+                {
+                    model.ZSPM_DM = row["ZSPM_DM"].ToString();
+                }
                 if ((row["SL_1"] != null) && (row["SL_1"].ToString() != ""))
                 {
                     model.SL_1 = decimal.Parse(row["SL_1"].ToString());
@@ -33,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select SL_1,XGR_DM ");
+            builder.Append("select ZSPM_DM,SL_1,XGR_DM ");
             builder.Append(" FROM TS_CS_GY_GLB_ZSPM ");
             if (strWhere.Trim() != "")
             {
@@ -45,12 +49,13 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CS_GY_GLB_ZSPM(");
-            builder.Append("SL_1,XGR_DM)");
+            builder.Append("ZSPM_DM,SL_1,XGR_DM)");
             builder.Append(" values (");
-            builder.Append("@SL_1,@XGR_DM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SL_1", SqlDbType.Decimal, 9), new SqlParameter("@XGR_DM", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.SL_1;
-            parameters[1].Value = model.XGR_DM;
+            builder.Append("@ZSPM_DM,@SL_1,@XGR_DM)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ZSPM_DM", SqlDbType.VarChar, 500), new SqlParameter("@SL_1", SqlDbType.Decimal, 9), new SqlParameter("@XGR_DM", SqlDbType.VarChar, 500) };
+            parameters[0].Value = model.ZSPM_DM;
+            parameters[1].Value = model.SL_1;
+            parameters[2].Value = model.XGR_DM;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
     }

@@ -18,6 +18,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CS_GY_GLB_ZSZM model = new Model.TS_CS_GY_GLB_ZSZM();
             if (row != null)
             {
+                if ((row["ZSPM_DM"] != null) && (row["ZSPM_DM"].ToString() != ""))
+                {
+                    model.ZSPM_DM = row["ZSPM_DM"].ToString();
+                }
                 if ((row["FDSL"] != null) && (row["FDSL"].ToString() != ""))
                 {
                     model.FDSL = decimal.Parse(row["FDSL"].ToString());
@@ -29,7 +33,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select FDSL ");
+            builder.Append("select ZSPM_DM,FDSL ");
             builder.Append(" FROM TS_CS_GY_GLB_ZSZM ");
             if (strWhere.Trim() != "")
             {
@@ -41,11 +45,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_CS_GY_GLB_ZSZM(");
-            builder.Append("FDSL)");
+            builder.Append("ZSPM_DM,FDSL)");
             builder.Append(" values (");
-            builder.Append("@FDSL)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@FDSL", SqlDbType.Decimal, 9) };
-            parameters[0].Value = model.FDSL;
+            builder.Append("@ZSPM_DM,@FDSL)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ZSPM_DM", SqlDbType.VarChar, 500), new SqlParameter("@FDSL", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.ZSPM_DM;
+            parameters[1].Value = model.FDSL;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
     }

@@ -18,6 +18,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_DM_JMGS model = new Model.TS_DM_JMGS();
             if (row != null)
             {
+                if ((row["jmdm"] != null) && (row["jmdm"].ToString() != ""))
+                {
+                    model.jmdm = row["jmdm"].ToString();
+                }
                 if ((row["bz"] != null) && (row["bz"].ToString() != ""))
                 {
                     model.bz = row["bz"].ToString();
@@ -30,10 +34,6 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jmgsbs = decimal.Parse(row["jmgsbs"].ToString());
                 }
-                if ((row["DM"] != null) && (row["DM"].ToString() != ""))
-                {
-                    model.DM = row["DM"].ToString();
-                }
             }
             return model;
         }
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         public DataSet GetList(string strWhere)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bz,jmmjbs,jmgsbs,DM ");
+            builder.Append("select jmdm,bz,jmmjbs,jmgsbs ");
             builder.Append(" FROM TS_DM_JMGS ");
             if (strWhere.Trim() != "")
             {
@@ -53,21 +53,21 @@ namespace Pelbevio.eTax.TaxService.DataAccess
         {
             StringBuilder builder = new StringBuilder();
             builder.Append("insert into TS_DM_JMGS(");
-            builder.Append("bz,jmmjbs,jmgsbs,DM)");
+            builder.Append("jmdm,bz,jmmjbs,jmgsbs)");
             builder.Append(" values (");
-            builder.Append("@bz,@jmmjbs,@jmgsbs,@DM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bz", SqlDbType.VarChar, 500), new SqlParameter("@jmmjbs", SqlDbType.Decimal, 9), new SqlParameter("@jmgsbs", SqlDbType.Decimal, 9), new SqlParameter("@DM", SqlDbType.VarChar, 500) };
-            parameters[0].Value = model.bz;
-            parameters[1].Value = model.jmmjbs;
-            parameters[2].Value = model.jmgsbs;
-            parameters[3].Value = model.DM;
+            builder.Append("@jmdm,@bz,@jmmjbs,@jmgsbs)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@jmdm", SqlDbType.VarChar, 500), new SqlParameter("@bz", SqlDbType.VarChar, 500), new SqlParameter("@jmmjbs", SqlDbType.Decimal, 9), new SqlParameter("@jmgsbs", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.jmdm;
+            parameters[1].Value = model.bz;
+            parameters[2].Value = model.jmmjbs;
+            parameters[3].Value = model.jmgsbs;
             return new KeyValuePair<string, object>(builder.ToString(), parameters);
         }
         public Model.TS_DM_JMGS GetModel(string DM)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select bz,jmmjbs,jmgsbs,DM from TS_DM_JMGS ");
-            builder.Append(" where DM=@DM ");
+            builder.Append("select jmdm,bz,jmmjbs,jmgsbs from TS_DM_JMGS ");
+            builder.Append(" where jmdm=@DM ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 500) };
             parameters[0].Value = DM;
             DataSet set = DbHelperSQL.Query(builder.ToString(), parameters);

@@ -13,17 +13,17 @@ namespace Pelbevio.eTax.TaxService.IBLL
 		/// </summary>
 		bool Delete(int BXH,int LC);
 		
-		Pelbevio.eTax.TaxService.Model.TS_HBS_10121021 GetModel(int BXH,int LC);
+		Pelbevio.eTax.TaxService.Model.TaxSourceRecord GetModel(int BXH,int LC);
 		
 		/// <summary>
 		/// strWhere is a raw filter condition.
 		/// </summary>
-		List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> GetModelList(string strWhere);
+		List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> GetModelList(string strWhere);
 		/// <summary>
 		/// 先删除，在添加事物
 		/// </summary>
 		/// <param name="lst">要添加的对象列表</param>
 		/// <returns>成功返回true,失败false</returns>
-		bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> lst);
+		bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> lst);
 	}
 }

@@ -10,8 +10,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_CS_GY_GLB_ZSPM()
 		{}
 		#region Model
+		private string _zspm_dm;
 		private decimal _sl_1;
 		private string _xgr_dm;
+		/// <summary>
+		/// ZSPM_DM
+		/// </summary>
+		public string ZSPM_DM
+		{
+			set{ _zspm_dm=value;}
+			get{return _zspm_dm;}
+		}
 		/// <summary>
 		/// SL_1
 		/// </summary>

@@ -10,7 +10,16 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_CS_GY_GLB_ZSZM()
 		{}
 		#region Model
+		private string _zspm_dm;
 		private decimal _fdsl;
+		/// <summary>
+		/// ZSPM_DM
+		/// </summary>
+		public string ZSPM_DM
+		{
+			set{ _zspm_dm=value;}
+			get{return _zspm_dm;}
+		}
 		/// <summary>
 		/// FDSL
 		/// </summary>

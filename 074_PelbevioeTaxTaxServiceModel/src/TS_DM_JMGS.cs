@@ -10,10 +10,18 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_DM_JMGS()
 		{}
 		#region Model
+		private string _jmdm;
 		private string _bz;
 		private decimal _jmmjbs;
 		private decimal _jmgsbs;
-		private string _dm;
+		/// <summary>
+		/// jmdm
+		/// </summary>
+		public string jmdm
+		{
+			set{ _jmdm=value;}
+			get{return _jmdm;}
+		}
 		/// <summary>
 		/// bz
 		/// </summary>
@@ -37,14 +45,6 @@ namespace Pelbevio.eTax.TaxService.Model
 		{
 			set{ _jmgsbs=value;}
 			get{return _jmgsbs;}
-		}
-		/// <summary>
-		/// DM
-		/// </summary>
-		public string DM
-		{
-			set{ _dm=value;}
-			get{return _dm;}
 		}
 		#endregion Model
 	}

@@ -17,14 +17,14 @@ namespace Pelbevio.eTax.TaxService.BLL
         {
             return dal.Delete(BXH, LC);
         }
-        public Pelbevio.eTax.TaxService.Model.TS_HBS_10121021 GetModel(int BXH, int LC)
+        public Pelbevio.eTax.TaxService.Model.TaxSourceRecord GetModel(int BXH, int LC)
         {
             return dal.GetModel(BXH, LC);
         }
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> GetModelList(string strWhere)
+        public List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
@@ -32,13 +32,13 @@ namespace Pelbevio.eTax.TaxService.BLL
         /// <summary>
         /// 把实体转为列表
         /// </summary>
-        private List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> DataTableToList(DataTable dt)
+        private List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> DataTableToList(DataTable dt)
         {
-            List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> modelList = new List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021>();
+            List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> modelList = new List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord>();
             int rowsCount = dt.Rows.Count;
             for (int n = 0; n < rowsCount; n++)
             {
-                Pelbevio.eTax.TaxService.Model.TS_HBS_10121021 model = dal.DataRowToModel(dt.Rows[n]);
+                Pelbevio.eTax.TaxService.Model.TaxSourceRecord model = dal.DataRowToModel(dt.Rows[n]);
                 if (model != null)
                 {
                     modelList.Add(model);
@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.TaxService.BLL
             }
             return modelList;
         }
-        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_HBS_10121021> lst)
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TaxSourceRecord> lst)
         {
             dal.DeleteAddTran(inBXH, lst);
             return true;

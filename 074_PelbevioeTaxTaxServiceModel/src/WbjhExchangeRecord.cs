@@ -7,9 +7,9 @@ namespace Pelbevio.eTax.TaxService.Model
     /// defaults, so every unset field is null.
     /// </summary>
     [Serializable]
-    public class TS_HBS_10121022_WBSJJH
+    public class WbjhExchangeRecord
     {
-        public TS_HBS_10121022_WBSJJH()
+        public WbjhExchangeRecord()
         {
         }
         /// <summary>

@@ -9,38 +9,38 @@ namespace Pelbevio.eTax.TaxService.Model
     /// value.
     /// </summary>
     [Serializable]
-    public class OutsourcedPlanRecord
+    public class WbjhPermitRecord
     {
         /// <summary>
         /// Keep this parameterless constructor, because serializers and data binders create the
         /// object through it.
         /// </summary>
-        public OutsourcedPlanRecord()
+        public WbjhPermitRecord()
         {
         }
         private string _syuuid;
-        public string PlanUuid
+        public string syuuid
         {
             get { return _syuuid; }
             set { _syuuid = value; }
         }
 
         private string _hbsjcxxuuid;
-        public string SourceInfoUuid
+        public string hbsjcxxuuid
         {
             get { return _hbsjcxxuuid; }
             set { _hbsjcxxuuid = value; }
         }
 
         private string _pwxkzbh;
-        public string PermitNo
+        public string pwxkzbh
         {
             get { return _pwxkzbh; }
             set { _pwxkzbh = value; }
         }
 
         private string _scjydz;
-        public string ProductionAddress
+        public string scjydz
         {
             get { return _scjydz; }
             set { _scjydz = value; }
@@ -51,56 +51,56 @@ namespace Pelbevio.eTax.TaxService.Model
         /// pair never updates the other, and no ordering is enforced.
         /// </summary>
         private string _yxqq;
-        public string ValidFrom
+        public string yxqq
         {
             get { return _yxqq; }
             set { _yxqq = value; }
         }
 
         private string _yxqz;
-        public string ValidTo
+        public string yxqz
         {
             get { return _yxqz; }
             set { _yxqz = value; }
         }
 
         private string _zywrwlbDm;
-        public string BusinessTypeCode
+        public string zywrwlbDm
         {
             get { return _zywrwlbDm; }
             set { _zywrwlbDm = value; }
         }
 
         private string _hgbhssybh;
-        public string CustomsNo
+        public string hgbhssybh
         {
             get { return _hgbhssybh; }
             set { _hgbhssybh = value; }
         }
 
         private string _pfkbh;
-        public string InvoiceNo
+        public string pfkbh
         {
             get { return _pfkbh; }
             set { _pfkbh = value; }
         }
 
         private string _pfkmc;
-        public string InvoiceName
+        public string pfkmc
         {
             get { return _pfkmc; }
             set { _pfkmc = value; }
         }
 
         private string _jdxzDm;
-        public string LandUseCode
+        public string jdxzDm
         {
             get { return _jdxzDm; }
             set { _jdxzDm = value; }
         }
 
         private string _pfkwz;
-        public string InvoiceLocation
+        public string pfkwz
         {
             get { return _pfkwz; }
             set { _pfkwz = value; }
@@ -111,77 +111,77 @@ namespace Pelbevio.eTax.TaxService.Model
         /// as is.
         /// </summary>
         private string _jd2;
-        public string Longitude
+        public string jd2
         {
             get { return _jd2; }
             set { _jd2 = value; }
         }
 
         private string _wd;
-        public string Latitude
+        public string wd
         {
             get { return _wd; }
             set { _wd = value; }
         }
 
         private string _pffsDm;
-        public string IssueMethodCode
+        public string pffsDm
         {
             get { return _pffsDm; }
             set { _pffsDm = value; }
         }
 
         private string _wspfqxDm;
-        public string VatExemptionCode
+        public string wspfqxDm
         {
             get { return _wspfqxDm; }
             set { _wspfqxDm = value; }
         }
 
         private string _pfklxDm;
-        public string InvoiceTypeCode
+        public string pfklxDm
         {
             get { return _pfklxDm; }
             set { _pfklxDm = value; }
         }
 
         private string _dqwrwpfklbDm;
-        public string NonResidentInvoiceTypeCode
+        public string dqwrwpfklbDm
         {
             get { return _dqwrwpfklbDm; }
             set { _dqwrwpfklbDm = value; }
         }
 
         private string _zgswskfjDm;
-        public string TaxAuthorityCode
+        public string zgswskfjDm
         {
             get { return _zgswskfjDm; }
             set { _zgswskfjDm = value; }
         }
 
         private string _gjbhjgDm;
-        public string GlobalCodeCode
+        public string gjbhjgDm
         {
             get { return _gjbhjgDm; }
             set { _gjbhjgDm = value; }
         }
 
         private string _syyxqq;
-        public string ValidStart
+        public string syyxqq
         {
             get { return _syyxqq; }
             set { _syyxqq = value; }
         }
 
         private string _syyxqz;
-        public string ValidEnd
+        public string syyxqz
         {
             get { return _syyxqz; }
             set { _syyxqz = value; }
         }
 
         private string _xzqhszDm;
-        public string RegionCode
+        public string xzqhszDm
         {
             get { return _xzqhszDm; }
             set { _xzqhszDm = value; }
@@ -192,70 +192,70 @@ namespace Pelbevio.eTax.TaxService.Model
         /// and null means the flag was never set.
         /// </summary>
         private string _yxbz;
-        public string ValidFlag
+        public string yxbz
         {
             get { return _yxbz; }
             set { _yxbz = value; }
         }
 
         private string _pfkwybm;
-        public string InvoiceCode
+        public string pfkwybm
         {
             get { return _pfkwybm; }
             set { _pfkwybm = value; }
         }
 
         private string _sbbz;
-        public string ReportFlag
+        public string sbbz
         {
             get { return _sbbz; }
             set { _sbbz = value; }
         }
 
         private string _xkzfbwybm;
-        public string PermitCode
+        public string xkzfbwybm
         {
             get { return _xkzfbwybm; }
             set { _xkzfbwybm = value; }
         }
 
         private string _clrq;
-        public string ClearDate
+        public string clrq
         {
             get { return _clrq; }
             set { _clrq = value; }
         }
 
         private string _wbjhpfkuuid;
-        public string PlanInvoiceUuid
+        public string wbjhpfkuuid
         {
             get { return _wbjhpfkuuid; }
             set { _wbjhpfkuuid = value; }
         }
 
         private string _sqlx;
-        public string RequestType
+        public string sqlx
         {
             get { return _sqlx; }
             set { _sqlx = value; }
         }
 
         private string _dwmc;
-        public string CompanyName
+        public string dwmc
         {
             get { return _dwmc; }
             set { _dwmc = value; }
         }
 
         private string _hbssjlybz;
-        public string DataSourceFlag
+        public string hbssjlybz
         {
             get { return _hbssjlybz; }
             set { _hbssjlybz = value; }
         }
 
         private string _hylb;
-        public string IndustryCategory
+        public string hylb
         {
             get { return _hylb; }
             set { _hylb = value; }
@@ -266,14 +266,14 @@ namespace Pelbevio.eTax.TaxService.Model
         /// comparing them as text only orders correctly if every writer uses the same format.
         /// </summary>
         private string _tcrq;
-        public string CloseDate
+        public string tcrq
         {
             get { return _tcrq; }
             set { _tcrq = value; }
         }
 
         private string _sfsyzdqy;
-        public string IsLocalArea
+        public string sfsyzdqy
         {
             get { return _sfsyzdqy; }
             set { _sfsyzdqy = value; }
@@ -283,21 +283,21 @@ namespace Pelbevio.eTax.TaxService.Model
         /// The suffix belongs to the name as given. This type holds only this one reply date.
         /// </summary>
         private string _hfrq1;
-        public string ReplyDate1
+        public string hfrq1
         {
             get { return _hfrq1; }
             set { _hfrq1 = value; }
         }
 
         private string _hfhbjgmc;
-        public string ReplyOrgName
+        public string hfhbjgmc
         {
             get { return _hfhbjgmc; }
             set { _hfhbjgmc = value; }
         }
 
         private string _zywrwlbsDm;
-        public string TaxItemCode
+        public string zywrwlbsDm
         {
             get { return _zywrwlbsDm; }
             set { _zywrwlbsDm = value; }
