@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sl"] != null) && (row["sl"].ToString() != ""))
                 {
-                    model.sl = int.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["sl"].ToString());
                 }
                 if ((row["szdm"] != null) && (row["szdm"].ToString() != ""))
                 {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqybse,bqjmse,bqyjse,bqynse,bxh,hj,jmxzdm,jze,lc,mdse,rdpzuuid,sl,szdm,szmc,xfse,yyse,zzse)");
             builder.Append(" values (");
             builder.Append("@bqybse,@bqjmse,@bqyjse,@bqynse,@bxh,@hj,@jmxzdm,@jze,@lc,@mdse,@rdpzuuid,@sl,@szdm,@szmc,@xfse,@yyse,@zzse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hj", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mdse", SqlDbType.Decimal, 9), new SqlParameter("@rdpzuuid", SqlDbType.VarChar, 500), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@szdm", SqlDbType.VarChar, 500), new SqlParameter("@szmc", SqlDbType.VarChar, 500), new SqlParameter("@xfse", SqlDbType.Decimal, 9), new SqlParameter("@yyse", SqlDbType.Decimal, 9), new SqlParameter("@zzse", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hj", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mdse", SqlDbType.Decimal, 9), new SqlParameter("@rdpzuuid", SqlDbType.VarChar, 500), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@szdm", SqlDbType.VarChar, 500), new SqlParameter("@szmc", SqlDbType.VarChar, 500), new SqlParameter("@xfse", SqlDbType.Decimal, 9), new SqlParameter("@yyse", SqlDbType.Decimal, 9), new SqlParameter("@zzse", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bqybse;
             parameters[1].Value = model.bqjmse;
             parameters[2].Value = model.bqyjse;

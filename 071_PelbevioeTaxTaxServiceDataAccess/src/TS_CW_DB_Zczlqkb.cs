@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["NMS"] != null) && (row["NMS"].ToString() != ""))
                 {
-                    model.NMS = row["NMS"].ToString();
+                    model.NMS = decimal.Parse(row["NMS"].ToString());
                 }
                 if ((row["NQS"] != null) && (row["NQS"].ToString() != ""))
                 {
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,NMS,NQS)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@NMS,@NQS)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NMS", SqlDbType.VarChar, 500), new SqlParameter("@NQS", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NMS", SqlDbType.Decimal, 9), new SqlParameter("@NQS", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.NMS;

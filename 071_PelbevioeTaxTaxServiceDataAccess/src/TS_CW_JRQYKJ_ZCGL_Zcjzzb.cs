@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["CXMC"] != null) && (row["CXMC"].ToString() != ""))
                 {
-                    model.CXMC = row["CXMC"].ToString();
+                    model.CXMC = decimal.Parse(row["CXMC"].ToString());
                 }
                 if ((row["HXHS"] != null) && (row["HXHS"].ToString() != ""))
                 {
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["QTBH"] != null) && (row["QTBH"].ToString() != ""))
                 {
-                    model.QTBH = row["QTBH"].ToString();
+                    model.QTBH = decimal.Parse(row["QTBH"].ToString());
                 }
                 if ((row["XM"] != null) && (row["XM"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNJT,BXH,CXMC,HXHS,JZHS,LC,NCYE,NMYE,QTBH,XM)");
             builder.Append(" values (");
             builder.Append("@BNJT,@BXH,@CXMC,@HXHS,@JZHS,@LC,@NCYE,@NMYE,@QTBH,@XM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNJT", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CXMC", SqlDbType.VarChar, 500), new SqlParameter("@HXHS", SqlDbType.Decimal, 9), new SqlParameter("@JZHS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCYE", SqlDbType.Decimal, 9), new SqlParameter("@NMYE", SqlDbType.Decimal, 9), new SqlParameter("@QTBH", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNJT", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CXMC", SqlDbType.Decimal, 9), new SqlParameter("@HXHS", SqlDbType.Decimal, 9), new SqlParameter("@JZHS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCYE", SqlDbType.Decimal, 9), new SqlParameter("@NMYE", SqlDbType.Decimal, 9), new SqlParameter("@QTBH", SqlDbType.Decimal, 9), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BNJT;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.CXMC;

@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["NMS"] != null) && (row["NMS"].ToString() != ""))
                 {
-                    model.NMS = row["NMS"].ToString();
+                    model.NMS = decimal.Parse(row["NMS"].ToString());
                 }
             }
             return model;
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,NCS,NMS)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@NCS,@NMS)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@NMS", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@NMS", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.NCS;

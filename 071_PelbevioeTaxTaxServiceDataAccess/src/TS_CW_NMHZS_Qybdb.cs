@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["GJ"] != null) && (row["GJ"].ToString() != ""))
                 {
-                    model.GJ = row["GJ"].ToString();
+                    model.GJ = decimal.Parse(row["GJ"].ToString());
                 }
                 if ((row["HJ"] != null) && (row["HJ"].ToString() != ""))
                 {
@@ -40,15 +40,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["WFPYY"] != null) && (row["WFPYY"].ToString() != ""))
                 {
-                    model.WFPYY = row["WFPYY"].ToString();
+                    model.WFPYY = decimal.Parse(row["WFPYY"].ToString());
                 }
                 if ((row["YYGJ"] != null) && (row["YYGJ"].ToString() != ""))
                 {
-                    model.YYGJ = row["YYGJ"].ToString();
+                    model.YYGJ = decimal.Parse(row["YYGJ"].ToString());
                 }
                 if ((row["ZBGJ"] != null) && (row["ZBGJ"].ToString() != ""))
                 {
-                    model.ZBGJ = row["ZBGJ"].ToString();
+                    model.ZBGJ = decimal.Parse(row["ZBGJ"].ToString());
                 }
                 if ((row["ZXJJ"] != null) && (row["ZXJJ"].ToString() != ""))
                 {
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,GJ,HJ,LC,WFPYY,YYGJ,ZBGJ,ZXJJ)");
             builder.Append(" values (");
             builder.Append("@BXH,@GJ,@HJ,@LC,@WFPYY,@YYGJ,@ZBGJ,@ZXJJ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@WFPYY", SqlDbType.VarChar, 500), new SqlParameter("@YYGJ", SqlDbType.VarChar, 500), new SqlParameter("@ZBGJ", SqlDbType.VarChar, 500), new SqlParameter("@ZXJJ", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@GJ", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@WFPYY", SqlDbType.Decimal, 9), new SqlParameter("@YYGJ", SqlDbType.Decimal, 9), new SqlParameter("@ZBGJ", SqlDbType.Decimal, 9), new SqlParameter("@ZXJJ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.GJ;
             parameters[2].Value = model.HJ;

@@ -224,11 +224,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SFWTJW"] != null) && (row["SFWTJW"].ToString() != ""))
                 {
-                    model.SFWTJW = decimal.Parse(row["SFWTJW"].ToString());
+                    model.SFWTJW = row["SFWTJW"].ToString();
                 }
                 if ((row["WTYSTSFCZGL"] != null) && (row["WTYSTSFCZGL"].ToString() != ""))
                 {
-                    model.WTYSTSFCZGL = decimal.Parse(row["WTYSTSFCZGL"].ToString());
+                    model.WTYSTSFCZGL = row["WTYSTSFCZGL"].ToString();
                 }
                 if ((row["XH"] != null) && (row["XH"].ToString() != ""))
                 {
@@ -244,23 +244,23 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["XMSSZT"] != null) && (row["XMSSZT"].ToString() != ""))
                 {
-                    model.XMSSZT = decimal.Parse(row["XMSSZT"].ToString());
+                    model.XMSSZT = row["XMSSZT"].ToString();
                 }
                 if ((row["YFCG"] != null) && (row["YFCG"].ToString() != ""))
                 {
-                    model.YFCG = decimal.Parse(row["YFCG"].ToString());
+                    model.YFCG = row["YFCG"].ToString();
                 }
                 if ((row["YFCGZSH"] != null) && (row["YFCGZSH"].ToString() != ""))
                 {
-                    model.YFCGZSH = decimal.Parse(row["YFCGZSH"].ToString());
+                    model.YFCGZSH = row["YFCGZSH"].ToString();
                 }
                 if ((row["YFXS"] != null) && (row["YFXS"].ToString() != ""))
                 {
-                    model.YFXS = decimal.Parse(row["YFXS"].ToString());
+                    model.YFXS = row["YFXS"].ToString();
                 }
                 if ((row["ZBHFYHZC"] != null) && (row["ZBHFYHZC"].ToString() != ""))
                 {
-                    model.ZBHFYHZC = decimal.Parse(row["ZBHFYHZC"].ToString());
+                    model.ZBHFYHZC = row["ZBHFYHZC"].ToString();
                 }
             }
             return model;
@@ -284,7 +284,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BSND,BXH,COL1_1,COL1_2,COL1_3,COL2_1,COL2_2,COL2_3,COL2_4,COL2_5,COL2_6,COL2_7,COL2_8,COL3_1,COL3_2,COL4_1,COL4_2,COL4_3,COL5_1,COL5_2,COL5_3,COL5_4,COL6_1,COL6_10,COL6_11,COL6_12,COL6_13,COL6_14,COL6_15,COL6_16,COL6_17,COL6_18,COL6_19,COL6_2,COL6_20,COL6_21,COL6_3,COL6_4,COL6_5,COL6_6,COL6_7,COL6_8,COL6_9,COL7_0,COL7_1,COL8_0,COL8_1,COL9_0,COL9_1,LC,SFWTJW,WTYSTSFCZGL,XH,XMBH,XMMC,XMSSZT,YFCG,YFCGZSH,YFXS,ZBHFYHZC)");
             builder.Append(" values (");
             builder.Append("@BSND,@BXH,@COL1_1,@COL1_2,@COL1_3,@COL2_1,@COL2_2,@COL2_3,@COL2_4,@COL2_5,@COL2_6,@COL2_7,@COL2_8,@COL3_1,@COL3_2,@COL4_1,@COL4_2,@COL4_3,@COL5_1,@COL5_2,@COL5_3,@COL5_4,@COL6_1,@COL6_10,@COL6_11,@COL6_12,@COL6_13,@COL6_14,@COL6_15,@COL6_16,@COL6_17,@COL6_18,@COL6_19,@COL6_2,@COL6_20,@COL6_21,@COL6_3,@COL6_4,@COL6_5,@COL6_6,@COL6_7,@COL6_8,@COL6_9,@COL7_0,@COL7_1,@COL8_0,@COL8_1,@COL9_0,@COL9_1,@LC,@SFWTJW,@WTYSTSFCZGL,@XH,@XMBH,@XMMC,@XMSSZT,@YFCG,@YFCGZSH,@YFXS,@ZBHFYHZC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@COL1_1", SqlDbType.Decimal, 9), new SqlParameter("@COL1_2", SqlDbType.Decimal, 9), new SqlParameter("@COL1_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_1", SqlDbType.Decimal, 9), new SqlParameter("@COL2_2", SqlDbType.Decimal, 9), new SqlParameter("@COL2_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_4", SqlDbType.Decimal, 9), new SqlParameter("@COL2_5", SqlDbType.Decimal, 9), new SqlParameter("@COL2_6", SqlDbType.Decimal, 9), new SqlParameter("@COL2_7", SqlDbType.Decimal, 9), new SqlParameter("@COL2_8", SqlDbType.Decimal, 9), new SqlParameter("@COL3_1", SqlDbType.Decimal, 9), new SqlParameter("@COL3_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_1", SqlDbType.Decimal, 9), new SqlParameter("@COL4_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_1", SqlDbType.Decimal, 9), new SqlParameter("@COL5_2", SqlDbType.Decimal, 9), new SqlParameter("@COL5_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_1", SqlDbType.Decimal, 9), new SqlParameter("@COL6_10", SqlDbType.Decimal, 9), new SqlParameter("@COL6_11", SqlDbType.Decimal, 9), new SqlParameter("@COL6_12", SqlDbType.Decimal, 9), new SqlParameter("@COL6_13", SqlDbType.Decimal, 9), new SqlParameter("@COL6_14", SqlDbType.Decimal, 9), new SqlParameter("@COL6_15", SqlDbType.Decimal, 9), new SqlParameter("@COL6_16", SqlDbType.Decimal, 9), new SqlParameter("@COL6_17", SqlDbType.Decimal, 9), new SqlParameter("@COL6_18", SqlDbType.Decimal, 9), new SqlParameter("@COL6_19", SqlDbType.Decimal, 9), new SqlParameter("@COL6_2", SqlDbType.Decimal, 9), new SqlParameter("@COL6_20", SqlDbType.Decimal, 9), new SqlParameter("@COL6_21", SqlDbType.Decimal, 9), new SqlParameter("@COL6_3", SqlDbType.Decimal, 9), new SqlParameter("@COL6_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_5", SqlDbType.Decimal, 9), new SqlParameter("@COL6_6", SqlDbType.Decimal, 9), new SqlParameter("@COL6_7", SqlDbType.Decimal, 9), new SqlParameter("@COL6_8", SqlDbType.Decimal, 9), new SqlParameter("@COL6_9", SqlDbType.Decimal, 9), new SqlParameter("@COL7_0", SqlDbType.Decimal, 9), new SqlParameter("@COL7_1", SqlDbType.Decimal, 9), new SqlParameter("@COL8_0", SqlDbType.Decimal, 9), new SqlParameter("@COL8_1", SqlDbType.Decimal, 9), new SqlParameter("@COL9_0", SqlDbType.Decimal, 9), new SqlParameter("@COL9_1", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SFWTJW", SqlDbType.Decimal, 9), new SqlParameter("@WTYSTSFCZGL", SqlDbType.Decimal, 9), new SqlParameter("@XH", SqlDbType.VarChar, 500), new SqlParameter("@XMBH", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT", SqlDbType.Decimal, 9), new SqlParameter("@YFCG", SqlDbType.Decimal, 9), new SqlParameter("@YFCGZSH", SqlDbType.Decimal, 9), new SqlParameter("@YFXS", SqlDbType.Decimal, 9), new SqlParameter("@ZBHFYHZC", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@COL1_1", SqlDbType.Decimal, 9), new SqlParameter("@COL1_2", SqlDbType.Decimal, 9), new SqlParameter("@COL1_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_1", SqlDbType.Decimal, 9), new SqlParameter("@COL2_2", SqlDbType.Decimal, 9), new SqlParameter("@COL2_3", SqlDbType.Decimal, 9), new SqlParameter("@COL2_4", SqlDbType.Decimal, 9), new SqlParameter("@COL2_5", SqlDbType.Decimal, 9), new SqlParameter("@COL2_6", SqlDbType.Decimal, 9), new SqlParameter("@COL2_7", SqlDbType.Decimal, 9), new SqlParameter("@COL2_8", SqlDbType.Decimal, 9), new SqlParameter("@COL3_1", SqlDbType.Decimal, 9), new SqlParameter("@COL3_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_1", SqlDbType.Decimal, 9), new SqlParameter("@COL4_2", SqlDbType.Decimal, 9), new SqlParameter("@COL4_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_1", SqlDbType.Decimal, 9), new SqlParameter("@COL5_2", SqlDbType.Decimal, 9), new SqlParameter("@COL5_3", SqlDbType.Decimal, 9), new SqlParameter("@COL5_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_1", SqlDbType.Decimal, 9), new SqlParameter("@COL6_10", SqlDbType.Decimal, 9), new SqlParameter("@COL6_11", SqlDbType.Decimal, 9), new SqlParameter("@COL6_12", SqlDbType.Decimal, 9), new SqlParameter("@COL6_13", SqlDbType.Decimal, 9), new SqlParameter("@COL6_14", SqlDbType.Decimal, 9), new SqlParameter("@COL6_15", SqlDbType.Decimal, 9), new SqlParameter("@COL6_16", SqlDbType.Decimal, 9), new SqlParameter("@COL6_17", SqlDbType.Decimal, 9), new SqlParameter("@COL6_18", SqlDbType.Decimal, 9), new SqlParameter("@COL6_19", SqlDbType.Decimal, 9), new SqlParameter("@COL6_2", SqlDbType.Decimal, 9), new SqlParameter("@COL6_20", SqlDbType.Decimal, 9), new SqlParameter("@COL6_21", SqlDbType.Decimal, 9), new SqlParameter("@COL6_3", SqlDbType.Decimal, 9), new SqlParameter("@COL6_4", SqlDbType.Decimal, 9), new SqlParameter("@COL6_5", SqlDbType.Decimal, 9), new SqlParameter("@COL6_6", SqlDbType.Decimal, 9), new SqlParameter("@COL6_7", SqlDbType.Decimal, 9), new SqlParameter("@COL6_8", SqlDbType.Decimal, 9), new SqlParameter("@COL6_9", SqlDbType.Decimal, 9), new SqlParameter("@COL7_0", SqlDbType.Decimal, 9), new SqlParameter("@COL7_1", SqlDbType.Decimal, 9), new SqlParameter("@COL8_0", SqlDbType.Decimal, 9), new SqlParameter("@COL8_1", SqlDbType.Decimal, 9), new SqlParameter("@COL9_0", SqlDbType.Decimal, 9), new SqlParameter("@COL9_1", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SFWTJW", SqlDbType.VarChar, 500), new SqlParameter("@WTYSTSFCZGL", SqlDbType.VarChar, 500), new SqlParameter("@XH", SqlDbType.VarChar, 500), new SqlParameter("@XMBH", SqlDbType.VarChar, 500), new SqlParameter("@XMMC", SqlDbType.VarChar, 500), new SqlParameter("@XMSSZT", SqlDbType.VarChar, 500), new SqlParameter("@YFCG", SqlDbType.VarChar, 500), new SqlParameter("@YFCGZSH", SqlDbType.VarChar, 500), new SqlParameter("@YFXS", SqlDbType.VarChar, 500), new SqlParameter("@ZBHFYHZC", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BSND;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.COL1_1;

@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["QTBH"] != null) && (row["QTBH"].ToString() != ""))
                 {
-                    model.QTBH = row["QTBH"].ToString();
+                    model.QTBH = decimal.Parse(row["QTBH"].ToString());
                 }
             }
             return model;
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNJT,BXH,CXZC,HXHS,JZHS,LC,NMYE,NQYE,QTBH)");
             builder.Append(" values (");
             builder.Append("@BNJT,@BXH,@CXZC,@HXHS,@JZHS,@LC,@NMYE,@NQYE,@QTBH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNJT", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CXZC", SqlDbType.Decimal, 9), new SqlParameter("@HXHS", SqlDbType.Decimal, 9), new SqlParameter("@JZHS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NMYE", SqlDbType.Decimal, 9), new SqlParameter("@NQYE", SqlDbType.Decimal, 9), new SqlParameter("@QTBH", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNJT", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CXZC", SqlDbType.Decimal, 9), new SqlParameter("@HXHS", SqlDbType.Decimal, 9), new SqlParameter("@JZHS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NMYE", SqlDbType.Decimal, 9), new SqlParameter("@NQYE", SqlDbType.Decimal, 9), new SqlParameter("@QTBH", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BNJT;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.CXZC;

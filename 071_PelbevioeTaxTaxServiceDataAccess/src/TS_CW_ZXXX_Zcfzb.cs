@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["QMS"] != null) && (row["QMS"].ToString() != ""))
                 {
-                    model.QMS = row["QMS"].ToString();
+                    model.QMS = decimal.Parse(row["QMS"].ToString());
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("LC,NCS,QMS,BXH,XM)");
             builder.Append(" values (");
             builder.Append("@LC,@NCS,@QMS,@BXH,@XM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@QMS", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@QMS", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.LC;
             parameters[1].Value = model.NCS;
             parameters[2].Value = model.QMS;

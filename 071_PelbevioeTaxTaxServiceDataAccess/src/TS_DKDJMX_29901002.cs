@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ccxmbz"] != null) && (row["ccxmbz"].ToString() != ""))
                 {
-                    model.ccxmbz = row["ccxmbz"].ToString();
+                    model.ccxmbz = decimal.Parse(row["ccxmbz"].ToString());
                 }
                 if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
                 {
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dkdjbs"] != null) && (row["dkdjbs"].ToString() != ""))
                 {
-                    model.dkdjbs = decimal.Parse(row["dkdjbs"].ToString());
+                    model.dkdjbs = row["dkdjbs"].ToString();
                 }
                 if ((row["dkdjxm"] != null) && (row["dkdjxm"].ToString() != ""))
                 {
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["pzxh"] != null) && (row["pzxh"].ToString() != ""))
                 {
-                    model.pzxh = decimal.Parse(row["pzxh"].ToString());
+                    model.pzxh = row["pzxh"].ToString();
                 }
                 if ((row["sbh"] != null) && (row["sbh"].ToString() != ""))
                 {
@@ -92,11 +92,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
                 {
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
                 {
-                    model.zszm = decimal.Parse(row["zszm"].ToString());
+                    model.zszm = row["zszm"].ToString();
                 }
             }
             return model;
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,ccxm,ccxmbz,djxh,dkdjbs,dkdjxm,dkdjynse,jmse,jmsxm,jmxzdm,jsyj,lc,mc,pzxh,sbh,sdkdjse,sl,sqq,sqz,zspm,zsxm,zszm)");
             builder.Append(" values (");
             builder.Append("@bxh,@ccxm,@ccxmbz,@djxh,@dkdjbs,@dkdjxm,@dkdjynse,@jmse,@jmsxm,@jmxzdm,@jsyj,@lc,@mc,@pzxh,@sbh,@sdkdjse,@sl,@sqq,@sqz,@zspm,@zsxm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@ccxm", SqlDbType.VarChar, 500), new SqlParameter("@ccxmbz", SqlDbType.VarChar, 500), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@dkdjbs", SqlDbType.Decimal, 9), new SqlParameter("@dkdjxm", SqlDbType.VarChar, 500), new SqlParameter("@dkdjynse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmsxm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mc", SqlDbType.VarChar, 500), new SqlParameter("@pzxh", SqlDbType.Decimal, 9), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@sdkdjse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@ccxm", SqlDbType.VarChar, 500), new SqlParameter("@ccxmbz", SqlDbType.Decimal, 9), new SqlParameter("@djxh", SqlDbType.VarChar, 500), new SqlParameter("@dkdjbs", SqlDbType.VarChar, 500), new SqlParameter("@dkdjxm", SqlDbType.VarChar, 500), new SqlParameter("@dkdjynse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmsxm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mc", SqlDbType.VarChar, 500), new SqlParameter("@pzxh", SqlDbType.VarChar, 500), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@sdkdjse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.ccxm;
             parameters[2].Value = model.ccxmbz;

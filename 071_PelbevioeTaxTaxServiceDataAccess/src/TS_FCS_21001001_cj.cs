@@ -52,11 +52,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
                 {
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,czfcyz,fcyz,jmse,jsbl,lc,sl,sqq,sqz,ybse,yjse,ynse)");
             builder.Append(" values (");
             builder.Append("@bxh,@czfcyz,@fcyz,@jmse,@jsbl,@lc,@sl,@sqq,@sqz,@ybse,@yjse,@ynse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@czfcyz", SqlDbType.Decimal, 9), new SqlParameter("@fcyz", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsbl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@czfcyz", SqlDbType.Decimal, 9), new SqlParameter("@fcyz", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsbl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.czfcyz;
             parameters[2].Value = model.fcyz;

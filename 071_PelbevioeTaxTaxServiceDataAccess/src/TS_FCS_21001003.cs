@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["cqzsh"] != null) && (row["cqzsh"].ToString() != ""))
                 {
-                    model.cqzsh = decimal.Parse(row["cqzsh"].ToString());
+                    model.cqzsh = row["cqzsh"].ToString();
                 }
                 if ((row["czfcyz"] != null) && (row["czfcyz"].ToString() != ""))
                 {
@@ -52,11 +52,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
                 {
-                    model.dlr = decimal.Parse(row["dlr"].ToString());
+                    model.dlr = row["dlr"].ToString();
                 }
                 if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
                 {
-                    model.dlrsfzh = decimal.Parse(row["dlrsfzh"].ToString());
+                    model.dlrsfzh = row["dlrsfzh"].ToString();
                 }
                 if ((row["fcbh"] != null) && (row["fcbh"].ToString() != ""))
                 {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["fcyt"] != null) && (row["fcyt"].ToString() != ""))
                 {
-                    model.fcyt = decimal.Parse(row["fcyt"].ToString());
+                    model.fcyt = row["fcyt"].ToString();
                 }
                 if ((row["fcyz"] != null) && (row["fcyz"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jd"] != null) && (row["jd"].ToString() != ""))
                 {
-                    model.jd = decimal.Parse(row["jd"].ToString());
+                    model.jd = row["jd"].ToString();
                 }
                 if ((row["jmfcyz1"] != null) && (row["jmfcyz1"].ToString() != ""))
                 {
@@ -100,27 +100,27 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jmjsrq1"] != null) && (row["jmjsrq1"].ToString() != ""))
                 {
-                    model.jmjsrq1 = decimal.Parse(row["jmjsrq1"].ToString());
+                    model.jmjsrq1 = row["jmjsrq1"].ToString();
                 }
                 if ((row["jmjsrq2"] != null) && (row["jmjsrq2"].ToString() != ""))
                 {
-                    model.jmjsrq2 = decimal.Parse(row["jmjsrq2"].ToString());
+                    model.jmjsrq2 = row["jmjsrq2"].ToString();
                 }
                 if ((row["jmjsrq3"] != null) && (row["jmjsrq3"].ToString() != ""))
                 {
-                    model.jmjsrq3 = decimal.Parse(row["jmjsrq3"].ToString());
+                    model.jmjsrq3 = row["jmjsrq3"].ToString();
                 }
                 if ((row["jmksrq1"] != null) && (row["jmksrq1"].ToString() != ""))
                 {
-                    model.jmksrq1 = decimal.Parse(row["jmksrq1"].ToString());
+                    model.jmksrq1 = row["jmksrq1"].ToString();
                 }
                 if ((row["jmksrq2"] != null) && (row["jmksrq2"].ToString() != ""))
                 {
-                    model.jmksrq2 = decimal.Parse(row["jmksrq2"].ToString());
+                    model.jmksrq2 = row["jmksrq2"].ToString();
                 }
                 if ((row["jmksrq3"] != null) && (row["jmksrq3"].ToString() != ""))
                 {
-                    model.jmksrq3 = decimal.Parse(row["jmksrq3"].ToString());
+                    model.jmksrq3 = row["jmksrq3"].ToString();
                 }
                 if ((row["jmxzdm1"] != null) && (row["jmxzdm1"].ToString() != ""))
                 {
@@ -136,15 +136,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jmxzmc1"] != null) && (row["jmxzmc1"].ToString() != ""))
                 {
-                    model.jmxzmc1 = decimal.Parse(row["jmxzmc1"].ToString());
+                    model.jmxzmc1 = row["jmxzmc1"].ToString();
                 }
                 if ((row["jmxzmc2"] != null) && (row["jmxzmc2"].ToString() != ""))
                 {
-                    model.jmxzmc2 = decimal.Parse(row["jmxzmc2"].ToString());
+                    model.jmxzmc2 = row["jmxzmc2"].ToString();
                 }
                 if ((row["jmxzmc3"] != null) && (row["jmxzmc3"].ToString() != ""))
                 {
-                    model.jmxzmc3 = decimal.Parse(row["jmxzmc3"].ToString());
+                    model.jmxzmc3 = row["jmxzmc3"].ToString();
                 }
                 if ((row["jsbl"] != null) && (row["jsbl"].ToString() != ""))
                 {
@@ -180,7 +180,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["qx"] != null) && (row["qx"].ToString() != ""))
                 {
-                    model.qx = decimal.Parse(row["qx"].ToString());
+                    model.qx = row["qx"].ToString();
                 }
                 if ((row["sfzjhm"] != null) && (row["sfzjhm"].ToString() != ""))
                 {
@@ -196,11 +196,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sheng"] != null) && (row["sheng"].ToString() != ""))
                 {
-                    model.sheng = decimal.Parse(row["sheng"].ToString());
+                    model.sheng = row["sheng"].ToString();
                 }
                 if ((row["shi"] != null) && (row["shi"].ToString() != ""))
                 {
-                    model.shi = decimal.Parse(row["shi"].ToString());
+                    model.shi = row["shi"].ToString();
                 }
                 if ((row["sljg"] != null) && (row["sljg"].ToString() != ""))
                 {
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["slr"] != null) && (row["slr"].ToString() != ""))
                 {
-                    model.slr = decimal.Parse(row["slr"].ToString());
+                    model.slr = row["slr"].ToString();
                 }
                 if ((row["slrq"] != null) && (row["slrq"].ToString() != ""))
                 {
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bdh,bglx,bgrq,bxh,cqzsh,czfcyz,czmj,dlr,dlrsfzh,fcbh,fcmc,fcqdrq,fcyt,fcyz,glbm,jd,jmfcyz1,jmfcyz2,jmfcyz3,jmjsrq1,jmjsrq2,jmjsrq3,jmksrq1,jmksrq2,jmksrq3,jmxzdm1,jmxzdm2,jmxzdm3,jmxzmc1,jmxzmc2,jmxzmc3,jsbl,jzmj,lc,nsrlb,nsrlx,nsrmc,nsrsbh,qtdz,qx,sfzjhm,sfzjlx,sfzjmc,sheng,shi,sljg,slr,slrq,syqmc,syqsbh,tbrq,tdbh,yjmse1,yjmse2,yjmse3,zgkg)");
             builder.Append(" values (");
             builder.Append("@bdh,@bglx,@bgrq,@bxh,@cqzsh,@czfcyz,@czmj,@dlr,@dlrsfzh,@fcbh,@fcmc,@fcqdrq,@fcyt,@fcyz,@glbm,@jd,@jmfcyz1,@jmfcyz2,@jmfcyz3,@jmjsrq1,@jmjsrq2,@jmjsrq3,@jmksrq1,@jmksrq2,@jmksrq3,@jmxzdm1,@jmxzdm2,@jmxzdm3,@jmxzmc1,@jmxzmc2,@jmxzmc3,@jsbl,@jzmj,@lc,@nsrlb,@nsrlx,@nsrmc,@nsrsbh,@qtdz,@qx,@sfzjhm,@sfzjlx,@sfzjmc,@sheng,@shi,@sljg,@slr,@slrq,@syqmc,@syqsbh,@tbrq,@tdbh,@yjmse1,@yjmse2,@yjmse3,@zgkg)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bglx", SqlDbType.VarChar, 500), new SqlParameter("@bgrq", SqlDbType.VarChar, 500), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cqzsh", SqlDbType.Decimal, 9), new SqlParameter("@czfcyz", SqlDbType.Decimal, 9), new SqlParameter("@czmj", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.Decimal, 9), new SqlParameter("@dlrsfzh", SqlDbType.Decimal, 9), new SqlParameter("@fcbh", SqlDbType.VarChar, 500), new SqlParameter("@fcmc", SqlDbType.VarChar, 500), new SqlParameter("@fcqdrq", SqlDbType.VarChar, 500), new SqlParameter("@fcyt", SqlDbType.Decimal, 9), new SqlParameter("@fcyz", SqlDbType.Decimal, 9), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@jd", SqlDbType.Decimal, 9), new SqlParameter("@jmfcyz1", SqlDbType.Decimal, 9), new SqlParameter("@jmfcyz2", SqlDbType.Decimal, 9), new SqlParameter("@jmfcyz3", SqlDbType.Decimal, 9), new SqlParameter("@jmjsrq1", SqlDbType.Decimal, 9), new SqlParameter("@jmjsrq2", SqlDbType.Decimal, 9), new SqlParameter("@jmjsrq3", SqlDbType.Decimal, 9), new SqlParameter("@jmksrq1", SqlDbType.Decimal, 9), new SqlParameter("@jmksrq2", SqlDbType.Decimal, 9), new SqlParameter("@jmksrq3", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm1", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm2", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm3", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc1", SqlDbType.Decimal, 9), new SqlParameter("@jmxzmc2", SqlDbType.Decimal, 9), new SqlParameter("@jmxzmc3", SqlDbType.Decimal, 9), new SqlParameter("@jsbl", SqlDbType.Decimal, 9), new SqlParameter("@jzmj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrlx", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@qtdz", SqlDbType.VarChar, 500), new SqlParameter("@qx", SqlDbType.Decimal, 9), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@sheng", SqlDbType.Decimal, 9), new SqlParameter("@shi", SqlDbType.Decimal, 9), new SqlParameter("@sljg", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.Decimal, 9), new SqlParameter("@slrq", SqlDbType.VarChar, 500), new SqlParameter("@syqmc", SqlDbType.VarChar, 500), new SqlParameter("@syqsbh", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@tdbh", SqlDbType.VarChar, 500), new SqlParameter("@yjmse1", SqlDbType.Decimal, 9), new SqlParameter("@yjmse2", SqlDbType.Decimal, 9), new SqlParameter("@yjmse3", SqlDbType.Decimal, 9), new SqlParameter("@zgkg", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bglx", SqlDbType.VarChar, 500), new SqlParameter("@bgrq", SqlDbType.VarChar, 500), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cqzsh", SqlDbType.VarChar, 500), new SqlParameter("@czfcyz", SqlDbType.Decimal, 9), new SqlParameter("@czmj", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzh", SqlDbType.VarChar, 500), new SqlParameter("@fcbh", SqlDbType.VarChar, 500), new SqlParameter("@fcmc", SqlDbType.VarChar, 500), new SqlParameter("@fcqdrq", SqlDbType.VarChar, 500), new SqlParameter("@fcyt", SqlDbType.VarChar, 500), new SqlParameter("@fcyz", SqlDbType.Decimal, 9), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@jd", SqlDbType.VarChar, 500), new SqlParameter("@jmfcyz1", SqlDbType.Decimal, 9), new SqlParameter("@jmfcyz2", SqlDbType.Decimal, 9), new SqlParameter("@jmfcyz3", SqlDbType.Decimal, 9), new SqlParameter("@jmjsrq1", SqlDbType.VarChar, 500), new SqlParameter("@jmjsrq2", SqlDbType.VarChar, 500), new SqlParameter("@jmjsrq3", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq1", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq2", SqlDbType.VarChar, 500), new SqlParameter("@jmksrq3", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm1", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm2", SqlDbType.VarChar, 500), new SqlParameter("@jmxzdm3", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc1", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc2", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc3", SqlDbType.VarChar, 500), new SqlParameter("@jsbl", SqlDbType.Decimal, 9), new SqlParameter("@jzmj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrlx", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@qtdz", SqlDbType.VarChar, 500), new SqlParameter("@qx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@sheng", SqlDbType.VarChar, 500), new SqlParameter("@shi", SqlDbType.VarChar, 500), new SqlParameter("@sljg", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.VarChar, 500), new SqlParameter("@slrq", SqlDbType.VarChar, 500), new SqlParameter("@syqmc", SqlDbType.VarChar, 500), new SqlParameter("@syqsbh", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@tdbh", SqlDbType.VarChar, 500), new SqlParameter("@yjmse1", SqlDbType.Decimal, 9), new SqlParameter("@yjmse2", SqlDbType.Decimal, 9), new SqlParameter("@yjmse3", SqlDbType.Decimal, 9), new SqlParameter("@zgkg", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bdh;
             parameters[1].Value = model.bglx;
             parameters[2].Value = model.bgrq;

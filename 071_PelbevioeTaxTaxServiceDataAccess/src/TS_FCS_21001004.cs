@@ -44,11 +44,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
                 {
-                    model.dlr = decimal.Parse(row["dlr"].ToString());
+                    model.dlr = row["dlr"].ToString();
                 }
                 if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
                 {
-                    model.dlrsfzh = decimal.Parse(row["dlrsfzh"].ToString());
+                    model.dlrsfzh = row["dlrsfzh"].ToString();
                 }
                 if ((row["fcbh"] != null) && (row["fcbh"].ToString() != ""))
                 {
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["fcyt"] != null) && (row["fcyt"].ToString() != ""))
                 {
-                    model.fcyt = decimal.Parse(row["fcyt"].ToString());
+                    model.fcyt = row["fcyt"].ToString();
                 }
                 if ((row["glbm"] != null) && (row["glbm"].ToString() != ""))
                 {
@@ -68,11 +68,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["htrqq"] != null) && (row["htrqq"].ToString() != ""))
                 {
-                    model.htrqq = decimal.Parse(row["htrqq"].ToString());
+                    model.htrqq = row["htrqq"].ToString();
                 }
                 if ((row["htrqz"] != null) && (row["htrqz"].ToString() != ""))
                 {
-                    model.htrqz = decimal.Parse(row["htrqz"].ToString());
+                    model.htrqz = row["htrqz"].ToString();
                 }
                 if ((row["htzjsr"] != null) && (row["htzjsr"].ToString() != ""))
                 {
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jd"] != null) && (row["jd"].ToString() != ""))
                 {
-                    model.jd = decimal.Parse(row["jd"].ToString());
+                    model.jd = row["jd"].ToString();
                 }
                 if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
                 {
@@ -120,15 +120,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["qx"] != null) && (row["qx"].ToString() != ""))
                 {
-                    model.qx = decimal.Parse(row["qx"].ToString());
+                    model.qx = row["qx"].ToString();
                 }
                 if ((row["sbrqq"] != null) && (row["sbrqq"].ToString() != ""))
                 {
-                    model.sbrqq = decimal.Parse(row["sbrqq"].ToString());
+                    model.sbrqq = row["sbrqq"].ToString();
                 }
                 if ((row["sbrqz"] != null) && (row["sbrqz"].ToString() != ""))
                 {
-                    model.sbrqz = decimal.Parse(row["sbrqz"].ToString());
+                    model.sbrqz = row["sbrqz"].ToString();
                 }
                 if ((row["sbzjsr"] != null) && (row["sbzjsr"].ToString() != ""))
                 {
@@ -148,11 +148,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sheng"] != null) && (row["sheng"].ToString() != ""))
                 {
-                    model.sheng = decimal.Parse(row["sheng"].ToString());
+                    model.sheng = row["sheng"].ToString();
                 }
                 if ((row["shi"] != null) && (row["shi"].ToString() != ""))
                 {
-                    model.shi = decimal.Parse(row["shi"].ToString());
+                    model.shi = row["shi"].ToString();
                 }
                 if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
                 {
@@ -180,7 +180,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bdh,bxh,czfmc,czfsbh,czmj,dlr,dlrsfzh,fcbh,fcmc,fcyt,glbm,htrqq,htrqz,htzjsr,jd,jmse,jmxzdm,jmxzmc,jmzjsr,lc,nsrlb,nsrmc,nsrsbh,qtdz,qx,sbrqq,sbrqz,sbzjsr,sfzjhm,sfzjlx,sfzjmc,sheng,shi,tbrq)");
             builder.Append(" values (");
             builder.Append("@bdh,@bxh,@czfmc,@czfsbh,@czmj,@dlr,@dlrsfzh,@fcbh,@fcmc,@fcyt,@glbm,@htrqq,@htrqz,@htzjsr,@jd,@jmse,@jmxzdm,@jmxzmc,@jmzjsr,@lc,@nsrlb,@nsrmc,@nsrsbh,@qtdz,@qx,@sbrqq,@sbrqz,@sbzjsr,@sfzjhm,@sfzjlx,@sfzjmc,@sheng,@shi,@tbrq)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@czfmc", SqlDbType.VarChar, 500), new SqlParameter("@czfsbh", SqlDbType.VarChar, 500), new SqlParameter("@czmj", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.Decimal, 9), new SqlParameter("@dlrsfzh", SqlDbType.Decimal, 9), new SqlParameter("@fcbh", SqlDbType.VarChar, 500), new SqlParameter("@fcmc", SqlDbType.VarChar, 500), new SqlParameter("@fcyt", SqlDbType.Decimal, 9), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@htrqq", SqlDbType.Decimal, 9), new SqlParameter("@htrqz", SqlDbType.Decimal, 9), new SqlParameter("@htzjsr", SqlDbType.Decimal, 9), new SqlParameter("@jd", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@jmzjsr", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@qtdz", SqlDbType.VarChar, 500), new SqlParameter("@qx", SqlDbType.Decimal, 9), new SqlParameter("@sbrqq", SqlDbType.Decimal, 9), new SqlParameter("@sbrqz", SqlDbType.Decimal, 9), new SqlParameter("@sbzjsr", SqlDbType.Decimal, 9), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@sheng", SqlDbType.Decimal, 9), new SqlParameter("@shi", SqlDbType.Decimal, 9), new SqlParameter("@tbrq", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@czfmc", SqlDbType.VarChar, 500), new SqlParameter("@czfsbh", SqlDbType.VarChar, 500), new SqlParameter("@czmj", SqlDbType.Decimal, 9), new SqlParameter("@dlr", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzh", SqlDbType.VarChar, 500), new SqlParameter("@fcbh", SqlDbType.VarChar, 500), new SqlParameter("@fcmc", SqlDbType.VarChar, 500), new SqlParameter("@fcyt", SqlDbType.VarChar, 500), new SqlParameter("@glbm", SqlDbType.VarChar, 500), new SqlParameter("@htrqq", SqlDbType.VarChar, 500), new SqlParameter("@htrqz", SqlDbType.VarChar, 500), new SqlParameter("@htzjsr", SqlDbType.Decimal, 9), new SqlParameter("@jd", SqlDbType.VarChar, 500), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@jmzjsr", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@qtdz", SqlDbType.VarChar, 500), new SqlParameter("@qx", SqlDbType.VarChar, 500), new SqlParameter("@sbrqq", SqlDbType.VarChar, 500), new SqlParameter("@sbrqz", SqlDbType.VarChar, 500), new SqlParameter("@sbzjsr", SqlDbType.Decimal, 9), new SqlParameter("@sfzjhm", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sfzjmc", SqlDbType.VarChar, 500), new SqlParameter("@sheng", SqlDbType.VarChar, 500), new SqlParameter("@shi", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bdh;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.czfmc;

@@ -32,11 +32,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
                 {
-                    model.dlr = decimal.Parse(row["dlr"].ToString());
+                    model.dlr = row["dlr"].ToString();
                 }
                 if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
                 {
-                    model.dlrsfzh = decimal.Parse(row["dlrsfzh"].ToString());
+                    model.dlrsfzh = row["dlrsfzh"].ToString();
                 }
                 if ((row["hy"] != null) && (row["hy"].ToString() != ""))
                 {
@@ -48,11 +48,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["lxfs"] != null) && (row["lxfs"].ToString() != ""))
                 {
-                    model.lxfs = decimal.Parse(row["lxfs"].ToString());
+                    model.lxfs = row["lxfs"].ToString();
                 }
                 if ((row["lxr"] != null) && (row["lxr"].ToString() != ""))
                 {
-                    model.lxr = decimal.Parse(row["lxr"].ToString());
+                    model.lxr = row["lxr"].ToString();
                 }
                 if ((row["nsrlb"] != null) && (row["nsrlb"].ToString() != ""))
                 {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["pzzdbm"] != null) && (row["pzzdbm"].ToString() != ""))
                 {
-                    model.pzzdbm = decimal.Parse(row["pzzdbm"].ToString());
+                    model.pzzdbm = row["pzzdbm"].ToString();
                 }
                 if ((row["pzzdmj"] != null) && (row["pzzdmj"].ToString() != ""))
                 {
@@ -80,11 +80,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["pzzdwh"] != null) && (row["pzzdwh"].ToString() != ""))
                 {
-                    model.pzzdwh = decimal.Parse(row["pzzdwh"].ToString());
+                    model.pzzdwh = row["pzzdwh"].ToString();
                 }
                 if ((row["sf_xgm"] != null) && (row["sf_xgm"].ToString() != ""))
                 {
-                    model.sf_xgm = decimal.Parse(row["sf_xgm"].ToString());
+                    model.sf_xgm = row["sf_xgm"].ToString();
                 }
                 if ((row["sfzjlx"] != null) && (row["sfzjlx"].ToString() != ""))
                 {
@@ -100,15 +100,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["slr"] != null) && (row["slr"].ToString() != ""))
                 {
-                    model.slr = decimal.Parse(row["slr"].ToString());
+                    model.slr = row["slr"].ToString();
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["tdscjx"] != null) && (row["tdscjx"].ToString() != ""))
                 {
-                    model.tdscjx = decimal.Parse(row["tdscjx"].ToString());
+                    model.tdscjx = row["tdscjx"].ToString();
                 }
                 if ((row["tdsybh"] != null) && (row["tdsybh"].ToString() != ""))
                 {
@@ -132,15 +132,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zdfs"] != null) && (row["zdfs"].ToString() != ""))
                 {
-                    model.zdfs = decimal.Parse(row["zdfs"].ToString());
+                    model.zdfs = row["zdfs"].ToString();
                 }
                 if ((row["zdwz"] != null) && (row["zdwz"].ToString() != ""))
                 {
-                    model.zdwz = decimal.Parse(row["zdwz"].ToString());
+                    model.zdwz = row["zdwz"].ToString();
                 }
                 if ((row["zdyt"] != null) && (row["zdyt"].ToString() != ""))
                 {
-                    model.zdyt = decimal.Parse(row["zdyt"].ToString());
+                    model.zdyt = row["zdyt"].ToString();
                 }
             }
             return model;
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bdh,bxh,dlr,dlrsfzh,hy,lc,lxfs,lxr,nsrlb,nsrmc,nsrsbh,pzrq,pzzdbm,pzzdmj,pzzdwh,sf_xgm,sfzjlx,sjzdmj,sljg,slr,sqq,sqz,tbrq,tdscjx,tdsybh,xmmc,zclx,zdfs,zdwz,zdyt)");
             builder.Append(" values (");
             builder.Append("@bdh,@bxh,@dlr,@dlrsfzh,@hy,@lc,@lxfs,@lxr,@nsrlb,@nsrmc,@nsrsbh,@pzrq,@pzzdbm,@pzzdmj,@pzzdwh,@sf_xgm,@sfzjlx,@sjzdmj,@sljg,@slr,@sqq,@sqz,@tbrq,@tdscjx,@tdsybh,@xmmc,@zclx,@zdfs,@zdwz,@zdyt)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dlr", SqlDbType.Decimal, 9), new SqlParameter("@dlrsfzh", SqlDbType.Decimal, 9), new SqlParameter("@hy", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@lxfs", SqlDbType.Decimal, 9), new SqlParameter("@lxr", SqlDbType.Decimal, 9), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@pzrq", SqlDbType.VarChar, 500), new SqlParameter("@pzzdbm", SqlDbType.Decimal, 9), new SqlParameter("@pzzdmj", SqlDbType.Decimal, 9), new SqlParameter("@pzzdwh", SqlDbType.Decimal, 9), new SqlParameter("@sf_xgm", SqlDbType.Decimal, 9), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sjzdmj", SqlDbType.Decimal, 9), new SqlParameter("@sljg", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@tdscjx", SqlDbType.Decimal, 9), new SqlParameter("@tdsybh", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@zclx", SqlDbType.VarChar, 500), new SqlParameter("@zdfs", SqlDbType.Decimal, 9), new SqlParameter("@zdwz", SqlDbType.Decimal, 9), new SqlParameter("@zdyt", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bdh", SqlDbType.Int, 4), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dlr", SqlDbType.VarChar, 500), new SqlParameter("@dlrsfzh", SqlDbType.VarChar, 500), new SqlParameter("@hy", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@lxfs", SqlDbType.VarChar, 500), new SqlParameter("@lxr", SqlDbType.VarChar, 500), new SqlParameter("@nsrlb", SqlDbType.VarChar, 500), new SqlParameter("@nsrmc", SqlDbType.VarChar, 500), new SqlParameter("@nsrsbh", SqlDbType.VarChar, 500), new SqlParameter("@pzrq", SqlDbType.VarChar, 500), new SqlParameter("@pzzdbm", SqlDbType.VarChar, 500), new SqlParameter("@pzzdmj", SqlDbType.Decimal, 9), new SqlParameter("@pzzdwh", SqlDbType.VarChar, 500), new SqlParameter("@sf_xgm", SqlDbType.VarChar, 500), new SqlParameter("@sfzjlx", SqlDbType.VarChar, 500), new SqlParameter("@sjzdmj", SqlDbType.Decimal, 9), new SqlParameter("@sljg", SqlDbType.VarChar, 500), new SqlParameter("@slr", SqlDbType.VarChar, 500), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tbrq", SqlDbType.VarChar, 500), new SqlParameter("@tdscjx", SqlDbType.VarChar, 500), new SqlParameter("@tdsybh", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@zclx", SqlDbType.VarChar, 500), new SqlParameter("@zdfs", SqlDbType.VarChar, 500), new SqlParameter("@zdwz", SqlDbType.VarChar, 500), new SqlParameter("@zdyt", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bdh;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.dlr;

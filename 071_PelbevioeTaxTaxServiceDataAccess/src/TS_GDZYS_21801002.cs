@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
                 {
-                    model.zszm = decimal.Parse(row["zszm"].ToString());
+                    model.zszm = row["zszm"].ToString();
                 }
             }
             return model;
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("ynse,bxh,jmmj,jmse,jmxzdm,jsmj,jzse,lc,msmj,msse,sl,xgm_jm,yjse,zspm,zszm)");
             builder.Append(" values (");
             builder.Append("@ynse,@bxh,@jmmj,@jmse,@jmxzdm,@jsmj,@jzse,@lc,@msmj,@msse,@sl,@xgm_jm,@yjse,@zspm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmmj", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsmj", SqlDbType.Decimal, 9), new SqlParameter("@jzse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@msmj", SqlDbType.Decimal, 9), new SqlParameter("@msse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xgm_jm", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmmj", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsmj", SqlDbType.Decimal, 9), new SqlParameter("@jzse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@msmj", SqlDbType.Decimal, 9), new SqlParameter("@msse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xgm_jm", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.ynse;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.jmmj;

@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["DJZCLX110"] != null) && (row["DJZCLX110"].ToString() != ""))
                 {
-                    model.DJZCLX110 = decimal.Parse(row["DJZCLX110"].ToString());
+                    model.DJZCLX110 = row["DJZCLX110"].ToString();
                 }
                 if ((row["DLFR112"] != null) && (row["DLFR112"].ToString() != ""))
                 {
@@ -44,11 +44,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["FDDBR113"] != null) && (row["FDDBR113"].ToString() != ""))
                 {
-                    model.FDDBR113 = decimal.Parse(row["FDDBR113"].ToString());
+                    model.FDDBR113 = row["FDDBR113"].ToString();
                 }
                 if ((row["JYDZ104DJS"] != null) && (row["JYDZ104DJS"].ToString() != ""))
                 {
-                    model.JYDZ104DJS = decimal.Parse(row["JYDZ104DJS"].ToString());
+                    model.JYDZ104DJS = row["JYDZ104DJS"].ToString();
                 }
                 if ((row["JYDZ104GJ"] != null) && (row["JYDZ104GJ"].ToString() != ""))
                 {
@@ -56,19 +56,19 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JYDZ104SF"] != null) && (row["JYDZ104SF"].ToString() != ""))
                 {
-                    model.JYDZ104SF = decimal.Parse(row["JYDZ104SF"].ToString());
+                    model.JYDZ104SF = row["JYDZ104SF"].ToString();
                 }
                 if ((row["JYFW105"] != null) && (row["JYFW105"].ToString() != ""))
                 {
-                    model.JYFW105 = decimal.Parse(row["JYFW105"].ToString());
+                    model.JYFW105 = row["JYFW105"].ToString();
                 }
                 if ((row["JZBWB119"] != null) && (row["JZBWB119"].ToString() != ""))
                 {
-                    model.JZBWB119 = decimal.Parse(row["JZBWB119"].ToString());
+                    model.JZBWB119 = row["JZBWB119"].ToString();
                 }
                 if ((row["NSRMC101"] != null) && (row["NSRMC101"].ToString() != ""))
                 {
-                    model.NSRMC101 = decimal.Parse(row["NSRMC101"].ToString());
+                    model.NSRMC101 = row["NSRMC101"].ToString();
                 }
                 if ((row["NSRSBH102"] != null) && (row["NSRSBH102"].ToString() != ""))
                 {
@@ -84,11 +84,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["QYJTZZKGQYMC121"] != null) && (row["QYJTZZKGQYMC121"].ToString() != ""))
                 {
-                    model.QYJTZZKGQYMC121 = decimal.Parse(row["QYJTZZKGQYMC121"].ToString());
+                    model.QYJTZZKGQYMC121 = row["QYJTZZKGQYMC121"].ToString();
                 }
                 if ((row["QYJTZZKGQYSZGJ122"] != null) && (row["QYJTZZKGQYSZGJ122"].ToString() != ""))
                 {
-                    model.QYJTZZKGQYSZGJ122 = decimal.Parse(row["QYJTZZKGQYSZGJ122"].ToString());
+                    model.QYJTZZKGQYSZGJ122 = row["QYJTZZKGQYSZGJ122"].ToString();
                 }
                 if ((row["SBLX"] != null) && (row["SBLX"].ToString() != ""))
                 {
@@ -104,11 +104,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SSHY111"] != null) && (row["SSHY111"].ToString() != ""))
                 {
-                    model.SSHY111 = decimal.Parse(row["SSHY111"].ToString());
+                    model.SSHY111 = row["SSHY111"].ToString();
                 }
                 if ((row["SSJYS118"] != null) && (row["SSJYS118"].ToString() != ""))
                 {
-                    model.SSJYS118 = decimal.Parse(row["SSJYS118"].ToString());
+                    model.SSJYS118 = row["SSJYS118"].ToString();
                 }
                 if ((row["SYDKJZZ115"] != null) && (row["SYDKJZZ115"].ToString() != ""))
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZCDZ103DJS"] != null) && (row["ZCDZ103DJS"].ToString() != ""))
                 {
-                    model.ZCDZ103DJS = decimal.Parse(row["ZCDZ103DJS"].ToString());
+                    model.ZCDZ103DJS = row["ZCDZ103DJS"].ToString();
                 }
                 if ((row["ZCDZ103GJ"] != null) && (row["ZCDZ103GJ"].ToString() != ""))
                 {
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZCDZ103SF"] != null) && (row["ZCDZ103SF"].ToString() != ""))
                 {
-                    model.ZCDZ103SF = decimal.Parse(row["ZCDZ103SF"].ToString());
+                    model.ZCDZ103SF = row["ZCDZ103SF"].ToString();
                 }
                 if ((row["ZCZB108BZ"] != null) && (row["ZCZB108BZ"].ToString() != ""))
                 {
@@ -144,11 +144,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZGDSJG107"] != null) && (row["ZGDSJG107"].ToString() != ""))
                 {
-                    model.ZGDSJG107 = decimal.Parse(row["ZGDSJG107"].ToString());
+                    model.ZGDSJG107 = row["ZGDSJG107"].ToString();
                 }
                 if ((row["ZGGSJG106"] != null) && (row["ZGGSJG106"].ToString() != ""))
                 {
-                    model.ZGGSJG106 = decimal.Parse(row["ZGGSJG106"].ToString());
+                    model.ZGGSJG106 = row["ZGGSJG106"].ToString();
                 }
                 if ((row["ZXYYDJAP125"] != null) && (row["ZXYYDJAP125"].ToString() != ""))
                 {
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNDZBTQZL124,BZDWGBBGDBSQY123,DJZCLX110,DLFR112,DLHS114,FDDBR113,JYDZ104DJS,JYDZ104GJ,JYDZ104SF,JYFW105,JZBWB119,NSRMC101,NSRSBH102,QDHZZXCBFTXY126,QYJTZZKGQY120,QYJTZZKGQYMC121,QYJTZZKGQYSZGJ122,SBLX,SSGPDM117,SSGS116,SSHY111,SSJYS118,SYDKJZZ115,TZZE109BZ,TZZE109JE,ZCDZ103DJS,ZCDZ103GJ,ZCDZ103SF,ZCZB108BZ,ZCZB108JE,ZGDSJG107,ZGGSJG106,ZXYYDJAP125,BXH,LC)");
             builder.Append(" values (");
             builder.Append("@BNDZBTQZL124,@BZDWGBBGDBSQY123,@DJZCLX110,@DLFR112,@DLHS114,@FDDBR113,@JYDZ104DJS,@JYDZ104GJ,@JYDZ104SF,@JYFW105,@JZBWB119,@NSRMC101,@NSRSBH102,@QDHZZXCBFTXY126,@QYJTZZKGQY120,@QYJTZZKGQYMC121,@QYJTZZKGQYSZGJ122,@SBLX,@SSGPDM117,@SSGS116,@SSHY111,@SSJYS118,@SYDKJZZ115,@TZZE109BZ,@TZZE109JE,@ZCDZ103DJS,@ZCDZ103GJ,@ZCDZ103SF,@ZCZB108BZ,@ZCZB108JE,@ZGDSJG107,@ZGGSJG106,@ZXYYDJAP125,@BXH,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.Decimal, 9), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104DJS", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104GJ", SqlDbType.VarChar, 500), new SqlParameter("@JYDZ104SF", SqlDbType.Decimal, 9), new SqlParameter("@JYFW105", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB119", SqlDbType.Decimal, 9), new SqlParameter("@NSRMC101", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH102", SqlDbType.VarChar, 500), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.Decimal, 9), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.Decimal, 9), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.VarChar, 500), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.Decimal, 9), new SqlParameter("@SSJYS118", SqlDbType.Decimal, 9), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103GJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCDZ103SF", SqlDbType.Decimal, 9), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.Decimal, 9), new SqlParameter("@ZGGSJG106", SqlDbType.Decimal, 9), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.VarChar, 500), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.VarChar, 500), new SqlParameter("@JYDZ104DJS", SqlDbType.VarChar, 500), new SqlParameter("@JYDZ104GJ", SqlDbType.VarChar, 500), new SqlParameter("@JYDZ104SF", SqlDbType.VarChar, 500), new SqlParameter("@JYFW105", SqlDbType.VarChar, 500), new SqlParameter("@JZBWB119", SqlDbType.VarChar, 500), new SqlParameter("@NSRMC101", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH102", SqlDbType.VarChar, 500), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.VarChar, 500), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.VarChar, 500), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.VarChar, 500), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.VarChar, 500), new SqlParameter("@SSJYS118", SqlDbType.VarChar, 500), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.VarChar, 500), new SqlParameter("@ZCDZ103GJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCDZ103SF", SqlDbType.VarChar, 500), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.VarChar, 500), new SqlParameter("@ZGGSJG106", SqlDbType.VarChar, 500), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.BNDZBTQZL124;
             parameters[1].Value = model.BZDWGBBGDBSQY123;
             parameters[2].Value = model.DJZCLX110;

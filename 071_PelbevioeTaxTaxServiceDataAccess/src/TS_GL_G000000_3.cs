@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 if ((row["GJ303"] != null) && (row["GJ303"].ToString() != ""))
                 {
-                    model.GJ303 = decimal.Parse(row["GJ303"].ToString());
+                    model.GJ303 = row["GJ303"].ToString();
                 }
                 if ((row["RZJZRQ307"] != null) && (row["RZJZRQ307"].ToString() != ""))
                 {
@@ -36,23 +36,23 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SFZJHM305"] != null) && (row["SFZJHM305"].ToString() != ""))
                 {
-                    model.SFZJHM305 = decimal.Parse(row["SFZJHM305"].ToString());
+                    model.SFZJHM305 = row["SFZJHM305"].ToString();
                 }
                 if ((row["SFZJMC304"] != null) && (row["SFZJMC304"].ToString() != ""))
                 {
-                    model.SFZJMC304 = decimal.Parse(row["SFZJMC304"].ToString());
+                    model.SFZJMC304 = row["SFZJMC304"].ToString();
                 }
                 if ((row["WRFMC308"] != null) && (row["WRFMC308"].ToString() != ""))
                 {
-                    model.WRFMC308 = decimal.Parse(row["WRFMC308"].ToString());
+                    model.WRFMC308 = row["WRFMC308"].ToString();
                 }
                 if ((row["XM302"] != null) && (row["XM302"].ToString() != ""))
                 {
-                    model.XM302 = decimal.Parse(row["XM302"].ToString());
+                    model.XM302 = row["XM302"].ToString();
                 }
                 if ((row["ZWMC301"] != null) && (row["ZWMC301"].ToString() != ""))
                 {
-                    model.ZWMC301 = decimal.Parse(row["ZWMC301"].ToString());
+                    model.ZWMC301 = row["ZWMC301"].ToString();
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("GJ303,RZJZRQ307,RZQSRQ306,SFZJHM305,SFZJMC304,WRFMC308,XM302,ZWMC301,BXH,LC)");
             builder.Append(" values (");
             builder.Append("@GJ303,@RZJZRQ307,@RZQSRQ306,@SFZJHM305,@SFZJMC304,@WRFMC308,@XM302,@ZWMC301,@BXH,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJ303", SqlDbType.Decimal, 9), new SqlParameter("@RZJZRQ307", SqlDbType.DateTime, 8), new SqlParameter("@RZQSRQ306", SqlDbType.DateTime, 8), new SqlParameter("@SFZJHM305", SqlDbType.Decimal, 9), new SqlParameter("@SFZJMC304", SqlDbType.Decimal, 9), new SqlParameter("@WRFMC308", SqlDbType.Decimal, 9), new SqlParameter("@XM302", SqlDbType.Decimal, 9), new SqlParameter("@ZWMC301", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJ303", SqlDbType.VarChar, 500), new SqlParameter("@RZJZRQ307", SqlDbType.DateTime, 8), new SqlParameter("@RZQSRQ306", SqlDbType.DateTime, 8), new SqlParameter("@SFZJHM305", SqlDbType.VarChar, 500), new SqlParameter("@SFZJMC304", SqlDbType.VarChar, 500), new SqlParameter("@WRFMC308", SqlDbType.VarChar, 500), new SqlParameter("@XM302", SqlDbType.VarChar, 500), new SqlParameter("@ZWMC301", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.GJ303;
             parameters[1].Value = model.RZJZRQ307;
             parameters[2].Value = model.RZQSRQ306;

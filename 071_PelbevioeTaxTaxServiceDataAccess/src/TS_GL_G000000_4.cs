@@ -32,27 +32,27 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["DJZCLX404"] != null) && (row["DJZCLX404"].ToString() != ""))
                 {
-                    model.DJZCLX404 = decimal.Parse(row["DJZCLX404"].ToString());
+                    model.DJZCLX404 = row["DJZCLX404"].ToString();
                 }
                 if ((row["GDLX402"] != null) && (row["GDLX402"].ToString() != ""))
                 {
-                    model.GDLX402 = decimal.Parse(row["GDLX402"].ToString());
+                    model.GDLX402 = row["GDLX402"].ToString();
                 }
                 if ((row["GDMC401"] != null) && (row["GDMC401"].ToString() != ""))
                 {
-                    model.GDMC401 = decimal.Parse(row["GDMC401"].ToString());
+                    model.GDMC401 = row["GDMC401"].ToString();
                 }
                 if ((row["GJ403"] != null) && (row["GJ403"].ToString() != ""))
                 {
-                    model.GJ403 = decimal.Parse(row["GJ403"].ToString());
+                    model.GJ403 = row["GJ403"].ToString();
                 }
                 if ((row["NSRSBHHSFZH406"] != null) && (row["NSRSBHHSFZH406"].ToString() != ""))
                 {
-                    model.NSRSBHHSFZH406 = decimal.Parse(row["NSRSBHHSFZH406"].ToString());
+                    model.NSRSBHHSFZH406 = row["NSRSBHHSFZH406"].ToString();
                 }
                 if ((row["ZJZL405"] != null) && (row["ZJZL405"].ToString() != ""))
                 {
-                    model.ZJZL405 = decimal.Parse(row["ZJZL405"].ToString());
+                    model.ZJZL405 = row["ZJZL405"].ToString();
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("CGBL408,CGQSRQ407,DJZCLX404,GDLX402,GDMC401,GJ403,NSRSBHHSFZH406,ZJZL405,BXH,LC)");
             builder.Append(" values (");
             builder.Append("@CGBL408,@CGQSRQ407,@DJZCLX404,@GDLX402,@GDMC401,@GJ403,@NSRSBHHSFZH406,@ZJZL405,@BXH,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CGBL408", SqlDbType.Decimal, 9), new SqlParameter("@CGQSRQ407", SqlDbType.DateTime, 8), new SqlParameter("@DJZCLX404", SqlDbType.Decimal, 9), new SqlParameter("@GDLX402", SqlDbType.Decimal, 9), new SqlParameter("@GDMC401", SqlDbType.Decimal, 9), new SqlParameter("@GJ403", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBHHSFZH406", SqlDbType.Decimal, 9), new SqlParameter("@ZJZL405", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CGBL408", SqlDbType.Decimal, 9), new SqlParameter("@CGQSRQ407", SqlDbType.DateTime, 8), new SqlParameter("@DJZCLX404", SqlDbType.VarChar, 500), new SqlParameter("@GDLX402", SqlDbType.VarChar, 500), new SqlParameter("@GDMC401", SqlDbType.VarChar, 500), new SqlParameter("@GJ403", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBHHSFZH406", SqlDbType.VarChar, 500), new SqlParameter("@ZJZL405", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.CGBL408;
             parameters[1].Value = model.CGQSRQ407;
             parameters[2].Value = model.DJZCLX404;

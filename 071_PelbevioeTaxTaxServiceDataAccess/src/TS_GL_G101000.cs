@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZJZL"] != null) && (row["ZJZL"].ToString() != ""))
                 {
-                    model.ZJZL = decimal.Parse(row["ZJZL"].ToString());
+                    model.ZJZL = row["ZJZL"].ToString();
                 }
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("GJ,GLFLX,GLFMC,GLGXLX,JZRQ,NSRSBHHSFZHM,QSRQ,ZJZL,BXH,LC)");
             builder.Append(" values (");
             builder.Append("@GJ,@GLFLX,@GLFMC,@GLGXLX,@JZRQ,@NSRSBHHSFZHM,@QSRQ,@ZJZL,@BXH,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@GLFLX", SqlDbType.VarChar, 500), new SqlParameter("@GLFMC", SqlDbType.VarChar, 500), new SqlParameter("@GLGXLX", SqlDbType.VarChar, 500), new SqlParameter("@JZRQ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBHHSFZHM", SqlDbType.VarChar, 500), new SqlParameter("@QSRQ", SqlDbType.DateTime, 8), new SqlParameter("@ZJZL", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJ", SqlDbType.VarChar, 500), new SqlParameter("@GLFLX", SqlDbType.VarChar, 500), new SqlParameter("@GLFMC", SqlDbType.VarChar, 500), new SqlParameter("@GLGXLX", SqlDbType.VarChar, 500), new SqlParameter("@JZRQ", SqlDbType.DateTime, 8), new SqlParameter("@NSRSBHHSFZHM", SqlDbType.VarChar, 500), new SqlParameter("@QSRQ", SqlDbType.DateTime, 8), new SqlParameter("@ZJZL", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.GJ;
             parameters[1].Value = model.GLFLX;
             parameters[2].Value = model.GLFMC;

@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["XYXH"] != null) && (row["XYXH"].ToString() != ""))
                 {
-                    model.XYXH = decimal.Parse(row["XYXH"].ToString());
+                    model.XYXH = row["XYXH"].ToString();
                 }
             }
             return model;
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNDSJFSCBZEBZ,BNDSJFSCBZEJE,BNDSJSYZEBZ,BNDSJSYZEJE,BNDYQSYZEBZ,BNDYQSYZEJE,BXH,CBFTXYMC,LC,QDRQ,XYQXJZRQ,XYQXQSRQ,XYSJNR,XYXH)");
             builder.Append(" values (");
             builder.Append("@BNDSJFSCBZEBZ,@BNDSJFSCBZEJE,@BNDSJSYZEBZ,@BNDSJSYZEJE,@BNDYQSYZEBZ,@BNDYQSYZEJE,@BXH,@CBFTXYMC,@LC,@QDRQ,@XYQXJZRQ,@XYQXQSRQ,@XYSJNR,@XYXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDSJFSCBZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDSJFSCBZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDSJSYZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDSJSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDYQSYZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDYQSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CBFTXYMC", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@QDRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYQXJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYQXQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYSJNR", SqlDbType.VarChar, 500), new SqlParameter("@XYXH", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDSJFSCBZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDSJFSCBZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDSJSYZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDSJSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDYQSYZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@BNDYQSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CBFTXYMC", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@QDRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYQXJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYQXQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@XYSJNR", SqlDbType.VarChar, 500), new SqlParameter("@XYXH", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BNDSJFSCBZEBZ;
             parameters[1].Value = model.BNDSJFSCBZEJE;
             parameters[2].Value = model.BNDSJSYZEBZ;

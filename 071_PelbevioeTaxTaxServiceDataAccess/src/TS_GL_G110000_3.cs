@@ -36,11 +36,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["FJSM300"] != null) && (row["FJSM300"].ToString() != ""))
                 {
-                    model.FJSM300 = decimal.Parse(row["FJSM300"].ToString());
+                    model.FJSM300 = row["FJSM300"].ToString();
                 }
                 if ((row["FJSM400"] != null) && (row["FJSM400"].ToString() != ""))
                 {
-                    model.FJSM400 = decimal.Parse(row["FJSM400"].ToString());
+                    model.FJSM400 = row["FJSM400"].ToString();
                 }
                 if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BNDCZFXYCYFSYXYCG300,BXH,CBFTXYBGZZQK400,FJSM300,FJSM400,LC)");
             builder.Append(" values (");
             builder.Append("@BNDCZFXYCYFSYXYCG300,@BXH,@CBFTXYBGZZQK400,@FJSM300,@FJSM400,@LC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDCZFXYCYFSYXYCG300", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CBFTXYBGZZQK400", SqlDbType.Int, 4), new SqlParameter("@FJSM300", SqlDbType.Decimal, 9), new SqlParameter("@FJSM400", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BNDCZFXYCYFSYXYCG300", SqlDbType.Int, 4), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@CBFTXYBGZZQK400", SqlDbType.Int, 4), new SqlParameter("@FJSM300", SqlDbType.VarChar, 500), new SqlParameter("@FJSM400", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = model.BNDCZFXYCYFSYXYCG300;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.CBFTXYBGZZQK400;

@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["FDDBRHFZR"] != null) && (row["FDDBRHFZR"].ToString() != ""))
                 {
-                    model.FDDBRHFZR = decimal.Parse(row["FDDBRHFZR"].ToString());
+                    model.FDDBRHFZR = row["FDDBRHFZR"].ToString();
                 }
                 if ((row["JYDZGJ"] != null) && (row["JYDZGJ"].ToString() != ""))
                 {
@@ -48,11 +48,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JYFW"] != null) && (row["JYFW"].ToString() != ""))
                 {
-                    model.JYFW = decimal.Parse(row["JYFW"].ToString());
+                    model.JYFW = row["JYFW"].ToString();
                 }
                 if ((row["JZBWB"] != null) && (row["JZBWB"].ToString() != ""))
                 {
-                    model.JZBWB = decimal.Parse(row["JZBWB"].ToString());
+                    model.JZBWB = row["JZBWB"].ToString();
                 }
                 if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SSJYS"] != null) && (row["SSJYS"].ToString() != ""))
                 {
-                    model.SSJYS = decimal.Parse(row["SSJYS"].ToString());
+                    model.SSJYS = row["SSJYS"].ToString();
                 }
                 if ((row["SYSDSXZDSZMC"] != null) && (row["SYSDSXZDSZMC"].ToString() != ""))
                 {
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["XSSDSXZDSZDSSYH"] != null) && (row["XSSDSXZDSZDSSYH"].ToString() != ""))
                 {
-                    model.XSSDSXZDSZDSSYH = decimal.Parse(row["XSSDSXZDSZDSSYH"].ToString());
+                    model.XSSDSXZDSZDSSYH = row["XSSDSXZDSZDSSYH"].ToString();
                 }
                 if ((row["ZCDZGJ"] != null) && (row["ZCDZGJ"].ToString() != ""))
                 {
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,BZGBCWBB,DLFR,DLHS,FDDBRHFZR,JYDZGJ,JYFW,JZBWB,LC,NSRMC,NSRSBH,SJSF,SSGPDM,SSGS,SSHY,SSJYS,SYSDSXZDSZMC,SZGNSNDJZRQ,SZGNSNDQSRQ,TZZEBZ,TZZEJE,XSSDSXZDSZDSSYH,ZCDZGJ,ZCZBBZ,ZCZBJE)");
             builder.Append(" values (");
             builder.Append("@BXH,@BZGBCWBB,@DLFR,@DLHS,@FDDBRHFZR,@JYDZGJ,@JYFW,@JZBWB,@LC,@NSRMC,@NSRSBH,@SJSF,@SSGPDM,@SSGS,@SSHY,@SSJYS,@SYSDSXZDSZMC,@SZGNSNDJZRQ,@SZGNSNDQSRQ,@TZZEBZ,@TZZEJE,@XSSDSXZDSZDSSYH,@ZCDZGJ,@ZCZBBZ,@ZCZBJE)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZGBCWBB", SqlDbType.Int, 4), new SqlParameter("@DLFR", SqlDbType.Int, 4), new SqlParameter("@DLHS", SqlDbType.Int, 4), new SqlParameter("@FDDBRHFZR", SqlDbType.Decimal, 9), new SqlParameter("@JYDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@JYFW", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SJSF", SqlDbType.Decimal, 9), new SqlParameter("@SSGPDM", SqlDbType.VarChar, 500), new SqlParameter("@SSGS", SqlDbType.Int, 4), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@SSJYS", SqlDbType.Decimal, 9), new SqlParameter("@SYSDSXZDSZMC", SqlDbType.VarChar, 500), new SqlParameter("@SZGNSNDJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@SZGNSNDQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@TZZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZEJE", SqlDbType.Decimal, 9), new SqlParameter("@XSSDSXZDSZDSSYH", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBJE", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZGBCWBB", SqlDbType.Int, 4), new SqlParameter("@DLFR", SqlDbType.Int, 4), new SqlParameter("@DLHS", SqlDbType.Int, 4), new SqlParameter("@FDDBRHFZR", SqlDbType.VarChar, 500), new SqlParameter("@JYDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@JYFW", SqlDbType.VarChar, 500), new SqlParameter("@JZBWB", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NSRMC", SqlDbType.VarChar, 500), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@SJSF", SqlDbType.Decimal, 9), new SqlParameter("@SSGPDM", SqlDbType.VarChar, 500), new SqlParameter("@SSGS", SqlDbType.Int, 4), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@SSJYS", SqlDbType.VarChar, 500), new SqlParameter("@SYSDSXZDSZMC", SqlDbType.VarChar, 500), new SqlParameter("@SZGNSNDJZRQ", SqlDbType.DateTime, 8), new SqlParameter("@SZGNSNDQSRQ", SqlDbType.DateTime, 8), new SqlParameter("@TZZEBZ", SqlDbType.VarChar, 500), new SqlParameter("@TZZEJE", SqlDbType.Decimal, 9), new SqlParameter("@XSSDSXZDSZDSSYH", SqlDbType.VarChar, 500), new SqlParameter("@ZCDZGJ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBBZ", SqlDbType.VarChar, 500), new SqlParameter("@ZCZBJE", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.BZGBCWBB;
             parameters[2].Value = model.DLFR;

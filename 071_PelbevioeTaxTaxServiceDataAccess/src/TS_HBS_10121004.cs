@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["lcyscb"] != null) && (row["lcyscb"].ToString() != ""))
                 {
-                    model.lcyscb = decimal.Parse(row["lcyscb"].ToString());
+                    model.lcyscb = row["lcyscb"].ToString();
                 }
                 if ((row["pfkmc"] != null) && (row["pfkmc"].ToString() != ""))
                 {
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["cbbz15"] != null) && (row["cbbz15"].ToString() != ""))
                 {
-                    model.cbbz15 = decimal.Parse(row["cbbz15"].ToString());
+                    model.cbbz15 = row["cbbz15"].ToString();
                 }
                 if ((row["lc"] != null) && (row["lc"].ToString() != ""))
                 {
@@ -84,11 +84,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["syyxqq"] != null) && (row["syyxqq"].ToString() != ""))
                 {
-                    model.syyxqq = decimal.Parse(row["syyxqq"].ToString());
+                    model.syyxqq = row["syyxqq"].ToString();
                 }
                 if ((row["syyxqz"] != null) && (row["syyxqz"].ToString() != ""))
                 {
-                    model.syyxqz = decimal.Parse(row["syyxqz"].ToString());
+                    model.syyxqz = row["syyxqz"].ToString();
                 }
                 if ((row["zspm_mc"] != null) && (row["zspm_mc"].ToString() != ""))
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bjcbxs,bzxz,cbfbs,cbtsxs,jcfbs,jsyj,lcyscb,pfkmc,sybh,yf,zspm,zysd,bxh,cbbz15,lc,syyxqq,syyxqz,zspm_mc)");
             builder.Append(" values (");
             builder.Append("@bjcbxs,@bzxz,@cbfbs,@cbtsxs,@jcfbs,@jsyj,@lcyscb,@pfkmc,@sybh,@yf,@zspm,@zysd,@bxh,@cbbz15,@lc,@syyxqq,@syyxqz,@zspm_mc)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bjcbxs", SqlDbType.Decimal, 9), new SqlParameter("@bzxz", SqlDbType.Decimal, 9), new SqlParameter("@cbfbs", SqlDbType.Decimal, 9), new SqlParameter("@cbtsxs", SqlDbType.Decimal, 9), new SqlParameter("@jcfbs", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lcyscb", SqlDbType.Decimal, 9), new SqlParameter("@pfkmc", SqlDbType.VarChar, 500), new SqlParameter("@sybh", SqlDbType.VarChar, 500), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zysd", SqlDbType.VarChar, 500), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cbbz15", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@syyxqq", SqlDbType.Decimal, 9), new SqlParameter("@syyxqz", SqlDbType.Decimal, 9), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bjcbxs", SqlDbType.Decimal, 9), new SqlParameter("@bzxz", SqlDbType.Decimal, 9), new SqlParameter("@cbfbs", SqlDbType.Decimal, 9), new SqlParameter("@cbtsxs", SqlDbType.Decimal, 9), new SqlParameter("@jcfbs", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lcyscb", SqlDbType.VarChar, 500), new SqlParameter("@pfkmc", SqlDbType.VarChar, 500), new SqlParameter("@sybh", SqlDbType.VarChar, 500), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zysd", SqlDbType.VarChar, 500), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cbbz15", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@syyxqq", SqlDbType.VarChar, 500), new SqlParameter("@syyxqz", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bjcbxs;
             parameters[1].Value = model.bzxz;
             parameters[2].Value = model.cbfbs;

@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dw"] != null) && (row["dw"].ToString() != ""))
                 {
-                    model.dw = decimal.Parse(row["dw"].ToString());
+                    model.dw = row["dw"].ToString();
                 }
                 if ((row["dwse"] != null) && (row["dwse"].ToString() != ""))
                 {
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["tzzbz"] != null) && (row["tzzbz"].ToString() != ""))
                 {
-                    model.tzzbz = row["tzzbz"].ToString();
+                    model.tzzbz = decimal.Parse(row["tzzbz"].ToString());
                 }
                 if ((row["wrdlz"] != null) && (row["wrdlz"].ToString() != ""))
                 {
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
                 {
-                    model.zszm = decimal.Parse(row["zszm"].ToString());
+                    model.zszm = row["zszm"].ToString();
                 }
                 if ((row["zszm_mc"] != null) && (row["zszm_mc"].ToString() != ""))
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqjmse,bqybtse,bqyjse,bqynse,bxh,dw,dwse,je1,jmdm,jsyj,lc,tzzbz,wrdlz,yf,zspm,zspm_mc,zszm,zszm_mc)");
             builder.Append(" values (");
             builder.Append("@bqjmse,@bqybtse,@bqyjse,@bqynse,@bxh,@dw,@dwse,@je1,@jmdm,@jsyj,@lc,@tzzbz,@wrdlz,@yf,@zspm,@zspm_mc,@zszm,@zszm_mc)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqybtse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dw", SqlDbType.Decimal, 9), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@je1", SqlDbType.Decimal, 9), new SqlParameter("@jmdm", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@tzzbz", SqlDbType.VarChar, 500), new SqlParameter("@wrdlz", SqlDbType.Decimal, 9), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.Decimal, 9), new SqlParameter("@zszm_mc", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqybtse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dw", SqlDbType.VarChar, 500), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@je1", SqlDbType.Decimal, 9), new SqlParameter("@jmdm", SqlDbType.VarChar, 500), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@tzzbz", SqlDbType.Decimal, 9), new SqlParameter("@wrdlz", SqlDbType.Decimal, 9), new SqlParameter("@yf", SqlDbType.VarChar, 500), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zspm_mc", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500), new SqlParameter("@zszm_mc", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bqjmse;
             parameters[1].Value = model.bqybtse;
             parameters[2].Value = model.bqyjse;

@@ -32,11 +32,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["BZXZ_YJ"] != null) && (row["BZXZ_YJ"].ToString() != ""))
                 {
-                    model.BZXZ_YJ = decimal.Parse(row["BZXZ_YJ"].ToString());
+                    model.BZXZ_YJ = row["BZXZ_YJ"].ToString();
                 }
                 if ((row["BZXZ_ZY"] != null) && (row["BZXZ_ZY"].ToString() != ""))
                 {
-                    model.BZXZ_ZY = decimal.Parse(row["BZXZ_ZY"].ToString());
+                    model.BZXZ_ZY = row["BZXZ_ZY"].ToString();
                 }
                 if ((row["GNQLX"] != null) && (row["GNQLX"].ToString() != ""))
                 {
@@ -48,15 +48,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SFZYCS"] != null) && (row["SFZYCS"].ToString() != ""))
                 {
-                    model.SFZYCS = decimal.Parse(row["SFZYCS"].ToString());
+                    model.SFZYCS = row["SFZYCS"].ToString();
                 }
                 if ((row["YL1"] != null) && (row["YL1"].ToString() != ""))
                 {
-                    model.YL1 = decimal.Parse(row["YL1"].ToString());
+                    model.YL1 = row["YL1"].ToString();
                 }
                 if ((row["YL2"] != null) && (row["YL2"].ToString() != ""))
                 {
-                    model.YL2 = decimal.Parse(row["YL2"].ToString());
+                    model.YL2 = row["YL2"].ToString();
                 }
                 if ((row["ZSLB"] != null) && (row["ZSLB"].ToString() != ""))
                 {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZSYWZ"] != null) && (row["ZSYWZ"].ToString() != ""))
                 {
-                    model.ZSYWZ = decimal.Parse(row["ZSYWZ"].ToString());
+                    model.ZSYWZ = row["ZSYWZ"].ToString();
                 }
                 if ((row["ZXBZ"] != null) && (row["ZXBZ"].ToString() != ""))
                 {
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BH,BXH,BZXZ_YJ,BZXZ_ZY,GNQLX,LC,SFZYCS,YL1,YL2,ZSLB,ZSYMC,ZSYSYBH,ZSYWZ,ZXBZ)");
             builder.Append(" values (");
             builder.Append("@BH,@BXH,@BZXZ_YJ,@BZXZ_ZY,@GNQLX,@LC,@SFZYCS,@YL1,@YL2,@ZSLB,@ZSYMC,@ZSYSYBH,@ZSYWZ,@ZXBZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BH", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZXZ_YJ", SqlDbType.Decimal, 9), new SqlParameter("@BZXZ_ZY", SqlDbType.Decimal, 9), new SqlParameter("@GNQLX", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SFZYCS", SqlDbType.Decimal, 9), new SqlParameter("@YL1", SqlDbType.Decimal, 9), new SqlParameter("@YL2", SqlDbType.Decimal, 9), new SqlParameter("@ZSLB", SqlDbType.VarChar, 500), new SqlParameter("@ZSYMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSYSYBH", SqlDbType.VarChar, 500), new SqlParameter("@ZSYWZ", SqlDbType.Decimal, 9), new SqlParameter("@ZXBZ", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BH", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZXZ_YJ", SqlDbType.VarChar, 500), new SqlParameter("@BZXZ_ZY", SqlDbType.VarChar, 500), new SqlParameter("@GNQLX", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SFZYCS", SqlDbType.VarChar, 500), new SqlParameter("@YL1", SqlDbType.VarChar, 500), new SqlParameter("@YL2", SqlDbType.VarChar, 500), new SqlParameter("@ZSLB", SqlDbType.VarChar, 500), new SqlParameter("@ZSYMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSYSYBH", SqlDbType.VarChar, 500), new SqlParameter("@ZSYWZ", SqlDbType.VarChar, 500), new SqlParameter("@ZXBZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BH;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.BZXZ_YJ;

@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JMXZ"] != null) && (row["JMXZ"].ToString() != ""))
                 {
-                    model.JMXZ = decimal.Parse(row["JMXZ"].ToString());
+                    model.JMXZ = row["JMXZ"].ToString();
                 }
                 if ((row["lc"] != null) && (row["lc"].ToString() != ""))
                 {
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SKSQZ"] != null) && (row["SKSQZ"].ToString() != ""))
                 {
-                    model.SKSQZ = decimal.Parse(row["SKSQZ"].ToString());
+                    model.SKSQZ = row["SKSQZ"].ToString();
                 }
                 if ((row["SKSSQ"] != null) && (row["SKSSQ"].ToString() != ""))
                 {
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BQYBTSE,BQYJE,BQYNSE,bxh,JFYJ,JMFE,JMXZ,lc,SKSQZ,SKSSQ,SL,SSKCS,YJFJS,YJFJSJCE,ZPPMMC,ZSBL,ZSPM,ZSXM,ZSXMMC)");
             builder.Append(" values (");
             builder.Append("@BQYBTSE,@BQYJE,@BQYNSE,@bxh,@JFYJ,@JMFE,@JMXZ,@lc,@SKSQZ,@SKSSQ,@SL,@SSKCS,@YJFJS,@YJFJSJCE,@ZPPMMC,@ZSBL,@ZSPM,@ZSXM,@ZSXMMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNSE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SKSQZ", SqlDbType.Decimal, 9), new SqlParameter("@SKSSQ", SqlDbType.VarChar, 500), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZPPMMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BQYBTSE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNSE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SKSQZ", SqlDbType.VarChar, 500), new SqlParameter("@SKSSQ", SqlDbType.VarChar, 500), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZPPMMC", SqlDbType.VarChar, 500), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BQYBTSE;
             parameters[1].Value = model.BQYJE;
             parameters[2].Value = model.BQYNSE;

@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["JMXZ"] != null) && (row["JMXZ"].ToString() != ""))
                 {
-                    model.JMXZ = decimal.Parse(row["JMXZ"].ToString());
+                    model.JMXZ = row["JMXZ"].ToString();
                 }
                 if ((row["lc"] != null) && (row["lc"].ToString() != ""))
                 {
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZSBZ"] != null) && (row["ZSBZ"].ToString() != ""))
                 {
-                    model.ZSBZ = row["ZSBZ"].ToString();
+                    model.ZSBZ = decimal.Parse(row["ZSBZ"].ToString());
                 }
             }
             return model;
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BKJXSMC,BKJXSSBH,BQYBTFE,BQYJFE,BQYNFE,bxh,DYPJXSDJ,JMFE,JMXZ,lc,SSKCS,XSSL,YF,YPJMYHL,ZSBZ)");
             builder.Append(" values (");
             builder.Append("@BKJXSMC,@BKJXSSBH,@BQYBTFE,@BQYJFE,@BQYNFE,@bxh,@DYPJXSDJ,@JMFE,@JMXZ,@lc,@SSKCS,@XSSL,@YF,@YPJMYHL,@ZSBZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BKJXSMC", SqlDbType.VarChar, 500), new SqlParameter("@BKJXSSBH", SqlDbType.VarChar, 500), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@DYPJXSDJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@XSSL", SqlDbType.Decimal, 9), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@YPJMYHL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BKJXSMC", SqlDbType.VarChar, 500), new SqlParameter("@BKJXSSBH", SqlDbType.VarChar, 500), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@DYPJXSDJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZ", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@XSSL", SqlDbType.Decimal, 9), new SqlParameter("@YF", SqlDbType.VarChar, 500), new SqlParameter("@YPJMYHL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BKJXSMC;
             parameters[1].Value = model.BKJXSSBH;
             parameters[2].Value = model.BQYBTFE;

@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sq"] != null) && (row["sq"].ToString() != ""))
                 {
-                    model.sq = decimal.Parse(row["sq"].ToString());
+                    model.sq = row["sq"].ToString();
                 }
             }
             return model;
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,dwjfjs,dwsl,lc,shtc,sq)");
             builder.Append(" values (");
             builder.Append("@bxh,@dwjfjs,@dwsl,@lc,@shtc,@sq)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwjfjs", SqlDbType.Int, 4), new SqlParameter("@dwsl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@shtc", SqlDbType.Decimal, 9), new SqlParameter("@sq", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwjfjs", SqlDbType.Int, 4), new SqlParameter("@dwsl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@shtc", SqlDbType.Decimal, 9), new SqlParameter("@sq", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.dwjfjs;
             parameters[2].Value = model.dwsl;

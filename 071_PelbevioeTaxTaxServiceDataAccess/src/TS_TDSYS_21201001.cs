@@ -40,15 +40,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["tddj"] != null) && (row["tddj"].ToString() != ""))
                 {
-                    model.tddj = decimal.Parse(row["tddj"].ToString());
+                    model.tddj = row["tddj"].ToString();
                 }
                 if ((row["tdmj"] != null) && (row["tdmj"].ToString() != ""))
                 {
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,dwse,jmse,lc,sqq,sqz,tddj,tdmj,xmdm,xmmc,ybse,yjse,ynse)");
             builder.Append(" values (");
             builder.Append("@bxh,@dwse,@jmse,@lc,@sqq,@sqz,@tddj,@tdmj,@xmdm,@xmmc,@ybse,@yjse,@ynse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@tddj", SqlDbType.Decimal, 9), new SqlParameter("@tdmj", SqlDbType.Decimal, 9), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tddj", SqlDbType.VarChar, 500), new SqlParameter("@tdmj", SqlDbType.Decimal, 9), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.dwse;
             parameters[2].Value = model.jmse;

@@ -52,11 +52,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["tdbh"] != null) && (row["tdbh"].ToString() != ""))
                 {
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["tddj"] != null) && (row["tddj"].ToString() != ""))
                 {
-                    model.tddj = decimal.Parse(row["tddj"].ToString());
+                    model.tddj = row["tddj"].ToString();
                 }
                 if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
                 {
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,dwse,jmse,jmsmj,jmxzdm,jmxzmc,lc,sqq,sqz,tdbh,tddj,xmdm,xmmc)");
             builder.Append(" values (");
             builder.Append("@bxh,@dwse,@jmse,@jmsmj,@jmxzdm,@jmxzmc,@lc,@sqq,@sqz,@tdbh,@tddj,@xmdm,@xmmc)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmsmj", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@tdbh", SqlDbType.VarChar, 500), new SqlParameter("@tddj", SqlDbType.Decimal, 9), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmsmj", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jmxzmc", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@tdbh", SqlDbType.VarChar, 500), new SqlParameter("@tddj", SqlDbType.VarChar, 500), new SqlParameter("@xmdm", SqlDbType.VarChar, 500), new SqlParameter("@xmmc", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.dwse;
             parameters[2].Value = model.jmse;

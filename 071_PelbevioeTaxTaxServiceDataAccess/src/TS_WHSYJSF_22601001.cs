@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jsyj"] != null) && (row["jsyj"].ToString() != ""))
                 {
-                    model.jsyj = int.Parse(row["jsyj"].ToString());
+                    model.jsyj = decimal.Parse(row["jsyj"].ToString());
                 }
                 if ((row["lc"] != null) && (row["lc"].ToString() != ""))
                 {
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sl"] != null) && (row["sl"].ToString() != ""))
                 {
-                    model.sl = int.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["sl"].ToString());
                 }
                 if ((row["ybse"] != null) && (row["ybse"].ToString() != ""))
                 {
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,jmse,jsyj,lc,sl,ybse,yjse,ynse,zspm)");
             builder.Append(" values (");
             builder.Append("@bxh,@jmse,@jsyj,@lc,@sl,@ybse,@yjse,@ynse,@zspm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.jmse;
             parameters[2].Value = model.jsyj;

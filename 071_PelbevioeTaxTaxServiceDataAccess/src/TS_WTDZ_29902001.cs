@@ -56,11 +56,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
                 {
-                    model.sqq = decimal.Parse(row["sqq"].ToString());
+                    model.sqq = row["sqq"].ToString();
                 }
                 if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
                 {
-                    model.sqz = decimal.Parse(row["sqz"].ToString());
+                    model.sqz = row["sqz"].ToString();
                 }
                 if ((row["sshy"] != null) && (row["sshy"].ToString() != ""))
                 {
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("ydzse,bxh,dwse,dzhs,jmse,jsyj,lc,sl,sqq,sqz,sshy,yidzse,yjse,ynse,zspm,zsxm)");
             builder.Append(" values (");
             builder.Append("@ydzse,@bxh,@dwse,@dzhs,@jmse,@jsyj,@lc,@sl,@sqq,@sqz,@sshy,@yidzse,@yjse,@ynse,@zspm,@zsxm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ydzse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@dzhs", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.Decimal, 9), new SqlParameter("@sqz", SqlDbType.Decimal, 9), new SqlParameter("@sshy", SqlDbType.VarChar, 500), new SqlParameter("@yidzse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@ydzse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dwse", SqlDbType.Decimal, 9), new SqlParameter("@dzhs", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jsyj", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@sqq", SqlDbType.VarChar, 500), new SqlParameter("@sqz", SqlDbType.VarChar, 500), new SqlParameter("@sshy", SqlDbType.VarChar, 500), new SqlParameter("@yidzse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zsxm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.ydzse;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.dwse;

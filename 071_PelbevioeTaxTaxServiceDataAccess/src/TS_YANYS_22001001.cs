@@ -40,11 +40,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sgje"] != null) && (row["sgje"].ToString() != ""))
                 {
-                    model.sgje = int.Parse(row["sgje"].ToString());
+                    model.sgje = decimal.Parse(row["sgje"].ToString());
                 }
                 if ((row["sl"] != null) && (row["sl"].ToString() != ""))
                 {
-                    model.sl = int.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["sl"].ToString());
                 }
                 if ((row["yjse"] != null) && (row["yjse"].ToString() != ""))
                 {
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("yrkse,bxh,lb,lc,sgje,sl,yjse,ynse)");
             builder.Append(" values (");
             builder.Append("@yrkse,@bxh,@lb,@lc,@sgje,@sl,@yjse,@ynse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@yrkse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sgje", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@yrkse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sgje", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.yrkse;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.lb;

@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sl"] != null) && (row["sl"].ToString() != ""))
                 {
-                    model.sl = int.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["sl"].ToString());
                 }
                 if ((row["xm"] != null) && (row["xm"].ToString() != ""))
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqsk_mse,bqsk_xj,bqsk_ynse,bqyj_kjse,bqyj_qjse,bqyj_xj,bqyj_ynse,bqyn_qjse,bqyn_xj,bqyn_ynse,bxh,cqqjse,lc,mssr,qqdjse,sl,xm,ysjcxmje,yssr,ysyye)");
             builder.Append(" values (");
             builder.Append("@bqsk_mse,@bqsk_xj,@bqsk_ynse,@bqyj_kjse,@bqyj_qjse,@bqyj_xj,@bqyj_ynse,@bqyn_qjse,@bqyn_xj,@bqyn_ynse,@bxh,@cqqjse,@lc,@mssr,@qqdjse,@sl,@xm,@ysjcxmje,@yssr,@ysyye)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqsk_mse", SqlDbType.Decimal, 9), new SqlParameter("@bqsk_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqsk_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_kjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_qjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_qjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cqqjse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mssr", SqlDbType.Decimal, 9), new SqlParameter("@qqdjse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ysjcxmje", SqlDbType.Decimal, 9), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@ysyye", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqsk_mse", SqlDbType.Decimal, 9), new SqlParameter("@bqsk_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqsk_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_kjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_qjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqyj_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_qjse", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_xj", SqlDbType.Decimal, 9), new SqlParameter("@bqyn_ynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@cqqjse", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@mssr", SqlDbType.Decimal, 9), new SqlParameter("@qqdjse", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ysjcxmje", SqlDbType.Decimal, 9), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@ysyye", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bqsk_mse;
             parameters[1].Value = model.bqsk_xj;
             parameters[2].Value = model.bqsk_ynse;

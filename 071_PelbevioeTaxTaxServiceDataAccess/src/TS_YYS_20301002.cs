@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["sl"] != null) && (row["sl"].ToString() != ""))
                 {
-                    model.sl = int.Parse(row["sl"].ToString());
+                    model.sl = decimal.Parse(row["sl"].ToString());
                 }
                 if ((row["xm"] != null) && (row["xm"].ToString() != ""))
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,jmse,lb,lc,msr,qcqjse,qqdjse,skxj,sl,xm,ybqjse,ybse,ybxj,yjqjse,yjse,yjxj,ynse,ysjce,yssr,ysyye)");
             builder.Append(" values (");
             builder.Append("@bxh,@jmse,@lb,@lc,@msr,@qcqjse,@qqdjse,@skxj,@sl,@xm,@ybqjse,@ybse,@ybxj,@yjqjse,@yjse,@yjxj,@ynse,@ysjce,@yssr,@ysyye)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@msr", SqlDbType.Decimal, 9), new SqlParameter("@qcqjse", SqlDbType.Decimal, 9), new SqlParameter("@qqdjse", SqlDbType.Decimal, 9), new SqlParameter("@skxj", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Int, 4), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ybqjse", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@ybxj", SqlDbType.Decimal, 9), new SqlParameter("@yjqjse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@yjxj", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@ysjce", SqlDbType.Decimal, 9), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@ysyye", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@msr", SqlDbType.Decimal, 9), new SqlParameter("@qcqjse", SqlDbType.Decimal, 9), new SqlParameter("@qqdjse", SqlDbType.Decimal, 9), new SqlParameter("@skxj", SqlDbType.Decimal, 9), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ybqjse", SqlDbType.Decimal, 9), new SqlParameter("@ybse", SqlDbType.Decimal, 9), new SqlParameter("@ybxj", SqlDbType.Decimal, 9), new SqlParameter("@yjqjse", SqlDbType.Decimal, 9), new SqlParameter("@yjse", SqlDbType.Decimal, 9), new SqlParameter("@yjxj", SqlDbType.Decimal, 9), new SqlParameter("@ynse", SqlDbType.Decimal, 9), new SqlParameter("@ysjce", SqlDbType.Decimal, 9), new SqlParameter("@yssr", SqlDbType.Decimal, 9), new SqlParameter("@ysyye", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.jmse;
             parameters[2].Value = model.lb;

@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dkdjpzh"] != null) && (row["dkdjpzh"].ToString() != ""))
                 {
-                    model.dkdjpzh = decimal.Parse(row["dkdjpzh"].ToString());
+                    model.dkdjpzh = row["dkdjpzh"].ToString();
                 }
                 if ((row["dkdjsbh"] != null) && (row["dkdjsbh"].ToString() != ""))
                 {
@@ -40,15 +40,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["dkdjsqq"] != null) && (row["dkdjsqq"].ToString() != ""))
                 {
-                    model.dkdjsqq = decimal.Parse(row["dkdjsqq"].ToString());
+                    model.dkdjsqq = row["dkdjsqq"].ToString();
                 }
                 if ((row["dkdjsqz"] != null) && (row["dkdjsqz"].ToString() != ""))
                 {
-                    model.dkdjsqz = decimal.Parse(row["dkdjsqz"].ToString());
+                    model.dkdjsqz = row["dkdjsqz"].ToString();
                 }
                 if ((row["jkpzh"] != null) && (row["jkpzh"].ToString() != ""))
                 {
-                    model.jkpzh = decimal.Parse(row["jkpzh"].ToString());
+                    model.jkpzh = row["jkpzh"].ToString();
                 }
                 if ((row["jmse"] != null) && (row["jmse"].ToString() != ""))
                 {
@@ -56,15 +56,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jmssqq"] != null) && (row["jmssqq"].ToString() != ""))
                 {
-                    model.jmssqq = decimal.Parse(row["jmssqq"].ToString());
+                    model.jmssqq = row["jmssqq"].ToString();
                 }
                 if ((row["jmssqz"] != null) && (row["jmssqz"].ToString() != ""))
                 {
-                    model.jmssqz = decimal.Parse(row["jmssqz"].ToString());
+                    model.jmssqz = row["jmssqz"].ToString();
                 }
                 if ((row["jmswsh"] != null) && (row["jmswsh"].ToString() != ""))
                 {
-                    model.jmswsh = decimal.Parse(row["jmswsh"].ToString());
+                    model.jmswsh = row["jmswsh"].ToString();
                 }
                 if ((row["lb"] != null) && (row["lb"].ToString() != ""))
                 {
@@ -76,15 +76,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["rkpzh"] != null) && (row["rkpzh"].ToString() != ""))
                 {
-                    model.rkpzh = decimal.Parse(row["rkpzh"].ToString());
+                    model.rkpzh = row["rkpzh"].ToString();
                 }
                 if ((row["rksqq"] != null) && (row["rksqq"].ToString() != ""))
                 {
-                    model.rksqq = decimal.Parse(row["rksqq"].ToString());
+                    model.rksqq = row["rksqq"].ToString();
                 }
                 if ((row["rksqz"] != null) && (row["rksqz"].ToString() != ""))
                 {
-                    model.rksqz = decimal.Parse(row["rksqz"].ToString());
+                    model.rksqz = row["rksqz"].ToString();
                 }
                 if ((row["rkyyse"] != null) && (row["rkyyse"].ToString() != ""))
                 {
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,dkdjpzh,dkdjsbh,dkdjsk,dkdjsqq,dkdjsqz,jkpzh,jmse,jmssqq,jmssqz,jmswsh,lb,lc,rkpzh,rksqq,rksqz,rkyyse,xm,ynse)");
             builder.Append(" values (");
             builder.Append("@bxh,@dkdjpzh,@dkdjsbh,@dkdjsk,@dkdjsqq,@dkdjsqz,@jkpzh,@jmse,@jmssqq,@jmssqz,@jmswsh,@lb,@lc,@rkpzh,@rksqq,@rksqz,@rkyyse,@xm,@ynse)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dkdjpzh", SqlDbType.Decimal, 9), new SqlParameter("@dkdjsbh", SqlDbType.VarChar, 500), new SqlParameter("@dkdjsk", SqlDbType.Decimal, 9), new SqlParameter("@dkdjsqq", SqlDbType.Decimal, 9), new SqlParameter("@dkdjsqz", SqlDbType.Decimal, 9), new SqlParameter("@jkpzh", SqlDbType.Decimal, 9), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmssqq", SqlDbType.Decimal, 9), new SqlParameter("@jmssqz", SqlDbType.Decimal, 9), new SqlParameter("@jmswsh", SqlDbType.Decimal, 9), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@rkpzh", SqlDbType.Decimal, 9), new SqlParameter("@rksqq", SqlDbType.Decimal, 9), new SqlParameter("@rksqz", SqlDbType.Decimal, 9), new SqlParameter("@rkyyse", SqlDbType.Decimal, 9), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dkdjpzh", SqlDbType.VarChar, 500), new SqlParameter("@dkdjsbh", SqlDbType.VarChar, 500), new SqlParameter("@dkdjsk", SqlDbType.Decimal, 9), new SqlParameter("@dkdjsqq", SqlDbType.VarChar, 500), new SqlParameter("@dkdjsqz", SqlDbType.VarChar, 500), new SqlParameter("@jkpzh", SqlDbType.VarChar, 500), new SqlParameter("@jmse", SqlDbType.Decimal, 9), new SqlParameter("@jmssqq", SqlDbType.VarChar, 500), new SqlParameter("@jmssqz", SqlDbType.VarChar, 500), new SqlParameter("@jmswsh", SqlDbType.VarChar, 500), new SqlParameter("@lb", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@rkpzh", SqlDbType.VarChar, 500), new SqlParameter("@rksqq", SqlDbType.VarChar, 500), new SqlParameter("@rksqz", SqlDbType.VarChar, 500), new SqlParameter("@rkyyse", SqlDbType.Decimal, 9), new SqlParameter("@xm", SqlDbType.VarChar, 500), new SqlParameter("@ynse", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.dkdjpzh;
             parameters[2].Value = model.dkdjsbh;

@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["yslx"] != null) && (row["yslx"].ToString() != ""))
                 {
-                    model.yslx = row["yslx"].ToString();
+                    model.yslx = decimal.Parse(row["yslx"].ToString());
                 }
                 if ((row["zhl"] != null) && (row["zhl"].ToString() != ""))
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bjlxrmb,bjlxyb,bwlxrmb,bwlxyb,bxh,bz,cjlxrmb,cjlxyb,dkrmb,dkyb,hbmc,lc,lxjzrq,lxqsrq,sbh,yl,yslx,zhl)");
             builder.Append(" values (");
             builder.Append("@bjlxrmb,@bjlxyb,@bwlxrmb,@bwlxyb,@bxh,@bz,@cjlxrmb,@cjlxyb,@dkrmb,@dkyb,@hbmc,@lc,@lxjzrq,@lxqsrq,@sbh,@yl,@yslx,@zhl)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@bjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@bz", SqlDbType.VarChar, 500), new SqlParameter("@cjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@cjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@dkrmb", SqlDbType.Decimal, 9), new SqlParameter("@dkyb", SqlDbType.Decimal, 9), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@lxjzrq", SqlDbType.VarChar, 500), new SqlParameter("@lxqsrq", SqlDbType.VarChar, 500), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@yl", SqlDbType.Decimal, 9), new SqlParameter("@yslx", SqlDbType.VarChar, 500), new SqlParameter("@zhl", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@bjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@bwlxyb", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@bz", SqlDbType.VarChar, 500), new SqlParameter("@cjlxrmb", SqlDbType.Decimal, 9), new SqlParameter("@cjlxyb", SqlDbType.Decimal, 9), new SqlParameter("@dkrmb", SqlDbType.Decimal, 9), new SqlParameter("@dkyb", SqlDbType.Decimal, 9), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@lxjzrq", SqlDbType.VarChar, 500), new SqlParameter("@lxqsrq", SqlDbType.VarChar, 500), new SqlParameter("@sbh", SqlDbType.VarChar, 500), new SqlParameter("@yl", SqlDbType.Decimal, 9), new SqlParameter("@yslx", SqlDbType.Decimal, 9), new SqlParameter("@zhl", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bjlxrmb;
             parameters[1].Value = model.bjlxyb;
             parameters[2].Value = model.bwlxrmb;

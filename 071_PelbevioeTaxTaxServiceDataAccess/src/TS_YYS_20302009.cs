@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zhl"] != null) && (row["zhl"].ToString() != ""))
                 {
-                    model.zhl = int.Parse(row["zhl"].ToString());
+                    model.zhl = decimal.Parse(row["zhl"].ToString());
                 }
                 if ((row["zmcj"] != null) && (row["zmcj"].ToString() != ""))
                 {
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zrmbjc"] != null) && (row["zrmbjc"].ToString() != ""))
                 {
-                    model.zrmbjc = int.Parse(row["zrmbjc"].ToString());
+                    model.zrmbjc = decimal.Parse(row["zrmbjc"].ToString());
                 }
             }
             return model;
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bxh,dm,hbmc,jc,jcye,lc,sqzrfc,zhl,zmcj,zmrj,zrmbjc)");
             builder.Append(" values (");
             builder.Append("@bxh,@dm,@hbmc,@jc,@jcye,@lc,@sqzrfc,@zhl,@zmcj,@zmrj,@zrmbjc)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dm", SqlDbType.VarChar, 500), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@jc", SqlDbType.Decimal, 9), new SqlParameter("@jcye", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqzrfc", SqlDbType.Decimal, 9), new SqlParameter("@zhl", SqlDbType.Int, 4), new SqlParameter("@zmcj", SqlDbType.Decimal, 9), new SqlParameter("@zmrj", SqlDbType.Decimal, 9), new SqlParameter("@zrmbjc", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@dm", SqlDbType.VarChar, 500), new SqlParameter("@hbmc", SqlDbType.VarChar, 500), new SqlParameter("@jc", SqlDbType.Decimal, 9), new SqlParameter("@jcye", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sqzrfc", SqlDbType.Decimal, 9), new SqlParameter("@zhl", SqlDbType.Decimal, 9), new SqlParameter("@zmcj", SqlDbType.Decimal, 9), new SqlParameter("@zmrj", SqlDbType.Decimal, 9), new SqlParameter("@zrmbjc", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.bxh;
             parameters[1].Value = model.dm;
             parameters[2].Value = model.hbmc;

@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
                 {
-                    model.jsdw = decimal.Parse(row["jsdw"].ToString());
+                    model.jsdw = row["jsdw"].ToString();
                 }
                 if ((row["jze"] != null) && (row["jze"].ToString() != ""))
                 {
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
                 {
-                    model.zszm = decimal.Parse(row["zszm"].ToString());
+                    model.zszm = row["zszm"].ToString();
                 }
             }
             return model;
@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqybse,bqjmse,bqyjse,bqynse,bxh,hsl,jsdw,jze,lc,sl,xse,xsl,zspm,zszm)");
             builder.Append(" values (");
             builder.Append("@bqybse,@bqjmse,@bqyjse,@bqynse,@bxh,@hsl,@jsdw,@jze,@lc,@sl,@xse,@xsl,@zspm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hsl", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.Decimal, 9), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@xsl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqybse", SqlDbType.Decimal, 9), new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bqyjse", SqlDbType.Decimal, 9), new SqlParameter("@bqynse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@hsl", SqlDbType.Decimal, 9), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@jze", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@xse", SqlDbType.Decimal, 9), new SqlParameter("@xsl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bqybse;
             parameters[1].Value = model.bqjmse;
             parameters[2].Value = model.bqyjse;

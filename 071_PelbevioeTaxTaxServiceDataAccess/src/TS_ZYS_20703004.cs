@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
                 {
-                    model.jsdw = decimal.Parse(row["jsdw"].ToString());
+                    model.jsdw = row["jsdw"].ToString();
                 }
                 if ((row["jzbl"] != null) && (row["jzbl"].ToString() != ""))
                 {
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("bqjmse,bxh,jmxm,jmxse,jmxsl,jmxzdm,jsdw,jzbl,lc,sl,zspm,zszm)");
             builder.Append(" values (");
             builder.Append("@bqjmse,@bxh,@jmxm,@jmxse,@jmxsl,@jmxzdm,@jsdw,@jzbl,@lc,@sl,@zspm,@zszm)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmxm", SqlDbType.VarChar, 500), new SqlParameter("@jmxse", SqlDbType.Decimal, 9), new SqlParameter("@jmxsl", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsdw", SqlDbType.Decimal, 9), new SqlParameter("@jzbl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@bqjmse", SqlDbType.Decimal, 9), new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@jmxm", SqlDbType.VarChar, 500), new SqlParameter("@jmxse", SqlDbType.Decimal, 9), new SqlParameter("@jmxsl", SqlDbType.Decimal, 9), new SqlParameter("@jmxzdm", SqlDbType.VarChar, 500), new SqlParameter("@jsdw", SqlDbType.VarChar, 500), new SqlParameter("@jzbl", SqlDbType.Decimal, 9), new SqlParameter("@lc", SqlDbType.Int, 4), new SqlParameter("@sl", SqlDbType.Decimal, 9), new SqlParameter("@zspm", SqlDbType.VarChar, 500), new SqlParameter("@zszm", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.bqjmse;
             parameters[1].Value = model.bxh;
             parameters[2].Value = model.jmxm;

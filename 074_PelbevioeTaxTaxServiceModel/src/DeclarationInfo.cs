@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private decimal _ckmdtxse;
 		private decimal _ckmsxse;
-		private decimal _cltimestamp;
+		private DateTime _cltimestamp;
 		private string _clycdm;
 		private string _csbz;
 		private string _csqk;
@@ -30,10 +30,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _jmzt;
 		private string _jzpath;
 		private string _kkbz;
-		private int _kkje;
+		private decimal _kkje;
 		private string _kkjg;
 		private string _kkzh;
-		private string _lrrq;
+		private DateTime _lrrq;
 		private decimal _msxse;
 		private string _nsrsbh;
 		private string _pbbd_bz;
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sssq;
 		private string _swjg_dm;
 		private int _szlb;
-		private string _xgrq;
+		private DateTime _xgrq;
 		private string _xmdm;
 		private decimal _ybtse;
 		private string _yhmc;
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// CLTIMESTAMP
 		/// </summary>
-		public decimal CLTIMESTAMP
+		public DateTime CLTIMESTAMP
 		{
 			set{ _cltimestamp=value;}
 			get{return _cltimestamp;}
@@ -226,7 +226,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// KKJE
 		/// </summary>
-		public int KKJE
+		public decimal KKJE
 		{
 			set{ _kkje=value;}
 			get{return _kkje;}
@@ -250,7 +250,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// LRRQ
 		/// </summary>
-		public string LRRQ
+		public DateTime LRRQ
 		{
 			set{ _lrrq=value;}
 			get{return _lrrq;}
@@ -394,7 +394,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XGRQ
 		/// </summary>
-		public string XGRQ
+		public DateTime XGRQ
 		{
 			set{ _xgrq=value;}
 			get{return _xgrq;}

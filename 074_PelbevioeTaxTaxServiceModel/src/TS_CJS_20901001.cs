@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _lc;
 		private decimal _mdse;
 		private string _rdpzuuid;
-		private int _sl;
+		private decimal _sl;
 		private string _szdm;
 		private string _szmc;
 		private decimal _xfse;
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public int sl
+		public decimal sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}

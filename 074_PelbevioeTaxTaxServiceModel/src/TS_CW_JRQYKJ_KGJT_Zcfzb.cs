@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private int _lc;
 		private decimal _ncs;
-		private string _nms;
+		private decimal _nms;
 		private string _xm;
 		/// <summary>
 		/// BXH
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// NMS
 		/// </summary>
-		public string NMS
+		public decimal NMS
 		{
 			set{ _nms=value;}
 			get{return _nms;}

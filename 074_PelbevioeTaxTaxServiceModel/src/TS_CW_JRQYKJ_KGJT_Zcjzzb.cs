@@ -12,13 +12,13 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private decimal _bnjt;
 		private int _bxh;
-		private string _cxmc;
+		private decimal _cxmc;
 		private decimal _hxhs;
 		private decimal _jzhs;
 		private int _lc;
 		private decimal _ncye;
 		private decimal _nmye;
-		private string _qtbh;
+		private decimal _qtbh;
 		private string _xm;
 		/// <summary>
 		/// BNJT
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// CXMC
 		/// </summary>
-		public string CXMC
+		public decimal CXMC
 		{
 			set{ _cxmc=value;}
 			get{return _cxmc;}
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QTBH
 		/// </summary>
-		public string QTBH
+		public decimal QTBH
 		{
 			set{ _qtbh=value;}
 			get{return _qtbh;}

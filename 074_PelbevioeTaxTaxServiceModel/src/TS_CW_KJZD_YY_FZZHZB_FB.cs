@@ -60,16 +60,16 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _col9_0;
 		private decimal _col9_1;
 		private int _lc;
-		private decimal _sfwtjw;
-		private decimal _wtystsfczgl;
+		private string _sfwtjw;
+		private string _wtystsfczgl;
 		private string _xh;
 		private string _xmbh;
 		private string _xmmc;
-		private decimal _xmsszt;
-		private decimal _yfcg;
-		private decimal _yfcgzsh;
-		private decimal _yfxs;
-		private decimal _zbhfyhzc;
+		private string _xmsszt;
+		private string _yfcg;
+		private string _yfcgzsh;
+		private string _yfxs;
+		private string _zbhfyhzc;
 		/// <summary>
 		/// BSND
 		/// </summary>
@@ -473,7 +473,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SFWTJW
 		/// </summary>
-		public decimal SFWTJW
+		public string SFWTJW
 		{
 			set{ _sfwtjw=value;}
 			get{return _sfwtjw;}
@@ -481,7 +481,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// WTYSTSFCZGL
 		/// </summary>
-		public decimal WTYSTSFCZGL
+		public string WTYSTSFCZGL
 		{
 			set{ _wtystsfczgl=value;}
 			get{return _wtystsfczgl;}
@@ -513,7 +513,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XMSSZT
 		/// </summary>
-		public decimal XMSSZT
+		public string XMSSZT
 		{
 			set{ _xmsszt=value;}
 			get{return _xmsszt;}
@@ -521,7 +521,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YFCG
 		/// </summary>
-		public decimal YFCG
+		public string YFCG
 		{
 			set{ _yfcg=value;}
 			get{return _yfcg;}
@@ -529,7 +529,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YFCGZSH
 		/// </summary>
-		public decimal YFCGZSH
+		public string YFCGZSH
 		{
 			set{ _yfcgzsh=value;}
 			get{return _yfcgzsh;}
@@ -537,7 +537,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YFXS
 		/// </summary>
-		public decimal YFXS
+		public string YFXS
 		{
 			set{ _yfxs=value;}
 			get{return _yfxs;}
@@ -545,7 +545,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZBHFYHZC
 		/// </summary>
-		public decimal ZBHFYHZC
+		public string ZBHFYHZC
 		{
 			set{ _zbhfyhzc=value;}
 			get{return _zbhfyhzc;}

@@ -11,12 +11,12 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private int _bxh;
-		private string _gj;
+		private decimal _gj;
 		private decimal _hj;
 		private int _lc;
-		private string _wfpyy;
-		private string _yygj;
-		private string _zbgj;
+		private decimal _wfpyy;
+		private decimal _yygj;
+		private decimal _zbgj;
 		private decimal _zxjj;
 		/// <summary>
 		/// BXH
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GJ
 		/// </summary>
-		public string GJ
+		public decimal GJ
 		{
 			set{ _gj=value;}
 			get{return _gj;}
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// WFPYY
 		/// </summary>
-		public string WFPYY
+		public decimal WFPYY
 		{
 			set{ _wfpyy=value;}
 			get{return _wfpyy;}
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YYGJ
 		/// </summary>
-		public string YYGJ
+		public decimal YYGJ
 		{
 			set{ _yygj=value;}
 			get{return _yygj;}
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZBGJ
 		/// </summary>
-		public string ZBGJ
+		public decimal ZBGJ
 		{
 			set{ _zbgj=value;}
 			get{return _zbgj;}

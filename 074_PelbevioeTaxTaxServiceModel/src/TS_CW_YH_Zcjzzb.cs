@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _lc;
 		private decimal _nmye;
 		private decimal _nqye;
-		private string _qtbh;
+		private decimal _qtbh;
 		/// <summary>
 		/// BNJT
 		/// </summary>
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QTBH
 		/// </summary>
-		public string QTBH
+		public decimal QTBH
 		{
 			set{ _qtbh=value;}
 			get{return _qtbh;}

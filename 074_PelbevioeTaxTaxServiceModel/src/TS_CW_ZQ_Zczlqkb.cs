@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _bxh;
 		private int _lc;
-		private string _nms;
+		private decimal _nms;
 		private decimal _nqs;
 		/// <summary>
 		/// BXH
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// NMS
 		/// </summary>
-		public string NMS
+		public decimal NMS
 		{
 			set{ _nms=value;}
 			get{return _nms;}

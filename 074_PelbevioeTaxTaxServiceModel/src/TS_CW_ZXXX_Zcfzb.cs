@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _lc;
 		private decimal _ncs;
-		private string _qms;
+		private decimal _qms;
 		private int _bxh;
 		private string _xm;
 		/// <summary>
@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QMS
 		/// </summary>
-		public string QMS
+		public decimal QMS
 		{
 			set{ _qms=value;}
 			get{return _qms;}

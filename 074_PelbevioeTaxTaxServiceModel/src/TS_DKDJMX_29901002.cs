@@ -12,9 +12,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _bxh;
 		private string _ccxm;
-		private string _ccxmbz;
+		private decimal _ccxmbz;
 		private string _djxh;
-		private decimal _dkdjbs;
+		private string _dkdjbs;
 		private string _dkdjxm;
 		private decimal _dkdjynse;
 		private decimal _jmse;
@@ -23,15 +23,15 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jsyj;
 		private int _lc;
 		private string _mc;
-		private decimal _pzxh;
+		private string _pzxh;
 		private string _sbh;
 		private decimal _sdkdjse;
 		private decimal _sl;
-		private decimal _sqq;
-		private decimal _sqz;
+		private string _sqq;
+		private string _sqz;
 		private string _zspm;
 		private string _zsxm;
-		private decimal _zszm;
+		private string _zszm;
 		/// <summary>
 		/// bxh
 		/// </summary>
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ccxmbz
 		/// </summary>
-		public string ccxmbz
+		public decimal ccxmbz
 		{
 			set{ _ccxmbz=value;}
 			get{return _ccxmbz;}
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dkdjbs
 		/// </summary>
-		public decimal dkdjbs
+		public string dkdjbs
 		{
 			set{ _dkdjbs=value;}
 			get{return _dkdjbs;}
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// pzxh
 		/// </summary>
-		public decimal pzxh
+		public string pzxh
 		{
 			set{ _pzxh=value;}
 			get{return _pzxh;}
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zszm
 		/// </summary>
-		public decimal zszm
+		public string zszm
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}

@@ -17,8 +17,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jsbl;
 		private int _lc;
 		private decimal _sl;
-		private decimal _sqq;
-		private decimal _sqz;
+		private string _sqq;
+		private string _sqz;
 		private decimal _ybse;
 		private decimal _yjse;
 		private decimal _ynse;
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}

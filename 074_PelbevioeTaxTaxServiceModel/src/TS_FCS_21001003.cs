@@ -14,33 +14,33 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _bglx;
 		private string _bgrq;
 		private int _bxh;
-		private decimal _cqzsh;
+		private string _cqzsh;
 		private decimal _czfcyz;
 		private decimal _czmj;
-		private decimal _dlr;
-		private decimal _dlrsfzh;
+		private string _dlr;
+		private string _dlrsfzh;
 		private string _fcbh;
 		private string _fcmc;
 		private string _fcqdrq;
-		private decimal _fcyt;
+		private string _fcyt;
 		private decimal _fcyz;
 		private string _glbm;
-		private decimal _jd;
+		private string _jd;
 		private decimal _jmfcyz1;
 		private decimal _jmfcyz2;
 		private decimal _jmfcyz3;
-		private decimal _jmjsrq1;
-		private decimal _jmjsrq2;
-		private decimal _jmjsrq3;
-		private decimal _jmksrq1;
-		private decimal _jmksrq2;
-		private decimal _jmksrq3;
+		private string _jmjsrq1;
+		private string _jmjsrq2;
+		private string _jmjsrq3;
+		private string _jmksrq1;
+		private string _jmksrq2;
+		private string _jmksrq3;
 		private string _jmxzdm1;
 		private string _jmxzdm2;
 		private string _jmxzdm3;
-		private decimal _jmxzmc1;
-		private decimal _jmxzmc2;
-		private decimal _jmxzmc3;
+		private string _jmxzmc1;
+		private string _jmxzmc2;
+		private string _jmxzmc3;
 		private decimal _jsbl;
 		private decimal _jzmj;
 		private int _lc;
@@ -49,14 +49,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _nsrmc;
 		private string _nsrsbh;
 		private string _qtdz;
-		private decimal _qx;
+		private string _qx;
 		private string _sfzjhm;
 		private string _sfzjlx;
 		private string _sfzjmc;
-		private decimal _sheng;
-		private decimal _shi;
+		private string _sheng;
+		private string _shi;
 		private string _sljg;
-		private decimal _slr;
+		private string _slr;
 		private string _slrq;
 		private string _syqmc;
 		private string _syqsbh;
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// cqzsh
 		/// </summary>
-		public decimal cqzsh
+		public string cqzsh
 		{
 			set{ _cqzsh=value;}
 			get{return _cqzsh;}
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlr
 		/// </summary>
-		public decimal dlr
+		public string dlr
 		{
 			set{ _dlr=value;}
 			get{return _dlr;}
@@ -133,7 +133,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlrsfzh
 		/// </summary>
-		public decimal dlrsfzh
+		public string dlrsfzh
 		{
 			set{ _dlrsfzh=value;}
 			get{return _dlrsfzh;}
@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// fcyt
 		/// </summary>
-		public decimal fcyt
+		public string fcyt
 		{
 			set{ _fcyt=value;}
 			get{return _fcyt;}
@@ -189,7 +189,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jd
 		/// </summary>
-		public decimal jd
+		public string jd
 		{
 			set{ _jd=value;}
 			get{return _jd;}
@@ -221,7 +221,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmjsrq1
 		/// </summary>
-		public decimal jmjsrq1
+		public string jmjsrq1
 		{
 			set{ _jmjsrq1=value;}
 			get{return _jmjsrq1;}
@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmjsrq2
 		/// </summary>
-		public decimal jmjsrq2
+		public string jmjsrq2
 		{
 			set{ _jmjsrq2=value;}
 			get{return _jmjsrq2;}
@@ -237,7 +237,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmjsrq3
 		/// </summary>
-		public decimal jmjsrq3
+		public string jmjsrq3
 		{
 			set{ _jmjsrq3=value;}
 			get{return _jmjsrq3;}
@@ -245,7 +245,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmksrq1
 		/// </summary>
-		public decimal jmksrq1
+		public string jmksrq1
 		{
 			set{ _jmksrq1=value;}
 			get{return _jmksrq1;}
@@ -253,7 +253,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmksrq2
 		/// </summary>
-		public decimal jmksrq2
+		public string jmksrq2
 		{
 			set{ _jmksrq2=value;}
 			get{return _jmksrq2;}
@@ -261,7 +261,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmksrq3
 		/// </summary>
-		public decimal jmksrq3
+		public string jmksrq3
 		{
 			set{ _jmksrq3=value;}
 			get{return _jmksrq3;}
@@ -293,7 +293,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzmc1
 		/// </summary>
-		public decimal jmxzmc1
+		public string jmxzmc1
 		{
 			set{ _jmxzmc1=value;}
 			get{return _jmxzmc1;}
@@ -301,7 +301,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzmc2
 		/// </summary>
-		public decimal jmxzmc2
+		public string jmxzmc2
 		{
 			set{ _jmxzmc2=value;}
 			get{return _jmxzmc2;}
@@ -309,7 +309,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmxzmc3
 		/// </summary>
-		public decimal jmxzmc3
+		public string jmxzmc3
 		{
 			set{ _jmxzmc3=value;}
 			get{return _jmxzmc3;}
@@ -381,7 +381,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// qx
 		/// </summary>
-		public decimal qx
+		public string qx
 		{
 			set{ _qx=value;}
 			get{return _qx;}
@@ -413,7 +413,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sheng
 		/// </summary>
-		public decimal sheng
+		public string sheng
 		{
 			set{ _sheng=value;}
 			get{return _sheng;}
@@ -421,7 +421,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// shi
 		/// </summary>
-		public decimal shi
+		public string shi
 		{
 			set{ _shi=value;}
 			get{return _shi;}
@@ -437,7 +437,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// slr
 		/// </summary>
-		public decimal slr
+		public string slr
 		{
 			set{ _slr=value;}
 			get{return _slr;}

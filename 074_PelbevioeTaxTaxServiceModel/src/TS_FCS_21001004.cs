@@ -15,16 +15,16 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _czfmc;
 		private string _czfsbh;
 		private decimal _czmj;
-		private decimal _dlr;
-		private decimal _dlrsfzh;
+		private string _dlr;
+		private string _dlrsfzh;
 		private string _fcbh;
 		private string _fcmc;
-		private decimal _fcyt;
+		private string _fcyt;
 		private string _glbm;
-		private decimal _htrqq;
-		private decimal _htrqz;
+		private string _htrqq;
+		private string _htrqz;
 		private decimal _htzjsr;
-		private decimal _jd;
+		private string _jd;
 		private decimal _jmse;
 		private string _jmxzdm;
 		private string _jmxzmc;
@@ -34,15 +34,15 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _nsrmc;
 		private string _nsrsbh;
 		private string _qtdz;
-		private decimal _qx;
-		private decimal _sbrqq;
-		private decimal _sbrqz;
+		private string _qx;
+		private string _sbrqq;
+		private string _sbrqz;
 		private decimal _sbzjsr;
 		private string _sfzjhm;
 		private string _sfzjlx;
 		private string _sfzjmc;
-		private decimal _sheng;
-		private decimal _shi;
+		private string _sheng;
+		private string _shi;
 		private string _tbrq;
 		/// <summary>
 		/// bdh
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlr
 		/// </summary>
-		public decimal dlr
+		public string dlr
 		{
 			set{ _dlr=value;}
 			get{return _dlr;}
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlrsfzh
 		/// </summary>
-		public decimal dlrsfzh
+		public string dlrsfzh
 		{
 			set{ _dlrsfzh=value;}
 			get{return _dlrsfzh;}
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// fcyt
 		/// </summary>
-		public decimal fcyt
+		public string fcyt
 		{
 			set{ _fcyt=value;}
 			get{return _fcyt;}
@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// htrqq
 		/// </summary>
-		public decimal htrqq
+		public string htrqq
 		{
 			set{ _htrqq=value;}
 			get{return _htrqq;}
@@ -143,7 +143,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// htrqz
 		/// </summary>
-		public decimal htrqz
+		public string htrqz
 		{
 			set{ _htrqz=value;}
 			get{return _htrqz;}
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jd
 		/// </summary>
-		public decimal jd
+		public string jd
 		{
 			set{ _jd=value;}
 			get{return _jd;}
@@ -239,7 +239,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// qx
 		/// </summary>
-		public decimal qx
+		public string qx
 		{
 			set{ _qx=value;}
 			get{return _qx;}
@@ -247,7 +247,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sbrqq
 		/// </summary>
-		public decimal sbrqq
+		public string sbrqq
 		{
 			set{ _sbrqq=value;}
 			get{return _sbrqq;}
@@ -255,7 +255,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sbrqz
 		/// </summary>
-		public decimal sbrqz
+		public string sbrqz
 		{
 			set{ _sbrqz=value;}
 			get{return _sbrqz;}
@@ -295,7 +295,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sheng
 		/// </summary>
-		public decimal sheng
+		public string sheng
 		{
 			set{ _sheng=value;}
 			get{return _sheng;}
@@ -303,7 +303,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// shi
 		/// </summary>
-		public decimal shi
+		public string shi
 		{
 			set{ _shi=value;}
 			get{return _shi;}

@@ -12,34 +12,34 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _bdh;
 		private int _bxh;
-		private decimal _dlr;
-		private decimal _dlrsfzh;
+		private string _dlr;
+		private string _dlrsfzh;
 		private string _hy;
 		private int _lc;
-		private decimal _lxfs;
-		private decimal _lxr;
+		private string _lxfs;
+		private string _lxr;
 		private string _nsrlb;
 		private string _nsrmc;
 		private string _nsrsbh;
 		private string _pzrq;
-		private decimal _pzzdbm;
+		private string _pzzdbm;
 		private decimal _pzzdmj;
-		private decimal _pzzdwh;
-		private decimal _sf_xgm;
+		private string _pzzdwh;
+		private string _sf_xgm;
 		private string _sfzjlx;
 		private decimal _sjzdmj;
 		private string _sljg;
-		private decimal _slr;
-		private decimal _sqq;
-		private decimal _sqz;
+		private string _slr;
+		private string _sqq;
+		private string _sqz;
 		private string _tbrq;
-		private decimal _tdscjx;
+		private string _tdscjx;
 		private string _tdsybh;
 		private string _xmmc;
 		private string _zclx;
-		private decimal _zdfs;
-		private decimal _zdwz;
-		private decimal _zdyt;
+		private string _zdfs;
+		private string _zdwz;
+		private string _zdyt;
 		/// <summary>
 		/// bdh
 		/// </summary>
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlr
 		/// </summary>
-		public decimal dlr
+		public string dlr
 		{
 			set{ _dlr=value;}
 			get{return _dlr;}
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dlrsfzh
 		/// </summary>
-		public decimal dlrsfzh
+		public string dlrsfzh
 		{
 			set{ _dlrsfzh=value;}
 			get{return _dlrsfzh;}
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// lxfs
 		/// </summary>
-		public decimal lxfs
+		public string lxfs
 		{
 			set{ _lxfs=value;}
 			get{return _lxfs;}
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// lxr
 		/// </summary>
-		public decimal lxr
+		public string lxr
 		{
 			set{ _lxr=value;}
 			get{return _lxr;}
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// pzzdbm
 		/// </summary>
-		public decimal pzzdbm
+		public string pzzdbm
 		{
 			set{ _pzzdbm=value;}
 			get{return _pzzdbm;}
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// pzzdwh
 		/// </summary>
-		public decimal pzzdwh
+		public string pzzdwh
 		{
 			set{ _pzzdwh=value;}
 			get{return _pzzdwh;}
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sf_xgm
 		/// </summary>
-		public decimal sf_xgm
+		public string sf_xgm
 		{
 			set{ _sf_xgm=value;}
 			get{return _sf_xgm;}
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// slr
 		/// </summary>
-		public decimal slr
+		public string slr
 		{
 			set{ _slr=value;}
 			get{return _slr;}
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -211,7 +211,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}
@@ -227,7 +227,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// tdscjx
 		/// </summary>
-		public decimal tdscjx
+		public string tdscjx
 		{
 			set{ _tdscjx=value;}
 			get{return _tdscjx;}
@@ -259,7 +259,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zdfs
 		/// </summary>
-		public decimal zdfs
+		public string zdfs
 		{
 			set{ _zdfs=value;}
 			get{return _zdfs;}
@@ -267,7 +267,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zdwz
 		/// </summary>
-		public decimal zdwz
+		public string zdwz
 		{
 			set{ _zdwz=value;}
 			get{return _zdwz;}
@@ -275,7 +275,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zdyt
 		/// </summary>
-		public decimal zdyt
+		public string zdyt
 		{
 			set{ _zdyt=value;}
 			get{return _zdyt;}

@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _xgm_jm;
 		private decimal _yjse;
 		private string _zspm;
-		private decimal _zszm;
+		private string _zszm;
 		/// <summary>
 		/// ynse
 		/// </summary>
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zszm
 		/// </summary>
-		public decimal zszm
+		public string zszm
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}

@@ -12,36 +12,36 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int? _bndzbtqzl124;
 		private int _bzdwgbbgdbsqy123;
-		private decimal _djzclx110;
+		private string _djzclx110;
 		private int _dlfr112;
 		private int _dlhs114;
-		private decimal _fddbr113;
-		private decimal _jydz104djs;
+		private string _fddbr113;
+		private string _jydz104djs;
 		private string _jydz104gj;
-		private decimal _jydz104sf;
-		private decimal _jyfw105;
-		private decimal _jzbwb119;
-		private decimal _nsrmc101;
+		private string _jydz104sf;
+		private string _jyfw105;
+		private string _jzbwb119;
+		private string _nsrmc101;
 		private string _nsrsbh102;
 		private int? _qdhzzxcbftxy126;
 		private int _qyjtzzkgqy120;
-		private decimal _qyjtzzkgqymc121;
-		private decimal _qyjtzzkgqyszgj122;
+		private string _qyjtzzkgqymc121;
+		private string _qyjtzzkgqyszgj122;
 		private int _sblx;
 		private string _ssgpdm117;
 		private int _ssgs116;
-		private decimal _sshy111;
-		private decimal _ssjys118;
+		private string _sshy111;
+		private string _ssjys118;
 		private string _sydkjzz115;
 		private string _tzze109bz;
 		private decimal _tzze109je;
-		private decimal _zcdz103djs;
+		private string _zcdz103djs;
 		private string _zcdz103gj;
-		private decimal _zcdz103sf;
+		private string _zcdz103sf;
 		private string _zczb108bz;
 		private decimal _zczb108je;
-		private decimal _zgdsjg107;
-		private decimal _zggsjg106;
+		private string _zgdsjg107;
+		private string _zggsjg106;
 		private int _zxyydjap125;
 		private int _bxh;
 		private int _lc;
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// DJZCLX110
 		/// </summary>
-		public decimal DJZCLX110
+		public string DJZCLX110
 		{
 			set{ _djzclx110=value;}
 			get{return _djzclx110;}
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// FDDBR113
 		/// </summary>
-		public decimal FDDBR113
+		public string FDDBR113
 		{
 			set{ _fddbr113=value;}
 			get{return _fddbr113;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYDZ104DJS
 		/// </summary>
-		public decimal JYDZ104DJS
+		public string JYDZ104DJS
 		{
 			set{ _jydz104djs=value;}
 			get{return _jydz104djs;}
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYDZ104SF
 		/// </summary>
-		public decimal JYDZ104SF
+		public string JYDZ104SF
 		{
 			set{ _jydz104sf=value;}
 			get{return _jydz104sf;}
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYFW105
 		/// </summary>
-		public decimal JYFW105
+		public string JYFW105
 		{
 			set{ _jyfw105=value;}
 			get{return _jyfw105;}
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JZBWB119
 		/// </summary>
-		public decimal JZBWB119
+		public string JZBWB119
 		{
 			set{ _jzbwb119=value;}
 			get{return _jzbwb119;}
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// NSRMC101
 		/// </summary>
-		public decimal NSRMC101
+		public string NSRMC101
 		{
 			set{ _nsrmc101=value;}
 			get{return _nsrmc101;}
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QYJTZZKGQYMC121
 		/// </summary>
-		public decimal QYJTZZKGQYMC121
+		public string QYJTZZKGQYMC121
 		{
 			set{ _qyjtzzkgqymc121=value;}
 			get{return _qyjtzzkgqymc121;}
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QYJTZZKGQYSZGJ122
 		/// </summary>
-		public decimal QYJTZZKGQYSZGJ122
+		public string QYJTZZKGQYSZGJ122
 		{
 			set{ _qyjtzzkgqyszgj122=value;}
 			get{return _qyjtzzkgqyszgj122;}
@@ -208,7 +208,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSHY111
 		/// </summary>
-		public decimal SSHY111
+		public string SSHY111
 		{
 			set{ _sshy111=value;}
 			get{return _sshy111;}
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSJYS118
 		/// </summary>
-		public decimal SSJYS118
+		public string SSJYS118
 		{
 			set{ _ssjys118=value;}
 			get{return _ssjys118;}
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZCDZ103DJS
 		/// </summary>
-		public decimal ZCDZ103DJS
+		public string ZCDZ103DJS
 		{
 			set{ _zcdz103djs=value;}
 			get{return _zcdz103djs;}
@@ -264,7 +264,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZCDZ103SF
 		/// </summary>
-		public decimal ZCDZ103SF
+		public string ZCDZ103SF
 		{
 			set{ _zcdz103sf=value;}
 			get{return _zcdz103sf;}
@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZGDSJG107
 		/// </summary>
-		public decimal ZGDSJG107
+		public string ZGDSJG107
 		{
 			set{ _zgdsjg107=value;}
 			get{return _zgdsjg107;}
@@ -296,7 +296,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZGGSJG106
 		/// </summary>
-		public decimal ZGGSJG106
+		public string ZGGSJG106
 		{
 			set{ _zggsjg106=value;}
 			get{return _zggsjg106;}

@@ -10,20 +10,20 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_GL_G000000_3()
 		{}
 		#region Model
-		private decimal _gj303;
-		private DateTime _rzjzrq307;
-		private DateTime _rzqsrq306;
-		private decimal _sfzjhm305;
-		private decimal _sfzjmc304;
-		private decimal _wrfmc308;
-		private decimal _xm302;
-		private decimal _zwmc301;
+		private string _gj303;
+		private DateTime? _rzjzrq307;
+		private DateTime? _rzqsrq306;
+		private string _sfzjhm305;
+		private string _sfzjmc304;
+		private string _wrfmc308;
+		private string _xm302;
+		private string _zwmc301;
 		private int _bxh;
 		private int _lc;
 		/// <summary>
 		/// GJ303
 		/// </summary>
-		public decimal GJ303
+		public string GJ303
 		{
 			set{ _gj303=value;}
 			get{return _gj303;}
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// RZJZRQ307
 		/// </summary>
-		public DateTime RZJZRQ307
+		public DateTime? RZJZRQ307
 		{
 			set{ _rzjzrq307=value;}
 			get{return _rzjzrq307;}
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// RZQSRQ306
 		/// </summary>
-		public DateTime RZQSRQ306
+		public DateTime? RZQSRQ306
 		{
 			set{ _rzqsrq306=value;}
 			get{return _rzqsrq306;}
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SFZJHM305
 		/// </summary>
-		public decimal SFZJHM305
+		public string SFZJHM305
 		{
 			set{ _sfzjhm305=value;}
 			get{return _sfzjhm305;}
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SFZJMC304
 		/// </summary>
-		public decimal SFZJMC304
+		public string SFZJMC304
 		{
 			set{ _sfzjmc304=value;}
 			get{return _sfzjmc304;}
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// WRFMC308
 		/// </summary>
-		public decimal WRFMC308
+		public string WRFMC308
 		{
 			set{ _wrfmc308=value;}
 			get{return _wrfmc308;}
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XM302
 		/// </summary>
-		public decimal XM302
+		public string XM302
 		{
 			set{ _xm302=value;}
 			get{return _xm302;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZWMC301
 		/// </summary>
-		public decimal ZWMC301
+		public string ZWMC301
 		{
 			set{ _zwmc301=value;}
 			get{return _zwmc301;}

@@ -11,13 +11,13 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private decimal _cgbl408;
-		private DateTime _cgqsrq407;
-		private decimal _djzclx404;
-		private decimal _gdlx402;
-		private decimal _gdmc401;
-		private decimal _gj403;
-		private decimal _nsrsbhhsfzh406;
-		private decimal _zjzl405;
+		private DateTime? _cgqsrq407;
+		private string _djzclx404;
+		private string _gdlx402;
+		private string _gdmc401;
+		private string _gj403;
+		private string _nsrsbhhsfzh406;
+		private string _zjzl405;
 		private int _bxh;
 		private int _lc;
 		/// <summary>
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// CGQSRQ407
 		/// </summary>
-		public DateTime CGQSRQ407
+		public DateTime? CGQSRQ407
 		{
 			set{ _cgqsrq407=value;}
 			get{return _cgqsrq407;}
@@ -39,7 +39,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// DJZCLX404
 		/// </summary>
-		public decimal DJZCLX404
+		public string DJZCLX404
 		{
 			set{ _djzclx404=value;}
 			get{return _djzclx404;}
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GDLX402
 		/// </summary>
-		public decimal GDLX402
+		public string GDLX402
 		{
 			set{ _gdlx402=value;}
 			get{return _gdlx402;}
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GDMC401
 		/// </summary>
-		public decimal GDMC401
+		public string GDMC401
 		{
 			set{ _gdmc401=value;}
 			get{return _gdmc401;}
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// GJ403
 		/// </summary>
-		public decimal GJ403
+		public string GJ403
 		{
 			set{ _gj403=value;}
 			get{return _gj403;}
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// NSRSBHHSFZH406
 		/// </summary>
-		public decimal NSRSBHHSFZH406
+		public string NSRSBHHSFZH406
 		{
 			set{ _nsrsbhhsfzh406=value;}
 			get{return _nsrsbhhsfzh406;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZJZL405
 		/// </summary>
-		public decimal ZJZL405
+		public string ZJZL405
 		{
 			set{ _zjzl405=value;}
 			get{return _zjzl405;}

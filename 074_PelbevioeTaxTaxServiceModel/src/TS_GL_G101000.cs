@@ -14,10 +14,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _glflx;
 		private string _glfmc;
 		private string _glgxlx;
-		private DateTime _jzrq;
+		private DateTime? _jzrq;
 		private string _nsrsbhhsfzhm;
-		private DateTime _qsrq;
-		private decimal _zjzl;
+		private DateTime? _qsrq;
+		private string _zjzl;
 		private int _bxh;
 		private int _lc;
 		/// <summary>
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JZRQ
 		/// </summary>
-		public DateTime JZRQ
+		public DateTime? JZRQ
 		{
 			set{ _jzrq=value;}
 			get{return _jzrq;}
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QSRQ
 		/// </summary>
-		public DateTime QSRQ
+		public DateTime? QSRQ
 		{
 			set{ _qsrq=value;}
 			get{return _qsrq;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZJZL
 		/// </summary>
-		public decimal ZJZL
+		public string ZJZL
 		{
 			set{ _zjzl=value;}
 			get{return _zjzl;}

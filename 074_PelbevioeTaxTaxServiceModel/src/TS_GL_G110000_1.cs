@@ -19,11 +19,11 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private string _cbftxymc;
 		private int _lc;
-		private DateTime _qdrq;
-		private DateTime _xyqxjzrq;
-		private DateTime _xyqxqsrq;
+		private DateTime? _qdrq;
+		private DateTime? _xyqxjzrq;
+		private DateTime? _xyqxqsrq;
 		private string _xysjnr;
-		private decimal _xyxh;
+		private string _xyxh;
 		/// <summary>
 		/// BNDSJFSCBZEBZ
 		/// </summary>
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QDRQ
 		/// </summary>
-		public DateTime QDRQ
+		public DateTime? QDRQ
 		{
 			set{ _qdrq=value;}
 			get{return _qdrq;}
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XYQXJZRQ
 		/// </summary>
-		public DateTime XYQXJZRQ
+		public DateTime? XYQXJZRQ
 		{
 			set{ _xyqxjzrq=value;}
 			get{return _xyqxjzrq;}
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XYQXQSRQ
 		/// </summary>
-		public DateTime XYQXQSRQ
+		public DateTime? XYQXQSRQ
 		{
 			set{ _xyqxqsrq=value;}
 			get{return _xyqxqsrq;}
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XYXH
 		/// </summary>
-		public decimal XYXH
+		public string XYXH
 		{
 			set{ _xyxh=value;}
 			get{return _xyxh;}

@@ -13,8 +13,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bndczfxycyfsyxycg300;
 		private int _bxh;
 		private int _cbftxybgzzqk400;
-		private decimal _fjsm300;
-		private decimal _fjsm400;
+		private string _fjsm300;
+		private string _fjsm400;
 		private int _lc;
 		/// <summary>
 		/// BNDCZFXYCYFSYXYCG300
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// FJSM300
 		/// </summary>
-		public decimal FJSM300
+		public string FJSM300
 		{
 			set{ _fjsm300=value;}
 			get{return _fjsm300;}
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// FJSM400
 		/// </summary>
-		public decimal FJSM400
+		public string FJSM400
 		{
 			set{ _fjsm400=value;}
 			get{return _fjsm400;}

@@ -14,10 +14,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bzgbcwbb;
 		private int _dlfr;
 		private int _dlhs;
-		private decimal _fddbrhfzr;
+		private string _fddbrhfzr;
 		private string _jydzgj;
-		private decimal _jyfw;
-		private decimal _jzbwb;
+		private string _jyfw;
+		private string _jzbwb;
 		private int _lc;
 		private string _nsrmc;
 		private string _nsrsbh;
@@ -25,13 +25,13 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _ssgpdm;
 		private int _ssgs;
 		private string _sshy;
-		private decimal _ssjys;
+		private string _ssjys;
 		private string _sysdsxzdszmc;
-		private DateTime _szgnsndjzrq;
-		private DateTime _szgnsndqsrq;
+		private DateTime? _szgnsndjzrq;
+		private DateTime? _szgnsndqsrq;
 		private string _tzzebz;
 		private decimal _tzzeje;
-		private decimal _xssdsxzdszdssyh;
+		private string _xssdsxzdszdssyh;
 		private string _zcdzgj;
 		private string _zczbbz;
 		private decimal _zczbje;
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// FDDBRHFZR
 		/// </summary>
-		public decimal FDDBRHFZR
+		public string FDDBRHFZR
 		{
 			set{ _fddbrhfzr=value;}
 			get{return _fddbrhfzr;}
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JYFW
 		/// </summary>
-		public decimal JYFW
+		public string JYFW
 		{
 			set{ _jyfw=value;}
 			get{return _jyfw;}
@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JZBWB
 		/// </summary>
-		public decimal JZBWB
+		public string JZBWB
 		{
 			set{ _jzbwb=value;}
 			get{return _jzbwb;}
@@ -158,7 +158,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SSJYS
 		/// </summary>
-		public decimal SSJYS
+		public string SSJYS
 		{
 			set{ _ssjys=value;}
 			get{return _ssjys;}
@@ -174,7 +174,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SZGNSNDJZRQ
 		/// </summary>
-		public DateTime SZGNSNDJZRQ
+		public DateTime? SZGNSNDJZRQ
 		{
 			set{ _szgnsndjzrq=value;}
 			get{return _szgnsndjzrq;}
@@ -182,7 +182,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SZGNSNDQSRQ
 		/// </summary>
-		public DateTime SZGNSNDQSRQ
+		public DateTime? SZGNSNDQSRQ
 		{
 			set{ _szgnsndqsrq=value;}
 			get{return _szgnsndqsrq;}
@@ -206,7 +206,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// XSSDSXZDSZDSSYH
 		/// </summary>
-		public decimal XSSDSXZDSZDSSYH
+		public string XSSDSXZDSZDSSYH
 		{
 			set{ _xssdsxzdszdssyh=value;}
 			get{return _xssdsxzdszdssyh;}

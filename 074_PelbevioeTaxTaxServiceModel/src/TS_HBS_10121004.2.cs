@@ -16,17 +16,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _cbtsxs;
 		private decimal _jcfbs;
 		private decimal _jsyj;
-		private decimal _lcyscb;
+		private string _lcyscb;
 		private string _pfkmc;
 		private string _sybh;
 		private string _yf;
 		private string _zspm;
 		private string _zysd;
 		private int _bxh;
-		private decimal _cbbz15;
+		private string _cbbz15;
 		private int _lc;
-		private decimal _syyxqq;
-		private decimal _syyxqz;
+		private string _syyxqq;
+		private string _syyxqz;
 		private string _zspm_mc;
 		/// <summary>
 		/// bjcbxs
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// lcyscb
 		/// </summary>
-		public decimal lcyscb
+		public string lcyscb
 		{
 			set{ _lcyscb=value;}
 			get{return _lcyscb;}
@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// cbbz15
 		/// </summary>
-		public decimal cbbz15
+		public string cbbz15
 		{
 			set{ _cbbz15=value;}
 			get{return _cbbz15;}
@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// syyxqq
 		/// </summary>
-		public decimal syyxqq
+		public string syyxqq
 		{
 			set{ _syyxqq=value;}
 			get{return _syyxqq;}
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// syyxqz
 		/// </summary>
-		public decimal syyxqz
+		public string syyxqz
 		{
 			set{ _syyxqz=value;}
 			get{return _syyxqz;}

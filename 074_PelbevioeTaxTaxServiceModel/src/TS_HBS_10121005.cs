@@ -11,7 +11,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private decimal _byjmse;
-		private string _bzndz;
+		private decimal _bzndz;
 		private decimal _dwse;
 		private decimal _dyyxyjz;
 		private string _jmdm;
@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// bzndz
 		/// </summary>
-		public string bzndz
+		public decimal bzndz
 		{
 			set{ _bzndz=value;}
 			get{return _bzndz;}

@@ -15,18 +15,18 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _bqyjse;
 		private decimal _bqynse;
 		private int _bxh;
-		private decimal _dw;
+		private string _dw;
 		private decimal _dwse;
 		private decimal _je1;
 		private string _jmdm;
 		private decimal _jsyj;
 		private int _lc;
-		private string _tzzbz;
+		private decimal _tzzbz;
 		private decimal _wrdlz;
 		private string _yf;
 		private string _zspm;
 		private string _zspm_mc;
-		private decimal _zszm;
+		private string _zszm;
 		private string _zszm_mc;
 		/// <summary>
 		/// bqjmse
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dw
 		/// </summary>
-		public decimal dw
+		public string dw
 		{
 			set{ _dw=value;}
 			get{return _dw;}
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// tzzbz
 		/// </summary>
-		public string tzzbz
+		public decimal tzzbz
 		{
 			set{ _tzzbz=value;}
 			get{return _tzzbz;}
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zszm
 		/// </summary>
-		public decimal zszm
+		public string zszm
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}

@@ -12,17 +12,17 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private string _bh;
 		private int _bxh;
-		private decimal _bzxz_yj;
-		private decimal _bzxz_zy;
+		private string _bzxz_yj;
+		private string _bzxz_zy;
 		private string _gnqlx;
 		private int _lc;
-		private decimal _sfzycs;
-		private decimal _yl1;
-		private decimal _yl2;
+		private string _sfzycs;
+		private string _yl1;
+		private string _yl2;
 		private string _zslb;
 		private string _zsymc;
 		private string _zsysybh;
-		private decimal _zsywz;
+		private string _zsywz;
 		private string _zxbz;
 		/// <summary>
 		/// BH
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// BZXZ_YJ
 		/// </summary>
-		public decimal BZXZ_YJ
+		public string BZXZ_YJ
 		{
 			set{ _bzxz_yj=value;}
 			get{return _bzxz_yj;}
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// BZXZ_ZY
 		/// </summary>
-		public decimal BZXZ_ZY
+		public string BZXZ_ZY
 		{
 			set{ _bzxz_zy=value;}
 			get{return _bzxz_zy;}
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SFZYCS
 		/// </summary>
-		public decimal SFZYCS
+		public string SFZYCS
 		{
 			set{ _sfzycs=value;}
 			get{return _sfzycs;}
@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YL1
 		/// </summary>
-		public decimal YL1
+		public string YL1
 		{
 			set{ _yl1=value;}
 			get{return _yl1;}
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// YL2
 		/// </summary>
-		public decimal YL2
+		public string YL2
 		{
 			set{ _yl2=value;}
 			get{return _yl2;}
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSYWZ
 		/// </summary>
-		public decimal ZSYWZ
+		public string ZSYWZ
 		{
 			set{ _zsywz=value;}
 			get{return _zsywz;}

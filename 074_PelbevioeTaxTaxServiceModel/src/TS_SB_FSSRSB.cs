@@ -16,9 +16,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private decimal _jfyj;
 		private decimal _jmfe;
-		private decimal _jmxz;
+		private string _jmxz;
 		private int _lc;
-		private decimal _sksqz;
+		private string _sksqz;
 		private string _skssq;
 		private decimal _sl;
 		private decimal _sskcs;
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JMXZ
 		/// </summary>
-		public decimal JMXZ
+		public string JMXZ
 		{
 			set{ _jmxz=value;}
 			get{return _jmxz;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SKSQZ
 		/// </summary>
-		public decimal SKSQZ
+		public string SKSQZ
 		{
 			set{ _sksqz=value;}
 			get{return _sksqz;}

@@ -18,13 +18,13 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private decimal _dypjxsdj;
 		private decimal _jmfe;
-		private decimal _jmxz;
+		private string _jmxz;
 		private int _lc;
 		private decimal _sskcs;
 		private decimal _xssl;
 		private string _yf;
 		private decimal _ypjmyhl;
-		private string _zsbz;
+		private decimal _zsbz;
 		/// <summary>
 		/// BKJXSMC
 		/// </summary>
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// JMXZ
 		/// </summary>
-		public decimal JMXZ
+		public string JMXZ
 		{
 			set{ _jmxz=value;}
 			get{return _jmxz;}
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSBZ
 		/// </summary>
-		public string ZSBZ
+		public decimal ZSBZ
 		{
 			set{ _zsbz=value;}
 			get{return _zsbz;}

@@ -11,7 +11,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private decimal _by3;
-		private int _by6;
+		private decimal _by6;
 		private decimal _dwjf_grbf;
 		private decimal _dwjf_shtc;
 		private decimal _dwjffl;
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// BY6
 		/// </summary>
-		public int BY6
+		public decimal BY6
 		{
 			set{ _by6=value;}
 			get{return _by6;}

@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _dwsl;
 		private int _lc;
 		private decimal _shtc;
-		private decimal _sq;
+		private string _sq;
 		/// <summary>
 		/// bxh
 		/// </summary>
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sq
 		/// </summary>
-		public decimal sq
+		public string sq
 		{
 			set{ _sq=value;}
 			get{return _sq;}

@@ -14,9 +14,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal? _dwse;
 		private decimal? _jmse;
 		private int _lc;
-		private decimal _sqq;
-		private decimal _sqz;
-		private decimal _tddj;
+		private string _sqq;
+		private string _sqz;
+		private string _tddj;
 		private decimal? _tdmj;
 		private string _xmdm;
 		private string _xmmc;
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}
@@ -74,7 +74,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// tddj
 		/// </summary>
-		public decimal tddj
+		public string tddj
 		{
 			set{ _tddj=value;}
 			get{return _tddj;}

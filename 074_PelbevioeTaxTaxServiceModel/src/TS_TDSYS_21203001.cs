@@ -17,10 +17,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _jmxzdm;
 		private string _jmxzmc;
 		private int _lc;
-		private decimal _sqq;
-		private decimal _sqz;
+		private string _sqq;
+		private string _sqz;
 		private string _tdbh;
-		private decimal _tddj;
+		private string _tddj;
 		private string _xmdm;
 		private string _xmmc;
 		/// <summary>
@@ -82,7 +82,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// tddj
 		/// </summary>
-		public decimal tddj
+		public string tddj
 		{
 			set{ _tddj=value;}
 			get{return _tddj;}

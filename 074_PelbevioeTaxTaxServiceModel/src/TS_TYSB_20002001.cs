@@ -11,18 +11,18 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private int _bxh;
-		private decimal _jcx;
-		private decimal _jmse;
-		private decimal _jsyj;
+		private decimal? _jcx;
+		private decimal? _jmse;
+		private decimal? _jsyj;
 		private int _lc;
-		private decimal _sl;
+		private decimal? _sl;
 		private string _sqq;
 		private string _sqz;
-		private decimal _ssccs;
+		private decimal? _ssccs;
 		private decimal? _ybse;
-		private decimal _yjse;
-		private decimal _ynse;
-		private decimal _ysx;
+		private decimal? _yjse;
+		private decimal? _ynse;
+		private decimal? _ysx;
 		private string _zspm;
 		private string _zsxm;
 		/// <summary>
@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jcx
 		/// </summary>
-		public decimal jcx
+		public decimal? jcx
 		{
 			set{ _jcx=value;}
 			get{return _jcx;}
@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmse
 		/// </summary>
-		public decimal jmse
+		public decimal? jmse
 		{
 			set{ _jmse=value;}
 			get{return _jmse;}
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jsyj
 		/// </summary>
-		public decimal jsyj
+		public decimal? jsyj
 		{
 			set{ _jsyj=value;}
 			get{return _jsyj;}
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public decimal sl
+		public decimal? sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ssccs
 		/// </summary>
-		public decimal ssccs
+		public decimal? ssccs
 		{
 			set{ _ssccs=value;}
 			get{return _ssccs;}
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// yjse
 		/// </summary>
-		public decimal yjse
+		public decimal? yjse
 		{
 			set{ _yjse=value;}
 			get{return _yjse;}
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ynse
 		/// </summary>
-		public decimal ynse
+		public decimal? ynse
 		{
 			set{ _ynse=value;}
 			get{return _ynse;}
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ysx
 		/// </summary>
-		public decimal ysx
+		public decimal? ysx
 		{
 			set{ _ysx=value;}
 			get{return _ysx;}

@@ -12,9 +12,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private int _bxh;
 		private decimal _jmse;
-		private int _jsyj;
+		private decimal _jsyj;
 		private int _lc;
-		private int _sl;
+		private decimal _sl;
 		private decimal _ybse;
 		private decimal _yjse;
 		private decimal _ynse;
@@ -38,7 +38,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jsyj
 		/// </summary>
-		public int jsyj
+		public decimal jsyj
 		{
 			set{ _jsyj=value;}
 			get{return _jsyj;}
@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public int sl
+		public decimal sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}

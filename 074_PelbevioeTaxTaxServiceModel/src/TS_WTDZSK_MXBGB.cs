@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _dzhs;
 		private decimal _flag1;
 		private decimal _flag2;
-		private decimal _flag3;
+		private string _flag3;
 		private decimal _jmse;
 		private string _jmsxmc;
 		private string _jmxzdm;
@@ -38,7 +38,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _ynse;
 		private string _zspm;
 		private string _zsxm;
-		private decimal _zszm;
+		private string _zszm;
 		/// <summary>
 		/// BDZCBMC
 		/// </summary>
@@ -114,7 +114,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// Flag3
 		/// </summary>
-		public decimal Flag3
+		public string Flag3
 		{
 			set{ _flag3=value;}
 			get{return _flag3;}
@@ -266,7 +266,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZSZM
 		/// </summary>
-		public decimal ZSZM
+		public string ZSZM
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}

@@ -18,8 +18,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jsyj;
 		private int _lc;
 		private decimal _sl;
-		private decimal _sqq;
-		private decimal _sqz;
+		private string _sqq;
+		private string _sqz;
 		private string _sshy;
 		private decimal _yidzse;
 		private decimal _yjse;
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqq
 		/// </summary>
-		public decimal sqq
+		public string sqq
 		{
 			set{ _sqq=value;}
 			get{return _sqq;}
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sqz
 		/// </summary>
-		public decimal sqz
+		public string sqz
 		{
 			set{ _sqz=value;}
 			get{return _sqz;}

@@ -14,8 +14,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private string _lb;
 		private int _lc;
-		private int _sgje;
-		private int _sl;
+		private decimal _sgje;
+		private decimal _sl;
 		private decimal _yjse;
 		private decimal _ynse;
 		/// <summary>
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sgje
 		/// </summary>
-		public int sgje
+		public decimal sgje
 		{
 			set{ _sgje=value;}
 			get{return _sgje;}
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public int sl
+		public decimal sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}

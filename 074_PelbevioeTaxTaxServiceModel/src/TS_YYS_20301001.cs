@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _lc;
 		private decimal _mssr;
 		private decimal _qqdjse;
-		private int _sl;
+		private decimal _sl;
 		private string _xm;
 		private decimal _ysjcxmje;
 		private decimal _yssr;
@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public int sl
+		public decimal sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}

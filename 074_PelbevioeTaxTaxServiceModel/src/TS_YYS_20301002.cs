@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _qcqjse;
 		private decimal _qqdjse;
 		private decimal _skxj;
-		private int _sl;
+		private decimal _sl;
 		private string _xm;
 		private decimal _ybqjse;
 		private decimal _ybse;
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// sl
 		/// </summary>
-		public int sl
+		public decimal sl
 		{
 			set{ _sl=value;}
 			get{return _sl;}

@@ -11,21 +11,21 @@ namespace Pelbevio.eTax.TaxService.Model
 		{}
 		#region Model
 		private int _bxh;
-		private decimal _dkdjpzh;
+		private string _dkdjpzh;
 		private string _dkdjsbh;
 		private decimal? _dkdjsk;
-		private decimal _dkdjsqq;
-		private decimal _dkdjsqz;
-		private decimal _jkpzh;
+		private string _dkdjsqq;
+		private string _dkdjsqz;
+		private string _jkpzh;
 		private decimal? _jmse;
-		private decimal _jmssqq;
-		private decimal _jmssqz;
-		private decimal _jmswsh;
+		private string _jmssqq;
+		private string _jmssqz;
+		private string _jmswsh;
 		private string _lb;
 		private int _lc;
-		private decimal _rkpzh;
-		private decimal _rksqq;
-		private decimal _rksqz;
+		private string _rkpzh;
+		private string _rksqq;
+		private string _rksqz;
 		private decimal? _rkyyse;
 		private string _xm;
 		private decimal? _ynse;
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dkdjpzh
 		/// </summary>
-		public decimal dkdjpzh
+		public string dkdjpzh
 		{
 			set{ _dkdjpzh=value;}
 			get{return _dkdjpzh;}
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dkdjsqq
 		/// </summary>
-		public decimal dkdjsqq
+		public string dkdjsqq
 		{
 			set{ _dkdjsqq=value;}
 			get{return _dkdjsqq;}
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// dkdjsqz
 		/// </summary>
-		public decimal dkdjsqz
+		public string dkdjsqz
 		{
 			set{ _dkdjsqz=value;}
 			get{return _dkdjsqz;}
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jkpzh
 		/// </summary>
-		public decimal jkpzh
+		public string jkpzh
 		{
 			set{ _jkpzh=value;}
 			get{return _jkpzh;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmssqq
 		/// </summary>
-		public decimal jmssqq
+		public string jmssqq
 		{
 			set{ _jmssqq=value;}
 			get{return _jmssqq;}
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmssqz
 		/// </summary>
-		public decimal jmssqz
+		public string jmssqz
 		{
 			set{ _jmssqz=value;}
 			get{return _jmssqz;}
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jmswsh
 		/// </summary>
-		public decimal jmswsh
+		public string jmswsh
 		{
 			set{ _jmswsh=value;}
 			get{return _jmswsh;}
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// rkpzh
 		/// </summary>
-		public decimal rkpzh
+		public string rkpzh
 		{
 			set{ _rkpzh=value;}
 			get{return _rkpzh;}
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// rksqq
 		/// </summary>
-		public decimal rksqq
+		public string rksqq
 		{
 			set{ _rksqq=value;}
 			get{return _rksqq;}
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// rksqz
 		/// </summary>
-		public decimal rksqz
+		public string rksqz
 		{
 			set{ _rksqz=value;}
 			get{return _rksqz;}

@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _lxqsrq;
 		private string _sbh;
 		private decimal _yl;
-		private string _yslx;
+		private decimal _yslx;
 		private decimal _zhl;
 		/// <summary>
 		/// bjlxrmb
@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// yslx
 		/// </summary>
-		public string yslx
+		public decimal yslx
 		{
 			set{ _yslx=value;}
 			get{return _yslx;}

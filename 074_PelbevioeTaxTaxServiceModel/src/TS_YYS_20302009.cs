@@ -17,10 +17,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jcye;
 		private int _lc;
 		private decimal _sqzrfc;
-		private int _zhl;
+		private decimal _zhl;
 		private decimal _zmcj;
 		private decimal _zmrj;
-		private int _zrmbjc;
+		private decimal _zrmbjc;
 		/// <summary>
 		/// bxh
 		/// </summary>
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zhl
 		/// </summary>
-		public int zhl
+		public decimal zhl
 		{
 			set{ _zhl=value;}
 			get{return _zhl;}
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zrmbjc
 		/// </summary>
-		public int zrmbjc
+		public decimal zrmbjc
 		{
 			set{ _zrmbjc=value;}
 			get{return _zrmbjc;}

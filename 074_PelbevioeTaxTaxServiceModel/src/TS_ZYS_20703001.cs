@@ -16,14 +16,14 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _bqynse;
 		private int _bxh;
 		private decimal _hsl;
-		private decimal _jsdw;
+		private string _jsdw;
 		private decimal _jze;
 		private int _lc;
 		private decimal _sl;
 		private decimal _xse;
 		private decimal _xsl;
 		private string _zspm;
-		private decimal _zszm;
+		private string _zszm;
 		/// <summary>
 		/// bqybse
 		/// </summary>
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jsdw
 		/// </summary>
-		public decimal jsdw
+		public string jsdw
 		{
 			set{ _jsdw=value;}
 			get{return _jsdw;}
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// zszm
 		/// </summary>
-		public decimal zszm
+		public string zszm
 		{
 			set{ _zszm=value;}
 			get{return _zszm;}

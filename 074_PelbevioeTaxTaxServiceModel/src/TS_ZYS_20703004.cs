@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _jmxse;
 		private decimal _jmxsl;
 		private string _jmxzdm;
-		private decimal _jsdw;
+		private string _jsdw;
 		private decimal _jzbl;
 		private int _lc;
 		private decimal _sl;
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// jsdw
 		/// </summary>
-		public decimal jsdw
+		public string jsdw
 		{
 			set{ _jsdw=value;}
 			get{return _jsdw;}
