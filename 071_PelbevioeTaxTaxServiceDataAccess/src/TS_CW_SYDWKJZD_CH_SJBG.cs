@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["KJSSWS"] != null) && (row["KJSSWS"].ToString() != ""))
                 {
-                    model.KJSSWS = decimal.Parse(row["KJSSWS"].ToString());
+                    model.KJSSWS = row["KJSSWS"].ToString();
                 }
                 if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["ZCKJSQZ"] != null) && (row["ZCKJSQZ"].ToString() != ""))
                 {
-                    model.ZCKJSQZ = decimal.Parse(row["ZCKJSQZ"].ToString());
+                    model.ZCKJSQZ = row["ZCKJSQZ"].ToString();
                 }
             }
             return model;
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BGBH,BSND,BXH,BZ,KJSSWS,LC,SJQKJYJ_MC,ZCKJSQZ)");
             builder.Append(" values (");
             builder.Append("@BGBH,@BSND,@BXH,@BZ,@KJSSWS,@LC,@SJQKJYJ_MC,@ZCKJSQZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BGBH", SqlDbType.VarChar, 500), new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@KJSSWS", SqlDbType.Decimal, 9), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SJQKJYJ_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZCKJSQZ", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BGBH", SqlDbType.VarChar, 500), new SqlParameter("@BSND", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@KJSSWS", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SJQKJYJ_MC", SqlDbType.VarChar, 500), new SqlParameter("@ZCKJSQZ", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BGBH;
             parameters[1].Value = model.BSND;
             parameters[2].Value = model.BXH;

@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["QMS"] != null) && (row["QMS"].ToString() != ""))
                 {
-                    model.QMS = row["QMS"].ToString();
+                    model.QMS = decimal.Parse(row["QMS"].ToString());
                 }
                 if ((row["XM"] != null) && (row["XM"].ToString() != ""))
                 {
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,NCS,QMS,XM)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@NCS,@QMS,@XM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@QMS", SqlDbType.VarChar, 500), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@NCS", SqlDbType.Decimal, 9), new SqlParameter("@QMS", SqlDbType.Decimal, 9), new SqlParameter("@XM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.NCS;

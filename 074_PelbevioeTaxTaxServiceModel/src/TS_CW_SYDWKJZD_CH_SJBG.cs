@@ -14,10 +14,10 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _bsnd;
 		private int _bxh;
 		private string _bz;
-		private decimal _kjssws;
+		private string _kjssws;
 		private int _lc;
 		private string _sjqkjyj_mc;
-		private decimal _zckjsqz;
+		private string _zckjsqz;
 		/// <summary>
 		/// BGBH
 		/// </summary>
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// KJSSWS
 		/// </summary>
-		public decimal KJSSWS
+		public string KJSSWS
 		{
 			set{ _kjssws=value;}
 			get{return _kjssws;}
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// ZCKJSQZ
 		/// </summary>
-		public decimal ZCKJSQZ
+		public string ZCKJSQZ
 		{
 			set{ _zckjsqz=value;}
 			get{return _zckjsqz;}

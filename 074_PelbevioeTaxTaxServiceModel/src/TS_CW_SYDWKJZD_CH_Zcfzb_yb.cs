@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private int _lc;
 		private decimal _ncs;
-		private string _qms;
+		private decimal _qms;
 		private string _xm;
 		/// <summary>
 		/// BXH
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// QMS
 		/// </summary>
-		public string QMS
+		public decimal QMS
 		{
 			set{ _qms=value;}
 			get{return _qms;}
