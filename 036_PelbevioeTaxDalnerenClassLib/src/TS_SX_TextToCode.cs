@@ -63,5 +63,21 @@ namespace Pelbevio.eTax.Dalneren.ClassLib
         {
             return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_TextToCode.OD_DM_SFZJLX(strMC);
         }
+
+        /// <summary>
+        /// 扣款状态名称转代码（查询条件，用于 like）：全部转为 %，其余按缴款信息查询界面的列表顺序取代码
+        /// </summary>
+        public static string TS_DM_KKZT(string strMC)
+        {
+            switch (strMC)
+            {
+                case "状态不明": return "0";
+                case "成功": return "1";
+                case "失败": return "2";
+                case "扣款锁定": return "3";
+                case "接受回执成功": return "4";
+                default: return "%";
+            }
+        }
     }
 }

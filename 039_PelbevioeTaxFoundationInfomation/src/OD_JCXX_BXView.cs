@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class OD_JCXX_BXView : UserControl, IOD_JCXX_BXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.FoundationInfomation.Forms.frmFI_DJXX frm = new Pelbevio.eTax.FoundationInfomation.Forms.frmFI_DJXX();
         public OD_JCXX_BXView() {
             InitializeComponent();
         }
@@ -21,6 +25,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
         }
 
         private void OD_JCXX_BXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

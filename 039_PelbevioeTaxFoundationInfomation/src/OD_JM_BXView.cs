@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class OD_JM_BXView : UserControl, IOD_JM_BXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.FoundationInfomation.Forms.frmFI_JM frm = new Pelbevio.eTax.FoundationInfomation.Forms.frmFI_JM();
         public OD_JM_BXView() {
             InitializeComponent();
         }
@@ -21,6 +25,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
         }
 
         private void OD_JM_BXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

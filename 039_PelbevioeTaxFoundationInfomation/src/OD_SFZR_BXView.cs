@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class OD_SFZR_BXView : UserControl, IOD_SFZR_BXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.FoundationInfomation.Forms.frmFI_SFZRD frm = new Pelbevio.eTax.FoundationInfomation.Forms.frmFI_SFZRD();
         public OD_SFZR_BXView() {
             InitializeComponent();
         }
@@ -21,6 +25,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
         }
 
         private void OD_SFZR_BXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class OD_YJ_BXView : UserControl, IOD_YJ_BXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.FoundationInfomation.Forms.frmFI_YJ frm = new Pelbevio.eTax.FoundationInfomation.Forms.frmFI_YJ();
         public OD_YJ_BXView() {
             InitializeComponent();
         }
@@ -21,6 +25,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
         }
 
         private void OD_YJ_BXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

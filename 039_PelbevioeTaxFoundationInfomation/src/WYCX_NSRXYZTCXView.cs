@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class WYCX_NSRXYZTCXView : UserControl, IWYCX_NSRXYZTCXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.FoundationInfomation.Forms.frmOC_GYCmd frm = new Pelbevio.eTax.FoundationInfomation.Forms.frmOC_GYCmd(PublicModel.Url);
         public WYCX_NSRXYZTCXView() {
             InitializeComponent();
         }
@@ -21,6 +25,7 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
         }
 
         private void WYCX_NSRXYZTCXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]
