@@ -45,7 +45,16 @@ namespace FarPoint.Win.Spread
                         ICell xc = xr.CreateCell(p.Key);
                         if (!string.IsNullOrEmpty(d.Formula) && !d.Formula.Contains("["))
                         {
-                            try { xc.SetCellFormula(d.Formula); continue; } catch (Exception) { }
+                            try
+                            {
+                                xc.SetCellFormula(d.Formula);
+                                // the computed value is kept as the formula's cached result, as a reader sees it unrecalculated
+                                if (v is double) xc.SetCellValue((double)v);
+                                else if (v is bool) xc.SetCellValue((bool)v);
+                                else if (v is string) xc.SetCellValue((string)v);
+                                continue;
+                            }
+                            catch (Exception) { }
                         }
                         if (v is double || v is decimal || v is int || v is float || v is long) xc.SetCellValue(Convert.ToDouble(v));
                         else if (v is bool) xc.SetCellValue((bool)v);
