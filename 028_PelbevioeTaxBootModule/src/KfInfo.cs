@@ -8,6 +8,7 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxAgent.ClassLib;
 using Pelbevio.eTax.Common.Utility;
+using QT_SvrInfo = Pelbevio.eTax.Common.Model.Kfxx;
 
 namespace Pelbevio.eTax.BootModule
 {
