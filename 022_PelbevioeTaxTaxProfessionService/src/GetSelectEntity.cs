@@ -44,6 +44,14 @@ namespace Pelbevio.eTax.TaxProfessionService.ClassLib
             return lstSelectEntity;
         }
 
+        /// <summary>
+        /// 获取发票业务的子项列表（Fpyy\FpyyXml 下以 name 命名的文件）
+        /// </summary>
+        public static List<SelectEntity> GetSelectEntityAccoudingType(string name)
+        {
+            return GetSelectEntityAccoudingType(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Fpyy\\FpyyXml\\" + name + ".xml"), name);
+        }
+
         #endregion
 
     }

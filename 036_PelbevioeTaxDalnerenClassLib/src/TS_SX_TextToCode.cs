@@ -79,5 +79,100 @@ namespace Pelbevio.eTax.Dalneren.ClassLib
                 default: return "%";
             }
         }
+
+        // 以下代码表取自建安项目登记表的下拉项（代码与名称）；不在表中的代码转为空串
+
+        /// <summary>
+        /// 计税方法代码转名称
+        /// </summary>
+        public static string TS_STR_JSFS(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "简易";
+                case "02": return "一般";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 项目性质代码转名称
+        /// </summary>
+        public static string TS_STR_XMXZ(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "路";
+                case "02": return "桥";
+                case "03": return "房屋";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 项目类别代码转名称
+        /// </summary>
+        public static string TS_STR_XMLB(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "建筑";
+                case "02": return "安装";
+                case "03": return "装饰";
+                case "04": return "修缮";
+                case "05": return "其他";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 承包方式代码转名称
+        /// </summary>
+        public static string TS_STR_CBFS(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "全包";
+                case "02": return "半包";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 收款方式代码转名称
+        /// </summary>
+        public static string TS_STR_SFKFS(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "按周期结算";
+                case "04": return "按固定日期结算";
+                case "03": return "其他方式";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 周期结算周期代码转名称
+        /// </summary>
+        public static string TS_STR_ZQJSZQ(string strDM)
+        {
+            switch (strDM)
+            {
+                case "01": return "月";
+                case "02": return "季";
+                case "03": return "半年";
+                case "04": return "一年";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// 付款项目的项目性质代码转名称（与项目性质同一代码表）
+        /// </summary>
+        public static string TS_STR_FKXMXZ(string strDM)
+        {
+            return TS_STR_XMXZ(strDM);
+        }
     }
 }

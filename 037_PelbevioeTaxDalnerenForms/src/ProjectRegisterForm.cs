@@ -303,7 +303,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                         a_wgzmbh = TS_SX_TextToCode.TS_NULLToEmpty(wgzmbh[0].InnerText); a_wgzyxqz = TS_SX_TextToCode.TS_NULLToEmpty(wgzyxqz[0].InnerText);
                         a_cbfs = TS_SX_TextToCode.TS_NULLToEmpty(cbfs[0].InnerText); a_cbfs_mc = TS_SX_TextToCode.TS_STR_CBFS(a_cbfs); a_kgrq = TS_SX_TextToCode.TS_NULLToEmpty(kgrq[0].InnerText);
                         a_yjjgrq = TS_SX_TextToCode.TS_NULLToEmpty(yjjgrq[0].InnerText); a_sjjgrq = TS_SX_TextToCode.TS_NULLToEmpty(sjjgrq[0].InnerText); a_skfs = TS_SX_TextToCode.TS_NULLToEmpty(skfs[0].InnerText);
-                        a_skfs_mc = TS_SX_TextToCode.TS_DM_SFKFS(a_skfs); a_zqjszq = TS_SX_TextToCode.TS_NULLToEmpty(zqjszq[0].InnerText);
+                        a_skfs_mc = TS_SX_TextToCode.TS_STR_SFKFS(a_skfs); a_zqjszq = TS_SX_TextToCode.TS_NULLToEmpty(zqjszq[0].InnerText);
                         a_zqjszq_mc = TS_SX_TextToCode.TS_STR_ZQJSZQ(a_zqjszq);
                         a_zqjsje = TS_SX_TextToCode.TS_NULLToEmpty(zqjsje[0].InnerText); a_qtskfssm = TS_SX_TextToCode.TS_NULLToEmpty(qtskfssm[0].InnerText); a_htydgdskrq = TS_SX_TextToCode.TS_NULLToEmpty(htydgdskrq[0].InnerText);
                         a_htydgdskje = TS_SX_TextToCode.TS_NULLToEmpty(htydgdskje[0].InnerText); a_xmswjg = TS_SX_TextToCode.TS_NULLToEmpty(xmswjg[0].InnerText);
