@@ -31,12 +31,13 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
 
         private void frmOC_GYCmd_Load(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.Url))
+            Uri uri;
+            if (!Uri.TryCreate(this.Url, UriKind.Absolute, out uri))
             {
                 return;
             }
             this.webBrowser1.ScriptErrorsSuppressed = true;
-            this.webBrowser1.Url = new Uri(this.Url);
+            this.webBrowser1.Url = uri;
         }
 
         private void InitializeComponent()
