@@ -237,9 +237,9 @@ namespace FarPoint.Win.Spread
         {
             SheetView s = ActiveSheet; if (s == null || !IsHandleCreated) return;
             if (row < TopRow) SetTop(row);
-            else { int n = VisibleRows(s); if (row >= TopRow + Math.Max(1, n - 1)) SetTop(row - Math.Max(0, n - 2)); }
+            else if (RowY(s, row) + s.Rows[row].Height > GridRect.Bottom) SetTop(row - Math.Max(0, VisibleRows(s) - 2));
             if (col < LeftColumn) SetLeft(col);
-            else { int n = VisibleColumns(s); if (col >= LeftColumn + Math.Max(1, n - 1)) SetLeft(col - Math.Max(0, n - 2)); }
+            else if (ColX(s, col) + s.Columns[col].Width > GridRect.Right) SetLeft(col - Math.Max(0, VisibleColumns(s) - 2));
         }
 
         float ColX(SheetView s, int c)
