@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.TaxManagementModule
 
         private SX_FPJXViewPresenter _presenter = null;
         private IContainer components = null;
-        private frmSX_FP_JX frm = new frmSX_FP_JX();
+        private TaxInvoiceCancelForm frm = new TaxInvoiceCancelForm();
 
         public SX_FPJXView()
         {

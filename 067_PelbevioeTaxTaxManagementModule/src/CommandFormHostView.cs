@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxManagement.Forms;
+
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 企业所得税汇总纳税企业总分支机构信息备案
+    /// </summary>
+    [SmartPart]
+    public partial class CommandFormHostView : UserControl, ICommandFormHostView
+    {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmOC_LSDJCmd frm = new frmOC_LSDJCmd(PublicModel.sxsxdm, PublicModel.swsxmc);
+        private CommandFormHostViewPresenter _presenter = null;
+
+        [CreateNew]
+        public CommandFormHostViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+
+        public CommandFormHostView()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
+        private void CommandFormHostView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_presenter != null)
+                    _presenter.Dispose();
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

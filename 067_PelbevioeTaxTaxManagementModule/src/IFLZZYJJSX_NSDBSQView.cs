@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 纳税担保申请界面接口
+    /// </summary>
+    public interface IFLZZYJJSX_NSDBSQView
+    {
+    }
+}

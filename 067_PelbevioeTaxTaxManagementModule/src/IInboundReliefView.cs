@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 出口退(抵)税界面接口
+    /// </summary>
+    public interface IInboundReliefView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 发票挂失界面接口
+    /// </summary>
+    public interface IInvoiceLossReportView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 石脑油界面接口
+    /// </summary>
+    public interface IServiceItemDView
+    {
+    }
+}

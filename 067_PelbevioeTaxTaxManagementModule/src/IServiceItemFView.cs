@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 视图接口
+    /// </summary>
+    public interface IServiceItemFView
+    {
+    }
+}

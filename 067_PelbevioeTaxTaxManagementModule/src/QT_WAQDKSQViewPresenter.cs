@@ -1,0 +1,32 @@
+using Pelbevio.eTax.Infrastructure.Interface;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface.Services;
+
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 未按期申报抵扣增值税扣税凭证抵扣申请
+    /// </summary>
+    public class QT_WAQDKSQViewPresenter : Presenter<IQT_WAQDKSQView>
+    {
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+            ChangeTitle(PublicModel.swsxmc);
+        }
+
+        public override void OnCloseView()
+        {
+        }
+
+        /// <summary>
+        /// 修改视图所在工作区的标题
+        /// </summary>
+        internal void ChangeTitle(string strTitle)
+        {
+            IWorkspaceLocatorService workspaceLocator = WorkItem.Services.Get<IWorkspaceLocatorService>();
+            IWorkspace workspace = workspaceLocator.FindContainingWorkspace(WorkItem, View);
+            workspace.ApplySmartPartInfo(View, new SmartPartInfo(strTitle, strTitle));
+        }
+    }
+}

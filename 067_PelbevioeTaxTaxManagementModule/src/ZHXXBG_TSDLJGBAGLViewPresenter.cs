@@ -1,0 +1,32 @@
+using Pelbevio.eTax.Infrastructure.Interface;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface.Services;
+
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 退税代理机构备案管理
+    /// </summary>
+    public class ZHXXBG_TSDLJGBAGLViewPresenter : Presenter<IZHXXBG_TSDLJGBAGLView>
+    {
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+            ChangeTitle(PublicModel.swsxmc);
+        }
+
+        public override void OnCloseView()
+        {
+        }
+
+        /// <summary>
+        /// 修改视图所在工作区的标题
+        /// </summary>
+        internal void ChangeTitle(string strTitle)
+        {
+            IWorkspaceLocatorService workspaceLocator = WorkItem.Services.Get<IWorkspaceLocatorService>();
+            IWorkspace workspace = workspaceLocator.FindContainingWorkspace(WorkItem, View);
+            workspace.ApplySmartPartInfo(View, new SmartPartInfo(strTitle, strTitle));
+        }
+    }
+}

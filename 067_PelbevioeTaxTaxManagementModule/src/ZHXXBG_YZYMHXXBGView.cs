@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxManagement.Forms;
+
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 一照一码户信息变更
+    /// </summary>
+    [SmartPart]
+    public partial class ZHXXBG_YZYMHXXBGView : UserControl, IZHXXBG_YZYMHXXBGView
+    {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmOC_LSDJCmd frm = new frmOC_LSDJCmd(PublicModel.sxsxdm, PublicModel.swsxmc);
+        private ZHXXBG_YZYMHXXBGViewPresenter _presenter = null;
+
+        [CreateNew]
+        public ZHXXBG_YZYMHXXBGViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+
+        public ZHXXBG_YZYMHXXBGView()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
+        private void ZHXXBG_YZYMHXXBGView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_presenter != null)
+                    _presenter.Dispose();
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
