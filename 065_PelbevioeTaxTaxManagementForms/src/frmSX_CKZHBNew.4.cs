@@ -9,7 +9,6 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.TaxManagement.Model;
-using SXManger;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxManagement.BLL;
 

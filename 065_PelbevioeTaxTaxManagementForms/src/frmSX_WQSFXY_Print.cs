@@ -6,7 +6,6 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.TaxManagement.ClassLib;
 using Application = System.Windows.Forms.Application;
 using Font = System.Drawing.Font;
-using MessageBox = Pelbevio.eTax.Common.Utility.MessageBox;
 
 #endregion
 
