@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class TaxCertificateView : UserControl, ITaxCertificateView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmCX_WKWSZ_Check frm = new frmCX_WKWSZ_Check();
         private TaxCertificateViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void TaxCertificateView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

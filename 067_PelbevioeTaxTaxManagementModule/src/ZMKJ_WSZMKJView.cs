@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class ZMKJ_WSZMKJView : UserControl, ITaxClearanceIssueView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmCX_WKWSZ frm = new frmCX_WKWSZ();
         private TaxClearanceIssuePresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void ZMKJ_WSZMKJView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

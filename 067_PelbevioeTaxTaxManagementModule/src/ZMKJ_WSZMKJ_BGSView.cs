@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class ZMKJ_WSZMKJ_BGSView : UserControl, IZMKJ_WSZMKJ_BGSView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmCX_WKWSZ frm = new frmCX_WKWSZ();
         private ZMKJ_WSZMKJ_BGSViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void ZMKJ_WSZMKJ_BGSView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
