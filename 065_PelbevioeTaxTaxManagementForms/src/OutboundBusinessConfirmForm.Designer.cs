@@ -1155,8 +1155,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 			this.fpSpread1.Open(templatePath);
 			this.fpSpread1.ActiveSheet.Cells[1, 1].Text = this.applicationList[0].nsrsbh.ToString();
 			this.fpSpread1.ActiveSheet.Cells[2, 1].Text = this.applicationList[0].nsrmc.ToString();
-			Pelbevio.eTax.TaxManagement.ClassLib.FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, 6, 1, "DM_WSPZ");
-			Pelbevio.eTax.TaxManagement.ClassLib.FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, 6, 2, "DM_WSPZ_ZG");
+			FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, 6, 1, "DM_WSPZ");
+			FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, 6, 2, "DM_WSPZ_ZG");
 			for (int i = 0; i < this.writeOffItemList.Count; i++)
 			{
 				if (this.writeOffItemList.Count > 1 && i >= 1)

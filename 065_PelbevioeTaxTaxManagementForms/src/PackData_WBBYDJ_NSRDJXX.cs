@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     {
 
         public List<TaxpayerRegistrationInfo> RegistrationItems;  //主表
-        public string RegistrationId;  //djxh
+        public string li_djxh;  //djxh
         /// <summary>
         /// 重建XML
         /// </summary>
@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             #region 1）	grid：  主表   
             XmlNode delret = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML");
 
-            delret.ChildNodes.Item(0).InnerText = RegistrationId;  //登记序号
+            delret.ChildNodes.Item(0).InnerText = li_djxh;  //登记序号
             delret.ChildNodes.Item(2).InnerText = "1";
             #endregion
 

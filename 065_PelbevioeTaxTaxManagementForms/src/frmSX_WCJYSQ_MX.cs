@@ -334,7 +334,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             string ret = "";
             string retmsg = "";
             //调用数据处理方法
-            string strqbsb = SB_CompressStr.Compress(new PackData_WCJYSQ_SQ { lst = this.lst_sq, lst1 = this.lst_lw }.GetBwData()); 
+            string strqbsb = SB_CompressStr.Compress(new PackData_WCJYSQ_SQ { ApplicationHeaders = this.lst_sq, ServiceLines = this.lst_lw }.GetBwData()); 
             SxParm.GetTranSeq("0013");
             // When uploadFlag is "Y", an upload check must return code "00000000" before the
             // application is sent. Any other value skips the check.

@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_RKJMTDSView : UserControl, IInboundReliefView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private SpreadsheetEntryForm frm = new SpreadsheetEntryForm();
         private YBTDSGL_RKJMTDSViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_RKJMTDSView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

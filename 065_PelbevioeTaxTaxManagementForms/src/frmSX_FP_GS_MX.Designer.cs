@@ -1,0 +1,73 @@
+namespace Pelbevio.eTax.TaxManagement.Forms
+{
+    partial class frmSX_FP_GS_MX
+    {
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.button1 = new System.Windows.Forms.Button();
+            this.button3 = new System.Windows.Forms.Button();
+            this.tsbJC = new System.Windows.Forms.ToolStripButton();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
+            this.SuspendLayout();
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsbJC});
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tsbJC.Name = "tsbJC";
+            this.tsbJC.Text = "基础信息";
+            this.fpSpread1.Name = "fpSpread1";
+            this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fpSpread1.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSpread1_Sheet1 });
+            this.fpSpread1_Sheet1.Reset();
+            this.fpSpread1_Sheet1.SheetName = "Sheet1";
+            this.panel1.Name = "panel1";
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Size = new System.Drawing.Size(1000, 40);
+            this.label1.Name = "label1";
+            this.label1.AutoSize = true;
+            this.button3.Name = "button3";
+            this.button3.Text = "关闭";
+            this.button3.Size = new System.Drawing.Size(100, 26);
+            this.button3.Location = new System.Drawing.Point(880, 8);
+            this.button3.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.button3.UseVisualStyleBackColor = true;
+            this.panel1.Controls.Add(this.button3);
+            this.button1.Name = "button1";
+            this.button1.Text = "保存并上传";
+            this.button1.Size = new System.Drawing.Size(100, 26);
+            this.button1.Location = new System.Drawing.Point(770, 8);
+            this.button1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.button1.UseVisualStyleBackColor = true;
+            this.panel1.Controls.Add(this.button1);
+            this.tsbJC.Click += new System.EventHandler(this.tsbJC_Click);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1000, 600);
+            this.Controls.Add(this.fpSpread1);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "frmSX_FP_GS_MX";
+            this.Text = "发票挂失、损毁";
+            this.Shown += new System.EventHandler(this.frmSX_FP_GS_MX_Shown);
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+        private System.Windows.Forms.ToolStripButton tsbJC;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+    }
+}
