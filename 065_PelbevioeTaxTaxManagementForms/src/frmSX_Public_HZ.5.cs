@@ -105,31 +105,46 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             InsertItemRow(fpSpread1.ActiveSheet.RowCount - 3);
         }
 
-        //注销登记：税务证件在表尾5行之上，其他税务资料在表尾2行之上
+        //注销登记：税务证件在表尾4行之上，其他税务资料在表尾1行之上（与注销登记确认表同一表样）
         private void Add_Lin_ZXDJ(string s)
         {
             SheetView cur_sheet = fpSpread1.ActiveSheet;
             if (s == "税务证件")
             {
-                InsertItemRow(cur_sheet.RowCount - 5);
+                InsertItemRow(cur_sheet.RowCount - 4);
                 return;
             }
             if (s == "其他税务资料")
             {
-                InsertItemRow(cur_sheet.RowCount - 2);
+                InsertItemRow(cur_sheet.RowCount - 1);
             }
         }
 
-        //合并分立：各部分在表尾li_rows行之上增加一行
+        //合并分立：在倒数第li_rows行（该部分最后一行）处增加一行，该行内容下移后清空
         private void AddLine_Nsrbhfl(int li_rows)
         {
-            InsertItemRow(fpSpread1.ActiveSheet.RowCount - li_rows);
+            InsertRowAt(fpSpread1.ActiveSheet.RowCount - li_rows);
         }
 
-        //财务会计制度备案：在指定行增加一行
+        //财务会计制度备案：在li_row行（该部分最后一行）处增加一行，该行内容下移后清空
         private void Add_Cwkjzdba_Lin(int li_row)
         {
-            InsertItemRow(li_row);
+            InsertRowAt(li_row);
+        }
+
+        /// <summary>
+        /// 在row处插入一行，原row行（已填写的最后一行）的内容复制到新行，下移的原行文字清空
+        /// </summary>
+        private void InsertRowAt(int row)
+        {
+            SheetView objSheet = fpSpread1.ActiveSheet;
+            fpSpread1.StopCellEditing();
+            objSheet.AddRows(row, 1);
+            objSheet.CopyRange(row + 1, 0, row, 0, 1, objSheet.ColumnCount, false);
+            for (int i = 0; i <= objSheet.ColumnCount - 1; i++)
+            {
+                objSheet.Cells[row + 1, i].Text = "";
+            }
         }
 
         //延期缴纳税款明细：表尾5行之上
@@ -198,16 +213,16 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             InsertItemRow(fpSpread1.ActiveSheet.RowCount);
         }
 
-        //发票挂失明细：表尾5行之上
+        //发票挂失明细：表尾6行之上（与发票挂失确认表同一表样）
         private void AddLineFPGSCCX()
         {
-            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 5);
+            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 6);
         }
 
-        //入库减免退抵税明细：表尾3行之上
+        //入库减免退抵税明细：表尾4行之上（与入库减免退抵税确认表同一表样）
         private void AddLine_rkjmtds()
         {
-            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 3);
+            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 4);
         }
 
         //扣缴税款登记明细：表末增加一行
@@ -243,10 +258,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             InsertItemRow(cj_count + 1);
         }
 
-        //红字发票明细：表末增加一行
+        //红字发票明细：合计行之上（与红字发票开具申请确认表同一表样）
         private void AddLineKjhzfp()
         {
-            InsertItemRow(fpSpread1.ActiveSheet.RowCount);
+            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 1);
         }
 
         //税务师事务所：其他取得职业资格人员信息所在行
@@ -270,10 +285,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             InsertItemRow(cj_count1);
         }
 
-        //其他取得职业资格人员：表尾4行之上
+        //其他取得职业资格人员：表尾5行之上（与税务师事务所登记确认表同一表样）
         private void AddLineswsw1()
         {
-            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 4);
+            InsertItemRow(fpSpread1.ActiveSheet.RowCount - 5);
         }
 
         //税务师事务所变更明细：表尾6行之上
