@@ -18,13 +18,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2 = new FarPoint.Win.Spread.FpSpread();
             this.fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
-            this.tsbJC = new System.Windows.Forms.ToolStripButton();
-            this.tsbExport = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).BeginInit();
             this.SuspendLayout();
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsbSave, this.tsbAddLine, this.tsbDeleteLine, this.tsbJC, this.tsbExport, this.toolStripButton1});
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsbSave, this.tsbAddLine, this.tsbDeleteLine});
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tsbSave.Name = "tsbSave";
@@ -33,12 +30,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.tsbAddLine.Text = "增加行";
             this.tsbDeleteLine.Name = "tsbDeleteLine";
             this.tsbDeleteLine.Text = "删除行";
-            this.tsbJC.Name = "tsbJC";
-            this.tsbJC.Text = "基础信息";
-            this.tsbExport.Name = "tsbExport";
-            this.tsbExport.Text = "导出";
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Text = "toolStripButton1";
             this.fpSpread1.Name = "fpSpread1";
             this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fpSpread1.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSpread1_Sheet1 });
@@ -50,10 +41,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.sheetView1 });
             this.sheetView1.Reset();
             this.sheetView1.SheetName = "Sheet1";
-            this.tsbJC.Click += new System.EventHandler(this.tsbJC_Click);
-            this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
+            this.tsbSave.Click += new System.EventHandler(this.tsbJC_Click);
+            this.tsbAddLine.Click += new System.EventHandler(this.tsbExport_Click);
             this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbDeleteLine.Click += new System.EventHandler(this.toolStripButton1_Click);
             this.fpSpread2.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread2_CellClick);
             this.fpSpread2.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread2_ButtonClicked);
             this.fpSpread1.EditChange += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread1_EditChange);
@@ -74,8 +65,5 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
 
         #endregion
-        private System.Windows.Forms.ToolStripButton tsbJC;
-        private System.Windows.Forms.ToolStripButton tsbExport;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
     }
 }

@@ -24,14 +24,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
             this.tsbSave = new System.Windows.Forms.ToolStripButton();
             this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
-            this.tsbExport = new System.Windows.Forms.ToolStripButton();
-            this.tsbJC = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).BeginInit();
             this.SuspendLayout();
-            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsbAddLine, this.tsbDeleteLine, this.tsbSave, this.tsbExport, this.tsbJC, this.toolStripButton1});
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.tsbAddLine, this.tsbDeleteLine, this.tsbSave});
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Dock = System.Windows.Forms.DockStyle.Top;
             this.tsbAddLine.Name = "tsbAddLine";
@@ -40,46 +37,37 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.tsbDeleteLine.Text = "删除行";
             this.tsbSave.Name = "tsbSave";
             this.tsbSave.Text = "保存";
-            this.tsbExport.Name = "tsbExport";
-            this.tsbExport.Text = "导出";
-            this.tsbJC.Name = "tsbJC";
-            this.tsbJC.Text = "基础信息";
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Text = "toolStripButton1";
-            this.fpSpread2.Name = "fpSpread2";
-            this.fpSpread2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.fpSpread2.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpread1.Name = "fpSpread1";
-            this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.fpSpread1.Size = new System.Drawing.Size(1000, 160);
+            this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
+            this.fpSpread2.Name = "fpSpread2";
+            this.fpSpread2.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.fpSpread2.Size = new System.Drawing.Size(1000, 160);
+            this.fpSpread2.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
             this.fpSpread2.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread2_CellClick);
             this.fpSpread2.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread2_ButtonClicked);
-            this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
-            this.tsbJC.Click += new System.EventHandler(this.tsbJC_Click);
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbAddLine.Click += new System.EventHandler(this.tsbExport_Click);
+            this.tsbSave.Click += new System.EventHandler(this.tsbJC_Click);
+            this.tsbDeleteLine.Click += new System.EventHandler(this.toolStripButton1_Click);
             this.fpSpread1.EditChange += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread1_EditChange);
             this.fpSpread1.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.fpSpread1_Change);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 600);
-            this.Controls.Add(this.fpSpread2);
             this.Controls.Add(this.fpSpread1);
+            this.Controls.Add(this.fpSpread2);
             this.Controls.Add(this.toolStrip1);
             this.Name = "TaxAgencyRegistrationForm";
             this.Text = "税务师事务所行政登记表";
             this.Shown += new System.EventHandler(this.frmSX_SWSWSDJ_Shown);
-            ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
         #endregion
-        private System.Windows.Forms.ToolStripButton tsbExport;
-        private System.Windows.Forms.ToolStripButton tsbJC;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
         private System.Windows.Forms.ToolStrip toolStrip1;
     }
 }
