@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxManagement.Forms;
+
+namespace Pelbevio.eTax.TaxManagementModule
+{
+    /// <summary>
+    /// 发票挂失
+    /// </summary>
+    [SmartPart]
+    public partial class SX_FPGSView : UserControl, IInvoiceLossReportView
+    {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_FP_GS frm = new frmSX_FP_GS();
+        private SX_FPGSViewPresenter _presenter = null;
+
+        [CreateNew]
+        public SX_FPGSViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+
+        public SX_FPGSView()
+        {
+            InitializeComponent();
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
+        private void SX_FPGSView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_presenter != null)
+                    _presenter.Dispose();
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
