@@ -10,7 +10,9 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
     public enum OV_Enum_Invoice
     {
         ZZSZ,               // 增值税专用发票
-        HWYS                // 货物运输发票
+        HWYS,               // 货物运输发票
+        PlatTaxData,        // 网上认证平台下载的增值税认证结果
+        ZZengZhiShui = ZZSZ, Ov_TaxDataYs = HWYS, QUERYINVOICE = HWYS
     }
 
     /// <summary>
@@ -80,7 +82,8 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
     {
         STATISTICALTABLE,       // 统计表
         DETAILLIST,             // 明细清单
-        PROBLEMINVOICE          // 问题发票报告表
+        PROBLEMINVOICE,         // 问题发票报告表
+        OV_Enum_TransStatistical = STATISTICALTABLE, ClassCountTable_Info = STATISTICALTABLE, OV_Enum_TransInvoiceDetails = DETAILLIST, BasicTable_Info = DETAILLIST, OV_Enum_TransInvoiceQuestion = PROBLEMINVOICE, NormalTable_Info = PROBLEMINVOICE
     }
 
     /// <summary>

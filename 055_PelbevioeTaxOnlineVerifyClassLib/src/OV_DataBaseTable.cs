@@ -12,6 +12,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         OV_Parameter,
         OV_Question,
         OV_FileManager,
-        OV_GoodsDataZZ
+        OV_GoodsDataZZ,
+        InvoiceInfoZZ_InitData = OV_TaxDataZZ, InvoiceGoodsTable_InitData = OV_TaxDataZZ, Ov_TaxDataYsTable = OV_TaxDataYS, PPZJ = OV_TaxDataYS
     }
 }

@@ -63,6 +63,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
         #endregion
     }
+}
+namespace Pelbevio.eTax.OnlineVerify.ClassLib
+{
     public enum DataBaseType
     {
         /// <summary>

@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 // The totals come from the database with the same filter, not from the rows in the
                 // list, so they can differ from what is shown if the list loader filters further
                 // by operator.
-                List<OV_TaxDataYS> lstall = BLLInstance.CreateOV_TaxDataYS().GetModelList(strWhere,0);
+                List<OV_TaxDataYS> lstall = BLLInstance.CreateOV_TaxDataYS().GetModelList(strWhere);
 
                 double sumJE = lstall.Sum(r => Convert.ToDouble(r.JE));
                 double sumSE = lstall.Sum(r => Convert.ToDouble(r.SE));

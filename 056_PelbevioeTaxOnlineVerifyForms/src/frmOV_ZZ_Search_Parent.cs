@@ -1058,7 +1058,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
                     this.livSearch.Invoke(new MethodInvoker(delegate
                             {
-                                ListViewItem.ListViewItemCollection items = this.livSearch.Items;
+                                ListView.ListViewItemCollection items = this.livSearch.Items;
                                 //向ListView中添加显示的数据
                                 string[] strlist = new string[27];
                                 strlist[0] = "";
