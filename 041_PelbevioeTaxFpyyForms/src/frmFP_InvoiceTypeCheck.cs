@@ -1148,7 +1148,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
                         // extension, dot included, for example "<guid>.jpg".
                         string key = System.Guid.NewGuid().ToString("N");
                         string fileName = key + dialog.FileName.Substring(pos, dialog.FileName.Length - pos);
-                        bool flag = Http_UpLoad.UploadFile(dialog.FileName, fileName);
+                        bool flag = Pelbevio.eTax.TaxManagement.ClassLib.FtpUpload.UploadFileByBW(dialog.FileName, fileName);
                         if (flag)
                         {
                             modelFP_FLZL.AddFile(new FP_FLZL_File()
