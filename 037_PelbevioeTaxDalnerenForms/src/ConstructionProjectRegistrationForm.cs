@@ -347,7 +347,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 }
 
                 //首次进入确认界面
-                ProjectDetailForm frm_jzqyxmdj = new ProjectDetailForm();
+                frmDALNEREN_JZQYXMXX_Detailed frm_jzqyxmdj = new frmDALNEREN_JZQYXMXX_Detailed();
 
                 frm_jzqyxmdj.lst_jaqyxmdj = ProjectRecords;
                 frm_jzqyxmdj.lst_jafbxmxx = ProjectSubcontractRecords;
