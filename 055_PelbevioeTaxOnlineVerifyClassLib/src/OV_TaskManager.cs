@@ -17,13 +17,13 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             string day = time.ToString("yyyy-MM-dd");
             string daytime = string.Format("23:59:59");
             time = Convert.ToDateTime(day + " " + daytime);
-            dateTime1.Text = time.ToString();
+            dateTime1.Value = time;
             //全部
             if (type == 0)
             {
                 daytime = string.Format("00:00:00");
                 time = Convert.ToDateTime(day + " " + daytime);
-                dateTime2.Text = time.ToString();
+                dateTime2.Value = time;
             }
             //本月
             else if (type == 1)
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                 daytime = string.Format("00:00:00");
                 day = time.ToString("yyyy-MM-01");
                 time = Convert.ToDateTime(day + " " + daytime);
-                dateTime2.Text = time.ToString();
+                dateTime2.Value = time;
             }
         }
     }
