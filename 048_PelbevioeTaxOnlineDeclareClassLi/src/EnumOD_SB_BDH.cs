@@ -414,6 +414,28 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         OD_FSSRSB_YJTKFXZBJSBB = 1603,
         OD_ZZ_XGMYBSB_ZHCS = 171,
         OD_CXCKLXSD_KJGRSDSBGB = 181,
-        OD_GZS_CLGZSNSSBB = 191
+        OD_GZS_CLGZSNSSBB = 191,
+        // 分支机构年报 (SD_ND_FZJG) sheets under the names frmOD_SDS_NB_FZJG uses; the last three have no number
+        // elsewhere and take the next free ones after 545.
+        分支机构年报_年度纳税申报表_A类 = OD_SD_ND_ZB_FZJG,
+        企业类型纳税申报A = OD_SD_ND_ZB_FZJG,
+        分支机构年报_年度纳税申报表_A类附表 = OD_SD_FZJG_ND_FPB,
+        分支机构年报_汇总纳税分支机构分配表 = OD_SD_ND_FZJG_HZNSFZJGFPB,
+        分支机构年报_附表1_1 = 546,
+        分支机构年报_财务费用归集分配表 = 547,
+        分支机构年报_境外DTZJZFHB = 548,
+        // Markers that frmOD_YBSB_ZZ_ZHCS stores by name (ToString) for the VAT schedule a row comes from (100 to
+        // 117 and 122 in the name); their numbers are kept apart from every form number so that the name reads back.
+        A100 = 9000100,
+        A101 = 9000101,
+        A102 = 9000102,
+        A103 = 9000103,
+        A104 = 9000104,
+        A105 = 9000105,
+        A114 = 9000114,
+        A115 = 9000115,
+        A116 = 9000116,
+        A117 = 9000117,
+        _122 = 9000122
     }
 }

@@ -3,7 +3,11 @@
 global using FpSOperater = Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperater;
 
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
+using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxService.ClassLib;
 
@@ -51,12 +55,128 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 
         public static bool LoadSpreadSheetEx(Form inForm, FpSpread inFpSpread, IList<OD_XMLFileInfoEx> inXMLLst, bool inShowProgress = false)
         {
-            return LoadSpreadSheetEx(inForm, inFpSpread, ToTS(inXMLLst), inShowProgress);
+            bool ok = LoadSpreadSheetEx(inForm, inFpSpread, ToTS(inXMLLst), inShowProgress);
+            SetSheets(inFpSpread, inXMLLst);
+            return ok;
+        }
+
+        // Each entry's Sheet is the sheet whose Tag is its form number.
+        private static void SetSheets(FpSpread inFpSpread, IList<OD_XMLFileInfoEx> inXMLLst)
+        {
+            if (inXMLLst == null) return;
+            foreach (OD_XMLFileInfoEx x in inXMLLst)
+            {
+                foreach (SheetView sv in inFpSpread.Sheets)
+                {
+                    if (sv.Tag is int && (int)sv.Tag == x.TS_BB_BXX.BDH) { x.Sheet = sv; break; }
+                }
+            }
         }
 
         public static bool LoadSpreadSheetActiveEx(Form inForm, FpSpread inFpSpread, IList<OD_XMLFileInfoEx> inXMLLst)
         {
-            return LoadSpreadSheetActiveEx(inForm, inFpSpread, ToTS(inXMLLst));
+            bool ok = LoadSpreadSheetActiveEx(inForm, inFpSpread, ToTS(inXMLLst));
+            SetSheets(inFpSpread, inXMLLst);
+            return ok;
+        }
+
+        /// <summary>
+        /// 往期查询：当前表格只读（锁定并不可聚焦）
+        /// </summary>
+        public static void WangQiLocked(FpSpread fs, string inSZ)
+        {
+            fs.StopCellEditing();
+            SheetView sv = fs.ActiveSheet;
+            for (int i = 0; i < sv.RowCount; i++)
+            {
+                for (int j = 0; j < sv.ColumnCount; j++)
+                {
+                    sv.Cells[i, j].Locked = true;
+                    sv.Cells[i, j].CanFocus = false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 锁定表格并清空表里数据（浅蓝色）
+        /// </summary>
+        public static void LockandClearBlock2(SheetView sv, int row1, int row2, int col1, int col2)
+        {
+            for (int i = row1; i <= row2; i++)
+            {
+                for (int j = col1; j <= col2; j++)
+                {
+                    sv.Cells[i, j].Locked = true;
+                    if (!sv.Cells[i, j].Text.Contains("--"))
+                    {
+                        sv.Cells[i, j].Text = "";
+                    }
+                    sv.Cells[i, j].BackColor = Color.FromArgb(220, 236, 253);
+                }
+            }
+        }
+
+        // 减免代码列表 OnlineDeclare\XMLDB\XML_OD_BB_ComLst.xml 中 Type 为 inType 的 "代码 名称"
+        private static List<string> GetComLstItems(string inType)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(Path.Combine(Application.StartupPath, "OnlineDeclare\\XMLDB\\XML_OD_BB_ComLst.xml"));
+            List<string> items = new List<string>();
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
+                if (node.Attributes == null || node.Attributes["Type"] == null) continue;
+                if (node.Attributes["Type"].Value.Trim() == inType.Trim())
+                {
+                    items.Add(node.Attributes["Code"].Value.Trim() + " " + node.Attributes["Name"].Value.Trim());
+                }
+            }
+            return items;
+        }
+
+        private static void SetComboItems(SheetView sv, int inRow, int inCol, List<string> items)
+        {
+            ComboBoxCellType ct = new ComboBoxCellType();
+            ct.ItemData = items.ToArray();
+            ct.Items = items.ToArray();
+            ct.Editable = false;
+            sv.Cells[inRow, inCol].CellType = ct;
+        }
+
+        private static string CodeOf(string item)
+        {
+            int k = item.IndexOf(' ');
+            return k < 0 ? item : item.Substring(0, k);
+        }
+
+        /// <summary>
+        /// 设置减免代码下拉列表：只列 needCode 中的代码（按 needCode 的次序）
+        /// </summary>
+        public static void SetJmCode(SheetView sv, int inRow, int inCol, string inType, List<string> needCode)
+        {
+            List<string> items = GetComLstItems(inType);
+            List<string> og = new List<string>();
+            foreach (string code in needCode)
+            {
+                foreach (string item in items)
+                {
+                    if (CodeOf(item) == code) og.Add(item);
+                }
+            }
+            SetComboItems(sv, inRow, inCol, og);
+        }
+
+        /// <summary>
+        /// 设置减免代码下拉列表：列出该类型下除 donotNeedCode 以外的代码
+        /// </summary>
+        public static void SetDonotNeedJmCode(SheetView sv, int inRow, int inCol, string inType, List<string> donotNeedCode)
+        {
+            List<string> og = new List<string>();
+            foreach (string item in GetComLstItems(inType))
+            {
+                if (!donotNeedCode.Contains(CodeOf(item))) og.Add(item);
+            }
+            SetComboItems(sv, inRow, inCol, og);
         }
     }
 }

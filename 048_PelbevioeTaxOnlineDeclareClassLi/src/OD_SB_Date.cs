@@ -5,6 +5,15 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 {
     public class OD_SB_Date
     {
+        /// <summary>
+        /// 分析申报状态 (the numbers are this enum's own; nothing else fixes them)
+        /// </summary>
+        public enum FXSBZT
+        {
+            WSB = 0, //未申报
+            SBWC = 1 //申报完成
+        }
+
         #region  属性字段
 
         private static string pubMonth; //月

@@ -1,3 +1,4 @@
+using FarPoint.Win.Spread;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 
@@ -26,5 +27,18 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 }
             }
         }
+
+        // The forms find the entry of a sheet under these names: the sheet's Tag is the form number (BDH), its
+        // SheetName/Name the short name (BJC), as FpSOperater.LoadSpreadSheetEx sets them.
+        public int bdh { get { return this.TS_BB_BXX.BDH; } }
+        public int FpTypeID { get { return this.TS_BB_BXX.BDH; } }
+        public int Name { get { return this.TS_BB_BXX.BDH; } }
+        public string JSTeaLibPath { get { return this.TS_BB_BXX.BJC; } }
+        public string ZDYBBBH { get { return this.TS_BB_BXX.BJC; } }
+
+        /// <summary>
+        /// The sheet loaded for this entry (FpSOperater.LoadSpreadSheetEx / LoadSpreadSheetActiveEx set it).
+        /// </summary>
+        public SheetView Sheet { get; set; }
     }
 }

@@ -7,6 +7,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	/// </summary>
 	public interface IOD_BB_TBSM
 	{
-		OD_BB_TBSM GetModel(int BDH);
+		Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BDH);
 	}
 }
