@@ -369,13 +369,15 @@ namespace Pelbevio.eTax.OnlineDeclareModule {
 
         /// <summary>
         /// The navigation tree opens in LeftWorkspace, not the default workspace used by the other
-        /// screens.
+        /// screens; the toolbar button's OnlineDeclareCmd opens the tree too.
         /// </summary>
         [CommandHandler("ODBootTreeCmd")]
+        [CommandHandler("OnlineDeclareCmd")]
         public void ShowBootTreeViews(Object sender, EventArgs e) {
             Command cmd = (Command)sender;
             switch (cmd.Name) {
                 case "ODBootTreeCmd":
+                case "OnlineDeclareCmd":
                     this.ShowViewInWorkspace<ODBootTree2View>("LeftWorkspace");
                     break;
             }

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface;
+using Pelbevio.eTax.Infrastructure.Interface.Constants;
+
+namespace Pelbevio.eTax.OnlineDeclareModule
+{
+    /// <summary>
+    /// 国税申报左侧导航菜单
+    /// </summary>
+    public class ODBootTree2ViewPresenter : Presenter<IODBootTree2View>, IODBootTree2View
+    {
+        /// <summary>
+        /// 视图加载结束
+        /// </summary>
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+        }
+
+        public override void OnCloseView()
+        {
+
+        }
+
+        /// <summary>
+        /// 根据工作项中的命令对象名显示视图
+        /// </summary>
+        public void ShowViewByCmdName(string inCmdName)
+        {
+            if (!string.IsNullOrEmpty(inCmdName))
+            {
+                WorkItem.Commands[inCmdName].Execute();
+            }
+        }
+
+        /// <summary>
+        /// 默认工作区中已打开（未关闭）的报表视图名称
+        /// </summary>
+        public List<string> GetViewShowed()
+        {
+            List<string> lst = new List<string>();
+            IWorkspace workspace = WorkItem.Workspaces[WorkspaceNames.RightWorkspace];
+            foreach (object smartPart in workspace.SmartParts)
+            {
+                Control view = smartPart as Control;
+                if (view != null && !view.IsDisposed)
+                {
+                    lst.Add(view.Name);
+                }
+            }
+            return lst;
+        }
+    }
+}

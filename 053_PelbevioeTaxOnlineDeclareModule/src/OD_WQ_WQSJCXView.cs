@@ -1,0 +1,49 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.CompositeUI.Utility;
+using Microsoft.Practices.ObjectBuilder;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.Common.Interface;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Pelbevio.eTax.Common.Utility;
+
+
+namespace Pelbevio.eTax.OnlineDeclareModule
+{
+    [SmartPart]
+    public partial class OD_WQ_WQSJCXView : UserControl, IOD_WQ_WQSJCXView
+    {
+        public OD_WQ_WQSJCXView()
+        {
+            InitializeComponent();
+        }
+
+        private frmOD_WQ_WQSJCX frm = new frmOD_WQ_WQSJCX();
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            _presenter.OnViewReady();
+
+            base.OnLoad(e);
+        }
+
+        private void OD_WQ_WQSJCXView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(pnlParent, frm);
+        }
+
+
+        private OD_WQ_WQSJCXViewPresenter _presenter = null;
+        [CreateNew]
+        public OD_WQ_WQSJCXViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+    }
+}
