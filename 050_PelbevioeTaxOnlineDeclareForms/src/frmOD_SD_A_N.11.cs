@@ -11,7 +11,6 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
-using Pelbevio.Utility.Excel;
 using Pelbevio.eTax.TaxService.IBLL;
 using System.Windows.Forms.Layout;
 using Pelbevio.eTax.TaxService.Model;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using UC = Pelbevio.eTax.Common.Public.Controls;
 using TD=Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;

@@ -18,7 +18,6 @@ using System.IO;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.Forms;
 using LBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
-using Common = Pelbevio.eTax.OnlineDeclare.ClassLib.Common;
 using DataGridView = System.Windows.Forms.DataGridView;
 using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.OnlineDeclare.Forms

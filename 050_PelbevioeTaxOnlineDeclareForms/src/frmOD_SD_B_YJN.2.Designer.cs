@@ -519,6 +519,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// 季报年度月份
         /// </summary>
+        private EnumMonthSeasonYear uo;
         public EnumMonthSeasonYear MonthSeasonYear { get => uo; set => uo = value; }
 
 

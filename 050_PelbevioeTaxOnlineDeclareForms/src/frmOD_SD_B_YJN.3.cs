@@ -6,6 +6,7 @@ using System;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.Common.Interface;
 using System.IO;
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

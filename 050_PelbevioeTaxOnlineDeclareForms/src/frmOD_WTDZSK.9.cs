@@ -26,11 +26,9 @@ using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using NPOI.XWPF.UserModel;
-using NPOI.HWPF.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using System.Xml.Linq;
-using TaxService.ClassLib;
 using FarPoint.Win.Spread.Model;
 using System.Linq;
 #endregion

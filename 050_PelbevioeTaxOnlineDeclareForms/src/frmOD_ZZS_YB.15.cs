@@ -524,7 +524,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
            
             tsbGetData.Visible = false;
             //增值税一般纳税人申报表
-            frm.IsClickSave += new frmOD_YBSB_ZZ.SaveAndDeclare(frm_SaveAndDeclareDZ);
+            frm.IsClickSave += new frmOD_YBSB_ZZ_ZHCS.SaveAndDeclare(frm_SaveAndDeclareDZ);
         }
         #endregion
 

@@ -584,7 +584,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
     }
     private System.ComponentModel.IContainer components = null;
-    private frmOD_YBSB_ZZ frm = new frmOD_YBSB_ZZ();
+    private frmOD_YBSB_ZZ_ZHCS frm = new frmOD_YBSB_ZZ_ZHCS();
     private System.Collections.Generic.IList<OD_XMLFileInfoEx> pubXMLFileLst = new System.Collections.Generic.List<OD_XMLFileInfoEx>();
     public bool bIsClickSheet = false;
     private decimal temp1 = 0m;

@@ -8,8 +8,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.TaxService.ClassLib;
 using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
-using OD_Publish = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_Publish;
-using FP_SettingSaveReport = Pelbevio.eTax.OnlineDeclare.ClassLib.FP_SettingSaveReport;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

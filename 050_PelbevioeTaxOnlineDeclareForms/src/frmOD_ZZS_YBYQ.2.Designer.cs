@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
 
         private IContainer components = null;
-        private frmOD_YBSB_ZZ frm = new frmOD_YBSB_ZZ();
+        private frmOD_YBSB_ZZ_ZHCS frm = new frmOD_YBSB_ZZ_ZHCS();
         private IList<OD_XMLFileInfoEx> pubXMLFileLst = new List<OD_XMLFileInfoEx>();
         public bool bIsClickSheet = false;
         private decimal temp1 = 0;

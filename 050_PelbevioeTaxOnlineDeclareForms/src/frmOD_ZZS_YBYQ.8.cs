@@ -20,7 +20,6 @@ using FP_Str_Check = Pelbevio.eTax.TaxService.ClassLib.FP_Str_Check;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
-using mClass = Pelbevio.eTax.Common.Utility.CommonFn;
 
 #endregion
 

@@ -5,6 +5,7 @@ using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using Pelbevio.eTax.Common.Interface;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using Pelbevio.eTax.Common.Utility;

@@ -13,27 +13,20 @@ using Pelbevio.eTax.Common.Utility;
 namespace Pelbevio.eTax.OnlineDeclareModule
 {
     [SmartPart]
-    public partial class QT_FpyjView : UserControl, IQT_FpyjView, IFormState
+    public partial class QT_FpyjView : UserControl, IQT_FpyjView
     {
         public QT_FpyjView()
         {
             InitializeComponent();
         }
 
-        private frmQT_Fpyj frm = new frmQT_Fpyj();
+        private Pelbevio.eTax.Fpyy.Forms.frmFP_SKYJ frm = new Pelbevio.eTax.Fpyy.Forms.frmFP_SKYJ();
 
         protected override void OnLoad(System.EventArgs e)
         {
             _presenter.OnViewReady();
 
             base.OnLoad(e);
-        }
-
-        [EventSubscription("topic://OD/DeclareChange", ThreadOption.UserInterface)]
-        public void Started(object sender, DataEventArgs<string> e)
-        {
-            if (frm != null)
-                frm.UpdateSBState();
         }
 
         private void QT_FpyjView_Load(object sender, EventArgs e)
@@ -52,8 +45,5 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
         public override void OnViewReady()
         {
             base.OnViewReady();
-            this.ChangeTitle("发票预警");
+            this.ChangeTitle("税控发票验旧");
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             InitializeComponent();
         }
 
-        private frmQT_ReqApply frm = new frmQT_ReqApply();
+        private frmQT_SvrInfo frm = new frmQT_SvrInfo();
 
         protected override void OnLoad(System.EventArgs e)
         {

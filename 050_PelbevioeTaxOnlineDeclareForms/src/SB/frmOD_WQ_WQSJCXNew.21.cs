@@ -6,7 +6,6 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
-using Pelbevio.eTax.Common.Interface.Forms;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.Common.Model;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Resources;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Model;
-using Pelbevio.eTax.Common.Interface.Public;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.Common.BLLFactory;

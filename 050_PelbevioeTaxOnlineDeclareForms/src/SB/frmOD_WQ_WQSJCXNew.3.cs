@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic.Extend;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using System.Windows.Forms.Extend;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

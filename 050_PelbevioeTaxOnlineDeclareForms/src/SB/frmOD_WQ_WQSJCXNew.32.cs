@@ -8,7 +8,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.Common.Interface.SB;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;

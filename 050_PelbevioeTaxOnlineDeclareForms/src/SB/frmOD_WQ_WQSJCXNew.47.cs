@@ -19,7 +19,6 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.Common.Public;
 using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
-using ET_ZB_DM = Pelbevio.eTax.Common.Model.ET_ZB_DM;
 using Pelbevio.eTax.OnlineDeclare.Model.SB.SBB09;
 using System.Data;
 using Pelbevio.eTax.TaxService.BLLFactory;

@@ -10,10 +10,8 @@ using Pelbevio.eTax.Common.Model;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
-using Pelbevio.eTax.Common.Interface.Log;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
-using Pelbevio.eTax.Common.IBLL.Dictionaries;
 using Pelbevio.eTax.TaxService.IBLL;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.Common.Interface.ISystemMenu;
 using Pelbevio.eTax.OnlineDeclare.IBLL;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.Model;
