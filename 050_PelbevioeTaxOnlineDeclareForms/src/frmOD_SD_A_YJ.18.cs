@@ -14,6 +14,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
     using System.Windows.Forms;
     using System.Xml;
     using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
+    using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
 
     public partial class frmOD_SD_A_YJ : Form, IFormState, IOD_SB_DeclareState, IFinalGetData

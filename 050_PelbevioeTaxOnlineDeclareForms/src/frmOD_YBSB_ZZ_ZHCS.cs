@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     using System.Linq;
     using System.Windows.Forms;
     using System.Xml;
+    using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
     public partial class frmOD_YBSB_ZZ_ZHCS : Form
     {
