@@ -823,7 +823,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         };
                         inLstDjxh.Add(item);
                     }
-                    frmODtDjxh xh = new frmODtDjxh();
+                    frmODSys_CompS_DJXH xh = new frmODSys_CompS_DJXH();
                     xh.djxhlst = inLstDjxh;
                     if (xh.ShowDialog() == DialogResult.OK)
                     {

@@ -604,7 +604,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 // From February on, the period shown is the three months before the current one.
                 // In April 2024 the columns read 1-3月累计 and 3月期末.
-                int nowSeason = this.GetSeasonNowSeason();
+                int nowSeason = GetSeasonNowSeason();
                 sv.Cells[0, 0].Text = string.Format("{0}年{1}季度重点税源企业财务信息（季报）表", DateTime.Now.Year, nowSeason);
                 sv.Cells[3, 2].Text = string.Format("{0}年({1}-{2}月累计)", DateTime.Now.Year, DateTime.Now.Month - 3, DateTime.Now.Month - 1);
                 sv.Cells[3, 3].Text = string.Format("{0}年({1}-{2}月累计)", DateTime.Now.Year - 1, DateTime.Now.Month - 3, DateTime.Now.Month - 1);
