@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 财务报表-中小学校会计制度界面接口
+    /// </summary>
+    public interface ITS_CW_ZXXXView
+    {
+    }
+}

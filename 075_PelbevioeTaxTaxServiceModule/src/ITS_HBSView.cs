@@ -1,0 +1,9 @@
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 环保税采集界面接口
+    /// </summary>
+    public interface ITS_HBSView
+    {
+    }
+}

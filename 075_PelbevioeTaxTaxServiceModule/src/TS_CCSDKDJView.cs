@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.CompositeUI.Utility;
+using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.Forms;
+
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 车船税代扣代缴：在面板中承载 frmTS_CCSDKDJ
+    /// </summary>
+    [SmartPart]
+    public partial class TS_CCSDKDJView : UserControl, ITS_CCSDKDJView, IFormState
+    {
+        public TS_CCSDKDJView()
+        {
+            InitializeComponent();
+        }
+
+        private frmTS_CCSDKDJ frm = new frmTS_CCSDKDJ();
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 申报状态改变时刷新窗体
+        /// </summary>
+        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
+        public void Started(object sender, DataEventArgs<string> e)
+        {
+            if (frm != null)
+                frm.UpdateSBState();
+        }
+
+        private void TS_CCSDKDJView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(pnlParent, frm);
+        }
+
+        private TS_CCSDKDJViewPresenter _presenter = null;
+        [CreateNew]
+        public TS_CCSDKDJViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+
+        public bool IsEditing()
+        { return frm.IsEditing(); }
+    }
+}

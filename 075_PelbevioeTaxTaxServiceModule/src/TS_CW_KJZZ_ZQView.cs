@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.CompositeUI.Utility;
+using Microsoft.Practices.ObjectBuilder;
+using Microsoft.Practices.CompositeUI.EventBroker;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.Forms;
+
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 财务报表-企业会计准则_证券公司：在面板中承载 frmTS_CW_KJZZ_ZQ
+    /// </summary>
+    [SmartPart]
+    public partial class TS_CW_KJZZ_ZQView : UserControl, ITS_CW_KJZZ_ZQView, IFormState
+    {
+        public TS_CW_KJZZ_ZQView()
+        {
+            InitializeComponent();
+        }
+
+        private frmTS_CW_KJZZ_ZQ frm = new frmTS_CW_KJZZ_ZQ();
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// 申报状态改变时刷新窗体
+        /// </summary>
+        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
+        public void Started(object sender, DataEventArgs<string> e)
+        {
+            if (frm != null)
+                frm.UpdateSBState();
+        }
+
+        private void TS_CW_KJZZ_ZQView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(pnlParent, frm);
+        }
+
+        private TS_CW_KJZZ_ZQViewPresenter _presenter = null;
+        [CreateNew]
+        public TS_CW_KJZZ_ZQViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+
+        public bool IsEditing()
+        { return frm.IsEditing(); }
+    }
+}

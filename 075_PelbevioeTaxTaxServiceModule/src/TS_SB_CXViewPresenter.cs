@@ -1,0 +1,32 @@
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Infrastructure.Interface;
+using Pelbevio.eTax.Infrastructure.Interface.Services;
+
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 申报明细查询
+    /// </summary>
+    public class TS_SB_CXViewPresenter : Presenter<ITS_SB_CXView>
+    {
+        public override void OnViewReady()
+        {
+            base.OnViewReady();
+            ChangeTitle("申报明细查询");
+        }
+
+        public override void OnCloseView()
+        {
+        }
+
+        /// <summary>
+        /// 修改标题
+        /// </summary>
+        internal void ChangeTitle(string strTitle)
+        {
+            IWorkspaceLocatorService wsService = WorkItem.Services.Get<IWorkspaceLocatorService>();
+            IWorkspace ws = wsService.FindContainingWorkspace(WorkItem, View);
+            ws.ApplySmartPartInfo(View, new SmartPartInfo(strTitle, strTitle));
+        }
+    }
+}
