@@ -4,7 +4,6 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
 using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.Forms;
 
@@ -14,7 +13,7 @@ namespace Pelbevio.eTax.TaxServiceModule
     /// 其他社保费申报划款：在面板中承载 frmTS_QTSBSB
     /// </summary>
     [SmartPart]
-    public partial class TS_QTSBSBView : UserControl, ITS_QTSBSBView, IFormState
+    public partial class TS_QTSBSBView : UserControl, ITS_QTSBSBView
     {
         public TS_QTSBSBView()
         {
@@ -54,8 +53,5 @@ namespace Pelbevio.eTax.TaxServiceModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.Forms;
 
@@ -14,7 +11,7 @@ namespace Pelbevio.eTax.TaxServiceModule
     /// 查询社保计划：在面板中承载 frmTS_SBJHCX
     /// </summary>
     [SmartPart]
-    public partial class TS_SBJHCXView : UserControl, ITS_SBJHCXView, IFormState
+    public partial class TS_SBJHCXView : UserControl, ITS_SBJHCXView
     {
         public TS_SBJHCXView()
         {
@@ -27,16 +24,6 @@ namespace Pelbevio.eTax.TaxServiceModule
         {
             _presenter.OnViewReady();
             base.OnLoad(e);
-        }
-
-        /// <summary>
-        /// 申报状态改变时刷新窗体
-        /// </summary>
-        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
-        public void Started(object sender, DataEventArgs<string> e)
-        {
-            if (frm != null)
-                frm.UpdateSBState();
         }
 
         private void TS_SBJHCXView_Load(object sender, EventArgs e)
@@ -54,8 +41,5 @@ namespace Pelbevio.eTax.TaxServiceModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }

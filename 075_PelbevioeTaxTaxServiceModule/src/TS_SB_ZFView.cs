@@ -4,7 +4,6 @@ using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
 using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.Forms;
 
@@ -14,7 +13,7 @@ namespace Pelbevio.eTax.TaxServiceModule
     /// 申报作废：在面板中承载 frmTS_SB_ZF
     /// </summary>
     [SmartPart]
-    public partial class TS_SB_ZFView : UserControl, ITS_SB_ZFView, IFormState
+    public partial class TS_SB_ZFView : UserControl, ITS_SB_ZFView
     {
         public TS_SB_ZFView()
         {
@@ -54,8 +53,5 @@ namespace Pelbevio.eTax.TaxServiceModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.Forms;
 
@@ -14,7 +11,7 @@ namespace Pelbevio.eTax.TaxServiceModule
     /// 征收信息查询：在面板中承载 frmTS_ZS_CX
     /// </summary>
     [SmartPart]
-    public partial class TS_ZS_CXView : UserControl, ITS_ZS_CXView, IFormState
+    public partial class TS_ZS_CXView : UserControl, ITS_ZS_CXView
     {
         public TS_ZS_CXView()
         {
@@ -27,16 +24,6 @@ namespace Pelbevio.eTax.TaxServiceModule
         {
             _presenter.OnViewReady();
             base.OnLoad(e);
-        }
-
-        /// <summary>
-        /// 申报状态改变时刷新窗体
-        /// </summary>
-        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
-        public void Started(object sender, DataEventArgs<string> e)
-        {
-            if (frm != null)
-                frm.UpdateSBState();
         }
 
         private void TS_ZS_CXView_Load(object sender, EventArgs e)
@@ -54,8 +41,5 @@ namespace Pelbevio.eTax.TaxServiceModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }
