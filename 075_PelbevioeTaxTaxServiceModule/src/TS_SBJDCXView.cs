@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.ObjectBuilder;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.Forms;
+
+namespace Pelbevio.eTax.TaxServiceModule
+{
+    /// <summary>
+    /// 查询社保进度：在面板中承载 frmTS_SBJDCX
+    /// </summary>
+    [SmartPart]
+    public partial class TS_SBJDCXView : UserControl, ITS_SBJDCXView
+    {
+        public TS_SBJDCXView()
+        {
+            InitializeComponent();
+        }
+
+        private frmTS_SBJDCX frm = new frmTS_SBJDCX();
+
+        protected override void OnLoad(EventArgs e)
+        {
+            _presenter.OnViewReady();
+            base.OnLoad(e);
+        }
+
+        private void TS_SBJDCXView_Load(object sender, EventArgs e)
+        {
+            ShowForm.ShowInPanel(pnlParent, frm);
+        }
+
+        private TS_SBJDCXViewPresenter _presenter = null;
+        [CreateNew]
+        public TS_SBJDCXViewPresenter Presenter
+        {
+            set
+            {
+                _presenter = value;
+                _presenter.View = this;
+            }
+        }
+    }
+}
