@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     /// a single sheet. The detail row opens the VAT or income-tax overdue dialog, and the toolbar
     /// refreshes the list or re-fetches registration data.
     /// </summary>
-    public class OverdueDeclarationForm : Form, IFxRfsQingce
+    public partial class OverdueDeclarationForm : Form, IFxRfsQingce
     {
         private IContainer components = null;
         private SplitContainer splitContainer1;
