@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     /// a single sheet. The detail row opens the VAT or income-tax overdue dialog, and the toolbar
     /// refreshes the list or re-fetches registration data.
     /// </summary>
-    public class OverdueDeclarationForm : Form, IFxRfsQingce
+    public partial class OverdueDeclarationForm : Form, IFxRfsQingce
     {
         private IContainer components = null;
         private SplitContainer splitContainer1;
@@ -823,7 +823,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         };
                         inLstDjxh.Add(item);
                     }
-                    frmODtDjxh xh = new frmODtDjxh();
+                    frmODSys_CompS_DJXH xh = new frmODSys_CompS_DJXH();
                     xh.djxhlst = inLstDjxh;
                     if (xh.ShowDialog() == DialogResult.OK)
                     {
