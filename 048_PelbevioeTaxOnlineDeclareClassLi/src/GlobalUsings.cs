@@ -7,3 +7,5 @@ global using FxParm = Pelbevio.eTax.BootModule.FxParm;
 global using HitResult = Pelbevio.eTax.OnlineDeclare.ClassLib.HitResult;
 // The OnlineDeclare forms' name/value rows (OD_SB_NameValuePair) are TaxService.ClassLib's TS_SB_NameValuePair.
 global using OD_SB_NameValuePair = Pelbevio.eTax.TaxService.ClassLib.TS_SB_NameValuePair;
+// The declaration forms of both parts share one View_Temp (the boot tree's declaration-state object).
+global using View_Temp = Pelbevio.eTax.OnlineDeclare.ClassLib.View_Temp;
