@@ -9,6 +9,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
     public class OD_BB_DM_HBDM
     {
+        public DataSet GetModelListAll()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select HBMC,HBSZ_DM from OD_BB_DM_HBDM ");
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM GetModelMC(string HBMC)
         {
             StringBuilder strSql = new StringBuilder();

@@ -9,5 +9,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	{
 		OD_BB_DM_HBDM GetModelMC(string HBMC);
 		OD_BB_DM_HBDM GetModelDM(string HBSZ_DM);
+		List<OD_BB_DM_HBDM> GetModelListAll();
 	}
 }

@@ -25,5 +25,15 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             return dal.GetModelDM(HBSZ_DM);
         }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM> GetModelListAll()
+        {
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM>();
+            foreach (DataRow row in dal.GetModelListAll().Tables[0].Rows)
+            {
+                modelList.Add(dal.DataRowToModel(row));
+            }
+            return modelList;
+        }
     }
 }
