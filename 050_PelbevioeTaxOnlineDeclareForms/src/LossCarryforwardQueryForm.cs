@@ -9,6 +9,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using System.Xml;
 using Pelbevio.eTax.Common.Utility;
 using SB_CompressStr = Pelbevio.eTax.Dalneren.ClassLib.SB_CompressStr;
+using LossCarryforwardRecord = Pelbevio.eTax.OnlineDeclare.Forms.CXWQTZ_SDSA_YJB;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     /// <summary>
     /// 文化事业建设费（新格式）
     /// </summary>
-    public class SB_PackData_WHNew : ISB_PackData
+    public partial class SB_PackData_WHNew : ISB_PackData
     {
 
         #region ISB_PackData 成员
