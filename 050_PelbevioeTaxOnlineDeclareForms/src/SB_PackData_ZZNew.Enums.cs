@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// 小规模纳税人的申报期（Sys_Comp.ZZ_XGMLX）：20 按月，30 按季
+        /// 小规模纳税人申报期（Sys_Comp.ZZ_XGMLX）：20 按月，30 按季
         /// </summary>
         private enum EnumDJZCLX
         {
