@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
-using Pelbevio.eTax.Common.Interface.FormService;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Interface;

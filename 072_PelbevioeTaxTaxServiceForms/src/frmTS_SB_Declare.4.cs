@@ -11,7 +11,6 @@ using System.Linq;
 using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
-using Pelbevio.eTax.TaxService.BLL.Extend;
 using TaxUI.SbBll;
 using Pelbevio.eTax.Common.Security;
 

@@ -14,6 +14,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     using System.Linq;
     using System.Windows.Forms;
     using System.Xml;
+    using PublicInfo = Pelbevio.eTax.Common.Model.PublicInfo;
 
     public partial class frmTS_SB_Declare : Form
     {

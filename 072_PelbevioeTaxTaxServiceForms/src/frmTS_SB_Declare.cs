@@ -11,7 +11,6 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Ionic.Zip;
-using Common;
 using Pelbevio.eTax.Common.Model;
 using System.Xml.Serialization;
 using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;

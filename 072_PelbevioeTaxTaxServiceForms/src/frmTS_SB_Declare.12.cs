@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
+
+namespace Pelbevio.eTax.TaxService.Forms
+{
+    /// <summary>
+    /// 申报窗体的状态：调用者设置的税种与所属期，申报后读出的未保存必填表和审核结果
+    /// </summary>
+    public partial class frmTS_SB_Declare : Form
+    {
+        /// <summary>
+        /// 调用的申报表窗体所属税种，Shown时据此选定税种
+        /// </summary>
+        public EnumTS_SB_SZLB EnumTS_SB_SZ { get; set; }
+        /// <summary>
+        /// 所得税的申报期类型
+        /// </summary>
+        public EnumMonthSeasonYear EnumMonthSeasonYear { get; set; }
+        /// <summary>
+        /// 当前税种的报表及其必填、已保存状态
+        /// </summary>
+        public List<TS_SB_SBReport> LstReport = new List<TS_SB_SBReport>();
+        /// <summary>
+        /// 审核未通过的结果
+        /// </summary>
+        public List<TS_SB_SBResult> LstResult = new List<TS_SB_SBResult>();
+        public string Yhs_sqq;
+        public string Yhs_sqz;
+        public string CJS_sqq;
+        public string CJS_sqz;
+        public string Xmdm;
+        private string nd;
+        private string ys;
+        private string temp_path = System.IO.Path.Combine(Application.StartupPath, "Temp");
+        private XmlNode currentAmountNode;
+        private XmlNode cumulativeAmountNode;
+        private int FXPGZT;
+
+        public frmTS_SB_Declare()
+        {
+            InitializeComponent();
+            nd = System.DateTime.Now.Year.ToString();
+            ys = System.DateTime.Now.Month.ToString();
+        }
+
+        /// <summary>
+        /// 去掉申报中加上的未保存报表、审核结果、风险提示页
+        /// </summary>
+        private void ResetTab()
+        {
+            if (this.tabControl1.TabPages.Contains(this.tabPage1))
+                this.tabControl1.TabPages.Remove(this.tabPage1);
+            if (this.tabControl1.TabPages.Contains(this.tabPage2))
+                this.tabControl1.TabPages.Remove(this.tabPage2);
+            if (this.tabControl1.TabPages.Contains(this.tabPage4))
+                this.tabControl1.TabPages.Remove(this.tabPage4);
+        }
+
+        /// <summary>
+        /// 列出税种的报表（按税种类别），标明必填与本期是否已保存
+        /// </summary>
+        private void LoadSBReport(string SZ)
+        {
+            LstReport = new List<TS_SB_SBReport>();
+            string szlb = getSZLB(SZ);
+            if (szlb != "")
+            {
+                foreach (Pelbevio.eTax.TaxService.Model.TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
+                {
+                    LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, TS_BB_BXX = bxx });
+                }
+                CheckIsSaved(SZ);
+            }
+            this.dgvBXX.DataSource = null;
+            this.dgvBXX.DataSource = LstReport;
+        }
+            /// <summary>
+        /// 把税种本期的报表数据写成申报文件，返回文件路径；财务报表用GetXml构造的报表文档，
+        /// 其他税种为所列报表已保存的数据
+        /// </summary>
+        private List<string> PackData(string SZ, string SSSQ)
+        {
+            List<string> lstPath = new List<string>();
+            string reportname = GetPackFileName(SZ);
+            if (string.IsNullOrEmpty(reportname))
+                return lstPath;
+            if (!System.IO.Directory.Exists(temp_path))
+                System.IO.Directory.CreateDirectory(temp_path);
+            XmlDocument doc;
+            if (SZ == "财务报表")
+            {
+                doc = GetXml();
+            }
+            else
+            {
+                List<Pelbevio.eTax.TaxService.Model.TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
+                System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
+                doc = new XmlDocument();
+                doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
+            }
+            string path = System.IO.Path.Combine(temp_path, reportname + ".xml");
+            doc.Save(path);
+            lstPath.Add(path);
+            return lstPath;
+        }
+    }
+}
