@@ -1,7 +1,7 @@
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保进度界面接口
+    /// 局端社保计划查询界面接口
     /// </summary>
     public interface ITS_SBJDCXView
     {

@@ -1,7 +1,7 @@
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保计划界面接口
+    /// 本月社保计划查询界面接口
     /// </summary>
     public interface ITS_SBJHCXView
     {

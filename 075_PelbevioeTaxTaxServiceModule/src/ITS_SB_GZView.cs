@@ -1,7 +1,7 @@
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报查询界面接口
+    /// 城建、附加更正申报界面接口
     /// </summary>
     public interface ITS_SB_GZView
     {

@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxServiceModule
             System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("本月应申报清单");
             System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("税费种认定清单");
             System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("申报明细查询");
-            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("申报查询");
+            System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("城建、附加更正申报");
             System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("申报作废");
             System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("申报划款");
             System.Windows.Forms.TreeNode treeNode7 = new System.Windows.Forms.TreeNode("征收信息查询");
@@ -91,8 +91,8 @@ namespace Pelbevio.eTax.TaxServiceModule
             treeNode38});
             System.Windows.Forms.TreeNode treeNode40 = new System.Windows.Forms.TreeNode("养老保险申报划款");
             System.Windows.Forms.TreeNode treeNode41 = new System.Windows.Forms.TreeNode("其他社保费申报划款");
-            System.Windows.Forms.TreeNode treeNode42 = new System.Windows.Forms.TreeNode("查询社保计划");
-            System.Windows.Forms.TreeNode treeNode43 = new System.Windows.Forms.TreeNode("查询社保进度");
+            System.Windows.Forms.TreeNode treeNode42 = new System.Windows.Forms.TreeNode("本月社保计划查询");
+            System.Windows.Forms.TreeNode treeNode43 = new System.Windows.Forms.TreeNode("局端社保计划查询");
             System.Windows.Forms.TreeNode treeNode44 = new System.Windows.Forms.TreeNode("企业基本养老保险欠费申报");
             System.Windows.Forms.TreeNode treeNode45 = new System.Windows.Forms.TreeNode("社会保险费", new System.Windows.Forms.TreeNode[] {
             treeNode40,

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxService.Forms;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保进度：在面板中承载 frmTS_SBJDCX
+    /// 局端社保计划查询：在面板中承载 frmTS_SBJDCX
     /// </summary>
     [SmartPart]
     public partial class TS_SBJDCXView : UserControl, ITS_SBJDCXView

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保进度
+    /// 局端社保计划查询
     /// </summary>
     public class TS_SBJDCXViewPresenter : Presenter<ITS_SBJDCXView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("查询社保进度");
+            ChangeTitle("局端社保计划查询");
         }
 
         public override void OnCloseView()

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxService.Forms;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保计划：在面板中承载 frmTS_SBJHCX
+    /// 本月社保计划查询：在面板中承载 frmTS_SBJHCX
     /// </summary>
     [SmartPart]
     public partial class TS_SBJHCXView : UserControl, ITS_SBJHCXView

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 查询社保计划
+    /// 本月社保计划查询
     /// </summary>
     public class TS_SBJHCXViewPresenter : Presenter<ITS_SBJHCXView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("查询社保计划");
+            ChangeTitle("本月社保计划查询");
         }
 
         public override void OnCloseView()

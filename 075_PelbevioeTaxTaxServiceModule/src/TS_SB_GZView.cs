@@ -11,7 +11,7 @@ using Pelbevio.eTax.TaxService.Forms;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报查询：在面板中承载 frmTS_SB_GZ
+    /// 城建、附加更正申报：在面板中承载 frmTS_SB_GZ
     /// </summary>
     [SmartPart]
     public partial class TS_SB_GZView : UserControl, ITS_SB_GZView, IFormState

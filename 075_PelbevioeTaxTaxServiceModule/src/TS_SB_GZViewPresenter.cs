@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报查询
+    /// 城建、附加更正申报
     /// </summary>
     public class TS_SB_GZViewPresenter : Presenter<ITS_SB_GZView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("申报查询");
+            ChangeTitle("城建、附加更正申报");
         }
 
         public override void OnCloseView()
