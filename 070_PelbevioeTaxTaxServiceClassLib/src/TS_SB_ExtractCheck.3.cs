@@ -92,10 +92,10 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             TS_SD_A_N_100000 SANCB = BLLInstance.CreateTS_SD_A_N_100000().GetModel(modelcb.BXH, 23);
             if (SANZB == null || SANCB == null)
                 return "BQ";
-            int hy = int.Parse(SANZB.SSHYMXDM102.Substring(0, 2));
-            bool gm = (hy >= 6 && hy <= 50 && SANZB.CYRS104 <= 100 && SANZB.ZCZE103 <= 3000)
-                || ((hy <= 6 || hy >= 50) && SANZB.CYRS104 <= 80 && SANZB.ZCZE103 <= 1000);
-            if (SANZB.GJXZJZHY105 == 0 && gm && SANCB.JE <= high && SANCB.JE > low)
+            int hy = int.Parse(SANZB.IndustryDetailCode.Substring(0, 2));
+            bool gm = (hy >= 6 && hy <= 50 && SANZB.CYRS104 <= 100 && SANZB.TotalAssets <= 3000)
+                || ((hy <= 6 || hy >= 50) && SANZB.CYRS104 <= 80 && SANZB.TotalAssets <= 1000);
+            if (SANZB.NationalKeyIndustryCode == 0 && gm && SANCB.JE <= high && SANCB.JE > low)
                 return "Y";
             return "N";
         }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
@@ -69,7 +70,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string szlb = getSZLB(SZ);
             if (szlb != "")
             {
-                foreach (Pelbevio.eTax.TaxService.Model.TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
+                foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
                 {
                     LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, TS_BB_BXX = bxx });
                 }
@@ -97,7 +98,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else
             {
-                List<Pelbevio.eTax.TaxService.Model.TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
+                List<TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
                 System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
                 doc = new XmlDocument();
                 doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
