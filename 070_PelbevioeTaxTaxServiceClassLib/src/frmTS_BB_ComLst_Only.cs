@@ -117,6 +117,19 @@ namespace Pelbevio.eTax.Common.Utility
                 item.SubItems.Add(Attr(node, "Name") ?? "");
                 lvItems.Items.Add(item);
             }
+            // Given codes that the code list lacks are still offered, under their code.
+            if (_Codes != null && _Type == null && _Parent == null)
+            {
+                foreach (string code in _Codes)
+                {
+                    if (code == null || added.Contains(code))
+                        continue;
+                    added.Add(code);
+                    ListViewItem item = new ListViewItem(code);
+                    item.SubItems.Add("");
+                    lvItems.Items.Add(item);
+                }
+            }
             if (lvItems.Items.Count > 0)
             {
                 lvItems.Items[0].Selected = true;
