@@ -306,5 +306,28 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             }
             return value;
         }
+
+        /// <summary>
+        /// 按表号（sv.Tag）的提取规则，从所属期SQ已保存的各表取数，算出每条规则的值填入规则指定的单元格
+        /// </summary>
+        public static void ExtractData(FarPoint.Win.Spread.SheetView sv, string SQ)
+        {
+            int BDH = Convert.ToInt32(sv.Tag);
+            List<TS_BB_ExtractRule> ertemp = BLLInstance.CreateTS_BB_ExtractRule().GetModelList(BDH);
+            List<string> bmclst = new List<string>();
+            foreach (TS_BB_ExtractRule er in ertemp)
+            {
+                foreach (string bmc in GetBMC(er.FormulaValue))
+                {
+                    if (!bmclst.Contains(bmc))
+                        bmclst.Add(bmc);
+                }
+            }
+            DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(PublicInfo.Sys_Comp.G3_djxh, GetBXXModelFromName(bmclst), SQ);
+            foreach (TS_BB_ExtractRule er in ertemp)
+            {
+                sv.Cells[er.ZB_Row, er.ZB_Col].Text = GetCheckValueByRule(er.FormulaValue, ds).ToString();
+            }
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
+    using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
     /// <summary>
     /// A data-entry form for the period statements and annual reports of units under the

@@ -14,6 +14,7 @@ namespace Pelbevio.eTax.TaxService.Forms {
     using System.Text;
     using System.Windows.Forms;
     using NPOI.HSSF.UserModel;
+    using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
     public partial class frmTS_CW_QYKJZD_BX : Form, IFormState, ITS_SB_DeclareState
     {

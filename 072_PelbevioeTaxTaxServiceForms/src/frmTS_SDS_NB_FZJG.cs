@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     using System.Linq;
     using System.Windows.Forms;
     using System.Xml;
+    using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
     /// <summary>
     /// 企业所得税分支机构年报
