@@ -42,6 +42,11 @@ namespace Pelbevio.eTax.Common.Utility
         }
 
         /// <param name="inType">代码表类型</param>
+        public frmTS_BB_ComLst_Only(string inType) : this(inType, null, null)
+        {
+        }
+
+        /// <param name="inType">代码表类型</param>
         /// <param name="inParent">上级代码（Code1）</param>
         public frmTS_BB_ComLst_Only(string inType, string inParent) : this(inType, inParent, null)
         {
