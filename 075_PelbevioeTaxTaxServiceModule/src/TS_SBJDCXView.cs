@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxService.Forms;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 局端社保计划查询：在面板中承载 frmTS_SBJDCX
+    /// 局端社保计划查询：在面板中承载 frmTS_SBJHCX
     /// </summary>
     [SmartPart]
     public partial class TS_SBJDCXView : UserControl, ITS_SBJDCXView
@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxServiceModule
             InitializeComponent();
         }
 
-        private frmTS_SBJDCX frm = new frmTS_SBJDCX();
+        private frmTS_SBJHCX frm = new frmTS_SBJHCX();
 
         protected override void OnLoad(EventArgs e)
         {
