@@ -583,7 +583,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void tsbClear_Click(object sender, EventArgs e)
         {
             // Refilling is allowed only when the return can still be edited.
-            if (!OD_SB_Declare.FxIfCanEditMsg(EnumOD_SB_SZLB.文化事业建设费)) return;
+            if (!OD_SB_Declare.FxIfCanEditMsg((int)EnumOD_SB_SZLB.文化事业建设费)) return;
             if (MessageEx.ShowAskMsg("确定要重填吗？") == DialogResult.OK)
             {
                 fpSpread1.StopCellEditing();

@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void tsbSave_Click(object sender, EventArgs e)
         {
             string nsrsbh = GetSq();
-            if (!OD_SB_Declare.FxIfCanEditMsg(ClassLib.EnumOD_SB_SZLB.WTDZBG))
+            if (!OD_SB_Declare.FxIfCanEditMsg((int)ClassLib.EnumOD_SB_SZLB.WTDZBG))
                 return;
 
             fpSpread1.StopCellEditing();
@@ -493,7 +493,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private void AddMX(bool bIsFormula)
         {
-            if (!OD_SB_Declare.FxIfCanEditMsg(ClassLib.EnumOD_SB_SZLB.WTDZBG))
+            if (!OD_SB_Declare.FxIfCanEditMsg((int)ClassLib.EnumOD_SB_SZLB.WTDZBG))
             {
                 return;
             }
@@ -523,7 +523,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private void tsbAddLine_Click(object sender, EventArgs e)
         {
-            if (!OD_SB_Declare.FxIfCanEditMsg(ClassLib.EnumOD_SB_SZLB.WTDZBG))
+            if (!OD_SB_Declare.FxIfCanEditMsg((int)ClassLib.EnumOD_SB_SZLB.WTDZBG))
             {
                 return;
             }

@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		{
 			string szBB = this.GetSq();
 			string szSKYF = OD_SB_Date.OD_SB_WTDZSKMonth();
-			if (!OD_SB_Declare.FxIfCanEditMsg(EnumOD_SB_UISZDM.D150))
+			if (!OD_SB_Declare.FxIfCanEditMsg((int)EnumOD_SB_UISZDM.D150))
 			{
 				return;
 			}
@@ -74,7 +74,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		{
 			//判断日期是否可操作
 			string szSKYF = OD_SB_Date.OD_SB_WTDZSKMonth();
-			if (!OD_SB_Declare.FxIfCanEditMsg(EnumOD_SB_UISZDM.D150))
+			if (!OD_SB_Declare.FxIfCanEditMsg((int)EnumOD_SB_UISZDM.D150))
 			{
 				return;
 			}
@@ -126,7 +126,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		private void tsbClear_Click(object sender, EventArgs e)
 		{
 			string szSKYF = OD_SB_Date.OD_SB_WTDZSKMonth();
-			if (!OD_SB_Declare.FxIfCanEditMsg(EnumOD_SB_UISZDM.D150))
+			if (!OD_SB_Declare.FxIfCanEditMsg((int)EnumOD_SB_UISZDM.D150))
 			{
 				return;
 			}
