@@ -17,7 +17,16 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             string SQ = this.GetSQ(SZ);
             EnumTS_SB_SZLB szlb;
-            if (SQ == null || !Enum.TryParse(SZ, out szlb))
+            switch (SZ)
+            {
+                case "车船税代扣代缴": szlb = EnumTS_SB_SZLB.CCS_DKDJ; break;
+                case "环保税申报表（B表）": szlb = EnumTS_SB_SZLB.HBS_B; break;
+                default:
+                    if (!Enum.TryParse(SZ, out szlb))
+                        return;
+                    break;
+            }
+            if (SQ == null)
                 return;
             string where = string.Format("DJXH='{0}' and SZLB={1} and SSSQ='{2}'",
                 (PublicInfo.Sys_Comp.G3_djxh ?? "").Replace("'", "''"), (int)szlb, SQ.Replace("'", "''"));
