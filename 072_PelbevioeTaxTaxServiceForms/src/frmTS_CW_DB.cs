@@ -17,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
+using TS_SB_UIModel = Pelbevio.eTax.TaxService.ClassLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
