@@ -79,9 +79,10 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         非税收入通用申报 = FSSR,
         石油特别收益金 = FSSR_SY,
         FSSRSBSY = FSSR_SY,
-        // Tax categories no caller fixes: distinct values.
+        // The 文化事业建设费 form hands the declaration form this name for its own category.
+        GRSDS = WHSYJSF,
+        // A tax category no caller fixes: a distinct value.
         政府基金费其他 = 10101,
-        GRSDS = 10102,
         // Every financial-statement form names the one financial-report category.
         财务报表 = CWBB,
         财务报表_小企 = CWBB,

@@ -1,0 +1,10 @@
+namespace Pelbevio.eTax.TaxService.ClassLib
+{
+    /// <summary>
+    /// 行次
+    /// </summary>
+    public enum EnumTS_SB_LCDM
+    {
+        One = 1
+    }
+}

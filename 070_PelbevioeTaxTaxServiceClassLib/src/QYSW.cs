@@ -1,0 +1,10 @@
+namespace Pelbevio.eTax.TaxService.ClassLib
+{
+    /// <summary>
+    /// 地区代码（Sys_Comp.QYDM）：各报表对22号地区提示切换财务报表类别的办法
+    /// </summary>
+    public enum QYSW
+    {
+        保险公司 = 22
+    }
+}
