@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// This form loads, checks, saves and declares the bank-type financial reports. Each sheet's
     /// Tag is its report number (BDH), and that number drives every load and save branch.
     /// </summary>
-    public class BankFinancialReportForm : Form, IFormState, ITS_SB_DeclareState
+    public class frmTS_CW_YH : Form, IFormState, ITS_SB_DeclareState
     {
         private EnumModuleType pubModuleType = EnumModuleType.ModuleTS;
         private String[] lrb;
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private IList<TS_XMLFileInfoEx> pubXMLFileLst = new List<TS_XMLFileInfoEx>();
         private bool bIsClickSheet = false;
 
-        public BankFinancialReportForm()
+        public frmTS_CW_YH()
         {
             InitializeComponent();
             init_var();            
@@ -3452,7 +3452,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BankFinancialReportForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_CW_YH));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -3895,7 +3895,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // BankFinancialReportForm
+            // frmTS_CW_YH
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

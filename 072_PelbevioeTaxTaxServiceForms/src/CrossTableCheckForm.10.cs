@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 【环保税】申报表录入界面
     /// </summary>
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Collects the tax item codes (zspmDm) for every fb_0 source whose validity end month is

@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 环保税申报表
     /// </summary>
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 加载税源信息（减免方式为自动监测）

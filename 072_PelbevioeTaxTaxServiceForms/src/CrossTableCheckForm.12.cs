@@ -14,7 +14,7 @@ using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
 	{
 		private void tsbExtract_Click(object sender, EventArgs e)
 		{
@@ -137,9 +137,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 										"BXH=",
 										model2.BXH,
 										" and sybh= '",
-										CrossTableCheckForm.EscapeSqlValue(row.sybh),
+										frmTS_HBS_SBB.EscapeSqlValue(row.sybh),
 										"' and zspm ='",
-										CrossTableCheckForm.EscapeSqlValue(row.zspm),
+										frmTS_HBS_SBB.EscapeSqlValue(row.zspm),
 										"' "
 									}));
 									if (modelList2.Count > 0)
@@ -201,9 +201,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 										"BXH=",
 										model2.BXH,
 										" and sybh= '",
-										CrossTableCheckForm.EscapeSqlValue(row.sybh),
+										frmTS_HBS_SBB.EscapeSqlValue(row.sybh),
 										"' and zspm ='",
-										CrossTableCheckForm.EscapeSqlValue(row.zspm),
+										frmTS_HBS_SBB.EscapeSqlValue(row.zspm),
 										"' "
 									}));
 									if (modelList2.Count > 0)
@@ -261,9 +261,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 										"BXH=",
 										model2.BXH,
 										"  and zspm ='",
-										CrossTableCheckForm.EscapeSqlValue(row.zspm),
+										frmTS_HBS_SBB.EscapeSqlValue(row.zspm),
 										"'   and zszm ='",
-										CrossTableCheckForm.EscapeSqlValue(row.zszm),
+										frmTS_HBS_SBB.EscapeSqlValue(row.zszm),
 										"'"
 									}));
 									if (modelList2.Count > 0)
@@ -384,7 +384,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 									// it as a failed extraction.
 									beginDate = modelList6[i].SYYXQXQ.Substring(0, 4) + modelList6[i].SYYXQXQ.Substring(5, 2) + modelList6[i].SYYXQXQ.Substring(8, 2);
 									endDate = modelList6[i].SYYXQXZ.Substring(0, 4) + modelList6[i].SYYXQXZ.Substring(5, 2) + modelList6[i].SYYXQXZ.Substring(8, 2);
-									IList<TS_HBS_10121022> modelList7 = BLLInstance.CreateTS_HBS_10121022().GetModelList(" SYBH='" + CrossTableCheckForm.EscapeSqlValue(sybh) + "' and PFKDL ='" + CrossTableCheckForm.EscapeSqlValue(pfkdl) + "' ");
+									IList<TS_HBS_10121022> modelList7 = BLLInstance.CreateTS_HBS_10121022().GetModelList(" SYBH='" + frmTS_HBS_SBB.EscapeSqlValue(sybh) + "' and PFKDL ='" + frmTS_HBS_SBB.EscapeSqlValue(pfkdl) + "' ");
 									for (int j = 0; j <= modelList7.Count - 1; j++)
 									{
 										pfkmc = modelList7[j].PFKMC;

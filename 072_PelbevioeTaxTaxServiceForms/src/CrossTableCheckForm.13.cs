@@ -14,7 +14,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 环境保护税申报表
     /// </summary>
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         #region 根据申报明细填写税源企业申报表电子报表
         /// <summary>

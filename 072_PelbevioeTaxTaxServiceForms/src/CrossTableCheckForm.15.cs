@@ -30,7 +30,7 @@ using TS_HBS_10121005 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121005;
 using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
              /// 明细表10121左右对应

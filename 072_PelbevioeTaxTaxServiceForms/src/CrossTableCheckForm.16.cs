@@ -15,7 +15,7 @@ using Pelbevio.eTax.TaxService.BLL;
 using Microsoft.VisualBasic;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form,IFormState,ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form,IFormState,ITS_SB_DeclareState
     {
         #region 环保税申报报文组装
 

@@ -25,7 +25,7 @@ using System.Resources;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Builds the method drop-down. With EditorValue set to ItemData, the cell stores the codes

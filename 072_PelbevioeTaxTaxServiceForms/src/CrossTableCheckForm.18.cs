@@ -16,7 +16,7 @@ using Pelbevio.eTax.Common.Security;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         #region 计算工作表的取值
         /// <summary>

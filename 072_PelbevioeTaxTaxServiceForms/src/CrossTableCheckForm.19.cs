@@ -20,7 +20,7 @@ using FarPoint.Win.Spread;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
     {
         #region  导入文件模板，对基本信息有效性进行校对
         /// <summary>

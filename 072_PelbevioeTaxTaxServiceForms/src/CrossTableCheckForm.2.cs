@@ -14,7 +14,7 @@ using Pelbevio.eTax.Common.Interface;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
 
         //日期
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// <summary>
         /// 构造函数
         /// </summary>
-        public CrossTableCheckForm()
+        public frmTS_HBS_SBB()
         {
             InitializeComponent();
 

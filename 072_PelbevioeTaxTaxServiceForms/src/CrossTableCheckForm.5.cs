@@ -12,7 +12,7 @@ using System.Collections;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         //保存申报表
         private void SaveTS_HBS_10121001(SheetView sheet)

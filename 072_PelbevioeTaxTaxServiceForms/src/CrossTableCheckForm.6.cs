@@ -18,7 +18,7 @@ using Pelbevio.eTax.TaxService.IBLL;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Recomputes dependent cells after an edit, dispatching on the active sheet's numeric Tag.

@@ -16,7 +16,7 @@ using System.Xml;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Click dispatcher for the sheets. The sheet's integer Tag selects the branch: 10121001

@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 环保税财体制排污费经资源报表
     /// </summary>
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 得到xml保存的税费名称

@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 委托代征税款报告表
     /// </summary>
-    public partial class EntrustedWithholdingForm : Form
+    public partial class frmTS_WTDZSK : Form
     {
         /// <summary>
         /// 添加行

@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 委托征收款划缴明细表
     /// </summary>
-    public partial class EntrustedWithholdingForm : Form
+    public partial class frmTS_WTDZSK : Form
     {
         #region 事件
         /// <summary>

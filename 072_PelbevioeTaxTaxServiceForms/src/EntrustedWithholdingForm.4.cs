@@ -24,7 +24,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm : System.Windows.Forms.Form
+    public partial class frmTS_WTDZSK : System.Windows.Forms.Form
     {
         private void fpSpread1_ActiveSheetChanged(object sender, System.EventArgs e)
         {

@@ -23,7 +23,7 @@ using FarPoint.Win.Spread.CellType;
 using Ionic.Zip;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm : Form
+    public partial class frmTS_WTDZSK : Form
     {
         #region 判断委托方序号录入欄位
         /// <summary>

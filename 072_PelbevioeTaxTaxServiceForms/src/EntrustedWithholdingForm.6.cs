@@ -24,7 +24,7 @@ using Pelbevio.eTax.TaxService.BLL;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm : Form
+    public partial class frmTS_WTDZSK : Form
     {
         #region 界面事件
         /// <summary>

@@ -20,7 +20,7 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm : Form
+    public partial class frmTS_WTDZSK : Form
     {
         /// <summary>
         /// Returns true only when the row passes the levy item check and the payer's registration

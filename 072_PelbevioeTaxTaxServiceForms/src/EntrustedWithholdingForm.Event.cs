@@ -12,7 +12,7 @@ using System.Xml;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm
+    public partial class frmTS_WTDZSK
     {
         #region 控件事件
 

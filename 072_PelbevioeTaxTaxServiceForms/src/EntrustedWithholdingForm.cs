@@ -10,7 +10,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Utility;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EntrustedWithholdingForm
+    public partial class frmTS_WTDZSK
         : Form
     {
         private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();

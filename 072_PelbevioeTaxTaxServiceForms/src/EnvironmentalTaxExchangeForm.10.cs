@@ -16,7 +16,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Saves the active spreadsheet page into the in-memory lists for that page. The sheet's

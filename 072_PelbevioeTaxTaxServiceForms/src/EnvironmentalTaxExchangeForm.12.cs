@@ -22,7 +22,7 @@ using TS_HBS_10121025 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121025;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Downloads the base data for the sheet named by the active sheet's Tag and replaces the

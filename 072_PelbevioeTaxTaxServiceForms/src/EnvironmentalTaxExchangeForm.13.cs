@@ -29,7 +29,7 @@ using Pelbevio.eTax.TaxService.IBLL;
  
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         private void Data_Loading()
         {

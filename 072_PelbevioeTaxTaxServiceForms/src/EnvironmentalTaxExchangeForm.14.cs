@@ -21,7 +21,7 @@ using FarPoint.Win.Spread;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 报文解析噪声污染防治费

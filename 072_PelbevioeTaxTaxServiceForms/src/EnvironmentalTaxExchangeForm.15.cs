@@ -23,7 +23,7 @@ using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.Model;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {//--------------------------------------------------------------------------------------------------
         #region 显示objTS_HBS_Solid_10121023
 

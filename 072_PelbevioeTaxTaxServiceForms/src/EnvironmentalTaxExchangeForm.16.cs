@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.Forms
   using FarPoint.Win.Spread.CellType;
   using FarPoint.Win.Spread.Model;
   
-  public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+  public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
   {
     private void PackData_Solid_10121023()
     {

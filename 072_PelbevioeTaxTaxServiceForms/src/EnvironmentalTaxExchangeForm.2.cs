@@ -22,7 +22,7 @@ using FarPoint.Win.Spread.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         private void LoadTS_HBS_10121023(SheetView sv)
         {

@@ -21,7 +21,7 @@ using TS_HBS_10121023 = Pelbevio.eTax.TaxService.Model.TS_HBS_10121023;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class EnvironmentalTaxExchangeForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_HBS_CJB : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
 	{
 		/// <summary>
 		/// Saves the discharge-permit and outlet sheet (form 10121021) for the period in strSQ:

@@ -13,7 +13,7 @@ using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.TaxService.Model;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Saves the noise base-information sheet. It gets or creates the header record for this

@@ -21,7 +21,7 @@ using System.Data;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
 	{
         private void tsbExcelImport_Click(object sender, EventArgs e)
         {

@@ -20,7 +20,7 @@ using System.Xml;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Handles a click on the active sheet. The sheet's Tag holds the schedule number, and each

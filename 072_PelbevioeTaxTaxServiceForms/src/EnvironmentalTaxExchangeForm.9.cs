@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.TaxService.Forms {
     /// <summary>
     /// 危险废物管理企业经营情况记录表
     /// </summary>
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState {
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState {
 
         public string MonthStringLast {
             get {

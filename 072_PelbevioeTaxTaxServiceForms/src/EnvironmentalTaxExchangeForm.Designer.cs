@@ -1,6 +1,6 @@
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    partial class EnvironmentalTaxExchangeForm
+    partial class frmTS_HBS_CJB
     {
         #region Windows 窗体设计器生成的代码
 
@@ -10,7 +10,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(EnvironmentalTaxExchangeForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_HBS_CJB));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle10 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle11 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle12 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -463,7 +463,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // EnvironmentalTaxExchangeForm
+            // frmTS_HBS_CJB
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 环保税信息采集表
     /// </summary>
-    public partial class EnvironmentalTaxExchangeForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_CJB : Form, IFormState, ITS_SB_DeclareState
     {
         #region 全局变量
         /// <summary>
@@ -142,7 +142,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         #endregion
 
         #region 构造函数
-        public EnvironmentalTaxExchangeForm()
+        public frmTS_HBS_CJB()
         {
             InitializeComponent();
             init_var();

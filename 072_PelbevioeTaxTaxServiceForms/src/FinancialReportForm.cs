@@ -25,7 +25,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FinancialReportForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CW_KJZZ_ZQ : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Fixed-size buffer of 100 entries. It is not indexed anywhere in this file.
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private bool bIsClickSheet = false;//表示用户单击时sheet变化，不操作装载sheet
 
         #region 界面定义
-        public FinancialReportForm()
+        public frmTS_CW_KJZZ_ZQ()
         {
             InitializeComponent();
             srzc = new decimal[100];

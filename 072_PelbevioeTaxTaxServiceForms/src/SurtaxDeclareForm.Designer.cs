@@ -1,6 +1,6 @@
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    partial class SurtaxDeclareForm
+    partial class frmTS_CJS
     {
         /// <summary>
         /// 必需的设计器变量。
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SurtaxDeclareForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_CJS));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -461,14 +461,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // SurtaxDeclareForm
+            // frmTS_CJS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(994, 526);
             this.Controls.Add(this.scTBSM);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "SurtaxDeclareForm";
+            this.Name = "frmTS_CJS";
             this.Text = "附加税申报";
             this.Load += new System.EventHandler(this.frmOD_CJS_SmallQY_Load);
             this.Shown += new System.EventHandler(this.frmOD_CJS_Shown);

@@ -22,7 +22,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class SurtaxDeclareForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CJS : Form, IFormState, ITS_SB_DeclareState
     {
         //--申请的属期
         private string strSQ = string.Empty;
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// InitializeComponent must run before init_var, because init_var can open a dialog and
         /// show a warning.
         /// </summary>
-        public SurtaxDeclareForm()
+        public frmTS_CJS()
         {
             InitializeComponent();
             init_var();

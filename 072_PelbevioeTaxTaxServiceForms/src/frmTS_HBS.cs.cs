@@ -14,7 +14,7 @@ using System.Windows.Forms;
 using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class CrossTableCheckForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_HBS_SBB : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Saves the tax-relief schedule (form 10121005) for the current period. It makes sure a
