@@ -17,7 +17,6 @@ using Pelbevio.eTax.Common.Utility;
 using System.IO;
 using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.DBUtility;
-using View_Temp = Pelbevio.eTax.OnlineDeclare.ClassLib.View_Temp;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
