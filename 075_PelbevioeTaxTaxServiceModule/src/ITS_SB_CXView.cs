@@ -1,7 +1,7 @@
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报明细查询界面接口
+    /// 申报查询界面接口
     /// </summary>
     public interface ITS_SB_CXView
     {

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxServiceModule
         {
             System.Windows.Forms.TreeNode treeNode1 = new System.Windows.Forms.TreeNode("本月应申报清单");
             System.Windows.Forms.TreeNode treeNode2 = new System.Windows.Forms.TreeNode("税费种认定清单");
-            System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("申报明细查询");
+            System.Windows.Forms.TreeNode treeNode3 = new System.Windows.Forms.TreeNode("申报查询");
             System.Windows.Forms.TreeNode treeNode4 = new System.Windows.Forms.TreeNode("城建、附加更正申报");
             System.Windows.Forms.TreeNode treeNode5 = new System.Windows.Forms.TreeNode("申报作废");
             System.Windows.Forms.TreeNode treeNode6 = new System.Windows.Forms.TreeNode("申报划款");

@@ -10,7 +10,7 @@ using Pelbevio.eTax.TaxService.Forms;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报明细查询：在面板中承载 frmTS_SB_CXMX
+    /// 申报查询：在面板中承载 frmTS_SB_Result
     /// </summary>
     [SmartPart]
     public partial class TS_SB_CXView : UserControl, ITS_SB_CXView
@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.TaxServiceModule
             InitializeComponent();
         }
 
-        private frmTS_SB_CXMX frm = new frmTS_SB_CXMX();
+        private frmTS_SB_Result frm = new frmTS_SB_Result();
 
         protected override void OnLoad(EventArgs e)
         {

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报明细查询
+    /// 申报查询
     /// </summary>
     public class TS_SB_CXViewPresenter : Presenter<ITS_SB_CXView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("申报明细查询");
+            ChangeTitle("申报查询");
         }
 
         public override void OnCloseView()
