@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // This date only seeds the picker. Saving reads m_dateCtrl.Text, so the clerk can
             // still change it.
             System.DateTime datetime = System.DateTime.Now.ToLocalTime();
-            this.m_dateCtrl.Text = datetime.ToShortDateString();//发票开票日期默认为当前系统日期
+            this.m_dateCtrl.Value = datetime;//发票开票日期默认为当前系统日期
             // Setting the index raises SelectedIndexChanged, which applies the layout for kind 0
             // and clears the inputs.
             this.comFpKind.SelectedIndex = 0;       //发票种类默认为"公路、内河代开"

@@ -609,7 +609,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
         private void frmOV_ZZ_NetSearch_Shown(object sender, EventArgs e)
         {
-            dt1.Text = DateTime.Now.Year.ToString() + "-" + DateTime.Now.Month.ToString() + "-1";
+            dt1.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             this.comboBox1.SelectedIndex = 0;
         }
 

@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // The picker's custom format is yyyy-MM-dd, which sets the date shown regardless of
             // the culture's short date pattern.
             DateTime dt = DateTime.Now.ToLocalTime();
-            this.dateHandKR.Text = dt.ToShortDateString();
+            this.dateHandKR.Value = dt;
             this.textHandVersion.Text = "01";
 
             // Buyer name and tax ID come from the system's own company and are locked, so only the

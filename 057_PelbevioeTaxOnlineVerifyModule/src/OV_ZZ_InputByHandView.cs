@@ -10,7 +10,11 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
     /// 增值税专用发票手工录入
     /// </summary>
     [SmartPart]
-    public partial class OV_ZZ_InputByHandView : UserControl, IOV_ZZ_InputByHandView {
+    public partial class OV_ZZ_InputByHandView : UserControl, IOV_ZZ_InputByHandView, IFormState {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_ScanbyHand frm = new Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_ScanbyHand();
         public OV_ZZ_InputByHandView() {
             InitializeComponent();
         }
@@ -20,7 +24,18 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void OV_ZZ_InputByHandView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
+        }
+
+        /// <summary>
+        /// 窗体是否有未保存的数据
+        /// </summary>
+        public bool IsEditing() {
+            return frm.IsEditing();
         }
 
         [CreateNew]

@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.TaxAgentModule {
     /// </summary>
     [SmartPart]
     public partial class TASys_CompView : UserControl, ITASys_CompView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.TaxAgent.Forms.frmTASys_CompAuth frm = new Pelbevio.eTax.TaxAgent.Forms.frmTASys_CompAuth();
         public TASys_CompView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.TaxAgentModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void TASys_CompView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

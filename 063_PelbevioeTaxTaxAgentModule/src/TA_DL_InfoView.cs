@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.TaxAgentModule {
     /// </summary>
     [SmartPart]
     public partial class TA_DL_InfoView : UserControl, ITA_DL_InfoView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.TaxAgent.Forms.frmTA_DL_Info frm = new Pelbevio.eTax.TaxAgent.Forms.frmTA_DL_Info();
         public TA_DL_InfoView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.TaxAgentModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void TA_DL_InfoView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]
