@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.BLLFactory;
+using Pelbevio.eTax.Common.Interface;
+using Pelbevio.eTax.OnlineVerify.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Xunit;
+using PubMod = Pelbevio.eTax.Common.Model;
+
+namespace Pelbevio.eTax.Tests.OnlineVerify
+{
+    /// <summary>
+    /// The OnlineVerify module (057) as the shell runs it: 网上认证 opens OVBootTreeView; 手工录入 opens
+    /// OV_ZZ_InputByHandView hosting frmOV_ZZ_ScanbyHand, whose save puts a hand-entered invoice into OnlineVerify's
+    /// own database; 发票查询 opens OV_ZZ_SearchView hosting frmOV_ZZ_Search, whose query lists it.
+    /// </summary>
+    public class OnlineVerifyModuleTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly string ovSaved = Path.GetTempFileName();
+        private readonly string ovDb = Path.Combine(Application.StartupPath, Path.Combine("OnlineVerify", Path.Combine("DB", "eTaxDB.db")));
+
+        public OnlineVerifyModuleTests()
+        {
+            File.Copy(ovDb, ovSaved, true);
+        }
+
+        public void Dispose()
+        {
+            PubMod.PublicInfo.Sys_User = null;
+            PubMod.PublicInfo.Sys_Comp = null;
+            System.Data.SQLite.SQLiteConnection.ClearAllPools();
+            db.Dispose();
+            File.Copy(ovSaved, ovDb, true);
+            File.Delete(ovSaved);
+        }
+
+        [Fact]
+        public void InvoiceEnteredByHandIsSavedAndFoundBySearch()
+        {
+            BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000001X", NSRMC = "认证测试企业", CIsDefault = 1 });
+            UiRun ui = new UiRun();
+            string viewName = null;
+            bool editingBefore = false;
+            bool editingAfter = true;
+            string[] found = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control tree = shell.ClickToolbar("网上认证");
+                Control view = shell.ClickNode(tree, "OV_ZZ_InputByHandCmd");
+                viewName = view.GetType().Name;
+                frmOV_ZZ_ScanbyHand input = ModuleShell.Hosted<frmOV_ZZ_ScanbyHand>(view);
+                ModuleShell.Field<MaskedTextBox>(input, "textHandCode").Text = "2300171130";
+                ModuleShell.Field<MaskedTextBox>(input, "textHandNumber").Text = "01234567";
+                ModuleShell.Field<TextBox>(input, "textXFhand").Text = "912301000000000099";
+                ModuleShell.Field<TextBox>(input, "textHandJE").Text = "1000";
+                ModuleShell.Field<TextBox>(input, "textHandSE").Text = "130";
+                foreach (string box in new[] { "textHandMW1", "textHandMW2", "textHandMW3", "textHandMW4" })
+                {
+                    ModuleShell.Field<TextBox>(input, box).Text = "<0123456789+-*/>01234"; // 4 x 21 = 84 cipher characters
+                }
+                editingBefore = ((IFormState)view).IsEditing();
+                ModuleShell.Call(input, "toolStripButtonHandSave_Click");
+                editingAfter = ((IFormState)view).IsEditing();
+
+                Control search = shell.ClickNode(tree, "OV_ZZ_SearchCmd");
+                frmOV_ZZ_Search form = ModuleShell.Hosted<frmOV_ZZ_Search>(search);
+                form.toolStripButton1_Click(form, EventArgs.Empty);
+                found = form.livSearch.Items.Cast<ListViewItem>()
+                    .SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)).ToArray();
+            });
+            Assert.Equal("OV_ZZ_InputByHandView", viewName);
+            Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
+            Assert.True(editingBefore);
+            Assert.False(editingAfter);
+            Assert.Contains("01234567", found);
+            Assert.Contains("2300171130", found);
+        }
+    }
+}
