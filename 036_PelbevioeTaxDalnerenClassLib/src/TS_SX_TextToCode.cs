@@ -174,5 +174,194 @@ namespace Pelbevio.eTax.Dalneren.ClassLib
         {
             return TS_STR_XMXZ(strDM);
         }
+            // 以下名称转代码取自税务管理类（TS_SX_CodeToText）的代码表，按名称反查代码；名称不在表中转为空串
+
+        /// <summary>
+        /// 在代码表中按名称反查代码：逐个取 digits 位的代码，转出的名称与 strMC 相同即是
+        /// </summary>
+        private static string TS_MCToDM(Func<string, string> codeToText, int digits, string strMC)
+        {
+            if (string.IsNullOrEmpty(strMC) || strMC.Trim() == string.Empty) return string.Empty;
+            int max = (int)Math.Pow(10, digits);
+            for (int i = 0; i < max; i++)
+            {
+                string dm = i.ToString().PadLeft(digits, '0');
+                if (codeToText(dm) == strMC.Trim()) return dm;
+            }
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// 隶属关系名称转代码
+        /// </summary>
+        public static string TS_DM_LSGX(string strMC)
+        {
+            return TS_MCToDM(Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_GBDJ_DM_LSGX, 2, strMC);
+        }
+
+        /// <summary>
+        /// 税款属性名称转代码
+        /// </summary>
+        public static string TS_DM_SKSX(string strMC)
+        {
+            return TS_MCToDM(Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_SKSX, 4, strMC);
+        }
+
+        /// <summary>
+        /// 合并分立类型名称转代码（税务管理类的合并分立类型表本就按名称取代码）
+        /// </summary>
+        public static string TS_DM_HBFLLX(string strMC)
+        {
+            return Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_HBFLLX(strMC ?? string.Empty);
+        }
+
+        /// <summary>
+        /// 事项小类名称转代码（查询条件，用于 like）：空值或不在表中的名称转为 %
+        /// </summary>
+        public static string TS_DM_SSXL(string strMC)
+        {
+            string dm = TS_MCToDM(Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_SSXL, 4, strMC);
+            return dm == string.Empty ? "%" : dm;
+        }
+
+        /// <summary>
+        /// 会计制度（准则）名称转代码
+        /// </summary>
+        public static string TS_CW_KJZD(string strMC)
+        {
+            return TS_MCToDM(Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_GBDJ_DM_SYKJZD, 3, strMC);
+        }
+
+        /// <summary>
+        /// 财务会计制度名称转代码（与会计制度同一代码表）
+        /// </summary>
+        public static string TS_CW_CWZD(string strMC)
+        {
+            return TS_CW_KJZD(strMC);
+        }
+
+        // 以下代码表按界面下拉项的顺序取代码（01 起）；不在表中的名称转为空串
+
+        /// <summary>
+        /// 在名称表中按顺序取代码：第 n 项（从 1 起）为 n 补足两位
+        /// </summary>
+        private static string TS_MCToXH(string strMC, params string[] mcs)
+        {
+            if (strMC == null) return string.Empty;
+            int i = Array.IndexOf(mcs, strMC.Trim());
+            return i < 0 ? string.Empty : (i + 1).ToString("00");
+        }
+
+        /// <summary>
+        /// 事项大类名称转代码（办税进度查询界面的事项大类列表）
+        /// </summary>
+        public static string TS_DM_SSDL(string strMC)
+        {
+            return TS_MCToXH(strMC, "登记", "发票", "优惠", "认定", "申报", "征收", "实名认证", "网签三方协议");
+        }
+
+        /// <summary>
+        /// 一般纳税人资格登记的纳税人类别名称转代码
+        /// </summary>
+        public static string TS_DM_NSRLB(string strMC)
+        {
+            return TS_MCToXH(strMC, "企业", "非企业性单位", "个体工商户", "其他");
+        }
+
+        /// <summary>
+        /// 一般纳税人资格登记的主营业务类别名称转代码
+        /// </summary>
+        public static string TS_DM_NSRZY(string strMC)
+        {
+            return TS_MCToXH(strMC, "工业", "商业", "服务业", "其他");
+        }
+
+        /// <summary>
+        /// 低值易耗品摊销方法名称转代码
+        /// </summary>
+        public static string TS_CW_TXFF(string strMC)
+        {
+            return TS_MCToXH(strMC, "一次摊销法", "五五摊销法", "分次摊销法", "其他");
+        }
+
+        /// <summary>
+        /// 折旧方法大类名称转代码（财务会计制度备案表的大类列表）
+        /// </summary>
+        public static string TS_CW_ZJFFDL(string strMC)
+        {
+            return TS_MCToXH(strMC, "直线折旧法", "加速折旧法");
+        }
+
+        /// <summary>
+        /// 折旧方法小类名称转代码（财务会计制度备案表的小类列表，直线折旧法的三项在前）
+        /// </summary>
+        public static string TS_CW_ZJFFXL(string strMC)
+        {
+            return TS_MCToXH(strMC, "平均年限法", "工作量法", "产量法", "双倍余额递减法", "年数总和法", "盘算法", "重置法", "赔偿基金法", "年金法", "其他");
+        }
+
+        /// <summary>
+        /// 成本核算方法名称转代码
+        /// </summary>
+        public static string TS_CW_CBHSFF(string strMC)
+        {
+            return TS_MCToXH(strMC, "品种法", "分批法", "分步法", "分类法", "定额法", "其他");
+        }
+
+        /// <summary>
+        /// 财务报表报送小类名称转代码
+        /// </summary>
+        public static string TS_CW_CWBBBSXL(string strMC)
+        {
+            return TS_MCToXH(strMC, "企业会计准则", "小企业会计准则", "企业会计制度", "事业单位会计制度", "民间非营利组织会计制度", "其他");
+        }
+
+        /// <summary>
+        /// 会计核算软件数据库类型名称转代码
+        /// </summary>
+        public static string TS_CW_SJKLX(string strMC)
+        {
+            return TS_MCToXH(strMC, "Oracle", "SQL Server", "DB2", "Sybase", "Access", "MySQL", "其他");
+        }
+
+        /// <summary>
+        /// 开采油（气）资源企业的资产折耗（摊销、折旧）方法名称转代码
+        /// </summary>
+        public static string TS_CW_KQQYZCXHFF(string strMC)
+        {
+            return TS_MCToXH(strMC, "直线法", "产量法", "其他");
+        }
+
+        /// <summary>
+        /// 会计报表名称转代码
+        /// </summary>
+        public static string TS_CW_KJBBMC(string strMC)
+        {
+            return TS_MCToXH(strMC, "资产负债表", "利润表", "现金流量表", "所有者权益变动表", "其他");
+        }
+
+        /// <summary>
+        /// 报送时间（报送周期）名称转代码（财务会计制度备案表的周期列表）
+        /// </summary>
+        public static string TS_CW_BSSJ(string strMC)
+        {
+            return TS_MCToXH(strMC, "年报", "季报", "月报");
+        }
+
+        /// <summary>
+        /// 报送期限名称（周期-期限）转代码（财务会计制度备案表按周期给出的期限列表）
+        /// </summary>
+        public static string TS_CW_BSQX(string strMC)
+        {
+            return TS_MCToXH(strMC, "年报-45日", "年报-4个月", "年报-5个月", "季报-15日", "月报-15日");
+        }
+
+        /// <summary>
+        /// 会计报表类型名称转代码（财务会计制度备案表的报表类型列表）
+        /// </summary>
+        public static string TS_CW_BBLX(string strMC)
+        {
+            return TS_MCToXH(strMC, "年报表", "季报表", "月报表");
+        }
     }
 }

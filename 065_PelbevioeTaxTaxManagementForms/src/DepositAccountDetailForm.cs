@@ -15,60 +15,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     /// </summary>
     public partial class DepositAccountDetailForm : Form
     {
-        private static DataLib_Fp m_fpUtiltyForSpread = new DataLib_Fp();
-        /// <summary>
-        /// Stays -1 unless the sheet is submitted, which sets it to 1; closing with the return
-        /// button leaves it at -1.
-        /// </summary>
-        public int m_intSelect = -1;
-        public string m_strXGM_DWBH="";
-        private bool _bPost;
-
+        private FpSpread fpSpread1;
         private SheetView fpSpread1_Sheet1;
         private GroupBox groupBox1;
         private GroupBox groupBox2;
         private Button button1;
         private Button button3;
-
-        public DepositAccountDetailForm()
-        {
-            InitializeComponent();
-        }
-
-        private void button1_Click(object sender, EventArgs e)
-        {
-            // checkData signals a failed check with DateTime.MinValue, so the form stays open and
-            // nothing is stamped.
-            DateTime aa = m_fpUtiltyForSpread.checkData(fpSpread1, 0);
-            if (aa == DateTime.MinValue)
-            {
-                return;
-            }
-            // The date from a passing check is written into the report-date row before the form
-            // closes.
-            fpSpread1_Sheet1.Cells[6, 17].Value = aa;
-
-            this.m_intSelect = 1;
-            this._bPost = true;
-            this.Close();
-        }
-
-        private void DepositAccountDetailForm_Shown(object sender, EventArgs e)
-        {
-            Func<DataLib_Fp.ShuJuTianChongZu> createFillGroup = () => new DataLib_Fp.ShuJuTianChongZu();
-            DataLib_Fp.ShuJuTianChongZu t = createFillGroup();
-
-            // This fill-group key chooses the data that UpdateToSpread loads into the sheet.
-            t.Tian_Chong_Zh = "CKZHBMX";
-
-            // Runs on Shown, so the sheet built in InitializeComponent exists before it is filled.
-            m_fpUtiltyForSpread.UpdateToSpread(fpSpread1, t.Tian_Chong_Zh);
-        }
-
-        private void button3_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
 
         private void DepositAccountDetailForm_Load(object sender, EventArgs e)
         {
@@ -353,7 +305,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "存款账户账号报告_确认表";
             this.Load += new EventHandler(DepositAccountDetailForm_Load);
-            this.Shown += new EventHandler(DepositAccountDetailForm_Shown);
+            this.Shown += new EventHandler(frmSX_CKZHB_MX_Shown);
             ((System.ComponentModel.ISupportInitialize)fpSpread1).EndInit();
             ((System.ComponentModel.ISupportInitialize)fpSpread1_Sheet1).EndInit();
             groupBox1.ResumeLayout(false);

@@ -585,7 +585,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 //显示申报信息
                 DepositAccountDetailForm frmsjsbsx_mx = new DepositAccountDetailForm();
-                frmsjsbsx_mx.lst = lst;
+                frmsjsbsx_mx.Records = lst;
                 // The process ID passed to the detail dialog comes from row 3, column 0's tag, and
                 // becomes empty when that tag is unset.
                 if (this.fpSpread1.ActiveSheet.Cells[3, 0].Tag == null)

@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // loading a file replaces the cell contents.
             fpSpread1.Open(path);
             fpSpread2.Open(path1);
-            frmSX_KQYBYDJ_CSH frm = new frmSX_KQYBYDJ_CSH();
+            StartupDialog2 frm = new StartupDialog2();
             frm.ShowDialog();
             // If the setup dialog is not confirmed, saving stays disabled, since the session uuid
             // and process code below are never set.

@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             SxParm.wjmx = nodeRoot.InnerXml;
             SxParm.wjbh = fileList.EndsWith(",") ? fileList.Substring(0, fileList.Length - 1) : fileList;
 
-            new DepositAccountDetailForm() { lst = AccountRecords }.ShowDialog();
+            new DepositAccountDetailForm() { Records = AccountRecords }.ShowDialog();
             return;
         }
 

@@ -204,7 +204,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
                 bglx = fs.Cells[2, 4].Text.ToString(),
 
-                bglx_dm = ClassLib.TS_SX_TextToCode.TS_DM_HBFLLX(fs.Cells[2, 4].Text.ToString()),
+                bglx_dm = TS_SX_TextToCode.TS_DM_HBFLLX(fs.Cells[2, 4].Text.ToString()),
 
                 hbflyy = fs.Cells[3, 1].Text.ToString(),
 

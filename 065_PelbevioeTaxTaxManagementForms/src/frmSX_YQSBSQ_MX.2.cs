@@ -36,7 +36,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             fpSpread2.Sheets.Clear();
             fpSpread2.Sheets.Add(rightSheet);
             //设置表格锁定
-            FpSOperater.LockSpread(fpSpread1);
+            Pelbevio.eTax.Fpyy.ClassLib.ComMethod.LockSpread(fpSpread1);
             // Only fpSpread1's locked cells are shaded grey. fpSpread2 is locked further down but
             // keeps its colors.
             for (int i = 0; i < fpSpread1.ActiveSheet.RowCount; i++)
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                    
                 }
             }
-            FpSOperater.LockSpread(fpSpread2);
+            Pelbevio.eTax.Fpyy.ClassLib.ComMethod.LockSpread(fpSpread2);
            
         }
 
