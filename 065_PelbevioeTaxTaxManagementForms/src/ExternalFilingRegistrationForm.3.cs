@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.ApplicationInfoList[0].lsgx = this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim();
             this.ApplicationInfoList[0].lsgx_dm = TS_SX_TextToCode.TS_DM_LSGX(this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim());
             new OutboundBusinessDetailForm { 
-                lst_sqbxx = this.ApplicationInfoList, lst_hwxx = this.GoodsInfoList, lst_lwxx = this.ServiceInfoList, lst_sljg = this.AcceptanceInfos, lst_nsrdjxx = this.TaxpayerRegistrationInfos, lst_nsrdjxx_fyxx = this.TaxpayerRegistrationAttachmentList
+                ApplicationInfoList = this.ApplicationInfoList, GoodsInfoList = this.GoodsInfoList, ServiceInfoList = this.ServiceInfoList, AcceptanceResultList = this.AcceptanceInfos, TaxpayerRegistrationList = this.TaxpayerRegistrationInfos, RegistrationExpenseList = this.TaxpayerRegistrationAttachmentList
              }.ShowDialog();
         }
 

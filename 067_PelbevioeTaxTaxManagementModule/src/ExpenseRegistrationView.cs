@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class ExpenseRegistrationView : UserControl, IExpenseRegistrationView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private ReopenRegistrationForm frm = new ReopenRegistrationForm();
         private SX_FYDJViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void ExpenseRegistrationView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
