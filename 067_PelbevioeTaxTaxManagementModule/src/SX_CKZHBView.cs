@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_CKZHBView : UserControl, ISX_CKZHBView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private DepositAccountReportForm frm = new DepositAccountReportForm();
         private SX_CKZHBViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_CKZHBView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
