@@ -25,60 +25,18 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             Sys_Comp cp = PublicInfo.Sys_Comp;
             XmlDocument xmldoc1 = new XmlDocument();
-            XmlElement taxML = xmldoc1.CreateElement("taxML");
-            xmldoc1.AppendChild(taxML);
-            //报文头
-            AddText(taxML, "djxh", cp.FxDjxh);
-            AddText(taxML, "ywbw_lsh", Guid.NewGuid().ToString("N"));
-            AddText(taxML, "swjgDm", cp.FxZgswjDm);
+            XmlElement taxML = PackData_Xml.NewTaxML(xmldoc1, cp.FxDjxh, Guid.NewGuid().ToString("N"), cp.FxZgswjDm);
+            XmlElement fydj = PackData_Xml.AddNode(taxML, "fydjsl");
+            XmlElement nsrxx = PackData_Xml.AddNode(fydj, "nsrxxForm");
+            PackData_Xml.AddText(nsrxx, "nsrsbh", cp.NSRSBH);
+            PackData_Xml.AddText(nsrxx, "nsrmc", cp.NSRMC);
+            PackData_Xml.AddFields(nsrxx, lst_jbxx[0]);
+            PackData_Xml.AddText(nsrxx, "jbr", SxParm.Entry_Clerk);
 
-            XmlElement fydj = xmldoc1.CreateElement("fydjsl");
-            taxML.AppendChild(fydj);
-            XmlElement nsrxx = xmldoc1.CreateElement("nsrxxForm");
-            fydj.AppendChild(nsrxx);
-            AddText(nsrxx, "nsrsbh", cp.NSRSBH);
-            AddText(nsrxx, "nsrmc", cp.NSRMC);
-            AddFields(nsrxx, lst_jbxx[0]);
-            AddText(nsrxx, "jbr", SxParm.Entry_Clerk);
-
-            AddGrid(fydj, "lhswzjGrid", "lhswzjGridlb", lst_swzj);
-            AddGrid(fydj, "lhfpxxGrid", "lhfpxxGridlb", lst_fpxx);
-            AddGrid(fydj, "lhqtswzlGrid", "lhqtswzlGridlb", lst_qtzl);
+            PackData_Xml.AddGrid(fydj, "lhswzjGrid", "lhswzjGridlb", lst_swzj);
+            PackData_Xml.AddGrid(fydj, "lhfpxxGrid", "lhfpxxGridlb", lst_fpxx);
+            PackData_Xml.AddGrid(fydj, "lhqtswzlGrid", "lhqtswzlGridlb", lst_qtzl);
             return xmldoc1.InnerXml;
-        }
-
-        private static void AddText(XmlElement parent, string name, string value)
-        {
-            XmlElement e = parent.OwnerDocument.CreateElement(name);
-            e.InnerText = value ?? "";
-            parent.AppendChild(e);
-        }
-
-        /// <summary>
-        /// 模型的每个公共字符串属性写成同名节点
-        /// </summary>
-        private static void AddFields(XmlElement parent, object model)
-        {
-            foreach (System.Reflection.PropertyInfo p in model.GetType().GetProperties())
-            {
-                if (p.PropertyType == typeof(string) && p.CanRead)
-                {
-                    AddText(parent, p.Name, (string)p.GetValue(model, null));
-                }
-            }
-        }
-
-        private static void AddGrid<T>(XmlElement parent, string gridName, string rowName, List<T> rows)
-        {
-            XmlElement grid = parent.OwnerDocument.CreateElement(gridName);
-            parent.AppendChild(grid);
-            if (rows == null) return;
-            foreach (T row in rows)
-            {
-                XmlElement lb = parent.OwnerDocument.CreateElement(rowName);
-                grid.AppendChild(lb);
-                AddFields(lb, row);
-            }
         }
     }
 }

@@ -100,12 +100,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // Every list is handed over by reference, so the packer sees exactly the data the
             // caller put on this form.
             PackData_KQYBYDJ PackData_Ypsk = new PackData_KQYBYDJ();
-            PackData_Ypsk.lst_sqbxx = lst_sqbxx;     
-            PackData_Ypsk.lst_hwxx = lst_hwxx;
-            PackData_Ypsk.lst_lwxx = lst_lwxx;
-            PackData_Ypsk.lst_sljg = lst_sljg;
-            PackData_Ypsk.lst_nsrdjxx = lst_nsrdjxx;
-            PackData_Ypsk.lst_nsrdjxx_fyxx = lst_nsrdjxx_fyxx;
+            PackData_Ypsk.ApplicationItems = lst_sqbxx;     
+            PackData_Ypsk.GoodsItems = lst_hwxx;
+            PackData_Ypsk.ServiceItems = lst_lwxx;
+            PackData_Ypsk.AcceptanceAgencies = lst_sljg;
+            PackData_Ypsk.TaxpayerRegistrations = lst_nsrdjxx;
+            PackData_Ypsk.TaxpayerRegistrationCosts = lst_nsrdjxx_fyxx;
             
             string BwStr_def = PackData_Ypsk.GetBwData();
             // The service receives the compressed form of the packed registration, so both submit
