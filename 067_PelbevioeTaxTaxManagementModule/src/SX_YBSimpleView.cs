@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_YBSimpleView : UserControl, ISX_YBSimpleView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_YBSimple frm = new frmSX_YBSimple();
         private SX_YBSimpleViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_YBSimpleView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
