@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_QSRCZBDCDEZCBGView : UserControl, ISX_QSRCZBDCDEZCBGView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_QSRCZBDCDEZCBG frm = new frmSX_QSRCZBDCDEZCBG();
         private SX_QSRCZBDCDEZCBGViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_QSRCZBDCDEZCBGView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
