@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_SMRZView : UserControl, ISX_SMRZView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_SMRZ_CJ frm = new frmSX_SMRZ_CJ();
         private SX_SMRZViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_SMRZView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
