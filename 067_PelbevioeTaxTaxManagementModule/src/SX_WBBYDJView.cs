@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_WBBYDJView : UserControl, ISX_WBBYDJView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private ExternalFilingRegistrationForm frm = new ExternalFilingRegistrationForm();
         private SX_WBBYDJViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_WBBYDJView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
