@@ -14,6 +14,12 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Model;
 using System.Xml;
 using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
+using OD_CW_BX_Zcfzb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_BX_Zcfzb;
+using OD_CW_BX_Lrb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_BX_Lrb;
+using OD_CW_BX_Xjllb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_BX_Xjllb;
+using OD_CW_ZQ_Zcfzb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_ZQ_Zcfzb;
+using OD_CW_ZQ_Lrb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_ZQ_Lrb;
+using OD_CW_ZQ_Xjllb_BLL = Pelbevio.eTax.OnlineDeclare.IBLL.IOD_CW_ZQ_Xjllb;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
