@@ -116,6 +116,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             }
         }
 
+        /// <summary>
+        /// 锁定整行（row1 至 row2 的所有列）并按 type 清空：遍历清空再锁定
+        /// </summary>
+        public static void LockandClearBlock(SheetView sv, int row1, int row2, LockDataType type)
+        {
+            LockandClearBlock(sv, row1, row2, 0, sv.ColumnCount - 1);
+        }
+
         // 减免代码列表 OnlineDeclare\XMLDB\XML_OD_BB_ComLst.xml 中 Type 为 inType 的 "代码 名称"
         private static List<string> GetComLstItems(string inType)
         {

@@ -9,6 +9,7 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using TS_SB_SBXX = Pelbevio.eTax.TaxService.Model.DeclarationInfo;
 
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 {

@@ -90,6 +90,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             set { hideUnitFlag = value; }
         }
 
+        // 顺序标志（SX/NX）与隐藏标志（Y/N）：SortMode、HideUnitFlag 的调用方写法
+        public string SXBZ { get { return sortMode; } set { sortMode = value; } }
+        public string YCBZ { get { return hideUnitFlag; } set { hideUnitFlag = value; } }
+
         public string TableNumber
         {
             get { return tableNumber; }
