@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.BLLFactory;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Model;
+
+namespace Pelbevio.eTax.OnlineDeclare.Forms
+{
+    public partial class frmOD_SB_Declare : Form
+    {
+        //获取申报类型：月、季、年
+        private EnumMonthSeasonYear GetYJN()
+        {
+            if (rbMonth.Checked == true) return EnumMonthSeasonYear.Month;
+            else if (rbSeason.Checked == true) return EnumMonthSeasonYear.Season;
+            else return EnumMonthSeasonYear.Year;
+        }
+
+        /// <summary>
+        /// 风险提示页：没有风险指标数据时不显示
+        /// </summary>
+        private void LoadRA()
+        {
+            if (this.tabControl1.TabPages.Contains(tabPage4))
+            {
+                this.tabControl1.TabPages.Remove(tabPage4);
+            }
+        }
+
+        /// <summary>
+        /// 月、季、年切换：刷新所属期显示、报表列表与申报基础信息
+        /// </summary>
+        private void rbMonthSeasonYear_CheckedChanged(object sender, EventArgs e)
+        {
+            if (rbMonth.Checked)
+            {
+                this.lblSQ.Text = OD_SB_Date.MonthSpanString;
+            }
+            if (rbSeason.Checked)
+            {
+                this.lblSQ.Text = OD_SB_Date.SeasonSpanString;
+            }
+            if (rbYear.Checked)
+            {
+                this.lblSQ.Text = OD_SB_Date.YearSpanString;
+            }
+            LoadSBReport(cmbShuizhong.Text);
+            LoadSBJCXX(cmbShuizhong.Text);
+        }
+
+        /// <summary>
+        /// 税种的报表列表（按顺序号），并标出本期已保存的
+        /// </summary>
+        private void LoadSBReport(string SZ)
+        {
+            LstReport = new List<OD_SB_SBReport>();
+            string szlb = getSZLB(SZ);
+            if (!string.IsNullOrEmpty(szlb))
+            {
+                foreach (OD_BB_BXX bxx in BLLInstance.CreateOD_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
+                {
+                    LstReport.Add(new OD_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, OD_BB_BXX = bxx });
+                }
+                CheckIsSaved(SZ);
+            }
+            this.dgvBXX.DataSource = null;
+            this.dgvBXX.DataSource = LstReport;
+            for (int i = 0; i < dgvBXX.Rows.Count && i < LstReport.Count; i++)
+            {
+                dgvBXX.Rows[i].Cells[colOD_BB_BXXBSM.Name].Value = LstReport[i].OD_BB_BXX.BSM;
+            }
+        }
+
+        /// <summary>
+        /// 把税种本期所列报表已保存的数据写成申报文件，返回文件路径
+        /// </summary>
+        private List<string> PackData(string SZ, string SSSQ)
+        {
+            List<string> lstPath = new List<string>();
+            string reportname = GetPackFileName(SZ);
+            if (string.IsNullOrEmpty(reportname))
+                return lstPath;
+            if (!System.IO.Directory.Exists(temp_path))
+                System.IO.Directory.CreateDirectory(temp_path);
+            List<OD_BB_BXX> bxxLst = LstReport.Select(r => r.OD_BB_BXX).ToList();
+            System.Data.DataSet ds = BLLInstance.CreateOD_SB_SBXX().GetDataSetByBxxLst(PublicInfo.Sys_Comp.NSRSBH, bxxLst, SSSQ);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
+            string path = System.IO.Path.Combine(temp_path, reportname + ".xml");
+            doc.Save(path);
+            lstPath.Add(path);
+            return lstPath;
+        }
+
+        /// <summary>
+        /// 记录本期申报（每个纳税人、征收项目、所属期只留一条）；qjlsh 为 "1" 时取新的流水号
+        /// </summary>
+        private void WriteSBGL(string SZ, string qjlsh, string sssq)
+        {
+            string zsxm = FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN());
+            foreach (OD_SB_SBXX item in BLLInstance.CreateOD_SB_SBXX().GetModelList(string.Format("NSRSBH='{0}' and ZSXM_DM='{1}' and SSSQ='{2}'",
+                EscapeSql(PublicInfo.Sys_Comp.NSRSBH), EscapeSql(zsxm), EscapeSql(sssq))))
+            {
+                BLLInstance.CreateOD_SB_SBXX().Delete(item.BXH);
+            }
+            string clycdm = "0";
+            if (qjlsh == "1")
+            {
+                clycdm = "1";
+                IList<OD_SB_SBXX> li = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
+                if (li != null && li.Count > 0)
+                {
+                    li = li.OrderBy(o => o.QJLSH).ToList();
+                    qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
+                }
+            }
+            OD_SB_SBXX sb = new OD_SB_SBXX
+            {
+                NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
+                PZZL_DM = "",
+                ZSXM_DM = zsxm,
+                SSSQ = sssq,
+                QJLSH = qjlsh,
+                SBBZ = 1,
+                JZPath = "",
+                SBRQ = DateTime.Now,
+                QSSQ = OD_SB_Date.MonthDate,
+                ZZSQ = new DateTime(OD_SB_Date.MonthYearInt, OD_SB_Date.MonthMonthInt, DateTime.DaysInMonth(OD_SB_Date.MonthYearInt, OD_SB_Date.MonthMonthInt)),
+                MSXSE = 0,
+                CKMSXSE = 0,
+                CKMDTXSE = 0,
+                QMLDS = 0,
+                QBXSSR = 0,
+                YSXSSR = 0,
+                YNSE = 0,
+                YJSE = 0,
+                YBTSE = 0,
+                JMSR = 0,
+                JMSE = 0,
+                DJZCLX_DM = "",
+                HY_DM = "",
+                SBFS_DM = "34",
+                YXBZ = "",
+                KKBZ = "",
+                CSBZ = "",
+                FKBZ = "",
+                FKNOTE = "",
+                ZGSWRY_DM = "",
+                SWJG_DM = "",
+                LRRQ = OD_SB_Date.MonthDate,
+                XGRQ = OD_SB_Date.MonthDate,
+                KKJE = 0,
+                CLTIMESTAMP = OD_SB_Date.MonthDate,
+                CLYCDM = clycdm,
+                YZPZXH = 0,
+                QZSB = "",
+                YHMC = "",
+                KKZH = "",
+                KKJG = "",
+                PBBD_BZ = "",
+                PBBD_NR = "",
+                PBBD_MS = "",
+                SZLB = LstReport.Count > 0 ? LstReport[0].OD_BB_BXX.SZLB : 0,
+                BDNR = string.Empty,
+                BDQK = string.Empty,
+                CSQK = string.Empty,
+                FKSJ = string.Empty,
+                JMZT = string.Empty
+            };
+            BLLInstance.CreateOD_SB_SBXX().Add(sb);
+        }
+    }
+}
