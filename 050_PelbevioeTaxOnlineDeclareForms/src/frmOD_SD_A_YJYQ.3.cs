@@ -11,6 +11,7 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.Common.Interface;
 using BLLInstance = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
+using OD_SBBTypeEnum = Pelbevio.eTax.OnlineDeclare.ClassLib.EnumOD_SB_BDH;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {

@@ -12,10 +12,10 @@ using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.TaxService.ClassLib;
-using BLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
+    using BLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
     /// <summary>
     /// 所得税A类月季报窗体
     /// </summary>
