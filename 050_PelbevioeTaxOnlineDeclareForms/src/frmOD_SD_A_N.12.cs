@@ -407,7 +407,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     // Sheets are matched to their file entries by comparing the sheet Tag with the
                     // report code BBDM.
-                    s = pubXMLFileLst.FirstOrDefault(m => m.OD_BB_BXX.BBDM == Convert.ToInt32(fpSpread1.Sheets[i].Tag));
+                    s = pubXMLFileLst.FirstOrDefault(m => m.OD_BB_BXX.BDH == Convert.ToInt32(fpSpread1.Sheets[i].Tag));
                     // Sheets whose data was never loaded are not validated, and they still go
                     // through the save loop below.
                     if (!s.IsLoadData)

@@ -452,7 +452,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // matching entry makes ex null and throws, which the outer catch reports as a
                     // save error.
                     OD_XMLFileInfoEx ex = (from o in this.pubXMLFileLst
-                                           where o.OD_BB_BXX.BBDM == ((int) this.fpSpread1.Sheets[j].Tag)
+                                           where o.OD_BB_BXX.BDH == ((int) this.fpSpread1.Sheets[j].Tag)
                                            select o).FirstOrDefault<OD_XMLFileInfoEx>();
                     if (ex.IsLoadData && !this.Check_Data(this.fpSpread1.Sheets[j]))
                     {

@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(BSYModel);
                 #endregion
 
-                IList<OD_ZZ_CDD_HZ3> ModelList = new List<OD_ZZ_CDD_HZ3>();
+                List<OD_ZZ_CDD_HZ3> ModelList = new List<OD_ZZ_CDD_HZ3>();
                 int m = 0;
                 int i = 0;
                 for (i = 0;i < sv.RowCount;i++)
