@@ -53,5 +53,78 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[12].Value = model.YHSXMC;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,JMSDE,NSTZE,XGSF,XMCB,XMMC,XMSDJBXM,XMSDMSXM,XMSR,YFTQJFY,YHFS,YHSXMC ");
+            strSql.Append(" FROM OD_SDSAN2017_A107020_7 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107020_7 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107020_7 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107020_7();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["JMSDE"] != null) && (row["JMSDE"].ToString() != ""))
+                {
+                    model.JMSDE = decimal.Parse(row["JMSDE"].ToString());
+                }
+                if ((row["NSTZE"] != null) && (row["NSTZE"].ToString() != ""))
+                {
+                    model.NSTZE = decimal.Parse(row["NSTZE"].ToString());
+                }
+                if ((row["XGSF"] != null) && (row["XGSF"].ToString() != ""))
+                {
+                    model.XGSF = decimal.Parse(row["XGSF"].ToString());
+                }
+                if ((row["XMCB"] != null) && (row["XMCB"].ToString() != ""))
+                {
+                    model.XMCB = decimal.Parse(row["XMCB"].ToString());
+                }
+                if ((row["XMMC"] != null) && (row["XMMC"].ToString() != ""))
+                {
+                    model.XMMC = row["XMMC"].ToString();
+                }
+                if ((row["XMSDJBXM"] != null) && (row["XMSDJBXM"].ToString() != ""))
+                {
+                    model.XMSDJBXM = decimal.Parse(row["XMSDJBXM"].ToString());
+                }
+                if ((row["XMSDMSXM"] != null) && (row["XMSDMSXM"].ToString() != ""))
+                {
+                    model.XMSDMSXM = decimal.Parse(row["XMSDMSXM"].ToString());
+                }
+                if ((row["XMSR"] != null) && (row["XMSR"].ToString() != ""))
+                {
+                    model.XMSR = decimal.Parse(row["XMSR"].ToString());
+                }
+                if ((row["YFTQJFY"] != null) && (row["YFTQJFY"].ToString() != ""))
+                {
+                    model.YFTQJFY = decimal.Parse(row["YFTQJFY"].ToString());
+                }
+                if ((row["YHFS"] != null) && (row["YHFS"].ToString() != ""))
+                {
+                    model.YHFS = row["YHFS"].ToString();
+                }
+                if ((row["YHSXMC"] != null) && (row["YHSXMC"].ToString() != ""))
+                {
+                    model.YHSXMC = row["YHSXMC"].ToString();
+                }
+            }
+            return model;
+        }
     }
 }

@@ -45,5 +45,46 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[4].Value = model.TZYZZQCCQKJXQY;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,HJJE,TZYWSSZXGXJSQY,TZYZZQCCQKJXQY ");
+            strSql.Append(" FROM OD_SDSAN2017_A107030 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030 DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030 model = new Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2017_A107030();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["HJJE"] != null) && (row["HJJE"].ToString() != ""))
+                {
+                    model.HJJE = decimal.Parse(row["HJJE"].ToString());
+                }
+                if ((row["TZYWSSZXGXJSQY"] != null) && (row["TZYWSSZXGXJSQY"].ToString() != ""))
+                {
+                    model.TZYWSSZXGXJSQY = decimal.Parse(row["TZYWSSZXGXJSQY"].ToString());
+                }
+                if ((row["TZYZZQCCQKJXQY"] != null) && (row["TZYZZQCCQKJXQY"].ToString() != ""))
+                {
+                    model.TZYZZQCCQKJXQY = decimal.Parse(row["TZYZZQCCQKJXQY"].ToString());
+                }
+            }
+            return model;
+        }
     }
 }

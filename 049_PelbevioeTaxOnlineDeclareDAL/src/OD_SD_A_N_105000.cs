@@ -53,5 +53,43 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             }
             return model;
         }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105000> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105000 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_105000 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105000 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_105000(");
+            strSql.Append("BXH,LC,SSJE,TJJE,TZJE,ZZJE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@SSJE,@TJJE,@TZJE,@ZZJE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SSJE", SqlDbType.Decimal, 9), new SqlParameter("@TJJE", SqlDbType.Decimal, 9), new SqlParameter("@TZJE", SqlDbType.Decimal, 9), new SqlParameter("@ZZJE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.SSJE;
+            parameters[3].Value = model.TJJE;
+            parameters[4].Value = model.TZJE;
+            parameters[5].Value = model.ZZJE;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
     }
 }

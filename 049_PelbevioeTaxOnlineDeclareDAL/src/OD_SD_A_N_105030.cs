@@ -85,5 +85,62 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             }
             return model;
         }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,CYNSJE,CYSSJE,CYZZJE,CZCZTZJS,CZCZTZZM,CZKJCZ,CZKJQR,CZNSTZ,CZSSCZ,CZSSJS,NSTZJE ");
+            strSql.Append(" FROM OD_SD_A_N_105030 ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105030> lst)
+        {
+            List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+            cmdList.Add(this.GetDeleteSql(inBXH));
+            foreach (Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105030 g in lst)
+            {
+                cmdList.Add(this.GetAddSql(g));
+            }
+            DbHelperSQL.ExecuteSqlTran(cmdList);
+        }
+
+        public KeyValuePair<string, object> GetDeleteSql(int inBXH)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("delete from OD_SD_A_N_105030 ");
+            strSql.Append(" where BXH=@BXH ");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
+            parameters[0].Value = inBXH;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
+
+        public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105030 model)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("insert into OD_SD_A_N_105030(");
+            strSql.Append("BXH,LC,CYNSJE,CYSSJE,CYZZJE,CZCZTZJS,CZCZTZZM,CZKJCZ,CZKJQR,CZNSTZ,CZSSCZ,CZSSJS,NSTZJE)");
+            strSql.Append(" values (");
+            strSql.Append("@BXH,@LC,@CYNSJE,@CYSSJE,@CYZZJE,@CZCZTZJS,@CZCZTZZM,@CZKJCZ,@CZKJQR,@CZNSTZ,@CZSSCZ,@CZSSJS,@NSTZJE)");
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CYNSJE", SqlDbType.Decimal, 9), new SqlParameter("@CYSSJE", SqlDbType.Decimal, 9), new SqlParameter("@CYZZJE", SqlDbType.Decimal, 9), new SqlParameter("@CZCZTZJS", SqlDbType.Decimal, 9), new SqlParameter("@CZCZTZZM", SqlDbType.Decimal, 9), new SqlParameter("@CZKJCZ", SqlDbType.Decimal, 9), new SqlParameter("@CZKJQR", SqlDbType.Decimal, 9), new SqlParameter("@CZNSTZ", SqlDbType.Decimal, 9), new SqlParameter("@CZSSCZ", SqlDbType.Decimal, 9), new SqlParameter("@CZSSJS", SqlDbType.Decimal, 9), new SqlParameter("@NSTZJE", SqlDbType.Decimal, 9) };
+            parameters[0].Value = model.BXH;
+            parameters[1].Value = model.LC;
+            parameters[2].Value = model.CYNSJE;
+            parameters[3].Value = model.CYSSJE;
+            parameters[4].Value = model.CYZZJE;
+            parameters[5].Value = model.CZCZTZJS;
+            parameters[6].Value = model.CZCZTZZM;
+            parameters[7].Value = model.CZKJCZ;
+            parameters[8].Value = model.CZKJQR;
+            parameters[9].Value = model.CZNSTZ;
+            parameters[10].Value = model.CZSSCZ;
+            parameters[11].Value = model.CZSSJS;
+            parameters[12].Value = model.NSTZJE;
+            return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+        }
     }
 }

@@ -50,5 +50,66 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[9].Value = model.XSSR;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BZ,CCJG,DWMC,GG,LYL,PM,XSJG,XSSR ");
+            strSql.Append(" FROM OD_XF_JJJJ_BJZBSBB ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_BJZBSBB DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_BJZBSBB model = new Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_BJZBSBB();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
+                {
+                    model.BZ = row["BZ"].ToString();
+                }
+                if ((row["CCJG"] != null) && (row["CCJG"].ToString() != ""))
+                {
+                    model.CCJG = decimal.Parse(row["CCJG"].ToString());
+                }
+                if ((row["DWMC"] != null) && (row["DWMC"].ToString() != ""))
+                {
+                    model.DWMC = row["DWMC"].ToString();
+                }
+                if ((row["GG"] != null) && (row["GG"].ToString() != ""))
+                {
+                    model.GG = row["GG"].ToString();
+                }
+                if ((row["LYL"] != null) && (row["LYL"].ToString() != ""))
+                {
+                    model.LYL = decimal.Parse(row["LYL"].ToString());
+                }
+                if ((row["PM"] != null) && (row["PM"].ToString() != ""))
+                {
+                    model.PM = decimal.Parse(row["PM"].ToString());
+                }
+                if ((row["XSJG"] != null) && (row["XSJG"].ToString() != ""))
+                {
+                    model.XSJG = decimal.Parse(row["XSJG"].ToString());
+                }
+                if ((row["XSSR"] != null) && (row["XSSR"].ToString() != ""))
+                {
+                    model.XSSR = decimal.Parse(row["XSSR"].ToString());
+                }
+            }
+            return model;
+        }
     }
 }

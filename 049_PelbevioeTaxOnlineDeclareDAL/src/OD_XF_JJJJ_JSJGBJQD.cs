@@ -47,5 +47,54 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[6].Value = model.PM;
             return new KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select BXH,LC,BZ,CCJG,GG,JSJG,PM ");
+            strSql.Append(" FROM OD_XF_JJJJ_JSJGBJQD ");
+            if (strWhere.Trim() != "")
+            {
+                strSql.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(strSql.ToString());
+        }
+
+        public Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD DataRowToModel(DataRow row)
+        {
+            Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD model = new Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD();
+            if (row != null)
+            {
+                if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
+                {
+                    model.BXH = int.Parse(row["BXH"].ToString());
+                }
+                if ((row["LC"] != null) && (row["LC"].ToString() != ""))
+                {
+                    model.LC = int.Parse(row["LC"].ToString());
+                }
+                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
+                {
+                    model.BZ = row["BZ"].ToString();
+                }
+                if ((row["CCJG"] != null) && (row["CCJG"].ToString() != ""))
+                {
+                    model.CCJG = decimal.Parse(row["CCJG"].ToString());
+                }
+                if ((row["GG"] != null) && (row["GG"].ToString() != ""))
+                {
+                    model.GG = row["GG"].ToString();
+                }
+                if ((row["JSJG"] != null) && (row["JSJG"].ToString() != ""))
+                {
+                    model.JSJG = decimal.Parse(row["JSJG"].ToString());
+                }
+                if ((row["PM"] != null) && (row["PM"].ToString() != ""))
+                {
+                    model.PM = decimal.Parse(row["PM"].ToString());
+                }
+            }
+            return model;
+        }
     }
 }

@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SDSAN2017_A107030
 	{
 		bool DeleteAddTran(int inBXH, List<OD_SDSAN2017_A107030> lst);
+		List<OD_SDSAN2017_A107030> GetModelList(string strWhere);
 	}
 }

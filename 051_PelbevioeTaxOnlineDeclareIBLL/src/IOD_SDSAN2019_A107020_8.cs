@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SDSAN2019_A107020_8
 	{
 		bool DeleteAddTran(int inBXH, List<OD_SDSAN2019_A107020_8> lst);
+		List<OD_SDSAN2019_A107020_8> GetModelList(string strWhere);
 	}
 }

@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SD_A_N_103000
 	{
 		List<OD_SD_A_N_103000> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_103000> lst);
 	}
 }

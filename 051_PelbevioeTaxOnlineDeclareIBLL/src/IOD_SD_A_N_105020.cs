@@ -8,5 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SD_A_N_105020
 	{
 		OD_SD_A_N_105020 GetModel(int BXH, int LC);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_105020> lst);
+		List<OD_SD_A_N_105020> GetModelList(string strWhere);
 	}
 }

@@ -8,5 +8,7 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_SD_A_N_105030
 	{
 		OD_SD_A_N_105030 GetModel(int BXH, int LC);
+		bool DeleteAddTran(int inBXH, List<OD_SD_A_N_105030> lst);
+		List<OD_SD_A_N_105030> GetModelList(string strWhere);
 	}
 }

@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_XF_JJJJ_BJZBSBB
 	{
 		bool DeleteAddTran(int inBXH, List<OD_XF_JJJJ_BJZBSBB> lst);
+		List<OD_XF_JJJJ_BJZBSBB> GetModelList(string strWhere);
 	}
 }

@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_XF_JJJJ_JSJGBJQD
 	{
 		bool DeleteAddTran(int inBXH, List<OD_XF_JJJJ_JSJGBJQD> lst);
+		List<OD_XF_JJJJ_JSJGBJQD> GetModelList(string strWhere);
 	}
 }

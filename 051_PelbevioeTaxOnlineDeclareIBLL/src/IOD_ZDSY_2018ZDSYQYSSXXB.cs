@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_ZDSY_2018ZDSYQYSSXXB
 	{
 		List<OD_ZDSY_2018ZDSYQYSSXXB> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZDSY_2018ZDSYQYSSXXB> lst);
 	}
 }

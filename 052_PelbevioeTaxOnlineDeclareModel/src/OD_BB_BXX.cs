@@ -38,6 +38,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 			get{return _bdh;}
 		}
 		/// <summary>
+		/// 报表代码（即表单号 BDH）
+		/// </summary>
+		public int BBDM
+		{
+			get{return _bdh;}
+		}
+		/// <summary>
 		/// BJC
 		/// </summary>
 		public string BJC

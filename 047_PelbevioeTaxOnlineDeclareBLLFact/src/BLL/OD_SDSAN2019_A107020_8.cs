@@ -21,5 +21,20 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             dal.DeleteAddTran(inBXH, lst);
             return true;
         }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A107020_8> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A107020_8> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A107020_8>();
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                Pelbevio.eTax.OnlineDeclare.Model.OD_SDSAN2019_A107020_8 model = dal.DataRowToModel(row);
+                if (model != null)
+                {
+                    modelList.Add(model);
+                }
+            }
+            return modelList;
+        }
     }
 }

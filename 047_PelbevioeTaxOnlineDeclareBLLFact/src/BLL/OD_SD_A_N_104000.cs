@@ -39,5 +39,11 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             }
             return modelList;
         }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_104000> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
     }
 }

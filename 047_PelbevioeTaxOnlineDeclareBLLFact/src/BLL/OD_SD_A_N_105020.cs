@@ -20,5 +20,26 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             return dal.GetModel(BXH, LC);
         }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105020> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105020> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105020> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105020>();
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_N_105020 model = dal.DataRowToModel(row);
+                if (model != null)
+                {
+                    modelList.Add(model);
+                }
+            }
+            return modelList;
+        }
     }
 }

@@ -21,5 +21,20 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             dal.DeleteAddTran(inBXH, lst);
             return true;
         }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD> GetModelList(string strWhere)
+        {
+            DataSet ds = dal.GetList(strWhere);
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD>();
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                Pelbevio.eTax.OnlineDeclare.Model.OD_XF_JJJJ_JSJGBJQD model = dal.DataRowToModel(row);
+                if (model != null)
+                {
+                    modelList.Add(model);
+                }
+            }
+            return modelList;
+        }
     }
 }

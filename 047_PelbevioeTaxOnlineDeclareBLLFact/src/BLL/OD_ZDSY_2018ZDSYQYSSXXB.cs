@@ -39,5 +39,11 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             }
             return modelList;
         }
+
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZDSY_2018ZDSYQYSSXXB> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
     }
 }
