@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["DLJGQZ"] != null) && (row["DLJGQZ"].ToString() != ""))
                 {
-                    model.DLJGQZ = decimal.Parse(row["DLJGQZ"].ToString());
+                    model.DLJGQZ = row["DLJGQZ"].ToString();
                 }
                 if ((row["FKSSQQ1"] != null) && (row["FKSSQQ1"].ToString() != ""))
                 {
@@ -101,11 +101,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JBRQZ"] != null) && (row["JBRQZ"].ToString() != ""))
                 {
-                    model.JBRQZ = decimal.Parse(row["JBRQZ"].ToString());
+                    model.JBRQZ = row["JBRQZ"].ToString();
                 }
                 if ((row["JBRSFZH"] != null) && (row["JBRSFZH"].ToString() != ""))
                 {
-                    model.JBRSFZH = decimal.Parse(row["JBRSFZH"].ToString());
+                    model.JBRSFZH = row["JBRSFZH"].ToString();
                 }
                 if (row["JFRMC"] != null)
                 {
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JFRSBH"] != null) && (row["JFRSBH"].ToString() != ""))
                 {
-                    model.JFRSBH = decimal.Parse(row["JFRSBH"].ToString());
+                    model.JFRSBH = row["JFRSBH"].ToString();
                 }
                 if ((row["JFYJ"] != null) && (row["JFYJ"].ToString() != ""))
                 {
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZGDWSBH"] != null) && (row["ZGDWSBH"].ToString() != ""))
                 {
-                    model.ZGDWSBH = decimal.Parse(row["ZGDWSBH"].ToString());
+                    model.ZGDWSBH = row["ZGDWSBH"].ToString();
                 }
                 if ((row["ZSBL"] != null) && (row["ZSBL"].ToString() != ""))
                 {
@@ -204,7 +204,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BQYBTFE,BQYJFE,BQYNFE,BZ,DLJGQZ,FKSSQQ1,FKSSQZ1,JBRQZ,JBRSFZH,JFRMC,JFRSBH,JFYJ,JMFE,JMXZDM,JMXZMC,KCS,YJFJS,YJFJSJCE,ZGDWMC,ZGDWSBH,ZSBL,ZSBZ,ZSPMDM,ZSPMMC,ZSXMDM,ZSXMMC,ZSZMDM,ZSZMMC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BQYBTFE,@BQYJFE,@BQYNFE,@BZ,@DLJGQZ,@FKSSQQ1,@FKSSQZ1,@JBRQZ,@JBRSFZH,@JFRMC,@JFRSBH,@JFYJ,@JMFE,@JMXZDM,@JMXZMC,@KCS,@YJFJS,@YJFJSJCE,@ZGDWMC,@ZGDWSBH,@ZSBL,@ZSBZ,@ZSPMDM,@ZSPMMC,@ZSXMDM,@ZSXMMC,@ZSZMDM,@ZSZMMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DLJGQZ", SqlDbType.Decimal, 9), new SqlParameter("@FKSSQQ1", SqlDbType.DateTime), new SqlParameter("@FKSSQZ1", SqlDbType.DateTime), new SqlParameter("@JBRQZ", SqlDbType.Decimal, 9), new SqlParameter("@JBRSFZH", SqlDbType.Decimal, 9), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.Decimal, 9), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@KCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDWMC", SqlDbType.VarChar, 200), new SqlParameter("@ZGDWSBH", SqlDbType.Decimal, 9), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9), new SqlParameter("@ZSPMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSXMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMMC", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DLJGQZ", SqlDbType.VarChar, 200), new SqlParameter("@FKSSQQ1", SqlDbType.DateTime), new SqlParameter("@FKSSQZ1", SqlDbType.DateTime), new SqlParameter("@JBRQZ", SqlDbType.VarChar, 200), new SqlParameter("@JBRSFZH", SqlDbType.VarChar, 200), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.VarChar, 200), new SqlParameter("@JFYJ", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@KCS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJS", SqlDbType.Decimal, 9), new SqlParameter("@YJFJSJCE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDWMC", SqlDbType.VarChar, 200), new SqlParameter("@ZGDWSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZSBL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9), new SqlParameter("@ZSPMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSXMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSXMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BQYBTFE;

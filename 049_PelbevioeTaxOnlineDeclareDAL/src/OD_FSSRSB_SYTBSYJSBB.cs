@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BKJHXSQYSBM"] != null) && (row["BKJHXSQYSBM"].ToString() != ""))
                 {
-                    model.BKJHXSQYSBM = decimal.Parse(row["BKJHXSQYSBM"].ToString());
+                    model.BKJHXSQYSBM = row["BKJHXSQYSBM"].ToString();
                 }
                 if ((row["BQYBTFE"] != null) && (row["BQYBTFE"].ToString() != ""))
                 {
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["DLJGQZ"] != null) && (row["DLJGQZ"].ToString() != ""))
                 {
-                    model.DLJGQZ = decimal.Parse(row["DLJGQZ"].ToString());
+                    model.DLJGQZ = row["DLJGQZ"].ToString();
                 }
                 if ((row["DYJQPJXSJG"] != null) && (row["DYJQPJXSJG"].ToString() != ""))
                 {
@@ -101,11 +101,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JBRQZ"] != null) && (row["JBRQZ"].ToString() != ""))
                 {
-                    model.JBRQZ = decimal.Parse(row["JBRQZ"].ToString());
+                    model.JBRQZ = row["JBRQZ"].ToString();
                 }
                 if ((row["JBRSFZH"] != null) && (row["JBRSFZH"].ToString() != ""))
                 {
-                    model.JBRSFZH = decimal.Parse(row["JBRSFZH"].ToString());
+                    model.JBRSFZH = row["JBRSFZH"].ToString();
                 }
                 if (row["JFRMC"] != null)
                 {
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JFRSBH"] != null) && (row["JFRSBH"].ToString() != ""))
                 {
-                    model.JFRSBH = decimal.Parse(row["JFRSBH"].ToString());
+                    model.JFRSBH = row["JFRSBH"].ToString();
                 }
                 if ((row["JMFE"] != null) && (row["JMFE"].ToString() != ""))
                 {
@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["YF1"] != null) && (row["YF1"].ToString() != ""))
                 {
-                    model.YF1 = decimal.Parse(row["YF1"].ToString());
+                    model.YF1 = row["YF1"].ToString();
                 }
                 if ((row["YPJMYHL"] != null) && (row["YPJMYHL"].ToString() != ""))
                 {
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BKJHXSQYMC,BKJHXSQYSBM,BQYBTFE,BQYJFE,BQYNFE,DLJGQZ,DYJQPJXSJG,JBRQZ,JBRSFZH,JFRMC,JFRSBH,JMFE,JMXZDM,JMXZMC,SSKCS,XSSL,YF1,YPJMYHL,ZSBZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BKJHXSQYMC,@BKJHXSQYSBM,@BQYBTFE,@BQYJFE,@BQYNFE,@DLJGQZ,@DYJQPJXSJG,@JBRQZ,@JBRSFZH,@JFRMC,@JFRSBH,@JMFE,@JMXZDM,@JMXZMC,@SSKCS,@XSSL,@YF1,@YPJMYHL,@ZSBZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BKJHXSQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BKJHXSQYSBM", SqlDbType.Decimal, 9), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@DLJGQZ", SqlDbType.Decimal, 9), new SqlParameter("@DYJQPJXSJG", SqlDbType.Decimal, 9), new SqlParameter("@JBRQZ", SqlDbType.Decimal, 9), new SqlParameter("@JBRSFZH", SqlDbType.Decimal, 9), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@XSSL", SqlDbType.Decimal, 9), new SqlParameter("@YF1", SqlDbType.Decimal, 9), new SqlParameter("@YPJMYHL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BKJHXSQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BKJHXSQYSBM", SqlDbType.VarChar, 200), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@DLJGQZ", SqlDbType.VarChar, 200), new SqlParameter("@DYJQPJXSJG", SqlDbType.Decimal, 9), new SqlParameter("@JBRQZ", SqlDbType.VarChar, 200), new SqlParameter("@JBRSFZH", SqlDbType.VarChar, 200), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.VarChar, 200), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@SSKCS", SqlDbType.Decimal, 9), new SqlParameter("@XSSL", SqlDbType.Decimal, 9), new SqlParameter("@YF1", SqlDbType.VarChar, 200), new SqlParameter("@YPJMYHL", SqlDbType.Decimal, 9), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BKJHXSQYMC;

@@ -85,15 +85,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["DLJGQZ"] != null) && (row["DLJGQZ"].ToString() != ""))
                 {
-                    model.DLJGQZ = decimal.Parse(row["DLJGQZ"].ToString());
+                    model.DLJGQZ = row["DLJGQZ"].ToString();
                 }
                 if ((row["JBRQZ"] != null) && (row["JBRQZ"].ToString() != ""))
                 {
-                    model.JBRQZ = decimal.Parse(row["JBRQZ"].ToString());
+                    model.JBRQZ = row["JBRQZ"].ToString();
                 }
                 if ((row["JBRSFZH"] != null) && (row["JBRSFZH"].ToString() != ""))
                 {
-                    model.JBRSFZH = decimal.Parse(row["JBRSFZH"].ToString());
+                    model.JBRSFZH = row["JBRSFZH"].ToString();
                 }
                 if (row["JFRMC"] != null)
                 {
@@ -101,7 +101,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JFRSBH"] != null) && (row["JFRSBH"].ToString() != ""))
                 {
-                    model.JFRSBH = decimal.Parse(row["JFRSBH"].ToString());
+                    model.JFRSBH = row["JFRSBH"].ToString();
                 }
                 if ((row["JMFE"] != null) && (row["JMFE"].ToString() != ""))
                 {
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SSCPYSCJYQYSBH"] != null) && (row["SSCPYSCJYQYSBH"].ToString() != ""))
                 {
-                    model.SSCPYSCJYQYSBH = decimal.Parse(row["SSCPYSCJYQYSBH"].ToString());
+                    model.SSCPYSCJYQYSBH = row["SSCPYSCJYQYSBH"].ToString();
                 }
                 if ((row["SSDS"] != null) && (row["SSDS"].ToString() != ""))
                 {
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BQYBTFE,BQYJFE,BQYNFE,DLJGQZ,JBRQZ,JBRSFZH,JFRMC,JFRSBH,JMFE,JMXZDM,JMXZMC,SSCPYSCJYQYMC,SSCPYSCJYQYSBH,SSDS,TJCKQQ1,TJCKQZ1,ZSBZ,ZSPMDM,ZSPMMC,ZSZMDM,ZSZMMC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BQYBTFE,@BQYJFE,@BQYNFE,@DLJGQZ,@JBRQZ,@JBRSFZH,@JFRMC,@JFRSBH,@JMFE,@JMXZDM,@JMXZMC,@SSCPYSCJYQYMC,@SSCPYSCJYQYSBH,@SSDS,@TJCKQQ1,@TJCKQZ1,@ZSBZ,@ZSPMDM,@ZSPMMC,@ZSZMDM,@ZSZMMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@DLJGQZ", SqlDbType.Decimal, 9), new SqlParameter("@JBRQZ", SqlDbType.Decimal, 9), new SqlParameter("@JBRSFZH", SqlDbType.Decimal, 9), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.Decimal, 9), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@SSCPYSCJYQYMC", SqlDbType.VarChar, 200), new SqlParameter("@SSCPYSCJYQYSBH", SqlDbType.Decimal, 9), new SqlParameter("@SSDS", SqlDbType.Decimal, 9), new SqlParameter("@TJCKQQ1", SqlDbType.DateTime), new SqlParameter("@TJCKQZ1", SqlDbType.DateTime), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9), new SqlParameter("@ZSPMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMMC", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQYBTFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYJFE", SqlDbType.Decimal, 9), new SqlParameter("@BQYNFE", SqlDbType.Decimal, 9), new SqlParameter("@DLJGQZ", SqlDbType.VarChar, 200), new SqlParameter("@JBRQZ", SqlDbType.VarChar, 200), new SqlParameter("@JBRSFZH", SqlDbType.VarChar, 200), new SqlParameter("@JFRMC", SqlDbType.VarChar, 200), new SqlParameter("@JFRSBH", SqlDbType.VarChar, 200), new SqlParameter("@JMFE", SqlDbType.Decimal, 9), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 200), new SqlParameter("@JMXZMC", SqlDbType.VarChar, 200), new SqlParameter("@SSCPYSCJYQYMC", SqlDbType.VarChar, 200), new SqlParameter("@SSCPYSCJYQYSBH", SqlDbType.VarChar, 200), new SqlParameter("@SSDS", SqlDbType.Decimal, 9), new SqlParameter("@TJCKQQ1", SqlDbType.DateTime), new SqlParameter("@TJCKQZ1", SqlDbType.DateTime), new SqlParameter("@ZSBZ", SqlDbType.Decimal, 9), new SqlParameter("@ZSPMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSPMMC", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMDM", SqlDbType.VarChar, 200), new SqlParameter("@ZSZMMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BQYBTFE;

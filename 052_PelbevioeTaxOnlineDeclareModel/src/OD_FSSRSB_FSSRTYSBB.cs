@@ -16,13 +16,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _bqyjfe;
 		private decimal _bqynfe;
 		private string _bz;
-		private decimal _dljgqz;
+		private string _dljgqz;
 		private DateTime? _fkssqq1;
 		private DateTime? _fkssqz1;
-		private decimal _jbrqz;
-		private decimal _jbrsfzh;
+		private string _jbrqz;
+		private string _jbrsfzh;
 		private string _jfrmc;
-		private decimal _jfrsbh;
+		private string _jfrsbh;
 		private decimal _jfyj;
 		private decimal _jmfe;
 		private string _jmxzdm;
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _yjfjs;
 		private decimal _yjfjsjce;
 		private string _zgdwmc;
-		private decimal _zgdwsbh;
+		private string _zgdwsbh;
 		private decimal _zsbl;
 		private decimal _zsbz;
 		private string _zspmdm;
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// DLJGQZ
 		/// </summary>
-		public decimal DLJGQZ
+		public string DLJGQZ
 		{
 			set{ _dljgqz=value;}
 			get{return _dljgqz;}
@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRQZ
 		/// </summary>
-		public decimal JBRQZ
+		public string JBRQZ
 		{
 			set{ _jbrqz=value;}
 			get{return _jbrqz;}
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRSFZH
 		/// </summary>
-		public decimal JBRSFZH
+		public string JBRSFZH
 		{
 			set{ _jbrsfzh=value;}
 			get{return _jbrsfzh;}
@@ -139,7 +139,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JFRSBH
 		/// </summary>
-		public decimal JFRSBH
+		public string JFRSBH
 		{
 			set{ _jfrsbh=value;}
 			get{return _jfrsbh;}
@@ -211,7 +211,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZGDWSBH
 		/// </summary>
-		public decimal ZGDWSBH
+		public string ZGDWSBH
 		{
 			set{ _zgdwsbh=value;}
 			get{return _zgdwsbh;}

@@ -13,22 +13,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bkjhxsqymc;
-		private decimal _bkjhxsqysbm;
+		private string _bkjhxsqysbm;
 		private decimal _bqybtfe;
 		private decimal _bqyjfe;
 		private decimal _bqynfe;
-		private decimal _dljgqz;
+		private string _dljgqz;
 		private decimal _dyjqpjxsjg;
-		private decimal _jbrqz;
-		private decimal _jbrsfzh;
+		private string _jbrqz;
+		private string _jbrsfzh;
 		private string _jfrmc;
-		private decimal _jfrsbh;
+		private string _jfrsbh;
 		private decimal _jmfe;
 		private string _jmxzdm;
 		private string _jmxzmc;
 		private decimal _sskcs;
 		private decimal _xssl;
-		private decimal _yf1;
+		private string _yf1;
 		private decimal _ypjmyhl;
 		private decimal _zsbz;
 		/// <summary>
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BKJHXSQYSBM
 		/// </summary>
-		public decimal BKJHXSQYSBM
+		public string BKJHXSQYSBM
 		{
 			set{ _bkjhxsqysbm=value;}
 			get{return _bkjhxsqysbm;}
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// DLJGQZ
 		/// </summary>
-		public decimal DLJGQZ
+		public string DLJGQZ
 		{
 			set{ _dljgqz=value;}
 			get{return _dljgqz;}
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRQZ
 		/// </summary>
-		public decimal JBRQZ
+		public string JBRQZ
 		{
 			set{ _jbrqz=value;}
 			get{return _jbrqz;}
@@ -114,7 +114,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRSFZH
 		/// </summary>
-		public decimal JBRSFZH
+		public string JBRSFZH
 		{
 			set{ _jbrsfzh=value;}
 			get{return _jbrsfzh;}
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JFRSBH
 		/// </summary>
-		public decimal JFRSBH
+		public string JFRSBH
 		{
 			set{ _jfrsbh=value;}
 			get{return _jfrsbh;}
@@ -178,7 +178,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// YF1
 		/// </summary>
-		public decimal YF1
+		public string YF1
 		{
 			set{ _yf1=value;}
 			get{return _yf1;}

@@ -15,16 +15,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _bqybtfe;
 		private decimal _bqyjfe;
 		private decimal _bqynfe;
-		private decimal _dljgqz;
-		private decimal _jbrqz;
-		private decimal _jbrsfzh;
+		private string _dljgqz;
+		private string _jbrqz;
+		private string _jbrsfzh;
 		private string _jfrmc;
-		private decimal _jfrsbh;
+		private string _jfrsbh;
 		private decimal _jmfe;
 		private string _jmxzdm;
 		private string _jmxzmc;
 		private string _sscpyscjyqymc;
-		private decimal _sscpyscjyqysbh;
+		private string _sscpyscjyqysbh;
 		private decimal _ssds;
 		private DateTime? _tjckqq1;
 		private DateTime? _tjckqz1;
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// DLJGQZ
 		/// </summary>
-		public decimal DLJGQZ
+		public string DLJGQZ
 		{
 			set{ _dljgqz=value;}
 			get{return _dljgqz;}
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRQZ
 		/// </summary>
-		public decimal JBRQZ
+		public string JBRQZ
 		{
 			set{ _jbrqz=value;}
 			get{return _jbrqz;}
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JBRSFZH
 		/// </summary>
-		public decimal JBRSFZH
+		public string JBRSFZH
 		{
 			set{ _jbrsfzh=value;}
 			get{return _jbrsfzh;}
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JFRSBH
 		/// </summary>
-		public decimal JFRSBH
+		public string JFRSBH
 		{
 			set{ _jfrsbh=value;}
 			get{return _jfrsbh;}
@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SSCPYSCJYQYSBH
 		/// </summary>
-		public decimal SSCPYSCJYQYSBH
+		public string SSCPYSCJYQYSBH
 		{
 			set{ _sscpyscjyqysbh=value;}
 			get{return _sscpyscjyqysbh;}
