@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["DH_NSRTBRLXFS"] != null) && (row["DH_NSRTBRLXFS"].ToString() != ""))
                 {
-                    model.DH_NSRTBRLXFS = decimal.Parse(row["DH_NSRTBRLXFS"].ToString());
+                    model.DH_NSRTBRLXFS = row["DH_NSRTBRLXFS"].ToString();
                 }
                 if (row["DM"] != null)
                 {
@@ -85,11 +85,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["DWFZR"] != null) && (row["DWFZR"].ToString() != ""))
                 {
-                    model.DWFZR = decimal.Parse(row["DWFZR"].ToString());
+                    model.DWFZR = row["DWFZR"].ToString();
                 }
                 if ((row["GPDM_SSGS"] != null) && (row["GPDM_SSGS"].ToString() != ""))
                 {
-                    model.GPDM_SSGS = decimal.Parse(row["GPDM_SSGS"].ToString());
+                    model.GPDM_SSGS = row["GPDM_SSGS"].ToString();
                 }
                 if ((row["KYCLSJ1"] != null) && (row["KYCLSJ1"].ToString() != ""))
                 {
@@ -109,11 +109,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["QH_NSRTBRLXFS"] != null) && (row["QH_NSRTBRLXFS"].ToString() != ""))
                 {
-                    model.QH_NSRTBRLXFS = decimal.Parse(row["QH_NSRTBRLXFS"].ToString());
+                    model.QH_NSRTBRLXFS = row["QH_NSRTBRLXFS"].ToString();
                 }
                 if ((row["SJH_NSRTBRLXFS"] != null) && (row["SJH_NSRTBRLXFS"].ToString() != ""))
                 {
-                    model.SJH_NSRTBRLXFS = decimal.Parse(row["SJH_NSRTBRLXFS"].ToString());
+                    model.SJH_NSRTBRLXFS = row["SJH_NSRTBRLXFS"].ToString();
                 }
                 if (row["SSQYDM_SSGS"] != null)
                 {
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SSQYMC_SSGS"] != null) && (row["SSQYMC_SSGS"].ToString() != ""))
                 {
-                    model.SSQYMC_SSGS = decimal.Parse(row["SSQYMC_SSGS"].ToString());
+                    model.SSQYMC_SSGS = row["SSQYMC_SSGS"].ToString();
                 }
                 if (row["TBR"] != null)
                 {
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BCRQ1,DH_NSRTBRLXFS,DM,DWFZR,GPDM_SSGS,KYCLSJ1,MC,PWXKZBH,QFRQ_PWXKZ1,QH_NSRTBRLXFS,SJH_NSRTBRLXFS,SSQYDM_SSGS,SSQYMC_SSGS,TBR,XM)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BCRQ1,@DH_NSRTBRLXFS,@DM,@DWFZR,@GPDM_SSGS,@KYCLSJ1,@MC,@PWXKZBH,@QFRQ_PWXKZ1,@QH_NSRTBRLXFS,@SJH_NSRTBRLXFS,@SSQYDM_SSGS,@SSQYMC_SSGS,@TBR,@XM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BCRQ1", SqlDbType.DateTime), new SqlParameter("@DH_NSRTBRLXFS", SqlDbType.Decimal, 9), new SqlParameter("@DM", SqlDbType.VarChar, 200), new SqlParameter("@DWFZR", SqlDbType.Decimal, 9), new SqlParameter("@GPDM_SSGS", SqlDbType.Decimal, 9), new SqlParameter("@KYCLSJ1", SqlDbType.DateTime), new SqlParameter("@MC", SqlDbType.VarChar, 200), new SqlParameter("@PWXKZBH", SqlDbType.VarChar, 200), new SqlParameter("@QFRQ_PWXKZ1", SqlDbType.DateTime), new SqlParameter("@QH_NSRTBRLXFS", SqlDbType.Decimal, 9), new SqlParameter("@SJH_NSRTBRLXFS", SqlDbType.Decimal, 9), new SqlParameter("@SSQYDM_SSGS", SqlDbType.VarChar, 200), new SqlParameter("@SSQYMC_SSGS", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BCRQ1", SqlDbType.DateTime), new SqlParameter("@DH_NSRTBRLXFS", SqlDbType.VarChar, 200), new SqlParameter("@DM", SqlDbType.VarChar, 200), new SqlParameter("@DWFZR", SqlDbType.VarChar, 200), new SqlParameter("@GPDM_SSGS", SqlDbType.VarChar, 200), new SqlParameter("@KYCLSJ1", SqlDbType.DateTime), new SqlParameter("@MC", SqlDbType.VarChar, 200), new SqlParameter("@PWXKZBH", SqlDbType.VarChar, 200), new SqlParameter("@QFRQ_PWXKZ1", SqlDbType.DateTime), new SqlParameter("@QH_NSRTBRLXFS", SqlDbType.VarChar, 200), new SqlParameter("@SJH_NSRTBRLXFS", SqlDbType.VarChar, 200), new SqlParameter("@SSQYDM_SSGS", SqlDbType.VarChar, 200), new SqlParameter("@SSQYMC_SSGS", SqlDbType.VarChar, 200), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@XM", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BCRQ1;

@@ -13,18 +13,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private DateTime? _bcrq1;
-		private decimal _dh_nsrtbrlxfs;
+		private string _dh_nsrtbrlxfs;
 		private string _dm;
-		private decimal _dwfzr;
-		private decimal _gpdm_ssgs;
+		private string _dwfzr;
+		private string _gpdm_ssgs;
 		private DateTime? _kyclsj1;
 		private string _mc;
 		private string _pwxkzbh;
 		private DateTime? _qfrq_pwxkz1;
-		private decimal _qh_nsrtbrlxfs;
-		private decimal _sjh_nsrtbrlxfs;
+		private string _qh_nsrtbrlxfs;
+		private string _sjh_nsrtbrlxfs;
 		private string _ssqydm_ssgs;
-		private decimal _ssqymc_ssgs;
+		private string _ssqymc_ssgs;
 		private string _tbr;
 		private string _xm;
 		/// <summary>
@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// DH_NSRTBRLXFS
 		/// </summary>
-		public decimal DH_NSRTBRLXFS
+		public string DH_NSRTBRLXFS
 		{
 			set{ _dh_nsrtbrlxfs=value;}
 			get{return _dh_nsrtbrlxfs;}
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// DWFZR
 		/// </summary>
-		public decimal DWFZR
+		public string DWFZR
 		{
 			set{ _dwfzr=value;}
 			get{return _dwfzr;}
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GPDM_SSGS
 		/// </summary>
-		public decimal GPDM_SSGS
+		public string GPDM_SSGS
 		{
 			set{ _gpdm_ssgs=value;}
 			get{return _gpdm_ssgs;}
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QH_NSRTBRLXFS
 		/// </summary>
-		public decimal QH_NSRTBRLXFS
+		public string QH_NSRTBRLXFS
 		{
 			set{ _qh_nsrtbrlxfs=value;}
 			get{return _qh_nsrtbrlxfs;}
@@ -126,7 +126,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SJH_NSRTBRLXFS
 		/// </summary>
-		public decimal SJH_NSRTBRLXFS
+		public string SJH_NSRTBRLXFS
 		{
 			set{ _sjh_nsrtbrlxfs=value;}
 			get{return _sjh_nsrtbrlxfs;}
@@ -142,7 +142,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SSQYMC_SSGS
 		/// </summary>
-		public decimal SSQYMC_SSGS
+		public string SSQYMC_SSGS
 		{
 			set{ _ssqymc_ssgs=value;}
 			get{return _ssqymc_ssgs;}
