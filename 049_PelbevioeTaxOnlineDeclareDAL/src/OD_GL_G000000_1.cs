@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["FDDBR113"] != null) && (row["FDDBR113"].ToString() != ""))
                 {
-                    model.FDDBR113 = decimal.Parse(row["FDDBR113"].ToString());
+                    model.FDDBR113 = row["FDDBR113"].ToString();
                 }
                 if (row["JYDZ104DJS"] != null)
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JYDZ104GJ"] != null) && (row["JYDZ104GJ"].ToString() != ""))
                 {
-                    model.JYDZ104GJ = decimal.Parse(row["JYDZ104GJ"].ToString());
+                    model.JYDZ104GJ = row["JYDZ104GJ"].ToString();
                 }
                 if (row["JYDZ104SF"] != null)
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JYFW105"] != null) && (row["JYFW105"].ToString() != ""))
                 {
-                    model.JYFW105 = decimal.Parse(row["JYFW105"].ToString());
+                    model.JYFW105 = row["JYFW105"].ToString();
                 }
                 if (row["JZBWB119"] != null)
                 {
@@ -172,7 +172,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SSJYS118"] != null) && (row["SSJYS118"].ToString() != ""))
                 {
-                    model.SSJYS118 = decimal.Parse(row["SSJYS118"].ToString());
+                    model.SSJYS118 = row["SSJYS118"].ToString();
                 }
                 if (row["SYDKJZZ115"] != null)
                 {
@@ -212,7 +212,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZGGSJG106"] != null) && (row["ZGGSJG106"].ToString() != ""))
                 {
-                    model.ZGGSJG106 = decimal.Parse(row["ZGGSJG106"].ToString());
+                    model.ZGGSJG106 = row["ZGGSJG106"].ToString();
                 }
                 if ((row["ZXYYDJAP125"] != null) && (row["ZXYYDJAP125"].ToString() != ""))
                 {
@@ -239,7 +239,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BNDZBTQZL124,BZDWGBBGDBSQY123,DJZCLX110,DLFR112,DLHS114,FDDBR113,JYDZ104DJS,JYDZ104GJ,JYDZ104SF,JYFW105,JZBWB119,NSRMC101,NSRSBH102,QDHZZXCBFTXY126,QYJTZZKGQY120,QYJTZZKGQYMC121,QYJTZZKGQYSZGJ122,SBLX,SSGPDM117,SSGS116,SSHY111,SSJYS118,SYDKJZZ115,TZZE109BZ,TZZE109JE,ZCDZ103DJS,ZCDZ103GJ,ZCDZ103SF,ZCZB108BZ,ZCZB108JE,ZGDSJG107,ZGGSJG106,ZXYYDJAP125)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BNDZBTQZL124,@BZDWGBBGDBSQY123,@DJZCLX110,@DLFR112,@DLHS114,@FDDBR113,@JYDZ104DJS,@JYDZ104GJ,@JYDZ104SF,@JYFW105,@JZBWB119,@NSRMC101,@NSRSBH102,@QDHZZXCBFTXY126,@QYJTZZKGQY120,@QYJTZZKGQYMC121,@QYJTZZKGQYSZGJ122,@SBLX,@SSGPDM117,@SSGS116,@SSHY111,@SSJYS118,@SYDKJZZ115,@TZZE109BZ,@TZZE109JE,@ZCDZ103DJS,@ZCDZ103GJ,@ZCDZ103SF,@ZCZB108BZ,@ZCZB108JE,@ZGDSJG107,@ZGGSJG106,@ZXYYDJAP125)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.VarChar, 200), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104DJS", SqlDbType.VarChar, 200), new SqlParameter("@JYDZ104GJ", SqlDbType.Decimal, 9), new SqlParameter("@JYDZ104SF", SqlDbType.VarChar, 200), new SqlParameter("@JYFW105", SqlDbType.Decimal, 9), new SqlParameter("@JZBWB119", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC101", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH102", SqlDbType.VarChar, 200), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.VarChar, 200), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.VarChar, 200), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.VarChar, 200), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.VarChar, 200), new SqlParameter("@SSJYS118", SqlDbType.Decimal, 9), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 200), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 200), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ103GJ", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ103SF", SqlDbType.VarChar, 200), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 200), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.VarChar, 200), new SqlParameter("@ZGGSJG106", SqlDbType.Decimal, 9), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BNDZBTQZL124", SqlDbType.Int, 4), new SqlParameter("@BZDWGBBGDBSQY123", SqlDbType.Int, 4), new SqlParameter("@DJZCLX110", SqlDbType.VarChar, 200), new SqlParameter("@DLFR112", SqlDbType.Int, 4), new SqlParameter("@DLHS114", SqlDbType.Int, 4), new SqlParameter("@FDDBR113", SqlDbType.VarChar, 200), new SqlParameter("@JYDZ104DJS", SqlDbType.VarChar, 200), new SqlParameter("@JYDZ104GJ", SqlDbType.VarChar, 200), new SqlParameter("@JYDZ104SF", SqlDbType.VarChar, 200), new SqlParameter("@JYFW105", SqlDbType.VarChar, 200), new SqlParameter("@JZBWB119", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC101", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH102", SqlDbType.VarChar, 200), new SqlParameter("@QDHZZXCBFTXY126", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQY120", SqlDbType.Int, 4), new SqlParameter("@QYJTZZKGQYMC121", SqlDbType.VarChar, 200), new SqlParameter("@QYJTZZKGQYSZGJ122", SqlDbType.VarChar, 200), new SqlParameter("@SBLX", SqlDbType.Int, 4), new SqlParameter("@SSGPDM117", SqlDbType.VarChar, 200), new SqlParameter("@SSGS116", SqlDbType.Int, 4), new SqlParameter("@SSHY111", SqlDbType.VarChar, 200), new SqlParameter("@SSJYS118", SqlDbType.VarChar, 200), new SqlParameter("@SYDKJZZ115", SqlDbType.VarChar, 200), new SqlParameter("@TZZE109BZ", SqlDbType.VarChar, 200), new SqlParameter("@TZZE109JE", SqlDbType.Decimal, 9), new SqlParameter("@ZCDZ103DJS", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ103GJ", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ103SF", SqlDbType.VarChar, 200), new SqlParameter("@ZCZB108BZ", SqlDbType.VarChar, 200), new SqlParameter("@ZCZB108JE", SqlDbType.Decimal, 9), new SqlParameter("@ZGDSJG107", SqlDbType.VarChar, 200), new SqlParameter("@ZGGSJG106", SqlDbType.VarChar, 200), new SqlParameter("@ZXYYDJAP125", SqlDbType.Int, 4) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BNDZBTQZL124;

@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ERJLY"] != null) && (row["ERJLY"].ToString() != ""))
                 {
-                    model.ERJLY = decimal.Parse(row["ERJLY"].ToString());
+                    model.ERJLY = row["ERJLY"].ToString();
                 }
                 if ((row["HJ"] != null) && (row["HJ"].ToString() != ""))
                 {
@@ -67,11 +67,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SJLY"] != null) && (row["SJLY"].ToString() != ""))
                 {
-                    model.SJLY = decimal.Parse(row["SJLY"].ToString());
+                    model.SJLY = row["SJLY"].ToString();
                 }
                 if ((row["YJLY"] != null) && (row["YJLY"].ToString() != ""))
                 {
-                    model.YJLY = decimal.Parse(row["YJLY"].ToString());
+                    model.YJLY = row["YJLY"].ToString();
                 }
             }
             return model;
@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BND,ERJLY,HJ,QEND,QYND,SJLY,YJLY)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BND,@ERJLY,@HJ,@QEND,@QYND,@SJLY,@YJLY)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BND", SqlDbType.Decimal, 9), new SqlParameter("@ERJLY", SqlDbType.Decimal, 9), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@QEND", SqlDbType.Decimal, 9), new SqlParameter("@QYND", SqlDbType.Decimal, 9), new SqlParameter("@SJLY", SqlDbType.Decimal, 9), new SqlParameter("@YJLY", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BND", SqlDbType.Decimal, 9), new SqlParameter("@ERJLY", SqlDbType.VarChar, 200), new SqlParameter("@HJ", SqlDbType.Decimal, 9), new SqlParameter("@QEND", SqlDbType.Decimal, 9), new SqlParameter("@QYND", SqlDbType.Decimal, 9), new SqlParameter("@SJLY", SqlDbType.VarChar, 200), new SqlParameter("@YJLY", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BND;

@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["CSGQTZYW201"] != null) && (row["CSGQTZYW201"].ToString() != ""))
                 {
-                    model.CSGQTZYW201 = decimal.Parse(row["CSGQTZYW201"].ToString());
+                    model.CSGQTZYW201 = row["CSGQTZYW201"].ToString();
                 }
                 if ((row["CYRS104"] != null) && (row["CYRS104"].ToString() != ""))
                 {
@@ -75,11 +75,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["CZJWGLJY202"] != null) && (row["CZJWGLJY202"].ToString() != ""))
                 {
-                    model.CZJWGLJY202 = decimal.Parse(row["CZJWGLJY202"].ToString());
+                    model.CZJWGLJY202 = row["CZJWGLJY202"].ToString();
                 }
                 if ((row["FYLZZ207"] != null) && (row["FYLZZ207"].ToString() != ""))
                 {
-                    model.FYLZZ207 = decimal.Parse(row["FYLZZ207"].ToString());
+                    model.FYLZZ207 = row["FYLZZ207"].ToString();
                 }
                 if ((row["FZJGJDNSBL102"] != null) && (row["FZJGJDNSBL102"].ToString() != ""))
                 {
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BY1,BY2,CSGJXZHJZHY106,CSGQTZYW201,CYRS104,CYTZQY205,CYYBQYCWBBGS108,CZJWGLJY202,FYLZZ207,FZJGJDNSBL102,JSXJXQYFWLXMC206,NSSBQYLXMC101,RJJCDLQYLXMC208,SSGMJJHYDM105,SSGMJJHYMC105,SSGS110,SYKJZDHKJZZMC107,XXWLQY109,XZCYDJWSDDMFS203,YXHHZCYTZQYDFEHHR204,ZCZE103)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BY1,@BY2,@CSGJXZHJZHY106,@CSGQTZYW201,@CYRS104,@CYTZQY205,@CYYBQYCWBBGS108,@CZJWGLJY202,@FYLZZ207,@FZJGJDNSBL102,@JSXJXQYFWLXMC206,@NSSBQYLXMC101,@RJJCDLQYLXMC208,@SSGMJJHYDM105,@SSGMJJHYMC105,@SSGS110,@SYKJZDHKJZZMC107,@XXWLQY109,@XZCYDJWSDDMFS203,@YXHHZCYTZQYDFEHHR204,@ZCZE103)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@CSGJXZHJZHY106", SqlDbType.Int, 4), new SqlParameter("@CSGQTZYW201", SqlDbType.Decimal, 9), new SqlParameter("@CYRS104", SqlDbType.Decimal, 9), new SqlParameter("@CYTZQY205", SqlDbType.VarChar, 200), new SqlParameter("@CYYBQYCWBBGS108", SqlDbType.Int, 4), new SqlParameter("@CZJWGLJY202", SqlDbType.Decimal, 9), new SqlParameter("@FYLZZ207", SqlDbType.Decimal, 9), new SqlParameter("@FZJGJDNSBL102", SqlDbType.Decimal, 9), new SqlParameter("@JSXJXQYFWLXMC206", SqlDbType.VarChar, 200), new SqlParameter("@NSSBQYLXMC101", SqlDbType.VarChar, 200), new SqlParameter("@RJJCDLQYLXMC208", SqlDbType.VarChar, 200), new SqlParameter("@SSGMJJHYDM105", SqlDbType.VarChar, 200), new SqlParameter("@SSGMJJHYMC105", SqlDbType.VarChar, 200), new SqlParameter("@SSGS110", SqlDbType.Int, 4), new SqlParameter("@SYKJZDHKJZZMC107", SqlDbType.VarChar, 200), new SqlParameter("@XXWLQY109", SqlDbType.Int, 4), new SqlParameter("@XZCYDJWSDDMFS203", SqlDbType.Int, 4), new SqlParameter("@YXHHZCYTZQYDFEHHR204", SqlDbType.VarChar, 200), new SqlParameter("@ZCZE103", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@CSGJXZHJZHY106", SqlDbType.Int, 4), new SqlParameter("@CSGQTZYW201", SqlDbType.VarChar, 200), new SqlParameter("@CYRS104", SqlDbType.Decimal, 9), new SqlParameter("@CYTZQY205", SqlDbType.VarChar, 200), new SqlParameter("@CYYBQYCWBBGS108", SqlDbType.Int, 4), new SqlParameter("@CZJWGLJY202", SqlDbType.VarChar, 200), new SqlParameter("@FYLZZ207", SqlDbType.VarChar, 200), new SqlParameter("@FZJGJDNSBL102", SqlDbType.Decimal, 9), new SqlParameter("@JSXJXQYFWLXMC206", SqlDbType.VarChar, 200), new SqlParameter("@NSSBQYLXMC101", SqlDbType.VarChar, 200), new SqlParameter("@RJJCDLQYLXMC208", SqlDbType.VarChar, 200), new SqlParameter("@SSGMJJHYDM105", SqlDbType.VarChar, 200), new SqlParameter("@SSGMJJHYMC105", SqlDbType.VarChar, 200), new SqlParameter("@SSGS110", SqlDbType.Int, 4), new SqlParameter("@SYKJZDHKJZZMC107", SqlDbType.VarChar, 200), new SqlParameter("@XXWLQY109", SqlDbType.Int, 4), new SqlParameter("@XZCYDJWSDDMFS203", SqlDbType.Int, 4), new SqlParameter("@YXHHZCYTZQYDFEHHR204", SqlDbType.VarChar, 200), new SqlParameter("@ZCZE103", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BY1;

@@ -63,23 +63,23 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["FHBXZCDWTZZRSDDYNSND219"] != null) && (row["FHBXZCDWTZZRSDDYNSND219"].ToString() != ""))
                 {
-                    model.FHBXZCDWTZZRSDDYNSND219 = decimal.Parse(row["FHBXZCDWTZZRSDDYNSND219"].ToString());
+                    model.FHBXZCDWTZZRSDDYNSND219 = row["FHBXZCDWTZZRSDDYNSND219"].ToString();
                 }
                 if ((row["FSFHBZCDWTZDYNSSX218"] != null) && (row["FSFHBZCDWTZDYNSSX218"].ToString() != ""))
                 {
-                    model.FSFHBZCDWTZDYNSSX218 = decimal.Parse(row["FSFHBZCDWTZDYNSSX218"].ToString());
+                    model.FSFHBZCDWTZDYNSSX218 = row["FSFHBZCDWTZDYNSSX218"].ToString();
                 }
                 if ((row["FSJSTZCGRGDYNSSX220"] != null) && (row["FSJSTZCGRGDYNSSX220"].ToString() != ""))
                 {
-                    model.FSJSTZCGRGDYNSSX220 = decimal.Parse(row["FSJSTZCGRGDYNSSX220"].ToString());
+                    model.FSJSTZCGRGDYNSSX220 = row["FSJSTZCGRGDYNSSX220"].ToString();
                 }
                 if ((row["FSZCGQHZTSXSWCLSX222"] != null) && (row["FSZCGQHZTSXSWCLSX222"].ToString() != ""))
                 {
-                    model.FSZCGQHZTSXSWCLSX222 = decimal.Parse(row["FSZCGQHZTSXSWCLSX222"].ToString());
+                    model.FSZCGQHZTSXSWCLSX222 = row["FSZCGQHZTSXSWCLSX222"].ToString();
                 }
                 if ((row["FSZCXBQQTZSCJYWSDND216"] != null) && (row["FSZCXBQQTZSCJYWSDND216"].ToString() != ""))
                 {
-                    model.FSZCXBQQTZSCJYWSDND216 = decimal.Parse(row["FSZCXBQQTZSCJYWSDND216"].ToString());
+                    model.FSZCXBQQTZSCJYWSDND216 = row["FSZCXBQQTZSCJYWSDND216"].ToString();
                 }
                 if ((row["FZSJ1"] != null) && (row["FZSJ1"].ToString() != ""))
                 {
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JSCGTZRGDYNSND221"] != null) && (row["JSCGTZRGDYNSND221"].ToString() != ""))
                 {
-                    model.JSCGTZRGDYNSND221 = decimal.Parse(row["JSCGTZRGDYNSND221"].ToString());
+                    model.JSCGTZRGDYNSND221 = row["JSCGTZRGDYNSND221"].ToString();
                 }
                 if ((row["ZCXBQKSSJ215"] != null) && (row["ZCXBQKSSJ215"].ToString() != ""))
                 {
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZCXBQSSFQKCND217"] != null) && (row["ZCXBQSSFQKCND217"].ToString() != ""))
                 {
-                    model.ZCXBQSSFQKCND217 = decimal.Parse(row["ZCXBQSSFQKCND217"].ToString());
+                    model.ZCXBQSSFQKCND217 = row["ZCXBQSSFQKCND217"].ToString();
                 }
                 if (row["ZSBH1"] != null)
                 {
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZWCZSDDYNSND223"] != null) && (row["ZWCZSDDYNSND223"].ToString() != ""))
                 {
-                    model.ZWCZSDDYNSND223 = decimal.Parse(row["ZWCZSDDYNSND223"].ToString());
+                    model.ZWCZSDDYNSND223 = row["ZWCZSDDYNSND223"].ToString();
                 }
             }
             return model;
@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BY1,BY2,CZDSFLXMC214,CZJYLXMC213,FHBXZCDWTZZRSDDYNSND219,FSFHBZCDWTZDYNSSX218,FSJSTZCGRGDYNSSX220,FSZCGQHZTSXSWCLSX222,FSZCXBQQTZSCJYWSDND216,FZSJ1,FZSJ2,JSCGTZRGDYNSND221,ZCXBQKSSJ215,ZCXBQSSFQKCND217,ZSBH1,ZSBH2,ZWCZSDDYNSND223)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BY1,@BY2,@CZDSFLXMC214,@CZJYLXMC213,@FHBXZCDWTZZRSDDYNSND219,@FSFHBZCDWTZDYNSSX218,@FSJSTZCGRGDYNSSX220,@FSZCGQHZTSXSWCLSX222,@FSZCXBQQTZSCJYWSDND216,@FZSJ1,@FZSJ2,@JSCGTZRGDYNSND221,@ZCXBQKSSJ215,@ZCXBQSSFQKCND217,@ZSBH1,@ZSBH2,@ZWCZSDDYNSND223)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@CZDSFLXMC214", SqlDbType.VarChar, 200), new SqlParameter("@CZJYLXMC213", SqlDbType.VarChar, 200), new SqlParameter("@FHBXZCDWTZZRSDDYNSND219", SqlDbType.Decimal, 9), new SqlParameter("@FSFHBZCDWTZDYNSSX218", SqlDbType.Decimal, 9), new SqlParameter("@FSJSTZCGRGDYNSSX220", SqlDbType.Decimal, 9), new SqlParameter("@FSZCGQHZTSXSWCLSX222", SqlDbType.Decimal, 9), new SqlParameter("@FSZCXBQQTZSCJYWSDND216", SqlDbType.Decimal, 9), new SqlParameter("@FZSJ1", SqlDbType.DateTime), new SqlParameter("@FZSJ2", SqlDbType.DateTime), new SqlParameter("@JSCGTZRGDYNSND221", SqlDbType.Decimal, 9), new SqlParameter("@ZCXBQKSSJ215", SqlDbType.DateTime), new SqlParameter("@ZCXBQSSFQKCND217", SqlDbType.Decimal, 9), new SqlParameter("@ZSBH1", SqlDbType.VarChar, 200), new SqlParameter("@ZSBH2", SqlDbType.VarChar, 200), new SqlParameter("@ZWCZSDDYNSND223", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BY1", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@CZDSFLXMC214", SqlDbType.VarChar, 200), new SqlParameter("@CZJYLXMC213", SqlDbType.VarChar, 200), new SqlParameter("@FHBXZCDWTZZRSDDYNSND219", SqlDbType.VarChar, 200), new SqlParameter("@FSFHBZCDWTZDYNSSX218", SqlDbType.VarChar, 200), new SqlParameter("@FSJSTZCGRGDYNSSX220", SqlDbType.VarChar, 200), new SqlParameter("@FSZCGQHZTSXSWCLSX222", SqlDbType.VarChar, 200), new SqlParameter("@FSZCXBQQTZSCJYWSDND216", SqlDbType.VarChar, 200), new SqlParameter("@FZSJ1", SqlDbType.DateTime), new SqlParameter("@FZSJ2", SqlDbType.DateTime), new SqlParameter("@JSCGTZRGDYNSND221", SqlDbType.VarChar, 200), new SqlParameter("@ZCXBQKSSJ215", SqlDbType.DateTime), new SqlParameter("@ZCXBQSSFQKCND217", SqlDbType.VarChar, 200), new SqlParameter("@ZSBH1", SqlDbType.VarChar, 200), new SqlParameter("@ZSBH2", SqlDbType.VarChar, 200), new SqlParameter("@ZWCZSDDYNSND223", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BY1;

@@ -107,15 +107,15 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SFXSGNSFYH"] != null) && (row["SFXSGNSFYH"].ToString() != ""))
                 {
-                    model.SFXSGNSFYH = decimal.Parse(row["SFXSGNSFYH"].ToString());
+                    model.SFXSGNSFYH = row["SFXSGNSFYH"].ToString();
                 }
                 if ((row["SFXSQTXDDY"] != null) && (row["SFXSQTXDDY"].ToString() != ""))
                 {
-                    model.SFXSQTXDDY = decimal.Parse(row["SFXSQTXDDY"].ToString());
+                    model.SFXSQTXDDY = row["SFXSQTXDDY"].ToString();
                 }
                 if ((row["SFXSSSXDDY"] != null) && (row["SFXSSSXDDY"].ToString() != ""))
                 {
-                    model.SFXSSSXDDY = decimal.Parse(row["SFXSSSXDDY"].ToString());
+                    model.SFXSSSXDDY = row["SFXSSSXDDY"].ToString();
                 }
                 if ((row["SFZFBZ"] != null) && (row["SFZFBZ"].ToString() != ""))
                 {
@@ -174,7 +174,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BCSBSDQDRQ,BKJNSRMC,BKJNSRSBH,BY2,GNSFYHXM,HTBH,HTBZMC,HTDJBH,HTMC,HTZJE,HTZXQSSJ,HTZXZZSJ,JMGDQMC,QTLXDMC,SBSDLXMC,SFXSGNSFYH,SFXSQTXDDY,SFXSSSXDDY,SFZFBZ,SYSSXDTK,ZJMCDZY,ZJMCDZZ,ZJMGMCY,ZJMGMCZ,ZQJMGNSRSBH,ZZGJNMCY,ZZGJNMCZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BCSBSDQDRQ,@BKJNSRMC,@BKJNSRSBH,@BY2,@GNSFYHXM,@HTBH,@HTBZMC,@HTDJBH,@HTMC,@HTZJE,@HTZXQSSJ,@HTZXZZSJ,@JMGDQMC,@QTLXDMC,@SBSDLXMC,@SFXSGNSFYH,@SFXSQTXDDY,@SFXSSSXDDY,@SFZFBZ,@SYSSXDTK,@ZJMCDZY,@ZJMCDZZ,@ZJMGMCY,@ZJMGMCZ,@ZQJMGNSRSBH,@ZZGJNMCY,@ZZGJNMCZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BCSBSDQDRQ", SqlDbType.DateTime), new SqlParameter("@BKJNSRMC", SqlDbType.VarChar, 200), new SqlParameter("@BKJNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@GNSFYHXM", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTBZMC", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@JMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@QTLXDMC", SqlDbType.VarChar, 200), new SqlParameter("@SBSDLXMC", SqlDbType.VarChar, 200), new SqlParameter("@SFXSGNSFYH", SqlDbType.Decimal, 9), new SqlParameter("@SFXSQTXDDY", SqlDbType.Decimal, 9), new SqlParameter("@SFXSSSXDDY", SqlDbType.Decimal, 9), new SqlParameter("@SFZFBZ", SqlDbType.Int, 4), new SqlParameter("@SYSSXDTK", SqlDbType.VarChar, 200), new SqlParameter("@ZJMCDZY", SqlDbType.VarChar, 200), new SqlParameter("@ZJMCDZZ", SqlDbType.VarChar, 200), new SqlParameter("@ZJMGMCY", SqlDbType.VarChar, 200), new SqlParameter("@ZJMGMCZ", SqlDbType.VarChar, 200), new SqlParameter("@ZQJMGNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZZGJNMCY", SqlDbType.VarChar, 200), new SqlParameter("@ZZGJNMCZ", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BCSBSDQDRQ", SqlDbType.DateTime), new SqlParameter("@BKJNSRMC", SqlDbType.VarChar, 200), new SqlParameter("@BKJNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BY2", SqlDbType.VarChar, 200), new SqlParameter("@GNSFYHXM", SqlDbType.VarChar, 200), new SqlParameter("@HTBH", SqlDbType.VarChar, 200), new SqlParameter("@HTBZMC", SqlDbType.VarChar, 200), new SqlParameter("@HTDJBH", SqlDbType.VarChar, 200), new SqlParameter("@HTMC", SqlDbType.VarChar, 200), new SqlParameter("@HTZJE", SqlDbType.Decimal, 9), new SqlParameter("@HTZXQSSJ", SqlDbType.DateTime), new SqlParameter("@HTZXZZSJ", SqlDbType.DateTime), new SqlParameter("@JMGDQMC", SqlDbType.VarChar, 200), new SqlParameter("@QTLXDMC", SqlDbType.VarChar, 200), new SqlParameter("@SBSDLXMC", SqlDbType.VarChar, 200), new SqlParameter("@SFXSGNSFYH", SqlDbType.VarChar, 200), new SqlParameter("@SFXSQTXDDY", SqlDbType.VarChar, 200), new SqlParameter("@SFXSSSXDDY", SqlDbType.VarChar, 200), new SqlParameter("@SFZFBZ", SqlDbType.Int, 4), new SqlParameter("@SYSSXDTK", SqlDbType.VarChar, 200), new SqlParameter("@ZJMCDZY", SqlDbType.VarChar, 200), new SqlParameter("@ZJMCDZZ", SqlDbType.VarChar, 200), new SqlParameter("@ZJMGMCY", SqlDbType.VarChar, 200), new SqlParameter("@ZJMGMCZ", SqlDbType.VarChar, 200), new SqlParameter("@ZQJMGNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZZGJNMCY", SqlDbType.VarChar, 200), new SqlParameter("@ZZGJNMCZ", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BCSBSDQDRQ;

@@ -77,11 +77,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BSGQYNSSBH"] != null) && (row["BSGQYNSSBH"].ToString() != ""))
                 {
-                    model.BSGQYNSSBH = decimal.Parse(row["BSGQYNSSBH"].ToString());
+                    model.BSGQYNSSBH = row["BSGQYNSSBH"].ToString();
                 }
                 if ((row["BSGQYSSZGSWJG"] != null) && (row["BSGQYSSZGSWJG"].ToString() != ""))
                 {
-                    model.BSGQYSSZGSWJG = decimal.Parse(row["BSGQYSSZGSWJG"].ToString());
+                    model.BSGQYSSZGSWJG = row["BSGQYSSZGSWJG"].ToString();
                 }
                 if (row["GQSGFMC"] != null)
                 {
@@ -89,11 +89,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["GQSGFNSSBH"] != null) && (row["GQSGFNSSBH"].ToString() != ""))
                 {
-                    model.GQSGFNSSBH = decimal.Parse(row["GQSGFNSSBH"].ToString());
+                    model.GQSGFNSSBH = row["GQSGFNSSBH"].ToString();
                 }
                 if ((row["GQSGFSSZGSWJG"] != null) && (row["GQSGFSSZGSWJG"].ToString() != ""))
                 {
-                    model.GQSGFSSZGSWJG = decimal.Parse(row["GQSGFSSZGSWJG"].ToString());
+                    model.GQSGFSSZGSWJG = row["GQSGFSSZGSWJG"].ToString();
                 }
                 if (row["TBR"] != null)
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BSGQYMC,BSGQYNSSBH,BSGQYSSZGSWJG,GQSGFMC,GQSGFNSSBH,GQSGFSSZGSWJG,TBR,TBRQ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BSGQYMC,@BSGQYNSSBH,@BSGQYSSZGSWJG,@GQSGFMC,@GQSGFNSSBH,@GQSGFSSZGSWJG,@TBR,@TBRQ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSGQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BSGQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@BSGQYSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@GQSGFMC", SqlDbType.VarChar, 200), new SqlParameter("@GQSGFNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@GQSGFSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BSGQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BSGQYNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@BSGQYSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@GQSGFMC", SqlDbType.VarChar, 200), new SqlParameter("@GQSGFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@GQSGFSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BSGQYMC;

@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["GQZRFSSZGSWJG"] != null) && (row["GQZRFSSZGSWJG"].ToString() != ""))
                 {
-                    model.GQZRFSSZGSWJG = decimal.Parse(row["GQZRFSSZGSWJG"].ToString());
+                    model.GQZRFSSZGSWJG = row["GQZRFSSZGSWJG"].ToString();
                 }
                 if ((row["ZRBSGQYGQZQBGQBL"] != null) && (row["ZRBSGQYGQZQBGQBL"].ToString() != ""))
                 {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,FGQZFDYDZCZRSDHSS,GQZRFMC,GQZRFNSSBH,GQZRFSSZGSWJG,ZRBSGQYGQZQBGQBL)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@FGQZFDYDZCZRSDHSS,@GQZRFMC,@GQZRFNSSBH,@GQZRFSSZGSWJG,@ZRBSGQYGQZQBGQBL)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FGQZFDYDZCZRSDHSS", SqlDbType.Decimal, 9), new SqlParameter("@GQZRFMC", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@ZRBSGQYGQZQBGQBL", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FGQZFDYDZCZRSDHSS", SqlDbType.Decimal, 9), new SqlParameter("@GQZRFMC", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@GQZRFSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@ZRBSGQYGQZQBGQBL", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.FGQZFDYDZCZRSDHSS;

@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["SBQYQTXYSMDQK"] != null) && (row["SBQYQTXYSMDQK"].ToString() != ""))
                 {
-                    model.SBQYQTXYSMDQK = decimal.Parse(row["SBQYQTXYSMDQK"].ToString());
+                    model.SBQYQTXYSMDQK = row["SBQYQTXYSMDQK"].ToString();
                 }
                 if (row["TBR"] != null)
                 {
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BHZZCGQJSJC,BHZZCGQZMJZ,HCFNSRSBH,HCFQYMC,HCFZGSWJGMC,HRFNSRSBH,HRFQYMC,HRFZGSWJGMC,HZQKW1SKGQSSJ,HZQKW1SMGSS,HZSFGX,HZWCR,SBQYQTXYSMDQK,TBR,TBRQ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BHZZCGQJSJC,@BHZZCGQZMJZ,@HCFNSRSBH,@HCFQYMC,@HCFZGSWJGMC,@HRFNSRSBH,@HRFQYMC,@HRFZGSWJGMC,@HZQKW1SKGQSSJ,@HZQKW1SMGSS,@HZSFGX,@HZWCR,@SBQYQTXYSMDQK,@TBR,@TBRQ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BHZZCGQJSJC", SqlDbType.Decimal, 9), new SqlParameter("@BHZZCGQZMJZ", SqlDbType.Decimal, 9), new SqlParameter("@HCFNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@HCFQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HCFZGSWJGMC", SqlDbType.VarChar, 200), new SqlParameter("@HRFNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@HRFQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HRFZGSWJGMC", SqlDbType.VarChar, 200), new SqlParameter("@HZQKW1SKGQSSJ", SqlDbType.DateTime), new SqlParameter("@HZQKW1SMGSS", SqlDbType.Int, 4), new SqlParameter("@HZSFGX", SqlDbType.Int, 4), new SqlParameter("@HZWCR", SqlDbType.DateTime), new SqlParameter("@SBQYQTXYSMDQK", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BHZZCGQJSJC", SqlDbType.Decimal, 9), new SqlParameter("@BHZZCGQZMJZ", SqlDbType.Decimal, 9), new SqlParameter("@HCFNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@HCFQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HCFZGSWJGMC", SqlDbType.VarChar, 200), new SqlParameter("@HRFNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@HRFQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HRFZGSWJGMC", SqlDbType.VarChar, 200), new SqlParameter("@HZQKW1SKGQSSJ", SqlDbType.DateTime), new SqlParameter("@HZQKW1SMGSS", SqlDbType.Int, 4), new SqlParameter("@HZSFGX", SqlDbType.Int, 4), new SqlParameter("@HZWCR", SqlDbType.DateTime), new SqlParameter("@SBQYQTXYSMDQK", SqlDbType.VarChar, 200), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BHZZCGQJSJC;

@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JDFS"] != null) && (row["JDFS"].ToString() != ""))
                 {
-                    model.JDFS = decimal.Parse(row["JDFS"].ToString());
+                    model.JDFS = row["JDFS"].ToString();
                 }
                 if ((row["JE"] != null) && (row["JE"].ToString() != ""))
                 {
@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["KJKM"] != null) && (row["KJKM"].ToString() != ""))
                 {
-                    model.KJKM = decimal.Parse(row["KJKM"].ToString());
+                    model.KJKM = row["KJKM"].ToString();
                 }
                 if ((row["ZCGQJSJC"] != null) && (row["ZCGQJSJC"].ToString() != ""))
                 {
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,JDFS,JE,KJKM,ZCGQJSJC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@JDFS,@JE,@KJKM,@ZCGQJSJC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JDFS", SqlDbType.Decimal, 9), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@KJKM", SqlDbType.Decimal, 9), new SqlParameter("@ZCGQJSJC", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@JDFS", SqlDbType.VarChar, 200), new SqlParameter("@JE", SqlDbType.Decimal, 9), new SqlParameter("@KJKM", SqlDbType.VarChar, 200), new SqlParameter("@ZCGQJSJC", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.JDFS;

@@ -77,11 +77,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BFLQYNSSBH"] != null) && (row["BFLQYNSSBH"].ToString() != ""))
                 {
-                    model.BFLQYNSSBH = decimal.Parse(row["BFLQYNSSBH"].ToString());
+                    model.BFLQYNSSBH = row["BFLQYNSSBH"].ToString();
                 }
                 if ((row["BFLQYSSZGSWJG"] != null) && (row["BFLQYSSZGSWJG"].ToString() != ""))
                 {
-                    model.BFLQYSSZGSWJG = decimal.Parse(row["BFLQYSSZGSWJG"].ToString());
+                    model.BFLQYSSZGSWJG = row["BFLQYSSZGSWJG"].ToString();
                 }
                 if ((row["GYJZFZ"] != null) && (row["GYJZFZ"].ToString() != ""))
                 {
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BFLQYMC,BFLQYNSSBH,BFLQYSSZGSWJG,GYJZFZ,GYJZJZC,GYJZZC,JSJCFZ,JSJCJZC,JSJCZC,TBR,TBRQ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BFLQYMC,@BFLQYNSSBH,@BFLQYSSZGSWJG,@GYJZFZ,@GYJZJZC,@GYJZZC,@JSJCFZ,@JSJCJZC,@JSJCZC,@TBR,@TBRQ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BFLQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@BFLQYSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@GYJZFZ", SqlDbType.Decimal, 9), new SqlParameter("@GYJZJZC", SqlDbType.Decimal, 9), new SqlParameter("@GYJZZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCFZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJCJZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCZC", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BFLQYMC", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@GYJZFZ", SqlDbType.Decimal, 9), new SqlParameter("@GYJZJZC", SqlDbType.Decimal, 9), new SqlParameter("@GYJZZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCFZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJCJZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCZC", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BFLQYMC;

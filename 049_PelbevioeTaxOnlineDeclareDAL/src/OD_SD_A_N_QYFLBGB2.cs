@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BFLQYGDSSZGSWJG"] != null) && (row["BFLQYGDSSZGSWJG"].ToString() != ""))
                 {
-                    model.BFLQYGDSSZGSWJG = decimal.Parse(row["BFLQYGDSSZGSWJG"].ToString());
+                    model.BFLQYGDSSZGSWJG = row["BFLQYGDSSZGSWJG"].ToString();
                 }
                 if ((row["CGBL"] != null) && (row["CGBL"].ToString() != ""))
                 {
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["FLQYNSSBH"] != null) && (row["FLQYNSSBH"].ToString() != ""))
                 {
-                    model.FLQYNSSBH = decimal.Parse(row["FLQYNSSBH"].ToString());
+                    model.FLQYNSSBH = row["FLQYNSSBH"].ToString();
                 }
                 if ((row["GQGYJZ"] != null) && (row["GQGYJZ"].ToString() != ""))
                 {
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BFLQYGDMC,BFLQYGDSSZGSWJG,CGBL,FLQYNSSBH,GQGYJZ,GQYJSJC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BFLQYGDMC,@BFLQYGDSSZGSWJG,@CGBL,@FLQYNSSBH,@GQGYJZ,@GQYJSJC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BFLQYGDMC", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYGDSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@CGBL", SqlDbType.Decimal, 9), new SqlParameter("@FLQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@GQGYJZ", SqlDbType.Decimal, 9), new SqlParameter("@GQYJSJC", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BFLQYGDMC", SqlDbType.VarChar, 200), new SqlParameter("@BFLQYGDSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@CGBL", SqlDbType.Decimal, 9), new SqlParameter("@FLQYNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@GQGYJZ", SqlDbType.Decimal, 9), new SqlParameter("@GQYJSJC", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BFLQYGDMC;

@@ -77,11 +77,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["FLQYNSSBH"] != null) && (row["FLQYNSSBH"].ToString() != ""))
                 {
-                    model.FLQYNSSBH = decimal.Parse(row["FLQYNSSBH"].ToString());
+                    model.FLQYNSSBH = row["FLQYNSSBH"].ToString();
                 }
                 if ((row["FLQYSSZGSWJG"] != null) && (row["FLQYSSZGSWJG"].ToString() != ""))
                 {
-                    model.FLQYSSZGSWJG = decimal.Parse(row["FLQYSSZGSWJG"].ToString());
+                    model.FLQYSSZGSWJG = row["FLQYSSZGSWJG"].ToString();
                 }
                 if ((row["GYJZFZ"] != null) && (row["GYJZFZ"].ToString() != ""))
                 {
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,FLQYMC,FLQYNSSBH,FLQYSSZGSWJG,GYJZFZ,GYJZJZC,GYJZZC,JSJCFZ,JSJCJZC,JSJCZC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@FLQYMC,@FLQYNSSBH,@FLQYSSZGSWJG,@GYJZFZ,@GYJZJZC,@GYJZZC,@JSJCFZ,@JSJCJZC,@JSJCZC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FLQYMC", SqlDbType.VarChar, 200), new SqlParameter("@FLQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@FLQYSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@GYJZFZ", SqlDbType.Decimal, 9), new SqlParameter("@GYJZJZC", SqlDbType.Decimal, 9), new SqlParameter("@GYJZZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCFZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJCJZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCZC", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FLQYMC", SqlDbType.VarChar, 200), new SqlParameter("@FLQYNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@FLQYSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@GYJZFZ", SqlDbType.Decimal, 9), new SqlParameter("@GYJZJZC", SqlDbType.Decimal, 9), new SqlParameter("@GYJZZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCFZ", SqlDbType.Decimal, 9), new SqlParameter("@JSJCJZC", SqlDbType.Decimal, 9), new SqlParameter("@JSJCZC", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.FLQYMC;

@@ -77,11 +77,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["HBQYNSSBH"] != null) && (row["HBQYNSSBH"].ToString() != ""))
                 {
-                    model.HBQYNSSBH = decimal.Parse(row["HBQYNSSBH"].ToString());
+                    model.HBQYNSSBH = row["HBQYNSSBH"].ToString();
                 }
                 if ((row["HBQYSSZGSWJG"] != null) && (row["HBQYSSZGSWJG"].ToString() != ""))
                 {
-                    model.HBQYSSZGSWJG = decimal.Parse(row["HBQYSSZGSWJG"].ToString());
+                    model.HBQYSSZGSWJG = row["HBQYSSZGSWJG"].ToString();
                 }
                 if (row["TBR"] != null)
                 {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,HBQYMC,HBQYNSSBH,HBQYSSZGSWJG,TBR,TBRQ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@HBQYMC,@HBQYNSSBH,@HBQYSSZGSWJG,@TBR,@TBRQ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HBQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HBQYNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@HBQYSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@HBQYMC", SqlDbType.VarChar, 200), new SqlParameter("@HBQYNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@HBQYSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.HBQYMC;

@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BHBQYGDSSZGSWJG"] != null) && (row["BHBQYGDSSZGSWJG"].ToString() != ""))
                 {
-                    model.BHBQYGDSSZGSWJG = decimal.Parse(row["BHBQYGDSSZGSWJG"].ToString());
+                    model.BHBQYGDSSZGSWJG = row["BHBQYGDSSZGSWJG"].ToString();
                 }
                 if ((row["CGBL"] != null) && (row["CGBL"].ToString() != ""))
                 {
@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["NSSBH"] != null) && (row["NSSBH"].ToString() != ""))
                 {
-                    model.NSSBH = decimal.Parse(row["NSSBH"].ToString());
+                    model.NSSBH = row["NSSBH"].ToString();
                 }
             }
             return model;
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BHBQYGDMC,BHBQYGDSSZGSWJG,CGBL,NSSBH)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BHBQYGDMC,@BHBQYGDSSZGSWJG,@CGBL,@NSSBH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BHBQYGDMC", SqlDbType.VarChar, 200), new SqlParameter("@BHBQYGDSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@CGBL", SqlDbType.Decimal, 9), new SqlParameter("@NSSBH", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BHBQYGDMC", SqlDbType.VarChar, 200), new SqlParameter("@BHBQYGDSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@CGBL", SqlDbType.Decimal, 9), new SqlParameter("@NSSBH", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BHBQYGDMC;

@@ -89,7 +89,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JZBWHB"] != null) && (row["JZBWHB"].ToString() != ""))
                 {
-                    model.JZBWHB = decimal.Parse(row["JZBWHB"].ToString());
+                    model.JZBWHB = row["JZBWHB"].ToString();
                 }
                 if (row["NSNDQ"] != null)
                 {
@@ -117,11 +117,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZHRMBHLXY"] != null) && (row["ZHRMBHLXY"].ToString() != ""))
                 {
-                    model.ZHRMBHLXY = decimal.Parse(row["ZHRMBHLXY"].ToString());
+                    model.ZHRMBHLXY = row["ZHRMBHLXY"].ToString();
                 }
                 if ((row["ZYYWFW"] != null) && (row["ZYYWFW"].ToString() != ""))
                 {
-                    model.ZYYWFW = decimal.Parse(row["ZYYWFW"].ToString());
+                    model.ZYYWFW = row["ZYYWFW"].ToString();
                 }
             }
             return model;
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BGRNSRSBH,BGRQYMC,CLSJ,FDDBR,JZBWHB,NSNDQ,NSNDZ,SKWGQYGCTJ,SKWGQYNSRSBH,SKWGQYQYMC,ZCDZ,ZHRMBHLXY,ZYYWFW)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BGRNSRSBH,@BGRQYMC,@CLSJ,@FDDBR,@JZBWHB,@NSNDQ,@NSNDZ,@SKWGQYGCTJ,@SKWGQYNSRSBH,@SKWGQYQYMC,@ZCDZ,@ZHRMBHLXY,@ZYYWFW)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BGRNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BGRQYMC", SqlDbType.VarChar, 200), new SqlParameter("@CLSJ", SqlDbType.DateTime), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@JZBWHB", SqlDbType.Decimal, 9), new SqlParameter("@NSNDQ", SqlDbType.VarChar, 200), new SqlParameter("@NSNDZ", SqlDbType.VarChar, 200), new SqlParameter("@SKWGQYGCTJ", SqlDbType.Int, 4), new SqlParameter("@SKWGQYNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@SKWGQYQYMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZHRMBHLXY", SqlDbType.Decimal, 9), new SqlParameter("@ZYYWFW", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BGRNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@BGRQYMC", SqlDbType.VarChar, 200), new SqlParameter("@CLSJ", SqlDbType.DateTime), new SqlParameter("@FDDBR", SqlDbType.VarChar, 200), new SqlParameter("@JZBWHB", SqlDbType.VarChar, 200), new SqlParameter("@NSNDQ", SqlDbType.VarChar, 200), new SqlParameter("@NSNDZ", SqlDbType.VarChar, 200), new SqlParameter("@SKWGQYGCTJ", SqlDbType.Int, 4), new SqlParameter("@SKWGQYNSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@SKWGQYQYMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCDZ", SqlDbType.VarChar, 200), new SqlParameter("@ZHRMBHLXY", SqlDbType.VarChar, 200), new SqlParameter("@ZYYWFW", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BGRNSRSBH;

@@ -129,7 +129,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["QTXYSMDSX"] != null) && (row["QTXYSMDSX"].ToString() != ""))
                 {
-                    model.QTXYSMDSX = decimal.Parse(row["QTXYSMDSX"].ToString());
+                    model.QTXYSMDSX = row["QTXYSMDSX"].ToString();
                 }
                 if (row["TBR"] != null)
                 {
@@ -141,11 +141,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["TSXSWCLTJ1"] != null) && (row["TSXSWCLTJ1"].ToString() != ""))
                 {
-                    model.TSXSWCLTJ1 = decimal.Parse(row["TSXSWCLTJ1"].ToString());
+                    model.TSXSWCLTJ1 = row["TSXSWCLTJ1"].ToString();
                 }
                 if ((row["TSXSWCLTJ2"] != null) && (row["TSXSWCLTJ2"].ToString() != ""))
                 {
-                    model.TSXSWCLTJ2 = decimal.Parse(row["TSXSWCLTJ2"].ToString());
+                    model.TSXSWCLTJ2 = row["TSXSWCLTJ2"].ToString();
                 }
                 if ((row["TSXSWCLTJ2BLW"] != null) && (row["TSXSWCLTJ2BLW"].ToString() != ""))
                 {
@@ -153,11 +153,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["TSXSWCLTJ3"] != null) && (row["TSXSWCLTJ3"].ToString() != ""))
                 {
-                    model.TSXSWCLTJ3 = decimal.Parse(row["TSXSWCLTJ3"].ToString());
+                    model.TSXSWCLTJ3 = row["TSXSWCLTJ3"].ToString();
                 }
                 if ((row["TSXSWCLTJ4"] != null) && (row["TSXSWCLTJ4"].ToString() != ""))
                 {
-                    model.TSXSWCLTJ4 = decimal.Parse(row["TSXSWCLTJ4"].ToString());
+                    model.TSXSWCLTJ4 = row["TSXSWCLTJ4"].ToString();
                 }
                 if ((row["TSXSWCLTJ4BLW"] != null) && (row["TSXSWCLTJ4BLW"].ToString() != ""))
                 {
@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["TSXSWCLTJ5"] != null) && (row["TSXSWCLTJ5"].ToString() != ""))
                 {
-                    model.TSXSWCLTJ5 = decimal.Parse(row["TSXSWCLTJ5"].ToString());
+                    model.TSXSWCLTJ5 = row["TSXSWCLTJ5"].ToString();
                 }
                 if (row["ZGSWJG"] != null)
                 {
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,CWFZR,CZJYDSFLXFL,CZJYDSFLXFLXSGB,CZJYDSFLXGQSG,CZJYDSFLXHB,CZJYDSFLXZCSG,CZJYDSFLXZWCZ,CZR,CZYWKSND,CZYWWCND,DWDZ,LXDH,NSRMC,NSRSBH,QTXYSMDSX,TBR,TBRQ,TSXSWCLTJ1,TSXSWCLTJ2,TSXSWCLTJ2BLW,TSXSWCLTJ3,TSXSWCLTJ4,TSXSWCLTJ4BLW,TSXSWCLTJ5,ZGSWJG)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@CWFZR,@CZJYDSFLXFL,@CZJYDSFLXFLXSGB,@CZJYDSFLXGQSG,@CZJYDSFLXHB,@CZJYDSFLXZCSG,@CZJYDSFLXZWCZ,@CZR,@CZYWKSND,@CZYWWCND,@DWDZ,@LXDH,@NSRMC,@NSRSBH,@QTXYSMDSX,@TBR,@TBRQ,@TSXSWCLTJ1,@TSXSWCLTJ2,@TSXSWCLTJ2BLW,@TSXSWCLTJ3,@TSXSWCLTJ4,@TSXSWCLTJ4BLW,@TSXSWCLTJ5,@ZGSWJG)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CWFZR", SqlDbType.VarChar, 200), new SqlParameter("@CZJYDSFLXFL", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXFLXSGB", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXGQSG", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXHB", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXZCSG", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXZWCZ", SqlDbType.Int, 4), new SqlParameter("@CZR", SqlDbType.DateTime), new SqlParameter("@CZYWKSND", SqlDbType.DateTime), new SqlParameter("@CZYWWCND", SqlDbType.DateTime), new SqlParameter("@DWDZ", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QTXYSMDSX", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime), new SqlParameter("@TSXSWCLTJ1", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ2", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ2BLW", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ3", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ4", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ4BLW", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ5", SqlDbType.Decimal, 9), new SqlParameter("@ZGSWJG", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@CWFZR", SqlDbType.VarChar, 200), new SqlParameter("@CZJYDSFLXFL", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXFLXSGB", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXGQSG", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXHB", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXZCSG", SqlDbType.Int, 4), new SqlParameter("@CZJYDSFLXZWCZ", SqlDbType.Int, 4), new SqlParameter("@CZR", SqlDbType.DateTime), new SqlParameter("@CZYWKSND", SqlDbType.DateTime), new SqlParameter("@CZYWWCND", SqlDbType.DateTime), new SqlParameter("@DWDZ", SqlDbType.VarChar, 200), new SqlParameter("@LXDH", SqlDbType.VarChar, 200), new SqlParameter("@NSRMC", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QTXYSMDSX", SqlDbType.VarChar, 200), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime), new SqlParameter("@TSXSWCLTJ1", SqlDbType.VarChar, 200), new SqlParameter("@TSXSWCLTJ2", SqlDbType.VarChar, 200), new SqlParameter("@TSXSWCLTJ2BLW", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ3", SqlDbType.VarChar, 200), new SqlParameter("@TSXSWCLTJ4", SqlDbType.VarChar, 200), new SqlParameter("@TSXSWCLTJ4BLW", SqlDbType.Decimal, 9), new SqlParameter("@TSXSWCLTJ5", SqlDbType.VarChar, 200), new SqlParameter("@ZGSWJG", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.CWFZR;

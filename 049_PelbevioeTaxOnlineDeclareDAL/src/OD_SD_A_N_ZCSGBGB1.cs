@@ -105,11 +105,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZCSRFNSSBH"] != null) && (row["ZCSRFNSSBH"].ToString() != ""))
                 {
-                    model.ZCSRFNSSBH = decimal.Parse(row["ZCSRFNSSBH"].ToString());
+                    model.ZCSRFNSSBH = row["ZCSRFNSSBH"].ToString();
                 }
                 if ((row["ZCSRFSSZGSWJG"] != null) && (row["ZCSRFSSZGSWJG"].ToString() != ""))
                 {
-                    model.ZCSRFSSZGSWJG = decimal.Parse(row["ZCSRFSSZGSWJG"].ToString());
+                    model.ZCSRFSSZGSWJG = row["ZCSRFSSZGSWJG"].ToString();
                 }
                 if (row["ZCZRFMC"] != null)
                 {
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZCZRFNSSBH"] != null) && (row["ZCZRFNSSBH"].ToString() != ""))
                 {
-                    model.ZCZRFNSSBH = decimal.Parse(row["ZCZRFNSSBH"].ToString());
+                    model.ZCZRFNSSBH = row["ZCZRFNSSBH"].ToString();
                 }
                 if ((row["ZCZRFQBZCDGYJZ"] != null) && (row["ZCZRFQBZCDGYJZ"].ToString() != ""))
                 {
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZCZRFSSZGSWJG"] != null) && (row["ZCZRFSSZGSWJG"].ToString() != ""))
                 {
-                    model.ZCZRFSSZGSWJG = decimal.Parse(row["ZCZRFSSZGSWJG"].ToString());
+                    model.ZCZRFSSZGSWJG = row["ZCZRFSSZGSWJG"].ToString();
                 }
                 if ((row["ZCZRFSZRZCDGYJZ"] != null) && (row["ZCZRFSZRZCDGYJZ"].ToString() != ""))
                 {
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,FGQZFE,GQZFJEZJYZFZEDBL,QZGQZFE,SZRZCZQBZCDBL,TBR,TBRQ,ZCSGJYZFZE,ZCSRFMC,ZCSRFNSSBH,ZCSRFSSZGSWJG,ZCZRFMC,ZCZRFNSSBH,ZCZRFQBZCDGYJZ,ZCZRFSSZGSWJG,ZCZRFSZRZCDGYJZ)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@FGQZFE,@GQZFJEZJYZFZEDBL,@QZGQZFE,@SZRZCZQBZCDBL,@TBR,@TBRQ,@ZCSGJYZFZE,@ZCSRFMC,@ZCSRFNSSBH,@ZCSRFSSZGSWJG,@ZCZRFMC,@ZCZRFNSSBH,@ZCZRFQBZCDGYJZ,@ZCZRFSSZGSWJG,@ZCZRFSZRZCDGYJZ)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FGQZFE", SqlDbType.Decimal, 9), new SqlParameter("@GQZFJEZJYZFZEDBL", SqlDbType.Decimal, 9), new SqlParameter("@QZGQZFE", SqlDbType.Decimal, 9), new SqlParameter("@SZRZCZQBZCDBL", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime), new SqlParameter("@ZCSGJYZFZE", SqlDbType.Decimal, 9), new SqlParameter("@ZCSRFMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCSRFNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@ZCSRFSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@ZCZRFMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCZRFNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@ZCZRFQBZCDGYJZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCZRFSSZGSWJG", SqlDbType.Decimal, 9), new SqlParameter("@ZCZRFSZRZCDGYJZ", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@FGQZFE", SqlDbType.Decimal, 9), new SqlParameter("@GQZFJEZJYZFZEDBL", SqlDbType.Decimal, 9), new SqlParameter("@QZGQZFE", SqlDbType.Decimal, 9), new SqlParameter("@SZRZCZQBZCDBL", SqlDbType.Decimal, 9), new SqlParameter("@TBR", SqlDbType.VarChar, 200), new SqlParameter("@TBRQ", SqlDbType.DateTime), new SqlParameter("@ZCSGJYZFZE", SqlDbType.Decimal, 9), new SqlParameter("@ZCSRFMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCSRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZCSRFSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@ZCZRFMC", SqlDbType.VarChar, 200), new SqlParameter("@ZCZRFNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZCZRFQBZCDGYJZ", SqlDbType.Decimal, 9), new SqlParameter("@ZCZRFSSZGSWJG", SqlDbType.VarChar, 200), new SqlParameter("@ZCZRFSZRZCDGYJZ", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.FGQZFE;

@@ -77,11 +77,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["ZWRNSSBH"] != null) && (row["ZWRNSSBH"].ToString() != ""))
                 {
-                    model.ZWRNSSBH = decimal.Parse(row["ZWRNSSBH"].ToString());
+                    model.ZWRNSSBH = row["ZWRNSSBH"].ToString();
                 }
                 if ((row["ZWRSSZGSWJG"] != null) && (row["ZWRSSZGSWJG"].ToString() != ""))
                 {
-                    model.ZWRSSZGSWJG = decimal.Parse(row["ZWRSSZGSWJG"].ToString());
+                    model.ZWRSSZGSWJG = row["ZWRSSZGSWJG"].ToString();
                 }
             }
             return model;
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,ZWRMC,ZWRNSSBH,ZWRSSZGSWJG)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@ZWRMC,@ZWRNSSBH,@ZWRSSZGSWJG)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZWRMC", SqlDbType.VarChar, 200), new SqlParameter("@ZWRNSSBH", SqlDbType.Decimal, 9), new SqlParameter("@ZWRSSZGSWJG", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@ZWRMC", SqlDbType.VarChar, 200), new SqlParameter("@ZWRNSSBH", SqlDbType.VarChar, 200), new SqlParameter("@ZWRSSZGSWJG", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.ZWRMC;

@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JSYJ"] != null) && (row["JSYJ"].ToString() != ""))
                 {
-                    model.JSYJ = decimal.Parse(row["JSYJ"].ToString());
+                    model.JSYJ = row["JSYJ"].ToString();
                 }
                 if ((row["SL"] != null) && (row["SL"].ToString() != ""))
                 {
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,FLAG1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BDZRSKSSQQ,@BDZRSKSSQZ,@BZ,@DWSE,@DZHS,@DZRSKSSQQ,@DZRSKSSQZ,@FLAG1,@JMSE,@JSYJ,@SL,@SSHY,@YDZSE,@YJDZSE,@YJSK,@YNSE,@ZSPM,@ZSXM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime), new SqlParameter("@FLAG1", SqlDbType.VarChar, 200), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 200), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 200), new SqlParameter("@ZSXM", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime), new SqlParameter("@FLAG1", SqlDbType.VarChar, 200), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.VarChar, 200), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 200), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 200), new SqlParameter("@ZSXM", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BDZRSKSSQQ;

@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["STFKJYWRSBH"] != null) && (row["STFKJYWRSBH"].ToString() != ""))
                 {
-                    model.STFKJYWRSBH = decimal.Parse(row["STFKJYWRSBH"].ToString());
+                    model.STFKJYWRSBH = row["STFKJYWRSBH"].ToString();
                 }
                 if ((row["SYSL"] != null) && (row["SYSL"].ToString() != ""))
                 {
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,DSDJDSK,SPHFWSSFLBM,SSJKSHM,SSJKSKJRQ,STFKJYWRMC,STFKJYWRSBH,SYSL,WTJGSHSL,YSXFPMC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@DSDJDSK,@SPHFWSSFLBM,@SSJKSHM,@SSJKSKJRQ,@STFKJYWRMC,@STFKJYWRSBH,@SYSL,@WTJGSHSL,@YSXFPMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@DSDJDSK", SqlDbType.Decimal, 9), new SqlParameter("@SPHFWSSFLBM", SqlDbType.VarChar, 200), new SqlParameter("@SSJKSHM", SqlDbType.VarChar, 200), new SqlParameter("@SSJKSKJRQ", SqlDbType.DateTime), new SqlParameter("@STFKJYWRMC", SqlDbType.VarChar, 200), new SqlParameter("@STFKJYWRSBH", SqlDbType.Decimal, 9), new SqlParameter("@SYSL", SqlDbType.Decimal, 9), new SqlParameter("@WTJGSHSL", SqlDbType.Decimal, 9), new SqlParameter("@YSXFPMC", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@DSDJDSK", SqlDbType.Decimal, 9), new SqlParameter("@SPHFWSSFLBM", SqlDbType.VarChar, 200), new SqlParameter("@SSJKSHM", SqlDbType.VarChar, 200), new SqlParameter("@SSJKSKJRQ", SqlDbType.DateTime), new SqlParameter("@STFKJYWRMC", SqlDbType.VarChar, 200), new SqlParameter("@STFKJYWRSBH", SqlDbType.VarChar, 200), new SqlParameter("@SYSL", SqlDbType.Decimal, 9), new SqlParameter("@WTJGSHSL", SqlDbType.Decimal, 9), new SqlParameter("@YSXFPMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.DSDJDSK;

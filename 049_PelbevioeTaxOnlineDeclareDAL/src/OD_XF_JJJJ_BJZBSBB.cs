@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BZ,CCJG,DWMC,GG,LYL,PM,XSJG,XSSR)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BZ,@CCJG,@DWMC,@GG,@LYL,@PM,@XSJG,@XSSR)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CCJG", SqlDbType.Decimal, 9), new SqlParameter("@DWMC", SqlDbType.VarChar, 200), new SqlParameter("@GG", SqlDbType.VarChar, 200), new SqlParameter("@LYL", SqlDbType.Decimal, 9), new SqlParameter("@PM", SqlDbType.Decimal, 9), new SqlParameter("@XSJG", SqlDbType.Decimal, 9), new SqlParameter("@XSSR", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CCJG", SqlDbType.Decimal, 9), new SqlParameter("@DWMC", SqlDbType.VarChar, 200), new SqlParameter("@GG", SqlDbType.VarChar, 200), new SqlParameter("@LYL", SqlDbType.Decimal, 9), new SqlParameter("@PM", SqlDbType.VarChar, 200), new SqlParameter("@XSJG", SqlDbType.Decimal, 9), new SqlParameter("@XSSR", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BZ;
@@ -98,7 +98,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["PM"] != null) && (row["PM"].ToString() != ""))
                 {
-                    model.PM = decimal.Parse(row["PM"].ToString());
+                    model.PM = row["PM"].ToString();
                 }
                 if ((row["XSJG"] != null) && (row["XSJG"].ToString() != ""))
                 {

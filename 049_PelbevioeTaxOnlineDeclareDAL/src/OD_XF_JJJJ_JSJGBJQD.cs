@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BZ,CCJG,GG,JSJG,PM)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BZ,@CCJG,@GG,@JSJG,@PM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CCJG", SqlDbType.Decimal, 9), new SqlParameter("@GG", SqlDbType.VarChar, 200), new SqlParameter("@JSJG", SqlDbType.Decimal, 9), new SqlParameter("@PM", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CCJG", SqlDbType.Decimal, 9), new SqlParameter("@GG", SqlDbType.VarChar, 200), new SqlParameter("@JSJG", SqlDbType.Decimal, 9), new SqlParameter("@PM", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BZ;
@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["PM"] != null) && (row["PM"].ToString() != ""))
                 {
-                    model.PM = decimal.Parse(row["PM"].ToString());
+                    model.PM = row["PM"].ToString();
                 }
             }
             return model;

@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JYPH"] != null) && (row["JYPH"].ToString() != ""))
                 {
-                    model.JYPH = decimal.Parse(row["JYPH"].ToString());
+                    model.JYPH = row["JYPH"].ToString();
                 }
                 if ((row["XFSJSJG"] != null) && (row["XFSJSJG"].ToString() != ""))
                 {
@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["YZBZGG"] != null) && (row["YZBZGG"].ToString() != ""))
                 {
-                    model.YZBZGG = decimal.Parse(row["YZBZGG"].ToString());
+                    model.YZBZGG = row["YZBZGG"].ToString();
                 }
             }
             return model;
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BZ,JYPH,XFSJSJG,XL,XSE,YZBZGG)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BZ,@JYPH,@XFSJSJG,@XL,@XSE,@YZBZGG)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@JYPH", SqlDbType.Decimal, 9), new SqlParameter("@XFSJSJG", SqlDbType.Decimal, 9), new SqlParameter("@XL", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@YZBZGG", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@JYPH", SqlDbType.VarChar, 200), new SqlParameter("@XFSJSJG", SqlDbType.Decimal, 9), new SqlParameter("@XL", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@YZBZGG", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BZ;

@@ -65,11 +65,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["JYPHGG"] != null) && (row["JYPHGG"].ToString() != ""))
                 {
-                    model.JYPHGG = decimal.Parse(row["JYPHGG"].ToString());
+                    model.JYPHGG = row["JYPHGG"].ToString();
                 }
                 if ((row["JYTBZSPTM"] != null) && (row["JYTBZSPTM"].ToString() != ""))
                 {
-                    model.JYTBZSPTM = decimal.Parse(row["JYTBZSPTM"].ToString());
+                    model.JYTBZSPTM = row["JYTBZSPTM"].ToString();
                 }
                 if ((row["TBJG"] != null) && (row["TBJG"].ToString() != ""))
                 {
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BZ,CL,JYPHGG,JYTBZSPTM,TBJG,XFSJSJG,XL,XSE,XSJG)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BZ,@CL,@JYPHGG,@JYTBZSPTM,@TBJG,@XFSJSJG,@XL,@XSE,@XSJG)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CL", SqlDbType.Decimal, 9), new SqlParameter("@JYPHGG", SqlDbType.Decimal, 9), new SqlParameter("@JYTBZSPTM", SqlDbType.Decimal, 9), new SqlParameter("@TBJG", SqlDbType.Decimal, 9), new SqlParameter("@XFSJSJG", SqlDbType.Decimal, 9), new SqlParameter("@XL", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@XSJG", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BZ", SqlDbType.VarChar, 200), new SqlParameter("@CL", SqlDbType.Decimal, 9), new SqlParameter("@JYPHGG", SqlDbType.VarChar, 200), new SqlParameter("@JYTBZSPTM", SqlDbType.VarChar, 200), new SqlParameter("@TBJG", SqlDbType.Decimal, 9), new SqlParameter("@XFSJSJG", SqlDbType.Decimal, 9), new SqlParameter("@XL", SqlDbType.Decimal, 9), new SqlParameter("@XSE", SqlDbType.Decimal, 9), new SqlParameter("@XSJG", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BZ;

@@ -17,11 +17,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _djzclx110;
 		private int _dlfr112;
 		private int _dlhs114;
-		private decimal _fddbr113;
+		private string _fddbr113;
 		private string _jydz104djs;
-		private decimal _jydz104gj;
+		private string _jydz104gj;
 		private string _jydz104sf;
-		private decimal _jyfw105;
+		private string _jyfw105;
 		private string _jzbwb119;
 		private string _nsrmc101;
 		private string _nsrsbh102;
@@ -33,7 +33,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _ssgpdm117;
 		private int _ssgs116;
 		private string _sshy111;
-		private decimal _ssjys118;
+		private string _ssjys118;
 		private string _sydkjzz115;
 		private string _tzze109bz;
 		private decimal _tzze109je;
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _zczb108bz;
 		private decimal _zczb108je;
 		private string _zgdsjg107;
-		private decimal _zggsjg106;
+		private string _zggsjg106;
 		private int _zxyydjap125;
 		/// <summary>
 		/// BXH
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FDDBR113
 		/// </summary>
-		public decimal FDDBR113
+		public string FDDBR113
 		{
 			set{ _fddbr113=value;}
 			get{return _fddbr113;}
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JYDZ104GJ
 		/// </summary>
-		public decimal JYDZ104GJ
+		public string JYDZ104GJ
 		{
 			set{ _jydz104gj=value;}
 			get{return _jydz104gj;}
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JYFW105
 		/// </summary>
-		public decimal JYFW105
+		public string JYFW105
 		{
 			set{ _jyfw105=value;}
 			get{return _jyfw105;}
@@ -232,7 +232,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SSJYS118
 		/// </summary>
-		public decimal SSJYS118
+		public string SSJYS118
 		{
 			set{ _ssjys118=value;}
 			get{return _ssjys118;}
@@ -312,7 +312,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZGGSJG106
 		/// </summary>
-		public decimal ZGGSJG106
+		public string ZGGSJG106
 		{
 			set{ _zggsjg106=value;}
 			get{return _zggsjg106;}

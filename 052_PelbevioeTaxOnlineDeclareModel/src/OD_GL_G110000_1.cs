@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private DateTime? _qdrq;
 		private DateTime? _xyqxjzrq;
 		private DateTime? _xyqxqsrq;
-		private decimal _xysjnr;
+		private string _xysjnr;
 		private int _xyxh;
 		/// <summary>
 		/// BXH
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// XYSJNR
 		/// </summary>
-		public decimal XYSJNR
+		public string XYSJNR
 		{
 			set{ _xysjnr=value;}
 			get{return _xysjnr;}

@@ -13,12 +13,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private decimal _bnd;
-		private decimal _erjly;
+		private string _erjly;
 		private decimal _hj;
 		private decimal _qend;
 		private decimal _qynd;
-		private decimal _sjly;
-		private decimal _yjly;
+		private string _sjly;
+		private string _yjly;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ERJLY
 		/// </summary>
-		public decimal ERJLY
+		public string ERJLY
 		{
 			set{ _erjly=value;}
 			get{return _erjly;}
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SJLY
 		/// </summary>
-		public decimal SJLY
+		public string SJLY
 		{
 			set{ _sjly=value;}
 			get{return _sjly;}
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// YJLY
 		/// </summary>
-		public decimal YJLY
+		public string YJLY
 		{
 			set{ _yjly=value;}
 			get{return _yjly;}

@@ -15,12 +15,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _by1;
 		private string _by2;
 		private int _csgjxzhjzhy106;
-		private decimal _csgqtzyw201;
+		private string _csgqtzyw201;
 		private decimal _cyrs104;
 		private string _cytzqy205;
 		private int _cyybqycwbbgs108;
-		private decimal _czjwgljy202;
-		private decimal _fylzz207;
+		private string _czjwgljy202;
+		private string _fylzz207;
 		private decimal _fzjgjdnsbl102;
 		private string _jsxjxqyfwlxmc206;
 		private string _nssbqylxmc101;
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// CSGQTZYW201
 		/// </summary>
-		public decimal CSGQTZYW201
+		public string CSGQTZYW201
 		{
 			set{ _csgqtzyw201=value;}
 			get{return _csgqtzyw201;}
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// CZJWGLJY202
 		/// </summary>
-		public decimal CZJWGLJY202
+		public string CZJWGLJY202
 		{
 			set{ _czjwgljy202=value;}
 			get{return _czjwgljy202;}
@@ -116,7 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FYLZZ207
 		/// </summary>
-		public decimal FYLZZ207
+		public string FYLZZ207
 		{
 			set{ _fylzz207=value;}
 			get{return _fylzz207;}

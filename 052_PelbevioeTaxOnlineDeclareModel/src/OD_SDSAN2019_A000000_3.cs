@@ -16,19 +16,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _by2;
 		private string _czdsflxmc214;
 		private string _czjylxmc213;
-		private decimal _fhbxzcdwtzzrsddynsnd219;
-		private decimal _fsfhbzcdwtzdynssx218;
-		private decimal _fsjstzcgrgdynssx220;
-		private decimal _fszcgqhztsxswclsx222;
-		private decimal _fszcxbqqtzscjywsdnd216;
+		private string _fhbxzcdwtzzrsddynsnd219;
+		private string _fsfhbzcdwtzdynssx218;
+		private string _fsjstzcgrgdynssx220;
+		private string _fszcgqhztsxswclsx222;
+		private string _fszcxbqqtzscjywsdnd216;
 		private DateTime? _fzsj1;
 		private DateTime? _fzsj2;
-		private decimal _jscgtzrgdynsnd221;
+		private string _jscgtzrgdynsnd221;
 		private DateTime? _zcxbqkssj215;
-		private decimal _zcxbqssfqkcnd217;
+		private string _zcxbqssfqkcnd217;
 		private string _zsbh1;
 		private string _zsbh2;
-		private decimal _zwczsddynsnd223;
+		private string _zwczsddynsnd223;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FHBXZCDWTZZRSDDYNSND219
 		/// </summary>
-		public decimal FHBXZCDWTZZRSDDYNSND219
+		public string FHBXZCDWTZZRSDDYNSND219
 		{
 			set{ _fhbxzcdwtzzrsddynsnd219=value;}
 			get{return _fhbxzcdwtzzrsddynsnd219;}
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FSFHBZCDWTZDYNSSX218
 		/// </summary>
-		public decimal FSFHBZCDWTZDYNSSX218
+		public string FSFHBZCDWTZDYNSSX218
 		{
 			set{ _fsfhbzcdwtzdynssx218=value;}
 			get{return _fsfhbzcdwtzdynssx218;}
@@ -96,7 +96,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FSJSTZCGRGDYNSSX220
 		/// </summary>
-		public decimal FSJSTZCGRGDYNSSX220
+		public string FSJSTZCGRGDYNSSX220
 		{
 			set{ _fsjstzcgrgdynssx220=value;}
 			get{return _fsjstzcgrgdynssx220;}
@@ -104,7 +104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FSZCGQHZTSXSWCLSX222
 		/// </summary>
-		public decimal FSZCGQHZTSXSWCLSX222
+		public string FSZCGQHZTSXSWCLSX222
 		{
 			set{ _fszcgqhztsxswclsx222=value;}
 			get{return _fszcgqhztsxswclsx222;}
@@ -112,7 +112,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FSZCXBQQTZSCJYWSDND216
 		/// </summary>
-		public decimal FSZCXBQQTZSCJYWSDND216
+		public string FSZCXBQQTZSCJYWSDND216
 		{
 			set{ _fszcxbqqtzscjywsdnd216=value;}
 			get{return _fszcxbqqtzscjywsdnd216;}
@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JSCGTZRGDYNSND221
 		/// </summary>
-		public decimal JSCGTZRGDYNSND221
+		public string JSCGTZRGDYNSND221
 		{
 			set{ _jscgtzrgdynsnd221=value;}
 			get{return _jscgtzrgdynsnd221;}
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZCXBQSSFQKCND217
 		/// </summary>
-		public decimal ZCXBQSSFQKCND217
+		public string ZCXBQSSFQKCND217
 		{
 			set{ _zcxbqssfqkcnd217=value;}
 			get{return _zcxbqssfqkcnd217;}
@@ -176,7 +176,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZWCZSDDYNSND223
 		/// </summary>
-		public decimal ZWCZSDDYNSND223
+		public string ZWCZSDDYNSND223
 		{
 			set{ _zwczsddynsnd223=value;}
 			get{return _zwczsddynsnd223;}

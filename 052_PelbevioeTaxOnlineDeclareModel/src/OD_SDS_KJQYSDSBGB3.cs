@@ -27,9 +27,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _jmgdqmc;
 		private string _qtlxdmc;
 		private string _sbsdlxmc;
-		private decimal _sfxsgnsfyh;
-		private decimal _sfxsqtxddy;
-		private decimal _sfxsssxddy;
+		private string _sfxsgnsfyh;
+		private string _sfxsqtxddy;
+		private string _sfxsssxddy;
 		private int _sfzfbz;
 		private string _syssxdtk;
 		private string _zjmcdzy;
@@ -178,7 +178,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFXSGNSFYH
 		/// </summary>
-		public decimal SFXSGNSFYH
+		public string SFXSGNSFYH
 		{
 			set{ _sfxsgnsfyh=value;}
 			get{return _sfxsgnsfyh;}
@@ -186,7 +186,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFXSQTXDDY
 		/// </summary>
-		public decimal SFXSQTXDDY
+		public string SFXSQTXDDY
 		{
 			set{ _sfxsqtxddy=value;}
 			get{return _sfxsqtxddy;}
@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SFXSSSXDDY
 		/// </summary>
-		public decimal SFXSSSXDDY
+		public string SFXSSSXDDY
 		{
 			set{ _sfxsssxddy=value;}
 			get{return _sfxsssxddy;}

@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _qymc;
 		private string _tbr;
 		private DateTime? _tbrq;
-		private decimal _ytzfsfwglqy;
+		private string _ytzfsfwglqy;
 		private string _zgswjg;
 		private decimal _zmjz;
 		/// <summary>
@@ -205,7 +205,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// YTZFSFWGLQY
 		/// </summary>
-		public decimal YTZFSFWGLQY
+		public string YTZFSFWGLQY
 		{
 			set{ _ytzfsfwglqy=value;}
 			get{return _ytzfsfwglqy;}

@@ -13,11 +13,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bsgqymc;
-		private decimal _bsgqynssbh;
-		private decimal _bsgqysszgswjg;
+		private string _bsgqynssbh;
+		private string _bsgqysszgswjg;
 		private string _gqsgfmc;
-		private decimal _gqsgfnssbh;
-		private decimal _gqsgfsszgswjg;
+		private string _gqsgfnssbh;
+		private string _gqsgfsszgswjg;
 		private string _tbr;
 		private DateTime? _tbrq;
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BSGQYNSSBH
 		/// </summary>
-		public decimal BSGQYNSSBH
+		public string BSGQYNSSBH
 		{
 			set{ _bsgqynssbh=value;}
 			get{return _bsgqynssbh;}
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BSGQYSSZGSWJG
 		/// </summary>
-		public decimal BSGQYSSZGSWJG
+		public string BSGQYSSZGSWJG
 		{
 			set{ _bsgqysszgswjg=value;}
 			get{return _bsgqysszgswjg;}
@@ -71,7 +71,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GQSGFNSSBH
 		/// </summary>
-		public decimal GQSGFNSSBH
+		public string GQSGFNSSBH
 		{
 			set{ _gqsgfnssbh=value;}
 			get{return _gqsgfnssbh;}
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GQSGFSSZGSWJG
 		/// </summary>
-		public decimal GQSGFSSZGSWJG
+		public string GQSGFSSZGSWJG
 		{
 			set{ _gqsgfsszgswjg=value;}
 			get{return _gqsgfsszgswjg;}

@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _fgqzfdydzczrsdhss;
 		private string _gqzrfmc;
 		private string _gqzrfnssbh;
-		private decimal _gqzrfsszgswjg;
+		private string _gqzrfsszgswjg;
 		private decimal _zrbsgqygqzqbgqbl;
 		/// <summary>
 		/// BXH
@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// GQZRFSSZGSWJG
 		/// </summary>
-		public decimal GQZRFSSZGSWJG
+		public string GQZRFSSZGSWJG
 		{
 			set{ _gqzrfsszgswjg=value;}
 			get{return _gqzrfsszgswjg;}

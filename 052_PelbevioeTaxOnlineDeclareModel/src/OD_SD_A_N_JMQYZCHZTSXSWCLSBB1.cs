@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _hzqkw1smgss;
 		private int _hzsfgx;
 		private DateTime? _hzwcr;
-		private decimal _sbqyqtxysmdqk;
+		private string _sbqyqtxysmdqk;
 		private string _tbr;
 		private DateTime? _tbrq;
 		/// <summary>
@@ -142,7 +142,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// SBQYQTXYSMDQK
 		/// </summary>
-		public decimal SBQYQTXYSMDQK
+		public string SBQYQTXYSMDQK
 		{
 			set{ _sbqyqtxysmdqk=value;}
 			get{return _sbqyqtxysmdqk;}

@@ -12,9 +12,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		#region Model
 		private int _bxh;
 		private int _lc;
-		private decimal _jdfs;
+		private string _jdfs;
 		private decimal _je;
-		private decimal _kjkm;
+		private string _kjkm;
 		private decimal _zcgqjsjc;
 		/// <summary>
 		/// BXH
@@ -35,7 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JDFS
 		/// </summary>
-		public decimal JDFS
+		public string JDFS
 		{
 			set{ _jdfs=value;}
 			get{return _jdfs;}
@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// KJKM
 		/// </summary>
-		public decimal KJKM
+		public string KJKM
 		{
 			set{ _kjkm=value;}
 			get{return _kjkm;}

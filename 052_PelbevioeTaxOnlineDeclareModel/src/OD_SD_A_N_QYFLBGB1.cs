@@ -13,8 +13,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bflqymc;
-		private decimal _bflqynssbh;
-		private decimal _bflqysszgswjg;
+		private string _bflqynssbh;
+		private string _bflqysszgswjg;
 		private decimal _gyjzfz;
 		private decimal _gyjzjzc;
 		private decimal _gyjzzc;
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BFLQYNSSBH
 		/// </summary>
-		public decimal BFLQYNSSBH
+		public string BFLQYNSSBH
 		{
 			set{ _bflqynssbh=value;}
 			get{return _bflqynssbh;}
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BFLQYSSZGSWJG
 		/// </summary>
-		public decimal BFLQYSSZGSWJG
+		public string BFLQYSSZGSWJG
 		{
 			set{ _bflqysszgswjg=value;}
 			get{return _bflqysszgswjg;}

@@ -13,9 +13,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bflqygdmc;
-		private decimal _bflqygdsszgswjg;
+		private string _bflqygdsszgswjg;
 		private decimal _cgbl;
-		private decimal _flqynssbh;
+		private string _flqynssbh;
 		private decimal _gqgyjz;
 		private decimal _gqyjsjc;
 		/// <summary>
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BFLQYGDSSZGSWJG
 		/// </summary>
-		public decimal BFLQYGDSSZGSWJG
+		public string BFLQYGDSSZGSWJG
 		{
 			set{ _bflqygdsszgswjg=value;}
 			get{return _bflqygdsszgswjg;}
@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FLQYNSSBH
 		/// </summary>
-		public decimal FLQYNSSBH
+		public string FLQYNSSBH
 		{
 			set{ _flqynssbh=value;}
 			get{return _flqynssbh;}

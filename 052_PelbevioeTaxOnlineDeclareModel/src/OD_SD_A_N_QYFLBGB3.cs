@@ -13,8 +13,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _flqymc;
-		private decimal _flqynssbh;
-		private decimal _flqysszgswjg;
+		private string _flqynssbh;
+		private string _flqysszgswjg;
 		private decimal _gyjzfz;
 		private decimal _gyjzjzc;
 		private decimal _gyjzzc;
@@ -48,7 +48,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FLQYNSSBH
 		/// </summary>
-		public decimal FLQYNSSBH
+		public string FLQYNSSBH
 		{
 			set{ _flqynssbh=value;}
 			get{return _flqynssbh;}
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// FLQYSSZGSWJG
 		/// </summary>
-		public decimal FLQYSSZGSWJG
+		public string FLQYSSZGSWJG
 		{
 			set{ _flqysszgswjg=value;}
 			get{return _flqysszgswjg;}

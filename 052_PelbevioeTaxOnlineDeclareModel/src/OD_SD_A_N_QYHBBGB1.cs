@@ -13,8 +13,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _hbqymc;
-		private decimal _hbqynssbh;
-		private decimal _hbqysszgswjg;
+		private string _hbqynssbh;
+		private string _hbqysszgswjg;
 		private string _tbr;
 		private DateTime? _tbrq;
 		/// <summary>
@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HBQYNSSBH
 		/// </summary>
-		public decimal HBQYNSSBH
+		public string HBQYNSSBH
 		{
 			set{ _hbqynssbh=value;}
 			get{return _hbqynssbh;}
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// HBQYSSZGSWJG
 		/// </summary>
-		public decimal HBQYSSZGSWJG
+		public string HBQYSSZGSWJG
 		{
 			set{ _hbqysszgswjg=value;}
 			get{return _hbqysszgswjg;}

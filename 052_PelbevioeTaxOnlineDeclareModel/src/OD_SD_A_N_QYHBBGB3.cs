@@ -13,9 +13,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bhbqygdmc;
-		private decimal _bhbqygdsszgswjg;
+		private string _bhbqygdsszgswjg;
 		private decimal _cgbl;
-		private decimal _nssbh;
+		private string _nssbh;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BHBQYGDSSZGSWJG
 		/// </summary>
-		public decimal BHBQYGDSSZGSWJG
+		public string BHBQYGDSSZGSWJG
 		{
 			set{ _bhbqygdsszgswjg=value;}
 			get{return _bhbqygdsszgswjg;}
@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// NSSBH
 		/// </summary>
-		public decimal NSSBH
+		public string NSSBH
 		{
 			set{ _nssbh=value;}
 			get{return _nssbh;}

@@ -16,15 +16,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _bgrqymc;
 		private DateTime? _clsj;
 		private string _fddbr;
-		private decimal _jzbwhb;
+		private string _jzbwhb;
 		private string _nsndq;
 		private string _nsndz;
 		private int _skwgqygctj;
 		private string _skwgqynsrsbh;
 		private string _skwgqyqymc;
 		private string _zcdz;
-		private decimal _zhrmbhlxy;
-		private decimal _zyywfw;
+		private string _zhrmbhlxy;
+		private string _zyywfw;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JZBWHB
 		/// </summary>
-		public decimal JZBWHB
+		public string JZBWHB
 		{
 			set{ _jzbwhb=value;}
 			get{return _jzbwhb;}
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZHRMBHLXY
 		/// </summary>
-		public decimal ZHRMBHLXY
+		public string ZHRMBHLXY
 		{
 			set{ _zhrmbhlxy=value;}
 			get{return _zhrmbhlxy;}
@@ -140,7 +140,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZYYWFW
 		/// </summary>
-		public decimal ZYYWFW
+		public string ZYYWFW
 		{
 			set{ _zyywfw=value;}
 			get{return _zyywfw;}

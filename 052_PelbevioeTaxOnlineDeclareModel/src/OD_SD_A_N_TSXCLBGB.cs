@@ -26,16 +26,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _lxdh;
 		private string _nsrmc;
 		private string _nsrsbh;
-		private decimal _qtxysmdsx;
+		private string _qtxysmdsx;
 		private string _tbr;
 		private DateTime? _tbrq;
-		private decimal _tsxswcltj1;
-		private decimal _tsxswcltj2;
+		private string _tsxswcltj1;
+		private string _tsxswcltj2;
 		private decimal _tsxswcltj2blw;
-		private decimal _tsxswcltj3;
-		private decimal _tsxswcltj4;
+		private string _tsxswcltj3;
+		private string _tsxswcltj4;
 		private decimal _tsxswcltj4blw;
-		private decimal _tsxswcltj5;
+		private string _tsxswcltj5;
 		private string _zgswjg;
 		/// <summary>
 		/// BXH
@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// QTXYSMDSX
 		/// </summary>
-		public decimal QTXYSMDSX
+		public string QTXYSMDSX
 		{
 			set{ _qtxysmdsx=value;}
 			get{return _qtxysmdsx;}
@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// TSXSWCLTJ1
 		/// </summary>
-		public decimal TSXSWCLTJ1
+		public string TSXSWCLTJ1
 		{
 			set{ _tsxswcltj1=value;}
 			get{return _tsxswcltj1;}
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// TSXSWCLTJ2
 		/// </summary>
-		public decimal TSXSWCLTJ2
+		public string TSXSWCLTJ2
 		{
 			set{ _tsxswcltj2=value;}
 			get{return _tsxswcltj2;}
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// TSXSWCLTJ3
 		/// </summary>
-		public decimal TSXSWCLTJ3
+		public string TSXSWCLTJ3
 		{
 			set{ _tsxswcltj3=value;}
 			get{return _tsxswcltj3;}
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// TSXSWCLTJ4
 		/// </summary>
-		public decimal TSXSWCLTJ4
+		public string TSXSWCLTJ4
 		{
 			set{ _tsxswcltj4=value;}
 			get{return _tsxswcltj4;}
@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// TSXSWCLTJ5
 		/// </summary>
-		public decimal TSXSWCLTJ5
+		public string TSXSWCLTJ5
 		{
 			set{ _tsxswcltj5=value;}
 			get{return _tsxswcltj5;}

@@ -20,12 +20,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private DateTime? _tbrq;
 		private decimal _zcsgjyzfze;
 		private string _zcsrfmc;
-		private decimal _zcsrfnssbh;
-		private decimal _zcsrfsszgswjg;
+		private string _zcsrfnssbh;
+		private string _zcsrfsszgswjg;
 		private string _zczrfmc;
-		private decimal _zczrfnssbh;
+		private string _zczrfnssbh;
 		private decimal _zczrfqbzcdgyjz;
-		private decimal _zczrfsszgswjg;
+		private string _zczrfsszgswjg;
 		private decimal _zczrfszrzcdgyjz;
 		/// <summary>
 		/// BXH
@@ -110,7 +110,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZCSRFNSSBH
 		/// </summary>
-		public decimal ZCSRFNSSBH
+		public string ZCSRFNSSBH
 		{
 			set{ _zcsrfnssbh=value;}
 			get{return _zcsrfnssbh;}
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZCSRFSSZGSWJG
 		/// </summary>
-		public decimal ZCSRFSSZGSWJG
+		public string ZCSRFSSZGSWJG
 		{
 			set{ _zcsrfsszgswjg=value;}
 			get{return _zcsrfsszgswjg;}
@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZCZRFNSSBH
 		/// </summary>
-		public decimal ZCZRFNSSBH
+		public string ZCZRFNSSBH
 		{
 			set{ _zczrfnssbh=value;}
 			get{return _zczrfnssbh;}
@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZCZRFSSZGSWJG
 		/// </summary>
-		public decimal ZCZRFSSZGSWJG
+		public string ZCZRFSSZGSWJG
 		{
 			set{ _zczrfsszgswjg=value;}
 			get{return _zczrfsszgswjg;}

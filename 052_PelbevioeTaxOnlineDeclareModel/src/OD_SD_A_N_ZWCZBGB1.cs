@@ -13,8 +13,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _zwrmc;
-		private decimal _zwrnssbh;
-		private decimal _zwrsszgswjg;
+		private string _zwrnssbh;
+		private string _zwrsszgswjg;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZWRNSSBH
 		/// </summary>
-		public decimal ZWRNSSBH
+		public string ZWRNSSBH
 		{
 			set{ _zwrnssbh=value;}
 			get{return _zwrnssbh;}
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ZWRSSZGSWJG
 		/// </summary>
-		public decimal ZWRSSZGSWJG
+		public string ZWRSSZGSWJG
 		{
 			set{ _zwrsszgswjg=value;}
 			get{return _zwrsszgswjg;}

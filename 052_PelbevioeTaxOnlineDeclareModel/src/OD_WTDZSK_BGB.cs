@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private DateTime? _dzrskssqz;
 		private string _flag1;
 		private decimal _jmse;
-		private decimal _jsyj;
+		private string _jsyj;
 		private decimal _sl;
 		private string _sshy;
 		private decimal _ydzse;
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JSYJ
 		/// </summary>
-		public decimal JSYJ
+		public string JSYJ
 		{
 			set{ _jsyj=value;}
 			get{return _jsyj;}

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _ssjkshm;
 		private DateTime? _ssjkskjrq;
 		private string _stfkjywrmc;
-		private decimal _stfkjywrsbh;
+		private string _stfkjywrsbh;
 		private decimal _sysl;
 		private decimal _wtjgshsl;
 		private string _ysxfpmc;
@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// STFKJYWRSBH
 		/// </summary>
-		public decimal STFKJYWRSBH
+		public string STFKJYWRSBH
 		{
 			set{ _stfkjywrsbh=value;}
 			get{return _stfkjywrsbh;}

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _dwmc;
 		private string _gg;
 		private decimal _lyl;
-		private decimal _pm;
+		private string _pm;
 		private decimal _xsjg;
 		private decimal _xssr;
 		/// <summary>
@@ -79,7 +79,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// PM
 		/// </summary>
-		public decimal PM
+		public string PM
 		{
 			set{ _pm=value;}
 			get{return _pm;}

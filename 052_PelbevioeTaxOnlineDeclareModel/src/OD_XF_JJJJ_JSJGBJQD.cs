@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal? _ccjg;
 		private string _gg;
 		private decimal? _jsjg;
-		private decimal _pm;
+		private string _pm;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// PM
 		/// </summary>
-		public decimal PM
+		public string PM
 		{
 			set{ _pm=value;}
 			get{return _pm;}

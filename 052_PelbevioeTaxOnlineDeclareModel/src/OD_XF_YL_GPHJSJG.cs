@@ -13,11 +13,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _bxh;
 		private int _lc;
 		private string _bz;
-		private decimal _jyph;
+		private string _jyph;
 		private decimal _xfsjsjg;
 		private decimal _xl;
 		private decimal _xse;
-		private decimal _yzbzgg;
+		private string _yzbzgg;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JYPH
 		/// </summary>
-		public decimal JYPH
+		public string JYPH
 		{
 			set{ _jyph=value;}
 			get{return _jyph;}
@@ -77,7 +77,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// YZBZGG
 		/// </summary>
-		public decimal YZBZGG
+		public string YZBZGG
 		{
 			set{ _yzbzgg=value;}
 			get{return _yzbzgg;}

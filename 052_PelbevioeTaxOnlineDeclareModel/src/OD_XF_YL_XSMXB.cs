@@ -14,8 +14,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private int _lc;
 		private string _bz;
 		private decimal _cl;
-		private decimal _jyphgg;
-		private decimal _jytbzsptm;
+		private string _jyphgg;
+		private string _jytbzsptm;
 		private decimal _tbjg;
 		private decimal _xfsjsjg;
 		private decimal _xl;
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JYPHGG
 		/// </summary>
-		public decimal JYPHGG
+		public string JYPHGG
 		{
 			set{ _jyphgg=value;}
 			get{return _jyphgg;}
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// JYTBZSPTM
 		/// </summary>
-		public decimal JYTBZSPTM
+		public string JYTBZSPTM
 		{
 			set{ _jytbzsptm=value;}
 			get{return _jytbzsptm;}
