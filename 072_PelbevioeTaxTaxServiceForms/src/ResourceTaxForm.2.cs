@@ -14,7 +14,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Security;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState,ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState,ITS_SB_DeclareState
     {
         private void Load_SB_Data(int inBDH)
         {

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 资源税 主表界面
     /// </summary>
-    public partial class ResourceTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 保存当前页报表20703003

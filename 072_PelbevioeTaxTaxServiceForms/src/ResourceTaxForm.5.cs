@@ -23,7 +23,7 @@ using TS_CXS_FYXXCJB = Pelbevio.eTax.TaxService.Model.TS_CXS_FYXXCJB;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState ,ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState ,ITS_SB_DeclareState
     {
         #region 私有方法
         private void ExcelImport()

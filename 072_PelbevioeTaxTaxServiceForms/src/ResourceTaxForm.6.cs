@@ -25,7 +25,7 @@ using TS_ZYS_20703004 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703004;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState, ITS_SB_DeclareState
     {
         #region 声明栏生成逻 辑：所有栏次生成方法
         private void SumSheet2Totals()

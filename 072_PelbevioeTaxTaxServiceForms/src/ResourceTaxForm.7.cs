@@ -17,7 +17,7 @@ using TS_CXS_YSJMXZXX = Pelbevio.eTax.TaxService.Model.TS_CXS_YSJMXZXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 下载从价应税数据

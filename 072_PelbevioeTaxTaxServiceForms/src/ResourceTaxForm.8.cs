@@ -12,7 +12,7 @@ using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState, ITS_SB_DeclareState
     {
         private static string EscapeSqlLiteral(string value)
         {

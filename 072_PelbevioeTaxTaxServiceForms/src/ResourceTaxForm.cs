@@ -25,7 +25,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCSY : Form, IFormState, ITS_SB_DeclareState
     {
         private ToolStrip toolStrip1;
         private ToolStripButton tsbExtract;
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private DataGridViewTextBoxColumn colResultSHGX;
         private DataGridViewTextBoxColumn colResultGZMS;
 
-        public ResourceTaxForm()
+        public frmTS_FCSY()
         {
             this.InitializeComponent();
             this.init_var();
@@ -90,7 +90,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(ResourceTaxForm));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(frmTS_FCSY));
             DataGridViewCellStyle shjgCellStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle bsmCellStyle = new DataGridViewCellStyle();
             DataGridViewCellStyle gzmsCellStyle = new DataGridViewCellStyle();
@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.ClientSize = new Size(994, 526);
             this.Controls.Add((Control) this.scTBSM);
             this.Controls.Add((Control) this.toolStrip1);
-            this.Name = "ResourceTaxForm";
+            this.Name = "frmTS_FCSY";
             this.Text = "房源税源信息维护";
             this.Load += new EventHandler(this.frmOD_ZYS_SmallQY_Load);
             this.Shown += new EventHandler(this.frmOD_ZYS_Shown);

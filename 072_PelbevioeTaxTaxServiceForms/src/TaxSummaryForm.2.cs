@@ -19,9 +19,9 @@ using Ionic.Zip;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary>
-    /// TaxSummaryForm 的摘要说明。
+    /// frmTS_TDSY 的摘要说明。
     /// </summary>
-    public partial class TaxSummaryForm :  System.Windows.Forms.Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY :  System.Windows.Forms.Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         //数据检查
         private bool Check_Data(SheetView sv)

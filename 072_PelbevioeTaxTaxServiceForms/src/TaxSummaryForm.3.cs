@@ -11,7 +11,7 @@ using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class TaxSummaryForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : Form, IFormState, ITS_SB_DeclareState
     {
         private void SaveZYS20701001(SheetView sheet)
         {

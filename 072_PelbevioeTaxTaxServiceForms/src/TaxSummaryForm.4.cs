@@ -18,7 +18,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class TaxSummaryForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : Form, IFormState, ITS_SB_DeclareState
     {
         private void SaveZYS20703003(FarPoint.Win.Spread.SheetView sheet)
         {

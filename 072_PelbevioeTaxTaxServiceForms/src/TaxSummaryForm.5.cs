@@ -19,7 +19,7 @@ using NPOI.HSSF.UserModel;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class TaxSummaryForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
     {
         #region 方法
         /// <summary>

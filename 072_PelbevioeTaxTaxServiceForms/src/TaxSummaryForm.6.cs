@@ -34,7 +34,7 @@ using TS_ZYS_20703004 = Pelbevio.eTax.TaxService.Model.TS_ZYS_20703004;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class TaxSummaryForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_TDSY : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
     {
 		#region 表间汇总
 		/// <summary>

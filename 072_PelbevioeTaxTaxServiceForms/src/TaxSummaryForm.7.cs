@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 纳税申报 - 土地使用税年度申报表 - 附表三 - 主页面
     /// </summary>
-    public partial class TaxSummaryForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// （房产、土地）取缴费期限、减免税应税信息

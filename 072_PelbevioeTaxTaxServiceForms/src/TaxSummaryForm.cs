@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 土地使用税纳税申报
     /// </summary>
-    public partial class TaxSummaryForm : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         #region private var
         ToolStrip toolStrip1;
@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// <summary>
         /// 土地使用税（场地使用税）
         /// </summary>
-        public TaxSummaryForm()
+        public frmTS_TDSY()
         {
             InitializeComponent();
 
