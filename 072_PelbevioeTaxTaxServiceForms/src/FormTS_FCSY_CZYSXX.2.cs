@@ -191,7 +191,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // and taxpayer, so a later save for the same season overwrites it.
                 // XmlDocument.Save throws if the Temp_TS_SB folder is missing, and the outer catch
                 // then returns the request XML without anything being submitted.
-                strLogName = path + "\\request_" + TS_SB_Date.SeasonStartString + "_" + TS_SB_Date.SeasonEndString + "_" + NetInvokeUtil.SB_Sbh + "_TS_FCSY_CZYSXX.xml";
+                strLogName = path + "\\request_" + TS_SB_Date.SeasonStartString + "_" + TS_SB_Date.SeasonEndString + "_" + Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH + "_TS_FCSY_CZYSXX.xml";
                 request.Save(strLogName);
 
                 XmlDocument objXML = new XmlDocument();

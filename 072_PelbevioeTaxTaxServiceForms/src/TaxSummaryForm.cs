@@ -19,7 +19,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
-using Pelbevio.eTax.Common.IBLL.XmlFileManage;
 
 using System.Xml.Serialization;
 using FarPoint.Excel;
