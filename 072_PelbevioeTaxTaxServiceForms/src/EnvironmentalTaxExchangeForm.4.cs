@@ -478,7 +478,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 				// Each row of this array is [first row, last row] for one section, both ends
 				// inclusive. A section whose start is greater than its end adds nothing.
-				int[,] intValue = Return_10121023();
+				int[,] intValue = (int[,])Return_10121023();
 
 				#region 跨省（区、市）转移的一般工业固态废物清单
 
