@@ -60,15 +60,15 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     sq_start = TS_SB_Date.MonthStartString;
                     sq_stop = TS_SB_Date.MonthEndString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     sq_start = TS_SB_Date.SeasonStartString;
                     sq_stop = TS_SB_Date.SeasonEndString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     sq_start = TS_SB_Date.YearStartString;
                     sq_stop = TS_SB_Date.YearEndString;
                     break;
@@ -110,13 +110,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String sSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     sSSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     sSSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     sSSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -297,15 +297,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -387,15 +387,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -461,15 +461,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -539,15 +539,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -607,15 +607,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -679,15 +679,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -790,15 +790,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ_ex = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     SSSQ_ex = TS_SB_Date.SeasonSpanString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     SSSQ_ex = TS_SB_Date.YearSpanString;
                     break;
@@ -1256,13 +1256,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -1376,13 +1376,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -1459,13 +1459,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -1944,13 +1944,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = String.Empty;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -2061,13 +2061,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String sSSSQ = String.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     sSSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     sSSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     sSSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -2169,13 +2169,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -2385,13 +2385,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -2418,13 +2418,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String sSSSQ = String.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     sSSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     sSSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     sSSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -2612,13 +2612,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (CW_YJNBZ)
             {
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.月:
+                case (Int32)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.季:
+                case (Int32)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (Int32)TS_SB_ENUM.CW_YJNBZ.年:
+                case (Int32)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:

@@ -54,15 +54,15 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     sq_start = TS_SB_Date.MonthStartString;
                     sq_stop = TS_SB_Date.MonthEndString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     sq_start = TS_SB_Date.SeasonStartString;
                     sq_stop = TS_SB_Date.SeasonEndString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     sq_start = TS_SB_Date.YearStartString;
                     sq_stop = TS_SB_Date.YearEndString;
                     break;
@@ -105,13 +105,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String bblx = String.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     bblx = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     bblx = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     bblx = TS_SB_Date.YearString;
                     break;
                 default:
@@ -578,13 +578,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -687,13 +687,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -768,13 +768,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = null;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -878,13 +878,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = string.Empty;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -925,13 +925,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             string sssq = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     sssq = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     sssq = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     sssq = TS_SB_Date.YearString;
                     break;
                 default:
@@ -958,13 +958,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = string.Empty;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -1149,13 +1149,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             // for the current period.
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.MonthString);
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.SeasonString);
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.YearString);
                     break;
                 default:
@@ -1176,13 +1176,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             string sQJ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     sQJ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     sQJ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     sQJ = TS_SB_Date.YearString;
                     break;
                 default:
@@ -1359,13 +1359,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             String SSSQ = string.Empty;
             switch (swzd)
             {
-                case (int)EnumTaxAccountType.月申报:
+                case (int)enumCW_YJNBZ.月报:
                     SSSQ = TS_SB_Date.MonthString;
                     break;
-                case (int)EnumTaxAccountType.季申报:
+                case (int)enumCW_YJNBZ.季报:
                     SSSQ = TS_SB_Date.SeasonString;
                     break;
-                case (int)EnumTaxAccountType.年申报:
+                case (int)enumCW_YJNBZ.年报:
                     SSSQ = TS_SB_Date.YearString;
                     break;
                 default:

@@ -116,17 +116,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -1947,17 +1947,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -2008,17 +2008,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -2351,17 +2351,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;

@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         public void init_var()
         {
-            switch (Sys_Comp.CW_YJNBZ)
+            switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
                 case 1: // 月
                    sq_start = TS_SB_Date.MonthStartString;
