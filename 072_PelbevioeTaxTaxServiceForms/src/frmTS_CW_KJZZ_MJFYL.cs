@@ -327,7 +327,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     // The handler is called directly so the flag is written to the file list and
@@ -413,7 +413,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -486,7 +486,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, ((Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_03), SSSQ);
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -565,7 +565,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -632,7 +632,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -704,7 +704,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, ((Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_06), DateTime.Now.ToString("yyyy"));
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -815,7 +815,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, ((Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_07), DateTime.Now.ToString("yyyy"));
             if (Model != null)
             {
-                if (Model.SFGSJY == (Int32)EnumSFGSJY.是)
+                if (Model.SFGSJY == (Int32)EnumTS_BB_SFGSJY.Used)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);

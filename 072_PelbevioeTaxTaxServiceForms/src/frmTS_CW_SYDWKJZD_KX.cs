@@ -1900,7 +1900,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Forces the first sheet to load, as no tab click has happened yet.
             fpSpread1_ActiveSheetChanged(null, null);
 
-            if (PublicInfo.Sys_Comp.QYDM == (int)EnumSYS_QYDM.BASE_TAX_ONLINE)
+            if (PublicInfo.Sys_Comp.QYDM == (int)EnumQYDM.QTQY)
             {
                 MessageEx.ShowInfoMsg("友情提示：\r\n如果需要切换财务报表类别，请关闭所有打开的报表后，打开“网上申报设置-税种税期设置”，进行操作。");
             }

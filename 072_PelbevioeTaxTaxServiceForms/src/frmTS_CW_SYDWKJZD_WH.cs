@@ -30,6 +30,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 {
     public partial class frmTS_CW_SYDWKJZD_WH : Form, IFormState, ITS_SB_DeclareState
     {
+        private static Sys_Comp Sys_Comp { get { return Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp; } }
         /// <summary>
         /// Start and end dates of the reporting period, filled by init_var from the period type in
         /// Sys_Comp.CW_YJNBZ.
@@ -68,7 +69,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         public void init_var()
         {
-            switch (PublicInfo.Sys_Comp.CW_YJNBZ)
+            switch (Sys_Comp.CW_YJNBZ)
             {
                 case 1: // 月
                    sq_start = TS_SB_Date.MonthStartString;
