@@ -19,7 +19,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
-using Pelbevio.eTax.Common.IBLL.XmlFileManage;
 
 using System.Xml.Serialization;
 using FarPoint.Excel;
@@ -31,7 +30,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 土地使用税纳税申报
     /// </summary>
-    public partial class TaxSummaryForm : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDSY : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         #region private var
         ToolStrip toolStrip1;
@@ -84,7 +83,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// <summary>
         /// 土地使用税（场地使用税）
         /// </summary>
-        public TaxSummaryForm()
+        public frmTS_TDSY()
         {
             InitializeComponent();
 

@@ -116,17 +116,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -1900,7 +1900,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Forces the first sheet to load, as no tab click has happened yet.
             fpSpread1_ActiveSheetChanged(null, null);
 
-            if (PublicInfo.Sys_Comp.QYDM == (int)EnumSYS_QYDM.BASE_TAX_ONLINE)
+            if (PublicInfo.Sys_Comp.QYDM == (int)EnumQYDM.QTQY)
             {
                 MessageEx.ShowInfoMsg("友情提示：\r\n如果需要切换财务报表类别，请关闭所有打开的报表后，打开“网上申报设置-税种税期设置”，进行操作。");
             }
@@ -1947,17 +1947,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -2008,17 +2008,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
@@ -2351,17 +2351,17 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strSSSQ = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
-                case (int)EnumYJNBZ.CY:
+                case (int)enumCW_YJNBZ.月报:
                     {
                         strSSSQ = TS_SB_Date.MonthString;
                         break;
                     }
-                case (int)EnumYJNBZ.YJ:
+                case (int)enumCW_YJNBZ.季报:
                     {
                         strSSSQ = TS_SB_Date.SeasonString;
                         break;
                     }
-                case (int)EnumYJNBZ.YN:
+                case (int)enumCW_YJNBZ.年报:
                     {
                         strSSSQ = TS_SB_Date.YearString;
                         break;
