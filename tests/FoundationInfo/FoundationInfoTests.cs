@@ -79,6 +79,8 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
         [Fact]
         public void ToolbarTreeOpensPrepaymentFormWhoseSheetSumsTypedFiguresAndExportsThem()
         {
+            // The signed-in company: TaxManagement's handler of the tree's FIBootTree2ViewGet event reads it.
+            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000002X", NSRMC = "信息查询测试企业", ZGSWJG = "12301000000", FxDjxh = "10112301000000000002", CIsDefault = 1 });
             SignInTests.SetAdminPassword("abcd5678");
             UiRun ui = new UiRun();
             ui.OnOtherForm = f =>
