@@ -17,7 +17,7 @@ using FarPoint.PluginCalendar.WinForms;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class DeclarationSheetForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Saves sheet 518 as a header row plus five fixed detail lines. Each detail line is

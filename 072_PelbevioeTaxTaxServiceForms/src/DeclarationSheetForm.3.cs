@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// 月报A表
     /// </summary>
 
-    public partial class DeclarationSheetForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, IFormState, ITS_SB_DeclareState
     {
         #region 报表工具栏菜单事件
         /// <summary>

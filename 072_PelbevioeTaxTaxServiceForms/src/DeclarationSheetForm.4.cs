@@ -20,7 +20,7 @@ using TS_SD_YJ_A_LJ = Pelbevio.eTax.TaxService.Model.TS_SD_YJ_A_LJ;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class DeclarationSheetForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Doubles every single quote so a value can sit inside a single-quoted SQL string literal;

@@ -28,7 +28,7 @@ using AxCRYPTOCXLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class DeclarationSheetForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_SD_A_YJ : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
 	{
 		private FarPoint.Win.Spread.FpSpread fpSpread1;
 		private System.Windows.Forms.ToolStripButton tsbFormula;

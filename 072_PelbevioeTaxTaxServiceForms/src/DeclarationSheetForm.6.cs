@@ -20,7 +20,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 申报明细界面
     /// </summary>
-    public partial class DeclarationSheetForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, IFormState, ITS_SB_DeclareState
     {
 
 		/// <summary>

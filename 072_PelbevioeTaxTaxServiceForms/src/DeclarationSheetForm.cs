@@ -19,7 +19,7 @@ using Ionic.Zip;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class DeclarationSheetForm : Form, IFormState, ClassLib.ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, IFormState, ClassLib.ITS_SB_DeclareState
     {
         #region 成员变量
         string pubSQ = string.Empty;
@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         #endregion
 
         #region 构造函数
-        public DeclarationSheetForm(OnlineDeclare.ClassLib.EnumMonthSeasonYear inMonthSeasonYear)
+        public frmTS_SD_A_YJ(OnlineDeclare.ClassLib.EnumMonthSeasonYear inMonthSeasonYear)
         {
             pubMonthSeasonYear = inMonthSeasonYear;
             // Only SY and JY load period strings; any other value keeps the empty strings, a step
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DeclarationSheetForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_SD_A_YJ));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -543,7 +543,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // DeclarationSheetForm
+            // frmTS_SD_A_YJ
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -551,8 +551,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.ClientSize = new System.Drawing.Size(996, 602);
             this.Controls.Add(this.scTBSM);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "DeclarationSheetForm";
-            this.Text = "DeclarationSheetForm";
+            this.Name = "frmTS_SD_A_YJ";
+            this.Text = "frmTS_SD_A_YJ";
             this.Load += new System.EventHandler(this.frmTS_SD_A_YJ_Load);
             this.Shown += new System.EventHandler(this.frmTS_SD_A_YJ_Shown);
             this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.frmTS_SD_A_YJ_PreviewKeyDown);

@@ -3,7 +3,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class DeclarationSheetForm : Form, Pelbevio.eTax.Common.Interface.IFormState, Pelbevio.eTax.TaxService.ClassLib.ITS_SB_DeclareState
+    public partial class frmTS_SD_A_YJ : Form, Pelbevio.eTax.Common.Interface.IFormState, Pelbevio.eTax.TaxService.ClassLib.ITS_SB_DeclareState
     {
 
         /// <summary>

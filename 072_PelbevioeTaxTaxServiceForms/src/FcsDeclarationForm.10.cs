@@ -23,7 +23,7 @@ using Pelbevio.eTax.Common.Interface;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 事件
         /// <summary>

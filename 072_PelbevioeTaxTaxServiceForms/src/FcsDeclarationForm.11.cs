@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.TaxService.Forms {
     /// <summary>
     /// 增值税小规模纳税人“六税两费”减免优惠明细表
     /// </summary>
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState {
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState {
 
         /// <summary>
         /// Only strings containing "E" (scientific notation) are parsed; any other input returns

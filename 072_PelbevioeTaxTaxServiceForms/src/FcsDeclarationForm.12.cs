@@ -6,14 +6,14 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Builds the layout; spreadsheet above, tab panel below, toolbar docked on top.
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FcsDeclarationForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_FCS));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -450,14 +450,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // FcsDeclarationForm
+            // frmTS_FCS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(994, 526);
             this.Controls.Add(this.sidePanelSplitter);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "FcsDeclarationForm";
+            this.Name = "frmTS_FCS";
             this.Text = "房产税申报";
             this.Load += new System.EventHandler(this.frmOD_CW_SmallQY_Load);
             this.Shown += new System.EventHandler(this.frmOD_CW_XQY_Shown);

@@ -18,7 +18,7 @@ using FarPoint.Win.Spread.CellType;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>加载执行方式-建筑</summary>
         /// <param name="sv"></param>

@@ -21,7 +21,7 @@ using System.Xml.Serialization;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 房产税 非自行计算
         //21001004

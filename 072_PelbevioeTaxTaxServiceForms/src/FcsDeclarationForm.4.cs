@@ -11,7 +11,7 @@ using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form,Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form,Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         #region 数据检查
         /// <summary>

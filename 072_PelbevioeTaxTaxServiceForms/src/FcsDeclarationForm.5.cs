@@ -11,7 +11,7 @@ using FarPoint.Win.Spread;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 金财房产税纳税申报表（汇总版） 21001001
         /// <summary>

@@ -22,7 +22,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 房产税
     /// </summary>
-    public partial class FcsDeclarationForm : Form,IFormState,ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form,IFormState,ITS_SB_DeclareState
     {
         /// <summary>
         /// 保存房产税纳税申报表

@@ -19,7 +19,7 @@ using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 using TS_BB_BXX = Pelbevio.eTax.TaxService.Model.TS_BB_BXX;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
 
         #region 金额汇总预览

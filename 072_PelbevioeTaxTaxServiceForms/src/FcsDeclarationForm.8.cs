@@ -14,7 +14,7 @@ using System.Xml;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         #region "纳税人提交XML"
         private void SaveFcsFromXml()

@@ -23,7 +23,7 @@ using Pelbevio.eTax.Common.Security;
 using Pelbevio.eTax.Common.Http4J;
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState,ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState,ITS_SB_DeclareState
     {
         /// <summary>
         /// Imports the exemption details for the sheet tagged 21003001 from a declaration XML file,

@@ -23,7 +23,7 @@ using Pelbevio.eTax.Common.Interface;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FcsDeclarationForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FCS : Form, IFormState, ITS_SB_DeclareState
     {
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbExtract;
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         bool bIsClickSheet = false;
 
         #region 窗体加载
-        public FcsDeclarationForm()
+        public frmTS_FCS()
         {
             InitializeComponent();
 

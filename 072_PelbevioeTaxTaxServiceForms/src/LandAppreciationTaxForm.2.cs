@@ -20,7 +20,7 @@ using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class LandAppreciationTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Fills sheet 21304001 from the declaration saved for the current month, or from the

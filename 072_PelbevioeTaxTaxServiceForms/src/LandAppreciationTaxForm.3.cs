@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 土地增值税申报窗体
     /// </summary>
-    public partial class LandAppreciationTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 土地增值税附表2
         //附表二-房地产开发企业土地增值税清算附表

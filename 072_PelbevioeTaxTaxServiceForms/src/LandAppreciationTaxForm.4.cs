@@ -16,7 +16,7 @@ using AxCRYPTOCXLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class LandAppreciationTaxForm : Form,IFormState,ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : Form,IFormState,ITS_SB_DeclareState
     {
         #region 土地增值税表
 

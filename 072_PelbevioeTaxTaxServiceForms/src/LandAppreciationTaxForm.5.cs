@@ -24,7 +24,7 @@ using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class LandAppreciationTaxForm : Form,IFormState,ITS_SB_DeclareState 
+    public partial class frmTS_TDZZS : Form,IFormState,ITS_SB_DeclareState 
     {
         /// <summary>
         /// 保存报表账套

@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 土地增值税
     /// </summary>
-    public partial class LandAppreciationTaxForm : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
     {
         #region 保存数据
 

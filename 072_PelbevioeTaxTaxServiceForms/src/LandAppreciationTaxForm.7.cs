@@ -20,7 +20,7 @@ using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class LandAppreciationTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : Form, IFormState, ITS_SB_DeclareState
     {
         private void tsbDeleteLine_Click(object sender, EventArgs e)
         {

@@ -20,7 +20,7 @@ using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class LandAppreciationTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TDZZS : Form, IFormState, ITS_SB_DeclareState
     {
         private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         #region 创建XML列表

@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// </summary>
     /// <modify createdate="2015-12-29" />
 
-    public partial class ResourceTaxForm2 : IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : IFormState, ITS_SB_DeclareState
     {
 
         #region 删除行

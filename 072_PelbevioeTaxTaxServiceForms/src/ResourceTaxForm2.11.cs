@@ -13,7 +13,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 	using System.Windows.Forms;
 	using System.Xml;
 
-	public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
 	{
 		// Methods
 		private void RefreshRowNumbersForm20703002()

@@ -14,7 +14,7 @@ using Pelbevio.eTax.Common.Interface;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 申报表格取数
         /// <summary>

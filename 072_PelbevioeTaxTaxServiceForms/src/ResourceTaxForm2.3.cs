@@ -25,7 +25,7 @@ using Pelbevio.eTax.Common.DBUtility;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form,ITS_SB_DeclareState, IFormState
+    public partial class frmTS_ZYS : Form,ITS_SB_DeclareState, IFormState
     {
         //资源税-目录审核
         private bool Check_Data(SheetView sv)

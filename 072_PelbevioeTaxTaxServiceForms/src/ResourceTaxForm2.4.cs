@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 资源税纳税申报表
     /// </summary>
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 资源税
 

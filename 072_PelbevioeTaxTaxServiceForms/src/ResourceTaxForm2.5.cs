@@ -15,7 +15,7 @@ using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
     {
         private void frmOD_ZYS_SmallQY_Load(object sender, EventArgs e)
         {

@@ -14,7 +14,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 资源税（A类）
     /// </summary>
-    public partial class ResourceTaxForm2 :
+    public partial class frmTS_ZYS :
         Form,
         Common.Interface.IFormState,
         ClassLib.ITS_SB_DeclareState

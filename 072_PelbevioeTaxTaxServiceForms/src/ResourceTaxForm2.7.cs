@@ -23,7 +23,7 @@ using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : System.Windows.Forms.Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Doubles every single quote so a cell value can sit inside a quoted SQL string literal. A

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Adds a row to the open schedule, picked by the integer in the active sheet's Tag. A

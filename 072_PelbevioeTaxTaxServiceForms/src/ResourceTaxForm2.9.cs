@@ -21,7 +21,7 @@ using Pelbevio.eTax.Common.Security;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Handles the "extract" toolbar action. The sheet's Tag decides which form is active:

@@ -19,7 +19,7 @@ using System.Xml.XPath;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class ResourceTaxForm2 : Form, IFormState, ITS_SB_DeclareState 
+    public partial class frmTS_ZYS : Form, IFormState, ITS_SB_DeclareState 
     {
         private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread();
         /// <summary>

@@ -16,7 +16,7 @@ using Pelbevio.eTax.TaxService.Model;
 #endregion
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, IFormState, ITS_SB_DeclareState
     {
         #region 旧数据查询
         /// <summary>

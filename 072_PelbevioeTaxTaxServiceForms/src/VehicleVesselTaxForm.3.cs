@@ -30,7 +30,7 @@ using FarPoint.Win.Spread.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, IFormState, ITS_SB_DeclareState
     {
         private bool Check_Data(SheetView sv)
         {

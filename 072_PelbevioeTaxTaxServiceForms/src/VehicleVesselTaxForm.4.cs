@@ -23,7 +23,7 @@ using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, IFormState, ITS_SB_DeclareState
     {
 
         #region -SaveSheet1 保存车船税代收代缴报告表数据-

@@ -15,7 +15,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-	public partial class VehicleVesselTaxForm : Form, IFormState, ITS_SB_DeclareState
+	public partial class frmTS_CCS : Form, IFormState, ITS_SB_DeclareState
 	{
 		/** 
 		 * 保存第四张表单

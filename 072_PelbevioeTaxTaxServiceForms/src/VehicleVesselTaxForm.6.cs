@@ -26,7 +26,7 @@ using TS_CS_GY_GLB_ZSZM = Pelbevio.eTax.TaxService.Model.TS_CS_GY_GLB_ZSZM;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary> 车船税申报表 </summary>
-    public partial class VehicleVesselTaxForm : Form, Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, Common.Interface.IFormState, ITS_SB_DeclareState
     {
         #region 相关操作
         private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)

@@ -15,7 +15,7 @@ using FarPoint.Win;
 using Pelbevio.eTax.Common.Public;
 namespace Pelbevio.eTax.TaxService.Forms
 {  
-    public partial class VehicleVesselTaxForm : Form,Pelbevio.eTax.Common.Interface.IFormState,ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form,Pelbevio.eTax.Common.Interface.IFormState,ITS_SB_DeclareState
     {
         // 添加新行车船税 车（车船税 21401002 表格）
         //如果有多个21401002sheet表格的情况下

@@ -13,7 +13,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, Pelbevio.eTax.Common.Interface.IFormState, ITS_SB_DeclareState
     {
         private void ImportVehicleDeclarationXml()
         {

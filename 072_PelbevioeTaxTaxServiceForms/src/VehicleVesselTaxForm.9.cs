@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.TaxService.Forms
     /// <summary>
     /// 车船税列报功能主窗体
     /// </summary>
-    public partial class VehicleVesselTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_CCS : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// 提取按钮事件，向协查端发起取得车船信息请求

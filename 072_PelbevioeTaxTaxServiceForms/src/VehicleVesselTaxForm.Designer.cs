@@ -1,6 +1,6 @@
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm
+    public partial class frmTS_CCS
     {
         /// <summary>
         /// 清理所有正在使用的资源。
@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VehicleVesselTaxForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_CCS));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -465,14 +465,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // VehicleVesselTaxForm
+            // frmTS_CCS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(994, 526);
             this.Controls.Add(this.ReviewSplitContainer);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "VehicleVesselTaxForm";
+            this.Name = "frmTS_CCS";
             this.Text = "车船税";
             this.Load += new System.EventHandler(this.frmOD_CW_SmallQY_Load);
             this.Shown += new System.EventHandler(this.frmOD_CW_XQY_Shown);

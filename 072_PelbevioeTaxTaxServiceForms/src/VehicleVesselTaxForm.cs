@@ -19,7 +19,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class VehicleVesselTaxForm : System.Windows.Forms.Form, Pelbevio.eTax.Common.Interface.IFormState, Pelbevio.eTax.TaxService.ClassLib.ITS_SB_DeclareState
+    public partial class frmTS_CCS : System.Windows.Forms.Form, Pelbevio.eTax.Common.Interface.IFormState, Pelbevio.eTax.TaxService.ClassLib.ITS_SB_DeclareState
     {
         decimal[] ProfitRows;
         string[] BalanceSheetRows;
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// The row arrays have fixed sizes of 100, 150 and 100. init_var sets the filing period,
         /// which every later query depends on.
         /// </summary>
-        public VehicleVesselTaxForm()
+        public frmTS_CCS()
         {
             InitializeComponent();
             ProfitRows = new decimal[100];
