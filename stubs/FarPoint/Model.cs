@@ -485,7 +485,7 @@ namespace FarPoint.Win.Spread
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
-    /// <summary>The cells of a sheet, by row and column or by an A1 address.</summary>
+    /// <summary>The cells of a sheet, by row and column, by an A1 address or by a cell's tag.</summary>
     public class Cells
     {
         readonly SheetView sheet;
@@ -496,8 +496,12 @@ namespace FarPoint.Win.Spread
             get
             {
                 int r, c;
-                if (!FormulaEngine.ParseA1(address, out r, out c)) throw new ArgumentException("Not a cell address: " + address);
-                return new Cell(sheet, r, c);
+                if (FormulaEngine.ParseA1(address, out r, out c)) return new Cell(sheet, r, c);
+                // Not an A1 address: the cell whose tag is that name.
+                for (r = 0; r < sheet.RowCount; r++)
+                    for (c = 0; c < sheet.ColumnCount; c++)
+                        if (address.Equals(this[r, c].Tag as string)) return new Cell(sheet, r, c);
+                throw new ArgumentException("Not a cell address or tag: " + address);
             }
         }
         public Cell Get(int row, int column) { return this[row, column]; }
