@@ -1,100 +1,16 @@
-using System;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using System.Xml;
-using Pelbevio.eTax.TaxService.Model;
+using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.TaxService.ClassLib
 {
     /// <summary>
     /// 代码表选择：列出XML_TS_BB_ComLst.xml中指定类型的代码和名称，确定后CodeName为所选项
+    /// （与 frmTS_BB_ComLst_Only 按类型选择时是同一个选择框）
     /// </summary>
-    public class frmTS_BB_ComLst : Form
+    public class frmTS_BB_ComLst : frmTS_BB_ComLst_Only
     {
-        private string _Type;
-        private ListView lvItems;
-        private Button btnOK;
-        private Button btnCancel;
-
-        private CodeNameItem _CodeName;
-        /// <summary>
-        /// 所选的代码和名称
-        /// </summary>
-        public CodeNameItem CodeName
-        {
-            get { return _CodeName; }
-        }
-
         /// <param name="inType">代码表类型（XML节点的Type属性）</param>
-        public frmTS_BB_ComLst(string inType)
+        public frmTS_BB_ComLst(string inType) : base(inType == null ? string.Empty : inType)
         {
-            _Type = inType == null ? string.Empty : inType.Trim();
-            InitializeComponent();
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            lvItems = new ListView() { Location = new Point(8, 8), Size = new Size(464, 320), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false, GridLines = true };
-            lvItems.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            lvItems.Columns.Add("代码", 140);
-            lvItems.Columns.Add("名称", 300);
-            lvItems.DoubleClick += new EventHandler(btnOK_Click);
-            btnOK = new Button() { Text = "确定", Location = new Point(316, 336), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnCancel = new Button() { Text = "取消", Location = new Point(397, 336), Size = new Size(75, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Right, DialogResult = DialogResult.Cancel };
-            btnOK.Click += new EventHandler(btnOK_Click);
-            this.Controls.Add(lvItems);
-            this.Controls.Add(btnOK);
-            this.Controls.Add(btnCancel);
-            this.AcceptButton = btnOK;
-            this.CancelButton = btnCancel;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(480, 368);
-            this.MinimizeBox = false;
-            this.ShowIcon = false;
-            this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Name = "frmTS_BB_ComLst";
-            this.Text = "代码选择";
-            this.Load += new EventHandler(frmTS_BB_ComLst_Load);
-            this.ResumeLayout(false);
-        }
-
-        private void frmTS_BB_ComLst_Load(object sender, EventArgs e)
-        {
-            string xmlPath = Path.Combine(Application.StartupPath, @"TaxService\XMLDB\XML_TS_BB_ComLst.xml");
-            XmlDocument xmlDoc = new XmlDocument();
-            xmlDoc.XmlResolver = null;
-            xmlDoc.Load(xmlPath);
-            foreach (XmlNode node in xmlDoc.ChildNodes[1].ChildNodes)
-            {
-                if (node.Attributes == null || node.Attributes["Type"] == null || node.Attributes["Type"].Value.Trim() != _Type)
-                {
-                    continue;
-                }
-                ListViewItem item = new ListViewItem(node.Attributes["Code"].Value.Trim());
-                item.SubItems.Add(node.Attributes["Name"].Value.Trim());
-                lvItems.Items.Add(item);
-            }
-            if (lvItems.Items.Count > 0)
-            {
-                lvItems.Items[0].Selected = true;
-            }
-        }
-
-        private void btnOK_Click(object sender, EventArgs e)
-        {
-            if (lvItems.SelectedItems.Count == 0)
-            {
-                return;
-            }
-            _CodeName = new CodeNameItem();
-            _CodeName.Code = lvItems.SelectedItems[0].Text;
-            _CodeName.Name = lvItems.SelectedItems[0].SubItems[1].Text;
-            this.DialogResult = DialogResult.OK;
-            this.Close();
         }
     }
 }
