@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -9,9 +8,8 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Pelbevio.eTax.FoundationInfomation.Forms;
 using Pelbevio.eTax.FoundationInfomationModule;
-using Pelbevio.eTax.Infrastructure.Layout;
-using Pelbevio.eTax.Infrastructure.Shell;
 using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.OnlineVerify;
 using Xunit;
 using PubMod = Pelbevio.eTax.Common.Model;
 
@@ -35,25 +33,6 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
             File.Delete(xls);
         }
 
-        private class TestShellApplication : ShellApplication
-        {
-            protected override void Start()
-            {
-            }
-        }
-
-        private static IEnumerable<Control> All(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c))
-                {
-                    yield return d;
-                }
-            }
-        }
-
         private static object Call(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
@@ -71,9 +50,9 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
         /// <summary>Fills in Mono's save dialog: the file name box, then its Save button.</summary>
         private void SaveAs(Form dialog)
         {
-            ComboBox name = All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            ComboBox name = ModuleShell.All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             name.Text = xls;
-            All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            ModuleShell.All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
         }
 
         [Fact]
@@ -81,16 +60,10 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
         {
             // The signed-in company: TaxManagement's handler of the tree's FIBootTree2ViewGet event reads it.
             Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000002X", NSRMC = "信息查询测试企业", ZGSWJG = "12301000000", FxDjxh = "10112301000000000002", CIsDefault = 1 });
-            SignInTests.SetAdminPassword("abcd5678");
             UiRun ui = new UiRun();
             ui.OnOtherForm = f =>
             {
-                frmLogin login = f as frmLogin;
-                if (login != null)
-                {
-                    login.BeginInvoke(new Action(() => SignInTests.Click(login, "Admin", "abcd5678")));
-                }
-                else if (f.GetType().Namespace == "System.Windows.Forms")
+                if (f.GetType().Namespace == "System.Windows.Forms")
                 {
                     f.BeginInvoke(new Action(() => SaveAs(f)));
                 }
@@ -98,27 +71,13 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
 
             object tree = null, view = null;
             string total = null, sheetName = null;
-            ui.Run(() =>
+            ModuleShell.Run(ui, shell =>
             {
-                TestShellApplication app = new TestShellApplication();
-                app.Run();
-                app.Shell.Show();
-                ShellLayoutView layout = All(app.Shell).OfType<ShellLayoutView>().Single();
-                ToolStrip toolbar = All(layout).OfType<ToolStrip>().Single(t => t.Name == "MainToolbar");
-                ToolStripItem button = toolbar.Items.Cast<ToolStripItem>().Single(i => i.Text.Trim() == "信息查询");
-                Call(layout, "MainToolbar_ItemClicked", toolbar, new ToolStripItemClickedEventArgs(button));
-                Application.DoEvents();
-                tree = app.RootWorkItem.Workspaces["LeftWorkspace"].ActiveSmartPart;
+                tree = shell.ClickToolbar("信息查询");
+                view = shell.ClickNode((Control)tree, "FI_YJInfoCmd");
 
-                TreeView treeView = All((Control)tree).OfType<TreeView>().Single();
-                TreeNode node = treeView.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>())
-                    .Single(n => (string)n.Tag == "FI_YJInfoCmd");
-                Call(tree, "treeView1_NodeMouseClick", treeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
-                Application.DoEvents();
-                view = app.RootWorkItem.Workspaces["RightWorkspace"].ActiveSmartPart;
-
-                frmFI_YJ form = All((Control)view).OfType<frmFI_YJ>().Single();
-                FpSpread spread = All(form).OfType<FpSpread>().Single();
+                frmFI_YJ form = ModuleShell.All((Control)view).OfType<frmFI_YJ>().Single();
+                FpSpread spread = ModuleShell.All(form).OfType<FpSpread>().Single();
                 sheetName = spread.ActiveSheet.SheetName;
                 Type(spread, 1, 0, "增值税");
                 Type(spread, 1, 4, "1200.50");
@@ -127,7 +86,6 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                 total = spread.ActiveSheet.Cells[0, 6].Text;
 
                 Call(form, "toolStripButton2_Click", form, EventArgs.Empty);
-                app.Shell.Dispose();
             });
             Assert.Equal("FIBootTree2View", tree.GetType().Name);
             Assert.IsType<OD_YJ_BXView>(view);

@@ -49,16 +49,22 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             }
         }
 
-        /// <summary>Signs in and shows the shell on the UI thread, runs body, then closes the shell (confirmed).</summary>
+        /// <summary>Signs in and shows the shell on the UI thread, runs body, then closes the shell (confirmed). Forms other
+        /// than the sign-in go to the OnOtherForm the caller set.</summary>
         public static void Run(UiRun ui, Action<ModuleShell> body)
         {
             SignInTests.SetAdminPassword("abcd5678");
+            Action<Form> other = ui.OnOtherForm;
             ui.OnOtherForm = f =>
             {
                 frmLogin login = f as frmLogin;
                 if (login != null)
                 {
                     login.BeginInvoke(new Action(() => SignInTests.Click(login, "Admin", "abcd5678")));
+                }
+                else if (other != null)
+                {
+                    other(f);
                 }
             };
             ui.Run(() =>
