@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["XYXH"] != null) && (row["XYXH"].ToString() != ""))
                 {
-                    model.XYXH = int.Parse(row["XYXH"].ToString());
+                    model.XYXH = row["XYXH"].ToString();
                 }
             }
             return model;
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BNDSJFSCBZEBZ,BNDSJFSCBZEJE,BNDSJSYZEBZ,BNDSJSYZEJE,BNDYQSYZEBZ,BNDYQSYZEJE,CBFTXYMC,QDRQ,XYQXJZRQ,XYQXQSRQ,XYSJNR,XYXH)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BNDSJFSCBZEBZ,@BNDSJFSCBZEJE,@BNDSJSYZEBZ,@BNDSJSYZEJE,@BNDYQSYZEBZ,@BNDYQSYZEJE,@CBFTXYMC,@QDRQ,@XYQXJZRQ,@XYQXQSRQ,@XYSJNR,@XYXH)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BNDSJFSCBZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDSJFSCBZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDSJSYZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDSJSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDYQSYZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDYQSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@CBFTXYMC", SqlDbType.VarChar, 200), new SqlParameter("@QDRQ", SqlDbType.DateTime), new SqlParameter("@XYQXJZRQ", SqlDbType.DateTime), new SqlParameter("@XYQXQSRQ", SqlDbType.DateTime), new SqlParameter("@XYSJNR", SqlDbType.VarChar, 200), new SqlParameter("@XYXH", SqlDbType.Int, 4) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BNDSJFSCBZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDSJFSCBZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDSJSYZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDSJSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@BNDYQSYZEBZ", SqlDbType.VarChar, 200), new SqlParameter("@BNDYQSYZEJE", SqlDbType.Decimal, 9), new SqlParameter("@CBFTXYMC", SqlDbType.VarChar, 200), new SqlParameter("@QDRQ", SqlDbType.DateTime), new SqlParameter("@XYQXJZRQ", SqlDbType.DateTime), new SqlParameter("@XYQXQSRQ", SqlDbType.DateTime), new SqlParameter("@XYSJNR", SqlDbType.VarChar, 200), new SqlParameter("@XYXH", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BNDSJFSCBZEBZ;

@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 }
                 if ((row["BJXH"] != null) && (row["BJXH"].ToString() != ""))
                 {
-                    model.BJXH = int.Parse(row["BJXH"].ToString());
+                    model.BJXH = row["BJXH"].ToString();
                 }
                 if (row["NSRSBH"] != null)
                 {
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BJXH,NSRSBH,NSRSMC)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BJXH,@NSRSBH,@NSRSMC)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BJXH", SqlDbType.Int, 4), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSMC", SqlDbType.VarChar, 200) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BJXH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@NSRSMC", SqlDbType.VarChar, 200) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BJXH;

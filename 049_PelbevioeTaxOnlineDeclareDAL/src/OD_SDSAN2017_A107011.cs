@@ -83,9 +83,9 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.BTZQYCHHJSTZQDDZC = decimal.Parse(row["BTZQYCHHJSTZQDDZC"].ToString());
                 }
-                if (row["BTZQYZGSJ"] != null)
+                if ((row["BTZQYZGSJ"] != null) && (row["BTZQYZGSJ"].ToString() != ""))
                 {
-                    model.BTZQYZGSJ = row["BTZQYZGSJ"].ToString();
+                    model.BTZQYZGSJ = DateTime.Parse(row["BTZQYZGSJ"].ToString());
                 }
                 if ((row["CHHJSTZYXYWFPLRHLJYYGJ"] != null) && (row["CHHJSTZYXYWFPLRHLJYYGJ"].ToString() != ""))
                 {
@@ -172,7 +172,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append("BXH,LC,BQSQYWFPLRGJBF,BTZQY,BTZQYCHHJSTZQDDZC,BTZQYZGSJ,CHHJSTZYXYWFPLRHLJYYGJ,FDDBTZQYQSSYZC,HJ17LINE,HJ2GPTZ,JSTZBL,NSRSBH,QDZCZCGHSTZCBDBF,QZGPTZHGTHG,QZGPTZSGTHG,SHCSTZCB,TZBL,TZCB,TZXZ,YGDGSYXHLSYJE,YQRDGXSD,YQRGXSD)");
             strSql.Append(" values (");
             strSql.Append("@BXH,@LC,@BQSQYWFPLRGJBF,@BTZQY,@BTZQYCHHJSTZQDDZC,@BTZQYZGSJ,@CHHJSTZYXYWFPLRHLJYYGJ,@FDDBTZQYQSSYZC,@HJ17LINE,@HJ2GPTZ,@JSTZBL,@NSRSBH,@QDZCZCGHSTZCBDBF,@QZGPTZHGTHG,@QZGPTZSGTHG,@SHCSTZCB,@TZBL,@TZCB,@TZXZ,@YGDGSYXHLSYJE,@YQRDGXSD,@YQRGXSD)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQSQYWFPLRGJBF", SqlDbType.Decimal, 9), new SqlParameter("@BTZQY", SqlDbType.VarChar, 200), new SqlParameter("@BTZQYCHHJSTZQDDZC", SqlDbType.Decimal, 9), new SqlParameter("@BTZQYZGSJ", SqlDbType.VarChar, 200), new SqlParameter("@CHHJSTZYXYWFPLRHLJYYGJ", SqlDbType.Decimal, 9), new SqlParameter("@FDDBTZQYQSSYZC", SqlDbType.Decimal, 9), new SqlParameter("@HJ17LINE", SqlDbType.Decimal, 9), new SqlParameter("@HJ2GPTZ", SqlDbType.Decimal, 9), new SqlParameter("@JSTZBL", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QDZCZCGHSTZCBDBF", SqlDbType.Decimal, 9), new SqlParameter("@QZGPTZHGTHG", SqlDbType.Decimal, 9), new SqlParameter("@QZGPTZSGTHG", SqlDbType.Decimal, 9), new SqlParameter("@SHCSTZCB", SqlDbType.Decimal, 9), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@TZCB", SqlDbType.Decimal, 9), new SqlParameter("@TZXZ", SqlDbType.VarChar, 200), new SqlParameter("@YGDGSYXHLSYJE", SqlDbType.Decimal, 9), new SqlParameter("@YQRDGXSD", SqlDbType.Decimal, 9), new SqlParameter("@YQRGXSD", SqlDbType.Decimal, 9) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BQSQYWFPLRGJBF", SqlDbType.Decimal, 9), new SqlParameter("@BTZQY", SqlDbType.VarChar, 200), new SqlParameter("@BTZQYCHHJSTZQDDZC", SqlDbType.Decimal, 9), new SqlParameter("@BTZQYZGSJ", SqlDbType.DateTime), new SqlParameter("@CHHJSTZYXYWFPLRHLJYYGJ", SqlDbType.Decimal, 9), new SqlParameter("@FDDBTZQYQSSYZC", SqlDbType.Decimal, 9), new SqlParameter("@HJ17LINE", SqlDbType.Decimal, 9), new SqlParameter("@HJ2GPTZ", SqlDbType.Decimal, 9), new SqlParameter("@JSTZBL", SqlDbType.Decimal, 9), new SqlParameter("@NSRSBH", SqlDbType.VarChar, 200), new SqlParameter("@QDZCZCGHSTZCBDBF", SqlDbType.Decimal, 9), new SqlParameter("@QZGPTZHGTHG", SqlDbType.Decimal, 9), new SqlParameter("@QZGPTZSGTHG", SqlDbType.Decimal, 9), new SqlParameter("@SHCSTZCB", SqlDbType.Decimal, 9), new SqlParameter("@TZBL", SqlDbType.Decimal, 9), new SqlParameter("@TZCB", SqlDbType.Decimal, 9), new SqlParameter("@TZXZ", SqlDbType.VarChar, 200), new SqlParameter("@YGDGSYXHLSYJE", SqlDbType.Decimal, 9), new SqlParameter("@YQRDGXSD", SqlDbType.Decimal, 9), new SqlParameter("@YQRGXSD", SqlDbType.Decimal, 9) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BQSQYWFPLRGJBF;

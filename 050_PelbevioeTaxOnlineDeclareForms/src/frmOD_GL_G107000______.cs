@@ -87,16 +87,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     OD_BB_BSY mBSY010401 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 8010, ntbnd);
                     if (mBSY010401 != null)
                     {
-                        frmOD_GL.fh g107000Finder = new frmOD_GL.fh();
-                        g107000Finder.lstG107000_1 = BLLInstance.CreateOD_GL_G107000_1().GetModelList("BXH=" + mBSY010401.BXH);
+                        List<OD_GL_G107000_1> lstG107000_1 = BLLInstance.CreateOD_GL_G107000_1().GetModelList("BXH=" + mBSY010401.BXH);
                         List<OD_GL_G107000_2> lstG107000_2 = BLLInstance.CreateOD_GL_G107000_2().GetModelList("BXH=" + mBSY010401.BXH);
                         // This assumes that a matching row exists in the G107000 inflow list. If
                         // Find returns no row, reading the field throws.
-                        decimal value = Convert.ToDecimal(g107000Finder.lstG107000_1.Find(g107000Finder.esh).NDPJGNZQTZJE);
+                        decimal value = Convert.ToDecimal(lstG107000_1.Find(o => o.LC == 13).NDPJGNZQTZJE);
                         // The last element of each list is taken as its total row, so both lists
                         // must be non-empty.
-                        decimal QJWGLJYJE = Convert.ToDecimal(g107000Finder.lstG107000_1[g107000Finder.lstG107000_1.Count - 1].JWGLJYJE);
-                        decimal QJNGLJYJE = Convert.ToDecimal(g107000Finder.lstG107000_1[g107000Finder.lstG107000_1.Count - 1].JNGLJYJE);
+                        decimal QJWGLJYJE = Convert.ToDecimal(lstG107000_1[lstG107000_1.Count - 1].JWGLJYJE);
+                        decimal QJNGLJYJE = Convert.ToDecimal(lstG107000_1[lstG107000_1.Count - 1].JNGLJYJE);
                         decimal HJWGLJYJE = Convert.ToDecimal(lstG107000_2[lstG107000_2.Count - 1].JWGLJYJE);
                         decimal HJNGLJYJE = Convert.ToDecimal(lstG107000_2[lstG107000_2.Count - 1].JNGLJYJE);
                         sv.Cells[22, 0].Text = value.ToString();
@@ -124,11 +123,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     OD_BB_BSY mBSY010701 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 8013, ntbnd);
                     if (mBSY010701 != null)
                     {
-                        frmOD_GL.fi g110000Finder = new frmOD_GL.fi();
-                        g110000Finder.lstG110000_2 = BLLInstance.CreateOD_GL_G110000_2().GetModelList("BXH=" + mBSY010701.BXH);
-                        decimal FTBNDSJF = Convert.ToDecimal(g110000Finder.lstG110000_2.Find(g110000Finder.esi).BNDSJFTCBJERMBJE);
-                        decimal FTBNDHJ = Convert.ToDecimal(g110000Finder.lstG110000_2.Find(g110000Finder.esj).BNDJRZFJEEMBJE);
-                        decimal FTBNDSH = Convert.ToDecimal(g110000Finder.lstG110000_2.Find(g110000Finder.esk).BNDTCBCJERMBJE);
+                        List<OD_GL_G110000_2> lstG110000_2 = BLLInstance.CreateOD_GL_G110000_2().GetModelList("BXH=" + mBSY010701.BXH);
+                        decimal FTBNDSJF = Convert.ToDecimal(lstG110000_2.Find(o => o.BNDSJFTCBJERMBJE != null).BNDSJFTCBJERMBJE);
+                        decimal FTBNDHJ = Convert.ToDecimal(lstG110000_2.Find(o => o.BNDJRZFJEEMBJE != null).BNDJRZFJEEMBJE);
+                        decimal FTBNDSH = Convert.ToDecimal(lstG110000_2.Find(o => o.BNDTCBCJERMBJE != null).BNDTCBCJERMBJE);
                         sv.Cells[25, 2].Text = FTBNDSJF.ToString();
                         sv.Cells[25, 3].Text = FTBNDHJ.ToString();
                         sv.Cells[25, 4].Text = FTBNDSH.ToString();

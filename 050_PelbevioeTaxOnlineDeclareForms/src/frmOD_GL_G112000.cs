@@ -1025,7 +1025,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void fpSpread1_EditChange(object sender, FarPoint.Win.Spread.EditorNotifyEventArgs e)
         {
             // Any edit marks the active sheet as unsaved. This is the flag that blocks declaring.
-            Boolean flag = FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, true);
+            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, true);
         }
 
         /// <summary>

@@ -50,6 +50,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // saved.
                 OD_BB_BSY ModelZB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(strDJXH, 516, pubBSQX);
                 OD_BB_BSY ModelZK_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(strDJXH, 519, pubBSQX);
+                List<OD_SD_YJA_ZB_YJNSSBB> list = null;
                 if (ModelZB_BSY == null)
                 {
                     MessageEx.ShowWarnMsg("请填写主表！"); return;
@@ -60,7 +61,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // and asset figures, and LC 9 carries the cumulative amount checked below.
                     // Find returns null when a row is missing, and the property access then
                     // throws.
-                    var list = BLLInstance.CreateOD_SD_YJA_ZB_YJNSSBB().GetModelList("BXH = " + ModelZB_BSY.BXH);
+                    list = BLLInstance.CreateOD_SD_YJA_ZB_YJNSSBB().GetModelList("BXH = " + ModelZB_BSY.BXH);
 
                     if (list.Count <= 0)
                     {

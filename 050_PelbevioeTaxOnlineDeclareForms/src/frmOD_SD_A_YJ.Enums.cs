@@ -42,4 +42,44 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         OD_SD_YJA_JMMX = (int)EnumOD_SB_BDH.OD_SD_YJA_JMSDSYHMXB,
         OD_SD_YJA_GXJSGS = 521
     }
+
+    public partial class frmOD_SD_A_YJ
+    {
+        /// <summary>
+        /// 提取时所取的附表行次（LC）：F行次
+        /// </summary>
+        private static class ConstDefine
+        {
+            public enum EnumOD_SD_YJA_MSJJSDJMYHMXB
+            {
+                F41 = 41
+            }
+
+            public enum EnumOD_SD_YJA_GDZCJSZJYHMXB
+            {
+                F5 = 5
+            }
+
+            public enum EnumOD_SD_YJA_JMSDSYHMXB
+            {
+                F30 = 30
+            }
+        }
+
+        /// <summary>
+        /// 申报状态锁定所用的税种号（企业所得税，同 EnumOD_SB_SZLB.SDS）
+        /// </summary>
+        private enum OD_ZT
+        {
+            申报已接收 = (int)EnumOD_SB_SZLB.SDS
+        }
+
+        /// <summary>
+        /// 主表企业类型（QYLX）
+        /// </summary>
+        private enum EnumOD_QYLX
+        {
+            跨地区经营汇总纳税企业分支机构 = 2
+        }
+    }
 }

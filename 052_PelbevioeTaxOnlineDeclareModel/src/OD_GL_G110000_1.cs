@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private DateTime? _xyqxjzrq;
 		private DateTime? _xyqxqsrq;
 		private string _xysjnr;
-		private int _xyxh;
+		private string _xyxh;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// XYXH
 		/// </summary>
-		public int XYXH
+		public string XYXH
 		{
 			set{ _xyxh=value;}
 			get{return _xyxh;}

@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		#region Model
 		private int _bxh;
 		private int _lc;
-		private int _bjxh;
+		private string _bjxh;
 		private string _nsrsbh;
 		private string _nsrsmc;
 		/// <summary>
@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BJXH
 		/// </summary>
-		public int BJXH
+		public string BJXH
 		{
 			set{ _bjxh=value;}
 			get{return _bjxh;}

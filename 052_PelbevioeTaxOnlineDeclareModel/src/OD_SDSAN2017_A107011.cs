@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private decimal _bqsqywfplrgjbf;
 		private string _btzqy;
 		private decimal _btzqychhjstzqddzc;
-		private string _btzqyzgsj;
+		private DateTime _btzqyzgsj;
 		private decimal _chhjstzyxywfplrhljyygj;
 		private decimal _fddbtzqyqssyzc;
 		private decimal _hj17line;
@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// BTZQYZGSJ
 		/// </summary>
-		public string BTZQYZGSJ
+		public DateTime BTZQYZGSJ
 		{
 			set{ _btzqyzgsj=value;}
 			get{return _btzqyzgsj;}
