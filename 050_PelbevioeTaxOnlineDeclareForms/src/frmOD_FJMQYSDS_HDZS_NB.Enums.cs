@@ -23,11 +23,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// 重填前检查是否可修改所用的税种类别（同 EnumOD_SB_SZLB.FJMQYSDS_HDZS_NB）
+        /// 重填前检查是否可修改所用的税种类别（本表申报所用的 EnumOD_SB_SZLB.FJMQYSDS）
         /// </summary>
         private enum BillBackConstVar
         {
-            CopyReset = (int)EnumOD_SB_SZLB.FJMQYSDS_HDZS_NB
+            CopyReset = (int)EnumOD_SB_SZLB.FJMQYSDS
         }
     }
 }
