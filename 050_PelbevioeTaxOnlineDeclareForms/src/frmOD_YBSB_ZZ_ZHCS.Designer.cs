@@ -1,0 +1,626 @@
+namespace Pelbevio.eTax.OnlineDeclare.Forms
+{
+    partial class frmOD_YBSB_ZZ_ZHCS
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+    private void InitializeComponent()
+    {
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.tsbSelectSheet = new System.Windows.Forms.ToolStripButton();
+            this.tsbJmXZDMXZ = new System.Windows.Forms.ToolStripButton();
+            this.tsbJmHelp = new System.Windows.Forms.ToolStripButton();
+            this.tsbExtrSvr = new System.Windows.Forms.ToolStripButton();
+            this.tsbGetData = new System.Windows.Forms.ToolStripButton();
+            this.tsbExtract = new System.Windows.Forms.ToolStripButton();
+            this.tsbAddLine = new System.Windows.Forms.ToolStripButton();
+            this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
+            this.tsbClear = new System.Windows.Forms.ToolStripButton();
+            this.tsbSave = new System.Windows.Forms.ToolStripButton();
+            this.tsbDeclare = new System.Windows.Forms.ToolStripButton();
+            this.gzsbDeclare_Click = new System.Windows.Forms.ToolStripButton();
+            this.tsbFeedback = new System.Windows.Forms.ToolStripButton();
+            this.tsbFormula = new System.Windows.Forms.ToolStripButton();
+            this.tsbTBSM = new System.Windows.Forms.ToolStripButton();
+            this.tsbPrint = new System.Windows.Forms.ToolStripButton();
+            this.tsbExport = new System.Windows.Forms.ToolStripButton();
+            this.tsbPutin = new System.Windows.Forms.ToolStripButton();
+            this.tsbFullScreen = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.tsbYBSB = new System.Windows.Forms.ToolStripButton();
+            this.tsbSHBDCX = new System.Windows.Forms.ToolStripButton();
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
+            this.pnlFPSpread = new System.Windows.Forms.Panel();
+            this.scTBSM = new System.Windows.Forms.SplitContainer();
+            this.tcInfo = new System.Windows.Forms.TabControl();
+            this.tpTBSM = new System.Windows.Forms.TabPage();
+            this.btnTBSMClose = new System.Windows.Forms.Button();
+            this.txtTBSM = new System.Windows.Forms.TextBox();
+            this.tpBXX = new System.Windows.Forms.TabPage();
+            this.dgvBXX = new System.Windows.Forms.DataGridView();
+            this.colOrderNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colOD_BB_BXXBSM = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIsMust = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIsSaved = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.tpSHJG = new System.Windows.Forms.TabPage();
+            this.dgvSHJG = new System.Windows.Forms.DataGridView();
+            this.colResultBSM = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultLC = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultSHGX = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultGZMS = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
+            this.pnlFPSpread.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.scTBSM)).BeginInit();
+            this.scTBSM.Panel1.SuspendLayout();
+            this.scTBSM.Panel2.SuspendLayout();
+            this.scTBSM.SuspendLayout();
+            this.tcInfo.SuspendLayout();
+            this.tpTBSM.SuspendLayout();
+            this.tpBXX.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvBXX)).BeginInit();
+            this.tpSHJG.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSHJG)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbSelectSheet,
+            this.tsbJmXZDMXZ,
+            this.tsbJmHelp,
+            this.tsbExtrSvr,
+            this.tsbGetData,
+            this.tsbExtract,
+            this.tsbAddLine,
+            this.tsbDeleteLine,
+            this.tsbClear,
+            this.tsbSave,
+            this.tsbDeclare,
+            this.gzsbDeclare_Click,
+            this.tsbFeedback,
+            this.tsbFormula,
+            this.tsbTBSM,
+            this.tsbPrint,
+            this.tsbExport,
+            this.tsbPutin,
+            this.tsbFullScreen,
+            this.toolStripButton1,
+            this.tsbYBSB,
+            this.tsbSHBDCX});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(957, 27);
+            this.toolStrip1.TabIndex = 6;
+            this.toolStrip1.Text = "toolStrip1";
+            // 
+            // tsbSelectSheet
+            // 
+            this.tsbSelectSheet.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._26;
+            this.tsbSelectSheet.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSelectSheet.Name = "tsbSelectSheet";
+            this.tsbSelectSheet.Size = new System.Drawing.Size(80, 24);
+            this.tsbSelectSheet.Text = "选择报表";
+            this.tsbSelectSheet.Click += new System.EventHandler(this.tsbSelectSheet_Click);
+            // 
+            // tsbJmXZDMXZ
+            // 
+            this.tsbJmXZDMXZ.Font = new System.Drawing.Font("新宋体", 9F, System.Drawing.FontStyle.Bold);
+            this.tsbJmXZDMXZ.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._30;
+            this.tsbJmXZDMXZ.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbJmXZDMXZ.Name = "tsbJmXZDMXZ";
+            this.tsbJmXZDMXZ.Size = new System.Drawing.Size(81, 24);
+            this.tsbJmXZDMXZ.Text = "下载减免";
+            this.tsbJmXZDMXZ.Click += new System.EventHandler(this.tsbJmXZDMXZ_Click);
+            // 
+            // tsbJmHelp
+            // 
+            this.tsbJmHelp.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._30;
+            this.tsbJmHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbJmHelp.Name = "tsbJmHelp";
+            this.tsbJmHelp.Size = new System.Drawing.Size(104, 24);
+            this.tsbJmHelp.Text = "减免代码列表";
+            // 
+            // tsbExtrSvr
+            // 
+            this.tsbExtrSvr.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._34;
+            this.tsbExtrSvr.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExtrSvr.Name = "tsbExtrSvr";
+            this.tsbExtrSvr.Size = new System.Drawing.Size(80, 24);
+            this.tsbExtrSvr.Text = "提取上期";
+            this.tsbExtrSvr.Click += new System.EventHandler(this.tsbExtrSvr_Click);
+            // 
+            // tsbGetData
+            // 
+            this.tsbGetData.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources.记账取数1;
+            this.tsbGetData.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbGetData.Name = "tsbGetData";
+            this.tsbGetData.Size = new System.Drawing.Size(80, 24);
+            this.tsbGetData.Text = "记账取数";
+            // 
+            // tsbExtract
+            // 
+            this.tsbExtract.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._34;
+            this.tsbExtract.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExtract.Name = "tsbExtract";
+            this.tsbExtract.Size = new System.Drawing.Size(80, 24);
+            this.tsbExtract.Text = "提取表间";
+            this.tsbExtract.Click += new System.EventHandler(this.tsbExtract_Click);
+            // 
+            // tsbAddLine
+            // 
+            this.tsbAddLine.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._13;
+            this.tsbAddLine.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbAddLine.Name = "tsbAddLine";
+            this.tsbAddLine.Size = new System.Drawing.Size(68, 24);
+            this.tsbAddLine.Text = "增加行";
+            this.tsbAddLine.Click += new System.EventHandler(this.tsbAddLine_Click);
+            // 
+            // tsbDeleteLine
+            // 
+            this.tsbDeleteLine.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._14;
+            this.tsbDeleteLine.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDeleteLine.Name = "tsbDeleteLine";
+            this.tsbDeleteLine.Size = new System.Drawing.Size(68, 24);
+            this.tsbDeleteLine.Text = "删除行";
+            this.tsbDeleteLine.Click += new System.EventHandler(this.tsbDeleteLine_Click);
+            // 
+            // tsbClear
+            // 
+            this.tsbClear.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._12;
+            this.tsbClear.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbClear.Name = "tsbClear";
+            this.tsbClear.Size = new System.Drawing.Size(56, 24);
+            this.tsbClear.Text = "重填";
+            this.tsbClear.Click += new System.EventHandler(this.tsbClear_Click);
+            // 
+            // tsbSave
+            // 
+            this.tsbSave.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._11;
+            this.tsbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSave.Name = "tsbSave";
+            this.tsbSave.Size = new System.Drawing.Size(56, 24);
+            this.tsbSave.Text = "保存";
+            this.tsbSave.Click += new System.EventHandler(this.tsbSave_Click);
+            // 
+            // tsbDeclare
+            // 
+            this.tsbDeclare.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._10;
+            this.tsbDeclare.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDeclare.Name = "tsbDeclare";
+            this.tsbDeclare.Size = new System.Drawing.Size(56, 24);
+            this.tsbDeclare.Text = "申报";
+            this.tsbDeclare.Click += new System.EventHandler(this.tsbDeclare_Click);
+            // 
+            // gzsbDeclare_Click
+            // 
+            this.gzsbDeclare_Click.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._10;
+            this.gzsbDeclare_Click.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.gzsbDeclare_Click.Name = "gzsbDeclare_Click";
+            this.gzsbDeclare_Click.Size = new System.Drawing.Size(80, 24);
+            this.gzsbDeclare_Click.Text = "更正申报";
+            // 
+            // tsbFeedback
+            // 
+            this.tsbFeedback.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._9;
+            this.tsbFeedback.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFeedback.Name = "tsbFeedback";
+            this.tsbFeedback.Size = new System.Drawing.Size(56, 24);
+            this.tsbFeedback.Text = "反馈";
+            // 
+            // tsbFormula
+            // 
+            this.tsbFormula.Checked = true;
+            this.tsbFormula.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.tsbFormula.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources.Formula;
+            this.tsbFormula.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFormula.Name = "tsbFormula";
+            this.tsbFormula.Size = new System.Drawing.Size(80, 24);
+            this.tsbFormula.Text = "公式校验";
+            this.tsbFormula.CheckedChanged += new System.EventHandler(this.tsbFormula_CheckedChanged);
+            this.tsbFormula.Click += new System.EventHandler(this.tsbFormula_Click);
+            // 
+            // tsbTBSM
+            // 
+            this.tsbTBSM.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._15;
+            this.tsbTBSM.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbTBSM.Name = "tsbTBSM";
+            this.tsbTBSM.Size = new System.Drawing.Size(80, 24);
+            this.tsbTBSM.Text = "填报说明";
+            // 
+            // tsbPrint
+            // 
+            this.tsbPrint.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._39;
+            this.tsbPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbPrint.Name = "tsbPrint";
+            this.tsbPrint.Size = new System.Drawing.Size(56, 24);
+            this.tsbPrint.Text = "打印";
+            this.tsbPrint.Click += new System.EventHandler(this.tsbPrint_Click);
+            // 
+            // tsbExport
+            // 
+            this.tsbExport.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources.Excel;
+            this.tsbExport.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExport.Name = "tsbExport";
+            this.tsbExport.Size = new System.Drawing.Size(56, 24);
+            this.tsbExport.Text = "导出";
+            this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
+            // 
+            // tsbPutin
+            // 
+            this.tsbPutin.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._32;
+            this.tsbPutin.Name = "tsbPutin";
+            this.tsbPutin.Size = new System.Drawing.Size(56, 24);
+            this.tsbPutin.Text = "导入";
+            // 
+            // tsbFullScreen
+            // 
+            this.tsbFullScreen.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._29;
+            this.tsbFullScreen.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFullScreen.Name = "tsbFullScreen";
+            this.tsbFullScreen.Size = new System.Drawing.Size(56, 24);
+            this.tsbFullScreen.Text = "全屏";
+            this.tsbFullScreen.Click += new System.EventHandler(this.tsbFullScreen_Click_1);
+            // 
+            // toolStripButton1
+            // 
+            this.toolStripButton1.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources.Excel;
+            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButton1.Name = "toolStripButton1";
+            this.toolStripButton1.Size = new System.Drawing.Size(104, 24);
+            this.toolStripButton1.Text = "下载导出模版";
+            //
+            // tsbYBSB
+            // 
+            this.tsbYBSB.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._27;
+            this.tsbYBSB.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbYBSB.Name = "tsbYBSB";
+            this.tsbYBSB.Size = new System.Drawing.Size(104, 24);
+            this.tsbYBSB.Text = "一表辅助申报";
+            // 
+            // tsbSHBDCX
+            // 
+            this.tsbSHBDCX.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._24;
+            this.tsbSHBDCX.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSHBDCX.Name = "tsbSHBDCX";
+            this.tsbSHBDCX.Size = new System.Drawing.Size(104, 24);
+            this.tsbSHBDCX.Text = "事后比对查询";
+            this.tsbSHBDCX.Visible = false;
+            // 
+            // fpSpread1
+            // 
+            this.fpSpread1.AccessibleDescription = "fpSpread1, 运输发票, Row 0, Column 0, ";
+            this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fpSpread1.Location = new System.Drawing.Point(0, 0);
+            this.fpSpread1.Name = "fpSpread1";
+            this.fpSpread1.Size = new System.Drawing.Size(957, 244);
+            this.fpSpread1.TabIndex = 0;
+            this.fpSpread1.TabStripRatio = 0.8D;
+            this.fpSpread1.EditModeOn += new System.EventHandler(this.fpSpread1_EditModeOn);
+            this.fpSpread1.DialogKey += new FarPoint.Win.Spread.DialogKeyEventHandler(this.fpSpread1_DialogKey);
+            this.fpSpread1.SheetTabClick += new FarPoint.Win.Spread.SheetTabClickEventHandler(this.fpSpread1_SheetTabClick);
+            this.fpSpread1.ActiveSheetChanged += new System.EventHandler(this.fpSpread1_ActiveSheetChanged);
+            this.fpSpread1.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.fpSpread1_Change);
+            this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
+            this.fpSpread1.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread1_ButtonClicked);
+            // 
+            // pnlFPSpread
+            // 
+            this.pnlFPSpread.Controls.Add(this.scTBSM);
+            this.pnlFPSpread.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlFPSpread.Location = new System.Drawing.Point(0, 27);
+            this.pnlFPSpread.Name = "pnlFPSpread";
+            this.pnlFPSpread.Size = new System.Drawing.Size(957, 435);
+            this.pnlFPSpread.TabIndex = 8;
+            // 
+            // scTBSM
+            // 
+            this.scTBSM.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.scTBSM.Location = new System.Drawing.Point(0, 0);
+            this.scTBSM.Name = "scTBSM";
+            this.scTBSM.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            // 
+            // scTBSM.Panel1
+            // 
+            this.scTBSM.Panel1.Controls.Add(this.fpSpread1);
+            // 
+            // scTBSM.Panel2
+            // 
+            this.scTBSM.Panel2.Controls.Add(this.tcInfo);
+            this.scTBSM.Size = new System.Drawing.Size(957, 435);
+            this.scTBSM.SplitterDistance = 244;
+            this.scTBSM.TabIndex = 1;
+            // 
+            // tcInfo
+            // 
+            this.tcInfo.Alignment = System.Windows.Forms.TabAlignment.Bottom;
+            this.tcInfo.Controls.Add(this.tpTBSM);
+            this.tcInfo.Controls.Add(this.tpBXX);
+            this.tcInfo.Controls.Add(this.tpSHJG);
+            this.tcInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tcInfo.Location = new System.Drawing.Point(0, 0);
+            this.tcInfo.Name = "tcInfo";
+            this.tcInfo.SelectedIndex = 0;
+            this.tcInfo.Size = new System.Drawing.Size(957, 187);
+            this.tcInfo.TabIndex = 1;
+            // 
+            // tpTBSM
+            // 
+            this.tpTBSM.Controls.Add(this.btnTBSMClose);
+            this.tpTBSM.Controls.Add(this.txtTBSM);
+            this.tpTBSM.Location = new System.Drawing.Point(4, 4);
+            this.tpTBSM.Name = "tpTBSM";
+            this.tpTBSM.Padding = new System.Windows.Forms.Padding(3);
+            this.tpTBSM.Size = new System.Drawing.Size(949, 161);
+            this.tpTBSM.TabIndex = 0;
+            this.tpTBSM.Text = "填报说明";
+            this.tpTBSM.UseVisualStyleBackColor = true;
+            // 
+            // btnTBSMClose
+            // 
+            this.btnTBSMClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnTBSMClose.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.btnTBSMClose.Location = new System.Drawing.Point(926, 0);
+            this.btnTBSMClose.Name = "btnTBSMClose";
+            this.btnTBSMClose.Size = new System.Drawing.Size(23, 23);
+            this.btnTBSMClose.TabIndex = 1;
+            this.btnTBSMClose.Text = "X";
+            this.btnTBSMClose.UseVisualStyleBackColor = true;
+            // 
+            // txtTBSM
+            // 
+            this.txtTBSM.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtTBSM.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtTBSM.Location = new System.Drawing.Point(3, 3);
+            this.txtTBSM.Multiline = true;
+            this.txtTBSM.Name = "txtTBSM";
+            this.txtTBSM.ReadOnly = true;
+            this.txtTBSM.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtTBSM.Size = new System.Drawing.Size(943, 155);
+            this.txtTBSM.TabIndex = 0;
+            // 
+            // tpBXX
+            // 
+            this.tpBXX.Controls.Add(this.dgvBXX);
+            this.tpBXX.Location = new System.Drawing.Point(4, 4);
+            this.tpBXX.Name = "tpBXX";
+            this.tpBXX.Padding = new System.Windows.Forms.Padding(3);
+            this.tpBXX.Size = new System.Drawing.Size(949, 161);
+            this.tpBXX.TabIndex = 2;
+            this.tpBXX.Text = "表信息";
+            this.tpBXX.UseVisualStyleBackColor = true;
+            // 
+            // dgvBXX
+            // 
+            this.dgvBXX.AllowUserToAddRows = false;
+            this.dgvBXX.AllowUserToDeleteRows = false;
+            this.dgvBXX.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(181)))), ((int)(((byte)(203)))), ((int)(((byte)(227)))));
+            this.dgvBXX.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvBXX.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colOrderNo,
+            this.colOD_BB_BXXBSM,
+            this.colIsMust,
+            this.colIsSaved});
+            this.dgvBXX.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvBXX.Location = new System.Drawing.Point(3, 3);
+            this.dgvBXX.MultiSelect = false;
+            this.dgvBXX.Name = "dgvBXX";
+            this.dgvBXX.ReadOnly = true;
+            this.dgvBXX.RowTemplate.Height = 23;
+            this.dgvBXX.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvBXX.Size = new System.Drawing.Size(943, 155);
+            this.dgvBXX.TabIndex = 30;
+            this.dgvBXX.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvBXX_DataBindingComplete);
+            // 
+            // colOrderNo
+            // 
+            this.colOrderNo.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colOrderNo.DataPropertyName = "OrderNo";
+            this.colOrderNo.HeaderText = "序号";
+            this.colOrderNo.Name = "colOrderNo";
+            this.colOrderNo.ReadOnly = true;
+            this.colOrderNo.Width = 54;
+            // 
+            // colOD_BB_BXXBSM
+            // 
+            this.colOD_BB_BXXBSM.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colOD_BB_BXXBSM.DataPropertyName = "OD_BB_BXX.BSM";
+            this.colOD_BB_BXXBSM.HeaderText = "报表名称";
+            this.colOD_BB_BXXBSM.Name = "colOD_BB_BXXBSM";
+            this.colOD_BB_BXXBSM.ReadOnly = true;
+            this.colOD_BB_BXXBSM.Width = 78;
+            // 
+            // colIsMust
+            // 
+            this.colIsMust.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colIsMust.HeaderText = "是否必填表";
+            this.colIsMust.Name = "colIsMust";
+            this.colIsMust.ReadOnly = true;
+            this.colIsMust.Width = 90;
+            // 
+            // colIsSaved
+            // 
+            this.colIsSaved.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colIsSaved.HeaderText = "是否已保存";
+            this.colIsSaved.Name = "colIsSaved";
+            this.colIsSaved.ReadOnly = true;
+            this.colIsSaved.Width = 90;
+            // 
+            // tpSHJG
+            // 
+            this.tpSHJG.Controls.Add(this.dgvSHJG);
+            this.tpSHJG.Location = new System.Drawing.Point(4, 4);
+            this.tpSHJG.Name = "tpSHJG";
+            this.tpSHJG.Padding = new System.Windows.Forms.Padding(3);
+            this.tpSHJG.Size = new System.Drawing.Size(949, 161);
+            this.tpSHJG.TabIndex = 1;
+            this.tpSHJG.Text = "审核结果";
+            this.tpSHJG.UseVisualStyleBackColor = true;
+            // 
+            // dgvSHJG
+            // 
+            this.dgvSHJG.AllowUserToAddRows = false;
+            this.dgvSHJG.AllowUserToDeleteRows = false;
+            this.dgvSHJG.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
+            this.dgvSHJG.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(181)))), ((int)(((byte)(203)))), ((int)(((byte)(227)))));
+            this.dgvSHJG.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvSHJG.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colResultBSM,
+            this.colResultLC,
+            this.colResultSHGX,
+            this.colResultGZMS});
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgvSHJG.DefaultCellStyle = dataGridViewCellStyle1;
+            this.dgvSHJG.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgvSHJG.Location = new System.Drawing.Point(3, 3);
+            this.dgvSHJG.MultiSelect = false;
+            this.dgvSHJG.Name = "dgvSHJG";
+            this.dgvSHJG.ReadOnly = true;
+            this.dgvSHJG.RowTemplate.Height = 23;
+            this.dgvSHJG.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgvSHJG.Size = new System.Drawing.Size(943, 155);
+            this.dgvSHJG.TabIndex = 29;
+            // 
+            // colResultBSM
+            // 
+            this.colResultBSM.DataPropertyName = "BSM";
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.colResultBSM.DefaultCellStyle = dataGridViewCellStyle2;
+            this.colResultBSM.HeaderText = "报表名称";
+            this.colResultBSM.Name = "colResultBSM";
+            this.colResultBSM.ReadOnly = true;
+            this.colResultBSM.Width = 133;
+            // 
+            // colResultLC
+            // 
+            this.colResultLC.DataPropertyName = "LC";
+            this.colResultLC.HeaderText = "栏次";
+            this.colResultLC.Name = "colResultLC";
+            this.colResultLC.ReadOnly = true;
+            this.colResultLC.Width = 60;
+            // 
+            // colResultSHGX
+            // 
+            this.colResultSHGX.DataPropertyName = "SHGX";
+            this.colResultSHGX.HeaderText = "审核关系";
+            this.colResultSHGX.Name = "colResultSHGX";
+            this.colResultSHGX.ReadOnly = true;
+            this.colResultSHGX.Width = 80;
+            // 
+            // colResultGZMS
+            // 
+            this.colResultGZMS.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colResultGZMS.DataPropertyName = "GZMS";
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.colResultGZMS.DefaultCellStyle = dataGridViewCellStyle3;
+            this.colResultGZMS.HeaderText = "公式";
+            this.colResultGZMS.Name = "colResultGZMS";
+            this.colResultGZMS.ReadOnly = true;
+            // 
+            // frmOD_ZZS_YB
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(957, 462);
+            this.Controls.Add(this.pnlFPSpread);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "frmOD_YBSB_ZZ_ZHCS";
+            this.Text = "frmOD_YBSB_ZZ_ZHCS";
+            this.Load += new System.EventHandler(this.frmOD_YBSB_ZZ_ZHCS_Load);
+            this.Shown += new System.EventHandler(this.frmOD_YBSB_ZZ_ZHCS_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmOD_YBSB_ZZ_ZHCS_FormClosing);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmOD_YBSB_ZZ_ZHCS_FormClosed);
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).EndInit();
+            this.pnlFPSpread.ResumeLayout(false);
+            this.scTBSM.Panel1.ResumeLayout(false);
+            this.scTBSM.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.scTBSM)).EndInit();
+            this.scTBSM.ResumeLayout(false);
+            this.tcInfo.ResumeLayout(false);
+            this.tpTBSM.ResumeLayout(false);
+            this.tpTBSM.PerformLayout();
+            this.tpBXX.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvBXX)).EndInit();
+            this.tpSHJG.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dgvSHJG)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+    }
+
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripButton tsbSave;
+        private System.Windows.Forms.ToolStripButton tsbDeclare;
+        private System.Windows.Forms.ToolStripButton tsbClear;
+        private System.Windows.Forms.ToolStripButton tsbFeedback;
+        private System.Windows.Forms.ToolStripButton tsbPrint;
+        private System.Windows.Forms.ToolStripButton tsbAddLine;
+        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
+        private System.Windows.Forms.ToolStripButton tsbExtract;
+        private System.Windows.Forms.ToolStripButton tsbSelectSheet;
+        private System.Windows.Forms.Panel pnlFPSpread;
+        private System.Windows.Forms.ToolStripButton tsbExport;
+        private System.Windows.Forms.ToolStripButton tsbTBSM;
+        private System.Windows.Forms.SplitContainer scTBSM;
+        private System.Windows.Forms.TextBox txtTBSM;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.ToolStripButton tsbFormula;
+        private System.Windows.Forms.ToolStripButton tsbPutin;
+        private System.Windows.Forms.ToolStripButton tsbExtrSvr;
+        private System.Windows.Forms.TabControl tcInfo;
+        private System.Windows.Forms.TabPage tpTBSM;
+        private System.Windows.Forms.TabPage tpSHJG;
+        private System.Windows.Forms.DataGridView dgvSHJG;
+        private System.Windows.Forms.TabPage tpBXX;
+        private System.Windows.Forms.DataGridView dgvBXX;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colOrderNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colOD_BB_BXXBSM;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIsMust;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIsSaved;
+        private System.Windows.Forms.ToolStripButton tsbFullScreen;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultBSM;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultLC;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultSHGX;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultGZMS;
+        private System.Windows.Forms.Button btnTBSMClose;
+        private System.Windows.Forms.ToolStripButton tsbJmXZDMXZ;
+        private System.Windows.Forms.ToolStripButton tsbJmHelp;
+        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        public System.Windows.Forms.ToolStripButton tsbGetData;
+        private System.Windows.Forms.ToolStripButton tsbYBSB;
+        private System.Windows.Forms.ToolStripButton gzsbDeclare_Click;
+        private System.Windows.Forms.ToolStripButton tsbSHBDCX;
+        public bool bIsClickSheet = false;
+
+        public frmOD_YBSB_ZZ_ZHCS()
+        {
+            InitializeComponent();
+        }
+    }
+}
