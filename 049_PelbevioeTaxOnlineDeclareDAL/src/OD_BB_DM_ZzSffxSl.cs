@@ -24,6 +24,31 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             return null;
         }
 
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl> GetModelListAll()
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select XMDM,MC,ZZ_SL,YY_SL,YY_FLAG,ZZ_FLAG from OD_BB_DM_ZzSffxSl ");
+            strSql.Append(" order by XMDM ");
+            DataSet ds = DbHelperSQL.Query(strSql.ToString());
+            List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl> list = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl>();
+            foreach (DataRow row in ds.Tables[0].Rows)
+            {
+                Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl model = this.DataRowToModel(row);
+                model.DM = row["XMDM"].ToString();
+                model.MC = row["MC"].ToString();
+                if (row["ZZ_SL"].ToString() != "")
+                {
+                    model.ZZ_SL = decimal.Parse(row["ZZ_SL"].ToString());
+                }
+                if (row["YY_SL"].ToString() != "")
+                {
+                    model.YY_SL = decimal.Parse(row["YY_SL"].ToString());
+                }
+                list.Add(model);
+            }
+            return list;
+        }
+
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl DataRowToModel(DataRow row)
         {
             Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl model = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl();

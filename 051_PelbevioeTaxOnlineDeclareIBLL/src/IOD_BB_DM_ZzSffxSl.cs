@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_BB_DM_ZzSffxSl
 	{
 		OD_BB_DM_ZzSffxSl GetModelDM(string XMDM);
+		List<OD_BB_DM_ZzSffxSl> GetModelListAll();
 	}
 }

@@ -12,6 +12,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		#region Model
 		private int _yy_flag;
 		private int _zz_flag;
+		private string _dm;
+		private string _mc;
+		private decimal _zz_sl;
+		private decimal _yy_sl;
 		/// <summary>
 		/// YY_FLAG
 		/// </summary>
@@ -27,6 +31,38 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _zz_flag=value;}
 			get{return _zz_flag;}
+		}
+		/// <summary>
+		/// XMDM
+		/// </summary>
+		public string DM
+		{
+			set{ _dm=value;}
+			get{return _dm;}
+		}
+		/// <summary>
+		/// MC
+		/// </summary>
+		public string MC
+		{
+			set{ _mc=value;}
+			get{return _mc;}
+		}
+		/// <summary>
+		/// ZZ_SL
+		/// </summary>
+		public decimal ZZ_SL
+		{
+			set{ _zz_sl=value;}
+			get{return _zz_sl;}
+		}
+		/// <summary>
+		/// YY_SL
+		/// </summary>
+		public decimal YY_SL
+		{
+			set{ _yy_sl=value;}
+			get{return _yy_sl;}
 		}
 		#endregion Model
 

@@ -20,5 +20,10 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
         {
             return dal.GetModelDM(XMDM);
         }
+
+        public List<Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl> GetModelListAll()
+        {
+            return dal.GetModelListAll();
+        }
     }
 }
