@@ -397,14 +397,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // Main-table line number LC sits on sheet row LC + 8. LC 1 is on row 9
                             // and LC 37 is on row 45.
                             int row = lc + 8;
-                            if (Array.IndexOf(ybbnljLcs, lc) >= 0)
+                            if (System.Array.IndexOf(ybbnljLcs, lc) >= 0)
                             {
                                 // The year-to-date figure is the prior period's cumulative plus
                                 // this month's column 3. For example, 80000 so far plus 12000 this
                                 // month gives 92000.
                                 sheetView1.Cells[row, 4].Text = (zbItem.YBBNLJ + OD_DataConvert.GetDecimalFromCellText(sheetView1.Cells[row, 3].Text)).ToString();
                             }
-                            if (Array.IndexOf(jzjtbnljLcs, lc) >= 0)
+                            if (System.Array.IndexOf(jzjtbnljLcs, lc) >= 0)
                             {
                                 sheetView1.Cells[row, 6].Text = (zbItem.JZJTBNLJ + OD_DataConvert.GetDecimalFromCellText(sheetView1.Cells[row, 5].Text)).ToString();
                             }

@@ -136,8 +136,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				while (sheetIndex < this.fpSpread1.Sheets.Count)
 				{
 					// Sheets are matched to their file entry through the Tag, which must be an int
-					// equal to some entry's XMLB.
-					OD_XMLFileInfoEx oD_XMLFileInfoEx = this.pubXMLFileLst.FirstOrDefault((OD_XMLFileInfoEx m) => m.OD_BB_BXX.XMLB == (int)this.fpSpread1.Sheets[sheetIndex].Tag);
+					// equal to some entry's BDH.
+					OD_XMLFileInfoEx oD_XMLFileInfoEx = this.pubXMLFileLst.FirstOrDefault((OD_XMLFileInfoEx m) => m.OD_BB_BXX.BDH == (int)this.fpSpread1.Sheets[sheetIndex].Tag);
                     // Only sheets with loaded data are validated here. Tag 117 is left out because
                     // it is checked after the extract further down. The first sheet that fails is
                     // shown and nothing at all is saved, and the operation log is not written.

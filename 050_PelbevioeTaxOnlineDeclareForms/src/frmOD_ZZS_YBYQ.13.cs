@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                
                 // One model is built per data row, in sheet order. LC is the 1-based position
                 // among data rows, not the sheet row index.
-                IList<OD_ZZ_Hdkcsbbfj1> ModelList = new List<OD_ZZ_Hdkcsbbfj1>();
+                List<OD_ZZ_Hdkcsbbfj1> ModelList = new List<OD_ZZ_Hdkcsbbfj1>();
 
                 #region 组织添加的条件
                 // This sheet has a fixed layout of five data rows, at sheet rows 6 to 10. Column 3
@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(BSYModel);
                 #endregion
 
-                IList<OD_ZZ_Hdkcsbbfj2> ModelList = new List<OD_ZZ_Hdkcsbbfj2>();
+                List<OD_ZZ_Hdkcsbbfj2> ModelList = new List<OD_ZZ_Hdkcsbbfj2>();
 
                 #region 组织添加的条件
                 // Four header rows come before the data, and the last sheet row is not read. With
@@ -300,7 +300,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(BSYModel);
                 #endregion
 
-                IList<OD_ZZ_Hdkcsbbfj3> ModelList = new List<OD_ZZ_Hdkcsbbfj3>();
+                List<OD_ZZ_Hdkcsbbfj3> ModelList = new List<OD_ZZ_Hdkcsbbfj3>();
 
                 #region 组织添加的条件
                 // This sheet has three header rows, and data starts at sheet row 4. With RowCount
@@ -368,7 +368,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(BSYModel);
                 #endregion
 
-                IList<OD_ZZ_Hdkcsbbfj4> ModelList = new List<OD_ZZ_Hdkcsbbfj4>();
+                List<OD_ZZ_Hdkcsbbfj4> ModelList = new List<OD_ZZ_Hdkcsbbfj4>();
 
                 #region 组织添加的条件
                 // Data starts at sheet row 5 and runs to the last row. With RowCount 9, rows 5 to
@@ -443,7 +443,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(BSYModel);
                 #endregion
 
-                IList<OD_ZZ_Hdkcsbbfj5> ModelList = new List<OD_ZZ_Hdkcsbbfj5>();
+                List<OD_ZZ_Hdkcsbbfj5> ModelList = new List<OD_ZZ_Hdkcsbbfj5>();
 
                 #region 组织添加的条件
                 // The layout matches the previous sheet: data from sheet row 5, LC counted from 1.

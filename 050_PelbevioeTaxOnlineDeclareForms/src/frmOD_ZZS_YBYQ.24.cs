@@ -378,8 +378,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             {
                                                 FxResult gzValue = new FxResult() { Flag = false, Value = string.Empty };
                                                 XmlDocument xmlGzDoc = new XmlDocument() { InnerXml = StrZzsXml };
-                                                XmlNode nsrxxNode = SBBW_XmlOpr.GetNodeByPath(xmlGzDoc, ("taxML/SBSBbcTjqtxxVO"));
-                                                nsrxxNode.ChildNodes.Item(8).InnerText = bdmx.BDBJ.ToString();
+                                                XmlNode bdNode = SBBW_XmlOpr.GetNodeByPath(xmlGzDoc, ("taxML/SBSBbcTjqtxxVO"));
+                                                bdNode.ChildNodes.Item(8).InnerText = bdmx.BDBJ.ToString();
                                                 gzValue = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsybnsr", xmlGzDoc.InnerXml, GetYJN());
                                                 if (gzValue.Flag)
                                                 {

@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Sheets that were never loaded are neither checked nor saved. Each sheet's
                     // Tag holds its sheet number (BDH), which links it to its entry in
                     // pubXMLFileLst.
-                    OD_XMLFileInfoEx odXMLFileInfo = pubXMLFileLst.FirstOrDefault(p => p.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    OD_XMLFileInfoEx odXMLFileInfo = pubXMLFileLst.FirstOrDefault(p => p.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
                     if (odXMLFileInfo.IsLoadData == false)
                     {
                         continue;

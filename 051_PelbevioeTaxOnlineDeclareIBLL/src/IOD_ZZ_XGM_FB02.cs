@@ -8,5 +8,6 @@ namespace Pelbevio.eTax.OnlineDeclare.IBLL
 	public interface IOD_ZZ_XGM_FB02
 	{
 		List<OD_ZZ_XGM_FB02> GetModelList(string strWhere);
+		bool DeleteAddTran(int inBXH, List<OD_ZZ_XGM_FB02> lst);
 	}
 }

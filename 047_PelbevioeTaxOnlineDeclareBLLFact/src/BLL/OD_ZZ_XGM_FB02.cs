@@ -22,6 +22,12 @@ namespace Pelbevio.eTax.OnlineDeclare.BLL
             return DataTableToList(ds.Tables[0]);
         }
 
+        public bool DeleteAddTran(int inBXH, List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> lst)
+        {
+            dal.DeleteAddTran(inBXH, lst);
+            return true;
+        }
+
         public List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> DataTableToList(DataTable dt)
         {
             List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02> modelList = new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_XGM_FB02>();
