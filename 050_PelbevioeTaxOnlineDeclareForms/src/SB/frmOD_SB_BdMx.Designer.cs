@@ -15,78 +15,75 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
         private void InitializeComponent()
         {
-            this.lblTs = new System.Windows.Forms.Label();
+            this.lblTitle = new System.Windows.Forms.Label();
             this.dgvBdMx = new System.Windows.Forms.DataGridView();
-            this.pnlButtons = new System.Windows.Forms.Panel();
-            this.btnJxsb = new System.Windows.Forms.Button();
-            this.btnFhxg = new System.Windows.Forms.Button();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.btnContinue = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.dgvBdMx)).BeginInit();
-            this.pnlButtons.SuspendLayout();
+            this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // lblTs
+            // lblTitle
             // 
-            this.lblTs.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lblTs.Name = "lblTs";
-            this.lblTs.Size = new System.Drawing.Size(700, 30);
-            this.lblTs.Text = "申报表比对不通过，比对明细如下。可以返回修改申报表，或继续申报。";
+            this.lblTitle.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(684, 30);
+            this.lblTitle.Text = "比对未通过，比对明细如下：";
+            this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // dgvBdMx
             // 
             this.dgvBdMx.AllowUserToAddRows = false;
             this.dgvBdMx.AllowUserToDeleteRows = false;
+            this.dgvBdMx.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
             this.dgvBdMx.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvBdMx.Name = "dgvBdMx";
             this.dgvBdMx.ReadOnly = true;
-            this.dgvBdMx.TabIndex = 0;
+            this.dgvBdMx.RowHeadersVisible = false;
             // 
-            // pnlButtons
+            // panel1
             // 
-            this.pnlButtons.Controls.Add(this.btnJxsb);
-            this.pnlButtons.Controls.Add(this.btnFhxg);
-            this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.pnlButtons.Name = "pnlButtons";
-            this.pnlButtons.Size = new System.Drawing.Size(700, 44);
+            this.panel1.Controls.Add(this.btnContinue);
+            this.panel1.Controls.Add(this.btnCancel);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(684, 40);
             // 
-            // btnJxsb
+            // btnContinue
             // 
-            this.btnJxsb.Location = new System.Drawing.Point(480, 8);
-            this.btnJxsb.Name = "btnJxsb";
-            this.btnJxsb.Size = new System.Drawing.Size(100, 28);
-            this.btnJxsb.TabIndex = 1;
-            this.btnJxsb.Text = "继续申报";
-            this.btnJxsb.Click += new System.EventHandler(this.btnJxsb_Click);
+            this.btnContinue.Location = new System.Drawing.Point(460, 8);
+            this.btnContinue.Name = "btnContinue";
+            this.btnContinue.Size = new System.Drawing.Size(100, 25);
+            this.btnContinue.Text = "继续申报";
+            this.btnContinue.Click += new System.EventHandler(this.btnContinue_Click);
             // 
-            // btnFhxg
+            // btnCancel
             // 
-            this.btnFhxg.Location = new System.Drawing.Point(590, 8);
-            this.btnFhxg.Name = "btnFhxg";
-            this.btnFhxg.Size = new System.Drawing.Size(100, 28);
-            this.btnFhxg.TabIndex = 2;
-            this.btnFhxg.Text = "返回修改";
-            this.btnFhxg.Click += new System.EventHandler(this.btnFhxg_Click);
+            this.btnCancel.Location = new System.Drawing.Point(570, 8);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(100, 25);
+            this.btnCancel.Text = "取消申报";
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // frmOD_SB_BdMx
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(700, 400);
+            this.ClientSize = new System.Drawing.Size(684, 400);
             this.Controls.Add(this.dgvBdMx);
-            this.Controls.Add(this.pnlButtons);
-            this.Controls.Add(this.lblTs);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.lblTitle);
             this.Name = "frmOD_SB_BdMx";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "申报比对明细";
-            this.Load += new System.EventHandler(this.frmOD_SB_BdMx_Load);
+            this.Text = "比对明细";
             ((System.ComponentModel.ISupportInitialize)(this.dgvBdMx)).EndInit();
-            this.pnlButtons.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Label lblTs;
+        private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.DataGridView dgvBdMx;
-        private System.Windows.Forms.Panel pnlButtons;
-        private System.Windows.Forms.Button btnJxsb;
-        private System.Windows.Forms.Button btnFhxg;
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Button btnContinue;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -2,69 +2,85 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml;
-using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 {
     /// <summary>
-    /// 申报比对明细：显示税局返回的比对不符明细（taxML/SBZzsSaveReturnVO/sBSbbdBdjgVO/bdjgmxGrid 的各行）。
-    /// 纳税人选“继续申报”时 zzl 为 100、BDBJ 为 "Y"（带比对标记重新提交）；选“返回修改”时 zzl 为 0。
+    /// 比对结果明细：列出税局比对应答中的比对项目；“继续申报”时 zzl=100（带比对标记 BDBJ 重新提交），“取消申报”时 zzl=0
     /// </summary>
     public partial class frmOD_SB_BdMx : Form
     {
-        private string XML;
+        /// <summary>
+        /// 比对应答报文
+        /// </summary>
+        public string XmlStr { get; set; }
 
-        public int zzl = 0;
+        /// <summary>
+        /// 用户的选择：100 继续申报，0 取消申报
+        /// </summary>
+        public int zzl { get; set; }
 
-        public string BDBJ = string.Empty;
-
-        public string XmlStr
-        {
-            get { return this.XML; }
-            set { this.XML = value; }
-        }
+        /// <summary>
+        /// 比对标记：继续申报时随报文提交
+        /// </summary>
+        public string BDBJ { get; set; }
 
         public frmOD_SB_BdMx()
         {
             InitializeComponent();
+            zzl = 0;
+            BDBJ = string.Empty;
+            this.Load += new EventHandler(frmOD_SB_BdMx_Load);
         }
 
         private void frmOD_SB_BdMx_Load(object sender, EventArgs e)
         {
-            DataTable dt = new DataTable();
-            try
-            {
-                XmlDocument doc = new XmlDocument();
-                doc.XmlResolver = null;
-                doc.LoadXml(XML);
-                XmlNodeList rows = doc.SelectNodes("//sBSbbdBdjgVO/bdjgmxGrid/*");
-                foreach (XmlNode row in rows)
-                {
-                    DataRow dr = dt.NewRow();
-                    foreach (XmlNode cell in row.ChildNodes)
-                    {
-                        if (cell.NodeType != XmlNodeType.Element) continue;
-                        if (!dt.Columns.Contains(cell.Name)) dt.Columns.Add(cell.Name);
-                        dr[cell.Name] = cell.InnerText;
-                    }
-                    dt.Rows.Add(dr);
-                }
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex);
-            }
-            dgvBdMx.DataSource = dt;
+            dgvBdMx.DataSource = ResultTable(XmlStr);
         }
 
-        private void btnJxsb_Click(object sender, EventArgs e)
+        /// <summary>
+        /// 应答中每个只含叶子节点的元素作为一行，叶子节点名作为列
+        /// </summary>
+        internal static DataTable ResultTable(string inXml)
+        {
+            DataTable dt = new DataTable("result");
+            if (string.IsNullOrEmpty(inXml)) return dt;
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(inXml);
+            foreach (XmlNode node in doc.SelectNodes("//*[*]"))
+            {
+                bool leafRow = node.ChildNodes.Count > 1;
+                foreach (XmlNode child in node.ChildNodes)
+                {
+                    if (child.NodeType != XmlNodeType.Element || child.SelectSingleNode("*") != null) { leafRow = false; break; }
+                }
+                if (!leafRow) continue;
+                DataRow row = dt.NewRow();
+                foreach (XmlNode child in node.ChildNodes)
+                {
+                    if (!dt.Columns.Contains(child.Name)) dt.Columns.Add(child.Name);
+                    row[child.Name] = child.InnerText;
+                }
+                dt.Rows.Add(row);
+            }
+            return dt;
+        }
+
+        private void btnContinue_Click(object sender, EventArgs e)
         {
             zzl = 100;
+            XmlDocument doc = new XmlDocument();
             BDBJ = "Y";
+            if (!string.IsNullOrEmpty(XmlStr))
+            {
+                doc.LoadXml(XmlStr);
+                XmlNode bdbj = doc.SelectSingleNode("//bdbj");
+                if (bdbj != null && bdbj.InnerText != "") BDBJ = bdbj.InnerText;
+            }
             this.Close();
         }
 
-        private void btnFhxg_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             zzl = 0;
             this.Close();
