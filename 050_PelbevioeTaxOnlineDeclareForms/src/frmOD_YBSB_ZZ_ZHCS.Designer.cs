@@ -21,26 +21,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbSelectSheet = new System.Windows.Forms.ToolStripButton();
             this.tsbJmXZDMXZ = new System.Windows.Forms.ToolStripButton();
-            this.tsbJmHelp = new System.Windows.Forms.ToolStripButton();
             this.tsbExtrSvr = new System.Windows.Forms.ToolStripButton();
             this.tsbGetData = new System.Windows.Forms.ToolStripButton();
+            this.tsbTQFPSJ = new System.Windows.Forms.ToolStripButton();
             this.tsbExtract = new System.Windows.Forms.ToolStripButton();
             this.tsbAddLine = new System.Windows.Forms.ToolStripButton();
             this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
             this.tsbClear = new System.Windows.Forms.ToolStripButton();
             this.tsbSave = new System.Windows.Forms.ToolStripButton();
             this.tsbDeclare = new System.Windows.Forms.ToolStripButton();
-            this.gzsbDeclare_Click = new System.Windows.Forms.ToolStripButton();
             this.tsbFeedback = new System.Windows.Forms.ToolStripButton();
             this.tsbFormula = new System.Windows.Forms.ToolStripButton();
-            this.tsbTBSM = new System.Windows.Forms.ToolStripButton();
             this.tsbPrint = new System.Windows.Forms.ToolStripButton();
             this.tsbExport = new System.Windows.Forms.ToolStripButton();
-            this.tsbPutin = new System.Windows.Forms.ToolStripButton();
             this.tsbFullScreen = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-            this.tsbYBSB = new System.Windows.Forms.ToolStripButton();
-            this.tsbSHBDCX = new System.Windows.Forms.ToolStripButton();
             this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
             this.pnlFPSpread = new System.Windows.Forms.Panel();
             this.scTBSM = new System.Windows.Forms.SplitContainer();
@@ -83,26 +77,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbSelectSheet,
             this.tsbJmXZDMXZ,
-            this.tsbJmHelp,
             this.tsbExtrSvr,
             this.tsbGetData,
+            this.tsbTQFPSJ,
             this.tsbExtract,
             this.tsbAddLine,
             this.tsbDeleteLine,
             this.tsbClear,
             this.tsbSave,
             this.tsbDeclare,
-            this.gzsbDeclare_Click,
             this.tsbFeedback,
             this.tsbFormula,
-            this.tsbTBSM,
             this.tsbPrint,
             this.tsbExport,
-            this.tsbPutin,
-            this.tsbFullScreen,
-            this.toolStripButton1,
-            this.tsbYBSB,
-            this.tsbSHBDCX});
+            this.tsbFullScreen});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(957, 27);
@@ -128,14 +116,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbJmXZDMXZ.Text = "下载减免";
             this.tsbJmXZDMXZ.Click += new System.EventHandler(this.tsbJmXZDMXZ_Click);
             // 
-            // tsbJmHelp
-            // 
-            this.tsbJmHelp.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._30;
-            this.tsbJmHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbJmHelp.Name = "tsbJmHelp";
-            this.tsbJmHelp.Size = new System.Drawing.Size(104, 24);
-            this.tsbJmHelp.Text = "减免代码列表";
-            // 
             // tsbExtrSvr
             // 
             this.tsbExtrSvr.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._34;
@@ -152,6 +132,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbGetData.Name = "tsbGetData";
             this.tsbGetData.Size = new System.Drawing.Size(80, 24);
             this.tsbGetData.Text = "记账取数";
+            this.tsbGetData.Click += new System.EventHandler(this.tsbGetData_Click);
+            // 
+            // tsbTQFPSJ
+            // 
+            this.tsbTQFPSJ.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._34;
+            this.tsbTQFPSJ.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbTQFPSJ.Name = "tsbTQFPSJ";
+            this.tsbTQFPSJ.Text = "提取数据";
+            this.tsbTQFPSJ.Click += new System.EventHandler(this.tsbTQFPSJ_Click);
             // 
             // tsbExtract
             // 
@@ -207,14 +196,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbDeclare.Text = "申报";
             this.tsbDeclare.Click += new System.EventHandler(this.tsbDeclare_Click);
             // 
-            // gzsbDeclare_Click
-            // 
-            this.gzsbDeclare_Click.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._10;
-            this.gzsbDeclare_Click.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.gzsbDeclare_Click.Name = "gzsbDeclare_Click";
-            this.gzsbDeclare_Click.Size = new System.Drawing.Size(80, 24);
-            this.gzsbDeclare_Click.Text = "更正申报";
-            // 
             // tsbFeedback
             // 
             this.tsbFeedback.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._9;
@@ -235,14 +216,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbFormula.CheckedChanged += new System.EventHandler(this.tsbFormula_CheckedChanged);
             this.tsbFormula.Click += new System.EventHandler(this.tsbFormula_Click);
             // 
-            // tsbTBSM
-            // 
-            this.tsbTBSM.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._15;
-            this.tsbTBSM.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbTBSM.Name = "tsbTBSM";
-            this.tsbTBSM.Size = new System.Drawing.Size(80, 24);
-            this.tsbTBSM.Text = "填报说明";
-            // 
             // tsbPrint
             // 
             this.tsbPrint.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._39;
@@ -261,13 +234,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbExport.Text = "导出";
             this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
             // 
-            // tsbPutin
-            // 
-            this.tsbPutin.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._32;
-            this.tsbPutin.Name = "tsbPutin";
-            this.tsbPutin.Size = new System.Drawing.Size(56, 24);
-            this.tsbPutin.Text = "导入";
-            // 
             // tsbFullScreen
             // 
             this.tsbFullScreen.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._29;
@@ -276,31 +242,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbFullScreen.Size = new System.Drawing.Size(56, 24);
             this.tsbFullScreen.Text = "全屏";
             this.tsbFullScreen.Click += new System.EventHandler(this.tsbFullScreen_Click_1);
-            // 
-            // toolStripButton1
-            // 
-            this.toolStripButton1.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources.Excel;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(104, 24);
-            this.toolStripButton1.Text = "下载导出模版";
-            //
-            // tsbYBSB
-            // 
-            this.tsbYBSB.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._27;
-            this.tsbYBSB.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbYBSB.Name = "tsbYBSB";
-            this.tsbYBSB.Size = new System.Drawing.Size(104, 24);
-            this.tsbYBSB.Text = "一表辅助申报";
-            // 
-            // tsbSHBDCX
-            // 
-            this.tsbSHBDCX.Image = global::Pelbevio.eTax.OnlineDeclare.Forms.Properties.Resources._24;
-            this.tsbSHBDCX.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.tsbSHBDCX.Name = "tsbSHBDCX";
-            this.tsbSHBDCX.Size = new System.Drawing.Size(104, 24);
-            this.tsbSHBDCX.Text = "事后比对查询";
-            this.tsbSHBDCX.Visible = false;
             // 
             // fpSpread1
             // 
@@ -586,12 +527,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.ToolStripButton tsbSelectSheet;
         private System.Windows.Forms.Panel pnlFPSpread;
         private System.Windows.Forms.ToolStripButton tsbExport;
-        private System.Windows.Forms.ToolStripButton tsbTBSM;
         private System.Windows.Forms.SplitContainer scTBSM;
         private System.Windows.Forms.TextBox txtTBSM;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private System.Windows.Forms.ToolStripButton tsbFormula;
-        private System.Windows.Forms.ToolStripButton tsbPutin;
         private System.Windows.Forms.ToolStripButton tsbExtrSvr;
         private System.Windows.Forms.TabControl tcInfo;
         private System.Windows.Forms.TabPage tpTBSM;
@@ -610,12 +549,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn colResultGZMS;
         private System.Windows.Forms.Button btnTBSMClose;
         private System.Windows.Forms.ToolStripButton tsbJmXZDMXZ;
-        private System.Windows.Forms.ToolStripButton tsbJmHelp;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
         public System.Windows.Forms.ToolStripButton tsbGetData;
-        private System.Windows.Forms.ToolStripButton tsbYBSB;
-        private System.Windows.Forms.ToolStripButton gzsbDeclare_Click;
-        private System.Windows.Forms.ToolStripButton tsbSHBDCX;
+        private System.Windows.Forms.ToolStripButton tsbTQFPSJ;
         public bool bIsClickSheet = false;
 
         public frmOD_YBSB_ZZ_ZHCS()
