@@ -73,6 +73,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             }
         }
 
+        public static bool LoadSpreadSheetExDQY(Form inForm, FpSpread inFpSpread, IList<OD_XMLFileInfo> inXMLLst)
+        {
+            return LoadSpreadSheetExDQY(inForm, inFpSpread, inXMLLst == null ? null : new List<TS_XMLFileInfo>(inXMLLst));
+        }
+
         public static bool LoadSpreadSheetActiveEx(Form inForm, FpSpread inFpSpread, IList<OD_XMLFileInfoEx> inXMLLst)
         {
             bool ok = LoadSpreadSheetActiveEx(inForm, inFpSpread, ToTS(inXMLLst));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
@@ -36,6 +37,20 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// 组装海关服务（hgService）传值类：类型、纳税人识别号、报文、名称、备注，按此次序
+        /// </summary>
+        public List<JDataBody> getArrayLst(string lx, string nsrsbh, string xmlContent, string name, string bz)
+        {
+            List<JDataBody> arrList = new List<JDataBody>();
+            arrList.Add(new JDataBody(EnumJDataType.JString, "lx", lx));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "nsrsbh", nsrsbh));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "xmlContent", xmlContent));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "name", name));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
+            return arrList;
         }
     }
 }

@@ -11,6 +11,7 @@ using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms.SB;
+using Pelbevio.eTax.OnlineDeclare.Forms.Declaration;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Common.Model;

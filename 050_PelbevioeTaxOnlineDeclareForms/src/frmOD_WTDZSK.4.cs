@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     bGB.ZSPM = sv.Cells[l + 4, 2].Text.Trim() + "|" + BLLInstance.CreateOD_BB_DM_Zspm().GetModelMC(sv.Cells[l + 4, 2].Text).ZSPMDM;
                     bGB.BDZRSKSSQQ = OD_DataConvert.GetDatetimeFromCellText2(sv.Cells[l + 4, 3].Text.Trim());
                     bGB.BDZRSKSSQZ = OD_DataConvert.GetDatetimeFromCellText2(sv.Cells[l + 4, 4].Text.Trim());
-                    bGB.JSYJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[l + 4, 5].Text.Trim());
+                    bGB.JSYJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[l + 4, 5].Text.Trim()).ToString();
                     bGB.SL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[l + 4, 6].Text.Trim());
                     bGB.DWSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[l + 4, 7].Text.Trim());
                     bGB.YNSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[l + 4, 8].Text.Trim());

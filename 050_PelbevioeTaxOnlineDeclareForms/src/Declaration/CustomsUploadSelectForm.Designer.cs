@@ -1,6 +1,6 @@
 namespace Pelbevio.eTax.OnlineDeclare.Forms.Declaration
 {
-    partial class CustomsUploadSelectForm
+    partial class frmOD_HG_HGSCXZ
     {
         /// <summary>
         /// 必需的设计器变量。
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.Declaration
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CustomsUploadSelectForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmOD_HG_HGSCXZ));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -223,7 +223,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.Declaration
             this.checkBox1.UseVisualStyleBackColor = true;
             this.checkBox1.CheckedChanged += new System.EventHandler(this.frmOD_JK_JKMXXX_Load);
             // 
-            // CustomsUploadSelectForm
+            // frmOD_HG_HGSCXZ
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -235,7 +235,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.Declaration
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "CustomsUploadSelectForm";
+            this.Name = "frmOD_HG_HGSCXZ";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "选择上传内容";

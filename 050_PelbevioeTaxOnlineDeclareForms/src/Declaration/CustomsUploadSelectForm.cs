@@ -17,9 +17,9 @@ using System.IO;
 using Ionic.Zlib;
 namespace Pelbevio.eTax.OnlineDeclare.Forms.Declaration
 {
-public partial class CustomsUploadSelectForm : Form
+public partial class frmOD_HG_HGSCXZ : Form
 {
-    public CustomsUploadSelectForm()
+    public frmOD_HG_HGSCXZ()
     {
         InitializeComponent();
 
