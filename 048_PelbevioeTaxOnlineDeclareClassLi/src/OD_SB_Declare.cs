@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
@@ -40,15 +40,15 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
-        /// 组装海关服务（hgService）传值类：类型、纳税人识别号、报文、名称、备注，按此次序
+        /// 海关数据上传的Http4J传值类：类型、纳税人识别号、报送内容、文件名、备注（按此顺序）
         /// </summary>
-        public List<JDataBody> getArrayLst(string lx, string nsrsbh, string xmlContent, string name, string bz)
+        public List<JDataBody> getArrayLst(string lx, string nsrsbh, string content, string fileName, string bz)
         {
             List<JDataBody> arrList = new List<JDataBody>();
             arrList.Add(new JDataBody(EnumJDataType.JString, "lx", lx));
             arrList.Add(new JDataBody(EnumJDataType.JString, "nsrsbh", nsrsbh));
-            arrList.Add(new JDataBody(EnumJDataType.JString, "xmlContent", xmlContent));
-            arrList.Add(new JDataBody(EnumJDataType.JString, "name", name));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "content", content));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "fileName", fileName));
             arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
             return arrList;
         }
