@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class AccountingRecordView : UserControl, IAccountingRecordView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private AccountingDataForm frm = new AccountingDataForm();
         private AccountingRecordViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void AccountingRecordView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

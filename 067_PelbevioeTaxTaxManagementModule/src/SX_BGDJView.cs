@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_BGDJView : UserControl, IChangeTaxRegistrationView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private PendingTaxItemForm frm = new PendingTaxItemForm();
         private SX_BGDJViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_BGDJView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_KQYView : UserControl, ICrossRegionTaxReportView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_KQYSXBG frm = new frmSX_KQYSXBG();
         private SX_KQYSSSXBGSQViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_KQYView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

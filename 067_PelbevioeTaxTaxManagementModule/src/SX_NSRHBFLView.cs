@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_NSRHBFLView : UserControl, ISX_NSRHBFLView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmSX_NSRHBFL frm = new frmSX_NSRHBFL();
         private SX_NSRHBFLViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_NSRHBFLView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
