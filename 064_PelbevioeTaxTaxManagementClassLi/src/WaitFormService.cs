@@ -83,8 +83,9 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
                     waitThread = null;
                     if (waitForm != null)
                     {
-                        waitForm.Close();
-                        waitForm.Dispose();
+                        // The form belongs to the wait thread: it is closed there.
+                        WaitForm form = waitForm;
+                        form.BeginInvoke(new Action(() => { form.Close(); form.Dispose(); }));
                         waitForm = null;
                     }
                 }
