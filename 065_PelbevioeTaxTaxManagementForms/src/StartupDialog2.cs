@@ -196,6 +196,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             else
             {
                 MessageEx.ShowWarnMsg("电子税务局系统提示：\r\n\r\n纳税人不是【正常】状态不允许操作！");
+                WaitFormService.CloseWaitForm();
                 return;
             }
 
