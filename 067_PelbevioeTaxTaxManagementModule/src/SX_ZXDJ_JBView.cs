@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_ZXDJ_JBView : UserControl, ISX_ZXDJ_JBView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private CancelRegistrationForm frm = new CancelRegistrationForm();
         private SX_ZXDJ_JBViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_ZXDJ_JBView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

@@ -122,5 +122,34 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(o.Messages, m => m.Contains("纳税人状态不为“正常”、“停业”"));
             Assert.False(o.SaveEnabled);
         }
+    
+        [Fact]
+        public void SimplifiedCancellationNodeOpensTheApplicationAndStopsTheCheckWithoutTheLocalRegistration()
+        {
+            UiRun ui = new UiRun();
+            string view = null;
+            string[] texts = null;
+            string sheetName = null;
+            bool check = true, save = false;
+            ModuleShell.Run(ui, shell =>
+            {
+                // A taxpayer managed by both bureaus (国地共管户) needs its local registration number, which the bureau does not give.
+                PubMod.PublicInfo.Sys_Comp.FxGdghlxDm = "1";
+                Control shown = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_JbCmd");
+                view = shown.GetType().Name;
+                CancelRegistrationForm form = ModuleShell.Hosted<CancelRegistrationForm>(shown);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                sheetName = sheet.SheetName;
+                texts = new[] { sheet.Cells[1, 1].Text, sheet.Cells[1, 4].Text };
+                check = ModuleShell.Field<ToolStripButton>(form, "toolStripButton1").Enabled;
+                save = ModuleShell.Field<ToolStripButton>(form, "tsbSave").Enabled;
+            });
+            Assert.Equal("SX_ZXDJ_JBView", view);
+            Assert.Equal("注销税务登记申请表", sheetName);
+            Assert.Equal(new[] { "91230100000000003X", "涉税办理测试企业" }, texts);
+            Assert.Contains(ui.Messages, m => m.Contains("纳税人为国地共管户，获取地税登记序号失败"));
+            Assert.False(check);
+            Assert.True(save);
+        }
     }
 }
