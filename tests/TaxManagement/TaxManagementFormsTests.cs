@@ -99,6 +99,19 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void OutboundBusinessNodeOpensTheApplicationWhichStaysReadOnlyWithoutADestination()
+        {
+            Opened o = Open<OutOfTownTaxCertApplicationForm, frmSX_KQYSXBG_CSH>("TM_TaxForBusinessCmd", "tsbSave", new[] { 1, 1 });
+            Assert.Equal("SX_WCJYSQView", o.View);
+            Assert.NotNull(o.Form);
+            Assert.Equal(new[] { "frmSX_DWZFBA_XZQH" }, o.Dialogs);
+            Assert.Equal(new[] { "外出经营活动税收管理证明申请", "附列资料" }.OrderBy(n => n, StringComparer.Ordinal), o.SheetNames);
+            Assert.Equal(new[] { "" }, o.Texts);
+            Assert.False(o.SaveEnabled);
+            Assert.False(ModuleShell.Field<ToolStripButton>(o.Form, "tsbDeleteLine").Enabled);
+        }
+
+        [Fact]
         public void AccountingRecordNodeOpensTheReportWithTheTaxpayerAndNoPeriodWhenThePeriodIsCancelled()
         {
             Opened o = Open<AccountingDataForm, StartupDialog>("TM_FinancialrecordCmd", "tsbSave", new[] { 1, 2 }, new[] { 2, 2 }, new[] { 3, 2 });
