@@ -38,7 +38,7 @@ namespace Pelbevio.eTax.Common.Utility
             for (int i = buttons.Length - 1; i >= 0; i--)
             {
                 Button btn = new Button();
-                btn.Text = ButtonText(buttons[i]);
+                btn.Text = ButtonText(buttons[i], buttons.Length);
                 btn.DialogResult = buttons[i];
                 btn.Width = 80;
                 this.pnlButtons.Controls.Add(btn);
@@ -57,11 +57,11 @@ namespace Pelbevio.eTax.Common.Utility
             this.Controls.Add(this.pnlButtons);
         }
 
-        private static string ButtonText(DialogResult result)
+        private static string ButtonText(DialogResult result, int count)
         {
             switch (result)
             {
-                case DialogResult.Yes: return "是[&Y]";
+                case DialogResult.OK: return count > 1 ? "是[&Y]" : "确认[&Q]";
                 case DialogResult.No: return "否[&N]";
                 case DialogResult.Cancel: return "取消[&C]";
                 default: return "确认[&Q]";
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.Common.Utility
     /// </summary>
     public class frmAskMsg : frmMsgBase
     {
-        public frmAskMsg() : base(SystemIcons.Question, DialogResult.Yes, DialogResult.No, DialogResult.Cancel) { }
+        public frmAskMsg() : base(SystemIcons.Question, DialogResult.OK, DialogResult.No, DialogResult.Cancel) { }
     }
 
     /// <summary>

@@ -25,11 +25,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <returns></returns>
         private bool Check_Data(FarPoint.Win.Spread.SheetView sv)
         {
+            return Check_Data(fpSpread1, tsbFormula.Checked, pubMonthSeasonYear, sv);
+        }
+
+        /// <summary>
+        /// 数据检查（frmOD_SD_A_YJYQ 的表相同，共用此检查）。
+        /// </summary>
+        internal static bool Check_Data(FarPoint.Win.Spread.FpSpread fpSpread1, bool formulaChecked, EnumMonthSeasonYear pubMonthSeasonYear, FarPoint.Win.Spread.SheetView sv)
+        {
             // Commits any cell still being edited, so the checks below read the value the user
             // just typed and not the value from before the edit.
             fpSpread1.StopCellEditing();
 
-            if (this.tsbFormula.Checked)
+            if (formulaChecked)
             {
                 #region //  510 
                 // The checks in this region run only while formula checking is switched on. With
@@ -599,7 +607,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     List<OD_SD_YJA_JMSDSYHMXB> ls1 = new List<OD_SD_YJA_JMSDSYHMXB>();
 
                     // 按月预缴：符合小微条件时建议改为按季预缴
-                    if (this.pubMonthSeasonYear == EnumMonthSeasonYear.月度)
+                    if (pubMonthSeasonYear == EnumMonthSeasonYear.月度)
                     {
                         // The eligibility test compares averages of the start and end of the
                         // quarter, not the end values alone. For example, 280 and 330 staff give
@@ -670,8 +678,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // returns early from that block whenever row 15 col 6 is at most 0, or
                     // strictly between 0 and 3,000,000 and not 0.01 or 0.02; only the remaining
                     // values reach this block.
-                    if (this.pubMonthSeasonYear == EnumMonthSeasonYear.月度 ||
-                        this.pubMonthSeasonYear == EnumMonthSeasonYear.季度)
+                    if (pubMonthSeasonYear == EnumMonthSeasonYear.月度 ||
+                        pubMonthSeasonYear == EnumMonthSeasonYear.季度)
                     {
                         if (qican <= 300 && qizi <= 5000)
                         {

@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.SystemSettingModule {
                 MessageEx.ShowWarnMsg(string.Format("不能删除用户“{0}”。", obj.UName));
                 return;
             }
-            if (MessageEx.ShowAskMsg(string.Format("确定要删除用户“{0}”吗？", obj.UName)) != DialogResult.Yes) return;
+            if (MessageEx.ShowAskMsg(string.Format("确定要删除用户“{0}”吗？", obj.UName)) != DialogResult.OK) return;
             try {
                 BLLInstance.CreateSys_User().Delete(obj.UName);
                 new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog(string.Format("删除用户“{0}”", obj.UName));

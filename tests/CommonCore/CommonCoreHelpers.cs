@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.Tests.CommonCore
     public class UiRun
     {
         public readonly List<string> Messages = new List<string>();
-        public DialogResult AskAnswer = DialogResult.Yes;
+        public DialogResult AskAnswer = DialogResult.OK;
         public Action<Form> OnOtherForm;
         private readonly HashSet<Form> seen = new HashSet<Form>();
 

@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
                 try { body(shell); }
                 finally
                 {
-                    ui.AskAnswer = DialogResult.Yes;
+                    ui.AskAnswer = DialogResult.OK;
                     shell.app.Shell.Dispose();
                 }
             });

@@ -10,7 +10,7 @@ namespace Pelbevio.eTax.Common.Utility
   {
     /// <summary>
     /// 以Ask图标显示消息框，消息框无标题 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
-    /// 点击【是[Y]】按钮，返回DialogResult.Yes 
+    /// 点击【是[Y]】按钮，返回DialogResult.OK 
     /// 点击【否[N]】按钮，返回DialogResult.No 
     /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
     /// </summary>
@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.Common.Utility
 
     /// <summary>
     /// 以Ask图标显示消息框 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
-    /// 点击【是[Y]】按钮，返回DialogResult.Yes 
+    /// 点击【是[Y]】按钮，返回DialogResult.OK 
     /// 点击【否[N]】按钮，返回DialogResult.No 
     /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
     /// </summary>
