@@ -29,6 +29,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
             set { dcb = value; }
             get { return dcb; }
         }
+
+        /// <summary>
+        /// 企业所得税报文（新格式）：本期已保存的所得税报表
+        /// </summary>
+        public string GetBwData(EnumMonthSeasonYear inMSY) {
+            return SB_PackData_Bw.Pack(SB_PackData_Bw.GetReportsLikeBdh(530), inMSY, null, null);
+        }
         
     }
 }
