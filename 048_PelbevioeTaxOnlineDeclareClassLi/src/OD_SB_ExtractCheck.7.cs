@@ -23,33 +23,46 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// <summary>
         /// 重点税源-表内关系校验
         /// </summary>
-        public static List<OD_SB_SBResult> CheckZDSYBNGX(string SZ, string SSSQ)
+        public static List<OD_SB_ZDSY_SBSHResult> CheckZDSYBNGX(string SZ, string SSSQ)
         {
-            return CheckRules(SSSQ, r => r.SHGX != 2);
+            return CheckRules(SSSQ, r => r.SHGX != 2).Select(ToZDSY).ToList();
         }
 
         /// <summary>
         /// 重点税源-表间关系校验
         /// </summary>
-        public static List<OD_SB_SBResult> CheckZDSYBJGX(string SZ, string SSSQ)
+        public static List<OD_SB_ZDSY_SBSHResult> CheckZDSYBJGX(string SZ, string SSSQ)
         {
-            return CheckRules(SSSQ, r => r.SHGX == 2);
+            return CheckRules(SSSQ, r => r.SHGX == 2).Select(ToZDSY).ToList();
         }
 
         /// <summary>
         /// 重点税源(2019)-表内关系校验
         /// </summary>
-        public static List<OD_SB_SBResult> CheckZDSYBNGX2019(string SZ, string SSSQ)
+        public static List<OD_ZDSY_2019SBSHResult> CheckZDSYBNGX2019(string SZ, string SSSQ)
         {
-            return CheckZDSYBNGX(SZ, SSSQ);
+            return CheckRules(SSSQ, r => r.SHGX != 2).Select(ToZDSY2019).ToList();
         }
 
         /// <summary>
         /// 重点税源(2019)-表间关系校验
         /// </summary>
-        public static List<OD_SB_SBResult> CheckZDSYBJGX2019(string SZ, string SSSQ)
+        public static List<OD_ZDSY_2019SBSHResult> CheckZDSYBJGX2019(string SZ, string SSSQ)
         {
-            return CheckZDSYBJGX(SZ, SSSQ);
+            return CheckRules(SSSQ, r => r.SHGX == 2).Select(ToZDSY2019).ToList();
+        }
+
+        // A failed rule as the key-tax-source audit lists show it (row = the rule's line number).
+        private static OD_SB_ZDSY_SBSHResult ToZDSY(OD_SB_SBResult r)
+        {
+            decimal lc;
+            decimal.TryParse(r.LC, out lc);
+            return new OD_SB_ZDSY_SBSHResult { BBMC = r.BSM, SBBM = lc, SBXM = r.LC, SHGX = r.SHGX == "表间" ? 2 : 1, GZMS = r.GZMS, WTGSHSM = r.GZMS, ISMUST = "Y", IsSaved = "Y" };
+        }
+
+        private static OD_ZDSY_2019SBSHResult ToZDSY2019(OD_SB_SBResult r, int i)
+        {
+            return new OD_ZDSY_2019SBSHResult { BBMC = r.BSM, BSM = r.BSM, LC = r.LC, SHGX = r.SHGX, GZMS = r.GZMS, WTGSHSM = r.GZMS, ISMUST = "Y", IsSaved = "Y", INDEX = i };
         }
 
         // The rules of the view codes of the visible forms, each side evaluated as CheckData does.

@@ -8,6 +8,8 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.OnlineDeclare.Forms.SB;
+using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
@@ -79,7 +81,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// 把税种本期所列报表已保存的数据写成申报文件，返回文件路径
         /// </summary>
-        private List<string> PackData(string SZ, string SSSQ)
+        internal List<string> PackData(string SZ, string SSSQ)
         {
             List<string> lstPath = new List<string>();
             string reportname = GetPackFileName(SZ);
@@ -87,6 +89,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 return lstPath;
             if (!System.IO.Directory.Exists(temp_path))
                 System.IO.Directory.CreateDirectory(temp_path);
+            if (LstReport == null || LstReport.Count == 0)
+                LoadSBReport(SZ);
             List<OD_BB_BXX> bxxLst = LstReport.Select(r => r.OD_BB_BXX).ToList();
             System.Data.DataSet ds = BLLInstance.CreateOD_SB_SBXX().GetDataSetByBxxLst(PublicInfo.Sys_Comp.NSRSBH, bxxLst, SSSQ);
             XmlDocument doc = new XmlDocument();
@@ -100,7 +104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <summary>
         /// 记录本期申报（每个纳税人、征收项目、所属期只留一条）；qjlsh 为 "1" 时取新的流水号
         /// </summary>
-        private void WriteSBGL(string SZ, string qjlsh, string sssq)
+        internal void WriteSBGL(string SZ, string qjlsh, string sssq)
         {
             string zsxm = FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN());
             foreach (OD_SB_SBXX item in BLLInstance.CreateOD_SB_SBXX().GetModelList(string.Format("NSRSBH='{0}' and ZSXM_DM='{1}' and SSSQ='{2}'",
@@ -173,6 +177,95 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 JMZT = string.Empty
             };
             BLLInstance.CreateOD_SB_SBXX().Add(sb);
+        }
+
+        /// <summary>
+        /// 提交报文（旧地址），成功后查看比对结果，记录本期申报并刷新申报清册
+        /// </summary>
+        private bool RunSbDz(string inSvrID, string inBw, EnumMonthSeasonYear inYJN)
+        {
+            try
+            {
+                FxResult fr = new FxSoap().RunSb(inSvrID, inBw, inYJN);
+                if (fr.Flag == false)
+                {
+                    MessageEx.ShowErrorMsg("申报失败！\r\n" + fr.Value);
+                    return false;
+                }
+                return AfterSubmit(inSvrID, inBw, inYJN, fr, false);
+            }
+            catch (Exception err)
+            {
+                MessageEx.ShowErrorMsg("申报过程出错！\r\n" + err.Message + "\r\n");
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 提交报文（新地址），比对不通过时列出比对明细，用户选择继续时带比对标记重新提交
+        /// </summary>
+        private bool RunSbDzNew(string inSvrID, string inBw, EnumMonthSeasonYear inYJN)
+        {
+            try
+            {
+                FxResult fr = new FxSoap().RunSbNew(inSvrID, inBw, inYJN);
+                if (fr.Flag == false)
+                {
+                    MessageEx.ShowErrorMsg("申报失败！\r\n" + fr.Value);
+                    return false;
+                }
+                return AfterSubmit(inSvrID, inBw, inYJN, fr, true);
+            }
+            catch (Exception err)
+            {
+                MessageEx.ShowErrorMsg("申报过程出错！\r\n" + err.Message + "\r\n");
+                return false;
+            }
+        }
+
+        private bool AfterSubmit(string inSvrID, string inBw, EnumMonthSeasonYear inYJN, FxResult fr, bool inNew)
+        {
+            XmlDocument root = new XmlDocument();
+            try
+            {
+                root.LoadXml(fr.Value);
+            }
+            catch (XmlException)
+            {
+                root = null;
+            }
+            if (root != null)
+            {
+                XmlNode bdjg = root.SelectSingleNode("//SBWbcsHqbdxxJgVO/bdjg");
+                XmlNode returnBz = root.SelectSingleNode("//SBSaveReturnVO/returnBz");
+                if ((bdjg != null && bdjg.InnerText == "N") || (returnBz != null && returnBz.InnerText == "N"))
+                {
+                    frmOD_SB_BdMx frmBdMx = new frmOD_SB_BdMx { XmlStr = fr.Value };
+                    frmBdMx.TopMost = true;
+                    frmBdMx.ShowDialog();
+                    if (frmBdMx.zzl != 100)
+                        return false;
+                    XmlDocument again = new XmlDocument();
+                    again.LoadXml(inBw);
+                    XmlElement bdbj = again.CreateElement("bdbj");
+                    bdbj.InnerText = frmBdMx.BDBJ;
+                    again.DocumentElement.AppendChild(bdbj);
+                    fr = inNew ? new FxSoap().RunSbNew(inSvrID, again.InnerXml, inYJN) : new FxSoap().RunSb(inSvrID, again.InnerXml, inYJN);
+                    if (fr.Flag == false)
+                    {
+                        MessageEx.ShowErrorMsg("申报失败！\r\n" + fr.Value);
+                        return false;
+                    }
+                }
+            }
+
+            MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
+            string sz = cmbShuizhong.Text.Trim();
+            WriteSBGL(sz, "1", GetSQ(sz));
+            new frmODWelcome().ConstructFxQingce();
+            IFxRfsQingce frmFx = FxObjTemp.FrmQingce as IFxRfsQingce;
+            if (frmFx != null) frmFx.RefreshQc();
+            return true;
         }
     }
 }
