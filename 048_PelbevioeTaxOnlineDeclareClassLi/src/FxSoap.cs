@@ -202,6 +202,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 作废一条申报记录(凭证序号)
+        /// </summary>
+        public FxResult SbZfNew(string inPzxh, string inPzzlDm, string inSssqq, string inSssqz)
+        {
+            return Query("SJJZ.SB.SBZF.Commom", "pzxh", inPzxh, "yzpzzlDm", inPzzlDm, "skssqq", inSssqq, "skssqz", inSssqz);
+        }
+
+        /// <summary>
         /// 一个征收项目一个属期的申报情况
         /// </summary>
         public FxResult GetSbqkSingleNewTS(string inSssqq, string inSssqz, string inZsxmDm, string inDjxh, string inPzzlDm)

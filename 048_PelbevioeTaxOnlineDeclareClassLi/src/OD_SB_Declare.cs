@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Model;
@@ -36,6 +37,20 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// 海关数据上传的Http4J传值类：类型、纳税人识别号、报送内容、文件名、备注（按此顺序）
+        /// </summary>
+        public List<JDataBody> getArrayLst(string lx, string nsrsbh, string content, string fileName, string bz)
+        {
+            List<JDataBody> arrList = new List<JDataBody>();
+            arrList.Add(new JDataBody(EnumJDataType.JString, "lx", lx));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "nsrsbh", nsrsbh));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "content", content));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "fileName", fileName));
+            arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
+            return arrList;
         }
     }
 }

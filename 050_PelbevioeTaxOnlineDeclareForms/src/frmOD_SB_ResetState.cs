@@ -14,6 +14,7 @@ using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
+using TS_SB_SBXX = Pelbevio.eTax.TaxService.Model.DeclarationInfo;
 
 
 namespace Pelbevio.eTax.OnlineDeclare.Forms
