@@ -81,6 +81,29 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 往期查询：去掉表单号 inBDH 的表格中的公式（保留已显示的值），并记下该表不再计算公式
+        /// </summary>
+        public static void WangQiClearFormula(IList<OD_XMLFileInfoEx> pubXMLFileLst, FpSpread fs, int inBDH)
+        {
+            fs.StopCellEditing();
+            foreach (SheetView sv in fs.Sheets)
+            {
+                if (!(sv.Tag is int) || (int)sv.Tag != inBDH) continue;
+                for (int i = 0; i < sv.RowCount; i++)
+                {
+                    for (int j = 0; j < sv.ColumnCount; j++)
+                    {
+                        if (string.IsNullOrEmpty(sv.Cells[i, j].Formula)) continue;
+                        object value = sv.Cells[i, j].Value;
+                        sv.Cells[i, j].Formula = string.Empty;
+                        sv.Cells[i, j].Value = value;
+                    }
+                }
+            }
+            Write_FormulaEn(pubXMLFileLst, fs, inBDH, false);
+        }
+
+        /// <summary>
         /// 往期查询：当前表格只读（锁定并不可聚焦）
         /// </summary>
         public static void WangQiLocked(FpSpread fs, string inSZ)
