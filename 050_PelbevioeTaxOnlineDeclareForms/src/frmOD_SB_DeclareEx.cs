@@ -79,8 +79,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// Both nodes stay null until they are assigned. Code that reads them must check for null
         /// first.
         /// </summary>
-        XmlNode _periodNode;
-        XmlNode _annualNode;
+        XmlNode dky;
+        XmlNode dkz;
         #endregion
 
         #region 300控件定义
