@@ -100,7 +100,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             AddText(head, "sbrq1", DateTime.Now.ToString("yyyy-MM-dd"));
             if (inTables != null) AddText(root, "yxtbbdstr", inTables);
 
+            // Callers cut the ywbw element out of the text by its closing tag, so it is never written self-closed.
             XmlElement ywbw = doc.CreateElement("ywbw");
+            ywbw.IsEmpty = false;
             root.AppendChild(ywbw);
             foreach (OD_BB_BXX bxx in reports)
             {
