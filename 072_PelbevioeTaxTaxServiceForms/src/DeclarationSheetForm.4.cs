@@ -470,6 +470,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             return FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
         }
 
+        /// <summary>
+        /// 申报状态改变后重新锁定表单
+        /// </summary>
+        public void UpdateSBState()
+        {
+            FpSOperater.DeclareLocked(fpSpread1, ((int)TS_SB_DataFrom.NetSdjkData).ToString(), pubSQ);
+        }
+
         private void fpSpread1_EditChange(object sender, EditorNotifyEventArgs e)
         {
             // Marks the active sheet as edited, which IsEditing later reports.

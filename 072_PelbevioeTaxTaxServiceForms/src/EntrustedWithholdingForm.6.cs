@@ -19,6 +19,7 @@ using Pelbevio.eTax.Common.Public;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.ClassLib; 
+using WTDZSK_Import = Pelbevio.eTax.OnlineDeclare.Model.WTDZSK_Import;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.BLL;
 

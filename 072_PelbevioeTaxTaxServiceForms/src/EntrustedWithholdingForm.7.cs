@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.TaxService.IBLL;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
+using WTDZSK_Import = Pelbevio.eTax.OnlineDeclare.Model.WTDZSK_Import;
 using TS_BLLFactory = Pelbevio.eTax.TaxService.BLLFactory;
 
 using Pelbevio.eTax.TaxService.Model;

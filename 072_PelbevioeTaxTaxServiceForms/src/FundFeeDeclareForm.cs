@@ -19,7 +19,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class FundFeeDeclareForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_TYSB_CBJ : Form, IFormState, ITS_SB_DeclareState
     {
         /// <summary>
         /// Toolbar commands; their visibility is reset per sheet in fpSpread1_ActiveSheetChanged
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// init_var runs in the constructor, so the period and deadline are fixed before Shown
         /// compares them.
         /// </summary>
-        public FundFeeDeclareForm()
+        public frmTS_TYSB_CBJ()
         {
             InitializeComponent();
             init_var();
@@ -1347,7 +1347,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FundFeeDeclareForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_TYSB_CBJ));
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
@@ -1773,14 +1773,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // FundFeeDeclareForm
+            // frmTS_TYSB_CBJ
             // 
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(994, 526);
             this.Controls.Add(this.scTBSM);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "FundFeeDeclareForm";
+            this.Name = "frmTS_TYSB_CBJ";
             this.Text = "政府基金（费）申报表";
             this.Load += new EventHandler(this.frmOD_TYSB_SmallQY_Load);
             this.Shown += new EventHandler(this.frmOD_TYSB_Shown);

@@ -242,14 +242,5 @@ public partial class GovFundReturnForm : Form
                 break;
         }
     }
-
-    protected override void Dispose(bool disposing)
-    {
-        if (disposing && components != null)
-        {
-            components.Dispose();
-        }
-        base.Dispose(disposing);
-    }
 }
 }

@@ -13,7 +13,7 @@ using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.Common.Http4J;
-using BaseDataBLL = Pelbevio.eTax.Common.BLLFactory.BLLFactory;
+using BaseDataBLL = Pelbevio.eTax.Common.BLLFactory.BLLInstance;
 using Pelbevio.eTax.Common.IBLL;
 using Pelbevio.eTax.Common.Interface;
 using BLLInstance = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;

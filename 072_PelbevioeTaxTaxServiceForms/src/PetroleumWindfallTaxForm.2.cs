@@ -7,7 +7,7 @@ using Pelbevio.eTax.TaxService.ClassLib;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class PetroleumWindfallTaxForm : Form
+    public partial class frmTS_FSSRSB_SY : Form
     {
         /// <summary>
         /// 保存全部：先逐页打开（载入各表数据），再校验已载入的各表，一表不通过即停在该表；都通过后逐表保存

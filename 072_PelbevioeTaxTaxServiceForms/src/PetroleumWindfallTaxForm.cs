@@ -23,7 +23,7 @@ using TS_BB_TBSM = Pelbevio.eTax.TaxService.ClassLib.TS_BB_TBSM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
-    public partial class PetroleumWindfallTaxForm : Form, IFormState, ITS_SB_DeclareState
+    public partial class frmTS_FSSRSB_SY : Form, IFormState, ITS_SB_DeclareState
     {
         #region 全局变量
 
@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         #region 构造函数
 
-        public PetroleumWindfallTaxForm()
+        public frmTS_FSSRSB_SY()
         {
             InitializeComponent();
             init_var();
@@ -1372,7 +1372,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PetroleumWindfallTaxForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_FSSRSB_SY));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -1805,14 +1805,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.colResultGZMS.Name = "colResultGZMS";
             this.colResultGZMS.ReadOnly = true;
             // 
-            // PetroleumWindfallTaxForm
+            // frmTS_FSSRSB_SY
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(994, 526);
             this.Controls.Add(this.scTBSM);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "PetroleumWindfallTaxForm";
+            this.Name = "frmTS_FSSRSB_SY";
             this.Text = "石油特别收益金申报";
             this.Load += new System.EventHandler(this.frmOD_FSSRSB_SmallQY_Load);
             this.Shown += new System.EventHandler(this.frmOD_FSSRSB_Shown);

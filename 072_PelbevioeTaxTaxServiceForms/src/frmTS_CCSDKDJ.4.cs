@@ -613,6 +613,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             return FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
         }
 
+        /// <summary>
+        /// 申报状态改变后重新锁定表单
+        /// </summary>
+        public void UpdateSBState()
+        {
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.CCS).ToString(), strSQ);
+        }
+
         #endregion
 
         #region 编辑事件

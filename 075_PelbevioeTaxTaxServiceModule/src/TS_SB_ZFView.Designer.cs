@@ -37,7 +37,6 @@ namespace Pelbevio.eTax.TaxServiceModule
             this.Controls.Add(this.pnlParent);
             this.Name = "TS_SB_ZFView";
             this.Size = new System.Drawing.Size(800, 500);
-            this.Load += new System.EventHandler(this.TS_SB_ZFView_Load);
             this.ResumeLayout(false);
         }
 

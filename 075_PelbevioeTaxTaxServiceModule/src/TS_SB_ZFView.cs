@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.TaxService.Forms;
 
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 申报作废：在面板中承载 frmTS_SB_ZF
+    /// 申报作废：项目中没有承担此功能的窗体，视图只显示标题
     /// </summary>
     [SmartPart]
     public partial class TS_SB_ZFView : UserControl, ITS_SB_ZFView
@@ -20,27 +16,10 @@ namespace Pelbevio.eTax.TaxServiceModule
             InitializeComponent();
         }
 
-        private frmTS_SB_ZF frm = new frmTS_SB_ZF();
-
         protected override void OnLoad(EventArgs e)
         {
             _presenter.OnViewReady();
             base.OnLoad(e);
-        }
-
-        /// <summary>
-        /// 申报状态改变时刷新窗体
-        /// </summary>
-        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
-        public void Started(object sender, DataEventArgs<string> e)
-        {
-            if (frm != null)
-                frm.UpdateSBState();
-        }
-
-        private void TS_SB_ZFView_Load(object sender, EventArgs e)
-        {
-            ShowForm.ShowInPanel(pnlParent, frm);
         }
 
         private TS_SB_ZFViewPresenter _presenter = null;

@@ -1,47 +1,25 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.Utility;
 using Microsoft.Practices.ObjectBuilder;
-using Microsoft.Practices.CompositeUI.EventBroker;
-using Pelbevio.eTax.Common.Interface;
-using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.TaxService.Forms;
 
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 所得税-年报(A类)：在面板中承载 frmTS_SD_A_N
+    /// 所得税-年报(A类)：项目中没有承担此功能的窗体，视图只显示标题
     /// </summary>
     [SmartPart]
-    public partial class TS_SD_A_NView : UserControl, ITS_SD_A_NView, IFormState
+    public partial class TS_SD_A_NView : UserControl, ITS_SD_A_NView
     {
         public TS_SD_A_NView()
         {
             InitializeComponent();
         }
 
-        private frmTS_SD_A_N frm = new frmTS_SD_A_N();
-
         protected override void OnLoad(EventArgs e)
         {
             _presenter.OnViewReady();
             base.OnLoad(e);
-        }
-
-        /// <summary>
-        /// 申报状态改变时刷新窗体
-        /// </summary>
-        [EventSubscription("topic://TS/DeclareChange", ThreadOption.UserInterface)]
-        public void Started(object sender, DataEventArgs<string> e)
-        {
-            if (frm != null)
-                frm.UpdateSBState();
-        }
-
-        private void TS_SD_A_NView_Load(object sender, EventArgs e)
-        {
-            ShowForm.ShowInPanel(pnlParent, frm);
         }
 
         private TS_SD_A_NViewPresenter _presenter = null;
@@ -54,8 +32,5 @@ namespace Pelbevio.eTax.TaxServiceModule
                 _presenter.View = this;
             }
         }
-
-        public bool IsEditing()
-        { return frm.IsEditing(); }
     }
 }

@@ -37,7 +37,6 @@ namespace Pelbevio.eTax.TaxServiceModule
             this.Controls.Add(this.pnlParent);
             this.Name = "TS_ZS_CXView";
             this.Size = new System.Drawing.Size(800, 500);
-            this.Load += new System.EventHandler(this.TS_ZS_CXView_Load);
             this.ResumeLayout(false);
         }
 

@@ -2,13 +2,11 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Microsoft.Practices.ObjectBuilder;
-using Pelbevio.eTax.Common.Utility;
-using Pelbevio.eTax.TaxService.Forms;
 
 namespace Pelbevio.eTax.TaxServiceModule
 {
     /// <summary>
-    /// 征收信息查询：在面板中承载 frmTS_ZS_CX
+    /// 征收信息查询：项目中没有承担此功能的窗体，视图只显示标题
     /// </summary>
     [SmartPart]
     public partial class TS_ZS_CXView : UserControl, ITS_ZS_CXView
@@ -18,17 +16,10 @@ namespace Pelbevio.eTax.TaxServiceModule
             InitializeComponent();
         }
 
-        private frmTS_ZS_CX frm = new frmTS_ZS_CX();
-
         protected override void OnLoad(EventArgs e)
         {
             _presenter.OnViewReady();
             base.OnLoad(e);
-        }
-
-        private void TS_ZS_CXView_Load(object sender, EventArgs e)
-        {
-            ShowForm.ShowInPanel(pnlParent, frm);
         }
 
         private TS_ZS_CXViewPresenter _presenter = null;
