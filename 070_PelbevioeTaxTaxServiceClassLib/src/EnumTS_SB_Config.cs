@@ -10,6 +10,8 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         SD_YJ_Gdzc_Kxhydm = 15112401,
         SD_YJ_Gdzc_Xwqylx = 15112402,
         SDSYJAQYLX = 991002,
+        TS_SD_A_YJ_QYLX = 991003,
+        S_2018_QYLX = 991004,
         SFZZSFBCZ = 15012002,
         DLHSFZJG_WZCZB = 15012003,
         ZZ_FB1_SFSH = 2,

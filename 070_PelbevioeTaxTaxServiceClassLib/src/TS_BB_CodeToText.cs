@@ -108,6 +108,32 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_SD_Comlst_ZYS_CS(strMC);
         }
 
+        /// <summary>
+        /// 非税收入征收项目代码转名称
+        /// </summary>
+        public static string TS_FSSR_ZSXM(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_SB_ZFXMDM(strDM);
+        }
+
+        /// <summary>
+        /// 非税收入征收品目代码转名称（征收品目代码表），无此代码时返回代码本身
+        /// </summary>
+        public static string TS_FSSR_ZSPM(string strDM)
+        {
+            return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_ZSPMDMToMC_ByXML(strDM);
+        }
+
+        /// <summary>
+        /// 非税收入征收品目的征收标准（征收品目代码表的费率），无此代码时为空
+        /// </summary>
+        public static string TS_FSSR_ZSBZ(string strDM)
+        {
+            var model = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_DM_Zspm().GetModelListAll()
+                .Find(o => o.ZSPMDM == strDM);
+            return model == null ? string.Empty : model.SL.ToString();
+        }
+
         public static String get_rq(String rq, String lx)
         {
             return Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.get_rq(rq, lx);

@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     XmlDocument xmlDocToSend = new XmlDocument();
                     xmlDocToSend.Load(gistrSjdz);
-                    XmlNode x = Pelbevio.eTax.TaxService.ClassLib.SBBW_XmlOpr.GetNodeByPath(xmlDocToSend, "taxML");
+                    XmlNode x = SBBW_XmlOpr.GetNodeByPath(xmlDocToSend, "taxML");
                     // This fills the template's first three child nodes in order: registration
                     // number, period start and period end. The template must keep that node order.
                     x.ChildNodes.Item(0).InnerText = PublicInfo.Sys_Comp.G3_djxh;

@@ -98,8 +98,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread1.TabIndex = 1;
             this.fpSpread1.VScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.AsNeeded;
             this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
-            this.fpSpread1.EditModeOn += new System.EventHandler(this.fpSpread1_EditModeOn);
-            this.fpSpread1.EditChange += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread1_EditChange);
             // 
             // fpSpread1_Sheet1
             // 
