@@ -69,6 +69,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         #region 变量
         private string monthStringLast;
+        private System.ComponentModel.IContainer components = null;
         #endregion
 
         /// <summary>
