@@ -1,0 +1,541 @@
+namespace Pelbevio.eTax.TaxService.Forms
+{
+    partial class frmTS_ZYS
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmTS_ZYS));
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.tsbSelect = new System.Windows.Forms.ToolStripButton();
+            this.tsbExcelDownload = new System.Windows.Forms.ToolStripButton();
+            this.tsbExcelImport = new System.Windows.Forms.ToolStripButton();
+            this.tsbExtract = new System.Windows.Forms.ToolStripButton();
+            this.tsbAddLine = new System.Windows.Forms.ToolStripButton();
+            this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
+            this.tsbClear = new System.Windows.Forms.ToolStripButton();
+            this.tsbSave = new System.Windows.Forms.ToolStripButton();
+            this.tsbSaveAll = new System.Windows.Forms.ToolStripButton();
+            this.tsbDeclare = new System.Windows.Forms.ToolStripButton();
+            this.tsbFeedback = new System.Windows.Forms.ToolStripButton();
+            this.tsbFormula = new System.Windows.Forms.ToolStripButton();
+            this.toggleSummaryButton = new System.Windows.Forms.ToolStripButton();
+            this.tsbPrint = new System.Windows.Forms.ToolStripButton();
+            this.tsbExport = new System.Windows.Forms.ToolStripButton();
+            this.tsbFullScreen = new System.Windows.Forms.ToolStripButton();
+            this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.summarySplitContainer = new System.Windows.Forms.SplitContainer();
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread();
+            this.tcInfo = new System.Windows.Forms.TabControl();
+            this.tpTBSM = new System.Windows.Forms.TabPage();
+            this.txtTBSM = new System.Windows.Forms.TextBox();
+            this.tpBXX = new System.Windows.Forms.TabPage();
+            this.headerGrid = new System.Windows.Forms.DataGridView();
+            this.colOrderNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colTS_BB_BXXBSM = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIsMust = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIsSaved = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.resultTab = new System.Windows.Forms.TabPage();
+            this.resultGrid = new System.Windows.Forms.DataGridView();
+            this.colResultBSM = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultLC = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultSHGX = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colResultGZMS = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.toolStrip1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.summarySplitContainer)).BeginInit();
+            this.summarySplitContainer.Panel1.SuspendLayout();
+            this.summarySplitContainer.Panel2.SuspendLayout();
+            this.summarySplitContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
+            this.tcInfo.SuspendLayout();
+            this.tpTBSM.SuspendLayout();
+            this.tpBXX.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.headerGrid)).BeginInit();
+            this.resultTab.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.resultGrid)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+            this.toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbSelect,
+            this.tsbExcelDownload,
+            this.tsbExcelImport,
+            this.tsbExtract,
+            this.tsbAddLine,
+            this.tsbDeleteLine,
+            this.tsbClear,
+            this.tsbSave,
+            this.tsbSaveAll,
+            this.tsbDeclare,
+            this.tsbFeedback,
+            this.tsbFormula,
+            this.toggleSummaryButton,
+            this.tsbPrint,
+            this.tsbExport,
+            this.tsbFullScreen});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(994, 27);
+            this.toolStrip1.TabIndex = 2;
+            this.toolStrip1.Text = "toolStrip1";
+            // 
+            // tsbSelect
+            // 
+            this.tsbSelect.Image = ((System.Drawing.Image)(resources.GetObject("tsbSelect.Image")));
+            this.tsbSelect.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSelect.Name = "tsbSelect";
+            this.tsbSelect.Size = new System.Drawing.Size(80, 24);
+            this.tsbSelect.Text = "选择报表";
+            this.tsbSelect.Click += new System.EventHandler(this.tsbSelect_Click);
+            // 
+            // tsbExcelDownload
+            // 
+            this.tsbExcelDownload.Image = global::Pelbevio.eTax.TaxService.Forms.Properties.Resources._30;
+            this.tsbExcelDownload.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExcelDownload.Name = "tsbExcelDownload";
+            this.tsbExcelDownload.Size = new System.Drawing.Size(80, 24);
+            this.tsbExcelDownload.Text = "模板下载";
+            this.tsbExcelDownload.Click += new System.EventHandler(this.tsbExcelDownload_Click);
+            // 
+            // tsbExcelImport
+            // 
+            this.tsbExcelImport.Image = global::Pelbevio.eTax.TaxService.Forms.Properties.Resources._9;
+            this.tsbExcelImport.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExcelImport.Name = "tsbExcelImport";
+            this.tsbExcelImport.Size = new System.Drawing.Size(56, 24);
+            this.tsbExcelImport.Text = "导入";
+            this.tsbExcelImport.Click += new System.EventHandler(this.tsbExcelImport_Click);
+            // 
+            // tsbExtract
+            // 
+            this.tsbExtract.Image = ((System.Drawing.Image)(resources.GetObject("tsbExtract.Image")));
+            this.tsbExtract.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExtract.Name = "tsbExtract";
+            this.tsbExtract.Size = new System.Drawing.Size(56, 24);
+            this.tsbExtract.Text = "提取";
+            this.tsbExtract.Click += new System.EventHandler(this.tsbExtract_Click);
+            // 
+            // tsbAddLine
+            // 
+            this.tsbAddLine.Image = ((System.Drawing.Image)(resources.GetObject("tsbAddLine.Image")));
+            this.tsbAddLine.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbAddLine.Name = "tsbAddLine";
+            this.tsbAddLine.Size = new System.Drawing.Size(68, 24);
+            this.tsbAddLine.Text = "增加行";
+            // 
+            // tsbDeleteLine
+            // 
+            this.tsbDeleteLine.Image = ((System.Drawing.Image)(resources.GetObject("tsbDeleteLine.Image")));
+            this.tsbDeleteLine.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDeleteLine.Name = "tsbDeleteLine";
+            this.tsbDeleteLine.Size = new System.Drawing.Size(68, 24);
+            this.tsbDeleteLine.Text = "删除行";
+            // 
+            // tsbClear
+            // 
+            this.tsbClear.Image = ((System.Drawing.Image)(resources.GetObject("tsbClear.Image")));
+            this.tsbClear.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbClear.Name = "tsbClear";
+            this.tsbClear.Size = new System.Drawing.Size(56, 24);
+            this.tsbClear.Text = "重填";
+            this.tsbClear.Click += new System.EventHandler(this.tsbClear_Click);
+            // 
+            // tsbSave
+            // 
+            this.tsbSave.Image = ((System.Drawing.Image)(resources.GetObject("tsbSave.Image")));
+            this.tsbSave.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSave.Name = "tsbSave";
+            this.tsbSave.Size = new System.Drawing.Size(56, 24);
+            this.tsbSave.Text = "保存";
+            this.tsbSave.Click += new System.EventHandler(this.tsbSave_Click);
+            // 
+            // tsbSaveAll
+            // 
+            this.tsbSaveAll.Image = ((System.Drawing.Image)(resources.GetObject("tsbSave.Image")));
+            this.tsbSaveAll.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbSaveAll.Name = "tsbSaveAll";
+            this.tsbSaveAll.Size = new System.Drawing.Size(80, 24);
+            this.tsbSaveAll.Text = "保存全部";
+            this.tsbSaveAll.Click += new System.EventHandler(this.tsbSaveAll_Click);
+            // 
+            // tsbDeclare
+            // 
+            this.tsbDeclare.Image = ((System.Drawing.Image)(resources.GetObject("tsbDeclare.Image")));
+            this.tsbDeclare.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDeclare.Name = "tsbDeclare";
+            this.tsbDeclare.Size = new System.Drawing.Size(56, 24);
+            this.tsbDeclare.Text = "申报";
+            this.tsbDeclare.Click += new System.EventHandler(this.tsbDeclare_Click);
+            // 
+            // tsbFeedback
+            // 
+            this.tsbFeedback.Image = ((System.Drawing.Image)(resources.GetObject("tsbFeedback.Image")));
+            this.tsbFeedback.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFeedback.Name = "tsbFeedback";
+            this.tsbFeedback.Size = new System.Drawing.Size(56, 24);
+            this.tsbFeedback.Text = "反馈";
+            this.tsbFeedback.Click += new System.EventHandler(this.tsbFeedback_Click);
+            // 
+            // tsbFormula
+            // 
+            this.tsbFormula.Checked = true;
+            this.tsbFormula.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.tsbFormula.Image = global::Pelbevio.eTax.TaxService.Forms.Properties.Resources.Formula;
+            this.tsbFormula.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFormula.Name = "tsbFormula";
+            this.tsbFormula.Size = new System.Drawing.Size(80, 24);
+            this.tsbFormula.Text = "公式校验";
+            this.tsbFormula.Visible = false;
+            this.tsbFormula.CheckedChanged += new System.EventHandler(this.tsbFormula_CheckedChanged);
+            this.tsbFormula.Click += new System.EventHandler(this.tsbFormula_Click);
+            // 
+            // toggleSummaryButton
+            // 
+            this.toggleSummaryButton.Image = global::Pelbevio.eTax.TaxService.Forms.Properties.Resources._151;
+            this.toggleSummaryButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toggleSummaryButton.Name = "toggleSummaryButton";
+            this.toggleSummaryButton.Size = new System.Drawing.Size(80, 24);
+            this.toggleSummaryButton.Text = "填报说明";
+            this.toggleSummaryButton.Click += new System.EventHandler(this.tsbTBSM_Click);
+            // 
+            // tsbPrint
+            // 
+            this.tsbPrint.Image = ((System.Drawing.Image)(resources.GetObject("tsbPrint.Image")));
+            this.tsbPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbPrint.Name = "tsbPrint";
+            this.tsbPrint.Size = new System.Drawing.Size(56, 24);
+            this.tsbPrint.Text = "打印";
+            this.tsbPrint.Click += new System.EventHandler(this.tsbPrint_Click);
+            // 
+            // tsbExport
+            // 
+            this.tsbExport.Image = ((System.Drawing.Image)(resources.GetObject("tsbExport.Image")));
+            this.tsbExport.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbExport.Name = "tsbExport";
+            this.tsbExport.Size = new System.Drawing.Size(56, 24);
+            this.tsbExport.Text = "导出";
+            this.tsbExport.Click += new System.EventHandler(this.tsbExport_Click);
+            // 
+            // tsbFullScreen
+            // 
+            this.tsbFullScreen.Image = global::Pelbevio.eTax.TaxService.Forms.Properties.Resources._29;
+            this.tsbFullScreen.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbFullScreen.Name = "tsbFullScreen";
+            this.tsbFullScreen.Size = new System.Drawing.Size(56, 24);
+            this.tsbFullScreen.Text = "全屏";
+            this.tsbFullScreen.Click += new System.EventHandler(this.tsbFullScreen_Click);
+            // 
+            // summarySplitContainer
+            // 
+            this.summarySplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.summarySplitContainer.Location = new System.Drawing.Point(0, 27);
+            this.summarySplitContainer.Name = "summarySplitContainer";
+            this.summarySplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            // 
+            // summarySplitContainer.Panel1
+            // 
+            this.summarySplitContainer.Panel1.Controls.Add(this.fpSpread1);
+            // 
+            // summarySplitContainer.Panel2
+            // 
+            this.summarySplitContainer.Panel2.Controls.Add(this.tcInfo);
+            this.summarySplitContainer.Size = new System.Drawing.Size(994, 499);
+            this.summarySplitContainer.SplitterDistance = 282;
+            this.summarySplitContainer.TabIndex = 27;
+            // 
+            // fpSpread1
+            // 
+            this.fpSpread1.AccessibleDescription = "fpSpread1, 运输发票, Row 0, Column 0, ";
+            this.fpSpread1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fpSpread1.Location = new System.Drawing.Point(0, 0);
+            this.fpSpread1.Name = "fpSpread1";
+            this.fpSpread1.Size = new System.Drawing.Size(994, 282);
+            this.fpSpread1.TabIndex = 0;
+            this.fpSpread1.TabStripRatio = 0.8D;
+            this.fpSpread1.DialogKey += new FarPoint.Win.Spread.DialogKeyEventHandler(this.fpSpread1_DialogKey);
+            this.fpSpread1.SheetTabClick += new FarPoint.Win.Spread.SheetTabClickEventHandler(this.fpSpread1_SheetTabClick);
+            this.fpSpread1.ActiveSheetChanged += new System.EventHandler(this.fpSpread1_ActiveSheetChanged);
+            this.fpSpread1.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.fpSpread1_Change);
+            this.fpSpread1.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSpread1_CellClick);
+            this.fpSpread1.EditChange += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.fpSpread1_EditChange);
+            // 
+            // tcInfo
+            // 
+            this.tcInfo.Alignment = System.Windows.Forms.TabAlignment.Bottom;
+            this.tcInfo.Controls.Add(this.tpTBSM);
+            this.tcInfo.Controls.Add(this.tpBXX);
+            this.tcInfo.Controls.Add(this.resultTab);
+            this.tcInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tcInfo.Location = new System.Drawing.Point(0, 0);
+            this.tcInfo.Name = "tcInfo";
+            this.tcInfo.SelectedIndex = 0;
+            this.tcInfo.Size = new System.Drawing.Size(994, 213);
+            this.tcInfo.TabIndex = 2;
+            // 
+            // tpTBSM
+            // 
+            this.tpTBSM.Controls.Add(this.txtTBSM);
+            this.tpTBSM.Location = new System.Drawing.Point(4, 4);
+            this.tpTBSM.Name = "tpTBSM";
+            this.tpTBSM.Padding = new System.Windows.Forms.Padding(3);
+            this.tpTBSM.Size = new System.Drawing.Size(986, 187);
+            this.tpTBSM.TabIndex = 0;
+            this.tpTBSM.Text = "填报说明";
+            this.tpTBSM.UseVisualStyleBackColor = true;
+            // 
+            // txtTBSM
+            // 
+            this.txtTBSM.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtTBSM.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.txtTBSM.Location = new System.Drawing.Point(3, 3);
+            this.txtTBSM.Multiline = true;
+            this.txtTBSM.Name = "txtTBSM";
+            this.txtTBSM.ReadOnly = true;
+            this.txtTBSM.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtTBSM.Size = new System.Drawing.Size(980, 181);
+            this.txtTBSM.TabIndex = 0;
+            // 
+            // tpBXX
+            // 
+            this.tpBXX.Controls.Add(this.headerGrid);
+            this.tpBXX.Location = new System.Drawing.Point(4, 4);
+            this.tpBXX.Name = "tpBXX";
+            this.tpBXX.Padding = new System.Windows.Forms.Padding(3);
+            this.tpBXX.Size = new System.Drawing.Size(986, 187);
+            this.tpBXX.TabIndex = 2;
+            this.tpBXX.Text = "表信息";
+            this.tpBXX.UseVisualStyleBackColor = true;
+            // 
+            // headerGrid
+            // 
+            this.headerGrid.AllowUserToAddRows = false;
+            this.headerGrid.AllowUserToDeleteRows = false;
+            this.headerGrid.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(181)))), ((int)(((byte)(203)))), ((int)(((byte)(227)))));
+            this.headerGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.headerGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colOrderNo,
+            this.colTS_BB_BXXBSM,
+            this.colIsMust,
+            this.colIsSaved});
+            this.headerGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.headerGrid.Location = new System.Drawing.Point(3, 3);
+            this.headerGrid.MultiSelect = false;
+            this.headerGrid.Name = "headerGrid";
+            this.headerGrid.ReadOnly = true;
+            this.headerGrid.RowTemplate.Height = 23;
+            this.headerGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.headerGrid.Size = new System.Drawing.Size(980, 181);
+            this.headerGrid.TabIndex = 30;
+            this.headerGrid.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvBXX_DataBindingComplete);
+            // 
+            // colOrderNo
+            // 
+            this.colOrderNo.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colOrderNo.DataPropertyName = "OrderNo";
+            this.colOrderNo.HeaderText = "序号";
+            this.colOrderNo.Name = "colOrderNo";
+            this.colOrderNo.ReadOnly = true;
+            this.colOrderNo.Width = 54;
+            // 
+            // colTS_BB_BXXBSM
+            // 
+            this.colTS_BB_BXXBSM.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colTS_BB_BXXBSM.DataPropertyName = "TS_BB_BXX.BSM";
+            this.colTS_BB_BXXBSM.HeaderText = "报表名称";
+            this.colTS_BB_BXXBSM.Name = "colTS_BB_BXXBSM";
+            this.colTS_BB_BXXBSM.ReadOnly = true;
+            this.colTS_BB_BXXBSM.Width = 78;
+            // 
+            // colIsMust
+            // 
+            this.colIsMust.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colIsMust.HeaderText = "是否必填表";
+            this.colIsMust.Name = "colIsMust";
+            this.colIsMust.ReadOnly = true;
+            this.colIsMust.Width = 90;
+            // 
+            // colIsSaved
+            // 
+            this.colIsSaved.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colIsSaved.HeaderText = "是否已保存";
+            this.colIsSaved.Name = "colIsSaved";
+            this.colIsSaved.ReadOnly = true;
+            this.colIsSaved.Width = 90;
+            // 
+            // resultTab
+            // 
+            this.resultTab.Controls.Add(this.resultGrid);
+            this.resultTab.Location = new System.Drawing.Point(4, 4);
+            this.resultTab.Name = "resultTab";
+            this.resultTab.Padding = new System.Windows.Forms.Padding(3);
+            this.resultTab.Size = new System.Drawing.Size(986, 187);
+            this.resultTab.TabIndex = 1;
+            this.resultTab.Text = "审核结果";
+            this.resultTab.UseVisualStyleBackColor = true;
+            // 
+            // resultGrid
+            // 
+            this.resultGrid.AllowUserToAddRows = false;
+            this.resultGrid.AllowUserToDeleteRows = false;
+            this.resultGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
+            this.resultGrid.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(181)))), ((int)(((byte)(203)))), ((int)(((byte)(227)))));
+            this.resultGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.resultGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colResultBSM,
+            this.colResultLC,
+            this.colResultSHGX,
+            this.colResultGZMS});
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.resultGrid.DefaultCellStyle = dataGridViewCellStyle1;
+            this.resultGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.resultGrid.Location = new System.Drawing.Point(3, 3);
+            this.resultGrid.MultiSelect = false;
+            this.resultGrid.Name = "resultGrid";
+            this.resultGrid.ReadOnly = true;
+            this.resultGrid.RowTemplate.Height = 23;
+            this.resultGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.resultGrid.Size = new System.Drawing.Size(980, 181);
+            this.resultGrid.TabIndex = 31;
+            // 
+            // colResultBSM
+            // 
+            this.colResultBSM.DataPropertyName = "BSM";
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.colResultBSM.DefaultCellStyle = dataGridViewCellStyle2;
+            this.colResultBSM.HeaderText = "报表名称";
+            this.colResultBSM.Name = "colResultBSM";
+            this.colResultBSM.ReadOnly = true;
+            this.colResultBSM.Width = 133;
+            // 
+            // colResultLC
+            // 
+            this.colResultLC.DataPropertyName = "LC";
+            this.colResultLC.HeaderText = "栏次";
+            this.colResultLC.Name = "colResultLC";
+            this.colResultLC.ReadOnly = true;
+            this.colResultLC.Width = 60;
+            // 
+            // colResultSHGX
+            // 
+            this.colResultSHGX.DataPropertyName = "SHGX";
+            this.colResultSHGX.HeaderText = "审核关系";
+            this.colResultSHGX.Name = "colResultSHGX";
+            this.colResultSHGX.ReadOnly = true;
+            this.colResultSHGX.Width = 80;
+            // 
+            // colResultGZMS
+            // 
+            this.colResultGZMS.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colResultGZMS.DataPropertyName = "GZMS";
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.colResultGZMS.DefaultCellStyle = dataGridViewCellStyle3;
+            this.colResultGZMS.HeaderText = "公式";
+            this.colResultGZMS.Name = "colResultGZMS";
+            this.colResultGZMS.ReadOnly = true;
+            // 
+            // frmTS_ZYS
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(994, 526);
+            this.Controls.Add(this.summarySplitContainer);
+            this.Controls.Add(this.toolStrip1);
+            this.Name = "frmTS_ZYS";
+            this.Text = "资源税";
+            this.Load += new System.EventHandler(this.frmOD_ZYS_SmallQY_Load);
+            this.Shown += new System.EventHandler(this.frmOD_ZYS_Shown);
+            this.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.frmOD_ZYS_PreviewKeyDown);
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
+            this.summarySplitContainer.Panel1.ResumeLayout(false);
+            this.summarySplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.summarySplitContainer)).EndInit();
+            this.summarySplitContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).EndInit();
+            this.tcInfo.ResumeLayout(false);
+            this.tpTBSM.ResumeLayout(false);
+            this.tpTBSM.PerformLayout();
+            this.tpBXX.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.headerGrid)).EndInit();
+            this.resultTab.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.resultGrid)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripButton tsbExtract;
+        private System.Windows.Forms.ToolStripButton tsbAddLine;
+        private System.Windows.Forms.ToolStripButton tsbDeleteLine;
+        private System.Windows.Forms.ToolStripButton tsbClear;
+        private System.Windows.Forms.ToolStripButton tsbSave;
+        private System.Windows.Forms.ToolStripButton tsbSaveAll;
+        private System.Windows.Forms.ToolStripButton tsbDeclare;
+        private System.Windows.Forms.ToolStripButton tsbFeedback;
+        private System.Windows.Forms.ToolStripButton tsbPrint;
+        private System.Windows.Forms.ToolStripButton tsbSelect;
+        private System.Windows.Forms.ToolStripButton tsbExport;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+        private System.Windows.Forms.SplitContainer summarySplitContainer;
+        private System.Windows.Forms.ToolStripButton toggleSummaryButton;
+        private System.Windows.Forms.ToolStripButton tsbFormula;
+        private System.Windows.Forms.ToolStripButton tsbExcelImport;
+        private System.Windows.Forms.ToolStripButton tsbExcelDownload;
+        private System.Windows.Forms.TabControl tcInfo;
+        private System.Windows.Forms.TabPage tpTBSM;
+        private System.Windows.Forms.TextBox txtTBSM;
+        private System.Windows.Forms.TabPage tpBXX;
+        private System.Windows.Forms.DataGridView headerGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colOrderNo;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colTS_BB_BXXBSM;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIsMust;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIsSaved;
+        private System.Windows.Forms.TabPage resultTab;
+        private System.Windows.Forms.ToolStripButton tsbFullScreen;
+        private System.Windows.Forms.DataGridView resultGrid;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultBSM;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultLC;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultSHGX;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colResultGZMS;
+    }
+}
