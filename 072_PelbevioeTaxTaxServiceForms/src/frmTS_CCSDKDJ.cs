@@ -312,8 +312,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 2].Text = tX161Mains[0].bz;
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 7].Text = tX161Mains[0].dlr;
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 12].Text = tX161Mains[0].dlrsfzh;
-                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 3].Text = tX161Mains[0].sbclsl;
-                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 9].Text = tX161Mains[0].sbcbsl;
+                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 3].Text = tX161Mains[0].sbclsl.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 9].Text = tX161Mains[0].sbcbsl.ToString();
                 }
             }
 
@@ -357,15 +357,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                             sv.Cells[i + 8, 3].Value = tX161s[0].zspm;
                             sv.Cells[i + 8, 4].Value = tX161s[0].zszm;
                             sv.Cells[i + 8, 5].Value = tX161s[0].jsdw;
-                            sv.Cells[i + 8, 6].Text = tX161s[0].jsdwsl;
-                            sv.Cells[i + 8, 7].Text = tX161s[0].dwse;
-                            sv.Cells[i + 8, 8].Text = tX161s[0].nynse;
-                            sv.Cells[i + 8, 9].Text = tX161s[0].njmse;
+                            sv.Cells[i + 8, 6].Text = tX161s[0].jsdwsl.ToString();
+                            sv.Cells[i + 8, 7].Text = tX161s[0].dwse.ToString();
+                            sv.Cells[i + 8, 8].Text = tX161s[0].nynse.ToString();
+                            sv.Cells[i + 8, 9].Text = tX161s[0].njmse.ToString();
                             sv.Cells[i + 8, 10].Text = tX161s[0].jmxzdm;
                             sv.Cells[i + 8, 11].Text = tX161s[0].jmzmh;
-                            sv.Cells[i + 8, 12].Text = tX161s[0].dnynse;
-                            sv.Cells[i + 8, 13].Text = tX161s[0].bnyjse;
-                            sv.Cells[i + 8, 14].Text = tX161s[0].bnybse;
+                            sv.Cells[i + 8, 12].Text = tX161s[0].dnynse.ToString();
+                            sv.Cells[i + 8, 13].Text = tX161s[0].bnyjse.ToString();
+                            sv.Cells[i + 8, 14].Text = tX161s[0].bnybse.ToString();
                         }
                     }
                 }
@@ -404,15 +404,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 sv.Cells[i +  sv.RowCount - 7 - tX163s.Count, 3].Value = tX161s[0].zspm;
                                 sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 4].Value = tX161s[0].zszm;
                                 sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 5].Value = tX161s[0].jsdw;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 6].Text = tX161s[0].jsdwsl;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 7].Text = tX161s[0].dwse;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 8].Text = tX161s[0].nynse;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 9].Text = tX161s[0].njmse;
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 6].Text = tX161s[0].jsdwsl.ToString();
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 7].Text = tX161s[0].dwse.ToString();
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 8].Text = tX161s[0].nynse.ToString();
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 9].Text = tX161s[0].njmse.ToString();
                                 sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 10].Text = tX161s[0].jmxzdm;
                                 sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 11].Text = tX161s[0].jmzmh;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 12].Text = tX161s[0].dnynse;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 13].Text = tX161s[0].bnyjse;
-                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 14].Text = tX161s[0].bnybse;
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 12].Text = tX161s[0].dnynse.ToString();
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 13].Text = tX161s[0].bnyjse.ToString();
+                                sv.Cells[i + sv.RowCount - 7 - tX163s.Count, 14].Text = tX161s[0].bnybse.ToString();
                             }
                         }
                     }
@@ -485,8 +485,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 2].Text = tX161Mains[0].bz;
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 8].Text = tX161Mains[0].dlr;
                     this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 3, 13].Text = tX161Mains[0].dlrsfzh;
-                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 3].Text = tX161Mains[0].sbclsl;
-                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 10].Text = tX161Mains[0].sbcbsl;
+                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 3].Text = tX161Mains[0].sbclsl.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[sv.RowCount - 6, 10].Text = tX161Mains[0].sbcbsl.ToString();
                 }
             }
             //CCS21401001
@@ -526,15 +526,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sv.Cells[li_count2 + 8, 3].Value = tX161s[i].zspm;
                         sv.Cells[li_count2 + 8, 4].Value = tX161s[i].zszm;
                         sv.Cells[li_count2 + 8, 5].Value = tX161s[i].jsdw;
-                        sv.Cells[li_count2 + 8, 6].Text = tX161s[i].jsdwsl;
-                        sv.Cells[li_count2 + 8, 7].Text = tX161s[i].dwse;
-                        sv.Cells[li_count2 + 8, 8].Text = tX161s[i].nynse;
-                        sv.Cells[li_count2 + 8, 9].Text = tX161s[i].njmse;
+                        sv.Cells[li_count2 + 8, 6].Text = tX161s[i].jsdwsl.ToString();
+                        sv.Cells[li_count2 + 8, 7].Text = tX161s[i].dwse.ToString();
+                        sv.Cells[li_count2 + 8, 8].Text = tX161s[i].nynse.ToString();
+                        sv.Cells[li_count2 + 8, 9].Text = tX161s[i].njmse.ToString();
                         sv.Cells[li_count2 + 8, 10].Text = tX161s[i].jmxzdm;
                         sv.Cells[li_count2 + 8, 11].Text = tX161s[i].jmzmh;
-                        sv.Cells[li_count2 + 8, 12].Text = tX161s[i].dnynse;
-                        sv.Cells[li_count2 + 8, 13].Text = tX161s[i].bnyjse;
-                        sv.Cells[li_count2 + 8, 14].Text = tX161s[i].bnybse;
+                        sv.Cells[li_count2 + 8, 12].Text = tX161s[i].dnynse.ToString();
+                        sv.Cells[li_count2 + 8, 13].Text = tX161s[i].bnyjse.ToString();
+                        sv.Cells[li_count2 + 8, 14].Text = tX161s[i].bnybse.ToString();
                     }
                 }
                 // Totals are recalculated only after every row has been filled.
