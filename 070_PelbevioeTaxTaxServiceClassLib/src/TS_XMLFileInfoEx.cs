@@ -16,6 +16,13 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             set { this.fldTS_BB_BXX = value; }
         }
         /// <summary>
+        /// 报表代号（即 TS_BB_BXX.BDH）
+        /// </summary>
+        public int bdh
+        {
+            get { return this.fldTS_BB_BXX.BDH; }
+        }
+        /// <summary>
         /// Unlike TS_XMLFileInfo, this path is stored as given and is not derived from a relative
         /// path.
         /// </summary>

@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["Flag1"] != null) && (row["Flag1"].ToString() != ""))
                 {
-                    model.Flag1 = decimal.Parse(row["Flag1"].ToString());
+                    model.Flag1 = row["Flag1"].ToString();
                 }
                 if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
@@ -124,7 +124,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BXH,LC,BDZRSKSSQQ,BDZRSKSSQZ,BZ,DWSE,DZHS,DZRSKSSQQ,DZRSKSSQZ,Flag1,JMSE,JSYJ,SL,SSHY,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM)");
             builder.Append(" values (");
             builder.Append("@BXH,@LC,@BDZRSKSSQQ,@BDZRSKSSQZ,@BZ,@DWSE,@DZHS,@DZRSKSSQQ,@DZRSKSSQZ,@Flag1,@JMSE,@JSYJ,@SL,@SSHY,@YDZSE,@YJDZSE,@YJSK,@YNSE,@ZSPM,@ZSXM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@Flag1", SqlDbType.Decimal, 9), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@BDZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@BDZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@BZ", SqlDbType.VarChar, 500), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@DZRSKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@DZRSKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@Flag1", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JSYJ", SqlDbType.Decimal, 9), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.BDZRSKSSQQ;

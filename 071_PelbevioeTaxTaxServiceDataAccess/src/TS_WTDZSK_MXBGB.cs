@@ -52,11 +52,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["Flag1"] != null) && (row["Flag1"].ToString() != ""))
                 {
-                    model.Flag1 = decimal.Parse(row["Flag1"].ToString());
+                    model.Flag1 = row["Flag1"].ToString();
                 }
                 if ((row["Flag2"] != null) && (row["Flag2"].ToString() != ""))
                 {
-                    model.Flag2 = decimal.Parse(row["Flag2"].ToString());
+                    model.Flag2 = row["Flag2"].ToString();
                 }
                 if ((row["Flag3"] != null) && (row["Flag3"].ToString() != ""))
                 {
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 }
                 if ((row["SYZL"] != null) && (row["SYZL"].ToString() != ""))
                 {
-                    model.SYZL = decimal.Parse(row["SYZL"].ToString());
+                    model.SYZL = row["SYZL"].ToString();
                 }
                 if ((row["YDZSE"] != null) && (row["YDZSE"].ToString() != ""))
                 {
@@ -160,7 +160,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append("BDZCBMC,BDZCBSBH,BDZNSRMC,BDZNSRSBH,BXH,DWSE,DZHS,Flag1,Flag2,Flag3,JMSE,JMSXMC,JMXZDM,JSYJ,LC,SKSSQQ,SKSSQZ,SL,SSHY,SYBH,SYBZ,SYZL,YDZSE,YJDZSE,YJSK,YNSE,ZSPM,ZSXM,ZSZM)");
             builder.Append(" values (");
             builder.Append("@BDZCBMC,@BDZCBSBH,@BDZNSRMC,@BDZNSRSBH,@BXH,@DWSE,@DZHS,@Flag1,@Flag2,@Flag3,@JMSE,@JMSXMC,@JMXZDM,@JSYJ,@LC,@SKSSQQ,@SKSSQZ,@SL,@SSHY,@SYBH,@SYBZ,@SYZL,@YDZSE,@YJDZSE,@YJSK,@YNSE,@ZSPM,@ZSXM,@ZSZM)");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDZCBMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZCBSBH", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@Flag1", SqlDbType.Decimal, 9), new SqlParameter("@Flag2", SqlDbType.Decimal, 9), new SqlParameter("@Flag3", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSXMC", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@JSYJ", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@SKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@SYBZ", SqlDbType.VarChar, 500), new SqlParameter("@SYZL", SqlDbType.Decimal, 9), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500) };
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDZCBMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZCBSBH", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRMC", SqlDbType.VarChar, 500), new SqlParameter("@BDZNSRSBH", SqlDbType.VarChar, 500), new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@DWSE", SqlDbType.Decimal, 9), new SqlParameter("@DZHS", SqlDbType.Decimal, 9), new SqlParameter("@Flag1", SqlDbType.VarChar, 500), new SqlParameter("@Flag2", SqlDbType.VarChar, 500), new SqlParameter("@Flag3", SqlDbType.VarChar, 500), new SqlParameter("@JMSE", SqlDbType.Decimal, 9), new SqlParameter("@JMSXMC", SqlDbType.VarChar, 500), new SqlParameter("@JMXZDM", SqlDbType.VarChar, 500), new SqlParameter("@JSYJ", SqlDbType.VarChar, 500), new SqlParameter("@LC", SqlDbType.Int, 4), new SqlParameter("@SKSSQQ", SqlDbType.DateTime, 8), new SqlParameter("@SKSSQZ", SqlDbType.DateTime, 8), new SqlParameter("@SL", SqlDbType.Decimal, 9), new SqlParameter("@SSHY", SqlDbType.VarChar, 500), new SqlParameter("@SYBH", SqlDbType.VarChar, 500), new SqlParameter("@SYBZ", SqlDbType.VarChar, 500), new SqlParameter("@SYZL", SqlDbType.VarChar, 500), new SqlParameter("@YDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJDZSE", SqlDbType.Decimal, 9), new SqlParameter("@YJSK", SqlDbType.Decimal, 9), new SqlParameter("@YNSE", SqlDbType.Decimal, 9), new SqlParameter("@ZSPM", SqlDbType.VarChar, 500), new SqlParameter("@ZSXM", SqlDbType.VarChar, 500), new SqlParameter("@ZSZM", SqlDbType.VarChar, 500) };
             parameters[0].Value = model.BDZCBMC;
             parameters[1].Value = model.BDZCBSBH;
             parameters[2].Value = model.BDZNSRMC;

@@ -14,6 +14,7 @@ using Pelbevio.eTax.Common.Utility;
 using System.IO;
 using System.Xml;
 using Pelbevio.eTax.TaxService.ClassLib;
+using frmTS_Compzrrdj = Pelbevio.eTax.OnlineDeclare.Forms.frmOD_Compzrrdj;
 using Pelbevio.eTax.TaxService.BLL;
 using Ionic.Zip;
 using FarPoint.Excel;

@@ -11,6 +11,7 @@ using System.Xml.Xsl;
 using Pelbevio.eTax.Common.Utility;
 
 using Pelbevio.eTax.TaxService.ClassLib;
+using frmTS_Compzrrdj = Pelbevio.eTax.OnlineDeclare.Forms.frmOD_Compzrrdj;
 
 
 

@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private decimal _dzhs;
 		private DateTime _dzrskssqq;
 		private DateTime _dzrskssqz;
-		private decimal _flag1;
+		private string _flag1;
 		private decimal _jmse;
 		private decimal _jsyj;
 		private decimal _sl;
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// Flag1
 		/// </summary>
-		public decimal Flag1
+		public string Flag1
 		{
 			set{ _flag1=value;}
 			get{return _flag1;}

@@ -17,8 +17,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		private int _bxh;
 		private decimal _dwse;
 		private decimal _dzhs;
-		private decimal _flag1;
-		private decimal _flag2;
+		private string _flag1;
+		private string _flag2;
 		private string _flag3;
 		private decimal _jmse;
 		private string _jmsxmc;
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		private string _sshy;
 		private string _sybh;
 		private string _sybz;
-		private decimal _syzl;
+		private string _syzl;
 		private decimal _ydzse;
 		private decimal _yjdzse;
 		private decimal _yjsk;
@@ -98,7 +98,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// Flag1
 		/// </summary>
-		public decimal Flag1
+		public string Flag1
 		{
 			set{ _flag1=value;}
 			get{return _flag1;}
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// Flag2
 		/// </summary>
-		public decimal Flag2
+		public string Flag2
 		{
 			set{ _flag2=value;}
 			get{return _flag2;}
@@ -210,7 +210,7 @@ namespace Pelbevio.eTax.TaxService.Model
 		/// <summary>
 		/// SYZL
 		/// </summary>
-		public decimal SYZL
+		public string SYZL
 		{
 			set{ _syzl=value;}
 			get{return _syzl;}
