@@ -23,6 +23,13 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             get { return this.fldTS_BB_BXX.BDH; }
         }
         /// <summary>
+        /// 报表代号（即 TS_BB_BXX.BDH；关联业务往来报告表等窗体按此名取用）
+        /// </summary>
+        public int TSID
+        {
+            get { return this.fldTS_BB_BXX.BDH; }
+        }
+        /// <summary>
         /// Unlike TS_XMLFileInfo, this path is stored as given and is not derived from a relative
         /// path.
         /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using CurrencyCodeForm = Pelbevio.eTax.OnlineDeclare.Forms.frmOD_BB_DM_HBDM;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
