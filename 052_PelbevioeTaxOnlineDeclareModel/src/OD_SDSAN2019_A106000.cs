@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _mbksqylx6;
 		private string _mbksqylxdm;
 		private string _nd1;
-		private DateTime _nd2;
+		private DateTime? _nd2;
 		private decimal? _syjnsdmb9;
 		private decimal? _syjwsdmb10;
 		private string _xm;
@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		/// <summary>
 		/// ND2
 		/// </summary>
-		public DateTime ND2
+		public DateTime? ND2
 		{
 			set{ _nd2=value;}
 			get{return _nd2;}
