@@ -18,9 +18,9 @@ using System.Xml;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
 
-namespace Pelbevio.eTax.OnlineDeclareModule
+namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
-    public partial class ODBootTree2View : UserControl, IODBootTree2View, IOD_SB_DeclareState, IFxRfsQingce, IViewState
+    public partial class frmODWelcome
     {
         #region 附加申报表名称
         /// <summary>
