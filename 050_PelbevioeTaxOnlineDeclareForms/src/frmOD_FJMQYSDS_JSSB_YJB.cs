@@ -1182,7 +1182,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Load_SB_Data throws if the sheet's XML template has not been loaded yet. It
                     // must therefore run after LoadSpreadSheetActiveEx.
                     Load_SB_Data(Convert.ToInt32(this.fpSpread1.ActiveSheet.Tag));
-                    ClassLib.OD_BB_TBSM.LoadTBSM(this.txtTBSM, Convert.ToInt32(this.fpSpread1.ActiveSheet.Tag));
+                    OnlineDeclare.ClassLib.OD_BB_TBSM.LoadTBSM(this.txtTBSM, Convert.ToInt32(this.fpSpread1.ActiveSheet.Tag));
                     string sSQ = this.pubSQ;
                     Sys_Comp nSR = PublicInfo.Sys_Comp;
                     string str3 = OD_SB_Date.SeasonString;
