@@ -54,6 +54,14 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private bool bIsClickSheet = false;
 
+        /// <summary>
+        /// 报表类别（TS_BB_BXX 的分组代码）：证券类 95
+        /// </summary>
+        protected virtual int BBLB
+        {
+            get { return (int)EnumTS_SB_UISZDM.CW_ZQ; }
+        }
+
 
         #region 构造函数
 
@@ -115,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // 95 is the table-group code for this form; every BDH handled below is in the range
             // 951–960.
-            List<TS_BB_BXX> lstTS_BB_BXX = BLLFactory.BLLInstance.CreateTS_BB_BXX().GetModelList(95);
+            List<TS_BB_BXX> lstTS_BB_BXX = BLLFactory.BLLInstance.CreateTS_BB_BXX().GetModelList(BBLB);
             // Sheets are created in OrderNo order, so the position of an entry in pubXMLFileLst is
             // expected to match the sheet index.
             lstTS_BB_BXX = lstTS_BB_BXX.OrderBy(r => r.OrderNo).ToList();
@@ -153,7 +161,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             // The selection rows are keyed by taxpayer ID, table group and period string. A BDH
             // that matches no entry in the list is ignored.
-            List<TS_BB_BXXSel> lstTS_BB_BXXSel = BLLFactory.BLLInstance.CreateTS_BB_BXXSel().GetModelList(PublicInfo.Sys_Comp.NSRSBH, 95, strSQSYT);
+            List<TS_BB_BXXSel> lstTS_BB_BXXSel = BLLFactory.BLLInstance.CreateTS_BB_BXXSel().GetModelList(PublicInfo.Sys_Comp.NSRSBH, BBLB, strSQSYT);
             for (int i = 0; i < lstTS_BB_BXXSel.Count; i++)
             {
                 for (int j = 0; j < pubXMLFileLst.Count; j++)
