@@ -24,6 +24,7 @@ using Pelbevio.eTax.TaxService.Model;
 using Ionic.Zip;
 
 using AxCRYPTOCXLib;
+using Log = Pelbevio.eTax.Common.Utility.Log;
 
 
 namespace Pelbevio.eTax.TaxService.Forms
