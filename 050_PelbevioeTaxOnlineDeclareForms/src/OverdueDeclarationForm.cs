@@ -1,3 +1,7 @@
+
+// 财务报表的报送期（Sys_Comp.CW_YJNBZ）在税种税期设置里设，网上申报与地税申报共用这一设置窗体
+using frmTS_SB_SZSZT = Pelbevio.eTax.OnlineDeclare.Forms.frmOD_SB_SZSZT;
+
 namespace Pelbevio.eTax.OnlineDeclare.Forms
 {
     using FarPoint.Win;

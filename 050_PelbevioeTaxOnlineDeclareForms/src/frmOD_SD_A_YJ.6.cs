@@ -25,13 +25,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <returns></returns>
         private bool Check_Data(FarPoint.Win.Spread.SheetView sv)
         {
-            return Check_Data(fpSpread1, tsbFormula.Checked, pubMonthSeasonYear, sv);
+            return Check_Data(fpSpread1, tsbFormula.Checked, pubMonthSeasonYear, pubSQ, IFCZ, GetHZNSFZJGFPBIndex, sv);
         }
 
         /// <summary>
         /// 数据检查（frmOD_SD_A_YJYQ 的表相同，共用此检查）。
         /// </summary>
-        internal static bool Check_Data(FarPoint.Win.Spread.FpSpread fpSpread1, bool formulaChecked, EnumMonthSeasonYear pubMonthSeasonYear, FarPoint.Win.Spread.SheetView sv)
+        internal static bool Check_Data(FarPoint.Win.Spread.FpSpread fpSpread1, bool formulaChecked, EnumMonthSeasonYear pubMonthSeasonYear, string pubSQ,
+            Func<int, string> IFCZ, Func<int> GetHZNSFZJGFPBIndex, FarPoint.Win.Spread.SheetView sv)
         {
             // Commits any cell still being edited, so the checks below read the value the user
             // just typed and not the value from before the edit.

@@ -9,7 +9,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     {
         private bool Check_Data(SheetView sv)
         {
-            return frmOD_SD_A_YJ.Check_Data(fpSpread1, tsbFormula.Checked, pubMonthSeasonYear, sv);
+            return frmOD_SD_A_YJ.Check_Data(fpSpread1, tsbFormula.Checked, pubMonthSeasonYear, pubSQ, IFCZ, GetHZNSFZJGFPBIndex, sv);
         }
     }
 }

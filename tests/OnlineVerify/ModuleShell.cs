@@ -93,6 +93,12 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             return (Control)app.RootWorkItem.Workspaces["LeftWorkspace"].ActiveSmartPart;
         }
 
+        /// <summary>The smart part shown in this workspace of the shell.</summary>
+        public object Workspace(string name)
+        {
+            return app.RootWorkItem.Workspaces[name].ActiveSmartPart;
+        }
+
         /// <summary>Clicks the tree's node whose Tag is this command; returns the view shown in the default workspace.</summary>
         public Control ClickNode(Control tree, string command)
         {
