@@ -87,9 +87,7 @@ namespace Pelbevio.eTax.Tests.Shell
             });
             Assert.Equal("Admin", PubMod.PublicInfo.Sys_User.UName);
             Assert.Equal(new[] { "Pelbevio.eTax.Infrastructure.Layout", "Pelbevio.eTax.BootModule" }, loaded.Take(2));
-            Assert.Contains("网上认证", buttons);
-            Assert.Contains("税务代理", buttons);
-            Assert.Contains("系统管理", buttons);
+            Assert.Equal(new[] { "信息查询", "国税申报", "网上认证", "系统管理", "税务代理", "涉税办理", "地税申报" }, buttons);
             Assert.Equal("TABootTreeView", treeShown.GetType().Name);
             Assert.True(stillOpen);
             Assert.Contains(ui.Messages, m => m.Contains("确定要退出吗"));
