@@ -338,8 +338,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     Model = new Pelbevio.eTax.TaxManagement.Model.TS_BGDJ();
                     Model = new Pelbevio.eTax.TaxManagement.Model.TS_BGDJ()
                     {
-                        nsrmc = SheetView1.Cells[1, 1].Text.ToString(),         //纳税人名称
-                        nsrsbh = SheetView1.Cells[1, 3].Text.ToString(),        //纳税人识别号
+                        nsrmc = SheetView1.Cells[1, 3].Text.ToString(),         //纳税人名称
+                        nsrsbh = SheetView1.Cells[1, 1].Text.ToString(),        //纳税人识别号
                         lc = SheetView1.Cells[i, 0].Text.ToString(),            //流程
                         bgxmdm = SheetView1.Cells[i, 1].Tag.ToString(),
                         bgxm_mc = SheetView1.Cells[i, 1].Text.ToString(),       //变更项目名称
@@ -364,8 +364,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     Model = new Pelbevio.eTax.TaxManagement.Model.TS_BGDJ();
                     Model = new Pelbevio.eTax.TaxManagement.Model.TS_BGDJ()
                     {
-                        nsrmc = SheetView1.Cells[1, 1].Text.ToString(),         //纳税人名称
-                        nsrsbh = SheetView1.Cells[1, 3].Text.ToString(),        //纳税人识别号
+                        nsrmc = SheetView1.Cells[1, 3].Text.ToString(),         //纳税人名称
+                        nsrsbh = SheetView1.Cells[1, 1].Text.ToString(),        //纳税人识别号
                         lc = SheetView1.Cells[i, 0].Text.ToString(),            //流程
                         bgxmdm = SheetView1.Cells[i, 1].Tag.ToString(),
                         bgxm_mc = SheetView1.Cells[i, 1].Text.ToString(),       //变更项目名称

@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.Tests.CommonCore
 
     /// <summary>
     /// Runs WinForms code on its own STA thread and waits for it a bounded time. A WinForms timer on that thread
-    /// answers the project's message boxes (MessageEx's forms: OK, or AskAnswer for frmAskMsg), recording
+    /// answers the project's message boxes with their buttons (MessageEx's forms: OK, or AskAnswer for frmAskMsg), recording
     /// "type: text" for each, and hands any other form that appears to OnOtherForm once.
     /// </summary>
     public class UiRun
@@ -82,7 +82,10 @@ namespace Pelbevio.eTax.Tests.CommonCore
                 {
                     RichTextBox text = f.Controls.OfType<RichTextBox>().First();
                     Messages.Add(f.GetType().Name + ": " + text.Text.Replace("\r", "").Replace("\n", " "));
-                    f.DialogResult = f is frmAskMsg ? AskAnswer : DialogResult.OK;
+                    // Answered through the box's own button, so an answer the box does not offer fails the test.
+                    DialogResult answer = f is frmAskMsg ? AskAnswer : DialogResult.OK;
+                    f.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>())
+                        .Single(b => b.DialogResult == answer).PerformClick();
                 }
                 else if (OnOtherForm != null)
                 {
