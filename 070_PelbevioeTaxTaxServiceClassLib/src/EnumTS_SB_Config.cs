@@ -15,6 +15,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         SFZZSFBCZ = 15012002,
         DLHSFZJG_WZCZB = 15012003,
         ZZ_FB1_SFSH = 2,
-        ZZ_ZB_YZL = 1
+        ZZ_ZB_YZL = 1,
+        企业信息 = 991005
     }
 }
