@@ -18,9 +18,9 @@ using System.Xml;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.ClassLib;
 
-namespace Pelbevio.eTax.OnlineDeclare.Forms
+namespace Pelbevio.eTax.OnlineDeclareModule
 {
-    public partial class frmODWelcome
+    public partial class ODBootTree2View : UserControl, IODBootTree2View, IOD_SB_DeclareState, IFxRfsQingce, IViewState
     {
         #region 附加申报表名称
         /// <summary>
