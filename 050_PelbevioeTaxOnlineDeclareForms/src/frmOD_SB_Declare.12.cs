@@ -106,7 +106,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         internal void WriteSBGL(string SZ, string qjlsh, string sssq)
         {
-            string zsxm = FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN());
+            OD_SB_SBXX sb = NewSBGL(FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN()), qjlsh, sssq);
+            sb.SZLB = LstReport.Count > 0 ? LstReport[0].OD_BB_BXX.SZLB : 0;
+            BLLInstance.CreateOD_SB_SBXX().Add(sb);
+        }
+
+        /// <summary>
+        /// 删去同一纳税人、征收项目、所属期的申报记录，返回新的一条（未保存）；逾期申报（frmOD_SB_DeclareYQ）也用
+        /// </summary>
+        internal static OD_SB_SBXX NewSBGL(string zsxm, string qjlsh, string sssq)
+        {
             foreach (OD_SB_SBXX item in BLLInstance.CreateOD_SB_SBXX().GetModelList(string.Format("NSRSBH='{0}' and ZSXM_DM='{1}' and SSSQ='{2}'",
                 EscapeSql(PublicInfo.Sys_Comp.NSRSBH), EscapeSql(zsxm), EscapeSql(sssq))))
             {
@@ -123,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
                 }
             }
-            OD_SB_SBXX sb = new OD_SB_SBXX
+            return new OD_SB_SBXX
             {
                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                 PZZL_DM = "",
@@ -169,14 +178,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 PBBD_BZ = "",
                 PBBD_NR = "",
                 PBBD_MS = "",
-                SZLB = LstReport.Count > 0 ? LstReport[0].OD_BB_BXX.SZLB : 0,
+                SZLB = 0,
                 BDNR = string.Empty,
                 BDQK = string.Empty,
                 CSQK = string.Empty,
                 FKSJ = string.Empty,
                 JMZT = string.Empty
             };
-            BLLInstance.CreateOD_SB_SBXX().Add(sb);
         }
 
         /// <summary>

@@ -249,7 +249,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private void WriteSBGL(string SZ, string qjlsh, string sssq)
         {
-            OD_SB_SBXX sb = NewSBGL(FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN()), qjlsh, sssq);
+            OD_SB_SBXX sb = frmOD_SB_Declare.NewSBGL(FxOdConvert.GetYzpmdmFromOD(SZ, GetYJN()), qjlsh, sssq);
             sb.SZLB = LstReport.Count > 0 ? LstReport[0].OD_BB_BXX.SZLB : 0;
             BLLInstance.CreateOD_SB_SBXX().Add(sb);
         }
@@ -260,94 +260,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void WriteSBGLXGM(string SZ, string qjlsh, string sssq)
         {
             EnumMonthSeasonYear enumMonthSeasonYear = PublicInfo.Sys_Comp.ZZ_XGMLX == 30 ? EnumMonthSeasonYear.Season : EnumMonthSeasonYear.Month;
-            OD_SB_SBXX sb = NewSBGL(FxOdConvert.GetYzpmdmFromOD(SZ, enumMonthSeasonYear), qjlsh, sssq);
+            OD_SB_SBXX sb = frmOD_SB_Declare.NewSBGL(FxOdConvert.GetYzpmdmFromOD(SZ, enumMonthSeasonYear), qjlsh, sssq);
             if (SZ == "增值税")
             {
                 sb.SZLB = BLLInstance.CreateOD_BB_BXX().GetModel(100).SZLB;
                 sb.PZZL_DM = PublicInfo.Sys_Comp.NSRLB == 1 ? 106.ToString() : 280.ToString();
                 BLLInstance.CreateOD_SB_SBXX().Add(sb);
             }
-        }
-
-        /// <summary>
-        /// 删去同一纳税人、征收项目、所属期的申报记录，返回新的一条（未保存）
-        /// </summary>
-        private OD_SB_SBXX NewSBGL(string zsxm, string qjlsh, string sssq)
-        {
-            foreach (OD_SB_SBXX item in BLLInstance.CreateOD_SB_SBXX().GetModelList(string.Format("NSRSBH='{0}' and ZSXM_DM='{1}' and SSSQ='{2}'",
-                EscapeSql(PublicInfo.Sys_Comp.NSRSBH), EscapeSql(zsxm), EscapeSql(sssq))))
-            {
-                BLLInstance.CreateOD_SB_SBXX().Delete(item.BXH);
-            }
-            string clycdm = "0";
-            if (qjlsh == "1")
-            {
-                clycdm = "1";
-                IList<OD_SB_SBXX> li = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
-                if (li != null && li.Count > 0)
-                {
-                    li = li.OrderBy(o => o.QJLSH).ToList();
-                    qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
-                }
-            }
-            return new OD_SB_SBXX
-            {
-                NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                PZZL_DM = "",
-                ZSXM_DM = zsxm,
-                SSSQ = sssq,
-                QJLSH = qjlsh,
-                SBBZ = 1,
-                JZPath = "",
-                SBRQ = DateTime.Now,
-                QSSQ = OD_SB_Date.MonthDate,
-                ZZSQ = new DateTime(OD_SB_Date.MonthYearInt, OD_SB_Date.MonthMonthInt, DateTime.DaysInMonth(OD_SB_Date.MonthYearInt, OD_SB_Date.MonthMonthInt)),
-                MSXSE = 0,
-                CKMSXSE = 0,
-                CKMDTXSE = 0,
-                QMLDS = 0,
-                QBXSSR = 0,
-                YSXSSR = 0,
-                YNSE = 0,
-                YJSE = 0,
-                YBTSE = 0,
-                JMSR = 0,
-                JMSE = 0,
-                DJZCLX_DM = "",
-                HY_DM = "",
-                SBFS_DM = "34",
-                YXBZ = "",
-                KKBZ = "",
-                CSBZ = "",
-                FKBZ = "",
-                FKNOTE = "",
-                ZGSWRY_DM = "",
-                SWJG_DM = "",
-                LRRQ = OD_SB_Date.MonthDate,
-                XGRQ = OD_SB_Date.MonthDate,
-                KKJE = 0,
-                CLTIMESTAMP = OD_SB_Date.MonthDate,
-                CLYCDM = clycdm,
-                YZPZXH = 0,
-                QZSB = "",
-                YHMC = "",
-                KKZH = "",
-                KKJG = "",
-                PBBD_BZ = "",
-                PBBD_NR = "",
-                PBBD_MS = "",
-                SZLB = 0,
-                BDNR = string.Empty,
-                BDQK = string.Empty,
-                CSQK = string.Empty,
-                FKSJ = string.Empty,
-                JMZT = string.Empty
-            };
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
     }
 }
