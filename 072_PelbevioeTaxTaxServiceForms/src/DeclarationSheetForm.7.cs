@@ -78,26 +78,11 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
         /// <summary>
-        /// 获取报表对应的主表（报表说明行），没有则新建
+        /// 获取报表对应的主表（报表说明行），没有则新建（同 frmTS_SD_B_YJN）
         /// </summary>
         public TS_BB_BSY GetBsy(string strSQ, int BDH)
         {
-            TS_BB_BSY s = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, BDH, strSQ);
-            if (s == null)
-            {
-                s = new TS_BB_BSY();
-                s.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                s.DJXH = PublicInfo.Sys_Comp.G3_djxh;
-                s.BDH = BDH;
-                s.SSSQ = strSQ;
-                s.LRSJ = DateTime.Now;
-                s.JZSJ = string.Empty;
-                s.QSSJ = string.Empty;
-                s.SFGSJY = 0;
-                BLLInstance.CreateTS_BB_BSY().Add(s);
-                s = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, BDH, strSQ);
-            }
-            return s;
+            return frmTS_SD_B_YJN.GetBsy(strSQ, BDH);
         }
 
         #endregion

@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// <summary>
         /// 获得帐表对象
         /// </summary>
-        public TS_BB_BSY GetBsy(string strSQ, int BDH)
+        public static TS_BB_BSY GetBsy(string strSQ, int BDH)
         {
             TS_BB_BSY bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, BDH, strSQ);
             if (bsy == null)
