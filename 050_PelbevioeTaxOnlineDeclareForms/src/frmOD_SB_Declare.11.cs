@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
 
-        public OD_BB_BSY GetBsy(string strSQ, int BDH)
+        public static OD_BB_BSY GetBsy(string strSQ, int BDH)
         {
             OD_BB_BSY dj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, BDH, strSQ);
             // Creates the report-period header on first use, then reads it back so the returned

@@ -198,27 +198,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// 本纳税人表 BDH、所属期 strSQ 的表头；没有时新建一条（JZSJ、QSSJ 为空，公式检验为 1）再读回
+        /// 本纳税人表 BDH、所属期 strSQ 的表头；没有时新建一条再读回（同 frmOD_SB_Declare）
         /// </summary>
         public OD_BB_BSY GetBsy(string strSQ, int BDH)
         {
-            OD_BB_BSY mBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, BDH, strSQ);
-            if (mBSY == null)
-            {
-                mBSY = new OD_BB_BSY()
-                {
-                    NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = BDH,
-                    SSSQ = strSQ,
-                    LRSJ = DateTime.Now,
-                    JZSJ = string.Empty,
-                    QSSJ = string.Empty,
-                    SFGSJY = 1
-                };
-                BLLInstance.CreateOD_BB_BSY().Add(mBSY);
-                mBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, BDH, strSQ);
-            }
-            return mBSY;
+            return frmOD_SB_Declare.GetBsy(strSQ, BDH);
         }
 
         /// <summary>
