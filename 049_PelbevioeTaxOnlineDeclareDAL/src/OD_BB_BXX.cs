@@ -11,51 +11,24 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModel(int BDH)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
-            strSql.Append(" where BDH=@BDH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
-            parameters[0].Value = BDH;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                return this.DataRowToModel(ds.Tables[0].Rows[0]);
-            }
-            return null;
+            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "BDH", BDH));
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public DataSet GetModelListAll()
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH");
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModelByName(string BMC)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
-            strSql.Append(" where BMC=@BMC ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BMC", SqlDbType.VarChar, 200) };
-            parameters[0].Value = BMC;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                return this.DataRowToModel(ds.Tables[0].Rows[0]);
-            }
-            return null;
+            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "BMC", BMC));
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public DataSet GetModelList(int UISZDM)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH from OD_BB_BXX ");
-            strSql.Append(" where UISZDM=@UISZDM ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
-            parameters[0].Value = UISZDM;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            return ds;
+            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "UISZDM", UISZDM));
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX DataRowToModel(DataRow row)

@@ -11,13 +11,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public DataSet GetModelList(int UISZDM)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,BJX1,BJX2,GZMX,LJGX,SHGX from OD_BB_CheckRule ");
-            strSql.Append(" where UISZDM=@UISZDM ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
-            parameters[0].Value = UISZDM;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            return ds;
+            return XmlDbTable.Query("OD_BB_CheckRule", "BXH,BJX1,BJX2,GZMX,LJGX,SHGX,UISZDM", r => XmlDbTable.Is(r, "UISZDM", UISZDM));
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_CheckRule DataRowToModel(DataRow row)

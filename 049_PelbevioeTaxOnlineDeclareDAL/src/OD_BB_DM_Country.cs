@@ -11,25 +11,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public DataSet GetModelListAll()
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM from OD_BB_DM_Country ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return XmlDbTable.Query("OD_BB_DM_Country", "GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM");
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country GetModelMC(string GJMC)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM from OD_BB_DM_Country ");
-            strSql.Append(" where GJMC=@GJMC ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@GJMC", SqlDbType.VarChar, 200) };
-            parameters[0].Value = GJMC;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                return this.DataRowToModel(ds.Tables[0].Rows[0]);
-            }
-            return null;
+            DataSet ds = XmlDbTable.Query("OD_BB_DM_Country", "GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM", r => XmlDbTable.Is(r, "GJMC", GJMC));
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country DataRowToModel(DataRow row)

@@ -11,25 +11,13 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HYDMMX GetModel(string DM)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select DM,HYDM1,MC from OD_BB_DM_HYDMMX ");
-            strSql.Append(" where DM=@DM ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@DM", SqlDbType.VarChar, 200) };
-            parameters[0].Value = DM;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                return this.DataRowToModel(ds.Tables[0].Rows[0]);
-            }
-            return null;
+            DataSet ds = XmlDbTable.Query("OD_BB_DM_HYDMMX", "DM=HYDM,HYDM1,MC=HYMC", r => XmlDbTable.Is(r, "DM", DM));
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public DataSet GetModelListAll()
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select DM,HYDM1,MC from OD_BB_DM_HYDMMX ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return XmlDbTable.Query("OD_BB_DM_HYDMMX", "DM=HYDM,HYDM1,MC=HYMC");
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HYDMMX DataRowToModel(DataRow row)

@@ -11,13 +11,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public DataSet GetModelList(int UISZDM)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE from OD_BB_ExtractRule ");
-            strSql.Append(" where UISZDM=@UISZDM ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@UISZDM", SqlDbType.Int, 4) };
-            parameters[0].Value = UISZDM;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            return ds;
+            return XmlDbTable.Query("OD_BB_ExtractRule", "BDH,ZB_ROW,ZB_COL,SZLB,FORMULASM,FORMULAVALUE,UISZDM", r => XmlDbTable.Is(r, "UISZDM", UISZDM));
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_ExtractRule DataRowToModel(DataRow row)

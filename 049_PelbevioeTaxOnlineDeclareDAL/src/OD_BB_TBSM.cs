@@ -11,17 +11,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM GetModel(int BDH)
         {
-            StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BDH,TBSM from OD_BB_TBSM ");
-            strSql.Append(" where BDH=@BDH ");
-            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BDH", SqlDbType.Int, 4) };
-            parameters[0].Value = BDH;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            if (ds.Tables[0].Rows.Count > 0)
-            {
-                return this.DataRowToModel(ds.Tables[0].Rows[0]);
-            }
-            return null;
+            DataSet ds = XmlDbTable.Query("OD_BB_TBSM", "BDH,TBSM", r => XmlDbTable.Is(r, "BDH", BDH));
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_TBSM DataRowToModel(DataRow row)

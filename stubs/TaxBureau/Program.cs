@@ -54,6 +54,9 @@
 //                  (responseCode 0) and businessContent = the authenticated content, signature.
 //    /ov/oldDown   XmlContent1 = file name -> that stored file, or a short error text
 //    /ov/collect   NSRSBH, PASSWORD/NSRMC = dates -> zip with a summary of stored packages
+//  Answers of one area of the client stand in their own file (a part of Bureau): a method marked
+//  [Service("serviceId")] answers that doService id (an id ending in '*' every id it begins), and one
+//  marked [Servlet("/path")] answers a POST to that path; both come before the answers above.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -105,7 +108,36 @@ namespace TaxBureau
         public string Cookie;
     }
 
-    internal class Bureau
+    /// <summary>A doService call as a [Service] method sees it; the method returns the taxML answer, or sets Error.</summary>
+    internal class Call
+    {
+        public string ServiceId;
+        public string Nsrsbh;
+        public string Djxh;
+        /// <summary>the business content, unpacked</summary>
+        public string Content;
+        /// <summary>the acceptance number this call is stored under</summary>
+        public string Lsh;
+        public string Error;
+    }
+
+    /// <summary>Marks a method <c>string M(Call call)</c> that answers a doService id (prefix when it ends in '*').</summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    internal sealed class ServiceAttribute : Attribute
+    {
+        public readonly string Id;
+        public ServiceAttribute(string id) { Id = id; }
+    }
+
+    /// <summary>Marks a method <c>string M(Req req)</c> whose text is the whole reply to a POST to that path.</summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    internal sealed class ServletAttribute : Attribute
+    {
+        public readonly string Path;
+        public ServletAttribute(string path) { Path = path.ToLowerInvariant(); }
+    }
+
+    internal partial class Bureau
     {
         private const string DesKey = "CHANGEME";
         private readonly string _dataFile;
@@ -121,6 +153,25 @@ namespace TaxBureau
             _dataFile = dataFile;
             _storeFile = Path.ChangeExtension(dataFile, ".store.xml");
             _seq = DateTime.Now.Ticks % 100000000;
+            foreach (System.Reflection.MethodInfo m in GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+            {
+                foreach (ServiceAttribute a in m.GetCustomAttributes(typeof(ServiceAttribute), false))
+                    _services[a.Id] = (Func<Call, string>)Delegate.CreateDelegate(typeof(Func<Call, string>), this, m);
+                foreach (ServletAttribute a in m.GetCustomAttributes(typeof(ServletAttribute), false))
+                    _servlets[a.Path] = (Func<Req, string>)Delegate.CreateDelegate(typeof(Func<Req, string>), this, m);
+            }
+        }
+
+        private readonly Dictionary<string, Func<Call, string>> _services = new Dictionary<string, Func<Call, string>>();
+        private readonly Dictionary<string, Func<Req, string>> _servlets = new Dictionary<string, Func<Req, string>>();
+
+        /// <summary>the [Service] method for an id: the exact id first, then the longest prefix</summary>
+        private Func<Call, string> ServiceFor(string serviceId)
+        {
+            Func<Call, string> f;
+            if (_services.TryGetValue(serviceId, out f)) return f;
+            return _services.Where(kv => kv.Key.EndsWith("*") && serviceId.StartsWith(kv.Key.TrimEnd('*'), StringComparison.Ordinal))
+                .OrderByDescending(kv => kv.Key.Length).Select(kv => kv.Value).FirstOrDefault();
         }
 
         #region dispatch
@@ -139,6 +190,12 @@ namespace TaxBureau
                 if (req.Text.Contains("Envelope") && req.Text.TrimStart().StartsWith("<"))
                 {
                     Reply(ctx, 200, "text/xml; charset=UTF-8", Soap(req));
+                    return;
+                }
+                Func<Req, string> servlet;
+                if (_servlets.TryGetValue(path, out servlet))
+                {
+                    Reply(ctx, 200, "text/xml; charset=UTF-8", servlet(req));
                     return;
                 }
                 switch (path)
@@ -311,7 +368,14 @@ namespace TaxBureau
             string lsh = NextLsh();
             string answer;
             string error = null;
-            if (serviceId == "C00.TY.JGCX.fkjgcx")
+            Func<Call, string> service = ServiceFor(serviceId);
+            if (service != null)
+            {
+                Call call = new Call { ServiceId = serviceId, Nsrsbh = nsrsbh, Djxh = djxh, Content = content, Lsh = lsh };
+                answer = service(call);
+                error = call.Error;
+            }
+            else if (serviceId == "C00.TY.JGCX.fkjgcx")
             {
                 XmlElement s = FindSubmission(nsrsbh, FirstText(content, "lsh"));
                 if (s == null) return ReturnState("01", "没有查询到相应结果", null);

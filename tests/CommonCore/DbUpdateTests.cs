@@ -15,7 +15,7 @@ namespace Pelbevio.eTax.Tests.CommonCore
     public class DbUpdateTests
     {
         [Fact]
-        public void DoUpdateMakesDbFileAndRecordsItsLastStep()
+        public void DoUpdateMakesDbFileAndRecordsItsLastStepAndReportRowsStayReadable()
         {
             string dbFile = Path.Combine(Path.Combine(Application.StartupPath, "DB"), "eTaxDB.db");
             string aside = dbFile + ".aside";
@@ -40,6 +40,10 @@ namespace Pelbevio.eTax.Tests.CommonCore
                 PubConstant.ConnectionString = "Data Source=DB\\eTaxDB.db";
                 Assert.Equal("3022", DbHelperSQL.GetSingle("select VNo from Sys_Version where VType='db'").ToString().Trim());
                 Assert.Equal(1L, Convert.ToInt64(DbHelperSQL.GetSingle("select count(*) from Sys_Version")));
+                // Step 1148 drops OD_BB_BXX; the report definitions are still there, read from OnlineDeclare\XMLDB.
+                Assert.Equal(0L, Convert.ToInt64(DbHelperSQL.GetSingle("select count(*) from sqlite_master where name='OD_BB_BXX'")));
+                Assert.Equal(10, OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(100).UISZDM);
+                Assert.Contains(OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModelList(10), r => r.BDH == 100);
             }
             finally
             {
