@@ -156,9 +156,9 @@ namespace TaxBureau
             foreach (System.Reflection.MethodInfo m in GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
             {
                 foreach (ServiceAttribute a in m.GetCustomAttributes(typeof(ServiceAttribute), false))
-                    _services[a.Id] = (Func<Call, string>)Delegate.CreateDelegate(typeof(Func<Call, string>), this, m);
+                    _services.Add(a.Id, (Func<Call, string>)Delegate.CreateDelegate(typeof(Func<Call, string>), this, m));
                 foreach (ServletAttribute a in m.GetCustomAttributes(typeof(ServletAttribute), false))
-                    _servlets[a.Path] = (Func<Req, string>)Delegate.CreateDelegate(typeof(Func<Req, string>), this, m);
+                    _servlets.Add(a.Path, (Func<Req, string>)Delegate.CreateDelegate(typeof(Func<Req, string>), this, m));
             }
         }
 
