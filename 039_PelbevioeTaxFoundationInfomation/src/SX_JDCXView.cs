@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
     /// </summary>
     [SmartPart]
     public partial class SX_JDCXView : UserControl, ISX_JDCXView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.TaxManagement.Forms.frmSX_JDCX frm = new Pelbevio.eTax.TaxManagement.Forms.frmSX_JDCX();
         public SX_JDCXView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.FoundationInfomationModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void SX_JDCXView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

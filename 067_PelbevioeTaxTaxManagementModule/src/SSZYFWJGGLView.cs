@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SSZYFWJGGLView : UserControl, ISSZYFWJGGLView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_InsPersonInfoGather frm = new Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_InsPersonInfoGather();
         private SSZYFWJGGLViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SSZYFWJGGLView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_JMSBNView : UserControl, ISX_JMSBNView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private ExemptionDeclarationForm frm = new ExemptionDeclarationForm();
         private SX_JMSBNViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_JMSBNView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

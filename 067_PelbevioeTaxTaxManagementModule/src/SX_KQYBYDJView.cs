@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_KQYBYDJView : UserControl, ISX_KQYBYDJView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private OutOfRegionRegistrationForm frm = new OutOfRegionRegistrationForm();
         private SX_KQYBYDJViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_KQYBYDJView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_KQYHXView : UserControl, ISX_KQYHXView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private AttachmentUploadForm frm = new AttachmentUploadForm();
         private SX_KQYHXViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_KQYHXView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

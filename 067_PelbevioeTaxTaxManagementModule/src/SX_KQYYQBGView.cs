@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_KQYYQBGView : UserControl, ISX_KQYYQBGView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private ExtensionReportForm frm = new ExtensionReportForm();
         private SX_KQYYQBGViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_KQYYQBGView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

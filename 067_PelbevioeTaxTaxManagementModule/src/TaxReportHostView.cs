@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class TaxReportHostView : UserControl, ITaxReportHostView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private AttachmentUploadForm2 frm = new AttachmentUploadForm2();
         private TaxReportHostViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void TaxReportHostView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)
