@@ -374,11 +374,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 MessageEx.ShowWarnMsg("系统提示：" + "\r\n\r\n" + "请选择有效的数据行！");
             }
-            else if (fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 13].Tag.TS_ObjectToString() != "")
+            else if (TS_SX_TextToCode.TS_ObjectToString(fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 13].Tag) != "")
             {
                 MessageEx.ShowWarnMsg("系统提示：" + "\r\n\r\n" + "当前三方协议状态待审批，无法操作！");
             }
-            else if (fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 0].Tag.TS_ObjectToString() == "")
+            else if (TS_SX_TextToCode.TS_ObjectToString(fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.ActiveRowIndex, 0].Tag) == "")
             {
                 MessageEx.ShowWarnMsg("系统提示：" + "\r\n\r\n" + "不能打印未保存的三方协议信息，请确认！");
             }

@@ -16,6 +16,71 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     /// </summary>
     public partial class frmSX_WQSFXY_Print : Form
     {
+        private ToolStrip toolStrip1;
+        private ToolStripButton Ts_Find;
+        private ToolStripButton Ts_Close;
+        private Panel panel1;
+        private Panel panel2;
+
+        //协议书编号、纳税人识别号、缴税账户名称和账号、开户银行行号、清算银行行号、税款所属税务机关（名称、代码），
+        //税务机关电子签章（base64 图片）：由三方协议登记维护的打印按钮给出
+        public string ls_sfxyh = "";
+        public string ls_nsrsbh = "";
+        public string ls_zhmc = "";
+        public string ls_zhzz = "";
+        public string ls_khyhhh = "";
+        public string ls_qsyhhh = "";
+        public string ls_zgswjg = "";
+        public string ls_zgswjgDm = "";
+        public string image_info = "";
+
+        public frmSX_WQSFXY_Print()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 把协议各方的信息填入协议书（标签单元格在前，值接在其后），丙方公章处放税务机关的电子签章
+        /// </summary>
+        private void frmSX_WQSFXY_Print_Shown(object sender, System.EventArgs e)
+        {
+            SheetView sheet = fpSpread1.ActiveSheet;
+            sheet.Cells[1, 8].Text = ls_sfxyh;
+            sheet.Cells[2, 1].Text = ls_zhmc;
+            sheet.Cells[3, 1].Text = "纳税人识别号:" + ls_nsrsbh;
+            sheet.Cells[4, 1].Text = "缴税（费）账户名称:" + ls_zhmc;
+            sheet.Cells[5, 1].Text = "缴税（费）账号:" + ls_zhzz;
+            sheet.Cells[6, 1].Text = "开户银行行号:" + ls_khyhhh;
+            sheet.Cells[7, 1].Text = "清算银行行号:" + ls_qsyhhh;
+            sheet.Cells[8, 1].Text = ls_zgswjg;
+            if (image_info != "")
+            {
+                FarPoint.Win.Picture seal = new FarPoint.Win.Picture();
+                seal.Image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(System.Convert.FromBase64String(image_info)));
+                FarPoint.Win.Spread.DrawingSpace.RectangleShape shape = new FarPoint.Win.Spread.DrawingSpace.RectangleShape();
+                shape.BackgroundImage = seal;
+                shape.Width = 120;
+                shape.Height = 120;
+                // 丙方（税务机关公章）在第 9 列起的第 31、32 行
+                shape.Left = (int)(sheet.Columns[0].Width * 9);
+                shape.Top = (int)(sheet.Rows[0].Height + sheet.Rows[1].Height * 29);
+                shape.PictureTransparencyColor = System.Drawing.Color.White;
+                shape.CanMove = FarPoint.Win.Spread.DrawingSpace.Moving.None;
+                shape.CanSize = FarPoint.Win.Spread.DrawingSpace.Sizing.None;
+                sheet.DrawingContainer.ContainedObjects.Add(shape);
+            }
+        }
+
+        private void Ts_Find_Click(object sender, System.EventArgs e)
+        {
+            fpSpread1.PrintSheet(fpSpread1.ActiveSheet);
+        }
+
+        private void Ts_Close_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
+        }
+
         /// <summary>
         /// Fills sheet rows 15 to 21 with locked clause lines; in spanned rows only the first
         /// cell's text shows.

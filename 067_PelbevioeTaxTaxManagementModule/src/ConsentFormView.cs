@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class ConsentFormView : UserControl, IConsentFormView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private TripartiteAgreementForm frm = new TripartiteAgreementForm();
         private SX_WQSFXYViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void ConsentFormView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

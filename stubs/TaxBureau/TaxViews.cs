@@ -21,7 +21,7 @@ namespace TaxBureau
 
         /// <summary>the business content of a call: a <c>sxPackage</c> (attachments sent along, SxSoapClient) gives its
         /// own content, unpacked</summary>
-        private static string MatterContent(Call call)
+        private static string TvContent(Call call)
         {
             string c = call.Content ?? string.Empty;
             if (!c.TrimStart().StartsWith("<sxPackage")) return c;
@@ -30,20 +30,23 @@ namespace TaxBureau
             return TryUnCompress(Text(doc.SelectSingleNode("sxPackage/content")));
         }
 
-        private static string X(string s) { return SecurityElement.Escape(s ?? string.Empty); }
+        private static string TvText(string s) { return SecurityElement.Escape(s ?? string.Empty); }
 
         /// <summary>elements named so, with their text (the form's field names, local names)</summary>
-        private static string Els(params string[] nameValue)
+        private static string TvEls(params string[] nameValue)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i + 1 < nameValue.Length; i += 2)
-                sb.AppendFormat("<{0}>{1}</{0}>", nameValue[i], X(nameValue[i + 1]));
+                sb.AppendFormat("<{0}>{1}</{0}>", nameValue[i], TvText(nameValue[i + 1]));
             return sb.ToString();
         }
 
-        private static string Answer(string lsh, string body, string message)
+        /// <summary>an answer in the shape the matter answers take: returnState (code 00000000, the message the confirm
+        /// forms show), the fields, the call's lsh</summary>
+        private static string TvAnswer(string lsh, string body, string message)
         {
-            return "<taxML>" + body + "<lsh>" + lsh + "</lsh><returnMessage>" + X(message) + "</returnMessage></taxML>";
+            return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>" + TvText(message) + "</returnMessage></returnState>"
+                + body + "<lsh>" + lsh + "</lsh></taxML>";
         }
 
         #endregion
@@ -75,7 +78,7 @@ namespace TaxBureau
         /// <summary>the certificate's own fields (ZMWcjyhdssglzmxxVO / zmWcjyhdssglzmxxVO)</summary>
         private static string CertificateFields(XmlElement c, string djxh)
         {
-            return Els("wcjyzmuuid", Attr(c, "Uuid"), "wcjyhdssglzmbh", Attr(c, "Zmbh"), "lcslid", Attr(c, "Lcslid"), "djxh", djxh,
+            return TvEls("wcjyzmuuid", Attr(c, "Uuid"), "wcjyhdssglzmbh", Attr(c, "Zmbh"), "lcslid", Attr(c, "Lcslid"), "djxh", djxh,
                 "sjgsdq", Attr(c, "Sjgsdq"), "wcjydxzqhszDm", Attr(c, "WcjydxzqhszDm"), "jdxzDm", Attr(c, "JdxzDm"), "wcjyd", Attr(c, "Wcjyd"),
                 "cjyhwyxqxq", Attr(c, "Zmyxqxq"), "wcjyhwyxqxz", Attr(c, "Zmyxqxz"), "htdfnsrsbh", Attr(c, "Htdfnsrsbh"),
                 "htdfnsrmc", Attr(c, "Htdfnsrmc"), "wcjyhtzje", Attr(c, "Wcjyhtzje"), "zmyxqxq", Attr(c, "Zmyxqxq"), "zmyxqxz", Attr(c, "Zmyxqxz"),
@@ -84,7 +87,7 @@ namespace TaxBureau
 
         private static string GoodsFields(XmlElement c, XmlElement g, string djxh)
         {
-            return Els("hwuuid", Attr(g, "Hwuuid"), "wcjyzmuuid", Attr(c, "Uuid"), "djxh", djxh, "lcslid", Attr(c, "Lcslid"),
+            return TvEls("hwuuid", Attr(g, "Hwuuid"), "wcjyzmuuid", Attr(c, "Uuid"), "djxh", djxh, "lcslid", Attr(c, "Lcslid"),
                 "wcjyhwmc", Attr(g, "Mc"), "wcjyhwsl", Attr(g, "Sl"), "wcjyhwxsdd", Attr(g, "Xsdd"), "wcjyhwyxqxq", Attr(c, "Zmyxqxq"),
                 "wcjyhwyxqxz", Attr(c, "Zmyxqxz"), "wcjyhwzz", Attr(g, "Zz"), "yxbz", "Y", "sjgsdq", Attr(c, "Sjgsdq"), "htbh", Attr(g, "Htbh"));
         }
@@ -96,10 +99,10 @@ namespace TaxBureau
         {
             StringBuilder sb = new StringBuilder("<wcjyzmkjWjzxxGrid>");
             foreach (XmlElement c in Certificates(call.Nsrsbh))
-                sb.Append("<wcjyzmkjWjzxxGridlb>" + Els("uuid", Attr(c, "Uuid"), "wcjyhdssglzmbh", Attr(c, "Zmbh"), "wcjyd", Attr(c, "Wcjyd"),
+                sb.Append("<wcjyzmkjWjzxxGridlb>" + TvEls("uuid", Attr(c, "Uuid"), "wcjyhdssglzmbh", Attr(c, "Zmbh"), "wcjyd", Attr(c, "Wcjyd"),
                     "zmyxqxq", Attr(c, "Zmyxqxq"), "zmyxqxz", Attr(c, "Zmyxqxz")) + "</wcjyzmkjWjzxxGridlb>");
             sb.Append("</wcjyzmkjWjzxxGrid>");
-            return Answer(call.Lsh, sb.ToString(), "查询成功");
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
         }
 
         /// <summary>查询纳税人报验登记信息: the certificates a 报验登记 was filed for (the pickers leave them out)</summary>
@@ -110,10 +113,10 @@ namespace TaxBureau
             foreach (XmlElement s in Submissions(call.Nsrsbh).Where(s => Attr(s, "Kind") == "kqybydj" || Attr(s, "ServiceId") == "SJJZ.DJ.BCWBNSRJYDBYDJBXX.SP"))
             {
                 string uuid = Attr(s, "Uuid") != string.Empty ? Attr(s, "Uuid") : FirstText(Text(s.SelectSingleNode("Request")), "wcjyzmuuid");
-                if (uuid != string.Empty) sb.Append("<wcjyhdBydjGridlb>" + Els("wcjyzmuuid", uuid, "byrq", Attr(s, "Time")) + "</wcjyhdBydjGridlb>");
+                if (uuid != string.Empty) sb.Append("<wcjyhdBydjGridlb>" + TvEls("wcjyzmuuid", uuid, "byrq", Attr(s, "Time")) + "</wcjyhdBydjGridlb>");
             }
             sb.Append("</wcjyhdBydjGrid>");
-            return Answer(call.Lsh, sb.ToString(), "查询成功");
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
         }
 
         /// <summary>查询外出经营活动货物信息 (延期报告): the certificate and its goods</summary>
@@ -127,25 +130,140 @@ namespace TaxBureau
             foreach (XmlElement g in c.SelectNodes("Goods").OfType<XmlElement>())
                 sb.Append("<WcjyhdssglzmHwxxGridlb>" + GoodsFields(c, g, call.Djxh) + "</WcjyhdssglzmHwxxGridlb>");
             sb.Append("</WcjyhdssglzmHwxxGrid>");
-            return Answer(call.Lsh, sb.ToString(), "查询成功");
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
         }
 
         /// <summary>跨区域涉税事项延期报告: stored; the certificate's end date becomes the reported one</summary>
         [Service("SJJZ.ZM.KQYYQBG.SP")]
         private string CertificateExtension(Call call)
         {
-            string content = MatterContent(call);
+            string content = TvContent(call);
             string uuid = FirstText(content, "wcjyzmuuid");
             string end = FirstText(content, "zxyxqxz");
             if (Certificate(call.Nsrsbh, uuid) == null) { call.Error = "证明" + uuid + "不存在或已注销"; return null; }
             DateTime d;
             if (!DateTime.TryParse(end, out d)) { call.Error = "最新有效期限止" + end + "不是日期"; return null; }
-            string answer = Answer(call.Lsh, Els("wcjyzmuuid", uuid, "zmyxqxz", d.ToString("yyyy-MM-dd")), "跨区域涉税事项延期报告受理成功，受理编号" + call.Lsh);
+            string answer = TvAnswer(call.Lsh, TvEls("wcjyzmuuid", uuid, "zmyxqxz", d.ToString("yyyy-MM-dd")), "跨区域涉税事项延期报告受理成功，受理编号" + call.Lsh);
             Store("kqyyqbg", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, new Dictionary<string, string> { { "Uuid", uuid }, { "Zmyxqxz", d.ToString("yyyy-MM-dd") } });
             call.Error = null;
             return answer;
         }
 
         #endregion
+
+        #region 三方协议
+
+        /// <summary>the ZSsfxyVO of a registration or change, as stored agreement attributes (the brief's convention:
+        /// Kind "sfxy" with Sfxyh, Khyhhh, Qsyhhh, Zh, Zhmc, Yxbz; the others are the table's remaining columns)</summary>
+        private static Dictionary<string, string> AgreementOf(string content, string uuid)
+        {
+            return new Dictionary<string, string>
+            {
+                { "Sfxydjuuid", uuid }, { "Sfxyh", FirstText(content, "sfxyh") }, { "Khyhhh", FirstText(content, "khyhhh") },
+                { "Qsyhhh", FirstText(content, "qsyhhh") }, { "Zh", FirstText(content, "jkzh") }, { "Zhmc", FirstText(content, "jkzhmc") },
+                { "Yxbz", "Y" }, { "Djxh", FirstText(content, "djxh") }, { "SkssswjgDm", FirstText(content, "skssswjgDm") },
+                { "YhhbDm", FirstText(content, "yhhbDm") }, { "YhyywdDm", FirstText(content, "yhyywdDm") }, { "XzqhszDm", FirstText(content, "xzqhszDm") },
+                { "SfxyztDm", FirstText(content, "sfxyztDm") }, { "Pkbz", FirstText(content, "pkbz") }
+            };
+        }
+
+        /// <summary>agreements in force: the taxpayer's Agreement elements and the stored registrations not superseded</summary>
+        private List<string> AgreementNumbers(string nsrsbh)
+        {
+            XmlElement tp = Taxpayer(nsrsbh);
+            List<string> numbers = tp == null ? new List<string>() : tp.SelectNodes("Agreement").OfType<XmlElement>().Select(a => Attr(a, "Sfxyh")).ToList();
+            numbers.AddRange(Submissions(nsrsbh).Where(s => Attr(s, "Kind") == "sfxy" && Attr(s, "Yxbz") == "Y").Select(s => Attr(s, "Sfxyh")));
+            return numbers;
+        }
+
+        private static string AgreementCheck(Dictionary<string, string> a)
+        {
+            if (a["Sfxyh"] == string.Empty) return "三方协议号不能为空";
+            if (a["Zh"] == string.Empty || a["Zhmc"] == string.Empty) return "缴税账号和账户名称不能为空";
+            if (a["Khyhhh"] == string.Empty || a["Qsyhhh"] == string.Empty) return "开户银行行号和清算银行行号不能为空";
+            return null;
+        }
+
+        /// <summary>保存三方协议信息 (新增): stored as an agreement of Kind "sfxy"; the number must not be one in force</summary>
+        [Service("SJJZ.ZS.SFXY.BCSFXYXX.SP")]
+        private string AgreementRegister(Call call)
+        {
+            string content = TvContent(call);
+            Dictionary<string, string> a = AgreementOf(content, Guid.NewGuid().ToString("N"));
+            call.Error = AgreementCheck(a);
+            if (call.Error == null && AgreementNumbers(call.Nsrsbh).Contains(a["Sfxyh"])) call.Error = "三方协议号" + a["Sfxyh"] + "已登记";
+            if (call.Error != null) return null;
+            string answer = TvAnswer(call.Lsh, TvEls("sfxydjuuid", a["Sfxydjuuid"], "sfxyh", a["Sfxyh"]), "三方协议" + a["Sfxyh"] + "登记成功，受理编号" + call.Lsh);
+            Store("sfxy", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, a);
+            return answer;
+        }
+
+        /// <summary>更新三方协议信息: the agreement of that uuid is superseded (Yxbz N) by the changed one</summary>
+        [Service("SJJZ.ZS.SFXY.GXSFXYXX.Commom")]
+        private string AgreementChange(Call call)
+        {
+            string content = TvContent(call);
+            string uuid = FirstText(content, "sfxydjuuid");
+            Dictionary<string, string> a = AgreementOf(content, uuid);
+            call.Error = uuid == string.Empty ? "三方协议登记序号不能为空" : AgreementCheck(a);
+            if (call.Error != null) return null;
+            lock (_lock)
+            {
+                XmlDocument doc = Store();
+                foreach (XmlElement s in doc.DocumentElement.ChildNodes.OfType<XmlElement>().Where(s => Attr(s, "Kind") == "sfxy" && Attr(s, "Sfxydjuuid") == uuid))
+                    s.SetAttribute("Yxbz", "N");
+                doc.Save(_storeFile);
+            }
+            string answer = TvAnswer(call.Lsh, TvEls("sfxydjuuid", uuid, "sfxyh", a["Sfxyh"]), "三方协议" + a["Sfxyh"] + "修改成功，受理编号" + call.Lsh);
+            Store("sfxy", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, a);
+            return answer;
+        }
+
+        /// <summary>取得税务机关电子签章 (协议书打印): the content is the tax office's code; the seal is drawn for it</summary>
+        [Service("SJJZ.TY.QDQZ.Commom")]
+        private string TaxOfficeSeal(Call call)
+        {
+            string swjgDm = (TvContent(call) ?? string.Empty).Trim();
+            if (swjgDm == string.Empty) { call.Error = "税务机关代码不能为空"; return null; }
+            return TvAnswer(call.Lsh, "<gdQzGrid><gdQzGridlb>" + TvEls("swjgDm", swjgDm, "qzFile", Convert.ToBase64String(SealImage.Bitmap(swjgDm))) + "</gdQzGridlb></gdQzGrid>", "查询成功");
+        }
+
+        #endregion
+    }
+
+    /// <summary>A tax office's seal as a 24-bit BMP: a red ring, its width set by the office's code (each office its own ring).</summary>
+    internal static class SealImage
+    {
+        public static byte[] Bitmap(string code)
+        {
+            const int size = 120;
+            int ring = 4 + Math.Abs(code.GetHashCode()) % 4;
+            int stride = (size * 3 + 3) & ~3;
+            byte[] pixels = new byte[stride * size];
+            for (int i = 0; i < pixels.Length; i++) pixels[i] = 0xFF;
+            double c = (size - 1) / 2.0, outer = c - 1;
+            for (int y = 0; y < size; y++)
+                for (int x = 0; x < size; x++)
+                {
+                    double d = Math.Sqrt((x - c) * (x - c) + (y - c) * (y - c));
+                    bool star = Math.Abs(x - c) + Math.Abs(y - c) < 14;
+                    if (d <= outer && d >= outer - ring || star)
+                    {
+                        int o = y * stride + x * 3;
+                        pixels[o] = 0x20; pixels[o + 1] = 0x20; pixels[o + 2] = 0xD0;
+                    }
+                }
+            using (MemoryStream ms = new MemoryStream())
+            using (BinaryWriter bw = new BinaryWriter(ms))
+            {
+                bw.Write((byte)'B'); bw.Write((byte)'M');
+                bw.Write(54 + pixels.Length); bw.Write(0); bw.Write(54);
+                bw.Write(40); bw.Write(size); bw.Write(size); bw.Write((short)1); bw.Write((short)24);
+                bw.Write(0); bw.Write(pixels.Length); bw.Write(2835); bw.Write(2835); bw.Write(0); bw.Write(0);
+                bw.Write(pixels);
+                bw.Flush();
+                return ms.ToArray();
+            }
+        }
     }
 }
