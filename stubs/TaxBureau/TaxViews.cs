@@ -219,6 +219,37 @@ namespace TaxBureau
             return answer;
         }
 
+        /// <summary>
+        /// the bureau's agreement table (hx_zs.zs_sky_sfxy, which 三方协议登记维护 queries through SJJZ.TY.CXJK26.Commom): one
+        /// row an agreement in force of any taxpayer, the <Agreement> elements and the Kind "sfxy" stores, under the
+        /// column names that query selects; djxh of an element is its taxpayer's (TaxMatters Djxh)
+        /// </summary>
+        private List<Dictionary<string, string>> AgreementTableRows()
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            foreach (XmlElement tp in Data().SelectNodes("TaxBureau/Taxpayer").OfType<XmlElement>())
+            {
+                string djxh = Attr(tp.SelectSingleNode("TaxMatters"), "Djxh");
+                string swjg = Text(tp.SelectSingleNode("Registration/ZGSWJG"));
+                foreach (XmlElement a in tp.SelectNodes("Agreement").OfType<XmlElement>().Where(e => Attr(e, "Yxbz") != "N"))
+                    rows.Add(new Dictionary<string, string>
+                    {
+                        { "sfxydjuuid", Attr(a, "Sfxydjuuid") }, { "djxh", djxh }, { "skssswjg_dm", swjg }, { "sfxyh", Attr(a, "Sfxyh") },
+                        { "qsyhhh", Attr(a, "Qsyhhh") }, { "khyhhh", Attr(a, "Khyhhh") }, { "jkzh", Attr(a, "Zh") }, { "jkzhmc", Attr(a, "Zhmc") },
+                        { "sfxyzt_dm", "00" }, { "yxbz", "Y" }, { "nsrsbh", Attr(tp, "NSRSBH") }
+                    });
+            }
+            foreach (XmlElement s in Store().DocumentElement.ChildNodes.OfType<XmlElement>().Where(e => Attr(e, "Kind") == "sfxy" && Attr(e, "Yxbz") != "N"))
+                rows.Add(new Dictionary<string, string>
+                {
+                    { "sfxydjuuid", Attr(s, "Sfxydjuuid") }, { "djxh", Attr(s, "Djxh") }, { "skssswjg_dm", Attr(s, "SkssswjgDm") }, { "sfxyh", Attr(s, "Sfxyh") },
+                    { "yhhb_dm", Attr(s, "YhhbDm") }, { "yhyywd_dm", Attr(s, "YhyywdDm") }, { "xzqhsz_dm", Attr(s, "XzqhszDm") }, { "qsyhhh", Attr(s, "Qsyhhh") },
+                    { "khyhhh", Attr(s, "Khyhhh") }, { "jkzh", Attr(s, "Zh") }, { "jkzhmc", Attr(s, "Zhmc") }, { "sfxyzt_dm", Attr(s, "SfxyztDm") },
+                    { "pkbz", Attr(s, "Pkbz") }, { "sjtb_sj", Attr(s, "Time") }, { "yxbz", "Y" }, { "nsrsbh", Attr(s, "NSRSBH") }
+                });
+            return rows;
+        }
+
         /// <summary>取得税务机关电子签章 (协议书打印): the content is the tax office's code; the seal is drawn for it</summary>
         [Service("SJJZ.TY.QDQZ.Commom")]
         private string TaxOfficeSeal(Call call)
