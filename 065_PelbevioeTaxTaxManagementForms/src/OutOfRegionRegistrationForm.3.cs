@@ -56,6 +56,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             ApplicationInfoList[0].swdjd = fpSpread1.ActiveSheet.Cells[6, 4].Text;
             ApplicationInfoList[0].lsgx = fpSpread1.ActiveSheet.Cells[9, 4].Text;
+            ApplicationInfoList[0].lsgx_dm = TS_SX_TextToCode.TS_ObjectToString(fpSpread1.ActiveSheet.Cells[9, 4].Value);
             ApplicationInfoList[0].wcjydxzqhmc = fpSpread1.ActiveSheet.Cells[10, 1].Text;
             ApplicationInfoList[0].jdxzmc = fpSpread1.ActiveSheet.Cells[10, 4].Text;
             ApplicationInfoList[0].bsrxm = fpSpread1.ActiveSheet.Cells[19, 1].Text;

@@ -149,6 +149,70 @@ namespace TaxBureau
             return answer;
         }
 
+        /// <summary>外出经营证明UUID查询证明信息 (报验登记, 报验注销, 证明缴销): the certificate (申请信息), its goods with the
+        /// date it was issued (lrrq), the accepting tax office (SwjgVO)</summary>
+        [Service("SJJZ.ZM.WCZMUUIDCXZMXX.Commom")]
+        private string CertificateByUuid(Call call)
+        {
+            string uuid = FirstText(TvContent(call), "wcjyzmuuid");
+            XmlElement c = Certificate(call.Nsrsbh, uuid);
+            if (c == null) { call.Error = "没有查询到证明" + uuid + "的信息"; return null; }
+            StringBuilder sb = new StringBuilder("<zmWcjyhdssglzmxxVO>" + CertificateFields(c, call.Djxh) + TvEls("jydswjgDm", Attr(c, "Sjgsdq"),
+                "jydswjgmc", Attr(c, "Jydswjgmc"), "swdjd", Attr(c, "Swdjd"), "jyfsdmjh", Attr(c, "Jyfsdmjh"), "lrrq", Attr(c, "Lrrq"), "wszzrq", Attr(c, "Lrrq"),
+                "yxbz", "Y") + "</zmWcjyhdssglzmxxVO><wcjyzmhwxxGrid>");
+            foreach (XmlElement g in c.SelectNodes("Goods").OfType<XmlElement>())
+                sb.Append("<wcjyzmhwxxGridlb>" + GoodsFields(c, g, call.Djxh) + TvEls("lrrq", Attr(c, "Lrrq")) + "</wcjyzmhwxxGridlb>");
+            sb.Append("</wcjyzmhwxxGrid><SwjgVO>" + TvEls("uuid", Attr(c, "Uuid"), "zmyxqxq", Attr(c, "Zmyxqxq"), "zmyxqxz", Attr(c, "Zmyxqxz"),
+                "jydswjgDm", Attr(c, "Sjgsdq"), "jydswjgmc", Attr(c, "Jydswjgmc"), "slswjgDm", Attr(c, "Sjgsdq"), "slswjgmc", Attr(c, "Jydswjgmc"),
+                "slrq", Attr(c, "Lrrq")) + "</SwjgVO>");
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
+        }
+
+        /// <summary>外埠纳税人经营地报验登记管理 (是否已报验): the certificates in force in the asked validity window, datasource 1
+        /// when a 报验登记 was filed for it</summary>
+        [Service("SJJZ.ZM.WBNSRJYDBYDJGL.Commom")]
+        private string CertificateRegistered(Call call)
+        {
+            string content = TvContent(call);
+            string q = FirstText(content, "zmyxqxq"), z = FirstText(content, "zmyxqxz");
+            HashSet<string> registered = new HashSet<string>(Submissions(call.Nsrsbh).Where(s => Attr(s, "Kind") == "kqybydj").Select(s => Attr(s, "Uuid")));
+            StringBuilder sb = new StringBuilder();
+            foreach (XmlElement c in Certificates(call.Nsrsbh).Where(c => (q == string.Empty || Attr(c, "Zmyxqxq") == q) && (z == string.Empty || Attr(c, "Zmyxqxz") == z)))
+                sb.Append("<WjzglVO>" + TvEls("wcjyzmuuid", Attr(c, "Uuid"), "datasource", registered.Contains(Attr(c, "Uuid")) ? "1" : "0") + "</WjzglVO>");
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
+        }
+
+        /// <summary>跨区域涉税事项报验登记: stored for its certificate, which is then registered; a certificate is registered once</summary>
+        [Service("SJJZ.DJ.KQYSSSXBYDJ.SP")]
+        private string CertificateRegistration(Call call)
+        {
+            string content = TvContent(call);
+            string uuid = FirstText(content, "wcjyzmuuid");
+            if (Certificate(call.Nsrsbh, uuid) == null) { call.Error = "证明" + uuid + "不存在或已注销"; return null; }
+            if (Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "kqybydj" && Attr(s, "Uuid") == uuid)) { call.Error = "该跨区域涉税事项已报验登记"; return null; }
+            string answer = TvAnswer(call.Lsh, TvEls("wcjyzmuuid", uuid), "跨区域涉税事项报验登记受理成功，受理编号" + call.Lsh);
+            Store("kqybydj", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, new Dictionary<string, string> { { "Uuid", uuid } });
+            return answer;
+        }
+
+        /// <summary>外出经营活动税收管理证明缴销 / 跨区域涉税事项报验注销: stored; the certificate leaves the lists</summary>
+        [Service("SJJZ.ZM.BCWCJYHDSSGLZMSQBHXB.SP")]
+        private string CertificateCancellation(Call call)
+        {
+            string content = TvContent(call);
+            string uuid = FirstText(content, "wcjyzmuuid");
+            if (uuid == string.Empty)
+            {
+                XmlDocument doc = new XmlDocument { XmlResolver = null };
+                doc.LoadXml(content);
+                uuid = Text(doc.SelectSingleNode("//hxxxForm/uuid"));
+            }
+            if (Certificate(call.Nsrsbh, uuid) == null) { call.Error = "证明" + uuid + "不存在或已注销"; return null; }
+            string answer = TvAnswer(call.Lsh, TvEls("wcjyzmuuid", uuid), "外出经营活动税收管理证明注销（缴销）受理成功，受理编号" + call.Lsh);
+            Store("wcjyhx", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, new Dictionary<string, string> { { "Uuid", uuid } });
+            return answer;
+        }
+
         #endregion
 
         #region 三方协议
