@@ -215,6 +215,82 @@ namespace TaxBureau
 
         #endregion
 
+        #region 服务贸易等项目对外支付税务备案
+
+        /// <summary>the filing's record (zmFwmydxmdwzfswbaVO) and payment rows of a stored 对外支付备案, as filed</summary>
+        private static XmlDocument FilingDoc(XmlElement s)
+        {
+            XmlDocument doc = new XmlDocument { XmlResolver = null };
+            doc.LoadXml(Text(s.SelectSingleNode("Request")));
+            return doc;
+        }
+
+        private string PayeeFiling(Call call, bool change)
+        {
+            string content = TvContent(call);
+            XmlDocument doc = new XmlDocument { XmlResolver = null };
+            doc.LoadXml(content);
+            XmlElement vo = doc.SelectSingleNode("//zmFwmydxmdwzfswbaVO") as XmlElement;
+            if (vo == null) { call.Error = "报文中没有备案信息(zmFwmydxmdwzfswbaVO)"; return null; }
+            string hthm = Text(vo.SelectSingleNode("hthm")), uuid = Text(vo.SelectSingleNode("dwzfbauuid"));
+            if (hthm == string.Empty || Text(vo.SelectSingleNode("jwskfmc")) == string.Empty) { call.Error = "合同号码和境外收款方名称不能为空"; return null; }
+            List<XmlElement> filed = Submissions(call.Nsrsbh).Where(s => Attr(s, "Kind") == "dwzfba" && Attr(s, "Yxbz") == "Y").ToList();
+            XmlElement earlier = filed.FirstOrDefault(s => Attr(s, "Dwzfbauuid") == uuid);
+            if (change && earlier == null) { call.Error = "没有查询到要修改的备案" + uuid; return null; }
+            if (!change)
+            {
+                uuid = Guid.NewGuid().ToString("N");
+                vo.SelectSingleNode("dwzfbauuid").InnerText = uuid;
+            }
+            string bh = change ? Attr(earlier, "Bh") : "DWZF" + call.Lsh;
+            lock (_lock)
+            {
+                XmlDocument store = Store();
+                foreach (XmlElement s in store.DocumentElement.ChildNodes.OfType<XmlElement>().Where(s => Attr(s, "Kind") == "dwzfba" && Attr(s, "Dwzfbauuid") == uuid))
+                    s.SetAttribute("Yxbz", "N");
+                store.Save(_storeFile);
+            }
+            string answer = TvAnswer(call.Lsh, TvEls("bh", bh, "dwzfbauuid", uuid, "hthm", hthm), (change ? "对外支付税务备案修改成功，备案编号" : "对外支付税务备案受理成功，备案编号") + bh);
+            Store("dwzfba", call.Nsrsbh, call.ServiceId, doc.OuterXml, answer, call.Lsh,
+                new Dictionary<string, string> { { "Dwzfbauuid", uuid }, { "Bh", bh }, { "Hthm", hthm }, { "Yxbz", "Y" } });
+            return answer;
+        }
+
+        /// <summary>保存服务贸易等项目对外支付备案信息 (新增, for approval): stored under a new uuid and 备案编号</summary>
+        [Service("SJJZ.ZM.BCFWMYDXMDWZFBAXX.SP")]
+        private string PayeeFilingNew(Call call) { return PayeeFiling(call, false); }
+
+        /// <summary>修改 an earlier filing (its uuid): the changed one replaces it, keeping its 备案编号 (bh)</summary>
+        [Service("SJJZ.ZM.BCFWMYDXMDWZFBAXX.Commom")]
+        private string PayeeFilingChange(Call call) { return PayeeFiling(call, true); }
+
+        /// <summary>按合同号码查询纳税人历史备案信息: the filings in force of that contract, each with its payment rows</summary>
+        [Service("SJJZ.ZM.QUERYNSRLSBAXXBYHTHM.Commom")]
+        private string PayeeFilingsByContract(Call call)
+        {
+            string hthm = FirstText(TvContent(call), "hthm");
+            StringBuilder sb = new StringBuilder();
+            foreach (XmlElement s in Submissions(call.Nsrsbh).Where(s => Attr(s, "Kind") == "dwzfba" && Attr(s, "Yxbz") == "Y" && Attr(s, "Hthm") == hthm))
+            {
+                XmlDocument doc = FilingDoc(s);
+                XmlElement vo = (XmlElement)doc.SelectSingleNode("//zmFwmydxmdwzfswbaVO");
+                sb.Append(vo.OuterXml.Replace("</zmFwmydxmdwzfswbaVO>", TvEls("bh", Attr(s, "Bh"), "lrrq", Attr(s, "Time").Substring(0, 10)) + "</zmFwmydxmdwzfswbaVO>"));
+                foreach (XmlElement p in doc.SelectNodes("//fwmydwzfzmhtjezfGridlb").OfType<XmlElement>())
+                {
+                    Func<string, string> f = n => Text(p.SelectSingleNode(n));
+                    string day = Attr(s, "Time").Substring(0, 10);
+                    sb.Append("<fwmydwzfzmhtjezfGridlb>" + TvEls("uuid", Attr(s, "Lsh"), "djxh", f("djxh"), "dwzfbauuid", Attr(s, "Dwzfbauuid"),
+                        "htxyhzfzbzDm", f("htxyhzfzbzDm"), "htxyhzfpzzje", f("htxyhzfpzzje"), "htxyhzfpzzfbz", f("htxyhzfpzzfbz"), "yzfje", f("yzfje"),
+                        "yzfjebzszDm", f("yzfjebzszDm"), "bcfhje", f("bcfhje"), "bcfhjebzszDm", f("bcfhjebzszDm"), "yjfhrq", f("yjfhrq") == string.Empty ? day : f("yjfhrq"),
+                        "yxbz", "Y", "lrrq", day, "xgrq", day) + "</fwmydwzfzmhtjezfGridlb>");
+                }
+            }
+            if (sb.Length == 0) { call.Error = "没有查询到合同号码" + hthm + "的备案信息"; return null; }
+            return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
+        }
+
+        #endregion
+
         #region 三方协议
 
         /// <summary>the ZSsfxyVO of a registration or change, as stored agreement attributes (the brief's convention:

@@ -13,6 +13,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms.Properties
         internal static Bitmap Picture13 { get { return ResourcePlaceholder.Image(); } }
         internal static Bitmap Picture14 { get { return ResourcePlaceholder.Image(); } }
         internal static Bitmap Picture21 { get { return ResourcePlaceholder.Image(); } }
+        internal static Bitmap Picture31 { get { return ResourcePlaceholder.Image(); } }
         internal static Bitmap Picture32 { get { return ResourcePlaceholder.Image(); } }
         internal static Bitmap Picture39 { get { return ResourcePlaceholder.Image(); } }
         internal static Bitmap Picture9 { get { return ResourcePlaceholder.Image(); } }

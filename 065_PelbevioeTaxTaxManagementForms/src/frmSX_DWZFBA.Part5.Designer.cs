@@ -11,13 +11,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms {
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class OverseasPayeeForm : Form {
+    public partial class frmSX_DWZFBA : Form {
         /// <summary>
         /// Adds panel1 before fpSpread2 and toolStrip1 so its Fill docking takes only the space
         /// they leave.
         /// </summary>
         private void InitializeComponentPart5() {
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(OverseasPayeeForm));
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(frmSX_DWZFBA));
             ComplexBorder border = new ComplexBorder(new ComplexBorderSide(ComplexBorderSideStyle.None), new ComplexBorderSide(ComplexBorderSideStyle.None), new ComplexBorderSide(ComplexBorderSideStyle.ThinLine, Color.Empty), new ComplexBorderSide(ComplexBorderSideStyle.ThinLine, Color.Empty));
             FarPoint.Win.Spread.CellType.NumberCellType celltype = new FarPoint.Win.Spread.CellType.NumberCellType();
             ComplexBorder border2 = new ComplexBorder(new ComplexBorderSide(ComplexBorderSideStyle.None), new ComplexBorderSide(ComplexBorderSideStyle.None), new ComplexBorderSide(ComplexBorderSideStyle.ThinLine, Color.Empty), new ComplexBorderSide(ComplexBorderSideStyle.ThinLine, Color.Empty));

@@ -1,6 +1,6 @@
 namespace Pelbevio.eTax.TaxManagement.Forms
 {
-    public partial class OverseasPayeeForm
+    public partial class frmSX_DWZFBA
     {
         private void InitializeComponentPart3()
         {

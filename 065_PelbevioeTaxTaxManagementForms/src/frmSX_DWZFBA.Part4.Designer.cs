@@ -13,10 +13,8 @@ using System.Windows.Forms;
 
 namespace Pelbevio.eTax.TaxManagement.Forms
 {
-    public partial class OverseasPayeeForm : Form
+    public partial class frmSX_DWZFBA : Form
     {
-        private FarPoint.Win.Spread.FpSpread fpSpread1 = new FarPoint.Win.Spread.FpSpread(), fpSpread2 = new FarPoint.Win.Spread.FpSpread();
-        private FarPoint.Win.Spread.SheetView fpSpread1_Sheet1 = new FarPoint.Win.Spread.SheetView(), sheetView1 = new FarPoint.Win.Spread.SheetView();
         /// <summary>
         /// Lays out sheet rows 15–20; labels are locked, and row 20's checkbox stores "1"/"0".
         /// </summary>
@@ -41,7 +39,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             CellType.TextCellType textCellR16C6 = new CellType.TextCellType();
             FarPoint.Win.ComplexBorder borderR16C7 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.None), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.None), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine));
             CellType.DateTimeCellType dateTimeCellType4 = new CellType.DateTimeCellType();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(OverseasPayeeForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmSX_DWZFBA));
             FarPoint.Win.ComplexBorder borderR16C8 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.None), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.None), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine));
             CellType.TextCellType textCellR16C8 = new CellType.TextCellType();
             FarPoint.Win.ComplexBorder borderR17C0 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.None), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine), new FarPoint.Win.ComplexBorderSide(FarPoint.Win.ComplexBorderSideStyle.ThinLine));
