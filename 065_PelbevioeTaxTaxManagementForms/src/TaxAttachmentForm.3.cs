@@ -187,8 +187,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             Coordinate();//坐标
             SheetView sheet = fpSpread1.ActiveSheet;
-            sheet.Cells[FirstPeriodEnd + 1, 6].Formula = "SUM(" + "J" + FirstPeriodStart + ":J" + FirstPeriodEnd + ")";
-            sheet.Cells[SecondPeriodEnd + 1, 6].Formula = "SUM(" + "J" + SecondPeriodStart + ":J" + SecondPeriodEnd + ")";
+            sheet.Cells[FirstPeriodEnd + 1, 6].Formula = "SUM(" + "G" + (FirstPeriodStart + 1) + ":G" + (FirstPeriodEnd + 1) + ")";
+            sheet.Cells[SecondPeriodEnd + 1, 6].Formula = "SUM(" + "G" + (SecondPeriodStart + 1) + ":G" + (SecondPeriodEnd + 1) + ")";
         }
 
         private void fpSpread2_ButtonClicked(object sender, EditorNotifyEventArgs e)

@@ -13,6 +13,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class SX_WAQSBDKZZSView : UserControl, ISX_WAQSBDKZZSView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private TaxAttachmentForm frm = new TaxAttachmentForm();
         private SX_WAQSBDKZZSViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +45,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void SX_WAQSBDKZZSView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

@@ -400,6 +400,24 @@ namespace TaxBureau
         }
 
         #endregion
+
+        #region 涉税专业服务机构
+
+        /// <summary>涉税专业服务机构信息采集 (applied, then its result asked by acceptance number): the firm's record is
+        /// stored under the acceptance number with its firm number; the firm must be the taxpayer itself</summary>
+        [Service("SJJZ.SF.BCSSZYFWJGXX")]
+        private string ProfessionalFirm(Call call)
+        {
+            string content = TvContent(call);
+            string shxydm = FirstText(content, "shxydm");
+            if (shxydm != call.Nsrsbh) { call.Error = "社会信用代码" + shxydm + "与纳税人识别号不符"; return null; }
+            string jgxh = "SF" + call.Lsh;
+            string answer = TvAnswer(call.Lsh, TvEls("sszyfwjgxh", jgxh), "涉税专业服务机构信息采集成功");
+            Store("sszyfwjg", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, new Dictionary<string, string> { { "Jgxh", jgxh } });
+            return answer;
+        }
+
+        #endregion
     }
 
     /// <summary>A tax office's seal as a 24-bit BMP: a red ring, its width set by the office's code (each office its own ring).</summary>
