@@ -18,15 +18,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_BB_ComLst model = new Model.TS_BB_ComLst();
             if (row != null)
             {
-                if ((row["Code"] != null) && (row["Code"].ToString() != ""))
+                if (row["Code"] != null)
                 {
                     model.Code = row["Code"].ToString();
                 }
-                if ((row["Name"] != null) && (row["Name"].ToString() != ""))
+                if (row["Name"] != null)
                 {
                     model.Name = row["Name"].ToString();
                 }
-                if ((row["Type"] != null) && (row["Type"].ToString() != ""))
+                if (row["Type"] != null)
                 {
                     model.Type = row["Type"].ToString();
                 }

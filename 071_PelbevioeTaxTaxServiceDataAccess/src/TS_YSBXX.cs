@@ -18,27 +18,27 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_YSBXX model = new Model.TS_YSBXX();
             if (row != null)
             {
-                if ((row["SFZRDPZUUID"] != null) && (row["SFZRDPZUUID"].ToString() != ""))
+                if (row["SFZRDPZUUID"] != null)
                 {
                     model.SFZRDPZUUID = row["SFZRDPZUUID"].ToString();
                 }
-                if ((row["NSRSBH"] != null) && (row["NSRSBH"].ToString() != ""))
+                if (row["NSRSBH"] != null)
                 {
                     model.NSRSBH = row["NSRSBH"].ToString();
                 }
-                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
+                if (row["DJXH"] != null)
                 {
                     model.djxh = row["DJXH"].ToString();
                 }
-                if ((row["ZSXM_DM"] != null) && (row["ZSXM_DM"].ToString() != ""))
+                if (row["ZSXM_DM"] != null)
                 {
                     model.ZSXM_DM = row["ZSXM_DM"].ToString();
                 }
-                if ((row["ZSPM_DM"] != null) && (row["ZSPM_DM"].ToString() != ""))
+                if (row["ZSPM_DM"] != null)
                 {
                     model.ZSPM_DM = row["ZSPM_DM"].ToString();
                 }
-                if ((row["ZSZM_DM"] != null) && (row["ZSZM_DM"].ToString() != ""))
+                if (row["ZSZM_DM"] != null)
                 {
                     model.ZSZM_DM = row["ZSZM_DM"].ToString();
                 }
@@ -46,67 +46,67 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.ZSLHDWSE = decimal.Parse(row["ZSLHDWSE"].ToString());
                 }
-                if ((row["ZFSBZ"] != null) && (row["ZFSBZ"].ToString() != ""))
+                if (row["ZFSBZ"] != null)
                 {
                     model.ZFSBZ = row["ZFSBZ"].ToString();
                 }
-                if ((row["ZSUUID"] != null) && (row["ZSUUID"].ToString() != ""))
+                if (row["ZSUUID"] != null)
                 {
                     model.ZSUUID = row["ZSUUID"].ToString();
                 }
-                if ((row["NSQXDM"] != null) && (row["NSQXDM"].ToString() != ""))
+                if (row["NSQXDM"] != null)
                 {
                     model.NSQXDM = row["NSQXDM"].ToString();
                 }
-                if ((row["ZSDLFSDM"] != null) && (row["ZSDLFSDM"].ToString() != ""))
+                if (row["ZSDLFSDM"] != null)
                 {
                     model.ZSDLFSDM = row["ZSDLFSDM"].ToString();
                 }
-                if ((row["ZSFS_DM"] != null) && (row["ZSFS_DM"].ToString() != ""))
+                if (row["ZSFS_DM"] != null)
                 {
                     model.ZSFS_DM = row["ZSFS_DM"].ToString();
                 }
-                if ((row["ND"] != null) && (row["ND"].ToString() != ""))
+                if (row["ND"] != null)
                 {
                     model.ND = row["ND"].ToString();
                 }
-                if ((row["YF"] != null) && (row["YF"].ToString() != ""))
+                if (row["YF"] != null)
                 {
                     model.YF = row["YF"].ToString();
                 }
-                if ((row["ZGSWSKFJ_DM"] != null) && (row["ZGSWSKFJ_DM"].ToString() != ""))
+                if (row["ZGSWSKFJ_DM"] != null)
                 {
                     model.ZGSWSKFJ_DM = row["ZGSWSKFJ_DM"].ToString();
                 }
-                if ((row["YZPZZLDM"] != null) && (row["YZPZZLDM"].ToString() != ""))
+                if (row["YZPZZLDM"] != null)
                 {
                     model.YZPZZLDM = row["YZPZZLDM"].ToString();
                 }
-                if ((row["SKSSQQ"] != null) && (row["SKSSQQ"].ToString() != ""))
+                if (row["SKSSQQ"] != null)
                 {
                     model.SKSSQQ = row["SKSSQQ"].ToString();
                 }
-                if ((row["SKSSQZ"] != null) && (row["SKSSQZ"].ToString() != ""))
+                if (row["SKSSQZ"] != null)
                 {
                     model.SKSSQZ = row["SKSSQZ"].ToString();
                 }
-                if ((row["SBQX"] != null) && (row["SBQX"].ToString() != ""))
+                if (row["SBQX"] != null)
                 {
                     model.SBQX = row["SBQX"].ToString();
                 }
-                if ((row["SYBH"] != null) && (row["SYBH"].ToString() != ""))
+                if (row["SYBH"] != null)
                 {
                     model.SYBH = row["SYBH"].ToString();
                 }
-                if ((row["SYBZDM"] != null) && (row["SYBZDM"].ToString() != ""))
+                if (row["SYBZDM"] != null)
                 {
                     model.SYBZDM = row["SYBZDM"].ToString();
                 }
-                if ((row["SBRQ"] != null) && (row["SBRQ"].ToString() != ""))
+                if (row["SBRQ"] != null)
                 {
                     model.SBRQ = row["SBRQ"].ToString();
                 }
-                if ((row["GDSLXDM"] != null) && (row["GDSLXDM"].ToString() != ""))
+                if (row["GDSLXDM"] != null)
                 {
                     model.GDSLXDM = row["GDSLXDM"].ToString();
                 }
