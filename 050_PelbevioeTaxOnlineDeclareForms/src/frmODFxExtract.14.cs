@@ -514,6 +514,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             // A failed step does not stop the chain. Each step adds its own row, and the progress
             // bar only moves forward to 100 at the end.
+            //纳税人基本信息（登记序号、主管税务机关等），清册等后续步骤按其登记序号提取
+            FxResult DownComp = UpdateFxComp();
+            if (DownComp.Flag)
+            {
+                progressBar1.Value = 10;
+                AddDGVRow(string.Format("√更新纳税人基本信息完成"), Color.Green);
+            }
+            else
+            {
+                progressBar1.Value = 10;
+                AddDGVRow(string.Format("×更新纳税人基本信息完成\r\n" + DownComp.Value), Color.Red);
+            }
             FxResult DownQq = LoadQingceNew();
             if (DownQq.Flag)
             {
