@@ -582,7 +582,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             SolidBrush brush = new SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
             int rowID = e.RowIndex + 1;
-            e.Graphics.DrawString(rowID.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString(rowID.ToString(System.Globalization.CultureInfo.CurrentUICulture), dataGridView.DefaultCellStyle.Font, brush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
         }
     }
 }

@@ -473,7 +473,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
             int num = e.RowIndex + 1;
-            e.Graphics.DrawString(num.ToString(System.Globalization.CultureInfo.CurrentUICulture), e.InheritedRowStyle.Font, solidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString(num.ToString(System.Globalization.CultureInfo.CurrentUICulture), dataGridView.DefaultCellStyle.Font, solidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
         }
     }
 }
