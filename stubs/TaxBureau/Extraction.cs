@@ -389,9 +389,9 @@ namespace TaxBureau
             StringBuilder sb = new StringBuilder();
             string djxh = Text(djxx["djxh"]);
             foreach (XmlElement rd in rds)
-                sb.Append("<sfzrdxxlb>" + Elements(new[] { "rdpzuuid", Uuid(djxx, rd), "djxh", djxh, "zfsbz", Attr(rd, "fsZsxmDm") == string.Empty ? "1" : "2", "rdzsuuid", Uuid(djxx, rd) })
+                sb.Append("<sfzrdxxlb>" + Elements(new[] { "rdpzuuid", Uuid(djxx, rd), "djxh", djxh, "zfsbz", Attr(rd, "fsZsxmDm") == string.Empty ? "0" : "1", "rdzsuuid", Uuid(djxx, rd) })
                     + Elements(rd, "zsxmDm", "zspmDm", "zszmDm", "rdyxqq", "rdyxqz") + Elements(new[] { "hyDm", Text(djxx["hyDm"]) }) + Elements(rd, "sbqxDm", "nsqxDm")
-                    + Elements(new[] { "zslhdwse", "0" }) + Elements(rd, "yskmDm", "zsl", "ysfpblDm", "gkDm", "jkqxDm")
+                    + Elements(new[] { "zslhdwse", Attr(rd, "zsl") }) + Elements(rd, "yskmDm", "zsl", "ysfpblDm", "gkDm", "jkqxDm")
                     + Elements(new[] { "zsdlfsDm", "0", "zgswskfjDm", Text(djxx["zgswskfjDm"]), "lrrDm", Text(djxx["lrrDm"]), "lrrq", Attr(rd, "rdyxqq"), "xgrDm", "", "xgrq", "",
                         "sjgsdq", Text(djxx["sjgsdq"]), "ysjcDm", "" }) + "</sfzrdxxlb>");
             return sb.ToString();

@@ -138,7 +138,7 @@ INSERT INTO TS_BB_DM_HYDMMX(DM,MC) VALUES('94','社会保障');
 INSERT INTO TS_BB_DM_HYDMMX(DM,MC) VALUES('95','群众团体、社会团体和其他成员组织');
 INSERT INTO TS_BB_DM_HYDMMX(DM,MC) VALUES('96','基层群众自治组织及其他组织');
 INSERT INTO TS_BB_DM_HYDMMX(DM,MC) VALUES('97','国际组织');
--- Names of the levy items, sub-items (the blank sub-item of registrations that have none), filing and payment deadlines.
+-- Names of the levy items, their items and sub-items (blank for registrations that have none), filing and payment deadlines.
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('10101','增值税','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('10102','消费税','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('10104','企业所得税','zsxm');
@@ -168,6 +168,7 @@ INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302160300','消费税地方教�
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101110101','购销合同','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101100700','从价计征','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101100800','从租计征','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('','','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('','','zszm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('01','期满之日起15日内','DM_GY_SBQX');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('01','期满之日起15日内','DM_GY_JKQX');
