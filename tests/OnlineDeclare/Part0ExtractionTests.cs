@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+using CommonBLL = Pelbevio.eTax.Common.BLLFactory.BLLInstance;
+using PubMod = Pelbevio.eTax.Common.Model;
+using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
+using TsBLL = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
+
+namespace Pelbevio.eTax.Tests.ODModule
+{
+    /// <summary>
+    /// 国税申报's base-data extraction (frmODFxExtract, 提取) against the stand-in bureau for the taxpayer its data
+    /// file knows, on the database the start-up update makes; and 本月应申报清单 (frmTS_QD_YSB) over what it stored.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class Part0ExtractionTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly string dbFile = Path.Combine(Application.StartupPath, "DB", "eTaxDB.db");
+        private readonly string savedConnection = PubConstant.ConnectionString;
+
+        public Part0ExtractionTests()
+        {
+            // The database as the program has it after its start-up update (DbUpdate adds Sys_CompYhxx, which the
+            // extraction fills); a DB\eTaxDB.db already there is moved aside and put back.
+            if (File.Exists(dbFile)) File.Move(dbFile, dbFile + ".aside");
+            Thread thread = new Thread(() => UpdateTool.DbUpdate.DoUpdate()) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(120000), "DoUpdate did not finish");
+            PubConstant.ConnectionString = "Data Source=DB\\eTaxDB.db";
+            // A company as it stands before its first extraction: no registration number on the national side yet.
+            CommonBLL.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", CIsDefault = 1, G3_djxh = Djxh });
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+        }
+
+        public void Dispose()
+        {
+            string log = Path.Combine(Application.StartupPath, "TaxService", "Extract", string.Format("ExtractLog_{0}_{1}.xml", TaxBureauServer.Nsrsbh, TS_SB_Date.MonthString));
+            File.Delete(log);
+            PubMod.PublicInfo.Sys_Comp = null;
+            FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+            PubConstant.ConnectionString = savedConnection;
+            File.Delete(dbFile);
+            if (File.Exists(dbFile + ".aside")) File.Move(dbFile + ".aside", dbFile);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void ExtractionStoresTheRegistrationAndTheReturnsDueEveryStepSucceeding()
+        {
+            List<string> steps = new List<string>();
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                frmODFxExtract form = new frmODFxExtract();
+                // The form closes itself at the end of the extraction; its log rows are read as it closes.
+                form.FormClosing += (s, e) => steps.AddRange(Field<DataGridView>(form, "dgvInfo").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)));
+                form.Show();
+                Application.DoEvents();
+                typeof(frmODFxExtract).GetMethod("tsbExtract_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }, 120000);
+
+            Assert.Contains("frmOkMsg: 基础数据提取完成！", ui.Messages);
+            Assert.True(steps.Count > 5, string.Join(" | ", steps));
+            Assert.All(steps, s => Assert.StartsWith("√", s));
+            Assert.True(ExtractLog.GetLogFlag());
+
+            // Sys_Comp: the registration record (registration number, tax office) and what the filing list implies.
+            PubMod.Sys_Comp comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            Assert.Equal(Djxh, comp.FxDjxh);
+            Assert.Equal("12301020000", comp.FxZgswjDm);
+            Assert.Equal(1, comp.NSRLB);
+            Assert.Equal(1, comp.SFSDS);
+            Assert.Equal("A", comp.QYSDSYJLB);
+            Assert.Equal(1, comp.SFXFS);
+            Assert.Equal(2, comp.XF_LB);
+
+            // The filing list: the returns the stand-in's registrations make due for the month before this one.
+            List<string> due = FxObjTemp.pubFxSbqcxx.Select(q => q.YzpzzlDm).ToList();
+            Assert.Equal(new[] { "BDA0610606", "BDA0610744", "BDA0611033", "BDA0610100", "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790" }, due);
+            Assert.All(FxObjTemp.pubFxSbqcxx, q => Assert.Equal(OD_SB_Date.MonthStartString, q.Skssqq));
+        }
+
+        [Fact]
+        public void MonthlyListShowsTheRecordsTheExtractionStoredThoseWithoutSubItemIncluded()
+        {
+            string nd = DateTime.Now.ToString("yyyy"), yf = DateTime.Now.ToString("MM");
+            TsBLL.CreateTS_YSBXX().DeleteAddTran(Djxh, nd, yf, new List<TS_YSBXX>
+            {
+                new TS_YSBXX { SFZRDPZUUID = "1", NSRSBH = TaxBureauServer.Nsrsbh, djxh = Djxh, ZSXM_DM = "10110", ZSPM_DM = "101100700", ZSZM_DM = "",
+                    ZSLHDWSE = 0, ZFSBZ = "0", ZSUUID = "", NSQXDM = "06", ZSDLFSDM = "0", ZSFS_DM = "01", ND = nd, YF = yf, ZGSWSKFJ_DM = "", YZPZZLDM = "",
+                    SKSSQQ = "20261101", SKSSQZ = "20261130", SBQX = "2026-12-15", SYBH = "", SYBZDM = "", SBRQ = "", GDSLXDM = "" }
+            });
+            int rows = 0;
+            object item = null;
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                frmTS_QD_YSB form = new frmTS_QD_YSB();
+                form.Show();
+                Field<ToolStripButton>(form, "toolStripButton1").PerformClick();
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(form, "dgvBXX");
+                rows = grid.Rows.Count;
+                item = rows > 0 ? grid.Rows[0].Cells["zspmdm"].Value : null;
+                form.Close();
+            });
+            Assert.Empty(ui.Messages);
+            Assert.Equal(1, rows);
+            Assert.Equal("从价计征", item);
+        }
+    }
+}
