@@ -37,16 +37,16 @@ namespace TaxBureau
         {
             XmlElement djxx = Djxx(call.Nsrsbh);
             if (djxx == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
-            DateTime month = Date(FirstText(call.Content, "sssqz", "skssqz"));
+            DateTime month = DayOf(FirstText(call.Content, "sssqz", "skssqz"));
             StringBuilder sb = new StringBuilder("<taxML><sbqcGrid>");
             foreach (IGrouping<string, XmlElement> g in Sfzrd(call.Nsrsbh, month).GroupBy(r => Attr(r, "yzpzzlDm")))
             {
                 XmlElement rd = g.First();
                 DateTime[] sq = Period(Attr(rd, "nsqxDm"), month);
                 if (sq == null) continue;
-                bool done = Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "Sssqq") == Day(sq[0]) && Attr(s, "Sssqz") == Day(sq[1]) && Text(s.SelectSingleNode("Request")).Contains(g.Key));
+                bool done = Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "Sssqq") == DayText(sq[0]) && Attr(s, "Sssqz") == DayText(sq[1]) && Text(s.SelectSingleNode("Request")).Contains(g.Key));
                 sb.Append("<sbqcGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "nsrsbh", call.Nsrsbh }) + Elements(rd, "zsxmDm", "zspmDm")
-                    + Elements(new[] { "zspmMc", "", "yzpzzlDm", g.Key, "yzpzzlMc", Attr(rd, "yzpzzlMc"), "skssqq", Day(sq[0]), "skssqz", Day(sq[1]), "nsqxDm", Attr(rd, "nsqxDm"), "sbztMc", done ? "申报成功" : "未申报" })
+                    + Elements(new[] { "zspmMc", "", "yzpzzlDm", g.Key, "yzpzzlMc", Attr(rd, "yzpzzlMc"), "skssqq", DayText(sq[0]), "skssqz", DayText(sq[1]), "nsqxDm", Attr(rd, "nsqxDm"), "sbztMc", done ? "申报成功" : "未申报" })
                     + "</sbqcGridlb>");
             }
             return sb.Append("</sbqcGrid></taxML>").ToString();
@@ -87,8 +87,8 @@ namespace TaxBureau
                 DateTime[] sq = Period(Attr(rd, "nsqxDm"), month);
                 if (sq == null) continue;
                 sb.Append("<ysbtjGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "zsxm_dm", Attr(rd, "zsxmDm"), "zspm_dm", Attr(rd, "zspmDm"), "nsqx_dm", Attr(rd, "nsqxDm"),
-                    "zsdlfs_dm", "0", "zsfsdm", "01", "nd", nd, "yf", yf.PadLeft(2, '0'), "zgswskfjdm", Text(djxx["zgswskfjDm"]), "skssqq", Day(sq[0]), "skssqz", Day(sq[1]),
-                    "sbqx", Day(sbyf.AddDays(14)), "nssbrq", "", "qysdslb", "" }) + "</ysbtjGridlb>");
+                    "zsdlfs_dm", "0", "zsfsdm", "01", "nd", nd, "yf", yf.PadLeft(2, '0'), "zgswskfjdm", Text(djxx["zgswskfjDm"]), "skssqq", DayText(sq[0]), "skssqz", DayText(sq[1]),
+                    "sbqx", DayText(sbyf.AddDays(14)), "nssbrq", "", "qysdslb", "" }) + "</ysbtjGridlb>");
             }
             return sb.Append("</ysbtjGrid></taxML>").ToString();
         }
@@ -210,33 +210,34 @@ namespace TaxBureau
 
         /// <summary>
         /// The bureau's query service: the content is one SQL select (select list or *, from one or more tables with
-        /// aliases, where with =, !=, &lt;&gt;, &lt;, &lt;=, &gt;, &gt;=, in, is [not] null, and, or, parentheses, to_date(text, format);
-        /// order by). Tables are the Table elements of the data file (rows' attributes are the columns, in order; values
-        /// compare as text). The rows come back as jmbaGrid/jmbaGridlb, the columns of the select list named aa, bb, cc, ...
+        /// aliases, where with =, !=, &lt;&gt;, &lt;, &lt;=, &gt;, &gt;=, in, is [not] null, and, or, parentheses,
+        /// to_date(text, format); order by). Tables are the Table elements of the data file, named without their schema
+        /// (hx_sb.sb_yqwsbqc is the Table named sb_yqwsbqc); a row's attributes are its columns, in order; values compare
+        /// as text. The rows come back as jmbaGrid/jmbaGridlb, the columns of the select list named aa, bb, cc, ...
         /// </summary>
         [Service("SJJZ.TY.SDJMBACX.Commom")]
         private string Sdjmbacx(Call call)
         {
-            SqlQuery query;
-            try { query = new SqlQuery(call.Content); }
+            SelectText query;
+            try { query = new SelectText(call.Content); }
             catch (FormatException ex) { call.Error = "查询语句错误：" + ex.Message; return null; }
             XmlDocument data = Data();
             List<KeyValuePair<string, List<XmlElement>>> tables = query.Tables.Select(t => new KeyValuePair<string, List<XmlElement>>(t.Value,
-                data.SelectNodes("//Table").OfType<XmlElement>().Where(e => string.Equals(Attr(e, "Name"), t.Key, StringComparison.OrdinalIgnoreCase))
+                data.SelectNodes("//Table").OfType<XmlElement>().Where(e => string.Equals(Attr(e, "Name"), t.Key.Substring(t.Key.LastIndexOf('.') + 1), StringComparison.OrdinalIgnoreCase))
                     .SelectMany(e => e.SelectNodes("Row").OfType<XmlElement>()).ToList())).ToList();
             IEnumerable<Dictionary<string, XmlElement>> rows = new[] { new Dictionary<string, XmlElement>() };
             foreach (var t in tables)
                 rows = rows.SelectMany(r => t.Value.Select(e => new Dictionary<string, XmlElement>(r) { { t.Key, e } })).ToList();
             List<Dictionary<string, XmlElement>> hits = rows.Where(r => query.Where == null || query.Where.True(r)).ToList();
             foreach (string o in Enumerable.Reverse(query.OrderBy))
-                hits = hits.OrderBy(r => SqlQuery.Column(r, o) ?? string.Empty, StringComparer.Ordinal).ToList();
+                hits = hits.OrderBy(r => SelectText.Column(r, o) ?? string.Empty, StringComparer.Ordinal).ToList();
             StringBuilder sb = new StringBuilder("<jmbaGrid>");
             foreach (Dictionary<string, XmlElement> r in hits)
             {
                 List<string> values = query.Select.Count == 0
                     ? r.Values.SelectMany(e => e.Attributes.OfType<XmlAttribute>().Select(a => a.Value)).ToList()
                     : query.Select.SelectMany(c => c.EndsWith(".*") || c == "*" ? r.Where(kv => c == "*" || kv.Key == c.Substring(0, c.Length - 2)).SelectMany(kv => kv.Value.Attributes.OfType<XmlAttribute>().Select(a => a.Value))
-                        : new[] { c.StartsWith("'") ? c.Trim('\'') : SqlQuery.Column(r, c) ?? string.Empty }).ToList();
+                        : new[] { c.StartsWith("'") ? c.Trim('\'') : SelectText.Column(r, c) ?? string.Empty }).ToList();
                 sb.Append("<jmbaGridlb>");
                 for (int i = 0; i < values.Count; i++)
                 {
@@ -249,16 +250,16 @@ namespace TaxBureau
         }
 
         /// <summary>a parsed select: select list, tables (name, alias), where condition, order by columns</summary>
-        private sealed class SqlQuery
+        private sealed class SelectText
         {
             public readonly List<string> Select = new List<string>();
             public readonly List<KeyValuePair<string, string>> Tables = new List<KeyValuePair<string, string>>();
-            public readonly Cond Where;
+            public readonly SelectCondition Where;
             public readonly List<string> OrderBy = new List<string>();
             private readonly List<string> _t;
             private int _p;
 
-            public SqlQuery(string sql)
+            public SelectText(string sql)
             {
                 _t = Regex.Matches(sql ?? string.Empty, @"'(?:[^']|'')*'|<>|!=|>=|<=|[=<>(),*]|[^\s=<>!(),']+").OfType<Match>().Select(m => m.Value).ToList();
                 Expect("select");
@@ -283,18 +284,18 @@ namespace TaxBureau
             private bool Accept(string s) { if (Peek() != null && string.Equals(Peek(), s, StringComparison.OrdinalIgnoreCase)) { _p++; return true; } return false; }
             private void Expect(string s) { if (!Accept(s)) throw new FormatException("缺少 " + s); }
 
-            private Cond Or() { Cond c = And(); while (Accept("or")) { Cond l = c, r = And(); c = new Cond(row => l.True(row) || r.True(row)); } return c; }
-            private Cond And() { Cond c = Atom(); while (Accept("and")) { Cond l = c, r = Atom(); c = new Cond(row => l.True(row) && r.True(row)); } return c; }
+            private SelectCondition Or() { SelectCondition c = And(); while (Accept("or")) { SelectCondition l = c, r = And(); c = new SelectCondition(row => l.True(row) || r.True(row)); } return c; }
+            private SelectCondition And() { SelectCondition c = Atom(); while (Accept("and")) { SelectCondition l = c, r = Atom(); c = new SelectCondition(row => l.True(row) && r.True(row)); } return c; }
 
-            private Cond Atom()
+            private SelectCondition Atom()
             {
-                if (Accept("(")) { Cond c = Or(); Expect(")"); return c; }
+                if (Accept("(")) { SelectCondition c = Or(); Expect(")"); return c; }
                 Func<Dictionary<string, XmlElement>, string> left = Operand();
                 if (Accept("is"))
                 {
                     bool not = Accept("not");
                     Expect("null");
-                    return new Cond(row => string.IsNullOrEmpty(left(row)) != not);
+                    return new SelectCondition(row => string.IsNullOrEmpty(left(row)) != not);
                 }
                 if (Accept("in"))
                 {
@@ -302,18 +303,18 @@ namespace TaxBureau
                     List<Func<Dictionary<string, XmlElement>, string>> list = new List<Func<Dictionary<string, XmlElement>, string>>();
                     do { list.Add(Operand()); } while (Accept(","));
                     Expect(")");
-                    return new Cond(row => list.Any(f => f(row) == left(row)));
+                    return new SelectCondition(row => list.Any(f => f(row) == left(row)));
                 }
                 string op = Next();
                 Func<Dictionary<string, XmlElement>, string> right = Operand();
                 switch (op)
                 {
-                    case "=": return new Cond(row => left(row) != null && left(row) == right(row));
-                    case "!=": case "<>": return new Cond(row => left(row) != null && left(row) != right(row));
-                    case "<": return new Cond(row => string.CompareOrdinal(left(row), right(row)) < 0);
-                    case "<=": return new Cond(row => string.CompareOrdinal(left(row), right(row)) <= 0);
-                    case ">": return new Cond(row => string.CompareOrdinal(left(row), right(row)) > 0);
-                    case ">=": return new Cond(row => string.CompareOrdinal(left(row), right(row)) >= 0);
+                    case "=": return new SelectCondition(row => left(row) != null && left(row) == right(row));
+                    case "!=": case "<>": return new SelectCondition(row => left(row) != null && left(row) != right(row));
+                    case "<": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) < 0);
+                    case "<=": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) <= 0);
+                    case ">": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) > 0);
+                    case ">=": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) >= 0);
                 }
                 throw new FormatException("不支持的运算：" + op);
             }
@@ -350,10 +351,10 @@ namespace TaxBureau
             }
         }
 
-        private sealed class Cond
+        private sealed class SelectCondition
         {
             private readonly Func<Dictionary<string, XmlElement>, bool> _f;
-            public Cond(Func<Dictionary<string, XmlElement>, bool> f) { _f = f; }
+            public SelectCondition(Func<Dictionary<string, XmlElement>, bool> f) { _f = f; }
             public bool True(Dictionary<string, XmlElement> row) { return _f(row); }
         }
 
@@ -372,7 +373,7 @@ namespace TaxBureau
         {
             XmlElement tp = Taxpayer(nsrsbh);
             if (tp == null) return Enumerable.Empty<XmlElement>();
-            return tp.SelectNodes("Sfzrd").OfType<XmlElement>().Where(r => Date(Attr(r, "rdyxqq")) <= day && day <= Date(Attr(r, "rdyxqz")));
+            return tp.SelectNodes("Sfzrd").OfType<XmlElement>().Where(r => DayOf(Attr(r, "rdyxqq")) <= day && day <= DayOf(Attr(r, "rdyxqz")));
         }
 
         /// <summary>the period of a 纳税期限 that ends in the given month (06 month, 08 quarter, 09 half year, 10 year), null when none does</summary>
@@ -416,13 +417,13 @@ namespace TaxBureau
             return sb.ToString();
         }
 
-        private static DateTime Date(string text)
+        private static DateTime DayOf(string text)
         {
             DateTime d;
             return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out d) ? d : DateTime.Today;
         }
 
-        private static string Day(DateTime d) { return d.ToString("yyyy-MM-dd"); }
+        private static string DayText(DateTime d) { return d.ToString("yyyy-MM-dd"); }
 
         #endregion
     }
