@@ -43,6 +43,8 @@ namespace Pelbevio.eTax.TaxAgent.Forms
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbModify = new System.Windows.Forms.ToolStripButton();
             this.tsbCompDownload = new System.Windows.Forms.ToolStripButton();
+            this.tsbAdd = new System.Windows.Forms.ToolStripButton();
+            this.tsbDetete = new System.Windows.Forms.ToolStripButton();
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).BeginInit();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
@@ -311,6 +313,8 @@ namespace Pelbevio.eTax.TaxAgent.Forms
             this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbAdd,
+            this.tsbDetete,
             this.tsbCompDownload,
             this.tsbModify});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -318,6 +322,26 @@ namespace Pelbevio.eTax.TaxAgent.Forms
             this.toolStrip1.Size = new System.Drawing.Size(792, 27);
             this.toolStrip1.TabIndex = 28;
             this.toolStrip1.Text = "toolStrip1";
+            // 
+            // tsbAdd
+            // 
+            this.tsbAdd.Image = global::Pelbevio.eTax.TaxAgent.Forms.Properties.Resources._13;
+            this.tsbAdd.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbAdd.Name = "tsbAdd";
+            this.tsbAdd.Size = new System.Drawing.Size(53, 24);
+            this.tsbAdd.Text = "添加";
+            this.tsbAdd.ToolTipText = "添加企业（导入企业信息）";
+            this.tsbAdd.Click += new System.EventHandler(this.tsbAdd_Click);
+            // 
+            // tsbDetete
+            // 
+            this.tsbDetete.Image = global::Pelbevio.eTax.TaxAgent.Forms.Properties.Resources._23;
+            this.tsbDetete.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbDetete.Name = "tsbDetete";
+            this.tsbDetete.Size = new System.Drawing.Size(53, 24);
+            this.tsbDetete.Text = "删除";
+            this.tsbDetete.ToolTipText = "删除企业";
+            this.tsbDetete.Click += new System.EventHandler(this.tsbDetete_Click);
             // 
             // tsbModify
             // 
@@ -396,5 +420,7 @@ namespace Pelbevio.eTax.TaxAgent.Forms
         private System.Windows.Forms.DataGridViewTextBoxColumn colSQ_JQXH;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSQ_CJ;
         private System.Windows.Forms.ToolStripButton tsbModify;
+        private System.Windows.Forms.ToolStripButton tsbAdd;
+        private System.Windows.Forms.ToolStripButton tsbDetete;
     }
 }
