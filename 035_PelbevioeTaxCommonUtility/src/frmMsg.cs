@@ -113,7 +113,17 @@ namespace Pelbevio.eTax.Common.Utility
     /// </summary>
     public class frmAskMsg : frmMsgBase
     {
-        public frmAskMsg() : base(SystemIcons.Question, DialogResult.OK, DialogResult.No, DialogResult.Cancel) { }
+        public frmAskMsg() : base(SystemIcons.Question, DialogResult.OK, DialogResult.No, DialogResult.Cancel)
+        {
+            // 【否】答 Cancel：调用处以 OK 为“是”、Cancel 为“否”
+            foreach (Button btn in this.pnlButtons.Controls)
+            {
+                if (btn.DialogResult == DialogResult.No)
+                {
+                    btn.DialogResult = DialogResult.Cancel;
+                }
+            }
+        }
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ namespace Pelbevio.eTax.Common.Utility
     /// <summary>
     /// 以Ask图标显示消息框，消息框无标题 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
     /// 点击【是[Y]】按钮，返回DialogResult.OK 
-    /// 点击【否[N]】按钮，返回DialogResult.No 
+    /// 点击【否[N]】按钮，返回DialogResult.Cancel（调用处以OK为“是”、Cancel为“否”）
     /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
     /// </summary>
     /// <param name="strContent">消息内容</param>
@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.Common.Utility
     /// <summary>
     /// 以Ask图标显示消息框 消息框有【是[Y]】【否[N]】【取消[C]】三个按钮 
     /// 点击【是[Y]】按钮，返回DialogResult.OK 
-    /// 点击【否[N]】按钮，返回DialogResult.No 
+    /// 点击【否[N]】按钮，返回DialogResult.Cancel（调用处以OK为“是”、Cancel为“否”）
     /// 点击【取消[C]】按钮，返回DialogResult.Cancel 
     /// </summary>
     /// <param name="strTitle">消息标题</param>
