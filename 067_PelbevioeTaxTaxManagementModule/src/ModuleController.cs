@@ -255,6 +255,11 @@ namespace Pelbevio.eTax.TaxManagementModule
             // The sender is cast directly to Command, so this handler only works when invoked
             // through the CAB command system. Any other sender type throws InvalidCastException.
             Command sendCommand = (Command)sender;
+            // 每个命令先按当前企业取纳税人参数（不论从哪棵树进入，切换纳税人之后也是）
+            if (PublicInfo.Sys_Comp != null)
+            {
+                chuli(sender, e);
+            }
             // The switch keys on the command name. Each name must appear both as a CommandHandler
             // attribute above and as a case label here. A name with an attribute but no case falls
             // to default and does nothing. A case with no matching attribute is never reached
