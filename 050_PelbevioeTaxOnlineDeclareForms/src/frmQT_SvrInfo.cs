@@ -105,7 +105,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private void frmQT_SvrInfo_Load(object sender, EventArgs e)
         {
-
+            // 当前企业主管税务机关的客服信息（服务端取回并缓存），按它的税务机关代码查询
+            Pelbevio.eTax.BootModule.Kfinfo kf = new Pelbevio.eTax.BootModule.KfInfoOpr().GetSvrInfoFromSvr();
+            if (!string.IsNullOrEmpty(kf.Swjgdm))
+            {
+                txtSwjgdm.Text = kf.Swjgdm;
+                QueryKfxx();
+            }
         }
 
 

@@ -1,7 +1,8 @@
 // Stand-in server for the tax bureau and the other remote parties the client calls (no real
-// bureau can be reached). A plain console program: HttpListener on 127.0.0.1, port from the
-// command line:  mono TaxBureau.exe <port> [data file]   (defaults: 8601, TaxBureau.xml beside
-// the program). The shipped configuration files of the client point at 127.0.0.1:8601.
+// bureau can be reached). A plain console program: HttpListener on the port from the command
+// line:  mono TaxBureau.exe <port> [data file]   (defaults: 8601, TaxBureau.xml beside the
+// program). The shipped configuration files of the client point at 127.0.0.1:8601; a request
+// sent to it as a proxy (absolute URI, another Host) is answered as well.
 //
 // It does the work from what it receives:
 //  - the taxpayers it knows, their communication passwords, registration data, base data for
@@ -84,7 +85,8 @@ namespace TaxBureau
             Bureau bureau = new Bureau(dataFile);
 
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            // any host: a request sent to it as a proxy (absolute URI, the remote party's Host) is answered too
+            listener.Prefixes.Add(string.Format("http://*:{0}/", port));
             listener.Start();
             Console.WriteLine("TaxBureau stand-in listening on http://127.0.0.1:{0}/ (data {1})", port, dataFile);
             while (listener.IsListening)
