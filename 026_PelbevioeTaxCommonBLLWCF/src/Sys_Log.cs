@@ -39,6 +39,31 @@ namespace Pelbevio.eTax.Common.BLLWCF
                 throw e;
             }
         }
+
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        public List<Model.Sys_Log> GetModelList(string inWhere)
+        {
+            try
+            {
+                Sys_LogWCF.Sys_LogWCFClient client = new Sys_LogWCF.Sys_LogWCFClient();
+                List<object> ret = new List<object>();
+                ret.Add(inWhere);
+                Sys_LogWCF.WcfMsg msgret = client.ExecOpr(EnumSys_Log.GetModelList, JsonSerializer.SerializeToString(ret.ToArray()));
+                client.Close();
+
+                if (msgret.Flag)
+                {
+                    return JsonSerializer.DeserializeFromString<List<Model.Sys_Log>>(msgret.Value);
+                }
+                throw new DataException(msgret.Value);
+            }
+            catch (Exception e)
+            {
+                throw e;
+            }
+        }
         #endregion  成员方法
     }
 }

@@ -24,6 +24,20 @@ namespace Pelbevio.eTax.Common.BLL {
 			return dal.Add(model);
 		}
 
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<Pelbevio.eTax.Common.Model.Sys_Log> GetModelList(string strWhere)
+		{
+			DataSet ds = dal.GetList(strWhere);
+			List<Pelbevio.eTax.Common.Model.Sys_Log> modelList = new List<Pelbevio.eTax.Common.Model.Sys_Log>();
+			foreach (DataRow row in ds.Tables[0].Rows)
+			{
+				modelList.Add(dal.DataRowToModel(row));
+			}
+			return modelList;
+		}
+
 		#endregion  BasicMethod
 	}
 }

@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.Common.IBLL
 		/// 增加一条数据
 		/// </summary>
 		bool Add(Pelbevio.eTax.Common.Model.Sys_Log model);
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		List<Pelbevio.eTax.Common.Model.Sys_Log> GetModelList(string strWhere);
 	}
 
 	/// <summary>
@@ -18,6 +22,6 @@ namespace Pelbevio.eTax.Common.IBLL
 	/// </summary>
 	public enum EnumSys_Log
 	{
-		Add
+		Add, GetModelList
 	}
 }
