@@ -13,17 +13,28 @@ namespace Pelbevio.eTax.SystemSettingModule {
         /// </summary>
         private void InitializeComponent() {
             this.pnlParent = new System.Windows.Forms.Panel();
+            this.lblAbout = new System.Windows.Forms.Label();
+            this.pnlParent.SuspendLayout();
             this.SuspendLayout();
             // 
             // pnlParent
             // 
             this.pnlParent.AutoScroll = true;
             this.pnlParent.BackColor = System.Drawing.Color.White;
+            this.pnlParent.Controls.Add(this.lblAbout);
             this.pnlParent.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlParent.Location = new System.Drawing.Point(0, 0);
             this.pnlParent.Name = "pnlParent";
             this.pnlParent.Size = new System.Drawing.Size(800, 500);
             this.pnlParent.TabIndex = 1;
+            // 
+            // lblAbout
+            // 
+            this.lblAbout.AutoSize = true;
+            this.lblAbout.Location = new System.Drawing.Point(40, 40);
+            this.lblAbout.Name = "lblAbout";
+            this.lblAbout.Size = new System.Drawing.Size(0, 12);
+            this.lblAbout.TabIndex = 0;
             // 
             // Sys_AboutView
             // 
@@ -33,12 +44,15 @@ namespace Pelbevio.eTax.SystemSettingModule {
             this.Name = "Sys_AboutView";
             this.Size = new System.Drawing.Size(800, 500);
             this.Load += new System.EventHandler(this.Sys_AboutView_Load);
+            this.pnlParent.ResumeLayout(false);
+            this.pnlParent.PerformLayout();
             this.ResumeLayout(false);
 
         }
 
         #endregion
         private System.Windows.Forms.Panel pnlParent;
+        private System.Windows.Forms.Label lblAbout;
 
     }
 }
