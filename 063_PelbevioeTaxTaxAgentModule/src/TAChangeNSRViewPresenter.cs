@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Pelbevio.eTax.Infrastructure.Interface;
+using Pelbevio.eTax.Infrastructure.Interface.Constants;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
 
@@ -21,6 +24,24 @@ namespace Pelbevio.eTax.TaxAgentModule
         {
 
         }
+        /// <summary>
+        /// 关闭工作区中的其他视图（左侧只留本模块的导航树），再打开时按当前企业重建
+        /// </summary>
+        internal void CloseOtherViews()
+        {
+            foreach (string name in new string[] { WorkspaceNames.RightWorkspace, WorkspaceNames.LeftWorkspace })
+            {
+                IWorkspace workspace = WorkItem.Workspaces[name];
+                foreach (object smartPart in new List<object>(workspace.SmartParts))
+                {
+                    if (!object.Equals(smartPart, View) && !(smartPart is TABootTreeView))
+                    {
+                        ((Control)smartPart).Dispose();
+                    }
+                }
+            }
+        }
+
         /// <summary>
         /// 修改头信息
         /// </summary>
