@@ -82,10 +82,11 @@ namespace Pelbevio.eTax.Tests.CommonCore
                 {
                     RichTextBox text = f.Controls.OfType<RichTextBox>().First();
                     Messages.Add(f.GetType().Name + ": " + text.Text.Replace("\r", "").Replace("\n", " "));
-                    // Answered through the box's own button, so an answer the box does not offer fails the test.
+                    // Answered through the box's own button, so an answer the box does not offer fails the test
+                    // (frmAskMsg's 否 and 取消 both answer Cancel).
                     DialogResult answer = f is frmAskMsg ? AskAnswer : DialogResult.OK;
                     f.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>())
-                        .Single(b => b.DialogResult == answer).PerformClick();
+                        .First(b => b.DialogResult == answer).PerformClick();
                 }
                 else if (OnOtherForm != null)
                 {
