@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -93,10 +94,13 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Equal(1, comp.SFXFS);
             Assert.Equal(2, comp.XF_LB);
 
-            // The filing list: the returns the stand-in's registrations make due for the month before this one.
-            List<string> due = FxObjTemp.pubFxSbqcxx.Select(q => q.YzpzzlDm).ToList();
-            Assert.Equal(new[] { "BDA0610606", "BDA0610744", "BDA0611033", "BDA0610100", "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790" }, due);
-            Assert.All(FxObjTemp.pubFxSbqcxx, q => Assert.Equal(OD_SB_Date.MonthStartString, q.Skssqq));
+            // The filing list the extraction stored (a module tree left open by another test may rebuild FxObjTemp's
+            // list from the company's settings): the returns the stand-in's registrations make due for the month.
+            XmlDocument sbqc = new XmlDocument();
+            sbqc.Load(FxXmlFileName.Sbqc);
+            List<XmlNode> due = sbqc.GetElementsByTagName("sbqcGridlb").Cast<XmlNode>().ToList();
+            Assert.Equal(new[] { "BDA0610606", "BDA0610744", "BDA0611033", "BDA0610100", "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790" }, due.Select(q => q["yzpzzlDm"].InnerText));
+            Assert.All(due, q => Assert.Equal(OD_SB_Date.MonthStartString, q["skssqq"].InnerText));
         }
 
         [Fact]
