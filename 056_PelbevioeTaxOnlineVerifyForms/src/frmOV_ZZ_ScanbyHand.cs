@@ -159,12 +159,17 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     // entered in this session since the last clear.
                     scan.Sum(livByHand, set);
                     MessageEx.ShowInfoMsg("保存成功!");
+                    // Under Mono no control of the form has the focus once the message box closes, and a
+                    // click on a MaskedTextBox (unlike a TextBox) does not take it, so the code and number
+                    // boxes would get no keys; the next invoice starts at the code box.
+                    this.textHandCode.Focus();
                 }
                 else
                 {
                     // On a failed save the form keeps its contents so the user can correct them
                     // and retry.
                     MessageEx.ShowErrorMsg(strMsg);
+                    this.textHandCode.Focus();
                     return;
                 }
                 // Cleared only after a successful save, so IsEditing reports unsaved input
