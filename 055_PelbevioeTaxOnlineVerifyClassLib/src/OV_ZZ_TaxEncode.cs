@@ -32,8 +32,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         /// <param name="keyFile">密钥文件（二进制文件，请使用绝对路径，文件名最大长度为255，采用OEM编码）</param>
         /// <param name="strDest">加密后摘要文件的文件名，请使用绝对路径，为二进制文件，文件名最大长度为255</param>
         /// <returns>0-成功 1-输入参数或输入文件有错 2-生成摘要文件失败 3－动态链接库算法**初始化失败 4－缺少加密密钥 5－加密出错</returns>
-        [DllImport(@"OnlineVerify\Encrypt\dlldat.dll", CharSet = CharSet.Ansi)]
-        public extern static int f_dat_exp_jm(IntPtr hLib, string NSR, string strSource, string keyFile, string strDest);
+        public static int f_dat_exp_jm(IntPtr hLib, string NSR, string strSource, string keyFile, string strDest) { return OnlineVerifyDevices.Dlldat.f_dat_exp_jm(hLib, NSR, strSource, keyFile, strDest); }
 
         /// <summary>
         /// SM4解密
@@ -50,8 +49,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         ///          101 ：（一级加密内容）"分段校验和出错，密文被修改或者密钥无效""
         ///          102 ："内容校验和出错，密文被修改或者使用了无效的密钥或税号"
         ///          ! 0:  其他加密错误</returns>
-        [DllImport(@"OnlineVerify\Encrypt\dlldat.dll", CharSet = CharSet.Ansi)]
-        public extern static int f_dat_exp_jiem(IntPtr hLib, string NSR, string strSource, string keyFile, string strDest);
+        public static int f_dat_exp_jiem(IntPtr hLib, string NSR, string strSource, string keyFile, string strDest) { return OnlineVerifyDevices.Dlldat.f_dat_exp_jiem(hLib, NSR, strSource, keyFile, strDest); }
 
         /// <summary>
         /// Base64编码
