@@ -49,11 +49,7 @@
 //                               <returnMessage/><qjlsh/> (the servlet_do* callers read returnCode, the others flag)
 //    /wssb/qxgl/tzgl/TZGG_<id>.html  a notice of the data file
 //    /jspt/jsptKfmx_kfmxEszs.action  SWJGDM -> es_response customer-service directory
-//  OnlineVerify (invoice authentication):
-//    /ov/servlet   posted file (tripPackage) stored; reply tripPackage with technology
-//                  (responseCode 0) and businessContent = the authenticated content, signature.
-//    /ov/oldDown   XmlContent1 = file name -> that stored file, or a short error text
-//    /ov/collect   NSRSBH, PASSWORD/NSRMC = dates -> zip with a summary of stored packages
+//  OnlineVerify (invoice authentication): /ov/servlet, /ov/oldDown, /ov/collect (OnlineVerify.cs)
 //  Answers of one area of the client stand in their own file (a part of Bureau): a method marked
 //  [Service("serviceId")] answers that doService id (an id ending in '*' every id it begins), and one
 //  marked [Servlet("/path")] answers a POST to that path; both come before the answers above.
@@ -213,7 +209,6 @@ namespace TaxBureau
                     case "/wssb/servlet_verificate":
                     case "/wssb/wssbsbqkcx_dzswjca.action": Reply(ctx, 200, "text/xml; charset=UTF-8", PlainServlet(req)); return;
                     case "/jspt/jsptkfmx_kfmxeszs.action": Reply(ctx, 200, "text/xml; charset=UTF-8", Directory(req.Fields["SWJGDM"])); return;
-                    case "/ov/servlet": Reply(ctx, 200, "text/xml; charset=UTF-8", OvAuthenticate(req)); return;
                     case "/ov/olddown": OvDown(ctx, req); return;
                     case "/ov/collect": OvCollect(ctx, req); return;
                 }
@@ -613,69 +608,6 @@ namespace TaxBureau
             }
             sb.Append("</ROWSET></es_content></es_response>");
             return sb.ToString();
-        }
-
-        #endregion
-
-        #region OnlineVerify
-
-        private string OvAuthenticate(Req req)
-        {
-            string business = string.Empty, nsrsbh = string.Empty;
-            try
-            {
-                XmlDocument doc = new XmlDocument { XmlResolver = null };
-                doc.LoadXml(req.Text);
-                business = Text(doc.SelectSingleNode("tripPackage/businessContent"));
-                nsrsbh = FirstText(req.Text, "nsrsbh", "NSRSBH", "taxpayerId");
-            }
-            catch (XmlException)
-            {
-                business = Convert.ToBase64String(req.Body);
-            }
-            string name = req.Fields["name"] ?? ("RZ" + NextLsh());
-            Store("ov", nsrsbh, name, Convert.ToBase64String(req.Body), business, null);
-            string tech = "<tripTechnologyPackage><response><responseCode>0</responseCode><responseMessage>认证成功</responseMessage></response></tripTechnologyPackage>";
-            string digest;
-            using (MD5 md5 = MD5.Create()) digest = Convert.ToBase64String(md5.ComputeHash(Encoding.UTF8.GetBytes(business)));
-            return "<tripPackage><technology>" + Convert.ToBase64String(Encoding.UTF8.GetBytes(tech)) + "</technology><businessContent>" + business
-                + "</businessContent><signature><messageDigest>" + digest + "</messageDigest></signature></tripPackage>";
-        }
-
-        private void OvDown(HttpListenerContext ctx, Req req)
-        {
-            string name = req.Fields["XmlContent1"] ?? string.Empty;
-            XmlElement s = Store().DocumentElement.ChildNodes.OfType<XmlElement>().LastOrDefault(e => Attr(e, "Kind") == "ov" && Attr(e, "ServiceId") == name);
-            if (s == null)
-            {
-                Reply(ctx, 200, "text/plain; charset=UTF-8", "文件不存在");
-                return;
-            }
-            ReplyBytes(ctx, 200, "application/octet-stream", Convert.FromBase64String(Text(s.SelectSingleNode("Request"))));
-        }
-
-        private void OvCollect(HttpListenerContext ctx, Req req)
-        {
-            string nsrsbh = req.Fields["NSRSBH"] ?? string.Empty;
-            string from = req.Fields["PASSWORD"] ?? string.Empty, to = req.Fields["NSRMC"] ?? string.Empty;
-            StringBuilder sb = new StringBuilder("<collect><nsrsbh>" + SecurityElement.Escape(nsrsbh) + "</nsrsbh>");
-            foreach (XmlElement s in Submissions(nsrsbh).Where(e => Attr(e, "Kind") == "ov"))
-            {
-                string day = Attr(s, "Time").Substring(0, 10).Replace("-", string.Empty);
-                if (from != string.Empty && string.CompareOrdinal(day, from) < 0 || to != string.Empty && string.CompareOrdinal(day, to) > 0) continue;
-                sb.AppendFormat("<row><name>{0}</name><date>{1}</date></row>", SecurityElement.Escape(Attr(s, "ServiceId")), day);
-            }
-            sb.Append("</collect>");
-            using (MemoryStream ms = new MemoryStream())
-            {
-                using (ZipArchive zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
-                using (Stream entry = zip.CreateEntry("collect.xml").Open())
-                {
-                    byte[] b = Encoding.UTF8.GetBytes(sb.ToString());
-                    entry.Write(b, 0, b.Length);
-                }
-                ReplyBytes(ctx, 200, "application/zip", ms.ToArray());
-            }
         }
 
         #endregion
