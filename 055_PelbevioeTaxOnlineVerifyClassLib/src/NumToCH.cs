@@ -7,15 +7,17 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
     /// </summary>
     public class NumToCH
     {
-        // 增值税专用发票：扫描验证结果 JG（见 ZZInformationQuery.SelectVerifyResult）
+        // 增值税专用发票：认证结果 JG（查询界面“认证结果”下拉项依次对应 ZZInformationQuery.SelectVerifyResult 的代码；
+        // 00、01、03 是查询统计的认证通过数）
         private static readonly Dictionary<string, string> ZZResult = new Dictionary<string, string>
         {
-            { "00", "验证通过" },
-            { "01", "签名异常" },
-            { "02", "前10位防伪码错误" },
-            { "03", "金额异常" },
-            { "10", "除发票代码、号码外有异常" },
-            { "11", "密文异常" }
+            { "00", "自动通过" },
+            { "01", "校正通过" },
+            { "02", "认证未通过" },
+            { "03", "当月已认证" },
+            { "04", "一般资格前" },
+            { "10", "尚未认证" },
+            { "11", "待接收" }
         };
 
         // 认证平台返回的增值税认证结果（OV_Enum_ZZResult）

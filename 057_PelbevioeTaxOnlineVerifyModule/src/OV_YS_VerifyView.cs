@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
     /// </summary>
     [SmartPart]
     public partial class OV_YS_VerifyView : UserControl, IOV_YS_VerifyView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.OnlineVerify.Forms.frmOV_YS_Verify frm = new Pelbevio.eTax.OnlineVerify.Forms.frmOV_YS_Verify();
         public OV_YS_VerifyView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void OV_YS_VerifyView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

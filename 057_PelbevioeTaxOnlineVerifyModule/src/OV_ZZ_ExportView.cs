@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
     /// </summary>
     [SmartPart]
     public partial class OV_ZZ_ExportView : UserControl, IOV_ZZ_ExportView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_Export frm = new Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_Export();
         public OV_ZZ_ExportView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void OV_ZZ_ExportView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

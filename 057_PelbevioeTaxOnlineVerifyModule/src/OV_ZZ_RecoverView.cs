@@ -11,6 +11,10 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
     /// </summary>
     [SmartPart]
     public partial class OV_ZZ_RecoverView : UserControl, IOV_ZZ_RecoverView {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_Recover frm = new Pelbevio.eTax.OnlineVerify.Forms.frmOV_ZZ_Recover();
         public OV_ZZ_RecoverView() {
             InitializeComponent();
         }
@@ -20,7 +24,11 @@ namespace Pelbevio.eTax.OnlineVerifyModule {
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// 控件加载时把窗体显示在面板中
+        /// </summary>
         private void OV_ZZ_RecoverView_Load(object sender, EventArgs e) {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         [CreateNew]

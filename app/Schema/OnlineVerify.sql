@@ -107,6 +107,8 @@ CREATE TABLE IF NOT EXISTS [OV_Parameter] (
   [Name] VARCHAR(50) NOT NULL,
   [StrValue] VARCHAR(255),
   PRIMARY KEY ([Name]));
+-- BSFS: how 接收认证结果 (frmOV_ZZ_Receive) receives the results; 1 = from the authentication server (wlpz.xml servlet).
+INSERT INTO [OV_Parameter] ([Name], [StrValue]) VALUES ('BSFS', '1');
 
 CREATE TABLE IF NOT EXISTS [OV_Question] (
   [Code] INTEGER PRIMARY KEY AUTOINCREMENT,

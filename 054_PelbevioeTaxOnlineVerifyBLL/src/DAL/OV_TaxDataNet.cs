@@ -290,7 +290,8 @@ namespace Pelbevio.eTax.OnlineVerify.DAL
 		private DataSet GetGroupCount(string column, string strWhere)
 		{
 			StringBuilder strSql = new StringBuilder();
-			strSql.Append("select " + column + ",count(1) as COUNT1,ifnull(sum(JE),0) as SUMJ,ifnull(sum(SE),0) as SUMS from OV_TaxDataNet");
+			// total() is real even when every amount is whole, so the caller's "f2" 合计 row fits the column
+			strSql.Append("select " + column + ",count(1) as COUNT1,total(JE) as SUMJ,total(SE) as SUMS from OV_TaxDataNet");
 			if (strWhere.Trim() != "")
 			{
 				strSql.Append(" where " + strWhere);
