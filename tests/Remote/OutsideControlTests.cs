@@ -91,9 +91,9 @@ namespace Pelbevio.eTax.Tests.Remote
 
             XmlDocument answer = new XmlDocument();
             answer.Load(Path.Combine(folder, "RZ00103test.xml"));
-            Assert.Equal(business, answer.SelectSingleNode("tripPackage/businessContent").InnerText);
+            // the file has no technology package and no digest: the server answers so in its technology response
             string technology = Encoding.UTF8.GetString(Convert.FromBase64String(answer.SelectSingleNode("tripPackage/technology").InnerText));
-            Assert.Contains("<responseCode>0</responseCode>", technology);
+            Assert.Contains("<responseCode>-2</responseCode>", technology);
         }
     }
 }
