@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
 
 namespace Pelbevio.eTax.TaxManagement.Forms
@@ -61,6 +62,63 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public ExemptionDeclarationForm()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// 先做减免税备案初始化（征收项目、受理事项及其减免性质、减免征类型、减免类型、减免方式、减征比例/额度/幅度），
+        /// 未初始化则不能备案；然后打开备案表与附列资料表，填表头和第一条明细的事项、税种及固定的减免政策和类型
+        /// </summary>
+        private void frmSX_JMSBN_Shown(object sender, EventArgs e)
+        {
+            TaxReliefFilingInitForm frm = new TaxReliefFilingInitForm();
+            frm.ShowDialog();
+            if (frm.ls_ycts != "1" || frm.levyProjectCode == "" || frm.filingItemCode == "")
+            {
+                tsbSave.Enabled = false;
+                tsbAddLine.Enabled = false;
+                tsbDeleteLine.Enabled = false;
+                return;
+            }
+            TaxItemCode = frm.levyProjectCode;
+            ls_slsxdm = frm.filingItemCode;
+            ls_slsxmc = frm.filingItemName;
+            lss_JMXZDMBZ = frm.reliefNatureCodeList;
+            ReliefCategoryCode = frm.reliefTypeCode;
+            ReliefTypeCode = frm.reliefKindCode;
+            ReliefMethodCode = frm.reliefMethodCode;
+            lss_JZSL = frm.reliefRate;
+            lss_JZED = frm.reliefAmount;
+            lss_JZFZ = frm.reliefBasis;
+
+            string path = Application.StartupPath + "\\TaxManagement\\BBBY\\JMSBN";
+            fpSpread1.Open(System.IO.Path.Combine(path, "SSSX_JMSBN.xml"));
+            fpSpread2.Open(System.IO.Path.Combine(path, "SSSX_JMSBN_FLZL.xml"));
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            SheetView view = fpSpread1.ActiveSheet;
+            view.Cells[1, 1].Text = comp.NSRSBH;
+            view.Cells[1, 7].Text = comp.NSRMC;
+            view.Cells[2, 1].Text = DateTime.Now.Year.ToString();
+            view.Cells[4, 1].Text = DateTime.Now.ToString("yyyy-MM-dd");
+            view.Cells[view.RowCount - 2, 6].Text = DateTime.Now.ToString("yyyy-MM-dd");
+            view.Cells[6, 0].Value = ls_slsxmc;
+            view.Cells[6, 0].Tag = ls_slsxdm;
+            view.Cells[6, 1].Value = frm.levyProjectName;
+            view.Cells[6, 1].Tag = TaxItemCode;
+
+            LoadExemptionPolicy();
+            if (frm.reliefCategoryCode != "")
+            {
+                li_row = 6;
+                li_col = 6;
+                lss_JMXZDL = frm.reliefCategoryCode;
+                lss_JMXZXL = frm.reliefSubcategoryCode;
+                FillExemptionCategory();
+                li_col++;
+                FillExemptionSubcategory();
+            }
+            LoadReliefCategory();
+            LoadReliefType();
+            LoadReliefMethod();
         }
 
         /// <summary>

@@ -138,6 +138,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.Controls.Add(this.toolStrip1);
             this.Name = "ExemptionDeclarationForm";
             this.Text = "纳税人减免备案";
+            this.Shown += new System.EventHandler(this.frmSX_JMSBN_Shown);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.splitContainer1.Panel1.ResumeLayout(false);

@@ -401,6 +401,73 @@ namespace TaxBureau
 
         #endregion
 
+        #region 减免税备案
+
+        /// <summary>the 减免税备案 filed (stored 减免税备案 filings, voided ones left out): one (zsxm, 减免性质, 起, 止) a detail row</summary>
+        private IEnumerable<string[]> ReliefFilings(string nsrsbh)
+        {
+            foreach (XmlElement s in Submissions(nsrsbh).Where(s => Attr(s, "Kind") == "jmsba"))
+            {
+                XmlDocument doc = new XmlDocument { XmlResolver = null };
+                doc.LoadXml(Text(s.SelectSingleNode("Request")));
+                foreach (XmlElement r in doc.SelectNodes("//jmbaGridlb"))
+                    yield return new[] { Text(r["zsxm_dm"]), Text(r["jmxz_dm"]), Text(r["yxqq"]), Text(r["yxqz"]) };
+            }
+        }
+
+        private static bool TvOverlaps(string q1, string z1, string q2, string z2)
+        {
+            return string.CompareOrdinal(q1, z2) <= 0 && string.CompareOrdinal(q2, z1) <= 0;
+        }
+
+        /// <summary>减免税备案预审 (one detail row): the period must run forward and not meet a filing of the same levy item and
+        /// 减免性质 already made</summary>
+        [Service("SJJZ.YH.SSJMBASQJY.Commom")]
+        private string ReliefFilingCheck(Call call)
+        {
+            string content = TvContent(call);
+            string zsxm = FirstText(content, "zsxmDm"), jmxz = FirstText(content, "ssjmxzDm");
+            string q = TvDay(FirstText(content, "jmqxq")), z = TvDay(FirstText(content, "jmqxz"));
+            if (zsxm == string.Empty || jmxz == string.Empty || q == string.Empty || z == string.Empty) { call.Error = "征收项目、减免性质和减免期限不能为空"; return null; }
+            if (string.CompareOrdinal(z, q) < 0) { call.Error = "减免期限止不能小于减免期限起"; return null; }
+            if (ReliefFilings(call.Nsrsbh).Any(f => f[0] == zsxm && f[1] == jmxz && TvOverlaps(TvDay(f[2]), TvDay(f[3]), q, z)))
+            { call.Error = "减免性质" + jmxz + "在" + q + "至" + z + "期间已备案，不能重复备案"; return null; }
+            return TvAnswer(call.Lsh, TvEls("zsxmDm", zsxm, "ssjmxzDm", jmxz), "校验通过");
+        }
+
+        /// <summary>纳税人减免税备案: each detail row is checked as the pre-check does, then the filing is stored</summary>
+        [Service("SJJZ.YH.BCNSRSSBA.SP")]
+        private string ReliefFiling(Call call)
+        {
+            string content = TvContent(call);
+            XmlDocument doc = new XmlDocument { XmlResolver = null };
+            doc.LoadXml(content);
+            List<string[]> filed = ReliefFilings(call.Nsrsbh).ToList();
+            XmlNodeList rows = doc.SelectNodes("//jmbaGridlb");
+            if (rows.Count == 0) { call.Error = "减免税备案明细不能为空"; return null; }
+            foreach (XmlElement r in rows)
+            {
+                string zsxm = Text(r["zsxm_dm"]), jmxz = Text(r["jmxz_dm"]), q = TvDay(Text(r["yxqq"])), z = TvDay(Text(r["yxqz"]));
+                if (string.CompareOrdinal(z, q) < 0) { call.Error = "减免期限止不能小于减免期限起"; return null; }
+                if (filed.Any(f => f[0] == zsxm && f[1] == jmxz && TvOverlaps(TvDay(f[2]), TvDay(f[3]), q, z)))
+                { call.Error = "减免性质" + jmxz + "在" + q + "至" + z + "期间已备案，不能重复备案"; return null; }
+            }
+            string answer = TvAnswer(call.Lsh, TvEls("bxh", call.Lsh), "减免税备案受理成功，受理编号" + call.Lsh);
+            Store("jmsba", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh);
+            return answer;
+        }
+
+        /// <summary>a date as yyyy-MM-dd (the forms send yyyy-MM-dd, yyyyMMdd or a date with its time)</summary>
+        private static string TvDay(string s)
+        {
+            DateTime d;
+            s = (s ?? string.Empty).Trim();
+            if (DateTime.TryParseExact(s, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out d) || DateTime.TryParse(s, out d)) return d.ToString("yyyy-MM-dd");
+            return s;
+        }
+
+        #endregion
+
         #region 涉税专业服务机构
 
         /// <summary>涉税专业服务机构信息采集 (applied, then its result asked by acceptance number): the firm's record is
