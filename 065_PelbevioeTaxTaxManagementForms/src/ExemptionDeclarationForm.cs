@@ -457,7 +457,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
         {
             DateTime ldYxrqq = DateTime.Now;
-            DateTime sysdate = DateTime.Now;
+            DateTime sysdate = ldYxrqq;
             string gg_yxrqq;
             gg_yxrqq = this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Text;
             if (DateTime.Compare(ldYxrqq, sysdate) < 0)
