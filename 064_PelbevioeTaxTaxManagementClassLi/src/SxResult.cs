@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
 
         private string _value = string.Empty;
         /// <summary>
-        /// 值：成功时为应答的tiripPackage(业务报文已解压于businessContent下)，失败时为提示信息
+        /// 值：成功时为应答的业务报文(解压后的businessContent)，失败时为提示信息
         /// </summary>
         public string Value
         {

@@ -21,7 +21,8 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
             }
             JResult result = JSoapService.DoService(Pelbevio.eTax.Common.Security.DzCfg.GetUrlNew().Trim(), inServiceId, content,
                 SxParm.SH, SxParm.DJXH, SxParm.flow, SxParm.GetTranSeq("0000"));
-            return new SxResult { Flag = result.Flag == EnumJFlag.Success, Value = result.Value };
+            if (result.Flag != EnumJFlag.Success) return new SxResult { Flag = false, Value = result.Value };
+            return new SxResult { Flag = true, Value = JSoapService.GetBusinessContent(result.Value) };
         }
     }
 }

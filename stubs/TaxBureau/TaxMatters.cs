@@ -1,0 +1,361 @@
+// Answers of the tax-matter screens (涉税办理, 064/065/067) and the information queries (信息查询, 038/039).
+//
+// The bureau's tables: the rows under <Taxpayer><TaxMatters><Table Name="..."> of each taxpayer (columns as
+// attributes) and the code tables under <TaxMatterCodes>; dj_nsrxx and dj_nsrxx_kz also take the taxpayer's
+// <Registration> (NSRMC, FRXM, ZCDZ, YYDZ, SSHY, DJLX, ZGSWJG, DHHM) and the TaxMatters Djxh; sw_sx_bsy (办税记录, the
+// matters filed) and the other sw_sx_* record tables are made from the matters this server stored (Kind "sx").
+// The query services take an SQL text and answer the selected rows (TaxMattersSql.cs), the registration queries
+// answer from the same tables, and a matter filed (*.SP and the other filing ids) is stored with its 受理 number and
+// found again by the progress, notice and record queries.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using System.Text;
+using System.Xml;
+
+namespace TaxBureau
+{
+    internal partial class Bureau
+    {
+        #region tables
+
+        /// <summary>Registration element -> column of dj_nsrxx / dj_nsrxx_kz</summary>
+        private static readonly string[][] RegistrationColumns =
+        {
+            new[] { "NSRMC", "dj_nsrxx", "nsrmc" }, new[] { "FRXM", "dj_nsrxx", "fddbrxm" }, new[] { "ZCDZ", "dj_nsrxx", "zcdz" },
+            new[] { "YYDZ", "dj_nsrxx", "scjydz" }, new[] { "SSHY", "dj_nsrxx", "hy_dm" }, new[] { "DJLX", "dj_nsrxx", "djzclx_dm" },
+            new[] { "ZGSWJG", "dj_nsrxx", "zgswj_dm" }, new[] { "DHHM", "dj_nsrxx_kz", "scjydlxdh" }
+        };
+
+        /// <summary>the taxpayer's 登记序号: its TaxMatters Djxh</summary>
+        private static string DjxhOf(XmlElement tp)
+        {
+            XmlElement tm = tp == null ? null : tp.SelectSingleNode("TaxMatters") as XmlElement;
+            return tm == null ? string.Empty : Attr(tm, "Djxh");
+        }
+
+        private static Dictionary<string, string> RowOf(XmlElement row)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            foreach (XmlAttribute a in row.Attributes) d[a.Name.ToLowerInvariant()] = a.Value;
+            return d;
+        }
+
+        /// <summary>all rows of a bureau table (name without schema, lower case)</summary>
+        private List<Dictionary<string, string>> TableRows(string name)
+        {
+            XmlDocument data = Data();
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            foreach (XmlElement tp in data.SelectNodes("TaxBureau/Taxpayer").OfType<XmlElement>())
+            {
+                string djxh = DjxhOf(tp);
+                List<XmlElement> own = tp.SelectNodes("TaxMatters/Table[@Name=" + XPathLiteral(name) + "]/Row").OfType<XmlElement>().ToList();
+                if (name == "dj_nsrxx" || name == "dj_nsrxx_kz")
+                {
+                    // one row a taxpayer: its registration, completed by its own row
+                    Dictionary<string, string> r = new Dictionary<string, string> { { "djxh", djxh } };
+                    if (name == "dj_nsrxx") r["nsrsbh"] = Attr(tp, "NSRSBH");
+                    foreach (string[] m in RegistrationColumns)
+                    {
+                        XmlNode n = tp.SelectSingleNode("Registration/" + m[0]);
+                        if (m[1] == name && n != null) r[m[2]] = n.InnerText;
+                    }
+                    foreach (XmlElement e in own) foreach (var kv in RowOf(e)) r[kv.Key] = kv.Value;
+                    rows.Add(r);
+                    continue;
+                }
+                foreach (XmlElement e in own)
+                {
+                    Dictionary<string, string> r = RowOf(e);
+                    if (!r.ContainsKey("djxh")) r["djxh"] = djxh;
+                    rows.Add(r);
+                }
+            }
+            foreach (XmlElement e in data.SelectNodes("TaxBureau/TaxMatterCodes/Table[@Name=" + XPathLiteral(name) + "]/Row").OfType<XmlElement>())
+                rows.Add(RowOf(e));
+            rows.AddRange(StoredRows(name));
+            return rows;
+        }
+
+        /// <summary>pack_fun.f_get_* : the code table each name function reads</summary>
+        private static readonly Dictionary<string, string> NameFunctions = new Dictionary<string, string>
+        {
+            { "f_get_zsxm_mc", "dm_gy_zsxm" }, { "f_get_zspm_mc", "dm_gy_zspm" }, { "f_get_zszm", "dm_gy_zszm" },
+            { "f_get_sbqx_mc", "dm_gy_sbqx" }, { "f_get_nsqx", "dm_gy_nsqx" }, { "f_get_zsdlfs_mc", "dm_gy_zsdlfs" },
+            { "f_get_zjlx_mc", "dm_gy_sfzjlx" }, { "f_get_hy_mc", "dm_gy_hy" }, { "f_get_djzclx_mc", "dm_dj_djzclx" },
+            { "f_get_kjzdmc", "dm_dj_kjzdzz" }, { "f_get_kzzt_mc", "dm_dj_kzztdjlx" }, { "f_get_nsrzt_mc", "dm_gy_nsrzt" },
+            { "f_get_zfjgmc", "dm_dj_zfjglx" }, { "f_get_swjg_mc", "dm_gy_swjg" }, { "f_get_zsfs_mc", "dm_gy_zsfs" }
+        };
+
+        /// <summary>the name of a code in a code table: the row whose *_dm column holds the code, its *mc column</summary>
+        private string CodeName(string table, string code)
+        {
+            foreach (Dictionary<string, string> r in TableRows(table))
+            {
+                string dm = r.Keys.FirstOrDefault(k => k.EndsWith("_dm"));
+                if (dm == null || r[dm] != code) continue;
+                string mc = r.Keys.FirstOrDefault(k => k.EndsWith("mc"));
+                return mc == null ? code : r[mc];
+            }
+            return code;
+        }
+
+        private SqlEngine Engine()
+        {
+            return new SqlEngine(TableRows, (fn, code) =>
+            {
+                string table;
+                return NameFunctions.TryGetValue(fn, out table) ? CodeName(table, code) : code;
+            });
+        }
+
+        /// <summary>rows of one taxpayer (by 登记序号) in a table</summary>
+        private List<Dictionary<string, string>> RowsOf(string table, string djxh)
+        {
+            return TableRows(table).Where(r => r.ContainsKey("djxh") && r["djxh"] == djxh).ToList();
+        }
+
+        private static string Col(Dictionary<string, string> row, string name)
+        {
+            string v;
+            return row != null && row.TryGetValue(name, out v) ? v ?? string.Empty : string.Empty;
+        }
+
+        private static string X(string name, string value)
+        {
+            return "<" + name + ">" + SecurityElement.Escape(value ?? string.Empty) + "</" + name + ">";
+        }
+
+        #endregion
+
+        #region query services (SQL)
+
+        /// <summary>
+        /// service id -> grid element, row element, the names of the selected columns in order (null: the
+        /// column's alias or name). The client reads CXJK26's and SDJMBACX's columns as aa, bb, ...
+        /// </summary>
+        private static readonly Dictionary<string, string[]> SqlServices = new Dictionary<string, string[]>
+        {
+            { "SJJZ.TY.CXJK26.Commom", new[] { "tyCx26Grid", "tyCx26Gridlb", "*" } },
+            { "SJJZ.TY.CXJK26_BD.Commom", new[] { "tyCx26Grid", "tyCx26Gridlb", "*" } },
+            { "SJJZ.TY.SDJMBACX.Commom", new[] { "jmbaGrid", "jmbaGridlb", "*" } },
+            { "SJJZ.TY.SDSXWCQKCX.Commom", new[] { "sxwcqkGrid", "sxwcqkGridlb" } },
+            { "SJJZ.TY.SDCXSWDJXX.Commom", new[] { "swdjGrid", "swdjGridlb" } },
+            { "SJJZ.TY.SDCXSZHD.Commom", new[] { "szhdGrid", "szhdGridlb", "xh", "zsxm", "zspm", "zszm", "rdyxqq", "rdyxqz", "sbxq", "nsqx", "zsl", "zsdlfs", "zs" } },
+            { "SJJZ.TY.SDJKXXCX.Commom", new[] { "jkxxGrid", "jkxxGridlb" } },
+            { "SJJZ.TY.SDSXJDCX.Commom", new[] { "jdcxGrid", "jdcxGridlb" } },
+            { "SJJZ.TY.SDWDTZTXNRCX.Commom", new[] { "tztxGrid", "tztxGridlb" } },
+            { "SJJZ.TY.SDYQJNSBXX.Commom", new[] { "yqjnGrid", "yqjnGridlb" } }
+        };
+
+        private static string Letters(int i)
+        {
+            // aa, bb, ..., zz, then aaa, bbb, ...
+            char c = (char)('a' + i % 26);
+            return new string(c, 2 + i / 26);
+        }
+
+        [Service("SJJZ.TY.CXJK26.Commom")]
+        [Service("SJJZ.TY.CXJK26_BD.Commom")]
+        [Service("SJJZ.TY.SDJMBACX.Commom")]
+        [Service("SJJZ.TY.SDSXWCQKCX.Commom")]
+        [Service("SJJZ.TY.SDCXSWDJXX.Commom")]
+        [Service("SJJZ.TY.SDCXSZHD.Commom")]
+        [Service("SJJZ.TY.SDJKXXCX.Commom")]
+        [Service("SJJZ.TY.SDSXJDCX.Commom")]
+        [Service("SJJZ.TY.SDWDTZTXNRCX.Commom")]
+        [Service("SJJZ.TY.SDYQJNSBXX.Commom")]
+        private string SqlQuery(Call call)
+        {
+            string[] shape = SqlServices[call.ServiceId];
+            SqlResult result;
+            try
+            {
+                result = Engine().Query(call.Content);
+            }
+            catch (SqlException ex)
+            {
+                call.Error = "查询语句执行失败：" + ex.Message;
+                return null;
+            }
+            catch (FormatException ex)
+            {
+                call.Error = "查询语句执行失败：ORA-01722: 无效数字 " + ex.Message;
+                return null;
+            }
+            StringBuilder sb = new StringBuilder("<" + shape[0] + ">");
+            foreach (string[] row in result.Rows)
+            {
+                sb.Append("<" + shape[1] + ">");
+                for (int i = 0; i < row.Length; i++)
+                {
+                    string name = shape.Length == 3 && shape[2] == "*" ? Letters(i)
+                        : shape.Length > 2 ? (i + 2 < shape.Length ? shape[i + 2] : "c" + i)
+                        : (result.Names[i] != string.Empty ? result.Names[i] : Letters(i));
+                    sb.Append(X(name, row[i]));
+                }
+                sb.Append("</" + shape[1] + ">");
+            }
+            sb.Append("</" + shape[0] + ">");
+            return sb.ToString();
+        }
+
+        #endregion
+
+        #region registration
+
+        /// <summary>taxML name of a registration column: zzjg_dm -> zzjgDm, the rest as it is</summary>
+        private static string TaxmlName(string column)
+        {
+            string[] parts = column.Split('_');
+            StringBuilder sb = new StringBuilder(parts[0]);
+            for (int i = 1; i < parts.Length; i++)
+                if (parts[i].Length > 0) sb.Append(char.ToUpperInvariant(parts[i][0]) + parts[i].Substring(1));
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// The taxpayer's registration as the information screens read it: nsrjbxx (dj_nsrxx with nsrxxkz from
+        /// dj_nsrxx_kz), nsrxxGrid (djxh, nsrsbh, nsrmc, zgswjDm), and the 税费种认定 (sfzrdxxCx, sfzrdxx), 减免 (jmxx),
+        /// 预缴 (yjxx) and 资格认定 (zgrdxx) rows of the same taxpayer.
+        /// </summary>
+        private string RegistrationTaxml(XmlElement tp)
+        {
+            string djxh = DjxhOf(tp);
+            Dictionary<string, string> nsr = RowsOf("dj_nsrxx", djxh).FirstOrDefault();
+            Dictionary<string, string> kz = RowsOf("dj_nsrxx_kz", djxh).FirstOrDefault();
+            StringBuilder sb = new StringBuilder();
+            sb.Append("<nsrxxVO>" + RegistrationElements(Attr(tp, "NSRSBH")) + X("djxh", djxh) + "</nsrxxVO>");
+            sb.Append("<nsrxxGrid><nsrxxGridlb>" + X("djxh", djxh) + X("nsrsbh", Attr(tp, "NSRSBH")) + X("nsrmc", Col(nsr, "nsrmc"))
+                + X("zgswjDm", Col(nsr, "zgswj_dm")) + X("zgswskfjDm", Col(nsr, "zgswskfj_dm")) + X("nsrztDm", Col(nsr, "nsrzt_dm")) + "</nsrxxGridlb></nsrxxGrid>");
+
+            sb.Append("<nsrjbxx><nsrjbxxlb>");
+            foreach (var kv in nsr) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+            // the 法定代表人(负责人、业主) fields under the names of the registration service
+            sb.Append(X("fddbrhfzrhyzxm", Col(nsr, "fddbrxm")) + X("fddbrhfzrhyzsfzjzlDm", Col(nsr, "fddbrsfzjlx_dm")) + X("fddbrhfzrhyzsfzjhm", Col(nsr, "fddbrsfzjhm")));
+            sb.Append(X("zgswjMc", CodeName("dm_gy_swjg", Col(nsr, "zgswj_dm"))));
+            sb.Append("<nsrxxkz>");
+            if (kz != null) foreach (var kv in kz) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+            sb.Append("</nsrxxkz></nsrjbxxlb></nsrjbxx>");
+
+            StringBuilder sfzrd = new StringBuilder();
+            foreach (Dictionary<string, string> r in RowsOf("rd_sfzrdxxb", djxh))
+            {
+                sfzrd.Append(X("zsxmDm", Col(r, "zsxm_dm")) + X("zsxmMc", CodeName("dm_gy_zsxm", Col(r, "zsxm_dm"))) + X("zspmDm", Col(r, "zspm_dm"))
+                    + X("zspmMc", CodeName("dm_gy_zspm", Col(r, "zspm_dm"))) + X("zszmDm", Col(r, "zszm_dm")) + X("zsfsDm", Col(r, "zsfs_dm"))
+                    + X("nsqxDm", Col(r, "nsqx_dm")) + X("sbqxDm", Col(r, "sbqx_dm")) + X("rdyxqq", Col(r, "rdyxqq")) + X("rdyxqz", Col(r, "rdyxqz")));
+                sfzrd.Append("\u0001");
+            }
+            string[] sf = sfzrd.ToString().Split(new[] { '\u0001' }, StringSplitOptions.RemoveEmptyEntries);
+            sb.Append("<sfzrdxxCx>" + string.Concat(sf.Select(s => "<sfzrdxxCxlb>" + s + "</sfzrdxxCxlb>")) + "</sfzrdxxCx>");
+            sb.Append("<sfzrdxx>" + string.Concat(sf.Select(s => "<sfzrdxxlb>" + s + "</sfzrdxxlb>")) + "</sfzrdxx>");
+
+            sb.Append("<jmxx>");
+            foreach (Dictionary<string, string> r in RowsOf("yh_nsrjmxx", djxh))
+                sb.Append("<jmxxlb>" + X("zsxm", CodeName("dm_gy_zsxm", Col(r, "zsxm_dm"))) + X("jmxz", CodeName("dm_gy_ssjmxz", Col(r, "ssjmxz_dm")))
+                    + X("jmlb", CodeName("dm_yh_jmlx", Col(r, "jmlx_dm"))) + "</jmxxlb>");
+            sb.Append("</jmxx>");
+
+            sb.Append("<yjxx>");
+            foreach (Dictionary<string, string> r in RowsOf("zs_yjxx", djxh))
+                sb.Append("<yjxxlb>" + X("zsxm", CodeName("dm_gy_zsxm", Col(r, "zsxm_dm"))) + X("zspm", CodeName("dm_gy_zspm", Col(r, "zspm_dm")))
+                    + X("skssqq", Col(r, "skssqq")) + X("skssqz", Col(r, "skssqz")) + X("yjje", Col(r, "yjje")) + "</yjxxlb>");
+            sb.Append("</yjxx>");
+
+            sb.Append("<zgrdxx>");
+            foreach (Dictionary<string, string> r in RowsOf("rd_nsrzgxx_jgb", djxh))
+                sb.Append("<zgrdxxlb>" + X("zgrdlx", CodeName("dm_rd_nsrzglx", Col(r, "nsrzglx_dm"))) + X("ssqq", Col(r, "yxqq")) + X("ssqz", Col(r, "yxqz"))
+                    + X("ssswjg", CodeName("dm_gy_swjg", Col(r, "rdswjg_dm"))) + "</zgrdxxlb>");
+            sb.Append("</zgrdxx>");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// 纳税人信息查询 by 识别号: the taxpayer the request names (nsrsbh in the content; else the caller). A
+        /// taxpayer the bureau does not know gives an empty nsrxxGrid.
+        /// </summary>
+        [Service("SJJZ.DJ.CXNSRXXANDZRRXXBYNSRSBH.Commom")]
+        [Service("C00.TY.SFYZ.qyjcxx")]
+        private string Registration(Call call)
+        {
+            string nsrsbh = FirstText(call.Content, "nsrsbh");
+            XmlElement tp = Taxpayer(nsrsbh == string.Empty ? call.Nsrsbh : nsrsbh);
+            if (tp == null) return "<taxML><nsrxxGrid/><lsh>" + call.Lsh + "</lsh></taxML>";
+            return "<taxML>" + RegistrationTaxml(tp) + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        #endregion
+
+        #region matters filed
+
+        /// <summary>
+        /// The matters (事项) the bureau accepts: their code and name are rows of dm_dzswj_swsx, whose Service column
+        /// names the filing service of the matter. A filing is stored (as every call is) and is the matter's 办税记录
+        /// (sw_sx_bsy) in state 05 (等待预审) under its 受理 number (the call's lsh, ywlsh), with its 受理通知书 (sw_sx_tzs).
+        /// </summary>
+        private List<Dictionary<string, string>> StoredRows(string table)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            if (table != "sw_sx_bsy" && table != "sw_sx_tzs") return rows;
+            XmlDocument data = Data();
+            Dictionary<string, XmlElement> matters = new Dictionary<string, XmlElement>();
+            foreach (XmlElement r in data.SelectNodes("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service!='']").OfType<XmlElement>())
+                if (!matters.ContainsKey(Attr(r, "Service"))) matters[Attr(r, "Service")] = r;
+            foreach (XmlElement s in Store().DocumentElement.ChildNodes.OfType<XmlElement>())
+            {
+                XmlElement matter;
+                if (Attr(s, "Kind") != "soap" || !matters.TryGetValue(Attr(s, "ServiceId"), out matter)) continue;
+                XmlElement tp = data.SelectSingleNode("TaxBureau/Taxpayer[@NSRSBH=" + XPathLiteral(Attr(s, "NSRSBH")) + "]") as XmlElement;
+                string swjg = tp == null ? string.Empty : Text(tp.SelectSingleNode("Registration/ZGSWJG"));
+                Dictionary<string, string> r = new Dictionary<string, string>
+                {
+                    { "djxh", DjxhOf(tp) }, { "nsrsbh", Attr(s, "NSRSBH") }, { "ywlsh", Attr(s, "Lsh") }, { "tjsj", Attr(s, "Time") }
+                };
+                if (table == "sw_sx_bsy")
+                {
+                    r["bxh"] = Attr(s, "Lsh");
+                    r["swsxdm"] = Attr(matter, "swsxdm");
+                    r["clzt"] = "05";
+                    r["gdsbz"] = Attr(matter, "gdsbz");
+                    r["zgswjg"] = swjg;
+                    r["ydbz"] = "N";
+                    r["slrq"] = Attr(s, "Time");
+                }
+                else
+                {
+                    r["swsx_dm"] = Attr(matter, "swsxdm");
+                    r["swjgmc"] = CodeName("dm_gy_swjg", swjg);
+                    r["sqrq"] = Attr(s, "Time").Substring(0, 10);
+                    r["lrrq"] = Attr(s, "Time");
+                    r["slbz"] = "Y";
+                    r["zfbz"] = "N";
+                    r["bznr"] = "您的【" + Attr(matter, "swsxmc") + "】申请已受理，受理号" + Attr(s, "Lsh") + "。";
+                }
+                rows.Add(r);
+            }
+            return rows;
+        }
+
+        /// <summary>A matter filed: accepted with its 受理 number (ywlsh), found again in sw_sx_bsy / sw_sx_tzs.</summary>
+        private string FileMatter(Call call)
+        {
+            XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
+            string name = matter == null ? call.ServiceId : Attr(matter, "swsxmc");
+            return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>" + SecurityElement.Escape(name) + "申请已受理，受理号" + call.Lsh
+                + "</returnMessage></returnState>" + X("ywlsh", call.Lsh) + X("slh", call.Lsh) + X("swsxdm", matter == null ? string.Empty : Attr(matter, "swsxdm"))
+                + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        /// <summary>资料报送 (attachments named by the package's wjbh/wjmx): acknowledged with code 00000000.</summary>
+        [Service("C00.TY.ZLBS.Upload")]
+        private string UploadAttachments(Call call)
+        {
+            string wjbh = FirstText(call.Content, "wjbh");
+            return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>资料报送成功</returnMessage></returnState>" + X("wjbh", wjbh)
+                + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        #endregion
+    }
+}
