@@ -398,7 +398,9 @@ namespace TaxBureau
             {
                 string q = FirstText(content, "sssqq", "skssqq");
                 string z = FirstText(content, "sssqz", "skssqz");
-                List<XmlElement> rows = Submissions(nsrsbh).Where(s => Attr(s, "Kind") == "sb" && InPeriod(s, q, z)).ToList();
+                string rqq = FirstText(content, "sbrqq"), rqz = FirstText(content, "sbrqz");
+                List<XmlElement> rows = Submissions(nsrsbh).Where(s => Attr(s, "Kind") == "sb" && InPeriod(s, q, z)
+                    && (rqq == string.Empty || string.CompareOrdinal(Attr(s, "Time").Substring(0, 10), rqq) >= 0) && (rqz == string.Empty || string.CompareOrdinal(Attr(s, "Time").Substring(0, 10), rqz) <= 0)).ToList();
                 StringBuilder sb = new StringBuilder("<taxML>");
                 if (serviceId == "SJJZ.SB.SBQKCX.Commom")
                 {
@@ -419,6 +421,15 @@ namespace TaxBureau
                             Attr(s, "Pzxh"), Attr(s, "Lsh"), SecurityElement.Escape(Attr(s, "ServiceId")), Attr(s, "Time").Substring(0, 10), Attr(s, "Sssqq"), Attr(s, "Sssqz"), SecurityElement.Escape(Attr(s, "Ybtse")));
                     }
                     sb.Append("</sbqkGrid>");
+                    // the same records as 申报信息查询 (frmCX_SBXX) reads them
+                    sb.Append("<sbxxList>");
+                    foreach (XmlElement s in rows)
+                    {
+                        string pzzl = FirstText(Text(s.SelectSingleNode("Request")), "yzpzzlDm");
+                        sb.AppendFormat("<sbxx><pzxh>{0}</pzxh><yzpzzlDm>{1}</yzpzzlDm><sbrq>{2}</sbrq><ybtse>{3}</ybtse><sbfsDm>32</sbfsDm></sbxx>",
+                            Attr(s, "Pzxh"), SecurityElement.Escape(pzzl == string.Empty ? Attr(s, "ServiceId") : pzzl), Attr(s, "Time").Substring(0, 10), SecurityElement.Escape(Attr(s, "Ybtse")));
+                    }
+                    sb.Append("</sbxxList>");
                 }
                 sb.Append("<lsh>" + lsh + "</lsh></taxML>");
                 answer = sb.ToString();

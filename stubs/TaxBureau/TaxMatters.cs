@@ -297,8 +297,15 @@ namespace TaxBureau
         private List<Dictionary<string, string>> StoredRows(string table)
         {
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
-            if (table != "sw_sx_bsy" && table != "sw_sx_tzs") return rows;
             XmlDocument data = Data();
+            string service;
+            if (RecordTables.TryGetValue(table, out service))
+            {
+                foreach (XmlElement s in Store().DocumentElement.ChildNodes.OfType<XmlElement>().Where(e => Attr(e, "Kind") == "soap" && Attr(e, "ServiceId") == service))
+                    rows.Add(RecordRow(data, s));
+                return rows;
+            }
+            if (table != "sw_sx_bsy" && table != "sw_sx_tzs") return rows;
             Dictionary<string, XmlElement> matters = new Dictionary<string, XmlElement>();
             foreach (XmlElement r in data.SelectNodes("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service!='']").OfType<XmlElement>())
                 if (!matters.ContainsKey(Attr(r, "Service"))) matters[Attr(r, "Service")] = r;
@@ -337,6 +344,31 @@ namespace TaxBureau
             return rows;
         }
 
+        /// <summary>record table -> the service whose requests are its rows</summary>
+        private static readonly Dictionary<string, string> RecordTables = new Dictionary<string, string>
+        {
+            { "sw_sx_wszmkjb", "SJJZ.SB.WSZMKJDY.Commom" }
+        };
+
+        /// <summary>a stored request as a row of its record table: the single-valued fields of its content (under
+        /// taxML or its first element), djxh of the taxpayer, pzzh/ywlsh = the call's lsh, lrrq = when it came</summary>
+        private static Dictionary<string, string> RecordRow(XmlDocument data, XmlElement s)
+        {
+            Dictionary<string, string> r = new Dictionary<string, string>();
+            XmlDocument req = new XmlDocument { XmlResolver = null };
+            try { req.LoadXml(Text(s.SelectSingleNode("Request"))); }
+            catch (XmlException) { req = null; }
+            if (req != null)
+                foreach (XmlElement e in req.DocumentElement.ChildNodes.OfType<XmlElement>()
+                    .SelectMany(e => e.ChildNodes.OfType<XmlElement>().Any() ? e.ChildNodes.OfType<XmlElement>() : new[] { e }))
+                    if (!e.ChildNodes.OfType<XmlElement>().Any() && !r.ContainsKey(e.Name.ToLowerInvariant())) r[e.Name.ToLowerInvariant()] = e.InnerText.Trim();
+            XmlElement tp = data.SelectSingleNode("TaxBureau/Taxpayer[@NSRSBH=" + XPathLiteral(Attr(s, "NSRSBH")) + "]") as XmlElement;
+            if (!r.ContainsKey("djxh") || r["djxh"] == string.Empty) r["djxh"] = DjxhOf(tp);
+            r["pzzh"] = r["ywlsh"] = Attr(s, "Lsh");
+            r["lrrq"] = Attr(s, "Time");
+            return r;
+        }
+
         /// <summary>A matter filed: accepted with its 受理 number (ywlsh), found again in sw_sx_bsy / sw_sx_tzs.</summary>
         private string FileMatter(Call call)
         {
@@ -354,6 +386,98 @@ namespace TaxBureau
             string wjbh = FirstText(call.Content, "wjbh");
             return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>资料报送成功</returnMessage></returnState>" + X("wjbh", wjbh)
                 + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        #endregion
+
+        #region declarations (申报信息查询)
+
+        /// <summary>
+        /// 申报明细 of one declaration this server stored (by 凭证序号): one row a 征收项目 the declaration names
+        /// (zsxmDm, zspmDm, ynse, sl1 of its content where it gives them), with its period and 应补退税额.
+        /// </summary>
+        [Service("SJJZ.SB.sbqkMxxxCx.Common")]
+        private string DeclarationDetail(Call call)
+        {
+            string pzxh = FirstText(call.Content, "pzxh");
+            XmlElement s = Submissions(call.Nsrsbh).FirstOrDefault(e => Attr(e, "Kind") == "sb" && Attr(e, "Pzxh") == pzxh);
+            if (s == null)
+            {
+                call.Error = "没有查询到凭证序号为" + pzxh + "的申报记录";
+                return null;
+            }
+            string request = Text(s.SelectSingleNode("Request"));
+            return "<taxML><SbqkmxGrid><SbqkmxGridlb>" + X("zsxmDm", FirstText(request, "zsxmDm")) + X("zspmDm", FirstText(request, "zspmDm"))
+                + X("skssqq", Attr(s, "Sssqq")) + X("skssqz", Attr(s, "Sssqz")) + X("sbje", FirstText(request, "jsyj", "sbje", "xse"))
+                + X("sl1", FirstText(request, "sl1", "sl")) + X("ynse", FirstText(request, "ynse", "bqynse")) + X("ybtse", Attr(s, "Ybtse"))
+                + "</SbqkmxGridlb></SbqkmxGrid><lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        #endregion
+
+        #region 完税证明
+
+        /// <summary>
+        /// 缴税信息 for 完税证明开具: the taxpayer's paid taxes (zs_jks), by 税款所属期 or by 入库日期 (缴(退)税时间)
+        /// and 征收项目 as the request gives them.
+        /// </summary>
+        [Service("SJJZ.ZM.CXWSSNSRSKJNXX.Commom")]
+        private string PaidTaxes(Call call)
+        {
+            string djxh = FirstText(call.Content, "djxh");
+            string q = FirstText(call.Content, "skssqq"), z = FirstText(call.Content, "skssqz");
+            string jq = FirstText(call.Content, "jkrqq"), jz = FirstText(call.Content, "jkrqz"), zsxm = FirstText(call.Content, "zsxmDm");
+            StringBuilder sb = new StringBuilder("<taxML><ZmWszcxjnskxxVOGrid>");
+            foreach (Dictionary<string, string> r in RowsOf("zs_jks", djxh == string.Empty ? DjxhOf(Taxpayer(call.Nsrsbh)) : djxh))
+            {
+                if (q != string.Empty && string.CompareOrdinal(Col(r, "skssqq"), q) < 0 || z != string.Empty && string.CompareOrdinal(Col(r, "skssqz"), z) > 0) continue;
+                if (jq != string.Empty && string.CompareOrdinal(Col(r, "rkrq"), jq) < 0 || jz != string.Empty && string.CompareOrdinal(Col(r, "rkrq"), jz) > 0) continue;
+                if (zsxm != string.Empty && Col(r, "zsxm_dm") != zsxm) continue;
+                sb.Append("<ZmWszcxjnskxxVOGridlb>" + X("dzsphm", Col(r, "dzsphm")) + X("zsxmDm", Col(r, "zsxm_dm")) + X("zspmDm", Col(r, "zspm_dm"))
+                    + X("skssqq", Col(r, "skssqq")) + X("skssqz", Col(r, "skssqz")) + X("rkrq", Col(r, "rkrq")) + X("sjje", Col(r, "sjje")) + "</ZmWszcxjnskxxVOGridlb>");
+            }
+            sb.Append("</ZmWszcxjnskxxVOGrid><lsh>" + call.Lsh + "</lsh></taxML>");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// 完税证明开具: the certificate as a 97-2003 workbook (wszxxPdfFile, base64) listing the taxes of the request,
+        /// numbered with the call's lsh (its 证明号 pzzh); the request is kept as the certificate record (sw_sx_wszmkjb).
+        /// </summary>
+        [Service("SJJZ.SB.WSZMKJDY.Commom")]
+        private string TaxCertificate(Call call)
+        {
+            XmlDocument req = new XmlDocument { XmlResolver = null };
+            try { req.LoadXml(call.Content); }
+            catch (XmlException) { call.Error = "完税证明申请报文格式错误"; return null; }
+            Func<string, string> f = n => Text(req.SelectSingleNode("taxML/" + n));
+            XmlNodeList rows = req.SelectNodes("taxML/wszxxGrid/wszxxGridlb");
+            if (rows.Count == 0) { call.Error = "没有需要开具完税证明的缴税信息"; return null; }
+            NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("税收完税证明");
+            Action<int, string[]> line = (i, cells) =>
+            {
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(i);
+                for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+            };
+            line(0, new[] { "中华人民共和国税收完税证明" });
+            line(1, new[] { "证明号", call.Lsh, "填发日期", f("tfrq"), "税务机关", f("swjgmc") });
+            line(2, new[] { "纳税人识别号", f("nsrsbh"), "纳税人名称", f("nsrmc") });
+            line(3, new[] { "原凭证号", "税种", "品目名称", "税款所属时期", "入(退)库日期", "实缴(退)金额" });
+            int n = 4;
+            foreach (XmlElement r in rows.OfType<XmlElement>())
+            {
+                Func<string, string> c = name => Text(r.SelectSingleNode(name));
+                line(n++, new[] { c("dzsphm"), c("zsxmmc"), c("zspmmc"), c("skssqq") + "至" + c("skssqz"), c("rkrq"), c("sjje") });
+            }
+            line(n, new[] { "金额合计", "（大写）" + f("jehjdx"), "", "", "", f("jehjxx") });
+            string file;
+            using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+            {
+                book.Write(ms);
+                file = Convert.ToBase64String(ms.ToArray());
+            }
+            return "<taxML><wszxxPdfGrid><wszxxPdfGridlb>" + X("pzzh", call.Lsh) + X("wszxxPdfFile", file) + "</wszxxPdfGridlb></wszxxPdfGrid><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
         #endregion
