@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Practices.ObjectBuilder;
 using Microsoft.Practices.CompositeUI.SmartParts;
+using Microsoft.Practices.CompositeUI.EventBroker;
 
 namespace Pelbevio.eTax.TaxManagementModule
 {
@@ -22,6 +23,12 @@ namespace Pelbevio.eTax.TaxManagementModule
             }
         }
 
+        /// <summary>
+        /// 树加载后取当前纳税人参数(SxParm)，与信息查询的树相同：涉税办理的窗体不必先打开信息查询
+        /// </summary>
+        [EventPublication("event://InvokeFacade/FIBootTree2ViewGet", PublicationScope.Global)]
+        public event EventHandler FIBootTree2ViewGet;
+
         public TMBootTree2View()
         {
             InitializeComponent();
@@ -40,6 +47,10 @@ namespace Pelbevio.eTax.TaxManagementModule
             for (int i = 0; i < treeView1.Nodes.Count; i++)
             {
                 treeView1.Nodes[i].Expand();
+            }
+            if (FIBootTree2ViewGet != null)
+            {
+                FIBootTree2ViewGet(this, EventArgs.Empty);
             }
         }
 

@@ -237,6 +237,7 @@ namespace TaxBureau
             sb.Append(X("zgswjMc", CodeName("dm_gy_swjg", Col(nsr, "zgswj_dm"))));
             sb.Append("<nsrxxkz>");
             if (kz != null) foreach (var kv in kz) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+            sb.Append(X("fddbrhfzrhyzyddh", Col(kz, "fddbryddh")));
             sb.Append("</nsrxxkz></nsrjbxxlb></nsrjbxx>");
 
             StringBuilder sfzrd = new StringBuilder();
@@ -370,6 +371,7 @@ namespace TaxBureau
         }
 
         /// <summary>A matter filed: accepted with its 受理 number (ywlsh), found again in sw_sx_bsy / sw_sx_tzs.</summary>
+        [Service("SJJZ.DJ.BGDJ.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
@@ -478,6 +480,40 @@ namespace TaxBureau
                 file = Convert.ToBase64String(ms.ToArray());
             }
             return "<taxML><wszxxPdfGrid><wszxxPdfGridlb>" + X("pzzh", call.Lsh) + X("wszxxPdfFile", file) + "</wszxxPdfGridlb></wszxxPdfGrid><lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        #endregion
+
+        #region 变更登记
+
+        /// <summary>
+        /// 变更项目查询: the registration as it stands (bgcxDJSwdjbxxVO: dj_nsrxx and dj_nsrxx_kz under their taxML names)
+        /// and its 批准设立机关 records (bgcxDJPzjgxxVO, dj_pzjgxx), so the change form shows the value before the change.
+        /// </summary>
+        [Service("SJJZ.DJ.BGXMMCX.Commom")]
+        private string RegistrationForChange(Call call)
+        {
+            string djxh = FirstText(call.Content, "djxh");
+            if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
+            Dictionary<string, string> nsr = RowsOf("dj_nsrxx", djxh).FirstOrDefault();
+            if (nsr == null)
+            {
+                call.Error = "没有查询到登记序号为" + djxh + "的纳税人登记信息";
+                return null;
+            }
+            StringBuilder sb = new StringBuilder("<taxML><bgcxDJSwdjbxxVO>");
+            foreach (var kv in nsr) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+            Dictionary<string, string> kz = RowsOf("dj_nsrxx_kz", djxh).FirstOrDefault();
+            if (kz != null) foreach (var kv in kz.Where(k => !nsr.ContainsKey(k.Key))) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+            sb.Append("</bgcxDJSwdjbxxVO>");
+            foreach (Dictionary<string, string> r in RowsOf("dj_pzjgxx", djxh))
+            {
+                sb.Append("<bgcxDJPzjgxxVO>");
+                foreach (var kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+                sb.Append(X("pzsljglxdm", Col(r, "pzsljglx_dm")) + "</bgcxDJPzjgxxVO>");
+            }
+            sb.Append("<lsh>" + call.Lsh + "</lsh></taxML>");
+            return sb.ToString();
         }
 
         #endregion
