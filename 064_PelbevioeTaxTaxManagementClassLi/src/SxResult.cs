@@ -24,5 +24,21 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
             set { _value = value; }
             get { return _value; }
         }
+    
+        /// <summary>
+        /// 受理结果：成功应答中returnState/returnMessage的文字（含受理号），没有时为空串
+        /// </summary>
+        public string ReturnMessage
+        {
+            get
+            {
+                if (!_flag || !_value.TrimStart().StartsWith("<")) return string.Empty;
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml(_value);
+                System.Xml.XmlNode node = doc.SelectSingleNode("//returnState/returnMessage");
+                return node == null ? string.Empty : node.InnerText;
+            }
+        }
     }
 }

@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (result.Flag)
             {
                 Receipt = true;
-                MessageEx.ShowInfoMsg("系统提示：\r\n跨区域涉税事项报验注销已提交！");
+                MessageEx.ShowInfoMsg("系统提示：\r\n跨区域涉税事项报验注销已提交！\r\n" + result.ReturnMessage);
                 this.Close();
             }
             else

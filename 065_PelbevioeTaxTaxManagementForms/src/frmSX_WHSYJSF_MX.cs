@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (result.Flag)
             {
                 IsSubmit = true;
-                MessageEx.ShowInfoMsg("系统提示：\r\n\r\n文化事业建设费缴费信息登记已提交！");
+                MessageEx.ShowInfoMsg("系统提示：\r\n\r\n文化事业建设费缴费信息登记已提交！\r\n" + result.ReturnMessage);
                 this.Close();
             }
             else

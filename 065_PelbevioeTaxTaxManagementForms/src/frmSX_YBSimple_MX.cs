@@ -82,7 +82,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (result.Flag)
             {
                 IsSubmit = true;
-                MessageEx.ShowInfoMsg("系统提示：\r\n\r\n一般纳税人简易办法征收备案已提交！");
+                MessageEx.ShowInfoMsg("系统提示：\r\n\r\n一般纳税人简易办法征收备案已提交！\r\n" + result.ReturnMessage);
                 this.Close();
             }
             else

@@ -122,6 +122,20 @@ namespace TaxBureau
             return row != null && row.TryGetValue(name, out v) ? v ?? string.Empty : string.Empty;
         }
 
+        /// <summary>the business content of a request: the content of an sxPackage (a request sent with its
+        /// attachments' numbers, wjbh/wjmx), else the request as it came</summary>
+        private static string Business(string content)
+        {
+            if (content == null || !content.TrimStart().StartsWith("<sxPackage")) return content;
+            try
+            {
+                XmlDocument doc = new XmlDocument { XmlResolver = null };
+                doc.LoadXml(content);
+                return Text(doc.SelectSingleNode("sxPackage/content"));
+            }
+            catch (XmlException) { return content; }
+        }
+
         private static string X(string name, string value)
         {
             return "<" + name + ">" + SecurityElement.Escape(value ?? string.Empty) + "</" + name + ">";
@@ -168,6 +182,7 @@ namespace TaxBureau
         [Service("SJJZ.TY.SDYQJNSBXX.Commom")]
         private string SqlQuery(Call call)
         {
+            call.Content = Business(call.Content);
             string[] shape = SqlServices[call.ServiceId];
             SqlResult result;
             try
@@ -280,6 +295,7 @@ namespace TaxBureau
         [Service("C00.TY.SFYZ.qyjcxx")]
         private string Registration(Call call)
         {
+            call.Content = Business(call.Content);
             string nsrsbh = FirstText(call.Content, "nsrsbh");
             XmlElement tp = Taxpayer(nsrsbh == string.Empty ? call.Nsrsbh : nsrsbh);
             if (tp == null) return "<taxML><nsrxxGrid/><lsh>" + call.Lsh + "</lsh></taxML>";
@@ -357,7 +373,7 @@ namespace TaxBureau
         {
             Dictionary<string, string> r = new Dictionary<string, string>();
             XmlDocument req = new XmlDocument { XmlResolver = null };
-            try { req.LoadXml(Text(s.SelectSingleNode("Request"))); }
+            try { req.LoadXml(Business(Text(s.SelectSingleNode("Request")))); }
             catch (XmlException) { req = null; }
             if (req != null)
                 foreach (XmlElement e in req.DocumentElement.ChildNodes.OfType<XmlElement>()
@@ -372,6 +388,7 @@ namespace TaxBureau
 
         /// <summary>A matter filed: accepted with its 受理 number (ywlsh), found again in sw_sx_bsy / sw_sx_tzs.</summary>
         [Service("SJJZ.DJ.BGDJ.SP")]
+        [Service("SJJZ.DJ.CWKJZDBA.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
@@ -381,13 +398,33 @@ namespace TaxBureau
                 + "<lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
-        /// <summary>资料报送 (attachments named by the package's wjbh/wjmx): acknowledged with code 00000000.</summary>
+        /// <summary>附件上传: the file (base64 content) under the name the package gives (wjbh); kept as the call is.</summary>
+        [Service("C00.TY.ZLBS.tpUpload")]
+        private string UploadFile(Call call)
+        {
+            string wjbh = FirstText(call.Content, "wjbh");
+            if (wjbh == string.Empty || Business(call.Content).Trim() == string.Empty)
+            {
+                call.Error = "附件上传失败：没有文件名或文件内容";
+                return null;
+            }
+            return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>附件上传成功</returnMessage></returnState>" + X("wjbh", wjbh)
+                + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        /// <summary>资料报送: the attachments the package names (wjbh, comma-separated) must have been uploaded by this
+        /// taxpayer (C00.TY.ZLBS.tpUpload); then acknowledged with code 00000000.</summary>
         [Service("C00.TY.ZLBS.Upload")]
         private string UploadAttachments(Call call)
         {
             string wjbh = FirstText(call.Content, "wjbh");
-            return "<taxML><returnState><returnCode>00000000</returnCode><returnMessage>资料报送成功</returnMessage></returnState>" + X("wjbh", wjbh)
-                + "<lsh>" + call.Lsh + "</lsh></taxML>";
+            HashSet<string> uploaded = new HashSet<string>(Submissions(call.Nsrsbh).Where(e => Attr(e, "ServiceId") == "C00.TY.ZLBS.tpUpload")
+                .Select(e => FirstText(Text(e.SelectSingleNode("Request")), "wjbh")));
+            string missing = string.Join("，", wjbh.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Where(w => !uploaded.Contains(w.Trim())));
+            string code = missing == string.Empty ? "00000000" : "00000001";
+            string message = missing == string.Empty ? "资料报送成功" : "资料报送失败，附件未上传：" + missing;
+            return "<taxML><returnState><returnCode>" + code + "</returnCode><returnMessage>" + SecurityElement.Escape(message) + "</returnMessage></returnState>"
+                + X("wjbh", wjbh) + "<lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
         #endregion
@@ -401,6 +438,7 @@ namespace TaxBureau
         [Service("SJJZ.SB.sbqkMxxxCx.Common")]
         private string DeclarationDetail(Call call)
         {
+            call.Content = Business(call.Content);
             string pzxh = FirstText(call.Content, "pzxh");
             XmlElement s = Submissions(call.Nsrsbh).FirstOrDefault(e => Attr(e, "Kind") == "sb" && Attr(e, "Pzxh") == pzxh);
             if (s == null)
@@ -426,6 +464,7 @@ namespace TaxBureau
         [Service("SJJZ.ZM.CXWSSNSRSKJNXX.Commom")]
         private string PaidTaxes(Call call)
         {
+            call.Content = Business(call.Content);
             string djxh = FirstText(call.Content, "djxh");
             string q = FirstText(call.Content, "skssqq"), z = FirstText(call.Content, "skssqz");
             string jq = FirstText(call.Content, "jkrqq"), jz = FirstText(call.Content, "jkrqz"), zsxm = FirstText(call.Content, "zsxmDm");
@@ -449,6 +488,7 @@ namespace TaxBureau
         [Service("SJJZ.SB.WSZMKJDY.Commom")]
         private string TaxCertificate(Call call)
         {
+            call.Content = Business(call.Content);
             XmlDocument req = new XmlDocument { XmlResolver = null };
             try { req.LoadXml(call.Content); }
             catch (XmlException) { call.Error = "完税证明申请报文格式错误"; return null; }
@@ -493,6 +533,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BGXMMCX.Commom")]
         private string RegistrationForChange(Call call)
         {
+            call.Content = Business(call.Content);
             string djxh = FirstText(call.Content, "djxh");
             if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
             Dictionary<string, string> nsr = RowsOf("dj_nsrxx", djxh).FirstOrDefault();
