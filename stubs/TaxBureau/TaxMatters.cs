@@ -389,6 +389,7 @@ namespace TaxBureau
         /// <summary>A matter filed: accepted with its 受理 number (ywlsh), found again in sw_sx_bsy / sw_sx_tzs.</summary>
         [Service("SJJZ.DJ.BGDJ.SP")]
         [Service("SJJZ.DJ.CWKJZDBA.SP")]
+        [Service("SJJZ.DJ.CKZHZHBG.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
@@ -554,6 +555,28 @@ namespace TaxBureau
                 sb.Append(X("pzsljglxdm", Col(r, "pzsljglx_dm")) + "</bgcxDJPzjgxxVO>");
             }
             sb.Append("<lsh>" + call.Lsh + "</lsh></taxML>");
+            return sb.ToString();
+        }
+
+        #endregion
+
+        #region 存款账户
+
+        /// <summary>存款账户明细查询: the taxpayer's reported accounts (dj_ckzhzhxx) under their taxML names.</summary>
+        [Service("SJJZ.DJ.CKZHMXCX.Commom")]
+        private string DepositAccounts(Call call)
+        {
+            call.Content = Business(call.Content);
+            string djxh = FirstText(call.Content, "djxh");
+            if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
+            StringBuilder sb = new StringBuilder("<taxML><ckzhzhbgGrid>");
+            foreach (Dictionary<string, string> r in RowsOf("dj_ckzhzhxx", djxh))
+            {
+                sb.Append("<ckzhzhbgGridlb>");
+                foreach (var kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+                sb.Append("</ckzhzhbgGridlb>");
+            }
+            sb.Append("</ckzhzhbgGrid><lsh>" + call.Lsh + "</lsh></taxML>");
             return sb.ToString();
         }
 
