@@ -53,7 +53,8 @@ namespace TaxBureau
                 List<XmlElement> own = tp.SelectNodes("TaxMatters/Table[@Name=" + XPathLiteral(name) + "]/Row").OfType<XmlElement>().ToList();
                 if (name == "dj_nsrxx" || name == "dj_nsrxx_kz")
                 {
-                    // one row a taxpayer: its registration, completed by its own row
+                    // one row a taxpayer: its registration, completed by its own row; the registration record of the
+                    // extraction data (Djxx, taxML names; its nsrxxkz the _kz columns) comes over both
                     Dictionary<string, string> r = new Dictionary<string, string> { { "djxh", djxh } };
                     if (name == "dj_nsrxx") r["nsrsbh"] = Attr(tp, "NSRSBH");
                     foreach (string[] m in RegistrationColumns)
@@ -62,7 +63,22 @@ namespace TaxBureau
                         if (m[1] == name && n != null) r[m[2]] = n.InnerText;
                     }
                     foreach (XmlElement e in own) foreach (var kv in RowOf(e)) r[kv.Key] = kv.Value;
+                    XmlNode djxx = tp.SelectSingleNode(name == "dj_nsrxx" ? "Djxx" : "Djxx/nsrxxkz");
+                    if (djxx != null)
+                        foreach (XmlElement f in djxx.ChildNodes.OfType<XmlElement>().Where(f => !f.ChildNodes.OfType<XmlElement>().Any()))
+                            r[ColumnName(f.Name)] = f.InnerText.Trim();
                     rows.Add(r);
+                    continue;
+                }
+                if (name == "rd_sfzrdxxb" && tp.SelectSingleNode("Sfzrd") != null)
+                {
+                    // the tax registrations of the extraction data (Sfzrd, attributes under taxML names)
+                    foreach (XmlElement e in tp.SelectNodes("Sfzrd").OfType<XmlElement>())
+                    {
+                        Dictionary<string, string> r = new Dictionary<string, string> { { "djxh", djxh }, { "yxbz", "Y" } };
+                        foreach (XmlAttribute a in e.Attributes) r[ColumnName(a.Name)] = a.Value;
+                        rows.Add(r);
+                    }
                     continue;
                 }
                 foreach (XmlElement e in own)
@@ -160,7 +176,9 @@ namespace TaxBureau
             { "SJJZ.TY.SDJKXXCX.Commom", new[] { "jkxxGrid", "jkxxGridlb" } },
             { "SJJZ.TY.SDSXJDCX.Commom", new[] { "jdcxGrid", "jdcxGridlb" } },
             { "SJJZ.TY.SDWDTZTXNRCX.Commom", new[] { "tztxGrid", "tztxGridlb" } },
-            { "SJJZ.TY.SDYQJNSBXX.Commom", new[] { "yqjnGrid", "yqjnGridlb" } }
+            { "SJJZ.TY.SDYQJNSBXX.Commom", new[] { "yqjnGrid", "yqjnGridlb" } },
+            { "SJJZ.TY.SDGZZGJYCX.Commom", new[] { "zgyjGrid", "zgyjGridlb", "sfcz" } },
+            { "SJJZ.TY.SDYJZSBA.Commom", new[] { "jyzsGrid", "jyzsGridlb", "jybfzszzslxmc", "yxqq", "yxqz", "xmmc" } }
         };
 
         private static string Letters(int i)
@@ -180,6 +198,8 @@ namespace TaxBureau
         [Service("SJJZ.TY.SDSXJDCX.Commom")]
         [Service("SJJZ.TY.SDWDTZTXNRCX.Commom")]
         [Service("SJJZ.TY.SDYQJNSBXX.Commom")]
+        [Service("SJJZ.TY.SDGZZGJYCX.Commom")]
+        [Service("SJJZ.TY.SDYJZSBA.Commom")]
         private string SqlQuery(Call call)
         {
             call.Content = Business(call.Content);
@@ -197,6 +217,12 @@ namespace TaxBureau
             catch (FormatException ex)
             {
                 call.Error = "查询语句执行失败：ORA-01722: 无效数字 " + ex.Message;
+                return null;
+            }
+            // the query services answer a query that selects nothing with this message, as the forms test for it
+            if (result.Rows.Count == 0)
+            {
+                call.Error = "没有查询到相应结果";
                 return null;
             }
             StringBuilder sb = new StringBuilder("<" + shape[0] + ">");
@@ -220,6 +246,18 @@ namespace TaxBureau
 
         #region registration
 
+        /// <summary>column name of a taxML name: zzjgDm -> zzjg_dm</summary>
+        private static string ColumnName(string taxml)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in taxml)
+            {
+                if (char.IsUpper(c)) sb.Append('_').Append(char.ToLowerInvariant(c));
+                else sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
         /// <summary>taxML name of a registration column: zzjg_dm -> zzjgDm, the rest as it is</summary>
         private static string TaxmlName(string column)
         {
@@ -242,17 +280,24 @@ namespace TaxBureau
             Dictionary<string, string> kz = RowsOf("dj_nsrxx_kz", djxh).FirstOrDefault();
             StringBuilder sb = new StringBuilder();
             sb.Append("<nsrxxVO>" + RegistrationElements(Attr(tp, "NSRSBH")) + X("djxh", djxh) + "</nsrxxVO>");
-            sb.Append("<nsrxxGrid><nsrxxGridlb>" + X("djxh", djxh) + X("nsrsbh", Attr(tp, "NSRSBH")) + X("nsrmc", Col(nsr, "nsrmc"))
-                + X("zgswjDm", Col(nsr, "zgswj_dm")) + X("zgswskfjDm", Col(nsr, "zgswskfj_dm")) + X("nsrztDm", Col(nsr, "nsrzt_dm")) + "</nsrxxGridlb></nsrxxGrid>");
+            // the registration list as the tax-matter forms read it (in the dataspec namespace, as 文化事业建设费报告 reads it)
+            sb.Append("<nsrxxGrid xmlns=\"http://www.chinatax.gov.cn/dataspec/\"><nsrxxGridlb>" + X("djxh", djxh) + X("nsrsbh", Attr(tp, "NSRSBH")));
+            foreach (string c in new[] { "nsrmc", "zgswj_dm", "zgswskfj_dm", "nsrzt_dm", "djzclx_dm", "fddbrxm", "fddbrsfzjlx_dm", "fddbrsfzjhm", "zcdz", "scjydz",
+                "dwlsgx_dm", "lrr_dm", "hy_dm" })
+                sb.Append(X(TaxmlName(c), Col(nsr, c)));
+            foreach (string c in new[] { "cwfzrxm", "cwfzrgddh", "cwfzryddh", "fddbryddh", "scjydyzbm", "scjydlxdh" })
+                sb.Append(X(TaxmlName(c), Col(kz, c)));
+            sb.Append("</nsrxxGridlb></nsrxxGrid>");
 
             sb.Append("<nsrjbxx><nsrjbxxlb>");
             foreach (var kv in nsr) sb.Append(X(TaxmlName(kv.Key), kv.Value));
             // the 法定代表人(负责人、业主) fields under the names of the registration service
-            sb.Append(X("fddbrhfzrhyzxm", Col(nsr, "fddbrxm")) + X("fddbrhfzrhyzsfzjzlDm", Col(nsr, "fddbrsfzjlx_dm")) + X("fddbrhfzrhyzsfzjhm", Col(nsr, "fddbrsfzjhm")));
-            sb.Append(X("zgswjMc", CodeName("dm_gy_swjg", Col(nsr, "zgswj_dm"))));
+            if (!nsr.ContainsKey("fddbrhfzrhyzxm"))
+                sb.Append(X("fddbrhfzrhyzxm", Col(nsr, "fddbrxm")) + X("fddbrhfzrhyzsfzjzlDm", Col(nsr, "fddbrsfzjlx_dm")) + X("fddbrhfzrhyzsfzjhm", Col(nsr, "fddbrsfzjhm")));
+            if (!nsr.ContainsKey("zgswj_mc")) sb.Append(X("zgswjMc", CodeName("dm_gy_swjg", Col(nsr, "zgswj_dm"))));
             sb.Append("<nsrxxkz>");
             if (kz != null) foreach (var kv in kz) sb.Append(X(TaxmlName(kv.Key), kv.Value));
-            sb.Append(X("fddbrhfzrhyzyddh", Col(kz, "fddbryddh")));
+            if (kz != null && !kz.ContainsKey("fddbrhfzrhyzyddh")) sb.Append(X("fddbrhfzrhyzyddh", Col(kz, "fddbryddh")));
             sb.Append("</nsrxxkz></nsrjbxxlb></nsrjbxx>");
 
             StringBuilder sfzrd = new StringBuilder();
@@ -292,6 +337,7 @@ namespace TaxBureau
         /// taxpayer the bureau does not know gives an empty nsrxxGrid.
         /// </summary>
         [Service("SJJZ.DJ.CXNSRXXANDZRRXXBYNSRSBH.Commom")]
+        [Service("SJJZ.DJ.DJXXCX.Submit")]
         [Service("C00.TY.SFYZ.qyjcxx")]
         private string Registration(Call call)
         {
@@ -390,6 +436,9 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BGDJ.SP")]
         [Service("SJJZ.DJ.CWKJZDBA.SP")]
         [Service("SJJZ.DJ.CKZHZHBG.SP")]
+        [Service("SJJZ.DJ.BCWHSYJSFDJ.SP")]
+        [Service("SJJZ.DJ.BCYQSBSQ.SP")]
+        [Service("SJJZ.RD.BCYBNSRJYBFZSBA.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;

@@ -3,7 +3,7 @@
 // rows of the data file and rows made from what was stored). The subset the client sends: SELECT [DISTINCT] items
 // FROM tables or (subqueries) WHERE conditions [ORDER BY], UNION [ALL]; joins by WHERE; scalar and EXISTS/IN
 // subqueries (correlated); CASE; nvl/decode/to_char/to_date/substr/trim/...; max/min/sum/count over the whole result;
-// rownum, sysdate, date '...'; the code-name functions of the bureau's package (pack_fun.f_get_*: the name of a code).
+// rownum, sysdate, date '...', table@dblink; the code-name functions of the bureau's package (pack_fun.f_get_*: the name of a code).
 // Names are case-blind, a schema prefix is ignored (hx_dj.dj_nsrxx is dj_nsrxx). Values are text; a value that
 // parses as a number compares as one. An SQL text it cannot read is refused with its reason, as a database would.
 using System;
@@ -693,6 +693,9 @@ namespace TaxBureau
                     while (true)
                     {
                         while (i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_' || sql[i] == '$' || sql[i] == '#')) name.Append(sql[i++]);
+                        // a database link (table@link) names the same table
+                        if (i < sql.Length && sql[i] == '@')
+                            for (i++; i < sql.Length && (char.IsLetterOrDigit(sql[i]) || sql[i] == '_'); i++) { }
                         if (i >= sql.Length || sql[i] != '.') break;
                         // a qualified name: "a.col", "a. col", "a.*"
                         int j = i + 1;
