@@ -48,7 +48,8 @@ namespace Pelbevio.eTax.TaxManagementModule
             {
                 treeView1.Nodes[i].Expand();
             }
-            if (FIBootTree2ViewGet != null)
+            // Without a company signed in there are no taxpayer parameters to take.
+            if (FIBootTree2ViewGet != null && Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp != null)
             {
                 FIBootTree2ViewGet(this, EventArgs.Empty);
             }
