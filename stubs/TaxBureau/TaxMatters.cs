@@ -147,7 +147,8 @@ namespace TaxBureau
             {
                 XmlDocument doc = new XmlDocument { XmlResolver = null };
                 doc.LoadXml(content);
-                return Text(doc.SelectSingleNode("sxPackage/content"));
+                // the form's own content, compressed by the form before SxSoapClient packed it
+                return TryUnCompress(Text(doc.SelectSingleNode("sxPackage/content")));
             }
             catch (XmlException) { return content; }
         }
@@ -439,6 +440,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BCWHSYJSFDJ.SP")]
         [Service("SJJZ.DJ.BCYQSBSQ.SP")]
         [Service("SJJZ.RD.BCYBNSRJYBFZSBA.SP")]
+        [Service("SJJZ.ZDY.RKJMTDS.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
