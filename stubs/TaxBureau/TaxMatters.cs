@@ -148,9 +148,19 @@ namespace TaxBureau
                 XmlDocument doc = new XmlDocument { XmlResolver = null };
                 doc.LoadXml(content);
                 // the form's own content, compressed by the form before SxSoapClient packed it
-                return TryUnCompress(Text(doc.SelectSingleNode("sxPackage/content")));
+                return Gunzipped(Text(doc.SelectSingleNode("sxPackage/content")));
             }
             catch (XmlException) { return content; }
+        }
+
+        /// <summary>base64 gzip text decoded; anything else (an attachment's base64 bytes, plain XML) as it is</summary>
+        private static string Gunzipped(string value)
+        {
+            byte[] bytes;
+            try { bytes = Convert.FromBase64String(value.Trim()); }
+            catch (FormatException) { return value; }
+            if (bytes.Length < 2 || bytes[0] != 0x1f || bytes[1] != 0x8b) return value;
+            return TryUnCompress(value);
         }
 
         private static string X(string name, string value)
