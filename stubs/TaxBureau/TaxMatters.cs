@@ -451,6 +451,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BCYQSBSQ.SP")]
         [Service("SJJZ.RD.BCYBNSRJYBFZSBA.SP")]
         [Service("SJJZ.ZDY.RKJMTDS.SP")]
+        [Service("SJJZ.DJ.BCFYDJ.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
@@ -616,6 +617,50 @@ namespace TaxBureau
                 sb.Append(X("pzsljglxdm", Col(r, "pzsljglx_dm")) + "</bgcxDJPzjgxxVO>");
             }
             sb.Append("<lsh>" + call.Lsh + "</lsh></taxML>");
+            return sb.ToString();
+        }
+
+        #endregion
+
+        #region 复业
+
+        /// <summary>
+        /// 复业登记初始化: the taxpayer's 停业 record in force (dj_tfyxx: tfyuuid and the 核准停业期限 hztyqxq/hztyqxz) and
+        /// what it deposited with the bureau then (税务证件 lhswzjGrid, 发票 lhfpxxGrid, 其他税务资料 lhqtswzlGrid), under
+        /// their taxML names; a taxpayer without one is told so.
+        /// </summary>
+        [Service("SJJZ.DJ.FYDJCSH.Commom")]
+        private string ResumptionStart(Call call)
+        {
+            call.Content = Business(call.Content);
+            string djxh = FirstText(call.Content, "djxh");
+            if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
+            Dictionary<string, string> ty = RowsOf("dj_tfyxx", djxh).LastOrDefault(r => Col(r, "yxbz") != "N");
+            if (ty == null)
+            {
+                call.Error = "没有查询到纳税人的停业登记信息，不能办理复业登记";
+                return null;
+            }
+            string id = Col(ty, "tfyuuid");
+            StringBuilder sb = new StringBuilder("<taxML><fydjcshVO>");
+            sb.Append(X("tfyuuid", id) + X("djxh", djxh) + X("lcslid", Col(ty, "lcslid")) + X("tyrq", Col(ty, "tyrq"))
+                + X("hztyqxq", Col(ty, "hztyqxq")) + X("hztyqxz", Col(ty, "hztyqxz")));
+            sb.Append("<lhswzjGrid>");
+            foreach (Dictionary<string, string> r in RowsOf("dj_tfy_lhswzj", djxh).Where(r => Col(r, "tfyuuid") == id))
+                sb.Append("<lhswzjGridlb>" + X("zjjcuuid", Col(r, "zjjcuuid")) + X("djxh", djxh) + X("lcslid", Col(r, "lcslid")) + X("ffrq", Col(r, "ffrq"))
+                    + X("yxqq", Col(r, "yxqq")) + X("swzjzlDm", Col(r, "swzjzl_dm")) + X("yxqz", Col(r, "yxqz")) + X("swzjhm", Col(r, "swzjhm"))
+                    + X("swzjglztDm", Col(r, "swzjglzt_dm")) + "</lhswzjGridlb>");
+            sb.Append("</lhswzjGrid><lhfpxxGrid>");
+            foreach (Dictionary<string, string> r in RowsOf("dj_tfy_lhfpxx", djxh).Where(r => Col(r, "tfyuuid") == id))
+                sb.Append("<lhfpxxGridlb>" + X("jcfpqkuuid", Col(r, "jcfpqkuuid")) + X("tfyuuid", id) + X("djxh", djxh) + X("jhfpzlDm", Col(r, "jhfpzl_dm"))
+                    + X("fpDm", Col(r, "fp_dm")) + X("fpqshm", Col(r, "fpqshm")) + X("fpzzhm", Col(r, "fpzzhm")) + X("fpsl", Col(r, "fpsl"))
+                    + X("yxbz", Col(r, "yxbz")) + X("lhbz", Col(r, "lhbz")) + "</lhfpxxGridlb>");
+            sb.Append("</lhfpxxGrid><lhqtswzlGrid>");
+            foreach (Dictionary<string, string> r in RowsOf("dj_tfy_lhqtswzl", djxh).Where(r => Col(r, "tfyuuid") == id))
+                sb.Append("<lhqtswzlGridlb>" + X("jcqtzlqkuuid", Col(r, "jcqtzlqkuuid")) + X("tfyuuid", id) + X("djxh", djxh)
+                    + X("jcqtswzlmc", Col(r, "jcqtswzlmc")) + X("jcqtswzlsl", Col(r, "jcqtswzlsl")) + X("yxbz", Col(r, "yxbz")) + X("lhbz", Col(r, "lhbz"))
+                    + "</lhqtswzlGridlb>");
+            sb.Append("</lhqtswzlGrid></fydjcshVO><lsh>" + call.Lsh + "</lsh></taxML>");
             return sb.ToString();
         }
 
