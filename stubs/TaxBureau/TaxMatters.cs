@@ -421,7 +421,8 @@ namespace TaxBureau
         /// <summary>record table -> the service whose requests are its rows</summary>
         private static readonly Dictionary<string, string> RecordTables = new Dictionary<string, string>
         {
-            { "sw_sx_wszmkjb", "SJJZ.SB.WSZMKJDY.Commom" }
+            { "sw_sx_wszmkjb", "SJJZ.SB.WSZMKJDY.Commom" },
+            { "sw_sx_bcfpgshsnsrsq", "SJJZ.FP.BCFPGSHSNSRSQ.SP" }
         };
 
         /// <summary>a stored request as a row of its record table: the single-valued fields of its content (under
@@ -452,6 +453,7 @@ namespace TaxBureau
         [Service("SJJZ.RD.BCYBNSRJYBFZSBA.SP")]
         [Service("SJJZ.ZDY.RKJMTDS.SP")]
         [Service("SJJZ.DJ.BCFYDJ.SP")]
+        [Service("SJJZ.FP.BCFPGSHSNSRSQ.SP")]
         private string FileMatter(Call call)
         {
             XmlElement matter = Data().SelectSingleNode("TaxBureau/TaxMatterCodes/Table[@Name='dm_dzswj_swsx']/Row[@Service=" + XPathLiteral(call.ServiceId) + "]") as XmlElement;
@@ -661,6 +663,27 @@ namespace TaxBureau
                     + X("jcqtswzlmc", Col(r, "jcqtswzlmc")) + X("jcqtswzlsl", Col(r, "jcqtswzlsl")) + X("yxbz", Col(r, "yxbz")) + X("lhbz", Col(r, "lhbz"))
                     + "</lhqtswzlGridlb>");
             sb.Append("</lhqtswzlGrid></fydjcshVO><lsh>" + call.Lsh + "</lsh></taxML>");
+            return sb.ToString();
+        }
+
+        #endregion
+
+        #region 发票
+
+        /// <summary>纳税人发票结存: the invoice ranges the taxpayer holds (fp_nsrfpjc) as fpNsrfpjcVOList, with the kind's name
+        /// (dm_fp_fpzl) and the code as its own name (fpdmmc), as the 发票挂失 and 发票缴销 forms list them.</summary>
+        [Service("SJJZ.FP.CXNSRFPJC.Commom")]
+        private string InvoiceStock(Call call)
+        {
+            call.Content = Business(call.Content);
+            string djxh = FirstText(call.Content, "djxh");
+            if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
+            StringBuilder sb = new StringBuilder("<taxML><fpNsrfpjcVOList>");
+            foreach (Dictionary<string, string> r in RowsOf("fp_nsrfpjc", djxh))
+                sb.Append("<fpNsrfpjcVOListlb>" + X("fpzlDm", Col(r, "fpzl_dm")) + X("fpzlmc", CodeName("dm_fp_fpzl", Col(r, "fpzl_dm")))
+                    + X("fpDm", Col(r, "fp_dm")) + X("fpdmmc", Col(r, "fp_dm")) + X("jldwDm", Col(r, "jldw_dm")) + X("fs", Col(r, "fs"))
+                    + X("fpqshm", Col(r, "fpqshm")) + X("fpzzhm", Col(r, "fpzzhm")) + "</fpNsrfpjcVOListlb>");
+            sb.Append("</fpNsrfpjcVOList><lsh>" + call.Lsh + "</lsh></taxML>");
             return sb.ToString();
         }
 
