@@ -45,6 +45,7 @@ namespace TaxBureau
         /// <summary>all rows of a bureau table (name without schema, lower case)</summary>
         private List<Dictionary<string, string>> TableRows(string name)
         {
+            if (name == "zs_sky_sfxy") return AgreementTableRows();
             XmlDocument data = Data();
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             foreach (XmlElement tp in data.SelectNodes("TaxBureau/Taxpayer").OfType<XmlElement>())

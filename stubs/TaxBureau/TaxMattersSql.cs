@@ -385,6 +385,7 @@ namespace TaxBureau
                         return s.Substring(start - 1, Math.Min(len, s.Length - start + 1));
                     }
                 case "trim": return arg(0) == null ? null : arg(0).Trim();
+                case "replace": return arg(0) == null ? null : arg(0).Replace(arg(1) ?? string.Empty, arg(2) ?? string.Empty);
                 case "upper": return arg(0) == null ? null : arg(0).ToUpperInvariant();
                 case "lower": return arg(0) == null ? null : arg(0).ToLowerInvariant();
                 case "length": return arg(0) == null ? null : arg(0).Length.ToString();

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxManagement.Forms;
+using Pelbevio.eTax.TaxProfessionService.Forms;
 using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.OnlineVerify;
 using Pelbevio.eTax.Tests.Remote;
@@ -56,6 +57,28 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             spread.StopCellEditing();
         }
 
+        /// <summary>The event of a left click on this cell.</summary>
+        private static CellClickEventArgs CellClick(int row, int column)
+        {
+            return (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { null, row, column, 0, 0, MouseButtons.Left, false, false }, null);
+        }
+
+        /// <summary>A cell as a picker fills it: its text and its code.</summary>
+        private static void Pick(SheetView sheet, int row, int column, string text, string code)
+        {
+            sheet.Cells[row, column].Value = text;
+            sheet.Cells[row, column].Tag = code;
+        }
+
+        /// <summary>Picks the certificate whose number has this text in a certificate picker (StartupDialog2) and confirms.</summary>
+        private static void PickCertificate(Form f, string number)
+        {
+            ComboBox certificates = ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox1");
+            certificates.SelectedIndex = certificates.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(number));
+            f.BeginInvoke(new Action(() => Call(f, "tsbJC_Click", f, EventArgs.Empty)));
+        }
+
         /// <summary>Opens 信息查询 (the matter parameters), then the 涉税办理 node; returns the view shown.</summary>
         private static Control OpenMatter(ModuleShell shell, string command)
         {
@@ -98,6 +121,246 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("钢结构安装", goods);
             Assert.Contains(ui.Messages, m => m.Contains("最新有效期限止不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("跨区域涉税事项延期报告已提交"));
+        }
+            [Fact]
+        public void ProgressQueryShowsItsFormAndAsksTheBureau()
+        {
+            UiRun ui = new UiRun();
+            string view = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("信息查询"), "TM_ProgressQueryCmd");
+                view = v.GetType().Name;
+                frmSX_JDCX form = ModuleShell.Hosted<frmSX_JDCX>(v);
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal("SX_JDCXView", view);
+            Assert.Contains(ui.Messages, m => m.Contains("没有查询到相应结果"));
+        }
+
+        [Fact]
+        public void CorrectionOrderQueryShowsTheOrder()
+        {
+            string view = null, order = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("信息查询"), "TM_CX_ZLXQGZCmd");
+                view = v.GetType().Name;
+                CorrectionOrderQueryForm form = ModuleShell.Hosted<CorrectionOrderQueryForm>(v);
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                order = sheet.Cells[2, 10].Text;
+            });
+            Assert.Equal("SX_ZLXQGZCXView", view);
+            Assert.Contains("限你单位", order);
+        }
+
+        [Fact]
+        public void CrossRegionRegistrationPicksACertificateAndRefusesAnEmptyTaxOffice()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f.GetType() == typeof(StartupDialog2)) PickCertificate(f, "2026"); };
+            string view = null, certificate = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxCrossRegionalInspection");
+                view = v.GetType().Name;
+                OutOfRegionRegistrationForm form = ModuleShell.Hosted<OutOfRegionRegistrationForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                certificate = sheet.Cells[2, 4].Text;
+                sheet.Cells[19, 1].Text = "";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal("SX_KQYBYDJView", view);
+            Assert.Equal("黑国税跨报〔2026〕1号", certificate);
+            Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
+        }
+
+        [Fact]
+        public void CrossRegionCancellationRefusesAnEmptyLevyItemAndFilesTheCancellation()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (f is CrossRegionCancelInitForm) PickCertificate(f, "2026");
+                else if (f is CrossRegionDetailForm) f.BeginInvoke(new Action(() => Call(f, "btnSubmit_Click", f, EventArgs.Empty)));
+            };
+            string goods = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxCancellationCmd");
+                AttachmentUploadForm form = ModuleShell.Hosted<AttachmentUploadForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                goods = sheet.Cells[4, 1].Text;
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+                Pick(sheet, 4, 2, "增值税", "10101");
+                sheet.Cells[4, 3].Value = "3%";
+                sheet.Cells[4, 4].Text = "15000";
+                sheet.Cells[4, 5].Text = "500000";
+                sheet.Cells[4, 9].Text = "0";
+                Pick(sheet, 6, 1, "税收缴款书", "000001");
+                sheet.Cells[6, 2].Value = "";
+                sheet.Cells[6, 3].Text = "32301260000000001";
+                sheet.Cells[6, 4].Text = "32301260000000001";
+                Pick(sheet, 6, 5, "增值税", "10101");
+                Pick(sheet, 6, 6, "建筑服务", "101017702");
+                sheet.Cells[6, 8].Text = "15000";
+                sheet.Cells[sheet.RowCount - 1, 1].Text = "项目完工";
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal("钢结构安装", goods);
+            Assert.Contains(ui.Messages, m => m.Contains("征收项目不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("跨区域涉税事项报验注销已提交"));
+        }
+
+        [Fact]
+        public void OutboundCertificateCancellationPicksTheCertificateAndRefusesAnEmptyRate()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is OutOfAreaInitForm) PickCertificate(f, "2017"); };
+            string goods = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxBusinessCancelCmd");
+                AttachmentUploadForm2 form = ModuleShell.Hosted<AttachmentUploadForm2>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                goods = sheet.Cells[4, 1].Text;
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal("办公设备销售", goods);
+            Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
+        }
+
+        [Fact]
+        public void OverseasPaymentFilingRefusesAnEmptyAddress()
+        {
+            UiRun ui = new UiRun();
+            string payer = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxExternal_payment");
+                frmSX_DWZFBA form = ModuleShell.Hosted<frmSX_DWZFBA>(v);
+                payer = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet.Cells[3, 7].Text;
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal(TaxBureauServer.Nsrsbh, payer);
+            Assert.Contains(ui.Messages, m => m.Contains("地址或住址为必填项"));
+        }
+
+        [Fact]
+        public void TripartiteAgreementRefusesAnEmptyAccountAndRegistersTheAgreement()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_WQSFXY_CKZHXX)
+                {
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        ModuleShell.All(f).OfType<ListView>().First().Items[0].Selected = true;
+                        ModuleShell.All(f).OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    }));
+                }
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxThreepartyagreement");
+                TripartiteAgreementForm form = ModuleShell.Hosted<TripartiteAgreementForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                SheetView sheet = spread.ActiveSheet;
+                int row = sheet.RowCount - 1;
+                sheet.SetActiveCell(row, 0);
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                Type(spread, row, 3, "23010012026000077");
+                Call(form, "fpSpread1_CellClick", spread, CellClick(row, 7));
+                Pick(sheet, row, 6, "道里区", "230102");
+                sheet.SetActiveCell(row, 0);
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("存款账户信息为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
+        }
+
+        [Fact]
+        public void ReliefFilingRunsItsSetupRefusesAnEmptyHandlerAndFilesTheFiling()
+        {
+            UiRun ui = new UiRun();
+            bool receipt = false;
+            ui.OnOtherForm = f =>
+            {
+                if (f is TaxReliefFilingInitForm)
+                {
+                    ComboBox levy = ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox1");
+                    levy.SelectedIndex = levy.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(":10101"));
+                    ComboBox item = ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox3");
+                    item.SelectedIndex = 0;
+                    f.BeginInvoke(new Action(() => Call(f, "tsbJC_Click", f, EventArgs.Empty)));
+                }
+                else if (f is frmSX_JMSBN_MX) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
+            };
+            string policy = null, method = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxreliefsCmd");
+                ExemptionDeclarationForm form = ModuleShell.Hosted<ExemptionDeclarationForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                policy = sheet.Cells[6, 5].Text;
+                method = sheet.Cells[6, 11].Text;
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+                sheet.Cells[6, 2].Text = "2026-01-01";
+                sheet.Cells[6, 3].Text = "2026-12-31";
+                Pick(sheet, 6, 4, "建筑服务", "101017702");
+                sheet.Cells[sheet.RowCount - 3, 12].Text = "李四";
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal("其他", policy);
+            Assert.Equal("直接减免", method);
+            Assert.Contains(ui.Messages, m => m.Contains("经办人不能为空"));
+            Assert.True(receipt, string.Join(" | ", ui.Messages));
+        }
+
+        [Fact]
+        public void LateDeductionSheetSumsItsVoucherRows()
+        {
+            string nsrsbh = null;
+            object subtotal = null, total = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxWAQSBDKZZSCmd");
+                TaxAttachmentForm form = ModuleShell.Hosted<TaxAttachmentForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                nsrsbh = sheet.Cells[2, 1].Text;
+                sheet.Cells[11, 6].Value = 130D;
+                Call(form, "fpSpread1_CellClick", form, null);
+                subtotal = sheet.Cells[12, 6].Value;
+                total = sheet.Cells[13, 6].Value;
+            });
+            Assert.Equal(TaxBureauServer.Nsrsbh, nsrsbh);
+            Assert.Equal(130D, Convert.ToDouble(subtotal));
+            Assert.Equal(130D, Convert.ToDouble(total));
+        }
+
+        [Fact(Skip = "opening the form reads the registration (SJJZ.DJ.DJXXCX.Submit); the taxpayer's Djxx lacks zcdlxdh, kyslrq, zczb, jyfw and zgswskfjmc, which the form reads")]
+        public void ProfessionalFirmSheetIsFilledCheckedAndFiled()
+        {
+            UiRun ui = new UiRun();
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_SSZYFWJGGLCmd");
+                frmTPS_InsPersonInfoGather form = ModuleShell.Hosted<frmTPS_InsPersonInfoGather>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                sheet.Cells[8, 5].Text = "";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                sheet.Cells[4, 5].Value = "N";
+                sheet.Cells[6, 1].Value = "税务师事务所";
+                sheet.Cells[6, 3].Value = "有限责任";
+                sheet.Cells[7, 5].Value = "正常";
+                sheet.Cells[8, 5].Text = "李四";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("经办人员不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
         }
     }
 }
