@@ -181,7 +181,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.dssz.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.dssz.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             this.dssz.TrueValue = "1";
-            this.dssz.Visible = false;
             this.dssz.Width = 120;
             // 
             // dssbf

@@ -21,11 +21,10 @@
 //                     </tiripPackage>; reply tiripPackage/returnState/returnCode (00 = success),
 //                     returnMessage, businessContent = gzip+base64 taxML answer.
 //                     Every call is stored under a new lsh (acceptance number). Answers:
-//                     *sbSubmit* stores a declaration (pzxh, period, ybtse); C00.TY.JGCX.fkjgcx
-//                     returns the stored result of an lsh (or of the latest call); record queries
-//                     (SJJZ.SB.CXNSRYSBJL / SBMXXXCX / SBQKCX / sbInit.Sbuuidcx) list stored
-//                     declarations; registration queries (SJJZ.DJ.*, C00.TY.SFYZ.*) return the
-//                     data file's registration record; other ids are stored and acknowledged.
+//                     declarations and their results, voids, payments and records (sbSubmit,
+//                     fkjgcx, CXNSRYSBJL, ...) stand in Declare.cs; registration queries
+//                     (SJJZ.DJ.*, C00.TY.SFYZ.*) return the data file's registration record;
+//                     other ids are stored and acknowledged.
 //    checkoutVersions in0 = "<version>%<nsrsbh>" -> <response><flag>000|100|200</flag><SerAuth/>.
 //    hgService        customs data: in3 gzip+base64, stored; out = gzip+base64 <response>.
 //    other methods    (Fpyy: in0 nsrsbh, in2/in5 gzip+base64, in7 business code) stored; out =
@@ -42,7 +41,6 @@
 //                               serial number and clientAuthCode is the certificate's RSA-SHA256 signature
 //                               (hex) of clientHello + serverHello, else "-1::<reason>".
 //    /wssb/servlet_checkdate    gzip+base64 <response><time/><lock/></response>
-//    /wssb/servlet_fktb         <response><row><qjlsh/>...</row></response> from stored submissions
 //    /wssb/servlet_sdssj        base data: <response><flag>0|1</flag><sqsj>xml</sqsj></response>
 //    /wssb/servlet_hgtb, /wssb/servlet_verificate   plain <response><flag/>...</response>
 //    /wssb/servlet_*            any other servlet: stored; gzip+base64 <response><flag>0</flag><returnCode>000</returnCode>
@@ -118,6 +116,8 @@ namespace TaxBureau
         public string Content;
         /// <summary>the acceptance number this call is stored under</summary>
         public string Lsh;
+        /// <summary>the client's transaction number (tiripPackage/service/tranSeq)</summary>
+        public string TranSeq;
         public string Error;
     }
 
@@ -207,7 +207,6 @@ namespace TaxBureau
                     case "/wssb/khdcsh_ysbxx.action": Reply(ctx, 200, "text/plain; charset=UTF-8", Compress(CompFile(req.Fields["NSRSBH"]) ?? "0")); return;
                     case "/wssb/servlet_ca": Reply(ctx, 200, "text/plain; charset=UTF-8", Ca(req)); return;
                     case "/wssb/servlet_checkdate": Reply(ctx, 200, "text/plain; charset=UTF-8", Compress(string.Format("<response><time>{0:yyyy-MM-dd HH:mm:ss}</time><lock>{1}</lock></response>", DateTime.Now, Locked(req.Fields["NSRSBH"]) ? "1" : "0"))); return;
-                    case "/wssb/servlet_fktb": Reply(ctx, 200, "text/xml; charset=UTF-8", Feedback(req)); return;
                     case "/wssb/servlet_sdssj": Reply(ctx, 200, "text/xml; charset=UTF-8", BaseData(req)); return;
                     case "/wssb/servlet_hgtb":
                     case "/wssb/servlet_verificate":
@@ -371,64 +370,9 @@ namespace TaxBureau
             Func<Call, string> service = ServiceFor(serviceId);
             if (service != null)
             {
-                Call call = new Call { ServiceId = serviceId, Nsrsbh = nsrsbh, Djxh = djxh, Content = content, Lsh = lsh };
+                Call call = new Call { ServiceId = serviceId, Nsrsbh = nsrsbh, Djxh = djxh, Content = content, Lsh = lsh, TranSeq = Text(pkg.SelectSingleNode("tiripPackage/service/tranSeq")) };
                 answer = service(call);
                 error = call.Error;
-            }
-            else if (serviceId == "C00.TY.JGCX.fkjgcx")
-            {
-                XmlElement s = FindSubmission(nsrsbh, FirstText(content, "lsh"));
-                if (s == null) return ReturnState("01", "没有查询到相应结果", null);
-                answer = "<taxML><lsh>" + Attr(s, "Lsh") + "</lsh><slzt>Y</slzt><slxx>受理成功</slxx><skssqq>" + Attr(s, "Sssqq") + "</skssqq><skssqz>" + Attr(s, "Sssqz")
-                    + "</skssqz><pzxh>" + Attr(s, "Pzxh") + "</pzxh><jgxx>" + Text(s.SelectSingleNode("Answer")) + "</jgxx></taxML>";
-                return ReturnState("00", "查询成功", answer);
-            }
-            else if (serviceId.IndexOf("sbSubmit", StringComparison.OrdinalIgnoreCase) >= 0)
-            {
-                string sssqq = FirstText(content, "skssqq", "sssqq", "sbsssqq", "ssqq");
-                string sssqz = FirstText(content, "skssqz", "sssqz", "sbsssqz", "ssqz");
-                string ybtse = FirstText(content, "ybtse", "bqybtse", "ybtsehj");
-                string pzxh = "10" + lsh;
-                answer = "<taxML>" + NsrxxVO(pzxh, lsh, djxh, DateTime.Now.ToString("yyyy-MM-dd"), serviceId) + "<lsh>" + lsh + "</lsh><pzxh>" + pzxh + "</pzxh><ybtse>" + SecurityElement.Escape(ybtse == string.Empty ? "0" : ybtse)
-                    + "</ybtse><SBWbcsHqbdxxJgVO><bdjg>Y</bdjg><SBWbcsHqbdxxJgNrGrid/></SBWbcsHqbdxxJgVO><returnMessage>申报成功</returnMessage></taxML>";
-                Store("sb", nsrsbh, serviceId, content, answer, lsh, new Dictionary<string, string> { { "Sssqq", sssqq }, { "Sssqz", sssqz }, { "Pzxh", pzxh }, { "Ybtse", ybtse == string.Empty ? "0" : ybtse } });
-                return ReturnState("00", "申报成功", answer);
-            }
-            else if (serviceId == "SJJZ.SB.CXNSRYSBJL.Commom" || serviceId == "SJJZ.SB.SBQKCX.Commom" || serviceId == "SJJZ.SB.sbInit.Sbuuidcx")
-            {
-                string q = FirstText(content, "sssqq", "skssqq");
-                string z = FirstText(content, "sssqz", "skssqz");
-                List<XmlElement> rows = Submissions(nsrsbh).Where(s => Attr(s, "Kind") == "sb" && InPeriod(s, q, z)).ToList();
-                StringBuilder sb = new StringBuilder("<taxML>");
-                if (serviceId == "SJJZ.SB.SBQKCX.Commom")
-                {
-                    sb.AppendFormat("<SBSzpmsbztsbqxReturnVO><nsrsbztDm>{0}</nsrsbztDm></SBSzpmsbztsbqxReturnVO>", rows.Count > 0 ? "Y" : "N");
-                }
-                else if (serviceId == "SJJZ.SB.sbInit.Sbuuidcx")
-                {
-                    XmlElement last = rows.LastOrDefault();
-                    if (last == null) { error = "该属期没有申报记录"; }
-                    else sb.Append(NsrxxVO(Attr(last, "Pzxh"), Attr(last, "Lsh"), djxh, Attr(last, "Time").Substring(0, 10), Attr(last, "ServiceId")) + "<ybtse>" + SecurityElement.Escape(Attr(last, "Ybtse")) + "</ybtse>");
-                }
-                else
-                {
-                    sb.Append("<sbqkGrid>");
-                    foreach (XmlElement s in rows)
-                    {
-                        sb.AppendFormat("<sbqkGridlb><pzxh>{0}</pzxh><sbuuid>{1}</sbuuid><yzpzzlDm>{2}</yzpzzlDm><sbrq1>{3}</sbrq1><skssqq>{4}</skssqq><skssqz>{5}</skssqz><ybtse>{6}</ybtse><sbfsDm>32</sbfsDm><zsxmDm></zsxmDm></sbqkGridlb>",
-                            Attr(s, "Pzxh"), Attr(s, "Lsh"), SecurityElement.Escape(Attr(s, "ServiceId")), Attr(s, "Time").Substring(0, 10), Attr(s, "Sssqq"), Attr(s, "Sssqz"), SecurityElement.Escape(Attr(s, "Ybtse")));
-                    }
-                    sb.Append("</sbqkGrid>");
-                }
-                sb.Append("<lsh>" + lsh + "</lsh></taxML>");
-                answer = sb.ToString();
-            }
-            else if (serviceId == "SJJZ.SB.SBMXXXCX.Commom")
-            {
-                string pzxh = FirstText(content, "pzxh");
-                XmlElement s = Submissions(nsrsbh).FirstOrDefault(e => Attr(e, "Pzxh") == pzxh);
-                if (s == null) error = "没有查询到凭证序号为" + pzxh + "的申报记录";
-                answer = s == null ? null : "<taxML><pzxh>" + pzxh + "</pzxh><skssqq>" + Attr(s, "Sssqq") + "</skssqq><skssqz>" + Attr(s, "Sssqz") + "</skssqz><sbxx>" + Text(s.SelectSingleNode("Request")) + "</sbxx><lsh>" + lsh + "</lsh></taxML>";
             }
             else if (serviceId.StartsWith("SJJZ.DJ.") && serviceId.EndsWith("CX.Submit") || serviceId == "SJJZ.DJ.CXNSRXXANDZRRXXBYNSRSBH.Commom" || serviceId.StartsWith("C00.TY.SFYZ."))
             {
@@ -443,24 +387,10 @@ namespace TaxBureau
             return ReturnState("00", "处理成功", answer);
         }
 
-        private static string NsrxxVO(string pzxh, string sbuuid, string djxh, string sbrq, string serviceId)
-        {
-            return string.Format("<nsrxxVO><pzxh>{0}</pzxh><sbuuid>{1}</sbuuid><scenceCs>0</scenceCs><djxh>{2}</djxh><sbrq1>{3}</sbrq1><yzpzzlDm>{4}</yzpzzlDm><sbsxDm1>11</sbsxDm1></nsrxxVO>",
-                pzxh, sbuuid, SecurityElement.Escape(djxh), sbrq, SecurityElement.Escape(serviceId));
-        }
-
         private static string ReturnState(string code, string message, string answer)
         {
             return "<tiripPackage><returnState><returnCode>" + code + "</returnCode><returnMessage>" + SecurityElement.Escape(message)
                 + "</returnMessage></returnState><businessContent>" + (answer == null ? string.Empty : Compress(answer)) + "</businessContent></tiripPackage>";
-        }
-
-        private static bool InPeriod(XmlElement s, string q, string z)
-        {
-            string sq = Attr(s, "Sssqq"), sz = Attr(s, "Sssqz");
-            if (q != string.Empty && sz != string.Empty && string.CompareOrdinal(sz, q) < 0) return false;
-            if (z != string.Empty && sq != string.Empty && string.CompareOrdinal(sq, z) > 0) return false;
-            return true;
         }
 
         #endregion
@@ -542,23 +472,6 @@ namespace TaxBureau
                 return "0::认证成功";
             }
             return "-1::未知请求";
-        }
-
-        private string Feedback(Req req)
-        {
-            string nsrsbh = req.Fields["NSRSBH"] ?? string.Empty;
-            string sbrq = req.Fields["SBRQ"] ?? string.Empty;
-            string qjlsh = req.Fields["QJLSH"] ?? string.Empty;
-            StringBuilder sb = new StringBuilder("<response>");
-            foreach (XmlElement s in Submissions(nsrsbh).Where(e => Attr(e, "Kind") == "servlet" || Attr(e, "Kind") == "sb"))
-            {
-                string time = Attr(s, "Time");
-                if (sbrq.Length == 6 && time.Replace("-", string.Empty).Substring(0, 6) != sbrq) continue;
-                if (qjlsh != string.Empty && Attr(s, "Lsh") != qjlsh) continue;
-                sb.AppendFormat("<row><qjlsh>{0}</qjlsh><sbrq>{1}</sbrq><sbzt>申报成功</sbzt><ywlx>{2}</ywlx></row>", Attr(s, "Lsh"), time.Substring(0, 10), SecurityElement.Escape(Attr(s, "ServiceId")));
-            }
-            sb.Append("</response>");
-            return sb.ToString();
         }
 
         private string BaseData(Req req)

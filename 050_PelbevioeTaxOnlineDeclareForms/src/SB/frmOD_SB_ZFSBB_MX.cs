@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
         private void btnZf_Click(object sender, EventArgs e)
         {
-            if (Pelbevio.eTax.Common.Utility.MessageEx.ShowAskMsg("确定作废该申报表吗？") != DialogResult.Yes) return;
+            if (Pelbevio.eTax.Common.Utility.MessageEx.ShowAskMsg("确定作废该申报表吗？") != DialogResult.OK) return;
             FxResult result = new FxSoap().SbZfNew(Pzxh, Pzzldm, Sqq, Sqz);
             if (!result.Flag)
             {
