@@ -514,8 +514,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 deck = Math.Round(lr_dwjfje * dwjffl / 100, 2);
                 JEHJ = deck + grjf;
 
-                dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value = deck;
-                dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value = JEHJ;
+                // Setting a cell raises CellValueChanged again; as under .NET, only a changed value is set (Mono raises it for any value).
+                if (!Equals(dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value, deck)) dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value = deck;
+                if (!Equals(dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value, JEHJ)) dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value = JEHJ;
 
             }
         }

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.BLLFactory;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.ODDeclare
+{
+    /// <summary>
+    /// 国税申报's declaring screens against the stand-in bureau: 纳税申报 (frmOD_SB_Declare) packs the period's saved
+    /// small-scale VAT return through SB_PackData_ZZNew's template and records the declaration the bureau accepted.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class DeclareTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private readonly string reportRows = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"OnlineDeclare\XMLDB\XML_OD_BB_BXX.xml");
+        private readonly string savedRows;
+
+        public DeclareTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 2, ZZ_XGMLX = 20, HYDM = "6510", HYDMMX = "6510",
+                FxDjxh = "10112301000000000001", FxZgswjDm = "12301000000", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020000", G3_djxh = "10112301000000000001", OD_SB_SBFS = 1, CIsDefault = 1
+            };
+            // The small-scale VAT tables (part A's report rows) for as long as the shipped rows lack them.
+            savedRows = System.IO.File.ReadAllText(reportRows);
+            string rows = "";
+            if (BLLInstance.CreateOD_BB_BXX().GetModel(120) == null)
+                rows += "<Row BXH=\"120\" BDH=\"120\" UISZDM=\"11\" BJC=\"主表\" BMC=\"OD_ZZ_XGM_ZB\" BSM=\"\" IsMust=\"1\" OrderNo=\"1\" SZ=\"\" SZLB=\"1\" XmlPath=\"\" />";
+            if (BLLInstance.CreateOD_BB_BXX().GetModel(121) == null)
+                rows += "<Row BXH=\"121\" BDH=\"121\" UISZDM=\"11\" BJC=\"附列资料\" BMC=\"OD_ZZ_XGM_FB01\" BSM=\"\" IsMust=\"0\" OrderNo=\"2\" SZ=\"\" SZLB=\"1\" XmlPath=\"\" />";
+            System.IO.File.WriteAllText(reportRows, savedRows.Replace("</OD_BB_BXX>", rows + "</OD_BB_BXX>"));
+        }
+
+        public void Dispose()
+        {
+            System.IO.File.WriteAllText(reportRows, savedRows);
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        /// <summary>saves the VAT reports of the period: every must-report row of the VAT category, the main table 120 with its lines</summary>
+        private static void SaveSmallScaleVatReturn(string sssq, decimal dueGoods, decimal dueServices)
+        {
+            int szlb = BLLInstance.CreateOD_BB_BXX().GetModel(100).SZLB;
+            IEnumerable<int> reports = BLLInstance.CreateOD_BB_BXX().GetModelListAll().Where(b => b.SZLB == szlb && b.IsMust == 1).Select(b => b.BDH).Concat(new[] { 120 }).Distinct();
+            foreach (int bdh in reports)
+            {
+                BLLInstance.CreateOD_BB_BSY().Add(new OD_BB_BSY { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, BDH = bdh, SSSQ = sssq, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            }
+            int bxh = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 120, sssq).BXH;
+            List<OD_ZZ_XGM_ZB> lines = Enumerable.Range(1, 24).Select(lc => new OD_ZZ_XGM_ZB
+            {
+                BXH = bxh, LC = lc, BQYSHW = lc == 24 ? dueGoods : 0, BQYSFW = lc == 24 ? dueServices : 0, LJYSHW = lc == 24 ? dueGoods * 3 : 0, LJYSFW = 0
+            }).ToList();
+            BLLInstance.CreateOD_ZZ_XGM_ZB().DeleteAddTran(bxh, lines);
+        }
+
+        [Fact]
+        public void SavedReturnIsDeclaredAndRecordedWithTheVoucherTheBureauGave()
+        {
+            string sssq = OD_SB_Date.MonthString;
+            SaveSmallScaleVatReturn(sssq, 120.50m, 79.50m);
+
+            UiRun ui = new UiRun();
+            List<OD_SB_SBReport> listed = null;
+            ui.Run(() =>
+            {
+                using (frmOD_SB_Declare form = new frmOD_SB_Declare { EnumOD_SB_SZ = EnumOD_SB_SZLB.ZZS })
+                {
+                    form.Controls.Find("cmbShuizhong", true).OfType<System.Windows.Forms.ComboBox>().Single().SelectedItem = "增值税";
+                    listed = form.LstReport.ToList();
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            });
+
+            Assert.NotEmpty(listed);
+            Assert.All(listed, r => Assert.True(r.IsSaved || !r.IsMust));
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
+            OD_SB_SBXX recorded = BLLInstance.CreateOD_SB_SBXX().GetModelList("SSSQ='" + sssq + "'").Single();
+            Assert.Equal(1, recorded.SBBZ);
+
+            // The bureau holds the declaration of the period with the amount due of both columns.
+            FxResult list = new FxSoap().GetSbjgNew(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(list.Value);
+            XmlNode row = doc.SelectNodes("//sbqkGridlb").Cast<XmlNode>().Last(n => n.SelectSingleNode("yzpzzlDm").InnerText == "BDA0610611");
+            Assert.Equal("200.00", row.SelectSingleNode("ybtse").InnerText);
+        }
+    }
+}
