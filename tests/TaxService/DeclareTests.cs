@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.TaxService.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.TaxService
+{
+    /// <summary>
+    /// 地税申报's declaring screens against the stand-in bureau: the declare dialog (frmTS_SB_Declare) sends the period's
+    /// saved surtax return and records the voucher and amount the bureau answers; 申报划款 (frmTS_SB_HK) lists what is
+    /// declared and unpaid and pays it from the tripartite agreement set for taxes.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class DeclareTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private const string Period = "20261101-20261130";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public DeclareTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "6510", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
+                FxZgswjDm = "12301000000", G3_zgswjDm = "12301000000", G3_lrrDm = "", ZGSWJG = "12301000000", OD_SB_SBFS = 1
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        /// <summary>the surtax return of the period: its report row (part H's, while the schema lacks it), saved with two lines</summary>
+        private static void SaveSurtaxReturn()
+        {
+            if (BLLInstance.CreateTS_BB_BXX().GetModel(20901001) == null)
+                DbHelperSQL.ExecuteSql("INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (20901001, 20901, '申报表', 'TS_CJS_20901001', '', 1, 1, '', 10109, '', 'BDA0610678')");
+            // the month's 应申报 record of the surtax (the extraction's), monthly
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, YZPZZLDM, SKSSQQ, SKSSQZ) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '10109', '101090101', '06', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', 'BDA0610678', '20261101', '20261130')");
+            BLLInstance.CreateTS_BB_BSY().Add(new TS_BB_BSY { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, BDH = 20901001, SSSQ = Period, LRSJ = DateTime.Now, XMDM = "" });
+            int bxh = BLLInstance.CreateTS_BB_BSY().GetModel(Djxh, 20901001, Period).BXH;
+            new Pelbevio.eTax.TaxService.BLL.TS_CJS_20901001().DeleteAddTran(bxh, new List<TS_CJS_20901001>
+            {
+                new TS_CJS_20901001 { bxh = bxh, lc = 1, szdm = "10109", szmc = "城市维护建设税", zzse = 1000m, hj = 1000m, sl = 0.07m, bqynse = 70m, bqybse = 70m, jmxzdm = "", rdpzuuid = "" },
+                new TS_CJS_20901001 { bxh = bxh, lc = 2, szdm = "30203", szmc = "教育费附加", zzse = 1000m, hj = 1000m, sl = 0.03m, bqynse = 30m, bqybse = 30m, jmxzdm = "", rdpzuuid = "" }
+            });
+        }
+
+        private static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void SavedSurtaxReturnIsDeclaredAndRecordedWithTheBureausVoucherAndAmount()
+        {
+            SaveSurtaxReturn();
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_SB_Declare form = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.附加税费, CJS_sqq = "20261101", CJS_sqz = "20261130" })
+                {
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "附加税费";
+                    Assert.True(form.LstReport.Single(r => r.TS_BB_BXX.BDH == 20901001).IsSaved);
+                    Click(form, "tsbDeclare_Click");
+                }
+            });
+
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--申报划款模块进行扣款)", ui.Messages);
+            DeclarationInfo recorded = BLLInstance.CreateTS_SB_SBXX().GetModelList("SSSQ='" + Period + "'").Single();
+            Assert.Equal(100m, recorded.YBTSE);
+            Assert.StartsWith("10", recorded.YZPZXH);
+        }
+
+        [Fact]
+        public void DeclaredAmountIsListedUnpaidAndPaidFromTheAgreementForTaxes()
+        {
+            DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf",
+                SB_CompressStr.Compress("<NewDataSet><TS_CJS_20901001><szmc>城市维护建设税</szmc><bqybse>35</bqybse></TS_CJS_20901001></NewDataSet>"));
+            Assert.True(declared.Flag, declared.Value);
+            string pzxh = new System.Xml.XmlDocument { InnerXml = declared.Value }.GetElementsByTagName("yzpzxh")[0].InnerText;
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
+            {
+                new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司", dssz = "1", dssbf = "0", dsqt = "0", gssz = "", gsqt = "0" }
+            });
+
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_SB_HK form = new frmTS_SB_HK())
+                {
+                    form.Show();
+                    Assert.True(form.UpdateFKXXALL());
+                    DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                    TS_SB_CXHK unpaid = ((List<TS_SB_CXHK>)grid.DataSource).Single(r => r.yzpzxh == pzxh);
+                    Assert.Equal(35m, unpaid.ybtse);
+                    unpaid.sfxz = "1";
+                    Click(form, "tsbHK_Click");
+                    Assert.DoesNotContain(((List<TS_SB_CXHK>)grid.DataSource) ?? new List<TS_SB_CXHK>(), r => r.yzpzxh == pzxh);
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 划款成功！", ui.Messages);
+            Assert.Equal(35m, BLLInstance.CreateTS_SB_HKXX().GetModelList("yzpzxh='" + pzxh + "'").Single().sjse);
+        }
+    }
+}
