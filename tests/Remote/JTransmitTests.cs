@@ -15,7 +15,8 @@ namespace Pelbevio.eTax.Tests.Remote
     /// JTransmit (077 Common.Http4J) against the stand-in bureau, as the local-tax forms join it: the address from
     /// TS_SB_Method and the servlet names of TaxService\wlpz.XML (frmTS_SBSB posts servlet_dosb and reads the
     /// SB_CompressStr-packed returnCode; frmTS_SB_Result asks servlet_fktb with TS_SB_Declare.getFKArrayLst's
-    /// fields), and the registration download of OnlineDeclare's GetCompFromNet with its own error path.
+    /// fields for the declarations sent under a transaction number), and the registration download of
+    /// OnlineDeclare's GetCompFromNet with its own error path.
     /// </summary>
     [Collection("TaxBureau")]
     public class JTransmitTests
@@ -33,17 +34,28 @@ namespace Pelbevio.eTax.Tests.Remote
         }
 
         [Fact]
-        public void ServletSubmissionIsListedByTheFeedbackQuery()
+        public void PensionPaymentIsAcceptedAndADeclarationIsListedByTheFeedbackQuery()
         {
             JResult sent = new JTransmit(Url("servlet_dosb")).PostDataWC(new List<JDataBody>
             {
-                Field("NSRSBH", TaxBureauServer.Nsrsbh), Field("SZ", "10"), Field("XmlContent1", "<sb><ybtse>88.00</ybtse></sb>")
+                Field("NSRSBH", TaxBureauServer.Nsrsbh), Field("SBJH", "SBJH82" + DateTime.Now.ToString("yyyyMM") + "^~^"), Field("SFXY", "23010012026000001"), Field("KPJE", "4800.00")
             }, "S1");
             Assert.Equal(EnumJFlag.Success, sent.Flag);
             XmlDocument reply = new XmlDocument();
             reply.LoadXml(SB_CompressStr.UnCompress(sent.Value));
             Assert.Equal("000", reply.GetElementsByTagName("returnCode")[0].InnerText);
-            string qjlsh = reply.GetElementsByTagName("qjlsh")[0].InnerText;
+
+            Pelbevio.eTax.Common.Model.Sys_Comp savedComp = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp;
+            Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp = new Pelbevio.eTax.Common.Model.Sys_Comp { NSRSBH = TaxBureauServer.Nsrsbh, FxDjxh = "10112301000000000001" };
+            string qjlsh = DsParm.GetTranSeq("DSSB");
+            try
+            {
+                Assert.True(new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress("<NewDataSet><row><bqybse>88.00</bqybse></row></NewDataSet>")).Flag);
+            }
+            finally
+            {
+                Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp = savedComp;
+            }
 
             JResult feedback = new JTransmit(Url("servlet_fktb")).PostDataWC(new List<JDataBody>
             {
@@ -53,6 +65,7 @@ namespace Pelbevio.eTax.Tests.Remote
             XmlDocument rows = new XmlDocument();
             rows.LoadXml(feedback.Value);
             Assert.Equal(new[] { qjlsh }, rows.GetElementsByTagName("qjlsh").Cast<XmlNode>().Select(n => n.InnerText).ToArray());
+            Assert.Equal("88.00", rows.GetElementsByTagName("ynse")[0].InnerText);
         }
 
         [Fact]
