@@ -98,7 +98,49 @@ namespace TaxBureau
                 bq.Append("<sbqkGridlb>" + fields + "</sbqkGridlb>");
                 sb.Append("<sbxx>" + fields + "</sbxx>");
             }
-            return "<taxML><sbqkGrid>" + bq + "</sbqkGrid><sbxxList>" + sb + "</sbxxList><lsh>" + call.Lsh + "</lsh></taxML>";
+            return "<taxML><sbqkGrid>" + bq + "</sbqkGrid><sbxxList>" + sb + "</sbxxList>" + PastReturn(rows.LastOrDefault(s => Attr(s, "Zsxm") == "10101")) + "<lsh>" + call.Lsh + "</lsh></taxML>";
+        }
+
+        /// <summary>
+        /// 往期数据: the VAT return of a declaration as the history screen reads it: zb one column a column of the main
+        /// table (the first child a caption, then the lines), fb1 the rows of schedule 1, fb2 schedule 2's rows as
+        /// line, name, count, amount, tax; flzl the small-scale schedule's cells
+        /// </summary>
+        private static string PastReturn(XmlElement declaration)
+        {
+            if (declaration == null) return string.Empty;
+            XmlDocument doc = ContentDoc(Text(declaration.SelectSingleNode("Request")));
+            StringBuilder sb = new StringBuilder("<wqsj>");
+            XmlNode main = doc.SelectSingleNode("//*[local-name()='zbGrid']") ?? doc.SelectSingleNode("//*[local-name()='zzsxgmGrid']");
+            if (main != null)
+            {
+                sb.Append("<zb>");
+                foreach (XmlNode column in main.ChildNodes)
+                {
+                    sb.Append("<col><lmc>" + SecurityElement.Escape(column.ChildNodes.Count > 1 ? column.ChildNodes[1].InnerText : string.Empty) + "</lmc>");
+                    for (int i = 2; i < column.ChildNodes.Count; i++) sb.AppendFormat("<l{0}>{1}</l{0}>", i - 1, SecurityElement.Escape(column.ChildNodes[i].InnerText));
+                    sb.Append("</col>");
+                }
+                sb.Append("</zb>");
+            }
+            XmlNode fb1 = doc.SelectSingleNode("//*[local-name()='bqxsqkmxbGrid']");
+            if (fb1 != null) sb.Append("<fb1>" + fb1.InnerXml + "</fb1>");
+            XmlNode fb2 = doc.SelectSingleNode("//*[local-name()='zzssyyybnsr02_bqjxsemxb']/*[local-name()='bqjxsemxbGrid']");
+            if (fb2 != null)
+            {
+                sb.Append("<fb2>");
+                foreach (XmlNode row in fb2.ChildNodes)
+                {
+                    sb.Append("<row>");
+                    foreach (int i in new[] { 0, 1, 4, 5, 6 }) sb.AppendFormat("<c{0}>{1}</c{0}>", i, SecurityElement.Escape(row.ChildNodes.Count > i ? row.ChildNodes[i].InnerText : string.Empty));
+                    sb.Append("</row>");
+                }
+                sb.Append("</fb2>");
+            }
+            XmlNode flzl = doc.SelectSingleNode("//*[local-name()='flzlForm']");
+            if (flzl != null) sb.Append("<flzl><row>" + flzl.InnerXml + "<c14></c14><c15></c15></row></flzl>");
+            sb.Append("</wqsj>");
+            return sb.ToString();
         }
 
         /// <summary>whether the period holds a declaration (of the tax item zsxmDm when given)</summary>
