@@ -483,12 +483,22 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
             }
         }                
+        private bool inCellValueChanged;
         /// <summary>
         /// 单元格内容发生改变时发生
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void dgvBXX_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // Under Mono, EndEdit and each cell set below raise CellValueChanged again (.NET raises it once, for a changed
+            // value), so a change made from within this handler is not handled again.
+            if (inCellValueChanged) return;
+            inCellValueChanged = true;
+            try { dgvBXX_CellValueChangedOnce(e); } finally { inCellValueChanged = false; }
+        }
+
+        private void dgvBXX_CellValueChangedOnce(DataGridViewCellEventArgs e)
         {
             dgvBXX.EndEdit();
             Application.DoEvents();
@@ -514,9 +524,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 deck = Math.Round(lr_dwjfje * dwjffl / 100, 2);
                 JEHJ = deck + grjf;
 
-                // Setting a cell raises CellValueChanged again; as under .NET, only a changed value is set (Mono raises it for any value).
-                if (!Equals(dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value, deck)) dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value = deck;
-                if (!Equals(dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value, JEHJ)) dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value = JEHJ;
+                dgvBXX.Rows[e.RowIndex].Cells["LR_DWFE"].Value = deck;
+                dgvBXX.Rows[e.RowIndex].Cells["JEHJ"].Value = JEHJ;
 
             }
         }
