@@ -201,13 +201,14 @@ namespace Pelbevio.eTax.TaxService.Model
     }
 
     /// <summary>
-    /// XZ is a free string, so no selected or unselected values are enforced here.
+    /// XZ is a free value, so no selected or unselected values are enforced here: the 选择 check box column binds it, and
+    /// Mono writes a ticked box's bool into the property unconverted (.NET converts it to the property's type).
     /// </summary>
-    private string _XZ;
+    private object _XZ;
     /// <summary>
     /// 选择
     /// </summary>
-    public string XZ
+    public object XZ
     {
       get { return _XZ; }
       set { _XZ = value; }
