@@ -554,11 +554,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     if (num > 0)
                     {
-                        dgvBXX.Rows[i].Cells[0].Value = "False";
+                        dgvBXX.Rows[i].Cells[0].Value = false; // a bool, as a ticked box holds: Mono draws a check box from a bool only
                     }
                     else
                     {
-                        dgvBXX.Rows[i].Cells[0].Value = "True";
+                        dgvBXX.Rows[i].Cells[0].Value = true;
                     }
                 }
             }
