@@ -67,6 +67,20 @@ namespace TaxBureau
             return answer;
         }
 
+        /// <summary>form code and tax item of a stored declaration: its own attributes, else those its service files
+        /// (a declaration another area's answer stored with period, voucher and amount only)</summary>
+        private static string FormOf(XmlElement s) { return Filed(s, "Yzpzzl", 0); }
+
+        private static string ItemOf(XmlElement s) { return Filed(s, "Zsxm", 1); }
+
+        private static string Filed(XmlElement s, string attribute, int index)
+        {
+            if (s.HasAttribute(attribute)) return Attr(s, attribute);
+            string id = Attr(s, "ServiceId");
+            string[] form;
+            return DeclaredForms.TryGetValue(id.Substring(id.LastIndexOf('.') + 1), out form) ? form[index] : string.Empty;
+        }
+
         /// <summary>the result of one acceptance number (lsh in the query), else of the taxpayer's latest declaration</summary>
         [Service("C00.TY.JGCX.fkjgcx")]
         private string AcceptanceResult(Call call)
@@ -94,11 +108,11 @@ namespace TaxBureau
             foreach (XmlElement s in rows)
             {
                 string fields = string.Format("<pzxh>{0}</pzxh><sbuuid>{1}</sbuuid><yzpzzlDm>{2}</yzpzzlDm><zsxmDm>{3}</zsxmDm><sbrq1>{4}</sbrq1><sbrq>{4}</sbrq><skssqq>{5}</skssqq><skssqz>{6}</skssqz><ybtse>{7}</ybtse><sbfsDm>32</sbfsDm><jkbz>{8}</jkbz>",
-                    Attr(s, "Pzxh"), Attr(s, "Lsh"), Attr(s, "Yzpzzl"), Attr(s, "Zsxm"), Attr(s, "Time").Substring(0, 10), Attr(s, "Sssqq"), Attr(s, "Sssqz"), Attr(s, "Ybtse"), Attr(s, "Jkbz"));
+                    Attr(s, "Pzxh"), Attr(s, "Lsh"), FormOf(s), ItemOf(s), Attr(s, "Time").Substring(0, 10), Attr(s, "Sssqq"), Attr(s, "Sssqz"), Attr(s, "Ybtse"), Attr(s, "Jkbz"));
                 bq.Append("<sbqkGridlb>" + fields + "</sbqkGridlb>");
                 sb.Append("<sbxx>" + fields + "</sbxx>");
             }
-            return "<taxML><sbqkGrid>" + bq + "</sbqkGrid><sbxxList>" + sb + "</sbxxList>" + PastReturn(rows.LastOrDefault(s => Attr(s, "Zsxm") == "10101")) + "<lsh>" + call.Lsh + "</lsh></taxML>";
+            return "<taxML><sbqkGrid>" + bq + "</sbqkGrid><sbxxList>" + sb + "</sbxxList>" + PastReturn(rows.LastOrDefault(s => ItemOf(s) == "10101")) + "<lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
         /// <summary>
@@ -161,7 +175,7 @@ namespace TaxBureau
                 call.Error = "该属期没有申报记录";
                 return null;
             }
-            return "<taxML>" + NsrxxVO(Attr(last, "Pzxh"), Attr(last, "Lsh"), call.Djxh, Attr(last, "Time").Substring(0, 10), Attr(last, "Yzpzzl")) + "<ybtse>"
+            return "<taxML>" + NsrxxVO(Attr(last, "Pzxh"), Attr(last, "Lsh"), call.Djxh, Attr(last, "Time").Substring(0, 10), FormOf(last)) + "<ybtse>"
                 + SecurityElement.Escape(Attr(last, "Ybtse")) + "</ybtse><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
@@ -176,7 +190,7 @@ namespace TaxBureau
                 call.Error = "没有查询到凭证序号为" + pzxh + "的申报记录";
                 return null;
             }
-            return "<taxML><pzxh>" + pzxh + "</pzxh><yzpzzlDm>" + Attr(s, "Yzpzzl") + "</yzpzzlDm><skssqq>" + Attr(s, "Sssqq") + "</skssqq><skssqz>" + Attr(s, "Sssqz")
+            return "<taxML><pzxh>" + pzxh + "</pzxh><yzpzzlDm>" + FormOf(s) + "</yzpzzlDm><skssqq>" + Attr(s, "Sssqq") + "</skssqq><skssqz>" + Attr(s, "Sssqz")
                 + "</skssqz><ybtse>" + Attr(s, "Ybtse") + "</ybtse><zfbz>" + Attr(s, "Zfbz") + "</zfbz><sbxx>" + Text(s.SelectSingleNode("Request")) + "</sbxx><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
@@ -222,7 +236,7 @@ namespace TaxBureau
                 string ssqz = Attr(s, "Sssqz") == string.Empty ? time.Substring(0, 10) : Attr(s, "Sssqz");
                 sb.AppendFormat("<row><qjlsh>{0}</qjlsh><zsxmdm>{1}</zsxmdm><pzzldm>{2}</pzzldm><sbfs>32</sbfs><kkje>{3}</kkje><kkbz>{4}</kkbz><fkyy>{5}</fkyy><qzsb>N</qzsb><ynse>{6}</ynse><sbbz>{7}</sbbz>"
                     + "<yhmc>{8}</yhmc><kkzh>{9}</kkzh><fkzt>Y</fkzt><fksj>{10}</fksj><csbz>N</csbz><jmzt>N</jmzt><pbbd_bz>N</pbbd_bz><pbbd>null</pbbd><ssqq>{11}</ssqq><ssqz>{12}</ssqz><sbrq>{10}</sbrq><sbzt>{13}</sbzt><ywlx>{14}</ywlx></row>",
-                    SecurityElement.Escape(id), Attr(s, "Zsxm"), Attr(s, "Yzpzzl"), paid ? Attr(s, "Ybtse") : "0", paid ? "Y" : "N", voided ? "已作废" : "null",
+                    SecurityElement.Escape(id), ItemOf(s), FormOf(s), paid ? Attr(s, "Ybtse") : "0", paid ? "Y" : "N", voided ? "已作废" : "null",
                     Attr(s, "Ybtse") == string.Empty ? "0" : Attr(s, "Ybtse"), voided ? "0" : "1", SecurityElement.Escape(Attr(s, "Yhmc")), SecurityElement.Escape(Attr(s, "Kkzh")),
                     time, ssqq, ssqz, voided ? "已作废" : "申报成功", SecurityElement.Escape(Attr(s, "ServiceId")));
             }
@@ -258,7 +272,7 @@ namespace TaxBureau
             {
                 sb.AppendFormat("<nsrwqjxxGridlb><yzpzxh>{0}</yzpzxh><yzpzmxxh>1</yzpzmxxh><yzpzzlDm>{1}</yzpzzlDm><yjse>0.00</yjse><zsxmDm>{2}</zsxmDm><zspmDm>{2}</zspmDm><skssqq>{3}</skssqq><skssqz>{4}</skssqz>"
                     + "<ybtse>{5}</ybtse><znjLrExt>0.00</znjLrExt><znorJfkorLxExt>0.00</znorJfkorLxExt><nssbrq>{6}</nssbrq><sbfsDm>32</sbfsDm><jkqx>{7}</jkqx></nsrwqjxxGridlb>",
-                    Attr(s, "Pzxh"), Attr(s, "Yzpzzl"), Attr(s, "Zsxm"), Attr(s, "Sssqq"), Attr(s, "Sssqz"), Attr(s, "Ybtse"), Attr(s, "Time").Substring(0, 10), PaymentDeadline(Attr(s, "Sssqz")));
+                    Attr(s, "Pzxh"), FormOf(s), ItemOf(s), Attr(s, "Sssqq"), Attr(s, "Sssqz"), Attr(s, "Ybtse"), Attr(s, "Time").Substring(0, 10), PaymentDeadline(Attr(s, "Sssqz")));
             }
             sb.Append("</nsrwqjxxGrid><lsh>" + call.Lsh + "</lsh></taxML>");
             return sb.ToString();
@@ -287,7 +301,7 @@ namespace TaxBureau
             {
                 total += Amount(Attr(s, "Ybtse"));
                 rows.AppendFormat("<szmxGridlb><yzpzxh>{0}</yzpzxh><yzpzmxxh>1</yzpzmxxh><ybtse>{1}</ybtse><zsxmDm>{2}</zsxmDm><zspmDm>{2}</zspmDm><skssqq>{3}</skssqq><skssqz>{4}</skssqz><skgkDm>{5}</skgkDm><zsswjgDm>{6}</zsswjgDm></szmxGridlb>",
-                    Attr(s, "Pzxh"), Attr(s, "Ybtse"), Attr(s, "Zsxm"), Attr(s, "Sssqq"), Attr(s, "Sssqz"), SecurityElement.Escape(agreement[2]), SecurityElement.Escape(swjg));
+                    Attr(s, "Pzxh"), Attr(s, "Ybtse"), ItemOf(s), Attr(s, "Sssqq"), Attr(s, "Sssqz"), SecurityElement.Escape(agreement[2]), SecurityElement.Escape(swjg));
                 Mark(s, new Dictionary<string, string> { { "Jkbz", "Y" }, { "Dzsphm", dzsphm }, { "Sfxyh", sfxyh }, { "Yhmc", agreement[4] }, { "Kkzh", agreement[3] }, { "Jkrq", DateTime.Now.ToString("yyyy-MM-dd") } });
             }
             return PaymentAnswer("000", "扣款成功", dzsphm, total, rows.ToString());
@@ -351,7 +365,7 @@ namespace TaxBureau
                 return null;
             }
             string sqq = Day(m.Groups[1].Value), sqz = Day(m.Groups[2].Value), pzzldm = m.Groups[3].Value;
-            int count = Submissions(call.Nsrsbh).Count(e => Attr(e, "Kind") == "sbgz" && Attr(e, "Yzpzzl") == pzzldm && Day(Attr(e, "Sssqq")) == sqq && Day(Attr(e, "Sssqz")) == sqz);
+            int count = Submissions(call.Nsrsbh).Count(e => Attr(e, "Kind") == "sbgz" && FormOf(e) == pzzldm && Day(Attr(e, "Sssqq")) == sqq && Day(Attr(e, "Sssqz")) == sqz);
             return "<taxML><dalnerenFlagGrid><dalnerenFlagGridlb><flag>" + count + "</flag></dalnerenFlagGridlb></dalnerenFlagGrid><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
@@ -519,7 +533,7 @@ namespace TaxBureau
                 if (q != string.Empty && sz != string.Empty && string.CompareOrdinal(sz, q) < 0) continue;
                 if (z != string.Empty && sq != string.Empty && string.CompareOrdinal(sq, z) > 0) continue;
                 if (fq != string.Empty && string.CompareOrdinal(filed, fq) < 0 || fz != string.Empty && string.CompareOrdinal(filed, fz) > 0) continue;
-                if (form != string.Empty && Attr(s, "Yzpzzl") != form || item != string.Empty && Attr(s, "Zsxm") != item) continue;
+                if (form != string.Empty && FormOf(s) != form || item != string.Empty && ItemOf(s) != item) continue;
                 yield return s;
             }
         }
@@ -630,12 +644,6 @@ namespace TaxBureau
         private static string Dashed(string yyyyMMdd)
         {
             return yyyyMMdd.Substring(0, 4) + "-" + yyyyMMdd.Substring(4, 2) + "-" + yyyyMMdd.Substring(6, 2);
-        }
-
-        private static string NsrxxVO(string pzxh, string sbuuid, string djxh, string sbrq, string yzpzzlDm)
-        {
-            return string.Format("<nsrxxVO><pzxh>{0}</pzxh><sbuuid>{1}</sbuuid><scenceCs>0</scenceCs><djxh>{2}</djxh><sbrq1>{3}</sbrq1><yzpzzlDm>{4}</yzpzzlDm><sbsxDm1>11</sbsxDm1></nsrxxVO>",
-                pzxh, sbuuid, SecurityElement.Escape(djxh), sbrq, SecurityElement.Escape(yzpzzlDm));
         }
 
         #endregion

@@ -384,10 +384,24 @@ namespace TaxBureau
             return ReturnState("00", "处理成功", answer);
         }
 
+        private static string NsrxxVO(string pzxh, string sbuuid, string djxh, string sbrq, string serviceId)
+        {
+            return string.Format("<nsrxxVO><pzxh>{0}</pzxh><sbuuid>{1}</sbuuid><scenceCs>0</scenceCs><djxh>{2}</djxh><sbrq1>{3}</sbrq1><yzpzzlDm>{4}</yzpzzlDm><sbsxDm1>11</sbsxDm1></nsrxxVO>",
+                pzxh, sbuuid, SecurityElement.Escape(djxh), sbrq, SecurityElement.Escape(serviceId));
+        }
+
         private static string ReturnState(string code, string message, string answer)
         {
             return "<tiripPackage><returnState><returnCode>" + code + "</returnCode><returnMessage>" + SecurityElement.Escape(message)
                 + "</returnMessage></returnState><businessContent>" + (answer == null ? string.Empty : Compress(answer)) + "</businessContent></tiripPackage>";
+        }
+
+        private static bool InPeriod(XmlElement s, string q, string z)
+        {
+            string sq = Attr(s, "Sssqq"), sz = Attr(s, "Sssqz");
+            if (q != string.Empty && sz != string.Empty && string.CompareOrdinal(sz, q) < 0) return false;
+            if (z != string.Empty && sq != string.Empty && string.CompareOrdinal(sq, z) > 0) return false;
+            return true;
         }
 
         #endregion
