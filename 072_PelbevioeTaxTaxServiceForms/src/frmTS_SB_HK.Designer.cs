@@ -256,11 +256,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // 
             // sfxz
             // 
-            this.sfxz.DataPropertyName = "sfxz";
-            this.sfxz.FalseValue = "0";
             this.sfxz.HeaderText = "是否选择";
             this.sfxz.Name = "sfxz";
-            this.sfxz.TrueValue = "1";
             this.sfxz.Width = 60;
             // 
             // zsxmdm

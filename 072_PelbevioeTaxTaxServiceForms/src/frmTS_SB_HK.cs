@@ -287,8 +287,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             lx = 0.00M
                         };
 
-                        // "0" matches the FalseValue of the sfxz checkbox column. tsbHK_Click
-                        // treats only "1" as selected.
+                        // The sfxz check box column is not bound: a row is selected by its ticked box (a bool), which
+                        // Mono commits unconverted and could not write into this string.
                         tmpkkxx.sfxz = "0";
                         tmpkkxx.yzpzxh = ((XmlElement)nmXXGrid.ChildNodes[i]).GetElementsByTagName("yzpzxh").Item(0).InnerText.ToString();
                         tmpkkxx.yzpzmxxh = ((XmlElement)nmXXGrid.ChildNodes[i]).GetElementsByTagName("yzpzmxxh").Item(0).InnerText.ToString();
@@ -375,8 +375,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else
             {
-                // This is the list bound by UpdateFKXXALL. The checkbox column writes "1" or "0"
-                // into each item's sfxz.
+                // This is the list bound by UpdateFKXXALL, one grid row an item; a row's ticked box selects it.
                 var lsetkkmx = dgvBXX.DataSource as List<TS_SB_CXHK>;
 
                 var ckck = "0";
@@ -391,7 +390,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 0; i < lsetkkmx.Count; i++)
                 {
                     ckck2 = "0";
-                    if (lsetkkmx[i].sfxz == "1")
+                    if (true.Equals(dgvBXX.Rows[i].Cells[sfxz.Name].Value))
                     {
                         yzpzxh = lsetkkmx[i].yzpzxh.ToString();
 
@@ -639,7 +638,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 yzpzxhdm = dgvBXX.Rows[e.RowIndex].Cells[yzpzxh.Name].Value.ToString();
                 //选中时
-                if (dgvBXX.Rows[e.RowIndex].Cells[sfxz.Name].Value.ToString() == "1")
+                if (true.Equals(dgvBXX.Rows[e.RowIndex].Cells[sfxz.Name].Value))
                 {
                     kkbz = "1";
                 }
@@ -654,11 +653,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         if (kkbz == "1")
                         {
-                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = "1";
+                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = true;
                         }
                         else
                         {
-                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = "0";
+                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = false;
                         }
                     }
                 }
@@ -680,7 +679,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 yzpzxhdm = dgvBXX.Rows[e.RowIndex].Cells[yzpzxh.Name].Value.ToString();
                 //选中时
-                if (dgvBXX.Rows[e.RowIndex].Cells[sfxz.Name].Value.ToString() == "1")
+                if (true.Equals(dgvBXX.Rows[e.RowIndex].Cells[sfxz.Name].Value))
                 {
                     kkbz = "1";
                 }
@@ -695,11 +694,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         if (kkbz == "1")
                         {
-                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = "1";
+                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = true;
                         }
                         else
                         {
-                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = "0";
+                            dgvBXX.Rows[i].Cells[sfxz.Name].Value = false;
                         }
                     }
                 }

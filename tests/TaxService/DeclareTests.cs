@@ -106,9 +106,10 @@ namespace Pelbevio.eTax.Tests.TaxService
                     form.Show();
                     Assert.True(form.UpdateFKXXALL());
                     DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
-                    TS_SB_CXHK unpaid = ((List<TS_SB_CXHK>)grid.DataSource).Single(r => r.yzpzxh == pzxh);
+                    List<TS_SB_CXHK> listed = (List<TS_SB_CXHK>)grid.DataSource;
+                    TS_SB_CXHK unpaid = listed.Single(r => r.yzpzxh == pzxh);
                     Assert.Equal(35m, unpaid.ybtse);
-                    unpaid.sfxz = "1";
+                    grid.Rows[listed.IndexOf(unpaid)].Cells["sfxz"].Value = true;
                     Click(form, "tsbHK_Click");
                     Assert.DoesNotContain(((List<TS_SB_CXHK>)grid.DataSource) ?? new List<TS_SB_CXHK>(), r => r.yzpzxh == pzxh);
                     form.Close();
