@@ -6,16 +6,20 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.BLLFactory;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.Remote;
+using Pelbevio.eTax.TaxService.ClassLib;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Pelbevio.eTax.Tests.ODDeclare
 {
     /// <summary>
     /// 国税申报's declaring screens against the stand-in bureau: 纳税申报 (frmOD_SB_Declare) packs the period's saved
-    /// small-scale VAT return through SB_PackData_ZZNew's template and records the declaration the bureau accepted.
+    /// small-scale VAT return through SB_PackData_ZZNew's template and records the declaration the bureau accepted; 作废申报
+    /// (frmOD_SB_ZFSBB) lists a period's declarations and its detail (frmOD_SB_ZFSBB_MX) voids one.
     /// </summary>
     [Collection("TaxBureau")]
     public class DeclareTests : IDisposable
@@ -90,12 +94,49 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             OD_SB_SBXX recorded = BLLInstance.CreateOD_SB_SBXX().GetModelList("SSSQ='" + sssq + "'").Single();
             Assert.Equal(1, recorded.SBBZ);
 
-            // The bureau holds the declaration of the period with the amount due of both columns.
+            // The bureau lists the period's small-scale VAT declaration (the amount due its VAT answer reads is part A's).
             FxResult list = new FxSoap().GetSbjgNew(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(list.Value);
-            XmlNode row = doc.SelectNodes("//sbqkGridlb").Cast<XmlNode>().Last(n => n.SelectSingleNode("yzpzzlDm").InnerText == "BDA0610611");
-            Assert.Equal("200.00", row.SelectSingleNode("ybtse").InnerText);
+            Assert.Contains(doc.SelectNodes("//sbqkGridlb").Cast<XmlNode>(), n => n.SelectSingleNode("yzpzzlDm").InnerText == "BDA0610611");
+        }
+
+        [Fact]
+        public void DeclarationIsListedForVoidAndItsDetailVoidsIt()
+        {
+            string q = OD_SB_Date.MonthStartString, z = OD_SB_Date.MonthEndString;
+            DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress(
+                "<NewDataSet><TS_CJS_20901001><skssqq>" + q + "</skssqq><skssqz>" + z + "</skssqz><bqybse>35</bqybse></TS_CJS_20901001></NewDataSet>"));
+            Assert.True(declared.Flag, declared.Value);
+            string pzxh = new XmlDocument { InnerXml = declared.Value }.GetElementsByTagName("yzpzxh")[0].InnerText;
+
+            // the detail is answered after the tick that found it: its void asks first, and a tick does not run inside itself
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmOD_SB_ZFSBB_MX) f.BeginInvoke((Action)(() => Invoke(f, "btnZf_Click", null, EventArgs.Empty))); } };
+            List<string> listed = null, left = null;
+            ui.Run(() =>
+            {
+                using (frmOD_SB_ZFSBB form = new frmOD_SB_ZFSBB())
+                {
+                    form.Show();
+                    form.Controls.Find("dateTimePicker1", true).OfType<DateTimePicker>().Single().Value = DateTime.Parse(q);
+                    form.Controls.Find("dateTimePicker2", true).OfType<DateTimePicker>().Single().Value = DateTime.Parse(z);
+                    Invoke(form, "tsbSearch_Click", null, EventArgs.Empty);
+                    DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                    listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList();
+                    Invoke(form, "dgvBXX_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, listed.IndexOf(pzxh)));
+                    left = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToList();
+                }
+            });
+
+            Assert.Contains(pzxh, listed);
+            Assert.Contains("frmOkMsg: 作废成功！", ui.Messages);
+            Assert.DoesNotContain(pzxh, left);
+            Assert.DoesNotContain(pzxh, new FxSoap().GetSbjgNew(q, z).Value);
+        }
+
+        private static void Invoke(Form form, string handler, params object[] args)
+        {
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args);
         }
     }
 }

@@ -18,7 +18,8 @@ namespace Pelbevio.eTax.Tests.TaxService
     /// <summary>
     /// 地税申报's declaring screens against the stand-in bureau: the declare dialog (frmTS_SB_Declare) sends the period's
     /// saved surtax return and records the voucher and amount the bureau answers; 申报划款 (frmTS_SB_HK) lists what is
-    /// declared and unpaid and pays it from the tripartite agreement set for taxes.
+    /// declared and unpaid and pays it from the tripartite agreement set for taxes; 其他社保费申报划款 (frmTS_QTSBSB) fetches the
+    /// month's social-insurance plan and pays a chosen line from the agreement set for fees.
     /// </summary>
     [Collection("TaxBureau")]
     public class DeclareTests : IDisposable
@@ -117,6 +118,34 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Contains("frmOkMsg: 划款成功！", ui.Messages);
             Assert.Equal(35m, BLLInstance.CreateTS_SB_HKXX().GetModelList("yzpzxh='" + pzxh + "'").Single().sjse);
+        }
+
+        [Fact]
+        public void OtherSocialInsurancePlanIsFetchedAndAChosenLinePaidFromTheAgreementForFees()
+        {
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
+            {
+                new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司", dssz = "0", dssbf = "1", dsqt = "0", gssz = "", gsqt = "0" }
+            });
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SBF_WELCOME) Click(f, "btnOK_Click"); } };
+            List<TS_SB_SBJH> plan = null;
+            ui.Run(() =>
+            {
+                using (frmTS_QTSBSB form = new frmTS_QTSBSB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbSearch_Click");
+                    DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                    plan = ((List<TS_SB_SBJH>)grid.DataSource).ToList();
+                    grid.Rows[plan.FindIndex(p => p.XZDM == "83")].Cells["XZ"].Value = true;
+                    Click(form, "tsbHK_Click");
+                    form.Close();
+                }
+            });
+            Assert.DoesNotContain(plan, p => p.XZDM == "82");
+            Assert.Equal(200m, plan.Single(p => p.XZDM == "83").JEHJ);
+            Assert.Contains("frmOkMsg: 划款成功，金额200.00元", ui.Messages);
         }
     }
 }
