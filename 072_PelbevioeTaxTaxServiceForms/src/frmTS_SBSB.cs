@@ -483,12 +483,22 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
             }
         }                
+        private bool inCellValueChanged;
         /// <summary>
         /// 单元格内容发生改变时发生
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void dgvBXX_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // Under Mono, EndEdit and each cell set below raise CellValueChanged again (.NET raises it once, for a changed
+            // value), so a change made from within this handler is not handled again.
+            if (inCellValueChanged) return;
+            inCellValueChanged = true;
+            try { dgvBXX_CellValueChangedOnce(e); } finally { inCellValueChanged = false; }
+        }
+
+        private void dgvBXX_CellValueChangedOnce(DataGridViewCellEventArgs e)
         {
             dgvBXX.EndEdit();
             Application.DoEvents();
