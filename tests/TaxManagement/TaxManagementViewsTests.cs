@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void TripartiteAgreementRefusesAnEmptyAccountAndRegistersTheAgreement()
+        public void TripartiteAgreementRefusesAnEmptyNewRowAndRegistersTheAgreement()
         {
             UiRun ui = new UiRun();
             ui.OnOtherForm = f =>
@@ -268,6 +268,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 TripartiteAgreementForm form = ModuleShell.Hosted<TripartiteAgreementForm>(v);
                 FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
                 SheetView sheet = spread.ActiveSheet;
+                sheet.SetActiveCell(sheet.RowCount - 1, 0);
+                Call(form, "tsb_Addline_Click", form, EventArgs.Empty);
                 int row = sheet.RowCount - 1;
                 sheet.SetActiveCell(row, 0);
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
@@ -277,7 +279,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 sheet.SetActiveCell(row, 0);
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
             });
-            Assert.Contains(ui.Messages, m => m.Contains("存款账户信息为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("行") && m.Contains("为空"));
             Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
         }
 
