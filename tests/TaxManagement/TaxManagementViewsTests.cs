@@ -248,9 +248,10 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void TripartiteAgreementRefusesAnEmptyNewRowAndRegistersTheAgreement()
+        public void TripartiteAgreementRefusesAnEmptyNewRowAndRegistersTheAgreementTheTaxSettingsList()
         {
             UiRun ui = new UiRun();
+            System.Collections.Generic.List<string> listed = null;
             ui.OnOtherForm = f =>
             {
                 if (f is frmSX_WQSFXY_CKZHXX)
@@ -278,9 +279,17 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 Pick(sheet, row, 6, "道里区", "230102");
                 sheet.SetActiveCell(row, 0);
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                using (Pelbevio.eTax.TaxService.Forms.frmTS_SB_SFXY settings = new Pelbevio.eTax.TaxService.Forms.frmTS_SB_SFXY())
+                {
+                    settings.Show();
+                    settings.UpdateFKXXALL();
+                    DataGridView grid = settings.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                    listed = ((System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_SB_SFXY>)grid.DataSource).Select(a => a.sfxyh).ToList();
+                }
             });
             Assert.Contains(ui.Messages, m => m.Contains("行") && m.Contains("为空"));
             Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
+            Assert.Contains("23010012026000077", listed);
         }
 
         [Fact]
