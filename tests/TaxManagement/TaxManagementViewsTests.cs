@@ -214,10 +214,16 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void OutboundCertificateCancellationPicksTheCertificateAndRefusesAnEmptyRate()
+        public void OutboundCertificateCancellationRefusesAnEmptyRateAndFilesTheCancellation()
         {
             UiRun ui = new UiRun();
-            ui.OnOtherForm = f => { if (f is OutOfAreaInitForm) PickCertificate(f, "2017"); };
+            bool receipt = false;
+            ui.OnOtherForm = f =>
+            {
+                if (f is OutOfAreaInitForm) PickCertificate(f, "2017");
+                else if (f is OutboundBusinessConfirmForm) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
+            };
             string goods = null;
             ModuleShell.Run(ui, shell =>
             {
@@ -226,13 +232,29 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 goods = sheet.Cells[4, 1].Text;
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
+                sheet.Cells[4, 2].Value = "3%";
+                sheet.Cells[4, 3].Text = "2400";
+                sheet.Cells[4, 4].Text = "80000";
+                sheet.Cells[4, 5].Text = "80000";
+                sheet.Cells[4, 6].Text = "0";
+                sheet.Cells[4, 8].Text = "0";
+                Pick(sheet, 6, 1, "税收缴款书", "000001");
+                sheet.Cells[6, 2].Value = "";
+                sheet.Cells[6, 3].Text = "32301170000000015";
+                sheet.Cells[6, 4].Text = "32301170000000015";
+                Pick(sheet, 6, 5, "增值税", "10101");
+                Pick(sheet, 6, 6, "商业（13%）", "101014001");
+                sheet.Cells[6, 8].Text = "2400";
+                sheet.Cells[sheet.RowCount - 1, 1].Text = "经营活动结束";
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
             });
             Assert.Equal("办公设备销售", goods);
             Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
+            Assert.True(receipt, string.Join(" | ", ui.Messages));
         }
 
         [Fact]
-        public void OverseasPaymentFilingRefusesAnEmptyAddress()
+        public void OverseasPaymentFilingRefusesAnEmptyAddressAndFilesTheContract()
         {
             UiRun ui = new UiRun();
             string payer = null;
@@ -240,11 +262,36 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             {
                 Control v = OpenMatter(shell, "TM_TaxExternal_payment");
                 frmSX_DWZFBA form = ModuleShell.Hosted<frmSX_DWZFBA>(v);
-                payer = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet.Cells[3, 7].Text;
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                payer = sheet.Cells[3, 7].Text;
+                sheet.Cells[4, 2].Text = "";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                sheet.Cells[4, 2].Text = "哈尔滨市道里区示例路1号";
+                Pick(sheet, 4, 7, "中国工商银行", "102");
+                Pick(sheet, 5, 2, "道里区", "230102");
+                Pick(sheet, 5, 7, "中国工商银行示例市示例路支行", "102261000101");
+                sheet.Cells[6, 2].Text = "6200000000000000";
+                sheet.Cells[6, 7].Text = "张三";
+                sheet.Cells[7, 2].Text = "13800000000";
+                sheet.Cells[9, 2].Value = "非居民企业";
+                sheet.Cells[10, 2].Text = "Example Ltd.";
+                Pick(sheet, 13, 2, "美国", "840");
+                sheet.Cells[15, 7].Text = "HT-2026-099";
+                sheet.Cells[16, 2].Text = "软件许可合同";
+                sheet.Cells[16, 7].Text = "2026-01-01";
+                sheet.Cells[17, 2].Text = "2026-12-31";
+                Pick(sheet, 20, 1, "美元", "840");
+                sheet.Cells[20, 2].Text = "10000";
+                sheet.Cells[20, 4].Text = "0";
+                Pick(sheet, 20, 5, "美元", "840");
+                sheet.Cells[20, 6].Text = "10000";
+                Pick(sheet, 20, 7, "美元", "840");
+                sheet.Cells[20, 8].Text = "2026-12-15";
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
             });
             Assert.Equal(TaxBureauServer.Nsrsbh, payer);
             Assert.Contains(ui.Messages, m => m.Contains("地址或住址为必填项"));
+            Assert.Contains(ui.Messages, m => m.Contains("数据保存成功"));
         }
 
         [Fact]
