@@ -123,7 +123,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.CXWCJYHWXX.Commom")]
         private string CertificateGoods(Call call)
         {
-            string uuid = FirstText(call.Content, "wcjyzmuuid");
+            string uuid = FirstText(TvContent(call), "wcjyzmuuid");
             XmlElement c = Certificate(call.Nsrsbh, uuid);
             if (c == null) { call.Error = "没有查询到证明" + uuid + "的跨区域涉税事项信息"; return null; }
             StringBuilder sb = new StringBuilder("<ZMWcjyhdssglzmxxVO>" + CertificateFields(c, call.Djxh) + "</ZMWcjyhdssglzmxxVO><WcjyhdssglzmHwxxGrid>");
