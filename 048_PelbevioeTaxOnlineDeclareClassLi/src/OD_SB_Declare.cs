@@ -52,5 +52,17 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
             return arrList;
         }
+
+        /// <summary>
+        /// 国税报表 inBDH 本期的申报状态：本期该表类别（OD_BB_BXX 的 SZLB）有申报记录（OD_SB_SBXX）时为其 SBBZ，
+        /// 没有时已保存（OD_BB_BSY）为 0、未保存为 4；TS_SB_Declare 的同名方法查的是地税报表
+        /// </summary>
+        public new int GetDeclareState(int inBDH, string inSSSQ)
+        {
+            int szlb = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH).SZLB;
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SB_SBXX sbxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModel(PublicInfo.Sys_Comp.NSRSBH, szlb.ToString(), inSSSQ);
+            if (sbxx != null) return sbxx.SBBZ;
+            return Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, inBDH, inSSSQ) != null ? 0 : 4;
+        }
     }
 }
