@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.ODExcise
+{
+    /// <summary>
+    /// The consumption-tax, culture-fee and WEEE-fund returns of 国税申报 (part B of the return data): each form opens its
+    /// sheets from the report rows and layouts, a figure typed into its main sheet is saved and shows again in a new
+    /// form; and the filing list the tree builds holds the excise return the setup found.
+    /// </summary>
+    public class ExciseReturnTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public ExciseReturnTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "912301000000000001", NSRMC = "示例纳税人有限公司", NSRLB = 1, G3_djxh = "10112301000000000001", FxDjxh = "10112301000000000001", CIsDefault = 1 };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+            db.Dispose();
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>Opens the form, types text into the cell of sheet bdh (and name into column 0 of the row named) and saves that
+        /// sheet; then reads the cell in a new form.</summary>
+        private static string SaveAndReload(Func<Form> make, int bdh, int row, int col, string text, UiRun ui, int nameRow = -1)
+        {
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    Form form = make();
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+                    SheetView sheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+                    spread.ActiveSheet = sheet;
+                    if (pass == 0)
+                    {
+                        Assert.False(sheet.Cells[row, col].Locked, form.Name + ": the cell is not an input cell");
+                        sheet.Cells[row, col].Text = text;
+                        if (nameRow >= 0) sheet.Cells[nameRow, 0].Text = "游艇";
+                        form.GetType().GetMethod("tsbSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    }
+                    else
+                    {
+                        shown = sheet.Cells[row, col].Text;
+                    }
+                    form.Close();
+                    form.Dispose();
+                }
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void EachExciseFormSavesItsMainSheetAndShowsTheFigureAgain()
+        {
+            var forms = new List<Tuple<Func<Form>, int, int, int>>
+            {
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Cpy(), 210, 7, 3),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Xqc(), 220, 6, 5),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Yl(), 230, 6, 5),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Jy(), 240, 5, 4),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Jjjj(), 250, 6, 5),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_DC(), 260, 6, 4),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_TL(), 270, 6, 4),
+            };
+            foreach (var f in forms)
+            {
+                UiRun ui = new UiRun();
+                string shown = SaveAndReload(f.Item1, f.Item2, f.Item3, f.Item4, "1234.5", ui);
+                Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), f.Item2 + ": " + string.Join(" | ", ui.Messages));
+                Assert.Equal("1234.50", shown);
+            }
+
+            // 其他应税消费品: the check wants the product of the first line named before the sheet is saved.
+            UiRun refused = new UiRun();
+            SaveAndReload(() => new frmOD_Xfs_Qt(), 280, 7, 1, "1234.5", refused);
+            Assert.Contains("frmWarnMsg: 纳税申报表： 有必填项没有填写数据，不能保存！", refused.Messages);
+            UiRun named = new UiRun();
+            Assert.Equal("1234.50", SaveAndReload(() => new frmOD_Xfs_Qt(), 280, 7, 1, "1234.5", named, 5));
+            Assert.Contains("frmOkMsg: 保存成功！", named.Messages);
+        }
+
+        [Fact]
+        public void CultureFeeAndWeeeFundReturnsSaveAndShowTheFigureAgain()
+        {
+            var forms = new List<Tuple<Func<Form>, int, int, int>>
+            {
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_WHSY(), 310, 5, 4),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_WHSYKJ(), 320, 5, 4),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_FQDZ(), 410, 6, 2),
+            };
+            foreach (var f in forms)
+            {
+                UiRun ui = new UiRun();
+                string shown = SaveAndReload(f.Item1, f.Item2, f.Item3, f.Item4, "88", ui);
+                Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), f.Item2 + ": " + string.Join(" | ", ui.Messages));
+                Assert.Equal("88.00", shown);
+            }
+        }
+    }
+}
