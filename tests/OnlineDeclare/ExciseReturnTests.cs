@@ -119,6 +119,12 @@ namespace Pelbevio.eTax.Tests.ODExcise
                 Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), f.Item2 + ": " + string.Join(" | ", ui.Messages));
                 Assert.Equal("88.00", shown);
             }
+
+            // 纳税申报 packs the saved WEEE return into its request template, a product column's lines one child each.
+            System.Xml.XmlDocument packed = new System.Xml.XmlDocument();
+            packed.LoadXml(new SB_PackData_FQ().GetBwData(EnumMonthSeasonYear.季度));
+            Assert.Equal("912301000000000001", packed.SelectSingleNode("/taxML/sbbhead/*[1]").InnerText);
+            Assert.Equal("88.00", packed.SelectSingleNode("/taxML/sbsjxxGrid/*[1]/*[2]").InnerText);
         }
     }
 }
