@@ -1,9 +1,9 @@
 // Answers of the base-data extraction (国税申报's 提取基础数据, frmODFxExtract) and of the queries that read the same
 // taxpayer data: the registration record, the tax registrations (税费种认定), the filing list (申报清册) and the local
 // 应申报 records computed from them for the period asked, the surcharge registrations of a main levy item, the opening
-// figures of the returns the taxpayer is registered for, and the bureau's SQL query service over the Table rows of
-// the data file (the overdue list HX_SB.SB_YQWSBQC among them). Everything is read from the taxpayer's part-0
-// elements in TaxBureau.xml (Djxx, Yhzh, Sfzrd, Qcs, Table).
+// figures of the returns the taxpayer is registered for, and the bank accounts the registration query (TaxMatters.cs)
+// adds. Everything is read from the taxpayer's part-0 elements in TaxBureau.xml (Djxx, Yhzh, Sfzrd, Qcs); the
+// overdue list (HX_SB.SB_YQWSBQC) is a table of its TaxMatters, which the SQL query service (TaxMattersSql.cs) reads.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -19,16 +19,15 @@ namespace TaxBureau
     {
         #region registration, tax registrations, filing list
 
-        /// <summary>登记信息查询: the registration record (nsrjbxx, and nsrxxGrid as the registration forms read it) and the bank accounts</summary>
-        [Service("SJJZ.DJ.DJXXCX.Submit")]
-        private string Djxxcx(Call call)
+        /// <summary>the bank accounts (yhxx) that the extraction reads from the registration query's answer (SJJZ.DJ.DJXXCX.Submit, in TaxMatters.cs)</summary>
+        private string Yhxx(string nsrsbh)
         {
-            XmlElement djxx = Djxx(call.Nsrsbh);
-            if (djxx == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
-            StringBuilder sb = new StringBuilder("<taxML><nsrjbxx><nsrjbxxlb>" + djxx.InnerXml + "</nsrjbxxlb></nsrjbxx><nsrxxGrid><nsrxxGridlb>" + djxx.InnerXml + "</nsrxxGridlb></nsrxxGrid><yhxx>");
-            foreach (XmlElement y in Taxpayer(call.Nsrsbh).SelectNodes("Yhzh"))
+            XmlElement djxx = Djxx(nsrsbh);
+            if (djxx == null) return string.Empty;
+            StringBuilder sb = new StringBuilder("<yhxx>");
+            foreach (XmlElement y in Taxpayer(nsrsbh).SelectNodes("Yhzh"))
                 sb.Append("<yhxxlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]) }) + Elements(y, "yhhbDm", "yhyywdmc", "yhzh", "sfyzBj", "sfxyh") + "</yhxxlb>");
-            return sb.Append("</yhxx></taxML>").ToString();
+            return sb.Append("</yhxx>").ToString();
         }
 
         /// <summary>申报清册: one row a return the taxpayer's registrations make due for the month asked (sssqq..sssqz)</summary>
@@ -206,159 +205,6 @@ namespace TaxBureau
 
         #endregion
 
-        #region SQL query service
-
-        /// <summary>
-        /// The bureau's query service: the content is one SQL select (select list or *, from one or more tables with
-        /// aliases, where with =, !=, &lt;&gt;, &lt;, &lt;=, &gt;, &gt;=, in, is [not] null, and, or, parentheses,
-        /// to_date(text, format); order by). Tables are the Table elements of the data file, named without their schema
-        /// (hx_sb.sb_yqwsbqc is the Table named sb_yqwsbqc); a row's attributes are its columns, in order; values compare
-        /// as text. The rows come back as jmbaGrid/jmbaGridlb, the columns of the select list named aa, bb, cc, ...
-        /// </summary>
-        [Service("SJJZ.TY.SDJMBACX.Commom")]
-        private string Sdjmbacx(Call call)
-        {
-            SelectText query;
-            try { query = new SelectText(call.Content); }
-            catch (FormatException ex) { call.Error = "查询语句错误：" + ex.Message; return null; }
-            XmlDocument data = Data();
-            List<KeyValuePair<string, List<XmlElement>>> tables = query.Tables.Select(t => new KeyValuePair<string, List<XmlElement>>(t.Value,
-                data.SelectNodes("//Table").OfType<XmlElement>().Where(e => string.Equals(Attr(e, "Name"), t.Key.Substring(t.Key.LastIndexOf('.') + 1), StringComparison.OrdinalIgnoreCase))
-                    .SelectMany(e => e.SelectNodes("Row").OfType<XmlElement>()).ToList())).ToList();
-            IEnumerable<Dictionary<string, XmlElement>> rows = new[] { new Dictionary<string, XmlElement>() };
-            foreach (var t in tables)
-                rows = rows.SelectMany(r => t.Value.Select(e => new Dictionary<string, XmlElement>(r) { { t.Key, e } })).ToList();
-            List<Dictionary<string, XmlElement>> hits = rows.Where(r => query.Where == null || query.Where.True(r)).ToList();
-            foreach (string o in Enumerable.Reverse(query.OrderBy))
-                hits = hits.OrderBy(r => SelectText.Column(r, o) ?? string.Empty, StringComparer.Ordinal).ToList();
-            StringBuilder sb = new StringBuilder("<jmbaGrid>");
-            foreach (Dictionary<string, XmlElement> r in hits)
-            {
-                List<string> values = query.Select.Count == 0
-                    ? r.Values.SelectMany(e => e.Attributes.OfType<XmlAttribute>().Select(a => a.Value)).ToList()
-                    : query.Select.SelectMany(c => c.EndsWith(".*") || c == "*" ? r.Where(kv => c == "*" || kv.Key == c.Substring(0, c.Length - 2)).SelectMany(kv => kv.Value.Attributes.OfType<XmlAttribute>().Select(a => a.Value))
-                        : new[] { c.StartsWith("'") ? c.Trim('\'') : SelectText.Column(r, c) ?? string.Empty }).ToList();
-                sb.Append("<jmbaGridlb>");
-                for (int i = 0; i < values.Count; i++)
-                {
-                    string name = new string((char)('a' + i % 26), 2 + i / 26);
-                    sb.Append("<" + name + ">" + SecurityElement.Escape(values[i]) + "</" + name + ">");
-                }
-                sb.Append("</jmbaGridlb>");
-            }
-            return sb.Append("</jmbaGrid>").ToString();
-        }
-
-        /// <summary>a parsed select: select list, tables (name, alias), where condition, order by columns</summary>
-        private sealed class SelectText
-        {
-            public readonly List<string> Select = new List<string>();
-            public readonly List<KeyValuePair<string, string>> Tables = new List<KeyValuePair<string, string>>();
-            public readonly SelectCondition Where;
-            public readonly List<string> OrderBy = new List<string>();
-            private readonly List<string> _t;
-            private int _p;
-
-            public SelectText(string sql)
-            {
-                _t = Regex.Matches(sql ?? string.Empty, @"'(?:[^']|'')*'|<>|!=|>=|<=|[=<>(),*]|[^\s=<>!(),']+").OfType<Match>().Select(m => m.Value).ToList();
-                Expect("select");
-                if (Peek() == "*") { _p++; }
-                else
-                    do { Select.Add(Next()); } while (Accept(","));
-                Expect("from");
-                do
-                {
-                    string name = Next();
-                    string alias = Peek() != null && !Keyword(Peek()) && Peek() != "," ? Next() : name;
-                    Tables.Add(new KeyValuePair<string, string>(name, alias));
-                } while (Accept(","));
-                if (Accept("where")) Where = Or();
-                if (Accept("order")) { Expect("by"); do { OrderBy.Add(Next()); Accept("asc"); } while (Accept(",")); }
-                if (_p < _t.Count) throw new FormatException("多余的内容：" + _t[_p]);
-            }
-
-            private static bool Keyword(string s) { return new[] { "where", "order", "and", "or" }.Contains(s.ToLowerInvariant()); }
-            private string Peek() { return _p < _t.Count ? _t[_p] : null; }
-            private string Next() { if (_p >= _t.Count) throw new FormatException("语句不完整"); return _t[_p++]; }
-            private bool Accept(string s) { if (Peek() != null && string.Equals(Peek(), s, StringComparison.OrdinalIgnoreCase)) { _p++; return true; } return false; }
-            private void Expect(string s) { if (!Accept(s)) throw new FormatException("缺少 " + s); }
-
-            private SelectCondition Or() { SelectCondition c = And(); while (Accept("or")) { SelectCondition l = c, r = And(); c = new SelectCondition(row => l.True(row) || r.True(row)); } return c; }
-            private SelectCondition And() { SelectCondition c = Atom(); while (Accept("and")) { SelectCondition l = c, r = Atom(); c = new SelectCondition(row => l.True(row) && r.True(row)); } return c; }
-
-            private SelectCondition Atom()
-            {
-                if (Accept("(")) { SelectCondition c = Or(); Expect(")"); return c; }
-                Func<Dictionary<string, XmlElement>, string> left = Operand();
-                if (Accept("is"))
-                {
-                    bool not = Accept("not");
-                    Expect("null");
-                    return new SelectCondition(row => string.IsNullOrEmpty(left(row)) != not);
-                }
-                if (Accept("in"))
-                {
-                    Expect("(");
-                    List<Func<Dictionary<string, XmlElement>, string>> list = new List<Func<Dictionary<string, XmlElement>, string>>();
-                    do { list.Add(Operand()); } while (Accept(","));
-                    Expect(")");
-                    return new SelectCondition(row => list.Any(f => f(row) == left(row)));
-                }
-                string op = Next();
-                Func<Dictionary<string, XmlElement>, string> right = Operand();
-                switch (op)
-                {
-                    case "=": return new SelectCondition(row => left(row) != null && left(row) == right(row));
-                    case "!=": case "<>": return new SelectCondition(row => left(row) != null && left(row) != right(row));
-                    case "<": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) < 0);
-                    case "<=": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) <= 0);
-                    case ">": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) > 0);
-                    case ">=": return new SelectCondition(row => string.CompareOrdinal(left(row), right(row)) >= 0);
-                }
-                throw new FormatException("不支持的运算：" + op);
-            }
-
-            private Func<Dictionary<string, XmlElement>, string> Operand()
-            {
-                string t = Next();
-                if (t.StartsWith("'")) { string v = t.Substring(1, t.Length - 2).Replace("''", "'"); return row => v; }
-                if (string.Equals(t, "to_date", StringComparison.OrdinalIgnoreCase))
-                {
-                    Expect("(");
-                    Func<Dictionary<string, XmlElement>, string> v = Operand();
-                    Expect(",");
-                    Operand();
-                    Expect(")");
-                    return v;
-                }
-                if (Regex.IsMatch(t, @"^-?\d+(\.\d+)?$")) return row => t;
-                return row => Column(row, t);
-            }
-
-            /// <summary>the value of a column reference (alias.COLUMN or COLUMN), null when no table of the row has it</summary>
-            public static string Column(Dictionary<string, XmlElement> row, string reference)
-            {
-                int dot = reference.IndexOf('.');
-                string alias = dot < 0 ? null : reference.Substring(0, dot), col = dot < 0 ? reference : reference.Substring(dot + 1);
-                foreach (KeyValuePair<string, XmlElement> kv in row)
-                {
-                    if (alias != null && !string.Equals(kv.Key, alias, StringComparison.OrdinalIgnoreCase)) continue;
-                    XmlAttribute a = kv.Value.Attributes.OfType<XmlAttribute>().FirstOrDefault(x => string.Equals(x.Name, col, StringComparison.OrdinalIgnoreCase));
-                    if (a != null) return a.Value;
-                }
-                return null;
-            }
-        }
-
-        private sealed class SelectCondition
-        {
-            private readonly Func<Dictionary<string, XmlElement>, bool> _f;
-            public SelectCondition(Func<Dictionary<string, XmlElement>, bool> f) { _f = f; }
-            public bool True(Dictionary<string, XmlElement> row) { return _f(row); }
-        }
-
-        #endregion
 
         #region helpers
 
