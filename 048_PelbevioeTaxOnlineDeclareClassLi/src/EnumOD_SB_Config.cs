@@ -288,7 +288,8 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         成品油消费税名称 = 991247,
         成油品消费税税率 = 991248,
         成品油定额税率 = 991249,
-        XF_LB = 991250,
+        // The excise packer reads the tax name (消费税酒及酒精, ...) that the declare dialog writes as 报送Flag.
+        XF_LB = 报送Flag,
         双定户自行申报登记注册类型 = 991251,
         驾校培训1550源头管控 = 991252,
         增值税品目名称 = 991253,

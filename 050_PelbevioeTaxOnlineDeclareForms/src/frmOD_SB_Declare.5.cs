@@ -729,6 +729,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(514).SZLB.ToString();
                 case "消费税":
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(214).SZLB.ToString();
+                case "消费税成品油": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(210).SZLB.ToString();
+                case "消费税小汽车": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(220).SZLB.ToString();
+                case "消费税烟类": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(230).SZLB.ToString();
+                case "消费税卷烟批发": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(240).SZLB.ToString();
+                case "消费税酒及酒精": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(250).SZLB.ToString();
+                case "消费税电池": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(260).SZLB.ToString();
+                case "消费税涂料": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(270).SZLB.ToString();
+                case "消费税其他": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(280).SZLB.ToString();
                 case "财务报表":
                     // The financial-statement category depends on which radio button is checked.
                     // If neither is checked the result is null, not "".

@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             frmOD_SB_Declare frm = new frmOD_SB_Declare();
             frm.xfslb = "BDA0610744";
-            frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税;
+            frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税酒及酒精;
             frm.ShowDialog();
             // Required sheets that are not saved yet are listed on the info tab. Review results
             // are shown on their own tab and switched to last, so they take priority.

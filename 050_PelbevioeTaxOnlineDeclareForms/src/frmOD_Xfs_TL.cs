@@ -1788,7 +1788,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Form type code sent to the filing dialog. The same code is used by the
                 // correction below.
                 frm.xfslb = "BDA0610735";//指定税种
-                frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税;
+                frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税涂料;
                 frm.ShowDialog();
 
                 // Lists mandatory sheets that were not saved, and the check results, in the lower

@@ -2023,7 +2023,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 frmOD_SB_Declare frmDeclare = new frmOD_SB_Declare();
                 frmDeclare.xfslb = "BDA0610091";
-                frmDeclare.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税;
+                frmDeclare.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税小汽车;
                 frmDeclare.ShowDialog();
                 List<OD_SB_SBReport> lstNoReport = frmDeclare.LstReport.Where(t => !t.IsSaved && t.IsMust).ToList();
                 if (lstNoReport.Count > 0)

@@ -492,7 +492,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 frmOD_SB_Declare frm = new frmOD_SB_Declare();
                 frm.xfslb = "BDA0610090";
-                frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.xfs;
+                frm.EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税烟类;
                 frm.ShowDialog();
                 //显示填报说明
                 List<OD_SB_SBReport> lstNotSavedReport = frm.LstReport.Where(t =>
