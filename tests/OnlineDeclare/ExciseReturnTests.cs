@@ -18,6 +18,7 @@ namespace Pelbevio.eTax.Tests.ODExcise
     /// sheets from the report rows and layouts, a figure typed into its main sheet is saved and shows again in a new
     /// form; and the filing list the tree builds holds the excise return the setup found.
     /// </summary>
+    [Collection("TaxBureau")]
     public class ExciseReturnTests : IDisposable
     {
         private readonly StartingDbCopy db = new StartingDbCopy();
@@ -25,7 +26,8 @@ namespace Pelbevio.eTax.Tests.ODExcise
 
         public ExciseReturnTests()
         {
-            PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "912301000000000001", NSRMC = "示例纳税人有限公司", NSRLB = 1, G3_djxh = "10112301000000000001", FxDjxh = "10112301000000000001", CIsDefault = 1 };
+            PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "912301000000000001", NSRMC = "示例纳税人有限公司", NSRLB = 1, G3_djxh = "10112301000000000001", FxDjxh = "10112301000000000001", CIsDefault = 1,
+                HYDM = "6510", HYDMMX = "6510", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020000" };
         }
 
         public void Dispose()
@@ -93,6 +95,23 @@ namespace Pelbevio.eTax.Tests.ODExcise
                 Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), f.Item2 + ": " + string.Join(" | ", ui.Messages));
                 Assert.Equal("1234.50", shown);
             }
+
+            // 申报 of the alcohol return: the declare dialog lists the category's reports, packs the saved return into
+            // the consumption-tax template and the bureau lists the declaration.
+            UiRun declare = new UiRun();
+            List<string> listed = null;
+            declare.Run(() =>
+            {
+                using (frmOD_SB_Declare form = new frmOD_SB_Declare { xfslb = "BDA0610744", EnumOD_SB_SZ = EnumOD_SB_SZLB.消费税酒及酒精 })
+                {
+                    form.Show();
+                    listed = form.LstReport.Where(r => r.IsSaved).Select(r => r.OD_BB_BXX.BSM).ToList();
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            });
+            Assert.Equal(new[] { "酒类应税消费品消费税纳税申报表" }, listed);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", declare.Messages);
+            Assert.Contains("<yzpzzlDm>BDA0610744</yzpzzlDm>", new FxSoap().GetSbjgNew(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString).Value);
 
             // 其他应税消费品: the check wants the product of the first line named before the sheet is saved.
             UiRun refused = new UiRun();
