@@ -243,7 +243,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.fpSpread1_Sheet1.Columns.Get(0).Label = "申报种类";
             this.fpSpread1_Sheet1.Columns.Get(0).Width = 463F;
             this.fpSpread1_Sheet1.Columns.Get(1).Label = "操作";
-            this.fpSpread1_Sheet1.Columns.Get(1).Visible = false;
+            this.fpSpread1_Sheet1.Columns.Get(1).Visible = true;
             this.fpSpread1_Sheet1.Columns.Get(1).Width = 134F;
             this.fpSpread1_Sheet1.Columns.Get(2).Label = "逾期状态";
             this.fpSpread1_Sheet1.Columns.Get(2).Width = 134F;

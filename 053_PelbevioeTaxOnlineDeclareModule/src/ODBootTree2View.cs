@@ -95,6 +95,8 @@ namespace Pelbevio.eTax.OnlineDeclareModule
         private System.Windows.Forms.Panel sectionSeventeenPanel;
         private ButtonEx buttonEx21;
         private System.Windows.Forms.Label lblGp17;
+        /// <summary>group 1, the filing list, which ConstructLeftTree makes</summary>
+        private System.Windows.Forms.Panel pnl1;
 
         /// <summary>
         /// ObjectBuilder builds a new presenter for this view, and the setter links it back before
@@ -190,14 +192,66 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             return btnex;
         }
 
+        /// <summary>
+        /// Puts a button of the filing list in group 1, a row below the last one; pnl1Height grows to hold it. The
+        /// button opens its return by the form code in its Tag (BTN_QC_Click) instead of running a command.
+        /// </summary>
         private void AddBtnEx(ButtonEx inBtnex)
         {
-
+            inBtnex.Location = new Point(0, pnl1Height);
+            inBtnex.Click -= BTN_COM_Click;
+            inBtnex.Click += BTN_QC_Click;
+            pnl1.Controls.Add(inBtnex);
+            pnl1Height += inBtnex.Height;
         }
 
+        /// <summary>
+        /// Group 1 of the tree (申报清册): a button for each return of the filing list FxObjTemp.pubFxSbqcxx, which
+        /// ConstructFxQingce builds; made anew at every call, so a click on the group header shows the list as it
+        /// stands. lblGp_Click opens the group to pnl1Height.
+        /// </summary>
         public void ConstructLeftTree()
         {
+            if (pnl1 == null)
+            {
+                bool free = PublicInfo.VersionType == EnumVersionType.Free || PublicInfo.VersionType == EnumVersionType.MinzuFree;
+                pnl1 = new Panel { Name = "pnl1", Dock = DockStyle.Top, Height = 36 };
+                Label lblGp1 = new Label
+                {
+                    Name = "lblGp1", Dock = DockStyle.Top, Height = 36, Tag = "1", Text = "申报清册", Cursor = Cursors.Hand,
+                    Image = free ? Resources.Gp9Free11 : Resources.r1_c4_s1, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleCenter
+                };
+                lblGp1.Click += lblGp_Click;
+                pnl1.Controls.Add(lblGp1);
+                pnlAll.Controls.Add(pnl1);
+            }
+            foreach (Control c in new System.Collections.ArrayList(pnl1.Controls))
+            {
+                if (c is ButtonEx)
+                {
+                    pnl1.Controls.Remove(c);
+                    c.Dispose();
+                }
+            }
+            pnl1Height = 36;
+            foreach (FxSbqcxx qc in FxObjTemp.pubFxSbqcxx)
+            {
+                AddBtnEx(CreateBtnEx(qc.YzpzzlMc, qc.YzpzzlDm));
+            }
+            if (pnl1.Height > 36)
+            {
+                pnl1.Height = pnl1Height;
+            }
+        }
 
+        private void BTN_QC_Click(object sender, EventArgs e)
+        {
+            string code = Convert.ToString(((ButtonEx)sender).Tag);
+            FxSbqcxx qc = FxObjTemp.pubFxSbqcxx.Find(q => q.YzpzzlDm == code);
+            if (qc != null)
+            {
+                UpdateStategd(qc.YzpzzlDm, qc.GDSLXDM.ToString(), qc.ZsxmDm ?? "9999");
+            }
         }
     }
 }

@@ -501,7 +501,7 @@ namespace TaxBureau
         /// (zsxmDm, zspmDm, ynse, sl1 of its content where it gives them), with its period and 应补退税额.
         /// </summary>
         [Service("SJJZ.SB.sbqkMxxxCx.Common")]
-        private string DeclarationDetail(Call call)
+        private string DeclarationDetailLines(Call call)
         {
             call.Content = Business(call.Content);
             string pzxh = FirstText(call.Content, "pzxh");

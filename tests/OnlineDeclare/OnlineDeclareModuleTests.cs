@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -31,8 +32,9 @@ namespace Pelbevio.eTax.Tests.ODModule
         [Fact]
         public void ToolbarButtonOpensTheTreeAndATreeNodeOpensItsView()
         {
-            BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000004X", NSRMC = "国税申报测试企业", ZGSWJG = "12301000000", FxDjxh = "10112301000000000004", CIsDefault = 1 });
+            BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000004X", NSRMC = "国税申报测试企业", ZGSWJG = "12301000000", FxDjxh = "10112301000000000004", CIsDefault = 1, NSRLB = 1 });
             Control tree = null;
+            List<string> filingList = null;
             Control view = null;
             frmOD_CXCKLXSD hosted = null;
             UiRun ui = new UiRun();
@@ -41,6 +43,11 @@ namespace Pelbevio.eTax.Tests.ODModule
             ModuleShell.Run(ui, shell =>
             {
                 tree = shell.ClickToolbar("国税申报");
+                // Group 1, the filing list: a click on its header shows a button for each return due (a general VAT
+                // payer files the VAT return).
+                Label header = ModuleShell.All(tree).OfType<Label>().First(l => "1".Equals(l.Tag));
+                typeof(ODBootTree2View).GetMethod("lblGp_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { header, EventArgs.Empty });
+                filingList = header.Parent.Controls.OfType<ButtonEx>().Select(b => Convert.ToString(b.Tag)).ToList();
                 // The tree's entries are ButtonEx buttons whose Tag is the command their click runs.
                 ButtonEx button = ModuleShell.All(tree).OfType<ButtonEx>().First(b => "OD_CXCKLXSDCmd".Equals(b.Tag));
                 typeof(ODBootTree2View).GetMethod("BTN_COM_Click", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -50,6 +57,7 @@ namespace Pelbevio.eTax.Tests.ODModule
                 hosted = ModuleShell.Hosted<frmOD_CXCKLXSD>(view);
             });
             Assert.IsType<ODBootTree2View>(tree);
+            Assert.Contains("BDA0610606", filingList);
             Assert.IsType<OD_CXCKLXSDView>(view);
             Assert.NotNull(hosted);
         }
