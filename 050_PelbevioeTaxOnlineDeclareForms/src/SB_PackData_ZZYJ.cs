@@ -63,10 +63,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             slxxVO.ChildNodes.Item(2).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
 
 
-            // The period key used for the report lookup is taken from the contact-person config
-            // entry. When that entry is empty, today's date as a 10-character string is used
-            // instead.
-            skssqq = new OD_SB_Config().GetValue(EnumOD_SB_Config.企业联系人);
+            // The period key used for the report lookup is the declaring period the prepayment form
+            // saves under (SL_A0000_DECLARE_SQQSSJ). When that entry is empty, today's date as a
+            // 10-character string is used instead.
+            skssqq = new OD_SB_Config().GetValue(EnumOD_SB_Config.SL_A0000_DECLARE_SQQSSJ);
             if (string.IsNullOrEmpty(skssqq)) skssqq = OD_DataConvert.GetDatetimeToString10_01(DateTime.Now);
 
             // Looks up the saved report by taxpayer id, business code 131 and period. A null
