@@ -52,5 +52,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
             return arrList;
         }
+
+        /// <summary>
+        /// 报表（国税报表 OD_BB_BXX 的 BDH）本期是否已选（OD_BB_BXXSel），同 TS_SB_Declare.IfExistsBxxSel 而读国税的表
+        /// </summary>
+        public new bool IfExistsBxxSel(int inBDH, string inSSSQ)
+        {
+            int uiszdm = (inBDH == 511 || inBDH == 513) ? 421 : OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH).UISZDM;
+            return OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXXSel().GetModel(PublicInfo.Sys_Comp.NSRSBH, uiszdm, inBDH, inSSSQ) != null;
+        }
     }
 }
