@@ -1,0 +1,221 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.CtrlLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Forms.Declaration;
+using Pelbevio.eTax.OnlineDeclareModule;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.OnlineVerify;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+using CommonBLL = Pelbevio.eTax.Common.BLLFactory.BLLInstance;
+using OdBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
+using PubMod = Pelbevio.eTax.Common.Model;
+
+namespace Pelbevio.eTax.Tests.ODModule
+{
+    /// <summary>
+    /// The VAT returns of 国税申报 (part A) as a user reaches them: the tree opens the return of a filing-list code
+    /// (IViewState.UpdateState) or a command's view, figures typed into the sheet are saved with the form's 保存 and
+    /// are there when the return is opened again; the saved return is then packed and sent as the declare dialog
+    /// sends it, and the stand-in answers with the payable tax it read from the return.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class VatReturnTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+
+        public VatReturnTests(TaxBureauServer server)
+        {
+        }
+
+        public void Dispose()
+        {
+            PubMod.PublicInfo.Sys_User = null;
+            PubMod.PublicInfo.Sys_Comp = null;
+            db.Dispose();
+        }
+
+        /// <summary>The stand-in's taxpayer as its base-data extraction leaves it (general taxpayer 1 or small-scale 2).</summary>
+        private static void AddCompany(int nsrlb)
+        {
+            CommonBLL.CreateSys_Comp().Add(new PubMod.Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", CIsDefault = 1, NSRLB = nsrlb, ZZ_XGMLX = 20, HYDM = "1512",
+                FxDjxh = "10112301000000000001", G3_djxh = "10112301000000000001", FxZgswjDm = "12301020000", ZGSWJG = "12301020000"
+            });
+        }
+
+        /// <summary>Signs in, opens 国税申报 and lets open show a return; the extraction dialog of a first opening is closed,
+        /// and the ask of the general return (一表式辅助申报) is answered 否.</summary>
+        private static UiRun Open(string yzpzzlDm, Action<Func<Form>> use)
+        {
+            return Open(tree => ((IViewState)tree).UpdateState(yzpzzlDm), use);
+        }
+
+        private static UiRun Open(Action<Control> show, Action<Func<Form>> use)
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control tree = shell.ClickToolbar("国税申报");
+                ui.AskAnswer = DialogResult.Cancel;
+                show(tree);
+                Application.DoEvents();
+                // the return shows in the view of its command, or (the small-scale return) in a window of its own
+                Control view = (Control)shell.Workspace("RightWorkspace");
+                use(() => (view == null ? null : ModuleShell.All(view).OfType<Form>().FirstOrDefault()) ?? Application.OpenForms.OfType<frmOD_ZZS_XGM>().Last());
+            });
+            return ui;
+        }
+
+        private static SheetView Sheet(Form form, int tag)
+        {
+            FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+            SheetView sheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == tag);
+            spread.ActiveSheet = sheet;
+            return sheet;
+        }
+
+        /// <summary>Packs the saved return with the packer and service id the declare dialog uses and sends it.</summary>
+        private static FxResult Declare(Func<string> pack, string serviceId)
+        {
+            FxResult result = null;
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            new UiRun().Run(() => result = new FxSoap().RunSbNew(serviceId, pack(), EnumMonthSeasonYear.月申报));
+            return result;
+        }
+
+        [Fact]
+        public void GeneralReturnSavesReloadsAndIsDeclared()
+        {
+            AddCompany(1);
+            UiRun ui = Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                SheetView zb = Sheet(form, 100);
+                // line n of the main return is row n + 8; column 3 本月数 of the general items
+                zb.Cells[9, 3].Text = "1000";
+                zb.Cells[10, 3].Text = "1000";
+                zb.Cells[19, 3].Text = "130";
+                zb.Cells[20, 3].Text = "50";
+                // 应纳税额 (line 24) and 本期应补(退)税额 (line 34 = 24 - 28 - 29, as the form checks)
+                zb.Cells[32, 3].Text = "80";
+                zb.Cells[42, 3].Text = "80";
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Contains("frmAskMsg: 是否进行一表式辅助申报", ui.Messages);
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.DoesNotContain(ui.Messages, m => m.StartsWith("frmWarnMsg"));
+
+            string line1 = null, line34 = null;
+            Open("BDA0610606", shown =>
+            {
+                SheetView zb = Sheet(shown(), 100);
+                line1 = zb.Cells[9, 3].Text;
+                line34 = zb.Cells[42, 3].Text;
+            });
+            Assert.Equal(1000m, decimal.Parse(line1));
+            Assert.Equal(80m, decimal.Parse(line34));
+
+            FxResult sent = Declare(() => new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报), FxServiceID.SB_ZZ_YB);
+            Assert.True(sent.Flag, sent.Value);
+            Assert.Contains("<ybtse>80.00</ybtse>", sent.Value);
+        }
+
+        [Fact]
+        public void SmallScaleReturnSavesReloadsAndIsDeclared()
+        {
+            AddCompany(2);
+            UiRun ui = Open("BDA0610611", shown =>
+            {
+                Form form = shown();
+                SheetView zb = Sheet(form, 120);
+                // line n of the main return is row n + 5; column 4 the goods of the period, above the monthly
+                // threshold (below it the form asks for the sales on the exempt lines); lines 22 and 24 the tax
+                zb.Cells[6, 4].Text = "200000";
+                zb.Cells[27, 4].Text = "6000";
+                zb.Cells[29, 4].Text = "6000";
+                ModuleShell.Call(form, "tsbSave_Click");
+                form.Close();
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+
+            string line1 = null;
+            Open("BDA0610611", shown =>
+            {
+                Form form = shown();
+                line1 = Sheet(form, 120).Cells[6, 4].Text;
+                form.Close();
+            });
+            Assert.Equal(200000m, decimal.Parse(line1));
+
+            FxResult sent = Declare(() => new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报), FxServiceID.SB_ZZ_XGM);
+            Assert.True(sent.Flag, sent.Value);
+            Assert.Contains("<ybtse>6000.00</ybtse>", sent.Value);
+        }
+
+        [Fact]
+        public void PrepaymentSavesReloadsAndIsDeclared()
+        {
+            AddCompany(1);
+            UiRun ui = Open("BDA0610865", shown =>
+            {
+                Form form = shown();
+                SheetView yj = Sheet(form, 131);
+                yj.Cells[4, 2].Text = "P001";
+                yj.Cells[4, 4].Text = "示例项目";
+                yj.Cells[5, 2].Text = "哈尔滨市示例路2号";
+                // 建筑服务: sales, then the prepaid tax
+                yj.Cells[9, 2].Text = "10000";
+                yj.Cells[9, 5].Text = "183.49";
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+
+            string sales = null;
+            Open("BDA0610865", shown =>
+            {
+                sales = Sheet(shown(), 131).Cells[9, 2].Text;
+            });
+            Assert.Equal(10000m, decimal.Parse(sales));
+
+            FxResult sent = Declare(() => new SB_PackData_ZZYJ().GetBwData(EnumMonthSeasonYear.月申报), FxServiceID.SB_ZZ_YJ);
+            Assert.True(sent.Flag, sent.Value);
+            Assert.Contains("<ybtse>183.49</ybtse>", sent.Value);
+        }
+        [Fact]
+        public void CustomsSlipListSavesAndIsUploaded()
+        {
+            AddCompany(1);
+            UiRun ui = Open(tree =>
+            {
+                // 海关缴款书上传: a tree button whose Tag is its command
+                ButtonEx button = ModuleShell.All(tree).OfType<ButtonEx>().First(b => "OD_HG23_DKQDCmd".Equals(b.Tag));
+                typeof(ODBootTree2View).GetMethod("BTN_COM_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { button, EventArgs.Empty });
+            }, shown =>
+            {
+                Form form = shown();
+                SheetView list = Sheet(form, 9910);
+                string[] slip = { "190020261000000001-L01", "1900", "哈尔滨关区", "2026-11-05", "1300" };
+                for (int c = 0; c < slip.Length; c++) list.Cells[5, c + 1].Text = slip[c];
+                ModuleShell.Call(form, "tsbSave_Click_1");
+                // 上传 lists the saved slips; the checked ones are sent
+                frmOD_HG_HGSCXZ upload = new frmOD_HG_HGSCXZ();
+                upload.Show();
+                Application.DoEvents();
+                DataGridView grid = ModuleShell.Field<DataGridView>(upload, "dgvBXX");
+                grid.Rows[0].Cells["Column8"].Value = true;
+                ModuleShell.Call(upload, "tsbSearch_Click");
+                upload.Close();
+            });
+            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 数据传送完成。"));
+        }
+    }
+}
