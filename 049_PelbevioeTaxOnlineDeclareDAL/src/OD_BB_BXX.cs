@@ -11,24 +11,24 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModel(int BDH)
         {
-            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "BDH", BDH));
+            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST=IsMust,ORDERNO=OrderNo,SZ,SZLB,UISZDM,XMLPATH=XmlPath", r => XmlDbTable.Is(r, "BDH", BDH));
             return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public DataSet GetModelListAll()
         {
-            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH");
+            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST=IsMust,ORDERNO=OrderNo,SZ,SZLB,UISZDM,XMLPATH=XmlPath");
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX GetModelByName(string BMC)
         {
-            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "BMC", BMC));
+            DataSet ds = XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST=IsMust,ORDERNO=OrderNo,SZ,SZLB,UISZDM,XMLPATH=XmlPath", r => XmlDbTable.Is(r, "BMC", BMC));
             return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
         }
 
         public DataSet GetModelList(int UISZDM)
         {
-            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST,ORDERNO,SZ,SZLB,UISZDM,XMLPATH", r => XmlDbTable.Is(r, "UISZDM", UISZDM));
+            return XmlDbTable.Query("OD_BB_BXX", "BXH,BDH,BJC,BMC,BSM,ISMUST=IsMust,ORDERNO=OrderNo,SZ,SZLB,UISZDM,XMLPATH=XmlPath", r => XmlDbTable.Is(r, "UISZDM", UISZDM));
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX DataRowToModel(DataRow row)
