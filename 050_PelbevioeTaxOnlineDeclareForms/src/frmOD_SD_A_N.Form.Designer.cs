@@ -4,6 +4,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     {
         private System.ComponentModel.IContainer components = null;
 
+        public frmOD_SD_A_N()
+        {
+            InitializeComponent();
+        }
+
         #region Windows 窗体设计器生成的代码
 
         private void InitializeComponent()
