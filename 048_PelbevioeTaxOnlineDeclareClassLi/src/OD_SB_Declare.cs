@@ -40,6 +40,49 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 获取申报状态（网上申报的表：OD_BB_BSY / OD_BB_BXX / OD_SB_SBXX）：
+        /// 有申报记录时返回其 SBBZ；无申报记录时，本表本期已存数据返回 0，否则 4
+        /// </summary>
+        public new int GetDeclareState(int inBDH, string inSSSQ)
+        {
+            string nsrsbh = PublicInfo.Sys_Comp.NSRSBH;
+            bool saved = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(nsrsbh, inBDH, inSSSQ) != null;
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX bxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH);
+            if (bxx == null)
+            {
+                return saved ? 0 : 4;
+            }
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SB_SBXX sbxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModel(nsrsbh, bxx.SZLB.ToString(), inSSSQ);
+            if (sbxx == null)
+            {
+                return saved ? 0 : 4;
+            }
+            return sbxx.SBBZ;
+        }
+
+        /// <summary>
+        /// 判断是否已经配置报表（OD_BB_BXXSel）：511、513 按 421 查，其余按本表的 UISZDM
+        /// </summary>
+        public new bool IfExistsBxxSel(int inBDH, string inSSSQ)
+        {
+            int uiszdm;
+            if (inBDH == 511 || inBDH == 513)
+            {
+                uiszdm = 421;
+            }
+            else
+            {
+                Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX bxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH);
+                if (bxx == null)
+                {
+                    return false;
+                }
+                uiszdm = bxx.UISZDM;
+            }
+            return Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXXSel().GetModel(PublicInfo.Sys_Comp.NSRSBH, uiszdm, inBDH, inSSSQ) != null;
+        }
+
+        /// <summary>
         /// 海关数据上传的Http4J传值类：类型、纳税人识别号、报送内容、文件名、备注（按此顺序）
         /// </summary>
         public List<JDataBody> getArrayLst(string lx, string nsrsbh, string content, string fileName, string bz)
