@@ -61,24 +61,12 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
-        /// 判断是否已经配置报表（OD_BB_BXXSel）：511、513 按 421 查，其余按本表的 UISZDM
+        /// 国税报表本期是否选择了报表 inBDH（OD_BB_BXXSel）：511、513 按类别 421 查，其余按 OD_BB_BXX 中该表的类别；
+        /// TS_SB_Declare 的同名方法查的是地税报表
         /// </summary>
         public new bool IfExistsBxxSel(int inBDH, string inSSSQ)
         {
-            int uiszdm;
-            if (inBDH == 511 || inBDH == 513)
-            {
-                uiszdm = 421;
-            }
-            else
-            {
-                Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX bxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH);
-                if (bxx == null)
-                {
-                    return false;
-                }
-                uiszdm = bxx.UISZDM;
-            }
+            int uiszdm = (inBDH == 511 || inBDH == 513) ? 421 : Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH).UISZDM;
             return Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXXSel().GetModel(PublicInfo.Sys_Comp.NSRSBH, uiszdm, inBDH, inSSSQ) != null;
         }
 
