@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.BLLFactory;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.ODIncomeTax
+{
+    /// <summary>
+    /// The corporate income tax returns of 国税申报 (report categories 1440, 421, 422, 423): each form opens its sheets from
+    /// the report rows and layouts, saves what is typed, shows it again when opened anew, checks a wrong figure, and its
+    /// request (built from the request templates) is taken by the stand-in bureau.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class IncomeTaxReturnTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public IncomeTaxReturnTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 1, HYDM = "6510", HYDMMX = "6510", FxDjxh = "10112301000000000001",
+                FxZgswjDm = "12301020000", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020100", G3_djxh = "10112301000000000001",
+                ZGSWJG = "12301000000", SFSDS = 1, QYSDSYJLB = "A", QYSDSYJBZ = 1, SFSDSNB = 1, QYSDSNLB = "A", QYSDSN_A_KJLX = 1, OD_SB_SBFS = 1, CIsDefault = 1, FxFddbrhfzrhyzxm = "张三"
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        private static object Invoke(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>the sheet of report bdh, made active as a click on its tab makes it (its layout and saved data load)</summary>
+        private static SheetView Sheet(Form form, int bdh)
+        {
+            FpSpread fp = (FpSpread)form.GetType().GetField("fpSpread1", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            SheetView sv = fp.Sheets.Cast<SheetView>().First(s => Convert.ToInt32(s.Tag) == bdh);
+            if (fp.ActiveSheet != sv)
+            {
+                form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, true);
+                fp.ActiveSheet = sv;
+            }
+            return fp.Sheets.Cast<SheetView>().First(s => Convert.ToInt32(s.Tag) == bdh);
+        }
+
+        /// <summary>
+        /// opens the form, types the cells of report bdh (row, column, text triples) and saves; then opens the form anew
+        /// and returns that sheet's texts
+        /// </summary>
+        private static Func<int, int, string> SaveAndReopen(UiRun ui, Func<Form> make, int bdh, params object[] cells)
+        {
+            Dictionary<string, string> read = new Dictionary<string, string>();
+            ui.Run(() =>
+            {
+                Form form = make();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, bdh);
+                for (int i = 0; i < cells.Length; i += 3)
+                {
+                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
+                }
+                Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.Close();
+                form = make();
+                form.Show();
+                Application.DoEvents();
+                sv = Sheet(form, bdh);
+                for (int r = 0; r < sv.RowCount; r++)
+                    for (int c = 0; c < sv.ColumnCount; c++)
+                        read[r + "/" + c] = sv.Cells[r, c].Text;
+                form.Close();
+            }, 120000);
+            return (r, c) => read[r + "/" + c];
+        }
+
+        private static string Node(string xml, string xpath)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            return doc.SelectSingleNode(xpath).InnerText;
+        }
+
+        [Fact]
+        public void AnnualReturnASavesShowsAgainChecksItsBasicInformationAndCorrectsAFiledReturn()
+        {
+            UiRun ui = new UiRun();
+            Func<int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SD_A_N(), 40100000, 3, 3, "1000", 4, 3, "600");
+            Assert.Contains("frmOkMsg: 保存成功!", ui.Messages);
+            Assert.Equal("1000.00", cell(3, 3));
+            Assert.Equal("600.00", cell(4, 3));
+
+            // A000000 without its 101 type code is refused with the code's message.
+            ui.Run(() =>
+            {
+                using (frmOD_SD_A_N form = new frmOD_SD_A_N())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Sheet(form, 40000003);
+                    Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                }
+            }, 120000);
+            Assert.Contains(ui.Messages, m => m.Contains("101纳税申报企业类型（填写代码）不能为空！"));
+            Assert.Null(BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 40000003, OD_SB_Date.YearString));
+
+            // The form's 申报 corrects the year's filed return: it finds its voucher, sends the schedules (10069) and the
+            // corrected return (10086 around the saved reports).
+            FxResult filed = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.Qysds2014NdA", "<taxML><skssqq>" + OD_SB_Date.YearStartString + "</skssqq><skssqz>"
+                + OD_SB_Date.YearEndString + "</skssqz><ybtse>0</ybtse></taxML>", EnumMonthSeasonYear.Y);
+            Assert.True(filed.Flag, filed.Value);
+            ui.Run(() =>
+            {
+                using (frmOD_SD_A_N form = new frmOD_SD_A_N())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Invoke(form, "gzsbDeclare_Click_Click", null, EventArgs.Empty);
+                }
+            }, 120000);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
+        }
+
+        [Fact]
+        public void PrepaymentReturnASavesShowsAgainRefusesANegativeTaxAndItsRequestIsTaken()
+        {
+            UiRun ui = new UiRun();
+            Func<Form> make = () => new frmOD_SD_A_YJ(EnumMonthSeasonYear.Month);
+            Func<int, int, string> cell = SaveAndReopen(ui, make, 516, 3, 1, "按照实际利润额预缴", 4, 1, "一般企业", 7, 6, "100000", 8, 6, "60000", 9, 6, "40000", 15, 6, "40000", 17, 6, "10000",
+                21, 6, "10000", 30, 1, "否", 30, 3, "否", 31, 1, "否", 33, 1, "350", 33, 5, "400", 34, 1, "100", 34, 5, "120", 35, 1, "否", 35, 5, "否");
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal("100000.00", cell(7, 6));
+            Assert.Equal("否", cell(30, 1));
+            Assert.Equal("350", cell(33, 1));
+
+            // line 11 below zero is refused
+            ui.Run(() =>
+            {
+                Form form = make();
+                form.Show();
+                Application.DoEvents();
+                Sheet(form, 516).Cells[17, 6].Text = "-5";
+                Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.Close();
+            }, 120000);
+            Assert.Contains("frmWarnMsg: 所得税月（季）度预缴纳税申报表（A类）第11行必须大于等于0.00", ui.Messages);
+
+            // The request the form builds from HXZGSB10122Request.xml carries the saved lines; the bureau takes the amount due.
+            string request = null;
+            ui.Run(() =>
+            {
+                Form form = make();
+                request = (string)Invoke(form, "GetBwData", EnumMonthSeasonYear.月, "", "", "sbcwgz", PublicInfo.Sys_Comp.FxDjxh, "", "BDA0611033", "11");
+                form.Dispose();
+            });
+            Assert.Equal("100000", Node(request, "taxML/qysdsczzsyjdSbbdxxVO/A200000Ywbd/sbbxxForm/*[1]"));
+            Assert.Equal("10000", Node(request, "taxML/qysdsczzsyjdSbbdxxVO/A200000Ywbd/sbbxxForm/*[15]"));
+            Assert.Null(new XmlDocument { InnerXml = request }.SelectSingleNode("//A201010Ywbd"));
+            FxResult taken = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.Qysds2018YjdA", request, EnumMonthSeasonYear.月);
+            Assert.True(taken.Flag, taken.Value);
+            Assert.Equal("10000.00", Node(taken.Value, "taxML/ybtse"));
+        }
+
+        [Fact]
+        public void PrepaymentReturnBSavesShowsAgainAndItsRequestCarriesTheLines()
+        {
+            PublicInfo.Sys_Comp.QYSDSYJLB = "B";
+            UiRun ui = new UiRun();
+            Func<Form> make = () => new frmOD_SD_B_YJN { MonthSeasonYear = EnumMonthSeasonYear.Month };
+            Func<int, int, string> cell = SaveAndReopen(ui, make, 581, 3, 1, "核定应税所得率（能核算收入总额的）", 5, 4, "100000", 23, 1, "350", 23, 3, "400",
+                24, 1, "100", 24, 3, "120", 25, 1, "否", 25, 3, "否");
+            Assert.Equal("100000.00", cell(5, 4));
+            Assert.Equal("否", cell(25, 3));
+
+            string request = null;
+            ui.Run(() =>
+            {
+                Form form = make();
+                request = (string)Invoke(form, "GetBwData", EnumMonthSeasonYear.Month, "", "", "", PublicInfo.Sys_Comp.FxDjxh, "", "BDA0611038", "11");
+                form.Dispose();
+            });
+            Assert.Equal("100000", Node(request, "//qysdsyddhndnssbbblFrom/*[5]"));
+            Assert.Equal(PublicInfo.Sys_Comp.NSRSBH, Node(request, "//nsrxxFrom/*[1]"));
+        }
+
+        [Fact]
+        public void BranchAnnualReturnSavesShowsAgainAndPacksTheThreeFigures()
+        {
+            UiRun ui = new UiRun();
+            Func<int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SDS_NB_FZJG(), 543, 19, 6, "5000", 27, 6, "3000", 28, 6, "2000");
+            Assert.Contains("frmOkMsg: 保存成功!", ui.Messages);
+            Assert.Equal("5000.00", cell(19, 6));
+            Assert.Equal("2000.00", cell(28, 6));
+
+            string request = new SB_PackData_FZJG().GetBwData(EnumMonthSeasonYear.Year);
+            Assert.Equal("5000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[13]"));
+            Assert.Equal("3000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[24]"));
+            Assert.Equal("2000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[25]"));
+        }
+    }
+}
