@@ -218,8 +218,8 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 pnl1 = new Panel { Name = "pnl1", Dock = DockStyle.Top, Height = 36 };
                 Label lblGp1 = new Label
                 {
-                    Name = "lblGp1", Dock = DockStyle.Top, Height = 36, Tag = "1", Text = "申报清册", Cursor = Cursors.Hand,
-                    Image = free ? Resources.Gp9Free11 : Resources.r1_c4_s1, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleCenter
+                    Name = "lblGp1", Dock = DockStyle.Top, Height = 36, Tag = "1", Cursor = Cursors.Hand,
+                    Image = free ? Resources.Gp9Free11 : Resources.r1_c4_s1, ImageAlign = ContentAlignment.MiddleLeft
                 };
                 lblGp1.Click += lblGp_Click;
                 pnl1.Controls.Add(lblGp1);

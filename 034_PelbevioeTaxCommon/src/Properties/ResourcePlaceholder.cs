@@ -19,6 +19,20 @@ namespace Pelbevio.eTax.Common
         }
 
         /// <summary>
+        /// 文字图片：一组导航的标题图（图上只有标题文字），标题取自该组的按钮
+        /// </summary>
+        public static Bitmap Caption(string text)
+        {
+            Bitmap image = new Bitmap(190, 36);
+            using (Graphics g = Graphics.FromImage(image))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 10.5f, FontStyle.Bold))
+            {
+                g.DrawString(text, font, Brushes.Black, 24, 9);
+            }
+            return image;
+        }
+
+        /// <summary>
         /// 程序图标
         /// </summary>
         public static Icon Icon()
