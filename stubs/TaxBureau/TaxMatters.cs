@@ -295,10 +295,12 @@ namespace TaxBureau
             // the registration list as the tax-matter forms read it (in the dataspec namespace, as 文化事业建设费报告 reads it)
             sb.Append("<nsrxxGrid xmlns=\"http://www.chinatax.gov.cn/dataspec/\"><nsrxxGridlb>" + X("djxh", djxh) + X("nsrsbh", Attr(tp, "NSRSBH")));
             foreach (string c in new[] { "nsrmc", "zgswj_dm", "zgswskfj_dm", "nsrzt_dm", "djzclx_dm", "fddbrxm", "fddbrsfzjlx_dm", "fddbrsfzjhm", "zcdz", "scjydz",
-                "dwlsgx_dm", "lrr_dm", "hy_dm" })
+                "dwlsgx_dm", "lrr_dm", "hy_dm", "jyfw" })
                 sb.Append(X(TaxmlName(c), Col(nsr, c)));
-            foreach (string c in new[] { "cwfzrxm", "cwfzrgddh", "cwfzryddh", "fddbryddh", "scjydyzbm", "scjydlxdh" })
+            foreach (string c in new[] { "cwfzrxm", "cwfzrgddh", "cwfzryddh", "fddbryddh", "scjydyzbm", "scjydlxdh", "zcdlxdh", "zczb" })
                 sb.Append(X(TaxmlName(c), Col(kz, c)));
+            // the licence's date of issue (开业设立日期) and the tax branch's name, as 涉税专业服务机构信息采集 reads them
+            sb.Append(X("kyslrq", Col(RowsOf("dj_pzjgxx", djxh).FirstOrDefault(), "kyslrq")) + X("zgswskfjmc", CodeName("dm_gy_swjg", Col(nsr, "zgswskfj_dm"))));
             sb.Append("</nsrxxGridlb></nsrxxGrid>");
 
             sb.Append("<nsrjbxx><nsrjbxxlb>");

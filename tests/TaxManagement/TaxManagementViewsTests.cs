@@ -399,7 +399,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal(130D, Convert.ToDouble(total));
         }
 
-        [Fact(Skip = "opening the form reads the registration (SJJZ.DJ.DJXXCX.Submit); the taxpayer's Djxx lacks zcdlxdh, kyslrq, zczb, jyfw and zgswskfjmc, which the form reads")]
+        [Fact]
         public void ProfessionalFirmSheetIsFilledCheckedAndFiled()
         {
             UiRun ui = new UiRun();
@@ -417,7 +417,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 sheet.Cells[8, 5].Text = "李四";
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
             });
-            Assert.Contains(ui.Messages, m => m.Contains("经办人员不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("是否设立党组织不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
         }
     }
