@@ -260,13 +260,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             int iType1 = PublicInfo.Sys_Comp.CW_YJNBZ;
             string msg = null;
             string spanText = string.Empty;
-            // There is no quarterly case here, so a quarterly filer reads the monthly period key
-            // and the span text stays empty.
             switch (iType1)
             {
                 case 1:
                     msg = OD_SB_Date.MonthString;
                     spanText = OD_SB_Date.MonthSpanString;
+                    break;
+                case 2:
+                    msg = OD_SB_Date.SeasonString;
+                    spanText = OD_SB_Date.SeasonSpanString;
                     break;
                 case 3:
                     msg = OD_SB_Date.YearString;
