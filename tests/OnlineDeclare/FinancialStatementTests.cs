@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.Tests.ODFinancial
         }
 
         /// <summary>Opens the form, types the figures into sheet bdh and saves it with the form's 保存; then reads the cells in a new form.</summary>
-        private static string[] SaveAndReload(Func<Form> make, int bdh, int[][] cells, string text, UiRun ui)
+        private static string[] SaveAndReload(Func<Form> make, int bdh, int[][] cells, string text, UiRun ui, Action<SheetView> fill = null)
         {
             string[] shown = null;
             ui.Run(() =>
@@ -67,6 +67,7 @@ namespace Pelbevio.eTax.Tests.ODFinancial
                             Assert.False(sheet.Cells[c[0], c[1]].Locked, form.Name + " " + bdh + ": [" + c[0] + "," + c[1] + "] is not an input cell");
                             sheet.Cells[c[0], c[1]].Text = text;
                         }
+                        if (fill != null) fill(sheet);
                         Call(form, "tsbSave_Click");
                     }
                     else
@@ -104,6 +105,21 @@ namespace Pelbevio.eTax.Tests.ODFinancial
                 Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), f.Item3 + ": " + string.Join(" | ", ui.Messages));
                 Assert.True(shown.SequenceEqual(new[] { "1500.00", "1500.00" }), f.Item3 + ": " + string.Join(",", shown) + " | " + string.Join(" | ", ui.Messages) + " | " + Pelbevio.eTax.Common.DBUtility.DbHelperSQL.Query("select group_concat(BXH||':'||BDH||':'||SSSQ) from OD_BB_BSY").Tables[0].Rows[0][0] + " | " + Pelbevio.eTax.Common.DBUtility.DbHelperSQL.Query("select group_concat(LC||'='||QMYE) from OD_CW_XQY_Zcfzb").Tables[0].Rows[0][0]);
             }
+        }
+
+        [Fact]
+        public void TheRelatedPartyReportChecksItsSummaryAndSavesIt()
+        {
+            Company(0);
+            // 列1 of the summary's first line wants G102000 chosen as well, which it is not
+            UiRun refused = new UiRun();
+            SaveAndReload(() => new frmOD_GL(), 8003, new[] { new[] { 5, 2 } }, "100", refused);
+            Assert.Contains(refused.Messages, m => m.Contains("需要填写表G102000"));
+            // 债资比例 needs no other sheet: with the 400 question answered (否), it is saved and shows again
+            UiRun ui = new UiRun();
+            string[] shown = SaveAndReload(() => new frmOD_GL(), 8003, new[] { new[] { 22, 0 }, new[] { 22, 3 } }, "250", ui, s => s.Cells[26, 2].Value = 1);
+            Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", ui.Messages));
+            Assert.Equal(new[] { "250.00", "250.00" }, shown);
         }
 
         [Fact]
