@@ -123,6 +123,22 @@ namespace Pelbevio.eTax.Tests.ODFinancial
         }
 
         [Fact]
+        public void TheLocalRelatedPartyReportSavesItsSummaryAndAPartyWithItsCountry()
+        {
+            Company(0);
+            UiRun ui = new UiRun();
+            string[] shown = SaveAndReload(() => new Pelbevio.eTax.TaxService.Forms.frmTS_GL(), 8003, new[] { new[] { 22, 0 } }, "80", ui, s => s.Cells[26, 2].Value = 1);
+            Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", ui.Messages));
+            Assert.Equal(new[] { "80.00" }, shown);
+            // a related party: its country cell starts as 中华人民共和国, which the local country list holds
+            UiRun party = new UiRun();
+            string[] named = SaveAndReload(() => new Pelbevio.eTax.TaxService.Forms.frmTS_GL(), 8004, new[] { new[] { 4, 1 } }, "示例关联企业", party,
+                s => { s.Cells[4, 2].Text = "1 法人"; s.Cells[4, 4].Text = "税务登记证"; s.Cells[4, 5].Text = "912301000000000002"; s.Cells[4, 6].Text = "A"; s.Cells[4, 7].Text = "2026-01-01"; s.Cells[4, 8].Text = "2026-12-31"; });
+            Assert.True(party.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", party.Messages));
+            Assert.Equal(new[] { "示例关联企业" }, named);
+        }
+
+        [Fact]
         public void TheSmallEnterpriseBalanceSheetIsRefusedWithoutItsTotal()
         {
             Company(1);
