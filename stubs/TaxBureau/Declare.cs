@@ -85,6 +85,9 @@ namespace TaxBureau
         [Service("C00.TY.JGCX.fkjgcx")]
         private string AcceptanceResult(Call call)
         {
+            // the financial-statement forms fetch the result of the query they have just made (FinancialStatements.cs) this way
+            XmlElement last = FirstText(call.Content, "lsh") == string.Empty ? Submissions(call.Nsrsbh).LastOrDefault() : null;
+            if (last != null && Attr(last, "ServiceId") == "SJJZ.SB.CWBBZDBACX.Commom") return Text(last.SelectSingleNode("Answer"));
             XmlElement s = FindSubmission(call.Nsrsbh, FirstText(call.Content, "lsh"));
             if (s == null)
             {
