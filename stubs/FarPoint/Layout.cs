@@ -129,6 +129,8 @@ namespace FarPoint.Win.Spread
         {
             string[] items = A(e, "Items") == null ? new string[0] : A(e, "Items").Split('|');
             string[] data = A(e, "ItemData") == null ? null : A(e, "ItemData").Split('|');
+            // a list's value: its index where the code reads an int, else the chosen item's data or text
+            EditorValue value = A(e, "EditorValue") == "Index" ? EditorValue.Index : data != null ? EditorValue.ItemData : EditorValue.String;
             switch (A(e, "CellType"))
             {
                 case "Number":
@@ -141,9 +143,9 @@ namespace FarPoint.Win.Spread
                         MaximumValue = A(e, "Max") == null ? 99999999999999 : F(e, "Max", 0)
                     };
                 case "ComboBox":
-                    return new ComboBoxCellType { Items = items, ItemData = data, EditorValue = A(e, "EditorValue") == "Index" ? EditorValue.Index : data != null ? EditorValue.ItemData : EditorValue.String, Editable = B(e, "Editable") ?? false };
+                    return new ComboBoxCellType { Items = items, ItemData = data, EditorValue = value, Editable = B(e, "Editable") ?? false };
                 case "MultiOption":
-                    return new MultiOptionCellType { Items = items, ItemData = data, EditorValue = A(e, "EditorValue") == "Index" ? EditorValue.Index : data != null ? EditorValue.ItemData : EditorValue.String };
+                    return new MultiOptionCellType { Items = items, ItemData = data, EditorValue = value };
                 case "CheckBox": return new CheckBoxCellType();
                 case "DateTime":
                     return new DateTimeCellType { DateTimeFormat = DateTimeFormat.UserDefined, UserDefinedFormat = A(e, "Format") ?? "yyyy-MM-dd" };
