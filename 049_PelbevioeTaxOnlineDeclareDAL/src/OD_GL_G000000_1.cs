@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.DLHS114 = int.Parse(row["DLHS114"].ToString());
                 }
-                if ((row["FDDBR113"] != null) && (row["FDDBR113"].ToString() != ""))
+                if (row["FDDBR113"] != null)
                 {
                     model.FDDBR113 = row["FDDBR113"].ToString();
                 }
@@ -114,7 +114,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JYDZ104DJS = row["JYDZ104DJS"].ToString();
                 }
-                if ((row["JYDZ104GJ"] != null) && (row["JYDZ104GJ"].ToString() != ""))
+                if (row["JYDZ104GJ"] != null)
                 {
                     model.JYDZ104GJ = row["JYDZ104GJ"].ToString();
                 }
@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.JYDZ104SF = row["JYDZ104SF"].ToString();
                 }
-                if ((row["JYFW105"] != null) && (row["JYFW105"].ToString() != ""))
+                if (row["JYFW105"] != null)
                 {
                     model.JYFW105 = row["JYFW105"].ToString();
                 }
@@ -170,7 +170,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.SSHY111 = row["SSHY111"].ToString();
                 }
-                if ((row["SSJYS118"] != null) && (row["SSJYS118"].ToString() != ""))
+                if (row["SSJYS118"] != null)
                 {
                     model.SSJYS118 = row["SSJYS118"].ToString();
                 }
@@ -210,7 +210,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.ZGDSJG107 = row["ZGDSJG107"].ToString();
                 }
-                if ((row["ZGGSJG106"] != null) && (row["ZGGSJG106"].ToString() != ""))
+                if (row["ZGGSJG106"] != null)
                 {
                     model.ZGGSJG106 = row["ZGGSJG106"].ToString();
                 }

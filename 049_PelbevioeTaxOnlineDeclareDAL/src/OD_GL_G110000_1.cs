@@ -126,11 +126,11 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.XYQXQSRQ = DateTime.Parse(row["XYQXQSRQ"].ToString());
                 }
-                if ((row["XYSJNR"] != null) && (row["XYSJNR"].ToString() != ""))
+                if (row["XYSJNR"] != null)
                 {
                     model.XYSJNR = row["XYSJNR"].ToString();
                 }
-                if ((row["XYXH"] != null) && (row["XYXH"].ToString() != ""))
+                if (row["XYXH"] != null)
                 {
                     model.XYXH = row["XYXH"].ToString();
                 }

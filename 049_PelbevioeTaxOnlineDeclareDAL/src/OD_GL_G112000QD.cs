@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 {
                     model.LC = int.Parse(row["LC"].ToString());
                 }
-                if ((row["BJXH"] != null) && (row["BJXH"].ToString() != ""))
+                if (row["BJXH"] != null)
                 {
                     model.BJXH = row["BJXH"].ToString();
                 }
