@@ -760,6 +760,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(543).SZLB.ToString();
                 case "重点税源":
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(807).SZLB.ToString();
+                case "关联业务往来报告表":
+                    return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(8002).SZLB.ToString();
             }
             return "";
         }
