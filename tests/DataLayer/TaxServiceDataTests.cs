@@ -236,6 +236,9 @@ namespace Pelbevio.eTax.Tests.DataLayer
         [Fact]
         public void CodeListsReadAllAndLookUpByName()
         {
+            // the starting database ships both lists (TS_BB_BXX/E.sql); this reads two rows of its own
+            Sql("delete from TS_BB_DM_Country");
+            Sql("delete from TS_BB_DM_HBDM");
             Sql("insert into TS_BB_DM_Country(GJMC,GJDM,PYJC,ORDERNUM,ID) values ('新加坡','702','XJP',2,20)");
             Sql("insert into TS_BB_DM_Country(GJMC,GJDM,PYJC,ORDERNUM,ID) values ('日本','392','RB',1,10)");
             Sql("insert into TS_BB_DM_HBDM(HBSZ_DM,MC) values ('156','人民币')");

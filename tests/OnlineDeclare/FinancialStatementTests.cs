@@ -123,6 +123,52 @@ namespace Pelbevio.eTax.Tests.ODFinancial
         }
 
         [Fact]
+        public void TheRelatedPartyReportIsPackedFromItsSavedSheets()
+        {
+            Company(0);
+            PublicInfo.Sys_Comp.ZGSWRY_DM = "";   // as the extracted company has it; the packer writes it into 受理信息
+            // the currency list the 108/109/120 cells are looked up in (part D ships it)
+            if (Pelbevio.eTax.Common.DBUtility.DbHelperSQL.Query("select count(*) from OD_BB_DM_HBDM where HBMC='人民币'").Tables[0].Rows[0][0].ToString() == "0")
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("insert into OD_BB_DM_HBDM(HBMC,HBSZ_DM) values('人民币','156')");
+            UiRun cover = new UiRun();
+            SaveAndReload(() => new frmOD_GL(), 8001, new int[0][], "", cover);
+            // the enterprise: every question answered, one department, one manager, one shareholder; 119 股票市场 stays empty
+            UiRun info = new UiRun();
+            SaveAndReload(() => new frmOD_GL(), 8002, new[] { new[] { 4, 1 } }, "示例纳税人有限公司", info, s =>
+            {
+                s.Cells[2, 0].Value = 0;
+                s.Cells[5, 1].Text = "912301000000000001";
+                foreach (int r in new[] { 4, 5 }) { s.Cells[r, 6].Text = "230000 黑龙江省"; s.Cells[r, 8].Text = "230100 哈尔滨市"; }
+                s.Cells[6, 1].Text = "软件开发"; s.Cells[7, 1].Text = "中华人民共和国"; s.Cells[8, 1].Text = "示例控股有限公司";
+                s.Cells[7, 6].Text = "1000000"; s.Cells[8, 6].Text = "1000000"; s.Cells[7, 8].Text = "110 国有企业"; s.Cells[8, 8].Text = "支撑软件开发 6512";
+                s.Cells[9, 3].Text = "张三";
+                foreach (int[] c in new[] { new[] { 9, 1 }, new[] { 9, 8 }, new[] { 10, 2 }, new[] { 11, 1 }, new[] { 12, 1 }, new[] { 13, 2 }, new[] { 14, 1 }, new[] { 15, 1 }, new[] { 16, 1 }, new[] { 17, 1 }, new[] { 18, 1 }, new[] { 19, 2 }, new[] { 20, 7 }, new[] { 21, 5 }, new[] { 21, 7 } })
+                    s.Cells[c[0], c[1]].Value = 1;
+                s.Cells[21, 1].Value = 0;
+                s.Cells[24, 1].Text = "财务部"; s.Cells[24, 2].Text = "哈尔滨市"; s.Cells[24, 6].Text = "5"; s.Cells[24, 7].Text = "全资";
+                s.Cells[29, 1].Text = "总经理"; s.Cells[29, 2].Text = "张三"; s.Cells[29, 4].Text = "居民身份证"; s.Cells[29, 5].Text = "230102198001010011";
+                s.Cells[29, 6].Text = "2020-01-01"; s.Cells[29, 7].Text = "2030-12-31"; s.Cells[29, 8].Text = "董事会";
+                s.Cells[34, 1].Text = "示例控股有限公司"; s.Cells[34, 2].Text = "1 法人"; s.Cells[34, 4].Text = "110 国有企业"; s.Cells[34, 5].Text = "营业执照";
+                s.Cells[34, 6].Text = "912301000000000009"; s.Cells[34, 7].Text = "2020-01-01"; s.Cells[34, 8].Text = "1";
+            });
+            Assert.True(info.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", info.Messages));
+            UiRun summary = new UiRun();
+            SaveAndReload(() => new frmOD_GL(), 8003, new[] { new[] { 22, 0 } }, "250", summary, s => s.Cells[26, 2].Value = 1);
+            UiRun party = new UiRun();
+            SaveAndReload(() => new frmOD_GL(), 8004, new[] { new[] { 4, 1 } }, "示例关联人", party,
+                s => { s.Cells[4, 2].Text = "3 自然人"; s.Cells[4, 4].Text = "身份证"; s.Cells[4, 5].Text = "230102198001010022"; s.Cells[4, 7].Text = "2020-01-01"; s.Cells[4, 8].Text = "2030-12-31"; });
+            Assert.True(party.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", party.Messages));
+
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(new SB_PackData_GL().GetBwData(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.年度));
+            Assert.Equal("10112301000000000001", doc.SelectSingleNode("taxML/SBSBbcTjqtxxVO/djxh").InnerText);
+            Assert.Equal("示例控股有限公司", doc.SelectSingleNode("taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/qygdxxGrid/*[1]/*[1]").InnerText);
+            Assert.Equal("示例关联人", doc.SelectSingleNode("taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G101000/glgxbGrid/*[1]/*[1]").InnerText);
+            // the sheets not chosen leave no section
+            Assert.Null(doc.SelectSingleNode("taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G102000"));
+        }
+
+        [Fact]
         public void TheLocalRelatedPartyReportSavesItsSummaryAndAPartyWithItsCountry()
         {
             Company(0);
