@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
     {
         /// <summary>
         /// The rows of the file that <paramref name="where"/> keeps (all when null), as a DataSet with one table whose
-        /// columns are <paramref name="columns"/> ("COL" or "COL=Attribute" where the file names the column otherwise).
+        /// columns are <paramref name="columns"/> ("COL" or "COL=Attribute" where the file names the column otherwise; names compare without case, so IsMust answers ISMUST).
         /// </summary>
         public static DataSet Query(string table, string columns, Func<DataRow, bool> where = null)
         {
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 DataRow row = dt.NewRow();
                 foreach (string[] c in map)
                 {
-                    XmlAttribute a = e.Attributes[c.Length > 1 ? c[1] : c[0]];
+                    XmlAttribute a = e.Attributes.Cast<XmlAttribute>().FirstOrDefault(x => string.Equals(x.Name, c.Length > 1 ? c[1] : c[0], StringComparison.OrdinalIgnoreCase));
                     row[c[0]] = a == null ? (object)DBNull.Value : a.Value.Trim();
                 }
                 if (where == null || where(row)) dt.Rows.Add(row);
