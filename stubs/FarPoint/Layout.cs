@@ -10,7 +10,7 @@
 //           RowSpan="1" ColumnSpan="2" Tag="1" Note="" BackColor="#FFFFC0" ForeColor="Red"
 //           HAlign="Left|Center|Right" VAlign="Top|Center|Bottom" Font="宋体,9,Bold" Border="Thin|Medium|None"
 //           CellType="Text|General|Number|Currency|ComboBox|CheckBox|DateTime|Button|MultiOption"
-//           DecimalPlaces="2" Min="0" Max="999" Items="是|否" ItemData="Y|N" Editable="false"
+//           DecimalPlaces="2" Min="0" Max="999" Items="是|否" ItemData="Y|N" EditorValue="Index" Editable="false"
 //           Format="yyyy-MM-dd" WordWrap="true" MaxLength="20" CanFocus="true" />
 //   </Sheet>
 // </FpSpread>
@@ -141,7 +141,7 @@ namespace FarPoint.Win.Spread
                         MaximumValue = A(e, "Max") == null ? 99999999999999 : F(e, "Max", 0)
                     };
                 case "ComboBox":
-                    return new ComboBoxCellType { Items = items, ItemData = data, EditorValue = data != null ? EditorValue.ItemData : EditorValue.String, Editable = B(e, "Editable") ?? false };
+                    return new ComboBoxCellType { Items = items, ItemData = data, EditorValue = A(e, "EditorValue") == "Index" ? EditorValue.Index : data != null ? EditorValue.ItemData : EditorValue.String, Editable = B(e, "Editable") ?? false };
                 case "MultiOption":
                     return new MultiOptionCellType { Items = items, ItemData = data, EditorValue = data != null ? EditorValue.ItemData : EditorValue.String };
                 case "CheckBox": return new CheckBoxCellType();
