@@ -36,7 +36,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             {
                 return this.DataRowToModel(ds.Tables[0].Rows[0]);
             }
-            return null;
+            // The forms append the code of whatever name a cell holds (a 合计 line, an empty line): an unknown name gives an empty entry.
+            return new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm();
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm GetModelByDM(string ZSPMDM)

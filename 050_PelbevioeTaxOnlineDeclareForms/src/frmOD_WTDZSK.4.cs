@@ -149,7 +149,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         mxBGB.BDZNSRMC = sv.Cells[l + 3, 1].Text.Trim();//被代征人名称
                         mxBGB.BDZCBMC = sv.Cells[l + 3, 2].Text.Trim();//被代征人出包名称
                         mxBGB.BDZCBSBH = sv.Cells[l + 3, 3].Text.Trim();//被代征人出包单位识别号
-                        string gjdm = BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sv.Cells[l + 3, 4].Text).gjdm;//国际代码
                         // An empty country cell is saved as an empty string and not as "|code".
                         if (sv.Cells[l + 3, 4].Text != "")
                         {
