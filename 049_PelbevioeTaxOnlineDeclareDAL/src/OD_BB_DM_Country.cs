@@ -17,7 +17,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country GetModelMC(string GJMC)
         {
             DataSet ds = XmlDbTable.Query("OD_BB_DM_Country", "GJDM,GJJC,GJMC,ORDERNUM,PYJC,PYJM", r => XmlDbTable.Is(r, "GJMC", GJMC));
-            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : null;
+            // The forms append the code of whatever a country cell holds (an empty one, a 合计 line): an unknown name gives an empty entry.
+            return ds.Tables[0].Rows.Count > 0 ? this.DataRowToModel(ds.Tables[0].Rows[0]) : new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country();
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Country DataRowToModel(DataRow row)

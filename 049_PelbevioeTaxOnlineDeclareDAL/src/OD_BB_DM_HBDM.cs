@@ -28,7 +28,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             {
                 return this.DataRowToModel(ds.Tables[0].Rows[0]);
             }
-            return null;
+            // The forms append the code of whatever a currency cell holds (an empty or locked one): an unknown name gives an empty entry.
+            return new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM();
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HBDM GetModelDM(string HBSZ_DM)

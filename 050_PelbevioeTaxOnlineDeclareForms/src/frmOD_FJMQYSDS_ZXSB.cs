@@ -932,7 +932,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // Holds the stored flag as a string. A value of -1 means the cell was empty or
                     // could not be read as an int at save time.
-                    sv.Cells[24, 3].Value = YuSuanLst3[i].SFZFBZ.ToString();
+                    sv.Cells[24, 3].Value = YuSuanLst3[i].SFZFBZ;
                     sv.Cells[24, 5].Text = YuSuanLst3[i].HTZJE.ToString();
                     sv.Cells[25, 1].Text = YuSuanLst3[i].SFXSSSXDDY.ToString();
                     sv.Cells[26, 1].Text = YuSuanLst3[i].SFXSQTXDDY.ToString();

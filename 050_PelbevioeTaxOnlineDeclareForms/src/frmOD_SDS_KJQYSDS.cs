@@ -842,7 +842,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else
                         sv.Cells[24, 1].Text = "";
-                    sv.Cells[24, 3].Value = modsdsqyLst3[i].SFZFBZ.ToString();
+                    sv.Cells[24, 3].Value = modsdsqyLst3[i].SFZFBZ;
                     sv.Cells[24, 5].Text = modsdsqyLst3[i].HTZJE.ToString();
                     sv.Cells[25, 1].Text = modsdsqyLst3[i].SFXSSSXDDY.ToString();
                     sv.Cells[26, 1].Text = modsdsqyLst3[i].SFXSQTXDDY.ToString();

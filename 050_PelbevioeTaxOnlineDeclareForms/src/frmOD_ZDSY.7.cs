@@ -157,13 +157,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         try
                         {
-                            // The answer cell holds an int code. Empty, "-1" or any value that
-                            // cannot be cast to int is stored as -1. The cast is (int) then
-                            // decimal, so a boxed non-int value falls to the catch and also
-                            // becomes -1.
+                            // The answer cell holds the chosen position (the load puts back the stored
+                            // decimal). Empty, "-1" or a value that is no number is stored as -1.
                             if (sheetView.Cells[j + 2, 1].Value.ToString() != "-1")
                             {
-                                model.YYC = (decimal)(int)sheetView.Cells[j + 2, 1].Value;
+                                model.YYC = Convert.ToDecimal(sheetView.Cells[j + 2, 1].Value);
                             }
                             else
                             {
