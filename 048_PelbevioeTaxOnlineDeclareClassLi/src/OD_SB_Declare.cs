@@ -40,6 +40,16 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 国税报表本期是否选择了报表 inBDH（OD_BB_BXXSel）：511、513 按类别 421 查，其余按 OD_BB_BXX 中该表的类别；
+        /// TS_SB_Declare 的同名方法查的是地税报表
+        /// </summary>
+        public new bool IfExistsBxxSel(int inBDH, string inSSSQ)
+        {
+            int uiszdm = (inBDH == 511 || inBDH == 513) ? 421 : Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH).UISZDM;
+            return Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXXSel().GetModel(PublicInfo.Sys_Comp.NSRSBH, uiszdm, inBDH, inSSSQ) != null;
+        }
+
+        /// <summary>
         /// 海关数据上传的Http4J传值类：类型、纳税人识别号、报送内容、文件名、备注（按此顺序）
         /// </summary>
         public List<JDataBody> getArrayLst(string lx, string nsrsbh, string content, string fileName, string bz)

@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.Tests.ODOther
             PublicInfo.Sys_Comp = new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 1, HYDM = "6510", HYDMMX = "6510", FxDjxh = "10112301000000000001",
-                FxZgswjDm = "12301020000", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020100", G3_djxh = "10112301000000000001", G3_djzclxDm = "351",
+                FxZgswjDm = "12301020000", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020100", G3_djxh = "10112301000000000001", G3_zgswjDm = "12301020000", G3_ssglyDm = "12301020101", ZGSWJG = "12301000000", G3_djzclxDm = "351",
                 G3_nsrztDm = "03", OD_SB_SBFS = 1, CIsDefault = 1
             };
         }
@@ -57,7 +57,8 @@ namespace Pelbevio.eTax.Tests.ODOther
                 form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(form, true);
                 fp.ActiveSheet = sv;
             }
-            return sv;
+            // Loading a sheet's layout puts a new sheet in its place.
+            return fp.Sheets.Cast<SheetView>().First(s => Convert.ToInt32(s.Tag) == bdh);
         }
 
         /// <summary>
@@ -144,6 +145,159 @@ namespace Pelbevio.eTax.Tests.ODOther
             Assert.Equal("指定扣缴", contract[0]);
             Assert.Equal("HK0001", contract[1]);
             Assert.Equal("技术服务合同", contract[9]);
+        }
+
+        /// <summary>opens the form, types the cells of report bdh and saves; returns the messages the save shows</summary>
+        private static List<string> SaveMessages(Func<Form> make, int bdh, params object[] cells)
+        {
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                Form form = make();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, bdh);
+                for (int i = 0; i < cells.Length; i += 3)
+                {
+                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
+                }
+                Invoke(form, "tsbSave_Click");
+                form.Close();
+            });
+            return ui.Messages;
+        }
+
+        [Fact]
+        public void NonResidentReturnsCheckSaveShowAgainAndPack()
+        {
+            Assert.Equal(new[] { "frmWarnMsg: 纳税人名称不能为空，保存失败" }, SaveMessages(() => new frmOD_FJMQYSDS_JSSB_YJB(), 20001, 6, 3, "1000"));
+
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_FJMQYSDS_JSSB_YJB(),
+                20001, new object[] { 4, 1, "示例香港有限公司", 4, 4, "中华人民共和国香港特别行政区", 6, 3, "1000", 20, 3, "250" },
+                20002, new object[] { 5, 3, "100" });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！", "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal("1000.00", cell(20001, 6, 3));
+            Assert.Equal("100.00", cell(20002, 5, 3));
+            XmlDocument doc = Packed(() => new SB_PackData_FJM_JS_JDSB().GetBwData(EnumMonthSeasonYear.Season));
+            Assert.Equal("250", Node(doc, "//fjmqysdsjdnssbbsyyjssbqy2015From/bqybtse"));
+            Assert.Equal("344", Node(doc, "//fjmqysdsjdnssbbsyyjssbqy2015From/jmgdqDm"));
+
+            ui = new UiRun();
+            cell = SaveAndReopen(ui, () => new frmOD_FJMQYSDS_HDZS_YJB(), 40001, new object[] {
+                4, 1, "示例香港有限公司", 4, 4, "中华人民共和国香港特别行政区", 11, 0, "咨询服务", 11, 1, "10000", 11, 2, "0.15", 11, 3, "1500", 14, 5, "1500" });
+            Assert.Equal("1500.00", cell(40001, 14, 5));
+            doc = Packed(() => new SB_PackData_FJM_HD_JDSB().GetBwData(EnumMonthSeasonYear.Season));
+            Assert.Equal("1500", Node(doc, "//fjmqysdsjdnssbbsyyhdzsqyFrom/hc2"));
+            Assert.Equal("咨询服务", Node(doc, "//fjmqysdsjdnssbbsyyhdzsqy2015Gridlb/xmmc"));
+        }
+
+        [Fact]
+        public void LiquidationReturnSavesShowsAgainAndPacks()
+        {
+            string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_JMQYQSSDS(),
+                6001, new object[] { 1, 3, start, 1, 5, end, 2, 5, end, 5, 5, "5000", 22, 5, "1250" },
+                6002, new object[] { 5, 2, "100" },
+                6003, new object[] { 5, 2, "50" },
+                6004, new object[] { 5, 4, "300", 20, 0, "股东甲", 20, 2, "1000", 20, 3, "3000" });
+            Assert.Equal(Enumerable.Repeat("frmOkMsg: 保存成功！", 4), ui.Messages);
+            Assert.Equal("1250.00", cell(6001, 22, 5));
+            Assert.Equal("股东甲", cell(6004, 20, 0));
+            XmlDocument doc = Packed(() => new SB_PackData_QYQSSDS().GetBwData(EnumMonthSeasonYear.Month));
+            Assert.Equal("1250", Node(doc, "//qyqssdsSbbxxForm/ybtse"));
+            Assert.Equal("股东甲", Node(doc, "//syccfpGridlb/gdmc"));
+        }
+
+        [Fact]
+        public void SavingsInterestReturnChecksSavesAndPacks()
+        {
+            Assert.Contains("第8栏定期类应>=第9栏其中：一年期整存整取类", string.Join(" ", SaveMessages(() => new frmOD_CXCKLXSD(), 181, 2, 1, "0.2", 7, 1, "100", 8, 1, "300")));
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_CXCKLXSD(), 181, new object[] {
+                2, 1, "0.2", 3, 1, "示例纳税人有限公司", 7, 1, "500", 8, 1, "300", 7, 5, "100" });
+            Assert.Equal("500.00", cell(181, 7, 1));
+            XmlDocument doc = Packed(() => new SB_PackData_KJCXCKLX().GetBwData(EnumMonthSeasonYear.Month));
+            Assert.Equal("500", Node(doc, "//kjzbvoGrid/hc10"));
+        }
+
+        [Fact]
+        public void VehiclePurchaseReturnChecksAndSaves()
+        {
+            Assert.Equal(new[] { "frmInfoMsg: 车辆购置税纳税申报表: 纳税人名称不能为空" }, SaveMessages(() => new frmOD_GZS_CLGZSNSSBB(), 191));
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_GZS_CLGZSNSSBB(), 191, new object[] {
+                4, 2, "示例纳税人有限公司", 4, 7, "营业执照", 6, 2, "6510", 6, 7, "110", 8, 2, "A", 8, 5, "示例汽车有限公司", 9, 2, "WDA000000000001",
+                9, 7, "示例牌XY7000", 10, 2, "LSV0000000000001", 10, 7, "EN0001", 11, 2, "5", 12, 2, "123000000000", 13, 2, "00000001", 12, 5, "200000",
+                17, 3, DateTime.Today.ToString("yyyy-MM-dd"), 27, 0, "200000", 27, 2, "0.1", 27, 3, "20000", 27, 7, "20000" });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal("20000.00", cell(191, 27, 3));
+            Assert.Equal("示例牌XY7000", cell(191, 9, 7));
+        }
+
+        [Fact]
+        public void NonTaxRevenueReturnSavesAndShowsAgain()
+        {
+            string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_FSSRSB(), 1601, new object[] {
+                4, 1, "示例纳税人有限公司", 4, 12, "912301000000000001", 7, 0, "30223 水利建设基金", 7, 1, "302230100 水利建设基金", 7, 3, start, 7, 4, end,
+                7, 7, "100000", 7, 11, "500" });
+            Assert.Equal("500.00", cell(1601, 7, 11));
+            Assert.Equal("30223 水利建设基金", cell(1601, 7, 0));
+        }
+
+        [Fact]
+        public void TaxSurveySavesItsThreeTables()
+        {
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SSQYDC(),
+                70001, new object[] { 8, 3, "159 其他有限责任公司", 9, 3, "1 是", 10, 3, "90 其他", 14, 3, "1 一般纳税人", 19, 3, "0000 非海关监管区域内企业",
+                    20, 3, "0 不缴纳", 21, 3, "1 缴纳", 22, 3, "0 不缴纳", 24, 3, "0 不缴纳", 25, 3, "0 不缴纳", 26, 3, "0 不缴纳", 27, 3, "0 不缴纳",
+                    28, 3, "0 不缴纳", 29, 3, "0 不缴纳", 30, 3, "0 否", 31, 3, "2018-03-01", 32, 6, "0451-00000000" },
+                70002, new object[] { 5, 5, "100" },
+                70003, new object[] { 8, 0, "0101 示例货物", 8, 1, "吨", 8, 2, "10" });
+            Assert.Equal(Enumerable.Repeat("frmOkMsg: 保存成功！", 3), ui.Messages);
+            Assert.Equal("1 是", cell(70001, 9, 3));
+            Assert.Equal("100.00", cell(70002, 5, 5));
+            Assert.Equal("0101 示例货物", cell(70003, 8, 0));
+        }
+
+        [Fact]
+        public void EntrustedCollectionReportSavesAndPacks()
+        {
+            string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_WTDZSK(), 1501, new object[] {
+                5, 0, "1512 白酒制造", 5, 1, "10109 城市维护建设税", 5, 2, "101090101 市区（增值税附征）", 5, 3, start, 5, 4, end, 5, 5, "10000", 5, 6, "0.07", 5, 8, "700" });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal("10109 城市维护建设税", cell(1501, 5, 1));
+            Assert.Equal("700.00", cell(1501, 5, 8));
+            XmlDocument doc = Packed(() => new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.Month));
+            Assert.Equal("10000", Node(doc, "//wtdzskbgbGridlb/jsyj"));
+        }
+
+        [Fact]
+        public void KeyTaxSourceReturnSavesAndPacks()
+        {
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_ZDSY(),
+                815, new object[] { 6, 2, "110 国有企业", 7, 2, "2018-03-01", 12, 2, "0 否", 15, 2, "1 非集团隶属关系的一般企业", 17, 2, "1 一般计税",
+                    18, 2, "0 无", 19, 2, "0 不缴纳消费税", 20, 2, "1 按月", 21, 2, "0 不缴纳消费税", 23, 2, "11 查账征收", 25, 2, "1 按季", 26, 2, "1 大型企业",
+                    24, 2, "0 无", 27, 2, "01 非上市公司", 29, 2, "000000 否，不是自贸区企业", 31, 2, "1 独立核算", 32, 2, "1 企业会计准则", 33, 2, "张三", 34, 2, "李四",
+                    36, 2, "0451-00000000", 37, 2, "示例市示例路1号", 38, 2, "1 正常", 39, 2, "1 省级" },
+                816, new object[] { 6, 3, "1000" },
+                819, new object[] { 3, 1, "上升", 4, 1, "持平", 5, 1, "下降", 8, 1, "上升", 9, 1, "持平", 10, 1, "下降", 12, 1, "上升", 13, 1, "持平", 14, 1, "下降", 15, 1, "上升", 16, 1, "持平", 19, 1, "下降", 20, 1, "上升", 22, 1, "持平", 23, 1, "下降", 25, 1, "上升", 26, 1, "持平", 27, 1, "下降", 28, 1, "上升", 30, 1, "持平", 31, 1, "下降", 32, 1, "上升", 33, 1, "持平", 34, 1, "下降", 35, 1, "上升",
+                    38, 1, "100000", 40, 1, "2000", 41, 1, "2000" });
+            Assert.Equal(Enumerable.Repeat("frmOkMsg: 保存成功！", 3), ui.Messages.Where(m => !m.StartsWith("frmInfoMsg")));
+            Assert.Equal("张三", cell(815, 33, 2));
+            Assert.Equal("持平", cell(819, 4, 1));
+            Assert.Equal("1000.00", cell(816, 6, 3));
+            XmlDocument doc = Packed(() => new SB_PackData_ZDSY().GetBwData(EnumMonthSeasonYear.Month));
+            XmlDocument report = new XmlDocument();
+            report.LoadXml(Node(doc, "//bw"));
+            Assert.Equal("1000", Node(report, "//zdsyqyssxxybbGridlb/bq1"));
         }
     }
 }
