@@ -12,7 +12,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         public DataSet GetModelListAll()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select BXH,JIBIE,XXDM,XXLX from OD_BB_DM_XLXX ");
+            strSql.Append("select BXH,JIBIE,XXDM,XXLX,XXMC from OD_BB_DM_XLXX ");
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             return ds;
         }
@@ -37,6 +37,10 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
                 if (row["XXLX"] != null)
                 {
                     model.XXLX = row["XXLX"].ToString();
+                }
+                if (row["XXMC"] != null)
+                {
+                    model.XXMC = row["XXMC"].ToString();
                 }
             }
             return model;

@@ -14,6 +14,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		private string _jibie;
 		private string _xxdm;
 		private string _xxlx;
+		private string _xxmc;
 		/// <summary>
 		/// BXH
 		/// </summary>
@@ -45,6 +46,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Model
 		{
 			set{ _xxlx=value;}
 			get{return _xxlx;}
+		}
+		/// <summary>
+		/// XXMC
+		/// </summary>
+		public string XXMC
+		{
+			set{ _xxmc=value;}
+			get{return _xxmc;}
 		}
 		#endregion Model
 

@@ -44,6 +44,20 @@ namespace TaxBureau
 
         #region entrusted collection
 
+        /// <summary>
+        /// 纳税人基本信息（识别号）查询: the taxpayer's registration records (djxh, gdslxDm, nsrztDm, scjydz, zgswjDm, zgswskfjDm,
+        /// djrq …), one nsrjbxx child each; the entrusted-collection button and the overdue return choose their djxh from it.
+        /// </summary>
+        [Service("C00.TY.SFYZ.nsrjbxxsbhcx")]
+        private string Nsrjbxxsbhcx(Call call)
+        {
+            XmlElement tp = Taxpayer(call.Nsrsbh);
+            if (tp == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
+            StringBuilder sb = new StringBuilder("<taxML><nsrjbxx>");
+            foreach (XmlElement djxx in tp.SelectNodes("Djxx")) sb.Append("<nsrjbxxlb>" + djxx.InnerXml + "</nsrjbxxlb>");
+            return sb.Append("</nsrjbxx></taxML>").ToString();
+        }
+
         /// <summary>委托代征申报授权: the levy items, items and industries the taxpayer (djxh) is entrusted to collect</summary>
         [Service("SJJZ.SB.sbInit.WtdzsbSqjk")]
         private string WtdzsbSqjk(Call call)

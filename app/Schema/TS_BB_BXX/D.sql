@@ -13,3 +13,11 @@ INSERT INTO OD_BB_DM_HBDM(HBMC,HBSZ_DM) VALUES('澳大利亚元','036');
 INSERT INTO OD_BB_DM_HBDM(HBMC,HBSZ_DM) VALUES('加拿大元','124');
 INSERT INTO OD_BB_DM_HBDM(HBMC,HBSZ_DM) VALUES('新加坡元','702');
 INSERT INTO OD_BB_DM_HBDM(HBMC,HBSZ_DM) VALUES('韩元','410');
+-- Part D: the options of 增值税优惠政策形式 (line 16 of 重点税源企业基本信息表, BDH 815) that frmOD_BB_ComXLXX offers; the
+-- form stores the ticked codes joined by commas.
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','0','无','增值税优惠政策形式');
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','1','免税','增值税优惠政策形式');
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','2','减征','增值税优惠政策形式');
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','3','即征即退','增值税优惠政策形式');
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','4','先征后退','增值税优惠政策形式');
+INSERT INTO OD_BB_DM_XLXX(BXH,JIBIE,XXDM,XXMC,XXLX) VALUES(815,'明细','5','先征后返','增值税优惠政策形式');
