@@ -310,7 +310,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sssqq = DateTime.Now.ToString("yyyy-MM-01");
             // This is the last day of the login month: the first day of the next month minus one
             // day. For a 30-day month it gives day 30, and for a 31-day month day 31.
-            string sssqz = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("yy-MM-01")).AddDays(-1).ToString("yyyy-MM-dd");
+            string sssqz = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("yyyy-MM-01")).AddDays(-1).ToString("yyyy-MM-dd");
             //替换文件模板内容
             bwContent = bwContent.Replace("---sssqq---", sssqq);
             bwContent = bwContent.Replace("---sssqz---", sssqz);
@@ -332,7 +332,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             bwContent = bwContent.Replace("---djxh---", djxh);
             //登陆当前月
             string sssqq = DateTime.Now.ToString("yyyy-MM-01");
-            string sssqz = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("yy-MM-01")).AddDays(-1).ToString("yyyy-MM-dd");
+            string sssqz = Convert.ToDateTime(DateTime.Now.AddMonths(1).ToString("yyyy-MM-01")).AddDays(-1).ToString("yyyy-MM-dd");
             //替换文件模板内容
             bwContent = bwContent.Replace("---sssqq---", sssqq);
             bwContent = bwContent.Replace("---sssqz---", sssqz);

@@ -279,6 +279,23 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void EntrustedCollectionListsTheGrantedItems()
+        {
+            // The industry and levy-item lists of the report come from the bureau's grant for the login month.
+            UiRun ui = new UiRun();
+            string[] industries = null, items = null;
+            ui.Run(() =>
+            {
+                frmOD_WTDZSK form = new frmOD_WTDZSK();
+                industries = ((FarPoint.Win.Spread.CellType.ComboBoxCellType)typeof(frmOD_WTDZSK).GetField("cbcthydm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Items;
+                items = ((FarPoint.Win.Spread.CellType.ComboBoxCellType)typeof(frmOD_WTDZSK).GetField("cbctzsxm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Items;
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "1512 白酒制造" }, industries);
+            Assert.Equal(new[] { "10109 城市维护建设税", "30203 教育费附加" }, items);
+        }
+
+        [Fact]
         public void KeyTaxSourceReturnSavesAndPacks()
         {
             UiRun ui = new UiRun();
