@@ -760,6 +760,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(543).SZLB.ToString();
                 case "重点税源":
                     return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(807).SZLB.ToString();
+                case "委托代征": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(1501).SZLB.ToString();
+                case "扣缴企业所得税报告表": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(160).SZLB.ToString();
+                case "非居民企业（据实申报）季度申报": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(20001).SZLB.ToString();
+                case "非居民企业（据实申报）年度申报": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(30001).SZLB.ToString();
+                case "非居民企业（核定征收）季度申报": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(40001).SZLB.ToString();
+                case "非居民企业（核定征收）年度申报": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(50001).SZLB.ToString();
+                case "中华人民共和国企业清算所得税": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(6001).SZLB.ToString();
+                case "扣缴储蓄存款利息所得个人所得税": return BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(181).SZLB.ToString();
             }
             return "";
         }

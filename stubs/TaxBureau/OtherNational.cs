@@ -58,7 +58,7 @@ namespace TaxBureau
             return sb.Append("</nsrjbxx></taxML>").ToString();
         }
 
-        /// <summary>委托代征申报授权: the levy items, items and industries the taxpayer (djxh) is entrusted to collect</summary>
+        /// <summary>委托代征申报授权: the levy items, items (with their industry and rate, in the order the form reads them) and industries the taxpayer (djxh) is entrusted to collect</summary>
         [Service("SJJZ.SB.sbInit.WtdzsbSqjk")]
         private string WtdzsbSqjk(Call call)
         {
@@ -73,7 +73,7 @@ namespace TaxBureau
                 sb.Append("<zsxmGridlb>" + Elements(new[] { "zsxmDm", Attr(w, "zsxmDm"), "zsxmMc", Attr(w, "zsxmMc"), "hyDm", Attr(w, "hyDm") }) + "</zsxmGridlb>");
             sb.Append("</zsxmGrid><zspmGrid>");
             foreach (XmlElement w in items)
-                sb.Append("<zspmGridlb>" + Elements(new[] { "zsxmDm", Attr(w, "zsxmDm"), "zspmDm", Attr(w, "zspmDm"), "zsxmMc", Attr(w, "zsxmMc"), "zspmMc", Attr(w, "zspmMc") }) + "</zspmGridlb>");
+                sb.Append("<zspmGridlb>" + Elements(new[] { "zsxmDm", Attr(w, "zsxmDm"), "zspmDm", Attr(w, "zspmDm"), "hyDm", Attr(w, "hyDm"), "zspmMc", Attr(w, "zspmMc"), "sl", Attr(w, "sl") }) + "</zspmGridlb>");
             sb.Append("</zspmGrid><zszmGrid/><hyGrid>");
             foreach (XmlElement w in items)
                 sb.Append("<hyGridlb>" + Elements(new[] { "hyDm", Attr(w, "hyDm"), "hyMc", Attr(w, "hyMc") }) + "</hyGridlb>");
