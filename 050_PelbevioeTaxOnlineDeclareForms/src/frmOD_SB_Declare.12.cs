@@ -56,7 +56,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// 税种的报表列表（按顺序号），并标出本期已保存的
+        /// 税种的报表列表（按顺序号），并标出本期已保存的；增值税按纳税人类别取一般纳税人（10）或小规模（11）的报表，
+        /// 如 frmOD_SB_DeclareEx、frmOD_SB_DeclareYQ（同一税种类别下还有别的类别的报表）
         /// </summary>
         private void LoadSBReport(string SZ)
         {
@@ -64,7 +65,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string szlb = getSZLB(SZ);
             if (!string.IsNullOrEmpty(szlb))
             {
-                foreach (OD_BB_BXX bxx in BLLInstance.CreateOD_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
+                foreach (OD_BB_BXX bxx in BLLInstance.CreateOD_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb
+                    && (SZ != "增值税" || b.UISZDM == (PublicInfo.Sys_Comp.NSRLB == 1 ? 10 : 11))).OrderBy(b => b.OrderNo))
                 {
                     LstReport.Add(new OD_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, OD_BB_BXX = bxx });
                 }
