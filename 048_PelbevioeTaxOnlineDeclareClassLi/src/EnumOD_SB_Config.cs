@@ -300,7 +300,6 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         SFQTQSJ_1511240112 = 991258,
         SFSQTQ_1511240122 = 991259,
         GMNBXZZSXGM_SDM = 991260,
-        常用代码综合信息增值税代码 = 991261,
         增值税预缴税款申报缴款期限 = 991262,
         IsNianchu = 991263,
         XGSZDXFS = 991264,

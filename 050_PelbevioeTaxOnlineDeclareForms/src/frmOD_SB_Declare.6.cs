@@ -72,8 +72,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         return "";
                 case "增值税预缴税款":
                     // Returns the stored config value itself, not a date string built from
-                    // OD_SB_Date.
-                    return new OD_SB_Config().GetValue(EnumOD_SB_Config.常用代码综合信息增值税代码);
+                    // OD_SB_Date: the period the prepayment form saves under (as SB_PackData_ZZYJ reads it).
+                    return new OD_SB_Config().GetValue(EnumOD_SB_Config.SL_A0000_DECLARE_SQQSSJ);
                 case "所得税":
                     // The month, season and year radio buttons decide the period. If neither month
                     // nor season is checked, the year string is returned.
