@@ -109,6 +109,40 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 国税报表的申报状态：当前表本期的状态（OD_SB_Declare.GetDeclareState）盖章（税种 22 不盖），已申报（1）或申报处理中（3）时
+        /// 整表红字、不可聚焦；TaxService 的同名方法查的是地税报表与地税申报记录，地税的表（上面的别名也把本类给了它们）仍用它
+        /// </summary>
+        public static new void DeclareLocked(FpSpread fs, string SZ, string SSSQ)
+        {
+            Form form = fs.FindForm();
+            if (form != null && form.GetType().Namespace.StartsWith("Pelbevio.eTax.TaxService"))
+            {
+                Pelbevio.eTax.TaxService.ClassLib.FpSOperater.DeclareLocked(fs, SZ, SSSQ);
+                return;
+            }
+            try
+            {
+                int bbzt = new OD_SB_Declare().GetDeclareState((int)fs.ActiveSheet.Tag, SSSQ);
+                if (SZ != 22.ToString()) GetSBBZCellType(fs, bbzt);
+                if (bbzt != 1 && bbzt != 3) return;
+                fs.StopCellEditing();
+                fs.ActiveSheet.SetActiveCell(0, 0);
+                for (int i = 0; i < fs.ActiveSheet.RowCount; i++)
+                {
+                    for (int j = 0; j < fs.ActiveSheet.ColumnCount; j++)
+                    {
+                        fs.ActiveSheet.Cells[i, j].CanFocus = false;
+                        fs.ActiveSheet.Cells[i, j].ForeColor = Color.Red;
+                    }
+                }
+            }
+            catch (System.Exception e)
+            {
+                Pelbevio.eTax.Common.Utility.Log.Error(e);
+            }
+        }
+
+        /// <summary>
         /// 往期查询：当前表格只读（锁定并不可聚焦）
         /// </summary>
         public static void WangQiLocked(FpSpread fs, string inSZ)

@@ -1445,7 +1445,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         /// Draws the filing-status stamp: a 166 x 32 image pinned to the top right of the active
         /// sheet. It cannot be moved, resized, focused or printed.
         /// </summary>
-        private static void GetSBBZCellType(FpSpread fp, int sbbzdm)
+        protected static void GetSBBZCellType(FpSpread fp, int sbbzdm)
         {
             //初始化Picture类的对象Pic
             FarPoint.Win.Picture Pic = new FarPoint.Win.Picture();
