@@ -223,9 +223,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         企业联系人电话 = 991182,
         城市建设维护税税率 = 991183,
         增值税小规模纳税人定期定额自行申报表是否可调整 = 991184,
-        城市维护建设税 = 991185,
-        教育费附加 = 991186,
-        地方教育费附加 = 991187,
+        // the surcharge rates the VAT surcharge sheet reads, as the extraction stores them by levy item: 101090101
+        // (城市维护建设税) under 公式2, 302030100 (教育费附加) under 公式3, 302160100 (地方教育附加) under 公式1
+        城市维护建设税 = 设置增值税附加公式2地方教育费附加,
+        教育费附加 = 设置增值税附加公式3城市维护建设费,
+        地方教育费附加 = 设置增值税附加公式1教育费附加,
         SqysfDkxgmnsrjm = 991188,
         SDSDC_Conmpany = 991189,
         YJChanYeLeiQi = 991190,

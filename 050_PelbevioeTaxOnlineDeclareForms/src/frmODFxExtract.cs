@@ -153,6 +153,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     oSys_Comp.NSRMC = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrmc").InnerText;
                     oSys_Comp.FxSwdjlxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "swdjlxDm").InnerText;
                     oSys_Comp.FxDjzclxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "djzclxDm").InnerText;
+                    // the registration type, the representative's ID type and number and the phone under the names the VAT
+                    // surcharge returns read and check (as 逾期申报's 补全信息 stores them)
+                    oSys_Comp.G3_djzclxDm = oSys_Comp.FxDjzclxDm;
                     oSys_Comp.FxScjydz = XmlOpr.GetNodeByPath(xmlNodeDate, "scjydz").InnerText;
                     oSys_Comp.FxNsrztDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrztDm").InnerText;
                     oSys_Comp.HYDM = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
@@ -178,7 +181,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     oSys_Comp.FxZzjgDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zzjgDm").InnerText;
                     oSys_Comp.FxFddbrhfzrhyzxm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzxm").InnerText;
                     oSys_Comp.FxFddbrhfzrhyzsfzjzlDm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjzlDm").InnerText;
+                    oSys_Comp.G3_fddbrsfzjlxDm = oSys_Comp.FxFddbrhfzrhyzsfzjzlDm;
                     oSys_Comp.FxFddbrhfzrhyzsfzjhm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjhm").InnerText;
+                    oSys_Comp.G3_fddbrsfzjhm = oSys_Comp.FxFddbrhfzrhyzsfzjhm;
                     oSys_Comp.FxSjgsdq = XmlOpr.GetNodeByPath(xmlNodeDate, "sjgsdq").InnerText;
                     // Convert.ToDateTime parses with the current culture. An unparsable date
                     // throws into the catch below, after the Add above has already stored the new
@@ -188,6 +193,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     oSys_Comp.FxZcdyzbm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrxxkz/zcdyzbm").InnerText;
                     oSys_Comp.FxScjydlxdh = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrxxkz/scjydlxdh").InnerText;
+                    oSys_Comp.G3_scjydlxdh = oSys_Comp.FxScjydlxdh;
                     oSys_Comp.FxHsfsDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrxxkz/hsfsDm").InnerText;
                     oSys_Comp.FxCyrs = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrxxkz/cyrs").InnerText;
                     oSys_Comp.FxZzjglxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrxxkz/zzjglxDm").InnerText;
