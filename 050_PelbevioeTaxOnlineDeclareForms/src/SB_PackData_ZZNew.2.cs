@@ -947,18 +947,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     //减免税申报明细表
                     OD_BB_BSY jmssbmx = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 114, btcn);
-                    // The exemption detail sheet (form 114) splits its rows by the length of the
-                    // exemption code. Codes shorter than 4 characters are the tax-reduction rows.
-                    // Codes longer than 4 are the tax-exemption rows. Codes of exactly 4
-                    // characters fall into neither list.
+                    // The exemption detail sheet (form 114) splits its rows by the section the form
+                    // saved them under (JmType): 0 the tax-reduction rows, 1 the tax-exemption rows.
                     if (jmssbmx != null)
                     {
 
                         IOD_ZZ_Com_Jmmxb Biz_OD_ZZ_Com_Jmmxb = BLLInstance.CreateOD_ZZ_Com_Jmmxb();
                         List<OD_ZZ_Com_Jmmxb> modelList = Biz_OD_ZZ_Com_Jmmxb.GetModelList("BXH=" + jmssbmx.BXH);
-                        List<OD_ZZ_Com_Jmmxb> Data = modelList.FindAll(p => (p.JmxzDM.Length < 4)).ToList();
+                        List<OD_ZZ_Com_Jmmxb> Data = modelList.FindAll(p => (p.JmType == 0)).ToList();
                         List<OD_ZZ_Com_Jmmxb> modelLists = Data.OrderBy(p => p.BXH).ToList();
-                        List<OD_ZZ_Com_Jmmxb> Datas = modelList.FindAll(p => (p.JmxzDM.Length > 4)).ToList();
+                        List<OD_ZZ_Com_Jmmxb> Datas = modelList.FindAll(p => (p.JmType == 1)).ToList();
                         List<OD_ZZ_Com_Jmmxb> modelListss = Datas.OrderBy(q => q.BXH).ToList();
                         // The whole sheet is dropped when the second reduction row has no name,
                         // the second exemption row has a zero opening balance, and the third
@@ -2119,9 +2117,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         IOD_ZZ_Com_Jmmxb Biz_OD_ZZ_Com_Jmmxb = BLLInstance.CreateOD_ZZ_Com_Jmmxb();
                         List<OD_ZZ_Com_Jmmxb> modelList = Biz_OD_ZZ_Com_Jmmxb.GetModelList("BXH=" + xgmJmssbmx.BXH);
-                        List<OD_ZZ_Com_Jmmxb> Data = modelList.FindAll(p => (p.JmxzDM.Length < 4)).ToList();
+                        List<OD_ZZ_Com_Jmmxb> Data = modelList.FindAll(p => (p.JmType == 0)).ToList();
                         List<OD_ZZ_Com_Jmmxb> modelLists = Data.OrderBy(p => p.BXH).ToList();
-                        List<OD_ZZ_Com_Jmmxb> Datas = modelList.FindAll(p => (p.JmxzDM.Length > 4)).ToList();
+                        List<OD_ZZ_Com_Jmmxb> Datas = modelList.FindAll(p => (p.JmType == 1)).ToList();
                         List<OD_ZZ_Com_Jmmxb> modelListss = Datas.OrderBy(q => q.BXH).ToList();
                         // The same split and removal test as the general-taxpayer exemption sheet
                         // applies here. At least 2 reduction rows and 3 exemption rows are needed.
