@@ -26,8 +26,6 @@ namespace Pelbevio.eTax.Tests.ODDeclare
     {
         private readonly StartingDbCopy db = new StartingDbCopy();
         private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
-        private readonly string reportRows = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"OnlineDeclare\XMLDB\XML_OD_BB_BXX.xml");
-        private readonly string savedRows;
 
         public DeclareTests()
         {
@@ -36,19 +34,10 @@ namespace Pelbevio.eTax.Tests.ODDeclare
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 2, ZZ_XGMLX = 20, HYDM = "6510", HYDMMX = "6510",
                 FxDjxh = "10112301000000000001", FxZgswjDm = "12301000000", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020000", G3_djxh = "10112301000000000001", OD_SB_SBFS = 1, CIsDefault = 1
             };
-            // The small-scale VAT tables (part A's report rows) for as long as the shipped rows lack them.
-            savedRows = System.IO.File.ReadAllText(reportRows);
-            string rows = "";
-            if (BLLInstance.CreateOD_BB_BXX().GetModel(120) == null)
-                rows += "<Row BXH=\"120\" BDH=\"120\" UISZDM=\"11\" BJC=\"主表\" BMC=\"OD_ZZ_XGM_ZB\" BSM=\"\" IsMust=\"1\" OrderNo=\"1\" SZ=\"\" SZLB=\"1\" XmlPath=\"\" />";
-            if (BLLInstance.CreateOD_BB_BXX().GetModel(121) == null)
-                rows += "<Row BXH=\"121\" BDH=\"121\" UISZDM=\"11\" BJC=\"附列资料\" BMC=\"OD_ZZ_XGM_FB01\" BSM=\"\" IsMust=\"0\" OrderNo=\"2\" SZ=\"\" SZLB=\"1\" XmlPath=\"\" />";
-            System.IO.File.WriteAllText(reportRows, savedRows.Replace("</OD_BB_BXX>", rows + "</OD_BB_BXX>"));
         }
 
         public void Dispose()
         {
-            System.IO.File.WriteAllText(reportRows, savedRows);
             PublicInfo.Sys_Comp = savedComp;
             db.Dispose();
         }
@@ -68,6 +57,12 @@ namespace Pelbevio.eTax.Tests.ODDeclare
                 BXH = bxh, LC = lc, BQYSHW = lc == 24 ? dueGoods : 0, BQYSFW = lc == 24 ? dueServices : 0, LJYSHW = lc == 24 ? dueGoods * 3 : 0, LJYSFW = 0
             }).ToList();
             BLLInstance.CreateOD_ZZ_XGM_ZB().DeleteAddTran(bxh, lines);
+            // the 减免税申报明细表 as its sheet saves it empty: the reduction block's lines (JmType 0), then the exemption block's
+            OD_BB_BSY jm = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 123, sssq);
+            if (jm != null)
+            {
+                BLLInstance.CreateOD_ZZ_Com_Jmmxb().DeleteAddTran(jm.BXH, Enumerable.Range(1, 8).Select(lc => new OD_ZZ_Com_Jmmxb { BXH = jm.BXH, LC = lc, JmType = lc <= 4 ? 0 : 1, JmxzDM = "", JmxzMC = "" }).ToList());
+            }
         }
 
         [Fact]
