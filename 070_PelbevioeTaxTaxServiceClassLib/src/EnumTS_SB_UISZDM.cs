@@ -142,22 +142,23 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         财务报表民间非盈利组织 = CW_MJFYL,
         非会计制度_财务报表quanGuo = CW_SYDWKJZD_CH,
         非税收入通用申报 = FSSR,
-        // Report numbers (BDH) of single sheets that the forms compare with a sheet's Tag; nothing
-        // in the tree fixes them, so each is its form's code * 100 + the sheet's place.
-        CW_ZQ_ZCFZ = 9501,
-        CW_ZQ_LRB = 9502,
-        CW_ZQ_XJLLB = 9503,
-        CW_ZQ_SYZQYB = 9504,
+        // Report numbers (BDH) of single sheets that the forms compare with a sheet's Tag: those of a
+        // table EnumTS_SB_BDH numbers carry its number; for the others nothing in the tree fixes
+        // them, so each is its form's code * 100 + the sheet's place.
+        CW_ZQ_ZCFZ = (int)EnumTS_SB_BDH.TS_CW_KJZZ_ZQ_Zcfzb,
+        CW_ZQ_LRB = (int)EnumTS_SB_BDH.TS_CW_KJZZ_ZQ_Lrb,
+        CW_ZQ_XJLLB = (int)EnumTS_SB_BDH.TS_CW_KJZZ_ZQ_Xjllb,
+        CW_ZQ_SYZQYB = (int)EnumTS_SB_BDH.TS_CW_KJZZ_ZQ_Syzqy,
         QYKJZD_MH_ZCFZB = 91701,
         QYKJZD_MH_LRB = 91702,
         QYKJZD_MH_XJLLB = 91703,
         QYKJZD_MH_YSJNBKXB = 91704,
         QyKjzd_bxCwbb1 = 91801,
         QyKjzd_bxCwbb2 = 91802,
-        TSYB_CKJZZ_DD_CW_ZCFZ = 91501,
-        TSYB_CKJZZ_DD_CW_Lrb = 91502,
-        TSYB_CKJZZ_DD_CW_Xjllb = 91503,
-        TSYB_CKJZZ_DD_CW_Syzqy = 91504,
+        TSYB_CKJZZ_DD_CW_ZCFZ = (int)EnumTS_SB_BDH.TS_CW_KJZZ_DD_Zcfzb,
+        TSYB_CKJZZ_DD_CW_Lrb = (int)EnumTS_SB_BDH.TS_CW_KJZZ_DD_Lrb,
+        TSYB_CKJZZ_DD_CW_Xjllb = (int)EnumTS_SB_BDH.TS_CW_KJZZ_DD_Xjllb,
+        TSYB_CKJZZ_DD_CW_Syzqy = (int)EnumTS_SB_BDH.TS_CW_KJZZ_DD_Syzqy,
         TSYB_NMZYHZS_CW_ZCFZ = 91001,
         TSYB_NMZYHZS_CW_YYFP = 91002,
         TSYB_NMZYHZS_CW_CYQYBD = 91003,

@@ -146,6 +146,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.radioXqyReport.Location = new System.Drawing.Point(0, 4);
             this.radioXqyReport.Name = "radioXqyReport";
             this.radioXqyReport.Size = new System.Drawing.Size(100, 20);
+            this.radioXqyReport.Checked = true;
             this.radioXqyReport.Text = "小企业报表";
             this.radioXqyfzReport.Location = new System.Drawing.Point(104, 4);
             this.radioXqyfzReport.Name = "radioXqyfzReport";
