@@ -101,13 +101,26 @@ namespace Pelbevio.eTax.Tests.TaxService
             return ui;
         }
 
+        /// <summary>clicks the dialog's 申报 once its Shown handler has chosen 财务报表 and listed the reports</summary>
+        private static void DeclareWhenListed(frmTS_SB_Declare dialog)
+        {
+            Timer wait = new Timer { Interval = 100 };
+            wait.Tick += (s, e) =>
+            {
+                if (dialog.LstReport.Count == 0) return;
+                wait.Dispose();
+                Invoke(dialog, "tsbDeclare_Click");
+            };
+            wait.Start();
+        }
+
         [Fact]
         public void SmallEnterpriseSetSavesRefusesUnbalancedSheetAndIsDeclaredToTheBureau()
         {
             Company(1);
             UiRun ui = SaveAndReopen(() => new frmTS_CW_XQY(), "资产负债表", new[] { 6, 2, 1000 }, new[] { 36, 2, 1000 }, new[] { 36, 6, 1000 });
-            // the declare dialog its 申报 button opens is answered with the dialog's own 申报, once its modal loop runs
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke((Action)(() => Invoke(f, "tsbDeclare_Click"))); };
+            // the declare dialog its 申报 button opens is answered with the dialog's own 申报 once it lists the set
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) DeclareWhenListed((frmTS_SB_Declare)f); };
             ui.Run(() => Open(() => new frmTS_CW_XQY(), f =>
             {
                 Sheet(f, "资产负债表").Cells[36, 6].Text = "999";
