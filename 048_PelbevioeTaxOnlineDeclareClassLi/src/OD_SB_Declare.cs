@@ -40,6 +40,27 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
+        /// 获取申报状态（网上申报的表：OD_BB_BSY / OD_BB_BXX / OD_SB_SBXX）：
+        /// 有申报记录时返回其 SBBZ；无申报记录时，本表本期已存数据返回 0，否则 4
+        /// </summary>
+        public new int GetDeclareState(int inBDH, string inSSSQ)
+        {
+            string nsrsbh = PublicInfo.Sys_Comp.NSRSBH;
+            bool saved = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(nsrsbh, inBDH, inSSSQ) != null;
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXX bxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH);
+            if (bxx == null)
+            {
+                return saved ? 0 : 4;
+            }
+            Pelbevio.eTax.OnlineDeclare.Model.OD_SB_SBXX sbxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModel(nsrsbh, bxx.SZLB.ToString(), inSSSQ);
+            if (sbxx == null)
+            {
+                return saved ? 0 : 4;
+            }
+            return sbxx.SBBZ;
+        }
+
+        /// <summary>
         /// 国税报表本期是否选择了报表 inBDH（OD_BB_BXXSel）：511、513 按类别 421 查，其余按 OD_BB_BXX 中该表的类别；
         /// TS_SB_Declare 的同名方法查的是地税报表
         /// </summary>
@@ -61,18 +82,6 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             arrList.Add(new JDataBody(EnumJDataType.JString, "fileName", fileName));
             arrList.Add(new JDataBody(EnumJDataType.JString, "bz", bz));
             return arrList;
-        }
-
-        /// <summary>
-        /// 国税报表 inBDH 本期的申报状态：本期该表类别（OD_BB_BXX 的 SZLB）有申报记录（OD_SB_SBXX）时为其 SBBZ，
-        /// 没有时已保存（OD_BB_BSY）为 0、未保存为 4；TS_SB_Declare 的同名方法查的是地税报表
-        /// </summary>
-        public new int GetDeclareState(int inBDH, string inSSSQ)
-        {
-            int szlb = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(inBDH).SZLB;
-            Pelbevio.eTax.OnlineDeclare.Model.OD_SB_SBXX sbxx = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModel(PublicInfo.Sys_Comp.NSRSBH, szlb.ToString(), inSSSQ);
-            if (sbxx != null) return sbxx.SBBZ;
-            return Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, inBDH, inSSSQ) != null ? 0 : 4;
         }
     }
 }
