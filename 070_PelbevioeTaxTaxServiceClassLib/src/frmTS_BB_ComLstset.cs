@@ -4,7 +4,7 @@ using FarPoint.Win.Spread;
 namespace Pelbevio.eTax.TaxService.ClassLib
 {
     /// <summary>
-    /// 代码选择并回填：选定后把所选项写入表格当前页的指定单元格（方式"2"写名称，其余写代码）
+    /// 代码选择并回填：选定后把所选项写入表格当前页的指定单元格（方式"2"及不给方式写名称，其余写代码：运输的项目类型不给方式，存名称、保存时再转代码）
     /// </summary>
     public class frmTS_BB_ComLstset : frmTS_BB_ComLst
     {
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         {
             if (this.DialogResult == DialogResult.OK && CodeName != null && _Spread != null)
             {
-                _Spread.ActiveSheet.Cells[_Row, _Column].Text = _Mode == "2" ? CodeName.Name : CodeName.Code;
+                _Spread.ActiveSheet.Cells[_Row, _Column].Text = _Mode == "2" || _Mode == string.Empty ? CodeName.Name : CodeName.Code;
             }
             base.OnFormClosed(e);
         }
