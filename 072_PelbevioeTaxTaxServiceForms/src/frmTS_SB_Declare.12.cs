@@ -70,7 +70,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             string szlb = getSZLB(SZ);
             if (szlb != "")
             {
-                foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb).OrderBy(b => b.OrderNo))
+                // Every statement set declares under the one 财务报表 category: its reports are those of the
+                // company's own set, whose rows carry the form code the set is declared under (9000 + CW_LB, Pzzl).
+                string cwPzzl = (9000 + Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_LB).ToString();
+                foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb && (SZ != "财务报表" || b.PZZLDM == cwPzzl)).OrderBy(b => b.OrderNo))
                 {
                     LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, TS_BB_BXX = bxx });
                 }
