@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
         /// <summary>
-        /// 列出税种的报表（按税种类别），标明必填与本期是否已保存
+        /// 列出税种的报表（按税种类别；财务报表只列公司所用的那一套），标明必填与本期是否已保存
         /// </summary>
         private void LoadSBReport(string SZ)
         {
@@ -70,10 +70,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string szlb = getSZLB(SZ);
             if (szlb != "")
             {
-                // Every statement set declares under the one 财务报表 category: its reports are those of the
-                // company's own set, whose rows carry the form code the set is declared under (9000 + CW_LB, Pzzl).
-                string cwPzzl = (9000 + Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_LB).ToString();
-                foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb && (SZ != "财务报表" || b.PZZLDM == cwPzzl)).OrderBy(b => b.OrderNo))
+                foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb && (SZ != "财务报表" || b.UISZDM == CwUISZDM())).OrderBy(b => b.OrderNo))
                 {
                     LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, TS_BB_BXX = bxx });
                 }
@@ -82,6 +79,29 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.dgvBXX.DataSource = null;
             this.dgvBXX.DataSource = LstReport;
         }
+
+        /// <summary>
+        /// 财务报表的报表类别：公司的财务会计制度（CW_LB）在树上打开的财务报表窗体所读的类别（小企业选附注报表时为附注）
+        /// </summary>
+        private int CwUISZDM()
+        {
+            int lb = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_LB;
+            switch (lb)
+            {
+                case 1:
+                case 7:
+                    return radioXqyfzReport.Checked ? (int)EnumTS_SB_UISZDM.CW_FZ : (int)EnumTS_SB_UISZDM.CW_XQY;
+                case 3: return (int)EnumTS_SB_UISZDM.CW_YH;
+                case 4: return (int)EnumTS_SB_UISZDM.CW_BX;
+                case 5: return (int)EnumTS_SB_UISZDM.CW_ZQ;
+                case 6: return (int)EnumTS_SB_UISZDM.CW_DB;
+                case 8: return (int)EnumTS_SB_UISZDM.CW_SY;
+                case 9: return (int)EnumTS_SB_UISZDM.CW_GT;
+                default:
+                    return lb >= 10 && lb <= 35 ? 900 + lb : (int)EnumTS_SB_UISZDM.CW_YBQY;
+            }
+        }
+
             /// <summary>
         /// 把税种本期的报表数据写成申报文件，返回文件路径；财务报表用GetXml构造的报表文档，
         /// 其他税种为所列报表已保存的数据
