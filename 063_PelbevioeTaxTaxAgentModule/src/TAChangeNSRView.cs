@@ -39,13 +39,6 @@ namespace Pelbevio.eTax.TaxAgentModule {
         }
 
         /// <summary>
-        /// 当前用户在 Sys_UserComp 中的授权
-        /// </summary>
-        private static List<Sys_UserComp> UserGrants() {
-            return BLLInstance.CreateSys_UserComp().GetModelList(string.Empty).FindAll(o => o.UName == PublicInfo.Sys_User.UName);
-        }
-
-        /// <summary>
         /// 载入可切换的企业：管理员为全部企业，其他用户为授权给他的企业
         /// </summary>
         private void LoadData() {
@@ -53,7 +46,7 @@ namespace Pelbevio.eTax.TaxAgentModule {
             try {
                 List<Sys_Comp> lst = BLLInstance.CreateSys_Comp().GetModelList(string.Empty).OrderBy(o => o.NSRSBH).ToList();
                 if (PublicInfo.Sys_User.UName.ToUpper() != "ADMIN") {
-                    List<Sys_UserComp> grants = UserGrants();
+                    List<Sys_UserComp> grants = TASys_UserCompView.Grants(PublicInfo.Sys_User.UName);
                     lst = lst.FindAll(o => grants.Exists(g => g.NSRSBH == o.NSRSBH));
                 }
                 foreach (Sys_Comp o in lst) {
@@ -88,7 +81,7 @@ namespace Pelbevio.eTax.TaxAgentModule {
                     }
                 }
                 else {
-                    foreach (Sys_UserComp o in UserGrants()) {
+                    foreach (Sys_UserComp o in TASys_UserCompView.Grants(PublicInfo.Sys_User.UName)) {
                         int flag = o.NSRSBH == comp.NSRSBH ? 1 : 0;
                         if (o.UIsDefault != flag) {
                             o.UIsDefault = flag;

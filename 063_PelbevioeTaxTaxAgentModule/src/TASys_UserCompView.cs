@@ -65,9 +65,9 @@ namespace Pelbevio.eTax.TaxAgentModule {
         }
 
         /// <summary>
-        /// 所选用户在 Sys_UserComp 中的授权
+        /// 用户在 Sys_UserComp 中的授权（切换纳税人也按它列出当前用户的企业）
         /// </summary>
-        private static List<Sys_UserComp> Grants(string uname) {
+        internal static List<Sys_UserComp> Grants(string uname) {
             return BLLInstance.CreateSys_UserComp().GetModelList(string.Empty).FindAll(o => o.UName == uname);
         }
 
