@@ -87,3 +87,12 @@ INSERT INTO TS_BB_DM_HBDM(HBSZ_DM,MC) VALUES('036','澳大利亚元');
 INSERT INTO TS_BB_DM_HBDM(HBSZ_DM,MC) VALUES('124','加拿大元');
 INSERT INTO TS_BB_DM_HBDM(HBSZ_DM,MC) VALUES('702','新加坡元');
 INSERT INTO TS_BB_DM_HBDM(HBSZ_DM,MC) VALUES('410','韩元');
+-- The options of 关联关系类型 (column 6 of 国税申报's G101000 关联关系表, BDH 8004) that frmOD_BB_ComXLXX offers, as
+-- frmOD_BB_ComXLXX.GetComboxMC lists them; the form stores the chosen names joined by "|", SB_PackData_GL sends their first two characters.
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'01','01 控股关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'02','02 融资关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'05','05 生产经营特许权控制关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'08','08 购销、劳务控制关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'09','09 任命、委派高管关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'10','10 家族、亲属关系关联','关联关系类型');
+INSERT INTO OD_BB_DM_XLXX(BXH,XXDM,XXMC,XXLX) VALUES(8004,'99','99 其他关联','关联关系类型');
