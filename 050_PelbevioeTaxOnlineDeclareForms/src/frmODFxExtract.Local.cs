@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using Pelbevio.eTax.Common.Http4J;
 using Pelbevio.eTax.Common.Model;
@@ -89,6 +90,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         return new FxResult() { Flag = false, Value = "未获取到申报清册。" };
                     }
                     FxObjTemp.pubFxSbqcxx = lst;
+                    // The excise returns of the list, each code followed by a comma: with two or more, 申报清册 lists each (ConstructFxQingce).
+                    new OD_SB_Config().SetValue(EnumOD_SB_Config.XFS应税消费品, string.Concat(lst.Where(q => q.ZsxmDm == "10102").Select(q => q.YzpzzlDm).Distinct().Select(c => c + ",")));
                     QingceToComp();
                     QingceToSbxx();
                 }
