@@ -148,6 +148,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // The chosen record's djxh replaces the global DJXH as well as the stored one.
                     FxParm.DJXH = oSys_Comp.FxDjxh = XmlOpr.GetNodeByPath(xmlNodeDate, "djxh").InnerText;
+                    // the registration number and tax office also under the names the tax matters (三方协议, 对外支付备案, ...) read
+                    // (as 逾期申报's 补全信息 stores them)
+                    oSys_Comp.G3_djxh = oSys_Comp.FxDjxh;
                     oSys_Comp.FxGdslxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdslxDm").InnerText;
                     oSys_Comp.FxSsdabh = XmlOpr.GetNodeByPath(xmlNodeDate, "ssdabh").InnerText;
                     oSys_Comp.NSRMC = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrmc").InnerText;
@@ -166,6 +169,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     oSys_Comp.FxDwlsgxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "dwlsgxDm").InnerText;
                     oSys_Comp.FxGdghlxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdghlxDm").InnerText;
                     oSys_Comp.FxZgswjDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjDm").InnerText;
+                    oSys_Comp.G3_zgswjDm = oSys_Comp.FxZgswjDm;
                     // Only the first five characters become SwjgDM, e.g. "1234567890" gives
                     // "12345". Shorter codes leave SwjgDM unchanged.
                     if (XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjDm").InnerText.Length >= 5)
