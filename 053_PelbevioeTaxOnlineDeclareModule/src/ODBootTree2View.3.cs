@@ -542,8 +542,9 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                         }
                         else
                         {
-                            // 36 * 6 + 10 = 226 pixels when open.
-                            pnl.Height = 36 * 6+10;
+                            // open down to its last entry, 三方协议设置 (226 pixels cut it off where the entries are taller than
+                            // 32 pixels, as under Mono)
+                            pnl.Height = buttonEx9.Bottom;
                             lbl.Image = global::Pelbevio.eTax.OnlineDeclareModule.Properties.Resources.按钮背景;
                         }
                         break;
