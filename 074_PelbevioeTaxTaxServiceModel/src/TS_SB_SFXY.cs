@@ -12,8 +12,8 @@ namespace Pelbevio.eTax.TaxService.Model
 		#region Model
 		private string _djxh;
 		private string _dsqt;
-		private string _dssbf;
-		private string _dssz;
+		private object _dssbf;
+		private object _dssz;
 		private string _gsqt;
 		private string _gssz;
 		private string _jkzh;
@@ -37,19 +37,21 @@ namespace Pelbevio.eTax.TaxService.Model
 			get{return _dsqt;}
 		}
 		/// <summary>
-		/// dssbf
+		/// dssbf: "1" or "0", bound by the check box column of 三方协议设置; Mono writes a ticked box's bool
+		/// unconverted (.NET writes the column's TrueValue "1" or FalseValue "0"), which a string refused, so it is kept as that text
 		/// </summary>
-		public string dssbf
+		public object dssbf
 		{
-			set{ _dssbf=value;}
+			set{ _dssbf=value is bool ? ((bool)value ? "1" : "0") : value;}
 			get{return _dssbf;}
 		}
 		/// <summary>
-		/// dssz
+		/// dssz: "1" or "0", bound by the check box column of 三方协议设置; Mono writes a ticked box's bool
+		/// unconverted (.NET writes the column's TrueValue "1" or FalseValue "0"), which a string refused, so it is kept as that text
 		/// </summary>
-		public string dssz
+		public object dssz
 		{
-			set{ _dssz=value;}
+			set{ _dssz=value is bool ? ((bool)value ? "1" : "0") : value;}
 			get{return _dssz;}
 		}
 		/// <summary>
