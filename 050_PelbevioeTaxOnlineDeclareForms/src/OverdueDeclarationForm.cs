@@ -319,12 +319,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (e.Column == 1)
                 {
-                    // Value must be non-null in columns 0, 3 and 4 of the clicked row, or ToString
-                    // throws. Rows filled by LoadQIngceyq satisfy this only for the two recognised
-                    // codes.
+                    // Value must be non-null in column 0 of the clicked row, or ToString throws.
+                    // Rows filled by LoadQIngceyq satisfy this only for the two recognised codes.
+                    // The period columns are date cells: their Text is the yyyy-MM-dd the forms cut
+                    // by position (their Value is a DateTime, whose ToString follows the culture).
                     string declarationName = activeSheet.Cells[e.Row, 0].Value.ToString();
-                    string SSSQStr = activeSheet.Cells[e.Row, 3].Value.ToString();
-                    string SSSZStr = activeSheet.Cells[e.Row, 4].Value.ToString();
+                    string SSSQStr = activeSheet.Cells[e.Row, 3].Text;
+                    string SSSZStr = activeSheet.Cells[e.Row, 4].Text;
                     // The detail row's column 0 holds the bare name written by LoadQIngceyq, with
                     // no "申报表名称:" prefix. These literals must stay identical to the ones written
                     // there, or the click opens nothing.
