@@ -1183,12 +1183,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Only the flag is changed; the saved report rows stay in place for editing.
                 ModifyData(this.cmbShuizhong.Text);
                 MessageEx.ShowOkMsg("申报修改完成!您可以修改申报表了");
-                // Rebuilds the list on the welcome form and then refreshes it. FxObjTemp.FrmQingce
-                // must implement IFxRfsQingce at this point, because the as-cast yields null
-                // otherwise.
+                // Rebuilds the list on the welcome form and then refreshes the list screen when
+                // FxObjTemp.FrmQingce is open and implements IFxRfsQingce (as the declaring forms do).
                 new frmODWelcome().ConstructFxQingce();
                 IFxRfsQingce qc = FxObjTemp.FrmQingce as IFxRfsQingce;
-                qc.RefreshQc();
+                if (qc != null) qc.RefreshQc();
             }
         }
 
