@@ -18,6 +18,7 @@ namespace Pelbevio.eTax.Infrastructure.Shell
 
             eTaxConfig.LoadFormXML();
             PublicInfo.VersionType = eTaxConfig.VersionType;
+            PublicInfo.AssemblyVersion = Pelbevio.eTax.BootModule.AssemblyInfo.AssemblyVersion;
             PublicInfo.RunAsMode = eTaxConfig.RunAsMode;
             WatchDog.SecMax = eTaxConfig.WatchDogSecMax;
 
