@@ -182,7 +182,7 @@ namespace TaxBureau
                 + SecurityElement.Escape(Attr(last, "Ybtse")) + "</ybtse><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
-        /// <summary>one declaration by its voucher number, with what was declared</summary>
+        /// <summary>one declaration by its voucher number, with what was declared (the request's content, without its XML declaration)</summary>
         [Service("SJJZ.SB.SBMXXXCX.Commom")]
         private string DeclarationDetail(Call call)
         {
@@ -194,7 +194,7 @@ namespace TaxBureau
                 return null;
             }
             return "<taxML><pzxh>" + pzxh + "</pzxh><yzpzzlDm>" + FormOf(s) + "</yzpzzlDm><skssqq>" + Attr(s, "Sssqq") + "</skssqq><skssqz>" + Attr(s, "Sssqz")
-                + "</skssqz><ybtse>" + Attr(s, "Ybtse") + "</ybtse><zfbz>" + Attr(s, "Zfbz") + "</zfbz><sbxx>" + Text(s.SelectSingleNode("Request")) + "</sbxx><lsh>" + call.Lsh + "</lsh></taxML>";
+                + "</skssqz><ybtse>" + Attr(s, "Ybtse") + "</ybtse><zfbz>" + Attr(s, "Zfbz") + "</zfbz><sbxx>" + ContentDoc(Text(s.SelectSingleNode("Request"))).DocumentElement.OuterXml + "</sbxx><lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
         /// <summary>作废: a declaration not yet paid is voided; it then leaves the lists and the feedback shows it voided</summary>
@@ -219,7 +219,8 @@ namespace TaxBureau
 
         /// <summary>
         /// 申报反馈: the declarations (and other servlet submissions) of the month SBRQ (yyyyMM) or of one
-        /// QJLSH, in the fields frmTS_SB_Result writes back; qjlsh is the client's transaction number
+        /// QJLSH, in the fields frmTS_SB_Result writes back; qjlsh is the client's transaction number; the bank and
+        /// account are those it was paid from, else those of the agreement it is to be paid from
         /// </summary>
         [Servlet("/wssb/servlet_fktb")]
         private string Feedback(Req req)
@@ -228,6 +229,7 @@ namespace TaxBureau
             string sbrq = req.Fields["SBRQ"] ?? string.Empty;
             string qjlsh = req.Fields["QJLSH"] ?? string.Empty;
             StringBuilder sb = new StringBuilder("<response>");
+            string[] agreement = Agreements(nsrsbh).FirstOrDefault() ?? new string[5];
             foreach (XmlElement s in Submissions(nsrsbh).Where(e => Attr(e, "Kind") == "servlet" || Attr(e, "Kind") == "sb"))
             {
                 string time = Attr(s, "Time");
@@ -240,7 +242,7 @@ namespace TaxBureau
                 sb.AppendFormat("<row><qjlsh>{0}</qjlsh><zsxmdm>{1}</zsxmdm><pzzldm>{2}</pzzldm><sbfs>32</sbfs><kkje>{3}</kkje><kkbz>{4}</kkbz><fkyy>{5}</fkyy><qzsb>N</qzsb><ynse>{6}</ynse><sbbz>{7}</sbbz>"
                     + "<yhmc>{8}</yhmc><kkzh>{9}</kkzh><fkzt>Y</fkzt><fksj>{10}</fksj><csbz>N</csbz><jmzt>N</jmzt><pbbd_bz>N</pbbd_bz><pbbd>null</pbbd><ssqq>{11}</ssqq><ssqz>{12}</ssqz><sbrq>{10}</sbrq><sbzt>{13}</sbzt><ywlx>{14}</ywlx></row>",
                     SecurityElement.Escape(id), ItemOf(s), FormOf(s), paid ? Attr(s, "Ybtse") : "0", paid ? "Y" : "N", voided ? "已作废" : "null",
-                    Attr(s, "Ybtse") == string.Empty ? "0" : Attr(s, "Ybtse"), voided ? "0" : "1", SecurityElement.Escape(Attr(s, "Yhmc")), SecurityElement.Escape(Attr(s, "Kkzh")),
+                    Attr(s, "Ybtse") == string.Empty ? "0" : Attr(s, "Ybtse"), voided ? "0" : "1", SecurityElement.Escape(paid ? Attr(s, "Yhmc") : agreement[4]), SecurityElement.Escape(paid ? Attr(s, "Kkzh") : agreement[3]),
                     time, ssqq, ssqz, voided ? "已作废" : "申报成功", SecurityElement.Escape(Attr(s, "ServiceId")));
             }
             sb.Append("</response>");
