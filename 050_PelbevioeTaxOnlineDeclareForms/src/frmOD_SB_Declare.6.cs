@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 case "非居民企业（据实申报）年度申报":
                     return OD_SB_Date.YearString;
                 case "中华人民共和国企业清算所得税":
-                    return OD_SB_Date.MonthString;
+                    return OD_SB_Date.DayString;
                 case "关联业务往来报告表":
                     return OD_SB_Date.YearString;
                 case "重点税源":
