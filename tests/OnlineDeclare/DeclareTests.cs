@@ -97,6 +97,44 @@ namespace Pelbevio.eTax.Tests.ODDeclare
         }
 
         [Fact]
+        public void IncomeTaxPrepaymentIsListedWithItsOwnCategoryAndDeclared()
+        {
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            comp.NSRLB = 1; comp.SFSDS = 1; comp.QYSDSYJLB = "A"; comp.QYSDSYJBZ = 1; comp.SFSDSNB = 1; comp.QYSDSNLB = "A"; comp.QYSDSN_A_KJLX = 1;
+            comp.ZGSWJG = "12301000000"; comp.FxFddbrhfzrhyzxm = "张三";
+            object[] cells = { 3, 1, "按照实际利润额预缴", 4, 1, "一般企业", 7, 6, "100000", 8, 6, "60000", 9, 6, "40000", 15, 6, "40000", 17, 6, "10000",
+                21, 6, "10000", 30, 1, "否", 30, 3, "否", 31, 1, "否", 33, 1, "350", 33, 5, "400", 34, 1, "100", 34, 5, "120", 35, 1, "否", 35, 5, "否" };
+            UiRun ui = new UiRun();
+            List<OD_SB_SBReport> listed = null;
+            ui.Run(() =>
+            {
+                using (Form form = new frmOD_SD_A_YJ(EnumMonthSeasonYear.Month))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FarPoint.Win.Spread.SheetView sv = form.Controls.Find("fpSpread1", true).OfType<FarPoint.Win.Spread.FpSpread>().Single().ActiveSheet;
+                    for (int i = 0; i < cells.Length; i += 3)
+                    {
+                        sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
+                    }
+                    Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                }
+                using (frmOD_SB_Declare form = new frmOD_SB_Declare())
+                {
+                    form.Controls.Find("rbMonth", true).OfType<RadioButton>().Single().Checked = true;
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
+                    listed = form.LstReport.ToList();
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            }, 120000);
+
+            // the prepayment's own reports (category 421 without its 2015 set), not the annual return's must reports
+            Assert.All(listed, r => Assert.True(r.OD_BB_BXX.UISZDM == 421 && r.OD_BB_BXX.BDH != 510));
+            Assert.Contains(listed, r => r.OD_BB_BXX.BDH == 516 && r.IsSaved);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
+        }
+
+        [Fact]
         public void DeclarationIsListedForVoidAndItsDetailVoidsIt()
         {
             string q = OD_SB_Date.MonthStartString, z = OD_SB_Date.MonthEndString;
