@@ -158,6 +158,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     oSys_Comp.G3_djzclxDm = oSys_Comp.FxDjzclxDm;
                     oSys_Comp.FxScjydz = XmlOpr.GetNodeByPath(xmlNodeDate, "scjydz").InnerText;
                     oSys_Comp.FxNsrztDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrztDm").InnerText;
+                    oSys_Comp.kqccsztdjbz = XmlOpr.GetNodeByPath(xmlNodeDate, "kqccsztdjbz").InnerText;
                     oSys_Comp.HYDM = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.HYDMMX = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.ZCDZ = XmlOpr.GetNodeByPath(xmlNodeDate, "zcdz").InnerText;
