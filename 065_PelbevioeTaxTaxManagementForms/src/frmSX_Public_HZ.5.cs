@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.TaxManagement.Model;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.TaxManagement.ClassLib;
 
 namespace Pelbevio.eTax.TaxManagement.Forms
 {
@@ -79,9 +81,115 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 case "Swswdj":
                     FillFirmRegistrationReceipt();
                     break;
+                case "YQSB":
+                    FillOverdueDeclarationReceipt();
+                    break;
+                case "Ckzhb":
+                    FillDepositAccountReceipt();
+                    break;
+                case "Fydj":
+                    FillReopenReceipt();
+                    break;
                 default:
                     break;
             }
+        }
+
+        /// <summary>
+        /// 延期申报申请：回执显示提交的确认表（调用方把确认表的表页放在sv）
+        /// </summary>
+        private void FillOverdueDeclarationReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "延期申报申请表";
+            this.Text = "延期申报申请表-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《延期申报申请表》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Sheets.Clear();
+            fpSpread1.Sheets.Add(sv);
+        }
+
+        /// <summary>
+        /// 存款账户账号报告：按确认表的表样逐户填写，第一户在第5行，以后每户在声明行之上增加一行
+        /// </summary>
+        private void FillDepositAccountReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "纳税人存款账户账号报告表";
+            this.Text = "纳税人存款账户账号报告表-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《纳税人存款账户账号报告表》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\CKZHB", "SSSX_CKZHB.xml"));
+            SheetView sheet = fpSpread1.ActiveSheet;
+            sheet.Cells[1, 4].Text = lst_ckzhb[0].nsrmc;
+            sheet.Cells[2, 4].Text = lst_ckzhb[0].nsrsbh;
+            sheet.Cells[sheet.RowCount - 1, 4].Text = lst_ckzhb[0].jbr;
+            sheet.Cells[sheet.RowCount - 1, 14].Text = lst_ckzhb[0].baogrq;
+            for (int i = 0; i < lst_ckzhb.Count; i++)
+            {
+                if (i > 0)
+                    InsertItemRow(sheet.RowCount - 1);
+                DepositAccountRecord r = lst_ckzhb[i];
+                string[] texts = { r.czlx, r.zhxz, r.yhkhdjh, r.xzqh_s, r.xzqh_shi, r.xzqh_q, r.yhhb, r.khyh, r.zhmc, r.zh, r.biz, r.sfsxjskh, r.sfybtszh, r.sfcktszh, r.khrq, r.bgrq, r.zxrq, r.ffrq, r.bz };
+                for (int j = 0; j < texts.Length; j++)
+                    sheet.Cells[i + 5, j].Text = texts[j];
+            }
+        }
+
+        /// <summary>
+        /// 复业登记：按复业确认表的表样填写税务证件、其他税务资料、领回发票三块（各块按标题行定位，第一条填表样行，以后每条在块末增加一行）和申请人
+        /// </summary>
+        private void FillReopenReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "复业登记申请表";
+            this.Text = "复业登记申请表-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《复业登记申请表》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\FYDJ", "SSSX_FYDJ_MX.xml"));
+            SheetView sheet = fpSpread1.ActiveSheet;
+            for (int i = 0; lst_fydj_swzj != null && i < lst_fydj_swzj.Count; i++)
+            {
+                int row = RowBelow("税务登记种类") + i;
+                if (i > 0)
+                    InsertItemRow(row);
+                sheet.Cells[row, 0].Text = TS_SX_CodeToText.TS_DM_TYDJ_SWDJZL(lst_fydj_swzj[i].swzjzlDm);
+                sheet.Cells[row, 3].Text = lst_fydj_swzj[i].swzjhm;
+            }
+            for (int i = 0; lst_fydj_qtzl != null && i < lst_fydj_qtzl.Count; i++)
+            {
+                int row = RowBelow("其他税务资料名称") + i;
+                if (i > 0)
+                    InsertItemRow(row);
+                sheet.Cells[row, 0].Text = lst_fydj_qtzl[i].jcqtswzlmc;
+                sheet.Cells[row, 3].Text = lst_fydj_qtzl[i].jcqtswzlsl;
+            }
+            for (int i = 0; lst_fydj_fpxx != null && i < lst_fydj_fpxx.Count; i++)
+            {
+                int row = RowBelow("发票种类") + i;
+                if (i > 0)
+                    InsertItemRow(row);
+                sheet.Cells[row, 0].Text = TS_SX_CodeToText.TS_DM_TYDJ_FPZLDM(lst_fydj_fpxx[i].jhfpzlDm);
+                sheet.Cells[row, 2].Text = lst_fydj_fpxx[i].fpDm;
+                sheet.Cells[row, 3].Text = lst_fydj_fpxx[i].fpqshm;
+                sheet.Cells[row, 4].Text = lst_fydj_fpxx[i].fpzzhm;
+                sheet.Cells[row, 5].Text = lst_fydj_fpxx[i].fpsl;
+            }
+            if (lst_fydj_jbxx != null && lst_fydj_jbxx.Count > 0)
+            {
+                sheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH;
+                sheet.Cells[1, 4].Text = PublicInfo.Sys_Comp.NSRMC;
+                sheet.Cells[2, 1].Text = lst_fydj_jbxx[0].bgrq;
+                sheet.Cells[2, 4].Text = lst_fydj_jbxx[0].fyrq;
+                sheet.Cells[3, 1].Text = lst_fydj_jbxx[0].hztyqxq;
+                sheet.Cells[3, 4].Text = lst_fydj_jbxx[0].hztyqxz;
+            }
+        }
+
+        /// <summary>
+        /// 第一列为label的行的下一行（找不到时为0）
+        /// </summary>
+        private int RowBelow(string label)
+        {
+            SheetView sheet = fpSpread1.ActiveSheet;
+            for (int i = 0; i < sheet.RowCount; i++)
+                if (sheet.Cells[i, 0].Text == label)
+                    return i + 1;
+            return 0;
         }
 
         /// <summary>
