@@ -14,7 +14,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
     /// 涉税办理 (067's tree) against the stand-in bureau: 合并报告 (frmSX_NSRHBFL over its setup dialog) refuses a report
-    /// without its 合并（分立）时间 and files it through its confirm form to its 受理 number.
+    /// without its 合并（分立）时间 and files it through its confirm form to its 受理 number; the receipt of 存款账户报告
+    /// (frmSX_Public_HZ) shows each reported account in a row of its own above the declaration.
     /// </summary>
     [Collection("TaxBureau")]
     public class TaxMatters2Tests : IDisposable
@@ -88,6 +89,40 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains("合并（分立）时间不能为空", messages[0]);
             Assert.Contains("纳税人合并分立情况报告已提交", messages[1]);
             Assert.Contains("纳税人合并（分立）情况报告申请已受理，受理号", messages[1]);
+        }
+
+        [Fact]
+        public void DepositAccountReceiptShowsEachAccountAboveTheDeclaration()
+        {
+            string first = null, second = null, name = null, clerk = null, notice = null;
+            new UiRun().Run(() =>
+            {
+                using (frmSX_Public_HZ receipt = new frmSX_Public_HZ
+                {
+                    ls_lx = "Ckzhb",
+                    lst_ckzhb = new System.Collections.Generic.List<Pelbevio.eTax.TaxManagement.Model.DepositAccountRecord>
+                    {
+                        new Pelbevio.eTax.TaxManagement.Model.DepositAccountRecord { nsrmc = "示例纳税人有限公司", nsrsbh = "912301000000000001", czlx = "无操作", zh = "6200000000000000", jbr = "张三", baogrq = "2026-12-15" },
+                        new Pelbevio.eTax.TaxManagement.Model.DepositAccountRecord { nsrmc = "示例纳税人有限公司", nsrsbh = "912301000000000001", czlx = "新增", zh = "6200000000000001", jbr = "张三", baogrq = "2026-12-15" }
+                    }
+                })
+                {
+                    receipt.Show();
+                    Application.DoEvents();
+                    SheetView sheet = ModuleShell.Field<FpSpread>(receipt, "fpSpread1").ActiveSheet;
+                    first = sheet.Cells[5, 9].Text;
+                    second = sheet.Cells[6, 0].Text + " " + sheet.Cells[6, 9].Text;
+                    name = sheet.Cells[1, 4].Text;
+                    clerk = sheet.Cells[sheet.RowCount - 1, 4].Text;
+                    notice = ModuleShell.Field<FpSpread>(receipt, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
+                    receipt.Close();
+                }
+            });
+            Assert.Equal("6200000000000000", first);
+            Assert.Equal("新增 6200000000000001", second);
+            Assert.Equal("示例纳税人有限公司", name);
+            Assert.Equal("张三", clerk);
+            Assert.Contains("纳税人存款账户账号报告表", notice);
         }
     }
 }
