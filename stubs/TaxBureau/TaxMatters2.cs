@@ -8,8 +8,9 @@ namespace TaxBureau
 {
     internal partial class Bureau
     {
-        /// <summary>纳税人合并（分立）情况报告</summary>
+        /// <summary>纳税人合并（分立）情况报告; 欠税纳税人处置不动产或者大额资产报告</summary>
         [Service("SJJZ.DJ.NSRHBFL.SP")]
+        [Service("SJJZ.TY.BCQSRCZBDCDEZCBG.SP")]
         private string FileMatter2(Call call)
         {
             return FileMatter(call);
