@@ -265,7 +265,8 @@ namespace FarPoint.Win.Spread.CellType
 
         internal override Control CreateEditor()
         {
-            ComboBox cb = new ComboBox { DropDownStyle = Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, FlatStyle = FlatStyle.Flat };
+            // ItemHeight: list rows tall enough for a line of Chinese text (Mono leaves out a line taller than its row)
+            ComboBox cb = new ComboBox { DropDownStyle = Editable ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList, FlatStyle = FlatStyle.Flat, ItemHeight = 18 };
             return cb;
         }
 
@@ -312,7 +313,7 @@ namespace FarPoint.Win.Spread.CellType
             }
         }
 
-        internal override Control CreateEditor() { return new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, FlatStyle = FlatStyle.Flat }; }
+        internal override Control CreateEditor() { return new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, FlatStyle = FlatStyle.Flat, ItemHeight = 18 }; }
 
         internal override void SetEditorValue(object value)
         {
