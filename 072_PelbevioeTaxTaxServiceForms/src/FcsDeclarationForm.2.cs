@@ -47,11 +47,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             //注册类型
             fpSpread1.ActiveSheet.Cells[4, 3].Value = PublicInfo.Sys_Comp.G3_djzclxDm;
             //所属行业
-            fpSpread1.ActiveSheet.Cells[4, 12].Text = new Pelbevio.eTax.TaxService.BLL.TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
+            fpSpread1.ActiveSheet.Cells[4, 11].Text = new Pelbevio.eTax.TaxService.BLL.TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
             //法定代表人
             fpSpread1.ActiveSheet.Cells[6, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
             //生产经营地点
-            fpSpread1.ActiveSheet.Cells[6, 12].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[6, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
             Cell cell = fpSpread1.ActiveSheet.Cells[2, 0];
             //税款所属时期
             cell.Text = "税款所属期限:" + periodStart.Substring(0, 4) + "年" + periodStart.Substring(4, 2) + "月" +
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 fpSpread1.ActiveSheet.Cells[7, 3].Text = SxParm.cs_sf_xgm;
             }
             //单位
-            fpSpread1.ActiveSheet.Cells[3, 13].Text = "单位";
+            fpSpread1.ActiveSheet.Cells[3, 12].Text = "单位";
          
             //修改时查出数据赋值
             TS_BB_BSY bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 21001002, strSQ);
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     //纳税人名称
                     fpSpread1.ActiveSheet.Cells[3, 3].Text = main[0].nsrmc.ToString();
                     //单位
-                    fpSpread1.ActiveSheet.Cells[3, 12].Text = main[0].nsrlb;
+                    fpSpread1.ActiveSheet.Cells[3, 12].Text = TS_BB_CodeToText.TS_DM_DJLB_yhs(main[0].nsrlb);
                     //注册类型 代码
                     fpSpread1.ActiveSheet.Cells[4, 3].Value = main[0].zclx.ToString();
                     //所属行业 名称

@@ -336,7 +336,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // returns are always filed as a unit.
             if ((int)fpSpread1.ActiveSheet.Tag == 21001002)
             {
-                fpSpread1.ActiveSheet.Cells[3, 11].Text = "单位";
+                fpSpread1.ActiveSheet.Cells[3, 12].Text = "单位";
             }
         }
 

@@ -1,0 +1,13 @@
+-- Part H (local taxes A): 营业税, 城建税/附加, 印花税, 房产税, 城镇土地使用税, 土地增值税, 房源/宗地, 通用申报, 残保金,
+-- 其他社保费, 非税收入 and 石油特别收益金. One layout a row under TaxService\BBBY\<category>\<BMC>.xml.
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (20901001, 20901, '申报表', 'TS_CJS_20901001', '城市维护建设税 教育费附加 地方教育附加申报表', 1, 1, '', 10109, '20901\TS_CJS_20901001.xml', 'BDA0610678');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21101001, 21101, '申报表', 'TS_YHS_21101001', '印花税纳税申报（报告）表', 1, 1, '', 10111, '21101\TS_YHS_21101001.xml', 'BDA0610794');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21001001, 21001, '申报表（旧）', 'TS_FCS_21001001_cj', '房产税纳税申报表', 0, 1, '', 10110, '21001\TS_FCS_21001001_cj.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21001003, 21001, '从价税源明细', 'TS_FCS_21001003', '从价计征房产税税源明细表', 0, 2, '', 10110, '21001\TS_FCS_21001003.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21001002, 21001, '申报表', 'TS_FCS_21001002_cj', '房产税纳税申报表', 1, 3, '', 10110, '21001\TS_FCS_21001002_cj.xml', 'BDA0610791');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21001004, 21001, '从租税源明细', 'TS_FCS_21001004', '从租计征房产税税源明细表', 0, 4, '', 10110, '21001\TS_FCS_21001004.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21003001, 21001, '减免税明细', 'TS_FCS_21003001_cj', '房产税减免税明细申报表', 0, 5, '', 10110, '21001\TS_FCS_21003001_cj.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21201002, 21201, '申报表', 'TS_TDSYS_21201002', '城镇土地使用税纳税申报表', 1, 1, '', 10112, '21201\TS_TDSYS_21201002.xml', 'BDA0610790');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21201001, 21201, '申报表（B类）', 'TS_TDSYS_21201001', '城镇土地使用税纳税申报表（B类）', 0, 2, '', 10112, '21201\TS_TDSYS_21201001.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21201003, 21201, '税源明细', 'TS_TDSYS_21201003', '城镇土地使用税税源明细表', 0, 3, '', 10112, '21201\TS_TDSYS_21201003.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (21203001, 21201, '减免税明细', 'TS_TDSYS_21203001', '城镇土地使用税减免税明细申报表', 0, 4, '', 10112, '21201\TS_TDSYS_21203001.xml', '');
