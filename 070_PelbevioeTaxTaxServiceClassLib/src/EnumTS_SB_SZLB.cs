@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         QYSDS = SDS,
         企业所得税_A类年报 = SDSNB,
         ZXSB9 = GL,
-        TS_JJGF = TYSB,
+        TS_JJGF = 政府基金费其他,
         TYSBSMALLQY = TYSB,
         政府基金费残疾人就业保障金 = TYSB,
         非税收入 = FSSR,
