@@ -26,15 +26,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bdh = int.Parse(row["bdh"].ToString());
                 }
-                if ((row["bsqr"] != null) && (row["bsqr"].ToString() != ""))
+                if (row["bsqr"] != null)
                 {
                     model.bsqr = row["bsqr"].ToString();
                 }
-                if ((row["bsqrdz"] != null) && (row["bsqrdz"].ToString() != ""))
+                if (row["bsqrdz"] != null)
                 {
                     model.bsqrdz = row["bsqrdz"].ToString();
                 }
-                if ((row["bsry"] != null) && (row["bsry"].ToString() != ""))
+                if (row["bsry"] != null)
                 {
                     model.bsry = row["bsry"].ToString();
                 }
@@ -42,35 +42,35 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bxh = int.Parse(row["bxh"].ToString());
                 }
-                if ((row["bz"] != null) && (row["bz"].ToString() != ""))
+                if (row["bz"] != null)
                 {
                     model.bz = row["bz"].ToString();
                 }
-                if ((row["cwfzr"] != null) && (row["cwfzr"].ToString() != ""))
+                if (row["cwfzr"] != null)
                 {
                     model.cwfzr = row["cwfzr"].ToString();
                 }
-                if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
+                if (row["dlr"] != null)
                 {
                     model.dlr = row["dlr"].ToString();
                 }
-                if ((row["dlrdz"] != null) && (row["dlrdz"].ToString() != ""))
+                if (row["dlrdz"] != null)
                 {
                     model.dlrdz = row["dlrdz"].ToString();
                 }
-                if ((row["dlrgz"] != null) && (row["dlrgz"].ToString() != ""))
+                if (row["dlrgz"] != null)
                 {
                     model.dlrgz = row["dlrgz"].ToString();
                 }
-                if ((row["dlrsfzh"] != null) && (row["dlrsfzh"].ToString() != ""))
+                if (row["dlrsfzh"] != null)
                 {
                     model.dlrsfzh = row["dlrsfzh"].ToString();
                 }
-                if ((row["fddbr"] != null) && (row["fddbr"].ToString() != ""))
+                if (row["fddbr"] != null)
                 {
                     model.fddbr = row["fddbr"].ToString();
                 }
-                if ((row["fddbrlxdh"] != null) && (row["fddbrlxdh"].ToString() != ""))
+                if (row["fddbrlxdh"] != null)
                 {
                     model.fddbrlxdh = row["fddbrlxdh"].ToString();
                 }
@@ -78,23 +78,23 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.fptysmj = decimal.Parse(row["fptysmj"].ToString());
                 }
-                if ((row["glbm"] != null) && (row["glbm"].ToString() != ""))
+                if (row["glbm"] != null)
                 {
                     model.glbm = row["glbm"].ToString();
                 }
-                if ((row["hy"] != null) && (row["hy"].ToString() != ""))
+                if (row["hy"] != null)
                 {
                     model.hy = row["hy"].ToString();
                 }
-                if ((row["jbr"] != null) && (row["jbr"].ToString() != ""))
+                if (row["jbr"] != null)
                 {
                     model.jbr = row["jbr"].ToString();
                 }
-                if ((row["jbrlxdh"] != null) && (row["jbrlxdh"].ToString() != ""))
+                if (row["jbrlxdh"] != null)
                 {
                     model.jbrlxdh = row["jbrlxdh"].ToString();
                 }
-                if ((row["khyh"] != null) && (row["khyh"].ToString() != ""))
+                if (row["khyh"] != null)
                 {
                     model.khyh = row["khyh"].ToString();
                 }
@@ -106,27 +106,27 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.lc = int.Parse(row["lc"].ToString());
                 }
-                if ((row["lxfs"] != null) && (row["lxfs"].ToString() != ""))
+                if (row["lxfs"] != null)
                 {
                     model.lxfs = row["lxfs"].ToString();
                 }
-                if ((row["lxr"] != null) && (row["lxr"].ToString() != ""))
+                if (row["lxr"] != null)
                 {
                     model.lxr = row["lxr"].ToString();
                 }
-                if ((row["nsrdz"] != null) && (row["nsrdz"].ToString() != ""))
+                if (row["nsrdz"] != null)
                 {
                     model.nsrdz = row["nsrdz"].ToString();
                 }
-                if ((row["nsrlb"] != null) && (row["nsrlb"].ToString() != ""))
+                if (row["nsrlb"] != null)
                 {
                     model.nsrlb = row["nsrlb"].ToString();
                 }
-                if ((row["nsrmc"] != null) && (row["nsrmc"].ToString() != ""))
+                if (row["nsrmc"] != null)
                 {
                     model.nsrmc = row["nsrmc"].ToString();
                 }
-                if ((row["nsrsbh"] != null) && (row["nsrsbh"].ToString() != ""))
+                if (row["nsrsbh"] != null)
                 {
                     model.nsrsbh = row["nsrsbh"].ToString();
                 }
@@ -150,19 +150,19 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.sbclsl = int.Parse(row["sbclsl"].ToString());
                 }
-                if ((row["sfqswp"] != null) && (row["sfqswp"].ToString() != ""))
+                if (row["sfqswp"] != null)
                 {
                     model.sfqswp = row["sfqswp"].ToString();
                 }
-                if ((row["sfzjhm"] != null) && (row["sfzjhm"].ToString() != ""))
+                if (row["sfzjhm"] != null)
                 {
                     model.sfzjhm = row["sfzjhm"].ToString();
                 }
-                if ((row["sfzjlx"] != null) && (row["sfzjlx"].ToString() != ""))
+                if (row["sfzjlx"] != null)
                 {
                     model.sfzjlx = row["sfzjlx"].ToString();
                 }
-                if ((row["sfzjmc"] != null) && (row["sfzjmc"].ToString() != ""))
+                if (row["sfzjmc"] != null)
                 {
                     model.sfzjmc = row["sfzjmc"].ToString();
                 }
@@ -174,51 +174,51 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.sgsl = decimal.Parse(row["sgsl"].ToString());
                 }
-                if ((row["sljg"] != null) && (row["sljg"].ToString() != ""))
+                if (row["sljg"] != null)
                 {
                     model.sljg = row["sljg"].ToString();
                 }
-                if ((row["slr"] != null) && (row["slr"].ToString() != ""))
+                if (row["slr"] != null)
                 {
                     model.slr = row["slr"].ToString();
                 }
-                if ((row["slrq"] != null) && (row["slrq"].ToString() != ""))
+                if (row["slrq"] != null)
                 {
                     model.slrq = row["slrq"].ToString();
                 }
-                if ((row["smr"] != null) && (row["smr"].ToString() != ""))
+                if (row["smr"] != null)
                 {
                     model.smr = row["smr"].ToString();
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
+                if (row["sqq"] != null)
                 {
                     model.sqq = row["sqq"].ToString();
                 }
-                if ((row["sqr"] != null) && (row["sqr"].ToString() != ""))
+                if (row["sqr"] != null)
                 {
                     model.sqr = row["sqr"].ToString();
                 }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
+                if (row["sqz"] != null)
                 {
                     model.sqz = row["sqz"].ToString();
                 }
-                if ((row["tbrq"] != null) && (row["tbrq"].ToString() != ""))
+                if (row["tbrq"] != null)
                 {
                     model.tbrq = row["tbrq"].ToString();
                 }
-                if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
+                if (row["xmdm"] != null)
                 {
                     model.xmdm = row["xmdm"].ToString();
                 }
-                if ((row["xmdz"] != null) && (row["xmdz"].ToString() != ""))
+                if (row["xmdz"] != null)
                 {
                     model.xmdz = row["xmdz"].ToString();
                 }
-                if ((row["xmmc"] != null) && (row["xmmc"].ToString() != ""))
+                if (row["xmmc"] != null)
                 {
                     model.xmmc = row["xmmc"].ToString();
                 }
-                if ((row["yhzh"] != null) && (row["yhzh"].ToString() != ""))
+                if (row["yhzh"] != null)
                 {
                     model.yhzh = row["yhzh"].ToString();
                 }
@@ -230,15 +230,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.ysmj = decimal.Parse(row["ysmj"].ToString());
                 }
-                if ((row["yzbm"] != null) && (row["yzbm"].ToString() != ""))
+                if (row["yzbm"] != null)
                 {
                     model.yzbm = row["yzbm"].ToString();
                 }
-                if ((row["zclx"] != null) && (row["zclx"].ToString() != ""))
+                if (row["zclx"] != null)
                 {
                     model.zclx = row["zclx"].ToString();
                 }
-                if ((row["zgbm"] != null) && (row["zgbm"].ToString() != ""))
+                if (row["zgbm"] != null)
                 {
                     model.zgbm = row["zgbm"].ToString();
                 }
