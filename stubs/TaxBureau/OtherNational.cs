@@ -80,7 +80,10 @@ namespace TaxBureau
             return sb.Append("</hyGrid></taxML>").ToString();
         }
 
-        /// <summary>被代征单位信息查询: the registration of a taxpayer the bureau knows, by the number asked</summary>
+        /// <summary>
+        /// 被代征单位信息查询: the registration of a taxpayer the bureau knows, by the number asked; also 城建税认定 (frmTS_CJS
+        /// before it declares): its tax office and whether it holds a national VAT (zzsrd) and excise (xfsrd) registration in force
+        /// </summary>
         [Service("SJJZ.SB.sbCommom.Tywtdz")]
         private string Tywtdz(Call call)
         {
@@ -90,8 +93,11 @@ namespace TaxBureau
                 call.Error = "没有查询到被代征单位的登记信息";
                 return null;
             }
+            List<XmlElement> rds = Sfzrd(FirstText(call.Content, "nsrsbh"), DateTime.Today).Where(r => Attr(r, "gdslxDm") == "1").ToList();
             return "<taxML><wtdzdjGrid><wtdzdjGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "nsrsbh", Text(djxx["nsrsbh"]), "nsrmc", Text(djxx["nsrmc"]),
-                "gjdqmc", "中国", "fddbrsfzjlxdm", Text(djxx["fddbrsfzjlxDm"]), "fddbrsfzjhm", Text(djxx["fddbrsfzjhm"]) }) + "</wtdzdjGridlb></wtdzdjGrid></taxML>";
+                "gjdqmc", "中国", "fddbrsfzjlxdm", Text(djxx["fddbrsfzjlxDm"]), "fddbrsfzjhm", Text(djxx["fddbrsfzjhm"]),
+                "swjgmc", Text(djxx["zgswjgMc"]), "zzsrd", rds.Any(r => Attr(r, "zsxmDm") == "10101") ? "Y" : "N", "xfsrd", rds.Any(r => Attr(r, "zsxmDm") == "10102") ? "Y" : "N" })
+                + "</wtdzdjGridlb></wtdzdjGrid></taxML>";
         }
 
         /// <summary>自然人登记信息查询: the natural persons registered under the identity number asked</summary>
