@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.hdyj = decimal.Parse(row["hdyj"].ToString());
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
+                if (row["jmxzdm"] != null)
                 {
                     model.jmxzdm = row["jmxzdm"].ToString();
                 }
@@ -70,15 +70,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.xgm_jm = decimal.Parse(row["xgm_jm"].ToString());
                 }
-                if ((row["xgm_jmxzdm"] != null) && (row["xgm_jmxzdm"].ToString() != ""))
+                if (row["xgm_jmxzdm"] != null)
                 {
                     model.xgm_jmxzdm = row["xgm_jmxzdm"].ToString();
                 }
-                if ((row["xmdm"] != null) && (row["xmdm"].ToString() != ""))
+                if (row["xmdm"] != null)
                 {
                     model.xmdm = row["xmdm"].ToString();
                 }
-                if ((row["xmmc"] != null) && (row["xmmc"].ToString() != ""))
+                if (row["xmmc"] != null)
                 {
                     model.xmmc = row["xmmc"].ToString();
                 }

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.TaxService.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.TaxService
+{
+    /// <summary>
+    /// The local returns of return data part H as 地税申报 opens them, on the report rows and layouts the starting database
+    /// and the program's folder ship: 印花税 (frmTS_YHS) filled, saved and reopened; 附加税费 (frmTS_CJS) computing
+    /// and saving its lines.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class PartHReturnTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public PartHReturnTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
+                FxZgswjDm = "12301000000", G3_zgswjDm = "12301000000", G3_lrrDm = "", ZGSWJG = "12301000000", OD_SB_SBFS = 1,
+                G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三"
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        /// <summary>a monthly registration of the levy item in force and its 应申报 record of last month, as the extraction stores them</summary>
+        private static void Registration(string zsxm, string zspm, decimal rate)
+        {
+            DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '" + zsxm + "', '" + zspm + "', '06', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '"
+                + month.ToString("yyyyMMdd") + "', '" + month.AddMonths(1).AddDays(-1).ToString("yyyyMMdd") + "', '" + DateTime.Today.ToString("yyyy-MM-dd") + "')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, RDYXQQ, RDYXQZ, SLHDWSE, RDPZUUID) VALUES ('"
+                + Djxh + "', '" + zsxm + "', '" + zspm + "', '06', '0', 'Y', '2018-03-01', '9999-12-31', " + rate + ", '" + zspm + "')");
+        }
+
+        private static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static SheetView Sheet(Form form, int bdh)
+        {
+            FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+            return spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+        }
+
+        [Fact]
+        public void StampDutyIsComputedSavedAndShownAgain()
+        {
+            Registration("10111", "101110101", 0.0003m);
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_YHS form = new frmTS_YHS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = Sheet(form, 21101001);
+                    sheet.Cells[12, 2].Text = "100000";
+                    Assert.Equal(30m, Convert.ToDecimal(sheet.Cells[12, 9].Value));
+                    Click(form, "tsbSave_Click");
+                    form.Close();
+                }
+                using (frmTS_YHS form = new frmTS_YHS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(100000m, Convert.ToDecimal(Sheet(form, 21101001).Cells[12, 2].Value));
+                    Assert.Equal(30m, Convert.ToDecimal(Sheet(form, 21101001).Cells[12, 9].Value));
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+        }
+
+        [Fact]
+        public void SurtaxLinesComputeFromTheirBaseAndRateAndSave()
+        {
+            Registration("10109", "101090101", 0.07m);
+            Registration("30203", "302030100", 0.03m);
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_CJS form = new frmTS_CJS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = Sheet(form, 20901001);
+                    sheet.Cells[13, 2].Text = "10000";
+                    sheet.Cells[14, 2].Text = "10000";
+                    Assert.Equal(700m, Convert.ToDecimal(sheet.Cells[13, 14].Value));
+                    Assert.Equal(300m, Convert.ToDecimal(sheet.Cells[14, 23].Value));
+                    Click(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            int bxh = BLLInstance.CreateTS_BB_BSY().GetModelList("BDH=20901001").Single().BXH;
+            Assert.Equal(new[] { 700m, 300m }, new Pelbevio.eTax.TaxService.BLL.TS_CJS_20901001().GetModelList("bxh=" + bxh).OrderBy(r => r.lc).Select(r => r.bqynse).Where(v => v != 0));
+        }
+    }
+}
