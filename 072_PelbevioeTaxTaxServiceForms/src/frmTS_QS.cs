@@ -449,6 +449,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 Model.TS_BB_BSY tbb = new Model.TS_BB_BSY();
                 tbb.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                tbb.DJXH = PublicInfo.Sys_Comp.G3_djxh;
                 tbb.BDH = Convert.ToInt32(EnumTS_SB_BDDM.BDDM_21901001);
                 tbb.SSSQ = de;
                 tbb.LRSJ = DateTime.Now;

@@ -306,6 +306,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 }
                             }
                             break;
+                        case "契税":
+                            strSBType = "SJJZ.SB.sbSubmit.Qs";
+                            break;
                         case "文化事业建设费":
                             strSBType = "HXZG_SB_00646";
                             break;

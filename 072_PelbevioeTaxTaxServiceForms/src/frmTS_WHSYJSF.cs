@@ -333,6 +333,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 TS_BB_BSY tbbsyadd = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
+                    DJXH = PublicInfo.Sys_Comp.G3_djxh,
                     BDH = 22601001,
                     SSSQ = SSSQ,
                     LRSJ = System.DateTime.Now,
