@@ -30,3 +30,35 @@ INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, Xm
 -- 委托代征 (frmTS_WTDZSK)
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (1501, 150, '报告表', 'TS_WTDZSK_BGB', '委托代征税款报告表', 1, 1, '', 150, '150\TS_WTDZSK_BGB.xml', 'BDA0610130');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (1502, 150, '明细报告表', 'TS_WTDZSK_MXBGB', '委托代征税款明细报告表', 1, 2, '', 150, '150\TS_WTDZSK_MXBGB.xml', 'BDA0610130');
+-- 环保税采集 (frmTS_HBS_CJB): the source data the returns draw on
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121021, 10121, '基础信息', 'TS_HBS_10121021', '环境保护税基础信息采集表', 1, 1, '', 10121, '10121\TS_HBS_10121021.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121022, 10121, '大气水污染物', 'TS_HBS_10121022', '大气、水污染物基础信息采集表', 0, 2, '', 10121, '10121\TS_HBS_10121022.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121023, 10121, '固体废物', 'TS_HBS_10121023', '固体废物基础信息采集表', 0, 3, '', 10121, '10121\TS_HBS_10121023.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121024, 10121, '噪声', 'TS_HBS_10121024', '噪声基础信息采集表', 0, 4, '', 10121, '10121\TS_HBS_10121024.xml', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121025, 10121, '产排污系数', 'TS_HBS_10121025', '产排污系数基础信息采集表', 0, 5, '', 10121, '10121\TS_HBS_10121025.xml', '');
+-- 环境保护税纳税申报表（A类） (frmTS_HBS_SBB) and its schedules
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121000, 101211, '申报表', 'TS_HBS_10121000', '环境保护税纳税申报表（A类）', 1, 1, '', 10121, '101211\TS_HBS_10121000.xml', 'BDA0610980');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121001, 101211, '大气污染物', 'TS_HBS_10121001', '大气污染物基础信息采集表', 0, 2, '', 10121, '101211\TS_HBS_10121001.xml', 'BDA0610980');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121002, 101211, '水污染物', 'TS_HBS_10121002', '水污染物基础信息采集表', 0, 3, '', 10121, '101211\TS_HBS_10121002.xml', 'BDA0610980');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121003, 101211, '固体废物', 'TS_HBS_10121003', '固体废物基础信息采集表', 0, 4, '', 10121, '101211\TS_HBS_10121003.xml', 'BDA0610980');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121004, 101211, '噪声', 'TS_HBS_10121004', '噪声基础信息采集表', 0, 5, '', 10121, '101211\TS_HBS_10121004.xml', 'BDA0610980');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121005, 101211, '抽样测算', 'TS_HBS_10121005', '抽样测算基础信息采集表', 0, 6, '', 10121, '101211\TS_HBS_10121005.xml', 'BDA0610980');
+-- 环境保护税纳税申报表（B类） (frmTS_HBS_SBB_B)
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (10121006, 101212, '申报表', 'TS_HBS_10121006', '环境保护税纳税申报表（B类）', 1, 1, '', 101211, '101212\TS_HBS_10121006.xml', 'BDA0610986');
+-- 企业所得税 (frmTS_SD_A_YJ, frmTS_SD_B_YJN, frmTS_SDS_NB_FZJG): the local forms read the cells of the national ones, so the layouts follow
+-- them; the A form shows every report of 421 (and of 419 or 420 for a head office or branch), the B form only the must-reports and those chosen,
+-- and the declare dialog asks for every must-report of the tax kind, so only the A return is one. 530 is the report the declare dialog takes
+-- the kind of 所得税 from (the annual return, no local form of it).
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (516, 421, 'A200000', 'TS_SD_YJA_ZB_YJNSSBB', '企业所得税月（季）度预缴纳税申报表（A类）', 1, 1, '', 2, '421\TS_SD_YJA_ZB_YJNSSBB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (517, 421, 'A201010', 'TS_SD_YJA_MSJJSDJMYHMXB', '免税收入、减计收入、所得减免等优惠明细表', 0, 2, '', 2, '421\TS_SD_YJA_MSJJSDJMYHMXB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (518, 421, 'A201020', 'TS_SD_YJA_GDZCJSZJYHMXB', '固定资产加速折旧（扣除）优惠明细表', 0, 3, '', 2, '421\TS_SD_YJA_GDZCJSZJYHMXB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (519, 421, 'A201030', 'TS_SD_YJA_JMSDSYHMXB', '减免所得税优惠明细表', 0, 4, '', 2, '421\TS_SD_YJA_JMSDSYHMXB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (520, 421, '分支机构分配表', 'TS_SD_YJA_FZJG_HZNSFZJGFPB1', '企业所得税汇总纳税分支机构所得税分配表', 0, 5, '', 2, '421\TS_SD_YJA_FZJG_HZNSFZJGFPB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (511, 419, '总机构分配表', 'TS_SD_ZJG_YJ_FPB', '企业所得税汇总纳税分支机构所得税分配表（总机构）', 0, 6, '', 2, '419\TS_SD_ZJG_YJ_FPB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (513, 420, '分支机构分配表（分支）', 'TS_SD_FZJG_YJ_FPB', '企业所得税汇总纳税分支机构所得税分配表（分支机构）', 0, 6, '', 2, '420\TS_SD_FZJG_YJ_FPB.xml', 'BDA0611033');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (580, 422, '申报表(2015)', 'TS_SD_HDZS', '企业所得税月（季）度预缴纳税申报表（B类，2015年版）', 0, 1, '', 2, '422\TS_SD_HDZS.xml', 'BDA0611038');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (581, 422, '申报表', 'TS_SD_YJNB_HDZS', '企业所得税月（季）度预缴和年度纳税申报表（B类）', 0, 2, '', 2, '422\TS_SD_YJNB_HDZS.xml', 'BDA0611038');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (582, 422, '申报表(2018)', 'TS_SD_YJNB_HDZS', '企业所得税月（季）度预缴和年度纳税申报表（B类，2018年版）', 0, 3, '', 2, '422\TS_SD_YJNB_HDZS2018.xml', 'BDA0611038');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (543, 423, '分支机构年报', 'TS_SD_ND_ZB_FZJG', '企业所得税汇总纳税分支机构年度纳税申报表', 1, 1, '', 10, '423\TS_SD_ND_ZB_FZJG.xml', 'BDA0611039');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (544, 423, '分支机构分配表', 'TS_SD_FZJG_ND_FPB', '企业所得税汇总纳税分支机构所得税分配表（年度）', 0, 2, '', 10, '423\TS_SD_FZJG_ND_FPB.xml', 'BDA0611039');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (530, 1440, '主表(2008)', 'TS_SD_ND_ZB_CZZS', '中华人民共和国企业所得税年度纳税申报表（A类，2008年版）', 0, 80, '', 2, '', '');
