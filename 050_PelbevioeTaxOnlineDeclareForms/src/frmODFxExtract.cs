@@ -148,6 +148,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // The chosen record's djxh replaces the global DJXH as well as the stored one.
                     FxParm.DJXH = oSys_Comp.FxDjxh = XmlOpr.GetNodeByPath(xmlNodeDate, "djxh").InnerText;
+                    // the registration number, tax offices, representative, status and addresses also under the G3_ names the
+                    // local returns (地税申报) send and read (as 逾期申报's 补全信息 stores them)
+                    oSys_Comp.G3_djxh = oSys_Comp.FxDjxh;
                     oSys_Comp.FxGdslxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdslxDm").InnerText;
                     oSys_Comp.FxSsdabh = XmlOpr.GetNodeByPath(xmlNodeDate, "ssdabh").InnerText;
                     oSys_Comp.NSRMC = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrmc").InnerText;
@@ -157,15 +160,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // surcharge returns read and check (as 逾期申报's 补全信息 stores them)
                     oSys_Comp.G3_djzclxDm = oSys_Comp.FxDjzclxDm;
                     oSys_Comp.FxScjydz = XmlOpr.GetNodeByPath(xmlNodeDate, "scjydz").InnerText;
+                    oSys_Comp.G3_scjydz = oSys_Comp.FxScjydz;
                     oSys_Comp.FxNsrztDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrztDm").InnerText;
+                    oSys_Comp.G3_nsrztDm = oSys_Comp.FxNsrztDm;
                     oSys_Comp.HYDM = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.HYDMMX = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.ZCDZ = XmlOpr.GetNodeByPath(xmlNodeDate, "zcdz").InnerText;
+                    oSys_Comp.G3_Zcdz = oSys_Comp.ZCDZ;
                     oSys_Comp.FxZcdzxzqhszDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zcdzxzqhszDm").InnerText;
                     oSys_Comp.FxJdxzDm = XmlOpr.GetNodeByPath(xmlNodeDate, "jdxzDm").InnerText;
                     oSys_Comp.FxDwlsgxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "dwlsgxDm").InnerText;
                     oSys_Comp.FxGdghlxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdghlxDm").InnerText;
                     oSys_Comp.FxZgswjDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjDm").InnerText;
+                    oSys_Comp.G3_zgswjDm = oSys_Comp.FxZgswjDm;
                     // Only the first five characters become SwjgDM, e.g. "1234567890" gives
                     // "12345". Shorter codes leave SwjgDM unchanged.
                     if (XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjDm").InnerText.Length >= 5)
@@ -174,12 +181,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     oSys_Comp.FxZgswjMc = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjgMc").InnerText;
                     oSys_Comp.FxZgswskfjDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswskfjDm").InnerText;
+                    oSys_Comp.G3_zgswskfjDm = oSys_Comp.FxZgswskfjDm;
                     oSys_Comp.FxSsglyDm = XmlOpr.GetNodeByPath(xmlNodeDate, "ssglyDm").InnerText;
+                    oSys_Comp.G3_ssglyDm = oSys_Comp.FxSsglyDm;
                     oSys_Comp.FxDkdjbz = XmlOpr.GetNodeByPath(xmlNodeDate, "dkdjbz").InnerText;
                     oSys_Comp.FxWtdzbz = XmlOpr.GetNodeByPath(xmlNodeDate, "wtdzbz").InnerText;
                     oSys_Comp.FxLrrDm = XmlOpr.GetNodeByPath(xmlNodeDate, "lrrDm").InnerText;
                     oSys_Comp.FxZzjgDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zzjgDm").InnerText;
                     oSys_Comp.FxFddbrhfzrhyzxm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzxm").InnerText;
+                    oSys_Comp.G3_fddbrxm = oSys_Comp.FxFddbrhfzrhyzxm;
                     oSys_Comp.FxFddbrhfzrhyzsfzjzlDm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjzlDm").InnerText;
                     oSys_Comp.G3_fddbrsfzjlxDm = oSys_Comp.FxFddbrhfzrhyzsfzjzlDm;
                     oSys_Comp.FxFddbrhfzrhyzsfzjhm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjhm").InnerText;
