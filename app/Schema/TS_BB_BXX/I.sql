@@ -63,7 +63,7 @@ INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, Xm
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (544, 423, '分支机构分配表', 'TS_SD_FZJG_ND_FPB', '企业所得税汇总纳税分支机构所得税分配表（年度）', 0, 2, '', 10, '423\TS_SD_FZJG_ND_FPB.xml', 'BDA0611039');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (530, 1440, '主表(2008)', 'TS_SD_ND_ZB_CZZS', '中华人民共和国企业所得税年度纳税申报表（A类，2008年版）', 0, 80, '', 2, '', '');
 -- the levy items of part I's registrations, whose names the base-data extraction looks up (TS_SFZRDXXB)
-INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101070200','天然气','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101071101','煤炭','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101140101','乘用车','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101180102','耕地（非基本农田）','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101200100','烟叶','zspm');
