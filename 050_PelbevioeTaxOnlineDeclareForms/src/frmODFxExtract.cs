@@ -149,7 +149,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The chosen record's djxh replaces the global DJXH as well as the stored one.
                     FxParm.DJXH = oSys_Comp.FxDjxh = XmlOpr.GetNodeByPath(xmlNodeDate, "djxh").InnerText;
                     // the registration number, tax offices, representative, status and addresses also under the G3_ names the
-                    // local returns (地税申报) send and read (as 逾期申报's 补全信息 stores them)
+                    // local returns (地税申报) and the tax matters (三方协议, 对外支付备案, ...) send and read (as 逾期申报's 补全信息
+                    // stores them)
                     oSys_Comp.G3_djxh = oSys_Comp.FxDjxh;
                     oSys_Comp.FxGdslxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdslxDm").InnerText;
                     oSys_Comp.FxSsdabh = XmlOpr.GetNodeByPath(xmlNodeDate, "ssdabh").InnerText;
