@@ -12,7 +12,7 @@ namespace TaxBureau
         {
             { "SJJZ.SB.sbSubmit.YanYs", new[] { "BDA0610088", "10120" } },
             { "SJJZ.SB.sbSubmit.Tydkdj", new[] { "BDA0610136", "" } },
-            { "HXZG_SB_00646", new[] { "BDA0610334", "30217" } },
+            { "HXZG_SB_00646", new[] { "BDA0610334", "39907" } },
             { "SJJZ.SB.HBS.HBSSBBA.Submit", new[] { "BDA0610980", "10121" } },
             { "SJJZ.SB.HBS.HBSSBBB.Submit", new[] { "BDA0610986", "10121" } }
         };
