@@ -148,8 +148,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // The chosen record's djxh replaces the global DJXH as well as the stored one.
                     FxParm.DJXH = oSys_Comp.FxDjxh = XmlOpr.GetNodeByPath(xmlNodeDate, "djxh").InnerText;
-                    // the registration number and tax office also under the names the tax matters (三方协议, 对外支付备案, ...) read
-                    // (as 逾期申报's 补全信息 stores them)
+                    // the registration number, tax offices, representative, status and addresses also under the G3_ names the
+                    // local returns (地税申报) and the tax matters (三方协议, 对外支付备案, ...) send and read (as 逾期申报's 补全信息
+                    // stores them)
                     oSys_Comp.G3_djxh = oSys_Comp.FxDjxh;
                     oSys_Comp.FxGdslxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdslxDm").InnerText;
                     oSys_Comp.FxSsdabh = XmlOpr.GetNodeByPath(xmlNodeDate, "ssdabh").InnerText;
@@ -160,11 +161,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // surcharge returns read and check (as 逾期申报's 补全信息 stores them)
                     oSys_Comp.G3_djzclxDm = oSys_Comp.FxDjzclxDm;
                     oSys_Comp.FxScjydz = XmlOpr.GetNodeByPath(xmlNodeDate, "scjydz").InnerText;
+                    oSys_Comp.G3_scjydz = oSys_Comp.FxScjydz;
                     oSys_Comp.FxNsrztDm = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrztDm").InnerText;
                     oSys_Comp.kqccsztdjbz = XmlOpr.GetNodeByPath(xmlNodeDate, "kqccsztdjbz").InnerText;
+                    oSys_Comp.G3_nsrztDm = oSys_Comp.FxNsrztDm;
                     oSys_Comp.HYDM = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.HYDMMX = XmlOpr.GetNodeByPath(xmlNodeDate, "hyDm").InnerText;
                     oSys_Comp.ZCDZ = XmlOpr.GetNodeByPath(xmlNodeDate, "zcdz").InnerText;
+                    oSys_Comp.G3_Zcdz = oSys_Comp.ZCDZ;
                     oSys_Comp.FxZcdzxzqhszDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zcdzxzqhszDm").InnerText;
                     oSys_Comp.FxJdxzDm = XmlOpr.GetNodeByPath(xmlNodeDate, "jdxzDm").InnerText;
                     oSys_Comp.FxDwlsgxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "dwlsgxDm").InnerText;
@@ -179,12 +183,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     oSys_Comp.FxZgswjMc = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswjgMc").InnerText;
                     oSys_Comp.FxZgswskfjDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zgswskfjDm").InnerText;
+                    oSys_Comp.G3_zgswskfjDm = oSys_Comp.FxZgswskfjDm;
                     oSys_Comp.FxSsglyDm = XmlOpr.GetNodeByPath(xmlNodeDate, "ssglyDm").InnerText;
+                    oSys_Comp.G3_ssglyDm = oSys_Comp.FxSsglyDm;
                     oSys_Comp.FxDkdjbz = XmlOpr.GetNodeByPath(xmlNodeDate, "dkdjbz").InnerText;
                     oSys_Comp.FxWtdzbz = XmlOpr.GetNodeByPath(xmlNodeDate, "wtdzbz").InnerText;
                     oSys_Comp.FxLrrDm = XmlOpr.GetNodeByPath(xmlNodeDate, "lrrDm").InnerText;
                     oSys_Comp.FxZzjgDm = XmlOpr.GetNodeByPath(xmlNodeDate, "zzjgDm").InnerText;
                     oSys_Comp.FxFddbrhfzrhyzxm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzxm").InnerText;
+                    oSys_Comp.G3_fddbrxm = oSys_Comp.FxFddbrhfzrhyzxm;
                     oSys_Comp.FxFddbrhfzrhyzsfzjzlDm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjzlDm").InnerText;
                     oSys_Comp.G3_fddbrsfzjlxDm = oSys_Comp.FxFddbrhfzrhyzsfzjzlDm;
                     oSys_Comp.FxFddbrhfzrhyzsfzjhm = XmlOpr.GetNodeByPath(xmlNodeDate, "fddbrhfzrhyzsfzjhm").InnerText;
