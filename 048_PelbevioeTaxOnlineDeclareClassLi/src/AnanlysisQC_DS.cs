@@ -39,14 +39,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 
         /// <summary>
         /// 所属期在起止日期内的本纳税人申报信息（增值税除外：它是清册自己的一项，申报结果查询下载的它的申报不是地税的一项，
-        /// dishuiQC 也没有它的名称）
+        /// dishuiQC 也没有它的名称；尚无征收项目的也除外：申报时记下的申报待申报反馈写入征收项目，此前 dishuiQC 给不出名称）
         /// </summary>
         /// <param name="MonthStartString">起始日期（yyyy-MM-dd）</param>
         /// <param name="MonthEndString">终止日期（yyyy-MM-dd）</param>
         public List<TS_SB_SBXX> ZHCS_LoadQC(string MonthStartString, string MonthEndString)
         {
             string nsrsbh = EscapeSql(PublicInfo.Sys_Comp.NSRSBH);
-            return BLLInstance.CreateTS_SB_SBXX().GetModelList(string.Format("NSRSBH ='{0}' and QSSQ >= '{1}' and ZZSQ <= '{2} 23:59:59' and ZSXM_DM <> '10101'",
+            return BLLInstance.CreateTS_SB_SBXX().GetModelList(string.Format("NSRSBH ='{0}' and QSSQ >= '{1}' and ZZSQ <= '{2} 23:59:59' and ZSXM_DM <> '10101' and ZSXM_DM <> ''",
                 nsrsbh, EscapeSql(MonthStartString), EscapeSql(MonthEndString)));
         }
 

@@ -132,5 +132,17 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Equal(1, rows);
             Assert.Equal("从价计征", item);
         }
+
+        [Fact]
+        public void FilingListTakesTheLocalDeclarationsOnceTheFeedbackNamedTheirLevyItem()
+        {
+            // 地税申报's declare dialog records a declaration without its levy item; 下载申报反馈 writes that in later
+            DateTime q = DateTime.Parse(OD_SB_Date.MonthStartString), z = DateTime.Parse(OD_SB_Date.MonthEndString);
+            foreach (string zsxm in new[] { "", "10111" })
+                TsBLL.CreateTS_SB_SBXX().Add(new Pelbevio.eTax.TaxService.Model.DeclarationInfo { NSRSBH = TaxBureauServer.Nsrsbh, DJXH = Djxh, ZSXM_DM = zsxm, PZZL_DM = "BDA0610794",
+                    QSSQ = q, ZZSQ = z, SSSQ = OD_SB_Date.MonthString, SBRQ = DateTime.Now, LRRQ = DateTime.Now, CLTIMESTAMP = DateTime.Now });
+            List<FxSbqcxx> list = new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
+            Assert.Equal(new[] { "印花税" }, list.Select(f => f.YzpzzlMc));
+        }
     }
 }
