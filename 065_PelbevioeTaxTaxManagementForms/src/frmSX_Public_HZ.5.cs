@@ -90,6 +90,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 case "Fydj":
                     FillReopenReceipt();
                     break;
+                case "Wbbydj":
+                    FillOutboundRegistrationReceipt();
+                    break;
                 default:
                     break;
             }
@@ -130,6 +133,54 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 for (int j = 0; j < texts.Length; j++)
                     sheet.Cells[i + 5, j].Text = texts[j];
             }
+        }
+
+        /// <summary>
+        /// 外部涉税人员信息登记：按确认表的表样填写纳税人、证明和货物（第一条在第11行，以后每条在表尾5行之上增加一行）
+        /// </summary>
+        private void FillOutboundRegistrationReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "外部涉税人员信息登记";
+            this.Text = "外部涉税人员信息登记-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《外部涉税人员信息登记》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\WBBYDJ", "SSSX_WBBYDJ_MX.xml"));
+            SheetView sheet = fpSpread1.ActiveSheet;
+            OutboundCertificateInfo sq = lst_sqbxx[0];
+            sheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH;
+            sheet.Cells[2, 1].Text = PublicInfo.Sys_Comp.NSRMC;
+            sheet.Cells[3, 1].Text = lst_nsrdjxx[0].fddbrxm;
+            sheet.Cells[3, 3].Text = TS_SX_CodeToText.TS_DM_SFZJLX(lst_nsrdjxx[0].fddbrsfzjlxDm);
+            sheet.Cells[3, 5].Text = lst_nsrdjxx[0].fddbrsfzjhm;
+            sheet.Cells[4, 1].Text = TS_SX_CodeToText.TS_DM_DJZCLX(lst_nsrdjxx[0].djzclxdm);
+            sheet.Cells[4, 3].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(sq.wcjyzhydm).MC;
+            sheet.Cells[4, 5].Text = sq.jyfsdmjhmc;
+            sheet.Cells[5, 1].Text = sq.swdjd;
+            sheet.Cells[5, 5].Text = sq.wcjyd;
+            sheet.Cells[6, 1].Text = sq.htdfnsrsbh;
+            sheet.Cells[6, 5].Text = sq.htdfnsrmc;
+            sheet.Cells[7, 1].Text = sq.lsgx;
+            sheet.Cells[7, 5].Text = sq.dszgsws;
+            sheet.Cells[8, 1].Text = sq.dszgswj;
+            for (int i = 0; lst_hwxx != null && i < lst_hwxx.Count; i++)
+            {
+                if (i > 0)
+                    InsertItemRow(sheet.RowCount - 5);
+                sheet.Cells[i + 11, 0].Text = lst_hwxx[i].wcjyhwmc;
+                sheet.Cells[i + 11, 1].Text = lst_hwxx[i].wcjyhwxsdd;
+                sheet.Cells[i + 11, 2].Text = lst_hwxx[i].wcjyhwyxqxq;
+                sheet.Cells[i + 11, 4].Text = lst_hwxx[i].wcjyhwyxqxz;
+                sheet.Cells[i + 11, 6].Text = lst_hwxx[i].wcjyhwzz;
+            }
+            sheet.Cells[sheet.RowCount - 5, 1].Text = sq.wcjyhtzje;
+            sheet.Cells[sheet.RowCount - 4, 1].Text = sq.swdjdswjgyj;
+            sheet.Cells[sheet.RowCount - 3, 1].Text = sq.zmyxqxq;
+            sheet.Cells[sheet.RowCount - 3, 3].Text = sq.zmyxqxz;
+            sheet.Cells[sheet.RowCount - 3, 5].Text = sq.wcjydswjg;
+            sheet.Cells[sheet.RowCount - 2, 1].Text = sq.bsrxm;
+            sheet.Cells[sheet.RowCount - 2, 3].Text = sq.ls_lxdh;
+            sheet.Cells[sheet.RowCount - 2, 5].Text = sq.sqrq;
+            sheet.Cells[sheet.RowCount - 1, 1].Text = sq.wcjydswjgyj;
+            sheet.Cells[sheet.RowCount - 1, 5].Text = sq.wszzrq;
         }
 
         /// <summary>
