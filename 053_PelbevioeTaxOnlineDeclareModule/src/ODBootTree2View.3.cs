@@ -432,7 +432,9 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                         }
                         else
                         {
-                            pnl.Height = 356;
+                            // open down to its last entry, 城建、附加更正申报 (356 pixels cut off 历史数据查询 and it where the
+                            // entries are taller than 44 pixels, as under Mono)
+                            pnl.Height = buttonEx14.Bottom;
                             lbl.Image = global::Pelbevio.eTax.OnlineDeclareModule.Properties.Resources.r3_c2_s1;
                         }
                         break;
