@@ -46,3 +46,8 @@ INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, Xm
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (1089901, 10899, '申报表', 'TS_SI_QFSB', '社会保险费欠费申报表', 1, 1, '', 10899, '10899\TS_SI_QFSB.xml', '');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (30149, 30149, '申报表', 'TS_SB_FSSRSB', '非税收入通用申报表', 1, 1, '', 30149, '30149\TS_SB_FSSRSB.xml', 'BDA0611054');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (30710, 30710, '申报表', 'TS_SB_FSSRSB_SY', '石油特别收益金申报表', 1, 1, '', 30710, '30710\TS_SB_FSSRSB_SY.xml', 'BDA0611055');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('30299','其他专项收入','zsxm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('39900','其他收入','zsxm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302180100','残疾人就业保障金','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302990200','其他专项收入','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('399001010','工会经费','zspm');
