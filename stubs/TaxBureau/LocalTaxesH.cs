@@ -331,7 +331,7 @@ namespace TaxBureau
 
         #region 土地增值税 projects, corrections of the fund and non-tax returns
 
-        /// <summary>土地增值税项目 (frmTS_TDZZS 提取): the taxpayer's Tdzzsxm elements (its data holds none: it develops no real estate)</summary>
+        /// <summary>土地增值税项目 (frmTS_TDZZS 提取): the taxpayer's Tdzzsxm elements</summary>
         [Service("SJJZ.DJ.QUERYTDZZS.Commom")]
         private string LandValueProjects(Call call)
         {

@@ -51,3 +51,4 @@ INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('39900','其他收入','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302180100','残疾人就业保障金','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302990200','其他专项收入','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('399001010','工会经费','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101130501','普通住宅','zspm');
