@@ -141,22 +141,22 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // this Count read still runs.
                 for (int i = 0; i < modelList1.Count; i++)
                 {
-                    sv.Cells[i + 8, 1].Text = modelList1[i].hphm.ToString();
+                    sv.Cells[i + 8, 1].Text = Convert.ToString(modelList1[i].hphm);
                     sv.Cells[i + 8, 2].Text = modelList1[i].ccsbh.ToString();
                     // Coded columns take a Value that matches the dropdown codes bound above.
                     // Plain columns take Text.
                     sv.Cells[i + 8, 3].Value = modelList1[i].zspm.ToString();
-                    sv.Cells[i + 8, 4].Value = modelList1[i].zszm.ToString();
-                    sv.Cells[i + 8, 5].Value = modelList1[i].jsdw.ToString();
+                    sv.Cells[i + 8, 4].Value = Convert.ToString(modelList1[i].zszm);
+                    sv.Cells[i + 8, 5].Value = Convert.ToString(modelList1[i].jsdw);
                     sv.Cells[i + 8, 6].Text = modelList1[i].jsdwsl.ToString();
                     sv.Cells[i + 8, 7].Text = modelList1[i].dwse.ToString();
                     sv.Cells[i + 8, 8].Text = modelList1[i].nynse.ToString();
                     sv.Cells[i + 8, 9].Text = modelList1[i].njmse.ToString();
-                    sv.Cells[i + 8, 10].Text = modelList1[i].jmxzdm.ToString();
-                    sv.Cells[i + 8, 11].Text = modelList1[i].jmzmh.ToString();
+                    sv.Cells[i + 8, 10].Text = Convert.ToString(modelList1[i].jmxzdm);
+                    sv.Cells[i + 8, 11].Text = Convert.ToString(modelList1[i].jmzmh);
                     sv.Cells[i + 8, 12].Text = modelList1[i].njmse1.ToString();
-                    sv.Cells[i + 8, 13].Text = modelList1[i].jmxzdm1.ToString();
-                    sv.Cells[i + 8, 14].Text = modelList1[i].jmzmh1.ToString();
+                    sv.Cells[i + 8, 13].Text = Convert.ToString(modelList1[i].jmxzdm1);
+                    sv.Cells[i + 8, 14].Text = Convert.ToString(modelList1[i].jmzmh1);
                     sv.Cells[i + 8, 15].Text = modelList1[i].dnynse.ToString();
                     sv.Cells[i + 8, 16].Text = modelList1[i].bnyjse.ToString();
                     sv.Cells[i + 8, 17].Text = modelList1[i].bnybse.ToString();

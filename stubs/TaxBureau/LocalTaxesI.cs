@@ -1,7 +1,12 @@
 // Local taxes B (地税申报's resource, vehicle, environment, withholding and income-tax returns, part I of the return data):
 // the declarations those returns send under ids the generic answer (Declare.cs, SJJZ.SB.sbSubmit*) does not cover or
 // files under no form code; each is stored as that answer stores a declaration, with the form code and tax item of its return.
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using System.Xml;
 
 namespace TaxBureau
 {
@@ -28,6 +33,50 @@ namespace TaxBureau
             string[] form = LocalFormsI[call.ServiceId];
             Mark(FindSubmission(call.Nsrsbh, call.Lsh), new Dictionary<string, string> { { "Yzpzzl", form[0] }, { "Zsxm", form[1] } });
             return answer;
+        }
+
+        /// <summary>vehicle fields the 车船税 query answers (clqkxxGridlb), as the Vehicle elements of the taxpayer name them</summary>
+        private static readonly string[] VehicleFields = { "clqkuuid", "clpzh", "clsbdh", "zspmDm", "zbzl", "hdzkrs", "pql", "ppxh", "syxz", "jdcrlnyzlDm",
+            "clfprqhzcdjrq", "fdjhm", "nsqxDm", "jkqxDm", "sbqxDm", "jldwDm", "xgrq", "sl1" };
+
+        /// <summary>the taxpayer's vehicles (Vehicle elements) and whether a 车船税 return not voided already names each in the year of skssqq</summary>
+        private List<KeyValuePair<XmlElement, bool>> Vehicles(Call call)
+        {
+            XmlElement tp = Taxpayer(call.Nsrsbh);
+            string year = FirstText(call.Content, "skssqq");
+            year = year.Length >= 4 ? year.Substring(0, 4) : DateTime.Now.ToString("yyyy");
+            List<XmlElement> filed = Submissions(call.Nsrsbh).Where(s => Attr(s, "Kind") == "sb" && FormOf(s) == "BDA0610750" && Attr(s, "Zfbz") != "Y"
+                && Attr(s, "Sssqq").StartsWith(year)).ToList();
+            return (tp == null ? new List<XmlElement>() : tp.SelectNodes("Vehicle").OfType<XmlElement>().ToList())
+                .Select(v => new KeyValuePair<XmlElement, bool>(v, filed.Any(s => s["Request"] != null && s["Request"].InnerText.Contains(Attr(v, "clsbdh"))))).ToList();
+        }
+
+        /// <summary>车船税's vehicles of a registration (提取应申报信息, taxML djxh/skssqq/skssqz): sbbz Y where declared this year</summary>
+        [Service("SJJZ.SB.CXCCXXBYDJXHORSBH.Commom")]
+        private string VehicleQuery(Call call)
+        {
+            if (Taxpayer(call.Nsrsbh) == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
+            StringBuilder sb = new StringBuilder("<taxML><clqkxxGrid>");
+            foreach (KeyValuePair<XmlElement, bool> v in Vehicles(call))
+                sb.Append("<clqkxxGridlb>" + Elements(v.Key, VehicleFields) + "<sbbz>" + (v.Value ? "Y" : "N") + "</sbbz></clqkxxGridlb>");
+            return sb.Append("</clqkxxGrid></taxML>").ToString();
+        }
+
+        /// <summary>车船税's declaration data of the vehicles not yet declared this year (sbsjxxGridlb): 计税依据 jsyj and 单位税额 dwse of
+        /// the vehicle's data, the year's tax their product, nothing reduced or paid before</summary>
+        [Service("SJJZ.SB.CCSSBSQJKJHQQCSJN.Commom")]
+        private string VehicleDeclarationData(Call call)
+        {
+            if (Taxpayer(call.Nsrsbh) == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
+            StringBuilder sb = new StringBuilder("<taxML><sbsjxxGrid>");
+            foreach (XmlElement v in Vehicles(call).Where(v => !v.Value).Select(v => v.Key))
+            {
+                decimal jsyj = decimal.Parse(Attr(v, "jsyj"), CultureInfo.InvariantCulture), dwse = decimal.Parse(Attr(v, "dwse"), CultureInfo.InvariantCulture);
+                string tax = Money(jsyj * dwse);
+                sb.Append("<sbsjxxGridlb>" + Elements(new[] { "clpzhm", Attr(v, "clpzh"), "clsbdm", Attr(v, "clsbdh"), "zspmDm", Attr(v, "zspmDm"), "jsyj", Attr(v, "jsyj"),
+                    "dwse", Attr(v, "dwse"), "bnynse", tax, "jmse", "0.00", "bqynse", tax, "bqyjse", "0.00", "bqybtse", tax, "jldwDm", Attr(v, "jldwDm") }) + "</sbsjxxGridlb>");
+            }
+            return sb.Append("</sbsjxxGrid></taxML>").ToString();
         }
     }
 }
