@@ -123,7 +123,7 @@ namespace TaxBureau
             }
             XmlElement known = AllSubmissions("zrr").FirstOrDefault(s => Attr(s, "Sfzjhm") == zjhm);
             string djxh = known != null ? Attr(known, "Djxh") : "3" + call.Lsh;
-            string answer = "<taxML><djxh>" + djxh + "</djxh></taxML>";
+            string answer = "<taxML><zrrxxResList><djxh>" + djxh + "</djxh></zrrxxResList></taxML>";
             if (known == null)
                 Store("zrr", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, new Dictionary<string, string> { { "Sfzjhm", zjhm }, { "Xm", xm }, { "Djxh", djxh } });
             return answer;
