@@ -118,5 +118,49 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Equal(new[] { "代征人纳税人识别号", "合计" }, labels);
         }
+
+        [Fact]
+        public void VehicleTaxReturnTakesTheVehiclesFromTheBureauSavesThemAndIsDeclared()
+        {
+            Due("10114", "101140101", "BDA0610750");
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            comp.DHHM = comp.G3_scjydlxdh = "0451-00000000";
+            comp.G3_fddbrxm = "张三";
+            comp.G3_Zcdz = "哈尔滨市道里区示例路1号";
+            comp.G3_fddbrsfzjhm = "230102198001010011";
+            comp.G3_djzclxDm = "";
+            comp.G3_fddbrsfzjlxDm = "201";
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); }
+            };
+            string[] shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    using (frmTS_CCS form = new frmTS_CCS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView sheet = Spread(form).Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 21401001);
+                        if (pass == 0)
+                        {
+                            Call(form, "tsbExtract_Click");
+                            Call(form, "tsbSave_Click");
+                        }
+                        else
+                        {
+                            shown = new[] { sheet.Cells[8, 2].Text, sheet.Cells[9, 2].Text, sheet.Cells[8, 8].Text };
+                            Call(form, "tsbDeclare_Click");
+                        }
+                        form.Close();
+                    }
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(new[] { "LSVAA4182E2000001", "LGBH52E02E0000002", "480.00" }, shown);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
     }
 }
