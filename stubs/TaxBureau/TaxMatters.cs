@@ -701,14 +701,20 @@ namespace TaxBureau
             call.Content = Business(call.Content);
             string djxh = FirstText(call.Content, "djxh");
             if (djxh == string.Empty) djxh = DjxhOf(Taxpayer(call.Nsrsbh));
-            StringBuilder sb = new StringBuilder("<taxML><ckzhzhbgGrid>");
-            foreach (Dictionary<string, string> r in RowsOf("dj_ckzhzhxx", djxh))
+            return TableGrid("dj_ckzhzhxx", djxh, "ckzhzhbgGrid", "ckzhzhbgGridlb", call.Lsh);
+        }
+
+        /// <summary>the rows of a bureau table under a 登记序号 as a taxML grid (one row element a row, its columns under their taxML names)</summary>
+        private string TableGrid(string table, string djxh, string grid, string row, string lsh)
+        {
+            StringBuilder sb = new StringBuilder("<taxML><" + grid + ">");
+            foreach (Dictionary<string, string> r in RowsOf(table, djxh))
             {
-                sb.Append("<ckzhzhbgGridlb>");
+                sb.Append("<" + row + ">");
                 foreach (var kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
-                sb.Append("</ckzhzhbgGridlb>");
+                sb.Append("</" + row + ">");
             }
-            sb.Append("</ckzhzhbgGrid><lsh>" + call.Lsh + "</lsh></taxML>");
+            sb.Append("</" + grid + "><lsh>" + lsh + "</lsh></taxML>");
             return sb.ToString();
         }
 

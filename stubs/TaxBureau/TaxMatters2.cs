@@ -1,8 +1,6 @@
 // More answers of the tax-matter screens (涉税办理): the matters whose filing TaxMatters.cs does not take yet.
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
-using System.Collections.Generic;
-using System.Text;
 
 namespace TaxBureau
 {
@@ -21,16 +19,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.CXZXSWDJZSQBXXQSDJRDYH.Commom")]
         private string ArrearsOf(Call call)
         {
-            string djxh = FirstText(Business(call.Content), "djxh");
-            StringBuilder sb = new StringBuilder("<taxML><qsxxGrid>");
-            foreach (Dictionary<string, string> r in RowsOf("zs_qsxx", djxh))
-            {
-                sb.Append("<qsxxGridcxlb>");
-                foreach (var kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
-                sb.Append("</qsxxGridcxlb>");
-            }
-            sb.Append("</qsxxGrid><lsh>" + call.Lsh + "</lsh></taxML>");
-            return sb.ToString();
+            return TableGrid("zs_qsxx", FirstText(Business(call.Content), "djxh"), "qsxxGrid", "qsxxGridcxlb", call.Lsh);
         }
     }
 }
