@@ -93,6 +93,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 case "Wbbydj":
                     FillOutboundRegistrationReceipt();
                     break;
+                case "Wcjyhdsq":
+                    FillOutboundApplicationReceipt();
+                    break;
                 default:
                     break;
             }
@@ -181,6 +184,45 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             sheet.Cells[sheet.RowCount - 2, 5].Text = sq.sqrq;
             sheet.Cells[sheet.RowCount - 1, 1].Text = sq.wcjydswjgyj;
             sheet.Cells[sheet.RowCount - 1, 5].Text = sq.wszzrq;
+        }
+
+        /// <summary>
+        /// 外出经营活动税收管理证明申请：按确认表的表样填写申请（明细第一条在第9行，以后每条在表尾4行之上增加一行）
+        /// </summary>
+        private void FillOutboundApplicationReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "外出经营活动税收管理证明申请";
+            this.Text = "外出经营活动税收管理证明申请-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《外出经营活动税收管理证明申请》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\WCJY", "SSSX_WCJYSQ_MX.xml"));
+            SheetView sheet = fpSpread1.ActiveSheet;
+            TS_WCJYSQ sq = lst_sq[0];
+            sheet.Cells[1, 1].Text = sq.nsrmc;
+            sheet.Cells[1, 5].Text = sq.nsrsbh;
+            sheet.Cells[2, 1].Text = sq.fr;
+            sheet.Cells[2, 3].Text = sq.zjlx;
+            sheet.Cells[2, 5].Text = sq.zjhm;
+            sheet.Cells[3, 1].Text = sq.lxr;
+            sheet.Cells[3, 3].Text = sq.lxdh;
+            sheet.Cells[3, 5].Text = sq.djzclx;
+            sheet.Cells[4, 1].Text = sq.wcjydz;
+            sheet.Cells[4, 5].Text = sq.jdxz;
+            sheet.Cells[6, 1].Text = sq.jyfs_name;
+            sheet.Cells[6, 5].Text = sq.hy;
+            for (int i = 0; i < lst_lw.Count; i++)
+            {
+                if (i > 0)
+                    InsertItemRow(sheet.RowCount - 4);
+                sheet.Cells[i + 9, 0].Text = lst_lw[i].yslw;
+                sheet.Cells[i + 9, 2].Text = lst_lw[i].lwdd;
+                sheet.Cells[i + 9, 4].Text = lst_lw[i].yxqq + "至" + lst_lw[i].yxqz;
+                sheet.Cells[i + 9, 6].Text = lst_lw[i].htje;
+            }
+            sheet.Cells[sheet.RowCount - 3, 2].Text = sq.htje;
+            sheet.Cells[sheet.RowCount - 2, 2].Text = sq.htfqymc;
+            sheet.Cells[sheet.RowCount - 2, 5].Text = sq.htfnsrsbh;
+            sheet.Cells[sheet.RowCount - 1, 2].Text = sq.sqr;
+            sheet.Cells[sheet.RowCount - 1, 5].Text = sq.sqrq;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
-// Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记.
+// Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记,
+// 外出经营活动税收管理证明申请.
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
 namespace TaxBureau
@@ -8,6 +9,7 @@ namespace TaxBureau
         /// <summary>外部涉税人员信息登记 (外埠纳税人经营地报验登记); the certificate it names is then listed by
         /// SJJZ.DJ.CXNSRBYDJXXBYDJXH.Commom as registered</summary>
         [Service("SJJZ.DJ.BCWBNSRJYDBYDJBXX.SP")]
+        [Service("SJJZ.ZM.BCWCJYBY.SP")]
         private string FileMatter3(Call call)
         {
             return FileMatter(call);
