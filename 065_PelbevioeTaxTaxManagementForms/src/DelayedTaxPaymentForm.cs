@@ -212,7 +212,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         XmlNodeList ls_skssqz = ((XmlElement)xn_zsxx1).GetElementsByTagName("skssqz");
                         XmlNodeList ls_jkqx = ((XmlElement)xn_zsxx1).GetElementsByTagName("jkqx");
                         XmlNodeList ls_yjkqx = ((XmlElement)xn_zsxx1).GetElementsByTagName("yjkqx");
-                        XmlNodeList ls_ynse = ((XmlElement)xn_zsxx1).GetElementsByTagName("ynse");
+                        XmlNodeList ls_ynse = ((XmlElement)xn_zsxx1).GetElementsByTagName("ybtse");
 
                         try
                         {

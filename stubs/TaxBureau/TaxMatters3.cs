@@ -1,5 +1,5 @@
 // Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记,
-// 外出经营活动税收管理证明申请.
+// 外出经营活动税收管理证明申请, 延期缴纳税款申请 (its taxes due are the taxpayer's zs_yjsf rows).
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
 namespace TaxBureau
@@ -10,6 +10,7 @@ namespace TaxBureau
         /// SJJZ.DJ.CXNSRBYDJXXBYDJXH.Commom as registered</summary>
         [Service("SJJZ.DJ.BCWBNSRJYDBYDJBXX.SP")]
         [Service("SJJZ.ZM.BCWCJYBY.SP")]
+        [Service("SJJZ.DJ.BCYQJNSKSQ.SP")]
         private string FileMatter3(Call call)
         {
             return FileMatter(call);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -92,6 +93,61 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(ui.Messages, m => m.Contains("经营方式不能为空"));
             Assert.Equal("办公设备", receiptLine);
             Assert.Contains("《外出经营活动税收管理证明申请》申请，系统已受理成功", notice);
+        }
+        [Fact]
+        public void DeferredPaymentIsRefusedWithoutItsAttachmentsThenFiledAndItsReceiptShowsTheDeferredAmount()
+        {
+            UiRun ui = new UiRun();
+            string receiptTax = null, notice = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is PrepaidTaxDetailForm)
+                    f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        receiptTax = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[14, 9].Text;
+                        notice = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
+                        f.Close();
+                    }));
+            };
+            string file = Path.Combine(Path.GetTempPath(), "yqjn-" + Guid.NewGuid().ToString("N") + ".jpg");
+            File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            try
+            {
+                ModuleShell.Run(ui, shell =>
+                {
+                    Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxYQJNSKSQCmd");
+                    DelayedTaxPaymentForm form = ModuleShell.Hosted<DelayedTaxPaymentForm>(v);
+                    SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                    SheetView attachments = ModuleShell.Field<FpSpread>(form, "fpSpread2").ActiveSheet;
+                    Call(form, "tsbJC_Click");
+                    for (int i = 2; i <= 9; i++)
+                    {
+                        Assert.True(Pelbevio.eTax.TaxManagement.ClassLib.FtpUpload.UploadFileByBW(file, "yqjn" + i + ".jpg"));
+                        attachments.Cells[i, 7].Text = "已上传";
+                        attachments.Cells[i, 10].Text = "yqjn" + i + ".jpg";
+                    }
+                    // the bureau's 限缴期限 kept ahead of the day the test runs
+                    sheet.Cells[14, 7].Text = DateTime.Today.AddDays(10).ToString("yyyy-MM-dd");
+                    sheet.Cells[14, 0].Value = true;
+                    sheet.Cells[14, 9].Text = "5000";
+                    sheet.Cells[14, 10].Text = DateTime.Today.AddDays(40).ToString("yyyy-MM-dd");
+                    sheet.Cells[sheet.RowCount - 5, 1].Text = "1000";
+                    sheet.Cells[sheet.RowCount - 5, 6].Text = "20000";
+                    sheet.Cells[sheet.RowCount - 4, 1].Text = "8000";
+                    sheet.Cells[sheet.RowCount - 2, 1].Text = "当期货币资金不足以缴纳税款";
+                    sheet.Cells[sheet.RowCount - 1, 1].Text = "张三";
+                    Call(form, "tsbJC_Click");
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Contains("必报项没有上传", ui.Messages.First(m => m.Contains("附列资料")));
+            Assert.Equal("5000", receiptTax);
+            Assert.Contains("《延期缴纳税款申请表》申请，系统已受理成功", notice);
         }
     }
 }
