@@ -1,5 +1,6 @@
 // Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记,
-// 外出经营活动税收管理证明申请, 延期缴纳税款申请 (its taxes due are the taxpayer's zs_yjsf rows).
+// 外出经营活动税收管理证明申请, 延期缴纳税款申请 (its taxes due are the taxpayer's zs_yjsf rows),
+// 开具红字增值税专用发票申请.
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
 namespace TaxBureau
@@ -11,6 +12,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BCWBNSRJYDBYDJBXX.SP")]
         [Service("SJJZ.ZM.BCWCJYBY.SP")]
         [Service("SJJZ.DJ.BCYQJNSKSQ.SP")]
+        [Service("SJJZ.FP.HZZZSZYFPKJSQ.Commom")]
         private string FileMatter3(Call call)
         {
             return FileMatter(call);

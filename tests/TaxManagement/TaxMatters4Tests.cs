@@ -149,5 +149,39 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("5000", receiptTax);
             Assert.Contains("《延期缴纳税款申请表》申请，系统已受理成功", notice);
         }
+        [Fact]
+        public void RedInvoiceApplicationIsRefusedWithoutItsBuyerThenFiledAndItsReceiptShowsTheLine()
+        {
+            UiRun ui = new UiRun();
+            string receiptLine = null, notice = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_KJHZFP_MX)
+                    f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        receiptLine = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[5, 0].Text;
+                        notice = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
+                        f.Close();
+                    }));
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_Tax_KJHZFPCmd");
+                InvoiceSurrenderForm form = ModuleShell.Hosted<InvoiceSurrenderForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                Call(form, "tsbJC_Click");
+                sheet.Cells[1, 7].Text = "示例采购有限公司";
+                sheet.Cells[2, 7].Text = "912301000000000002";
+                string[] line = { "办公设备", "", "", "2", "1000", "2000", "0.13", "260" };
+                for (int c = 0; c < line.Length; c++)
+                    if (line[c] != "") sheet.Cells[5, c].Text = line[c];
+                Call(form, "tsbJC_Click");
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("购买方申请人不能为空"));
+            Assert.Equal("办公设备", receiptLine);
+            Assert.Contains("系统已受理成功", notice);
+        }
     }
 }
