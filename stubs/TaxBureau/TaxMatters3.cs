@@ -1,6 +1,6 @@
 // Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记,
 // 外出经营活动税收管理证明申请, 延期缴纳税款申请 (its taxes due are the taxpayer's zs_yjsf rows),
-// 开具红字增值税专用发票申请.
+// 开具红字增值税专用发票申请, 注销税务登记 (税务登记证件缴销; the certificates it lists are the taxpayer's dj_swzjxx rows).
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
 namespace TaxBureau
@@ -13,9 +13,25 @@ namespace TaxBureau
         [Service("SJJZ.ZM.BCWCJYBY.SP")]
         [Service("SJJZ.DJ.BCYQJNSKSQ.SP")]
         [Service("SJJZ.FP.HZZZSZYFPKJSQ.Commom")]
+        [Service("SJJZ.DJ.ZXDJ.SP")]
         private string FileMatter3(Call call)
         {
             return FileMatter(call);
+        }
+
+        /// <summary>查询纳税人有效税务登记证件 (证件缴销): the taxpayer's certificates (dj_swzjxx), fields in taxML names</summary>
+        [Service("SJJZ.DJ.CXNSRYXSWDJZXX.Commom")]
+        private string TaxCertificates(Call call)
+        {
+            string djxh = DjxhOf(Taxpayer(call.Nsrsbh));
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("<taxML><nsrzjjcxxGrid>");
+            foreach (System.Collections.Generic.Dictionary<string, string> r in RowsOf("dj_swzjxx", djxh))
+            {
+                sb.Append("<nsrzjjcxxGridlb>");
+                foreach (System.Collections.Generic.KeyValuePair<string, string> kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
+                sb.Append("</nsrzjjcxxGridlb>");
+            }
+            return sb.Append("</nsrzjjcxxGrid><lsh>" + call.Lsh + "</lsh></taxML>").ToString();
         }
     }
 }

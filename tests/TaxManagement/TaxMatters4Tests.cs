@@ -183,5 +183,41 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("办公设备", receiptLine);
             Assert.Contains("系统已受理成功", notice);
         }
+        [Fact]
+        public void CertificateSurrenderIsRefusedWithoutItsExplanationThenFiledAndItsReceiptShowsTheCertificate()
+        {
+            UiRun ui = new UiRun();
+            string receiptCertificate = null, notice = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_ZXDJ_CSH)
+                {
+                    ((frmSX_ZXDJ_CSH)f).gs_zxyy = "依法解散";
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is frmSX_ZXDJ_MX)
+                    f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        receiptCertificate = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[11, 0].Text;
+                        notice = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
+                        f.Close();
+                    }));
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroyCmd");
+                frmSX_ZXDJ form = ModuleShell.Hosted<frmSX_ZXDJ>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                Call(form, "tsbSave_Click");
+                sheet.Cells[3, 1].Text = "股东会决议解散";
+                sheet.Cells[sheet.RowCount - 1, 1].Text = "张三";
+                Call(form, "tsbSave_Click");
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("注销原因说明为空"));
+            Assert.Equal("税务登记证正本", receiptCertificate);
+            Assert.Contains("《注销税务登记》申请，系统已受理成功", notice);
+        }
     }
 }
