@@ -287,27 +287,27 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 if (id_tsgdzys_list.Count > 0)
                 {
-                    sv.Cells[1, 5].Text = id_tsgdzys_list[0].tdsybh.ToString();
+                    sv.Cells[1, 5].Text = Convert.ToString(id_tsgdzys_list[0].tdsybh);
                     sv.Cells[2, 1].Text = id_tsgdzys_list[0].sqq.ToString().Substring(0, 4) + "年" + id_tsgdzys_list[0].sqq.ToString().Substring(4, 2) + "月" + id_tsgdzys_list[0].sqq.ToString().Substring(6, 2) + "日";
                     sv.Cells[2, 5].Text = id_tsgdzys_list[0].sqz.ToString().Substring(0, 4) + "年" + id_tsgdzys_list[0].sqz.ToString().Substring(4, 2) + "月" + id_tsgdzys_list[0].sqz.ToString().Substring(6, 2) + "日";
                     sv.Cells[2, 8].Text = id_tsgdzys_list[0].tbrq.ToString().Substring(0, 4) + "年" + id_tsgdzys_list[0].tbrq.ToString().Substring(4, 2) + "月" + id_tsgdzys_list[0].tbrq.ToString().Substring(6, 2) + "日";
                     sv.Cells[3, 3].Text = id_tsgdzys_list[0].nsrmc.ToString();
-                    sv.Cells[3, 8].Text = TS_BB_CodeToText.TS_DM_DJLB_01(id_tsgdzys_list[0].nsrlb.ToString());
-                    sv.Cells[4, 3].Text = TS_BB_CodeToText.TS_DM_DJZCLX(id_tsgdzys_list[0].zclx.ToString());
+                    sv.Cells[3, 8].Text = TS_BB_CodeToText.TS_DM_DJLB_01(id_tsgdzys_list[0].nsrlb ?? "");
+                    sv.Cells[4, 3].Text = TS_BB_CodeToText.TS_DM_DJZCLX(id_tsgdzys_list[0].zclx ?? "");
                     sv.Cells[4, 8].Text = new Pelbevio.eTax.TaxService.BLL.TS_BB_DM_HYDMMX().GetModel(id_tsgdzys_list[0].hy.ToString()).MC.ToString();
                     sv.Cells[5, 3].Text = TS_BB_CodeToText.TS_DM_SFZJLX(id_tsgdzys_list[0].sfzjlx.ToString());
-                    sv.Cells[5, 8].Text = id_tsgdzys_list[0].lxr.ToString();
-                    sv.Cells[5, 14].Text = id_tsgdzys_list[0].lxfs.ToString();
-                    sv.Cells[6, 3].Text = id_tsgdzys_list[0].xmmc.ToString();
-                    sv.Cells[6, 10].Text = id_tsgdzys_list[0].pzzdbm.ToString();
-                    sv.Cells[6, 14].Text = id_tsgdzys_list[0].pzzdwh.ToString();
-                    sv.Cells[6, 20].Text = id_tsgdzys_list[0].pzrq.ToString();
-                    sv.Cells[7, 3].Text = id_tsgdzys_list[0].zdwz.ToString();
-                    sv.Cells[7, 14].Value = id_tsgdzys_list[0].zdyt.ToString();
-                    sv.Cells[7, 10].Value = id_tsgdzys_list[0].zdfs.ToString();
+                    sv.Cells[5, 8].Text = Convert.ToString(id_tsgdzys_list[0].lxr);
+                    sv.Cells[5, 14].Text = Convert.ToString(id_tsgdzys_list[0].lxfs);
+                    sv.Cells[6, 3].Text = Convert.ToString(id_tsgdzys_list[0].xmmc);
+                    sv.Cells[6, 10].Text = Convert.ToString(id_tsgdzys_list[0].pzzdbm);
+                    sv.Cells[6, 14].Text = Convert.ToString(id_tsgdzys_list[0].pzzdwh);
+                    sv.Cells[6, 20].Text = Convert.ToString(id_tsgdzys_list[0].pzrq);
+                    sv.Cells[7, 3].Text = Convert.ToString(id_tsgdzys_list[0].zdwz);
+                    sv.Cells[7, 14].Value = Convert.ToString(id_tsgdzys_list[0].zdyt);
+                    sv.Cells[7, 10].Value = Convert.ToString(id_tsgdzys_list[0].zdfs);
                     sv.Cells[8, 3].Text = id_tsgdzys_list[0].pzzdmj.ToString();
                     sv.Cells[8, 10].Text = id_tsgdzys_list[0].sjzdmj.ToString();
-                    sv.Cells[8, 14].Text = TS_BB_CodeToText.TS_DM_JJKFQ(id_tsgdzys_list[0].tdscjx.ToString());
+                    sv.Cells[8, 14].Text = TS_BB_CodeToText.TS_DM_JJKFQ(id_tsgdzys_list[0].tdscjx ?? "");
                     // A saved sf_xgm of "Y" shows "50" (percent) in the reduction-rate cell.
                     // Anything else clears it.
                     if (id_tsgdzys_list[0].sf_xgm.ToString() == "Y")
@@ -322,10 +322,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     
                     js_cz();
 
-                    sv.Cells[sv.RowCount - 3, 9].Text = id_tsgdzys_list[0].dlr.ToString();
-                    sv.Cells[sv.RowCount - 3, 13].Text = id_tsgdzys_list[0].dlrsfzh.ToString();
-                    sv.Cells[sv.RowCount - 1, 2].Text = id_tsgdzys_list[0].slr.ToString();
-                    sv.Cells[sv.RowCount - 1, 13].Text = id_tsgdzys_list[0].sljg.ToString();
+                    sv.Cells[sv.RowCount - 3, 9].Text = Convert.ToString(id_tsgdzys_list[0].dlr);
+                    sv.Cells[sv.RowCount - 3, 13].Text = Convert.ToString(id_tsgdzys_list[0].dlrsfzh);
+                    sv.Cells[sv.RowCount - 1, 2].Text = Convert.ToString(id_tsgdzys_list[0].slr);
+                    sv.Cells[sv.RowCount - 1, 13].Text = Convert.ToString(id_tsgdzys_list[0].sljg);
 
                     // The template has one item row. Each saved line after the first needs a row
                     // added, so AddLine runs between lines and never after the last one, which
@@ -341,14 +341,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         String zzspm = id_tsgdzys_list2[j].zspm.ToString();
                         String test3 = TS_BB_CodeToText.TS_SD_Comlst_GDZYS_ZSPM(zzspm);
                         FpSOperater.SetComLstCodeNameTSDATA(fpSpread1.ActiveSheet, j + 12, 2, test3);
-                        sv.Cells[j + 12, 2].Value = id_tsgdzys_list2[j].zszm.ToString();
+                        sv.Cells[j + 12, 2].Value = Convert.ToString(id_tsgdzys_list2[j].zszm);
                         sv.Cells[j + 12, 3].Text = id_tsgdzys_list2[j].jsmj.ToString();
                         
                         sv.Cells[j + 12, 5].Text = id_tsgdzys_list2[j].jmmj.ToString();
                         sv.Cells[j + 12, 6].Text = id_tsgdzys_list2[j].msmj.ToString();
                         sv.Cells[j + 12, 7].Text = id_tsgdzys_list2[j].sl.ToString();
                         sv.Cells[j + 12, 8].Text = id_tsgdzys_list2[j].jzse.ToString();
-                        sv.Cells[j + 12, 10].Text = id_tsgdzys_list2[j].jmxzdm.ToString();
+                        sv.Cells[j + 12, 10].Text = Convert.ToString(id_tsgdzys_list2[j].jmxzdm);
 
                         sv.Cells[j + 12, 12].Text = id_tsgdzys_list2[j].jmse.ToString();
                         sv.Cells[j + 12, 15].Text = id_tsgdzys_list2[j].msse.ToString();
