@@ -234,20 +234,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[1, 1].Text = lstQS[0].tbrq.ToString();
                     sv.Cells[2, 1].Text = lstQS[0].nsrsbh.ToString();
                     sv.Cells[3, 2].Text = lstQS[0].csf_mc.ToString();
-                    sv.Cells[3, 5].Text = TS_BB_CodeToText.TS_DM_DJLB(lstQS[0].csf_nsrlb.ToString());
-                    sv.Cells[4, 2].Text = TS_BB_CodeToText.TS_DM_DJZCLX(lstQS[0].csf_zclx.ToString());
+                    sv.Cells[3, 5].Text = TS_BB_CodeToText.TS_DM_DJLB(lstQS[0].csf_nsrlb ?? "");
+                    sv.Cells[4, 2].Text = TS_BB_CodeToText.TS_DM_DJZCLX(lstQS[0].csf_zclx ?? "");
                     sv.Cells[4, 7].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(lstQS[0].csf_hy.ToString()).MC.ToString();
-                    sv.Cells[5, 2].Text = TS_BB_CodeToText.TS_DM_SFZJLX(lstQS[0].csf_sfzjlx.ToString());
-                    sv.Cells[5, 7].Text = lstQS[0].csf_sfzjhm.ToString();
-                    sv.Cells[6, 2].Text = lstQS[0].csf_lxr.ToString();
-                    sv.Cells[6, 7].Text = lstQS[0].csf_lxfs.ToString();
-                    sv.Cells[7, 2].Text = lstQS[0].zrf_mc.ToString();
-                    sv.Cells[7, 5].Text = TS_BB_CodeToText.TS_DM_DJLB(lstQS[0].zrf_nsrlb.ToString());
-                    sv.Cells[8, 2].Text = lstQS[0].zrf_sbh.ToString();
-                    sv.Cells[8, 5].Text = TS_BB_CodeToText.TS_DM_DJZCLX(lstQS[0].zrf_zclx.ToString());
-                    sv.Cells[9, 2].Text = TS_BB_CodeToText.TS_DM_SFZJLX(lstQS[0].zrf_sfzjlx.ToString());
-                    sv.Cells[9, 5].Text = lstQS[0].zrf_sfzjhm.ToString();
-                    sv.Cells[9, 8].Text = lstQS[0].zrf_lxfs.ToString();
+                    sv.Cells[5, 2].Text = TS_BB_CodeToText.TS_DM_SFZJLX(lstQS[0].csf_sfzjlx ?? "");
+                    sv.Cells[5, 7].Text = Convert.ToString(lstQS[0].csf_sfzjhm);
+                    sv.Cells[6, 2].Text = Convert.ToString(lstQS[0].csf_lxr);
+                    sv.Cells[6, 7].Text = Convert.ToString(lstQS[0].csf_lxfs);
+                    sv.Cells[7, 2].Text = Convert.ToString(lstQS[0].zrf_mc);
+                    sv.Cells[7, 5].Text = TS_BB_CodeToText.TS_DM_DJLB(lstQS[0].zrf_nsrlb ?? "");
+                    sv.Cells[8, 2].Text = Convert.ToString(lstQS[0].zrf_sbh);
+                    sv.Cells[8, 5].Text = TS_BB_CodeToText.TS_DM_DJZCLX(lstQS[0].zrf_zclx ?? "");
+                    sv.Cells[9, 2].Text = TS_BB_CodeToText.TS_DM_SFZJLX(lstQS[0].zrf_sfzjlx ?? "");
+                    sv.Cells[9, 5].Text = Convert.ToString(lstQS[0].zrf_sfzjhm);
+                    sv.Cells[9, 8].Text = Convert.ToString(lstQS[0].zrf_lxfs);
                     sv.Cells[10, 2].Text = lstQS[0].htqdrq.ToString();
                     sv.Cells[10, 5].Text = lstQS[0].fwdz.ToString();
                     sv.Cells[10, 8].Text = TS_BB_CodeToText.TS_DM_QS_QSZYDX(lstQS[0].qszydx.ToString());
@@ -260,13 +260,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[14, 5].Text = lstQS[0].jsjg.ToString();
                     sv.Cells[14, 8].Text = lstQS[0].sl.ToString();
                     sv.Cells[15, 2].Text = lstQS[0].jzse.ToString();
-                    sv.Cells[15, 4].Text = lstQS[0].jmxzdm.ToString();
+                    sv.Cells[15, 4].Text = Convert.ToString(lstQS[0].jmxzdm);
                     sv.Cells[15, 6].Text = lstQS[0].jmse.ToString();
                     sv.Cells[15, 8].Text = lstQS[0].ynse.ToString();
 
                     // The industry lookup runs only for a non-empty code, because save writes an
                     // empty zrf_hy unless an industry was picked.
-                    if (lstQS[0].zrf_hy.ToString() != "")
+                    if ((lstQS[0].zrf_hy ?? "") != "")
                     {
                         sv.Cells[8, 8].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(lstQS[0].zrf_hy.ToString()).MC.ToString();
                     }

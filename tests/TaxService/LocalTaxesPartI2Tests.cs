@@ -1,0 +1,144 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.TaxService
+{
+    /// <summary>
+    /// Local taxes B, second half: the returns 地税申报 opens for the month's 应申报 records (耕地占用税, 契税, the
+    /// withholding and entrusted-collection reports), filled, saved, shown again and declared through the declare dialog.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class LocalTaxesPartI2Tests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public LocalTaxesPartI2Tests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
+                FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
+                G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三"
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        private static void Call(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static SheetView Sheet(Form form, int bdh)
+        {
+            FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+            return spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+        }
+
+        /// <summary>the month's 应申报 record and the registration of a local levy item, as the base-data extraction stores them</summary>
+        private static void Due(string zsxm, string zspm, string yzpzzl)
+        {
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSDLFS_DM, YXBZ, HY_DM) VALUES ('" + Djxh + "', '" + zsxm + "', '" + zspm + "', '0', 'Y', '1512')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, YZPZZLDM, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '" + zsxm + "', '" + zspm + "', '06', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '" + yzpzzl + "', '20261101', '20261130', '2026-12-15')");
+        }
+
+        /// <summary>opens the form twice: fills and saves it, then reads it back and declares it through the declare dialog</summary>
+        private static string Cycle<T>(UiRun ui, Func<T> open, int bdh, Action<T, SheetView> fill, Func<SheetView, string> read) where T : Form
+        {
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    using (T form = open())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView sheet = Sheet(form, bdh);
+                        if (pass == 0)
+                        {
+                            fill(form, sheet);
+                            Call(form, "tsbSave_Click");
+                        }
+                        else
+                        {
+                            shown = read(sheet);
+                            Call(form, "tsbDeclare_Click");
+                        }
+                        form.Close();
+                    }
+                }
+            });
+            return shown;
+        }
+
+        /// <summary>saved, shown again after reopening, and declared: the stand-in's answer recorded with the return's tax kind</summary>
+        private static void Declared(UiRun ui, string expected, string shown, int szlb)
+        {
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(expected, shown);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=" + szlb));
+        }
+
+        [Fact]
+        public void FarmlandOccupationTaxIsSavedShownAgainAndDeclared()
+        {
+            Due("10118", "101180102", "BDA0610007");
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_GDZYS(), 21801001, (f, s) =>
+            {
+                s.Cells[6, 20].Text = "20261105";
+                s.Cells[7, 3].Text = "哈尔滨市道里区示例路1号";
+                s.Cells[7, 10].Value = "1";
+                s.Cells[7, 14].Value = "99";
+                s.Cells[8, 3].Text = "100";
+                s.Cells[8, 10].Text = "100";
+                s.Cells[8, 14].Text = "否";
+                s.Cells[12, 1].Value = "101180102";
+                s.Cells[12, 3].Text = "100";
+                s.Cells[12, 7].Text = "20";
+                s.Cells[12, 8].Text = "2000";
+                s.Cells[12, 19].Text = "2000";
+            }, s => s.Cells[12, 19].Text);
+            Declared(ui, "2000.00", shown, 10118);
+        }
+
+        [Fact]
+        public void DeedTaxIsSavedShownAgainAndDeclared()
+        {
+            Due("10119", "101190100", "BDA0610108");
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_QS(), 21901001, (f, s) =>
+            {
+                string[,] cells = { { "10", "2", "2026-11-10" }, { "10", "5", "哈尔滨市道里区示例路2号" }, { "10", "8", "20105" }, { "11", "2", "12" }, { "11", "5", "201" },
+                    { "13", "2", "100" }, { "13", "5", "1000000" }, { "13", "8", "10000" }, { "14", "2", "1000000" }, { "14", "5", "1000000" }, { "14", "8", "0.03" },
+                    { "15", "2", "30000" }, { "15", "6", "0" }, { "15", "8", "30000" } };
+                for (int i = 0; i < cells.GetLength(0); i++)
+                {
+                    s.Cells[int.Parse(cells[i, 0]), int.Parse(cells[i, 1])].Text = cells[i, 2];
+                }
+            }, s => s.Cells[15, 8].Text);
+            Declared(ui, "30000.00", shown, 10119);
+        }
+    }
+}
