@@ -86,7 +86,7 @@ namespace TaxBureau
                 DateTime[] sq = Period(Attr(rd, "nsqxDm"), month);
                 if (sq == null) continue;
                 sb.Append("<ysbtjGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "zsxm_dm", Attr(rd, "zsxmDm"), "zspm_dm", Attr(rd, "zspmDm"), "nsqx_dm", Attr(rd, "nsqxDm"),
-                    "zsdlfs_dm", "0", "zsfsdm", "01", "nd", nd, "yf", yf.PadLeft(2, '0'), "zgswskfjdm", Text(djxx["zgswskfjDm"]), "skssqq", DayText(sq[0]), "skssqz", DayText(sq[1]),
+                    "zsdlfs_dm", Attr(rd, "zsdlfsDm") == string.Empty ? "0" : Attr(rd, "zsdlfsDm"), "zsfsdm", "01", "nd", nd, "yf", yf.PadLeft(2, '0'), "zgswskfjdm", Text(djxx["zgswskfjDm"]), "skssqq", DayText(sq[0]), "skssqz", DayText(sq[1]),
                     "sbqx", DayText(sbyf.AddDays(14)), "nssbrq", "", "qysdslb", "" }) + "</ysbtjGridlb>");
             }
             return sb.Append("</ysbtjGrid></taxML>").ToString();
@@ -239,7 +239,7 @@ namespace TaxBureau
                 sb.Append("<sfzrdxxlb>" + Elements(new[] { "rdpzuuid", Uuid(djxx, rd), "djxh", djxh, "zfsbz", Attr(rd, "fsZsxmDm") == string.Empty ? "0" : "1", "rdzsuuid", Uuid(djxx, rd) })
                     + Elements(rd, "zsxmDm", "zspmDm", "zszmDm", "rdyxqq", "rdyxqz") + Elements(new[] { "hyDm", Text(djxx["hyDm"]) }) + Elements(rd, "sbqxDm", "nsqxDm")
                     + Elements(new[] { "zslhdwse", Attr(rd, "zsl") }) + Elements(rd, "yskmDm", "zsl", "ysfpblDm", "gkDm", "jkqxDm")
-                    + Elements(new[] { "zsdlfsDm", "0", "zgswskfjDm", Text(djxx["zgswskfjDm"]), "lrrDm", Text(djxx["lrrDm"]), "lrrq", Attr(rd, "rdyxqq"), "xgrDm", "", "xgrq", "",
+                    + Elements(new[] { "zsdlfsDm", Attr(rd, "zsdlfsDm") == string.Empty ? "0" : Attr(rd, "zsdlfsDm"), "zgswskfjDm", Text(djxx["zgswskfjDm"]), "lrrDm", Text(djxx["lrrDm"]), "lrrq", Attr(rd, "rdyxqq"), "xgrDm", "", "xgrq", "",
                         "sjgsdq", Text(djxx["sjgsdq"]), "ysjcDm", "" }) + "</sfzrdxxlb>");
             return sb.ToString();
         }

@@ -35,6 +35,22 @@ namespace TaxBureau
             return answer;
         }
 
+        /// <summary>the taxpayer query of 代扣代缴, 车船税代收代缴 and 欠费申报 (XML: plcxnsrxxGrid of taxpayer numbers): the
+        /// registration number and name of each the bureau knows, under nsrxxGrid</summary>
+        [Servlet("/wssb/servlet_ccsdkdj_qy")]
+        private string TaxpayerNumbers(Req req)
+        {
+            XmlDocument doc = new XmlDocument { XmlResolver = null };
+            doc.LoadXml(TryUnCompress(req.Fields["XML"] ?? string.Empty));
+            StringBuilder sb = new StringBuilder("<response><flag>0</flag><nsrxxGrid>");
+            foreach (XmlNode n in doc.SelectNodes("//plcxnsrxxGridlb/nsrsbh"))
+            {
+                XmlElement djxx = Djxx(n.InnerText.Trim());
+                if (djxx != null) sb.Append("<nsrxxGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "nsrsbh", n.InnerText.Trim(), "nsrmc", Text(djxx["nsrmc"]) }) + "</nsrxxGridlb>");
+            }
+            return Compress(sb.Append("</nsrxxGrid></response>").ToString());
+        }
+
         /// <summary>vehicle fields the 车船税 query answers (clqkxxGridlb), as the Vehicle elements of the taxpayer name them</summary>
         private static readonly string[] VehicleFields = { "clqkuuid", "clpzh", "clsbdh", "zspmDm", "zbzl", "hdzkrs", "pql", "ppxh", "syxz", "jdcrlnyzlDm",
             "clfprqhzcdjrq", "fdjhm", "nsqxDm", "jkqxDm", "sbqxDm", "jldwDm", "xgrq", "sl1" };

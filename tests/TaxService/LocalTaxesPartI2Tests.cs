@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
                 FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
                 G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
-                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三"
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = ""
             };
         }
 
@@ -139,6 +139,32 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             }, s => s.Cells[15, 8].Text);
             Declared(ui, "30000.00", shown, 10119);
+        }
+            [Fact]
+        public void WithholdingReportIsSavedShownAgainAndDeclared()
+        {
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '10111', '101110101', '06', '1', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '20261101', '20261130', '2026-12-15')");
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_DKDJ(), 29901001, (f, s) =>
+            {
+                string[] line = { "印花税", "101110101", "20261101", "20261130", "购销合同", "100000", "", "0.0003", "0", "30", "30" };
+                for (int i = 0; i < line.Length; i++)
+                {
+                    s.Cells[4, i].Text = line[i];
+                }
+                Call(f, "tsbSave_Click");
+                // the detail report (a must too): its sheet opened as a tab click does, filled, and saved by the caller
+                f.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f, true);
+                f.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet = Sheet(f, 29901002);
+                SheetView detail = Sheet(f, 29901002);
+                line = new[] { "1", "91230100000000000X", "示例供货商", "印花税", "101110101", "20261101", "20261130", "购销合同", "", "100000", "", "", "0.0003", "", "", "30", "30" };
+                for (int i = 0; i < line.Length; i++)
+                {
+                    detail.Cells[5, i].Text = line[i];
+                }
+            }, s => s.Cells[4, 10].Text);
+            Declared(ui, "30.00", shown, 10127);
         }
     }
 }
