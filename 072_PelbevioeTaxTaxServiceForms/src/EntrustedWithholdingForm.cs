@@ -217,11 +217,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         }
                         if (!sv.Cells[i + 5, 14].Text.Contains("--"))
                         {
-                            sv.Cells[i + 5, 14].Text = tsdzsklist[i].BZ.ToString();
+                            sv.Cells[i + 5, 14].Text = Convert.ToString(tsdzsklist[i].BZ);
                         }
                         if (!sv.Cells[i + 5, 15].Text.Contains("--"))
                         {
-                            sv.Cells[i + 5, 15].Text = tsdzsklist[i].Flag1.ToString();
+                            sv.Cells[i + 5, 15].Text = Convert.ToString(tsdzsklist[i].Flag1);
                         }
                     }
                     // Row formulas are added only after all lines exist and are filled, so they
@@ -339,7 +339,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // An empty Flag1 clears the cell, which overwrites any template text.
                             // The industry, item and subitem columns instead keep their text when
                             // the stored value is empty.
-                            if (tsdzsklist[i].Flag1.ToString() != "")
+                            if ((tsdzsklist[i].Flag1 ?? "") != "")
                             {
                                 string[] xuanze1 = tsdzsklist[i].Flag1.ToString().Split(new char[] { '|' });
                                 sv.Cells[i + 4, 4].Text = xuanze1[0];
@@ -417,39 +417,39 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (!sv.Cells[i + 4, 17].Text.Contains("--"))
                         {
                             // Both columns take JMXZDM, so they show the same stored code.
-                            sv.Cells[i + 4, 17].Text = tsdzsklist[i].JMXZDM.ToString();
+                            sv.Cells[i + 4, 17].Text = Convert.ToString(tsdzsklist[i].JMXZDM);
                         }
                         if (!sv.Cells[i + 4, 18].Text.Contains("--"))
                         {
-                            sv.Cells[i + 4, 18].Text = tsdzsklist[i].JMXZDM.ToString();
+                            sv.Cells[i + 4, 18].Text = Convert.ToString(tsdzsklist[i].JMXZDM);
                         }
                         if (!sv.Cells[i + 4, 19].Text.Contains("--"))
                         {
                             sv.Cells[i + 4, 19].Text = tsdzsklist[i].JMSE.ToString();
                         }
-                        if (!sv.Cells[i + 4, 20].Text.Contains("--"))
-                        {
-                            sv.Cells[i + 4, 20].Text = tsdzsklist[i].YJSK.ToString();
-                        }
-                        if (!sv.Cells[i + 4, 21].Text.Contains("--"))
-                        {
-                            sv.Cells[i + 4, 21].Text = tsdzsklist[i].YDZSE.ToString();
-                        }
-                        if (!sv.Cells[i + 4, 22].Text.Contains("--"))
-                        {
-                            sv.Cells[i + 4, 22].Text = tsdzsklist[i].YJDZSE.ToString();
-                        }
                         if (!sv.Cells[i + 4, 23].Text.Contains("--"))
                         {
-                            sv.Cells[i + 4, 23].Text = tsdzsklist[i].SYBZ.ToString();
+                            sv.Cells[i + 4, 23].Text = tsdzsklist[i].YJSK.ToString();
                         }
                         if (!sv.Cells[i + 4, 24].Text.Contains("--"))
                         {
-                            sv.Cells[i + 4, 24].Text = tsdzsklist[i].SYBH.ToString();
+                            sv.Cells[i + 4, 24].Text = tsdzsklist[i].YDZSE.ToString();
                         }
                         if (!sv.Cells[i + 4, 25].Text.Contains("--"))
                         {
-                            sv.Cells[i + 4, 25].Text = tsdzsklist[i].SYZL.ToString();
+                            sv.Cells[i + 4, 25].Text = tsdzsklist[i].YJDZSE.ToString();
+                        }
+                        if (!sv.Cells[i + 4, 26].Text.Contains("--"))
+                        {
+                            sv.Cells[i + 4, 26].Text = Convert.ToString(tsdzsklist[i].SYBZ);
+                        }
+                        if (!sv.Cells[i + 4, 27].Text.Contains("--"))
+                        {
+                            sv.Cells[i + 4, 27].Text = Convert.ToString(tsdzsklist[i].SYBH);
+                        }
+                        if (!sv.Cells[i + 4, 28].Text.Contains("--"))
+                        {
+                            sv.Cells[i + 4, 28].Text = Convert.ToString(tsdzsklist[i].SYZL);
                         }
                     }
                     AddLineFormula(true);

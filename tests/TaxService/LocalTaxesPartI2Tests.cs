@@ -6,6 +6,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.Remote;
@@ -165,6 +166,55 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             }, s => s.Cells[4, 10].Text);
             Declared(ui, "30.00", shown, 10127);
+        }
+            [Fact]
+        public void EntrustedCollectionReportIsSavedShownAgainAndDeclaredThroughTheDeclareDialog()
+        {
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); }
+            };
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView report = Sheet(form, 1501);
+                        if (pass == 1)
+                        {
+                            shown = report.Cells[5, 8].Text;
+                            form.Close();
+                            break;
+                        }
+                        string[] line = { "白酒制造", "城市维护建设税", "市区（增值税附征）", "2026-11-01", "2026-11-30", "1000", "0.07", "", "70", "0", "0", "70", "70", "1" };
+                        for (int i = 0; i < line.Length; i++)
+                        {
+                            report.Cells[5, i].Text = line[i];
+                        }
+                        form.bIsClickSheet = true;
+                        form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet = Sheet(form, 1502);
+                        SheetView detail = Sheet(form, 1502);
+                        line = new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "1000", "0.07" };
+                        for (int i = 0; i < line.Length; i++)
+                        {
+                            detail.Cells[4, i].Text = line[i];
+                        }
+                        Call(form, "tsbSave_Click");
+                        form.Close();
+                    }
+                }
+                using (frmTS_SB_Declare declare = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.委托代征申报 })
+                {
+                    declare.ShowDialog();
+                }
+            });
+            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
+            Assert.Equal("70.00", shown);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
     }
 }
