@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         非会计制度企业_财务报表 = CWBB,
         会计制度企业类 = CWBB,
         会计制度 = CWBB,
-        其它财务报表类 = CWBB,
+        其它财务报表类 = YYS,
         核算类企业所得税民间非盈利组织 = CWBB,
         TYMB = CWBB,
         SY_QYJZZZDFXDM_DDGS = CWBB,

@@ -118,22 +118,22 @@ namespace Pelbevio.eTax.TaxService.Forms
                         }
                         // Writes the whole record to row i + 8. This assumes every row up to that
                         // index now exists, through the template row, AddLine or the insert above.
-                        sv.Cells[i + 8, 0].Text = yysMap[i].xm.ToString();
+                        sv.Cells[i + 8, 0].Text = Convert.ToString(yysMap[i].xm);
                         sv.Cells[i + 8, 1].Text = yysMap[i].ynse.ToString();
-                        sv.Cells[i + 8, 2].Text = yysMap[i].jkpzh.ToString();
+                        sv.Cells[i + 8, 2].Text = Convert.ToString(yysMap[i].jkpzh);
                         sv.Cells[i + 8, 3].Text = yysMap[i].dkdjsk.ToString();
-                        sv.Cells[i + 8, 4].Text = yysMap[i].dkdjpzh.ToString();
-                        sv.Cells[i + 8, 5].Text = yysMap[i].dkdjsqq.ToString();
-                        sv.Cells[i + 8, 6].Text = yysMap[i].dkdjsqz.ToString();
-                        sv.Cells[i + 8, 7].Text = yysMap[i].dkdjsbh.ToString();
+                        sv.Cells[i + 8, 4].Text = Convert.ToString(yysMap[i].dkdjpzh);
+                        sv.Cells[i + 8, 5].Text = Convert.ToString(yysMap[i].dkdjsqq);
+                        sv.Cells[i + 8, 6].Text = Convert.ToString(yysMap[i].dkdjsqz);
+                        sv.Cells[i + 8, 7].Text = Convert.ToString(yysMap[i].dkdjsbh);
                         sv.Cells[i + 8, 8].Text = yysMap[i].rkyyse.ToString();
-                        sv.Cells[i + 8, 9].Text = yysMap[i].rkpzh.ToString();
-                        sv.Cells[i + 8, 10].Text = yysMap[i].rksqq.ToString();
-                        sv.Cells[i + 8, 11].Text = yysMap[i].rksqz.ToString();
+                        sv.Cells[i + 8, 9].Text = Convert.ToString(yysMap[i].rkpzh);
+                        sv.Cells[i + 8, 10].Text = Convert.ToString(yysMap[i].rksqq);
+                        sv.Cells[i + 8, 11].Text = Convert.ToString(yysMap[i].rksqz);
                         sv.Cells[i + 8, 12].Text = yysMap[i].jmse.ToString();
-                        sv.Cells[i + 8, 13].Text = yysMap[i].jmswsh.ToString();
-                        sv.Cells[i + 8, 14].Text = yysMap[i].jmssqq.ToString();
-                        sv.Cells[i + 8, 15].Text = yysMap[i].jmssqz.ToString();
+                        sv.Cells[i + 8, 13].Text = Convert.ToString(yysMap[i].jmswsh);
+                        sv.Cells[i + 8, 14].Text = Convert.ToString(yysMap[i].jmssqq);
+                        sv.Cells[i + 8, 15].Text = Convert.ToString(yysMap[i].jmssqz);
                     }
                 }
                 IList<TS_DSSBB_MAIN> mainMap = BLLInstance.CreateTS_DSSBB_MAIN().GetModelList("BXH=" + BSY.BXH);

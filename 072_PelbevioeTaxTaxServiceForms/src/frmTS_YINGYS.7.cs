@@ -341,6 +341,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 TS_BB_BSY ts_bb_bsy2 = new TS_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
+                    DJXH = PublicInfo.Sys_Comp.G3_djxh,
                     BDH = 20301006,
                     SSSQ = monthString,
                     LRSJ = new DateTime?(DateTime.Now),

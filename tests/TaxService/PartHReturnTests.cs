@@ -119,5 +119,42 @@ namespace Pelbevio.eTax.Tests.TaxService
             int bxh = BLLInstance.CreateTS_BB_BSY().GetModelList("BDH=20901001").Single().BXH;
             Assert.Equal(new[] { 700m, 300m }, new Pelbevio.eTax.TaxService.BLL.TS_CJS_20901001().GetModelList("bxh=" + bxh).OrderBy(r => r.lc).Select(r => r.bqynse).Where(v => v != 0));
         }
+
+        /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
+        private static UiRun Declaring()
+        {
+            return new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Click(f, "tsbDeclare_Click"); f.Close(); })); } };
+        }
+
+        [Fact]
+        public void BusinessTaxLinesAreSavedUnderTheRegistrationShownAgainAndDeclared()
+        {
+            UiRun ui = Declaring();
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmTS_YINGYS form = new frmTS_YINGYS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView sheet = Sheet(form, 20301006);
+                        if (pass == 0)
+                        {
+                            sheet.Cells[8, 0].Text = "服务业";
+                            for (int c = 1; c <= 15; c++) sheet.Cells[8, c].Text = c == 1 ? "1000" : "0";
+                            Click(form, "tsbSave_Click");
+                        }
+                        else
+                        {
+                            shown = sheet.Cells[8, 1].Text;
+                            Click(form, "tsbDeclare_Click");
+                        }
+                        form.Close();
+                    }
+            });
+            Assert.Equal("1000.00", shown);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
     }
 }
