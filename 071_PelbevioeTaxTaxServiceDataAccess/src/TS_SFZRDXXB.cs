@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.ZSPM_MC = row["ZSPM_MC"].ToString();
                 }
-                if ((row["ZSZM_DM"] != null) && (row["ZSZM_DM"].ToString() != ""))
+                if (row["ZSZM_DM"] != null)
                 {
                     model.ZSZM_DM = row["ZSZM_DM"].ToString();
                 }

@@ -156,5 +156,30 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1000.00", shown);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
+
+        [Fact]
+        public void LandAppreciationTaxLineTakesItsRegistrationsCodesAndIsSavedForTheProject()
+        {
+            Registration("10113", "101130501", 0.02m);
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_TDZZS form = new frmTS_TDZZS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    SheetView sheet = Sheet(form, 21301001);
+                    sheet.Cells[2, 6].Text = BLLInstance.CreateTS_TDZZSXMXX().GetModelList("1=1").First().TDZZSXMBH;
+                    sheet.Cells[6, 5].Text = "100000";
+                    Click(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            TS_TDZZS_21301001 line = BLLInstance.CreateTS_TDZZS_21301001().GetModelList("lc=1").Single();
+            Assert.Equal("101130501", line.fclx);
+            Assert.Equal(100000m, line.hbsr);
+        }
     }
 }
