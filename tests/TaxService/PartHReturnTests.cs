@@ -6,6 +6,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Tests.CommonCore;
@@ -180,6 +181,24 @@ namespace Pelbevio.eTax.Tests.TaxService
             TS_TDZZS_21301001 line = BLLInstance.CreateTS_TDZZS_21301001().GetModelList("lc=1").Single();
             Assert.Equal("101130501", line.fclx);
             Assert.Equal(100000m, line.hbsr);
+        }
+
+        [Fact]
+        public void DisabilityFundDeclareDialogOpensOnItsTaxKind()
+        {
+            UiRun ui = new UiRun();
+            string chosen = null;
+            ui.Run(() =>
+            {
+                using (frmTS_SB_Declare form = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.TYSBSMALLQY })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    chosen = form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("政府基金（费）-残疾人就业保障金", chosen);
         }
     }
 }
