@@ -6,6 +6,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.Tests.CommonCore;
@@ -118,6 +119,86 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
             int bxh = BLLInstance.CreateTS_BB_BSY().GetModelList("BDH=20901001").Single().BXH;
             Assert.Equal(new[] { 700m, 300m }, new Pelbevio.eTax.TaxService.BLL.TS_CJS_20901001().GetModelList("bxh=" + bxh).OrderBy(r => r.lc).Select(r => r.bqynse).Where(v => v != 0));
+        }
+
+        /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
+        private static UiRun Declaring()
+        {
+            return new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Click(f, "tsbDeclare_Click"); f.Close(); })); } };
+        }
+
+        [Fact]
+        public void BusinessTaxLinesAreSavedUnderTheRegistrationShownAgainAndDeclared()
+        {
+            UiRun ui = Declaring();
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmTS_YINGYS form = new frmTS_YINGYS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView sheet = Sheet(form, 20301006);
+                        if (pass == 0)
+                        {
+                            sheet.Cells[8, 0].Text = "服务业";
+                            for (int c = 1; c <= 15; c++) sheet.Cells[8, c].Text = c == 1 ? "1000" : "0";
+                            Click(form, "tsbSave_Click");
+                        }
+                        else
+                        {
+                            shown = sheet.Cells[8, 1].Text;
+                            Click(form, "tsbDeclare_Click");
+                        }
+                        form.Close();
+                    }
+            });
+            Assert.Equal("1000.00", shown);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
+
+        [Fact]
+        public void LandAppreciationTaxLineTakesItsRegistrationsCodesAndIsSavedForTheProject()
+        {
+            Registration("10113", "101130501", 0.02m);
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_TDZZS form = new frmTS_TDZZS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    SheetView sheet = Sheet(form, 21301001);
+                    sheet.Cells[2, 6].Text = BLLInstance.CreateTS_TDZZSXMXX().GetModelList("1=1").First().TDZZSXMBH;
+                    sheet.Cells[6, 5].Text = "100000";
+                    Click(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            TS_TDZZS_21301001 line = BLLInstance.CreateTS_TDZZS_21301001().GetModelList("lc=1").Single();
+            Assert.Equal("101130501", line.fclx);
+            Assert.Equal(100000m, line.hbsr);
+        }
+
+        [Fact]
+        public void DisabilityFundDeclareDialogOpensOnItsTaxKind()
+        {
+            UiRun ui = new UiRun();
+            string chosen = null;
+            ui.Run(() =>
+            {
+                using (frmTS_SB_Declare form = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.TYSBSMALLQY })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    chosen = form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("政府基金（费）-残疾人就业保障金", chosen);
         }
     }
 }
