@@ -97,7 +97,28 @@ namespace FarPoint.Win.Spread
         public bool AllowUserZoom { get; set; }
         public bool AutoClipboard { get; set; }
         public AutoFitStyle AutoFitStyle { get; set; }
-        public object DataSource { get; set; }
+        private object dataSource;
+        /// <summary>Bound to a DataTable (or a DataView's or DataSet's first table), the first sheet shows its rows:
+        /// one column a column of it, headed by the column's name.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                System.Data.DataTable t = value as System.Data.DataTable ?? (value as System.Data.DataView)?.Table
+                    ?? ((value as System.Data.DataSet)?.Tables.Count > 0 ? ((System.Data.DataSet)value).Tables[0] : null);
+                if (t == null || Sheets.Count == 0) return;
+                SheetView sheet = Sheets[0];
+                sheet.ColumnCount = t.Columns.Count;
+                sheet.RowCount = t.Rows.Count;
+                for (int c = 0; c < t.Columns.Count; c++)
+                {
+                    sheet.ColumnHeader.Cells[0, c].Text = t.Columns[c].ColumnName;
+                    for (int r = 0; r < t.Rows.Count; r++) sheet.Cells[r, c].Value = t.Rows[r][c] is DBNull ? null : t.Rows[r][c];
+                }
+            }
+        }
         public DoubleBuffering DoubleBuffering { get; set; }
         public Color GrayAreaColor { get; set; }
         public bool RetainSelectionBlock { get; set; }
