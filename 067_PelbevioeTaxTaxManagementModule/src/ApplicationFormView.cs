@@ -4,6 +4,7 @@ using Microsoft.Practices.ObjectBuilder;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxManagement.Forms;
+using Pelbevio.eTax.Fpyy.Forms;
 
 namespace Pelbevio.eTax.TaxManagementModule
 {
@@ -13,6 +14,10 @@ namespace Pelbevio.eTax.TaxManagementModule
     [SmartPart]
     public partial class ApplicationFormView : UserControl, IApplicationFormView
     {
+        /// <summary>
+        /// 视图中显示的窗体
+        /// </summary>
+        private frmFP_MakeOutInvoice frm = new frmFP_MakeOutInvoice();
         private ApplicationFormViewPresenter _presenter = null;
 
         [CreateNew]
@@ -41,6 +46,7 @@ namespace Pelbevio.eTax.TaxManagementModule
         /// </summary>
         private void ApplicationFormView_Load(object sender, EventArgs e)
         {
+            ShowForm.ShowInPanel(this.pnlParent, frm);
         }
 
         protected override void Dispose(bool disposing)

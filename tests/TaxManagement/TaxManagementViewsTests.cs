@@ -420,5 +420,46 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(ui.Messages, m => m.Contains("是否设立党组织不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
         }
+
+        [Fact]
+        public void InvoiceIssuingRefusesATaxpayerWithoutItsVatRegistrationAndFilesTheApplicationItSaves()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (!(f is Pelbevio.eTax.Fpyy.Forms.frmFP_MakeOutInvoiceEdit)) return;
+                f.BeginInvoke(new Action(() =>
+                {
+                    SheetView goods = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet;
+                    goods.Cells[0, 0].Text = "软件服务";
+                    goods.Cells[0, 5].Text = "1000";
+                    goods.Cells[0, 6].Text = "3%";
+                    goods.Cells[0, 7].Text = "30";
+                    Call(f, "tsbSave_Click", f, EventArgs.Empty);
+                    ModuleShell.Field<TextBox>(f, "txtGhfmc").Text = "示例建设有限公司";
+                    ModuleShell.Field<TextBox>(f, "txtGhfsbh").Text = "912301000000000002";
+                    Call(f, "tsbSave_Click", f, EventArgs.Empty);
+                }));
+            };
+            string listed = null, state = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = OpenMatter(shell, "TM_TaxVATinvoice");
+                Pelbevio.eTax.Fpyy.Forms.frmFP_MakeOutInvoice form = ModuleShell.Hosted<Pelbevio.eTax.Fpyy.Forms.frmFP_MakeOutInvoice>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+                Call(form, "fpSpread1_CellClick", spread, CellClick(0, 0));
+                Call(form, "toolStripButton4_Click", form, EventArgs.Empty);
+                ModuleShell.Field<ComboBox>(form, "cmbState").SelectedIndex = 2;
+                Call(form, "toolStripButton5_Click", form, EventArgs.Empty);
+                listed = spread.ActiveSheet.Cells[0, 1].Text;
+                state = spread.ActiveSheet.Cells[0, 7].Text;
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("没有增值税税费种认定"));
+            Assert.Contains(ui.Messages, m => m.Contains("购货方名称不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
+            Assert.Equal("示例建设有限公司", listed);
+            Assert.Equal("已提交", state);
+        }
     }
 }

@@ -51,6 +51,14 @@ namespace Pelbevio.eTax.Fpyy.BLL
 			dal.MainAndDetailDeleteTrans(main, details);
 			return true;
 		}
+		/// <summary>
+		/// 保存代开申请主信息和它的货物明细(原明细换为新明细)
+		/// </summary>
+		public bool MainAndDetailSaveTrans(Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_FPMainInfo main, int fpKind, List<Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail> oldDetails, List<Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail> details)
+		{
+			dal.MainAndDetailSaveTrans(main, fpKind, oldDetails, details);
+			return dal.Update(main);
+		}
 		#endregion  BasicMethod
 	}
 }

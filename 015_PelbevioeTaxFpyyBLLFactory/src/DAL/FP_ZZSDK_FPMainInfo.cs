@@ -434,6 +434,30 @@ namespace Pelbevio.eTax.Fpyy.DAL
 			cmdList.Add(GetDeleteSql(main.ID));
 			DbHelperSQL.ExecuteSqlTran(cmdList);
 		}
+		/// <summary>
+		/// 在一个事务中以新的货物明细保存代开申请：删去原主信息和原明细，写入主信息的键、发票种类和新明细(主信息各列由Update写入)
+		/// </summary>
+		public void MainAndDetailSaveTrans(Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_FPMainInfo main, int fpKind, List<Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail> oldDetails, List<Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail> details)
+		{
+			List<KeyValuePair<string, object>> cmdList = new List<KeyValuePair<string, object>>();
+			Pelbevio.eTax.Fpyy.DAL.FP_ZZSDK_GoodsDetail goodsDal = new Pelbevio.eTax.Fpyy.DAL.FP_ZZSDK_GoodsDetail();
+			foreach (Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail item in oldDetails)
+			{
+				cmdList.Add(goodsDal.GetDeleteSql(item.ID, item.SequenceNumber));
+			}
+			cmdList.Add(GetDeleteSql(main.ID));
+			SqlParameter[] parameters = {
+					new SqlParameter("@ID", SqlDbType.VarChar, 50),
+					new SqlParameter("@FpKind", SqlDbType.VarChar, 50)};
+			parameters[0].Value = main.ID;
+			parameters[1].Value = fpKind.ToString();
+			cmdList.Add(new KeyValuePair<string, object>("insert into FP_ZZSDK_FPMainInfo(ID,FpKind) values (@ID,@FpKind)", parameters));
+			foreach (Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail item in details)
+			{
+				cmdList.Add(goodsDal.GetAddSql(item));
+			}
+			DbHelperSQL.ExecuteSqlTran(cmdList);
+		}
 		#endregion  ExtensionMethod
 
 	}

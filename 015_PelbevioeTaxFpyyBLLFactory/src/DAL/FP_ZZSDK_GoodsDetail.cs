@@ -137,6 +137,44 @@ namespace Pelbevio.eTax.Fpyy.DAL
 			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
 		}
 
+		/// <summary>
+		/// 增加一条数据的SQL(事务序列用)
+		/// </summary>
+		public KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.Fpyy.Model.FP_ZZSDK_GoodsDetail model)
+		{
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("insert into FP_ZZSDK_GoodsDetail(ID,SequenceNumber,Name,GGXH,Unit,Quantity,UnitPrice,Amount,Percentage,TaxAmount,SaleAmount,InnerID,ZSPMDMMC)");
+			strSql.Append(" values (@ID,@SequenceNumber,@Name,@GGXH,@Unit,@Quantity,@UnitPrice,@Amount,@Percentage,@TaxAmount,@SaleAmount,@InnerID,@ZSPMDMMC)");
+			SqlParameter[] parameters = {
+					new SqlParameter("@ID", SqlDbType.VarChar, 50),
+					new SqlParameter("@SequenceNumber", SqlDbType.Int, 4),
+					new SqlParameter("@Name", SqlDbType.VarChar, 50),
+					new SqlParameter("@GGXH", SqlDbType.VarChar, 50),
+					new SqlParameter("@Unit", SqlDbType.VarChar, 50),
+					new SqlParameter("@Quantity", SqlDbType.Decimal, 9),
+					new SqlParameter("@UnitPrice", SqlDbType.Decimal, 9),
+					new SqlParameter("@Amount", SqlDbType.Decimal, 9),
+					new SqlParameter("@Percentage", SqlDbType.VarChar, 50),
+					new SqlParameter("@TaxAmount", SqlDbType.Decimal, 9),
+					new SqlParameter("@SaleAmount", SqlDbType.Decimal, 9),
+					new SqlParameter("@InnerID", SqlDbType.VarChar, 50),
+					new SqlParameter("@ZSPMDMMC", SqlDbType.VarChar, 50)};
+			parameters[0].Value = model.ID;
+			parameters[1].Value = model.SequenceNumber;
+			parameters[2].Value = model.Name;
+			parameters[3].Value = model.GGXH;
+			parameters[4].Value = model.Unit;
+			parameters[5].Value = model.Quantity;
+			parameters[6].Value = model.UnitPrice;
+			parameters[7].Value = model.Amount;
+			parameters[8].Value = model.Percentage;
+			parameters[9].Value = model.TaxAmount;
+			parameters[10].Value = model.SaleAmount;
+			parameters[11].Value = model.InnerID;
+			parameters[12].Value = model.ZSPMDMMC;
+			return new KeyValuePair<string, object>(strSql.ToString(), parameters);
+		}
+
 		#endregion  BasicMethod
 
 	}
