@@ -29,6 +29,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AttachmentUploadForm2));
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbSave = new System.Windows.Forms.ToolStripButton();
             this.pdfViewer = new AxAcroPDFLib.AxAcroPDF();
             this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
@@ -39,7 +40,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1_Sheet1)).BeginInit();
+            this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbAddLine,
+            this.tsbDeleteLine,
+            this.tsbSave});
+            this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStrip1.Size = new System.Drawing.Size(878, 25);
+            this.toolStrip1.TabIndex = 18;
             // 
             // tsbSave
             // 
@@ -130,6 +143,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.Controls.Add(this.pdfViewer);
             this.Controls.Add(this.fpSpread2);
             this.Controls.Add(this.fpSpread1);
+            this.Controls.Add(this.toolStrip1);
             this.Name = "AttachmentUploadForm2";
             this.Text = "外出经营活动税收管理证明缴销";
             this.Shown += new System.EventHandler(this.frmSX_WCJYHX_Shown);
@@ -138,12 +152,16 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpSpread1_Sheet1)).EndInit();
+            this.toolStrip1.ResumeLayout(false);
+            this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);
+            this.PerformLayout();
 
         }
 
         #endregion
 
+        private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbSave;
         private AxAcroPDFLib.AxAcroPDF pdfViewer;
         private System.Windows.Forms.ToolStripButton tsbPrint;
