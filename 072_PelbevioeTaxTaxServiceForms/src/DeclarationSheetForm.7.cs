@@ -402,6 +402,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             frmTS_SB_Declare f = new frmTS_SB_Declare();
             f.EnumTS_SB_SZ = EnumTS_SB_SZLB.SDS;
+            f.EnumMonthSeasonYear = pubMonthSeasonYear;
             f.ShowDialog();
 
             // 必填未保存的报表、审核结果显示在填表说明栏

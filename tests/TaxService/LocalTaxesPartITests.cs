@@ -162,5 +162,32 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { "LSVAA4182E2000001", "LGBH52E02E0000002", "480.00" }, shown);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
+
+        [Fact]
+        public void IncomeTaxPrepaymentIsDeclaredForTheQuarterItWasSavedUnder()
+        {
+            Due("10104", "101040001", "BDA0611033");
+            PublicInfo.Sys_Comp.QYSDSYJLB = "A";
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); }
+            };
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    using (frmTS_SD_A_YJ form = new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare))
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Call(form, pass == 0 ? "tsbSave_Click" : "tsbDeclare_Click");
+                        form.Close();
+                    }
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SSSQ='" + Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonString + "'"));
+        }
     }
 }

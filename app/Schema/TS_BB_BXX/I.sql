@@ -48,7 +48,8 @@ INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, Xm
 -- 企业所得税 (frmTS_SD_A_YJ, frmTS_SD_B_YJN, frmTS_SDS_NB_FZJG): the local forms read the cells of the national ones, so the layouts follow
 -- them; the A form shows every report of 421 (and of 419 or 420 for a head office or branch), the B form only the must-reports and those chosen,
 -- and the declare dialog asks for every must-report of the tax kind, so only the A return is one. 530 is the report the declare dialog takes
--- the kind of 所得税 from (the annual return, no local form of it).
+-- the kind of 所得税 from (the annual return, no local form of it),
+-- 5312 the one it records a prepayment's kind from (an annual schedule, no local form of it either).
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (516, 421, 'A200000', 'TS_SD_YJA_ZB_YJNSSBB', '企业所得税月（季）度预缴纳税申报表（A类）', 1, 1, '', 2, '421\TS_SD_YJA_ZB_YJNSSBB.xml', 'BDA0611033');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (517, 421, 'A201010', 'TS_SD_YJA_MSJJSDJMYHMXB', '免税收入、减计收入、所得减免等优惠明细表', 0, 2, '', 2, '421\TS_SD_YJA_MSJJSDJMYHMXB.xml', 'BDA0611033');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (518, 421, 'A201020', 'TS_SD_YJA_GDZCJSZJYHMXB', '固定资产加速折旧（扣除）优惠明细表', 0, 3, '', 2, '421\TS_SD_YJA_GDZCJSZJYHMXB.xml', 'BDA0611033');
@@ -62,6 +63,7 @@ INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, Xm
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (543, 423, '分支机构年报', 'TS_SD_ND_ZB_FZJG', '企业所得税汇总纳税分支机构年度纳税申报表', 1, 1, '', 10, '423\TS_SD_ND_ZB_FZJG.xml', 'BDA0611039');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (544, 423, '分支机构分配表', 'TS_SD_FZJG_ND_FPB', '企业所得税汇总纳税分支机构所得税分配表（年度）', 0, 2, '', 10, '423\TS_SD_FZJG_ND_FPB.xml', 'BDA0611039');
 INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (530, 1440, '主表(2008)', 'TS_SD_ND_ZB_CZZS', '中华人民共和国企业所得税年度纳税申报表（A类，2008年版）', 0, 80, '', 2, '', '');
+INSERT INTO TS_BB_BXX (BDH, UISZDM, BJC, BMC, BSM, IsMust, OrderNo, SZ, SZLB, XmlPath, PZZLDM) VALUES (5312, 14402, '附表一(2)', 'TS_SD_FLZL_01JR', '金融企业收入明细表', 0, 81, '', 2, '14402\TS_SD_FLZL_01JR.xml', '');
 -- the levy items of part I's registrations, whose names the base-data extraction looks up (TS_SFZRDXXB)
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101071101','煤炭','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101140101','乘用车','zspm');
