@@ -199,6 +199,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                                     continue;
                                 }
                             }
+                            // like the annual returns above, a record not of this month's or quarter's prepayment is no return of the list
+                            if (fsq.YzpzzlMc == null)
+                            {
+                                continue;
+                            }
                             break;
 
                         default:

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.TaxService.Model;
@@ -188,6 +189,16 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
             Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SSSQ='" + Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonString + "'"));
+        }
+
+        [Fact]
+        public void FilingListLeavesOutALocalIncomeTaxRecordOfNeitherTheMonthNorTheQuarter()
+        {
+            DateTime q = DateTime.Parse(OD_SB_Date.MonthStartString), z = DateTime.Parse(OD_SB_Date.MonthEndString);
+            foreach (string sssq in new[] { OD_SB_Date.MonthString, OD_SB_Date.YearString })
+                BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { NSRSBH = TaxBureauServer.Nsrsbh, DJXH = Djxh, ZSXM_DM = "10104", PZZL_DM = "BDA0611033",
+                    QSSQ = q, ZZSQ = z, SSSQ = sssq, SBRQ = DateTime.Now, LRRQ = DateTime.Now, CLTIMESTAMP = DateTime.Now });
+            Assert.Equal(new[] { "企业所得税月度(A类)" }, new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString).Select(f => f.YzpzzlMc));
         }
     }
 }
