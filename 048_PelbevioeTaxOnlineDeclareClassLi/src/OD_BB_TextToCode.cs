@@ -1748,9 +1748,8 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// </summary>
         public static string OD_ComlLstData(string str_Name, string strDm)
         {
-            // The path is resolved against the Windows Forms startup folder, not the current
-            // directory, so the file must ship under TaxService\XMLDB next to the executable.
-            string docPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "TaxService\\XMLDB\\XML_OD_BB_ComLst.xml");
+            // The lists it reads (环境保护税's HBS_…) are those of 地税申报's code list, where the 采集 sheets take their choices from.
+            string docPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
             // With no resolver, Load does not fetch external DTDs or entities, so the file is read
             // only from disk.

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -77,6 +78,61 @@ namespace TaxBureau
                     "dwse", Attr(v, "dwse"), "bnynse", tax, "jmse", "0.00", "bqynse", tax, "bqyjse", "0.00", "bqybtse", tax, "jldwDm", Attr(v, "jldwDm") }) + "</sbsjxxGridlb>");
             }
             return sb.Append("</sbsjxxGrid></taxML>").ToString();
+        }
+
+        /// <summary>
+        /// what each 环境保护税 采集 query answers: the taxpayer's elements of the data file it names (a header VO, grid rows; the
+        /// first entry a wrapper the form reads them under, or none); once a 采集 is submitted under the query's .Submit id, the
+        /// rows it inserts or updates (the form sends every row of its sheet) take the data file's place
+        /// </summary>
+        private static readonly Dictionary<string, string[]> HbsCollections = new Dictionary<string, string[]>
+        {
+            { "HBSHJBHJCXXCJ", new[] { "", "DJHbsjcxxcjbVO", "HjbhsSyxxGridlb" } },
+            { "HBSDQSWRXXCJ", new[] { "", "DqswrwjcxxcjGridlb" } },
+            { "HBSCPWXSXXCJ", new[] { "", "PwxsjcxxcjGridlb" } },
+            { "HBSZSWRXXCJ", new[] { "", "ZsjcxxcjGridlb" } },
+            { "HBSGTFQXXCJ", new[] { "Hbsgtfwcjb", "HbsGtfwcjjcxxVO", "DJZhlyssGridlb", "DJHgczssGridlb", "DJHgcccsssGridlb", "DJJshwtwdwclqkGridlb", "DJGtfwcsqkGridlb" } },
+            { "HBSCXHBSXKXZWBJHXX", new[] { "", "DJHjbhsWbjhpxkxzGridlb" } }
+        };
+
+        /// <summary>环境保护税's 采集 (基础信息, 大气水污染物, 产排污系数, 噪声, 固体废物) and the permits it takes over, as the 采集 and the A/B returns read them</summary>
+        [Service("SJJZ.SB.HBS.HBSHJBHJCXXCJ.Commom")]
+        [Service("SJJZ.SB.HBS.HBSDQSWRXXCJ.Commom")]
+        [Service("SJJZ.SB.HBS.HBSCPWXSXXCJ.Commom")]
+        [Service("SJJZ.SB.HBS.HBSZSWRXXCJ.Commom")]
+        [Service("SJJZ.SB.HBS.HBSGTFQXXCJ.Commom")]
+        [Service("SJJZ.SB.HBS.HBSCXHBSXKXZWBJHXX.Commom")]
+        private string HbsCollection(Call call)
+        {
+            XmlElement tp = Taxpayer(call.Nsrsbh);
+            if (tp == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的登记信息"; return null; }
+            string name = call.ServiceId.Split('.')[3];
+            List<string> rows = HbsCollections[name].Skip(1).ToList();
+            string wrapper = HbsCollections[name][0];
+            StringBuilder sb = new StringBuilder("<taxML xmlns=\"http://www.chinatax.gov.cn/dataspec/\">" + (wrapper == "" ? "" : "<" + wrapper + ">"));
+            XmlElement last = Submissions(call.Nsrsbh).LastOrDefault(s => Attr(s, "ServiceId") == "SJJZ.SB.HBS." + name + ".Submit");
+            if (last != null)
+            {
+                int n = 0;
+                foreach (XmlElement e in ContentDoc(Text(last.SelectSingleNode("Request"))).GetElementsByTagName("*").OfType<XmlElement>().ToList())
+                {
+                    string row = e.LocalName.StartsWith("insert") ? e.LocalName.Substring(6) : e.LocalName.StartsWith("update") ? e.LocalName.Substring(6) : e.LocalName;
+                    if (!rows.Contains(row)) continue;
+                    n++;
+                    sb.Append("<" + row + ">");
+                    // a uuid the form leaves empty (a new row) is the one the bureau gives it; the header's is shared by its rows
+                    foreach (XmlElement f in e.ChildNodes.OfType<XmlElement>())
+                        sb.Append("<" + f.LocalName + ">" + SecurityElement.Escape(f.InnerText == "" && f.LocalName.EndsWith("uuid")
+                            ? Attr(last, "Lsh") + (f.LocalName == "hbsjcxxuuid" ? "" : "-" + n) : f.InnerText) + "</" + f.LocalName + ">");
+                    sb.Append("</" + row + ">");
+                }
+            }
+            else
+            {
+                foreach (XmlElement e in tp.ChildNodes.OfType<XmlElement>().Where(e => rows.Contains(e.Name)))
+                    sb.Append("<" + e.Name + ">" + Elements(e, e.Attributes.Cast<XmlAttribute>().Select(a => a.Name).ToArray()) + "</" + e.Name + ">");
+            }
+            return sb.Append((wrapper == "" ? "" : "</" + wrapper + ">") + "</taxML>").ToString();
         }
     }
 }
