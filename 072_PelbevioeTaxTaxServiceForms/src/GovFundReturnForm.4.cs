@@ -174,7 +174,7 @@ public partial class GovFundReturnForm : Form
     /// <param name="sqq"></param>
     /// <param name="sqz"></param>
     /// <returns></returns>
-    private string WriteSBGZCS(string pzzldm,string sqq,string sqz)
+    internal static string WriteSBGZCS(string pzzldm,string sqq,string sqz)
     {
         string rtn = "";
 

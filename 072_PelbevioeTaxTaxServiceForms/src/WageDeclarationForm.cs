@@ -1,13 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Model;
 
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary>
-    /// 城建税、附加更正：显示局端返回的主表、申报表和受理信息（由 frmTS_SB_GZ 填入）
+    /// 城建税、附加更正：显示局端返回的主表、申报表和受理信息（由 frmTS_SB_GZ 填入），申报表可改，“申报”报送更正
     /// </summary>
     public partial class WageDeclarationForm
     {
@@ -15,6 +22,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// 应征凭证种类代码
         /// </summary>
         public string ls_yzpzzl_dm = "";
+
+        private System.Windows.Forms.ToolStripButton tsbClose;
 
         public WageDeclarationForm()
         {
@@ -51,6 +60,85 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
         }
 
+        /// <summary>
+        /// 把申报表改后的各行报送局端（更正原申报：主表的所属期、申报日期对应的那笔），成功后记更正日志、显示局端返回的凭证序号和应补（退）税额
+        /// </summary>
+        private void tsbDeclare_Click(object sender, EventArgs e)
+        {
+            fpSpread1.StopCellEditing();
+            TS_GZ_CJS_ZB zb = lst_zb == null ? null : lst_zb.FirstOrDefault();
+            TS_SB_CXZF declared = zb == null || lst_public == null ? null : lst_public.LastOrDefault(p => p.sqq == zb.sqq && p.sqz == zb.sqz && p.sbrq == zb.sbrq);
+            if (declared == null || lst_sbb == null || lst_sbb.Count == 0)
+            {
+                MessageEx.ShowWarnMsg("系统提示", "没有可更正的申报信息！");
+                return;
+            }
+            PropertyInfo[] props = typeof(TS_GZ_CJS_SBB).GetProperties();
+            for (int r = 0; r < lst_sbb.Count; r++)
+            {
+                for (int c = 0; c < props.Length; c++)
+                {
+                    props[c].SetValue(lst_sbb[r], fpSpread1_Sheet2.Cells[r, c].Text, null);
+                }
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(Path.Combine(Application.StartupPath, @"TaxService\SBMB\SBGZ\TaxMLBw_HXZG_SB_GZ_FJS_Request_V1.0.xml"));
+            XmlNode head = doc.SelectSingleNode("taxML/fjssbbw/fjssbb");
+            head["nsrsbh"].InnerText = zb.nsrsbh;
+            head["nsrmc"].InnerText = zb.nsrmc;
+            head["skssqq"].InnerText = zb.sqq;
+            head["skssqz"].InnerText = zb.sqz;
+            head["sbrq1"].InnerText = DateTime.Now.ToString("yyyy-MM-dd");
+            XmlNode grid = doc.SelectSingleNode("taxML/fjssbbw/sbxxGrid");
+            XmlNode rowTemplate = grid.RemoveChild(grid.FirstChild);
+            foreach (TS_GZ_CJS_SBB line in lst_sbb)
+            {
+                XmlNode row = grid.AppendChild(rowTemplate.Clone());
+                foreach (PropertyInfo p in props)
+                {
+                    row[p.Name].InnerText = (string)p.GetValue(line, null) ?? "";
+                }
+            }
+            XmlNode jh = doc.SelectSingleNode("taxML/sbNsrxxJhVO");
+            jh["djxh"].InnerText = PublicInfo.Sys_Comp.G3_djxh;
+            jh["skssqq"].InnerText = zb.sqq;
+            jh["skssqz"].InnerText = zb.sqz;
+            jh["sbsxDm1"].InnerText = "11";
+            jh["yzpzzlDm"].InnerText = ls_yzpzzl_dm;
+            jh["pzxh"].InnerText = declared.pzxh;
+            jh["sbuuid"].InnerText = declared.sbuuid;
+
+            DsResult result = new DsSoap().Submit_Request("SJJZ.SB.FJSSBCWGZBC.Commom", SB_CompressStr.Compress(doc.InnerXml));
+            if (!result.Flag)
+            {
+                Log.Error("HttpClient", new Exception(result.Value));
+                MessageEx.ShowWarnMsg(result.Value);
+                return;
+            }
+            string yzpzxh, sbsk;
+            try
+            {
+                doc.LoadXml(result.Value);
+                yzpzxh = doc.GetElementsByTagName("yzpzxh").Item(0).InnerText;
+                sbsk = doc.GetElementsByTagName("sbsk").Item(0).InnerText;
+            }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg("电子税务局系统异常：\r\n局端返回报文格式错误！");
+                Log.Error("加载更正返回报文异常", ex);
+                return;
+            }
+            GovFundReturnForm.WriteSBGZCS(ls_yzpzzl_dm, zb.sqq, zb.sqz);
+            MessageEx.ShowOkMsg("更正成功！\r\n凭证序号：" + yzpzxh + "\r\n应补（退）税额：" + sbsk);
+            this.Close();
+        }
+
+        private void tsbClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         #region IFormState 成员
 
         /// <summary>
@@ -85,6 +173,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             this.components = new System.ComponentModel.Container();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.tsbClose = new System.Windows.Forms.ToolStripButton();
             this.tsbExtract = new System.Windows.Forms.ToolStripButton();
             this.tsbAddLine = new System.Windows.Forms.ToolStripButton();
             this.tsbDeleteLine = new System.Windows.Forms.ToolStripButton();
@@ -108,12 +197,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // toolStrip1：更正页面只查看，编辑类按钮不显示
+            // toolStrip1：更正页面只改申报表，其余编辑类按钮不显示
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbDeclare,
             this.tsbPrint,
             this.tsbExport,
-            this.tsbFullScreen});
+            this.tsbFullScreen,
+            this.tsbClose});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(800, 25);
@@ -123,7 +214,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.tsbDeleteLine.Text = "删行";
             this.tsbClear.Text = "清空";
             this.tsbSave.Text = "保存";
+            this.tsbDeclare.Name = "tsbDeclare";
             this.tsbDeclare.Text = "申报";
+            this.tsbDeclare.Click += new System.EventHandler(this.tsbDeclare_Click);
             this.tsbFeedback.Text = "反馈";
             this.tsbPrint.Name = "tsbPrint";
             this.tsbPrint.Text = "打印";
@@ -136,6 +229,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.tsbExcelDownload.Text = "Excel下载";
             this.tsbFullScreen.Name = "tsbFullScreen";
             this.tsbFullScreen.Text = "全屏";
+            this.tsbClose.Name = "tsbClose";
+            this.tsbClose.Text = "关闭";
+            this.tsbClose.Click += new System.EventHandler(this.tsbClose_Click);
             // 
             // fpSpread1
             // 
@@ -151,7 +247,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread1_Sheet1.SheetName = "主表";
             this.fpSpread1_Sheet1.Protect = true;
             this.fpSpread1_Sheet2.SheetName = "申报表";
-            this.fpSpread1_Sheet2.Protect = true;
+            this.fpSpread1_Sheet2.Protect = false;
             this.fpSpread1_Sheet3.SheetName = "受理信息";
             this.fpSpread1_Sheet3.Protect = true;
             // 

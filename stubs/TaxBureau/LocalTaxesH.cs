@@ -417,8 +417,9 @@ namespace TaxBureau
             return sb.Append("</sbbxxfdckfGrid></taxML>").ToString();
         }
 
-        /// <summary>a correction of a 非税收入 or 土地增值税 return: a declaration of its own (its voucher and amount), as the declaring service answers</summary>
+        /// <summary>a correction of a 非税收入, 土地增值税 or 城建税、附加 return: a declaration of its own (its voucher and amount), as the declaring service answers</summary>
         [Service("SJJZ.SB.FSSRTYSBCWGZSAVE.Commom")]
+        [Service("SJJZ.SB.FJSSBCWGZBC.Commom")]
         [Service("SJJZ.SB.TDZZSFDCQYCWGZSAVE.Commom")]
         private string SaveCorrection(Call call)
         {

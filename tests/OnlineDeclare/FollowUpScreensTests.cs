@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
     /// <summary>
     /// Screens that follow a declaration up, against the stand-in bureau: 逾期申报 (OverdueDeclarationForm) opens an overdue
     /// return for the period it lists; 城建、附加更正申报 (frmTS_SB_GZ) lists a paid surtax declaration and opens it in its
-    /// correction window (WageDeclarationForm) with the lines declared.
+    /// correction window (WageDeclarationForm) with the lines declared, which sends the corrected lines.
     /// </summary>
     [Collection("TaxBureau")]
     public class FollowUpScreensTests : IDisposable
@@ -101,8 +101,10 @@ namespace Pelbevio.eTax.Tests.ODDeclare
                 {
                     WageDeclarationForm correction = f as WageDeclarationForm;
                     if (correction == null) return;
-                    lines = correction.lst_sbb;
-                    correction.BeginInvoke((Action)correction.Close);
+                    lines = correction.lst_sbb.Select(l => new TS_GZ_CJS_SBB { zsxmDm = l.zsxmDm, bqybtse = l.bqybtse }).ToList();
+                    SheetView sheet = correction.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets[1];
+                    sheet.Cells[0, Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.ColumnHeader.Cells[0, c].Text == "bqybtse")].Text = "84";
+                    correction.BeginInvoke((Action)(() => Click(correction, "tsbDeclare_Click", null, EventArgs.Empty)));
                 }
             };
             List<string> listed = Listed(ui, pzxh);
@@ -111,6 +113,11 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             TS_GZ_CJS_SBB line = lines.Single();
             Assert.Equal("10109", line.zsxmDm);
             Assert.Equal("70", line.bqybtse);
+            // the correction is a declaration of its own for the amount typed; a second one is refused (once for this form)
+            Assert.Contains(ui.Messages, m => m.Contains("更正成功") && m.Contains("应补（退）税额：84.00"));
+            UiRun again = new UiRun();
+            Listed(again, pzxh);
+            Assert.Contains(again.Messages, m => m.Contains("更正次数为1次"));
         }
 
         /// <summary>queries 城建、附加更正申报 for the surtax form; with a voucher number, opens that row's correction</summary>
