@@ -225,10 +225,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
             };
             string goods = null;
+            bool onStrip = false;
             ModuleShell.Run(ui, shell =>
             {
                 Control v = OpenMatter(shell, "TM_TaxBusinessCancelCmd");
                 AttachmentUploadForm2 form = ModuleShell.Hosted<AttachmentUploadForm2>(v);
+                onStrip = ModuleShell.Field<ToolStripButton>(form, "tsbSave").Owner != null;
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 goods = sheet.Cells[4, 1].Text;
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
@@ -249,6 +251,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
             });
             Assert.Equal("办公设备销售", goods);
+            Assert.True(onStrip);
             Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
             Assert.True(receipt, string.Join(" | ", ui.Messages));
         }
