@@ -377,7 +377,7 @@ namespace TaxBureau
 
         /// <summary>
         /// 城建税、附加更正 init: the declaration (pzxh) as declared, its taxpayer and acceptance, the lines from the
-        /// rows it sent (szdm/szmc, the tax bases, rate, amounts)
+        /// rows it sent with a tax item (szdm/szmc, the tax bases, rate, amounts; not its total row)
         /// </summary>
         [Service("SJJZ.SB.FJSSBCWGZCSHQCS.Commom")]
         private string SurtaxCorrectionInit(Call call)
@@ -396,7 +396,7 @@ namespace TaxBureau
                 SecurityElement.Escape(call.Nsrsbh), reg("NSRMC"), Attr(s, "Time").Substring(0, 10), Attr(s, "Sssqq"), Attr(s, "Sssqz"), reg("DJLX"), reg("SSHY"), reg("DHHM"));
             sb.Append("</fjssbbVO><pzxh>" + pzxh + "</pzxh></fjssbb><sbxxGrid>");
             XmlDocument declared = ContentDoc(Text(s.SelectSingleNode("Request")));
-            foreach (XmlElement row in declared.SelectNodes("//*[*[local-name()='bqybse']]").OfType<XmlElement>())
+            foreach (XmlElement row in declared.SelectNodes("//*[*[local-name()='bqybse'] and normalize-space(*[local-name()='szdm'])!='']").OfType<XmlElement>())
             {
                 Func<string, string> col = n => SecurityElement.Escape(Text(row.SelectSingleNode("*[local-name()='" + n + "']")));
                 sb.AppendFormat("<sbxxGridlb><zsxmDm>{0}</zsxmDm><zspmDm>{0}</zspmDm><zsxmMc>{1}</zsxmMc><ybzzs>{2}</ybzzs><zzsmdse>{3}</zzsmdse><xfs>{4}</xfs><yys>{5}</yys><hj>{6}</hj><sl1>{7}</sl1><bqynsfe>{8}</bqynsfe>"

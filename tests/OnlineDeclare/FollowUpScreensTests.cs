@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
         public void PaidSurtaxDeclarationIsListedForCorrectionAndOpensWithItsLines()
         {
             DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress(
-                "<NewDataSet><TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1000</zzse><sl>0.07</sl><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001></NewDataSet>"));
+                "<NewDataSet><TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1000</zzse><sl>0.07</sl><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001><TS_CJS_20901001><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001></NewDataSet>"));
             Assert.True(declared.Flag, declared.Value);
             string pzxh = new XmlDocument { InnerXml = declared.Value }.GetElementsByTagName("yzpzxh")[0].InnerText;
 
@@ -110,7 +110,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             List<string> listed = Listed(ui, pzxh);
 
             Assert.Contains(pzxh, listed);
-            TS_GZ_CJS_SBB line = lines.Single();
+            TS_GZ_CJS_SBB line = lines.Single(); // the total row the form sends has no tax item and is no line
             Assert.Equal("10109", line.zsxmDm);
             Assert.Equal("70", line.bqybtse);
             // the correction is a declaration of its own for the amount typed; a second one is refused (once for this form)
