@@ -1,6 +1,7 @@
 // Answers of the tax-matter screens (涉税办理) that TaxMatters.cs and TaxMatters2.cs do not take: 外部涉税人员信息登记,
 // 外出经营活动税收管理证明申请, 延期缴纳税款申请 (its taxes due are the taxpayer's zs_yjsf rows),
-// 开具红字增值税专用发票申请, 注销税务登记 (税务登记证件缴销; the certificates it lists are the taxpayer's dj_swzjxx rows).
+// 开具红字增值税专用发票申请, 注销税务登记 (税务登记证件缴销; the certificates it lists are the taxpayer's dj_swzjxx rows),
+// 注销扣缴税款登记 (跨界税款登记; the 扣缴税款登记 it needs are the taxpayer's dj_kjskdjxx rows).
 // A matter filed is accepted as FileMatter does (its row in TaxMatterCodes' dm_dzswj_swsx names its service), so the
 // progress, notice and record queries find it again.
 namespace TaxBureau
@@ -14,6 +15,7 @@ namespace TaxBureau
         [Service("SJJZ.DJ.BCYQJNSKSQ.SP")]
         [Service("SJJZ.FP.HZZZSZYFPKJSQ.Commom")]
         [Service("SJJZ.DJ.ZXDJ.SP")]
+        [Service("SJJZ.DJ.ZXDJKJSKDJ.SP")]
         private string FileMatter3(Call call)
         {
             return FileMatter(call);
@@ -23,15 +25,34 @@ namespace TaxBureau
         [Service("SJJZ.DJ.CXNSRYXSWDJZXX.Commom")]
         private string TaxCertificates(Call call)
         {
-            string djxh = DjxhOf(Taxpayer(call.Nsrsbh));
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("<taxML><nsrzjjcxxGrid>");
-            foreach (System.Collections.Generic.Dictionary<string, string> r in RowsOf("dj_swzjxx", djxh))
+            return RowsTaxml(call, "dj_swzjxx", "<nsrzjjcxxGrid>", "nsrzjjcxxGridlb", "</nsrzjjcxxGrid>");
+        }
+
+        /// <summary>查询纳税人扣缴税款登记信息 (注销扣缴税款登记): the taxpayer's 扣缴税款登记 (dj_kjskdjxx)</summary>
+        [Service("SJJZ.DJ.CXNSRKJSKXX.Commom")]
+        private string WithholdingRegistrations(Call call)
+        {
+            return RowsTaxml(call, "dj_kjskdjxx", string.Empty, "bgcxDJKjskdjxxVO", string.Empty);
+        }
+
+        /// <summary>停业登记初始化 (注销扣缴税款登记's certificates): the taxpayer's certificates (dj_swzjxx)</summary>
+        [Service("SJJZ.DJ.TYDJCSH.Commom")]
+        private string SuspensionCertificates(Call call)
+        {
+            return RowsTaxml(call, "dj_swzjxx", "<swzjzlGrid>", "swzjzlGridlb", "</swzjzlGrid>");
+        }
+
+        /// <summary>the taxpayer's rows of a table, one element a row, its columns in taxML names</summary>
+        private string RowsTaxml(Call call, string table, string open, string row, string close)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder("<taxML>" + open);
+            foreach (System.Collections.Generic.Dictionary<string, string> r in RowsOf(table, DjxhOf(Taxpayer(call.Nsrsbh))))
             {
-                sb.Append("<nsrzjjcxxGridlb>");
+                sb.Append("<" + row + ">");
                 foreach (System.Collections.Generic.KeyValuePair<string, string> kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
-                sb.Append("</nsrzjjcxxGridlb>");
+                sb.Append("</" + row + ">");
             }
-            return sb.Append("</nsrzjjcxxGrid><lsh>" + call.Lsh + "</lsh></taxML>").ToString();
+            return sb.Append(close + "<lsh>" + call.Lsh + "</lsh></taxML>").ToString();
         }
     }
 }

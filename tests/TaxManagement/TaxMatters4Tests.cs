@@ -219,5 +219,29 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("税务登记证正本", receiptCertificate);
             Assert.Contains("《注销税务登记》申请，系统已受理成功", notice);
         }
+        [Fact]
+        public void WithholdingCancellationIsRefusedWithoutItsReasonThenFiled()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_ZXDJ_KJSKDJ_MX)
+                    f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
+            };
+            string certificate = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_KjskdjCmd");
+                frmSX_ZXDJ_KJSKDJ form = ModuleShell.Hosted<frmSX_ZXDJ_KJSKDJ>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                certificate = sheet.Cells[7, 0].Text;
+                Call(form, "tsbJC_Click");
+                sheet.Cells[2, 1].Text = "依法终止扣缴义务";
+                Call(form, "tsbJC_Click");
+            });
+            Assert.Equal("税务登记证正本", certificate);
+            Assert.Contains(ui.Messages, m => m.Contains("注销原因不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("注销扣缴税款登记已提交"));
+        }
     }
 }
