@@ -96,6 +96,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 case "Wcjyhdsq":
                     FillOutboundApplicationReceipt();
                     break;
+                case "Wcjyhdhx":
+                    FillOutboundCancelReceipt();
+                    break;
                 default:
                     break;
             }
@@ -223,6 +226,43 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             sheet.Cells[sheet.RowCount - 2, 5].Text = sq.htfnsrsbh;
             sheet.Cells[sheet.RowCount - 1, 2].Text = sq.sqr;
             sheet.Cells[sheet.RowCount - 1, 5].Text = sq.sqrq;
+        }
+
+        /// <summary>
+        /// 外出经营活动税收管理证明缴销：按确认表的表样填写货物（第4行起，以后每条在下一行增加）、完税凭证（完税证种类行之下）和表尾3行
+        /// </summary>
+        private void FillOutboundCancelReceipt()
+        {
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "外出经营活动税收管理证明缴销";
+            this.Text = "外出经营活动税收管理证明缴销-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《外出经营活动税收管理证明缴销》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\WCJY", "SSSX_WCJYHX_MX.xml"));
+            SheetView sheet = fpSpread1.ActiveSheet;
+            sheet.Cells[1, 1].Text = lst_hx[0].nsrsbh;
+            sheet.Cells[2, 1].Text = lst_hx[0].nsrmc;
+            for (int i = 0; i < lst_hx_hf.Count; i++)
+            {
+                if (i > 0)
+                    InsertItemRow(i + 3);
+                TS_WCJYHX_HF hf = lst_hx_hf[i];
+                string[] values = { hf.mc, hf.sl, hf.yjje, hf.sjht, hf.zkje, hf.dkje, hf.ybtje };
+                for (int c = 0; c < values.Length; c++)
+                    sheet.Cells[i + 4, c + 1].Text = values[c];
+            }
+            location_wcjy_hx();
+            for (int i = 0; i < lst_hx_fp.Count; i++)
+            {
+                if (i > 0)
+                    InsertItemRow(cj_count + i);
+                TS_WCJYHX_FP fp = lst_hx_fp[i];
+                string[] values = { fp.pzzl, fp.pzzg, fp.pzhm, fp.sphm, fp.zsxm, fp.zspm, fp.se };
+                for (int c = 0; c < values.Length; c++)
+                    sheet.Cells[cj_count + 1 + i, c + 1].Text = values[c];
+            }
+            sheet.Cells[sheet.RowCount - 3, 1].Text = lst_hx[0].wcjydswjg;
+            sheet.Cells[sheet.RowCount - 3, 4].Text = lst_hx[0].wcjydbsry;
+            sheet.Cells[sheet.RowCount - 2, 1].Text = lst_hx[0].wcjyzmbh;
+            sheet.Cells[sheet.RowCount - 1, 1].Text = lst_hx[0].sqsy;
         }
 
         /// <summary>

@@ -214,15 +214,15 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void OutboundCertificateCancellationRefusesAnEmptyRateAndFilesTheCancellation()
+        public void OutboundCertificateCancellationRefusesAnEmptyRateAndFilesTheCancellationWhoseReceiptShowsTheGoods()
         {
             UiRun ui = new UiRun();
-            bool receipt = false;
+            string receiptGoods = null;
             ui.OnOtherForm = f =>
             {
                 if (f is OutOfAreaInitForm) PickCertificate(f, "2017");
                 else if (f is OutboundBusinessConfirmForm) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
-                else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
+                else if (f is frmSX_Public_HZ) f.BeginInvoke(new Action(() => { receiptGoods = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[4, 1].Text; f.Close(); }));
             };
             string goods = null;
             ModuleShell.Run(ui, shell =>
@@ -250,7 +250,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             });
             Assert.Equal("办公设备销售", goods);
             Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
-            Assert.True(receipt, string.Join(" | ", ui.Messages));
+            Assert.Equal("办公设备销售", receiptGoods);
         }
 
         [Fact]
