@@ -101,6 +101,7 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
                 }
                 TS_SX_ComLstCodeName item = new TS_SX_ComLstCodeName();
                 item.Code = Attr(node, "Code");
+                item.Code1 = Attr(node, "Code1");
                 item.Name = Attr(node, "Name");
                 item.DM = Attr(node, "DM");
                 item.EditType = Attr(node, "EditType");
@@ -144,6 +145,8 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
     {
         /// <summary>代码</summary>
         public string Code { get; set; }
+        /// <summary>代码的第二部分（如区县在市代码后的两位、街道乡镇的完整代码）</summary>
+        public string Code1 { get; set; }
         /// <summary>名称</summary>
         public string Name { get; set; }
         /// <summary>对应的下级代码表类别</summary>

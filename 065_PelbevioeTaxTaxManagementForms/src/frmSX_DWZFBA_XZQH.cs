@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public string ls_jdxzmc = "";
 
         // 各级的代码类别（XML_TS_SX_ComLst 的 Type），与存款账户报告、三方协议选行政区划所用的相同
-        private static readonly string[] Types = { "DM_CKZHB_XZQH_S", "DM_CKZHB_XZQH_SH", "DM_WCJY_XZQH_QU", "DM_WCJY_JDXZ" };
+        private static readonly string[] Types = { "DM_CKZHB_XZQH_S", "DM_CKZHB_XZQH_SH", "DM_WCJY_XZQH_QU", "DM_WCJY_XZQH_JD" };
         private static readonly string[] Labels = { "省", "市", "区县", "街道乡镇" };
         private readonly TextBox[] boxes = new TextBox[4];
         private readonly string[] codes = new string[4];
@@ -78,7 +78,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 return;
             }
-            codes[level] = frm.CodeName.Code;
+            // 区县代码为市代码加Code1两位，街道乡镇代码为Code1（代码表读者同样拼读）
+            codes[level] = level == 2 ? frm.CodeName.Code + frm.CodeName.Code1 : level == 3 ? frm.CodeName.Code1 : frm.CodeName.Code;
             boxes[level].Text = frm.CodeName.Name;
             for (int i = level + 1; i < 4; i++)
             {
