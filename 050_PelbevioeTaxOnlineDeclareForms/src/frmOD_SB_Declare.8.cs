@@ -203,6 +203,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     {
                                         // XMLList is loaded before the small-enterprise checks
                                         // that depend on it.
+                                        IFCZ_LoadOD_XMLFileInfo(1440, sq);
                                         OD_SB_ExtractCheck.getXMLlist(XMLList);
                                         if (OD_SB_ExtractCheck.IFXW10(sq)=="Y"||OD_SB_ExtractCheck.IFXW1030(sq)=="Y")
                                         {

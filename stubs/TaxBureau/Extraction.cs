@@ -30,7 +30,11 @@ namespace TaxBureau
             return sb.Append("</yhxx>").ToString();
         }
 
-        /// <summary>申报清册: one row a return the taxpayer's registrations make due for the month asked (sssqq..sssqz)</summary>
+        /// <summary>
+        /// 申报清册: one row a return the taxpayer's registrations make due for the month asked (sssqq..sssqz); the annual
+        /// corporate income-tax return of a year is due in the five months after it (企业所得税法 第五十四条), so it is
+        /// listed for the months asked from December to April
+        /// </summary>
         [Service("SJJZ.SB.SBQCCX.Commom")]
         private string Sbqccx(Call call)
         {
@@ -41,7 +45,7 @@ namespace TaxBureau
             foreach (IGrouping<string, XmlElement> g in Sfzrd(call.Nsrsbh, month).GroupBy(r => Attr(r, "yzpzzlDm")))
             {
                 XmlElement rd = g.First();
-                DateTime[] sq = Period(Attr(rd, "nsqxDm"), month);
+                DateTime[] sq = Period(Attr(rd, "nsqxDm"), Attr(rd, "zsxmDm") == "10104" && Attr(rd, "nsqxDm") == "10" && month.Month <= 4 ? new DateTime(month.Year - 1, 12, 1) : month);
                 if (sq == null) continue;
                 bool done = Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "Sssqq") == DayText(sq[0]) && Attr(s, "Sssqz") == DayText(sq[1]) && Text(s.SelectSingleNode("Request")).Contains(g.Key));
                 sb.Append("<sbqcGridlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "nsrsbh", call.Nsrsbh }) + Elements(rd, "zsxmDm", "zspmDm")

@@ -140,6 +140,55 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void FilingListOfAnAnnualFilingMonthCarriesTheAnnualReturnOfTheTaxpayersKindAndLeavesThePrepaymentMonthly()
+        {
+            // February of next year is asked (declared in March): the annual return of this year is due with the month's prepayment.
+            string month = OD_SB_Date.MonthString, year = DateTime.Now.Year.ToString();
+            OD_SB_Date.MonthString = (DateTime.Now.Year + 1) + "-2";
+            try
+            {
+                foreach (string nsrsbh in new[] { TaxBureauServer.Nsrsbh, "912301000000000020" })
+                {
+                    PublicInfo.Sys_Comp.NSRSBH = nsrsbh;
+                    PublicInfo.Sys_Comp.FxDjxh = "101" + nsrsbh.Substring(1);
+                    FxResult listed = null;
+                    new UiRun().Run(() =>
+                    {
+                        using (frmODFxExtract form = new frmODFxExtract())
+                            listed = (FxResult)Invoke(form, "LoadQingceNew");
+                    });
+                    Assert.True(listed.Flag, listed.Value);
+                    string kind = nsrsbh == TaxBureauServer.Nsrsbh ? "A" : "B";
+                    Assert.Equal(new[] { 1, 1, 1 }, new[] { PublicInfo.Sys_Comp.SFSDS, PublicInfo.Sys_Comp.SFSDSNB, PublicInfo.Sys_Comp.QYSDSYJBZ });
+                    Assert.Equal(kind + kind, PublicInfo.Sys_Comp.QYSDSYJLB + PublicInfo.Sys_Comp.QYSDSNLB);
+                    FxSbqcxx annual = FxObjTemp.pubFxSbqcxx.Single(q => q.YzpzzlDm == (kind == "A" ? "BDA0610994" : "BDA0610779"));
+                    Assert.Equal(year + "-01-01/" + year + "-12-31", annual.Skssqq + "/" + annual.Skssqz);
+                }
+            }
+            finally
+            {
+                OD_SB_Date.MonthString = month;
+                FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+            }
+
+            // 纳税申报's annual check reads the list of the year's reports: with none saved it names the unsaved must reports.
+            PublicInfo.Sys_Comp.NSRSBH = TaxBureauServer.Nsrsbh;
+            PublicInfo.Sys_Comp.FxDjxh = "10112301000000000001";
+            PublicInfo.Sys_Comp.QYSDSNLB = "A";
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmOD_SB_Declare form = new frmOD_SB_Declare())
+                {
+                    form.Controls.Find("rbYear", true).OfType<RadioButton>().Single().Checked = true;
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            }, 120000);
+            Assert.Contains("frmWarnMsg: 您有必报表没有保存,请保存后再申报！", ui.Messages);
+        }
+
+        [Fact]
         public void PrepaymentReturnASavesShowsAgainRefusesANegativeTaxAndItsRequestIsTaken()
         {
             UiRun ui = new UiRun();
