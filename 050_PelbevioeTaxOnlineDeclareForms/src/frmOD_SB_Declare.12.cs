@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// 税种的报表列表（按顺序号），并标出本期已保存的；报表类别如 frmOD_SB_DeclareEx、frmOD_SB_DeclareYQ 所取（同一税种类别下
         /// 还有别的类别的报表）：增值税按纳税人类别取一般纳税人（10）或小规模（11），所得税年报取 A 类年报（1440 及会计类别的
         /// 14401–14403）、月（季）报取 A 类预缴（421 中 2018 年 6 月以后的一套，不取 2015 年版的 510、5101–5103；总、分机构另取
-        /// 419、420），B 类都取 422
+        /// 419、420），B 类取 422 中 frmOD_SD_B_YJN 如今所开的 581（不取 2015 年版的 580 与 2018 年版的 582）
         /// </summary>
         private void LoadSBReport(string SZ)
         {
@@ -88,8 +88,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (SZ == "增值税") return uiszdm == (comp.NSRLB == 1 ? 10 : 11);
             if (SZ != "所得税") return true;
             if (GetYJN() == EnumMonthSeasonYear.Year)
-                return comp.QYSDSNLB == "A" ? uiszdm == 1440 || uiszdm == (comp.QYSDSN_A_KJLX == 1 ? 14401 : comp.QYSDSN_A_KJLX == 2 ? 14402 : 14403) : uiszdm == 422;
-            return comp.QYSDSYJLB == "A" ? (uiszdm == 421 && b.BDH != 510 && (b.BDH < 5101 || b.BDH > 5103)) || (comp.SD_SFFZJG == 1 && uiszdm == 419) || (comp.SD_SFFZJG == 2 && uiszdm == 420) : uiszdm == 422;
+                return comp.QYSDSNLB == "A" ? uiszdm == 1440 || uiszdm == (comp.QYSDSN_A_KJLX == 1 ? 14401 : comp.QYSDSN_A_KJLX == 2 ? 14402 : 14403) : uiszdm == 422 && b.BDH != 580 && b.BDH != 582;
+            return comp.QYSDSYJLB == "A" ? (uiszdm == 421 && b.BDH != 510 && (b.BDH < 5101 || b.BDH > 5103)) || (comp.SD_SFFZJG == 1 && uiszdm == 419) || (comp.SD_SFFZJG == 2 && uiszdm == 420) : uiszdm == 422 && b.BDH != 580 && b.BDH != 582;
         }
 
         /// <summary>

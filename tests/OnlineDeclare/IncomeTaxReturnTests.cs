@@ -248,6 +248,21 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
             });
             Assert.Equal("100000", Node(request, "//qysdsyddhndnssbbblFrom/*[5]"));
             Assert.Equal(PublicInfo.Sys_Comp.NSRSBH, Node(request, "//nsrxxFrom/*[1]"));
+
+            // 纳税申报 lists the B set the form opens (581, not the 2015 and 2018 versions) and declares the saved return.
+            List<int> listed = null;
+            ui.Run(() =>
+            {
+                using (frmOD_SB_Declare form = new frmOD_SB_Declare())
+                {
+                    form.Controls.Find("rbMonth", true).OfType<RadioButton>().Single().Checked = true;
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
+                    listed = form.LstReport.Select(r => r.OD_BB_BXX.BDH).ToList();
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            }, 120000);
+            Assert.Equal(new[] { 581 }, listed);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
         }
 
         [Fact]
