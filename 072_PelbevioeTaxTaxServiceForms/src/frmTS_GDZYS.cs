@@ -292,12 +292,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[2, 5].Text = id_tsgdzys_list[0].sqz.ToString().Substring(0, 4) + "年" + id_tsgdzys_list[0].sqz.ToString().Substring(4, 2) + "月" + id_tsgdzys_list[0].sqz.ToString().Substring(6, 2) + "日";
                     sv.Cells[2, 8].Text = id_tsgdzys_list[0].tbrq.ToString().Substring(0, 4) + "年" + id_tsgdzys_list[0].tbrq.ToString().Substring(4, 2) + "月" + id_tsgdzys_list[0].tbrq.ToString().Substring(6, 2) + "日";
                     sv.Cells[3, 3].Text = id_tsgdzys_list[0].nsrmc.ToString();
-                    sv.Cells[3, 8].Text = TS_BB_CodeToText.TS_DM_DJLB_01(id_tsgdzys_list[0].nsrlb ?? "");
+                    sv.Cells[3, 10].Text = TS_BB_CodeToText.TS_DM_DJLB_01(id_tsgdzys_list[0].nsrlb ?? "");
                     sv.Cells[4, 3].Text = TS_BB_CodeToText.TS_DM_DJZCLX(id_tsgdzys_list[0].zclx ?? "");
-                    sv.Cells[4, 8].Text = new Pelbevio.eTax.TaxService.BLL.TS_BB_DM_HYDMMX().GetModel(id_tsgdzys_list[0].hy.ToString()).MC.ToString();
+                    sv.Cells[4, 10].Text = new Pelbevio.eTax.TaxService.BLL.TS_BB_DM_HYDMMX().GetModel(id_tsgdzys_list[0].hy.ToString()).MC.ToString();
                     sv.Cells[5, 3].Text = TS_BB_CodeToText.TS_DM_SFZJLX(id_tsgdzys_list[0].sfzjlx.ToString());
-                    sv.Cells[5, 8].Text = Convert.ToString(id_tsgdzys_list[0].lxr);
-                    sv.Cells[5, 14].Text = Convert.ToString(id_tsgdzys_list[0].lxfs);
+                    sv.Cells[5, 10].Text = Convert.ToString(id_tsgdzys_list[0].lxr);
+                    sv.Cells[5, 16].Text = Convert.ToString(id_tsgdzys_list[0].lxfs);
                     sv.Cells[6, 3].Text = Convert.ToString(id_tsgdzys_list[0].xmmc);
                     sv.Cells[6, 10].Text = Convert.ToString(id_tsgdzys_list[0].pzzdbm);
                     sv.Cells[6, 14].Text = Convert.ToString(id_tsgdzys_list[0].pzzdwh);
