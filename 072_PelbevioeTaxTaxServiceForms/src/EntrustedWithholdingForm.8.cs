@@ -32,6 +32,13 @@ namespace Pelbevio.eTax.TaxService.Forms
         public frmTS_WTDZSK()
         {
             InitializeComponent();
+            try
+            {
+                GetGlobal();
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void frmTS_WTDZSK_Load(object sender, EventArgs e)
