@@ -277,7 +277,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             sv.Cells[i + 5, 9].Text = lst[i].SSKCS.ToString();
                             sv.Cells[i + 5, 11].Text = lst[i].BQYNSE.ToString();
                             sv.Cells[i + 5, 12].Text = lst[i].JMFE.ToString();
-                            sv.Cells[i + 5, 13].Text = lst[i].JMXZ.ToString();
+                            sv.Cells[i + 5, 13].Text = Convert.ToString(lst[i].JMXZ);
                             sv.Cells[i + 5, 14].Text = lst[i].BQYJE.ToString();
                             sv.Cells[i + 5, 15].Text = lst[i].BQYBTSE.ToString();
                         }

@@ -19,7 +19,8 @@ namespace TaxBureau
             { "SJJZ.SB.sbSubmit.Tydkdj", new[] { "BDA0610136", "" } },
             { "HXZG_SB_00646", new[] { "BDA0610334", "39907" } },
             { "SJJZ.SB.HBS.HBSSBBA.Submit", new[] { "BDA0610980", "10121" } },
-            { "SJJZ.SB.HBS.HBSSBBB.Submit", new[] { "BDA0610986", "10121" } }
+            { "SJJZ.SB.HBS.HBSSBBB.Submit", new[] { "BDA0610986", "10121" } },
+            { "SJJZ.SB.SAVEFSSRTYSB", new[] { "BDA0611054", "" } }
         };
 
         [Service("SJJZ.SB.sbSubmit.YanYs")]
@@ -27,6 +28,7 @@ namespace TaxBureau
         [Service("HXZG_SB_00646")]
         [Service("SJJZ.SB.HBS.HBSSBBA.Submit")]
         [Service("SJJZ.SB.HBS.HBSSBBB.Submit")]
+        [Service("SJJZ.SB.SAVEFSSRTYSB")]
         private string SubmitLocalReturn(Call call)
         {
             string answer = SubmitDeclaration(call);

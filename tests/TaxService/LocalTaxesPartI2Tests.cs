@@ -216,5 +216,18 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("70.00", shown);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
+            [Fact]
+        public void NonTaxRevenueReturnIsSavedShownAgainAndDeclared()
+        {
+            Due("30149", "301490100", "BDA0611054");
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_FSSRSB(), 30149, (f, s) =>
+            {
+                s.Cells[5, 7].Text = "10000";
+                s.Cells[5, 11].Text = "150";
+                s.Cells[5, 15].Text = "150";
+            }, s => s.Cells[5, 15].Text);
+            Declared(ui, "150.00", shown, 30149);
+        }
     }
 }
