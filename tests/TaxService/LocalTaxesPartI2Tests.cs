@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
                 FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
                 G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
-                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = ""
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101"
             };
         }
 
@@ -228,6 +228,21 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[5, 15].Text = "150";
             }, s => s.Cells[5, 15].Text);
             Declared(ui, "150.00", shown, 30149);
+        }
+            [Fact]
+        public void PensionArrearsReportIsSavedShownAgainAndDeclared()
+        {
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_QFSB(), 1089901, (f, s) =>
+            {
+                s.Cells[4, 1].Text = "2026";
+                s.Cells[4, 2].Text = "10";
+                s.Cells[4, 3].Text = "1000";
+                s.Cells[4, 4].Text = "600";
+            }, s => s.Cells[4, 3].Text);
+            // its own 申报 uploads the saved report to the bureau (servlet_qssb), not through the declare dialog
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！", "frmOkMsg: 申报成功！" }, ui.Messages);
+            Assert.Equal("1000.00", shown);
         }
     }
 }
