@@ -281,7 +281,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sv.Cells[i + 5, 7].Text = ListFSSRSB[i].YPJMYHL.ToString();
                         sv.Cells[i + 5, 8].Text = ListFSSRSB[i].BQYNFE.ToString();
                         sv.Cells[i + 5, 9].Text = ListFSSRSB[i].JMFE.ToString();
-                        sv.Cells[i + 5, 10].Text = ListFSSRSB[i].JMXZ.ToString();
+                        sv.Cells[i + 5, 10].Text = Convert.ToString(ListFSSRSB[i].JMXZ);
                         sv.Cells[i + 5, 11].Text = ListFSSRSB[i].BQYJFE.ToString();
                         sv.Cells[i + 5, 12].Text = ListFSSRSB[i].BQYBTFE.ToString();
                     }
