@@ -30,15 +30,15 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["FCLXDM"] != null) && (row["FCLXDM"].ToString() != ""))
+                if (row["FCLXDM"] != null)
                 {
                     model.fclxdm = row["FCLXDM"].ToString();
                 }
-                if ((row["FCLX"] != null) && (row["FCLX"].ToString() != ""))
+                if (row["FCLX"] != null)
                 {
                     model.fclx = row["FCLX"].ToString();
                 }
-                if ((row["FCLXZM"] != null) && (row["FCLXZM"].ToString() != ""))
+                if (row["FCLXZM"] != null)
                 {
                     model.fclxzm = row["FCLXZM"].ToString();
                 }
