@@ -18,71 +18,71 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_CXS_FYXXCJB model = new Model.TS_CXS_FYXXCJB();
             if (row != null)
             {
-                if ((row["cjpkbz"] != null) && (row["cjpkbz"].ToString() != ""))
+                if (row["cjpkbz"] != null)
                 {
                     model.cjpkbz = row["cjpkbz"].ToString();
                 }
-                if ((row["csqdsj"] != null) && (row["csqdsj"].ToString() != ""))
+                if (row["csqdsj"] != null)
                 {
                     model.csqdsj = row["csqdsj"].ToString();
                 }
-                if ((row["czpkbz"] != null) && (row["czpkbz"].ToString() != ""))
+                if (row["czpkbz"] != null)
                 {
                     model.czpkbz = row["czpkbz"].ToString();
                 }
-                if ((row["czrsj"] != null) && (row["czrsj"].ToString() != ""))
+                if (row["czrsj"] != null)
                 {
                     model.czrsj = row["czrsj"].ToString();
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
+                if (row["djxh"] != null)
                 {
                     model.djxh = row["djxh"].ToString();
                 }
-                if ((row["dlr"] != null) && (row["dlr"].ToString() != ""))
+                if (row["dlr"] != null)
                 {
                     model.dlr = row["dlr"].ToString();
                 }
-                if ((row["dlrsfzjhm1"] != null) && (row["dlrsfzjhm1"].ToString() != ""))
+                if (row["dlrsfzjhm1"] != null)
                 {
                     model.dlrsfzjhm1 = row["dlrsfzjhm1"].ToString();
                 }
-                if ((row["dwlsgx_dm"] != null) && (row["dwlsgx_dm"].ToString() != ""))
+                if (row["dwlsgx_dm"] != null)
                 {
                     model.dwlsgx_dm = row["dwlsgx_dm"].ToString();
                 }
-                if ((row["fcmc"] != null) && (row["fcmc"].ToString() != ""))
+                if (row["fcmc"] != null)
                 {
                     model.fcmc = row["fcmc"].ToString();
                 }
-                if ((row["fcsnsrlx"] != null) && (row["fcsnsrlx"].ToString() != ""))
+                if (row["fcsnsrlx"] != null)
                 {
                     model.fcsnsrlx = row["fcsnsrlx"].ToString();
                 }
-                if ((row["fcyt_dm"] != null) && (row["fcyt_dm"].ToString() != ""))
+                if (row["fcyt_dm"] != null)
                 {
                     model.fcyt_dm = row["fcyt_dm"].ToString();
                 }
-                if ((row["fwcqzsh"] != null) && (row["fwcqzsh"].ToString() != ""))
+                if (row["fwcqzsh"] != null)
                 {
                     model.fwcqzsh = row["fwcqzsh"].ToString();
                 }
-                if ((row["fwzldz"] != null) && (row["fwzldz"].ToString() != ""))
+                if (row["fwzldz"] != null)
                 {
                     model.fwzldz = row["fwzldz"].ToString();
                 }
-                if ((row["fybh"] != null) && (row["fybh"].ToString() != ""))
+                if (row["fybh"] != null)
                 {
                     model.fybh = row["fybh"].ToString();
                 }
-                if ((row["fyxxuuid"] != null) && (row["fyxxuuid"].ToString() != ""))
+                if (row["fyxxuuid"] != null)
                 {
                     model.fyxxuuid = row["fyxxuuid"].ToString();
                 }
-                if ((row["hy_dm"] != null) && (row["hy_dm"].ToString() != ""))
+                if (row["hy_dm"] != null)
                 {
                     model.hy_dm = row["hy_dm"].ToString();
                 }
-                if ((row["jdxz_dm"] != null) && (row["jdxz_dm"].ToString() != ""))
+                if (row["jdxz_dm"] != null)
                 {
                     model.jdxz_dm = row["jdxz_dm"].ToString();
                 }
@@ -90,87 +90,87 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jzmj = decimal.Parse(row["jzmj"].ToString());
                 }
-                if ((row["lrr_dm"] != null) && (row["lrr_dm"].ToString() != ""))
+                if (row["lrr_dm"] != null)
                 {
                     model.lrr_dm = row["lrr_dm"].ToString();
                 }
-                if ((row["lrrq"] != null) && (row["lrrq"].ToString() != ""))
+                if (row["lrrq"] != null)
                 {
                     model.lrrq = row["lrrq"].ToString();
                 }
-                if ((row["nsrlx"] != null) && (row["nsrlx"].ToString() != ""))
+                if (row["nsrlx"] != null)
                 {
                     model.nsrlx = row["nsrlx"].ToString();
                 }
-                if ((row["nsywzzsj"] != null) && (row["nsywzzsj"].ToString() != ""))
+                if (row["nsywzzsj"] != null)
                 {
                     model.nsywzzsj = row["nsywzzsj"].ToString();
                 }
-                if ((row["qsrnsrmc"] != null) && (row["qsrnsrmc"].ToString() != ""))
+                if (row["qsrnsrmc"] != null)
                 {
                     model.qsrnsrmc = row["qsrnsrmc"].ToString();
                 }
-                if ((row["qsrnsrsbh"] != null) && (row["qsrnsrsbh"].ToString() != ""))
+                if (row["qsrnsrsbh"] != null)
                 {
                     model.qsrnsrsbh = row["qsrnsrsbh"].ToString();
                 }
-                if ((row["sjgsdq"] != null) && (row["sjgsdq"].ToString() != ""))
+                if (row["sjgsdq"] != null)
                 {
                     model.sjgsdq = row["sjgsdq"].ToString();
                 }
-                if ((row["slr"] != null) && (row["slr"].ToString() != ""))
+                if (row["slr"] != null)
                 {
                     model.slr = row["slr"].ToString();
                 }
-                if ((row["slrq"] != null) && (row["slrq"].ToString() != ""))
+                if (row["slrq"] != null)
                 {
                     model.slrq = row["slrq"].ToString();
                 }
-                if ((row["slswjg_dm"] != null) && (row["slswjg_dm"].ToString() != ""))
+                if (row["slswjg_dm"] != null)
                 {
                     model.slswjg_dm = row["slswjg_dm"].ToString();
                 }
-                if ((row["tbr"] != null) && (row["tbr"].ToString() != ""))
+                if (row["tbr"] != null)
                 {
                     model.tbr = row["tbr"].ToString();
                 }
-                if ((row["tbrq_1"] != null) && (row["tbrq_1"].ToString() != ""))
+                if (row["tbrq_1"] != null)
                 {
                     model.tbrq_1 = row["tbrq_1"].ToString();
                 }
-                if ((row["tdsybh"] != null) && (row["tdsybh"].ToString() != ""))
+                if (row["tdsybh"] != null)
                 {
                     model.tdsybh = row["tdsybh"].ToString();
                 }
-                if ((row["xgr_dm"] != null) && (row["xgr_dm"].ToString() != ""))
+                if (row["xgr_dm"] != null)
                 {
                     model.xgr_dm = row["xgr_dm"].ToString();
                 }
-                if ((row["xgrq"] != null) && (row["xgrq"].ToString() != ""))
+                if (row["xgrq"] != null)
                 {
                     model.xgrq = row["xgrq"].ToString();
                 }
-                if ((row["xzqhsz_dm"] != null) && (row["xzqhsz_dm"].ToString() != ""))
+                if (row["xzqhsz_dm"] != null)
                 {
                     model.xzqhsz_dm = row["xzqhsz_dm"].ToString();
                 }
-                if ((row["yxbz"] != null) && (row["yxbz"].ToString() != ""))
+                if (row["yxbz"] != null)
                 {
                     model.yxbz = row["yxbz"].ToString();
                 }
-                if ((row["yxqq"] != null) && (row["yxqq"].ToString() != ""))
+                if (row["yxqq"] != null)
                 {
                     model.yxqq = row["yxqq"].ToString();
                 }
-                if ((row["yxqz"] != null) && (row["yxqz"].ToString() != ""))
+                if (row["yxqz"] != null)
                 {
                     model.yxqz = row["yxqz"].ToString();
                 }
-                if ((row["zgswskfj_dm"] != null) && (row["zgswskfj_dm"].ToString() != ""))
+                if (row["zgswskfj_dm"] != null)
                 {
                     model.zgswskfj_dm = row["zgswskfj_dm"].ToString();
                 }
-                if ((row["lx"] != null) && (row["lx"].ToString() != ""))
+                if (row["lx"] != null)
                 {
                     model.lx = row["lx"].ToString();
                 }
@@ -265,16 +265,16 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             return null;
         }
-        public void DeleteAddTran(string fyxxuuid, string lx, List<Model.TS_CXS_FYXXCJB> lst)
+        /// <summary>replaces the rows whose column (fyxxuuid or djxh, as the callers name it) holds the value by lst</summary>
+        public void DeleteAddTran(string value, string column, List<Model.TS_CXS_FYXXCJB> lst)
         {
             List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_CXS_FYXXCJB ");
-                builder.Append(" where fyxxuuid=@fyxxuuid and lx=@lx ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@fyxxuuid", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
-                parameters[0].Value = fyxxuuid;
-                parameters[1].Value = lx;
+                builder.Append(" where " + column + "=@value ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@value", SqlDbType.VarChar, 500) };
+                parameters[0].Value = value;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             foreach (Model.TS_CXS_FYXXCJB item in lst)

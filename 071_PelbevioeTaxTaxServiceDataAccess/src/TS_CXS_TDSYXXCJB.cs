@@ -280,16 +280,16 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             }
             return null;
         }
-        public void DeleteAddTran(string syuuid, string lx, List<Model.TS_CXS_TDSYXXCJB> lst)
+        /// <summary>replaces the rows whose column (syuuid or djxh, as the callers name it) holds the value by lst</summary>
+        public void DeleteAddTran(string value, string column, List<Model.TS_CXS_TDSYXXCJB> lst)
         {
             List<KeyValuePair<string, object>> cmdLst = new List<KeyValuePair<string, object>>();
             {
                 StringBuilder builder = new StringBuilder();
                 builder.Append("delete from TS_CXS_TDSYXXCJB ");
-                builder.Append(" where SYUUID=@SYUUID and lx=@lx ");
-                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SYUUID", SqlDbType.VarChar, 500), new SqlParameter("@lx", SqlDbType.VarChar, 500) };
-                parameters[0].Value = syuuid;
-                parameters[1].Value = lx;
+                builder.Append(" where " + column + "=@value ");
+                SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@value", SqlDbType.VarChar, 500) };
+                parameters[0].Value = value;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             foreach (Model.TS_CXS_TDSYXXCJB item in lst)
@@ -342,7 +342,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 parameters[39].Value = item.czrsj;
                 parameters[40].Value = item.zxrq;
                 parameters[41].Value = item.pkbz;
-                parameters[42].Value = lx;
+                parameters[42].Value = column;
                 cmdLst.Add(new KeyValuePair<string, object>(builder.ToString(), parameters));
             }
             DbHelperSQL.ExecuteSqlTran(cmdLst);

@@ -48,14 +48,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.textBoxAddress.Size = new System.Drawing.Size(560, 21);
             this.labelRegAddress.Location = new System.Drawing.Point(12, 38);
             this.labelRegAddress.Size = new System.Drawing.Size(90, 20);
-            this.labelRegAddress.Text = "税源登记地址";
+            this.labelRegAddress.Text = "产权取得时间";
             this.textBoxRegAddress.Location = new System.Drawing.Point(105, 36);
             this.textBoxRegAddress.Name = "textBoxRegAddress";
             this.textBoxRegAddress.ReadOnly = true;
             this.textBoxRegAddress.Size = new System.Drawing.Size(560, 21);
             this.labelOwner.Location = new System.Drawing.Point(12, 64);
             this.labelOwner.Size = new System.Drawing.Size(90, 20);
-            this.labelOwner.Text = "产权人";
+            this.labelOwner.Text = "建筑面积";
             this.textBoxOwner.Location = new System.Drawing.Point(105, 62);
             this.textBoxOwner.Name = "textBoxOwner";
             this.textBoxOwner.ReadOnly = true;

@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             InitializeComponent();
             this.pubFyxxuuid = fyxxuuid;
-            this.textBoxAddress.Text = string.IsNullOrEmpty(dz) ? fcdz : dz;
+            this.textBoxAddress.Text = fcdz;
             this.textBoxOwner.Text = cqrxm;
             this.textBoxRegAddress.Text = sydjdz;
             foreach (TS_CXS_CJJZSYMXB row in BLLInstance.CreateTS_CXS_CJJZSYMXB().GetModelList("fyxxuuid='" + fyxxuuid.Replace("'", "''") + "' and yxbz='Y'"))

@@ -38,7 +38,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             try
             {
                 pubModel.xgrq = DateTime.Now.ToString("yyyy-MM-dd");
-                BLLInstance.CreateTS_CXS_TDSYXXCJB().DeleteAddTran(pubModel.syuuid, "djxh", new List<TS_CXS_TDSYXXCJB> { pubModel });
+                BLLInstance.CreateTS_CXS_TDSYXXCJB().DeleteAddTran(pubModel.syuuid, "syuuid", new List<TS_CXS_TDSYXXCJB> { pubModel });
                 MessageEx.ShowOkMsg("保存成功！");
                 this.DialogResult = DialogResult.OK;
                 this.Close();

@@ -200,5 +200,33 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Equal("政府基金（费）-残疾人就业保障金", chosen);
         }
+
+        [Fact]
+        public void HouseSourceFetchedFromTheBureauIsEditedInPlace()
+        {
+            PublicInfo.Sys_Comp.G3_zgswjDm = "12301020000";
+            PublicInfo.Sys_Comp.G3_zgswskfjDm = "12301020100";
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_FCSY form = new frmTS_FCSY())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    using (FormTS_FCSY_JBXX edit = new FormTS_FCSY_JBXX("mod", BLLInstance.CreateTS_CXS_FYXXCJB().GetModelList("1=1").Single().fyxxuuid))
+                    {
+                        edit.Show();
+                        Application.DoEvents();
+                        Click(edit, "button_save_Click");
+                    }
+                    Click(form, "tsbExtract_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 基本信息保存成功", ui.Messages);
+            TS_CXS_FYXXCJB house = BLLInstance.CreateTS_CXS_FYXXCJB().GetModelList("1=1").Single();
+            Assert.Equal(new[] { "办公楼", "01", "02" }, new[] { house.fcmc, house.fcsnsrlx, house.fcyt_dm });
+        }
     }
 }
