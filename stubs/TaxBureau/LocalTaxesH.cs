@@ -412,18 +412,21 @@ namespace TaxBureau
             return sb.Append("</skxxGrid></taxML>").ToString();
         }
 
-        /// <summary>土地增值税更正 init: the declaration (pzxh) as declared, its lines from the rows of TS_TDZZS_21301001 it sent</summary>
+        /// <summary>土地增值税更正 init: the declaration (pzxh) as declared, its 受理 (fjxxForm, the day it was filed), its lines from the rows of TS_TDZZS_21301001 it sent</summary>
         [Service("SJJZ.SB.TDZZSFDCQYCWGZINIT.Commom")]
         private string LandValueCorrectionInit(Call call)
         {
             XmlElement s = CorrectedDeclaration(call);
             if (s == null) return null;
+            // the declaration names no project: the taxpayer's project (its one Tdzzsxm) is the one declared
+            XmlElement xm = Taxpayer(call.Nsrsbh).SelectSingleNode("Tdzzsxm") as XmlElement ?? Taxpayer(call.Nsrsbh);
             StringBuilder sb = new StringBuilder("<taxML><nsrxxForm>" + Elements(new[] { "skssqq", Attr(s, "Sssqq"), "skssqz", Attr(s, "Sssqz"), "tbrq", Attr(s, "Time").Substring(0, 10),
-                "sbsxDm1", "11", "pzxh", FirstText(call.Content, "pzxh"), "sbuuid", FirstText(call.Content, "sbuuid"), "xmmc", "", "bdcxmbh", "" }) + "</nsrxxForm><sbbxxfdckfGrid>");
+                "sbsxDm1", "11", "pzxh", FirstText(call.Content, "pzxh"), "sbuuid", FirstText(call.Content, "sbuuid"), "xmmc", Attr(xm, "tdzzsxmmc"), "bdcxmbh", Attr(xm, "tdzzsxmbh") }) + "</nsrxxForm><fjxxForm>"
+                + Elements(new[] { "slr", "", "slrq", Attr(s, "Time").Substring(0, 10), "slswjg", "", "swdlrmc", "" }) + "</fjxxForm><sbbxxfdckfGrid>");
             foreach (Func<string, string> col in DeclaredRows(s, "ynse"))
                 sb.AppendFormat("<sbbxxfdckfGridlb><zspmDm>{0}</zspmDm><zszmDm>{1}</zszmDm><yssr>{2}</yssr><hbsr>{3}</hbsr><swsrjqtsr>{4}</swsrjqtsr><stxssr>{5}</stxssr><yzl>{6}</yzl>"
                     + "<ynse>{7}</ynse><yjse>{8}</yjse><ybtse>{9}</ybtse></sbbxxfdckfGridlb>",
-                    col("fclxdm"), col("fclxzm"), col("yssr"), col("hbsr"), col("swsr"), col("xssr"), col("yzl"), col("ynse"), col("yjse"), col("ybse"));
+                    col("fclx"), col("fclxzm"), col("yssr"), col("hbsr"), col("swsr"), col("xssr"), col("yzl"), col("ynse"), col("yjse"), col("ybse"));
             return sb.Append("</sbbxxfdckfGrid></taxML>").ToString();
         }
 
