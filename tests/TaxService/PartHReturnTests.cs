@@ -228,5 +228,46 @@ namespace Pelbevio.eTax.Tests.TaxService
             TS_CXS_FYXXCJB house = BLLInstance.CreateTS_CXS_FYXXCJB().GetModelList("1=1").Single();
             Assert.Equal(new[] { "办公楼", "01", "02" }, new[] { house.fcmc, house.fcsnsrlx, house.fcyt_dm });
         }
+
+        [Fact]
+        public void PaidLandAppreciationTaxDeclarationIsCorrectedThroughGovFundReturnForm()
+        {
+            Registration("10113", "101130501", 0.02m);
+            UiRun ui = Declaring();
+            Action<Form> declaring = ui.OnOtherForm;
+            ui.OnOtherForm = f =>
+            {
+                declaring(f);
+                if (f is GovFundReturnForm)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        SheetView sheet = f.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                        sheet.Cells[6, 9].Text = sheet.Cells[6, 11].Text = "2400";
+                        Click(f, "Ts_Confirm_Click");
+                        f.Close();
+                    }));
+            };
+            ui.Run(() =>
+            {
+                using (frmTS_TDZZS form = new frmTS_TDZZS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    SheetView sheet = Sheet(form, 21301001);
+                    sheet.Cells[2, 6].Text = BLLInstance.CreateTS_TDZZSXMXX().GetModelList("1=1").First().TDZZSXMBH;
+                    sheet.Cells[6, 4].Text = sheet.Cells[6, 5].Text = "100000";
+                    sheet.Cells[6, 9].Text = sheet.Cells[6, 11].Text = "2000";
+                    Click(form, "tsbSave_Click");
+                    Click(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+                DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+                string pzxh = BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10113").Single().YZPZXH;
+                typeof(frmTS_SB_GZ).GetMethod("Get_GZ_BDA0610683_info", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(new frmTS_SB_GZ(), new object[] { month.ToString("yyyy-MM-dd"), month.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd"), "BDA0610683", pzxh, pzxh });
+            });
+            Assert.Contains("frmOkMsg: 更正成功！", ui.Messages);
+        }
     }
 }
