@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.zspm_mc = row["ZSPM_MC"].ToString();
                 }
-                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
+                if (row["ZSZM"] != null)
                 {
                     model.zszm = row["ZSZM"].ToString();
                 }

@@ -604,7 +604,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 num1 = str1.IndexOf(",");
                 num2 = str1.IndexOf(":");
                 str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
+                str6 = str1.Substring(num1 + 2, num2 - 1 - (num1 + 2));
                 str4 = this.Get_xmlcode_dlz(str8);
                 this.fpSpread1.ActiveSheet.Cells[Row, 6].Text = str6;
             }
@@ -698,7 +698,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 num1 = str1.IndexOf(",");
                 num2 = str1.IndexOf(":");
                 str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
+                str6 = str1.Substring(num1 + 2, num2 - 1 - (num1 + 2));
                 str4 = this.Get_xmlcode_dlz(str8);
                 if (Zspm.Substring(0, 6) == "101211" || Zspm.Substring(0, 6) == "101212")
                 {

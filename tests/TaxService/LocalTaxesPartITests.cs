@@ -200,5 +200,74 @@ namespace Pelbevio.eTax.Tests.TaxService
                     QSSQ = q, ZZSQ = z, SSSQ = sssq, SBRQ = DateTime.Now, LRRQ = DateTime.Now, CLTIMESTAMP = DateTime.Now });
             Assert.Equal(new[] { "企业所得税月度(A类)" }, new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString).Select(f => f.YzpzzlMc));
         }
+
+        [Fact]
+        public void EnvironmentalTaxReturnTakesItsSourceFromTheCollectionSentToTheBureauAndIsDeclared()
+        {
+            Due("10121", "101211101", "BDA0610980");
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            comp.FxZgswjMc = "示例税务分局";
+            comp.G3_zgswskfjDm = "12301020000";
+            comp.G3_jdxzDm = "230102001";
+            comp.G3_scjydzxzqhszDm = "230102";
+            comp.G3_sjgsdq = "12301000000";
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 101211, BDH = 10121001, SSSQ = "20261101-20261130" });
+            UiRun ui = new UiRun();
+            string[] row = null;
+            ui.Run(() =>
+            {
+                using (frmTS_HBS_CJB form = new frmTS_HBS_CJB())
+                {
+                    // 采集 shows the bureau's source; its outlet renamed is sent back
+                    form.Show();
+                    Application.DoEvents();
+                    Spread(form).ActiveSheet.Cells[5, 9].Text = "一号锅炉排放口";
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+                using (frmTS_HBS_SBB form = new frmTS_HBS_SBB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Spread(form);
+                    MethodInfo change = form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic);
+                    // the 大气污染物 schedule: a month, then its 税源编号 cell, whose list holds the sources of the 采集
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121001);
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    SheetView sheet = spread.ActiveSheet;
+                    sheet.Cells[7, 0].Text = "11";
+                    ui.OnOtherForm = f => { if (f is frmTS_HBS_ComLst_dqs) f.BeginInvoke(new Action(() => f.GetType().BaseType.GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty }))); };
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                        Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 7, 1, 0, 0, MouseButtons.Left, false, false }, null) });
+                    sheet.Cells[7, 6].Text = "100000";
+                    change.Invoke(form, new object[] { null, new ChangeEventArgs(null, 7, 6) });
+                    sheet.Cells[7, 7].Text = "200";
+                    change.Invoke(form, new object[] { null, new ChangeEventArgs(null, 7, 7) });
+                    Call(form, "tsbSave_Click");
+                    // the return: 提取 takes the schedule's pollution equivalents and the unit tax, the tax is typed in
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121000);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    sheet = spread.ActiveSheet;
+                    Call(form, "tsbExtract_Click");
+                    row = Enumerable.Range(0, 7).Select(c => sheet.Cells[6, c].Text).ToArray();
+                    sheet.Cells[6, 8].Text = sheet.Cells[6, 12].Text = "252631.58";
+                    Call(form, "tsbSave_Click");
+                    // the declare dialog, once its Shown has chosen the tax kind
+                    ui.OnOtherForm = f =>
+                    {
+                        if (!(f is frmTS_SB_Declare)) return;
+                        Timer t = new Timer { Interval = 300 };
+                        t.Tick += (o, a) => { t.Stop(); Call(f, "tsbDeclare_Click"); f.Close(); };
+                        t.Start();
+                    };
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { "HBSY230102000001", "一号锅炉排放口", "二氧化硫", "", "", "210526.32", "1.20" }, row);
+            Assert.Contains("frmOkMsg: 保存成功！请点击“申报”按钮进行申报。", ui.Messages);
+            Assert.Contains("frmOkMsg: 申报成功！", ui.Messages);
+        }
     }
 }
