@@ -759,9 +759,10 @@ namespace FarPoint.Win.Spread
                 cb.SelectedIndexChanged += (o, e) =>
                 {
                     if (o != editor || editType == null) return;
+                    BaseCellType type = editType; // a ComboSelChange handler may end the edit
                     CommitEditor(false);
                     if (ComboSelChange != null) ComboSelChange(this, new EditorNotifyEventArgs(View, editor, editRow, editCol));
-                    editType.OnEditorValueChanged(editor);
+                    type.OnEditorValueChanged(o);
                 };
                 cb.DropDown += (o, e) => { if (o == editor && ComboDropDown != null) ComboDropDown(this, new EditorNotifyEventArgs(View, editor, editRow, editCol)); };
                 cb.DropDownClosed += (o, e) => { if (o == editor && ComboCloseUp != null) ComboCloseUp(this, new EditorNotifyEventArgs(View, editor, editRow, editCol)); };
