@@ -243,5 +243,25 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(ui.Messages, m => m.Contains("注销原因不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("注销扣缴税款登记已提交"));
         }
+
+        [Fact]
+        public void SimpleCancellationIsRefusedWithoutItsReasonThenCheckedAndFiled()
+        {
+            UiRun ui = new UiRun();
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_JbCmd");
+                CancelRegistrationForm form = ModuleShell.Hosted<CancelRegistrationForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                sheet.Cells[4, 1].Text = "股东会决议解散";
+                Call(form, "toolStripButton1_Click");
+                sheet.Cells[2, 1].Text = "依法解散";
+                Call(form, "toolStripButton1_Click");
+                Call(form, "tsbSave_Click");
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("注销不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("您符合“简易注销条件”"));
+            Assert.Contains(ui.Messages, m => m.Contains("简易注销保存成功"));
+        }
     }
 }
