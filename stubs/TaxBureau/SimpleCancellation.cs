@@ -66,11 +66,12 @@ namespace TaxBureau
             return FileMatter(call);
         }
 
-        /// <summary>税务事项通知书 of 即办注销: its 字轨 (the only text of the answer), from the taxpayer's tax office and the call's number</summary>
+        /// <summary>税务事项通知书 of 即办注销: its 字轨 (the only text of the answer), from the taxpayer's tax office (its name as registered) and the call's number</summary>
         [Service("SJJZ.DJ.INITANDSAVEGZSXX.Submit")]
         private string SimpleCancellationNotice(Call call)
         {
-            string swjg = CodeName("dm_gy_swjg", Col(RowsOf("dj_nsrxx", DjxhOf(Taxpayer(call.Nsrsbh))).FirstOrDefault(), "zgswj_dm"));
+            Dictionary<string, string> nsr = RowsOf("dj_nsrxx", DjxhOf(Taxpayer(call.Nsrsbh))).FirstOrDefault();
+            string swjg = Col(nsr, "zgswjmc") != string.Empty ? Col(nsr, "zgswjmc") : CodeName("dm_gy_swjg", Col(nsr, "zgswj_dm"));
             return "<taxML>" + X("wszg", swjg + "税通〔" + DateTime.Now.Year + "〕" + call.Lsh + "号") + "</taxML>";
         }
 
