@@ -154,6 +154,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     oSys_Comp.G3_djxh = oSys_Comp.FxDjxh;
                     oSys_Comp.FxGdslxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "gdslxDm").InnerText;
                     oSys_Comp.FxSsdabh = XmlOpr.GetNodeByPath(xmlNodeDate, "ssdabh").InnerText;
+                    oSys_Comp.G3_ssdabh = oSys_Comp.FxSsdabh;
                     oSys_Comp.NSRMC = XmlOpr.GetNodeByPath(xmlNodeDate, "nsrmc").InnerText;
                     oSys_Comp.FxSwdjlxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "swdjlxDm").InnerText;
                     oSys_Comp.FxDjzclxDm = XmlOpr.GetNodeByPath(xmlNodeDate, "djzclxDm").InnerText;

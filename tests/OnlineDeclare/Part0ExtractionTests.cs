@@ -88,6 +88,8 @@ namespace Pelbevio.eTax.Tests.ODModule
             PubMod.Sys_Comp comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
             Assert.Equal(Djxh, comp.FxDjxh);
             Assert.Equal("12301020000", comp.FxZgswjDm);
+            Assert.Equal(comp.FxSsdabh, comp.G3_ssdabh); // 简并注销 finds the local registration by it
+            Assert.NotEmpty(comp.G3_ssdabh);
             Assert.Equal(1, comp.NSRLB);
             Assert.Equal(1, comp.SFSDS);
             Assert.Equal("A", comp.QYSDSYJLB);
