@@ -39,13 +39,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             Zrq = fpSpread2.ActiveSheet.Cells[3, 4].Text + "-01";
             Zrq = TS_BB_CodeToText.get_rq(Zrq, "xq");
 
-            // Convert.ToDateTime and ToShortDateString follow the current culture, so get_rq at
-            // the next step receives text in the machine's short date format.
             DateTime addDay = Convert.ToDateTime(Zrq);
             // Stepping back one day from the first of a month lands on the last day of the month
             // before, e.g. day 1 of month 7 becomes day 30 of month 6.
             addDay = addDay.AddDays(-1);
-            Zrq = addDay.ToShortDateString().ToString();
+            Zrq = addDay.ToString("yyyy-MM-dd");
             Zrq = TS_BB_CodeToText.get_rq(Zrq, "bq");
 
             string postData = "error";

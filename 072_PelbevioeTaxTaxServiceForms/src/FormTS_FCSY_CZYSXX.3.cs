@@ -68,12 +68,11 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         FarPoint.Win.Spread.Cell end = fpSpread2.ActiveSheet.Cells[4, 2];
                         // Throws when column 5 is empty or not a date. The hidden change-date cell
-                        // gets the day before the period start, in the current culture's short
-                        // format. For example, a start on the first of a month gives the last day
-                        // of the month before.
+                        // gets the day before the period start, as yyyy-MM-dd. For example, a start
+                        // on the first of a month gives the last day of the month before.
                         DateTime enddate = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[e.Row, 5].Text);
                         enddate = enddate.AddDays(-1);
-                        end.Text = enddate.ToShortDateString().ToString();
+                        end.Text = enddate.ToString("yyyy-MM-dd");
 
                         // Rows 7 to 10, columns 1 to 7, hold the relief entries. They are cleared
                         // so a record with fewer entries leaves no stale rows.
@@ -127,7 +126,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The day before the date returned by get_rq is taken, and that result goes
                 // through get_rq again.
                 enddate1 = enddate1.AddDays(-1);
-                enddate = enddate1.ToShortDateString().ToString();
+                enddate = enddate1.ToString("yyyy-MM-dd");
                 enddate = TS_BB_CodeToText.get_rq(enddate, "bq");
 
                 frmTS_BB_ComLstset ss = new frmTS_BB_ComLstset("fcs_jmxzdm", "1", fpSpread2, e.Row, e.Column);

@@ -58,7 +58,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(90, 20);
             this.label4.Text = "产权取得时间";
+            this.dateTimePickerStart.CustomFormat = "yyyy-MM-dd";
             this.dateTimePickerStart.Enabled = false;
+            this.dateTimePickerStart.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dateTimePickerStart.Location = new System.Drawing.Point(425, 46);
             this.dateTimePickerStart.Name = "dateTimePickerStart";
             this.dateTimePickerStart.Size = new System.Drawing.Size(200, 21);
@@ -89,6 +91,24 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread2_Sheet1.SheetName = "Sheet1";
             this.fpSpread2_Sheet1.RowCount = 11;
             this.fpSpread2_Sheet1.ColumnCount = 8;
+            // the headers of fpSpread1 (by the columns LoadInfo fills) and the labels of fpSpread2 left of the cells the save reads,
+            // named as its checks name them ([4,0] is the hidden 变更日期 of [4,2])
+            string[] heads = { "", "出租面积", "合同租金总收入", "合同约定租赁期起", "合同约定租赁期止", "申报租金所属租赁期起", "申报租金所属租赁期止",
+                "承租方纳税人识别号", "承租方纳税人名称", "申报租金收入", "减免", "" };
+            for (int c = 0; c < heads.Length; c++)
+            {
+                this.fpSpread1_Sheet1.Cells[0, c].Value = heads[c];
+                this.fpSpread1_Sheet1.Columns[c].Width = 70;
+            }
+            foreach (string label in new[] { "0,0,出租面积", "0,3,合同租金总收入", "1,0,合同约定租赁期起", "1,3,合同约定租赁期止", "2,0,承租方纳税人识别号",
+                "2,3,承租方纳税人名称", "3,0,申报租金所属租赁期起", "3,3,申报租金所属租赁期止", "4,0,变更日期", "4,3,申报租金收入", "6,1,减免性质",
+                "6,2,减免税房产原值", "6,3,月减免税额", "6,4,有效期起", "6,5,有效期止" })
+            {
+                string[] cell = label.Split(',');
+                this.fpSpread2_Sheet1.Cells[int.Parse(cell[0]), int.Parse(cell[1])].Value = cell[2];
+                this.fpSpread2_Sheet1.Cells[int.Parse(cell[0]), int.Parse(cell[1])].Locked = true;
+            }
+            for (int c = 0; c < 8; c++) this.fpSpread2_Sheet1.Columns[c].Width = c == 0 || c == 3 ? 130 : 95;
             // buttons
             this.button_new.Location = new System.Drawing.Point(392, 570);
             this.button_new.Name = "button_new";

@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.pubFyxxuuid = fyxxuuid;
             this.textBoxAddress.Text = dz;
             this.textBoxFloorArea.Text = jzmj;
-            this.dateTimePickerStart.Text = cqsj;
+            this.dateTimePickerStart.Value = Convert.ToDateTime(cqsj);
             this.pubNsywflag = nsyw_flag;
         }
 
@@ -180,11 +180,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 string nvcuudi = "";
                 // nvcuudi is the latest record's uuid and keys the relief query. The hidden
                 // change-date cell gets the day before that record's period start, so 2017-03-01
-                // gives 2017-02-28 in the current culture's short-date form.
+                // gives 2017-02-28.
                 nvcuudi = this.fpSpread1.ActiveSheet.Cells[ssjmxzXXMX.RowCount - 1, 11].Text;
 
                 //带加载减免税信息
-                this.fpSpread2.ActiveSheet.Cells[4, 2].Text = Convert.ToDateTime(this.fpSpread1.ActiveSheet.Cells[ssjmxzXXMX.RowCount - 1, 5].Text).AddDays(-1d).ToShortDateString().ToString();
+                this.fpSpread2.ActiveSheet.Cells[4, 2].Text = Convert.ToDateTime(this.fpSpread1.ActiveSheet.Cells[ssjmxzXXMX.RowCount - 1, 5].Text).AddDays(-1d).ToString("yyyy-MM-dd");
 
                 // Rows 7 to 10 are the four relief slots. They are blanked first so a record with
                 // fewer reliefs does not keep values from the previous load. Save reads only these
@@ -416,7 +416,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // compares the two as strings.
             nvcRentQz = this.fpSpread2.ActiveSheet.Cells[3, 4].Text + "-01";
             nvcRentQz = TS_BB_CodeToText.get_rq(nvcRentQz, "xq");
-            nvcRentQz = Convert.ToDateTime(nvcRentQz).AddDays(-1d).ToShortDateString().ToString();
+            nvcRentQz = Convert.ToDateTime(nvcRentQz).AddDays(-1d).ToString("yyyy-MM-dd");
             nvcRentQz = TS_BB_CodeToText.get_rq(nvcRentQz, "bq");
 
             nvcMag = "申报租金所属租赁期止 不能小于 申报租金所属租赁期起，请核实！";

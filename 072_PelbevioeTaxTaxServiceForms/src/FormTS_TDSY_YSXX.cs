@@ -807,7 +807,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             pubFyxxuuid = fyxxuuid;
             this.tb_dz.Text = dz;
             this.tb_jzmj.Text = jzmj;
-            this.dt_fcqdsj.Text = cqsj;
+            this.dt_fcqdsj.Value = Convert.ToDateTime(cqsj);
             this.pubNsywflag = nsyw_flag;
         }
 
@@ -909,8 +909,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 os_temp_ysuuid = fpSpread1.ActiveSheet.Cells[os_temp_sheet.RowCount - 1, 8].Text;
                 // The change date shown is one day before the start of the period. Example: yxqq
                 // 2017-08-01 gives 2017-07-31.
-                this.fpSpread2.ActiveSheet.Cells[3, 2].Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[os_temp_sheet.RowCount - 1, 6].Text).AddDays(-1).ToShortDateString().ToString();
-                this.dt_bgrq.Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[os_temp_sheet.RowCount - 1, 6].Text).AddDays(-1).ToShortDateString().ToString();
+                this.fpSpread2.ActiveSheet.Cells[3, 2].Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[os_temp_sheet.RowCount - 1, 6].Text).AddDays(-1).ToString("yyyy-MM-dd");
+                this.dt_bgrq.Value = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[os_temp_sheet.RowCount - 1, 6].Text).AddDays(-1);
 
                 //清空减免税信息明细框中之前的数据
                 for (int i = 1; i <= 4; i++)
@@ -1322,7 +1322,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     grid_body.ChildNodes.Item(13).InnerText = tdsysx_list[0].sjgsdq;
                     // The old period ends the day before the change date. Example: bgrq 2017-04-01
                     // gives 2017-03-31.
-                    grid_body.ChildNodes.Item(15).InnerText = Convert.ToDateTime(bgrq).AddDays(-1).ToShortDateString().ToString();
+                    grid_body.ChildNodes.Item(15).InnerText = Convert.ToDateTime(bgrq).AddDays(-1).ToString("yyyy-MM-dd");
                     grid_body.ChildNodes.Item(17).InnerText = tdsysx_list[0].jmshj.ToString();
                     grid_body.ChildNodes.Item(18).InnerText = tdsysx_list[0].dwse.ToString();
                     // The grade code is the first three characters of the stored tddj_dm.
@@ -1599,8 +1599,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     os_ysuuid = fpSpread1.ActiveSheet.Cells[e.Row, 8].Text;
                     // As in LoadInfo, the change date shows the day before the selected period
                     // starts.
-                    this.fpSpread2.ActiveSheet.Cells[3, 2].Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[e.Row, 6].Text).AddDays(-1).ToShortDateString().ToString();
-                    this.dt_bgrq.Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[e.Row, 6].Text).AddDays(-1).ToShortDateString().ToString();
+                    this.fpSpread2.ActiveSheet.Cells[3, 2].Text = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[e.Row, 6].Text).AddDays(-1).ToString("yyyy-MM-dd");
+                    this.dt_bgrq.Value = Convert.ToDateTime(fpSpread1.ActiveSheet.Cells[e.Row, 6].Text).AddDays(-1);
 
                     //清空减免税信息明细框中之前的数据
                     for (int k = 1; k <= 4; k++)
