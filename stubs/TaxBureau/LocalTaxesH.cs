@@ -163,10 +163,15 @@ namespace TaxBureau
                     + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0" }) + "</cjjzsymxbGridlb>");
             sb.Append("</cjjzsymxbGrid><czjzsymxbGrid>");
             foreach (XmlElement y in Fcsy(call.Nsrsbh, fyxxuuid, "Czsy"))
-                sb.Append("<czjzsymxbGridlb>" + Elements(new[] { "fyxxuuid", fyxxuuid }) + Elements(y, "czsyuuid", "czfnsrsbh", "czfnsrmc", "czmj", "htzjzsr", "htydzlqq", "htydzlqz",
-                    "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0", "yczsyuuid", "", "zspmDm", "101100800",
-                    "pkbz", "N" }) + Elements(y, "sl1") + "</czjzsymxbGridlb>");
+                sb.Append(LeaseRow(fyxxuuid, y));
             return sb.Append("</czjzsymxbGrid></fcssyxxcjb></taxML>").ToString();
+        }
+
+        private static string LeaseRow(string fyxxuuid, XmlElement y)
+        {
+            return "<czjzsymxbGridlb>" + Elements(new[] { "fyxxuuid", fyxxuuid }) + Elements(y, "czsyuuid", "czfnsrsbh", "czfnsrmc", "czmj", "htzjzsr", "htydzlqq", "htydzlqz",
+                "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0", "yczsyuuid", "", "zspmDm", "101100800",
+                "pkbz", "N" }) + Elements(y, "sl1") + "</czjzsymxbGridlb>";
         }
 
         /// <summary>减免 of a 税源 (ysuuid): the taxpayer's data holds none</summary>
@@ -211,7 +216,8 @@ namespace TaxBureau
             return "<taxML><returnMessage>作废成功</returnMessage></taxML>";
         }
 
-        /// <summary>保存从租计征税源 (czmxForm: ysuuid, fyxxuuid, then the lease by position as the 01708 form fills it), kept as Kind "czsy"</summary>
+        /// <summary>保存从租计征税源 (czmxForm: ysuuid, fyxxuuid, then the lease by position as the 01708 form fills it), kept as Kind "czsy";
+        /// answered with the saved 税源 as a czjzsymxbGrid row, which the form stores</summary>
         [Service("SJJZ.SB.SAVEFCSCZJZSYMX.Submit")]
         private string SaveLeaseSource(Call call)
         {
@@ -220,13 +226,13 @@ namespace TaxBureau
             string[] v = form.ChildNodes.OfType<XmlElement>().Select(e => e.InnerText.Trim()).ToArray();
             string uuid = v.Length > 0 && v[0] != string.Empty ? v[0] : "CZ" + call.Lsh;
             Dictionary<string, string> y = new Dictionary<string, string> { { "czsyuuid", uuid }, { "fyxxuuid", v.Length > 1 ? v[1] : "" } };
-            string[] names = { null, null, "htydzlqq", "htydzlqz", "czmj", "htzjzsr", "czfnsrsbh", "czfnsrmc", "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "sl1" };
+            string[] names = { null, null, "czfnsrsbh", "czfnsrmc", "czmj", "htzjzsr", "htydzlqq", "htydzlqz", "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "sl1" };
             for (int i = 2; i < names.Length && i < v.Length; i++) y[names[i]] = v[i];
             y["yxqq"] = y.ContainsKey("sbzjsszlqq") ? y["sbzjsszlqq"] : "";
             y["yxqz"] = y.ContainsKey("sbzjsszlqz") ? y["sbzjsszlqz"] : "";
-            string answer = "<taxML><czmxForm>" + Elements(new[] { "czsyuuid", uuid }) + "</czmxForm><returnMessage>保存成功</returnMessage></taxML>";
-            Store("czsy", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, y);
-            return answer;
+            Store("czsy", call.Nsrsbh, call.ServiceId, call.Content, "<taxML><returnMessage>保存成功</returnMessage></taxML>", call.Lsh, y);
+            return "<taxML><czjzsymxbGrid>" + string.Concat(Fcsy(call.Nsrsbh, y["fyxxuuid"], "Czsy").Where(s => Attr(s, "czsyuuid") == uuid).Select(s => LeaseRow(y["fyxxuuid"], s)))
+                + "</czjzsymxbGrid></taxML>";
         }
 
         /// <summary>删除从租计征税源 (czjzsymxbGrid: its uuid, then the 房源's)</summary>
