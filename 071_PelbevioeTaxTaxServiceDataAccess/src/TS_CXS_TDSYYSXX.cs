@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jmxxuuid3 = row["jmxxuuid3"].ToString();
                 }
-                if ((row["jmxzdmxx"] != null) && (row["jmxzdmxx"].ToString() != ""))
+                if (row["jmxzdmxx"] != null)
                 {
                     model.jmxzdmxx = row["jmxzdmxx"].ToString();
                 }
