@@ -230,6 +230,67 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void HouseLeaseSourceOpensOnTheSheetsAcquisitionDateAndIsSavedThroughTheBureau()
+        {
+            PublicInfo.Sys_Comp.G3_zgswjDm = "12301020000";
+            PublicInfo.Sys_Comp.G3_zgswskfjDm = "12301020100";
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => f.BeginInvoke(new Action(() =>
+            {
+                SheetView sheet = f.Controls.Find("fpSpread2", true).OfType<FpSpread>().Single().ActiveSheet;
+                string[] cells = { "0,2,100", "0,4,12000", "1,2,2018-05-01", "1,4,2019-04-30", "2,2,912301000000000099", "2,4,示例承租有限公司", "3,2,2018-05", "3,4,2018-08", "4,4,4000" };
+                foreach (string[] c in cells.Select(c => c.Split(',')))
+                    sheet.Cells[int.Parse(c[0]), int.Parse(c[1])].Text = c[2];
+                Click(f, "button_save_Click");
+                f.Close();
+            }));
+            ui.Run(() =>
+            {
+                using (frmTS_FCSY form = new frmTS_FCSY())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    form.GetType().GetMethod("fpSpread1_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new EditorNotifyEventArgs(null, null, 3, 10) });
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 应税信息保存成功", ui.Messages);
+            TS_CXS_CZJZSYMXB lease = BLLInstance.CreateTS_CXS_CZJZSYMXB().GetModelList("1=1").Single();
+            Assert.Equal(new[] { "2018-05-01", "2018-08-31", "示例承租有限公司", "2019-04-30" }, new[] { lease.sbzjsszlqq, lease.sbzjsszlqz, lease.czfnsrmc, lease.htydzlqz });
+        }
+
+        [Fact]
+        public void LandSourceAreaIsChangedFromTodayThroughTheBureau()
+        {
+            PublicInfo.Sys_Comp.G3_zgswjDm = "12301020000";
+            PublicInfo.Sys_Comp.G3_zgswskfjDm = "12301020100";
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => f.BeginInvoke(new Action(() =>
+            {
+                SheetView sheet = f.Controls.Find("fpSpread2", true).OfType<FpSpread>().Single().ActiveSheet;
+                Click(f, "button1_Click");
+                sheet.Cells[3, 2].Text = DateTime.Today.ToString("yyyy-MM-dd");
+                sheet.Cells[1, 2].Text = "650";
+                Click(f, "button_save_Click");
+                f.Close();
+            }));
+            ui.Run(() =>
+            {
+                using (frmTS_TDSY form = new frmTS_TDSY())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Click(form, "tsbExtract_Click");
+                    form.GetType().GetMethod("fpSpread1_ButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new EditorNotifyEventArgs(null, null, 3, 9) });
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 应税信息保存成功", ui.Messages);
+            Assert.Equal(650m, BLLInstance.CreateTS_CXS_TDSYYSXX().GetModelList("1=1").Single().ystdmj);
+        }
+
+        [Fact]
         public void PaidLandAppreciationTaxDeclarationIsCorrectedThroughGovFundReturnForm()
         {
             Registration("10113", "101130501", 0.02m);
