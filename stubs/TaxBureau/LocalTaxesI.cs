@@ -21,7 +21,8 @@ namespace TaxBureau
             { "HXZG_SB_00646", new[] { "BDA0610334", "39907" } },
             { "SJJZ.SB.HBS.HBSSBBA.Submit", new[] { "BDA0610980", "10121" } },
             { "SJJZ.SB.HBS.HBSSBBB.Submit", new[] { "BDA0610986", "10121" } },
-            { "SJJZ.SB.SAVEFSSRTYSB", new[] { "BDA0611054", "" } }
+            { "SJJZ.SB.SAVEFSSRTYSB", new[] { "BDA0611054", "" } },
+            { "SJJZ.SB.SAVESYTBSYJSB.Submit", new[] { "BDA0611055", "30710" } }
         };
 
         [Service("SJJZ.SB.sbSubmit.YanYs")]
@@ -30,6 +31,7 @@ namespace TaxBureau
         [Service("SJJZ.SB.HBS.HBSSBBA.Submit")]
         [Service("SJJZ.SB.HBS.HBSSBBB.Submit")]
         [Service("SJJZ.SB.SAVEFSSRTYSB")]
+        [Service("SJJZ.SB.SAVESYTBSYJSB.Submit")]
         private string SubmitLocalReturn(Call call)
         {
             string answer = SubmitDeclaration(call);

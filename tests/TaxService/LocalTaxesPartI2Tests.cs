@@ -244,5 +244,37 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { "frmOkMsg: 保存成功！", "frmOkMsg: 申报成功！" }, ui.Messages);
             Assert.Equal("1000.00", shown);
         }
+            [Fact]
+        public void PetroleumWindfallLevyIsDeclaredThroughTheDeclareDialog()
+        {
+            Due("30710", "307100100", "BDA0611055");
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.Run(() =>
+            {
+                using (frmTS_FSSRSB_SY form = new frmTS_FSSRSB_SY())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 30710);
+                    string[] line = { "91230100000000000X", "示例油田", "1", "500", "100", "", "", "", "150", "0", "", "0", "150" };
+                    for (int i = 0; i < line.Length; i++)
+                    {
+                        s.Cells[5, i].Text = line[i];
+                    }
+                    s.Cells[s.RowCount - 1, 1].Text = "张三";
+                    s.Cells[s.RowCount - 1, 4].Text = "230102198001010011";
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+                using (frmTS_SB_Declare declare = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.石油特别收益金 })
+                {
+                    declare.ShowDialog();
+                }
+            });
+            // the dialog sends SJJZ.SB.SAVESYTBSYJSB.Submit and reads pzxh and ybtse from the answer
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=30710"));
+        }
     }
 }
