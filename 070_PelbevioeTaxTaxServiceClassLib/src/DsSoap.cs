@@ -29,6 +29,8 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             string tranSeq = string.IsNullOrEmpty(DsParm.tranSeq) ? DsParm.GetTranSeq("DS") : DsParm.tranSeq;
             JResult result = JSoapService.DoService(Pelbevio.eTax.Common.Security.DzCfg.GetUrlNew().Trim(), inServiceId, inContent,
                 comp.NSRSBH, inDjxh, comp.FxZgswjDm, tranSeq);
+            // the return code of the call (复核代码), which the 车船税代收代缴 checks read after each call: the bureau's 00000000 when accepted
+            SxParm.cs_fh_dm = result.Flag == EnumJFlag.Success ? "00000000" : string.Empty;
             if (result.Flag != EnumJFlag.Success)
             {
                 return new DsResult { Flag = false, Value = result.Value };

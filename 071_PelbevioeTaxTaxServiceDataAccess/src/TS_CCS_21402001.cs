@@ -30,63 +30,63 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.lc = int.Parse(row["LC"].ToString());
                 }
-                if ((row["MC"] != null) && (row["MC"].ToString() != ""))
+                if (row["MC"] != null)
                 {
                     model.mc = row["MC"].ToString();
                 }
-                if ((row["SFZJLX"] != null) && (row["SFZJLX"].ToString() != ""))
+                if (row["SFZJLX"] != null)
                 {
                     model.sfzjlx = row["SFZJLX"].ToString();
                 }
-                if ((row["SFZJHM"] != null) && (row["SFZJHM"].ToString() != ""))
+                if (row["SFZJHM"] != null)
                 {
                     model.sfzjhm = row["SFZJHM"].ToString();
                 }
-                if ((row["BXDH"] != null) && (row["BXDH"].ToString() != ""))
+                if (row["BXDH"] != null)
                 {
                     model.bxdh = row["BXDH"].ToString();
                 }
-                if ((row["BXQQ"] != null) && (row["BXQQ"].ToString() != ""))
+                if (row["BXQQ"] != null)
                 {
                     model.bxqq = row["BXQQ"].ToString();
                 }
-                if ((row["BXQZ"] != null) && (row["BXQZ"].ToString() != ""))
+                if (row["BXQZ"] != null)
                 {
                     model.bxqz = row["BXQZ"].ToString();
                 }
-                if ((row["QDRQ"] != null) && (row["QDRQ"].ToString() != ""))
+                if (row["QDRQ"] != null)
                 {
                     model.qdrq = row["QDRQ"].ToString();
                 }
-                if ((row["HPHM"] != null) && (row["HPHM"].ToString() != ""))
+                if (row["HPHM"] != null)
                 {
                     model.hphm = row["HPHM"].ToString();
                 }
-                if ((row["CLSBH"] != null) && (row["CLSBH"].ToString() != ""))
+                if (row["CLSBH"] != null)
                 {
                     model.clsbh = row["CLSBH"].ToString();
                 }
-                if ((row["FDJHM"] != null) && (row["FDJHM"].ToString() != ""))
+                if (row["FDJHM"] != null)
                 {
                     model.fdjhm = row["FDJHM"].ToString();
                 }
-                if ((row["PPXH"] != null) && (row["PPXH"].ToString() != ""))
+                if (row["PPXH"] != null)
                 {
                     model.ppxh = row["PPXH"].ToString();
                 }
-                if ((row["JDCZL"] != null) && (row["JDCZL"].ToString() != ""))
+                if (row["JDCZL"] != null)
                 {
                     model.jdczl = row["JDCZL"].ToString();
                 }
-                if ((row["DJRQ"] != null) && (row["DJRQ"].ToString() != ""))
+                if (row["DJRQ"] != null)
                 {
                     model.djrq = row["DJRQ"].ToString();
                 }
-                if ((row["SYXZ"] != null) && (row["SYXZ"].ToString() != ""))
+                if (row["SYXZ"] != null)
                 {
                     model.syxz = row["SYXZ"].ToString();
                 }
-                if ((row["RLZL"] != null) && (row["RLZL"].ToString() != ""))
+                if (row["RLZL"] != null)
                 {
                     model.rlzl = row["RLZL"].ToString();
                 }
@@ -102,11 +102,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.zbzl = decimal.Parse(row["ZBZL"].ToString());
                 }
-                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
+                if (row["ZSPM"] != null)
                 {
                     model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["JSDW"] != null) && (row["JSDW"].ToString() != ""))
+                if (row["JSDW"] != null)
                 {
                     model.jsdw = row["JSDW"].ToString();
                 }
@@ -126,23 +126,23 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bnjmse = decimal.Parse(row["BNJMSE"].ToString());
                 }
-                if ((row["JMZMH"] != null) && (row["JMZMH"].ToString() != ""))
+                if (row["JMZMH"] != null)
                 {
                     model.jmzmh = row["JMZMH"].ToString();
                 }
-                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
+                if (row["JMXZDM"] != null)
                 {
                     model.jmxzdm = row["JMXZDM"].ToString();
                 }
-                if ((row["WSZH"] != null) && (row["WSZH"].ToString() != ""))
+                if (row["WSZH"] != null)
                 {
                     model.wszh = row["WSZH"].ToString();
                 }
-                if ((row["KJSWJG"] != null) && (row["KJSWJG"].ToString() != ""))
+                if (row["KJSWJG"] != null)
                 {
                     model.kjswjg = row["KJSWJG"].ToString();
                 }
-                if ((row["JJXX"] != null) && (row["JJXX"].ToString() != ""))
+                if (row["JJXX"] != null)
                 {
                     model.jjxx = row["JJXX"].ToString();
                 }
@@ -162,27 +162,27 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.hj = decimal.Parse(row["HJ"].ToString());
                 }
-                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
+                if (row["ZSZM"] != null)
                 {
                     model.zszm = row["ZSZM"].ToString();
                 }
-                if ((row["BDKNSRSBH"] != null) && (row["BDKNSRSBH"].ToString() != ""))
+                if (row["BDKNSRSBH"] != null)
                 {
                     model.bdknsrsbh = row["BDKNSRSBH"].ToString();
                 }
-                if ((row["GJ"] != null) && (row["GJ"].ToString() != ""))
+                if (row["GJ"] != null)
                 {
                     model.gj = row["GJ"].ToString();
                 }
-                if ((row["DJXH"] != null) && (row["DJXH"].ToString() != ""))
+                if (row["DJXH"] != null)
                 {
                     model.djxh = row["DJXH"].ToString();
                 }
-                if ((row["DM"] != null) && (row["DM"].ToString() != ""))
+                if (row["DM"] != null)
                 {
                     model.dm = row["DM"].ToString();
                 }
-                if ((row["YY"] != null) && (row["YY"].ToString() != ""))
+                if (row["YY"] != null)
                 {
                     model.yy = row["YY"].ToString();
                 }
@@ -190,43 +190,43 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bnjmse1 = decimal.Parse(row["BNJMSE1"].ToString());
                 }
-                if ((row["JMZMH1"] != null) && (row["JMZMH1"].ToString() != ""))
+                if (row["JMZMH1"] != null)
                 {
                     model.jmzmh1 = row["JMZMH1"].ToString();
                 }
-                if ((row["JMXZDM1"] != null) && (row["JMXZDM1"].ToString() != ""))
+                if (row["JMXZDM1"] != null)
                 {
                     model.jmxzdm1 = row["JMXZDM1"].ToString();
                 }
-                if ((row["SSND"] != null) && (row["SSND"].ToString() != ""))
+                if (row["SSND"] != null)
                 {
                     model.ssnd = row["SSND"].ToString();
                 }
-                if ((row["NYNYF"] != null) && (row["NYNYF"].ToString() != ""))
+                if (row["NYNYF"] != null)
                 {
                     model.nynyf = row["NYNYF"].ToString();
                 }
-                if ((row["BJSKSSQ"] != null) && (row["BJSKSSQ"].ToString() != ""))
+                if (row["BJSKSSQ"] != null)
                 {
                     model.bjskssq = row["BJSKSSQ"].ToString();
                 }
-                if ((row["BJSKSSZ"] != null) && (row["BJSKSSZ"].ToString() != ""))
+                if (row["BJSKSSZ"] != null)
                 {
                     model.bjskssz = row["BJSKSSZ"].ToString();
                 }
-                if ((row["ZNJSSQ"] != null) && (row["ZNJSSQ"].ToString() != ""))
+                if (row["ZNJSSQ"] != null)
                 {
                     model.znjssq = row["ZNJSSQ"].ToString();
                 }
-                if ((row["ZNJSSZ"] != null) && (row["ZNJSSZ"].ToString() != ""))
+                if (row["ZNJSSZ"] != null)
                 {
                     model.znjssz = row["ZNJSSZ"].ToString();
                 }
-                if ((row["BZ"] != null) && (row["BZ"].ToString() != ""))
+                if (row["BZ"] != null)
                 {
                     model.BZ = row["BZ"].ToString();
                 }
-                if ((row["BZ1"] != null) && (row["BZ1"].ToString() != ""))
+                if (row["BZ1"] != null)
                 {
                     model.BZ1 = row["BZ1"].ToString();
                 }

@@ -491,7 +491,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             var frmSBReport = new frmTS_SB_Declare();
-            frmSBReport.EnumTS_SB_SZ = EnumTS_SB_SZLB.CCS;
+            frmSBReport.EnumTS_SB_SZ = EnumTS_SB_SZLB.CCS_DKDJ;
 
             frmSBReport.ShowDialog();
 
@@ -523,7 +523,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbTBSM.Checked = true;
             }
 
-            FpSOperater.DeclareLocked(this.fpSpread1, ((int)EnumTS_SB_SZLB.CCS).ToString(), strSQ);
+            FpSOperater.DeclareLocked(this.fpSpread1, ((int)EnumTS_SB_SZLB.CCS_DKDJ).ToString(), strSQ);
 
             // DeclareLocked marks a locked period by painting cell 0,0 red, and that colour is
             // read back here to disable editing.
@@ -618,7 +618,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         public void UpdateSBState()
         {
-            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.CCS).ToString(), strSQ);
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.CCS_DKDJ).ToString(), strSQ);
         }
 
         #endregion
@@ -654,7 +654,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string bbq = string.Empty;
             bbq = TS_SB_Date.YearString;
             //判断申报备案期限，控制其他功能按钮是否可用
-            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.CCS).ToString(), strSQ);
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.CCS_DKDJ).ToString(), strSQ);
 
             //触发一次,以便实现报表行计算
             fpSpread1_Change(null, null);

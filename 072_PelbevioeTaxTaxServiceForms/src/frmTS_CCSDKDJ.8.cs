@@ -683,22 +683,37 @@ namespace Pelbevio.eTax.TaxService.Forms
                         pql = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7,16].Text),
                         hdzk = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 17].Text),
                         zbzl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 18].Text),
-                        zspm = sheet.Cells[i + 7, 19].Value.ToString().Trim(),
-                        zszm = sheet.Cells[i + 7, 20].Value.ToString().Trim(),
-                        jsdw = sheet.Cells[i + 7, 21].Value.ToString().Trim(),
-                        jsdwsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 22].Text),
-                        dwse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 23].Text),
-                        nynse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 24].Text),
-                        bnjmse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 25].Text),
-                        jmzmh = sheet.Cells[i + 7, 26].Text,
-                        jmxzdm = sheet.Cells[i + 7, 27].Text,
-                        wszh = sheet.Cells[i + 7, 28].Text,
-                        kjswjg = sheet.Cells[i + 7, 29].Text,
-                        jjxx = sheet.Cells[i + 7, 30].Text,
-                        dnynse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 31].Text),
-                        wnbjse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 32].Text),
-                        znj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 33].Text),
-                        hj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7,34].Text)
+                        // the columns the loader puts them back in (LoadCCS21402001), the bureau check's marks (46-48) too
+                        ssnd = sheet.Cells[i + 7, 19].Text,
+                        zspm = sheet.Cells[i + 7, 20].Value.ToString().Trim(),
+                        zszm = sheet.Cells[i + 7, 21].Value.ToString().Trim(),
+                        jsdw = sheet.Cells[i + 7, 22].Value.ToString().Trim(),
+                        jsdwsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 23].Text),
+                        dwse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 24].Text),
+                        nynyf = sheet.Cells[i + 7, 25].Text,
+                        nynse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 26].Text),
+                        bnjmse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 27].Text),
+                        jmzmh = sheet.Cells[i + 7, 28].Text,
+                        jmxzdm = sheet.Cells[i + 7, 29].Text,
+                        bnjmse1 = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 30].Text),
+                        jmzmh1 = sheet.Cells[i + 7, 31].Text,
+                        jmxzdm1 = sheet.Cells[i + 7, 32].Text,
+                        wszh = sheet.Cells[i + 7, 33].Text,
+                        kjswjg = sheet.Cells[i + 7, 34].Text,
+                        jjxx = sheet.Cells[i + 7, 35].Text,
+                        dnynse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 36].Text),
+                        wnbjse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 37].Text),
+                        bjskssq = sheet.Cells[i + 7, 38].Text,
+                        bjskssz = sheet.Cells[i + 7, 39].Text,
+                        znj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 40].Text),
+                        znjssq = sheet.Cells[i + 7, 41].Text,
+                        znjssz = sheet.Cells[i + 7, 42].Text,
+                        hj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 7, 43].Text),
+                        bdknsrsbh = sheet.Cells[i + 7, 44].Text,
+                        gj = sheet.Cells[i + 7, 45].Text,
+                        djxh = sheet.Cells[i + 7, 46].Text,
+                        dm = sheet.Cells[i + 7, 47].Text,
+                        yy = sheet.Cells[i + 7, 48].Text
                     };
                     fpSpread1.StopCellEditing();
                     // The sheet total is recomputed after every row. Edits end before the next row
@@ -1229,25 +1244,25 @@ namespace Pelbevio.eTax.TaxService.Forms
             for (int i = 8; i <= (sheet.RowCount - 6 ); i++)
             {
                 // (9-8)    纳税人数
-                dec1 = dec1 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 24].Text);
+                dec1 = dec1 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 26].Text);
                 // (10-9)   其中：本年度在金融机构开户的同一
-                dec2 = dec2 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 25].Text);
+                dec2 = dec2 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 27].Text);
                 // (16-15)   公款补税(退税)金额
-                dec3 = dec3 +TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 31].Text);
+                dec3 = dec3 +TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 36].Text);
                 // (2. 税务)	银行账号
-                dec4 = dec4 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 32].Text);
+                dec4 = dec4 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 37].Text);
                 // (2. 税务)	发放工资的文号
-                dec5 = dec5 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 33].Text);
+                dec5 = dec5 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 40].Text);
                 // (2. 税务)	金额
-                dec6 = dec6 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 34].Text);
+                dec6 = dec6 + TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 43].Text);
             }
             // 合计
-            sheet.Cells[sheet.RowCount-5, 24].Text = (dec1).ToString();
-            sheet.Cells[sheet.RowCount - 5, 25].Text = (dec2).ToString();
-            sheet.Cells[sheet.RowCount - 5, 31].Text = (dec3).ToString();
-            sheet.Cells[sheet.RowCount - 5, 32].Text = (dec4).ToString();
-            sheet.Cells[sheet.RowCount - 5, 33].Text = (dec5).ToString();
-            sheet.Cells[sheet.RowCount - 5, 34].Text = (dec6).ToString();
+            sheet.Cells[sheet.RowCount-5, 26].Text = (dec1).ToString();
+            sheet.Cells[sheet.RowCount - 5, 27].Text = (dec2).ToString();
+            sheet.Cells[sheet.RowCount - 5, 36].Text = (dec3).ToString();
+            sheet.Cells[sheet.RowCount - 5, 37].Text = (dec4).ToString();
+            sheet.Cells[sheet.RowCount - 5, 40].Text = (dec5).ToString();
+            sheet.Cells[sheet.RowCount - 5, 43].Text = (dec6).ToString();
         }
 
         private void AddLine_TS_CCS21401002_tj()

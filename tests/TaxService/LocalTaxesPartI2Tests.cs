@@ -276,5 +276,29 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
             Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=30710"));
         }
+            [Fact]
+        public void VehicleTaxCollectionReportLineCheckedByTheBureauIsSavedShownAgainAndDeclared()
+        {
+            PublicInfo.Sys_Comp.DHHM = "0451-00000000";
+            PublicInfo.Sys_Comp.OD_SB_JBR = "王五";
+            PublicInfo.Sys_Comp.YYDZ = "哈尔滨市道里区示例路1号";
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_CCSDKDJ(), 21402001, (f, s) =>
+            {
+                string[] line = { "1", "李四", "201", "230102198001010022", "BD0001", "2026-11-01", "2027-10-31", "2026-11-01", "黑A00001", "LSVAA0000000000001",
+                    "E000001", "示例牌", "K33", "2026-11-01", "A", "A", "1500", "5", "1.2", "2026", "101140101", "101140101", "1", "1", "300", "12", "300", "0",
+                    "-", "-", "0", "-", "-", "-", "-", "0", "300", "0", "", "", "0", "", "", "300" };
+                for (int i = 1; i < line.Length; i++)
+                {
+                    s.Cells[8, i].Value = line[i];
+                }
+                s.Cells[s.RowCount - 4, 10].Text = "1";
+                // marked for 检测, which registers the person with the bureau (03) and marks the line correct (00)
+                s.Cells[8, 47].Text = "02";
+                s.Cells[8, 49].Text = "03";
+                Call(f, "tsbExtract_Click");
+            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text);
+            Declared(ui, "300.00 00", shown, 10115);
+        }
     }
 }
