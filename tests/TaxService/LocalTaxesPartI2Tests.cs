@@ -300,5 +300,31 @@ namespace Pelbevio.eTax.Tests.TaxService
             }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text);
             Declared(ui, "300.00 00", shown, 10115);
         }
+            [Fact]
+        public void EntrustedCollectionDetailLineOffersTheEntrustmentsIndustryOnceItsNameIsClicked()
+        {
+            UiRun ui = new UiRun();
+            // the person the bureau does not know is registered through the dialog the click opens
+            ui.OnOtherForm = f => { if (f.GetType().Name == "frmOD_Compzrrdj") f.BeginInvoke(new Action(() => { f.Controls.Find("txtXm", true)[0].Text = "李四"; f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); })); };
+            Cell industry = null;
+            ui.Run(() =>
+            {
+                using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.bIsClickSheet = true;
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    spread.ActiveSheet = Sheet(form, 1502);
+                    spread.ActiveSheet.Cells[4, 0].Text = "230102198001010011";
+                    object click = typeof(CellClickEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0].Invoke(new object[] { null, 4, 1, 0, 0, MouseButtons.Left, false, false });
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { spread, click });
+                    industry = spread.ActiveSheet.Cells[4, 7];
+                    form.Close();
+                }
+            });
+            Assert.False(industry.Locked);
+            Assert.Equal(new[] { "1512 白酒制造" }, ((FarPoint.Win.Spread.CellType.ComboBoxCellType)industry.CellType).Items);
+        }
     }
 }
