@@ -244,5 +244,87 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { "frmOkMsg: 保存成功！", "frmOkMsg: 申报成功！" }, ui.Messages);
             Assert.Equal("1000.00", shown);
         }
+            [Fact]
+        public void PetroleumWindfallLevyIsDeclaredThroughTheDeclareDialog()
+        {
+            Due("30710", "307100100", "BDA0611055");
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.Run(() =>
+            {
+                using (frmTS_FSSRSB_SY form = new frmTS_FSSRSB_SY())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 30710);
+                    string[] line = { "91230100000000000X", "示例油田", "1", "500", "100", "", "", "", "150", "0", "", "0", "150" };
+                    for (int i = 0; i < line.Length; i++)
+                    {
+                        s.Cells[5, i].Text = line[i];
+                    }
+                    s.Cells[s.RowCount - 1, 1].Text = "张三";
+                    s.Cells[s.RowCount - 1, 4].Text = "230102198001010011";
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+                using (frmTS_SB_Declare declare = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.石油特别收益金 })
+                {
+                    declare.ShowDialog();
+                }
+            });
+            // the dialog sends SJJZ.SB.SAVESYTBSYJSB.Submit and reads pzxh and ybtse from the answer
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=30710"));
+        }
+            [Fact]
+        public void VehicleTaxCollectionReportLineCheckedByTheBureauIsSavedShownAgainAndDeclared()
+        {
+            PublicInfo.Sys_Comp.DHHM = "0451-00000000";
+            PublicInfo.Sys_Comp.OD_SB_JBR = "王五";
+            PublicInfo.Sys_Comp.YYDZ = "哈尔滨市道里区示例路1号";
+            UiRun ui = new UiRun();
+            string shown = Cycle(ui, () => new frmTS_CCSDKDJ(), 21402001, (f, s) =>
+            {
+                string[] line = { "1", "李四", "201", "230102198001010022", "BD0001", "2026-11-01", "2027-10-31", "2026-11-01", "黑A00001", "LSVAA0000000000001",
+                    "E000001", "示例牌", "K33", "2026-11-01", "A", "A", "1500", "5", "1.2", "2026", "101140101", "101140101", "1", "1", "300", "12", "300", "0",
+                    "-", "-", "0", "-", "-", "-", "-", "0", "300", "0", "", "", "0", "", "", "300" };
+                for (int i = 1; i < line.Length; i++)
+                {
+                    s.Cells[8, i].Value = line[i];
+                }
+                s.Cells[s.RowCount - 4, 10].Text = "1";
+                // marked for 检测, which registers the person with the bureau (03) and marks the line correct (00)
+                s.Cells[8, 47].Text = "02";
+                s.Cells[8, 49].Text = "03";
+                Call(f, "tsbExtract_Click");
+            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text);
+            Declared(ui, "300.00 00", shown, 10115);
+        }
+            [Fact]
+        public void EntrustedCollectionDetailLineOffersTheEntrustmentsIndustryOnceItsNameIsClicked()
+        {
+            UiRun ui = new UiRun();
+            // the person the bureau does not know is registered through the dialog the click opens
+            ui.OnOtherForm = f => { if (f.GetType().Name == "frmOD_Compzrrdj") f.BeginInvoke(new Action(() => { f.Controls.Find("txtXm", true)[0].Text = "李四"; f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); })); };
+            Cell industry = null;
+            ui.Run(() =>
+            {
+                using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.bIsClickSheet = true;
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    spread.ActiveSheet = Sheet(form, 1502);
+                    spread.ActiveSheet.Cells[4, 0].Text = "230102198001010011";
+                    object click = typeof(CellClickEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0].Invoke(new object[] { null, 4, 1, 0, 0, MouseButtons.Left, false, false });
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { spread, click });
+                    industry = spread.ActiveSheet.Cells[4, 7];
+                    form.Close();
+                }
+            });
+            Assert.False(industry.Locked);
+            Assert.Equal(new[] { "1512 白酒制造" }, ((FarPoint.Win.Spread.CellType.ComboBoxCellType)industry.CellType).Items);
+        }
     }
 }
