@@ -10,9 +10,9 @@ namespace Pelbevio.eTax.TaxService.Model
 		public TS_HBS_Noise_10121024()
 		{}
 		#region Model
-		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _addlist_hbs_noise;
-		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _deletelist_hbs_noise;
-		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _updatelist_hbs_noise;
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _addlist_hbs_noise = new global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise>();
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _deletelist_hbs_noise = new global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise>();
+		private global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise> _updatelist_hbs_noise = new global::System.Collections.Generic.List<Pelbevio.eTax.TaxService.Model.TS_HBS_Noise>();
 		/// <summary>
 		/// Addlist_hbs_noise
 		/// </summary>

@@ -135,6 +135,9 @@ namespace TaxBureau
                 foreach (XmlElement e in ContentDoc(Text(last.SelectSingleNode("Request"))).GetElementsByTagName("*").OfType<XmlElement>().ToList())
                 {
                     string row = e.LocalName.StartsWith("insert") ? e.LocalName.Substring(6) : e.LocalName.StartsWith("update") ? e.LocalName.Substring(6) : e.LocalName;
+                    // 固体废物 sends its header and its facilities under other names than its query answers them (these by their kind, 1-3)
+                    if (row == "GtfwcjjcxxVO") row = "HbsGtfwcjjcxxVO";
+                    if (row == "DJGtfwwrfzssGridlb") row = new[] { "DJZhlyssGridlb", "DJHgczssGridlb", "DJHgcccsssGridlb" }[int.Parse(e.ChildNodes.OfType<XmlElement>().First(f => f.LocalName == "gtfwwrfzsslbdm").InnerText) - 1];
                     if (!rows.Contains(row)) continue;
                     n++;
                     sb.Append("<" + row + ">");

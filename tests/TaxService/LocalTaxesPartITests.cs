@@ -269,5 +269,60 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Contains("frmOkMsg: 保存成功！请点击“申报”按钮进行申报。", ui.Messages);
             Assert.Contains("frmOkMsg: 申报成功！", ui.Messages);
         }
+
+        [Fact]
+        public void EnvironmentalCollectionOfNoiseAndSolidWasteIsSentToTheBureauAndShownAgain()
+        {
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            comp.FxZgswjMc = "示例税务分局";
+            comp.G3_zgswskfjDm = "12301020000";
+            comp.G3_jdxzDm = "230102001";
+            comp.G3_scjydzxzqhszDm = "230102";
+            foreach (int bdh in new[] { 10121023, 10121024 })
+                BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 101211, BDH = bdh, SSSQ = Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonString });
+            UiRun ui = new UiRun();
+            string[] noise = null, solid = null;
+            ui.Run(() =>
+            {
+                using (frmTS_HBS_CJB form = new frmTS_HBS_CJB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Spread(form);
+                    FieldInfo clicked = form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic);
+                    // 噪声: the source the bureau holds, 3类 功能区 by day only; saved, the sheet shows the bureau's 采集 again
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121024);
+                    clicked.SetValue(form, true);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    SheetView sheet = spread.ActiveSheet;
+                    sheet.Cells[4, 1].Text = "HBSY230102000001";
+                    sheet.Cells[4, 1].Tag = "HBSSY0000000001";
+                    sheet.Cells[4, 2].Tag = "101214100";
+                    sheet.Cells[4, 2].Text = "工业噪声";
+                    sheet.Cells[4, 3].Value = "锅炉风机";
+                    sheet.Cells[4, 4].Value = "厂区东侧";
+                    sheet.Cells[4, 5].Value = "3";
+                    sheet.Cells[4, 6].Value = "N";
+                    sheet.Cells[4, 7].Value = "GB 12348-2008";
+                    sheet.Cells[4, 8].Value = "65";
+                    Call(form, "tsbSave_Click");
+                    noise = new[] { 1, 3, 5, 8, 10 }.Select(c => Convert.ToString(sheet.Cells[4, c].Value)).ToArray();
+                    // 固体废物: a waste produced, sent as 新增 and shown again as a row to 修改
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121023);
+                    clicked.SetValue(form, true);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    sheet = spread.ActiveSheet;
+                    sheet.Cells[7, 3].Tag = "101213001";
+                    sheet.Cells[7, 3].Text = "煤矸石";
+                    sheet.Cells[7, 7].Text = "洗煤矸石";
+                    sheet.Cells[7, 11].Value = "1";
+                    Call(form, "tsbSave_Click");
+                    solid = new[] { sheet.Cells[7, 3].Text, sheet.Cells[7, 7].Text, Convert.ToString(sheet.Cells[7, 11].Value) };
+                }
+            });
+            Assert.Equal(new[] { "HBSY230102000001", "锅炉风机", "3", "65", "2" }, noise);
+            Assert.Equal(new[] { "煤矸石", "洗煤矸石", "2" }, solid);
+            Assert.Equal(2, ui.Messages.Count(m => m == "frmOkMsg: 保存成功！"));
+        }
     }
 }
