@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.ZSPM = row["ZSPM"].ToString();
                 }
-                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
+                if (row["ZSZM"] != null)
                 {
                     model.ZSZM = row["ZSZM"].ToString();
                 }
