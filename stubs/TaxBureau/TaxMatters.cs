@@ -704,17 +704,18 @@ namespace TaxBureau
             return TableGrid("dj_ckzhzhxx", djxh, "ckzhzhbgGrid", "ckzhzhbgGridlb", call.Lsh);
         }
 
-        /// <summary>the rows of a bureau table under a 登记序号 as a taxML grid (one row element a row, its columns under their taxML names)</summary>
+        /// <summary>the rows of a bureau table under a 登记序号 as a taxML grid (one row element a row, its columns under their taxML
+        /// names); with no grid name the row elements stand directly under taxML</summary>
         private string TableGrid(string table, string djxh, string grid, string row, string lsh)
         {
-            StringBuilder sb = new StringBuilder("<taxML><" + grid + ">");
+            StringBuilder sb = new StringBuilder("<taxML>" + (grid == string.Empty ? string.Empty : "<" + grid + ">"));
             foreach (Dictionary<string, string> r in RowsOf(table, djxh))
             {
                 sb.Append("<" + row + ">");
                 foreach (var kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
                 sb.Append("</" + row + ">");
             }
-            sb.Append("</" + grid + "><lsh>" + lsh + "</lsh></taxML>");
+            sb.Append((grid == string.Empty ? string.Empty : "</" + grid + ">") + "<lsh>" + lsh + "</lsh></taxML>");
             return sb.ToString();
         }
 

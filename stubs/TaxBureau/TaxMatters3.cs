@@ -25,34 +25,21 @@ namespace TaxBureau
         [Service("SJJZ.DJ.CXNSRYXSWDJZXX.Commom")]
         private string TaxCertificates(Call call)
         {
-            return RowsTaxml(call, "dj_swzjxx", "<nsrzjjcxxGrid>", "nsrzjjcxxGridlb", "</nsrzjjcxxGrid>");
+            return TableGrid("dj_swzjxx", DjxhOf(Taxpayer(call.Nsrsbh)), "nsrzjjcxxGrid", "nsrzjjcxxGridlb", call.Lsh);
         }
 
         /// <summary>查询纳税人扣缴税款登记信息 (注销扣缴税款登记): the taxpayer's 扣缴税款登记 (dj_kjskdjxx)</summary>
         [Service("SJJZ.DJ.CXNSRKJSKXX.Commom")]
         private string WithholdingRegistrations(Call call)
         {
-            return RowsTaxml(call, "dj_kjskdjxx", string.Empty, "bgcxDJKjskdjxxVO", string.Empty);
+            return TableGrid("dj_kjskdjxx", DjxhOf(Taxpayer(call.Nsrsbh)), string.Empty, "bgcxDJKjskdjxxVO", call.Lsh);
         }
 
         /// <summary>停业登记初始化 (注销扣缴税款登记's certificates): the taxpayer's certificates (dj_swzjxx)</summary>
         [Service("SJJZ.DJ.TYDJCSH.Commom")]
         private string SuspensionCertificates(Call call)
         {
-            return RowsTaxml(call, "dj_swzjxx", "<swzjzlGrid>", "swzjzlGridlb", "</swzjzlGrid>");
-        }
-
-        /// <summary>the taxpayer's rows of a table, one element a row, its columns in taxML names</summary>
-        private string RowsTaxml(Call call, string table, string open, string row, string close)
-        {
-            System.Text.StringBuilder sb = new System.Text.StringBuilder("<taxML>" + open);
-            foreach (System.Collections.Generic.Dictionary<string, string> r in RowsOf(table, DjxhOf(Taxpayer(call.Nsrsbh))))
-            {
-                sb.Append("<" + row + ">");
-                foreach (System.Collections.Generic.KeyValuePair<string, string> kv in r) sb.Append(X(TaxmlName(kv.Key), kv.Value));
-                sb.Append("</" + row + ">");
-            }
-            return sb.Append(close + "<lsh>" + call.Lsh + "</lsh></taxML>").ToString();
+            return TableGrid("dj_swzjxx", DjxhOf(Taxpayer(call.Nsrsbh)), "swzjzlGrid", "swzjzlGridlb", call.Lsh);
         }
     }
 }
