@@ -81,13 +81,18 @@ namespace TaxBureau
         }
 
         /// <summary>
-        /// 被代征单位信息查询: the registration of a taxpayer the bureau knows, by the number asked; also 城建税认定 (frmTS_CJS
-        /// before it declares): its tax office and whether it holds a national VAT (zzsrd) and excise (xfsrd) registration in force
+        /// 被代征单位信息查询: the registration of a taxpayer the bureau knows, or of a natural person registered through 自然人登记,
+        /// by the number asked; also 城建税认定 (frmTS_CJS before it declares): its tax office and whether it holds a national VAT
+        /// (zzsrd) and excise (xfsrd) registration in force
         /// </summary>
         [Service("SJJZ.SB.sbCommom.Tywtdz")]
         private string Tywtdz(Call call)
         {
             XmlElement djxx = Djxx(FirstText(call.Content, "nsrsbh"));
+            XmlElement zrr = AllSubmissions("zrr").FirstOrDefault(s => Attr(s, "Sfzjhm") == FirstText(call.Content, "nsrsbh"));
+            if (djxx == null && zrr != null)
+                return "<taxML><wtdzdjGrid><wtdzdjGridlb>" + Elements(new[] { "djxh", Attr(zrr, "Djxh"), "nsrsbh", Attr(zrr, "Sfzjhm"), "nsrmc", Attr(zrr, "Xm"),
+                    "gjdqmc", "中国", "fddbrsfzjlxdm", "201", "fddbrsfzjhm", Attr(zrr, "Sfzjhm") }) + "</wtdzdjGridlb></wtdzdjGrid></taxML>";
             if (djxx == null)
             {
                 call.Error = "没有查询到被代征单位的登记信息";
