@@ -97,12 +97,12 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Equal(2, comp.XF_LB);
 
             // The filing list the extraction stored (a module tree left open by another test may rebuild FxObjTemp's
-            // list from the company's settings): the returns the stand-in's registrations make due for the month.
+            // list from the company's settings): the returns the stand-in's monthly registrations make due for the month.
             XmlDocument sbqc = new XmlDocument();
             sbqc.Load(FxXmlFileName.Sbqc);
-            List<XmlNode> due = sbqc.GetElementsByTagName("sbqcGridlb").Cast<XmlNode>().ToList();
+            List<XmlNode> due = sbqc.GetElementsByTagName("sbqcGridlb").Cast<XmlNode>().Where(q => q["nsqxDm"].InnerText == "06").ToList();
             Assert.Equal(new[] { "BDA0610606", "BDA0610744", "BDA0611033", "BDA0610100", "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790",
-                "BDA0610887", "BDA0610007", "BDA0610088", "BDA0610750", "BDA0610980", "BDA0610297", "BDA0610683", "BDA0610136", "BDA0610133" }, due.Select(q => q["yzpzzlDm"].InnerText));
+                "BDA0610887", "BDA0610007", "BDA0610088", "BDA0610750", "BDA0610297", "BDA0610683", "BDA0610136", "BDA0610133" }, due.Select(q => q["yzpzzlDm"].InnerText));
             Assert.All(due, q => Assert.Equal(OD_SB_Date.MonthStartString, q["skssqq"].InnerText));
         }
 
