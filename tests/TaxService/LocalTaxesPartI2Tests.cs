@@ -304,9 +304,11 @@ namespace Pelbevio.eTax.Tests.TaxService
         public void EntrustedCollectionDetailLineOffersTheEntrustmentsIndustryOnceItsNameIsClicked()
         {
             UiRun ui = new UiRun();
-            // the person the bureau does not know is registered through the dialog the click opens
-            ui.OnOtherForm = f => { if (f.GetType().Name == "frmOD_Compzrrdj") f.BeginInvoke(new Action(() => { f.Controls.Find("txtXm", true)[0].Text = "李四"; f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); })); };
+            // the person the bureau does not know is registered through the dialog the click opens; a second click finds the registration
+            int dialogs = 0;
+            ui.OnOtherForm = f => { if (f.GetType().Name == "frmOD_Compzrrdj") { dialogs++; f.BeginInvoke(new Action(() => { f.Controls.Find("txtXm", true)[0].Text = "李四"; f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); })); } };
             Cell industry = null;
+            string idType = null;
             ui.Run(() =>
             {
                 using (frmTS_WTDZSK form = new frmTS_WTDZSK())
@@ -319,10 +321,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                     spread.ActiveSheet.Cells[4, 0].Text = "230102198001010011";
                     object click = typeof(CellClickEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0].Invoke(new object[] { null, 4, 1, 0, 0, MouseButtons.Left, false, false });
                     form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { spread, click });
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { spread, click });
                     industry = spread.ActiveSheet.Cells[4, 7];
+                    idType = spread.ActiveSheet.Cells[4, 5].Text;
                     form.Close();
                 }
             });
+            Assert.Equal(1, dialogs);
+            Assert.Equal("201 居民身份证", idType);
             Assert.False(industry.Locked);
             Assert.Equal(new[] { "1512 白酒制造" }, ((FarPoint.Win.Spread.CellType.ComboBoxCellType)industry.CellType).Items);
         }
