@@ -70,6 +70,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                     return BLLInstance.CreateTS_BB_BXX().GetModel(1501).SZLB.ToString();
                 case "代扣代缴":
                     return BLLInstance.CreateTS_BB_BXX().GetModel(29901001).SZLB.ToString();
+                case "环保税申报表（A表）":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(10121000).SZLB.ToString();
+                case "环保税申报表（B表）":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(10121006).SZLB.ToString();
+                case "非税收入通用申报":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(30149).SZLB.ToString();
+                case "石油特别收益金申报":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(30710).SZLB.ToString();
 				case "所得税":
                     return BLLInstance.CreateTS_BB_BXX().GetModel(530).SZLB.ToString();
 				case "财务报表":

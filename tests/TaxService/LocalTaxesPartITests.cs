@@ -267,7 +267,9 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Equal(new[] { "HBSY230102000001", "一号锅炉排放口", "二氧化硫", "", "", "210526.32", "1.20" }, row);
             Assert.Contains("frmOkMsg: 保存成功！请点击“申报”按钮进行申报。", ui.Messages);
-            Assert.Contains("frmOkMsg: 申报成功！", ui.Messages);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--申报划款模块进行扣款)", ui.Messages);
+            // the bureau's answer names the tax of the return's lines the declaration carried
+            Assert.Equal(252631.58m, BLLInstance.CreateTS_SB_SBXX().GetModelList("PZZL_DM='10121'").Single().YBTSE);
         }
 
         [Fact]
