@@ -50,11 +50,12 @@ namespace TaxBureau
         private string SubmitDeclaration(Call call)
         {
             XmlDocument doc = ContentDoc(call.Content);
-            string[] period = DeclaredPeriod(doc);
             decimal due = DeclaredAmount(doc);
             string suffix = call.ServiceId.Substring(call.ServiceId.LastIndexOf('.') + 1);
             string[] form;
-            if (!DeclaredForms.TryGetValue(suffix, out form)) form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
+            if (!DeclaredForms.TryGetValue(suffix, out form) && !LocalFormsI.TryGetValue(call.ServiceId, out form))
+                form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
+            string[] period = DeclaredPeriod(doc, call.Nsrsbh, form[1]);
             string pzxh = "10" + call.Lsh;
             string ybtse = Money(due);
             string answer = "<taxML>" + NsrxxVO(pzxh, call.Lsh, call.Djxh, DateTime.Now.ToString("yyyy-MM-dd"), form[0]) + "<lsh>" + call.Lsh + "</lsh><pzxh>" + pzxh + "</pzxh><yzpzxh>" + pzxh
@@ -586,14 +587,17 @@ namespace TaxBureau
             return doc;
         }
 
-        /// <summary>the period a declaration names; without one, the month before the filing</summary>
-        private static string[] DeclaredPeriod(XmlDocument doc)
+        /// <summary>the period a declaration names; without one, the period of the taxpayer's registration of its tax item
+        /// that ends in the month before the filing, else that month</summary>
+        private string[] DeclaredPeriod(XmlDocument doc, string nsrsbh, string zsxm)
         {
             string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq"));
             string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz"));
             if (q.Length == 8 && z.Length == 8) return new[] { Dashed(q), Dashed(z) };
-            DateTime first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
-            return new[] { first.AddMonths(-1).ToString("yyyy-MM-dd"), first.AddDays(-1).ToString("yyyy-MM-dd") };
+            DateTime last = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddDays(-1);
+            DateTime[] sq = Sfzrd(nsrsbh, last).Where(r => zsxm != string.Empty && Attr(r, "zsxmDm") == zsxm).Select(r => Period(Attr(r, "nsqxDm"), last))
+                .FirstOrDefault(p => p != null) ?? new[] { new DateTime(last.Year, last.Month, 1), last };
+            return new[] { sq[0].ToString("yyyy-MM-dd"), sq[1].ToString("yyyy-MM-dd") };
         }
 
         /// <summary>

@@ -34,10 +34,7 @@ namespace TaxBureau
         [Service("SJJZ.SB.SAVESYTBSYJSB.Submit")]
         private string SubmitLocalReturn(Call call)
         {
-            string answer = SubmitDeclaration(call);
-            string[] form = LocalFormsI[call.ServiceId];
-            Mark(FindSubmission(call.Nsrsbh, call.Lsh), new Dictionary<string, string> { { "Yzpzzl", form[0] }, { "Zsxm", form[1] } });
-            return answer;
+            return SubmitDeclaration(call);
         }
 
         /// <summary>the taxpayer query of 代扣代缴, 车船税代收代缴 and 欠费申报 (XML: plcxnsrxxGrid of taxpayer numbers): the
