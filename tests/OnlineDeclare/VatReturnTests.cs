@@ -129,6 +129,29 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void SurchargeSheetOfTheGeneralReturnComputesItsTaxAndSaves()
+        {
+            AddCompany(1);
+            UiRun ui = Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                // a click on the tab, then its activation, loads its layout into a sheet of its own
+                ((frmOD_ZZS_YB)form).bIsClickSheet = true;
+                Sheet(form, 119);
+                SheetView fj = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                // 登记类别 单位 and the registration cells the check asks for; 城维税: base and rate, 应纳税额 left to the sheet
+                fj.Cells[3, 17].Value = 0;
+                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                fj.Cells[10, 2].Text = "1000";
+                fj.Cells[10, 11].Text = "0.07";
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(70m, OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single().BQYNSE);
+        }
+
+        [Fact]
         public void SmallScaleReturnSavesReloadsAndIsDeclared()
         {
             AddCompany(2);
