@@ -102,7 +102,7 @@ namespace Pelbevio.eTax.Tests.ODModule
             sbqc.Load(FxXmlFileName.Sbqc);
             List<XmlNode> due = sbqc.GetElementsByTagName("sbqcGridlb").Cast<XmlNode>().ToList();
             Assert.Equal(new[] { "BDA0610606", "BDA0610744", "BDA0611033", "BDA0610100", "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790",
-                "BDA0610887", "BDA0610007", "BDA0610088", "BDA0610750", "BDA0610980", "BDA0610297", "BDA0610683", "BDA0610136", "BDA0610133" }, due.Select(q => q["yzpzzlDm"].InnerText));
+                "BDA0610887", "BDA0610007", "BDA0610088", "BDA0610750", "BDA0610980", "BDA0610297", "BDA0610683", "BDA0610136", "BDA0610133", "BDA0611054", "BDA0611055" }, due.Select(q => q["yzpzzlDm"].InnerText));
             Assert.All(due, q => Assert.Equal(OD_SB_Date.MonthStartString, q["skssqq"].InnerText));
         }
 
