@@ -74,6 +74,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     return BLLInstance.CreateTS_BB_BXX().GetModel(530).SZLB.ToString();
 				case "财务报表":
                     return BLLInstance.CreateTS_BB_BXX().GetModel(941).SZLB.ToString();
+                case "非税收入通用申报":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(30149).SZLB.ToString();
+                case "石油特别收益金申报":
+                    return BLLInstance.CreateTS_BB_BXX().GetModel(30710).SZLB.ToString();
                 // Unknown or missing names yield an empty string rather than an error, so callers
                 // must treat an empty result as "no category".
                 default:

@@ -228,6 +228,8 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[5, 15].Text = "150";
             }, s => s.Cells[5, 15].Text);
             Declared(ui, "150.00", shown, 30149);
+            // the declare dialog lists its report (getSZLB) and sends the saved lines, whose 应补退 the bureau answers
+            Assert.Equal(150m, BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=30149").Single().YBTSE);
         }
             [Fact]
         public void PensionArrearsReportIsSavedShownAgainAndDeclared()
