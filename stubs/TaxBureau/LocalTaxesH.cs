@@ -311,21 +311,28 @@ namespace TaxBureau
             string syuuid = FirstText(call.Content, "syuuid");
             StringBuilder sb = new StringBuilder("<taxML><ysxx>");
             foreach (XmlElement y in Tdys(call.Nsrsbh, syuuid))
-                sb.Append("<ysxxlb>" + Elements(new[] { "syuuid", syuuid }) + Elements(y, "ysuuid", "ystdmj", "dwse", "zspmDm", "tddjDm", "yxqq", "yxqz")
+                sb.Append("<ysxxlb>" + Elements(new[] { "syuuid", syuuid }) + Elements(y, "ysuuid", "ystdmj", "dwse", "zspmDm", "tddjDm", "yxqq", "yxqz", "yysuuid")
                     + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0" }) + "</ysxxlb>");
             return sb.Append("</ysxx></taxML>").ToString();
         }
 
-        /// <summary>保存土地应税信息 (ysxxVO/SBCxsTdsyysxxVO, by position as the 01687 form fills it: 6 面积, 7 ysuuid, 8 syuuid, 10 品目, 12 有效期起, 15 止, 18 税额, 19 等级), kept as Kind "tdys"</summary>
+        /// <summary>保存土地应税信息 (ysxxVO/SBCxsTdsyysxxVO, by position as the 01687 form fills it: 6 面积, 7 ysuuid, 8 syuuid, 10 品目, 12 有效期起, 15 止, 18 税额, 19 等级), kept as Kind "tdys";
+        /// a 变更 also sends the record it changes (tdysmxxxGridlb, its 有效期止 the day before bgrq), which is kept so ended, and the new
+        /// record, sent under the changed one's ysuuid, gets its own, in force from bgrq</summary>
         [Service("SJJZ.SB.BCTDYSXX.Submit")]
         private string SaveLandSource(Call call)
         {
-            XmlNode vo = ContentDoc(call.Content).SelectSingleNode("//SBCxsTdsyysxxVO") ?? ContentDoc(call.Content).SelectSingleNode("//tdysmxxxGridlb");
-            string[] v = vo == null ? new string[0] : vo.ChildNodes.OfType<XmlElement>().Select(e => e.InnerText.Trim()).ToArray();
+            XmlDocument doc = ContentDoc(call.Content);
+            Func<string, string[]> cells = path => doc.SelectSingleNode(path) == null ? new string[0] : doc.SelectSingleNode(path).ChildNodes.OfType<XmlElement>().Select(e => e.InnerText.Trim()).ToArray();
+            string[] v = cells("//SBCxsTdsyysxxVO"), o = cells("//tdysmxxxGridlb");
             if (v.Length < 20 || v[8] == string.Empty) { call.Error = "没有土地应税信息"; return null; }
-            string ysuuid = v[7] != string.Empty ? v[7] : "TY" + call.Lsh;
-            Dictionary<string, string> y = new Dictionary<string, string> { { "ysuuid", ysuuid }, { "syuuid", v[8] }, { "ystdmj", v[6] }, { "zspmDm", v[10] }, { "yxqq", v[12] },
-                { "yxqz", v[15] == string.Empty ? "9999-12-31" : v[15] }, { "dwse", v[18] }, { "tddjDm", v[19] } };
+            bool change = o.Length >= 20 && o[7] != string.Empty;
+            string ysuuid = v[7] != string.Empty && !(change && v[7] == o[7]) ? v[7] : "TY" + call.Lsh;
+            Func<string[], string, string, Dictionary<string, string>> item = (r, uuid, yxqq) => new Dictionary<string, string> { { "ysuuid", uuid }, { "syuuid", r[8] }, { "ystdmj", r[6] },
+                { "zspmDm", r[10] }, { "yxqq", yxqq }, { "yxqz", r[15] == string.Empty ? "9999-12-31" : r[15] }, { "dwse", r[18] }, { "tddjDm", r[19] } };
+            if (change) Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, string.Empty, null, item(o, o[7], o[12]));
+            Dictionary<string, string> y = item(v, ysuuid, change ? FirstText(call.Content, "bgrq") : v[12]);
+            if (change) y["yysuuid"] = o[7];
             string answer = "<taxML>" + Elements(new[] { "ysuuid", ysuuid }) + "<returnMessage>保存成功</returnMessage></taxML>";
             Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, y);
             return answer;

@@ -287,7 +287,11 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Contains("frmOkMsg: 应税信息保存成功", ui.Messages);
-            Assert.Equal(650m, BLLInstance.CreateTS_CXS_TDSYYSXX().GetModelList("1=1").Single().ystdmj);
+            // the changed record ends the day before the first of next month, and a new one is in force from then
+            DateTime from = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
+            TS_CXS_TDSYYSXX[] ys = BLLInstance.CreateTS_CXS_TDSYYSXX().GetModelList("1=1").OrderBy(y => y.yxqq).ToArray();
+            Assert.Equal(new[] { "800 " + from.AddDays(-1).ToString("yyyy-MM-dd"), "650 " + from.ToString("yyyy-MM-dd") },
+                new[] { ys[0].ystdmj.ToString("0") + " " + ys[0].yxqz, ys[1].ystdmj.ToString("0") + " " + ys[1].yxqq });
         }
 
         [Fact]
