@@ -238,6 +238,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 if (PublicInfo.Sys_Comp.QYSDSNLB == "A")
                                 {
                                     //取得表之间的关系
+                                    IFCZ_LoadOD_XMLFileInfo(1440, sq);
                                     OD_SB_ExtractCheck.getXMLlist(this.XMLList);
 
                                     //检测小微企业是否已选择填写A107040

@@ -189,6 +189,25 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void OverdueDeclareWindowsAnnualCheckLoadsTheYearsReportListBeforeItReadsIt()
+        {
+            // 逾期申报's declare window with 年报 chosen loads the year's report list before its annual check reads it (it failed
+            // with 审核出错 and filed anyway): with none saved it names the unsaved must reports.
+            PublicInfo.AssemblyVersion = Pelbevio.eTax.BootModule.AssemblyInfo.AssemblyVersion;
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmOD_SB_DeclareYQ form = new frmOD_SB_DeclareYQ())
+                {
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
+                    form.Controls.Find("rbYear", true).OfType<RadioButton>().Single().Checked = true;
+                    form.tsbDeclare_Click(null, EventArgs.Empty);
+                }
+            }, 120000);
+            Assert.Contains("frmWarnMsg: 您有必报表没有保存,请保存后再申报！", ui.Messages);
+        }
+
+        [Fact]
         public void PrepaymentReturnASavesShowsAgainRefusesANegativeTaxAndItsRequestIsTaken()
         {
             UiRun ui = new UiRun();
