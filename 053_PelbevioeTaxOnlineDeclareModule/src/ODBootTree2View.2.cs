@@ -586,7 +586,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
 
 
             //分支机构年度申报
-            if(new OD_SB_Config().GetValue(EnumOD_SB_Config.非正常户表风云)=="Y")
+            if(new OD_SB_Config().GetValue(EnumOD_SB_Config.FZJGNB_SQBZ)=="Y")
             {
                 FxSbqcxx fxO15 = new FxSbqcxx();  
                 // ZspmDm holds the form code here as well.

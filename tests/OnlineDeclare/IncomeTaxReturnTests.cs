@@ -189,6 +189,16 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void FilingListCarriesTheBranchOfficesAnnualReturnOnceTheExtractionFoundItDue()
+        {
+            // 提取's 分支机构年报 step marks the return due when the bureau answers its opening figures; the tree lists it.
+            new OD_SB_Config().SetValue(EnumOD_SB_Config.FZJGNB_SQBZ, "Y");
+            new UiRun().Run(() => { using (var tree = new Pelbevio.eTax.OnlineDeclareModule.ODBootTree2View()) tree.ConstructFxQingce(); });
+            Assert.Contains(FxObjTemp.pubFxSbqcxx, q => q.YzpzzlDm == "BDA0611039");
+            FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+        }
+
+        [Fact]
         public void OverdueDeclareWindowsAnnualCheckLoadsTheYearsReportListBeforeItReadsIt()
         {
             // 逾期申报's declare window with 年报 chosen loads the year's report list before its annual check reads it (it failed
