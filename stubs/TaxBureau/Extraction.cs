@@ -180,6 +180,10 @@ namespace TaxBureau
                         "yjfs", Attr(qcs, "yjfs") == string.Empty ? "1" : Attr(qcs, "yjfs"), "sbqylx", q("sbqylx"), "yqsbBz", "N", "yqsbMes", "", "mbksKxgBz", "N",
                         "synXclEjFzjg", "N", "tsnsrlxDm", "" }) + "<fzjgxxGrid/></sbQysdsczzsyjdsbqtxxVO><sqsbxxVO>"
                         + Elements(new[] { "tdywjsdynssdeLj", "0", "tdywyjzsdseLj", "0", "sfsyxxwlqy", "N" }) + "</sqsbxxVO></taxML>";
+                case "SJJZ.SB.sbInit.Qysds2018YJNdB":
+                    // the B return's assessed levy (征收方式, 应税所得率), its prepaid tax and prepayment kind, from its Qcs
+                    return "<taxML><sbQysdshdzsyjdndsbqtxxVO>" + Elements(new[] { "zsfsDm", Attr(qcs, "zsfsDm"), "yssdl", q("yssdl"), "nhdsdse", q("nhdsdse"), "sqyjje", q("sqyjje") })
+                        + "</sbQysdshdzsyjdndsbqtxxVO><sbQysdsczzsyjdsbqtxxVO>" + Elements(qcs, "yjfsDm") + "</sbQysdsczzsyjdsbqtxxVO></taxML>";
                 case "SJJZ.SB.sbInit.XfsJjjj":
                     return "<taxML><xfszbqcsGrid><xfszbqcsGridlb>" + Elements(new[] { "ewbhxh", "03", "qcwjse", q("qcwjse"), "bqjnqqynse", q("bqjnqqynse"), "bqyjse", q("bqyjse") })
                         + "</xfszbqcsGridlb></xfszbqcsGrid></taxML>";
