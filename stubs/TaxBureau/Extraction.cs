@@ -64,14 +64,15 @@ namespace TaxBureau
             return "<taxML><sfzrdxx>" + SfzrdRows(djxx, Sfzrd(call.Nsrsbh, DateTime.Today)) + "</sfzrdxx></taxML>";
         }
 
-        /// <summary>税费种认定信息 (local side): the local registrations in force, as sfzrdxx (the extraction) and sfzrdCxxx (the registration forms)</summary>
+        /// <summary>税费种认定信息: the local registrations in force as sfzrdxx (the local extraction), all registrations in
+        /// force as sfzrdCxxx (the forms that look for their VAT items: 代开增值税发票, 文化事业建设费)</summary>
         [Service("C00.SB.YBSB.sfzrdxxcx")]
         private string SfzrdxxcxDs(Call call)
         {
             XmlElement djxx = Djxx(call.Nsrsbh);
             if (djxx == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的税费种认定信息"; return null; }
-            string rows = SfzrdRows(djxx, Sfzrd(call.Nsrsbh, DateTime.Today).Where(r => Attr(r, "gdslxDm") == "2"));
-            return "<taxML><sfzrdxx>" + rows + "</sfzrdxx><sfzrdCxxx>" + rows + "</sfzrdCxxx></taxML>";
+            List<XmlElement> all = Sfzrd(call.Nsrsbh, DateTime.Today).ToList();
+            return "<taxML><sfzrdxx>" + SfzrdRows(djxx, all.Where(r => Attr(r, "gdslxDm") == "2")) + "</sfzrdxx><sfzrdCxxx>" + SfzrdRows(djxx, all) + "</sfzrdCxxx></taxML>";
         }
 
         /// <summary>应申报信息: the local registrations whose period ends in the month before the year/month asked (declared in that month)</summary>
