@@ -120,10 +120,13 @@ namespace TaxBureau
             return "<taxML><sbqkGrid>" + bq + "</sbqkGrid><sbxxList>" + sb + "</sbxxList>" + PastReturn(rows.LastOrDefault(s => ItemOf(s) == "10101")) + "<lsh>" + call.Lsh + "</lsh></taxML>";
         }
 
+        /// <summary>the shapes A-I of schedule 1's request rows: the columns (hex) of the schedule its cells from the third on hold</summary>
+        private static readonly string[] FlShapes = { "0123456789", "0123456789abcd", "89", "89abcd", "01234589", "01234589abcd", "248", "248abc", "01248" };
+
         /// <summary>
         /// 往期数据: the VAT return of a declaration as the history screen reads it: zb one column a column of the main
-        /// table (the first child a caption, then the lines), fb1 the rows of schedule 1, fb2 schedule 2's rows as
-        /// line, name, count, amount, tax; flzl the small-scale schedule's cells
+        /// table (the first child a caption, then the lines), fb1 schedule 1's lines as two heading cells and its 14
+        /// columns, fb2 schedule 2's rows as line, name, count, amount, tax; flzl the small-scale schedule's cells
         /// </summary>
         private static string PastReturn(XmlElement declaration)
         {
@@ -143,12 +146,30 @@ namespace TaxBureau
                 sb.Append("</zb>");
             }
             XmlNode fb1 = doc.SelectSingleNode("//*[local-name()='bqxsqkmxbGrid']");
-            if (fb1 != null) sb.Append("<fb1>" + fb1.InnerXml + "</fb1>");
+            if (fb1 != null)
+            {
+                // the 14 columns of each line in the order the history sheet takes them. The request (SB_PackData_ZZNew) holds
+                // the form's lines in its rows in order, the third moved to the last row, rows 2, 7 and 10 left empty; each
+                // row holds only the cells of its line, shaped A-I as in FlShapes
+                int[] order = { 0, 1, 22, 4, 5, 6, 7, 8, 9, 11, 12, 13, 14, 17, 18, 19, 20, 21, -1, 15, 16, 10, 3 };
+                const string shapes = "AB-BBCD-EF-EFFFFCDGHIHA";
+                sb.Append("<fb1>");
+                foreach (int g in order)
+                {
+                    string[] cells = Enumerable.Repeat(string.Empty, 14).ToArray();
+                    XmlNode row = g >= 0 && g < fb1.ChildNodes.Count && shapes[g] != '-' ? fb1.ChildNodes[g] : null;
+                    string shape = row == null ? string.Empty : FlShapes[shapes[g] - 'A'];
+                    for (int i = 0; i < shape.Length && i + 2 < row.ChildNodes.Count; i++) cells[Convert.ToInt32(shape.Substring(i, 1), 16)] = row.ChildNodes[i + 2].InnerText;
+                    sb.Append("<row><c0/><c1/>" + string.Concat(cells.Select(c => "<c>" + SecurityElement.Escape(c) + "</c>")) + "</row>");
+                }
+                sb.Append("</fb1>");
+            }
             XmlNode fb2 = doc.SelectSingleNode("//*[local-name()='zzssyyybnsr02_bqjxsemxb']/*[local-name()='bqjxsemxbGrid']");
             if (fb2 != null)
             {
                 sb.Append("<fb2>");
-                foreach (XmlNode row in fb2.ChildNodes)
+                // by line number (the 加计扣除 line, sent as line 37, last)
+                foreach (XmlNode row in fb2.ChildNodes.Cast<XmlNode>().OrderBy(r => int.Parse("0" + r.ChildNodes[0].InnerText)))
                 {
                     sb.Append("<row>");
                     foreach (int i in new[] { 0, 1, 4, 5, 6 }) sb.AppendFormat("<c{0}>{1}</c{0}>", i, SecurityElement.Escape(row.ChildNodes.Count > i ? row.ChildNodes[i].InnerText : string.Empty));
