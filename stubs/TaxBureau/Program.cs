@@ -8,7 +8,7 @@
 //  - the taxpayers it knows, their communication passwords, registration data, base data for
 //    extraction, CA certificate serials, the minimum client version, the customer-service
 //    directory and the notices are kept in its data file (TaxBureau.xml);
-//  - every submission is stored in <data file>.store.xml, and result, feedback and record
+//  - every submission is stored in <data file name>.store.xml, and result, feedback and record
 //    queries are answered from what was stored.
 // It is no licence or sign-in authority: a licence question is refused (HTTP 403), and a
 // taxpayer check (communication password + captcha, the CA handshake) passes only what the data
