@@ -174,11 +174,22 @@ namespace TaxBureau
                 "pkbz", "N" }) + Elements(y, "sl1") + "</czjzsymxbGridlb>";
         }
 
-        /// <summary>减免 of a 税源 (ysuuid): the taxpayer's data holds none</summary>
+        /// <summary>减免 of a 税源 (ysuuid): the jmxxGrid its last 土地应税信息 save (Kind "tdys") sent, a new one under ysuuid and its place; the taxpayer's data holds none</summary>
         [Service("SJJZ.SB.GETYSJMXX.Submit")]
         private string SourceReliefs(Call call)
         {
-            return "<taxML><jmxxList /></taxML>";
+            string ysuuid = FirstText(call.Content, "ysuuid");
+            XmlElement s = Submissions(call.Nsrsbh).LastOrDefault(e => Attr(e, "Kind") == "tdys" && Attr(e, "ysuuid") == ysuuid);
+            StringBuilder sb = new StringBuilder("<taxML><jmxxList>");
+            int n = 0;
+            if (s != null && Attr(s, "jmxzdmxx") != string.Empty)
+                foreach (XmlElement jm in ContentDoc(Text(s.SelectSingleNode("Request"))).SelectNodes("//jmxxGridlb").OfType<XmlElement>())
+                {
+                    n++;
+                    sb.Append("<jmxxlb>" + string.Concat(jm.ChildNodes.OfType<XmlElement>().Select(e => Elements(new[] { e.LocalName, e.LocalName == "ysuuid" ? ysuuid
+                        : e.LocalName == "uuid" && Text(e) == string.Empty ? ysuuid + "JM" + n : Text(e) }))) + "</jmxxlb>");
+                }
+            return sb.Append("</jmxxList></taxML>").ToString();
         }
 
         /// <summary>whether a 房产 or 土地 税源 (uuid) was declared: 1 when a declaration of its levy item names it, else 0</summary>
@@ -312,7 +323,7 @@ namespace TaxBureau
             StringBuilder sb = new StringBuilder("<taxML><ysxx>");
             foreach (XmlElement y in Tdys(call.Nsrsbh, syuuid))
                 sb.Append("<ysxxlb>" + Elements(new[] { "syuuid", syuuid }) + Elements(y, "ysuuid", "ystdmj", "dwse", "zspmDm", "tddjDm", "yxqq", "yxqz", "yysuuid")
-                    + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0" }) + "</ysxxlb>");
+                    + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", Attr(y, "jmxzdmxx"), "jmshj", Attr(y, "jmshj") == string.Empty ? "0" : Attr(y, "jmshj") }) + "</ysxxlb>");
             return sb.Append("</ysxx></taxML>").ToString();
         }
 
@@ -333,6 +344,8 @@ namespace TaxBureau
             if (change) Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, string.Empty, null, item(o, o[7], o[12]));
             Dictionary<string, string> y = item(v, ysuuid, change ? FirstText(call.Content, "bgrq") : v[12]);
             if (change) y["yysuuid"] = o[7];
+            y["jmxzdmxx"] = v[0];
+            y["jmshj"] = v[17];
             string answer = "<taxML>" + Elements(new[] { "ysuuid", ysuuid }) + "<returnMessage>保存成功</returnMessage></taxML>";
             Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, y);
             return answer;

@@ -272,6 +272,9 @@ namespace Pelbevio.eTax.Tests.TaxService
                 Click(f, "button1_Click");
                 sheet.Cells[3, 2].Text = DateTime.Today.ToString("yyyy-MM-dd");
                 sheet.Cells[1, 2].Text = "650";
+                sheet.Cells[6, 1].Text = "0010049901";
+                sheet.Cells[6, 2].Text = "100";
+                sheet.Cells[6, 3].Text = "1";
                 Click(f, "button_save_Click");
                 f.Close();
             }));
@@ -292,6 +295,9 @@ namespace Pelbevio.eTax.Tests.TaxService
             TS_CXS_TDSYYSXX[] ys = BLLInstance.CreateTS_CXS_TDSYYSXX().GetModelList("1=1").OrderBy(y => y.yxqq).ToArray();
             Assert.Equal(new[] { "800 " + from.AddDays(-1).ToString("yyyy-MM-dd"), "650 " + from.ToString("yyyy-MM-dd") },
                 new[] { ys[0].ystdmj.ToString("0") + " " + ys[0].yxqz, ys[1].ystdmj.ToString("0") + " " + ys[1].yxqq });
+            // the relief line goes to the bureau with the new record and comes back under it
+            TS_CXS_YSJMXZXX jm = BLLInstance.CreateTS_CXS_YSJMXZXX().GetModelList("1=1").Single();
+            Assert.Equal(new[] { "0010049901", "100", ys[1].ysuuid }, new[] { jm.ssjmxz_dm, jm.jmmj.Value.ToString("0"), jm.ysuuid });
         }
 
         [Fact]
