@@ -198,7 +198,7 @@ namespace Pelbevio.eTax.Tests.DataLayer
             Sql("insert into OD_BB_DM_Zspm(SL,ZSPMDM,ZSPMMC,ZSXMDM) values (0.06,'101016001','服务','10101')");
 
             var zspm = BLLInstance.CreateOD_BB_DM_Zspm();
-            Assert.Equal(2, zspm.GetModelListAll().Count);
+            Assert.Equal(2, zspm.GetModelListAll().FindAll(z => z.ZSXMDM == "10101").Count);
             Assert.Equal("服务", zspm.GetModelByDM("101016001").ZSPMMC);
             Assert.Equal(0.13m, zspm.GetModelByMC("货物").SL);
             Assert.Equal("101016001", zspm.GetModelMC("服务").ZSPMDM);

@@ -55,3 +55,4 @@ INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101130501','普通住宅','zspm
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('30149','非税收入通用申报','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('30710','石油特别收益金','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('301490100','非税收入通用申报','zspm');
+INSERT INTO OD_BB_DM_Zspm(SL,ZSPMDM,ZSPMMC,ZSXMDM) VALUES(NULL,'301490100','非税收入通用申报','30149');
