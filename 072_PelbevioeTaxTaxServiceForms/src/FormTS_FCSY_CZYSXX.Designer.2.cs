@@ -109,6 +109,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.fpSpread2_Sheet1.Cells[int.Parse(cell[0]), int.Parse(cell[1])].Locked = true;
             }
             for (int c = 0; c < 8; c++) this.fpSpread2_Sheet1.Columns[c].Width = c == 0 || c == 3 ? 130 : 95;
+            // [5,6] is the 减免税合计 the save sends as jmshj: the 月减免税额 of the relief rows 7 to 10, summed as the land dialog sums its own
+            this.fpSpread2_Sheet1.ReferenceStyle = FarPoint.Win.Spread.Model.ReferenceStyle.R1C1;
+            this.fpSpread2_Sheet1.Cells[5, 6].Formula = "R[2]C[-3]+R[3]C[-3]+R[4]C[-3]+R[5]C[-3]";
             // buttons
             this.button_new.Location = new System.Drawing.Point(392, 570);
             this.button_new.Name = "button_new";

@@ -170,8 +170,9 @@ namespace TaxBureau
         private static string LeaseRow(string fyxxuuid, XmlElement y)
         {
             return "<czjzsymxbGridlb>" + Elements(new[] { "fyxxuuid", fyxxuuid }) + Elements(y, "czsyuuid", "czfnsrsbh", "czfnsrmc", "czmj", "htzjzsr", "htydzlqq", "htydzlqz",
-                "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0", "yczsyuuid", "", "zspmDm", "101100800",
-                "pkbz", "N" }) + Elements(y, "sl1") + "</czjzsymxbGridlb>";
+                "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", Attr(y, "jmxzdmxx"), "jmshj", Attr(y, "jmshj") == string.Empty ? "0"
+                : Attr(y, "jmshj"), "yczsyuuid", "", "zspmDm", "101100800", "pkbz", "N" }) + Elements(y, "sl1") + "<fcsjmxxGrid>" + SentReliefs(y, "fcsjmxxGridlb", Attr(y, "czsyuuid"), "fcsjmxxGridlb")
+                + "</fcsjmxxGrid></czjzsymxbGridlb>";
         }
 
         /// <summary>减免 of a 税源 (ysuuid): the jmxxGrid its last 土地应税信息 save (Kind "tdys") sent, a new one under ysuuid and its place; the taxpayer's data holds none</summary>
@@ -180,16 +181,21 @@ namespace TaxBureau
         {
             string ysuuid = FirstText(call.Content, "ysuuid");
             XmlElement s = Submissions(call.Nsrsbh).LastOrDefault(e => Attr(e, "Kind") == "tdys" && Attr(e, "ysuuid") == ysuuid);
-            StringBuilder sb = new StringBuilder("<taxML><jmxxList>");
+            return "<taxML><jmxxList>" + (s != null && Attr(s, "jmxzdmxx") != string.Empty ? SentReliefs(s, "jmxxGridlb", ysuuid, "jmxxlb") : string.Empty) + "</jmxxList></taxML>";
+        }
+
+        /// <summary>the 减免 entries a stored 税源 save sent, by name, each under ysuuid and its uuid (a new one gets ysuuid and its place)</summary>
+        private static string SentReliefs(XmlElement s, string entry, string ysuuid, string row)
+        {
+            StringBuilder sb = new StringBuilder();
             int n = 0;
-            if (s != null && Attr(s, "jmxzdmxx") != string.Empty)
-                foreach (XmlElement jm in ContentDoc(Text(s.SelectSingleNode("Request"))).SelectNodes("//jmxxGridlb").OfType<XmlElement>())
-                {
-                    n++;
-                    sb.Append("<jmxxlb>" + string.Concat(jm.ChildNodes.OfType<XmlElement>().Select(e => Elements(new[] { e.LocalName, e.LocalName == "ysuuid" ? ysuuid
-                        : e.LocalName == "uuid" && Text(e) == string.Empty ? ysuuid + "JM" + n : Text(e) }))) + "</jmxxlb>");
-                }
-            return sb.Append("</jmxxList></taxML>").ToString();
+            foreach (XmlElement jm in ContentDoc(Text(s.SelectSingleNode("Request"))).SelectNodes("//" + entry).OfType<XmlElement>())
+            {
+                n++;
+                sb.Append("<" + row + ">" + string.Concat(jm.ChildNodes.OfType<XmlElement>().Select(e => Elements(new[] { e.LocalName, e.LocalName == "ysuuid" ? ysuuid
+                    : e.LocalName == "uuid" && Text(e) == string.Empty ? ysuuid + "JM" + n : Text(e) }))) + "</" + row + ">");
+            }
+            return sb.ToString();
         }
 
         /// <summary>whether a 房产 or 土地 税源 (uuid) was declared: 1 when a declaration of its levy item names it, else 0</summary>
@@ -241,6 +247,8 @@ namespace TaxBureau
             for (int i = 2; i < names.Length && i < v.Length; i++) y[names[i]] = v[i];
             y["yxqq"] = y.ContainsKey("sbzjsszlqq") ? y["sbzjsszlqq"] : "";
             y["yxqz"] = y.ContainsKey("sbzjsszlqz") ? y["sbzjsszlqz"] : "";
+            y["jmxzdmxx"] = v.Length > 20 ? v[19] : "";
+            y["jmshj"] = v.Length > 20 ? v[20] : "";
             Store("czsy", call.Nsrsbh, call.ServiceId, call.Content, "<taxML><returnMessage>保存成功</returnMessage></taxML>", call.Lsh, y);
             return "<taxML><czjzsymxbGrid>" + string.Concat(Fcsy(call.Nsrsbh, y["fyxxuuid"], "Czsy").Where(s => Attr(s, "czsyuuid") == uuid).Select(s => LeaseRow(y["fyxxuuid"], s)))
                 + "</czjzsymxbGrid></taxML>";
