@@ -170,15 +170,32 @@ namespace TaxBureau
         private static string LeaseRow(string fyxxuuid, XmlElement y)
         {
             return "<czjzsymxbGridlb>" + Elements(new[] { "fyxxuuid", fyxxuuid }) + Elements(y, "czsyuuid", "czfnsrsbh", "czfnsrmc", "czmj", "htzjzsr", "htydzlqq", "htydzlqz",
-                "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0", "yczsyuuid", "", "zspmDm", "101100800",
-                "pkbz", "N" }) + Elements(y, "sl1") + "</czjzsymxbGridlb>";
+                "sbzjsr", "sbzjsszlqq", "sbzjsszlqz", "yxqq", "yxqz") + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", Attr(y, "jmxzdmxx"), "jmshj", Attr(y, "jmshj") == string.Empty ? "0"
+                : Attr(y, "jmshj"), "yczsyuuid", "", "zspmDm", "101100800", "pkbz", "N" }) + Elements(y, "sl1") + "<fcsjmxxGrid>" + SentReliefs(y, "fcsjmxxGridlb", Attr(y, "czsyuuid"), "fcsjmxxGridlb")
+                + "</fcsjmxxGrid></czjzsymxbGridlb>";
         }
 
-        /// <summary>减免 of a 税源 (ysuuid): the taxpayer's data holds none</summary>
+        /// <summary>减免 of a 税源 (ysuuid): the jmxxGrid its last 土地应税信息 save (Kind "tdys") sent, a new one under ysuuid and its place; the taxpayer's data holds none</summary>
         [Service("SJJZ.SB.GETYSJMXX.Submit")]
         private string SourceReliefs(Call call)
         {
-            return "<taxML><jmxxList /></taxML>";
+            string ysuuid = FirstText(call.Content, "ysuuid");
+            XmlElement s = Submissions(call.Nsrsbh).LastOrDefault(e => Attr(e, "Kind") == "tdys" && Attr(e, "ysuuid") == ysuuid);
+            return "<taxML><jmxxList>" + (s != null && Attr(s, "jmxzdmxx") != string.Empty ? SentReliefs(s, "jmxxGridlb", ysuuid, "jmxxlb") : string.Empty) + "</jmxxList></taxML>";
+        }
+
+        /// <summary>the 减免 entries a stored 税源 save sent, by name, each under ysuuid and its uuid (a new one gets ysuuid and its place)</summary>
+        private static string SentReliefs(XmlElement s, string entry, string ysuuid, string row)
+        {
+            StringBuilder sb = new StringBuilder();
+            int n = 0;
+            foreach (XmlElement jm in ContentDoc(Text(s.SelectSingleNode("Request"))).SelectNodes("//" + entry).OfType<XmlElement>())
+            {
+                n++;
+                sb.Append("<" + row + ">" + string.Concat(jm.ChildNodes.OfType<XmlElement>().Select(e => Elements(new[] { e.LocalName, e.LocalName == "ysuuid" ? ysuuid
+                    : e.LocalName == "uuid" && Text(e) == string.Empty ? ysuuid + "JM" + n : Text(e) }))) + "</" + row + ">");
+            }
+            return sb.ToString();
         }
 
         /// <summary>whether a 房产 or 土地 税源 (uuid) was declared: 1 when a declaration of its levy item names it, else 0</summary>
@@ -230,6 +247,8 @@ namespace TaxBureau
             for (int i = 2; i < names.Length && i < v.Length; i++) y[names[i]] = v[i];
             y["yxqq"] = y.ContainsKey("sbzjsszlqq") ? y["sbzjsszlqq"] : "";
             y["yxqz"] = y.ContainsKey("sbzjsszlqz") ? y["sbzjsszlqz"] : "";
+            y["jmxzdmxx"] = v.Length > 20 ? v[19] : "";
+            y["jmshj"] = v.Length > 20 ? v[20] : "";
             Store("czsy", call.Nsrsbh, call.ServiceId, call.Content, "<taxML><returnMessage>保存成功</returnMessage></taxML>", call.Lsh, y);
             return "<taxML><czjzsymxbGrid>" + string.Concat(Fcsy(call.Nsrsbh, y["fyxxuuid"], "Czsy").Where(s => Attr(s, "czsyuuid") == uuid).Select(s => LeaseRow(y["fyxxuuid"], s)))
                 + "</czjzsymxbGrid></taxML>";
@@ -312,7 +331,7 @@ namespace TaxBureau
             StringBuilder sb = new StringBuilder("<taxML><ysxx>");
             foreach (XmlElement y in Tdys(call.Nsrsbh, syuuid))
                 sb.Append("<ysxxlb>" + Elements(new[] { "syuuid", syuuid }) + Elements(y, "ysuuid", "ystdmj", "dwse", "zspmDm", "tddjDm", "yxqq", "yxqz", "yysuuid")
-                    + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", "", "jmshj", "0" }) + "</ysxxlb>");
+                    + Elements(new[] { "yxbz", "Y", "bgbm", "1", "jmxzdmxx", Attr(y, "jmxzdmxx"), "jmshj", Attr(y, "jmshj") == string.Empty ? "0" : Attr(y, "jmshj") }) + "</ysxxlb>");
             return sb.Append("</ysxx></taxML>").ToString();
         }
 
@@ -333,6 +352,8 @@ namespace TaxBureau
             if (change) Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, string.Empty, null, item(o, o[7], o[12]));
             Dictionary<string, string> y = item(v, ysuuid, change ? FirstText(call.Content, "bgrq") : v[12]);
             if (change) y["yysuuid"] = o[7];
+            y["jmxzdmxx"] = v[0];
+            y["jmshj"] = v[17];
             string answer = "<taxML>" + Elements(new[] { "ysuuid", ysuuid }) + "<returnMessage>保存成功</returnMessage></taxML>";
             Store("tdys", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, y);
             return answer;
