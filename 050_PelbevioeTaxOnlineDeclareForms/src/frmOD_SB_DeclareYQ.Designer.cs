@@ -157,6 +157,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.dgvBXX.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvBXX.Name = "dgvBXX";
             this.dgvBXX.ReadOnly = true;
+            this.dgvBXX.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dgvBXX_DataBindingComplete);
             this.colOrderNo.DataPropertyName = "OrderNo";
             this.colOrderNo.HeaderText = "序号";
             this.colOrderNo.Name = "colOrderNo";

@@ -198,6 +198,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
+        /// 报表列不绑定属性：每次绑定后按行填入报表的简称与名称（同 frmOD_SB_DeclareEx）
+        /// </summary>
+        private void dgvBXX_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            foreach (DataGridViewRow row in dgvBXX.Rows)
+            {
+                OD_BB_BXX bxx = ((OD_SB_SBReport)row.DataBoundItem).OD_BB_BXX;
+                row.Cells[colOD_BB_BXXBSM.Name].Value = string.Format("{0}({1})", bxx.BJC, bxx.BSM);
+            }
+        }
+
+        /// <summary>
         /// 本纳税人表 BDH、所属期 strSQ 的表头；没有时新建一条再读回（同 frmOD_SB_Declare）
         /// </summary>
         public OD_BB_BSY GetBsy(string strSQ, int BDH)

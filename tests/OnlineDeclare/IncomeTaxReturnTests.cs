@@ -202,9 +202,10 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         public void OverdueDeclareWindowsAnnualCheckLoadsTheYearsReportListBeforeItReadsIt()
         {
             // 逾期申报's declare window with 年报 chosen loads the year's report list before its annual check reads it (it failed
-            // with 审核出错 and filed anyway): with none saved it names the unsaved must reports.
+            // with 审核出错 and filed anyway): with none saved it names the unsaved must reports, and its list shows each report's name.
             PublicInfo.AssemblyVersion = Pelbevio.eTax.BootModule.AssemblyInfo.AssemblyVersion;
             UiRun ui = new UiRun();
+            string name = null;
             ui.Run(() =>
             {
                 using (frmOD_SB_DeclareYQ form = new frmOD_SB_DeclareYQ())
@@ -212,9 +213,11 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
                     form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
                     form.Controls.Find("rbYear", true).OfType<RadioButton>().Single().Checked = true;
                     form.tsbDeclare_Click(null, EventArgs.Empty);
+                    name = (string)form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows[0].Cells[1].Value;
                 }
             }, 120000);
             Assert.Contains("frmWarnMsg: 您有必报表没有保存,请保存后再申报！", ui.Messages);
+            Assert.Equal("封面(企业所得税年度纳税申报表（A类）封面)", name);
         }
 
         [Fact]
