@@ -88,10 +88,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
 
         /// <summary>
         /// InitializeComponent must run before any toolbar, grid or spread control is touched,
-        /// since those fields are null until it creates them. The filing period strings are not set
-        /// here.
+        /// since those fields are null until it creates them. The sheets are kept under the
+        /// quarter's period strings, as frmOD_SD_A_YJ keeps its quarterly return and as the
+        /// overdue declare window looks for them.
         /// </summary>
         public frmOD_SD_A_YJYQ() {
+            pubSQ = OD_SB_Date.SeasonString;
+            pubSQL = OD_SB_Date.SeasonStringL;
+            pubSQP = OD_SB_Date.SeasonStringP;
+            pubSQLast = OD_SB_Date.SeasonStringLast;
+            pubSQSpanString = OD_SB_Date.SeasonSpanString;
+            pubMMOrSSInt = OD_SB_Date.SeasonSeasonInt;
+            pubDivde = 4m;
             InitializeComponent();
         }
     }
