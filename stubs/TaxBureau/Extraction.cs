@@ -174,6 +174,20 @@ namespace TaxBureau
                             "fcyjje", q("fcyjse"), "sqldsebnlj", "0", "ygzsfqybbBz", "N", "jjdjBz", "N" }) + "</sbZzsybnsrqtxxVO>");
                         return sb.Append("<sbZzsybnsrfbsanqcsxxGrid/><sbZzsybnsrfbsiqcsxxGrid/><sbZzsybnsrfbwuqcsxxGrid/></taxML>").ToString();
                     }
+                case "SJJZ.SB.sbInit.Zzsxgmnsr":
+                    {
+                        // the year-to-date lines 1-24 by position after two heading cells, row 1 goods and labour (Qcs hw1..hw24),
+                        // row 2 services (fw1..fw24); the registration kind; the goods/services flags (N where none) and 起征点
+                        StringBuilder sb = new StringBuilder("<taxML><zzsxgmnsrqcsxxGrid>");
+                        foreach (string lb in new[] { "hw", "fw" })
+                            sb.Append("<zzsxgmnsrqcsxxGridlb>" + Elements(new[] { "ewbhxh", lb == "hw" ? "1" : "2", "hmc", lb == "hw" ? "货物及劳务" : "服务、不动产和无形资产" })
+                                + string.Concat(Enumerable.Range(1, 24).Select(i => "<l" + i + ">" + q(lb + i) + "</l" + i + ">")) + "</zzsxgmnsrqcsxxGridlb>");
+                        return sb.Append("</zzsxgmnsrqcsxxGrid><sbZzsxgmnsrqtxxVO>" + Elements(new[] { "djzclxDm", Text(djxx["djzclxDm"]),
+                            "yshwlwBz", Attr(qcs, "yshwlwBz") == "Y" ? "Y" : "N", "ysfwBz", Attr(qcs, "ysfwBz") == "Y" ? "Y" : "N", "zzsqzd", q("zzsqzd") }) + "</sbZzsxgmnsrqtxxVO></taxML>").ToString();
+                    }
+                case "SJJZ.SB.XGMSDHHD.Commom":
+                    // 定期定额 核定: the assessed turnover and tax of the taxpayer's Qcs (zero where none)
+                    return "<taxML><hdxxVO>" + Elements(new[] { "hdjgBz", "0", "ynsjye", q("ynsjye"), "ynse", q("ynse") }) + "</hdxxVO></taxML>";
                 case "SJJZ.SB.sbInit.Qysds2018YjdA":
                     return "<taxML><sbQysdsczzsyjdsbqtxxVO>" + Elements(new[] { "zfjglb", "0", "kdsAndkxqFlag", "N", "jdftfzjgFlag", "N", "jdyjbl", "0", "jaqyYjze", "0",
                         "sqyjje", q("sqyjje"), "kyyjye", q("kyyjye"), "yyyjje", "0", "mbksehj", q("mbksehj"), "yjfsDm", Attr(qcs, "yjfsDm") == string.Empty ? "01" : Attr(qcs, "yjfsDm"),
