@@ -85,6 +85,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             int uiszdm = b.UISZDM;
             var comp = PublicInfo.Sys_Comp;
+            if (SZ == "增值税" && uiszdm == 11)
+            {
+                // the small-scale sheets frmOD_ZZS_XGM opens: SW1 01 leaves out 121, SZQC Y leaves out 130, any other SZQC 132
+                string sw1 = new OD_SB_Config().GetValue(EnumOD_SB_Config.SW1), szqc = new OD_SB_Config().GetValue(EnumOD_SB_Config.SZQC);
+                return comp.NSRLB != 1 && !(b.BDH == 121 && sw1 == "01" || b.BDH == 130 && szqc == "Y" || b.BDH == 132 && szqc != "Y");
+            }
             if (SZ == "增值税") return uiszdm == (comp.NSRLB == 1 ? 10 : 11);
             if (SZ != "所得税") return true;
             if (GetYJN() == EnumMonthSeasonYear.Year)

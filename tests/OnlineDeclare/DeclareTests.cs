@@ -85,6 +85,8 @@ namespace Pelbevio.eTax.Tests.ODDeclare
 
             Assert.NotEmpty(listed);
             Assert.All(listed, r => Assert.True(r.IsSaved || !r.IsMust));
+            // without SZQC the form opens no sheet 132, so the dialog does not ask for it
+            Assert.DoesNotContain(listed, r => r.OD_BB_BXX.BDH == 132);
             Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
             OD_SB_SBXX recorded = BLLInstance.CreateOD_SB_SBXX().GetModelList("SSSQ='" + sssq + "'").Single();
             Assert.Equal(1, recorded.SBBZ);
