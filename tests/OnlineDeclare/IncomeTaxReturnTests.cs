@@ -221,6 +221,17 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void OverdueReturnAKeepsItsSheetsUnderTheQuarterItsDeclareWindowLooksIn()
+        {
+            // 逾期申报's A form set no period: its sheets went under an empty one, and its declare window found none saved.
+            UiRun ui = new UiRun();
+            SaveAndReopen(ui, () => new frmOD_SD_A_YJYQ { SSSQStr = "2026-05-01", SSSZStr = "2026-05-31" }, 516, 3, 1, "按照实际利润额预缴", 4, 1, "一般企业",
+                7, 6, "100000", 8, 6, "80000", 30, 1, "是", 30, 3, "否", 31, 1, "否", 33, 1, "10", 33, 5, "10", 34, 1, "100", 34, 5, "100", 35, 1, "否", 35, 5, "是");
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.NotNull(BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 516, OD_SB_Date.SeasonString));
+        }
+
+        [Fact]
         public void PrepaymentReturnASavesShowsAgainRefusesANegativeTaxAndItsRequestIsTaken()
         {
             UiRun ui = new UiRun();
