@@ -116,8 +116,8 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         EX_SBLX = 991075,
         DY_990301_3_纳税期限 = 991076,
         消费税循环 = 消费税纳税期限,
-        教育费附加税率 = 991078,
-        地方教育附加税率 = 991079,
+        教育费附加税率 = 设置增值税附加公式3城市维护建设费,
+        地方教育附加税率 = 设置增值税附加公式1教育费附加,
         RHSBSJMS = 991080,
         小规模月申报纳税期限 = 991081,
         ToBeConfirmedA = 991082,
@@ -221,10 +221,11 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         设置城建维护税纳税人缴纳 = 991180,
         OD_SB_ZZSYJDate2 = 991181,
         企业联系人电话 = 991182,
-        城市建设维护税税率 = 991183,
+        城市建设维护税税率 = 设置增值税附加公式2地方教育费附加,
         增值税小规模纳税人定期定额自行申报表是否可调整 = 991184,
         // the surcharge rates the VAT surcharge sheet reads, as the extraction stores them by levy item: 101090101
-        // (城市维护建设税) under 公式2, 302030100 (教育费附加) under 公式3, 302160100 (地方教育附加) under 公式1
+        // (城市维护建设税) under 公式2, 302030100 (教育费附加) under 公式3, 302160100 (地方教育附加) under 公式1; the
+        // small-scale sheet reads them as 城市建设维护税税率, 教育费附加税率 and 地方教育附加税率
         城市维护建设税 = 设置增值税附加公式2地方教育费附加,
         教育费附加 = 设置增值税附加公式3城市维护建设费,
         地方教育费附加 = 设置增值税附加公式1教育费附加,

@@ -155,6 +155,7 @@ namespace Pelbevio.eTax.Tests.ODModule
         public void SmallScaleReturnSavesReloadsAndIsDeclared()
         {
             AddCompany(2);
+            string tax = null;
             UiRun ui = Open("BDA0610611", shown =>
             {
                 Form form = shown();
@@ -165,9 +166,15 @@ namespace Pelbevio.eTax.Tests.ODModule
                 zb.Cells[27, 4].Text = "6000";
                 zb.Cells[29, 4].Text = "6000";
                 ModuleShell.Call(form, "tsbSave_Click");
+                // 附加税费申报表: the 城维税 rate as the extraction stores it, its tax 7=5×6 on line 22's 6000
+                new OD_SB_Config().SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+                ((frmOD_ZZS_XGM)form).bIsClickSheet = true;
+                Sheet(form, 130);
+                tax = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet.Cells[10, 14].Text;
                 form.Close();
             });
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(420m, decimal.Parse(tax));
 
             string line1 = null;
             Open("BDA0610611", shown =>
