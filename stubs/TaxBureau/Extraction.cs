@@ -199,6 +199,9 @@ namespace TaxBureau
                     // the B return's assessed levy (征收方式, 应税所得率), its prepaid tax and prepayment kind, from its Qcs
                     return "<taxML><sbQysdshdzsyjdndsbqtxxVO>" + Elements(new[] { "zsfsDm", Attr(qcs, "zsfsDm"), "yssdl", q("yssdl"), "nhdsdse", q("nhdsdse"), "sqyjje", q("sqyjje") })
                         + "</sbQysdshdzsyjdndsbqtxxVO><sbQysdsczzsyjdsbqtxxVO>" + Elements(qcs, "yjfsDm") + "</sbQysdsczzsyjdsbqtxxVO></taxML>";
+                case "SJJZ.SB.sbInit.Qysds2018fzjgNd":
+                    // the branch office's prepaid tax of the year (sqyjje of its Qcs)
+                    return "<taxML><sbQysdsFzjgNdsbqtxxVO>" + Elements(new[] { "sqyjje", q("sqyjje") }) + "</sbQysdsFzjgNdsbqtxxVO></taxML>";
                 case "SJJZ.SB.sbInit.XfsJjjj":
                     return "<taxML><xfszbqcsGrid><xfszbqcsGridlb>" + Elements(new[] { "ewbhxh", "03", "qcwjse", q("qcwjse"), "bqjnqqynse", q("bqjnqqynse"), "bqyjse", q("bqyjse") })
                         + "</xfszbqcsGridlb></xfszbqcsGrid></taxML>";
