@@ -34,6 +34,7 @@ namespace TaxBureau
             { "Qysds2018YJNdB", new[] { "BDA0611038", "10104" } }, { "GzQysds2018YJNdB", new[] { "BDA0611038", "10104" } },
             { "Qysds2014NdA", new[] { "BDA0610994", "10104" } }, { "GzQysds2018NdA", new[] { "BDA0610994", "10104" } },
             { "Qysds2018fzjg", new[] { "BDA0611039", "10104" } }, { "Qyndglywwlbg", new[] { "BDA0610068", "10104" } },
+            { "Qysds2018fzjgNd", new[] { "BDA0611039", "10104" } },
             { "XfsCpy", new[] { "BDA0610738", "10102" } }, { "XfsXqc", new[] { "BDA0610091", "10102" } }, { "XfsYl", new[] { "BDA0610090", "10102" } },
             { "XfsJjjj", new[] { "BDA0610744", "10102" } }, { "XfsQt", new[] { "BDA0610109", "10102" } }, { "XfsDc", new[] { "BDA0610732", "10102" } },
             { "XfsTl", new[] { "BDA0610735", "10102" } }, { "XfsYlpf", new[] { "BDA0610017", "10102" } },
