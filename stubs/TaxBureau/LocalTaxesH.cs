@@ -28,16 +28,6 @@ namespace TaxBureau
             return sb.Append("</hdxxGrid></taxML>").ToString();
         }
 
-        /// <summary>营业税 (frmTS_YINGYS) declares under HXZG_SB_00008: stored as any declaration, with the form code of its
-        /// return (BDA0610088) and the tax item 营业税 (10103)</summary>
-        [Service("HXZG_SB_00008")]
-        private string SubmitBusinessTax(Call call)
-        {
-            string answer = SubmitDeclaration(call);
-            Mark(FindSubmission(call.Nsrsbh, call.Lsh), new Dictionary<string, string> { { "Yzpzzl", "BDA0610088" }, { "Zsxm", "10103" } });
-            return answer;
-        }
-
         #region 房源 and 宗地 (房产税, 城镇土地使用税)
 
         /// <summary>the order of the columns of a 房源 row (fwxxGrid, fyxxForm): the forms read 33 children by position</summary>

@@ -22,7 +22,9 @@ namespace TaxBureau
             { "SJJZ.SB.HBS.HBSSBBA.Submit", new[] { "BDA0610980", "10121" } },
             { "SJJZ.SB.HBS.HBSSBBB.Submit", new[] { "BDA0610986", "10121" } },
             { "SJJZ.SB.SAVEFSSRTYSB", new[] { "BDA0611054", "" } },
-            { "SJJZ.SB.SAVESYTBSYJSB.Submit", new[] { "BDA0611055", "30710" } }
+            { "SJJZ.SB.SAVESYTBSYJSB.Submit", new[] { "BDA0611055", "30710" } },
+            // 营业税 (frmTS_YINGYS, part H)
+            { "HXZG_SB_00008", new[] { "BDA0610088", "10103" } }
         };
 
         [Service("SJJZ.SB.sbSubmit.YanYs")]
@@ -32,6 +34,7 @@ namespace TaxBureau
         [Service("SJJZ.SB.HBS.HBSSBBB.Submit")]
         [Service("SJJZ.SB.SAVEFSSRTYSB")]
         [Service("SJJZ.SB.SAVESYTBSYJSB.Submit")]
+        [Service("HXZG_SB_00008")]
         private string SubmitLocalReturn(Call call)
         {
             return SubmitDeclaration(call);
