@@ -199,17 +199,18 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                                     continue;
                                 }
                             }
-                            // like the annual returns above, a record not of this month's or quarter's prepayment is no return of the list
-                            if (fsq.YzpzzlMc == null)
-                            {
-                                continue;
-                            }
                             break;
 
                         default:
                             break;
                     }
-                }            
+                }
+                // like the annual returns above, a record this list names no return for (a national declaration the
+                // feedback wrote back, a prepayment of neither this month nor this quarter) is no return of the list
+                if (fsq.YzpzzlMc == null || fsq.YzpzzlDm == null)
+                {
+                    continue;
+                }
 
                 string appdateTs = System.DateTime.Now.ToString("yyyy-MM-dd");
                 IList<TS_SFZRDXXB> listTsdjJw = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_SFZRDXXB().GetModelList("djxh='" + (PublicInfo.Sys_Comp.G3_djxh + "").Replace("'", "''") + "' and zsxm_dm = '10111' and nsqx_dm = '11' and zsdlfs_dm = '0' and yxbz = 'Y' and rdyxqq <= '" + appdateTs + "' and rdyxqz >= '" + appdateTs + "'");
