@@ -17,6 +17,12 @@ namespace Pelbevio.eTax.Common.Utility
             inForm.Dock = DockStyle.Fill;
             inPanel.Controls.Clear();
             inPanel.Controls.Add(inForm);
+            // the form closed by its own 退出/关闭 closes the view that hosts it, so that it leaves its workspace
+            inForm.FormClosed += delegate
+            {
+                if (inPanel.Parent is UserControl && !inPanel.Parent.IsDisposed)
+                    inPanel.Parent.Dispose();
+            };
             inForm.Show();
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
+using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Constants;
 
@@ -45,7 +46,8 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             foreach (object smartPart in workspace.SmartParts)
             {
                 Control view = smartPart as Control;
-                if (view != null && !view.IsDisposed)
+                // a report view is one that hosts a return (IFormState); the other screens of the session are none
+                if (view != null && !view.IsDisposed && view is IFormState)
                 {
                     lst.Add(view.Name);
                 }
