@@ -331,10 +331,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // there, or the click opens nothing.
                     if (declarationName == "增值税一般纳税人")
                     {
-                        frmOD_ZZS_YBYQ yq = new frmOD_ZZS_YBYQ();
-                        yq.SSSQStr = SSSQStr;
-                        yq.SSSZStr = SSSZStr;
-                        yq.ShowDialog();
+                        // the form, its declare window and the packer read, save and declare the period of
+                        // OD_SB_Date.MonthString: while it is open that is the overdue row's month
+                        string month = OD_SB_Date.MonthString;
+                        OD_SB_Date.MonthString = DateTime.Parse(SSSQStr).ToString("yyyy-M");
+                        try
+                        {
+                            frmOD_ZZS_YBYQ yq = new frmOD_ZZS_YBYQ();
+                            yq.SSSQStr = SSSQStr;
+                            yq.SSSZStr = SSSZStr;
+                            yq.ShowDialog();
+                        }
+                        finally { OD_SB_Date.MonthString = month; }
                     }
                     else if (declarationName == "所得税月季A")
                     {
