@@ -17,6 +17,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsbSearch = new System.Windows.Forms.ToolStripButton();
+            this.tsbKk = new System.Windows.Forms.ToolStripButton();
             this.tsbExit = new System.Windows.Forms.ToolStripButton();
             this.pnlTop = new System.Windows.Forms.Panel();
             this.lblQ = new System.Windows.Forms.Label();
@@ -34,6 +35,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.toolStrip1.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbSearch,
+            this.tsbKk,
             this.tsbExit});
             this.toolStrip1.Name = "toolStrip1";
             // 
@@ -43,6 +45,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.tsbSearch.Name = "tsbSearch";
             this.tsbSearch.Text = "查询";
             this.tsbSearch.Click += new System.EventHandler(this.tsbSearch_Click);
+            // 
+            // tsbKk
+            // 
+            this.tsbKk.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsbKk.Name = "tsbKk";
+            this.tsbKk.Text = "扣款";
+            this.tsbKk.Click += new System.EventHandler(this.tsbKk_Click);
             // 
             // tsbExit
             // 
@@ -96,6 +105,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             this.dgvJkqq.Name = "dgvJkqq";
             this.dgvJkqq.ReadOnly = true;
             this.dgvJkqq.RowHeadersVisible = false;
+            this.dgvJkqq.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             // 
             // frmOD_JK_Jkqq
             // 
@@ -116,6 +126,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton tsbSearch;
+        private System.Windows.Forms.ToolStripButton tsbKk;
         private System.Windows.Forms.ToolStripButton tsbExit;
         private System.Windows.Forms.Panel pnlTop;
         private System.Windows.Forms.Label lblQ;
