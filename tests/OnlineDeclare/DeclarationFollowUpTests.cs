@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.CtrlLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.Common.Http4J;
+using Pelbevio.eTax.OnlineDeclareModule;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.Model;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.OnlineVerify;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.ODFollowUp
+{
+    /// <summary>
+    /// 国税申报 after a declaration, against the stand-in bureau: the tree's 申报清册 once a feedback has written declarations
+    /// back, the guard of the base-data dialogs, 逾期申报's VAT return and 税费缴纳.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class DeclarationFollowUpTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public DeclarationFollowUpTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 1, HYDM = "6510", HYDMMX = "6510", FxDjxh = Djxh, G3_djxh = Djxh,
+                FxZgswjDm = "12301000000", G3_zgswjDm = "12301000000", G3_lrrDm = "12301000001", G3_nsrztDm = "03", ZGSWJG = "12301000000", OD_SB_SBFS = 1, CIsDefault = 1
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+            db.Dispose();
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        [Fact]
+        public void FilingListGroupOpensAndClosesAfterAFeedbackWroteANationalDeclarationBack()
+        {
+            // 下载申报反馈 writes back every declaration of the month, a national excise one too (the list names none for it)
+            DateTime q = DateTime.Parse(OD_SB_Date.MonthStartString), z = DateTime.Parse(OD_SB_Date.MonthEndString);
+            foreach (string[] d in new[] { new[] { "10102", "BDA0610744" }, new[] { "10109", "BDA0610678" } })
+                BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { NSRSBH = TaxBureauServer.Nsrsbh, ZSXM_DM = d[0], PZZL_DM = d[1], QSSQ = q, ZZSQ = z,
+                    SSSQ = OD_SB_Date.MonthString, SBRQ = DateTime.Now, LRRQ = DateTime.Now, CLTIMESTAMP = DateTime.Now, SBBZ = 1 });
+            List<string> buttons = null;
+            new UiRun().Run(() =>
+            {
+                using (ODBootTree2View tree = new ODBootTree2View())
+                {
+                    tree.ConstructFxQingce();
+                    tree.ConstructLeftTree();
+                    Label header = ModuleShell.All(tree).OfType<Label>().First(l => "1".Equals(l.Tag));
+                    Call(tree, "lblGp_Click", header, EventArgs.Empty);
+                    Call(tree, "lblGp_Click", header, EventArgs.Empty);
+                    buttons = header.Parent.Controls.OfType<ButtonEx>().Select(b => b.Text.Trim()).ToList();
+                }
+            });
+            Assert.Contains("附加税费", buttons);
+            Assert.Contains("增值税一般纳税人", buttons);
+        }
+
+        [Fact]
+        public void GuardCountsOpenReturnsOnlyAndAReturnClosedByItsFormLeavesTheWorkspace()
+        {
+            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new Sys_Comp { NSRSBH = "91230100000000004X", NSRMC = "国税申报测试企业", ZGSWJG = "12301000000", FxDjxh = "10112301000000000004", CIsDefault = 1, NSRLB = 1 });
+            List<int> counts = new List<int>();
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); } };
+            ModuleShell.Run(ui, shell =>
+            {
+                ODBootTree2View tree = (ODBootTree2View)shell.ClickToolbar("国税申报");
+                Action<string> click = cmd => { Call(tree, "BTN_COM_Click", ModuleShell.All(tree).OfType<ButtonEx>().First(b => cmd.Equals(b.Tag)), EventArgs.Empty); Application.DoEvents(); };
+                click("OD_JK_JkqqCmd");                      // 税费缴纳, no return
+                Call(ModuleShell.Hosted<frmOD_JK_Jkqq>((Control)shell.Workspace("RightWorkspace")), "tsbExit_Click", null, EventArgs.Empty); // its 退出
+                Application.DoEvents();
+                counts.Add(tree.GetViewShowed().Count);
+                click("OD_CXCKLXSDCmd");                     // a return
+                counts.Add(tree.GetViewShowed().Count);
+                ModuleShell.Hosted<frmOD_CXCKLXSD>((Control)shell.Workspace("RightWorkspace")).Close();
+                Application.DoEvents();
+                counts.Add(tree.GetViewShowed().Count);
+            });
+            Assert.Equal(new[] { 0, 1, 0 }, counts);
+        }
+
+        [Fact]
+        public void OverdueVatReturnReadsAndSavesTheListedPeriod()
+        {
+            string listedFrom = null, period = null;
+            UiRun ui = new UiRun
+            {
+                AskAnswer = DialogResult.Cancel,
+                OnOtherForm = f =>
+                {
+                    frmOD_ZZS_YBYQ opened = f as frmOD_ZZS_YBYQ;
+                    if (opened == null) return;
+                    period = (string)Call(opened, "GetSq");
+                    opened.BeginInvoke((Action)opened.Close);
+                }
+            };
+            ui.Run(() =>
+            {
+                using (OverdueDeclarationForm form = new OverdueDeclarationForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    int row = Enumerable.Range(0, sheet.RowCount).Single(r => r % 2 == 1 && sheet.Cells[r, 0].Text == "增值税一般纳税人");
+                    listedFrom = sheet.Cells[row, 3].Text;
+                    Call(form, "fpSpread1_CellClick", null, (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, row, 1, 0, 0, MouseButtons.Left, false, false }, null));
+                    form.Close();
+                }
+            });
+            Assert.Equal(DateTime.Parse(listedFrom).ToString("yyyy-M"), period);
+            Assert.NotEqual(OD_SB_Date.MonthString, period);
+        }
+
+        [Fact]
+        public void TaxPaymentPaysTheChosenDeclarationFromTheTickedAgreement()
+        {
+            Pelbevio.eTax.TaxService.ClassLib.DsResult declared = new Pelbevio.eTax.TaxService.ClassLib.DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", Pelbevio.eTax.TaxService.ClassLib.SB_CompressStr.Compress(
+                "<NewDataSet><TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1721.43</zzse><sl>0.07</sl><bqynse>120.50</bqynse><bqybse>120.50</bqybse></TS_CJS_20901001></NewDataSet>"));
+            Assert.True(declared.Flag, declared.Value);
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY> { new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", dssz = "1", gssz = "", dsqt = "", gsqt = "", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司" } });
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmOD_JK_Jkqq form = new frmOD_JK_Jkqq())
+                {
+                    form.Show();
+                    Call(form, "tsbSearch_Click", null, EventArgs.Empty);
+                    DataGridView grid = form.Controls.Find("dgvJkqq", true).OfType<DataGridView>().Single();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Last().Selected = true;
+                    Call(form, "tsbKk_Click", null, EventArgs.Empty);
+                }
+            });
+            Assert.Contains("frmOkMsg: 扣款成功！", ui.Messages);
+            FxResult unpaid = new FxSoap().Submit_Request("C00.JK.ZSJK.nsrwqjcx", JSoapService.Compress("<taxML><djxh>" + Djxh + "</djxh></taxML>"));
+            Assert.DoesNotContain("<ybtse>120.50</ybtse>", unpaid.Value);
+        }
+    }
+}
