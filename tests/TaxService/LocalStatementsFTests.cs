@@ -118,19 +118,19 @@ namespace Pelbevio.eTax.Tests.TaxService
         public void SmallEnterpriseSetSavesRefusesUnbalancedSheetAndIsDeclaredToTheBureau()
         {
             Company(1);
-            UiRun ui = SaveAndReopen(() => new frmTS_CW_XQY(), "资产负债表", new[] { 6, 2, 1000 }, new[] { 36, 2, 1000 }, new[] { 36, 6, 1000 });
+            UiRun ui = SaveAndReopen(() => new frmTS_CW_XQY(), "资产负债表", new[] { 6, 2, 1000 }, new[] { 6, 6, 1000 }, new[] { 36, 2, 1000 }, new[] { 36, 6, 1000 });
             // the declare dialog its 申报 button opens is answered with the dialog's own 申报 once it lists the set
             ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) DeclareWhenListed((frmTS_SB_Declare)f); };
             ui.Run(() => Open(() => new frmTS_CW_XQY(), f =>
             {
-                Sheet(f, "资产负债表").Cells[36, 6].Text = "999";
+                Sheet(f, "资产负债表").Cells[6, 6].Text = "999";
                 Invoke(f, "tsbSave_Click");
                 foreach (string name in new[] { "利润表", "现金流量表" })
                 {
                     Sheet(f, name);
                     Invoke(f, "tsbSave_Click");
                 }
-                Sheet(f, "资产负债表").Cells[36, 6].Text = "1000";
+                Sheet(f, "资产负债表").Cells[6, 6].Text = "1000";
                 Invoke(f, "tsbDeclare_Click");
             }));
 
