@@ -55,13 +55,15 @@ namespace TaxBureau
             return sb.Append("</sbqcGrid></taxML>").ToString();
         }
 
-        /// <summary>税费种认定信息 (national side): every registration in force</summary>
+        /// <summary>税费种认定信息 (national side): every registration in force, a row's children in the order FxOpr.GetZspmByZsxm
+        /// reads them by place (2 the 征收项目, 3 the 征收品目, 5 the end of the registration)</summary>
         [Service("SJJZ.RD.SFZRDXXCX.Commom")]
         private string Sfzrdxxcx(Call call)
         {
             XmlElement djxx = Djxx(call.Nsrsbh);
             if (djxx == null) { call.Error = "没有查询到纳税人" + call.Nsrsbh + "的税费种认定信息"; return null; }
-            return "<taxML><sfzrdxx>" + SfzrdRows(djxx, Sfzrd(call.Nsrsbh, DateTime.Today)) + "</sfzrdxx></taxML>";
+            return "<taxML><sfzrdxx>" + string.Concat(Sfzrd(call.Nsrsbh, DateTime.Today).Select(rd => "<sfzrdxxlb>" + Elements(new[] { "djxh", Text(djxx["djxh"]), "nsrsbh", call.Nsrsbh })
+                + Elements(rd, "zsxmDm", "zspmDm", "rdyxqq", "rdyxqz", "zsl", "nsqxDm") + "</sfzrdxxlb>")) + "</sfzrdxx></taxML>";
         }
 
         /// <summary>税费种认定信息: the local registrations in force as sfzrdxx (the local extraction), all registrations in

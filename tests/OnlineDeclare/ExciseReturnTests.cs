@@ -84,7 +84,7 @@ namespace Pelbevio.eTax.Tests.ODExcise
                 Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Xqc(), 220, 6, 5),
                 Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Yl(), 230, 6, 5),
                 Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Jy(), 240, 5, 4),
-                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Jjjj(), 250, 6, 5),
+                Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_Jjjj(), 250, 13, 3),
                 Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_DC(), 260, 6, 4),
                 Tuple.Create<Func<Form>, int, int, int>(() => new frmOD_Xfs_TL(), 270, 6, 4),
             };
