@@ -106,6 +106,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// 把税种本期的报表数据写成申报文件，返回文件路径；财务报表用GetXml构造的报表文档，
         /// 其他税种为所列报表已保存的数据
         /// </summary>
+        private static readonly string[] TotalsStored = { "TS_WHSYJSF_", "TS_TYSB_", "TS_YYS_" };
+
         private List<string> PackData(string SZ, string SSSQ)
         {
             List<string> lstPath = new List<string>();
@@ -122,7 +124,19 @@ namespace Pelbevio.eTax.TaxService.Forms
             else
             {
                 List<TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
+                // 耕地占用税's form stores its land lines under its report in a table of their own
+                if (bxxLst.Any(b => b.BDH == 21801001))
+                    bxxLst.Add(new TS_BB_BXX { BDH = 21801001, BMC = "TS_GDZYS_21801002" });
                 System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
+                // the forms of 文化事业建设费, 通用申报/残保金 and 营业税 store their 合计/总计 rows with the lines (文化事业建设费 its
+                // 合计 last, with no 征收品目): a declaration carries the lines only
+                foreach (System.Data.DataTable t in ds == null ? new System.Data.DataTable[0] : ds.Tables.Cast<System.Data.DataTable>().ToArray())
+                {
+                    if (!TotalsStored.Any(p => t.TableName.StartsWith(p))) continue;
+                    foreach (System.Data.DataRow r in t.Rows.Cast<System.Data.DataRow>().Where(r => r.ItemArray.Any(v => v is string && ("合计" == ((string)v).Trim() || "总计" == ((string)v).Trim()))
+                        || (t.TableName == "TS_WHSYJSF_22601001" && string.IsNullOrEmpty(r["zspm"] as string))).ToList())
+                        t.Rows.Remove(r);
+                }
                 doc = new XmlDocument();
                 doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
             }

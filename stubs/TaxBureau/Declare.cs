@@ -629,7 +629,7 @@ namespace TaxBureau
         /// </summary>
         private static decimal DeclaredAmount(XmlDocument doc)
         {
-            foreach (string name in new[] { "ybtse", "bqybtse", "ybtsehj", "bqybtsfe", "bqybse", "ybse", "ybtsfe", "bnybse" })
+            foreach (string name in new[] { "ybtse", "bqybtse", "ybtsehj", "bqybtsfe", "bqybse", "ybse", "ybtsfe", "bnybse", "ynse" })
             {
                 List<XmlNode> nodes = doc.SelectNodes("//*[translate(local-name(),'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='" + name + "']").Cast<XmlNode>()
                     .Where(n => !n.HasChildNodes || n.FirstChild is XmlText).ToList();

@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.TaxService
+{
+    /// <summary>
+    /// 地税申报's returns of two lines each: saved, declared through the declare dialog, and answered by the bureau with
+    /// the amount of exactly those lines (the bureau sums what it receives).
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class LocalReturnLinesTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public LocalReturnLinesTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
+                FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
+                G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三"
+            };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        private static void Call(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static SheetView Sheet(Form form, int bdh)
+        {
+            return form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+        }
+
+        /// <summary>the registration of a levy item and its 应申报 record for last month, as the extraction stores them</summary>
+        private static void Due(string zsxm, string zspm, string nsqx)
+        {
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, HY_DM, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '" + zsxm + "', '" + zspm + "', '" + nsqx + "', '0', 'Y', '1512', '2018-01-01', '9999-12-31')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '" + zsxm + "', '" + zspm + "', '" + nsqx + "', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '20261101', '20261130', '2026-12-15')");
+        }
+
+        /// <summary>opens the form, fills and saves it, declares it through the declare dialog; the bureau's amount as recorded</summary>
+        private static decimal Declared<T>(Func<T> open, int bdh, Action<T, SheetView> fill, int szlb) where T : Form
+        {
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+            ui.Run(() =>
+            {
+                using (T form = open())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    fill(form, Sheet(form, bdh));
+                    Call(form, "tsbSave_Click");
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            return BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=" + szlb).Single().YBTSE;
+        }
+
+        private static void Lines(SheetView s, int row, string[][] lines)
+        {
+            for (int r = 0; r < lines.Length; r++)
+                for (int c = 0; c < lines[r].Length; c++)
+                    if (lines[r][c] != null) s.Cells[row + r, c].Text = lines[r][c];
+        }
+
+        [Fact]
+        public void CulturalFeeDeclaresItsLinesWithoutTheTotalRow()
+        {
+            Due("30217", "302170100", "06");
+            Assert.Equal(450m, Declared(() => new frmTS_WHSYJSF(), 22601001, (f, s) =>
+            {
+                Call(f, "tsbAddLine_Click");
+                Lines(s, 5, new[] { new[] { "302170100", "10000", "3", "300", "0", "0", "300" }, new[] { "302170100", "5000", "3", "150", "0", "0", "150" } });
+            }, 10126));
+        }
+
+        [Fact]
+        public void FarmlandTaxAndDisabilityFundDeclareTheLinesTheySaved()
+        {
+            Due("10118", "101180102", "06");
+            Assert.Equal(30000m, Declared(() => new frmTS_GDZYS(), 21801001, (f, s) =>
+            {
+                s.Cells[6, 20].Text = "20261105";
+                s.Cells[7, 3].Text = "哈尔滨市道里区示例路1号";
+                s.Cells[7, 10].Value = "1";
+                s.Cells[7, 14].Value = "99";
+                Lines(s, 8, new[] { new[] { null, null, null, "100", null, null, null, null, null, null, "100", null, null, null, "否" } });
+                Call(f, "tsbAddLine_Click");
+                foreach (int r in new[] { 12, 13 }) s.Cells[r, 1].Value = "101180102";
+                Lines(s, 12, new[] { new[] { null, null, null, "1000", null, null, null, "20", "20000" }, new[] { null, null, null, "500", null, null, null, "20", "10000" } });
+                s.Cells[12, 19].Text = "20000";
+                s.Cells[13, 19].Text = "10000";
+            }, 10118));
+            Due("30218", "302180100", "11");
+            Assert.Equal(3000m, Declared(() => new frmTS_TYSB_CBJ(), 20001001, (f, s) =>
+            {
+                Lines(s, 5, new[] { new[] { null, null, null, null, "200000", null, null, null, null, "3000", null, null, "3000" } });
+                s.Cells[8, 3].Value = "201";
+                s.Cells[8, 9].Text = "230102198001010011";
+            }, 30218));
+        }
+    }
+}
