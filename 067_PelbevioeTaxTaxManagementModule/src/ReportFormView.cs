@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 税务事项费用办理
+    /// 税务师事务所变更登记
     /// </summary>
     [SmartPart]
     public partial class ReportFormView : UserControl, IReportFormView

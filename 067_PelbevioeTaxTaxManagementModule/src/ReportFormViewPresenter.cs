@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 税务事项费用办理
+    /// 税务师事务所变更登记
     /// </summary>
     public class ReportFormViewPresenter : Presenter<IReportFormView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("税务事项费用办理");
+            ChangeTitle("税务师事务所变更登记");
         }
 
         public override void OnCloseView()

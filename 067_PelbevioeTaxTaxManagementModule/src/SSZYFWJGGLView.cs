@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 税收专用发票管理
+    /// 涉税专业服务机构管理
     /// </summary>
     [SmartPart]
     public partial class SSZYFWJGGLView : UserControl, ISSZYFWJGGLView

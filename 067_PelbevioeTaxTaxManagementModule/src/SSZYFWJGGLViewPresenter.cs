@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 税收专用发票管理
+    /// 涉税专业服务机构管理
     /// </summary>
     public class SSZYFWJGGLViewPresenter : Presenter<ISSZYFWJGGLView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("税收专用发票管理");
+            ChangeTitle("涉税专业服务机构管理");
         }
 
         public override void OnCloseView()

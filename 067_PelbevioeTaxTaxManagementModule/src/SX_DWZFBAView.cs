@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 委托付款备案
+    /// 服务贸易等项目对外支付税务备案
     /// </summary>
     [SmartPart]
     public partial class SX_DWZFBAView : UserControl, ISX_DWZFBAView

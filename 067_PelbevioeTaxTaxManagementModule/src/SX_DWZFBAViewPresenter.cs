@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 委托付款备案
+    /// 服务贸易等项目对外支付税务备案
     /// </summary>
     public class SX_DWZFBAViewPresenter : Presenter<ISX_DWZFBAView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("委托付款备案");
+            ChangeTitle("服务贸易等项目对外支付税务备案");
         }
 
         public override void OnCloseView()

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨境投资非货币性资产交易递延纳税备案表
+    /// 开具红字增值税专用发票申请单
     /// </summary>
     [SmartPart]
     public partial class SX_KJHZFPView : UserControl, ISX_KJHZFPView

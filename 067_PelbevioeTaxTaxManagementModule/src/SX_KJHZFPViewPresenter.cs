@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨境投资非货币性资产交易递延纳税备案表
+    /// 开具红字增值税专用发票申请单
     /// </summary>
     public class SX_KJHZFPViewPresenter : Presenter<ISX_KJHZFPView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("跨境投资非货币性资产交易递延纳税备案表");
+            ChangeTitle("开具红字增值税专用发票申请单");
         }
 
         public override void OnCloseView()

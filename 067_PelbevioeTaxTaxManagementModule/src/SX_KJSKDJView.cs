@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨界税款登记
+    /// 扣缴税款登记
     /// </summary>
     [SmartPart]
     public partial class SX_KJSKDJView : UserControl, ISX_KJSKDJView

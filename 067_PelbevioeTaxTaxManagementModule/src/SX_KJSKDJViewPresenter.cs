@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨界税款登记
+    /// 扣缴税款登记
     /// </summary>
     public class SX_KJSKDJViewPresenter : Presenter<ISX_KJSKDJView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("跨界税款登记");
+            ChangeTitle("扣缴税款登记");
         }
 
         public override void OnCloseView()

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 一般纳税人迁移外部管理
+    /// 跨区域涉税事项报验登记
     /// </summary>
     [SmartPart]
     public partial class SX_KQYBYDJView : UserControl, ISX_KQYBYDJView

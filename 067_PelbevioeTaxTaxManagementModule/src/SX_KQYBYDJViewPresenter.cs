@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 一般纳税人迁移外部管理
+    /// 跨区域涉税事项报验登记
     /// </summary>
     public class SX_KQYBYDJViewPresenter : Presenter<ISX_KQYBYDJView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("一般纳税人迁移外部管理");
+            ChangeTitle("跨区域涉税事项报验登记");
         }
 
         public override void OnCloseView()

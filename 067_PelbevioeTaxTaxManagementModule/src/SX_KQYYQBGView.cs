@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨区域预遗迁报告
+    /// 跨区域涉税事项延期报告
     /// </summary>
     [SmartPart]
     public partial class SX_KQYYQBGView : UserControl, ISX_KQYYQBGView

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨区域预遗迁报告
+    /// 跨区域涉税事项延期报告
     /// </summary>
     public class SX_KQYYQBGViewPresenter : Presenter<ISX_KQYYQBGView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("跨区域预遗迁报告");
+            ChangeTitle("跨区域涉税事项延期报告");
         }
 
         public override void OnCloseView()

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 清算人持证变动报告
+    /// 欠税纳税人处置不动产或者大额资产报告
     /// </summary>
     [SmartPart]
     public partial class SX_QSRCZBDCDEZCBGView : UserControl, ISX_QSRCZBDCDEZCBGView

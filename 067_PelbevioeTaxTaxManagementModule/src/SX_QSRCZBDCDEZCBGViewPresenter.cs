@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 清算人持证变动报告
+    /// 欠税纳税人处置不动产或者大额资产报告
     /// </summary>
     public class SX_QSRCZBDCDEZCBGViewPresenter : Presenter<ISX_QSRCZBDCDEZCBGView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("清算人持证变动报告");
+            ChangeTitle("欠税纳税人处置不动产或者大额资产报告");
         }
 
         public override void OnCloseView()

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 出口退(抵)税
+    /// 入库减免退抵税申请
     /// </summary>
     [SmartPart]
     public partial class SX_RKJMTDSView : UserControl, IInboundReliefView

@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外商投资企业和外国企业所得税延长
+    /// 税务师事务所行政登记
     /// </summary>
     [SmartPart]
     public partial class SX_SWSWSDJView : UserControl, ISX_SWSWSDJView

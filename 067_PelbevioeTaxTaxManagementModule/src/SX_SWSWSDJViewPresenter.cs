@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外商投资企业和外国企业所得税延长
+    /// 税务师事务所行政登记
     /// </summary>
     public class SX_SWSWSDJViewPresenter : Presenter<ISX_SWSWSDJView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("外商投资企业和外国企业所得税延长");
+            ChangeTitle("税务师事务所行政登记");
         }
 
         public override void OnCloseView()

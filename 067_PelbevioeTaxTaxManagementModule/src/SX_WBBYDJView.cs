@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外部涉税信息登记表
+    /// 外埠纳税人经营地报验登记
     /// </summary>
     [SmartPart]
     public partial class SX_WBBYDJView : UserControl, ISX_WBBYDJView

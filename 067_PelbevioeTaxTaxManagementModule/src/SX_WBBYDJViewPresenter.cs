@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外部涉税信息登记表
+    /// 外埠纳税人经营地报验登记
     /// </summary>
     public class SX_WBBYDJViewPresenter : Presenter<ISX_WBBYDJView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("外部涉税信息登记表");
+            ChangeTitle("外埠纳税人经营地报验登记");
         }
 
         public override void OnCloseView()

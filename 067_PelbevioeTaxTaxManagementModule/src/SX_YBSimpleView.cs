@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 预报简易征收申请书
+    /// 一般纳税人选择简易办法征收备案
     /// </summary>
     [SmartPart]
     public partial class SX_YBSimpleView : UserControl, ISX_YBSimpleView

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 预报简易征收申请书
+    /// 一般纳税人选择简易办法征收备案
     /// </summary>
     public class SX_YBSimpleViewPresenter : Presenter<ISX_YBSimpleView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("预报简易征收申请书");
+            ChangeTitle("一般纳税人选择简易办法征收备案");
         }
 
         public override void OnCloseView()

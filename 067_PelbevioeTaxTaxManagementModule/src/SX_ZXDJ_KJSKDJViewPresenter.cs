@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 跨界税款登记
+    /// 注销扣缴税款登记
     /// </summary>
     public class SX_ZXDJ_KJSKDJViewPresenter : Presenter<ISX_ZXDJ_KJSKDJView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("跨界税款登记");
+            ChangeTitle("注销扣缴税款登记");
         }
 
         public override void OnCloseView()

@@ -175,7 +175,6 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode77,
             treeNode78,
             treeNode79,
-            treeNode80,
             treeNode81,
             treeNode82,
             treeNode83});
@@ -291,10 +290,10 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode6.Text = "外出经营申请";
             treeNode7.Name = "TM_TaxAddressRecordCmd";
             treeNode7.Tag = "TM_TaxAddressRecordCmd";
-            treeNode7.Text = "外部涉税人员信息登记";
+            treeNode7.Text = "外埠纳税人经营地报验登记";
             treeNode8.Name = "TM_TaxBusinessCancelCmd";
             treeNode8.Tag = "TM_TaxBusinessCancelCmd";
-            treeNode8.Text = "外出经营活动报验注销";
+            treeNode8.Text = "外出经营活动证明缴销";
             treeNode9.Name = "TM_TaxDestroyCmd";
             treeNode9.Tag = "TM_TaxDestroyCmd";
             treeNode9.Text = "税务登记证件缴销、校验欠税核销";
@@ -303,13 +302,13 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode10.Text = "文化事业建设费报告";
             treeNode11.Name = "TM_TaxYBSimpleCmd";
             treeNode11.Tag = "TM_TaxYBSimpleCmd";
-            treeNode11.Text = "预报简易征收申请书";
+            treeNode11.Text = "一般纳税人选择简易办法征收备案";
             treeNode12.Name = "TM_TaxCrossRegionalInspection";
             treeNode12.Tag = "TM_TaxCrossRegionalInspection";
-            treeNode12.Text = "一般纳税人迁移外部管理";
+            treeNode12.Text = "跨区域涉税事项报验登记";
             treeNode13.Name = "TM_TaxCrossregionaldelay";
             treeNode13.Tag = "TM_TaxCrossregionaldelay";
-            treeNode13.Text = "跨区域预遗迁报告";
+            treeNode13.Text = "跨区域涉税事项延期报告";
             treeNode14.Name = "TM_TaxTaxpayerCmd";
             treeNode14.Tag = "TM_TaxTaxpayerCmd";
             treeNode14.Text = "新管户纳税人递交资料";
@@ -324,7 +323,7 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode17.Text = "简并注销";
             treeNode18.Name = "TM_TaxDestroy_KjskdjCmd";
             treeNode18.Tag = "TM_TaxDestroy_KjskdjCmd";
-            treeNode18.Text = "跨界税款登记";
+            treeNode18.Text = "注销扣缴税款登记";
             treeNode19.Name = "TM_TaxCrossregionalCmd";
             treeNode19.Tag = "TM_TaxCrossregionalCmd";
             treeNode19.Text = "跨区域涉税事项报告";
@@ -344,7 +343,7 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode24.Text = "三方协议";
             treeNode25.Name = "TM_TaxQsrczbdcbg";
             treeNode25.Tag = "TM_TaxQsrczbdcbg";
-            treeNode25.Text = "清算人持证变动报告";
+            treeNode25.Text = "欠税纳税人处置不动产或者大额资产报告";
             treeNode26.Name = "TM_TaxreliefsCmd";
             treeNode26.Tag = "TM_TaxreliefsCmd";
             treeNode26.Text = "减免税备案";
@@ -359,16 +358,16 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode29.Text = "发票挂失";
             treeNode30.Name = "TM_Tax_KJHZFPCmd";
             treeNode30.Tag = "TM_Tax_KJHZFPCmd";
-            treeNode30.Text = "跨境投资非货币性资产交易递延纳税备案表";
+            treeNode30.Text = "开具红字增值税专用发票申请单";
             treeNode31.Name = "TM_Tax_SWSSWSDJCmd";
             treeNode31.Tag = "TM_Tax_SWSSWSDJCmd";
-            treeNode31.Text = "外商投资企业和外国企业所得税延长";
+            treeNode31.Text = "税务师事务所行政登记";
             treeNode32.Name = "TM_TaxVATinvoice";
             treeNode32.Tag = "TM_TaxVATinvoice";
             treeNode32.Text = "代开增值税发票";
             treeNode33.Name = "TM_TaxExternal_payment";
             treeNode33.Tag = "TM_TaxExternal_payment";
-            treeNode33.Text = "委托付款备案";
+            treeNode33.Text = "服务贸易等项目对外支付税务备案";
             treeNode34.Name = "TM_TaxWAQSBDKZZSCmd";
             treeNode34.Tag = "TM_TaxWAQSBDKZZSCmd";
             treeNode34.Text = "未按期申报抵扣增值税";
@@ -377,10 +376,10 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode35.Text = "企业所得税汇总纳税备案";
             treeNode36.Name = "TM_TaxRKJMTDSCmd";
             treeNode36.Tag = "TM_TaxRKJMTDSCmd";
-            treeNode36.Text = "出口退(抵)税";
+            treeNode36.Text = "入库减免退抵税申请";
             treeNode37.Name = "TM_TaxKJSKDJCmd";
             treeNode37.Tag = "TM_TaxKJSKDJCmd";
-            treeNode37.Text = "跨界税款登记";
+            treeNode37.Text = "扣缴税款登记";
             treeNode38.Name = "其他涉税事宜";
             treeNode38.Text = "其他涉税事宜";
             treeNode39.Name = "TM_ZHXXBG_YZYMDJXXQRCmd";
@@ -510,13 +509,13 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode80.Text = "文书证明开具";
             treeNode81.Name = "TM_ZMKJ_WSZMKJ_BGSCmd";
             treeNode81.Tag = "TM_ZMKJ_WSZMKJ_BGSCmd";
-            treeNode81.Text = "文书证明开具";
+            treeNode81.Text = "完税证明开具";
             treeNode82.Name = "TM_ZMKJ_WSZMBK_BGSCmd";
             treeNode82.Tag = "TM_ZMKJ_WSZMBK_BGSCmd";
             treeNode82.Text = "文书、证件补开";
             treeNode83.Name = "TM_ZMKJ_WSZMKJCYCmd";
             treeNode83.Tag = "TM_ZMKJ_WSZMKJCYCmd";
-            treeNode83.Text = "文书证明开具   表格";
+            treeNode83.Text = "完税证明信息";
             treeNode84.Name = "涉税证明开具";
             treeNode84.Text = "涉税证明开具";
             treeNode85.Name = "TM_SWXZXK_DNSRBNSDEDHZCmd";
@@ -545,7 +544,7 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode92.Text = "误收多缴退抵税";
             treeNode93.Name = "TM_YBTDSGL_RKJMTDSCmd";
             treeNode93.Tag = "TM_YBTDSGL_RKJMTDSCmd";
-            treeNode93.Text = "进出口退（抵）税";
+            treeNode93.Text = "入库减免退抵税申请";
             treeNode94.Name = "TM_YBTDSGL_HSQJJSDJTDSCmd";
             treeNode94.Tag = "TM_YBTDSGL_HSQJJSDJTDSCmd";
             treeNode94.Text = "汇算清缴结算多缴退抵税";
@@ -647,18 +646,18 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode126.Text = "其他";
             treeNode127.Name = "TS_DZSWJ_FCSYCmd";
             treeNode127.Tag = "TS_DZSWJ_FCSYCmd";
-            treeNode127.Text = "发布通知";
+            treeNode127.Text = "房源税源信息维护";
             treeNode128.Name = "TS_DZSWJ_TDSYCmd";
             treeNode128.Tag = "TS_DZSWJ_TDSYCmd";
-            treeNode128.Text = "推送通知";
+            treeNode128.Text = "土地税源信息维护";
             treeNode129.Name = "TS_DZSWJ_HBSYCmd";
             treeNode129.Tag = "TS_DZSWJ_HBSYCmd";
-            treeNode129.Text = "回避申报";
+            treeNode129.Text = "环保税采集";
             treeNode130.Name = "服务中心";
             treeNode130.Text = "服务中心";
             treeNode131.Name = "TM_CX_SWSWSBGCmd";
             treeNode131.Tag = "TM_CX_SWSWSBGCmd";
-            treeNode131.Text = "税务事项费用办理";
+            treeNode131.Text = "税务师事务所变更登记";
             treeNode132.Name = "TM_TaxNSRJMSBAXXCmd";
             treeNode132.Tag = "TM_TaxNSRJMSBAXXCmd";
             treeNode132.Text = "税收减免核准";
@@ -676,7 +675,7 @@ namespace Pelbevio.eTax.TaxManagementModule
             treeNode136.Text = "纠错检查";
             treeNode137.Name = "TM_SSZYFWJGGLCmd";
             treeNode137.Tag = "TM_SSZYFWJGGLCmd";
-            treeNode137.Text = "税收专用发票管理";
+            treeNode137.Text = "涉税专业服务机构管理";
             treeNode138.Name = "FP_NumericalCeilingApplyCmd";
             treeNode138.Tag = "FP_NumericalCeilingApplyCmd";
             treeNode138.Text = "数值限额申请";

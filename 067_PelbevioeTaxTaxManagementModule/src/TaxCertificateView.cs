@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 文书证明开具
+    /// 完税证明信息
     /// </summary>
     [SmartPart]
     public partial class TaxCertificateView : UserControl, ITaxCertificateView

@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 文书证明开具
+    /// 完税证明信息
     /// </summary>
     public class TaxCertificateViewPresenter : Presenter<ITaxCertificateView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("文书证明开具");
+            ChangeTitle("完税证明信息");
         }
 
         public override void OnCloseView()

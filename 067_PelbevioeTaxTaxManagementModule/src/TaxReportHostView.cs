@@ -8,7 +8,7 @@ using Pelbevio.eTax.TaxManagement.Forms;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外出经营活动注销
+    /// 外出经营活动证明缴销
     /// </summary>
     [SmartPart]
     public partial class TaxReportHostView : UserControl, ITaxReportHostView

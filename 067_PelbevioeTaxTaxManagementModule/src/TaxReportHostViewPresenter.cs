@@ -5,14 +5,14 @@ using Pelbevio.eTax.Infrastructure.Interface.Services;
 namespace Pelbevio.eTax.TaxManagementModule
 {
     /// <summary>
-    /// 外出经营活动注销
+    /// 外出经营活动证明缴销
     /// </summary>
     public class TaxReportHostViewPresenter : Presenter<ITaxReportHostView>
     {
         public override void OnViewReady()
         {
             base.OnViewReady();
-            ChangeTitle("外出经营活动注销");
+            ChangeTitle("外出经营活动证明缴销");
         }
 
         public override void OnCloseView()
