@@ -210,6 +210,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 activeSheet.Cells[j + 5, 5].Text = this.ReductionItems[j].sphm;
                 activeSheet.Cells[j + 5, 6].Text = this.ReductionItems[j].sjje;
             }
+            // 合计 and 申请金额合计 over every item row, and the 申请日期, as the confirm form (frmSX_RKJMTDS_MX) shows them
+            activeSheet.Cells[activeSheet.RowCount - 4, 6].Formula = "SUM(G6:G" + (activeSheet.RowCount - 4).ToString() + ")";
+            activeSheet.Cells[activeSheet.RowCount - 3, 2].Formula = "SUM(G6:G" + (activeSheet.RowCount - 4).ToString() + ")";
+            activeSheet.Cells[activeSheet.RowCount - 1, 5].Text = DateTime.Now.ToString("yyyy-MM-dd");
         }
         /// <summary>
         /// Fills the withholding registration. Company data comes from Sys_Comp, and the tax-office
@@ -344,7 +348,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
         /// <summary>
         /// Fills the red-invoice request. Cells on rows 1 and 2 in columns 3 and 7 hold the two
-        /// parties' identification numbers and names. Item i goes to row i + 5.
+        /// parties' names and identification numbers (销售方 left, 购买方 right, as the confirm form fills them). Item i goes to row i + 5.
         /// </summary>
         private void FillRedInvoiceReceipt()
         {
@@ -353,10 +357,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《红字增值税专用发票开具》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
             string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\FP", "SSSX_KJHZFP_MX.xml");
             this.fpSpread1.Open(text);
-            this.fpSpread1.ActiveSheet.Cells[1, 3].Text = this.RedInvoiceHeaders[0].nsrsbh;
-            this.fpSpread1.ActiveSheet.Cells[2, 3].Text = this.RedInvoiceHeaders[0].nsrmc;
-            this.fpSpread1.ActiveSheet.Cells[1, 7].Text = this.RedInvoiceHeaders[0].nsrsbh1;
-            this.fpSpread1.ActiveSheet.Cells[2, 7].Text = this.RedInvoiceHeaders[0].nsrmc1;
+            this.fpSpread1.ActiveSheet.Cells[1, 3].Text = this.RedInvoiceHeaders[0].nsrmc;
+            this.fpSpread1.ActiveSheet.Cells[2, 3].Text = this.RedInvoiceHeaders[0].nsrsbh;
+            this.fpSpread1.ActiveSheet.Cells[1, 7].Text = this.RedInvoiceHeaders[0].nsrmc1;
+            this.fpSpread1.ActiveSheet.Cells[2, 7].Text = this.RedInvoiceHeaders[0].nsrsbh1;
             for (int i = 0; i < this.RedInvoiceItems.Count; i++)
             {
                 if (this.RedInvoiceItems.Count > 1 && i >= 1)

@@ -44,8 +44,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                     {
                         names[i] = sheet.Cells[5 + i, 0].Text;
                     }
-                    buyer = sheet.Cells[1, 3].Text;
-                    seller = sheet.Cells[2, 7].Text;
+                    buyer = sheet.Cells[2, 3].Text;
+                    seller = sheet.Cells[1, 7].Text;
                     rows = sheet.RowCount;
                     total = sheet.Cells[rows - 1, 0].Text;
                     notice = ((FpSpread)f2.GetValue(receipt)).ActiveSheet.Cells[4, 0].Text;
