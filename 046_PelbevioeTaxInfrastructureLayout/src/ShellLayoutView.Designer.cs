@@ -71,6 +71,7 @@ namespace Pelbevio.eTax.Infrastructure.Layout
             this.RightWorkspace.ForeColor = System.Drawing.SystemColors.ControlText;
             this.RightWorkspace.Location = new System.Drawing.Point(0, 0);
             this.RightWorkspace.Name = "RightWorkspace";
+            this.RightWorkspace.ShowsClose = true;
             this.RightWorkspace.Size = new System.Drawing.Size(770, 514);
             this.RightWorkspace.TabIndex = 0;
             // 

@@ -1,5 +1,5 @@
 // Part of the stand-in for Microsoft's Composite UI Application Block: the Windows Forms workspaces
-// (DeckWorkspace shows the latest smart part filling the control; WindowWorkspace shows each smart
+// (DeckWorkspace shows the latest smart part filling the control, with a close for it; WindowWorkspace shows each smart
 // part in its own window over an owner form) and FormShellApplication, which starts the program.
 using System;
 using System.Collections.Generic;
@@ -17,6 +17,17 @@ namespace Microsoft.Practices.CompositeUI.WinForms
         private readonly List<object> smartParts = new List<object>();
         private readonly Dictionary<object, ISmartPartInfo> infos = new Dictionary<object, ISmartPartInfo>();
         private object activeSmartPart;
+        // the workspace's close: closes (disposes) the smart part in front, as a workspace's Close(smartPart) does
+        private readonly Button closeButton = new Button { Text = "×", Size = new Size(24, 22), Anchor = AnchorStyles.Top | AnchorStyles.Right, Visible = false };
+
+        /// <summary>Whether the workspace offers its close for the smart part in front.</summary>
+        public bool ShowsClose { get; set; }
+
+        public DeckWorkspace()
+        {
+            closeButton.Click += delegate { Close(activeSmartPart); };
+            Controls.Add(closeButton);
+        }
 
         public object ActiveSmartPart
         {
@@ -28,6 +39,16 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             get { return smartParts.AsReadOnly(); }
         }
 
+        /// <summary>Closes the smart part: it leaves the workspace and is disposed.</summary>
+        public void Close(object smartPart)
+        {
+            Control control = smartPart as Control;
+            if (control != null && smartParts.Contains(control))
+            {
+                control.Dispose();
+            }
+        }
+
         public void Show(object smartPart)
         {
             Control control = smartPart as Control;
@@ -35,6 +56,8 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             {
                 throw new ArgumentException("A DeckWorkspace shows controls only.", "smartPart");
             }
+            closeButton.Location = new Point(Width - closeButton.Width, 0);
+            closeButton.Visible = ShowsClose;
             if (!smartParts.Contains(control))
             {
                 smartParts.Add(control);
@@ -45,6 +68,7 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             activeSmartPart = control;
             control.Visible = true;
             control.BringToFront();
+            closeButton.BringToFront();
             foreach (Control other in smartParts)
             {
                 if (other != control)
@@ -71,6 +95,7 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             {
                 // The smart part shown before it comes back to the front.
                 activeSmartPart = null;
+                closeButton.Visible = false;
                 if (smartParts.Count > 0)
                 {
                     Show(smartParts[smartParts.Count - 1]);
