@@ -103,8 +103,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
             /// <summary>
-        /// 把税种本期的报表数据写成申报文件，返回文件路径；财务报表用GetXml构造的报表文档，
-        /// 其他税种为所列报表已保存的数据
+        /// 把税种本期所列报表已保存的数据写成申报文件，返回文件路径；财务报表的数据接在GetXml构造的报表表头之后
         /// </summary>
         private List<string> PackData(string SZ, string SSSQ)
         {
@@ -114,17 +113,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                 return lstPath;
             if (!System.IO.Directory.Exists(temp_path))
                 System.IO.Directory.CreateDirectory(temp_path);
-            XmlDocument doc;
+            List<TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
+            System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
             if (SZ == "财务报表")
             {
-                doc = GetXml();
-            }
-            else
-            {
-                List<TS_BB_BXX> bxxLst = LstReport.Select(r => r.TS_BB_BXX).ToList();
-                System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
-                doc = new XmlDocument();
-                doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
+                XmlDocument cw = GetXml();
+                foreach (XmlNode table in doc.DocumentElement.ChildNodes)
+                    cw.DocumentElement.AppendChild(cw.ImportNode(table, true));
+                doc = cw;
             }
             string path = System.IO.Path.Combine(temp_path, reportname + ".xml");
             doc.Save(path);

@@ -3,7 +3,8 @@
 // submissions and from the taxpayer's elements of the data file:
 //  - a declaration (any sbSubmit service) is stored as Kind "sb" with its period, amount due,
 //    voucher number (Pzxh), form code (Yzpzzl), tax item (Zsxm) and the client's transaction
-//    number (Qjlsh); a void marks it Zfbz="Y", a payment Jkbz="Y" with the ticket Dzsphm, a
+//    number (Qjlsh); a second one of the same service and period is refused while the first is not
+//    voided; a void marks it Zfbz="Y", a payment Jkbz="Y" with the ticket Dzsphm, a
 //    correction (Kind "sbgz") changes its amount;
 //  - tripartite agreements are the stored Kind "sfxy" submissions and the <Agreement> elements of
 //    the taxpayer (the convention shared with 涉税办理);
@@ -57,6 +58,13 @@ namespace TaxBureau
             if (!DeclaredForms.TryGetValue(suffix, out form) && !LocalFormsI.TryGetValue(call.ServiceId, out form))
                 form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
             string[] period = DeclaredPeriod(doc, call.Nsrsbh, form[1]);
+            // a return already declared (and not voided) for the period is refused, as the bureau does
+            if (Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "ServiceId") == call.ServiceId && Attr(s, "Zfbz") != "Y"
+                && Attr(s, "Sssqq") == period[0] && Attr(s, "Sssqz") == period[1]))
+            {
+                call.Error = "纳税人" + call.Nsrsbh + "税款所属期" + period[0] + "至" + period[1] + "的该申报表已申报，不能重复申报";
+                return null;
+            }
             string pzxh = "10" + call.Lsh;
             string ybtse = Money(due);
             string answer = "<taxML>" + NsrxxVO(pzxh, call.Lsh, call.Djxh, DateTime.Now.ToString("yyyy-MM-dd"), form[0]) + "<lsh>" + call.Lsh + "</lsh><pzxh>" + pzxh + "</pzxh><yzpzxh>" + pzxh
@@ -617,6 +625,14 @@ namespace TaxBureau
             string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq"));
             string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz"));
             if (q.Length == 8 && z.Length == 8) return new[] { Dashed(q), Dashed(z) };
+            // a financial statement names the end of its period (tbzqjssj) and its kind (wzlx: 1 month, 2 quarter, 4 year)
+            string end = Day(NodeText(doc, "tbzqjssj"));
+            int months = new[] { 0, 1, 3, 0, 12 }[Math.Min(4, (int)Amount(NodeText(doc, "wzlx")))];
+            if (end.Length == 8 && months > 0)
+            {
+                DateTime e = DateTime.ParseExact(end, "yyyyMMdd", CultureInfo.InvariantCulture);
+                return new[] { new DateTime(e.Year, e.Month, 1).AddMonths(1 - months).ToString("yyyy-MM-dd"), e.ToString("yyyy-MM-dd") };
+            }
             DateTime last = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddDays(-1);
             DateTime[] sq = Sfzrd(nsrsbh, last).Where(r => zsxm != string.Empty && Attr(r, "zsxmDm") == zsxm).Select(r => Period(Attr(r, "nsqxDm"), last))
                 .FirstOrDefault(p => p != null) ?? new[] { new DateTime(last.Year, last.Month, 1), last };

@@ -87,11 +87,18 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.StartsWith("10", recorded.YZPZXH);
         }
 
+        /// <summary>the period of a month before this one (a declaration of its own: the bureau refuses a second one of a period)</summary>
+        internal static string Month(int months)
+        {
+            DateTime first = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(months);
+            return "<skssqq>" + first.ToString("yyyy-MM-dd") + "</skssqq><skssqz>" + first.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd") + "</skssqz>";
+        }
+
         [Fact]
         public void DeclaredAmountIsListedUnpaidAndPaidFromTheAgreementForTaxes()
         {
             DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf",
-                SB_CompressStr.Compress("<NewDataSet><TS_CJS_20901001><szmc>城市维护建设税</szmc><bqybse>35</bqybse></TS_CJS_20901001></NewDataSet>"));
+                SB_CompressStr.Compress("<NewDataSet>" + Month(-3) + "<TS_CJS_20901001><szmc>城市维护建设税</szmc><bqybse>35</bqybse></TS_CJS_20901001></NewDataSet>"));
             Assert.True(declared.Flag, declared.Value);
             string pzxh = new System.Xml.XmlDocument { InnerXml = declared.Value }.GetElementsByTagName("yzpzxh")[0].InnerText;
             BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
