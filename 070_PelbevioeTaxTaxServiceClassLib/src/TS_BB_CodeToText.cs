@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Pelbevio.eTax.TaxService.ClassLib
 {
@@ -132,6 +133,18 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             var model = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_DM_Zspm().GetModelListAll()
                 .Find(o => o.ZSPMDM == strDM);
             return model == null ? string.Empty : model.SL.ToString();
+        }
+
+        /// <summary>
+        /// 地税申报记录的税种名称：税种类别（多为征收项目代码）在征收项目代码表（zsxm）中的名称，不在表中的取该类别首张报表的名称
+        /// </summary>
+        public static string TS_SB_SZMC(int szlb)
+        {
+            Pelbevio.eTax.TaxService.Model.TS_BB_ComLst zsxm = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_BB_ComLst().GetModel("zsxm", szlb.ToString());
+            if (zsxm != null) return zsxm.Name;
+            Pelbevio.eTax.TaxService.Model.TS_BB_BXX bxx = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_BB_BXX().GetModelListAll()
+                .Where(b => b.SZLB == szlb).OrderBy(b => b.BDH).FirstOrDefault();
+            return bxx == null ? string.Empty : bxx.BSM;
         }
 
         public static String get_rq(String rq, String lx)

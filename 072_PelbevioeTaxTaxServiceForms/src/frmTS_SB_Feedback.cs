@@ -114,8 +114,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (tm != null)
             {
                 // SZLB 1 gives "增值税". That text, together with NSRLB 1 and QYDM 22, is the only
-                // case that shows the comparison rows 14–15. SZLB 8 and unlisted values leave the
-                // label empty.
+                // case that shows the comparison rows 14–15. SZLB 8 leaves the label empty; a local
+                // category is named by its levy item.
                 switch (tm.SZLB)
                 {
                     case 1: sssx = "增值税"; break;
@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     case 10: sssx = "所得税分支年度"; break;
                     case 21: sssx = "固定资产加速"; break;
                     case 999: sssx = "海关完税凭证"; break;
-                    default: break;
+                    default: sssx = TS_BB_CodeToText.TS_SB_SZMC(tm.SZLB); break;
                 }
                 // This switch runs after the SZLB one and overwrites its label whenever the code
                 // matches. Only an unmatched code keeps labels such as "增值税", which the comparison

@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         case 999:
                             dgvBXX.Rows[i].Cells[SZ.Name].Value = "海关完税凭证"; break;
                         default:
-                            break;
+                            dgvBXX.Rows[i].Cells[SZ.Name].Value = TS_BB_CodeToText.TS_SB_SZMC(sbxx.SZLB); break;
                     }
                     dgvBXX.AutoResizeColumns();
                     dgvBXX.AutoResizeRows();
@@ -732,33 +732,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     l[0].QSSQ = Convert.ToDateTime(QSSQ);
                     l[0].ZZSQ = Convert.ToDateTime(ZZSQ);
                     l[0].SBRQ = Convert.ToDateTime(SBSJ);
-                    if (l[0].ZZSQ.Value.Month == l[0].QSSQ.Value.Month)
-                    {
-                        l[0].SSSQ = string.Format("{0}-{1}", l[0].ZZSQ.Value.Year.ToString(),l[0].ZZSQ.Value.Month.ToString());
-                    }
-                    else if (l[0].ZZSQ.Value.Month - l[0].QSSQ.Value.Month == 2)
-                    {
-                        if (l[0].ZZSQ.Value.Month == 3)
-                        {
-                            l[0].SSSQ = string.Format("{0}-S{1}", l[0].ZZSQ.Value.Year, "1");
-                        }
-                        else if (l[0].ZZSQ.Value.Month == 6)
-                        {
-                            l[0].SSSQ = string.Format("{0}-S{1}", l[0].ZZSQ.Value.Year, "2");
-                        }
-                        else if (l[0].ZZSQ.Value.Month == 9)
-                        {
-                            l[0].SSSQ = string.Format("{0}-S{1}", l[0].ZZSQ.Value.Year, "3");
-                        }
-                        else if (l[0].ZZSQ.Value.Month == 12)
-                        {
-                            l[0].SSSQ = string.Format("{0}-S{1}", l[0].ZZSQ.Value.Year, "4");
-                        }
-                    }
-                    else
-                    {
-                        l[0].SSSQ = l[0].ZZSQ.Value.Year.ToString();
-                    }
+                    // SSSQ stays the period the declaration was recorded under: the return's form finds its declaration (and locks) by it
                     new TS_SB_SBXX().Update(l[0]);
                 }
                 else
