@@ -14,7 +14,7 @@ using Pelbevio.eTax.TaxService.Model;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary>
-    /// 城建税、附加更正：显示局端返回的主表、申报表和受理信息（由 frmTS_SB_GZ 填入），申报表可改，“申报”报送更正
+    /// 城建税、附加更正：显示局端返回的主表、申报表和受理信息（由 frmTS_SB_GZ 填入），申报表填计税依据、按申报表的公式计算，“申报”报送更正
     /// </summary>
     public partial class WageDeclarationForm
     {
@@ -30,16 +30,47 @@ namespace Pelbevio.eTax.TaxService.Forms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 列头：附加税费申报表的栏次和名称（主表、受理信息为其项目名称）
+        /// </summary>
+        private static readonly Dictionary<string, string> Names = new Dictionary<string, string>
+        {
+            { "nsrsbh", "纳税人识别号" }, { "nsrmc", "纳税人名称" }, { "sbrq", "申报日期" }, { "sqq", "税款所属期起" }, { "sqz", "税款所属期止" },
+            { "djzclx", "登记注册类型" }, { "hy", "所属行业" }, { "zjlx", "身份证件类型" }, { "zjhm", "身份证件号码" }, { "lxr", "联系方式" }, { "djlx", "登记类别" },
+            { "zsxmDm", "税（费）种" }, { "zspmDm", "征收品目" }, { "ybzzs", "1 一般增值税" }, { "zzsmdse", "2 免抵税额" }, { "xfs", "3 消费税" }, { "yys", "4 营业税" },
+            { "hj", "5=1+2+3+4 合计" }, { "sl1", "6 税（费）率" }, { "bqynsfe", "7=5×6 本期应纳税（费）额" }, { "ssjmxzDm", "8 减免性质代码" }, { "jmxzDm", "减免性质代码" },
+            { "jme", "9 减免税（费）额" }, { "bqyjse", "11 本期已缴税（费）额" }, { "bqybtse", "12=7-9-10-11 本期应补（退）税（费）额" }, { "rdpzuuid", "认定凭证UUID" },
+            { "lsbbz", "零申报标志" }, { "dlr", "代理人" }, { "dlrsfzh", "代理人身份证件号码" }, { "slr", "受理人" }, { "slrq", "受理日期" }, { "slswjg", "受理税务机关" }
+        };
+
         private void WageDeclarationForm_Load(object sender, EventArgs e)
         {
             FillSheet(fpSpread1_Sheet1, lst_zb);
             FillSheet(fpSpread1_Sheet2, lst_sbb);
             FillSheet(fpSpread1_Sheet3, lst_bw);
+            ComputeLines(fpSpread1_Sheet2);
             UpdateSBState();
         }
 
         /// <summary>
-        /// 每个对象一行，每个公共属性一列，列头为属性名
+        /// 申报表各行按附加税费申报表计算：5=1+2+3+4，7=5×6，12=7-9-10-11（更正的申报表无10栏）；只有计税依据（1至4栏）可填
+        /// </summary>
+        private static void ComputeLines(SheetView sheet)
+        {
+            List<string> names = typeof(TS_GZ_CJS_SBB).GetProperties().Select(p => p.Name).ToList();
+            string[] bases = { "ybzzs", "zzsmdse", "xfs", "yys" };
+            Func<string, int, string> at = (n, r) => (char)('A' + names.IndexOf(n)) + (r + 1).ToString();
+            for (int c = 0; c < names.Count; c++) sheet.Columns[c].Locked = !bases.Contains(names[c]);
+            for (int r = 0; r < sheet.RowCount; r++)
+            {
+                sheet.Cells[r, names.IndexOf("hj")].Formula = "ROUND(" + string.Join("+", bases.Select(b => at(b, r))) + ",2)";
+                sheet.Cells[r, names.IndexOf("bqynsfe")].Formula = "ROUND(" + at("hj", r) + "*" + at("sl1", r) + ",2)";
+                sheet.Cells[r, names.IndexOf("bqybtse")].Formula = "ROUND(" + at("bqynsfe", r) + "-" + at("jme", r) + "-" + at("bqyjse", r) + ",2)";
+            }
+        }
+
+        /// <summary>
+        /// 每个对象一行，每个公共属性一列，列头为其名称
         /// </summary>
         private static void FillSheet<T>(SheetView sheet, List<T> rows)
         {
@@ -48,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             sheet.RowCount = rows == null ? 0 : rows.Count;
             for (int c = 0; c < props.Length; c++)
             {
-                sheet.ColumnHeader.Cells[0, c].Text = props[c].Name;
+                sheet.ColumnHeader.Cells[0, c].Text = Names.ContainsKey(props[c].Name) ? Names[props[c].Name] : props[c].Name;
             }
             for (int r = 0; r < sheet.RowCount; r++)
             {
@@ -247,7 +278,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread1_Sheet1.SheetName = "主表";
             this.fpSpread1_Sheet1.Protect = true;
             this.fpSpread1_Sheet2.SheetName = "申报表";
-            this.fpSpread1_Sheet2.Protect = false;
+            this.fpSpread1_Sheet2.Protect = true;
             this.fpSpread1_Sheet3.SheetName = "受理信息";
             this.fpSpread1_Sheet3.Protect = true;
             // 
