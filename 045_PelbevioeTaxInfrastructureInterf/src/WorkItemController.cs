@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
 using Pelbevio.eTax.Infrastructure.Interface.Constants;
@@ -38,13 +39,14 @@ namespace Pelbevio.eTax.Infrastructure.Interface
         }
 
         /// <summary>
-        /// 在指定工作区中显示视图；本工作项已有该类型的视图时再次显示它，否则新建
+        /// 在指定工作区中显示视图；本工作项或该工作区已有该类型的视图时再次显示它，否则新建
         /// </summary>
         protected TView ShowViewInWorkspace<TView>(string workspaceName)
         {
             TView view = default(TView);
             bool found = false;
-            foreach (TView item in WorkItem.Items.FindByType<TView>())
+            // a view of the type another module's controller shows in this workspace (two modules handle some commands) is the same view
+            foreach (TView item in WorkItem.Items.FindByType<TView>().Concat(WorkItem.Workspaces[workspaceName].SmartParts.OfType<TView>()))
             {
                 Control control = item as Control;
                 if (control == null || !control.IsDisposed)
