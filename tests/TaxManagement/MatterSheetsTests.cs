@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.TaxManagement.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.FoundationInfo;
+using Pelbevio.eTax.Tests.OnlineVerify;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+using PubMod = Pelbevio.eTax.Common.Model;
+
+namespace Pelbevio.eTax.Tests.TaxManagement
+{
+    /// <summary>
+    /// 涉税办理 matters filled as the user fills them (typing into the cells the sheet lets him edit, choosing from the
+    /// lists it offers) and filed to the stand-in bureau, from the shell.
+    /// </summary>
+    public class MatterSheetsTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly TaxBureauServer bureau = new TaxBureauServer();
+
+        public MatterSheetsTests()
+        {
+            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", ZGSWJG = "12301000000", FxDjxh = "10112301000000000001",
+                G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1
+            });
+        }
+
+        public void Dispose()
+        {
+            PubMod.PublicInfo.Sys_User = null;
+            PubMod.PublicInfo.Sys_Comp = null;
+            bureau.Dispose();
+            db.Dispose();
+        }
+
+        private static void Call(object target, string name, params object[] args)
+        {
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>Types into a cell the sheet lets the user edit.</summary>
+        private static void Type(FpSpread spread, int row, int column, string text)
+        {
+            spread.ActiveSheet.SetActiveCell(row, column);
+            Assert.True(spread.StartCellEditing(null, true), "cell " + row + "," + column + " cannot be edited");
+            spread.EditingControl.Text = text;
+            spread.StopCellEditing();
+        }
+
+        /// <summary>Chooses an entry of the list a cell offers.</summary>
+        private static void Choose(FpSpread spread, int row, int column, string entry)
+        {
+            spread.ActiveSheet.SetActiveCell(row, column);
+            Assert.True(spread.StartCellEditing(null, true), "cell " + row + "," + column + " cannot be edited");
+            ComboBox list = Assert.IsAssignableFrom<ComboBox>(spread.EditingControl);
+            list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == entry);
+            Assert.True(list.SelectedIndex >= 0, entry + " is not offered at " + row + "," + column);
+            spread.StopCellEditing();
+        }
+
+        /// <summary>A file uploaded as the attachment button uploads it; returns the name the sheet keeps.</summary>
+        private static string Attach(string name)
+        {
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            Assert.True(Pelbevio.eTax.TaxManagement.ClassLib.FtpUpload.UploadFileByBW(file, name));
+            System.IO.File.Delete(file);
+            return name;
+        }
+
+        [Fact]
+        public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
+        {
+            UiRun ui = new UiRun();
+            string receiptLine = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is DepositAccountDetailForm) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        receiptLine = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[6, 0].Text + " " + ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[6, 9].Text;
+                        f.Close();
+                    }));
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxSaveReportCmd");
+                DepositAccountReportForm form = ModuleShell.Hosted<DepositAccountReportForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                SheetView sheet = spread.ActiveSheet;
+                InformationQueryTests.Until(() => sheet.Cells[5, 9].Text != string.Empty);
+                Call(form, "tsb_Addline_Click", form, EventArgs.Empty);
+                int row = sheet.RowCount - 2;
+                Choose(spread, row, 0, "新增");
+                string[][] picked = { new[] { "1", "一般存款账户", "1120" }, new[] { "3", "黑龙江省", "23" }, new[] { "4", "哈尔滨市", "230100" },
+                    new[] { "5", "南岗区", "230103" }, new[] { "6", "中国银行", "104" }, new[] { "7", "中国银行示例市南岗支行", "104261000102" }, new[] { "10", "人民币", "CNY" } };
+                foreach (string[] p in picked) { sheet.Cells[row, int.Parse(p[0])].Text = p[1]; sheet.Cells[row, int.Parse(p[0])].Tag = p[2]; }
+                Type(spread, row, 2, "J2610000000099");
+                Type(spread, row, 8, "示例纳税人有限公司");
+                Type(spread, row, 9, "6217000000000000099");
+                Choose(spread, row, 11, "否");
+                Choose(spread, row, 12, "否");
+                Choose(spread, row, 13, "否");
+                Type(spread, row, 14, "20261201");
+                SheetView attached = ModuleShell.Field<FpSpread>(form, "fpSpread2").ActiveSheet;
+                attached.Cells[2, 7].Text = "已上传";
+                attached.Cells[2, 7].Tag = Attach("ckzh.jpg");
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                Type(spread, sheet.RowCount - 1, 4, "张三");
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("经办人为空"));
+            Assert.Equal("新增 6217000000000000099", receiptLine);
+        }
+    }
+}
