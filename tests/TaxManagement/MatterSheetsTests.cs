@@ -64,6 +64,13 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             spread.StopCellEditing();
         }
 
+        /// <summary>The event of a left click on this cell.</summary>
+        private static CellClickEventArgs CellClick(int row, int column)
+        {
+            return (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { null, row, column, 0, 0, MouseButtons.Left, false, false }, null);
+        }
+
         /// <summary>A file uploaded as the attachment button uploads it; returns the name the sheet keeps.</summary>
         private static string Attach(string name)
         {
@@ -72,6 +79,47 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.True(Pelbevio.eTax.TaxManagement.ClassLib.FtpUpload.UploadFileByBW(file, name));
             System.IO.File.Delete(file);
             return name;
+        }
+
+        [Fact]
+        public void AccountingSystemFilingOffersItsListsAndFilesTwoStatements()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (f is StartupDialog) f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
+                else if (f is DetailForm) f.BeginInvoke(new Action(() => Call(f, "btnSubmit_Click", f, EventArgs.Empty)));
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_FinancialrecordCmd");
+                AccountingDataForm form = ModuleShell.Hosted<AccountingDataForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                SheetView attached = ModuleShell.Field<FpSpread>(form, "fpSpread2").ActiveSheet;
+                attached.Cells[2, 7].Text = "已上传";
+                attached.Cells[2, 7].Tag = Attach("cwkj.jpg");
+                foreach (int r in new[] { 7, 8, 10 }) Choose(spread, r, 2, r == 8 ? "直线折旧法" : "其他");
+                Call(form, "fpSpread1_CellClick", spread, CellClick(9, 2));
+                Choose(spread, 9, 2, "平均年限法");
+                Call(form, "Addline_Click", form, EventArgs.Empty);
+                string[][] lines = { new[] { "资产负债表", "年报", "45日", "年报表" }, new[] { "利润表", "月报", "15日", "月报表" } };
+                for (int i = 0; i < 2; i++)
+                {
+                    Choose(spread, 17 + i, 0, lines[i][0]);
+                    Choose(spread, 17 + i, 1, lines[i][1]);
+                    if (i == 0) Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                    foreach (int c in new[] { 2, 3 })
+                    {
+                        Call(form, "fpSpread1_CellClick", spread, CellClick(17 + i, c));
+                        Choose(spread, 17 + i, c, lines[i][c]);
+                    }
+                }
+                Type(spread, spread.ActiveSheet.RowCount - 1, 1, "张三");
+                Type(spread, spread.ActiveSheet.RowCount - 1, 3, "李四");
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("会计报表情况第18行报送期限为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("财务会计制度备案已提交") && m.Contains("受理号"));
         }
 
         [Fact]
