@@ -30,10 +30,16 @@ namespace Pelbevio.eTax.Infrastructure.Interface
         }
 
         /// <summary>
-        /// 在外壳布局的默认工作区中显示视图
+        /// 在外壳布局的默认工作区中显示新建的视图（每次点击重新打开事项）；本工作项已有的同类视图随之关闭
         /// </summary>
         protected TView ShowViewInWorkspace<TView>()
         {
+            foreach (TView item in new List<TView>(WorkItem.Items.FindByType<TView>()))
+            {
+                Control control = item as Control;
+                if (control != null && !control.IsDisposed)
+                    control.Dispose();
+            }
             return ShowViewInWorkspace<TView>(WorkspaceNames.RightWorkspace);
         }
 

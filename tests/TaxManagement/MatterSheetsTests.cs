@@ -123,6 +123,39 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void ReliefFilingStartsAfreshOnEachOpeningAndOffersTheVatLevyItems()
+        {
+            UiRun ui = new UiRun();
+            int setups = 0;
+            ui.OnOtherForm = f =>
+            {
+                if (f is TaxReliefFilingInitForm)
+                {
+                    setups++;
+                    ComboBox levy = ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox1");
+                    levy.SelectedIndex = levy.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(":10101"));
+                    ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox3").SelectedIndex = 0;
+                    f.BeginInvoke(new Action(() => Call(f, "tsbJC_Click", f, EventArgs.Empty)));
+                }
+                else if (f is Pelbevio.eTax.Common.Utility.frmTS_BB_ComLst_Only)
+                    f.BeginInvoke(new Action(() => ModuleShell.All(f).OfType<Button>().First(b => b.Text == "确定").PerformClick()));
+            };
+            string item = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickToolbar("信息查询");
+                shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxreliefsCmd");
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxreliefsCmd");
+                ExemptionDeclarationForm form = ModuleShell.Hosted<ExemptionDeclarationForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                Call(form, "fpSpread1_CellClick", spread, CellClick(6, 4));
+                item = spread.ActiveSheet.Cells[6, 4].Text + " " + spread.ActiveSheet.Cells[6, 4].Tag;
+            });
+            Assert.Equal(2, setups);
+            Assert.Equal("商业（13%） 101014001", item);
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
