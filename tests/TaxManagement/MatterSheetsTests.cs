@@ -156,6 +156,48 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void TripartiteAgreementRegisteredIsListedAgainAndPrints()
+        {
+            UiRun ui = new UiRun();
+            System.Collections.Generic.List<string> printed = new System.Collections.Generic.List<string>();
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_WQSFXY_CKZHXX)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        ModuleShell.All(f).OfType<ListView>().First().Items[0].Selected = true;
+                        ModuleShell.All(f).OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                    }));
+                else if (f is frmSX_WQSFXY_Print) { printed.Add(((frmSX_WQSFXY_Print)f).ls_sfxyh); f.BeginInvoke(new Action(f.Close)); }
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickToolbar("信息查询");
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxThreepartyagreement");
+                TripartiteAgreementForm form = ModuleShell.Hosted<TripartiteAgreementForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.SetActiveCell(4, 0);
+                Call(form, "Tsb_Print_Click", form, EventArgs.Empty);
+                Call(form, "tsb_Addline_Click", form, EventArgs.Empty);
+                int row = spread.ActiveSheet.RowCount - 1;
+                Type(spread, row, 3, "23010012026000077");
+                Call(form, "fpSpread1_CellClick", spread, CellClick(row, 7));
+                spread.ActiveSheet.Cells[row, 6].Value = "道里区";
+                spread.ActiveSheet.Cells[row, 6].Tag = "230102";
+                spread.ActiveSheet.SetActiveCell(row, 0);
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                Call(form, "Tsb_Print_Click", form, EventArgs.Empty);
+                v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxThreepartyagreement");
+                form = ModuleShell.Hosted<TripartiteAgreementForm>(v);
+                spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.SetActiveCell(5, 0);
+                Call(form, "Tsb_Print_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("待审批"));
+            Assert.Equal(new[] { "23010012026000001", "23010012026000077" }, printed);
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
