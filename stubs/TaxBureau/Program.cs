@@ -578,11 +578,12 @@ namespace TaxBureau
             if (reg != null)
                 foreach (XmlElement f in reg.ChildNodes.OfType<XmlElement>())
                     sb.AppendFormat("<SB_NSRJBXX_{0}>{1}</SB_NSRJBXX_{0}>", f.Name, SecurityElement.Escape(f.InnerText));
-            // the core registration (Djxx) under its own names, as the import reads the G3_ fields (djxh, nsrztDm, zgswjDm, ...)
+            // the core registration (Djxx) under its own names, as the import reads the G3_ fields (djxh, nsrztDm, zgswjDm, ...),
+            // and its nsrxxkz block whole (the import reads nsrxxkz/zcdyzbm, hsfsDm, cyrs, ...)
             XmlNode djxx = tp.SelectSingleNode("Djxx");
             if (djxx != null)
-                foreach (XmlElement f in djxx.ChildNodes.OfType<XmlElement>().Where(f => f.Name != "nsrsbh" && f.FirstChild is XmlText))
-                    sb.AppendFormat("<{0}>{1}</{0}>", f.Name, SecurityElement.Escape(f.InnerText));
+                foreach (XmlElement f in djxx.ChildNodes.OfType<XmlElement>().Where(f => f.Name != "nsrsbh"))
+                    sb.Append(f.FirstChild is XmlText ? string.Format("<{0}>{1}</{0}>", f.Name, SecurityElement.Escape(f.InnerText)) : f.OuterXml);
             sb.Append("</SB_NSRJBXX></DZSBB>");
             return sb.ToString();
         }
