@@ -150,6 +150,7 @@ namespace Pelbevio.eTax.SystemSetting.Forms
                     if (File.Exists(strPath + "\\PelbevioBack\\Hsoftback.xml"))
                     {
                         File.Copy(strPath + "\\PelbevioBack\\Hsoftback.xml", Path.Combine(Application.StartupPath, "Hsoftback.xml"), true);
+                        strUpBack = strPath + "\\PelbevioBack";
                     }
             }
             catch (Exception ex)
@@ -196,7 +197,7 @@ namespace Pelbevio.eTax.SystemSetting.Forms
                     string nsr = myNsr.InnerText;//企业纳税人识别号
                     // The taxpayer ID must match before anything is overwritten. On a mismatch no
                     // file is copied.
-                    if (nsr == Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH)
+                    if (nsr == (Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp == null ? string.Empty : Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH))
                     {
                         string destPath = "";
                         DirectoryInfo destDir = new DirectoryInfo(strPath);
@@ -232,17 +233,17 @@ namespace Pelbevio.eTax.SystemSetting.Forms
                             else
                             {
                                 File.Copy(strPath + @"\DB\eTaxDB.db", Application.StartupPath + @"\DB\eTaxDB.db", true);
-                                destPath = Path.Combine(Application.StartupPath, @"OnlineVerify");
+                                destPath = Path.Combine(Application.StartupPath, @"OnlineVerify\ZZImage");
                                 DirectoryInfo destCertDir = new DirectoryInfo(strPath + "\\ZZImage");
                                 DirectoryInfo destDirTo = new DirectoryInfo(destPath);
-                                CopyToDest(destDir, destDirTo);
+                                CopyToDest(destCertDir, destDirTo);
                                 frmBar.progressBar1.Value = 70;
 
                             
                                 destCertDir = new DirectoryInfo(strPath + "\\YSImage");
-                                destPath = Path.Combine(Application.StartupPath, @"OnlineVerify");
+                                destPath = Path.Combine(Application.StartupPath, @"OnlineVerify\YSImage");
                                 destDirTo = new DirectoryInfo(destPath);
-                                CopyToDest(destDir, destDirTo);
+                                CopyToDest(destCertDir, destDirTo);
                                
                             
                             }
@@ -323,7 +324,7 @@ namespace Pelbevio.eTax.SystemSetting.Forms
             xmlRootNode.AppendChild(xmlSubNode);
 
             xmlSubNode = xmlRootNode.OwnerDocument.CreateElement("nsr");//纳税人识别号
-            xmlText = xmlSubNode.OwnerDocument.CreateTextNode(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH);
+            xmlText = xmlSubNode.OwnerDocument.CreateTextNode(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp == null ? string.Empty : Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH);
             xmlSubNode.AppendChild(xmlText);
             xmlRootNode.AppendChild(xmlSubNode);
 
