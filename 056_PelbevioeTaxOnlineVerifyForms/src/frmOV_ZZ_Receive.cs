@@ -725,7 +725,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     strreZipName.Append("RZ00101");
                     strreZipName.Append(strName.Substring(7));
                     strZipfilename = Application.StartupPath + "\\OnlineVerify\\tmpfiles\\" + strreZipName.ToString() + ".zip";
-                    strXmlFilename = Path.Combine(Application.StartupPath, "OnlineVerify\\tmpflies\\" + strreZipName.ToString() + ".xml");
+                    strXmlFilename = Path.Combine(Application.StartupPath, "OnlineVerify\\tmpfiles\\" + strreZipName.ToString() + ".xml");
                 }
 
                 //rzutil.dll解密
@@ -745,7 +745,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 }
 
                 OV_ZZ_Zipdll.ArchiveOpen(strZipfilename);
-                if (strVersion != 23)
+                // Web服务接收(strBSFS为1)的结果文件在OnlineVerify\tmpfiles中读取
+                if (strVersion != 23 || strBSFS != "0")
                 {
                     OV_ZZ_Zipdll.ActionExtract(Application.StartupPath + "\\OnlineVerify\\tmpfiles\\");
                 }
