@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
 
         /// <summary>
         /// Puts a button of the filing list in group 1, a row below the last one; pnl1Height grows to hold it. The
-        /// button opens its return by the form code in its Tag (BTN_QC_Click) instead of running a command.
+        /// button opens the return of the list it holds in its Tag (BTN_QC_Click) instead of running a command.
         /// </summary>
         private void AddBtnEx(ButtonEx inBtnex)
         {
@@ -236,7 +236,10 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             pnl1Height = 36;
             foreach (FxSbqcxx qc in FxObjTemp.pubFxSbqcxx)
             {
-                AddBtnEx(CreateBtnEx(qc.YzpzzlMc, qc.YzpzzlDm));
+                // a national BDA0610100 return opens the financial statements, so its button says so, as 逾期申报 names it
+                ButtonEx btn = CreateBtnEx(qc.YzpzzlDm == "BDA0610100" && qc.ZsxmDm == null ? "财务报表" : qc.YzpzzlMc, qc.YzpzzlDm);
+                btn.Tag = qc;
+                AddBtnEx(btn);
             }
             if (pnl1.Height > 36)
             {
@@ -246,8 +249,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
 
         private void BTN_QC_Click(object sender, EventArgs e)
         {
-            string code = Convert.ToString(((ButtonEx)sender).Tag);
-            FxSbqcxx qc = FxObjTemp.pubFxSbqcxx.Find(q => q.YzpzzlDm == code);
+            FxSbqcxx qc = ((ButtonEx)sender).Tag as FxSbqcxx;
             if (qc != null)
             {
                 UpdateStategd(qc.YzpzzlDm, qc.GDSLXDM.ToString(), qc.ZsxmDm ?? "9999");

@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.Tests.ODModule
                 // payer files the VAT return).
                 Label header = ModuleShell.All(tree).OfType<Label>().First(l => "1".Equals(l.Tag));
                 typeof(ODBootTree2View).GetMethod("lblGp_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { header, EventArgs.Empty });
-                filingList = header.Parent.Controls.OfType<ButtonEx>().Select(b => Convert.ToString(b.Tag)).ToList();
+                filingList = header.Parent.Controls.OfType<ButtonEx>().Select(b => ((Pelbevio.eTax.OnlineDeclare.Model.FxSbqcxx)b.Tag).YzpzzlDm).ToList();
                 // The tree's entries are ButtonEx buttons whose Tag is the command their click runs.
                 ButtonEx button = ModuleShell.All(tree).OfType<ButtonEx>().First(b => "OD_CXCKLXSDCmd".Equals(b.Tag));
                 typeof(ODBootTree2View).GetMethod("BTN_COM_Click", BindingFlags.Instance | BindingFlags.NonPublic)
