@@ -88,10 +88,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 Node.ChildNodes.Item(0).InnerText = PublicInfo.Sys_Comp.NSRSBH.ToString();
                 Node.ChildNodes.Item(1).InnerText = PublicInfo.Sys_Comp.NSRMC.ToString();
 
-                // Both dates come from saved configuration, not from the reporting period computed
+                // Both dates are the 清算期间 the form's save stores from the sheet, not the reporting period computed
                 // above. Both are converted and written as ten-character date strings.
-                string sqbaqksrq = OD_DataConvert.GetDatetimeToString10(Convert.ToDateTime(OD_DataConvert.GetDatetimeFromCellText2(new OD_SB_Config().GetValue(EnumOD_SB_Config.恢复生产经营时间))));
-                string sqbaqssrq = OD_DataConvert.GetDatetimeToString10(Convert.ToDateTime(OD_DataConvert.GetDatetimeFromCellText2(new OD_SB_Config().GetValue(EnumOD_SB_Config.清算结束时间))));
+                string sqbaqksrq = OD_DataConvert.GetDatetimeToString10(Convert.ToDateTime(OD_DataConvert.GetDatetimeFromCellText2(new OD_SB_Config().GetValue(EnumOD_SB_Config.JMQYQSSDS_SSQQ))));
+                string sqbaqssrq = OD_DataConvert.GetDatetimeToString10(Convert.ToDateTime(OD_DataConvert.GetDatetimeFromCellText2(new OD_SB_Config().GetValue(EnumOD_SB_Config.JMQYQSSDS_SSQZ))));
                 Node.ChildNodes.Item(2).InnerText = sqbaqksrq;
                 Node.ChildNodes.Item(3).InnerText = sqbaqssrq;
                 Node.ChildNodes.Item(4).InnerText = TbrqNow;

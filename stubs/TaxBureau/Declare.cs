@@ -610,12 +610,12 @@ namespace TaxBureau
             return doc;
         }
 
-        /// <summary>the period a declaration names; without one, the period of the taxpayer's registration of its tax item
+        /// <summary>the period a declaration names (a 清算 return its 清算期间 qsqjq/qsqjz); without one, the period of the taxpayer's registration of its tax item
         /// that ends in the month before the filing, else that month</summary>
         private string[] DeclaredPeriod(XmlDocument doc, string nsrsbh, string zsxm)
         {
-            string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq"));
-            string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz"));
+            string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq", "qsqjq"));
+            string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz", "qsqjz"));
             if (q.Length == 8 && z.Length == 8) return new[] { Dashed(q), Dashed(z) };
             DateTime last = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1).AddDays(-1);
             DateTime[] sq = Sfzrd(nsrsbh, last).Where(r => zsxm != string.Empty && Attr(r, "zsxmDm") == zsxm).Select(r => Period(Attr(r, "nsqxDm"), last))

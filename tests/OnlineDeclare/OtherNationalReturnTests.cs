@@ -208,6 +208,7 @@ namespace Pelbevio.eTax.Tests.ODOther
             XmlDocument doc = Packed(() => new SB_PackData_QYQSSDS().GetBwData(EnumMonthSeasonYear.Month));
             Assert.Equal("1250", Node(doc, "//qyqssdsSbbxxForm/ybtse"));
             Assert.Equal("股东甲", Node(doc, "//syccfpGridlb/gdmc"));
+            Assert.Equal(start + end, Node(doc, "//qyqssdsNsrxxForm/qsqjq") + Node(doc, "//qyqssdsNsrxxForm/qsqjz"));
         }
 
         [Fact]
