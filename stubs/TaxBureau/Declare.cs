@@ -618,12 +618,12 @@ namespace TaxBureau
             return doc;
         }
 
-        /// <summary>the period a declaration names; without one, the period of the taxpayer's registration of its tax item
+        /// <summary>the period a declaration names (a 清算 return its 清算期间 qsqjq/qsqjz); without one, the period of the taxpayer's registration of its tax item
         /// that ends in the month before the filing, else that month</summary>
         private string[] DeclaredPeriod(XmlDocument doc, string nsrsbh, string zsxm)
         {
-            string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq"));
-            string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz"));
+            string q = Day(NodeText(doc, "skssqq", "sssqq", "sbsssqq", "ssqq", "qsqjq"));
+            string z = Day(NodeText(doc, "skssqz", "sssqz", "sbsssqz", "ssqz", "qsqjz"));
             if (q.Length == 8 && z.Length == 8) return new[] { Dashed(q), Dashed(z) };
             // a financial statement names the end of its period (tbzqjssj) and its kind (wzlx: 1 month, 2 quarter, 4 year)
             string end = Day(NodeText(doc, "tbzqjssj"));
