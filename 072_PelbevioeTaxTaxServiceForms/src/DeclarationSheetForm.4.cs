@@ -178,7 +178,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 // Loads the saved return header for this taxpayer, form and period. When nothing
                 // is saved, the sheet keeps its defaults.
-                TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)BBYWLX.企业所得税月度A200000, sbrq);
+                // the return saved for the form's period (its save keys it by pubSQ), else what 提取 stored
+                TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)BBYWLX.企业所得税月度A200000, pubSQ)
+                    ?? BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)BBYWLX.企业所得税月度A200000, sbrq);
 
                 if (bsy != null)
                 {
@@ -212,7 +214,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fsActiveSheet.Cells[25, 3].Text = modelList[i].CZJZFPBL.ToString();
                                 fsActiveSheet.Cells[26, 3].Text = modelList[i].QBFZJGFTBL.ToString();
                                 fsActiveSheet.Cells[26, 5].Text = modelList[i].ZJGJYZTSCJYZNBMFTBL.ToString();  
-                                fsActiveSheet.Cells[2, 3].Text = modelList[i].BY1.ToString();
+                                fsActiveSheet.Cells[2, 3].Text = Convert.ToString(modelList[i].BY1);
 
                             }
                             else if (modelList[i].LC >= 1 &&

@@ -472,8 +472,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     bxh=bsy.BXH,
                     lc=1,
-                    sqq = sheet.Cells[1, 1].Text.Trim().Substring(0, 4) + sheet.Cells[1, 1].Text.Trim().Substring(5, 2) + "01",
-                    sqz = sheet.Cells[1, 1].Text.Trim().Substring(0, 4) + sheet.Cells[1, 1].Text.Trim().Substring(5, 2) + System.DateTime.DaysInMonth(int.Parse(sheet.Cells[1, 1].Text.Trim().Substring(0, 4)), int.Parse(sheet.Cells[1, 1].Text.Trim().Substring(5, 2))).ToString(),//申报所属期止
+                    sqq = TS_SB_Date.MonthStartString1,
+                    sqz = TS_SB_Date.MonthEndString1,//申报所属期止
                     tbrq=sheet.Cells[1, 1].Text.Trim(),
                     nsrsbh = sheet.Cells[2, 1].Text.Trim(),
                     csf_mc = sheet.Cells[3, 2].Text,

@@ -139,6 +139,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 doc = new XmlDocument();
                 doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
+                if (DsParm.sqq != string.Empty && DsParm.sqz != string.Empty)
+                {
+                    doc.DocumentElement.AppendChild(doc.CreateElement("skssqq")).InnerText = DsParm.sqq;
+                    doc.DocumentElement.AppendChild(doc.CreateElement("skssqz")).InnerText = DsParm.sqz;
+                }
             }
             string path = System.IO.Path.Combine(temp_path, reportname + ".xml");
             doc.Save(path);

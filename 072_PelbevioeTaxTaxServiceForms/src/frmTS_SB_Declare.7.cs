@@ -71,6 +71,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else if (this.EnumMonthSeasonYear == EnumMonthSeasonYear.Season)
                 {
+                    // a quarterly return's dialog shows the quarter it declares, also where the company is not marked quarterly
+                    if (!rbSeason.Enabled)
+                    {
+                        rbSeason.Visible = rbSeason.Enabled = true;
+                        rbYear.Location = new System.Drawing.Point(104, 4);
+                    }
                     this.rbSeason.Checked = true;
                 }
                 else if (this.EnumMonthSeasonYear == EnumMonthSeasonYear.Year)

@@ -30,6 +30,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 string strPzxh = "";//凭证序号
                 decimal dcSbse = 0.00M;//申报税额
                 string temp = "";
+                // GetSQ sets the period it shows for the returns not filed for the chosen month; PackData sends it
+                DsParm.sqq = DsParm.sqz = string.Empty;
                 string SQ = GetSQ(cmbShuizhong.Text);
 
                 // Pd_hy returns "1" when the registered industry differs from the main industry.

@@ -6,6 +6,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
 using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.Remote;
@@ -23,9 +24,11 @@ namespace Pelbevio.eTax.Tests.TaxService
         private const string Djxh = "10112301000000000001";
         private readonly StartingDbCopy db = new StartingDbCopy();
         private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private readonly string store;
 
-        public LocalReturnLinesTests()
+        public LocalReturnLinesTests(TaxBureauServer bureau)
         {
+            store = System.IO.Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml");
             PublicInfo.Sys_Comp = new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
@@ -76,7 +79,15 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
-            return BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=" + szlb).Single().YBTSE;
+            return BLLInstance.CreateTS_SB_SBXX().GetModelList(szlb == 0 ? "1=1" : "SZLB=" + szlb).Last().YBTSE;
+        }
+
+        /// <summary>the request and answer of the bureau's latest submission</summary>
+        private System.Xml.XmlElement LastSubmission()
+        {
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(store);
+            return doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Last();
         }
 
         private static void Lines(SheetView s, int row, string[][] lines)
@@ -121,6 +132,40 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[8, 3].Value = "201";
                 s.Cells[8, 9].Text = "230102198001010011";
             }, 30218));
+        }
+    
+        [Fact]
+        public void DeedTaxAndIncomeTaxPrepaymentAreDeclaredForThePeriodTheyShowAndKeepTheirLines()
+        {
+            Due("10119", "101190100", "06");
+            Declared(() => new frmTS_QS(), 21901001, (f, s) =>
+            {
+                string[,] cells = { { "10", "2", "2026-11-10" }, { "10", "5", "哈尔滨市道里区示例路2号" }, { "10", "8", "20105" }, { "11", "2", "12" }, { "11", "5", "201" },
+                    { "13", "2", "100" }, { "13", "5", "1000000" }, { "13", "8", "10000" }, { "14", "2", "1000000" }, { "14", "5", "1000000" }, { "14", "8", "0.03" }, { "15", "2", "30000" }, { "15", "6", "0" }, { "15", "8", "30000" } };
+                for (int i = 0; i < cells.GetLength(0); i++) s.Cells[int.Parse(cells[i, 0]), int.Parse(cells[i, 1])].Text = cells[i, 2];
+            }, 10119);
+            Assert.Contains("<SQQ>" + TS_SB_Date.MonthStartString1 + "</SQQ><SQZ>" + TS_SB_Date.MonthEndString1 + "</SQZ>", LastSubmission()["Request"].InnerText);
+
+            Due("10104", "101040001", "06");
+            PublicInfo.Sys_Comp.QYSDSYJLB = "A";
+            Declared(() => new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare), 516, (f, s) =>
+            {
+                s.Cells[9, 6].Text = "1000";
+                s.Cells[17, 6].Text = "250";
+            }, 0);
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_SD_A_YJ again = new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare))
+                {
+                    again.Show();
+                    Application.DoEvents();
+                    shown = Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
+                    again.Close();
+                }
+            });
+            Assert.Equal("1000.00 250.00", shown);
+            Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
     }
 }
