@@ -26,26 +26,14 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bxh = int.Parse(row["bxh"].ToString());
                 }
-                if ((row["ccxm"] != null) && (row["ccxm"].ToString() != ""))
-                {
-                    model.ccxm = row["ccxm"].ToString();
-                }
+                model.ccxm = row["ccxm"].ToString();
                 if ((row["ccxmbz"] != null) && (row["ccxmbz"].ToString() != ""))
                 {
                     model.ccxmbz = decimal.Parse(row["ccxmbz"].ToString());
                 }
-                if ((row["djxh"] != null) && (row["djxh"].ToString() != ""))
-                {
-                    model.djxh = row["djxh"].ToString();
-                }
-                if ((row["dkdjbs"] != null) && (row["dkdjbs"].ToString() != ""))
-                {
-                    model.dkdjbs = row["dkdjbs"].ToString();
-                }
-                if ((row["dkdjxm"] != null) && (row["dkdjxm"].ToString() != ""))
-                {
-                    model.dkdjxm = row["dkdjxm"].ToString();
-                }
+                model.djxh = row["djxh"].ToString();
+                model.dkdjbs = row["dkdjbs"].ToString();
+                model.dkdjxm = row["dkdjxm"].ToString();
                 if ((row["dkdjynse"] != null) && (row["dkdjynse"].ToString() != ""))
                 {
                     model.dkdjynse = decimal.Parse(row["dkdjynse"].ToString());
@@ -54,14 +42,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jmse = decimal.Parse(row["jmse"].ToString());
                 }
-                if ((row["jmsxm"] != null) && (row["jmsxm"].ToString() != ""))
-                {
-                    model.jmsxm = row["jmsxm"].ToString();
-                }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
-                {
-                    model.jmxzdm = row["jmxzdm"].ToString();
-                }
+                model.jmsxm = row["jmsxm"].ToString();
+                model.jmxzdm = row["jmxzdm"].ToString();
                 if ((row["jsyj"] != null) && (row["jsyj"].ToString() != ""))
                 {
                     model.jsyj = decimal.Parse(row["jsyj"].ToString());
@@ -70,18 +52,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.lc = int.Parse(row["lc"].ToString());
                 }
-                if ((row["mc"] != null) && (row["mc"].ToString() != ""))
-                {
-                    model.mc = row["mc"].ToString();
-                }
-                if ((row["pzxh"] != null) && (row["pzxh"].ToString() != ""))
-                {
-                    model.pzxh = row["pzxh"].ToString();
-                }
-                if ((row["sbh"] != null) && (row["sbh"].ToString() != ""))
-                {
-                    model.sbh = row["sbh"].ToString();
-                }
+                model.mc = row["mc"].ToString();
+                model.pzxh = row["pzxh"].ToString();
+                model.sbh = row["sbh"].ToString();
                 if ((row["sdkdjse"] != null) && (row["sdkdjse"].ToString() != ""))
                 {
                     model.sdkdjse = decimal.Parse(row["sdkdjse"].ToString());
@@ -90,26 +63,11 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.sl = decimal.Parse(row["sl"].ToString());
                 }
-                if ((row["sqq"] != null) && (row["sqq"].ToString() != ""))
-                {
-                    model.sqq = row["sqq"].ToString();
-                }
-                if ((row["sqz"] != null) && (row["sqz"].ToString() != ""))
-                {
-                    model.sqz = row["sqz"].ToString();
-                }
-                if ((row["zspm"] != null) && (row["zspm"].ToString() != ""))
-                {
-                    model.zspm = row["zspm"].ToString();
-                }
-                if ((row["zsxm"] != null) && (row["zsxm"].ToString() != ""))
-                {
-                    model.zsxm = row["zsxm"].ToString();
-                }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
-                {
-                    model.zszm = row["zszm"].ToString();
-                }
+                model.sqq = row["sqq"].ToString();
+                model.sqz = row["sqz"].ToString();
+                model.zspm = row["zspm"].ToString();
+                model.zsxm = row["zsxm"].ToString();
+                model.zszm = row["zszm"].ToString();
             }
             return model;
         }

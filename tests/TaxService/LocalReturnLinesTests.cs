@@ -167,5 +167,37 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1000.00 250.00", shown);
             Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
+    
+        [Fact]
+        public void WithholdingReportExtractsEveryDetailLine()
+        {
+            string shown = null;
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_DKDJ form = new frmTS_DKDJ())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 29901002);
+                    Call(form, "tsbAddLine_Click");
+                    Lines(spread.ActiveSheet, 5, new[]
+                    {
+                        new[] { "1", "91230100000000000X", "示例供货商", "印花税", "101110101", "20261101", "20261130", "购销合同", "", "100000", "", "", "0.0003", "", "", "30", "30" },
+                        new[] { "2", "91230100000000001X", "示例承包商", "印花税", "101110102", "20261101", "20261130", "加工承揽合同", "", "200000", "", "", "0.0005", "", "", "100", "100" }
+                    });
+                    Call(form, "tsbSave_Click");
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 29901001);
+                    Call(form, "tsbExtract_Click");
+                    SheetView report = Sheet(form, 29901001);
+                    shown = report.Cells[4, 1].Value + " " + report.Cells[4, 10].Text + ", " + report.Cells[5, 1].Value + " " + report.Cells[5, 10].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("101110101 30.00, 101110102 100.00", shown);
+        }
     }
 }
