@@ -22,22 +22,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             Model.TS_WTDZSK_MXBGB model = new Model.TS_WTDZSK_MXBGB();
             if (row != null)
             {
-                if ((row["BDZCBMC"] != null) && (row["BDZCBMC"].ToString() != ""))
-                {
-                    model.BDZCBMC = row["BDZCBMC"].ToString();
-                }
-                if ((row["BDZCBSBH"] != null) && (row["BDZCBSBH"].ToString() != ""))
-                {
-                    model.BDZCBSBH = row["BDZCBSBH"].ToString();
-                }
-                if ((row["BDZNSRMC"] != null) && (row["BDZNSRMC"].ToString() != ""))
-                {
-                    model.BDZNSRMC = row["BDZNSRMC"].ToString();
-                }
-                if ((row["BDZNSRSBH"] != null) && (row["BDZNSRSBH"].ToString() != ""))
-                {
-                    model.BDZNSRSBH = row["BDZNSRSBH"].ToString();
-                }
+                model.BDZCBMC = row["BDZCBMC"].ToString();
+                model.BDZCBSBH = row["BDZCBSBH"].ToString();
+                model.BDZNSRMC = row["BDZNSRMC"].ToString();
+                model.BDZNSRSBH = row["BDZNSRSBH"].ToString();
                 if ((row["BXH"] != null) && (row["BXH"].ToString() != ""))
                 {
                     model.BXH = int.Parse(row["BXH"].ToString());
@@ -50,34 +38,16 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.DZHS = decimal.Parse(row["DZHS"].ToString());
                 }
-                if ((row["Flag1"] != null) && (row["Flag1"].ToString() != ""))
-                {
-                    model.Flag1 = row["Flag1"].ToString();
-                }
-                if ((row["Flag2"] != null) && (row["Flag2"].ToString() != ""))
-                {
-                    model.Flag2 = row["Flag2"].ToString();
-                }
-                if ((row["Flag3"] != null) && (row["Flag3"].ToString() != ""))
-                {
-                    model.Flag3 = row["Flag3"].ToString();
-                }
+                model.Flag1 = row["Flag1"].ToString();
+                model.Flag2 = row["Flag2"].ToString();
+                model.Flag3 = row["Flag3"].ToString();
                 if ((row["JMSE"] != null) && (row["JMSE"].ToString() != ""))
                 {
                     model.JMSE = decimal.Parse(row["JMSE"].ToString());
                 }
-                if ((row["JMSXMC"] != null) && (row["JMSXMC"].ToString() != ""))
-                {
-                    model.JMSXMC = row["JMSXMC"].ToString();
-                }
-                if ((row["JMXZDM"] != null) && (row["JMXZDM"].ToString() != ""))
-                {
-                    model.JMXZDM = row["JMXZDM"].ToString();
-                }
-                if ((row["JSYJ"] != null) && (row["JSYJ"].ToString() != ""))
-                {
-                    model.JSYJ = row["JSYJ"].ToString();
-                }
+                model.JMSXMC = row["JMSXMC"].ToString();
+                model.JMXZDM = row["JMXZDM"].ToString();
+                model.JSYJ = row["JSYJ"].ToString();
                 if ((row["LC"] != null) && (row["LC"].ToString() != ""))
                 {
                     model.LC = int.Parse(row["LC"].ToString());
@@ -94,22 +64,10 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.SL = decimal.Parse(row["SL"].ToString());
                 }
-                if ((row["SSHY"] != null) && (row["SSHY"].ToString() != ""))
-                {
-                    model.SSHY = row["SSHY"].ToString();
-                }
-                if ((row["SYBH"] != null) && (row["SYBH"].ToString() != ""))
-                {
-                    model.SYBH = row["SYBH"].ToString();
-                }
-                if ((row["SYBZ"] != null) && (row["SYBZ"].ToString() != ""))
-                {
-                    model.SYBZ = row["SYBZ"].ToString();
-                }
-                if ((row["SYZL"] != null) && (row["SYZL"].ToString() != ""))
-                {
-                    model.SYZL = row["SYZL"].ToString();
-                }
+                model.SSHY = row["SSHY"].ToString();
+                model.SYBH = row["SYBH"].ToString();
+                model.SYBZ = row["SYBZ"].ToString();
+                model.SYZL = row["SYZL"].ToString();
                 if ((row["YDZSE"] != null) && (row["YDZSE"].ToString() != ""))
                 {
                     model.YDZSE = decimal.Parse(row["YDZSE"].ToString());
@@ -126,18 +84,9 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.YNSE = decimal.Parse(row["YNSE"].ToString());
                 }
-                if ((row["ZSPM"] != null) && (row["ZSPM"].ToString() != ""))
-                {
-                    model.ZSPM = row["ZSPM"].ToString();
-                }
-                if ((row["ZSXM"] != null) && (row["ZSXM"].ToString() != ""))
-                {
-                    model.ZSXM = row["ZSXM"].ToString();
-                }
-                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
-                {
-                    model.ZSZM = row["ZSZM"].ToString();
-                }
+                model.ZSPM = row["ZSPM"].ToString();
+                model.ZSXM = row["ZSXM"].ToString();
+                model.ZSZM = row["ZSZM"].ToString();
             }
             return model;
         }

@@ -187,6 +187,21 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 tsbAddLine_TS_WTDZSK_MXBGB();
             }
+            // the 合计 row moved: its sums (and the new line's formulas) are set again, as 删除行 does
+            AddLineFormula(true);
+        }
+
+        /// <summary>
+        /// 申报：地税申报的申报对话框（税种 委托代征）
+        /// </summary>
+        private void tsbDeclare_Click(object sender, EventArgs e)
+        {
+            if (FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1))
+            {
+                MessageEx.ShowInfoMsg("有未保存的数据，请先保存数据，然后申报。");
+                return;
+            }
+            new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.委托代征申报 }.ShowDialog();
         }
 
         private void tsbSave_Click(object sender, EventArgs e)

@@ -194,6 +194,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.tsbDeclare.Name = "tsbDeclare";
             this.tsbDeclare.Size = new System.Drawing.Size(56, 24);
             this.tsbDeclare.Text = "申报";
+            this.tsbDeclare.Click += new System.EventHandler(this.tsbDeclare_Click);
             // 
             // tsbFeedback
             // 

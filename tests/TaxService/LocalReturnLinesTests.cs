@@ -199,5 +199,49 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Equal("101110101 30.00, 101110102 100.00", shown);
         }
+    
+        [Fact]
+        public void EntrustedCollectionSumsItsLinesExtractsTheDetailAndIsDeclaredFromItsOwnButton()
+        {
+            string total = null, extracted = null;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+            ui.Run(() =>
+            {
+                using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    SheetView report = Sheet(form, 1501);
+                    Call(form, "tsbAddLine_Click");
+                    Lines(report, 5, new[]
+                    {
+                        new[] { "白酒制造", "城市维护建设税", "市区（增值税附征）", "2026-11-01", "2026-11-30", "10000", "0.07", "", "700", "0", "0", "700", "700", "1" },
+                        new[] { "白酒制造", "城市维护建设税", "市区（增值税附征）", "2026-11-01", "2026-11-30", "3000", "0.1", "", "300", "0", "0", "300", "300", "1" }
+                    });
+                    total = report.Cells[7, 8].Text;
+                    form.bIsClickSheet = true;
+                    spread.ActiveSheet = Sheet(form, 1502);
+                    SheetView detail = Sheet(form, 1502);
+                    Call(form, "tsbAddLine_Click");
+                    Lines(detail, 4, new[]
+                    {
+                        new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "10000", "0.07" },
+                        new[] { "230102198001010022", "王五", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "3000", "0.1" }
+                    });
+                    Call(form, "tsbSave_Click");
+                    form.bIsClickSheet = true;
+                    spread.ActiveSheet = report;
+                    Call(form, "tsbExtract_Click");
+                    extracted = report.Cells[5, 8].Text + " " + report.Cells[6, 8].Text + " " + report.Cells[7, 8].Text;
+                    Call(form, "tsbSave_Click");
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal("1000.00", total);
+            Assert.Equal("700.00 300.00 1000.00", extracted);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
     }
 }
