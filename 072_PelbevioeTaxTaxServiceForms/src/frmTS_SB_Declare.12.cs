@@ -138,6 +138,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     cw.DocumentElement.AppendChild(cw.ImportNode(table, true));
                 doc = cw;
             }
+            else if (DsParm.sqq != string.Empty && DsParm.sqz != string.Empty)
+            {
+                doc.DocumentElement.AppendChild(doc.CreateElement("skssqq")).InnerText = DsParm.sqq;
+                doc.DocumentElement.AppendChild(doc.CreateElement("skssqz")).InnerText = DsParm.sqz;
+            }
             string path = System.IO.Path.Combine(temp_path, reportname + ".xml");
             doc.Save(path);
             lstPath.Add(path);
