@@ -184,6 +184,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             {
                 if (f is CrossRegionCancelInitForm) PickCertificate(f, "2026");
                 else if (f is CrossRegionDetailForm) f.BeginInvoke(new Action(() => Call(f, "btnSubmit_Click", f, EventArgs.Empty)));
+                else if (f is Pelbevio.eTax.TaxManagement.ClassLib.frmTS_SX_ComLst) f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
             };
             string goods = null;
             ModuleShell.Run(ui, shell =>
@@ -193,7 +194,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 goods = sheet.Cells[4, 1].Text;
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
-                Pick(sheet, 4, 2, "增值税", "10101");
+                Call(form, "fpSpread1_CellClick", form, CellClick(4, 2));
                 sheet.Cells[4, 3].Value = "3%";
                 sheet.Cells[4, 4].Text = "15000";
                 sheet.Cells[4, 5].Text = "500000";
