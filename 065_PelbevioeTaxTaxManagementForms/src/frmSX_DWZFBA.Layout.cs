@@ -81,8 +81,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             ba.jnzfrlxrxm = sv.Cells[6, 7].Text;
             ba.jnzfrlxdh = sv.Cells[7, 2].Text;
             ba.jwskrlxMc = sv.Cells[9, 2].Text;
-            // 境外收款人类型的选择框只有名称（Shown 设的 Items），报文里也送它
-            ba.jwskrlxDm = sv.Cells[9, 2].Text;
+            // 境外收款人类型的选择框只有名称（Shown 设的 Items）：代码按这些名称的次序编号（01 非居民企业、02 非境内注册居民企业、03 非居民个人）
+            int jwskrlx = System.Array.IndexOf(new[] { "非居民企业", "非境内注册居民企业", "非居民个人" }, sv.Cells[9, 2].Text);
+            ba.jwskrlxDm = jwskrlx < 0 ? string.Empty : (jwskrlx + 1).ToString("00");
             ba.jwskfmc = sv.Cells[10, 2].Text;
             ba.jwskfdz = sv.Cells[11, 2].Text;
             ba.jwskrshyxmc = sv.Cells[12, 2].Text;

@@ -69,6 +69,26 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             Sys_Comp model = PublicInfo.Sys_Comp;
             fpSpread1.ActiveSheet.Cells[1, 1].Text = model.NSRSBH;
             fpSpread1.ActiveSheet.Cells[1, 4].Text = model.NSRMC;
+            // what is filed: the application, the certificates (from row 7) and the other papers (the last two rows on)
+            SheetView sv = fpSpread1.ActiveSheet;
+            sv.Cells[2, 1].Text = lst_zxdj_kjsk_zb[0].zxyy;
+            sv.Cells[2, 4].Text = lst_zxdj_kjsk_zb[0].pzjgmc;
+            sv.Cells[3, 1].Text = lst_zxdj_kjsk_zb[0].pzrq;
+            sv.Cells[3, 4].Text = lst_zxdj_kjsk_zb[0].pzwh;
+            sv.Cells[4, 1].Text = lst_zxdj_kjsk_zb[0].yjsm;
+            for (int i = 0; i < lst_zxdj_kjsk_mx.Count; i++)
+            {
+                if (i > 0) sv.AddRows(7 + i, 1);
+                sv.Cells[7 + i, 0].Text = lst_zxdj_kjsk_mx[i].lx;
+                sv.Cells[7 + i, 3].Text = lst_zxdj_kjsk_mx[i].hm;
+            }
+            int paper = sv.RowCount - 2;
+            for (int i = 0; i < lst_zxdj_kjsk_mx1.Count; i++)
+            {
+                if (paper + i >= sv.RowCount) sv.AddRows(sv.RowCount, 1);
+                sv.Cells[paper + i, 0].Text = lst_zxdj_kjsk_mx1[i].lx;
+                sv.Cells[paper + i, 3].Text = lst_zxdj_kjsk_mx1[i].sl;
+            }
             Pelbevio.eTax.Fpyy.ClassLib.ComMethod.LockSpread(fpSpread1);
         }
 
