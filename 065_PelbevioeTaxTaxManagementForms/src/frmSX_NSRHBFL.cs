@@ -196,9 +196,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             Model.MergerBasicInfo js = new Model.MergerBasicInfo();
             js = new Model.MergerBasicInfo
             {
-                nsrsbh = fs.Cells[1, 4].Text.ToString(),
+                nsrsbh = fs.Cells[1, 1].Text.ToString(),
 
-                nsrmc = fs.Cells[1, 1].Text.ToString(),
+                nsrmc = fs.Cells[1, 4].Text.ToString(),
 
                 hbflsj = fs.Cells[2, 1].Text.ToString(),
 

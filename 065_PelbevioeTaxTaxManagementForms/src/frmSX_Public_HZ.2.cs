@@ -310,11 +310,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
                 fpSpread1.ActiveSheet.Cells[j + t, 5].Text = mergerResultingTaxpayers[j].bz.ToString();
             }
-            // Column 4 gets nsrsbh and column 1 gets nsrmc, the other way round from the
-            // previous-taxpayer rows. The header block is written last and uses only fixed top
-            // rows and the final row.
-            fpSpread1.ActiveSheet.Cells[1, 4].Text = this.mergerBasicInfos[0].nsrsbh.ToString();
-            fpSpread1.ActiveSheet.Cells[1, 1].Text = this.mergerBasicInfos[0].nsrmc.ToString();
+            // The header block is written last and uses only fixed top rows and the final row.
+            fpSpread1.ActiveSheet.Cells[1, 1].Text = this.mergerBasicInfos[0].nsrsbh.ToString();
+            fpSpread1.ActiveSheet.Cells[1, 4].Text = this.mergerBasicInfos[0].nsrmc.ToString();
             fpSpread1.ActiveSheet.Cells[2, 1].Text = this.mergerBasicInfos[0].hbflsj.ToString();
             fpSpread1.ActiveSheet.Cells[2, 4].Text = this.mergerBasicInfos[0].bglx.ToString();
             fpSpread1.ActiveSheet.Cells[3, 1].Text = this.mergerBasicInfos[0].hbflyy.ToString();

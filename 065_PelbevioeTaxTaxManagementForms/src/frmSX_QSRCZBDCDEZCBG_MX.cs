@@ -60,9 +60,20 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             string path = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\QSRCZBDCDEZCBG", "SSSX_QSRCZBDCBG_MX.xml");
             fpSpread1.Open(path);
-            Sys_Comp model = PublicInfo.Sys_Comp;
-            fpSpread1.ActiveSheet.Cells[1, 1].Text = model.NSRSBH;
-            fpSpread1.ActiveSheet.Cells[1, 4].Text = model.NSRMC;
+            // the assets being reported, one row each from row 2 (the report's own cells), and the applicant and date
+            SheetView sv = fpSpread1.ActiveSheet;
+            for (int i = 0; i < lst.Count; i++)
+            {
+                if (i > 0) sv.AddRows(2 + i, 1);
+                string[] cells = { lst[i].ewbhxh, lst[i].zczl, lst[i].zcmc, lst[i].bdccqzsh, lst[i].bdczld, lst[i].jzmj, lst[i].zcxh, lst[i].sl, lst[i].zcyz,
+                    lst[i].zcjz, lst[i].cffs, lst[i].cfjg, lst[i].jsrnsrsbh, lst[i].jsrnsrmc, lst[i].jsrlxdh, lst[i].jsrdzls, lst[i].jsrbgdz, lst[i].jsrzz };
+                for (int c = 0; c < cells.Length; c++) sv.Cells[2 + i, c].Text = cells[c];
+            }
+            if (lst.Count > 0)
+            {
+                sv.Cells[sv.RowCount - 1, 2].Text = lst[0].sqrmc;
+                sv.Cells[sv.RowCount - 1, 5].Text = lst[0].sqrq;
+            }
             Pelbevio.eTax.Fpyy.ClassLib.ComMethod.LockSpread(fpSpread1);
         }
 

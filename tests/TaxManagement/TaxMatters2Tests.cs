@@ -38,6 +38,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void MergerReportIsRefusedWithoutItsTimeThenFiled()
         {
             UiRun ui = new UiRun();
+            string previewSbh = null;
             ui.OnOtherForm = f =>
             {
                 if (f is frmSX_NSRHBFL_CSH)
@@ -48,7 +49,10 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                         ModuleShell.Field<Button>(f, "btnOK").PerformClick();
                     }));
                 else if (f is frmSX_NSRHBFL_MX)
+                {
+                    previewSbh = ((frmSX_NSRHBFL_MX)f).lst_jbxx[0].nsrsbh;
                     f.BeginInvoke(new Action(() => ModuleShell.Field<Button>(f, "btnSubmit").PerformClick()));
+                }
             };
             string file = Path.Combine(Path.GetTempPath(), "hbfl-" + Guid.NewGuid().ToString("N") + ".jpg");
             File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
@@ -89,6 +93,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains("合并（分立）时间不能为空", messages[0]);
             Assert.Contains("纳税人合并分立情况报告已提交", messages[1]);
             Assert.Contains("纳税人合并（分立）情况报告申请已受理，受理号", messages[1]);
+            Assert.Equal("912301000000000001", previewSbh);
         }
 
         [Fact]

@@ -12,9 +12,10 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// The 入库减免退抵税 receipt (frmSX_Public_HZ): its 合计 and 申请金额合计 cover every filed line, and it is dated.
+    /// Confirmations and receipts show what is filed: the 入库减免退抵税 receipt (frmSX_Public_HZ) totals every filed line
+    /// and is dated; the 欠税纳税人处置资产报告 确认表 lists the reported assets under its column heads.
     /// </summary>
-    public class RefundReceiptTests
+    public class FiledFiguresTests
     {
         [Fact]
         public void RefundReceiptTotalsEveryLineAndIsDated()
@@ -43,6 +44,37 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal(2000.50m, decimal.Parse(total));
             Assert.Equal(2000.50m, decimal.Parse(requested));
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), date);
+        }
+
+        [Fact]
+        public void ArrearsAssetConfirmationListsEachAssetUnderItsHeads()
+        {
+            string head = null, first = null, second = null, applicant = null;
+            new UiRun().Run(() =>
+            {
+                using (frmSX_QSRCZBDCDEZCBG_MX confirm = new frmSX_QSRCZBDCDEZCBG_MX
+                {
+                    lst = new List<RealEstateTransferRecord>
+                    {
+                        new RealEstateTransferRecord { ewbhxh = "1", zcmc = "办公楼", sqrmc = "张三", sqrq = "2026-12-15" },
+                        new RealEstateTransferRecord { ewbhxh = "2", zcmc = "货车" }
+                    }
+                })
+                {
+                    confirm.Show();
+                    Application.DoEvents();
+                    SheetView sheet = ((FpSpread)typeof(frmSX_QSRCZBDCDEZCBG_MX).GetField("fpSpread1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(confirm)).ActiveSheet;
+                    head = sheet.Cells[1, 1].Text;
+                    first = sheet.Cells[2, 2].Text;
+                    second = sheet.Cells[3, 2].Text;
+                    applicant = sheet.Cells[sheet.RowCount - 1, 2].Text;
+                    confirm.Close();
+                }
+            });
+            Assert.Equal("*资产种类", head);
+            Assert.Equal("办公楼", first);
+            Assert.Equal("货车", second);
+            Assert.Equal("张三", applicant);
         }
     }
 }
