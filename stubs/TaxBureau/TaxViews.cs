@@ -149,7 +149,8 @@ namespace TaxBureau
             return answer;
         }
 
-        /// <summary>外出经营证明UUID查询证明信息 (报验登记, 报验注销, 证明缴销): the certificate (申请信息), its goods with the
+        /// <summary>外出经营证明UUID查询证明信息 (报验登记, 报验注销, 证明缴销): the certificate (申请信息, its 外出经营主营行业 the
+        /// taxpayer's registered industry), its goods with the
         /// date it was issued (lrrq), the accepting tax office (SwjgVO)</summary>
         [Service("SJJZ.ZM.WCZMUUIDCXZMXX.Commom")]
         private string CertificateByUuid(Call call)
@@ -159,7 +160,7 @@ namespace TaxBureau
             if (c == null) { call.Error = "没有查询到证明" + uuid + "的信息"; return null; }
             StringBuilder sb = new StringBuilder("<zmWcjyhdssglzmxxVO>" + CertificateFields(c, call.Djxh) + TvEls("jydswjgDm", Attr(c, "Sjgsdq"),
                 "jydswjgmc", Attr(c, "Jydswjgmc"), "swdjd", Attr(c, "Swdjd"), "jyfsdmjh", Attr(c, "Jyfsdmjh"), "lrrq", Attr(c, "Lrrq"), "wszzrq", Attr(c, "Lrrq"),
-                "yxbz", "Y") + "</zmWcjyhdssglzmxxVO><wcjyzmhwxxGrid>");
+                "yxbz", "Y", "wcjyzhyDm", Text(Taxpayer(call.Nsrsbh).SelectSingleNode("Djxx/hyDm"))) + "</zmWcjyhdssglzmxxVO><wcjyzmhwxxGrid>");
             foreach (XmlElement g in c.SelectNodes("Goods").OfType<XmlElement>())
                 sb.Append("<wcjyzmhwxxGridlb>" + GoodsFields(c, g, call.Djxh) + TvEls("lrrq", Attr(c, "Lrrq")) + "</wcjyzmhwxxGridlb>");
             sb.Append("</wcjyzmhwxxGrid><SwjgVO>" + TvEls("uuid", Attr(c, "Uuid"), "zmyxqxq", Attr(c, "Zmyxqxq"), "zmyxqxz", Attr(c, "Zmyxqxz"),
