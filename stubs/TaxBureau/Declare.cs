@@ -3,8 +3,8 @@
 // submissions and from the taxpayer's elements of the data file:
 //  - a declaration (any sbSubmit service) is stored as Kind "sb" with its period, amount due,
 //    voucher number (Pzxh), form code (Yzpzzl), tax item (Zsxm) and the client's transaction
-//    number (Qjlsh); a second one of the same service and period is refused while the first is not
-//    voided; a void marks it Zfbz="Y", a payment Jkbz="Y" with the ticket Dzsphm, a
+//    number (Qjlsh); a second 地税 one of the same service and period is refused while the first is
+//    not voided; a void marks it Zfbz="Y", a payment Jkbz="Y" with the ticket Dzsphm, a
 //    correction (Kind "sbgz") changes its amount;
 //  - tripartite agreements are the stored Kind "sfxy" submissions and the <Agreement> elements of
 //    the taxpayer (the convention shared with 涉税办理);
@@ -58,8 +58,9 @@ namespace TaxBureau
             if (!DeclaredForms.TryGetValue(suffix, out form) && !LocalFormsI.TryGetValue(call.ServiceId, out form))
                 form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
             string[] period = DeclaredPeriod(doc, call.Nsrsbh, form[1]);
-            // a return already declared (and not voided) for the period is refused, as the bureau does
-            if (Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "ServiceId") == call.ServiceId && Attr(s, "Zfbz") != "Y"
+            // a 地税 return (any levy item but the VAT, consumption and income tax 国税申报 files) already declared, and not
+            // voided, for the period is refused, as the bureau does
+            if (!new[] { "10101", "10102", "10104" }.Contains(form[1]) && Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "ServiceId") == call.ServiceId && Attr(s, "Zfbz") != "Y"
                 && Attr(s, "Sssqq") == period[0] && Attr(s, "Sssqz") == period[1]))
             {
                 call.Error = "纳税人" + call.Nsrsbh + "税款所属期" + period[0] + "至" + period[1] + "的该申报表已申报，不能重复申报";

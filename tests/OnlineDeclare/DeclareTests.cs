@@ -139,7 +139,9 @@ namespace Pelbevio.eTax.Tests.ODDeclare
         [Fact]
         public void DeclarationIsListedForVoidAndItsDetailVoidsIt()
         {
-            string q = OD_SB_Date.MonthStartString, z = OD_SB_Date.MonthEndString;
+            // a month of its own: the bureau refuses a second surtax declaration of a period
+            DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-5);
+            string q = month.ToString("yyyy-MM-dd"), z = month.AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd");
             DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress(
                 "<NewDataSet><TS_CJS_20901001><skssqq>" + q + "</skssqq><skssqz>" + z + "</skssqz><bqybse>35</bqybse></TS_CJS_20901001></NewDataSet>"));
             Assert.True(declared.Flag, declared.Value);

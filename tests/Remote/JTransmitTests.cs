@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.Tests.Remote
             string qjlsh = DsParm.GetTranSeq("DSSB");
             try
             {
-                Assert.True(new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress("<NewDataSet><row><bqybse>88.00</bqybse></row></NewDataSet>")).Flag);
+                Assert.True(new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress("<NewDataSet>" + Pelbevio.eTax.Tests.TaxService.DeclareTests.Month(-4) + "<row><bqybse>88.00</bqybse></row></NewDataSet>")).Flag);
             }
             finally
             {
