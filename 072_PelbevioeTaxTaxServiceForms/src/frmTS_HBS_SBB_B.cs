@@ -2218,12 +2218,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                     zspm = Get_xmlcode(Zspm);
                 }
                 // Get_xmlcode returns entries shaped like 'unit','value': and only the first one
-                // is used. Substring(1, a - 2) strips the surrounding quotes from the unit. For
-                // example, with "'04','1.2':" the comma is at 4, so the unit is "04".
+                // is used. Substring(1, a - 2) strips the surrounding quotes from the unit, and the value
+                // is cut inside its own quotes. For example, with "'04','1.2':" the unit is "04" and the value "1.2".
                 a = zspm.IndexOf(",");
                 b = zspm.IndexOf(":");
                 Jldw = zspm.Substring(1, a - 2);
-                dlz = zspm.Substring(a + 1, b - 1 - (a + 1));
+                dlz = zspm.Substring(a + 2, b - 1 - (a + 2));
                 // The unit is shown only in sampled mode. In simple mode the unit column is
                 // blanked.
                 if (this.fpSpread1.ActiveSheet.Cells[2, 13].Text.Trim() == "抽样测算")
