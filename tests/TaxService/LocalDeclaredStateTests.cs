@@ -165,5 +165,43 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(1, views);
             Assert.Single(ui.Messages, m => m.Contains("请先去三方协议设置中设置“社保费”的三方协议号！"));
         }
+    
+        [Fact]
+        public void EnvironmentalTaxBReturnOffersItsItemsComputesItsTaxSavesAndIsDeclared()
+        {
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f =>
+                {
+                    if (f is Pelbevio.eTax.Common.Utility.frmTS_BB_ComLst_Only)
+                        f.BeginInvoke((Action)(() => { f.Controls.OfType<ListView>().Single().Items[0].Selected = true; Click(f, "btnOK_Click"); }));
+                    if (f is frmTS_SB_Declare)
+                        f.BeginInvoke((Action)(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Click(f, "tsbDeclare_Click"); }));
+                }
+            };
+            object[] line = null;
+            ui.Run(() =>
+            {
+                using (frmTS_HBS_SBB_B form = new frmTS_HBS_SBB_B())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    s.Cells[2, 13].Text = "简易申报";
+                    // a click on the 征收品目 cell offers the 简易申报 items; the first (二氧化硫) is taken, 100 equivalents typed
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                        Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 5, 1, 0, 0, MouseButtons.Left, false, false }, null) });
+                    s.Cells[5, 7].Text = "100";
+                    form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                    line = new object[] { s.Cells[5, 1].Text, Convert.ToDecimal(s.Cells[5, 9].Value), Convert.ToDecimal(s.Cells[5, 10].Value) };
+                    Click(form, "tsbSave_Click");
+                    Click(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal(new object[] { "二氧化硫", 1.2m, 120m }, line);
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
     }
 }

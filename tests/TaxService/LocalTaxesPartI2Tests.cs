@@ -294,13 +294,15 @@ namespace Pelbevio.eTax.Tests.TaxService
                 {
                     s.Cells[8, i].Value = line[i];
                 }
+                // the 征收子目 typed by hand is one the line's drop-down offers (the 税目税额表's lines)
+                s.Cells[8, 21].Value = ((FarPoint.Win.Spread.CellType.ComboBoxCellType)s.Cells[8, 21].CellType).ItemData[0];
                 s.Cells[s.RowCount - 4, 10].Text = "1";
                 // marked for 检测, which registers the person with the bureau (03) and marks the line correct (00)
                 s.Cells[8, 47].Text = "02";
                 s.Cells[8, 49].Text = "03";
                 Call(f, "tsbExtract_Click");
-            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text);
-            Declared(ui, "300.00 00", shown, 10115);
+            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text + " " + s.Cells[8, 21].Text);
+            Declared(ui, "300.00 00 乘用车（1.0升（含）以下的）", shown, 10115);
         }
             [Fact]
         public void EntrustedCollectionDetailLineOffersTheEntrustmentsIndustryOnceItsNameIsClicked()
