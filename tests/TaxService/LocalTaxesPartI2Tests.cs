@@ -251,7 +251,8 @@ namespace Pelbevio.eTax.Tests.TaxService
         {
             Due("30710", "307100100", "BDA0611055");
             UiRun ui = new UiRun();
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            // declared once the dialog's Shown has chosen the tax and listed its report (a busy run can click before)
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); };
             ui.Run(() =>
             {
                 using (frmTS_FSSRSB_SY form = new frmTS_FSSRSB_SY())
