@@ -389,7 +389,7 @@ namespace FarPoint.Win.Spread
             g.SetClip(grid);
 
             // headers
-            Font hf = Font;
+            Font hf = s.DefaultStyle.Font ?? Font;
             using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center, FormatFlags = StringFormatFlags.NoWrap })
             {
                 if (ch > 0)

@@ -3,7 +3,8 @@
 //
 // <FpSpread>
 //   <Sheet Name="登记表" RowCount="20" ColumnCount="8" Protect="true" ReferenceStyle="A1"
-//          RowHeaderVisible="false" ColumnHeaderVisible="false" Tag="101">      (Tag: a number is kept as an int)
+//          RowHeaderVisible="false" ColumnHeaderVisible="false" Tag="101" Font="宋体,9">
+//                                        (Tag: a number is kept as an int; Font: the sheet's default style, its cells' and headers')
 //     <Column Index="0" Width="120" Label="" Visible="true" Locked="true" CellType="Number" ... />
 //     <Row Index="0" Height="24" Visible="true" Locked="true" />
 //     <Cell Row="2" Column="1" Text="..." Value="..." Formula="SUM(B3:B9)" Locked="false"
@@ -58,6 +59,7 @@ namespace FarPoint.Win.Spread
             s.RowHeaderVisible = B(se, "RowHeaderVisible") ?? true;
             s.ColumnHeaderVisible = B(se, "ColumnHeaderVisible") ?? true;
             if (A(se, "Tag") != null) { int t; s.Tag = int.TryParse(A(se, "Tag"), out t) ? (object)t : A(se, "Tag"); }
+            if (A(se, "Font") != null) s.DefaultStyle.Font = MakeFont(A(se, "Font"));
             s.AutoCalculation = false;
             foreach (XmlElement ce in se.SelectNodes("Column"))
             {

@@ -198,6 +198,25 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void OutboundCertificateCancellationDrawsItsSheetsInTheirOwnFontNotTheControls()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                if (f is OutOfAreaInitForm) f.BeginInvoke(new Action(f.Close));
+            };
+            float[] sizes = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxBusinessCancelCmd");
+                AttachmentUploadForm2 form = ModuleShell.Hosted<AttachmentUploadForm2>(v);
+                sizes = new[] { "fpSpread1", "fpSpread2" }.Select(n => ModuleShell.Field<FpSpread>(form, n).ActiveSheet.DefaultStyle.Font)
+                    .Select(font => font == null ? 0f : font.SizeInPoints).ToArray();
+            });
+            Assert.Equal(new[] { 9f, 9f }, sizes);
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
