@@ -39,6 +39,9 @@ namespace Microsoft.Practices.CompositeUI.WinForms
             {
                 smartParts.Add(control);
                 control.Dock = DockStyle.Fill;
+                // Sized to the deck before it is added: under Mono a form the smart part hosts raises Shown while it is
+                // added, before the deck lays it out, and its setup dialogs would run over a part of the old size.
+                control.Bounds = DisplayRectangle;
                 control.Disposed += OnSmartPartDisposed;
                 Controls.Add(control);
             }

@@ -217,6 +217,28 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void AMattersSetupDialogOpensOverItsFormCoveringTheWorkspace()
+        {
+            UiRun ui = new UiRun();
+            System.Drawing.Size view = System.Drawing.Size.Empty, workspace = System.Drawing.Size.Empty;
+            ui.OnOtherForm = f =>
+            {
+                if (!(f is frmSX_KQYSXBG_CSH)) return;
+                Control host = Application.OpenForms.OfType<OutOfTownTaxCertApplicationForm>().Last().Parent.Parent;
+                view = host.Size;
+                workspace = host.Parent.DisplayRectangle.Size;
+                f.BeginInvoke(new Action(f.Close));
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxSaveReportCmd");
+                shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxForBusinessCmd");
+            });
+            Assert.NotEqual(System.Drawing.Size.Empty, workspace);
+            Assert.True(view.Width >= workspace.Width && view.Height >= workspace.Height, view + " does not cover " + workspace);
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
