@@ -352,9 +352,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             else
             {
                 decimal je = 0.00M;
-                for (int i = 9; i <= fpSpread1.ActiveSheet.RowCount - 4; i++)
+                for (int i = 14; i <= fpSpread1.ActiveSheet.RowCount - 6; i++)
                 {
-                    je = je + TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 7].Text);
+                    je = je + TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 9].Text);
                 }
                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 2].Text = je.ToString();
             }
@@ -432,9 +432,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private void fpSpread1_EditChange(object sender, EditorNotifyEventArgs e)
         {
             decimal je = 0.00M;
-            for (int i = 9; i <= fpSpread1.ActiveSheet.RowCount - 4; i++)
+            for (int i = 14; i <= fpSpread1.ActiveSheet.RowCount - 6; i++)
             {
-                je = je + TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 7].Text);
+                je = je + TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 9].Text);
             }
             fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 2].Text = je.ToString();
         }

@@ -215,7 +215,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             for (int i = 0; i < lst_lw.Count; i++)
             {
                 if (i > 0)
-                    InsertItemRow(sheet.RowCount - 4);
+                    InsertItemRow(sheet.RowCount - 3);
                 sheet.Cells[i + 9, 0].Text = lst_lw[i].yslw;
                 sheet.Cells[i + 9, 2].Text = lst_lw[i].lwdd;
                 sheet.Cells[i + 9, 4].Text = lst_lw[i].yxqq + "至" + lst_lw[i].yxqz;

@@ -732,6 +732,7 @@ namespace FarPoint.Win.Spread
             Control ctl = ct.GetEditorControl(ap, 1f);
             if (ctl == null) return false;
             editType = ct; editRow = r; editCol = c;
+            editOld = s.Data(r, c, false) == null ? null : s.Data(r, c, false).Value;
             if (ct.OwnsEditor(ctl)) ct.SetEditorValue(s.ValueAt(r, c));
             Rectangle rc = CellRect(s, r, c);
             rc.Inflate(-2, -2);
@@ -752,7 +753,8 @@ namespace FarPoint.Win.Spread
 
         void Hook(Control ctl)
         {
-            ctl.TextChanged += (o, e) => { if (o == editor && EditChange != null) EditChange(this, new EditorNotifyEventArgs(View, editor, editRow, editCol)); };
+            // the cell holds what is typed while EditChange runs (its handlers total the cells); Escape puts the old value back
+            ctl.TextChanged += (o, e) => { if (o == editor && EditChange != null) { CommitEditor(false); EditChange(this, new EditorNotifyEventArgs(View, editor, editRow, editCol)); } };
             ComboBox cb = ctl as ComboBox;
             if (cb != null)
             {
@@ -804,7 +806,15 @@ namespace FarPoint.Win.Spread
             finally { stopping = false; }
         }
 
-        void CancelCellEditing() { if (editor != null) { pendingChange = false; EndEditor(true); } }
+        object editOld;
+
+        void CancelCellEditing()
+        {
+            if (editor == null) return;
+            if (pendingChange) { ActiveSheet.Data(editRow, editCol, true).Value = editOld; ActiveSheet.Touch(); }
+            pendingChange = false;
+            EndEditor(true);
+        }
 
         void EndEditor(bool cancel)
         {

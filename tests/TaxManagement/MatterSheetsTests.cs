@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", ZGSWJG = "12301000000", FxDjxh = "10112301000000000001",
-                G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1
+                G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxZgswjDm = "12301000000", FxZgswskfjDm = "12301020000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1
             });
         }
 
@@ -236,6 +236,80 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             });
             Assert.NotEqual(System.Drawing.Size.Empty, workspace);
             Assert.True(view.Width >= workspace.Width && view.Height >= workspace.Height, view + " does not cover " + workspace);
+        }
+
+        [Fact]
+        public void OutboundApplicationTotalsItsTwoContractsAndItsReceiptShowsBoth()
+        {
+            UiRun ui = new UiRun();
+            string[] receipt = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_KQYSXBG_CSH)
+                {
+                    frmSX_KQYSXBG_CSH d = (frmSX_KQYSXBG_CSH)f;
+                    d.Qutes = true;
+                    d.ls_xzqhdm = "230103";
+                    d.ls_xzqhmc = "南岗区";
+                    d.ls_xzqhmc1 = "黑龙江省哈尔滨市南岗区";
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is frmSX_WCJYSQ_MX) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        SheetView r = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet;
+                        receipt = new[] { r.Cells[9, 0].Text, r.Cells[10, 0].Text };
+                        f.Close();
+                    }));
+            };
+            string total = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxForBusinessCmd");
+                OutOfTownTaxCertApplicationForm form = ModuleShell.Hosted<OutOfTownTaxCertApplicationForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                SheetView sheet = spread.ActiveSheet;
+                sheet.Cells[6, 1].Text = "批发零售";
+                sheet.Cells[6, 1].Tag = "01";
+                sheet.Cells[6, 6].Text = "其他机械设备及电子产品批发";
+                sheet.SetActiveCell(9, 0);
+                Call(form, "tsbExport_Click", form, EventArgs.Empty);
+                string[][] lines = { new[] { "办公设备", "50000" }, new[] { "电子产品", "30000" } };
+                for (int i = 0; i < 2; i++)
+                {
+                    sheet.Cells[9 + i, 0].Text = lines[i][0];
+                    sheet.Cells[9 + i, 2].Text = "哈尔滨市南岗区";
+                    sheet.Cells[9 + i, 4].Text = DateTime.Today.ToString("yyyy-MM-dd");
+                    sheet.Cells[9 + i, 6].Text = DateTime.Today.AddDays(30).ToString("yyyy-MM-dd");
+                    Type(spread, 9 + i, 7, lines[i][1]);
+                }
+                total = sheet.Cells[sheet.RowCount - 3, 2].Text;
+                sheet.Cells[sheet.RowCount - 2, 2].Text = "示例采购有限公司";
+                sheet.Cells[sheet.RowCount - 1, 2].Text = "张三";
+                Call(form, "tsbJC_Click", form, EventArgs.Empty);
+            });
+            Assert.Equal(80000m, decimal.Parse(total));
+            Assert.True(receipt != null, string.Join(" | ", ui.Messages));
+            Assert.Equal(new[] { "办公设备", "电子产品" }, receipt);
+        }
+
+        [Fact]
+        public void DeferredPaymentTotalsTheTwoTaxesDeferred()
+        {
+            UiRun ui = new UiRun();
+            string total = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxYQJNSKSQCmd");
+                DelayedTaxPaymentForm form = ModuleShell.Hosted<DelayedTaxPaymentForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                InformationQueryTests.Until(() => spread.ActiveSheet.Cells[15, 8].Text != string.Empty);
+                Type(spread, 14, 9, "5000");
+                Type(spread, 15, 9, "3000");
+                total = spread.ActiveSheet.Cells[spread.ActiveSheet.RowCount - 3, 2].Text;
+            });
+            Assert.Equal(8000m, decimal.Parse(total));
         }
 
         [Fact]
