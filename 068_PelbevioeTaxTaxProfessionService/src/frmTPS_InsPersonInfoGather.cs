@@ -278,7 +278,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
             //涉税业务机构类别
             i.sszyfwjglbDm = sv.Cells[6, 1].Value.ToString();
             //组织类型
-            i.zzlxdm = sv.Cells[6, 3].Value.ToString();
+            i.zzlxdm = System.Convert.ToString(sv.Cells[6, 3].Value);
             //机构服务范围
             i.jyfw = sv.Cells[5, 1].Text.ToString();
             //经办人员

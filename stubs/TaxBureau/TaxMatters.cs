@@ -46,6 +46,7 @@ namespace TaxBureau
         private List<Dictionary<string, string>> TableRows(string name)
         {
             if (name == "zs_sky_sfxy") return AgreementTableRows();
+            if (name == "sf_ssfwjgxx") return FirmTableRows();
             XmlDocument data = Data();
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             foreach (XmlElement tp in data.SelectNodes("TaxBureau/Taxpayer").OfType<XmlElement>())
@@ -250,6 +251,8 @@ namespace TaxBureau
                 }
                 sb.Append("</" + shape[1] + ">");
             }
+            // the 涉税专业服务 forms ask CXJK26_BD in two steps: the answer's number, then the answer kept under it (fkjgcx)
+            if (call.ServiceId == "SJJZ.TY.CXJK26_BD.Commom") sb.Append(X("lsh", call.Lsh));
             sb.Append("</" + shape[0] + ">");
             return sb.ToString();
         }

@@ -484,6 +484,21 @@ namespace TaxBureau
             return answer;
         }
 
+        /// <summary>the bureau's firm table (hx_sf.sf_ssfwjgxx, where 涉税专业服务机构信息采集 finds the firm's number):
+        /// one row a firm's record stored above, under the column names of its ssfwjgxxVO</summary>
+        private List<Dictionary<string, string>> FirmTableRows()
+        {
+            return Store().DocumentElement.ChildNodes.OfType<XmlElement>().Where(s => Attr(s, "Kind") == "sszyfwjg").Select(s =>
+            {
+                string content = Text(s.SelectSingleNode("Request"));
+                return new Dictionary<string, string>
+                {
+                    { "sszyfwjgxh", Attr(s, "Jgxh") }, { "shxydm", FirstText(content, "shxydm") }, { "sszyfwjglb_dm", FirstText(content, "sszyfwjglbDm") },
+                    { "zzlx_dm", FirstText(content, "zzlxDm") }, { "jgzsbm", FirstText(content, "jgzsbm") }, { "swdjxh", FirstText(content, "swdjxh") }
+                };
+            }).ToList();
+        }
+
         #endregion
     }
 

@@ -313,6 +313,56 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void TaxRegistrationQueryNamesEachLevyItem()
+        {
+            UiRun ui = new UiRun();
+            string[] items = null;
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("信息查询"), "FI_SFZRDCmd");
+                Pelbevio.eTax.FoundationInfomation.Forms.frmFI_SFZRD form = ModuleShell.Hosted<Pelbevio.eTax.FoundationInfomation.Forms.frmFI_SFZRD>(v);
+                Call(form, "tsbLoadJbxx_Click", form, EventArgs.Empty);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                items = Enumerable.Range(1, sheet.RowCount - 1).Select(r => sheet.Cells[r, 0].Text).ToArray();
+            });
+            foreach (string name in new[] { "资源税", "耕地占用税", "其他专项收入", "财务报表" }) Assert.Contains(name, items);
+        }
+
+        [Fact]
+        public void ProfessionalFirmSavesWithItsRequiredFieldsIsFoundAgainAndOpensItsPersonForm()
+        {
+            UiRun ui = new UiRun();
+            string personSheet = null;
+            ui.OnOtherForm = f =>
+            {
+                if (f is Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_PersonInfoGather)
+                    f.BeginInvoke(new Action(() => { personSheet = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[1, 2].Text; f.Close(); }));
+            };
+            bool personButton = false;
+            int saved = 0;
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickToolbar("信息查询");
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_SSZYFWJGGLCmd");
+                var form = ModuleShell.Hosted<Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_InsPersonInfoGather>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                sheet.Cells[4, 5].Value = "N";
+                sheet.Cells[6, 1].Value = "税务师事务所";
+                sheet.Cells[8, 5].Text = "李四";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                saved = ui.Messages.Count;
+                v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_SSZYFWJGGLCmd");
+                form = ModuleShell.Hosted<Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_InsPersonInfoGather>(v);
+                personButton = ModuleShell.Field<ToolStripButton>(form, "tsbPersonInfoGather").Enabled;
+                Call(form, "tsbPersonInfoGather_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
+            Assert.DoesNotContain(ui.Messages.Skip(saved), m => m.Contains("未进行涉税专业机构实名信息采集") || m.Contains("Exception"));
+            Assert.True(personButton);
+            Assert.Equal(TaxBureauServer.Nsrsbh, personSheet);
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
