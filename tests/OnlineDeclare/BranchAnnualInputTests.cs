@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.ODIncomeTax
+{
+    /// <summary>
+    /// 企业所得税(分支机构年度): the lines the form saves and declares (13, 20, 21) take typing whether 公式校验 is on or
+    /// off, and no other line does, so nothing typed is dropped on saving.
+    /// </summary>
+    public class BranchAnnualInputTests : IDisposable
+    {
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+
+        public BranchAnnualInputTests()
+        {
+            PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "912301000000000040", NSRMC = "示例分支机构", NSRLB = 1, FxDjxh = "10112301000000000040", CIsDefault = 1 };
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        [Fact]
+        public void OnlyTheSavedLinesAreInputCellsWithFormulaCheckingOnOrOff()
+        {
+            string[] rows = { "19", "27", "28", "7", "8", "21" };
+            string on = null, off = null;
+            new UiRun().Run(() =>
+            {
+                using (frmOD_SDS_NB_FZJG form = new frmOD_SDS_NB_FZJG())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread fp = (FpSpread)typeof(frmOD_SDS_NB_FZJG).GetField("fpSpread1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    SheetView sv = fp.Sheets.Cast<SheetView>().First(s => Convert.ToInt32(s.Tag) == 543);
+                    Func<string> locks = () => string.Concat(rows.Select(r => sv.Cells[int.Parse(r), 6].Locked ? "L" : "-"));
+                    on = locks();
+                    ToolStripButton formula = (ToolStripButton)typeof(frmOD_SDS_NB_FZJG).GetField("tsbFormula", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    formula.Checked = false;
+                    typeof(frmOD_SDS_NB_FZJG).GetMethod("tsbFormula_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    off = locks();
+                    form.Close();
+                }
+            });
+            Assert.Equal("---LLL", on);
+            Assert.Equal("---LLL", off);
+        }
+    }
+}
