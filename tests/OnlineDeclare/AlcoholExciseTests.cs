@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.Tests.ODExcise
     /// <summary>
     /// 酒类应税消费品消费税纳税申报表 with the taxpayer's alcohol 征收品目 extracted: the form opens the goods lines of the
     /// registered items for typing, the sheet computes 应纳税额, 合计 and 本期应补（退）税额, the figures save and show again,
-    /// and the declaration sends the items with their figures.
+    /// the declaration sends the items with their figures, and 申报结果查询 names it 消费税.
     /// </summary>
     [Collection("TaxBureau")]
     public class AlcoholExciseTests : IDisposable
@@ -94,6 +94,33 @@ namespace Pelbevio.eTax.Tests.ODExcise
             string listed = new FxSoap().GetSbjgNew(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString).Value;
             Assert.Contains("<yzpzzlDm>BDA0610744</yzpzzlDm><zsxmDm>10102</zsxmDm>", listed);
             Assert.Contains("<ybtse>4000", listed);
+
+            // 申报结果查询 downloads the feedback and names the declaration's 税种.
+            string named = null, picCode = Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode;
+            Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode = "1";
+            try
+            {
+                new UiRun().Run(() =>
+                {
+                    using (frmOD_SB_Result form = new frmOD_SB_Result())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Assert.True(form.UpdateFKXXALL());
+                        var rows = (List<Pelbevio.eTax.TaxService.Model.DeclarationInfo>)typeof(Pelbevio.eTax.TaxService.Forms.frmTS_SB_Result).GetMethod("QuerySBJG", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(form, new object[] { "全部", DateTime.Now.Year.ToString(), DateTime.Now.Month.ToString(), "全部", "全部" });
+                        DataGridView grid = (DataGridView)form.Controls.Find("dgvBXX", true).Single();
+                        grid.DataSource = rows;
+                        Application.DoEvents();
+                        named = Convert.ToString(grid.Rows.Cast<DataGridViewRow>().Single(r => ((Pelbevio.eTax.TaxService.Model.DeclarationInfo)r.DataBoundItem).ZSXM_DM == "10102").Cells["SZ"].Value);
+                    }
+                });
+            }
+            finally
+            {
+                Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode = picCode;
+            }
+            Assert.Equal("消费税", named);
         }
     }
 }
