@@ -243,5 +243,30 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("700.00 300.00 1000.00", extracted);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
+    
+        [Fact]
+        public void ReturnsComputeTheirPrintedFormulas()
+        {
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_QS deed = new frmTS_QS())
+                using (frmTS_WHSYJSF fee = new frmTS_WHSYJSF())
+                {
+                    deed.Show();
+                    fee.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(deed, 21901001), f = Sheet(fee, 22601001);
+                    s.Cells[14, 5].Text = "1000000";
+                    s.Cells[14, 8].Text = "0.03";
+                    s.Cells[15, 6].Text = "1000";
+                    Lines(f, 5, new[] { new[] { null, "10000", "3", null, "50", "100" } });
+                    shown = s.Cells[15, 2].Text + " " + s.Cells[15, 8].Text + ", " + f.Cells[5, 3].Text + " " + f.Cells[5, 6].Text;
+                    deed.Close();
+                    fee.Close();
+                }
+            });
+            Assert.Equal("30000.00 29000.00, 300.00 150.00", shown);
+        }
     }
 }
