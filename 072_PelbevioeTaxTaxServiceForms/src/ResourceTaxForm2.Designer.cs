@@ -151,6 +151,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.tsbAddLine.Name = "tsbAddLine";
             this.tsbAddLine.Size = new System.Drawing.Size(68, 24);
             this.tsbAddLine.Text = "增加行";
+            this.tsbAddLine.Click += new System.EventHandler(this.tsbAddLine_Click);
             // 
             // tsbDeleteLine
             // 
@@ -159,6 +160,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.tsbDeleteLine.Name = "tsbDeleteLine";
             this.tsbDeleteLine.Size = new System.Drawing.Size(68, 24);
             this.tsbDeleteLine.Text = "删除行";
+            this.tsbDeleteLine.Click += new System.EventHandler(this.tsbDeleteLine_Click);
             // 
             // tsbClear
             // 

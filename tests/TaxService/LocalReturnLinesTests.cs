@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
                 FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
                 G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
-                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三"
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三", G3_Zcdz = "哈尔滨", G3_scjydz = "哈尔滨"
             };
         }
 
@@ -267,6 +267,32 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Equal("30000.00 29000.00, 300.00 150.00", shown);
+        }
+    
+        [Fact]
+        public void ResourceTaxScheduleButtonsAddAndRemoveLines()
+        {
+            int[] rows = new int[3];
+            new UiRun().Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 20703003);
+                    ToolStrip bar = form.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First();
+                    rows[0] = spread.ActiveSheet.RowCount;
+                    bar.Items["tsbAddLine"].PerformClick();
+                    rows[1] = spread.ActiveSheet.RowCount;
+                    spread.ActiveSheet.SetActiveCell(8, 1);
+                    bar.Items["tsbDeleteLine"].PerformClick();
+                    rows[2] = spread.ActiveSheet.RowCount;
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { rows[0], rows[0] + 1, rows[0] }, rows);
         }
     }
 }
