@@ -34,7 +34,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
                 FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
                 G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
-                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三"
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三", G3_Zcdz = "哈尔滨", G3_scjydz = "哈尔滨"
             };
         }
 
@@ -242,6 +242,57 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1000.00", total);
             Assert.Equal("700.00 300.00 1000.00", extracted);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+        }
+    
+        [Fact]
+        public void ReturnsComputeTheirPrintedFormulas()
+        {
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_QS deed = new frmTS_QS())
+                using (frmTS_WHSYJSF fee = new frmTS_WHSYJSF())
+                {
+                    deed.Show();
+                    fee.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(deed, 21901001), f = Sheet(fee, 22601001);
+                    s.Cells[14, 5].Text = "1000000";
+                    s.Cells[14, 8].Text = "0.03";
+                    s.Cells[15, 6].Text = "1000";
+                    Lines(f, 5, new[] { new[] { null, "10000", "3", null, "50", "100" } });
+                    shown = s.Cells[15, 2].Text + " " + s.Cells[15, 8].Text + ", " + f.Cells[5, 3].Text + " " + f.Cells[5, 6].Text;
+                    deed.Close();
+                    fee.Close();
+                }
+            });
+            Assert.Equal("30000.00 29000.00, 300.00 150.00", shown);
+        }
+    
+        [Fact]
+        public void ResourceTaxScheduleButtonsAddAndRemoveLines()
+        {
+            int[] rows = new int[3];
+            new UiRun().Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 20703003);
+                    ToolStrip bar = form.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First();
+                    rows[0] = spread.ActiveSheet.RowCount;
+                    bar.Items["tsbAddLine"].PerformClick();
+                    rows[1] = spread.ActiveSheet.RowCount;
+                    spread.ActiveSheet.SetActiveCell(8, 1);
+                    bar.Items["tsbDeleteLine"].PerformClick();
+                    rows[2] = spread.ActiveSheet.RowCount;
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { rows[0], rows[0] + 1, rows[0] }, rows);
         }
     }
 }
