@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             string ls_bh_qm = SxParm.GetTranSeq("0178");
             // With UploadFlag "Y" there are two steps: an upload request with no payload, then,
             // only if it returns code 00000000, the declaration itself. Any other flag value sends
-            // the payload once under a different service code.
+            // the declaration at once.
             if (UploadFlag == "Y")
             {
                 SxResult sr_qmqr = new SxSoapClient().Submit_Request("C00.TY.ZLBS.Upload", "");
@@ -437,7 +437,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             else
             {
-                SxResult sr = new SxSoapClient().Submit_Request("SJJZ.ZM.BCWCJYBY.SP", strParm);
+                SxResult sr = new SxSoapClient().Submit_Request("SJJZ.DJ.SWSSWSXZDJB.Commom", strParm);
                 System.Xml.XmlDocument tdoc = new System.Xml.XmlDocument();
                 if (sr.Flag == true)
                 {
