@@ -2,10 +2,12 @@
 // taxpayer's status (dj_nsrxx) and its taxes due past their 缴款期限 (zs_yjsf, 欠税), and the matters it filed that
 // are still waiting (sw_sx_bsy, 未办结待办任务); a check not passed has 监控结果 2. The application and the 承诺书 are
 // kept as every call is, the filing is the matter 0140 (FileMatter), and the 税务事项通知书 gets its 字轨 from the
-// tax office and the call's number.
+// tax office and the call's number. The 承诺书 kept are the bureau's tables SW_SX_QSZMCNS (one a 承诺书, its bxh the
+// call's number) and SW_SX_QSZMCNS_WJSX (its unfinished items), which 查询文书 and the check for an earlier 承诺书 query.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml;
 
 namespace TaxBureau
 {
@@ -64,6 +66,27 @@ namespace TaxBureau
         private string SimpleCancellationFiled(Call call)
         {
             return FileMatter(call);
+        }
+
+        /// <summary>the 承诺书 kept (SJJZ.DJ.BCQSZNCNS.Submit): SW_SX_QSZMCNS one row a 承诺书 (its qszmcnsVO), SW_SX_QSZMCNS_WJSX
+        /// one row an unfinished item (its wbjsxGrid rows), both under the call's number as bxh</summary>
+        private List<Dictionary<string, string>> CommitmentRows(string table)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            foreach (XmlElement s in Store().DocumentElement.ChildNodes.OfType<XmlElement>().Where(e => Attr(e, "Kind") == "soap" && Attr(e, "ServiceId") == "SJJZ.DJ.BCQSZNCNS.Submit"))
+            {
+                XmlDocument req = new XmlDocument { XmlResolver = null };
+                try { req.LoadXml(Business(Text(s.SelectSingleNode("Request")))); }
+                catch (XmlException) { continue; }
+                foreach (XmlElement e in req.SelectNodes(table == "sw_sx_qszmcns" ? "//qszmcnsVO" : "//wbjsxGridlb"))
+                {
+                    Dictionary<string, string> r = new Dictionary<string, string>();
+                    foreach (XmlElement f in e.ChildNodes.OfType<XmlElement>()) r[f.Name.ToLowerInvariant()] = f.InnerText.Trim();
+                    r["bxh"] = Attr(s, "Lsh");
+                    rows.Add(r);
+                }
+            }
+            return rows;
         }
 
         /// <summary>税务事项通知书 of 即办注销: its 字轨 (the only text of the answer), from the taxpayer's tax office (its name as registered) and the call's number</summary>

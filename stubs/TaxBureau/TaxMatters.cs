@@ -47,6 +47,7 @@ namespace TaxBureau
         {
             if (name == "zs_sky_sfxy") return AgreementTableRows();
             if (name == "sf_ssfwjgxx") return FirmTableRows();
+            if (name == "sw_sx_qszmcns" || name == "sw_sx_qszmcns_wjsx") return CommitmentRows(name);
             XmlDocument data = Data();
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             foreach (XmlElement tp in data.SelectNodes("TaxBureau/Taxpayer").OfType<XmlElement>())

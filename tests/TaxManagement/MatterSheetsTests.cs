@@ -363,6 +363,42 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void SimpleCancellationsCommitmentIsSavedFoundAgainAndNotMadeTwice()
+        {
+            UiRun ui = new UiRun();
+            System.Collections.Generic.List<int> shown = new System.Collections.Generic.List<int>();
+            ui.OnOtherForm = f =>
+            {
+                if (f is frmSX_ZXDJ_BBB_Print)
+                {
+                    System.Collections.IList items = ((frmSX_ZXDJ_BBB_Print)f).lst_cn;
+                    shown.Add(items == null ? -1 : items.Count);
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                // a matter filed earlier and still waiting: the 承诺 即办 path
+                shell.ClickToolbar("信息查询");
+                Assert.True(new Pelbevio.eTax.TaxManagement.ClassLib.SxSoapClient().Submit_Request("SJJZ.DJ.CKZHZHBG.SP", Pelbevio.eTax.TaxManagement.ClassLib.SB_CompressStr.Compress("<taxML/>")).Flag);
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_JbCmd");
+                CancelRegistrationForm form = ModuleShell.Hosted<CancelRegistrationForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.Cells[2, 1].Text = "依法解散";
+                spread.ActiveSheet.Cells[4, 1].Text = "股东会决议解散";
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+                spread.ActiveSheet.Cells[spread.ActiveSheet.RowCount - 6, 1].Value = DateTime.Today.AddDays(30);
+                Call(form, "tsb_Deleteline_Click", form, EventArgs.Empty);
+                Call(form, "toolStripButton2_Click", form, EventArgs.Empty);
+                Call(form, "tsb_Deleteline_Click", form, EventArgs.Empty);
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("承诺书保存成功"));
+            Assert.Equal(2, shown.Count);
+            Assert.True(shown[1] > 0, "查询文书 listed no items");
+            Assert.Contains(ui.Messages, m => m.Contains("不能重复办理"));
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
