@@ -16,7 +16,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
     {
         /// <summary>
         /// 查询并选择登记序号；inGdslxDm 为 0 时列出全部登记，否则只列出该国地税类型的登记。
-        /// 选定后写入当前企业（Sys_Comp.FxDjxh）与 FxParm.DJXH，返回 true；查询失败或未选择返回 false。
+        /// 选定后写入当前企业（Sys_Comp.FxDjxh、G3_gdslxDm）与 FxParm.DJXH，返回 true；查询失败或未选择返回 false。
         /// </summary>
         public bool SelectDjxh(int inGdslxDm)
         {
@@ -69,6 +69,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 string djxh = lstDjxh[Convert.ToInt32(frm.NodeSel)].Djxh;
                 Sys_Comp comp = PublicInfo.Sys_Comp;
                 comp.FxDjxh = djxh;
+                // 所选登记的国地税类型：委托代征申报 opens the view of that registration's kind
+                comp.G3_gdslxDm = lstDjxh[Convert.ToInt32(frm.NodeSel)].GDSLXDM;
                 Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Update(comp);
                 FxParm.DJXH = djxh;
                 return true;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
@@ -293,6 +294,18 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Equal(new[] { rows[0], rows[0] + 1, rows[0] }, rows);
+        }
+    
+        [Fact]
+        public void ChosenRegistrationKeepsItsTaxKindForTheEntrustedCollectionView()
+        {
+            PublicInfo.Sys_Comp.G3_gdslxDm = 9;
+            bool chosen = false;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmODSys_CompS_DJXH) f.BeginInvoke(new Action(() => f.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick())); } };
+            ui.Run(() => chosen = new Pelbevio.eTax.OnlineDeclare.Forms.ImportCompanyInfo().SelectDjxh(0));
+            Assert.True(chosen);
+            // the known taxpayer's registration is national (gdslxDm 1): 委托代征申报 opens QT_KT_WTDZCmdView, not nothing
+            Assert.Equal(1, PublicInfo.Sys_Comp.G3_gdslxDm);
         }
     }
 }
