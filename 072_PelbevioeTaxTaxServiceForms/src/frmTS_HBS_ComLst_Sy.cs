@@ -48,9 +48,22 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.ResumeLayout(false);
         }
 
+        /// <summary>税源各项的列名（环保税采集表所用名称）</summary>
+        private static readonly Dictionary<string, string> Heads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "sybh", "税源编号" }, { "pfkbh", "排放口编号" }, { "pfkmc", "排放口名称" }, { "sqq", "有效期起" }, { "sqz", "有效期止" },
+            { "zspm", "征收品目代码" }, { "zspm_mc", "征收品目" }, { "zszm", "征收子目代码" }, { "zszm_mc", "征收子目" },
+            { "jsff", "计算方法代码" }, { "jsffmc", "计算方法" }, { "bzzzj", "标准值（昼间）" }, { "bzzyj", "标准值（夜间）" },
+            { "yf", "月份" }, { "pfl", "排放量" }, { "zxbz", "执行标准" }, { "pfndz", "排放浓度值" }, { "bzndz", "标准浓度值" },
+            { "cpmc", "产品名称" }, { "ylmc", "原料名称" }, { "gymc", "工艺名称" }, { "dw", "计量单位" }, { "cwxs", "产污系数" }, { "pwxs", "排污系数" }
+        };
+
         private void frmTS_HBS_ComLst_Sy_Load(object sender, EventArgs e)
         {
             dgvSq.DataSource = lst_sq;
+            string head;
+            foreach (DataGridViewColumn column in dgvSq.Columns)
+                if (Heads.TryGetValue(column.DataPropertyName, out head)) column.HeaderText = head;
         }
 
         private void dgvSq_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -307,5 +307,25 @@ namespace Pelbevio.eTax.Tests.TaxService
             // the known taxpayer's registration is national (gdslxDm 1): 委托代征申报 opens QT_KT_WTDZCmdView, not nothing
             Assert.Equal(1, PublicInfo.Sys_Comp.G3_gdslxDm);
         }
+    
+        [Fact]
+        public void EnvironmentalTaxSourcePickerNamesItsColumns()
+        {
+            string heads = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_ComLst_dqs pick = new frmTS_HBS_ComLst_dqs())
+                {
+                    pick.lst_sq.Add(new Pelbevio.eTax.TaxService.Model.TS_HBS_10121001_dqs { sybh = "S001", pfkbh = "DA001", jsff = "1" });
+                    pick.Show();
+                    Application.DoEvents();
+                    DataGridView grid = pick.Controls.OfType<DataGridView>().Single();
+                    heads = string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).OrderBy(h => h));
+                    pick.Close();
+                }
+            });
+            Assert.DoesNotContain("jsff", heads);
+            Assert.Contains("排放口编号", heads);
+        }
     }
 }
