@@ -248,6 +248,8 @@ namespace Pelbevio.eTax.Tests.TaxService
         [Fact]
         public void ReturnsComputeTheirPrintedFormulas()
         {
+            Due("10114", "101140101", "06");
+            PublicInfo.Sys_Comp.DHHM = "0451-00000000";
             string shown = null;
             new UiRun().Run(() =>
             {
@@ -265,9 +267,19 @@ namespace Pelbevio.eTax.Tests.TaxService
                     shown = s.Cells[15, 2].Text + " " + s.Cells[15, 8].Text + ", " + f.Cells[5, 3].Text + " " + f.Cells[5, 6].Text;
                     deed.Close();
                     fee.Close();
+                    using (frmTS_CCS vehicle = new frmTS_CCS())
+                    {
+                        vehicle.Show();
+                        Application.DoEvents();
+                        SheetView v = Sheet(vehicle, 21401001);
+                        v.Cells[8, 6].Text = "2";
+                        v.Cells[8, 7].Text = "300";
+                        shown += ", " + v.Cells[8, 8].Text;
+                        vehicle.Close();
+                    }
                 }
             });
-            Assert.Equal("30000.00 29000.00, 300.00 150.00", shown);
+            Assert.Equal("30000.00 29000.00, 300.00 150.00, 600.00", shown);
         }
     
         [Fact]
