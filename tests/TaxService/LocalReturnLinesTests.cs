@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
@@ -247,6 +248,8 @@ namespace Pelbevio.eTax.Tests.TaxService
         [Fact]
         public void ReturnsComputeTheirPrintedFormulas()
         {
+            Due("10114", "101140101", "06");
+            PublicInfo.Sys_Comp.DHHM = "0451-00000000";
             string shown = null;
             new UiRun().Run(() =>
             {
@@ -264,9 +267,19 @@ namespace Pelbevio.eTax.Tests.TaxService
                     shown = s.Cells[15, 2].Text + " " + s.Cells[15, 8].Text + ", " + f.Cells[5, 3].Text + " " + f.Cells[5, 6].Text;
                     deed.Close();
                     fee.Close();
+                    using (frmTS_CCS vehicle = new frmTS_CCS())
+                    {
+                        vehicle.Show();
+                        Application.DoEvents();
+                        SheetView v = Sheet(vehicle, 21401001);
+                        v.Cells[8, 6].Text = "2";
+                        v.Cells[8, 7].Text = "300";
+                        shown += ", " + v.Cells[8, 8].Text;
+                        vehicle.Close();
+                    }
                 }
             });
-            Assert.Equal("30000.00 29000.00, 300.00 150.00", shown);
+            Assert.Equal("30000.00 29000.00, 300.00 150.00, 600.00", shown);
         }
     
         [Fact]
@@ -293,6 +306,38 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Equal(new[] { rows[0], rows[0] + 1, rows[0] }, rows);
+        }
+    
+        [Fact]
+        public void ChosenRegistrationKeepsItsTaxKindForTheEntrustedCollectionView()
+        {
+            PublicInfo.Sys_Comp.G3_gdslxDm = 9;
+            bool chosen = false;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmODSys_CompS_DJXH) f.BeginInvoke(new Action(() => f.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick())); } };
+            ui.Run(() => chosen = new Pelbevio.eTax.OnlineDeclare.Forms.ImportCompanyInfo().SelectDjxh(0));
+            Assert.True(chosen);
+            // the known taxpayer's registration is national (gdslxDm 1): 委托代征申报 opens QT_KT_WTDZCmdView, not nothing
+            Assert.Equal(1, PublicInfo.Sys_Comp.G3_gdslxDm);
+        }
+    
+        [Fact]
+        public void EnvironmentalTaxSourcePickerNamesItsColumns()
+        {
+            string heads = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_ComLst_dqs pick = new frmTS_HBS_ComLst_dqs())
+                {
+                    pick.lst_sq.Add(new Pelbevio.eTax.TaxService.Model.TS_HBS_10121001_dqs { sybh = "S001", pfkbh = "DA001", jsff = "1" });
+                    pick.Show();
+                    Application.DoEvents();
+                    DataGridView grid = pick.Controls.OfType<DataGridView>().Single();
+                    heads = string.Join(",", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText).OrderBy(h => h));
+                    pick.Close();
+                }
+            });
+            Assert.DoesNotContain("jsff", heads);
+            Assert.Contains("排放口编号", heads);
         }
     }
 }
