@@ -17,11 +17,18 @@ namespace Pelbevio.eTax.Common.Utility
             inForm.Dock = DockStyle.Fill;
             inPanel.Controls.Clear();
             inPanel.Controls.Add(inForm);
-            // the form closed by its own 退出/关闭 closes the view that hosts it, so that it leaves its workspace
+            // the form closed by its own 退出/关闭 closes the view that hosts it, so that it leaves its workspace; a form that
+            // closes while its view loads (its own checks refuse) closes it once the view's load has run
             inForm.FormClosed += delegate
             {
-                if (inPanel.Parent is UserControl && !inPanel.Parent.IsDisposed)
-                    inPanel.Parent.Dispose();
+                Control view = inPanel.Parent;
+                if (view is UserControl && !view.IsDisposed)
+                {
+                    if (view.IsHandleCreated)
+                        view.BeginInvoke((MethodInvoker)delegate { if (!view.IsDisposed) view.Dispose(); });
+                    else
+                        view.Dispose();
+                }
             };
             inForm.Show();
         }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI;
+using Microsoft.Practices.CompositeUI.Commands;
 using Pelbevio.eTax.Infrastructure.Interface.Constants;
 
 namespace Pelbevio.eTax.Infrastructure.Interface
@@ -35,24 +35,32 @@ namespace Pelbevio.eTax.Infrastructure.Interface
         /// </summary>
         protected TView ShowViewInWorkspace<TView>()
         {
+            // a command that two modules' controllers handle shows one view: the later handlers take the one the first showed
+            if (Command.CurrentExecution != 0 && shownExecution == Command.CurrentExecution && shownView is TView)
+                return (TView)shownView;
             foreach (TView item in new List<TView>(WorkItem.Items.FindByType<TView>()))
             {
                 Control control = item as Control;
                 if (control != null && !control.IsDisposed)
                     control.Dispose();
             }
-            return ShowViewInWorkspace<TView>(WorkspaceNames.RightWorkspace);
+            TView view = ShowViewInWorkspace<TView>(WorkspaceNames.RightWorkspace);
+            shownExecution = Command.CurrentExecution;
+            shownView = view;
+            return view;
         }
 
+        private static int shownExecution;
+        private static object shownView;
+
         /// <summary>
-        /// 在指定工作区中显示视图；本工作项或该工作区已有该类型的视图时再次显示它，否则新建
+        /// 在指定工作区中显示视图；本工作项已有该类型的视图时再次显示它，否则新建
         /// </summary>
         protected TView ShowViewInWorkspace<TView>(string workspaceName)
         {
             TView view = default(TView);
             bool found = false;
-            // a view of the type another module's controller shows in this workspace (two modules handle some commands) is the same view
-            foreach (TView item in WorkItem.Items.FindByType<TView>().Concat(WorkItem.Workspaces[workspaceName].SmartParts.OfType<TView>()))
+            foreach (TView item in WorkItem.Items.FindByType<TView>())
             {
                 Control control = item as Control;
                 if (control == null || !control.IsDisposed)

@@ -116,11 +116,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
         #region 事件
         private void frmOV_ZZ_Recover_Load(object sender, EventArgs e)
         {
-            // 视图每次显示（如上传之后再点“数据恢复”）都重新列出数据包
-            if (Visible)
-            {
-                LoadPackage();
-            }
+            LoadPackage();
         }
 
         private void tspRefresh_Click(object sender, EventArgs e)
@@ -247,7 +243,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             this.Name = "frmOV_ZZ_Recover";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "数据恢复";
-            this.VisibleChanged += new System.EventHandler(this.frmOV_ZZ_Recover_Load);
+            this.Load += new System.EventHandler(this.frmOV_ZZ_Recover_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

@@ -48,9 +48,23 @@ namespace Microsoft.Practices.CompositeUI.Commands
             EventHandler handlers = ExecuteAction;
             if (handlers != null)
             {
-                handlers(this, EventArgs.Empty);
+                int outer = CurrentExecution;
+                CurrentExecution = ++executions;
+                try
+                {
+                    handlers(this, EventArgs.Empty);
+                }
+                finally
+                {
+                    CurrentExecution = outer;
+                }
             }
         }
+
+        private static int executions;
+
+        /// <summary>The number of the execution whose handlers are running (each Execute has its own), 0 outside one.</summary>
+        public static int CurrentExecution { get; private set; }
     }
 
     /// <summary>The commands of a WorkItem tree, by name.</summary>

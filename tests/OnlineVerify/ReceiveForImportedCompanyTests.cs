@@ -74,9 +74,9 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             ModuleShell.Run(new UiRun(), shell =>
             {
                 Control tree = shell.ClickToolbar("网上认证");
-                frmOV_ZZ_Recover recover = ModuleShell.Hosted<frmOV_ZZ_Recover>(shell.ClickNode(tree, "OV_ZZ_RecoverCmd"));
-                ModuleShell.Call(ModuleShell.Hosted<frmOV_ZZ_Export>(shell.ClickNode(tree, "OV_ZZ_ExportCmd")), "tspUpload_Click");
                 shell.ClickNode(tree, "OV_ZZ_RecoverCmd");
+                ModuleShell.Call(ModuleShell.Hosted<frmOV_ZZ_Export>(shell.ClickNode(tree, "OV_ZZ_ExportCmd")), "tspUpload_Click");
+                frmOV_ZZ_Recover recover = ModuleShell.Hosted<frmOV_ZZ_Recover>(shell.ClickNode(tree, "OV_ZZ_RecoverCmd"));
                 recoverable = ModuleShell.Field<ListView>(recover, "livRecover").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
                 frmOV_ZZ_Receive receive = ModuleShell.Hosted<frmOV_ZZ_Receive>(shell.ClickNode(tree, "OV_ZZ_ReceiveCmd"));
                 ModuleShell.Field<ListView>(receive, "livReceive").Items[0].Selected = true;

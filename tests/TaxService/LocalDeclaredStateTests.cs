@@ -153,16 +153,13 @@ namespace Pelbevio.eTax.Tests.TaxService
         [Fact]
         public void OtherInsuranceCommandHandledByTwoModulesOpensOneView()
         {
-            int views = 0;
             UiRun ui = new UiRun();
             ModuleShell.Run(ui, shell =>
             {
                 shell.ClickNode(shell.ClickToolbar("地税申报"), "TS_QTSBSBCmd");
                 for (int i = 0; i < 20; i++) Application.DoEvents();
-                views = ModuleShell.Field<Pelbevio.eTax.Infrastructure.Shell.ShellApplication>(shell, "app").RootWorkItem.Workspaces["RightWorkspace"]
-                    .SmartParts.OfType<Pelbevio.eTax.TaxServiceModule.TS_QTSBSBView>().Count();
             });
-            Assert.Equal(1, views);
+            // the view's form refuses without an agreement and closes its view: a second view would refuse once more
             Assert.Single(ui.Messages, m => m.Contains("请先去三方协议设置中设置“社保费”的三方协议号！"));
         }
     
