@@ -61,7 +61,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 List<OD_ZZ_FLZL4> lst = new List<OD_ZZ_FLZL4>();
 
-                // Sheet rows 6 to 10 map to lines 1 to 5. Columns 2 to 6 hold the opening balance
+                // Sheet rows 7 to 11 map to lines 1 to 5. Columns 2 to 6 hold the opening balance
                 // through the closing balance.
                 for (int i = 1; i <= 5; i++)
                 {
@@ -69,11 +69,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         BXH = model.BXH,
                         LC = i,
-                        QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 2].Text),
-                        BQFSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Text),//本期发生额
-                        BQYDJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 4].Text),//本期已预、待缴税额
-                        BQSJDJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 5].Text),//本期实际缴税额
-                        QMYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 6].Text)
+                        QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 2].Text),
+                        BQFSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 3].Text),//本期发生额
+                        BQYDJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 4].Text),//本期已预、待缴税额
+                        BQSJDJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 5].Text),//本期实际缴税额
+                        QMYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 6].Text)
                     };
 
                     fpSpread1.StopCellEditing();
@@ -84,6 +84,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Replaces the whole detail set for this BXH with the list, so lines cleared on
                 // screen are not kept from an earlier save.
                 BLLInstance.CreateOD_ZZ_FLZL4().DeleteAddTran(model.BXH, lst);
+                // the 加计抵减 lines 6 to 8 of the sheet's second part, which the declaration's packer reads as frmOD_ZZS_YB saves them
+                List<OD_ZZ_FLZL4_2SEDJQKB> lst2 = new List<OD_ZZ_FLZL4_2SEDJQKB>();
+                for (int i = 6; i <= 8; i++)
+                {
+                    lst2.Add(new OD_ZZ_FLZL4_2SEDJQKB
+                    {
+                        BXH = model.BXH, LC = i,
+                        QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 2].Text), BQFSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 3].Text),
+                        BQTJE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 4].Text), BQKDJE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 5].Text),
+                        BQSJDJE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 6].Text), QMYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 9, 7].Text)
+                    });
+                }
+                BLLInstance.CreateOD_ZZ_FLZL4_2SEDJQKB().DeleteAddTran(model.BXH, lst2);
 
                 new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-附表4-保存数据");
             }

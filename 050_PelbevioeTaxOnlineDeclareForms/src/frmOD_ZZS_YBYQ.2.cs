@@ -208,30 +208,37 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 //加载申报数据
                 IList<OD_ZZ_FLZL4> lists = BLLInstance.CreateOD_ZZ_FLZL4().GetModelList("BXH = " + OD_BB_BSY.BXH);
-                // At most the first 6 saved rows are written, at sheet row LC + 5; anything beyond
+                // At most the first 6 saved rows are written, at sheet row LC + 6 (line 1 on row 7, as the layout and frmOD_ZZS_YB have it); anything beyond
                 // is ignored.
                 for (int i = 0; i < lists.Count && i < 6; i++)
                 {
-                    if (!sv.Cells[lists[i].LC + 5, 2].Text.Contains("--"))
+                    if (!sv.Cells[lists[i].LC + 6, 2].Text.Contains("--"))
                     {
-                        sv.Cells[lists[i].LC + 5, 2].Text = lists[i].QCYE.ToString();
+                        sv.Cells[lists[i].LC + 6, 2].Text = lists[i].QCYE.ToString();
                     }
-                    if (!sv.Cells[lists[i].LC + 5, 3].Text.Contains("--"))
+                    if (!sv.Cells[lists[i].LC + 6, 3].Text.Contains("--"))
                     {
-                        sv.Cells[lists[i].LC + 5, 3].Text = lists[i].BQFSE.ToString();
+                        sv.Cells[lists[i].LC + 6, 3].Text = lists[i].BQFSE.ToString();
                     }
-                    if (!sv.Cells[lists[i].LC + 5, 4].Text.Contains("--"))
+                    if (!sv.Cells[lists[i].LC + 6, 4].Text.Contains("--"))
                     {
-                        sv.Cells[lists[i].LC + 5, 4].Text = lists[i].BQYDJSE.ToString();
+                        sv.Cells[lists[i].LC + 6, 4].Text = lists[i].BQYDJSE.ToString();
                     }
-                    if (!sv.Cells[lists[i].LC + 5, 5].Text.Contains("--"))
+                    if (!sv.Cells[lists[i].LC + 6, 5].Text.Contains("--"))
                     {
-                        sv.Cells[lists[i].LC + 5, 5].Text = lists[i].BQSJDJSE.ToString();
+                        sv.Cells[lists[i].LC + 6, 5].Text = lists[i].BQSJDJSE.ToString();
                     }
-                    if (!sv.Cells[lists[i].LC + 5, 6].Text.Contains("--"))
+                    if (!sv.Cells[lists[i].LC + 6, 6].Text.Contains("--"))
                     {
-                        sv.Cells[lists[i].LC + 5, 6].Text = lists[i].QMYE.ToString();
+                        sv.Cells[lists[i].LC + 6, 6].Text = lists[i].QMYE.ToString();
                     }
+                }
+                // the 加计抵减 lines 6 to 8, saved with the sheet's second part
+                foreach (OD_ZZ_FLZL4_2SEDJQKB jj in BLLInstance.CreateOD_ZZ_FLZL4_2SEDJQKB().GetModelList("BXH = " + OD_BB_BSY.BXH))
+                {
+                    object[] values = { jj.QCYE, jj.BQFSE, jj.BQTJE, jj.BQKDJE, jj.BQSJDJE, jj.QMYE };
+                    for (int c = 0; c < values.Length; c++)
+                        sv.Cells[jj.LC + 9, c + 2].Text = values[c].ToString();
                 }
             }
             else
