@@ -30,6 +30,7 @@ namespace TaxBureau
         {
             { "Zzsxgmnsr", new[] { "BDA0610611", "10101" } }, { "GzZzsxgmnsr", new[] { "BDA0610611", "10101" } },
             { "Zzsybnsr", new[] { "BDA0610606", "10101" } }, { "GzZzsybnsr", new[] { "BDA0610606", "10101" } },
+            { "BdZzsybnsr", new[] { "BDA0610606", "10101" } }, { "BdZzsxgmnsr", new[] { "BDA0610611", "10101" } },
             { "ZzsSbyj", new[] { "BDA0610865", "10101" } },
             { "Qysds2018YjdA", new[] { "BDA0611033", "10104" } }, { "GzQysds2018YjdA", new[] { "BDA0611033", "10104" } },
             { "Qysds2018YJNdB", new[] { "BDA0611038", "10104" } }, { "GzQysds2018YJNdB", new[] { "BDA0611038", "10104" } },
