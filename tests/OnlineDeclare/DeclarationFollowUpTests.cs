@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
         public void TaxPaymentPaysTheChosenDeclarationFromTheTickedAgreement()
         {
             Pelbevio.eTax.TaxService.ClassLib.DsResult declared = new Pelbevio.eTax.TaxService.ClassLib.DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", Pelbevio.eTax.TaxService.ClassLib.SB_CompressStr.Compress(
-                "<NewDataSet><TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1721.43</zzse><sl>0.07</sl><bqynse>120.50</bqynse><bqybse>120.50</bqybse></TS_CJS_20901001></NewDataSet>"));
+                "<NewDataSet>" + Pelbevio.eTax.Tests.TaxService.DeclareTests.Month(-6) + "<TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1721.43</zzse><sl>0.07</sl><bqynse>120.50</bqynse><bqybse>120.50</bqybse></TS_CJS_20901001></NewDataSet>"));
             Assert.True(declared.Flag, declared.Value);
             BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY> { new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", dssz = "1", gssz = "", dsqt = "", gsqt = "", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司" } });
             UiRun ui = new UiRun();
@@ -146,10 +146,11 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
                 using (frmOD_JK_Jkqq form = new frmOD_JK_Jkqq())
                 {
                     form.Show();
+                    form.Controls.Find("dtpQ", true).OfType<DateTimePicker>().Single().Value = DateTime.Today.AddYears(-1);
                     Call(form, "tsbSearch_Click", null, EventArgs.Empty);
                     DataGridView grid = form.Controls.Find("dgvJkqq", true).OfType<DataGridView>().Single();
                     grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Last().Selected = true;
+                    grid.Rows.Cast<DataGridViewRow>().Last(r => r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value).StartsWith("120.5"))).Selected = true;
                     Call(form, "tsbKk_Click", null, EventArgs.Empty);
                 }
             });

@@ -15,8 +15,9 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.TaxService
 {
     /// <summary>
-    /// Local taxes B, second half: the returns 地税申报 opens for the month's 应申报 records (耕地占用税, 契税, the
-    /// withholding and entrusted-collection reports), filled, saved, shown again and declared through the declare dialog.
+    /// Local taxes B, second half: the returns 地税申报 opens for the month's 应申报 records (the
+    /// withholding reports and the others below; 耕地占用税, 契税 and 委托代征 are declared in LocalReturnLinesTests),
+    /// filled, saved, shown again and declared through the declare dialog.
     /// </summary>
     [Collection("TaxBureau")]
     public class LocalTaxesPartI2Tests : IDisposable
@@ -101,46 +102,6 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=" + szlb));
         }
 
-        [Fact]
-        public void FarmlandOccupationTaxIsSavedShownAgainAndDeclared()
-        {
-            Due("10118", "101180102", "BDA0610007");
-            UiRun ui = new UiRun();
-            string shown = Cycle(ui, () => new frmTS_GDZYS(), 21801001, (f, s) =>
-            {
-                s.Cells[6, 20].Text = "20261105";
-                s.Cells[7, 3].Text = "哈尔滨市道里区示例路1号";
-                s.Cells[7, 10].Value = "1";
-                s.Cells[7, 14].Value = "99";
-                s.Cells[8, 3].Text = "100";
-                s.Cells[8, 10].Text = "100";
-                s.Cells[8, 14].Text = "否";
-                s.Cells[12, 1].Value = "101180102";
-                s.Cells[12, 3].Text = "100";
-                s.Cells[12, 7].Text = "20";
-                s.Cells[12, 8].Text = "2000";
-                s.Cells[12, 19].Text = "2000";
-            }, s => s.Cells[12, 19].Text);
-            Declared(ui, "2000.00", shown, 10118);
-        }
-
-        [Fact]
-        public void DeedTaxIsSavedShownAgainAndDeclared()
-        {
-            Due("10119", "101190100", "BDA0610108");
-            UiRun ui = new UiRun();
-            string shown = Cycle(ui, () => new frmTS_QS(), 21901001, (f, s) =>
-            {
-                string[,] cells = { { "10", "2", "2026-11-10" }, { "10", "5", "哈尔滨市道里区示例路2号" }, { "10", "8", "20105" }, { "11", "2", "12" }, { "11", "5", "201" },
-                    { "13", "2", "100" }, { "13", "5", "1000000" }, { "13", "8", "10000" }, { "14", "2", "1000000" }, { "14", "5", "1000000" }, { "14", "8", "0.03" },
-                    { "15", "2", "30000" }, { "15", "6", "0" }, { "15", "8", "30000" } };
-                for (int i = 0; i < cells.GetLength(0); i++)
-                {
-                    s.Cells[int.Parse(cells[i, 0]), int.Parse(cells[i, 1])].Text = cells[i, 2];
-                }
-            }, s => s.Cells[15, 8].Text);
-            Declared(ui, "30000.00", shown, 10119);
-        }
             [Fact]
         public void WithholdingReportIsSavedShownAgainAndDeclared()
         {
@@ -166,55 +127,6 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             }, s => s.Cells[4, 10].Text);
             Declared(ui, "30.00", shown, 10127);
-        }
-            [Fact]
-        public void EntrustedCollectionReportIsSavedShownAgainAndDeclaredThroughTheDeclareDialog()
-        {
-            UiRun ui = new UiRun
-            {
-                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); }
-            };
-            string shown = null;
-            ui.Run(() =>
-            {
-                for (int pass = 0; pass < 2; pass++)
-                {
-                    using (frmTS_WTDZSK form = new frmTS_WTDZSK())
-                    {
-                        form.Show();
-                        Application.DoEvents();
-                        SheetView report = Sheet(form, 1501);
-                        if (pass == 1)
-                        {
-                            shown = report.Cells[5, 8].Text;
-                            form.Close();
-                            break;
-                        }
-                        string[] line = { "白酒制造", "城市维护建设税", "市区（增值税附征）", "2026-11-01", "2026-11-30", "1000", "0.07", "", "70", "0", "0", "70", "70", "1" };
-                        for (int i = 0; i < line.Length; i++)
-                        {
-                            report.Cells[5, i].Text = line[i];
-                        }
-                        form.bIsClickSheet = true;
-                        form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet = Sheet(form, 1502);
-                        SheetView detail = Sheet(form, 1502);
-                        line = new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "1000", "0.07" };
-                        for (int i = 0; i < line.Length; i++)
-                        {
-                            detail.Cells[4, i].Text = line[i];
-                        }
-                        Call(form, "tsbSave_Click");
-                        form.Close();
-                    }
-                }
-                using (frmTS_SB_Declare declare = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.委托代征申报 })
-                {
-                    declare.ShowDialog();
-                }
-            });
-            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
-            Assert.Equal("70.00", shown);
-            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
             [Fact]
         public void NonTaxRevenueReturnIsSavedShownAgainAndDeclared()
