@@ -215,14 +215,16 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void OutboundCertificateCancellationRefusesAnEmptyRateAndFilesTheCancellationWhoseReceiptShowsTheGoods()
+        public void OutboundCertificateCancellationRefusesAnEmptyRateAndFilesTheCancellationWhoseReceiptShowsTheGoodsAndProgressListsIt()
         {
             UiRun ui = new UiRun();
-            string receiptGoods = null;
+            string receiptGoods = null, voucher = null;
+            string[] listed = null;
             ui.OnOtherForm = f =>
             {
                 if (f is OutOfAreaInitForm) PickCertificate(f, "2017");
                 else if (f is OutboundBusinessConfirmForm) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is Pelbevio.eTax.TaxManagement.ClassLib.frmTS_SX_ComLst) f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
                 else if (f is frmSX_Public_HZ) f.BeginInvoke(new Action(() => { receiptGoods = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[4, 1].Text; f.Close(); }));
             };
             string goods = null;
@@ -241,8 +243,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 sheet.Cells[4, 5].Text = "80000";
                 sheet.Cells[4, 6].Text = "0";
                 sheet.Cells[4, 8].Text = "0";
-                Pick(sheet, 6, 1, "税收缴款书", "000001");
-                sheet.Cells[6, 2].Value = "";
+                Call(form, "fpSpread1_CellClick", form, CellClick(6, 1));
+                voucher = sheet.Cells[6, 1].Text;
                 sheet.Cells[6, 3].Text = "32301170000000015";
                 sheet.Cells[6, 4].Text = "32301170000000015";
                 Pick(sheet, 6, 5, "增值税", "10101");
@@ -250,7 +252,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 sheet.Cells[6, 8].Text = "2400";
                 sheet.Cells[sheet.RowCount - 1, 1].Text = "经营活动结束";
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
+                frmSX_JDCX progress = ModuleShell.Hosted<frmSX_JDCX>(shell.ClickNode(shell.ClickToolbar("信息查询"), "TM_ProgressQueryCmd"));
+                Call(progress, "toolStripButton1_Click", progress, EventArgs.Empty);
+                listed = ModuleShell.Field<DataGridView>(progress, "dgvBXX").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["sxxl"].Value + "/" + r.Cells["blxx"].Value).ToArray();
             });
+            Assert.Equal("税收缴款书（银行经收专用）", voucher);
+            Assert.Contains("外出经营活动税收管理证明缴销/等待预审", listed);
             Assert.Equal("办公设备销售", goods);
             Assert.True(onStrip);
             Assert.Contains(ui.Messages, m => m.Contains("不能为空"));
