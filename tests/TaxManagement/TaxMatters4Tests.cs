@@ -150,18 +150,24 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains("《延期缴纳税款申请表》申请，系统已受理成功", notice);
         }
         [Fact]
-        public void RedInvoiceApplicationIsRefusedWithoutItsBuyerThenFiledAndItsReceiptShowsTheLine()
+        public void RedInvoiceApplicationIsRefusedWithoutItsBuyerThenFiledAndItsConfirmationAndReceiptShowTheLineAndTotal()
         {
             UiRun ui = new UiRun();
-            string receiptLine = null, notice = null;
+            string receiptLine = null, notice = null, confirmTotal = null, receiptTotal = null;
+            Func<Form, string> total = f =>
+            {
+                SheetView s = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet;
+                return s.Cells[s.RowCount - 1, 5].Text + "/" + s.Cells[s.RowCount - 1, 7].Text;
+            };
             ui.OnOtherForm = f =>
             {
                 if (f is frmSX_KJHZFP_MX)
-                    f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
+                    f.BeginInvoke(new Action(() => { confirmTotal = total(f); Call(f, "button1_Click"); }));
                 else if (f is frmSX_Public_HZ)
                     f.BeginInvoke(new Action(() =>
                     {
                         receiptLine = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[5, 0].Text;
+                        receiptTotal = total(f);
                         notice = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
                         f.Close();
                     }));
@@ -181,6 +187,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             });
             Assert.Contains(ui.Messages, m => m.Contains("购买方申请人不能为空"));
             Assert.Equal("办公设备", receiptLine);
+            Assert.Equal("2000.00/260.00", confirmTotal);
+            Assert.Equal("2000.00/260.00", receiptTotal);
             Assert.Contains("系统已受理成功", notice);
         }
         [Fact]
