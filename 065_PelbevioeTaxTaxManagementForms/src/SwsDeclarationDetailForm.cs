@@ -395,22 +395,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         tdoc = new System.Xml.XmlDocument();
                         if (sr.Flag == true)
                         {
-
-                            // Both section labels are found again before handing off, so they
-                            // match the rows as they stand now.
-                            location();
-                            location1();
-                            fpSpread1.StopCellEditing();
-                            frmSX_Public_HZ fhz = new frmSX_Public_HZ();
-                            fhz.FirmRegistrationHeaders = this.HeaderRecords;
-                            fhz.FirmStaffItems = this.PartnerRecords;
-                            fhz.FirmStaffItemsExtra = this.StaffRecords;
-                            fhz.ls_lx = "Swswdj";
-                            // This form closes before the summary opens modally. The summary gets
-                            // its own references to the three record lists.
-                            this.Close();
-                            fhz.ShowDialog();
-
+                            ShowReceipt();
                         }
                         else
                         {
@@ -441,7 +426,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 System.Xml.XmlDocument tdoc = new System.Xml.XmlDocument();
                 if (sr.Flag == true)
                 {
-
+                    ShowReceipt();
                 }
                 else
                 {
@@ -454,6 +439,25 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
 
+        }
+
+        /// <summary>the receipt of the registration accepted (with or without attachments)</summary>
+        private void ShowReceipt()
+        {
+            // Both section labels are found again before handing off, so they
+            // match the rows as they stand now.
+            location();
+            location1();
+            fpSpread1.StopCellEditing();
+            frmSX_Public_HZ fhz = new frmSX_Public_HZ();
+            fhz.FirmRegistrationHeaders = this.HeaderRecords;
+            fhz.FirmStaffItems = this.PartnerRecords;
+            fhz.FirmStaffItemsExtra = this.StaffRecords;
+            fhz.ls_lx = "Swswdj";
+            // This form closes before the summary opens modally. The summary gets
+            // its own references to the three record lists.
+            this.Close();
+            fhz.ShowDialog();
         }
 
         private void button3_Click(object sender, EventArgs e)
