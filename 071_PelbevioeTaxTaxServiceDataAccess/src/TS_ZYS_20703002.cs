@@ -34,10 +34,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.zspm = row["ZSPM"].ToString();
                 }
-                if ((row["ZSZM"] != null) && (row["ZSZM"].ToString() != ""))
-                {
-                    model.zszm = row["ZSZM"].ToString();
-                }
+                // an empty ZSZM is read as "" (提取 copies it to the sheet and looks the rate up by it)
+                model.zszm = row["ZSZM"].ToString();
                 if ((row["YKXSE"] != null) && (row["YKXSE"].ToString() != ""))
                 {
                     model.ykxse = decimal.Parse(row["YKXSE"].ToString());
@@ -66,10 +64,7 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.xse = decimal.Parse(row["XSE"].ToString());
                 }
-                if ((row["JSDW"] != null) && (row["JSDW"].ToString() != ""))
-                {
-                    model.jsdw = row["JSDW"].ToString();
-                }
+                model.jsdw = row["JSDW"].ToString();
                 if ((row["YKXSL"] != null) && (row["YKXSL"].ToString() != ""))
                 {
                     model.ykxsl = decimal.Parse(row["YKXSL"].ToString());

@@ -134,13 +134,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 this.fpSpread1.ActiveSheet.Cells[i + 7, 5].BackColor = Color.FromArgb(255, 255, 255);
                             }
                             fpSpread1.ActiveSheet.Cells[i + 7, 4].Value = listmx[i].jsdw.ToString();
-                            // An empty sub-item code is replaced by the literal text "null" before
-                            // the lookup, so the query compares against that stored text rather
-                            // than an empty string.
-                            if (zsdm2 == "")
-                            {
-                                zsdm2 = "null";
-                            }
                             ITS_SFZRDXXB its = BLLFactory.BLLInstance.CreateTS_SFZRDXXB();
                             // Looks up the taxpayer's approved unit tax for this item and
                             // sub-item. Only records with zsdlfs_dm '0' and yxbz 'Y' are
@@ -246,10 +239,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     this.fpSpread1.ActiveSheet.Cells[i + 7, 5].BackColor = Color.FromArgb(255, 255, 255);
                                 }
                                 fpSpread1.ActiveSheet.Cells[i + 7, 4].Value = listmx[i].jsdw.ToString();
-                                if (zsdm2 == "")
-                                {
-                                    zsdm2 = "null";
-                                }
                                 ITS_SFZRDXXB its = BLLFactory.BLLInstance.CreateTS_SFZRDXXB();
                                 IList<TS_SFZRDXXB> listnodes = its.GetModelList("DJXH= '" + EscapeSqlLiteral(PublicInfo.Sys_Comp.G3_djxh) + "' and ZSPM_DM = '" + EscapeSqlLiteral(zsdm) + "' and ZSZM_DM='" + EscapeSqlLiteral(zsdm2) + "' and zsdlfs_dm='0' and yxbz='Y'");
                                 if (listnodes != null)
@@ -322,10 +311,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 }
 
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 4].Value = listmx[i].jsdw.ToString();
-                                if (zsdm2 == "")
-                                {
-                                    zsdm2 = "null";
-                                }
                                 ITS_SFZRDXXB its = BLLFactory.BLLInstance.CreateTS_SFZRDXXB();
                                 IList<TS_SFZRDXXB> listnodes = its.GetModelList("DJXH= '" + EscapeSqlLiteral(PublicInfo.Sys_Comp.G3_djxh) + "' and ZSPM_DM = '" + EscapeSqlLiteral(zsdm) + "' and ZSZM_DM='" + EscapeSqlLiteral(zsdm2) + "' and zsdlfs_dm='0' and yxbz='Y'");
                                 if (listnodes != null)
@@ -516,10 +501,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fpSpread1.ActiveSheet.Cells[i + 8, 5].Text = listmx[i].xse.ToString();
                                 zsdm = listmx[i].zspm.ToString();
                                 zsdm2 = listmx[i].zszm.ToString();
-                                if (zsdm2 == "")
-                                {
-                                    zsdm2 = "null";
-                                }
                                 ITS_SFZRDXXB its = BLLFactory.BLLInstance.CreateTS_SFZRDXXB();
                                 IList<TS_SFZRDXXB> listnodes = its.GetModelList("DJXH= '" + EscapeSqlLiteral(PublicInfo.Sys_Comp.G3_djxh) + "' and ZSPM_DM = '" + EscapeSqlLiteral(zsdm) + "' and ZSZM_DM='" + EscapeSqlLiteral(zsdm2) + "' and zsdlfs_dm='0' and yxbz='Y'");
                                 if (listnodes != null)
@@ -571,10 +552,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 5].Text = listmx[i].xse.ToString();
                                 zsdm = listmx[i].zspm.ToString();
                                 zsdm2 = listmx[i].zszm.ToString();
-                                if (zsdm2 == "")
-                                {
-                                    zsdm2 = "null";
-                                }
                                 ITS_SFZRDXXB its = BLLFactory.BLLInstance.CreateTS_SFZRDXXB();
                                 IList<TS_SFZRDXXB> listnodes = its.GetModelList("DJXH= '" + EscapeSqlLiteral(PublicInfo.Sys_Comp.G3_djxh) + "' and ZSPM_DM = '" + EscapeSqlLiteral(zsdm) + "' and ZSZM_DM='" + EscapeSqlLiteral(zsdm2) + "' and zsdlfs_dm='0' and yxbz='Y'");
                                 if (listnodes != null)

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
@@ -308,6 +309,66 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { rows[0], rows[0] + 1, rows[0] }, rows);
         }
     
+        [Fact]
+        public void ResourceTaxRawOreScheduleListsTheRegisteredItemAndExtractionTakesItsRate()
+        {
+            // as the extraction stores the registration: no 征收子目 (''), its rate in SLHDWSE
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSZM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10107', '101071101', '', '06', '0', 'Y', 0.06, '2018-01-01', '9999-12-31')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, SKSSQQ, SKSSQZ, ND, YF) VALUES ('" + Djxh + "', '" + TaxBureauServer.Nsrsbh + "', '10107', '101071101', '06', '0', '20261101', '20261130', '"
+                + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "')");
+            string listed = null, rate = null;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() =>
+            {
+                listed = string.Join(",", f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text));
+                f.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+            })); } };
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 20703002);
+                    SheetView one = Sheet(form, 20703002);
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                        Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 7, 1, 0, 0, MouseButtons.Left, false, false }, null) });
+                    Lines(one, 7, new[] { new[] { null, null, null, "100000", null, null, null, null, null, "100000", "0211-吨", "1000", null, null, null, "1000" } });
+                    Call(form, "tsbSave_Click");
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 20703001);
+                    Call(form, "tsbExtract_Click");
+                    rate = Sheet(form, 20703001).Cells[8, 0].Value + " " + Sheet(form, 20703001).Cells[8, 6].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("101071101", listed);
+            Assert.Equal("101071101 0.06", rate);
+        }
+
+        [Fact]
+        public void WithholdingDetailComputesTheTaxToWithhold()
+        {
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_DKDJ form = new frmTS_DKDJ())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = Sheet(form, 29901002);
+                    SheetView detail = Sheet(form, 29901002);
+                    Lines(detail, 5, new[] { new[] { null, null, null, null, null, null, null, null, null, "100000", null, "20000", "0.0005" } });
+                    shown = detail.Cells[5, 15].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("40.00", shown);
+        }
+
         [Fact]
         public void ChosenRegistrationKeepsItsTaxKindForTheEntrustedCollectionView()
         {
