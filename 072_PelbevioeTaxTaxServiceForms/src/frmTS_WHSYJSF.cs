@@ -1150,7 +1150,15 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void fpSpread1_CellClick_2(object sender, CellClickEventArgs e)
         {
-
+            // 征收品目 of a line: picked from the code list, the cell keeps the code
+            SheetView sv = fpSpread1.ActiveSheet;
+            if ((int)sv.Tag == 22601001 && e.Column == 0 && e.Row >= 5 && e.Row <= sv.RowCount - 3 && !sv.Cells[e.Row, 0].Locked)
+            {
+                frmTS_BB_ComLst_Only cd = new frmTS_BB_ComLst_Only("zspm_whsyjsf_xl");
+                cd.Owner = this;
+                if (cd.ShowDialog() == DialogResult.OK)
+                    sv.Cells[e.Row, 0].Value = cd.CodeName.Code.Trim();
+            }
         }
 
 
