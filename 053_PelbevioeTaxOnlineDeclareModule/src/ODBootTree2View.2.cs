@@ -801,6 +801,26 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 }
             }
 
+            // The 通用申报表（基金规费） (BDA0610297) of the filing list 提取 saved for this month opens the 通用申报 forms
+            // (UpdateStategd), so it has its button too. The file is FxXmlFileName.Sbqc of the current company (FxParm.SH, which
+            // that name takes, is set only once 提取 has run since the start).
+            string sbqcFile = Path.Combine(Application.StartupPath, "FxTmp", string.Format("Sbqc-{0}-{1}.xml", PublicInfo.Sys_Comp.NSRSBH, OD_SB_Date.MonthString));
+            if (File.Exists(sbqcFile))
+            {
+                XmlDocument sbqc = new XmlDocument();
+                sbqc.XmlResolver = null;
+                sbqc.Load(sbqcFile);
+                foreach (XmlNode row in sbqc.GetElementsByTagName("sbqcGridlb"))
+                {
+                    Func<string, string> f = n => row[n] == null ? null : row[n].InnerText.Trim();
+                    if (f("yzpzzlDm") == "BDA0610297")
+                    {
+                        pubFxSbqcxx2.Add(new FxSbqcxx { Djxh = f("djxh"), Nsrsbh = f("nsrsbh"), ZsxmDm = f("zsxmDm"), ZspmDm = f("zspmDm"), YzpzzlDm = f("yzpzzlDm"),
+                            YzpzzlMc = f("yzpzzlMc"), Skssqq = f("skssqq"), Skssqz = f("skssqz"), NsqxDm = f("nsqxDm"), SbResult = f("sbztMc") });
+                    }
+                }
+            }
+
             // Local-tax items are appended last, after every item above, and always use the month
             // range whatever cycle the other items use. AddRange throws ArgumentNullException if
             // the loader returns null.

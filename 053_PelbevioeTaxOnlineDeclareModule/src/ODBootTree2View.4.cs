@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+﻿using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
@@ -448,11 +448,11 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             }
 
             //taxservice 通用申报
-            if (inYzpzzldm == "BDA0610100"&&ZsxmDm!="9999")
+            if (inYzpzzldm == "BDA0610100"&&ZsxmDm!="9999" || inYzpzzldm == "BDA0610297")
             {
                 // This is reached for BDA0610100 whenever ZsxmDm is not "9999", null included,
-                // because null != "9999" is true. A null ZsxmDm then fails the "30218" test and
-                // opens frmTS_TYSB.
+                // because null != "9999" is true, and for the filing list's 通用申报表（基金规费）
+                // BDA0610297. A ZsxmDm other than "30218" opens frmTS_TYSB.
                 if (ZsxmDm == "30218")
                 {
                     frmTS_TYSB_CBJ frm = new frmTS_TYSB_CBJ();
