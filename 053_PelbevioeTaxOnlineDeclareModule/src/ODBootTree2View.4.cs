@@ -1,4 +1,4 @@
-﻿using System.Windows.Forms;
+using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.Common.Interface;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;

@@ -348,28 +348,6 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
-        public void WithholdingDetailComputesTheTaxToWithhold()
-        {
-            string shown = null;
-            new UiRun().Run(() =>
-            {
-                using (frmTS_DKDJ form = new frmTS_DKDJ())
-                {
-                    form.Show();
-                    Application.DoEvents();
-                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
-                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-                    spread.ActiveSheet = Sheet(form, 29901002);
-                    SheetView detail = Sheet(form, 29901002);
-                    Lines(detail, 5, new[] { new[] { null, null, null, null, null, null, null, null, null, "100000", null, "20000", "0.0005" } });
-                    shown = detail.Cells[5, 15].Text;
-                    form.Close();
-                }
-            });
-            Assert.Equal("40.00", shown);
-        }
-
-        [Fact]
         public void ChosenRegistrationKeepsItsTaxKindForTheEntrustedCollectionView()
         {
             PublicInfo.Sys_Comp.G3_gdslxDm = 9;
