@@ -23,6 +23,11 @@ namespace Pelbevio.eTax.OnlineDeclareModule
     public partial class ODBootTree2View : UserControl, IODBootTree2View, IOD_SB_DeclareState, IFxRfsQingce, IViewState
     {
         #region 附加申报表名称
+        /// <summary>the local returns' form codes (yzpzzlDm) UpdateStategd opens: 附加税费, 印花税, 房产税, 城镇土地使用税, 资源税, 耕地占用税,
+        /// 烟叶税, 车船税, 环境保护税（A类）, 土地增值税（一）, 代扣代缴, 车船税代收代缴, 非税收入通用申报, 石油特别收益金, 通用申报表（基金规费）</summary>
+        private static readonly string[] LocalQcYzpzzlDm = { "BDA0610678", "BDA0610794", "BDA0610791", "BDA0610790", "BDA0610887", "BDA0610007",
+            "BDA0610088", "BDA0610750", "BDA0610980", "BDA0610683", "BDA0610136", "BDA0610133", "BDA0611054", "BDA0611055", "BDA0610297" };
+
         /// <summary>
         /// Rebuilds the shared filing list from PublicInfo.Sys_Comp and OD_SB_Config. Each item
         /// gets a tax item code and name, a form code and name, a period start and end, and an
@@ -801,9 +806,11 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 }
             }
 
-            // The 通用申报表（基金规费） (BDA0610297) of the filing list 提取 saved for this month opens the 通用申报 forms
-            // (UpdateStategd), so it has its button too. The file is FxXmlFileName.Sbqc of the current company (FxParm.SH, which
-            // that name takes, is set only once 提取 has run since the start).
+            // The local returns of the filing list 提取 saved for this month that UpdateStategd opens (LocalQcYzpzzlDm) have
+            // their buttons too, not only once declared. The file is FxXmlFileName.Sbqc of the current company (FxParm.SH, which
+            // that name takes, is set only once 提取 has run since the start). A return of the list that is declared already (same
+            // form code and period) is listed once, as the local declarations give it.
+            List<FxSbqcxx> declared = new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
             string sbqcFile = Path.Combine(Application.StartupPath, "FxTmp", string.Format("Sbqc-{0}-{1}.xml", PublicInfo.Sys_Comp.NSRSBH, OD_SB_Date.MonthString));
             if (File.Exists(sbqcFile))
             {
@@ -813,7 +820,8 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 foreach (XmlNode row in sbqc.GetElementsByTagName("sbqcGridlb"))
                 {
                     Func<string, string> f = n => row[n] == null ? null : row[n].InnerText.Trim();
-                    if (f("yzpzzlDm") == "BDA0610297")
+                    Predicate<FxSbqcxx> same = q => q.YzpzzlDm == f("yzpzzlDm") && q.Skssqq == f("skssqq") && q.Skssqz == f("skssqz");
+                    if (Array.IndexOf(LocalQcYzpzzlDm, f("yzpzzlDm")) >= 0 && !pubFxSbqcxx2.Exists(same) && !declared.Exists(same))
                     {
                         pubFxSbqcxx2.Add(new FxSbqcxx { Djxh = f("djxh"), Nsrsbh = f("nsrsbh"), ZsxmDm = f("zsxmDm"), ZspmDm = f("zspmDm"), YzpzzlDm = f("yzpzzlDm"),
                             YzpzzlMc = f("yzpzzlMc"), Skssqq = f("skssqq"), Skssqz = f("skssqz"), NsqxDm = f("nsqxDm"), SbResult = f("sbztMc") });
@@ -822,9 +830,8 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             }
 
             // Local-tax items are appended last, after every item above, and always use the month
-            // range whatever cycle the other items use. AddRange throws ArgumentNullException if
-            // the loader returns null.
-            FxObjTemp.pubFxSbqcxx.AddRange(new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString));
+            // range whatever cycle the other items use.
+            FxObjTemp.pubFxSbqcxx.AddRange(declared);
         }
         #endregion
     }
