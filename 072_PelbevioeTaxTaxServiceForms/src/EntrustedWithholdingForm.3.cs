@@ -1069,6 +1069,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                             XmlNodeList node = doc2.GetElementsByTagName("djxh");
                                             XmlNode xmlnođe = node.Item(0);
                                             string djxh = xmlnođe.ChildNodes.Item(0).InnerText;
+                                            // 名称 shows the name registered in the dialog
+                                            this.fpSpread1.ActiveSheet.Cells[e.Row, 1].Text = XM;
                                             string sfzjhm = "";
                                             // After a successful registration the country is
                                             // always set from this fixed name, not from the

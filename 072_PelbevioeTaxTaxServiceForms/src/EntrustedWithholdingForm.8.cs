@@ -308,8 +308,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         mxBGB.Flag1 = "";
                     }
-                    mxBGB.Flag2 = sv.Cells[l + 3, 5].Text.Trim();//居住国
-                    mxBGB.Flag3 = sv.Cells[l + 3, 6].Text.Trim();//收入类型
+                    mxBGB.Flag2 = sv.Cells[l + 3, 5].Text.Trim();//身份证件类型
+                    mxBGB.Flag3 = sv.Cells[l + 3, 6].Text.Trim();//身份证件号码
                     mxBGB.SSHY = sv.Cells[l + 3, 7].Text.Trim();//所属行业
                     mxBGB.ZSXM = sv.Cells[l + 3, 8].Text.Trim() + "|" + ZspmDm(sv.Cells[l + 3, 8].Text, true);//征收项目
                     mxBGB.ZSPM = sv.Cells[l + 3, 9].Text.Trim() + "|" + ZspmDm(sv.Cells[l + 3, 9].Text, false);//征收品目

@@ -249,5 +249,35 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.False(industry.Locked);
             Assert.Equal(new[] { "1512 白酒制造" }, ((FarPoint.Win.Spread.CellType.ComboBoxCellType)industry.CellType).Items);
         }
+
+        [Fact]
+        public void EntrustedCollectionDetailLineShowsTheRegisteredPersonsNameAndIdentityUnderTheirHeadings()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f.GetType().Name == "frmOD_Compzrrdj") f.BeginInvoke(new Action(() => { f.Controls.Find("txtXm", true)[0].Text = "李四"; f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick(); })); };
+            string name = null, shown = null;
+            ui.Run(() =>
+            {
+                using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.bIsClickSheet = true;
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    spread.ActiveSheet = Sheet(form, 1502);
+                    SheetView s = spread.ActiveSheet;
+                    s.Cells[4, 0].Text = "230102198001010033";
+                    object click = typeof(CellClickEventArgs).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic)[0].Invoke(new object[] { null, 4, 1, 0, 0, MouseButtons.Left, false, false });
+                    MethodInfo cellClick = form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    cellClick.Invoke(form, new[] { spread, click });
+                    name = s.Cells[4, 1].Text;
+                    cellClick.Invoke(form, new[] { spread, click });
+                    shown = string.Join(" | ", Enumerable.Range(4, 3).Select(c => s.Cells[3, c].Text + " " + s.Cells[4, c].Text));
+                    form.Close();
+                }
+            });
+            Assert.Equal("李四", name);
+            Assert.Equal("国籍（地区） 中华人民共和国 | 身份证件类型 201 居民身份证 | 身份证件号码 230102198001010033", shown);
+        }
     }
 }
