@@ -120,7 +120,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
             try
             {
-                if (cur_sheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 1].Text.ToString() == "" || cur_sheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 1].Text.ToString() == null)
+                // Once 即办检查 has put the 承诺书 or 告知书 in the sheet, the application's 说明 is the one it took.
+                string zxyysm = ApplicationList != null ? ApplicationList[0].zxyysm : cur_sheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 1].Text;
+                if (zxyysm == "" || zxyysm == null)
                 {
                     MessageEx.ShowWarnMsg("系统提示：\r\n注销原因说明不能为空，请重新填写！");
                     fpSpread1.ActiveSheet.SetActiveCell(fpSpread1.ActiveSheet.RowCount - 1, 1);

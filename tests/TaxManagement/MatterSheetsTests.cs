@@ -399,6 +399,26 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void SimpleCancellationSavesWhileItsCommitmentIsShown()
+        {
+            UiRun ui = new UiRun();
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickToolbar("信息查询");
+                Assert.True(new Pelbevio.eTax.TaxManagement.ClassLib.SxSoapClient().Submit_Request("SJJZ.DJ.CKZHZHBG.SP", Pelbevio.eTax.TaxManagement.ClassLib.SB_CompressStr.Compress("<taxML/>")).Flag);
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_JbCmd");
+                CancelRegistrationForm form = ModuleShell.Hosted<CancelRegistrationForm>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.Cells[2, 1].Text = "依法解散";
+                spread.ActiveSheet.Cells[4, 1].Text = "股东会决议解散";
+                Call(form, "toolStripButton1_Click", form, EventArgs.Empty);
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+            });
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("注销原因说明不能为空"));
+            Assert.Contains(ui.Messages, m => m.Contains("简易注销保存成功"));
+        }
+
+        [Fact]
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
