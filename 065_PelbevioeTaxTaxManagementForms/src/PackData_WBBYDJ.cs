@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // user's data.
             xn.ChildNodes.Item(8).InnerText ="09";
             xn.ChildNodes.Item(9).InnerText = lst_nsrdjxx[0].hyDm;
-            xn.ChildNodes.Item(10).InnerText = lst_nsrdjxx[0].dwlsgxDm;
+            xn.ChildNodes.Item(10).InnerText = lst_sqbxx[0].lsgx_dm; //隶属关系（表上所选）
             xn.ChildNodes.Item(11).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
             // These two elements are cleared so that any value in the template is not sent.
             xn.ChildNodes.Item(12).InnerText = "";

@@ -82,5 +82,43 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("办公设备销售", receiptGoods);
             Assert.Contains("《外部涉税人员信息登记》申请，系统已受理成功", notice);
         }
+
+        [Fact]
+        public void ExternalRegistrationFilesTheAffiliationChosenOnTheForm()
+        {
+            UiRun ui = new UiRun();
+            System.Xml.XmlDocument request = new System.Xml.XmlDocument();
+            ui.OnOtherForm = f =>
+            {
+                if (f is StartupDialog2)
+                {
+                    ComboBox certificates = ModuleShell.All(f).OfType<ComboBox>().First(c => c.Name == "comboBox1");
+                    certificates.SelectedIndex = certificates.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("2017"));
+                    f.BeginInvoke(new Action(() => Call(f, "tsbJC_Click")));
+                }
+                else if (f is OutboundBusinessDetailForm)
+                {
+                    OutboundBusinessDetailForm d = (OutboundBusinessDetailForm)f;
+                    request.LoadXml(new PackData_WBBYDJ
+                    {
+                        lst_sqbxx = d.ApplicationInfoList, lst_hwxx = d.GoodsInfoList, lst_nsrdjxx = d.TaxpayerRegistrationList,
+                        lst_nsrdjxx_fyxx = d.RegistrationExpenseList
+                    }.GetBwData());
+                    f.BeginInvoke(new Action(f.Close));
+                }
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxAddressRecordCmd");
+                ExternalFilingRegistrationForm form = ModuleShell.Hosted<ExternalFilingRegistrationForm>(v);
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                sheet.Cells[sheet.RowCount - 2, 1].Text = "李四";
+                sheet.Cells[sheet.RowCount - 2, 3].Text = "13800000000";
+                sheet.Cells[7, 1].Text = "区";
+                Call(form, "tsbSave_Click");
+            });
+            // the registration's own 单位隶属关系 is 90; the form's choice 区 is 51
+            Assert.Equal("51", request.SelectSingleNode("//BydjjbxxVO/lsgxDm").InnerText);
+        }
     }
 }
