@@ -50,8 +50,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             xn.ChildNodes.Item(5).InnerText = sysComp.G3_fddbrxm;
             xn.ChildNodes.Item(6).InnerText = sysComp.G3_fddbrsfzjlxDm;
             xn.ChildNodes.Item(7).InnerText = sysComp.G3_fddbrsfzjhm;
-            // These fixed codes and flags are sent for every request and are not taken from the
-            // user's data.
+            // A fixed code, the registration's 行业 and the 隶属关系 chosen on the form.
             xn.ChildNodes.Item(8).InnerText ="09";
             xn.ChildNodes.Item(9).InnerText = lst_nsrdjxx[0].hyDm;
             xn.ChildNodes.Item(10).InnerText = lst_sqbxx[0].lsgx_dm; //隶属关系（表上所选）
