@@ -445,7 +445,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // frmOV_YS_Verify
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.AutoScroll = true;
+            this.AutoScroll = false;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(858, 480);
             this.Controls.Add(this.toolStrip1);

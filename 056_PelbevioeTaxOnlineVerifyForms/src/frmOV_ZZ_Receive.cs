@@ -1242,7 +1242,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // frmOV_ZZ_Receive
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.AutoScroll = true;
+            this.AutoScroll = false;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(858, 480);
             this.Controls.Add(this.chkDate);

@@ -235,7 +235,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // frmOV_ZZ_Recover
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.AutoScroll = true;
+            this.AutoScroll = false;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(858, 480);
             this.Controls.Add(this.toolStrip1);

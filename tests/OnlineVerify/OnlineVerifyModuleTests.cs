@@ -78,5 +78,24 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             Assert.Contains("01234567", found);
             Assert.Contains("2300171130", found);
         }
+
+        [Fact]
+        public void HostedListFormsShowTheirToolbar()
+        {
+            // Mono scrolls an AutoScroll form whose anchored list it has sized past the view, hiding the toolbar above it
+            BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000001X", NSRMC = "认证测试企业", CIsDefault = 1 });
+            string[] shown = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                Control tree = shell.ClickToolbar("网上认证");
+                shown = new[] { "OV_ZZ_ExportCmd", "OV_ZZ_ReceiveCmd", "OV_ZZ_RecoverCmd", "OV_YS_VerifyCmd" }.Select(cmd =>
+                {
+                    Form form = ModuleShell.Hosted<Form>(shell.ClickNode(tree, cmd));
+                    Application.DoEvents();
+                    return form.GetType().Name + " " + form.AutoScrollPosition.Y;
+                }).ToArray();
+            });
+            Assert.Equal(new[] { "frmOV_ZZ_Export 0", "frmOV_ZZ_Receive 0", "frmOV_ZZ_Recover 0", "frmOV_YS_Verify 0" }, shown);
+        }
     }
 }
