@@ -232,9 +232,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
             //银行代理名称
-            fpSpread1.ActiveSheet.Cells[13, 1].Text = tm == null ? "" : tm.YHMC.ToString();
+            fpSpread1.ActiveSheet.Cells[13, 1].Text = tm == null ? "" : tm.YHMC ?? "";
             //扣款账号
-            fpSpread1.ActiveSheet.Cells[13, 3].Text = tm == null ? "" : tm.KKZH.ToString();
+            fpSpread1.ActiveSheet.Cells[13, 3].Text = tm == null ? "" : tm.KKZH ?? "";
             //比对状态
             if (PublicInfo.Sys_Comp.NSRLB == 1 && sssx == "增值税" && PublicInfo.Sys_Comp.QYDM == 22)
             {

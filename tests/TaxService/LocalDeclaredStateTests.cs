@@ -151,6 +151,27 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void FeedbackOfADeclarationNotYetPaidNamesItsTaxAndAmount()
+        {
+            BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, QJLSH = "Q1", SZLB = 10109, SBBZ = 1, SBRQ = DateTime.Now, KKJE = 1200 });
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                using (frmTS_SB_Feedback form = new frmTS_SB_Feedback { QJLSH = "Q1" })
+                {
+                    form.Show();
+                    SheetView s = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    shown = s.Cells[5, 1].Text + " " + s.Cells[10, 3].Text;
+                    form.Close();
+                }
+            });
+            // no bank or account yet: the form shows them empty rather than failing ("加载出错")
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("加载出错"));
+            Assert.Equal("城市维护建设税 1200", shown);
+        }
+
+        [Fact]
         public void OtherInsuranceCommandHandledByTwoModulesOpensOneView()
         {
             UiRun ui = new UiRun();
