@@ -60,9 +60,10 @@ namespace TaxBureau
                 form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
             string[] period = DeclaredPeriod(doc, call.Nsrsbh, form[1]);
             // a 地税 return (any levy item but the VAT, consumption and income tax 国税申报 files) already declared, and not
-            // voided, for the period is refused, as the bureau does
+            // voided, for the period is refused, as the bureau does; one service files 通用申报 and 残保金, told apart by
+            // the levy item of their lines
             if (!new[] { "10101", "10102", "10104" }.Contains(form[1]) && Submissions(call.Nsrsbh).Any(s => Attr(s, "Kind") == "sb" && Attr(s, "ServiceId") == call.ServiceId && Attr(s, "Zfbz") != "Y"
-                && Attr(s, "Sssqq") == period[0] && Attr(s, "Sssqz") == period[1]))
+                && Attr(s, "Sssqq") == period[0] && Attr(s, "Sssqz") == period[1] && FirstText(Text(s.SelectSingleNode("Request")), "zsxm") == FirstText(call.Content, "zsxm")))
             {
                 call.Error = "纳税人" + call.Nsrsbh + "税款所属期" + period[0] + "至" + period[1] + "的该申报表已申报，不能重复申报";
                 return null;
