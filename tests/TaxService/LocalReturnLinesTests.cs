@@ -127,6 +127,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[12, 19].Text = "20000";
                 s.Cells[13, 19].Text = "10000";
             }, 10118));
+            // 通用申报 goes to the bureau through the same service as 残保金: declared first, for the same period, it keeps 残保金 from nothing
+            Due("30299", "302990200", "11");
+            Assert.Equal(100m, Declared(() => new frmTS_TYSB(), 20002001, (f, s) =>
+            {
+                Lines(s, 5, new[] { new[] { null, null, null, null, "10000", "0", "10000", "0.01", "0", "100", "0", "0", "100" } });
+                s.Cells[s.RowCount - 1, 3].Value = "201";
+                s.Cells[s.RowCount - 1, 9].Text = "230102198001010011";
+            }, 0));
             Due("30218", "302180100", "11");
             Assert.Equal(3000m, Declared(() => new frmTS_TYSB_CBJ(), 20001001, (f, s) =>
             {
