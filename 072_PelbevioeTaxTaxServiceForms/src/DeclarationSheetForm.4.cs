@@ -192,8 +192,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         for (int i = 0; i < modelList.Count ; i++)
                         {
-                            // Line 1 holds the header fields and ratios of the form, not a
-                            // year-to-date amount.
+                            // Line 1 also holds the header fields and ratios of the form
+                            // (its year-to-date amount is loaded below with the other lines).
                             if (modelList[i].LC == 1)
                             {
                                 fsActiveSheet.Cells[3, 1].Value = modelList[i].YJFS.ToString();
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fsActiveSheet.Cells[2, 3].Text = Convert.ToString(modelList[i].BY1);
 
                             }
-                            else if (modelList[i].LC >= 1 &&
+                            if (modelList[i].LC >= 1 &&
                                  modelList[i].LC <= 15)
                             {
                                 // A cell whose text contains "--" is a placeholder and is not

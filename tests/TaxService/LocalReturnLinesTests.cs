@@ -160,6 +160,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             PublicInfo.Sys_Comp.QYSDSYJLB = "A";
             Declared(() => new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare), 516, (f, s) =>
             {
+                s.Cells[7, 6].Text = "5000";
                 s.Cells[9, 6].Text = "1000";
                 s.Cells[17, 6].Text = "250";
             }, 0);
@@ -170,11 +171,11 @@ namespace Pelbevio.eTax.Tests.TaxService
                 {
                     again.Show();
                     Application.DoEvents();
-                    shown = Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
+                    shown = Sheet(again, 516).Cells[7, 6].Text + " " + Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
                     again.Close();
                 }
             });
-            Assert.Equal("1000.00 250.00", shown);
+            Assert.Equal("5000.00 1000.00 250.00", shown);
             Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
     
