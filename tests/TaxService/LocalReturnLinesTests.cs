@@ -127,6 +127,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[12, 19].Text = "20000";
                 s.Cells[13, 19].Text = "10000";
             }, 10118));
+            // 通用申报 goes to the bureau through the same service as 残保金: declared first, for the same period, it keeps 残保金 from nothing
+            Due("30299", "302990200", "11");
+            Assert.Equal(100m, Declared(() => new frmTS_TYSB(), 20002001, (f, s) =>
+            {
+                Lines(s, 5, new[] { new[] { null, null, null, null, "10000", "0", "10000", "0.01", "0", "100", "0", "0", "100" } });
+                s.Cells[s.RowCount - 1, 3].Value = "201";
+                s.Cells[s.RowCount - 1, 9].Text = "230102198001010011";
+            }, 0));
             Due("30218", "302180100", "11");
             Assert.Equal(3000m, Declared(() => new frmTS_TYSB_CBJ(), 20001001, (f, s) =>
             {
@@ -152,6 +160,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             PublicInfo.Sys_Comp.QYSDSYJLB = "A";
             Declared(() => new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare), 516, (f, s) =>
             {
+                s.Cells[7, 6].Text = "5000";
                 s.Cells[9, 6].Text = "1000";
                 s.Cells[17, 6].Text = "250";
             }, 0);
@@ -162,11 +171,11 @@ namespace Pelbevio.eTax.Tests.TaxService
                 {
                     again.Show();
                     Application.DoEvents();
-                    shown = Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
+                    shown = Sheet(again, 516).Cells[7, 6].Text + " " + Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
                     again.Close();
                 }
             });
-            Assert.Equal("1000.00 250.00", shown);
+            Assert.Equal("5000.00 1000.00 250.00", shown);
             Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
     
