@@ -664,7 +664,9 @@ namespace TaxBureau
                 }
                 return sum;
             }
-            return 0;
+            // the local income-tax A prepayment's rows (LC, BNLJJE) name no such element: its line 15 is 本期应补（退）所得税额
+            XmlNode line15 = doc.SelectSingleNode("//*[local-name()='TS_SD_YJA_ZB_YJNSSBB'][LC='15']/BNLJJE");
+            return line15 == null ? 0 : Amount(line15.InnerText);
         }
 
         private static string NodeText(XmlDocument doc, params string[] names)
