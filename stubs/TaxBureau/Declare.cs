@@ -414,7 +414,7 @@ namespace TaxBureau
 
         /// <summary>
         /// 城建税、附加更正 init: the declaration (pzxh) as declared, its taxpayer and acceptance, the lines from the
-        /// rows it sent with a tax item (szdm/szmc, the tax bases, rate, amounts; not its total row)
+        /// rows it sent with a tax item (szdm, the 品目, whose first five digits are its levy item; szmc, the tax bases, rate, amounts; not its total row)
         /// </summary>
         [Service("SJJZ.SB.FJSSBCWGZCSHQCS.Commom")]
         private string SurtaxCorrectionInit(Call call)
@@ -436,9 +436,9 @@ namespace TaxBureau
             foreach (XmlElement row in declared.SelectNodes("//*[*[local-name()='bqybse'] and normalize-space(*[local-name()='szdm'])!='']").OfType<XmlElement>())
             {
                 Func<string, string> col = n => SecurityElement.Escape(Text(row.SelectSingleNode("*[local-name()='" + n + "']")));
-                sb.AppendFormat("<sbxxGridlb><zsxmDm>{0}</zsxmDm><zspmDm>{0}</zspmDm><zsxmMc>{1}</zsxmMc><ybzzs>{2}</ybzzs><zzsmdse>{3}</zzsmdse><xfs>{4}</xfs><yys>{5}</yys><hj>{6}</hj><sl1>{7}</sl1><bqynsfe>{8}</bqynsfe>"
+                sb.AppendFormat("<sbxxGridlb><zsxmDm>{14}</zsxmDm><zspmDm>{0}</zspmDm><zsxmMc>{1}</zsxmMc><ybzzs>{2}</ybzzs><zzsmdse>{3}</zzsmdse><xfs>{4}</xfs><yys>{5}</yys><hj>{6}</hj><sl1>{7}</sl1><bqynsfe>{8}</bqynsfe>"
                     + "<ssjmxzDm>{9}</ssjmxzDm><jmxzDm>{9}</jmxzDm><jme>{10}</jme><bqyjse>{11}</bqyjse><bqybtse>{12}</bqybtse><rdpzuuid>{13}</rdpzuuid><lsbbz>N</lsbbz></sbxxGridlb>",
-                    col("szdm"), col("szmc"), col("zzse"), col("mdse"), col("xfse"), col("yyse"), col("hj"), col("sl"), col("bqynse"), col("jmxzdm"), col("bqjmse"), col("bqyjse"), col("bqybse"), col("rdpzuuid"));
+                    col("szdm"), col("szmc"), col("zzse"), col("mdse"), col("xfse"), col("yyse"), col("hj"), col("sl"), col("bqynse"), col("jmxzdm"), col("bqjmse"), col("bqyjse"), col("bqybse"), col("rdpzuuid"), col("szdm").Substring(0, 5));
             }
             sb.AppendFormat("</sbxxGrid><fjsnsrxxForm><fjsnsrxxFormVO><dlr></dlr><dlrsfzh></dlrsfzh><slr>网上申报</slr><slrq>{0}</slrq><slswjg>{1}</slswjg></fjsnsrxxFormVO></fjsnsrxxForm><lsh>{2}</lsh></taxML>",
                 Attr(s, "Time").Substring(0, 10), reg("ZGSWJG"), call.Lsh);
