@@ -54,9 +54,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // registration block below is filled.
             if (model != null)
             {
-                // Records are filtered by the BXH of the stored model, and lines 69-71 index items
-                // 0, 1 and 2, so at least three rows must come back in the order those lines
-                // expect.
+                // Records are filtered by the BXH of the stored model; each is found by its line
+                // number (LC), whatever order they come back in.
                 List<OD_SD_ND_ZB_FZJG> modelList = BLLInstance.CreateOD_SD_ND_ZB_FZJG().GetModelList("BXH=" + model.BXH);
                 found = SBBW_XmlOpr.GetNodeByPath(ComboxXmlDoc, "taxML/qysdskdqhznsfzjgnbywbw/qysdsyjdyjnssbbal/nsrxxForm");//查找节点
                 // Template children are addressed by position, so reordering or inserting elements
@@ -76,9 +75,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 //第二部分：分支机构应分摊所得税明细表
                 found = SBBW_XmlOpr.GetNodeByPath(ComboxXmlDoc, "taxML/qysdskdqhznsfzjgnbywbw/qysdsyjdyjnssbbal/sbbxxForm");//查找节点
                 //应纳所得税总额、分支机构填报比例、应分摊所得税额
-                found.ChildNodes.Item(12).InnerText = modelList[0].LJJE.ToString();//总公司A类所得税
-                found.ChildNodes.Item(23).InnerText = modelList[1].LJJE.ToString();//其他公司A类所得税
-                found.ChildNodes.Item(24).InnerText = modelList[2].LJJE.ToString();//本级A类所得税
+                foreach (OD_SD_ND_ZB_FZJG line in modelList)
+                {
+                    found.SelectSingleNode("h" + line.LC).InnerText = line.LJJE.ToString();//第LC行
+                }
+                found.ChildNodes.Item(12).InnerText = modelList.Find(m => m.LC == 13).LJJE.ToString();//总公司A类所得税
+                found.ChildNodes.Item(23).InnerText = modelList.Find(m => m.LC == 20).LJJE.ToString();//其他公司A类所得税
+                found.ChildNodes.Item(24).InnerText = modelList.Find(m => m.LC == 21).LJJE.ToString();//本级A类所得税
                 //第三部分：企业自行填写
                 found = SBBW_XmlOpr.GetNodeByPath(ComboxXmlDoc, "taxML/qysdskdqhznsfzjgnbywbw/qysdsyjdyjnssbbal/nsrqtxxForm");//查找节点            
                 found.ChildNodes.Item(8).InnerText = DateTime.Now.ToString("yyyy-MM-dd");

@@ -177,10 +177,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SD_ND_ZB_FZJG> lst = BLLFactory.BLLInstance.CreateOD_SD_ND_ZB_FZJG().GetModelList("BXH = " + model.BXH);
                 for (int i = 0; i < lst.Count; i++)
                 {
-                    // Row mapping between the store and the sheet: LC 13 sits at row LC+6 (row
-                    // 19). Other LCs sit at row LC+7, so LC 20 is row 27 and LC 21 is row 28.
+                    // Row mapping between the store and the sheet: LCs 1-13 sit at row LC+6 (rows
+                    // 7-19). LCs 14-21 sit at row LC+7, so LC 20 is row 27 and LC 21 is row 28.
                     // SaveSheet1Zb uses the same mapping, and both must change together.
-                    if (lst[i].LC == 13)
+                    if (lst[i].LC <= 13)
                     {
                         // Cells whose text contains "--" are fixed placeholders in the template.
                         // Stored amounts never overwrite them.
@@ -529,9 +529,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLFactory.BLLInstance.CreateOD_BB_BSY().Update(model);
                 List<OD_SD_ND_ZB_FZJG> lst = new List<OD_SD_ND_ZB_FZJG>();
                 #region
-                // Must match the load mapping: LC 13 is read from row 19 (i+6), and LC 20 and 21
-                // from rows 27 and 28 (i+7).
-                for (int i = 13; i <= 13; i++)
+                // Must match the load mapping: LCs 1-13 are read from rows 7-19 (i+6), and LCs
+                // 14-21 from rows 21-28 (i+7).
+                for (int i = 1; i <= 13; i++)
                 {
                     OD_SD_ND_ZB_FZJG model1 = new OD_SD_ND_ZB_FZJG
                    {
@@ -541,7 +541,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                    };
                     lst.Add(model1);
                 }
-                for (int i = 20; i <= 21; i++)
+                for (int i = 14; i <= 21; i++)
                 {
                     OD_SD_ND_ZB_FZJG model1 = new OD_SD_ND_ZB_FZJG
                     {

@@ -11,8 +11,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.ODIncomeTax
 {
     /// <summary>
-    /// 企业所得税(分支机构年度): the lines the form saves and declares (13, 20, 21) take typing whether 公式校验 is on or
-    /// off, and no other line does, so nothing typed is dropped on saving.
+    /// 企业所得税(分支机构年度): lines 13, 20 and 21 take typing whether 公式校验 is on or off; the other lines (1 to 19,
+    /// marked as formula results) only while it is off.
     /// </summary>
     public class BranchAnnualInputTests : IDisposable
     {
@@ -31,7 +31,7 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
-        public void OnlyTheSavedLinesAreInputCellsWithFormulaCheckingOnOrOff()
+        public void FormulaLinesTakeTypingOnlyWithFormulaCheckingOff()
         {
             string[] rows = { "19", "27", "28", "7", "8", "21" };
             string on = null, off = null;
@@ -53,7 +53,7 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
                 }
             });
             Assert.Equal("---LLL", on);
-            Assert.Equal("---LLL", off);
+            Assert.Equal("------", off);
         }
     }
 }

@@ -309,18 +309,24 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
-        public void BranchAnnualReturnSavesShowsAgainAndPacksTheThreeFigures()
+        public void BranchAnnualReturnSavesShowsAgainAndPacksItsLines()
         {
             UiRun ui = new UiRun();
-            Func<int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SDS_NB_FZJG(), 543, 19, 6, "5000", 27, 6, "3000", 28, 6, "2000");
+            Func<int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SDS_NB_FZJG(), 543, 19, 6, "5000", 27, 6, "3000", 28, 6, "2000",
+                7, 6, "100", 8, 6, "200", 21, 6, "1400");
             Assert.Contains("frmOkMsg: 保存成功!", ui.Messages);
             Assert.Equal("5000.00", cell(19, 6));
             Assert.Equal("2000.00", cell(28, 6));
+            Assert.Equal("100.00", cell(7, 6));
+            Assert.Equal("1400.00", cell(21, 6));
 
             string request = new SB_PackData_FZJG().GetBwData(EnumMonthSeasonYear.Year);
             Assert.Equal("5000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[13]"));
             Assert.Equal("3000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[24]"));
             Assert.Equal("2000", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/*[25]"));
+            Assert.Equal("100", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/h1"));
+            Assert.Equal("200", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/h2"));
+            Assert.Equal("1400", Node(request, "//qysdsyjdyjnssbbal/sbbxxForm/h14"));
         }
     }
 }
