@@ -416,9 +416,10 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         OD_CXCKLXSD_KJGRSDSBGB = 181,
         OD_GZS_CLGZSNSSBB = 191,
         // 分支机构年报 (SD_ND_FZJG) sheets under the names frmOD_SDS_NB_FZJG uses; the last three have no number
-        // elsewhere and take the next free ones after 545. The sheet the form loads and saves (A类附表) stores the
+        // elsewhere and take the next free ones after 545, and the A类 main sheet, which the form's report list
+        // (UISZDM 423) does not carry, the one after them. The sheet the form loads and saves (A类附表) stores the
         // OD_SD_ND_ZB_FZJG lines that SB_PackData_FZJG reads under 543.
-        分支机构年报_年度纳税申报表_A类 = OD_SD_ND_ZB_FZJG,
+        分支机构年报_年度纳税申报表_A类 = 549,
         企业类型纳税申报A = OD_SD_ND_ZB_FZJG,
         分支机构年报_年度纳税申报表_A类附表 = OD_SD_ND_ZB_FZJG,
         分支机构年报_汇总纳税分支机构分配表 = OD_SD_ND_FZJG_HZNSFZJGFPB,

@@ -35,6 +35,7 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         {
             string[] rows = { "19", "27", "28", "7", "8", "21" };
             string on = null, off = null;
+            int rowCount = 0;
             new UiRun().Run(() =>
             {
                 using (frmOD_SDS_NB_FZJG form = new frmOD_SDS_NB_FZJG())
@@ -49,11 +50,15 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
                     formula.Checked = false;
                     typeof(frmOD_SDS_NB_FZJG).GetMethod("tsbFormula_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     off = locks();
+                    typeof(frmOD_SDS_NB_FZJG).GetMethod("fpSpread1_EditModeOn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { fp, EventArgs.Empty });
+                    rowCount = sv.RowCount;
                     form.Close();
                 }
             });
             Assert.Equal("---LLL", on);
             Assert.Equal("------", off);
+            // editing runs no other sheet's checks: the sheet keeps its 29 rows
+            Assert.Equal(29, rowCount);
         }
     }
 }
