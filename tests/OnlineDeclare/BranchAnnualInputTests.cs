@@ -11,8 +11,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.ODIncomeTax
 {
     /// <summary>
-    /// 企业所得税(分支机构年度): the lines the form saves and declares (13, 20, 21) take typing whether 公式校验 is on or
-    /// off, and no other line does, so nothing typed is dropped on saving.
+    /// 企业所得税(分支机构年度): lines 13, 20 and 21 take typing whether 公式校验 is on or off; the other lines (1 to 19,
+    /// marked as formula results) only while it is off.
     /// </summary>
     public class BranchAnnualInputTests : IDisposable
     {
@@ -31,10 +31,11 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
-        public void OnlyTheSavedLinesAreInputCellsWithFormulaCheckingOnOrOff()
+        public void FormulaLinesTakeTypingOnlyWithFormulaCheckingOff()
         {
             string[] rows = { "19", "27", "28", "7", "8", "21" };
             string on = null, off = null;
+            int rowCount = 0;
             new UiRun().Run(() =>
             {
                 using (frmOD_SDS_NB_FZJG form = new frmOD_SDS_NB_FZJG())
@@ -49,11 +50,15 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
                     formula.Checked = false;
                     typeof(frmOD_SDS_NB_FZJG).GetMethod("tsbFormula_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     off = locks();
+                    typeof(frmOD_SDS_NB_FZJG).GetMethod("fpSpread1_EditModeOn", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { fp, EventArgs.Empty });
+                    rowCount = sv.RowCount;
                     form.Close();
                 }
             });
             Assert.Equal("---LLL", on);
-            Assert.Equal("---LLL", off);
+            Assert.Equal("------", off);
+            // editing runs no other sheet's checks: the sheet keeps its 29 rows
+            Assert.Equal(29, rowCount);
         }
     }
 }
