@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.MinimizeBox = false;
             this.Name = "frmTS_SBF_WELCOME_YLBX";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "医疗三险申报须知";
+            this.Text = "养老保险申报须知";
             this.Load += new System.EventHandler(this.frmTS_SBF_WELCOME_YLBX_Load);
             this.ResumeLayout(false);
         }

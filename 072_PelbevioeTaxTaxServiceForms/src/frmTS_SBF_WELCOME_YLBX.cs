@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Pelbevio.eTax.TaxService.Forms
 {
     /// <summary>
-    /// 打开社保费申报前的确认：医疗保险费、生育保险费、大病医疗三险的申报须知（ls_bs "1"），确定则 ls_lx 为"0"，取消或关闭为"1"
+    /// 打开养老保险申报划款前的确认：企业基本养老保险费的申报须知（ls_bs "1"），确定则 ls_lx 为"0"，取消或关闭为"1"
     /// </summary>
     public partial class frmTS_SBF_WELCOME_YLBX : Form
     {
@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void frmTS_SBF_WELCOME_YLBX_Load(object sender, EventArgs e)
         {
-            lblInfo.Text = (ls_bs == "1" ? "医疗保险费、生育保险费、大病医疗保险费" : "社会保险费") + "按社保计划申报划款，请核对三方协议与计划后继续。\r\n确定继续，取消退出。";
+            lblInfo.Text = (ls_bs == "1" ? "企业基本养老保险费" : "社会保险费") + "按社保计划申报划款，请核对三方协议与计划后继续。\r\n确定继续，取消退出。";
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 this.Close();
             }
-            #region 医疗三险
+            #region 养老保险
             string s = "1";
             frmTS_SBF_WELCOME_YLBX f = new frmTS_SBF_WELCOME_YLBX();
             f.ls_bs = s;

@@ -128,6 +128,28 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void PensionPaymentScreensConfirmationNamesThePensionInsurance()
+        {
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
+            {
+                new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司", dssz = "0", dssbf = "1", dsqt = "0", gssz = "", gsqt = "0" }
+            });
+            string shown = null;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SBF_WELCOME_YLBX) { shown = f.Text + f.Controls.Find("lblInfo", true).Single().Text; Click(f, "btnOK_Click"); } } };
+            ui.Run(() =>
+            {
+                using (frmTS_SBSB form = new frmTS_SBSB())
+                {
+                    form.Show();
+                    for (int i = 0; i < 50 && shown == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    form.Close();
+                }
+            });
+            Assert.Contains("养老", shown);
+            Assert.DoesNotContain("医疗", shown);
+        }
+
+        [Fact]
         public void OtherSocialInsurancePlanIsFetchedAndAChosenLinePaidFromTheAgreementForFees()
         {
             BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
