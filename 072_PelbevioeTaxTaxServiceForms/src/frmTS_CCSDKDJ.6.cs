@@ -219,6 +219,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                 zjhm = this.fpSpread1.ActiveSheet.Cells[i + 7, 3].Text;
                 xm = this.fpSpread1.ActiveSheet.Cells[i + 7, 1].Text;
                 nsrsbh = this.fpSpread1.ActiveSheet.Cells[i + 7, 43].Text;
+                // A line typed by hand carries no mark yet: it is looked up as the import looks
+                // its lines up (by its 证件类型: 101/199 enterprise, 201 identity card, else other).
+                bool typed = this.fpSpread1.ActiveSheet.Cells[i + 7, 47].Text == "" && xm != "";
+                if (typed)
+                {
+                    this.fpSpread1.ActiveSheet.Cells[i + 7, 47].Text = "02";
+                    this.fpSpread1.ActiveSheet.Cells[i + 7, 49].Text = (zjlx == "101" || zjlx == "199") ? "04" : (zjlx == "201" ? "01" : "02");
+                }
 
                 // Only rows whose column 47 holds "02" are looked up; a success rewrites it to
                 // "00", so rows already resolved are skipped on a second pass.
@@ -279,6 +287,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                             this.fpSpread1.ActiveSheet.Cells[i + 7, 48].Text = "正确";
                             this.fpSpread1.ActiveSheet.Cells[i + 7, 49].Text = "00";
                         }
+                    }
+                    // A typed person the bureau answers it does not know is registered on the same pass.
+                    if (typed && ls_djxh == "" && SxParm.cs_fh_dm == "00000000" && this.fpSpread1.ActiveSheet.Cells[i + 7, 49].Text != "04")
+                    {
+                        this.fpSpread1.ActiveSheet.Cells[i + 7, 49].Text = "03";
+                        i--;
                     }
                 }
 

@@ -210,9 +210,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 // the 征收子目 typed by hand is one the line's drop-down offers (the 税目税额表's lines)
                 s.Cells[8, 21].Value = ((FarPoint.Win.Spread.CellType.ComboBoxCellType)s.Cells[8, 21].CellType).ItemData[0];
                 s.Cells[s.RowCount - 4, 10].Text = "1";
-                // marked for 检测, which registers the person with the bureau (03) and marks the line correct (00)
-                s.Cells[8, 47].Text = "02";
-                s.Cells[8, 49].Text = "03";
+                // a typed line carries no mark: 检测 looks the person up, registers them with the bureau and marks the line correct (00)
                 Call(f, "tsbExtract_Click");
             }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text + " " + s.Cells[8, 21].Text);
             Declared(ui, "300.00 00 乘用车（1.0升（含）以下的）", shown, 10115);
