@@ -508,7 +508,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     OD_JMQYQSSDS_SBB model = new OD_JMQYQSSDS_SBB();
                     model.BXH = model_BSY.BXH;
                     model.LC = i;
-                    model.SKSSSQ = pubSSSQ;
+                    // 清算期间 as on the sheet (start*end), which the declare window is handed as jmqyqsSSSQ.
+                    model.SKSSSQ = GetJMQYQSSDS_SQ_QZ(SQQ, SQZ);
 
                     model.SSQQ1 = OD_DataConvert.GetDatetimeFromCellText2(sv.Cells[1, 3].Text);
                     model.SSQZ1 = OD_DataConvert.GetDatetimeFromCellText2(sv.Cells[1, 5].Text);

@@ -198,11 +198,13 @@ namespace Pelbevio.eTax.Tests.ODOther
             string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
             UiRun ui = new UiRun();
             Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_JMQYQSSDS(),
-                6001, new object[] { 1, 3, start, 1, 5, end, 2, 5, end, 5, 5, "5000", 22, 5, "1250" },
+                6001, new object[] { 1, 3, start, 1, 5, end, 2, 5, end, 5, 5, "5000", 16, 5, "0.25" },
                 6002, new object[] { 5, 2, "100" },
                 6003, new object[] { 5, 2, "50" },
                 6004, new object[] { 5, 4, "300", 20, 0, "股东甲", 20, 2, "1000", 20, 3, "3000" });
             Assert.Equal(Enumerable.Repeat("frmOkMsg: 保存成功！", 4), ui.Messages);
+            // lines 6 (1+2-3-4+5), 11, 13 (11×12), 16 and 18 (16+17) compute the formulas their names print
+            Assert.Equal("5000.00", cell(6001, 10, 5));
             Assert.Equal("1250.00", cell(6001, 22, 5));
             Assert.Equal("股东甲", cell(6004, 20, 0));
             XmlDocument doc = Packed(() => new SB_PackData_QYQSSDS().GetBwData(EnumMonthSeasonYear.Month));
