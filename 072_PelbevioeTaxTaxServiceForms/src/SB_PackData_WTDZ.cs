@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         subxmlnode.ChildNodes[i].ChildNodes.Item(2).InnerText = splZspm[0];
                     }
 
-                    subxmlnode.ChildNodes[i].ChildNodes.Item(3).InnerText = modelList[i].Flag1.ToString();
+                    subxmlnode.ChildNodes[i].ChildNodes.Item(3).InnerText = modelList[i].Flag1 + ""; // null when saved empty
                     // The first 10 characters of the DateTime's string form are taken as the date
                     // part. A string shorter than 10 characters throws
                     // ArgumentOutOfRangeException.

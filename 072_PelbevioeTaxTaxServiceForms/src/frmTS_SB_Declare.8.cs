@@ -1613,11 +1613,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         DsResult sResult;
                         // 委托代征 sends a message built and compressed here from its own packer, with
                         // the GetYJN value as an extra argument. The laststr prepared above is not
-                        // used for this tax type.
+                        // used for this tax type. The packer reads the reports saved under the 委托代征 month (month).
                         if (strSBType == "SJJZ.SB.sbSubmit.Tywtdz")
                         {
                             //委托代征
-                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.SEASON)), this.GetYJN());
+                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month)), this.GetYJN());
                         }
                         else
                         {

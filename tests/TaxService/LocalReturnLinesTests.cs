@@ -253,6 +253,8 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1000.00", total);
             Assert.Equal("700.00 300.00 1000.00", extracted);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            // the declaration carries both report lines (it reads the month the form saves under)
+            Assert.Equal(3, LastSubmission()["Request"].InnerText.Split(new[] { "<wtdzskbgbGridlb>" }, StringSplitOptions.None).Length);
         }
     
         [Fact]
