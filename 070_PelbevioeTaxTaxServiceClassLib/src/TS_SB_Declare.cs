@@ -1118,6 +1118,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             else
             {
                 ZgswjgDm = BxxModel.UISZDM;
+                if (BxxModel.IsMust == 1) return true; // a required report is shown and declared without being picked in 选择报表
             }
             // This lookup is keyed by NSRSBH, while GetDeclareState keys on G3_djxh. Both must be
             // set for the current company.

@@ -112,11 +112,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
 
                     subxmlnode.ChildNodes[i].ChildNodes.Item(3).InnerText = modelList[i].Flag1 + ""; // null when saved empty
-                    // The first 10 characters of the DateTime's string form are taken as the date
-                    // part. A string shorter than 10 characters throws
-                    // ArgumentOutOfRangeException.
-                    subxmlnode.ChildNodes[i].ChildNodes.Item(4).InnerText = modelList[i].BDZRSKSSQQ.ToString().Substring(0, 10);
-                    subxmlnode.ChildNodes[i].ChildNodes.Item(5).InnerText = modelList[i].BDZRSKSSQZ.ToString().Substring(0, 10);
+                    // Dates go out as yyyy-MM-dd, whatever the machine's culture.
+                    subxmlnode.ChildNodes[i].ChildNodes.Item(4).InnerText = modelList[i].BDZRSKSSQQ.ToString("yyyy-MM-dd");
+                    subxmlnode.ChildNodes[i].ChildNodes.Item(5).InnerText = modelList[i].BDZRSKSSQZ.ToString("yyyy-MM-dd");
                     subxmlnode.ChildNodes[i].ChildNodes.Item(6).InnerText = modelList[i].YDZSE.ToString();
                     subxmlnode.ChildNodes[i].ChildNodes.Item(7).InnerText = modelList[i].YJDZSE.ToString();
                     subxmlnode.ChildNodes[i].ChildNodes.Item(8).InnerText = modelList[i].DZHS.ToString();
@@ -127,8 +125,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
             }
 
-            // The detail grid is filled only when a 1502 report exists for this period. Otherwise
-            // the grid element is removed from the document, at line 235.
+            // The detail grid is filled only when report 1502 is required or picked for this
+            // period. Otherwise the grid element is removed from the document further down.
             bool contrStatus = new TS_SB_Declare().IfExistsBxxSel(1502, BSRQ);
 
             if (contrStatus == true)
@@ -220,8 +218,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         }
 
                         subxmlnode.ChildNodes[i].ChildNodes.Item(10).InnerText = modelList[i].ZSZM.ToString();
-                        subxmlnode.ChildNodes[i].ChildNodes.Item(11).InnerText = modelList[i].SKSSQQ.ToString().Substring(0, 10);
-                        subxmlnode.ChildNodes[i].ChildNodes.Item(12).InnerText = modelList[i].SKSSQZ.ToString().Substring(0, 10);
+                        subxmlnode.ChildNodes[i].ChildNodes.Item(11).InnerText = modelList[i].SKSSQQ.ToString("yyyy-MM-dd");
+                        subxmlnode.ChildNodes[i].ChildNodes.Item(12).InnerText = modelList[i].SKSSQZ.ToString("yyyy-MM-dd");
                         subxmlnode.ChildNodes[i].ChildNodes.Item(13).InnerText = modelList[i].JSYJ.ToString();
                         subxmlnode.ChildNodes[i].ChildNodes.Item(14).InnerText = modelList[i].SL.ToString();
                         subxmlnode.ChildNodes[i].ChildNodes.Item(15).InnerText = modelList[i].YDZSE.ToString();

@@ -255,6 +255,9 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
             // the declaration carries both report lines (it reads the month the form saves under)
             Assert.Equal(3, LastSubmission()["Request"].InnerText.Split(new[] { "<wtdzskbgbGridlb>" }, StringSplitOptions.None).Length);
+            // and both 明细 lines (the required 明细报告表 counts as picked), their dates as yyyy-MM-dd
+            Assert.Equal(new[] { "230102198001010011 2026-11-01", "230102198001010022 2026-11-01" }, new System.Xml.XmlDocument { InnerXml = LastSubmission()["Request"].InnerText }
+                .GetElementsByTagName("wtdzskmxbgbGridlb").OfType<System.Xml.XmlElement>().Select(r => r["hc2"].InnerText + " " + r["hc12"].InnerText));
         }
     
         [Fact]
