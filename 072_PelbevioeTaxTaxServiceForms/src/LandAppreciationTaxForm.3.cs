@@ -308,13 +308,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                 #region 转让额明细
                 // This row range must match the one used in Check_Data; each line number becomes
                 // lc.
+                TS_BB_ComLst typeAbove = null, subitemAbove = null;
                 for (int i = 1; i <= sheet.RowCount - 18; i++)
                 {
                     TS_TDZZS_21301001 czgye = new TS_TDZZS_21301001();
-                    // The type and sub-item cells must carry TS_BB_ComLst tags, because their Code
-                    // values are stored for each line.
-                    TS_BB_ComLst fclx = sheet.Cells[i + 5, 0].Tag as TS_BB_ComLst;
-                    TS_BB_ComLst fclxzm = sheet.Cells[i + 5, 2].Tag as TS_BB_ComLst;
+                    // The type and sub-item cells carry TS_BB_ComLst tags, whose Code values are stored
+                    // for each line; a line 增加行 added has none and takes those of the line above.
+                    TS_BB_ComLst fclx = typeAbove = sheet.Cells[i + 5, 0].Tag as TS_BB_ComLst ?? typeAbove;
+                    TS_BB_ComLst fclxzm = subitemAbove = sheet.Cells[i + 5, 2].Tag as TS_BB_ComLst ?? subitemAbove;
                     czgye = new TS_TDZZS_21301001
                     {
                         bxh = tbb.BXH,

@@ -705,6 +705,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // count becomes 51, and row 37 (51-14) is copied into row 38 (51-13).
                 sheet.AddRows(sheet.RowCount - 12, 1);
                 sheet.CopyRange(sheet.RowCount - 14, 1, sheet.RowCount - 13, 1, 1, sheet.ColumnCount, false);
+                AddFormula(sheet);
             }
         }
     }

@@ -140,13 +140,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                             //查询变动数据
                             IList<TS_TDZZS_21301001> TDZZSdata = BLLFactory.BLLInstance.CreateTS_TDZZS_21301001().GetModelList("BXH=" + XmbhModel.BXH + " ");
 
-                            // Saved rows are written starting at row 6, one per record. This
-                            // assumes the sheet already has at least as many data rows as there
-                            // are saved records.
+                            // Saved rows are written starting at row 6, one per record; a line is
+                            // added (as 增加行 does) where the sheet has fewer data rows.
                             if (TDZZSdata.Count > 0)
                             {
                                 for (int i = 0; i < TDZZSdata.Count; i++)
                                 {
+                                    if (i + 6 >= fpSpread1.ActiveSheet.RowCount - 12) tsbAddLine_Click(null, null);
                                     fpSpread1.ActiveSheet.Cells[i + 6, 0].Tag = BLLFactory.BLLInstance.CreateTS_BB_ComLst().GetModel("zspm", TDZZSdata[i].fclx);
                                     TS_BB_ComLst pmModel = fpSpread1.ActiveSheet.Cells[i + 6, 0].Tag as TS_BB_ComLst;
                                     fpSpread1.ActiveSheet.Cells[i + 6, 0].Text = pmModel.Name.ToString();

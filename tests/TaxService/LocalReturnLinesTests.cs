@@ -371,6 +371,47 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
+        public void LandAppreciationTaxLineAddedSavesReopensAndIsDeclaredInTheTotal()
+        {
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10113', '101130501', '06', '0', 'Y', 0.02, '2018-01-01', '9999-12-31')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '10113', '101130501', '06', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '20261101', '20261130', '2026-12-15')");
+            string shown = null;
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); }));
+                if (f is frmTS_TDZZSXMXX) f.BeginInvoke(new Action(() => { f.Controls.OfType<ListView>().Single().Items[0].Selected = true; Call(f, "btnOK_Click"); }));
+            } };
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmTS_TDZZS form = new frmTS_TDZZS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView s = Sheet(form, 21301001);
+                        if (pass == 0) Call(form, "tsbExtract_Click");
+                        // the project picker, as a click on 项目编号 opens it
+                        form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                            Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 2, 6, 0, 0, MouseButtons.Left, false, false }, null) });
+                        if (pass == 0)
+                        {
+                            Call(form, "tsbAddLine_Click");
+                            s.Cells[6, 5].Text = "100000";
+                            s.Cells[7, 5].Text = "50000";
+                            Call(form, "tsbSave_Click");
+                            Call(form, "tsbDeclare_Click");
+                        }
+                        else shown = s.Cells[7, 9].Text + " " + s.Cells[8, 0].Text + " " + s.Cells[8, 11].Text;
+                        form.Close();
+                    }
+            });
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Equal("1000.00 合计 3000.00", shown);
+            Assert.Equal(3000m, BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10113").Single().YBTSE);
+        }
+
+        [Fact]
         public void EnvironmentalTaxSourcePickerNamesItsColumns()
         {
             string heads = null;
