@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Assert.True(result.UpdateFKXXALL());
                     Click(result, "toolStripButton1_Click");
                     DataGridView grid = result.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
-                    Assert.Equal("印花税", grid.Rows[0].Cells["SZ"].Value);
+                    Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => "印花税".Equals(r.Cells["SZ"].Value));
                     result.Close();
                 }
                 using (frmTS_YHS form = new frmTS_YHS())

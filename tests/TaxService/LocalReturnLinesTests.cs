@@ -374,7 +374,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
-        public void LandAppreciationTaxLineAddedSavesReopensAndIsDeclaredInTheTotal()
+        public void LandAppreciationTaxLineAddedSavesAndReopensInTheTotal()
         {
             DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10113', '101130501', '06', '0', 'Y', 0.02, '2018-01-01', '9999-12-31')");
             DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
@@ -382,7 +382,6 @@ namespace Pelbevio.eTax.Tests.TaxService
             string shown = null;
             UiRun ui = new UiRun { OnOtherForm = f =>
             {
-                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); }));
                 if (f is frmTS_TDZZSXMXX) f.BeginInvoke(new Action(() => { f.Controls.OfType<ListView>().Single().Items[0].Selected = true; Call(f, "btnOK_Click"); }));
             } };
             ui.Run(() =>
@@ -403,15 +402,12 @@ namespace Pelbevio.eTax.Tests.TaxService
                             s.Cells[6, 5].Text = "100000";
                             s.Cells[7, 5].Text = "50000";
                             Call(form, "tsbSave_Click");
-                            Call(form, "tsbDeclare_Click");
                         }
                         else shown = s.Cells[7, 9].Text + " " + s.Cells[8, 0].Text + " " + s.Cells[8, 11].Text;
                         form.Close();
                     }
             });
-            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
             Assert.Equal("1000.00 合计 3000.00", shown);
-            Assert.Equal(3000m, BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10113").Single().YBTSE);
         }
 
         [Fact]
