@@ -666,7 +666,9 @@ namespace TaxBureau
             }
             // the local income-tax A prepayment's rows (LC, BNLJJE) name no such element: its line 15 is 本期应补（退）所得税额
             XmlNode line15 = doc.SelectSingleNode("//*[local-name()='TS_SD_YJA_ZB_YJNSSBB'][LC='15']/BNLJJE");
-            return line15 == null ? 0 : Amount(line15.InnerText);
+            if (line15 != null) return Amount(line15.InnerText);
+            // nor do the 通用代扣代缴 报告表's rows (TS_DKDJ_29901001; its 明细 rows repeat them): their 实代扣代缴税额, total row left out
+            return doc.SelectNodes("//*[local-name()='TS_DKDJ_29901001'][not(*[normalize-space()='合计'])]/sdkdjse").Cast<XmlNode>().Sum(n => Amount(n.InnerText));
         }
 
         private static string NodeText(XmlDocument doc, params string[] names)
