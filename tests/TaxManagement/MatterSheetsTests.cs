@@ -316,7 +316,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void TaxRegistrationQueryNamesEachLevyItem()
         {
             UiRun ui = new UiRun();
-            string[] items = null;
+            string[] items = null, pms = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control v = shell.ClickNode(shell.ClickToolbar("信息查询"), "FI_SFZRDCmd");
@@ -324,8 +324,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 Call(form, "tsbLoadJbxx_Click", form, EventArgs.Empty);
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 items = Enumerable.Range(1, sheet.RowCount - 1).Select(r => sheet.Cells[r, 0].Text).ToArray();
+                pms = Enumerable.Range(1, sheet.RowCount - 1).Select(r => sheet.Cells[r, 1].Text).ToArray();
             });
             foreach (string name in new[] { "资源税", "耕地占用税", "其他专项收入", "财务报表" }) Assert.Contains(name, items);
+            // 品目 are named, not shown as their codes (环境保护税's 101211001, 非税收入's 301490100)
+            foreach (string name in new[] { "大气污染物", "非税收入通用申报" }) Assert.Contains(name, pms);
+            Assert.DoesNotContain(pms, p => p.Length > 0 && p.All(char.IsDigit));
         }
 
         [Fact]
