@@ -166,11 +166,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 fpSpread1.ActiveSheet.Cells[i + 5, 6].Text = lst_mxb[i].sll.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 5, 7].Text = lst_mxb[i].se.ToString();
             }
-            // 合计 (金额, 税额) over the items, as the entry form (InvoiceSurrenderForm) totals them
+            FillTotalRow(fpSpread1.ActiveSheet, lst_mxb);
+        }
+
+        /// <summary>
+        /// 合计 (金额, 税额) over the items, as the entry form (InvoiceSurrenderForm) totals them; the receipt (frmSX_Public_HZ)
+        /// fills its copy of the layout the same way
+        /// </summary>
+        internal static void FillTotalRow(FarPoint.Win.Spread.SheetView sheet, List<SW_SX_KJHZFP_MX> items)
+        {
             decimal je = 0.00M, se = 0.00M;
-            foreach (SW_SX_KJHZFP_MX mx in lst_mxb) { je += TS_DataConvert.GetDecimalFromCellText(mx.je); se += TS_DataConvert.GetDecimalFromCellText(mx.se); }
-            fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 5].Text = je.ToString("0.00");
-            fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 7].Text = se.ToString("0.00");
+            foreach (SW_SX_KJHZFP_MX mx in items) { je += TS_DataConvert.GetDecimalFromCellText(mx.je); se += TS_DataConvert.GetDecimalFromCellText(mx.se); }
+            sheet.Cells[sheet.RowCount - 1, 5].Text = je.ToString("0.00");
+            sheet.Cells[sheet.RowCount - 1, 7].Text = se.ToString("0.00");
         }
 
         private void frmSX_KJHZFP_MX_Load(object sender, EventArgs e)

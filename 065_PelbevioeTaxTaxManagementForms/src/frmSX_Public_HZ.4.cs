@@ -374,11 +374,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 this.fpSpread1.ActiveSheet.Cells[i + 5, 6].Text = this.RedInvoiceItems[i].sll.ToString();
                 this.fpSpread1.ActiveSheet.Cells[i + 5, 7].Text = this.RedInvoiceItems[i].se.ToString();
             }
-            // 合计 (金额, 税额) over the items, as the confirm form (frmSX_KJHZFP_MX) shows them
-            decimal je = 0.00M, se = 0.00M;
-            foreach (SW_SX_KJHZFP_MX mx in this.RedInvoiceItems) { je += TS_DataConvert.GetDecimalFromCellText(mx.je); se += TS_DataConvert.GetDecimalFromCellText(mx.se); }
-            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 1, 5].Text = je.ToString("0.00");
-            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 1, 7].Text = se.ToString("0.00");
+            // 合计 (金额, 税额) over the items, as the confirm form shows them
+            frmSX_KJHZFP_MX.FillTotalRow(this.fpSpread1.ActiveSheet, this.RedInvoiceItems);
         }
         /// <summary>
         /// Fills the tax-agency registration. Footer fields are written relative to the template's
