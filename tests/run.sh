@@ -11,20 +11,36 @@ cp -ru app/bin/Debug/net48/. "$out"/
 cp -f "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 runner="$out/xunit.console.exe"
 export MONO_IOMAP=all
-set +e
-# Mono's WinForms now and then dies in native drawing code (SIGSEGV) while a form runs on a second UI thread (the wait
-# forms do); such a run is made once more, with the address files a killed stand-in left pointed at its port put back.
-for attempt in 1 2; do
-  (cd app/bin/Debug/net48 && cp -f DzCfg.xml OnlineDeclare/DzCfg.xml OnlineDeclare/FxCfg.xml OnlineDeclare/wlpz.XML \
-    TaxService/wlpz.XML OnlineVerify/wlpz.xml --parents "$OLDPWD/$out"/)
-  timeout -k 10 1500 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none | tee /tmp/xunit-$$.log
-  rc=${PIPESTATUS[0]}
-  grep -q "Native Crash Reporting" /tmp/xunit-$$.log || break
-done
-set -e
-line=$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)
-total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); failed=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
-errors=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); skipped=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
-rm -f /tmp/xunit-$$.log
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+# Mono's WinForms and libgdiplus now and then die in native drawing code (a SIGSEGV, or a double free when a finalizer
+# deletes a font while a form draws on a second UI thread, as the wait forms do), and a dying runtime can hang in its
+# crash reporter. So each test namespace runs in a process of its own, its output going to a file (a hung process
+# then holds no pipe open), under a time limit; a part that crashed, hung or failed runs once more, with the address
+# files a killed stand-in left pointed at its port put back first.
+namespaces=$(grep -rhoP '^namespace \KPelbevio\.eTax\.Tests\.\S+' tests --include=*.cs | sort -u)
+root=(-namespace Pelbevio.eTax.Tests)
+for ns in $namespaces; do root+=(-nonamespace "$ns"); done
+part=$(mktemp)
+total=0; failed=0; skipped=0; rc=0
+run_part() {
+  for attempt in 1 2; do
+    (cd app/bin/Debug/net48 && cp -f DzCfg.xml OnlineDeclare/DzCfg.xml OnlineDeclare/FxCfg.xml OnlineDeclare/wlpz.XML \
+      TaxService/wlpz.XML OnlineVerify/wlpz.xml --parents "$OLDPWD/$out"/)
+    set +e
+    timeout -k 10 900 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
+      >"$part" 2>&1 </dev/null
+    set -e
+    cat "$part"
+    line=$(grep -E 'Total: [0-9]+' "$part" | tail -1 || true)
+    if [ -n "$line" ] && ! grep -qE 'Failed: [1-9]|Errors: [1-9]' <<<"$line"; then break; fi
+  done
+  if [ -z "$line" ]; then echo "no result from: $*"; rc=1; return; fi
+  n=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line"); f=$(sed -E 's/.*Failed: ([0-9]+).*/\1/' <<<"$line")
+  e=$(sed -E 's/.*Errors: ([0-9]+).*/\1/' <<<"$line"); s=$(sed -E 's/.*Skipped: ([0-9]+).*/\1/' <<<"$line")
+  total=$((total + n)); failed=$((failed + f + e)); skipped=$((skipped + s))
+  [ $((f + e)) -eq 0 ] || rc=1
+}
+run_part "${root[@]}"
+for ns in $namespaces; do run_part -namespace "$ns"; done
+rm -f "$part"
+echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
 exit $rc
