@@ -324,7 +324,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     mxBGB.JMSXMC = sv.Cells[l + 3, 18].Text.Trim();//减免税性名称
                     mxBGB.JMSE = TS_DataConvert.GetDecimalFromCellText(sv.Cells[l + 3, 19].Text.Trim());//减免税额
                     mxBGB.YJSK = TS_DataConvert.GetDecimalFromCellText(sv.Cells[l + 3, 23].Text.Trim());//已缴税款
-                    mxBGB.YDZSE = TS_DataConvert.GetDecimalFromCellText(sv.Cells[l + 3, 24].Text.Trim());//已代征税额
+                    mxBGB.YDZSE = TS_DataConvert.GetDecimalFromCellText(sv.Cells[l + 3, 21].Text.Trim());//本期应代征税额
                     mxBGB.YJDZSE = TS_DataConvert.GetDecimalFromCellText(sv.Cells[l + 3, 25].Text.Trim());//应缴代征税额
                     mxBGB.SYBZ = sv.Cells[l + 3, 26].Text.Trim();//属于本省（市、自治区）核算的税款
                     mxBGB.SYBH = sv.Cells[l + 3, 27].Text.Trim();//所属总局、海关编号

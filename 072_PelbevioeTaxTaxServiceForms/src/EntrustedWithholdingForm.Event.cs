@@ -136,7 +136,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         mntbtnbm.JMSXMC = listModel_Mxbgb_old[y].JMSXMC;// 减免事项
                         mntbtnbm.JMSE = Convert.ToDecimal(0);//减免税额
                         mntbtnbm.YJSK = Convert.ToDecimal(0);// 已缴税款
-                        mntbtnbm.YDZSE = Convert.ToDecimal(0);//已代征税额
+                        mntbtnbm.YDZSE = Convert.ToDecimal(0);//本期应代征税额
                         mntbtnbm.YJDZSE = Convert.ToDecimal(0);// 已缴代征税额
                         mntbtnbm.SYBZ = listModel_Mxbgb_old[y].SYBZ;//摩托车使用标志（1燃油、2电动）
                         mntbtnbm.SYBH = listModel_Mxbgb_old[y].SYBH;//摩托车使用标志（1燃油、2电动）

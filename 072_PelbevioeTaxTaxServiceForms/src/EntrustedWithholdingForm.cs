@@ -431,9 +431,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             sv.Cells[i + 4, 23].Text = tsdzsklist[i].YJSK.ToString();
                         }
-                        if (!sv.Cells[i + 4, 24].Text.Contains("--"))
+                        if (!sv.Cells[i + 4, 21].Text.Contains("--"))
                         {
-                            sv.Cells[i + 4, 24].Text = tsdzsklist[i].YDZSE.ToString();
+                            sv.Cells[i + 4, 21].Text = tsdzsklist[i].YDZSE.ToString();
                         }
                         if (!sv.Cells[i + 4, 25].Text.Contains("--"))
                         {

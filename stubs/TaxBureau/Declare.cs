@@ -668,7 +668,10 @@ namespace TaxBureau
             XmlNode line15 = doc.SelectSingleNode("//*[local-name()='TS_SD_YJA_ZB_YJNSSBB'][LC='15']/BNLJJE");
             if (line15 != null) return Amount(line15.InnerText);
             // nor do the 通用代扣代缴 报告表's rows (TS_DKDJ_29901001; its 明细 rows repeat them): their 实代扣代缴税额, total row left out
-            return doc.SelectNodes("//*[local-name()='TS_DKDJ_29901001'][not(*[normalize-space()='合计'])]/sdkdjse").Cast<XmlNode>().Sum(n => Amount(n.InnerText));
+            XmlNodeList dkdj = doc.SelectNodes("//*[local-name()='TS_DKDJ_29901001'][not(*[normalize-space()='合计'])]/sdkdjse");
+            if (dkdj.Count > 0) return dkdj.Cast<XmlNode>().Sum(n => Amount(n.InnerText));
+            // nor do the 委托代征 报告表's rows (wtdzskbgbGridlb; its 明细 rows are numbered hc…): their 本期应代征税额
+            return doc.SelectNodes("//*[local-name()='wtdzskbgbGridlb']/ydzse").Cast<XmlNode>().Sum(n => Amount(n.InnerText));
         }
 
         private static string NodeText(XmlDocument doc, params string[] names)

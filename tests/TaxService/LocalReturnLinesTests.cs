@@ -244,15 +244,17 @@ namespace Pelbevio.eTax.Tests.TaxService
                     form.bIsClickSheet = true;
                     spread.ActiveSheet = report;
                     Call(form, "tsbExtract_Click");
-                    extracted = report.Cells[5, 8].Text + " " + report.Cells[6, 8].Text + " " + report.Cells[7, 8].Text;
+                    extracted = report.Cells[5, 8].Text + " " + report.Cells[6, 8].Text + " " + report.Cells[7, 8].Text + ", " + report.Cells[5, 11].Text + " " + report.Cells[6, 11].Text;
                     Call(form, "tsbSave_Click");
                     Call(form, "tsbDeclare_Click");
                     form.Close();
                 }
             });
             Assert.Equal("1000.00", total);
-            Assert.Equal("700.00 300.00 1000.00", extracted);
+            // 提取 carries each 明细 line's 本期应代征税额 (应征 − 减免 − [20]) as the 报告表's, the amount the bureau answers
+            Assert.Equal("700.00 300.00 1000.00, 700.00 300.00", extracted);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            Assert.Equal("1000.00", ((System.Xml.XmlElement)LastSubmission().ParentNode.SelectSingleNode("Submission[@Kind='sb'][last()]")).GetAttribute("Ybtse"));
             // the declaration carries both report lines (it reads the month the form saves under)
             Assert.Equal(3, LastSubmission()["Request"].InnerText.Split(new[] { "<wtdzskbgbGridlb>" }, StringSplitOptions.None).Length);
             // and both 明细 lines (the required 明细报告表 counts as picked), their dates as yyyy-MM-dd
