@@ -220,6 +220,25 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                 }
             }
+            if ((int)fpSpread1.ActiveSheet.Tag == 21301001 && e.Column == 2 && e.Row >= 6 && e.Row < fpSpread1.ActiveSheet.RowCount - 12)
+            {
+                //房产类型子目——从该行房产类型（增加的行取上一行的）的税费种认定子目中选择
+                TS_BB_ComLst fclx = null;
+                for (int r = e.Row; r >= 6 && fclx == null; r--)
+                    fclx = fpSpread1.ActiveSheet.Cells[r, 0].Tag as TS_BB_ComLst;
+                List<string> zszm = new List<string>();
+                foreach (TS_SFZRDXXB rd in Sfzrdxx())
+                    if ((fclx == null || rd.ZSPM_DM == fclx.Code) && !string.IsNullOrEmpty(rd.ZSZM_DM) && !zszm.Contains(rd.ZSZM_DM))
+                        zszm.Add(rd.ZSZM_DM);
+                frmTS_BB_ComLst_Only frmzm = new frmTS_BB_ComLst_Only(zszm);
+                frmzm.Owner = this;
+                if (frmzm.ShowDialog() == DialogResult.OK)
+                {
+                    TS_BB_ComLst zmModel = BLLFactory.BLLInstance.CreateTS_BB_ComLst().GetModel("zszm", frmzm.CodeName.Code);
+                    fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = zmModel;
+                    fpSpread1.ActiveSheet.Cells[e.Row, 2].Text = zmModel.Name;
+                }
+            }
             if ((int)fpSpread1.ActiveSheet.Tag == 21302001)
             {
                 // On this sheet, exemption codes are picked in columns 7, 9 and 11 of rows 40, 42
@@ -521,6 +540,19 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
         /// <summary>
+        /// 本期有效的土地增值税（预征，品目1011305…）税费种认定
+        /// </summary>
+        private IList<TS_SFZRDXXB> Sfzrdxx()
+        {
+            string qdate = periodStart.Substring(0, 4) + "-" + periodStart.Substring(4, 2) + "-" + periodStart.Substring(6, 2);
+            string zdate = periodEnd.Substring(0, 4) + "-" + periodEnd.Substring(4, 2) + "-" + periodEnd.Substring(6, 2);
+            // Quotes in the values are doubled because the filter is built as SQL text. Only
+            // records valid for the whole period, and with item codes starting 1011305, are
+            // kept, ordered by item code.
+            return BLLFactory.BLLInstance.CreateTS_SFZRDXXB().GetModelList("djxh = '" + (PublicInfo.Sys_Comp.G3_djxh ?? string.Empty).Replace("'", "''") + "' and zsxm_dm = '10113' and zspm_dm like '1011305%' and yxbz = 'Y' and rdyxqq <= '" + qdate.Replace("'", "''") + "' AND rdyxqz >= '" + zdate.Replace("'", "''") + "' order by zspm_dm");
+        }
+
+        /// <summary>
         /// 加载税费种认定信息
         /// </summary>
         private void LoadSfzrdxx()
@@ -538,12 +570,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
                 //加载税费种认定信息
-                string qdate = periodStart.Substring(0, 4) + "-" + periodStart.Substring(4, 2) + "-" + periodStart.Substring(6, 2);
-                string zdate = periodEnd.Substring(0, 4) + "-" + periodEnd.Substring(4, 2) + "-" + periodEnd.Substring(6, 2);
-                // Quotes in the values are doubled because the filter is built as SQL text. Only
-                // records valid for the whole period, and with item codes starting 1011305, are
-                // kept, ordered by item code.
-                IList<TS_SFZRDXXB> crcmodel = BLLFactory.BLLInstance.CreateTS_SFZRDXXB().GetModelList("djxh = '" + (PublicInfo.Sys_Comp.G3_djxh ?? string.Empty).Replace("'", "''") + "' and zsxm_dm = '10113' and zspm_dm like '1011305%' and yxbz = 'Y' and rdyxqq <= '" + qdate.Replace("'", "''") + "' AND rdyxqz >= '" + zdate.Replace("'", "''") + "' order by zspm_dm");
+                IList<TS_SFZRDXXB> crcmodel = Sfzrdxx();
                 if (crcmodel.Count > 0)
                 {
                     for (int i = 0; i < crcmodel.Count; i++)

@@ -52,6 +52,7 @@ INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302180100','残疾人就业保�
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('302990200','其他专项收入','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('399001010','工会经费','zspm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('101130501','普通住宅','zspm');
+INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('10113050101','普通住宅','zszm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('30149','非税收入通用申报','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('30710','石油特别收益金','zsxm');
 INSERT INTO TS_BB_ComLst(Code,Name,Type) VALUES('301490100','非税收入通用申报','zspm');
