@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
 using Pelbevio.eTax.TaxService.BLLFactory;
 using Pelbevio.eTax.TaxService.ClassLib;
 using Pelbevio.eTax.TaxService.Forms;
@@ -162,7 +163,18 @@ namespace Pelbevio.eTax.Tests.TaxService
         public void LandAppreciationTaxLineTakesItsRegistrationsCodesAndIsSavedForTheProject()
         {
             Registration("10113", "101130501", 0.02m);
-            UiRun ui = new UiRun();
+            DbHelperSQL.ExecuteSql("UPDATE TS_SFZRDXXB SET ZSZM_DM = '10113050101' WHERE ZSPM_DM = '101130501'");
+            string listed = null;
+            // the 房产类型子目 picker, answered with the 子目 it lists
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() =>
+                {
+                    ListView items = f.Controls.OfType<ListView>().Single();
+                    listed = string.Join(",", items.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+                    f.Controls.OfType<Button>().First(b => b.Text == "确定").PerformClick();
+                }));
+            } };
             ui.Run(() =>
             {
                 using (frmTS_TDZZS form = new frmTS_TDZZS())
@@ -172,14 +184,19 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Click(form, "tsbExtract_Click");
                     SheetView sheet = Sheet(form, 21301001);
                     sheet.Cells[2, 6].Text = BLLInstance.CreateTS_TDZZSXMXX().GetModelList("1=1").First().TDZZSXMBH;
+                    sheet.Cells[6, 2].Tag = null;
+                    sheet.Cells[6, 2].Text = "";
+                    form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                        Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 6, 2, 0, 0, MouseButtons.Left, false, false }, null) });
                     sheet.Cells[6, 5].Text = "100000";
                     Click(form, "tsbSave_Click");
                     form.Close();
                 }
             });
+            Assert.Equal("10113050101 普通住宅", listed);
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
             TS_TDZZS_21301001 line = BLLInstance.CreateTS_TDZZS_21301001().GetModelList("lc=1").Single();
-            Assert.Equal("101130501", line.fclx);
+            Assert.Equal("101130501 10113050101", line.fclx + " " + line.fclxzm);
             Assert.Equal(100000m, line.hbsr);
         }
 
