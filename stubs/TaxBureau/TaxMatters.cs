@@ -47,6 +47,7 @@ namespace TaxBureau
         {
             if (name == "zs_sky_sfxy") return AgreementTableRows();
             if (name == "sf_ssfwjgxx") return FirmTableRows();
+            if (name == "sf_sszyfwryxxb" || name == "sf_ssfwryrzxxb") return PersonTableRows(name);
             if (name == "sw_sx_qszmcns" || name == "sw_sx_qszmcns_wjsx") return CommitmentRows(name);
             XmlDocument data = Data();
             List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();

@@ -500,6 +500,48 @@ namespace TaxBureau
             }).ToList();
         }
 
+        /// <summary>涉税服务人员信息采集 (applied, then its result asked by acceptance number): the person is stored under
+        /// the acceptance number with its person number, in the firm (sszyfwjgxh) whose record is stored above</summary>
+        [Service("SJJZ.SF.BCSSZYFWJGRYXX")]
+        private string ProfessionalPerson(Call call)
+        {
+            string content = TvContent(call);
+            string jgxh = FirstText(content, "sszyfwjgxh");
+            if (!FirmTableRows().Any(r => r["sszyfwjgxh"] == jgxh)) { call.Error = "涉税专业服务机构" + jgxh + "未进行信息采集"; return null; }
+            string ryxh = "RY" + call.Lsh;
+            string answer = TvAnswer(call.Lsh, TvEls("ryxh", ryxh), "涉税服务人员信息采集成功");
+            Store("sszyfwry", call.Nsrsbh, call.ServiceId, content, answer, call.Lsh, new Dictionary<string, string> { { "Jgxh", jgxh }, { "Ryxh", ryxh } });
+            return answer;
+        }
+
+        /// <summary>the bureau's person tables: hx_sf.sf_sszyfwryxxb (a person a row) and hx_sf.sf_ssfwryrzxxb (the firm
+        /// a person serves), from the persons stored above, under the column names of their sszyfwryxxbVO</summary>
+        private List<Dictionary<string, string>> PersonTableRows(string table)
+        {
+            return Store().DocumentElement.ChildNodes.OfType<XmlElement>().Where(s => Attr(s, "Kind") == "sszyfwry").Select(s =>
+            {
+                string content = Text(s.SelectSingleNode("Request"));
+                if (table == "sf_ssfwryrzxxb") return new Dictionary<string, string> { { "ryxh", Attr(s, "Ryxh") }, { "sszyfwjgxh", Attr(s, "Jgxh") } };
+                return new Dictionary<string, string>
+                {
+                    { "ryxh", Attr(s, "Ryxh") }, { "xm", FirstText(content, "xm") }, { "sfzjzl_dm", FirstText(content, "sfzjzlDm") }, { "zjhm", FirstText(content, "zjhm") },
+                    { "xl_dm", FirstText(content, "xlDm") }, { "cssszyfwsj", FirstText(content, "cssszyfwsj") }, { "yddh", FirstText(content, "yddh") }, { "zzmm_dm", FirstText(content, "zzmmDm") }
+                };
+            }).ToList();
+        }
+
+        /// <summary>a firm's persons (cxvo/xzdjxh: the firm number), as the person lists read them (ssjgryxxVOGridlb, dataspec names)</summary>
+        [Service("SJJZ.SF.QUERYSSJGRYXXFORDZSWJ")]
+        private string ProfessionalPersons(Call call)
+        {
+            string jgxh = FirstText(TvContent(call), "xzdjxh");
+            List<string> ryxhs = PersonTableRows("sf_ssfwryrzxxb").Where(r => r["sszyfwjgxh"] == jgxh).Select(r => r["ryxh"]).ToList();
+            StringBuilder sb = new StringBuilder("<taxML xmlns=\"http://www.chinatax.gov.cn/dataspec/\"><ssjgryxxVOGrid>");
+            foreach (Dictionary<string, string> r in PersonTableRows("sf_sszyfwryxxb").Where(r => ryxhs.Contains(r["ryxh"])))
+                sb.Append("<ssjgryxxVOGridlb>" + TvEls("ryxh", r["ryxh"], "xm", r["xm"], "sfzjzlDm", r["sfzjzl_dm"], "sfzjhm", r["zjhm"]) + "</ssjgryxxVOGridlb>");
+            return sb.Append("</ssjgryxxVOGrid><lsh>" + call.Lsh + "</lsh></taxML>").ToString();
+        }
+
         #endregion
     }
 
