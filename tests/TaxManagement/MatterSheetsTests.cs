@@ -336,11 +336,26 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void ProfessionalFirmSavesWithItsRequiredFieldsIsFoundAgainAndOpensItsPersonForm()
         {
             UiRun ui = new UiRun();
-            string personSheet = null;
+            string personSheet = null, listed = null;
+            int persons = 0;
+            // the first person form submits a person, the second lists him
             ui.OnOtherForm = f =>
             {
                 if (f is Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_PersonInfoGather)
-                    f.BeginInvoke(new Action(() => { personSheet = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[1, 2].Text; f.Close(); }));
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        SheetView p = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet;
+                        personSheet = p.Cells[1, 2].Text;
+                        if (persons++ == 0)
+                        {
+                            p.Cells[3, 2].Value = "201"; p.Cells[3, 4].Text = "230102199001010011"; p.Cells[3, 6].Text = "王五";
+                            p.Cells[4, 2].Value = "20"; p.Cells[4, 4].Value = "01"; p.Cells[4, 6].Text = "13800000001";
+                            p.Cells[5, 2].Text = "5"; p.Cells[6, 2].Text = "李四"; p.Cells[8, 2].Value = "01";
+                            Call(f, "tsbSubmit_Click", f, EventArgs.Empty);
+                        }
+                        else listed = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[1, 1].Text;
+                        f.Close();
+                    }));
             };
             bool personButton = false;
             int saved = 0;
@@ -359,11 +374,13 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 form = ModuleShell.Hosted<Pelbevio.eTax.TaxProfessionService.Forms.frmTPS_InsPersonInfoGather>(v);
                 personButton = ModuleShell.Field<ToolStripButton>(form, "tsbPersonInfoGather").Enabled;
                 Call(form, "tsbPersonInfoGather_Click", form, EventArgs.Empty);
+                Call(form, "tsbPersonInfoGather_Click", form, EventArgs.Empty);
             });
             Assert.Contains(ui.Messages, m => m.Contains("提交成功"));
             Assert.DoesNotContain(ui.Messages.Skip(saved), m => m.Contains("未进行涉税专业机构实名信息采集") || m.Contains("Exception"));
             Assert.True(personButton);
             Assert.Equal(TaxBureauServer.Nsrsbh, personSheet);
+            Assert.Equal("王五", listed);
         }
 
         [Fact]
