@@ -12,17 +12,18 @@ cp -f "$packages"/xunit.runner.console/2.9.3/tools/net48/* "$out"/
 runner="$out/xunit.console.exe"
 export MONO_IOMAP=all
 # Mono's WinForms and libgdiplus now and then die in native drawing code (a SIGSEGV, or a double free when a finalizer
-# deletes a font while a form draws on a second UI thread, as the wait forms do), and a dying runtime can hang in its
-# crash reporter. So each test namespace runs in a process of its own, its output going to a file (a hung process
-# then holds no pipe open), under a time limit; a part that crashed, hung or failed runs once more, with the address
-# files a killed stand-in left pointed at its port put back first.
+# deletes a font while a form draws on a second UI thread, as the wait forms do) or block in it (a scroll waiting for
+# an X event another thread took), and a dying runtime can hang in its crash reporter. So each test namespace runs in
+# a process of its own, its output going to a file (a hung process then holds no pipe open), under a time limit; a
+# part that crashed, hung or failed runs up to three times, with the address files a killed stand-in left pointed at
+# its port put back first.
 namespaces=$(grep -rhoP '^namespace \KPelbevio\.eTax\.Tests\.\S+' tests --include=*.cs | sort -u)
 root=(-namespace Pelbevio.eTax.Tests)
 for ns in $namespaces; do root+=(-nonamespace "$ns"); done
 part=$(mktemp)
 total=0; failed=0; skipped=0; rc=0
 run_part() {
-  for attempt in 1 2; do
+  for attempt in 1 2 3; do
     (cd app/bin/Debug/net48 && cp -f DzCfg.xml OnlineDeclare/DzCfg.xml OnlineDeclare/FxCfg.xml OnlineDeclare/wlpz.XML \
       TaxService/wlpz.XML OnlineVerify/wlpz.xml --parents "$OLDPWD/$out"/)
     set +e

@@ -46,9 +46,14 @@ namespace Pelbevio.eTax.Tests.CommonCore
         public DialogResult AskAnswer = DialogResult.OK;
         public Action<Form> OnOtherForm;
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        // A run that did not finish leaves its thread blocked inside Mono's WinForms, often holding its X11 lock, so no
+        // later run in this process can draw: they fail at once instead of each waiting out its time (tests/run.sh runs
+        // the namespace again in a new process).
+        private static string hung;
 
         public void Run(Action body, int timeoutMs = 60000)
         {
+            Assert.True(hung == null, "an earlier test's forms still hang: " + hung);
             Exception error = null;
             Thread thread = new Thread(() =>
             {
@@ -62,7 +67,11 @@ namespace Pelbevio.eTax.Tests.CommonCore
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            Assert.True(thread.Join(timeoutMs), "the forms did not finish within " + timeoutMs + " ms; messages: " + string.Join(" | ", Messages));
+            if (!thread.Join(timeoutMs))
+            {
+                hung = body.Method.DeclaringType.FullName;
+                Assert.True(false, "the forms did not finish within " + timeoutMs + " ms; messages: " + string.Join(" | ", Messages));
+            }
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
