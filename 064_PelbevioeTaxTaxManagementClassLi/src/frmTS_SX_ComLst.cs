@@ -83,8 +83,20 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
             return node.Attributes[name] == null ? string.Empty : node.Attributes[name].Value.Trim();
         }
 
-        private void frmTS_SX_ComLst_Load(object sender, EventArgs e)
+        /// <summary>
+        /// 代码类别
+        /// </summary>
+        protected string Type
         {
+            get { return _Type; }
+        }
+
+        /// <summary>
+        /// 读出可选的代码：代码表文件中指定类别（及上级代码）的节点
+        /// </summary>
+        protected virtual System.Collections.Generic.List<TS_SX_ComLstCodeName> ReadItems()
+        {
+            System.Collections.Generic.List<TS_SX_ComLstCodeName> items = new System.Collections.Generic.List<TS_SX_ComLstCodeName>();
             string xmlPath = Path.Combine(Application.StartupPath, ComLstFile);
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.XmlResolver = null;
@@ -107,6 +119,15 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
                 item.EditType = Attr(node, "EditType");
                 item.Yxqq = Attr(node, "Yxqq");
                 item.Yxqz = Attr(node, "Yxqz");
+                items.Add(item);
+            }
+            return items;
+        }
+
+        private void frmTS_SX_ComLst_Load(object sender, EventArgs e)
+        {
+            foreach (TS_SX_ComLstCodeName item in ReadItems())
+            {
                 ListViewItem lvi = new ListViewItem(item.Code);
                 lvi.SubItems.Add(item.Name);
                 lvi.Tag = item;
@@ -188,6 +209,32 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
         public frmTS_SX_ComLst_JMBA(string inType)
             : base(inType)
         {
+        }
+
+        /// <summary>
+        /// 减免税备案初始化按所选受理事项下载的代码表 TaxManagement\&lt;类别&gt;.XML（jmbaGridlb：aa 代码、bb 名称、cc/dd 有效期起止）
+        /// </summary>
+        protected override System.Collections.Generic.List<TS_SX_ComLstCodeName> ReadItems()
+        {
+            System.Collections.Generic.List<TS_SX_ComLstCodeName> items = new System.Collections.Generic.List<TS_SX_ComLstCodeName>();
+            string xmlPath = Path.Combine(Application.StartupPath, @"TaxManagement\" + Type + ".XML");
+            if (!File.Exists(xmlPath))
+            {
+                return items;
+            }
+            XmlDocument xmlDoc = new XmlDocument();
+            xmlDoc.XmlResolver = null;
+            xmlDoc.Load(xmlPath);
+            foreach (XmlElement row in xmlDoc.DocumentElement.GetElementsByTagName("jmbaGridlb"))
+            {
+                TS_SX_ComLstCodeName item = new TS_SX_ComLstCodeName();
+                item.Code = row["aa"] == null ? string.Empty : row["aa"].InnerText.Trim();
+                item.Name = row["bb"] == null ? string.Empty : row["bb"].InnerText.Trim();
+                item.Yxqq = row["cc"] == null ? string.Empty : row["cc"].InnerText.Trim();
+                item.Yxqz = row["dd"] == null ? string.Empty : row["dd"].InnerText.Trim();
+                items.Add(item);
+            }
+            return items;
         }
     }
 }

@@ -146,7 +146,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
 
         /// <summary>
-        /// 明细增加行：在表尾前增加一行，格式取上一明细行
+        /// 明细增加行：在表尾前增加一行，格式取上一明细行；事项、税种和初始化固定的（灰底）减免类型随行带下，其余清空
         /// </summary>
         private void AddLinePTFPJCCX()
         {
@@ -154,9 +154,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             fpSpread1.StopCellEditing();
             view.AddRows(cj_count1, 1);
             view.CopyRange(cj_count1 - 1, 0, cj_count1, 0, 1, view.ColumnCount, false);
-            for (int i = 0; i <= view.ColumnCount - 1; i++)
+            for (int i = 2; i <= view.ColumnCount - 1; i++)
             {
-                view.Cells[cj_count1, i].Text = "";
+                if (view.Cells[cj_count1, i].BackColor != System.Drawing.Color.FromArgb(238, 238, 238))
+                    view.Cells[cj_count1, i].Text = "";
             }
             view.Cells[cj_count1, 0].Row.Height = view.Cells[cj_count1 - 1, 0].Row.Height;
         }

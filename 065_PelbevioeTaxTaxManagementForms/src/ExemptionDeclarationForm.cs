@@ -497,13 +497,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         xmlDoc.Load(Path.Combine(Application.StartupPath, "TaxManagement\\CS_YH_SWSXJMXZDZB.XML"));
                         XmlElement xmlRoot = xmlDoc.DocumentElement;
                         XmlNodeList xnls = xmlRoot.GetElementsByTagName("jmbaGridlb");
-                        // No condition is applied, so the codes kept are those of the last
-                        // jmbaGridlb element.
+                        // The row of the chosen 减免性质 (dd) gives its category (bb) and
+                        // subcategory (cc).
                         foreach (XmlNode xn in xnls)
                         {
                             XmlElement xmlEle = (XmlElement)xn;
                             XmlNodeList xnl0 = xmlEle.GetElementsByTagName("bb");
                             XmlNodeList xnl1 = xmlEle.GetElementsByTagName("cc");
+                            if (xmlEle.GetElementsByTagName("dd")[0].InnerText != Convert.ToString(this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag))
+                                continue;
                             lss_JMXZDL = xnl0[0].InnerText;
                             lss_JMXZXL = xnl1[0].InnerText;
                         }

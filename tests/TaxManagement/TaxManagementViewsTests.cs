@@ -351,10 +351,11 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void ReliefFilingRunsItsSetupRefusesAnEmptyHandlerAndFilesTheFiling()
+        public void ReliefFilingRunsItsSetupRefusesAnEmptyHandlerAndFilesTwoLines()
         {
             UiRun ui = new UiRun();
             bool receipt = false;
+            int picks = 0;
             ui.OnOtherForm = f =>
             {
                 if (f is TaxReliefFilingInitForm)
@@ -365,28 +366,47 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                     item.SelectedIndex = 0;
                     f.BeginInvoke(new Action(() => Call(f, "tsbJC_Click", f, EventArgs.Empty)));
                 }
+                else if (f is Pelbevio.eTax.TaxManagement.ClassLib.frmTS_SX_ComLst_JMBA)
+                {
+                    // each line picks its own 减免性质 from those the setup downloaded
+                    ModuleShell.All(f).OfType<ListView>().First().Items[picks++].Selected = true;
+                    f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
+                }
                 else if (f is frmSX_JMSBN_MX) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
                 else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
             };
-            string policy = null, method = null;
+            string second = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control v = OpenMatter(shell, "TM_TaxreliefsCmd");
                 ExemptionDeclarationForm form = ModuleShell.Hosted<ExemptionDeclarationForm>(v);
-                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
-                policy = sheet.Cells[6, 5].Text;
-                method = sheet.Cells[6, 11].Text;
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                SheetView sheet = spread.ActiveSheet;
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
-                sheet.Cells[6, 2].Text = "2026-01-01";
-                sheet.Cells[6, 3].Text = "2026-12-31";
-                Pick(sheet, 6, 4, "建筑服务", "101017702");
+                for (int row = 6; row <= 7; row++)
+                {
+                    if (row == 7)
+                    {
+                        sheet.SetActiveCell(6, 0);
+                        Call(form, "tsbExport_Click", form, EventArgs.Empty);
+                    }
+                    sheet.Cells[row, 2].Text = "2026-01-01";
+                    sheet.Cells[row, 3].Text = "2026-12-31";
+                    Pick(sheet, row, 4, "商业（13%）", "101014001");
+                    Call(form, "fpSpread1_CellClick", spread, CellClick(row, 5));
+                }
+                second = string.Join("|", Enumerable.Range(0, 12).Select(c => sheet.Cells[7, c].Text));
                 sheet.Cells[sheet.RowCount - 3, 12].Text = "李四";
                 Call(form, "tsbJC_Click", form, EventArgs.Empty);
             });
-            Assert.Equal("其他", policy);
-            Assert.Equal("直接减免", method);
             Assert.Contains(ui.Messages, m => m.Contains("经办人不能为空"));
+            Assert.Equal("增值税减免税备案|增值税|2026-01-01|2026-12-31|商业（13%）|《财政部 国家税务总局关于暂免征收部分小微企业增值税和营业税的通知》 财税〔2013〕52号|"
+                + "促进小微企业发展|免征增值税和营业税政策|免征|免征|免征|直接减免", second);
             Assert.True(receipt, string.Join(" | ", ui.Messages));
+            string store = System.IO.File.ReadAllText(System.IO.Path.Combine((string)typeof(TaxBureauServer)
+                .GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml"));
+            Assert.Contains("0001129999", store);
+            Assert.Contains("0001045301", store);
         }
 
         [Fact]
