@@ -72,12 +72,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 if (this.reliefFilingDetails.Count > 1 && i >= 1)
                     AddLine_Jmsbn();
-                // Columns 4 and 7 both get jmxl_mc.
                 fpSpread1.ActiveSheet.Cells[i + 6, 0].Text = reliefFilingDetails[i].jmbn_mc.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 1].Text = reliefFilingDetails[i].zsxm_mc.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 2].Text = reliefFilingDetails[i].yxqq.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 3].Text = reliefFilingDetails[i].yxqz.ToString();
-                fpSpread1.ActiveSheet.Cells[i + 6, 4].Text = reliefFilingDetails[i].jmxl_mc.ToString();
+                fpSpread1.ActiveSheet.Cells[i + 6, 4].Text = reliefFilingDetails[i].zspm_mc.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 5].Text = reliefFilingDetails[i].jmxz_mc.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 6].Text = reliefFilingDetails[i].jmdl_mc.ToString();
                 fpSpread1.ActiveSheet.Cells[i + 6, 7].Text = reliefFilingDetails[i].jmxl_mc.ToString();

@@ -354,7 +354,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void ReliefFilingRunsItsSetupRefusesAnEmptyHandlerAndFilesTwoLines()
         {
             UiRun ui = new UiRun();
-            bool receipt = false;
+            string receipt = null;
             int picks = 0;
             ui.OnOtherForm = f =>
             {
@@ -373,7 +373,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                     f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
                 }
                 else if (f is frmSX_JMSBN_MX) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
-                else if (f is frmSX_Public_HZ) { receipt = true; f.BeginInvoke(new Action(f.Close)); }
+                else if (f is frmSX_Public_HZ)
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        receipt = string.Join("|", Enumerable.Range(4, 4).Select(c => ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[7, c].Text));
+                        f.Close();
+                    }));
             };
             string second = null;
             ModuleShell.Run(ui, shell =>
@@ -402,7 +407,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(ui.Messages, m => m.Contains("经办人不能为空"));
             Assert.Equal("增值税减免税备案|增值税|2026-01-01|2026-12-31|商业（13%）|《财政部 国家税务总局关于暂免征收部分小微企业增值税和营业税的通知》 财税〔2013〕52号|"
                 + "促进小微企业发展|免征增值税和营业税政策|免征|免征|免征|直接减免", second);
-            Assert.True(receipt, string.Join(" | ", ui.Messages));
+            Assert.True(receipt != null, string.Join(" | ", ui.Messages));
+            Assert.Equal("商业（13%）|《财政部 国家税务总局关于暂免征收部分小微企业增值税和营业税的通知》 财税〔2013〕52号|促进小微企业发展|免征增值税和营业税政策", receipt);
             string store = System.IO.File.ReadAllText(System.IO.Path.Combine((string)typeof(TaxBureauServer)
                 .GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml"));
             Assert.Contains("0001129999", store);
