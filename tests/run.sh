@@ -27,7 +27,7 @@ run_part() {
     (cd app/bin/Debug/net48 && cp -f DzCfg.xml OnlineDeclare/DzCfg.xml OnlineDeclare/FxCfg.xml OnlineDeclare/wlpz.XML \
       TaxService/wlpz.XML OnlineVerify/wlpz.xml --parents "$OLDPWD/$out"/)
     set +e
-    timeout -k 10 900 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
+    timeout -k 10 600 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
       >"$part" 2>&1 </dev/null
     set -e
     cat "$part"

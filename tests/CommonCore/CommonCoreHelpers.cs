@@ -99,7 +99,17 @@ namespace Pelbevio.eTax.Tests.CommonCore
                 }
                 else if (OnOtherForm != null)
                 {
-                    OnOtherForm(f);
+                    try
+                    {
+                        OnOtherForm(f);
+                    }
+                    catch (Exception ex)
+                    {
+                        // A form still loading (a setup dialog fetching its lists from the bureau) is handed on again
+                        // at the next tick.
+                        seen.Remove(f);
+                        if (!Messages.Contains("OnOtherForm: " + ex.Message)) Messages.Add("OnOtherForm: " + ex.Message);
+                    }
                 }
             }
         }
