@@ -30,6 +30,12 @@ run_part() {
     timeout -k 10 600 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
       >"$part" 2>&1 </dev/null
     set -e
+    # a killed run leaves the stand-in it started (a process of its own) listening: stop it
+    for proc in /proc/[0-9]*; do
+      case "$(tr '\0' ' ' 2>/dev/null <"$proc/cmdline")" in
+        *mono*"$PWD/$out/TaxBureau/TaxBureau.exe"*) kill "${proc#/proc/}" 2>/dev/null || true ;;
+      esac
+    done
     cat "$part"
     line=$(grep -E 'Total: [0-9]+' "$part" | tail -1 || true)
     if [ -n "$line" ] && ! grep -qE 'Failed: [1-9]|Errors: [1-9]' <<<"$line"; then break; fi
