@@ -13,10 +13,10 @@ runner="$out/xunit.console.exe"
 export MONO_IOMAP=all
 # Mono's WinForms and libgdiplus now and then die in native drawing code (a SIGSEGV, or a double free when a finalizer
 # deletes a font while a form draws on a second UI thread, as the wait forms do) or block in it (a scroll waiting for
-# an X event another thread took), and a dying runtime can hang in its crash reporter. So each test namespace runs in
-# a process of its own, its output going to a file (a hung process then holds no pipe open), under a time limit; a
-# part that crashed, hung or failed runs up to three times, with the address files a killed stand-in left pointed at
-# its port put back first.
+# an X event another thread took; UiRun then stops the runner), and a dying runtime can hang in its crash reporter. So
+# each test namespace runs in a process of its own, its output going to a file (a hung process then holds no pipe
+# open), under a time limit; a part that crashed, hung or failed runs up to three times, with the address files a
+# killed stand-in left pointed at its port put back first.
 namespaces=$(grep -rhoP '^namespace \KPelbevio\.eTax\.Tests\.\S+' tests --include=*.cs | sort -u)
 root=(-namespace Pelbevio.eTax.Tests)
 for ns in $namespaces; do root+=(-nonamespace "$ns"); done
@@ -27,7 +27,7 @@ run_part() {
     (cd app/bin/Debug/net48 && cp -f DzCfg.xml OnlineDeclare/DzCfg.xml OnlineDeclare/FxCfg.xml OnlineDeclare/wlpz.XML \
       TaxService/wlpz.XML OnlineVerify/wlpz.xml --parents "$OLDPWD/$out"/)
     set +e
-    timeout -k 10 600 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
+    timeout -k 10 300 xvfb-run -a mono "$runner" "$out"/Pelbevio.eTax.Tests.dll -noshadow -parallel none "$@" \
       >"$part" 2>&1 </dev/null
     set -e
     # a killed run leaves the stand-in it started (a process of its own) listening: stop it

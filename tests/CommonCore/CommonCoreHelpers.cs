@@ -46,14 +46,9 @@ namespace Pelbevio.eTax.Tests.CommonCore
         public DialogResult AskAnswer = DialogResult.OK;
         public Action<Form> OnOtherForm;
         private readonly HashSet<Form> seen = new HashSet<Form>();
-        // A run that did not finish leaves its thread blocked inside Mono's WinForms, often holding its X11 lock, so no
-        // later run in this process can draw: they fail at once instead of each waiting out its time (tests/run.sh runs
-        // the namespace again in a new process).
-        private static string hung;
 
         public void Run(Action body, int timeoutMs = 60000)
         {
-            Assert.True(hung == null, "an earlier test's forms still hang: " + hung);
             Exception error = null;
             Thread thread = new Thread(() =>
             {
@@ -69,8 +64,13 @@ namespace Pelbevio.eTax.Tests.CommonCore
             thread.Start();
             if (!thread.Join(timeoutMs))
             {
-                hung = body.Method.DeclaringType.FullName;
-                Assert.True(false, "the forms did not finish within " + timeoutMs + " ms; messages: " + string.Join(" | ", Messages));
+                // The thread is left blocked inside Mono's WinForms, often holding its X11 lock, so nothing later in this
+                // process can draw: the runner stops here, and tests/run.sh runs the namespace again in a new process.
+                Console.WriteLine("the forms did not finish within " + timeoutMs + " ms; messages: " + string.Join(" | ", Messages)
+                    + "; in " + string.Join(" <- ", new System.Diagnostics.StackTrace(1).GetFrames().Select(f => f.GetMethod())
+                        .Where(m => m.DeclaringType != null && (m.DeclaringType.Namespace ?? "").StartsWith("Pelbevio"))
+                        .Select(m => m.DeclaringType.Name + "." + m.Name)));
+                System.Diagnostics.Process.GetCurrentProcess().Kill();
             }
             if (error != null)
             {
