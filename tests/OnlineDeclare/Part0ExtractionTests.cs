@@ -107,6 +107,36 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void SmallScaleExtractionTakesItsStatementsReportWithoutAnException()
+        {
+            // the small-scale taxpayer as its import leaves it: 小企业会计准则 (CW_LB 1), statements quarterly (CW_YJNBZ 2);
+            // 提取 asks the bureau for the statements' report and GetZlbsUuid reads its zlbsuuid from the answer
+            const string nsrsbh = "912301000000000030";
+            CommonBLL.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = nsrsbh, NSRMC = "示例小规模商店有限公司", NSRLB = 2, CW_LB = 1, CW_YJNBZ = 2, G3_djxh = "10112301000000000030" });
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(nsrsbh);
+            string log = Path.Combine(Application.StartupPath, "Logs", DateTime.Now.ToString("yyyyMMdd") + ".log");
+            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                frmODFxExtract form = new frmODFxExtract();
+                form.Show();
+                Application.DoEvents();
+                typeof(frmODFxExtract).GetMethod("tsbExtract_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            }, 120000);
+            File.Delete(Path.Combine(Application.StartupPath, "TaxService", "Extract", string.Format("ExtractLog_{0}_{1}.xml", nsrsbh, TS_SB_Date.MonthString)));
+            Assert.Contains("frmOkMsg: 基础数据提取完成！", ui.Messages);
+            string written = string.Empty;
+            if (File.Exists(log))
+                using (FileStream fs = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    fs.Seek(before, SeekOrigin.Begin);
+                    written = new StreamReader(fs).ReadToEnd();
+                }
+            Assert.DoesNotContain("Exception", written);
+        }
+
+        [Fact]
         public void MonthlyListShowsTheRecordsTheExtractionStoredThoseWithoutSubItemIncluded()
         {
             string nd = DateTime.Now.ToString("yyyy"), yf = DateTime.Now.ToString("MM");
