@@ -174,6 +174,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // 
             // dssz
             // 
+            this.dssz.CellTemplate = new FlagCell();
             this.dssz.DataPropertyName = "dssz";
             this.dssz.FalseValue = "0";
             this.dssz.HeaderText = "税种划款适用";
@@ -185,6 +186,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // 
             // dssbf
             // 
+            this.dssbf.CellTemplate = new FlagCell();
             this.dssbf.DataPropertyName = "dssbf";
             this.dssbf.FalseValue = "0";
             this.dssbf.HeaderText = "社保费划款适用";
@@ -222,6 +224,19 @@ namespace Pelbevio.eTax.TaxService.Forms
         #endregion
 
         private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Mono's check box cell paints only a bool value and reads no TrueValue, so the bound flag "1"/"0"
+        /// is handed to it as the bool it stands for (a ticked box's bool is stored back as "1"/"0" by the model).
+        /// </summary>
+        private class FlagCell : System.Windows.Forms.DataGridViewCheckBoxCell
+        {
+            protected override object GetValue(int rowIndex)
+            {
+                object value = base.GetValue(rowIndex);
+                return value is string ? (object)Equals(value, TrueValue) : value;
+            }
+        }
 
         public frmTS_SB_SFXY()
         {

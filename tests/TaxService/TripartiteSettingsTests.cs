@@ -65,5 +65,42 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1", BLLInstance.CreateTS_SB_SFXY().GetModelList("djxh='" + Djxh + "' and sfxyh='23010012026000001'").Single().dssz);
             Assert.Equal("23010012026000001", taken);
         }
+
+        [Fact]
+        public void TickedBoxesShowTickedAfterSavingAndOnReopening()
+        {
+            UiRun ui = new UiRun();
+            List<object> shown = new List<object>();
+            Action<DataGridView> look = grid =>
+            {
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "23010012026000001".Equals(r.Cells["sfxyh"].Value));
+                shown.Add(row.Cells["dssz"].FormattedValue);
+                shown.Add(row.Cells["dssbf"].FormattedValue);
+            };
+            ui.Run(() =>
+            {
+                using (frmTS_SB_SFXY settings = new frmTS_SB_SFXY())
+                {
+                    settings.Show();
+                    Assert.True(settings.UpdateFKXXALL());
+                    DataGridView grid = settings.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "23010012026000001".Equals(r.Cells["sfxyh"].Value));
+                    row.Cells["dssz"].Value = true;
+                    row.Cells["dssbf"].Value = true;
+                    typeof(frmTS_SB_SFXY).GetMethod("tsbSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settings, new object[] { null, EventArgs.Empty });
+                    look(grid);
+                    settings.Close();
+                }
+                using (frmTS_SB_SFXY settings = new frmTS_SB_SFXY())
+                {
+                    settings.Show();
+                    Application.DoEvents();
+                    look(settings.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single());
+                    settings.Close();
+                }
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("三方协议信息保存成功"));
+            Assert.Equal(new object[] { true, true, true, true }, shown);
+        }
     }
 }
