@@ -184,8 +184,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         item.SubItems.Add("已接收数据");//接收状态  
                         item.SubItems.Add(dt);//接收时间
                         item.SubItems.Add(ovfile_list[i].FileName);//DAT文件名
-                        item.SubItems.Add("");
-                        item.SubItems.Add("");
+                        IList<SumOV_TaxDataZZ> sum = BLLFactory.CreateOV_TaxDataZZ().GetTotalList(ovfile_list[i].FileName);
+                        item.SubItems.Add(sum[0].SJE.ToString("f2"));
+                        item.SubItems.Add(sum[0].SSE.ToString("f2"));
                         // 审核后已处理过的数据总份数（认证通过、认证未通过的份数之和）
                         item.SubItems.Add(Convert.ToString(passcount[0] + passcount[1]));
                         item.SubItems.Add(Convert.ToString(passcount[0]));

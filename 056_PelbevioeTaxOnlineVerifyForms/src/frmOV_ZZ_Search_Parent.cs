@@ -1064,7 +1064,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                                 strlist[0] = "";
                                 //序号
                                 strlist[1] = (index++).ToString();
-                                strlist[2] = ovz.StrCZY;
+                                // 操作员: the result packet names none; the invoice's stored record does
+                                strlist[2] = modelZZ != null ? modelZZ.CZY : ovz.StrCZY;
                                 //发票代码
                                 strlist[3] = ovz.strDM;
                                 //发票号码

@@ -81,7 +81,7 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
         {
             AddInvoice("10000001", 1000);
             AddInvoice("10000002", 2000);
-            string[] shown = null;
+            string[] shown = null, received = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control tree = shell.ClickToolbar("网上认证");
@@ -94,11 +94,16 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
                 frmOV_ZZ_Search results = Application.OpenForms.OfType<frmOV_ZZ_Search>().Single();
                 int rows = OVBLL.CreateOV_TaxDataZZ().GetModelList(string.Empty).Count(m => m.FN == Invoice("10000001").FN);
                 for (DateTime until = DateTime.Now.AddSeconds(10); results.livSearch.Items.Count < rows && DateTime.Now < until; Thread.Sleep(20)) Application.DoEvents();
-                shown = results.livSearch.Items.Cast<ListViewItem>().Where(i => i.SubItems[4].Text.StartsWith("1000000")).Select(i => i.SubItems[9].Text).ToArray();
+                shown = results.livSearch.Items.Cast<ListViewItem>().Where(i => i.SubItems[4].Text.StartsWith("1000000")).Select(i => i.SubItems[2].Text + " " + i.SubItems[9].Text).ToArray();
                 results.Dispose();
+                // 查询已接收包 (查询时间段 ticked): the package with its 金额 and 税额
+                ModuleShell.Field<CheckBox>(receive, "chkDate").Checked = true;
+                ModuleShell.Call(receive, "tspQuery_Click");
+                received = list.Items.Cast<ListViewItem>().Where(i => i.SubItems[4].Text == Invoice("10000001").FN).Select(i => i.SubItems[5].Text + " " + i.SubItems[6].Text).ToArray();
             });
             Assert.Contains(ui.Messages, m => m.Contains("上传成功"));
-            Assert.Equal(new[] { "自动通过", "自动通过" }, shown);
+            Assert.Equal(new[] { "Admin 自动通过", "Admin 自动通过" }, shown);
+            Assert.Equal(new[] { "3000.00 390.00" }, received);
             Assert.Equal("00", Invoice("10000001").JG);
             Assert.Equal("00", Invoice("10000002").JG);
             Assert.Equal("3", OVBLL.CreateOV_FileManager().GetModel(Invoice("10000001").FN).FileStatus);
