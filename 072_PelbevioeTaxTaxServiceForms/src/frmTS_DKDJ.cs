@@ -1500,6 +1500,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             else if (models1.Count > 0)
                             {
                                 string SQ_p = models1[0].SBQX.ToString();
+                                // the rate is the registration's (SLHDWSE, which 提取 stores); the 应申报 record carries none
+                                TS_SFZRDXXB rdxx = BLLInstance.CreateTS_SFZRDXXB().GetModelList("YXBZ = 'Y'").FirstOrDefault(m => m.DJXH == PublicInfo.Sys_Comp.G3_djxh && m.ZSPM_DM == zsxmts2 && (m.ZSDLFS_DM == "1" || m.ZSDLFS_DM == "2"));
                                 string span;
                                 span = DateTime.Now.ToString("yyyyMMdd");
                                 if (String.Compare(SQ_p, span) < 0)
@@ -1516,7 +1518,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                                     fpSpread1.ActiveSheet.Cells[e.Row, 6].Text = models1[0].SKSSQZ.ToString().Substring(0, 4) + '-' + models1[0].SKSSQZ.ToString().Substring(4, 2) + '-' + models1[0].SKSSQZ.ToString().Substring(6, 2);
 
-                                    fpSpread1.ActiveSheet.Cells[e.Row, 12].Text = models1[0].ZSLHDWSE.ToString();
+                                    fpSpread1.ActiveSheet.Cells[e.Row, 12].Text = (rdxx != null ? rdxx.SLHDWSE : models1[0].ZSLHDWSE).ToString();
                                     //代扣代缴(扣缴)项目 带唯一性编码
                                     if (models1[0].ZSDLFSDM.ToString() == "1")
                                     {
@@ -1533,7 +1535,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                                     fpSpread1.ActiveSheet.Cells[e.Row, 6].Text = models1[0].SKSSQZ.ToString().Substring(0, 4) + '-' + models1[0].SKSSQZ.ToString().Substring(4, 2) + '-' + models1[0].SKSSQZ.ToString().Substring(6, 2);
 
-                                    fpSpread1.ActiveSheet.Cells[e.Row, 12].Text = models1[0].ZSLHDWSE.ToString();
+                                    fpSpread1.ActiveSheet.Cells[e.Row, 12].Text = (rdxx != null ? rdxx.SLHDWSE : models1[0].ZSLHDWSE).ToString();
                                     //代扣代缴(扣缴)项目 带唯一性编码
                                     if (models1[0].ZSDLFSDM.ToString() == "1")
                                     {

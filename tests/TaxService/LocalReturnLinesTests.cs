@@ -266,9 +266,15 @@ namespace Pelbevio.eTax.Tests.TaxService
         public void ReturnsComputeTheirPrintedFormulas()
         {
             Due("10114", "101140101", "06");
+            Due("10118", "101180102", "06");
+            Due("30299", "302990200", "11");
+            // the withheld 资源税 as 提取 stores it: its rate in the registration, none in the 应申报 record
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSZM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10107', '101071101', '', '06', '1', 'Y', 0.06, '2018-01-01', '9999-12-31')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ZSLHDWSE, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
+                + TaxBureauServer.Nsrsbh + "', '10107', '101071101', '06', '1', 0, '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '20261101', '20261130', '29991215')");
             PublicInfo.Sys_Comp.DHHM = "0451-00000000";
             string shown = null;
-            new UiRun().Run(() =>
+            new UiRun { OnOtherForm = f => { if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => f.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick())); } }.Run(() =>
             {
                 using (frmTS_QS deed = new frmTS_QS())
                 using (frmTS_WHSYJSF fee = new frmTS_WHSYJSF())
@@ -291,12 +297,41 @@ namespace Pelbevio.eTax.Tests.TaxService
                         SheetView v = Sheet(vehicle, 21401001);
                         v.Cells[8, 6].Text = "2";
                         v.Cells[8, 7].Text = "300";
-                        shown += ", " + v.Cells[8, 8].Text;
+                        v.Cells[8, 9].Text = "100";
+                        v.Cells[8, 16].Text = "200";
+                        // 年应纳 = 6×7, 当年应缴 = 8−9−12, 本期应补（退）= 15−16
+                        shown += ", " + v.Cells[8, 8].Text + " " + v.Cells[8, 15].Text + " " + v.Cells[8, 17].Text;
                         vehicle.Close();
+                    }
+                    using (frmTS_GDZYS land = new frmTS_GDZYS())
+                    using (frmTS_TYSB general = new frmTS_TYSB())
+                    using (frmTS_DKDJ withholding = new frmTS_DKDJ())
+                    {
+                        land.Show();
+                        general.Show();
+                        withholding.Show();
+                        Application.DoEvents();
+                        SheetView l = Sheet(land, 21801001), g = Sheet(general, 20002001);
+                        // 应缴税额 = 计征税额 − 减税税额 − 免税税额 − 减征税额 − 已缴税额
+                        Lines(l, 12, new[] { new[] { null, null, null, "1000", null, null, null, "30", null, null, null, null, "5000", null, null, null, null, null, "1000" } });
+                        // 7 = 5−6, 10 = 7×8−9, 13 = 10−11−12
+                        Lines(g, 5, new[] { new[] { null, null, null, null, "12000", "2000", null, "0.01", "10", null, "20", "30" } });
+                        shown += ", " + l.Cells[12, 19].Text + ", " + g.Cells[5, 6].Text + " " + g.Cells[5, 9].Text + " " + g.Cells[5, 12].Text;
+                        // 通用代扣代缴's 明细: picking the 征收品目 takes the registration's rate
+                        FpSpread spread = withholding.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                        withholding.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(withholding, true);
+                        spread.ActiveSheet = Sheet(withholding, 29901002);
+                        spread.ActiveSheet.Cells[5, 3].Value = "资源税";
+                        withholding.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(withholding, new object[] { null,
+                            Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 5, 4, 0, 0, MouseButtons.Left, false, false }, null) });
+                        shown += ", " + spread.ActiveSheet.Cells[5, 12].Text;
+                        land.Close();
+                        general.Close();
+                        withholding.Close();
                     }
                 }
             });
-            Assert.Equal("30000.00 29000.00, 300.00 150.00, 600.00", shown);
+            Assert.Equal("30000.00 29000.00, 300.00 150.00, 600.00 500.00 300.00, 24000.00, 10000.00 90.00 40.00, 0.060000", shown);
         }
     
         [Fact]
