@@ -23,10 +23,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         /// <summary>
         /// These default period bounds are used only when init_var finds no filing row for the
-        /// current month.
+        /// current month: the quarter of strSQ.
         /// </summary>
-        string periodStart = "20171001";
-        string periodEnd = "20171201";
+        string periodStart = TS_SB_Date.SeasonStartString1;
+        string periodEnd = TS_SB_Date.SeasonEndString1;
         string declarationDate = string.Empty;
         /// <summary>
         /// This is read once, when the form is created. A form kept open past midnight still uses

@@ -112,6 +112,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 if (e.Row >= 5 && e.Row <= fpSpread1.ActiveSheet.RowCount - 5)
                 {
+                    // 排放口大类 holds the bureau's code (A, W, N); the code list is keyed by its name, as the loader maps it
+                    string pfkdl = sheetView1.Cells[e.Row, 4].Text == "A" ? "大气污染物" : sheetView1.Cells[e.Row, 4].Text == "W" ? "水污染物" : sheetView1.Cells[e.Row, 4].Text == "N" ? "噪声" : sheetView1.Cells[e.Row, 4].Text;
                     if (e.Column == 15)
                     {
 
@@ -123,10 +125,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (item.Attributes["Type"].Value.Trim() == "HBS_PFFS")
                             {
-                                // Entries are matched on the code text in column 4 of the same
-                                // row. If column 4 is empty, only entries whose Code is blank
+                                // Entries are matched on the name of the row's 排放口大类 (column
+                                // 4). If column 4 is empty, only entries whose Code is blank
                                 // after trimming will match.
-                                if (item.Attributes["Code"].Value.Trim() == sheetView1.Cells[e.Row, 4].Text)
+                                if (item.Attributes["Code"].Value.Trim() == pfkdl)
                                 {
                                     KPHM.Add(item.Attributes["Name"].Value.Trim());
                                     KPHM1.Add(item.Attributes["Code1"].Value.Trim());
@@ -149,7 +151,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (item.Attributes["Type"].Value.Trim() == "HBS_PFQX")
                             {
-                                if (item.Attributes["Code"].Value.Trim() == sheetView1.Cells[e.Row, 4].Text)
+                                if (item.Attributes["Code"].Value.Trim() == pfkdl)
                                 {
                                     KPLX.Add(item.Attributes["Name"].Value.Trim());
                                     KPLX1.Add(item.Attributes["Code1"].Value.Trim());
@@ -168,7 +170,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (item.Attributes["Type"].Value.Trim() == "HBS_XKZGKYQ")
                             {
-                                if (item.Attributes["Code"].Value.Trim() == sheetView1.Cells[e.Row, 4].Text)
+                                if (item.Attributes["Code"].Value.Trim() == pfkdl)
                                 {
                                     KPRJGSSWJGMC.Add(item.Attributes["Name"].Value.Trim());
                                     KPRJGSSWJGMC1.Add(item.Attributes["Code1"].Value.Trim());
@@ -187,7 +189,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (item.Attributes["Type"].Value.Trim() == "HBS_PFKLB")
                             {
-                                if (item.Attributes["Code"].Value.Trim() == sheetView1.Cells[e.Row, 4].Text)
+                                if (item.Attributes["Code"].Value.Trim() == pfkdl)
                                 {
                                     KPSFYYZD.Add(item.Attributes["Name"].Value.Trim());
                                     KPSFYYZD1.Add(item.Attributes["Code1"].Value.Trim());

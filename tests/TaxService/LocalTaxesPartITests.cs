@@ -273,6 +273,44 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void EnvironmentalCollectionListsTheChoicesOfTheBureausOutletAndTheReturnOpensForTheQuarter()
+        {
+            Sys_Comp comp = PublicInfo.Sys_Comp;
+            comp.FxZgswjMc = "示例税务分局";
+            comp.G3_zgswskfjDm = "12301020000";
+            string[] lists = null;
+            string period = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_CJB form = new frmTS_HBS_CJB())
+                {
+                    // 基础信息: the bureau's own outlet, its 排放口大类 the code A
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = Spread(form).ActiveSheet;
+                    lists = new[] { 15, 18 }.Select(c =>
+                    {
+                        form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                            Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 5, c, 0, 0, MouseButtons.Left, false, false }, null) });
+                        return sheet.Cells[5, 4].Text + ": " + string.Join(",", ((FarPoint.Win.Spread.CellType.ComboBoxCellType)sheet.Cells[5, c].CellType).Items);
+                    }).ToArray();
+                    form.Close();
+                }
+                // no 应申报 record this month: the A return opens for the quarter it saves under
+                using (frmTS_HBS_SBB form = new frmTS_HBS_SBB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    period = Spread(form).Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121000).Cells[1, 1].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { "A: 有组织排放,无组织排放", "A: 主要排放口,一般排放口" }, lists);
+            Assert.Equal(DateTime.Parse(Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonStartString).ToString("yyyy年MM月dd日") + " 至 "
+                + DateTime.Parse(Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonEndString).ToString("yyyy年MM月dd日"), period);
+        }
+
+        [Fact]
         public void EnvironmentalCollectionOfNoiseAndSolidWasteIsSentToTheBureauAndShownAgain()
         {
             Sys_Comp comp = PublicInfo.Sys_Comp;
