@@ -286,10 +286,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     m.YJFS = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[3, 1].Value));
                     m.QYLX = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[4, 1].Value));
-                    m.GXJSQY = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 1].Value));
-                    m.KJXZXQY = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 3].Value));
-                    m.JSRGDYNSSX = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[31, 1].Value));
-                    m.XXWLQY = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[35, 5].Value));
+                    // 附报信息 (0 是, 1 否) left blank is kept as -1, as 提取 and the national form keep it, so it reopens blank
+                    m.GXJSQY = sv.Cells[30, 1].Text == "" ? -1 : TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 1].Value));
+                    m.KJXZXQY = sv.Cells[30, 3].Text == "" ? -1 : TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 3].Value));
+                    m.JSRGDYNSSX = sv.Cells[31, 1].Text == "" ? -1 : TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[31, 1].Value));
+                    m.XXWLQY = sv.Cells[35, 5].Text == "" ? -1 : TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[35, 5].Value));
                     m.Jccyrs = TS_DataConvert.GetDecimalFromCellText(sv.Cells[33, 1].Text);
                     m.Jmcyrs = TS_DataConvert.GetDecimalFromCellText(sv.Cells[33, 5].Text);
                     m.Jczcze = TS_DataConvert.GetDecimalFromCellText(sv.Cells[34, 1].Text);

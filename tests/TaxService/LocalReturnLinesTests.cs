@@ -163,6 +163,8 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[7, 6].Text = "5000";
                 s.Cells[9, 6].Text = "1000";
                 s.Cells[17, 6].Text = "250";
+                // 附报信息: 小型微利企业 否, the others left blank
+                s.Cells[35, 5].Value = 1;
             }, 0);
             string shown = null;
             new UiRun().Run(() =>
@@ -171,11 +173,12 @@ namespace Pelbevio.eTax.Tests.TaxService
                 {
                     again.Show();
                     Application.DoEvents();
-                    shown = Sheet(again, 516).Cells[7, 6].Text + " " + Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text;
+                    shown = Sheet(again, 516).Cells[7, 6].Text + " " + Sheet(again, 516).Cells[9, 6].Text + " " + Sheet(again, 516).Cells[17, 6].Text
+                        + " [" + string.Join(",", new[] { Sheet(again, 516).Cells[30, 1], Sheet(again, 516).Cells[30, 3], Sheet(again, 516).Cells[31, 1], Sheet(again, 516).Cells[35, 5] }.Select(c => c.Text)) + "]";
                     again.Close();
                 }
             });
-            Assert.Equal("5000.00 1000.00 250.00", shown);
+            Assert.Equal("5000.00 1000.00 250.00 [,,,否]", shown);
             Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
     
