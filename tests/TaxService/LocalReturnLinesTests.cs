@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             Due("30299", "302990200", "11");
             Assert.Equal(100m, Declared(() => new frmTS_TYSB(), 20002001, (f, s) =>
             {
-                Lines(s, 5, new[] { new[] { null, null, null, null, "10000", "0", "10000", "0.01", "0", "100", "0", "0", "100" } });
+                Lines(s, 5, new[] { new[] { null, null, null, null, "10000", "0", "10000", "1", "0", "100", "0", "0", "100" } });
                 s.Cells[s.RowCount - 1, 3].Value = "201";
                 s.Cells[s.RowCount - 1, 9].Text = "230102198001010011";
             }, 0));
@@ -317,8 +317,8 @@ namespace Pelbevio.eTax.Tests.TaxService
                         SheetView l = Sheet(land, 21801001), g = Sheet(general, 20002001);
                         // 应缴税额 = 计征税额 − 减税税额 − 免税税额 − 减征税额 − 已缴税额
                         Lines(l, 12, new[] { new[] { null, null, null, "1000", null, null, null, "30", null, null, null, null, "5000", null, null, null, null, null, "1000" } });
-                        // 7 = 5−6, 10 = 7×8−9, 13 = 10−11−12
-                        Lines(g, 5, new[] { new[] { null, null, null, null, "12000", "2000", null, "0.01", "10", null, "20", "30" } });
+                        // 7 = 5−6, 10 = 7×8−9 (8 the rate in percent, as the form shows it), 13 = 10−11−12
+                        Lines(g, 5, new[] { new[] { null, null, null, null, "12000", "2000", null, "1", "10", null, "20", "30" } });
                         shown += ", " + l.Cells[12, 19].Text + ", " + g.Cells[5, 6].Text + " " + g.Cells[5, 9].Text + " " + g.Cells[5, 12].Text;
                         // 通用代扣代缴's 明细: picking the 征收品目 takes the registration's rate
                         FpSpread spread = withholding.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
