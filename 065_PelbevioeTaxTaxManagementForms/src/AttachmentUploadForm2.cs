@@ -211,6 +211,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private void AddGoodsRow()
         {
             location();
+            location1();
             FarPoint.Win.Spread.SheetView sheetView = fpSpread1.ActiveSheet;
             fpSpread1.StopCellEditing();
             sheetView.AddRows(sheetView.RowCount - 6, 1);
@@ -223,6 +224,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             for (int j = cj_count1 + 1; j <= sheetView.RowCount - 6; j++)
             {
                 sheetView.Cells[j, 0].Row.Height = 29f;
+                sheetView.Cells[j, 0].Text = (j - cj_count1).ToString();
             }
         }
 
@@ -233,9 +235,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             location1();
             fpSpread1.StopCellEditing();
             FarPoint.Win.Spread.SheetView sheetView = fpSpread1.ActiveSheet;
-            if (sheetView.ActiveCell.Row.Index >= (cj_count2 + 1) && sheetView.ActiveCell.Row.Index < (cj_count - 1))
+            if (sheetView.ActiveCell.Row.Index >= (cj_count1 + 1) && sheetView.ActiveCell.Row.Index < cj_count)
             {
-                if (sheetView.RowCount > (cj_count - 1))
+                if (cj_count - cj_count1 > 2)
                 {
                     sheetView.RemoveRows(sheetView.ActiveCell.Row.Index, 1);
                 }
@@ -245,9 +247,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     return;
                 }
 
-                for (int i = 7; i <= (cj_count - 2); i++)
+                for (int i = cj_count1 + 1; i <= (cj_count - 2); i++)
                 {
-                    fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - 6).ToString();
+                    fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - cj_count1).ToString();
                 }
             }
             else
@@ -563,7 +565,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             if (i == 0)
             {
-                MessageEx.ShowWarnMsg("系统提示：\r\n这一行不能删除");
+                DeleteLinePTFPJCCX();
             }
         }
 

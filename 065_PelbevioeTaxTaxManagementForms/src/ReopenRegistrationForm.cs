@@ -255,6 +255,31 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             list_jbxx[ 0 ].bgrq = fpSpread1.ActiveSheet.Cells[2, 1].Text;
             list_jbxx[ 0 ].fyrq = fpSpread1.ActiveSheet.Cells[2, 4].Text;
+            //其他税务资料、领回发票：按表上的行（含增加、录入的行）报送，原有行保留其uuid和代码
+            location();
+            location1();
+            List<SW_SX_FYDJ_QTZL> qtzl = new List<SW_SX_FYDJ_QTZL>();
+            for (int i = cj_count + 1; i < cj_count1; i++)
+            {
+                if (sv.Cells[i, 0].Text == "") continue;
+                SW_SX_FYDJ_QTZL q = list_qtzl.Find(x => x.jcqtswzlmc == sv.Cells[i, 0].Text) ?? new SW_SX_FYDJ_QTZL { tfyuuid = list_jbxx[0].tfyuuid, djxh = list_jbxx[0].djxh, jcqtswzlmc = sv.Cells[i, 0].Text };
+                q.jcqtswzlsl = sv.Cells[i, 3].Text;
+                qtzl.Add(q);
+            }
+            list_qtzl = qtzl;
+            List<SW_SX_FYDJ_FPXX> fpxx = new List<SW_SX_FYDJ_FPXX>();
+            for (int i = cj_count1 + 2; i < sv.RowCount; i++)
+            {
+                if (sv.Cells[i, 0].Text == "" && sv.Cells[i, 2].Text == "" && sv.Cells[i, 3].Text == "") continue;
+                SW_SX_FYDJ_FPXX f = list_fpxx.Find(x => x.fpDm == sv.Cells[i, 2].Text && x.fpqshm == sv.Cells[i, 3].Text)
+                    ?? new SW_SX_FYDJ_FPXX { tfyuuid = list_jbxx[0].tfyuuid, djxh = list_jbxx[0].djxh, jhfpzlDm = (list_fpxx.Find(x => TS_SX_CodeToText.TS_DM_TYDJ_FPZLDM(x.jhfpzlDm) == sv.Cells[i, 0].Text) ?? new SW_SX_FYDJ_FPXX { jhfpzlDm = "" }).jhfpzlDm };
+                f.fpDm = sv.Cells[i, 2].Text;
+                f.fpqshm = sv.Cells[i, 3].Text;
+                f.fpzzhm = sv.Cells[i, 4].Text;
+                f.fpsl = sv.Cells[i, 5].Text;
+                fpxx.Add(f);
+            }
+            list_fpxx = fpxx;
             frmSX_FYDJ_MX frm = new frmSX_FYDJ_MX();
             frm.lst_fpxx = list_fpxx;
             frm.lst_jbxx = list_jbxx;
