@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 if (VFrmTs.ShowDialog() == DialogResult.OK)
                 {
                     fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text = VFrmTs.CodeName.Name.ToString();
-                    fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = VFrmTs.CodeName.Code.ToString();
+                    fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = VFrmTs.CodeName.Code1.ToString();//区代码两位，与市代码拼成行政区划代码
 
                     // The district and outlet are reset only when column 0 has no Tag.
                     // Data_Loading sets that Tag to "1" on every row it loads, so on loaded rows a

@@ -41,6 +41,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 frmTS_SX_DM_HYDM frmTS_SX_DM_HYDM1 = new frmTS_SX_DM_HYDM(fpSpread1, 6, 6);
                 frmTS_SX_DM_HYDM1.ShowDialog();
+                // 选择器写入“名称 代码”，报送的行业代码取其代码
+                string hy = fpSpread1.ActiveSheet.Cells[6, 6].Text;
+                fpSpread1.ActiveSheet.Cells[6, 6].Tag = hy.Substring(hy.LastIndexOf(' ') + 1);
             }
         }
 

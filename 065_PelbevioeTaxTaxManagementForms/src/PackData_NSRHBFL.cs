@@ -115,7 +115,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     topnode.AppendChild(topnode.ChildNodes.Item(0).Clone());
                 }
                 topnode.ChildNodes[0].ChildNodes.Item(1).InnerText = this.lcslid;
-                topnode.ChildNodes[0].ChildNodes.Item(2).InnerText = cp.FxDjxh;
+                topnode.ChildNodes[0].ChildNodes.Item(2).InnerText = lst_hbflq[i].djxh.ToString();
                 topnode.ChildNodes[0].ChildNodes.Item(3).InnerText = lst_hbflq[i].nsrsbh.ToString();
                 topnode.ChildNodes[0].ChildNodes.Item(4).InnerText = lst_hbflq[i].nsrmc.ToString();
                 topnode.ChildNodes[0].ChildNodes.Item(5).InnerText = lst_hbflq[i].fzr.ToString();

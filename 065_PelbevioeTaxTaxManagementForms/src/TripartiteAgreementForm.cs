@@ -417,7 +417,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     if (wizar.ShowDialog() == DialogResult.OK)
                     {
                         fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text = wizar.CodeName.Name.ToString();
-                        fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = wizar.CodeName.Code.ToString();
+                        fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = wizar.CodeName.Code1.ToString();//区代码两位，与市代码拼成行政区划代码
                     }
                     else
                     {

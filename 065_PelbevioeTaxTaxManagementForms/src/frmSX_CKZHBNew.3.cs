@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 if (adm.ShowDialog() == DialogResult.OK)
                 {
                     fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text = adm.CodeName.Name.ToString();
-                    fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = adm.CodeName.Code.ToString();
+                    fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = adm.CodeName.Code1.ToString();//区代码两位，与市代码拼成行政区划代码
                     
                     // Only rows with no Tag in column 0, that is rows not loaded from the service,
                     // lose their outlet here. Loaded rows keep the outlet and, on cancel, also
