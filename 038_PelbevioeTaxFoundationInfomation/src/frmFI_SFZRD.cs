@@ -153,7 +153,9 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                         // Row 0 is the template header, so record i goes to row i + 1.
                         fpSpread1.Sheets[0].Cells[i + 1, 0].Text = sfzzl.InnerText.Trim();
                         fpSpread1.Sheets[0].Cells[i + 1, 1].Text = sbzl.InnerText.Trim();
-                        fpSpread1.Sheets[0].Cells[i + 1, 2].Text = fzpzxh.InnerText.Trim();
+                        //征收子目：代码表（TS_BB_ComLst，zszm）中的名称，代码表没有时显示代码
+                        Pelbevio.eTax.TaxService.Model.TS_BB_ComLst zszm = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_BB_ComLst().GetModel("zszm", fzpzxh.InnerText.Trim());
+                        fpSpread1.Sheets[0].Cells[i + 1, 2].Text = zszm == null ? fzpzxh.InnerText.Trim() : zszm.Name;
                         fpSpread1.Sheets[0].Cells[i + 1, 3].Text = iffqs.InnerText.Trim();
                         fpSpread1.Sheets[0].Cells[i + 1, 4].Text = strsbpl;
                         // Columns 5 and 6 take rdyxqq and rdyxqz, whatever the variable names say.

@@ -134,6 +134,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
             }
+            //合计：申请延期缴纳税额之和，与申请表的合计同算
+            decimal je = 0.00M;
+            for (int i = 14; i <= this.fpSpread1.ActiveSheet.RowCount - 6; i++)
+            {
+                je = je + TS_DataConvert.GetDecimalFromCellText(this.fpSpread1.ActiveSheet.Cells[i, 9].Text);
+            }
+            this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 3, 2].Text = je.ToString();
 
         }
 

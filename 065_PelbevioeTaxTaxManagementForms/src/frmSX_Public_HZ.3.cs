@@ -93,8 +93,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
               fpSpread1.ActiveSheet.Cells[i + 14, 0].Text = (DeferredPaymentDeclarations[i].yjkqx ).ToString();
               fpSpread1.ActiveSheet.Cells[i + 14, 1].Text = DeferredPaymentDeclarations[i].xh.ToString();
               fpSpread1.ActiveSheet.Cells[i + 14, 2].Text = DeferredPaymentDeclarations[i].sksx_dm.ToString();
-              fpSpread1.ActiveSheet.Cells[i + 14, 3].Text = DeferredPaymentDeclarations[i].zsxm_dm.ToString();
-              fpSpread1.ActiveSheet.Cells[i + 14, 4].Text = DeferredPaymentDeclarations[i].zspm_dm.ToString();
+              fpSpread1.ActiveSheet.Cells[i + 14, 3].Text = TS_SX_CodeToText.TS_DM_ZSXM(DeferredPaymentDeclarations[i].zsxm_dm.ToString());
+              fpSpread1.ActiveSheet.Cells[i + 14, 4].Text = TS_SX_CodeToText.TS_DM_ZSPM(DeferredPaymentDeclarations[i].zspm_dm.ToString());
               fpSpread1.ActiveSheet.Cells[i + 14, 5].Text = DeferredPaymentDeclarations[i].skssqq.ToString();
               fpSpread1.ActiveSheet.Cells[i + 14, 6].Text = DeferredPaymentDeclarations[i].skssqz.ToString(); 
               fpSpread1.ActiveSheet.Cells[i + 14, 7].Text = DeferredPaymentDeclarations[i].jkqx.ToString();
@@ -102,6 +102,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
               fpSpread1.ActiveSheet.Cells[i + 14, 9].Text = DeferredPaymentDeclarations[i].yqjnse.ToString();
               fpSpread1.ActiveSheet.Cells[i + 14, 10].Text = DeferredPaymentDeclarations[i].yqjnqx.ToString();
           }
+          //合计：申请延期缴纳税额之和，与申请表的合计同算
+          decimal je = 0.00M;
+          for (int i = 14; i <= fpSpread1.ActiveSheet.RowCount - 6; i++)
+          {
+              je = je + TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 9].Text);
+          }
+          fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 2].Text = je.ToString();
         }
 
         #endregion

@@ -243,7 +243,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             for (int i = 0; i < lst_hx_hf.Count; i++)
             {
                 if (i > 0)
-                    InsertItemRow(i + 3);
+                    InsertItemRow(i + 4);
                 TS_WCJYHX_HF hf = lst_hx_hf[i];
                 string[] values = { hf.mc, hf.sl, hf.yjje, hf.sjht, hf.zkje, hf.dkje, hf.ybtje };
                 for (int c = 0; c < values.Length; c++)
