@@ -443,10 +443,20 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
-            string receiptLine = null;
+            string receiptLine = null, district = null;
             ui.OnOtherForm = f =>
             {
-                if (f is DepositAccountDetailForm) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                if (f is Pelbevio.eTax.TaxManagement.ClassLib.frmTS_SX_ComLst)
+                {
+                    ListView list = ModuleShell.Field<ListView>(f, "lvItems");
+                    list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "南岗区").Selected = true;
+                    Call(f, "btnOK_Click", f, EventArgs.Empty);
+                }
+                else if (f is DepositAccountDetailForm)
+                {
+                    district = ((DepositAccountDetailForm)f).Records.Last().xzqh_shi_dm + ((DepositAccountDetailForm)f).Records.Last().xzqh_q_dm;
+                    f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                }
                 else if (f is frmSX_Public_HZ)
                     f.BeginInvoke(new Action(() =>
                     {
@@ -464,9 +474,11 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 Call(form, "tsb_Addline_Click", form, EventArgs.Empty);
                 int row = sheet.RowCount - 2;
                 Choose(spread, row, 0, "新增");
-                string[][] picked = { new[] { "1", "一般存款账户", "1120" }, new[] { "3", "黑龙江省", "23" }, new[] { "4", "哈尔滨市", "230100" },
-                    new[] { "5", "南岗区", "230103" }, new[] { "6", "中国银行", "104" }, new[] { "7", "中国银行示例市南岗支行", "104261000102" }, new[] { "10", "人民币", "CNY" } };
+                string[][] picked = { new[] { "1", "一般存款账户", "1120" }, new[] { "3", "黑龙江省", "23" }, new[] { "4", "哈尔滨市", "2301" },
+                    new[] { "6", "中国银行", "104" }, new[] { "7", "中国银行示例市南岗支行", "104261000102" }, new[] { "10", "人民币", "CNY" } };
                 foreach (string[] p in picked) { sheet.Cells[row, int.Parse(p[0])].Text = p[1]; sheet.Cells[row, int.Parse(p[0])].Tag = p[2]; }
+                Call(form, "fpSpread1_CellClick", spread, CellClick(row, 5));
+                sheet.Cells[row, 7].Text = "中国银行示例市南岗支行";
                 Type(spread, row, 2, "J2610000000099");
                 Type(spread, row, 8, "示例纳税人有限公司");
                 Type(spread, row, 9, "6217000000000000099");
@@ -483,6 +495,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             });
             Assert.Contains(ui.Messages, m => m.Contains("经办人为空"));
             Assert.Equal("新增 6217000000000000099", receiptLine);
+            Assert.Equal("230103", district);
         }
     }
 }

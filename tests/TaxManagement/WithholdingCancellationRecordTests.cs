@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -80,6 +81,40 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("扣缴义务终止", request.SelectSingleNode("//yjsm").InnerText);
             Assert.Equal(string.Empty, request.SelectSingleNode("//sjqtswzlzl").InnerText);
             Assert.Contains(ui.Messages, m => m.Contains("注销扣缴税款登记已提交"));
+        }
+
+        /// <summary>The 税务资料种类 lines are typed into (both rows of the sheet and one added by 增行) and all go out.</summary>
+        [Fact]
+        public void WithholdingCancellationFilesTheDocumentLinesTyped()
+        {
+            UiRun ui = new UiRun();
+            string filed = null;
+            ui.OnOtherForm = f =>
+            {
+                if (!(f is frmSX_ZXDJ_KJSKDJ_MX)) return;
+                filed = string.Join("|", ((frmSX_ZXDJ_KJSKDJ_MX)f).lst_zxdj_kjsk_mx1.Select(l => l.lx + " " + l.sl));
+                f.Close();
+            };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_KjskdjCmd");
+                frmSX_ZXDJ_KJSKDJ form = ModuleShell.Hosted<frmSX_ZXDJ_KJSKDJ>(v);
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.Cells[2, 1].Text = ((FarPoint.Win.Spread.CellType.ComboBoxCellType)spread.ActiveSheet.Cells[2, 1].CellType).Items[4];
+                Call(form, "tsbExport_Click");
+                int first = Enumerable.Range(0, spread.ActiveSheet.RowCount).First(r => spread.ActiveSheet.Cells[r, 0].Text == "税务资料种类") + 1;
+                string[] lines = { "发票领购簿 1", "涉税文书 3", "纳税申报表 2" };
+                for (int i = 0; i < lines.Length; i++)
+                    for (int c = 0; c < 2; c++)
+                    {
+                        spread.ActiveSheet.SetActiveCell(first + i, c * 3);
+                        Assert.True(spread.StartCellEditing(null, true), "line " + (i + 1) + " takes no input");
+                        spread.EditingControl.Text = lines[i].Split(' ')[c];
+                        spread.StopCellEditing();
+                    }
+                Call(form, "tsbJC_Click");
+            });
+            Assert.Equal("发票领购簿 1|涉税文书 3|纳税申报表 2", filed);
         }
     }
 }
