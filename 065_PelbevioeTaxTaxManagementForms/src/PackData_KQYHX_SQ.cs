@@ -124,8 +124,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(6).InnerText = lst_fp[i].pzzl_dm;//jkxxkjpzzlDm	jkxxkj.pzzlDm
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(7).InnerText = lst_fp[i].zspm_dm;//jkxxkjzspmDm	jkxxkj.zspmDm
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(8).InnerText = "";//jkxxkjnotes	jkxxkj.notes
-              xmlnode_jk.ChildNodes[i].ChildNodes.Item(9).InnerText = "";//jkxxkjlrrDm	jkxxkj.lrrDm
-              xmlnode_jk.ChildNodes[i].ChildNodes.Item(10).InnerText = lComp.FxLrrDm;//jkxxkjlrrq	jkxxkj.lrrq
+              xmlnode_jk.ChildNodes[i].ChildNodes.Item(9).InnerText = lComp.FxLrrDm;//jkxxkjlrrDm	jkxxkj.lrrDm
+              xmlnode_jk.ChildNodes[i].ChildNodes.Item(10).InnerText = "";//jkxxkjlrrq	jkxxkj.lrrq
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(11).InnerText = lst_fp[i].pzzg; //jkxxkjpzzgDm	jkxxkj.pzzgDm
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(13).InnerText = lComp.FxZgswjDm;//jkxxkjzgswjgDm	jkxxkj.zgswjgDm
               xmlnode_jk.ChildNodes[i].ChildNodes.Item(14).InnerText = lst_fp[i].pzhm;//jkxxkjpzhm	jkxxkj.pzhm

@@ -158,6 +158,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public bool bool_bz = true;
         public string li_bz = "";
         public string lss_wcjyhdssglzmbh = "";
+        //true：只列已报验登记的证明（报验注销）
+        public bool bool_ybydj = false;
 
         public List<string> lstStrs = new List<string>();
 
@@ -237,7 +239,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             bz = 0;
                             uuid = CXBaxxGrid0[0].InnerText;
                             wcjyhdssglzmbh = CXBaxxGrid1[0].InnerText;
-                            //查询已经使用过的外出经营税收管理证明编号的时候，要进行剔除
+                            //查询已经使用过的外出经营税收管理证明编号的时候，要进行剔除（bool_ybydj 时反之，只留这些）
                             for (int i = 0; i < lstStrs.Count(); i++)
                             {
                                 if (uuid == lstStrs[i].ToString())
@@ -245,7 +247,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                                     bz++;
                                 }
                             }
-                            if (bz <= 0)
+                            if ((bz <= 0) != bool_ybydj)
                             {
                                 comboBox1.Items.Add(wcjyhdssglzmbh + "                                                                            :" + uuid);
                             }

@@ -105,7 +105,7 @@ namespace TaxBureau
             return TvAnswer(call.Lsh, sb.ToString(), "查询成功");
         }
 
-        /// <summary>查询纳税人报验登记信息: the certificates a 报验登记 was filed for (the pickers leave them out)</summary>
+        /// <summary>查询纳税人报验登记信息: the certificates a 报验登记 was filed for (the pickers leave them out; 报验注销's lists only them)</summary>
         [Service("SJJZ.DJ.CXNSRBYDJXXBYDJXH.Commom")]
         private string RegisteredCertificates(Call call)
         {

@@ -27,7 +27,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", ZGSWJG = "12301000000", FxDjxh = "10112301000000000001",
-                G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1
+                G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1,
+                FxLrrDm = "12301020101"
             });
         }
 
@@ -177,18 +178,26 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void CrossRegionCancellationRefusesAnEmptyLevyItemAndFilesTheCancellation()
+        public void CrossRegionCancellationOfARegisteredCertificateRefusesAnEmptyLevyItemAndFilesTheCancellation()
         {
             UiRun ui = new UiRun();
             ui.OnOtherForm = f =>
             {
-                if (f is CrossRegionCancelInitForm) PickCertificate(f, "2026");
+                if (f is CrossRegionCancelInitForm || f.GetType() == typeof(StartupDialog2)) PickCertificate(f, "2026");
+                else if (f is frmSX_KQYBYDJ_MX) f.BeginInvoke(new Action(() => Call(f, "button1_Click", f, EventArgs.Empty)));
+                else if (f is frmSX_Public_HZ) f.BeginInvoke(new Action(f.Close));
                 else if (f is CrossRegionDetailForm) f.BeginInvoke(new Action(() => Call(f, "btnSubmit_Click", f, EventArgs.Empty)));
                 else if (f is Pelbevio.eTax.TaxManagement.ClassLib.frmTS_SX_ComLst) f.BeginInvoke(new Action(() => Call(f, "btnOK_Click", f, EventArgs.Empty)));
             };
             string goods = null;
             ModuleShell.Run(ui, shell =>
             {
+                // the certificate is registered at the place of business first (报验登记)
+                OutOfRegionRegistrationForm registration = ModuleShell.Hosted<OutOfRegionRegistrationForm>(OpenMatter(shell, "TM_TaxCrossRegionalInspection"));
+                SheetView filer = ModuleShell.Field<FpSpread>(registration, "fpSpread1").ActiveSheet;
+                filer.Cells[19, 1].Text = "李四";
+                filer.Cells[19, 4].Text = "13800000000";
+                Call(registration, "tsbSave_Click", registration, EventArgs.Empty);
                 Control v = OpenMatter(shell, "TM_TaxCancellationCmd");
                 AttachmentUploadForm form = ModuleShell.Hosted<AttachmentUploadForm>(v);
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
@@ -212,6 +221,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal("钢结构安装", goods);
             Assert.Contains(ui.Messages, m => m.Contains("征收项目不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("跨区域涉税事项报验注销已提交"));
+            System.Xml.XmlDocument store = new System.Xml.XmlDocument();
+            store.Load(System.IO.Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml"));
+            System.Xml.XmlDocument filed = new System.Xml.XmlDocument();
+            filed.LoadXml(store.SelectSingleNode("//Submission[@Kind='wcjyhx']/Request").InnerText);
+            Assert.Equal("12301020101", filed.SelectSingleNode("//wcjyzmhxjnskxxGridlb/lrrDm").InnerText);
+            Assert.Equal("", filed.SelectSingleNode("//wcjyzmhxjnskxxGridlb/lrrq").InnerText);
         }
 
         [Fact]
