@@ -694,6 +694,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 				xmlNode.ChildNodes.Item(2).InnerText = lcslid;
 				//zxyydm
 				xmlNode.ChildNodes.Item(3).InnerText = ApplicationList[0].zxyydm.ToString();
+				//zxyysm
+				xmlNode.ChildNodes.Item(6).InnerText = ApplicationList[0].zxyysm;
 				//lrrDm
 				xmlNode.ChildNodes.Item(14).InnerText = currentCompanyVO.FxLrrDm;
 				//lrrq
@@ -805,6 +807,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 xmlNode.ChildNodes.Item(2).InnerText = lcslid;
                 //zxyydm
                 xmlNode.ChildNodes.Item(3).InnerText = ApplicationList[0].zxyydm.ToString();
+                //zxyysm
+                xmlNode.ChildNodes.Item(6).InnerText = ApplicationList[0].zxyysm;
                 //lrrDm
                 xmlNode.ChildNodes.Item(14).InnerText = currentCompanyVO.FxLrrDm;
                 //lrrq

@@ -47,6 +47,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // tsbSave
             // 
             this.tsbSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsbSave.Enabled = false;
             this.tsbSave.Name = "tsbSave";
             this.tsbSave.Text = "保存";
             this.tsbSave.Click += new System.EventHandler(this.tsbSave_Click);
@@ -61,6 +62,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // tsb_Addline
             // 
             this.tsb_Addline.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsb_Addline.Enabled = false;
             this.tsb_Addline.Name = "tsb_Addline";
             this.tsb_Addline.Text = "生成报告表";
             this.tsb_Addline.Click += new System.EventHandler(this.tsb_Addline_Click);
@@ -68,6 +70,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // tsb_Deleteline
             // 
             this.tsb_Deleteline.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsb_Deleteline.Enabled = false;
             this.tsb_Deleteline.Name = "tsb_Deleteline";
             this.tsb_Deleteline.Text = "生成承诺书";
             this.tsb_Deleteline.Click += new System.EventHandler(this.tsb_Deleteline_Click);

@@ -256,10 +256,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void SimpleCancellationIsRefusedWithoutItsReasonThenCheckedAndFiled()
         {
             UiRun ui = new UiRun();
+            bool saveBeforeCheck = true;
             ModuleShell.Run(ui, shell =>
             {
                 Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_JbCmd");
                 CancelRegistrationForm form = ModuleShell.Hosted<CancelRegistrationForm>(v);
+                saveBeforeCheck = ModuleShell.Field<ToolStripButton>(form, "tsbSave").Enabled;
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 sheet.Cells[4, 1].Text = "股东会决议解散";
                 Call(form, "toolStripButton1_Click");
@@ -270,6 +272,15 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Contains(ui.Messages, m => m.Contains("注销不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("您符合“简易注销条件”"));
             Assert.Contains(ui.Messages, m => m.Contains("简易注销保存成功"));
+            // 保存 waits for 即办检查; the filing carries the typed 注销原因说明
+            Assert.False(saveBeforeCheck);
+            System.Xml.XmlDocument store = new System.Xml.XmlDocument();
+            store.Load(Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml"));
+            string filed = store.SelectSingleNode("//Submission[@ServiceId='SJJZ.DJ.BCJYZXDJ.Submit']/Request").InnerText;
+            if (filed.StartsWith("<sxPackage")) // sent with the attachments an earlier matter left
+                using (StreamReader r = new StreamReader(new System.IO.Compression.GZipStream(new MemoryStream(Convert.FromBase64String(new System.Xml.XmlDocument
+                    { InnerXml = filed }.SelectSingleNode("sxPackage/content").InnerText)), System.IO.Compression.CompressionMode.Decompress))) filed = r.ReadToEnd();
+            Assert.Contains("<zxyysm>股东会决议解散</zxyysm>", filed);
         }
     }
 }
