@@ -306,12 +306,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
                         // More than 114 records go through Sx_XlsConvetPdf, which can fail and
                         // show an upgrade message. Smaller lists are converted with Spire.XLS.
-                        // Both write Wkwsz.PDF into the startup folder, where the preview form is
+                        // Both write Wkwsz.pdf into the startup folder, where the preview form is
                         // opened.
                         if (lst_wkwsz.Count > 114)
                         {
                             //xlsx转pdf
-                            if (!Sx_XlsConvetPdf.XLSConvertToPDF(Application.StartupPath + "\\Wkwsz.xls", Application.StartupPath + "\\Wkwsz.PDF"))
+                            if (!Sx_XlsConvetPdf.XLSConvertToPDF(Application.StartupPath + "\\Wkwsz.xls", Application.StartupPath + "\\Wkwsz.pdf"))
                             {
                                 MessageEx.ShowWarnMsg("系统提示：\r\n\r\n生成完税凭证失败，请将Office升级至2007以上版本！");
                                 return;
@@ -322,7 +322,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             //xlsx转pdf
                             Spire.Xls.Workbook wb = new Spire.Xls.Workbook();
                             wb.LoadFromFile(Application.StartupPath + "\\Wkwsz.xls");
-                            wb.SaveToFile(Application.StartupPath + "\\Wkwsz.PDF", Spire.Xls.FileFormat.Version97to2003);
+                            wb.SaveToFile(Application.StartupPath + "\\Wkwsz.pdf", Spire.Xls.FileFormat.Version97to2003);
                         }
 
                         // The wait form is closed before the modal preview is shown, so it does

@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
             PubMod.PublicInfo.Sys_Comp = null;
             db.Dispose();
             File.Delete(certificate);
-            File.Delete(Path.ChangeExtension(certificate, ".PDF"));
+            File.Delete(Path.ChangeExtension(certificate, ".pdf"));
         }
 
         /// <summary>The signed-in company: the taxpayer the stand-in's data file knows, in its normal state.</summary>
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                 }
             };
             int rows = 0;
-            string firstTax = null;
+            string firstTax = null, checkedFile = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control tree = shell.ClickToolbar("信息查询");
@@ -139,6 +139,11 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                 Until(() => previews > 0);
                 ModuleShell.Call(form, "tsb_print_Click");
                 Until(() => ui.Messages.Any(m => m.Contains("已开据")));
+
+                // 完税证明查验 shows the certificate 生成完税凭证 wrote
+                frmCX_WKWSZ_Check check = Find<frmCX_WKWSZ_Check>(shell.ClickNode(tree, "TM_CX_WKWSZCYCmd"));
+                Until(() => ModuleShell.Field<Control>(check, "axAcroPDF1") != null);
+                checkedFile = ModuleShell.Field<string>(ModuleShell.Field<Control>(check, "axAcroPDF1"), "fileName");
             });
             Assert.Equal(1, rows);
             Assert.Contains("城市维护建设税", firstTax);
@@ -146,6 +151,7 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
             Assert.Equal(1, previews);
             Assert.True(File.Exists(certificate));
             Assert.Contains(ui.Messages, m => m.Contains("已开据完税证明"));
+            Assert.Equal("Wkwsz.pdf", Path.GetFileName(checkedFile));
         }
     }
 }
