@@ -142,13 +142,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
 
         /// <summary>
-        /// 外部涉税人员信息登记：按确认表的表样填写纳税人、证明和货物（第一条在第11行，以后每条在表尾5行之上增加一行）
+        /// 外埠纳税人经营地报验登记：按确认表的表样填写纳税人、证明和货物（第一条在第11行，以后每条在表尾5行之上增加一行）
         /// </summary>
         private void FillOutboundRegistrationReceipt()
         {
-            fpSpread2.ActiveSheet.Cells[0, 0].Text = "外部涉税人员信息登记";
-            this.Text = "外部涉税人员信息登记-查看回执";
-            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《外部涉税人员信息登记》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
+            fpSpread2.ActiveSheet.Cells[0, 0].Text = "外埠纳税人经营地报验登记";
+            this.Text = "外埠纳税人经营地报验登记-查看回执";
+            fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《外埠纳税人经营地报验登记》申请，系统已受理成功，系统确认接受时间：" + SubmitTime + " 感谢您的支持";
             fpSpread1.Open(System.IO.Path.Combine(Application.StartupPath + @"\TaxManagement\BBBY\WBBYDJ", "SSSX_WBBYDJ_MX.xml"));
             SheetView sheet = fpSpread1.ActiveSheet;
             OutboundCertificateInfo sq = lst_sqbxx[0];

@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         public void ExternalRegistrationIsRefusedWithoutItsFilerThenFiledAndItsReceiptShowsTheGoods()
         {
             UiRun ui = new UiRun();
-            string receiptGoods = null, notice = null;
+            string receiptGoods = null, notice = null, receiptTitle = null;
             ui.OnOtherForm = f =>
             {
                 if (f is StartupDialog2)
@@ -63,6 +63,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                     {
                         receiptGoods = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[11, 0].Text;
                         notice = ModuleShell.Field<FpSpread>(f, "fpSpread2").ActiveSheet.Cells[4, 0].Text;
+                        receiptTitle = ModuleShell.Field<FpSpread>(f, "fpSpread1").ActiveSheet.Cells[0, 0].Text;
                         f.Close();
                     }));
             };
@@ -80,7 +81,8 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             });
             Assert.Contains(ui.Messages, m => m.Contains("办税人姓名不能为空"));
             Assert.Equal("办公设备销售", receiptGoods);
-            Assert.Contains("《外部涉税人员信息登记》申请，系统已受理成功", notice);
+            Assert.Contains("《外埠纳税人经营地报验登记》申请，系统已受理成功", notice);
+            Assert.Equal("外埠纳税人经营地报验登记", receiptTitle);
         }
 
         [Fact]
