@@ -162,7 +162,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.Equal(new[] { "91230100000000003X", "涉税办理测试企业" }, texts);
             Assert.Contains(ui.Messages, m => m.Contains("纳税人为国地共管户，获取地税登记序号失败"));
             Assert.False(check);
-            Assert.True(save);
+            Assert.False(save); // 保存 waits for 即办检查
         }
     }
 }
