@@ -204,10 +204,21 @@ namespace Pelbevio.eTax.TaxService.Forms
             new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.委托代征申报 }.ShowDialog();
         }
 
+        /// <summary>
+        /// 保存：检查并保存当前表（与网上申报的委托代征窗体同）；报告表由提取从已存的明细报告表填写
+        /// </summary>
         private void tsbSave_Click(object sender, EventArgs e)
         {
             fpSpread1.StopCellEditing();
-            Save_SB_All();
+            SheetView sv = fpSpread1.ActiveSheet;
+            if (!Check_Data(sv))
+                return;
+            if ((int)sv.Tag == 1501)
+                SaveTS_WTDZSK_BGB(sv);
+            if ((int)sv.Tag == 1502)
+                SaveTS_WTDZSK_MXBGB(sv);
+            MessageEx.ShowOkMsg("保存成功！");
+            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)sv.Tag, false);
         }
 
         /// <summary>

@@ -142,28 +142,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         mntbtnbm.SYBH = listModel_Mxbgb_old[y].SYBH;//摩托车使用标志（1燃油、2电动）
                         mntbtnbm.SYZL = listModel_Mxbgb_old[y].SYZL;
                         //整理后得到的文件控制类List1中，通过验证的数据
+                        // the raw rows of the kept record's group: the key the loop above merged them by
                         resultlist = zjmx_sblist.FindAll(delegate(TS_WTDZSK_MXBGB p)//zjmx_sblist 提取后生成的报文
                         {
-                            return p.BXH == listModel_Mxbgb_old[y].BXH
-                                            && p.LC == listModel_Mxbgb_old[y].LC
-                                            && p.BDZNSRSBH == listModel_Mxbgb_old[y].BDZNSRSBH
-                                            && p.BDZNSRMC == listModel_Mxbgb_old[y].BDZNSRMC
-                                            && p.BDZCBMC == listModel_Mxbgb_old[y].BDZCBMC
-                                            && p.BDZCBSBH == listModel_Mxbgb_old[y].BDZCBSBH
-                                             && p.Flag1 == listModel_Mxbgb_old[y].Flag1
-                                            && p.Flag2 == listModel_Mxbgb_old[y].Flag2
-                                            && p.Flag3 == listModel_Mxbgb_old[y].Flag3
-                                            && p.SSHY == listModel_Mxbgb_old[y].SSHY
-                                            && p.ZSXM == listModel_Mxbgb_old[y].ZSXM
-                                            && p.ZSPM == listModel_Mxbgb_old[y].ZSPM
-                                            && p.ZSZM == listModel_Mxbgb_old[y].ZSZM
+                            return p.ZSXM == listModel_Mxbgb_old[y].ZSXM
                                             && p.SKSSQQ == listModel_Mxbgb_old[y].SKSSQQ
                                             && p.SKSSQZ == listModel_Mxbgb_old[y].SKSSQZ
                                              && p.SL == listModel_Mxbgb_old[y].SL
-                                            && p.JMXZDM == listModel_Mxbgb_old[y].JMXZDM
-                                            && p.JMSXMC == listModel_Mxbgb_old[y].JMSXMC
-                                             && p.SYBZ == listModel_Mxbgb_old[y].SYBZ//国二报内容
-                                            && p.SYZL == listModel_Mxbgb_old[y].SYZL;//国二报内容
+                                            && p.SSHY == listModel_Mxbgb_old[y].SSHY;
                         });
 
                         foreach (TS_WTDZSK_MXBGB resultmxbgb in resultlist)

@@ -121,7 +121,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             sv.Cells[3, 12].Text = tsdzsklist[i].DZRSKSSQZ.ToString();
                         }
-                        if (tsdzsklist[i].SSHY.ToString() != "")
+                        // a line saved without 所属行业 loads it as null (the DAL reads empty texts so)
+                        if ((tsdzsklist[i].SSHY ?? "") != "")
                         {
                             // Stored choices hold the display text before the first '|'. Only that
                             // part is written to the cell, to match the combo items.

@@ -116,7 +116,8 @@ namespace TaxBureau
             return sb.Append("</zrrxxgrid></taxML>").ToString();
         }
 
-        /// <summary>自然人登记: registers the person named (identity number and name) and gives the registration number</summary>
+        /// <summary>自然人登记: registers the person named (identity number and name) and gives the registration number with the
+        /// person's identity (a 居民身份证, as the other 自然人 answers give it)</summary>
         [Service("SJJZ.DJ.BCZRRGJXXJJDJFW.Commom")]
         private string Zrrdj(Call call)
         {
@@ -128,7 +129,7 @@ namespace TaxBureau
             }
             XmlElement known = AllSubmissions("zrr").FirstOrDefault(s => Attr(s, "Sfzjhm") == zjhm);
             string djxh = known != null ? Attr(known, "Djxh") : "3" + call.Lsh;
-            string answer = "<taxML><zrrxxResList><djxh>" + djxh + "</djxh></zrrxxResList></taxML>";
+            string answer = "<taxML><zrrxxResList><djxh>" + djxh + "</djxh><sfzjlx_dm>201</sfzjlx_dm><sfzjhm>" + zjhm + "</sfzjhm></zrrxxResList></taxML>";
             if (known == null)
                 Store("zrr", call.Nsrsbh, call.ServiceId, call.Content, answer, call.Lsh, new Dictionary<string, string> { { "Sfzjhm", zjhm }, { "Xm", xm }, { "Djxh", djxh } });
             return answer;

@@ -263,6 +263,53 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
+        public void EntrustedCollectionReopensWhateverItLeftEmptyAndExtractsEveryDetailLine()
+        {
+            string[] shown = new string[3];
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 3; pass++)
+                    using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                        SheetView report = Sheet(form, 1501);
+                        if (pass == 0)
+                        {
+                            // a 报告表 line saved with its periods only (所属行业 left empty)
+                            Lines(report, 5, new[] { new[] { null, null, null, "2026-11-01", "2026-11-30" } });
+                            Call(form, "tsbSave_Click");
+                        }
+                        else if (pass == 1)
+                        {
+                            // the 明细 is filled and saved on its own, two lines of one item and rate; 提取 then fills the 报告表
+                            form.bIsClickSheet = true;
+                            spread.ActiveSheet = Sheet(form, 1502);
+                            Call(form, "tsbAddLine_Click");
+                            Lines(spread.ActiveSheet, 4, new[]
+                            {
+                                new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "教育费附加", "增值税教育费附加", "", "2026-11-01", "2026-11-30", "23333.33", "0.03" },
+                                new[] { "230102198001010022", "王五", "", "", "", "", "", "白酒制造", "教育费附加", "增值税教育费附加", "", "2026-11-01", "2026-11-30", "10000", "0.03" }
+                            });
+                            Call(form, "tsbSave_Click");
+                            form.bIsClickSheet = true;
+                            spread.ActiveSheet = report;
+                            Call(form, "tsbExtract_Click");
+                            Call(form, "tsbSave_Click");
+                        }
+                        shown[pass] = report.Cells[5, 5].Text + " " + report.Cells[5, 11].Text + " " + report.Cells[5, 13].Text + ", " + report.Cells[6, 0].Text + " " + report.Cells[6, 11].Text;
+                        form.Close();
+                    }
+            });
+            Assert.DoesNotContain(ui.Messages, m => m.StartsWith("frmWarnMsg"));
+            // one 报告表 line for the item and rate sums both 明细 lines (代征户数 2), after 提取 and after reopening: the
+            // 本期应代征税额 the declaration sends as ydzse
+            Assert.Equal(new[] { "33333.33 1000.00 2.00, 合计 1000.00", "33333.33 1000.00 2.00, 合计 1000.00" }, shown.Skip(1));
+        }
+
+        [Fact]
         public void ReturnsComputeTheirPrintedFormulas()
         {
             Due("10114", "101140101", "06");

@@ -269,7 +269,6 @@ namespace Pelbevio.eTax.Tests.TaxService
                     MethodInfo cellClick = form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic);
                     cellClick.Invoke(form, new[] { spread, click });
                     name = s.Cells[4, 1].Text;
-                    cellClick.Invoke(form, new[] { spread, click });
                     shown = string.Join(" | ", Enumerable.Range(4, 3).Select(c => s.Cells[3, c].Text + " " + s.Cells[4, c].Text));
                     form.Close();
                 }
