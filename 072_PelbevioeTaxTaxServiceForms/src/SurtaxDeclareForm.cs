@@ -500,7 +500,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sv.Cells[i + 13, 8].Text = list[i].hj.ToString();
                         sv.Cells[i + 13, 11].Text = (list[i].sl * 100).ToString();
                         sv.Cells[i + 13, 14].Text = list[i].bqynse.ToString();
-                        sv.Cells[i + 13, 15].Text = list[i].jmxzdm.ToString();
+                        sv.Cells[i + 13, 15].Text = list[i].jmxzdm ?? "";
                         sv.Cells[i + 13, 18].Text = list[i].bqjmse.ToString();
                         sv.Cells[i + 13, 20].Text = list[i].jze.ToString();
                         sv.Cells[i + 13, 21].Text = list[i].bqyjse.ToString();

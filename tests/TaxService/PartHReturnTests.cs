@@ -122,6 +122,37 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { 700m, 300m }, new Pelbevio.eTax.TaxService.BLL.TS_CJS_20901001().GetModelList("bxh=" + bxh).OrderBy(r => r.lc).Select(r => r.bqynse).Where(v => v != 0));
         }
 
+        [Fact]
+        public void SurtaxSavedWithoutReliefCodeReopensWithEveryLine()
+        {
+            Registration("10109", "101090101", 0.07m);
+            Registration("30203", "302030100", 0.03m);
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmTS_CJS form = new frmTS_CJS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView sheet = Sheet(form, 20901001);
+                        if (pass == 0)
+                        {
+                            sheet.Cells[3, 17].Text = "单位";
+                            sheet.Cells[13, 2].Text = "10000";
+                            sheet.Cells[14, 2].Text = "10000";
+                            Click(form, "tsbSave_Click");
+                        }
+                        shown = sheet.Cells[13, 0].Text + " " + sheet.Cells[13, 14].Text + ", " + sheet.Cells[14, 0].Text + " " + sheet.Cells[14, 14].Text;
+                        form.Close();
+                    }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            // both lines come back, their 减免性质代码 left empty (the DAL reads it back as null)
+            Assert.Equal("城维税(市区增值税附征) 700.00, 教育费附加(增值税) 300.00", shown);
+        }
+
         /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
         private static UiRun Declaring()
         {
