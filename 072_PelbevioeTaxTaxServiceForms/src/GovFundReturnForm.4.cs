@@ -54,7 +54,7 @@ public partial class GovFundReturnForm : Form
             JZPath = "",                                    //   校验版本号 程序自动生成
             SBRQ = DateTime.Now,                            //   申报日期
             QSSQ = TS_SB_Date.MonthDate,                    //   起始日期
-            ZZSQ = TS_SB_Date.MonthDate,                    //   终止日期
+            ZZSQ = TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1), //   终止日期
             MSXSE = 0,                                      //   免税销售额
             CKMSXSE = 0,                                    //   出口免税销售额
             CKMDTXSE = 0,                                   //   出口免抵退销售额

@@ -65,7 +65,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Xmdm = "";
             // The fields shared by every kind of declaration are filled here. Each SZ branch below
             // then sets SZLB and PZZL_DM, which start as 0 and "". SBRQ takes the actual clock
-            // time, while the other date fields take TS_SB_Date.MonthDate.
+            // time and ZZSQ the last day of the month, while the other date fields take
+            // TS_SB_Date.MonthDate.
             DeclarationInfo ts_sb_sbxx = new DeclarationInfo()
             {
                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH,//企业社会统一信用代码
@@ -79,7 +80,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 JZPath = "",
                 SBRQ = DateTime.Now,
                 QSSQ = TS_SB_Date.MonthDate,
-                ZZSQ = TS_SB_Date.MonthDate,
+                ZZSQ = TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1),
 
                 MSXSE = (decimal)0.00,
                 CKMSXSE = (decimal)0.00,

@@ -100,13 +100,14 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
-        public void StampDutyTotalsStaysLockedOnceDeclaredAndIsNotDeclaredTwice()
+        public void StampDutyTotalsStaysLockedOnceDeclaredShowsItsPeriodInTheFeedbackAndIsNotDeclaredTwice()
         {
             DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
             DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, RDYXQQ, RDYXQZ, SLHDWSE, RDPZUUID) VALUES ('"
                 + Djxh + "', '10111', '101110101', '06', '0', 'Y', '2018-03-01', '9999-12-31', 0.0003, '101110101')");
             string sqq = month.ToString("yyyyMMdd"), sqz = month.AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
             Func<frmTS_YHS, SheetView> sheet = f => f.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 21101001);
+            string period = null;
             UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke((Action)(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Click(f, "tsbDeclare_Click"); })); } };
             ui.Run(() =>
             {
@@ -122,6 +123,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Click(form, "tsbSave_Click");
                     Click(form, "tsbDeclare_Click");
                     form.Close();
+                }
+                // the 申报反馈 of the declaration, its feedback not yet downloaded, shows the period's first and last day
+                using (frmTS_SB_Feedback feedback = new frmTS_SB_Feedback { QJLSH = BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10111").Single().QJLSH })
+                {
+                    feedback.Show();
+                    SheetView f = feedback.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    period = f.Cells[2, 1].Text + " " + f.Cells[2, 3].Text;
+                    feedback.Close();
                 }
                 // 申报查询 takes the bureau's feedback and lists the declaration under its tax
                 using (frmTS_SB_Result result = new frmTS_SB_Result())
@@ -147,6 +156,7 @@ namespace Pelbevio.eTax.Tests.TaxService
 
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功！"));
             Assert.Contains(again.Messages, m => m.StartsWith("frmWarnMsg: 申报失败！") && m.Contains("不能重复申报"));
+            Assert.Equal(month.ToString("yyyy年MM月dd日") + " " + month.AddMonths(1).AddDays(-1).ToString("yyyy年MM月dd日"), period);
             Assert.Single(BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10111"));
         }
 
