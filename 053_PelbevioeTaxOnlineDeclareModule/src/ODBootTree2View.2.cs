@@ -807,8 +807,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             }
 
             // The local returns of the filing list 提取 saved for this month that UpdateStategd opens (LocalQcYzpzzlDm) have
-            // their buttons too, not only once declared. The file is FxXmlFileName.Sbqc of the current company (FxParm.SH, which
-            // that name takes, is set only once 提取 has run since the start). A return of the list that is declared already (same
+            // their buttons too, not only once declared. The file is FxXmlFileName.Sbqc of the current company. A return of the list that is declared already (same
             // form code and period) is listed once, as the local declarations give it.
             List<FxSbqcxx> declared = new dishuiQC().ZHCS_LoadQC_DS(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
             string sbqcFile = Path.Combine(Application.StartupPath, "FxTmp", string.Format("Sbqc-{0}-{1}.xml", PublicInfo.Sys_Comp.NSRSBH, OD_SB_Date.MonthString));

@@ -59,6 +59,11 @@ namespace Pelbevio.eTax.OnlineDeclareModule
                 lblGp8.Image = Pelbevio.eTax.OnlineDeclareModule.Properties.Resources.Gp9Free71;
             }
 
+            // The files 提取 saved (FxXmlFileName: Sfrd, Sbqc, …) are named by FxParm.SH: it is the current company's from
+            // the start, as 提取 sets it, not only once 提取 has run in this session.
+            FxParm.SH = PublicInfo.Sys_Comp.NSRSBH;
+            FxParm.DJXH = PublicInfo.Sys_Comp.FxDjxh;
+
             // 60000 ms is one minute between ticks.
             timer1.Interval = 60000;
 
