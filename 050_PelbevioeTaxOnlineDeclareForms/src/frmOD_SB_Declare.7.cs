@@ -188,6 +188,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 lblSQ.Text = OD_SB_Date.SDS_KJ;
             }
+            // 清算 is declared for the 清算期间 its sheet holds (jmqyqsSSSQ, start*end as yyyy-MM-dd), not for the month
+            if (cmbShuizhong.Text.ToString() == "中华人民共和国企业清算所得税" && !string.IsNullOrEmpty(jmqyqsSSSQ))
+            {
+                DateTime[] qj = Array.ConvertAll(jmqyqsSSSQ.Split('*'), d => DateTime.ParseExact(d, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture));
+                lblSQ.Text = String.Format("税款所属期： {0}年{1}月{2}日 至 {3}年{4}月{5}日", qj[0].Year, qj[0].Month, qj[0].Day, qj[1].Year, qj[1].Month, qj[1].Day);
+            }
 
             // The steps run in order: basic filing data for the chosen type, then its reports,
             // then the tabs rebuilt from those reports, then LoadRA. Each step relies on what the

@@ -45,7 +45,8 @@ namespace TaxBureau
             { "Cztdsys", new[] { "BDA0610790", "10112" } }, { "Tdsys", new[] { "BDA0610790", "10112" } }, { "Tdzzs", new[] { "BDA0610683", "10113" } },
             { "Tdzzs1", new[] { "BDA0610683", "10113" } }, { "Yhs", new[] { "BDA0610794", "10111" } },
             { "Ccs", new[] { "BDA0610750", "10114" } }, { "CcsDkdj", new[] { "BDA0610133", "10114" } }, { "Yys", new[] { "BDA0610088", "10120" } },
-            { "Gdzys", new[] { "BDA0610007", "10118" } }, { "Qs", new[] { "BDA0610108", "10119" } }
+            { "Gdzys", new[] { "BDA0610007", "10118" } }, { "Qs", new[] { "BDA0610108", "10119" } },
+            { "JmqsQysdsSbbc", new[] { "", "10104" } }
         };
 
         [Service("SJJZ.SB.sbSubmit*")]
@@ -258,7 +259,8 @@ namespace TaxBureau
         /// the feedback screens compare it); the bank and
         /// account are those it was paid from, else those of the agreement it is to be paid from; pzzldm is 180 for a VAT
         /// return (the code frmTS_SB_Result names 增值税), 3 for a 消费税 one (a code no report row carries, which it takes
-        /// as the category, 3 being the one it names 消费税), else the form code, by which it finds the 税种 in TS_BB_BXX.PZZLDM
+        /// as the category, 3 being the one it names 消费税), 2 for an income-tax one without a form code (清算, named 所得税 so),
+        /// else the form code, by which it finds the 税种 in TS_BB_BXX.PZZLDM
         /// </summary>
         [Servlet("/wssb/servlet_fktb")]
         private string Feedback(Req req)
@@ -279,7 +281,7 @@ namespace TaxBureau
                 string ssqz = Attr(s, "Sssqz") == string.Empty ? time.Substring(0, 10) : Attr(s, "Sssqz");
                 sb.AppendFormat("<row><qjlsh>{0}</qjlsh><zsxmdm>{1}</zsxmdm><pzzldm>{2}</pzzldm><sbfs>32</sbfs><kkje>{3}</kkje><kkbz>{4}</kkbz><fkyy>{5}</fkyy><qzsb>N</qzsb><ynse>{6}</ynse><sbbz>{7}</sbbz>"
                     + "<yhmc>{8}</yhmc><kkzh>{9}</kkzh><fkzt>Y</fkzt><fksj>{10}</fksj><csbz>N</csbz><jmzt>N</jmzt><pbbd_bz>N</pbbd_bz><pbbd>null</pbbd><ssqq>{11}</ssqq><ssqz>{12}</ssqz><sbrq>{10}</sbrq><sbzt>{13}</sbzt><ywlx>{14}</ywlx></row>",
-                    SecurityElement.Escape(id), ItemOf(s), ItemOf(s) == "10101" ? "180" : ItemOf(s) == "10102" ? "3" : FormOf(s), paid ? Attr(s, "Ybtse") : "0", paid ? "1" : "0", voided ? "已作废" : "null",
+                    SecurityElement.Escape(id), ItemOf(s), ItemOf(s) == "10101" ? "180" : ItemOf(s) == "10102" ? "3" : ItemOf(s) == "10104" && FormOf(s) == string.Empty ? "2" : FormOf(s), paid ? Attr(s, "Ybtse") : "0", paid ? "1" : "0", voided ? "已作废" : "null",
                     Attr(s, "Ybtse") == string.Empty ? "0" : Attr(s, "Ybtse"), voided ? "0" : "1", SecurityElement.Escape(paid ? Attr(s, "Yhmc") : agreement[4]), SecurityElement.Escape(paid ? Attr(s, "Kkzh") : agreement[3]),
                     time, ssqq, ssqz, voided ? "已作废" : "申报成功", SecurityElement.Escape(Attr(s, "ServiceId")));
             }
