@@ -9,6 +9,7 @@ using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.OnlineVerify;
 using Xunit;
 
 namespace Pelbevio.eTax.Tests.ODExcise
@@ -41,6 +42,42 @@ namespace Pelbevio.eTax.Tests.ODExcise
         private static void Invoke(object owner, string method)
         {
             owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// 提取 ran in an earlier session: after a restart (nothing of it left in memory) the 国税申报 tree opens the return,
+        /// whose goods lines of the registered items take typing (the 代收代缴 lines read the same registrations).
+        /// </summary>
+        [Fact]
+        public void AfterARestartTheRegisteredItemsLinesTakeTyping()
+        {
+            using (frmODFxExtract extract = new frmODFxExtract())
+                typeof(frmODFxExtract).GetMethod("LoadSfrd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(extract, null);
+            Pelbevio.eTax.BootModule.FxParm.SH = string.Empty;
+            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(PublicInfo.Sys_Comp);
+            // the month's extraction log, so 国税申报 does not start 提取 again
+            Pelbevio.eTax.TaxService.ClassLib.ExtractLog.WriteLog();
+            bool[] locked = null;
+            try
+            {
+                ModuleShell.Run(new UiRun(), shell =>
+                {
+                    Control tree = shell.ClickToolbar("国税申报");
+                    ((IViewState)tree).UpdateStategd("BDA0610744", "1", "10102");
+                    Application.DoEvents();
+                    frmOD_Xfs_Jjjj form = Application.OpenForms.OfType<frmOD_Xfs_Jjjj>().Single();
+                    FpSpread spread = (FpSpread)typeof(frmOD_Xfs_Jjjj).GetField("fpSpread1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    SheetView sv = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 250);
+                    // 粮食白酒's 销售数量 and 销售额, 啤酒's 销售数量
+                    locked = new[] { sv.Cells[6, 3].Locked, sv.Cells[6, 4].Locked, sv.Cells[8, 3].Locked };
+                    form.Close();
+                });
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Application.StartupPath, "TaxService", "Extract", "ExtractLog_" + PublicInfo.Sys_Comp.NSRSBH + "_" + Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.MonthString + ".xml"));
+            }
+            Assert.Equal(new[] { false, false, false }, locked);
         }
 
         [Fact]

@@ -140,6 +140,48 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void AnnualReturnAAndTheLiquidationSheetsComputeTheFormulasTheyPrint()
+        {
+            string[] annual = null, liquidation = null;
+            new UiRun().Run(() =>
+            {
+                using (frmOD_SD_A_N form = new frmOD_SD_A_N())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // A100000 line n at row n + 2: 1 and 2 (13 利润总额 40000), 15 and 16 the adjustments, 21 the loss made good, 24 the rate
+                    SheetView sv = Sheet(form, 40100000);
+                    foreach (var typed in new[] { Tuple.Create(3, "100000"), Tuple.Create(4, "60000"), Tuple.Create(17, "5000"), Tuple.Create(18, "1000"), Tuple.Create(23, "4000"), Tuple.Create(26, "0.25") })
+                        sv.Cells[typed.Item1, 3].Text = typed.Item2;
+                    annual = new[] { sv.Cells[21, 3].Text, sv.Cells[25, 3].Text, sv.Cells[27, 3].Text };
+                    form.Close();
+                }
+                using (frmOD_JMQYQSSDS form = new frmOD_JMQYQSSDS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // 主表 line 1 (row 5); line 13 (11×12) at row 17 with the rate line 12 names
+                    SheetView zb = Sheet(form, 6001);
+                    zb.Cells[5, 5].Text = "5000";
+                    string tax = zb.Cells[17, 5].Text;
+                    // 资产处置损益明细表 line n at row n + 4: 存货 (9) and 固定资产 (17) with 账面价值, 计税基础, 可变现价值
+                    SheetView sv = Sheet(form, 6002);
+                    sv.Cells[13, 3].Text = "2000";
+                    sv.Cells[13, 4].Text = "1500";
+                    sv.Cells[21, 2].Text = "8000";
+                    sv.Cells[21, 3].Text = "7000";
+                    sv.Cells[21, 4].Text = "10000";
+                    liquidation = new[] { tax, sv.Cells[21, 5].Text, sv.Cells[36, 3].Text, sv.Cells[36, 5].Text };
+                    form.Close();
+                }
+            }, 120000);
+            // 19 = 13-14+15-16-17+18, 23 = 19-20-21-22, 25 = 23×24
+            Assert.Equal(new[] { "44000.00", "40000.00", "10000.00" }, annual);
+            // 13 = 11×25%; 4 = 3-2; 合计 of 计税基础 and of 资产处置损益
+            Assert.Equal(new[] { "1250.00", "3000.00", "9000.00", "2500.00" }, liquidation);
+        }
+
+        [Fact]
         public void FilingListOfAnAnnualFilingMonthCarriesTheAnnualReturnOfTheTaxpayersKindAndLeavesThePrepaymentMonthly()
         {
             // February of next year is asked (declared in March): the annual return of this year is due with the month's prepayment.

@@ -214,6 +214,68 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void LiquidationIsDeclaredForItsOwnPeriodAndListedAsIncomeTax()
+        {
+            DateTime q = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), z = q.AddMonths(1).AddDays(-1);
+            PublicInfo.Sys_Comp.HYDM = "1512";   // an industry the declare window knows
+            UiRun ui = new UiRun();
+            SaveAndReopen(ui, () => new frmOD_JMQYQSSDS(),
+                6001, new object[] { 1, 3, q.ToString("yyyy-MM-dd"), 1, 5, z.ToString("yyyy-MM-dd"), 2, 5, z.ToString("yyyy-MM-dd"), 5, 5, "5000" },
+                6002, new object[] { 5, 2, "100" },
+                6003, new object[] { 5, 2, "50" },
+                6004, new object[] { 20, 0, "股东甲", 20, 2, "1000" });
+            string label = null;
+            ui.OnOtherForm = f =>
+            {
+                frmOD_SB_Declare declare = f as frmOD_SB_Declare;
+                if (declare == null) return;
+                // handed on again at the next tick until its Shown has chosen the 税种 and set the label
+                label = declare.Controls.Find("lblSQ", true).Single().Text;
+                if (label == string.Empty) throw new InvalidOperationException("the declare window is loading");
+                declare.BeginInvoke(new Action(() => { declare.tsbDeclare_Click(null, EventArgs.Empty); declare.Close(); }));
+            };
+            ui.Run(() =>
+            {
+                Form form = new frmOD_JMQYQSSDS();
+                form.Show();
+                Application.DoEvents();
+                Invoke(form, "tsbDeclare_Click");
+                form.Close();
+            }, 120000);
+            // the declare window names the 清算期间 the sheet holds, not the month
+            Assert.Equal(string.Format("税款所属期： {0}年{1}月1日 至 {0}年{1}月{2}日", q.Year, q.Month, z.Day), label);
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
+
+            // 申报结果查询 downloads the feedback and names the declaration's 税种.
+            string named = null, picCode = Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode;
+            Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode = "1";
+            try
+            {
+                new UiRun().Run(() =>
+                {
+                    using (frmOD_SB_Result form = new frmOD_SB_Result())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Assert.True(form.UpdateFKXXALL());
+                        var rows = (List<Pelbevio.eTax.TaxService.Model.DeclarationInfo>)typeof(Pelbevio.eTax.TaxService.Forms.frmTS_SB_Result).GetMethod("QuerySBJG", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(form, new object[] { "全部", DateTime.Now.Year.ToString(), DateTime.Now.Month.ToString(), "全部", "全部" });
+                        DataGridView grid = (DataGridView)form.Controls.Find("dgvBXX", true).Single();
+                        grid.DataSource = rows;
+                        Application.DoEvents();
+                        named = Convert.ToString(grid.Rows.Cast<DataGridViewRow>().Single(r => ((Pelbevio.eTax.TaxService.Model.DeclarationInfo)r.DataBoundItem).ZSXM_DM == "10104"
+                            && ((Pelbevio.eTax.TaxService.Model.DeclarationInfo)r.DataBoundItem).QSSQ == q).Cells["SZ"].Value);
+                    }
+                });
+            }
+            finally
+            {
+                Pelbevio.eTax.TaxService.ClassLib.SafeVerify.PicCode = picCode;
+            }
+            Assert.Equal("所得税", named);
+        }
+
+        [Fact]
         public void SavingsInterestReturnChecksSavesAndPacks()
         {
             Assert.Contains("第8栏定期类应>=第9栏其中：一年期整存整取类", string.Join(" ", SaveMessages(() => new frmOD_CXCKLXSD(), 181, 2, 1, "0.2", 7, 1, "100", 8, 1, "300")));
