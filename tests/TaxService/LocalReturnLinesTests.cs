@@ -326,7 +326,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
-        public void ResourceTaxRawOreScheduleListsTheRegisteredItemAndExtractionTakesItsRate()
+        public void ResourceTaxRawOreScheduleListsTheRegisteredItemExtractionTakesItsRateAndTheLinesAreDeclared()
         {
             // as the extraction stores the registration: no 征收子目 (''), its rate in SLHDWSE
             DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSZM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10107', '101071101', '', '06', '0', 'Y', 0.06, '2018-01-01', '9999-12-31')");
@@ -337,7 +337,8 @@ namespace Pelbevio.eTax.Tests.TaxService
             {
                 listed = string.Join(",", f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text));
                 f.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
-            })); } };
+            }));
+                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
             ui.Run(() =>
             {
                 using (frmTS_ZYS form = new frmTS_ZYS())
@@ -356,11 +357,20 @@ namespace Pelbevio.eTax.Tests.TaxService
                     spread.ActiveSheet = Sheet(form, 20703001);
                     Call(form, "tsbExtract_Click");
                     rate = Sheet(form, 20703001).Cells[8, 0].Value + " " + Sheet(form, 20703001).Cells[8, 6].Text;
+                    // the line's tax typed, saved and declared
+                    Lines(Sheet(form, 20703001), 8, new[] { new[] { null, null, null, null, null, null, null, "6000", "0", "0", "0", "6000" } });
+                    Call(form, "tsbSave_Click");
+                    Call(form, "tsbDeclare_Click");
                     form.Close();
                 }
             });
             Assert.Equal("101071101", listed);
             Assert.Equal("101071101 0.06", rate);
+            // the schedule's and the main sheet's line, with its 计税销售量, and no 合计 row
+            string request = LastSubmission().SelectSingleNode("Request").InnerText;
+            Assert.Contains("<xsl>1000</xsl>", request);
+            Assert.DoesNotContain("合计", request);
+            Assert.Equal(6000m, BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10107").Single().YBTSE);
         }
 
         [Fact]
