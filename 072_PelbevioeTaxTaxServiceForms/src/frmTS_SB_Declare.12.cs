@@ -121,12 +121,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 bxxLst.Add(new TS_BB_BXX { BDH = 21801001, BMC = "TS_GDZYS_21801002" });
             System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
             // the forms of 文化事业建设费, 通用申报/残保金, 营业税 and 资源税 store their 合计/总计 rows with the lines (文化事业建设费 its
-            // 合计 last, with no 征收品目): a declaration carries the lines only
+            // 合计 last, with no 征收品目; 营业税 each band's empty line, with no 税目): a declaration carries the lines only
             foreach (System.Data.DataTable t in ds == null ? new System.Data.DataTable[0] : ds.Tables.Cast<System.Data.DataTable>().ToArray())
             {
                 if (!TotalsStored.Any(p => t.TableName.StartsWith(p))) continue;
                 foreach (System.Data.DataRow r in t.Rows.Cast<System.Data.DataRow>().Where(r => r.ItemArray.Any(v => v is string && ("合计" == ((string)v).Trim() || "总计" == ((string)v).Trim()))
-                    || (t.TableName == "TS_WHSYJSF_22601001" && string.IsNullOrEmpty(r["zspm"] as string))).ToList())
+                    || (t.TableName == "TS_WHSYJSF_22601001" && string.IsNullOrEmpty(r["zspm"] as string)) || (t.TableName == "TS_YYS_20301006" && string.IsNullOrEmpty(r["xm"] as string))).ToList())
                     t.Rows.Remove(r);
             }
             XmlDocument doc = new XmlDocument();

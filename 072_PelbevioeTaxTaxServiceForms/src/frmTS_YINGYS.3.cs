@@ -144,8 +144,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // sheet.
                     sv.Cells[1, 1].Text = mainMap[0].nsrsbh;
                     sv.Cells[2, 1].Text = mainMap[0].nsrmc;
-                    // The period start and end are joined with no separator between them.
-                    sv.Cells[3, 0].Text = mainMap[0].sqq + mainMap[0].sqz;
                     // tbrq is read as yyyyMMdd: characters 0 to 3 are the year, 4 and 5 the month,
                     // 6 and 7 the day. A value shorter than 8 characters throws
                     // ArgumentOutOfRangeException.

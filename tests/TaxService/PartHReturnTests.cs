@@ -27,9 +27,11 @@ namespace Pelbevio.eTax.Tests.TaxService
         private const string Djxh = "10112301000000000001";
         private readonly StartingDbCopy db = new StartingDbCopy();
         private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private readonly string store;
 
-        public PartHReturnTests()
+        public PartHReturnTests(TaxBureauServer bureau)
         {
+            store = System.IO.Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml");
             PublicInfo.Sys_Comp = new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
@@ -132,7 +134,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         public void BusinessTaxLinesAreSavedUnderTheRegistrationShownAgainAndDeclared()
         {
             UiRun ui = Declaring();
-            string shown = null;
+            string shown = null, total = null;
             ui.Run(() =>
             {
                 for (int pass = 0; pass < 2; pass++)
@@ -143,20 +145,34 @@ namespace Pelbevio.eTax.Tests.TaxService
                         SheetView sheet = Sheet(form, 20301006);
                         if (pass == 0)
                         {
+                            // a line typed, one added with 增加行 and typed (公式校验 on, as the form opens): 合计 follows each change
                             sheet.Cells[8, 0].Text = "服务业";
                             for (int c = 1; c <= 15; c++) sheet.Cells[8, c].Text = c == 1 ? "1000" : "0";
+                            sheet.SetActiveCell(8, 1);
+                            Click(form, "tsbAddLine_Click");
+                            sheet.Cells[9, 0].Text = "建筑业";
+                            for (int c = 1; c <= 15; c++) sheet.Cells[9, c].Text = c == 1 ? "500" : "0";
+                            FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                            form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { spread, null });
+                            total = sheet.Cells[10, 0].Text + " " + sheet.Cells[10, 1].Text + " " + sheet.Cells[8, 1].Locked;
                             Click(form, "tsbSave_Click");
                         }
                         else
                         {
-                            shown = sheet.Cells[8, 1].Text;
+                            shown = sheet.Cells[8, 1].Text + " " + sheet.Cells[9, 1].Text + " " + sheet.Cells[3, 0].Text;
                             Click(form, "tsbDeclare_Click");
                         }
                         form.Close();
                     }
             });
-            Assert.Equal("1000.00", shown);
+            Assert.Equal("合计 1500.00 False", total);
+            Assert.Equal("1000.00 500.00 " + TS_SB_Date.MonthSpanString, shown);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            // the typed lines only: not the second band's empty line, nor 合计/总计
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(store);
+            System.Xml.XmlDocument request = new System.Xml.XmlDocument { InnerXml = doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Last().SelectSingleNode("Request").InnerText };
+            Assert.Equal(new[] { "服务业", "建筑业" }, request.SelectNodes("//TS_YYS_20301006/xm").Cast<System.Xml.XmlNode>().Select(n => n.InnerText));
         }
 
         [Fact]
