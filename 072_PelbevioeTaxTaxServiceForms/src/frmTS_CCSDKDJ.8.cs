@@ -763,7 +763,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         ptysmj = Convert.ToDecimal(0),
                         fptysmj = Convert.ToDecimal(0),
                         qtysmj = Convert.ToDecimal(0),
-                        sbclsl = Convert.ToInt32(0),
+                        sbclsl = Convert.ToInt32(TS_DataConvert.GetDecimalFromCellText(sheet.Cells[sheet.RowCount - 4, 10].Text)), // 代收代缴车辆总数, shown again by LoadCCS21402001
                         sbcbsl = Convert.ToInt32(0),
                         sgsl = Convert.ToDecimal(0),
                         sgjk = Convert.ToDecimal(0),
@@ -800,6 +800,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // shows the filing year from TS_SB_Date.YearString.
                 new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("信息采集-车船税代收代缴报告表-保存数据");
                 FpSOperater.DisplayBBZT(fpSpread1, BBZT);
+                // as LoadCCS21402001 does: 申报 once the saved lines went through 检测 with no error line (dm 01)
+                tsbDeclare.Enabled = lstModel.Any(m => m.dm == "00") && !lstModel.Any(m => m.dm == "01");
             }
         }
 

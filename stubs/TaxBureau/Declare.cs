@@ -645,11 +645,11 @@ namespace TaxBureau
 
         /// <summary>
         /// the amount due a declaration names: the sum of the first of these elements it holds, leaving out
-        /// total rows (a sibling reading 合计) and cumulative columns (a parent named lj…)
+        /// total rows (a sibling reading 合计) and cumulative columns (a parent named lj…); hj is a line's 合计 (车船税代收代缴)
         /// </summary>
         private static decimal DeclaredAmount(XmlDocument doc)
         {
-            foreach (string name in new[] { "ybtse", "bqybtse", "ybtsehj", "bqybtsfe", "bqybse", "ybse", "ybtsfe", "bnybse", "ynse" })
+            foreach (string name in new[] { "ybtse", "bqybtse", "ybtsehj", "bqybtsfe", "bqybse", "ybse", "ybtsfe", "bnybse", "ynse", "hj" })
             {
                 List<XmlNode> nodes = doc.SelectNodes("//*[translate(local-name(),'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='" + name + "']").Cast<XmlNode>()
                     .Where(n => !n.HasChildNodes || n.FirstChild is XmlText).ToList();

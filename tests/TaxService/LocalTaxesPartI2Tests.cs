@@ -198,6 +198,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             PublicInfo.Sys_Comp.OD_SB_JBR = "王五";
             PublicInfo.Sys_Comp.YYDZ = "哈尔滨市道里区示例路1号";
             UiRun ui = new UiRun();
+            bool declarable = false;
             string shown = Cycle(ui, () => new frmTS_CCSDKDJ(), 21402001, (f, s) =>
             {
                 string[] line = { "1", "李四", "201", "230102198001010022", "BD0001", "2026-11-01", "2027-10-31", "2026-11-01", "黑A00001", "LSVAA0000000000001",
@@ -212,8 +213,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                 s.Cells[s.RowCount - 4, 10].Text = "1";
                 // a typed line carries no mark: 检测 looks the person up, registers them with the bureau and marks the line correct (00)
                 Call(f, "tsbExtract_Click");
-            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text + " " + s.Cells[8, 21].Text);
-            Declared(ui, "300.00 00 乘用车（1.0升（含）以下的）", shown, 10115);
+                // saved, a checked line may be declared at once
+                Call(f, "tsbSave_Click");
+                declarable = f.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First().Items["tsbDeclare"].Enabled;
+            }, s => s.Cells[8, 43].Text + " " + s.Cells[8, 47].Text + " " + s.Cells[8, 21].Text + " " + s.Cells[s.RowCount - 4, 10].Text);
+            Declared(ui, "300.00 00 乘用车（1.0升（含）以下的） 1", shown, 10115);
+            Assert.True(declarable);
+            // the bureau answers the line's 合计 (HJ)
+            Assert.Equal(300m, BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=10115").Single().YBTSE);
         }
             [Fact]
         public void EntrustedCollectionDetailLineOffersTheEntrustmentsIndustryOnceItsNameIsClicked()
