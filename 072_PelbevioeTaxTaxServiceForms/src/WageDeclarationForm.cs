@@ -47,6 +47,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             FillSheet(fpSpread1_Sheet1, lst_zb);
             FillSheet(fpSpread1_Sheet2, lst_sbb);
+            NameLines(fpSpread1_Sheet2);
             FillSheet(fpSpread1_Sheet3, lst_bw);
             ComputeLines(fpSpread1_Sheet2);
             UpdateSBState();
@@ -66,6 +67,21 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sheet.Cells[r, names.IndexOf("hj")].Formula = "ROUND(" + string.Join("+", bases.Select(b => at(b, r))) + ",2)";
                 sheet.Cells[r, names.IndexOf("bqynsfe")].Formula = "ROUND(" + at("hj", r) + "*" + at("sl1", r) + ",2)";
                 sheet.Cells[r, names.IndexOf("bqybtse")].Formula = "ROUND(" + at("bqynsfe", r) + "-" + at("jme", r) + "-" + at("bqyjse", r) + ",2)";
+            }
+        }
+
+        /// <summary>
+        /// 申报表各行的税（费）种、征收品目显示名称：税（费）种取征收项目代码表的名称，征收品目如附加税费申报表（TS_DM_ZSPM）；报送仍用局端给的代码
+        /// </summary>
+        private static void NameLines(SheetView sheet)
+        {
+            List<string> names = typeof(TS_GZ_CJS_SBB).GetProperties().Select(p => p.Name).ToList();
+            int zsxm = names.IndexOf("zsxmDm"), zspm = names.IndexOf("zspmDm"), code;
+            for (int r = 0; r < sheet.RowCount; r++)
+            {
+                string xm = int.TryParse(sheet.Cells[r, zsxm].Text, out code) ? TS_BB_CodeToText.TS_SB_SZMC(code) : "", pm = TS_BB_CodeToText.TS_DM_ZSPM(sheet.Cells[r, zspm].Text);
+                if (xm != "") sheet.Cells[r, zsxm].Text = xm;
+                if (pm != "") sheet.Cells[r, zspm].Text = pm;
             }
         }
 
@@ -109,6 +125,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 for (int c = 0; c < props.Length; c++)
                 {
+                    if (props[c].Name == "zsxmDm" || props[c].Name == "zspmDm") continue; // shown by name, sent as the bureau's codes
                     props[c].SetValue(lst_sbb[r], fpSpread1_Sheet2.Cells[r, c].Text, null);
                 }
             }

@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
         public void PaidSurtaxDeclarationIsListedForCorrectionAndOpensWithItsLines()
         {
             DsResult declared = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress(
-                "<NewDataSet>" + Pelbevio.eTax.Tests.TaxService.DeclareTests.Month(-2) + "<TS_CJS_20901001><szdm>10109</szdm><szmc>城市维护建设税</szmc><zzse>1000</zzse><sl>0.07</sl><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001><TS_CJS_20901001><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001></NewDataSet>"));
+                "<NewDataSet>" + Pelbevio.eTax.Tests.TaxService.DeclareTests.Month(-2) + "<TS_CJS_20901001><szdm>101090101</szdm><szmc>城市维护建设税</szmc><zzse>1000</zzse><sl>0.07</sl><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001><TS_CJS_20901001><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001></NewDataSet>"));
             Assert.True(declared.Flag, declared.Value);
             string pzxh = new XmlDocument { InnerXml = declared.Value }.GetElementsByTagName("yzpzxh")[0].InnerText;
 
@@ -95,7 +95,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             Assert.Contains("<kkfhDm>000</kkfhDm>", paid.Value);
 
             List<TS_GZ_CJS_SBB> lines = null;
-            string[] computed = null;
+            string[] computed = null, named = null;
             UiRun ui = new UiRun
             {
                 OnOtherForm = f =>
@@ -105,6 +105,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
                     lines = correction.lst_sbb.Select(l => new TS_GZ_CJS_SBB { zsxmDm = l.zsxmDm, bqybtse = l.bqybtse }).ToList();
                     SheetView sheet = correction.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets[1];
                     Func<string, int> column = name => Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.ColumnHeader.Cells[0, c].Text.EndsWith(name));
+                    named = new[] { sheet.Cells[0, column("税（费）种")].Text, sheet.Cells[0, column("征收品目")].Text };
                     sheet.Cells[0, column("一般增值税")].Text = "1200";
                     computed = new[] { sheet.Cells[0, column("合计")].Text, sheet.Cells[0, column("本期应纳税（费）额")].Text };
                     correction.BeginInvoke((Action)(() => Click(correction, "tsbDeclare_Click", null, EventArgs.Empty)));
@@ -119,6 +120,7 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             // the lines are named and computed as the surtax return's (5=1+2+3+4, 7=5×6, 12=7-9-10-11) from the base typed;
             // the correction is a declaration of its own for that amount; a second one is refused (once for this form)
             Assert.Equal(new[] { "1200", "84" }, computed);
+            Assert.Equal(new[] { "城市维护建设税", "城维税(市区增值税附征)" }, named);
             Assert.Contains(ui.Messages, m => m.Contains("更正成功") && m.Contains("应补（退）税额：84.00"));
             UiRun again = new UiRun();
             Listed(again, pzxh);
