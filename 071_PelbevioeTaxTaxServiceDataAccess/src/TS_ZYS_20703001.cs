@@ -74,10 +74,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.zspm = row["zspm"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
-                {
-                    model.zszm = row["zszm"].ToString();
-                }
+                // an empty zszm (a 品目 with no 子目) is read as "" (LoadZYS20703001 shows it again)
+                model.zszm = row["zszm"].ToString();
             }
             return model;
         }

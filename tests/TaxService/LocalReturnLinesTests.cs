@@ -332,7 +332,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSZM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10107', '101071101', '', '06', '0', 'Y', 0.06, '2018-01-01', '9999-12-31')");
             DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, SKSSQQ, SKSSQZ, ND, YF) VALUES ('" + Djxh + "', '" + TaxBureauServer.Nsrsbh + "', '10107', '101071101', '06', '0', '20261101', '20261130', '"
                 + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "')");
-            string listed = null, rate = null;
+            string listed = null, rate = null, again = null;
             UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() =>
             {
                 listed = string.Join(",", f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -351,7 +351,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     SheetView one = Sheet(form, 20703002);
                     form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
                         Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 7, 1, 0, 0, MouseButtons.Left, false, false }, null) });
-                    Lines(one, 7, new[] { new[] { null, null, null, "100000", null, null, null, null, null, "100000", "0211-吨", "1000", null, null, null, "1000" } });
+                    Lines(one, 7, new[] { new[] { null, null, null, "100000", null, null, null, null, null, "100000", "0211-吨", "1000" } });
                     Call(form, "tsbSave_Click");
                     form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
                     spread.ActiveSheet = Sheet(form, 20703001);
@@ -363,10 +363,19 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Call(form, "tsbDeclare_Click");
                     form.Close();
                 }
+                // reopened, the saved line (a 品目 with no 子目) shows again
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    again = Sheet(form, 20703001).Cells[8, 4].Text;
+                    form.Close();
+                }
             });
             Assert.Equal("101071101", listed);
             Assert.Equal("101071101 0.06", rate);
-            // the schedule's and the main sheet's line, with its 计税销售量, and no 合计 row
+            Assert.Equal("1000.00", again);
+            // the schedule's and the main sheet's line, with the 计税销售量 the schedule computes (15=11+14), and no 合计 row
             string request = LastSubmission().SelectSingleNode("Request").InnerText;
             Assert.Contains("<xsl>1000</xsl>", request);
             Assert.DoesNotContain("合计", request);
