@@ -82,13 +82,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.Cells[sv.RowCount - 3, 6].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
                     sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
 
-                    string nd = new OD_SB_Config().GetValue(EnumOD_SB_Config.m_msg991009);
+                    string nd = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
                     sv.Cells[10, 11].Text = nd;
 
-                    string nd1 = new OD_SB_Config().GetValue(EnumOD_SB_Config.m_del991008);
+                    string nd1 = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
                     sv.Cells[11, 11].Text = nd1;
 
-                    string yd = new OD_SB_Config().GetValue(EnumOD_SB_Config.m_YD991007);
+                    string yd = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
                     sv.Cells[12, 11].Text = yd;
 
                     // Prefill from the main return happens only when the sheet's Tag is 119. The

@@ -664,6 +664,9 @@ namespace TaxBureau
                 }
                 return sum;
             }
+            // nor does the general VAT return (逾期申报 sends it as BdZzsybnsr): its main grid's line 34, as VatGeneralReturn reads it
+            XmlNode zb = doc.SelectSingleNode("//*[local-name()='zbGrid']");
+            if (zb != null) return VatLine(zb, 0, 34) + VatLine(zb, 2, 34);
             // the local income-tax A prepayment's rows (LC, BNLJJE) name no such element: its line 15 is 本期应补（退）所得税额
             XmlNode line15 = doc.SelectSingleNode("//*[local-name()='TS_SD_YJA_ZB_YJNSSBB'][LC='15']/BNLJJE");
             if (line15 != null) return Amount(line15.InnerText);
