@@ -16,15 +16,17 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
     public class OD_SB_Declare : TS_SB_Declare
     {
         /// <summary>
-        /// 是否可以修改当前税种（税种类别 inSZLB）本月的申报数据：本月已申报成功或申报处理中时提示并返回 false
+        /// 是否可以修改当前税种（税种类别 inSZLB）当前税期（OD_SB_Date 的月、季、年，逾期申报时为逾期的税期）的申报数据：
+        /// 该税期已申报成功或申报处理中时提示并返回 false；同一税种的其他税期不受影响
         /// </summary>
         public static bool FxIfCanEditMsg(int inSZLB)
         {
-            string sbFilter = "NSRSBH='" + PublicInfo.Sys_Comp.NSRSBH + "' and SZLB='" + inSZLB.ToString()
-                + "' and strftime('%Y-%m',SBRQ)='" + DateTime.Now.ToString("yyyy-MM") + "'";
+            string sbFilter = "NSRSBH='" + PublicInfo.Sys_Comp.NSRSBH + "' and SZLB='" + inSZLB.ToString() + "'";
             List<TS_SB_SBXX> sbxxList = BLLInstance.CreateTS_SB_SBXX().GetModelList(sbFilter);
             foreach (TS_SB_SBXX item in sbxxList)
             {
+                if (item.SSSQ != OD_SB_Date.MonthString && item.SSSQ != OD_SB_Date.SeasonString && item.SSSQ != OD_SB_Date.YearString)
+                    continue;
                 if (item.SBBZ == 1)
                 {
                     MessageEx.ShowWarnMsg("当前税期报表已经申报成功，不允许修改。");
