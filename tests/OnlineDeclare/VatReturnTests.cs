@@ -129,6 +129,25 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void GeneralReturnWithNoSalesSavesWithItsCarriedForwardCredit()
+        {
+            AddCompany(1);
+            string line18 = null;
+            UiRun ui = Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                SheetView zb = Sheet(form, 100);
+                // 上期留抵税额 (line 13) and no 销项税额 (line 11 left empty): line 18 (如17<11则为17否则为11) is 0
+                zb.Cells[21, 3].Text = "2680.50";
+                line18 = zb.Cells[26, 3].Text;
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Equal(0m, decimal.Parse(line18));
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.DoesNotContain(ui.Messages, m => m.StartsWith("frmWarnMsg"));
+        }
+
+        [Fact]
         public void SurchargeSheetOfTheGeneralReturnComputesItsTaxAndSaves()
         {
             AddCompany(1);
