@@ -133,6 +133,98 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
             Assert.NotEqual(OD_SB_Date.MonthString, period);
         }
 
+        /// <summary>逾期申报 → 填写 on the overdue VAT row: <paramref name="use"/> runs on the open return (its period is the row's).</summary>
+        private static UiRun OpenOverdueVat(Action<frmOD_ZZS_YBYQ> use)
+        {
+            // the company as the sheets read it from the table (the registration fields 提取 stores, empty when not given)
+            Pelbevio.eTax.Common.IBLL.ISys_Comp comps = Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp();
+            if (comps.GetModel(TaxBureauServer.Nsrsbh) == null)
+            {
+                PublicInfo.Sys_Comp.DJLX = "110";
+                comps.Add(PublicInfo.Sys_Comp);
+            }
+            PublicInfo.Sys_Comp = comps.GetModel(TaxBureauServer.Nsrsbh);
+            UiRun ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            Exception error = null;
+            ui.OnOtherForm = f =>
+            {
+                frmOD_ZZS_YBYQ opened = f as frmOD_ZZS_YBYQ;
+                if (opened == null) return;
+                // handed on again at the next tick until its Shown has loaded the sheets and its ask is answered; then used
+                // from its own message loop, where the boxes it shows are answered
+                if (opened.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Count < 2
+                    || Application.OpenForms.OfType<Pelbevio.eTax.Common.Utility.frmMsgBase>().Any(m => m.Visible))
+                    throw new InvalidOperationException("loading");
+                opened.BeginInvoke((Action)(() => { try { use(opened); } catch (Exception ex) { error = ex; } opened.Close(); }));
+            };
+            ui.Run(() =>
+            {
+                using (OverdueDeclarationForm form = new OverdueDeclarationForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    int row = Enumerable.Range(0, sheet.RowCount).Single(r => r % 2 == 1 && sheet.Cells[r, 0].Text == "增值税一般纳税人");
+                    Call(form, "fpSpread1_CellClick", null, (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, row, 1, 0, 0, MouseButtons.Left, false, false }, null));
+                    form.Close();
+                }
+            }, 120000);
+            if (error != null) throw error;
+            return ui;
+        }
+
+        private static void Declared(string sssq)
+        {
+            BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { NSRSBH = TaxBureauServer.Nsrsbh, ZSXM_DM = "10101", PZZL_DM = "180", SZLB = 1, SSSQ = sssq,
+                SBRQ = DateTime.Now, LRRQ = DateTime.Now, CLTIMESTAMP = DateTime.Now, SBBZ = 1 });
+        }
+
+        [Fact]
+        public void OverdueVatReturnIsLockedByItsOwnDeclarationOnlyNotByThisMonths()
+        {
+            // 下载申报反馈 wrote this month's VAT declaration back (the current period): the overdue return opens and saves
+            const string locked = "frmWarnMsg: 当前税期报表已经申报成功，不允许修改。";
+            Declared(OD_SB_Date.MonthString);
+            string period = null;
+            UiRun ui = OpenOverdueVat(form => { period = (string)Call(form, "GetSq"); Call(form, "tsbSave_Click", null, EventArgs.Empty); });
+            Assert.DoesNotContain(locked, ui.Messages);
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            // once its own period is declared it is locked
+            Declared(period);
+            ui = OpenOverdueVat(form => Call(form, "tsbSave_Click", null, EventArgs.Empty));
+            Assert.Contains(locked, ui.Messages);
+        }
+
+        [Fact]
+        public void OverdueVatReturnsSurchargeSheetTakesTheRatesAndTheDeclarationCarriesItsTax()
+        {
+            // the surcharge rates 提取 stores from the registrations (城市维护建设税, 教育费附加, 地方教育附加)
+            OD_SB_Config config = new OD_SB_Config();
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
+            string rates = null;
+            FxResult sent = null;
+            OpenOverdueVat(form =>
+            {
+                FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                SheetView zb = spread.ActiveSheet;
+                // line n of the main return is row n + 8: 销项税额 (11) 13000, 进项税额 (12) 3900, so 本期应补(退)税额 (34) 9100
+                zb.Cells[19, 3].Text = "13000";
+                zb.Cells[20, 3].Text = "3900";
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.bIsClickSheet = true;
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                SheetView fj = spread.ActiveSheet;
+                rates = fj.Cells[10, 11].Text + "/" + fj.Cells[11, 11].Text + "/" + fj.Cells[12, 11].Text;
+                // the overdue declare window sends the packed return first as SJJZ.SB.sbSubmit.BdZzsybnsr
+                sent = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.BdZzsybnsr", new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报), EnumMonthSeasonYear.月申报);
+            });
+            Assert.Equal("0.07/0.03/0.02", rates);
+            Assert.True(sent.Flag, sent.Value);
+            Assert.Contains("<ybtse>9100.00</ybtse>", sent.Value);
+        }
+
         [Fact]
         public void TaxPaymentPaysTheChosenDeclarationFromTheTickedAgreement()
         {
