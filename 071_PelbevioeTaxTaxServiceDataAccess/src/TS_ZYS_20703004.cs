@@ -66,10 +66,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.zspm = row["zspm"].ToString();
                 }
-                if ((row["zszm"] != null) && (row["zszm"].ToString() != ""))
-                {
-                    model.zszm = row["zszm"].ToString();
-                }
+                // an empty zszm (a 品目 with no 子目) is read as "" (LoadZYS20703004 shows it again)
+                model.zszm = row["zszm"].ToString();
             }
             return model;
         }
