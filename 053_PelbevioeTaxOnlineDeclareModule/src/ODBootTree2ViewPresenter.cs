@@ -46,8 +46,9 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             foreach (object smartPart in workspace.SmartParts)
             {
                 Control view = smartPart as Control;
-                // a report view is one that hosts a return (IFormState); the other screens of the session are none
-                if (view != null && !view.IsDisposed && view is IFormState)
+                // a report view is one that hosts a return (IFormState); the other screens of the session are none, nor are
+                // 网上认证's input screens, which are IFormState only for the shell's close prompt
+                if (view != null && !view.IsDisposed && view is IFormState && view.GetType().Namespace != typeof(Pelbevio.eTax.OnlineVerifyModule.OV_YS_InputByHandView).Namespace)
                 {
                     lst.Add(view.Name);
                 }

@@ -21,6 +21,11 @@ namespace Pelbevio.eTax.TaxAgent.Forms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 添加导入了企业（导入即设为当前企业）：宿主视图据此关闭其他界面，使其按新的当前企业重新打开
+        /// </summary>
+        public event EventHandler CompImported;
+
         private void LoadComp()
         {
             List<Sys_Comp> listComp = BLLInstance.CreateSys_Comp().GetModelList(string.Empty);
@@ -128,6 +133,10 @@ namespace Pelbevio.eTax.TaxAgent.Forms
                 // The handler ignores its arguments, so null is passed just to refresh the
                 // authorization pane for the new selection.
                 dgvComp_SelectionChanged(null, null);
+                if (CompImported != null)
+                {
+                    CompImported(this, EventArgs.Empty);
+                }
             }
         }
 

@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxAgentModule {
                 return;
             }
             // 其他模块的界面按新的当前企业重新打开
-            _presenter.CloseOtherViews();
+            TAChangeNSRViewPresenter.CloseOtherViews(_presenter.WorkItem, this);
             if (FormTemp.ShellForm != null) {
                 FormTemp.ShellForm.Text = FormOp.GetText();
             }

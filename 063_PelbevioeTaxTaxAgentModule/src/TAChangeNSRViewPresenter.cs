@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.Infrastructure.Interface.Constants;
+using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Pelbevio.eTax.Infrastructure.Interface.Services;
 
@@ -25,16 +26,16 @@ namespace Pelbevio.eTax.TaxAgentModule
 
         }
         /// <summary>
-        /// 关闭工作区中的其他视图（左侧只留本模块的导航树），再打开时按当前企业重建
+        /// 关闭工作区中除 keep 以外的其他视图（左侧只留本模块的导航树），再打开时按当前企业重建（切换纳税人、企业管理的添加）
         /// </summary>
-        internal void CloseOtherViews()
+        internal static void CloseOtherViews(WorkItem workItem, object keep)
         {
             foreach (string name in new string[] { WorkspaceNames.RightWorkspace, WorkspaceNames.LeftWorkspace })
             {
-                IWorkspace workspace = WorkItem.Workspaces[name];
+                IWorkspace workspace = workItem.Workspaces[name];
                 foreach (object smartPart in new List<object>(workspace.SmartParts))
                 {
-                    if (!object.Equals(smartPart, View) && !(smartPart is TABootTreeView))
+                    if (!object.Equals(smartPart, keep) && !(smartPart is TABootTreeView))
                     {
                         ((Control)smartPart).Dispose();
                     }

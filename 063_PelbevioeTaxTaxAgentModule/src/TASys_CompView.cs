@@ -29,6 +29,8 @@ namespace Pelbevio.eTax.TaxAgentModule {
         /// </summary>
         private void TASys_CompView_Load(object sender, EventArgs e) {
             ShowForm.ShowInPanel(this.pnlParent, frm);
+            // 添加导入的企业即为当前企业：同切换纳税人，其他界面关闭后按它重新打开
+            frm.CompImported += delegate { TAChangeNSRViewPresenter.CloseOtherViews(_presenter.WorkItem, this); };
         }
 
         [CreateNew]
