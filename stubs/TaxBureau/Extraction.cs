@@ -135,7 +135,8 @@ namespace TaxBureau
         };
 
         /// <summary>
-        /// The opening figures of a return: refused when the taxpayer holds no registration for it; for the returns
+        /// The opening figures of a return: refused when the taxpayer holds no registration for it (the statements' report
+        /// is then answered with an empty zlbsuuid); for the returns
         /// below, built from the taxpayer's Qcs figures of that return (zero where it gives none).
         /// </summary>
         [Service("SJJZ.SB.sbInit.Zzsybnsr")] [Service("SJJZ.SB.sbInit.Zzsxgmnsr")] [Service("SJJZ.SB.XGMSDHHD.Commom")]
@@ -155,6 +156,8 @@ namespace TaxBureau
             XmlElement djxx = Djxx(call.Nsrsbh);
             if (djxx == null || form == string.Empty || !Sfzrd(call.Nsrsbh, DateTime.Today).Any(r => Attr(r, "yzpzzlDm") == form))
             {
+                // the statements' report of a taxpayer without the 财务报表 registration: none is registered, its zlbsuuid is empty
+                if (call.ServiceId.StartsWith("SJJZ.SB.sbFormInit.") && call.ServiceId != "SJJZ.SB.sbFormInit.CjXmlCxCwbb") return "<taxML><zlbsuuid></zlbsuuid></taxML>";
                 call.Error = "纳税人没有该申报表的有效税费种认定信息，不需要提取期初数据";
                 return null;
             }
