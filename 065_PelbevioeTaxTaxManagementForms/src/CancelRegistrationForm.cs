@@ -120,7 +120,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
             try
             {
-                // Once 即办检查 has put the 承诺书 or 告知书 in the sheet, the application's 说明 is the one it took.
+                // While the application is in the sheet, its 注销原因 and 说明 are filed as they stand now (they may
+                // have been changed after 即办检查); once 即办检查 has put the 承诺书 or 告知书 in the sheet, they are the ones it took.
+                if (ApplicationList != null && cur_sheet.Cells[4, 0].Text == "注销原因说明")
+                {
+                    ApplicationList[0].zxyydm = TS_SX_CodeToText.TS_DM_ZXYY(cur_sheet.Cells[2, 1].Text);
+                    ApplicationList[0].zxyysm = cur_sheet.Cells[4, 1].Text;
+                }
                 string zxyysm = ApplicationList != null ? ApplicationList[0].zxyysm : cur_sheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 1].Text;
                 if (zxyysm == "" || zxyysm == null)
                 {
