@@ -88,9 +88,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.ApplicationInfoList[0].swdjd = this.fpSpread1.ActiveSheet.Cells[5, 1].Text;
             this.ApplicationInfoList[0].lsgx = this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim();
             this.ApplicationInfoList[0].lsgx_dm = TS_SX_TextToCode.TS_DM_LSGX(this.fpSpread1.ActiveSheet.Cells[7, 1].Text.Trim());
-            new OutboundBusinessDetailForm { 
+            OutboundBusinessDetailForm frm = new OutboundBusinessDetailForm { 
                 ApplicationInfoList = this.ApplicationInfoList, GoodsInfoList = this.GoodsInfoList, ServiceInfoList = this.ServiceInfoList, AcceptanceResultList = this.AcceptanceInfos, TaxpayerRegistrationList = this.TaxpayerRegistrationInfos, RegistrationExpenseList = this.TaxpayerRegistrationAttachmentList
-             }.ShowDialog();
+             };
+            frm.ShowDialog();
+            // 报送成功后本表不再保存
+            if (frm.Receipt)
+            {
+                this.tsbSave.Enabled = false;
+            }
         }
 
         public bool Daiban_Check()

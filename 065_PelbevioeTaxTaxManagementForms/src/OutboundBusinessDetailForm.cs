@@ -34,6 +34,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public List<AcceptingAuthorityInfo> AcceptanceResultList;
         public List<TaxpayerRegistrationInfo> TaxpayerRegistrationList;
         public List<TaxpayerIndustryInfo> RegistrationExpenseList;
+        // 报送成功后为 true
+        public bool Receipt = false;
 
         private FpSpread fpSpread1;
         private SheetView fpSpread1_Sheet1;
@@ -104,6 +106,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             lst_nsrdjxx = this.TaxpayerRegistrationList,
                             ls_lx = "Wbbydj"
                         }.ShowDialog();
+                    this.Receipt = true;
                     // The form closes after the summary dialog returns, whether or not the service
                     // accepted the request.
                     this.Close();
