@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             sv.CopyRange(sv.RowCount - 1, 0, sv.RowCount - 2, 0, 1, sv.ColumnCount, false);
             for (int i = 0; i <= sv.ColumnCount - 1; i++)
             {
-                sv.Cells[sv.RowCount - 1, i].Text = "";
+                sv.Cells[sv.RowCount - 1, i].Text = i == 1 ? "份" : "";
             }
             for (int j = cj_count1+2; j <= sv.RowCount-1; j++)
             {

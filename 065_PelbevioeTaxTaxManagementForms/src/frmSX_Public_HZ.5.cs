@@ -297,6 +297,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 if (i > 0)
                     InsertItemRow(row);
                 sheet.Cells[row, 0].Text = TS_SX_CodeToText.TS_DM_TYDJ_FPZLDM(lst_fydj_fpxx[i].jhfpzlDm);
+                sheet.Cells[row, 1].Text = "份";
                 sheet.Cells[row, 2].Text = lst_fydj_fpxx[i].fpDm;
                 sheet.Cells[row, 3].Text = lst_fydj_fpxx[i].fpqshm;
                 sheet.Cells[row, 4].Text = lst_fydj_fpxx[i].fpzzhm;
