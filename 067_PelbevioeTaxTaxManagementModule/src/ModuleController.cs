@@ -260,6 +260,8 @@ namespace Pelbevio.eTax.TaxManagementModule
             {
                 chuli(sender, e);
             }
+            // 每个事项打开时没有附件：附件编号与明细只随上传它们的事项提交
+            SxParm.wjbh = SxParm.wjmx = string.Empty;
             // The switch keys on the command name. Each name must appear both as a CommandHandler
             // attribute above and as a case label here. A name with an attribute but no case falls
             // to default and does nothing. A case with no matching attribute is never reached
