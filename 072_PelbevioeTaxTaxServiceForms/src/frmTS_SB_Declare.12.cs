@@ -102,7 +102,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
         }
 
-        private static readonly string[] TotalsStored = { "TS_WHSYJSF_", "TS_TYSB_", "TS_YYS_", "TS_ZYS_" };
+        private static readonly string[] TotalsStored = { "TS_WHSYJSF_", "TS_TYSB_", "TS_YYS_", "TS_ZYS_", "TS_CJS_" };
 
             /// <summary>
         /// 把税种本期所列报表已保存的数据写成申报文件，返回文件路径；财务报表的数据接在GetXml构造的报表表头之后
@@ -120,7 +120,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (bxxLst.Any(b => b.BDH == 21801001))
                 bxxLst.Add(new TS_BB_BXX { BDH = 21801001, BMC = "TS_GDZYS_21801002" });
             System.Data.DataSet ds = BLLInstance.CreateTS_SB_SBXX().GetDataSetByBxxLst(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, bxxLst, SSSQ);
-            // the forms of 文化事业建设费, 通用申报/残保金, 营业税 and 资源税 store their 合计/总计 rows with the lines (文化事业建设费 its
+            // the forms of 文化事业建设费, 通用申报/残保金, 营业税, 资源税 and 附加税费 store their 合计/总计 rows with the lines (文化事业建设费 its
             // 合计 last, with no 征收品目; 营业税 each band's empty line, with no 税目): a declaration carries the lines only
             foreach (System.Data.DataTable t in ds == null ? new System.Data.DataTable[0] : ds.Tables.Cast<System.Data.DataTable>().ToArray())
             {
