@@ -75,6 +75,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             string month = TS_SB_Date.TS_SB_WTDZSKMonth();
             // Locking is keyed by the string "150" together with the month returned just above.
             FpSOperater.DeclareLocked(fpSpread1, 150.ToString(), month);
+            if (fpSpread1.ActiveSheet.Cells[0, 0].ForeColor == Color.Red)
+            {
+                tsbDeclare.Enabled = false;
+                tsbSave.Enabled = false;
+            }
         }
 
 

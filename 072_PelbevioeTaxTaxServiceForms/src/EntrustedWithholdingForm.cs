@@ -115,11 +115,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // the cell as it is.
                         if (!string.IsNullOrEmpty(tsdzsklist[i].DZRSKSSQQ + "") && tsdzsklist[i].DZRSKSSQQ != DateTime.Parse("1900-01-01"))
                         {
-                            sv.Cells[2, 12].Text = tsdzsklist[i].DZRSKSSQQ.ToString();
+                            sv.Cells[2, 12].Text = tsdzsklist[i].DZRSKSSQQ.ToShortDateString();
                         }
                         if (!string.IsNullOrEmpty(tsdzsklist[i].DZRSKSSQZ + "") && tsdzsklist[i].DZRSKSSQZ != DateTime.Parse("1900-01-01"))
                         {
-                            sv.Cells[3, 12].Text = tsdzsklist[i].DZRSKSSQZ.ToString();
+                            sv.Cells[3, 12].Text = tsdzsklist[i].DZRSKSSQZ.ToShortDateString();
+                        }
+                        // the 合计 row, saved as the last line, keeps its own cells (its sums are the formulas set below)
+                        if (sv.Cells[i + 5, 0].Text == "合计")
+                        {
+                            continue;
                         }
                         // a line saved without 所属行业 loads it as null (the DAL reads empty texts so)
                         if ((tsdzsklist[i].SSHY ?? "") != "")
@@ -319,6 +324,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     for (int i = 0; i < tsdzsklist.Count; i++)
                     {
+                        // the 合计 row, saved as the last line, keeps its own cells (its sums are the formulas set below)
+                        if (sv.Cells[i + 4, 0].Text == "合计")
+                        {
+                            continue;
+                        }
                         if (!sv.Cells[i + 4, 0].Text.Contains("--"))
                         {
                             sv.Cells[i + 4, 0].Text = tsdzsklist[i].BDZNSRSBH;

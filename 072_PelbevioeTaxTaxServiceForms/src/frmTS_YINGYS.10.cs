@@ -119,22 +119,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             //锁定已经申报的表
-            switch (PublicInfo.Sys_Comp.CW_YJNBZ)
-            {
-                case (int)EnumTS_SB_CWNBZ.月度:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.其它财务报表类).ToString(), TS_SB_Date.MonthString);
-                    break;
-                case (int)EnumTS_SB_CWNBZ.季度:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.其它财务报表类).ToString(), TS_SB_Date.SeasonString);
-                    break;
-                case (int)EnumTS_SB_CWNBZ.年度:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.其它财务报表类).ToString(), TS_SB_Date.YearString);
-                    break;
-                default:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.其它财务报表类).ToString(), TS_SB_Date.MonthString);
-                    break;
-            }
-
+            UpdateSBState();
 
         }
         private void tsbFeedback_Click(object sender, EventArgs e) //申报结果
@@ -283,26 +268,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_TBSM.LoadTBSM(txtTBSM, (int)fpSpread1.ActiveSheet.Tag);//调背说明
 
-            int nSBZQ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string strSBZQLX = string.Empty;
-            switch (nSBZQ)
-            {
-                case (int)EnumTS_SB_CWNBZ.月度:
-                    strSBZQLX = TS_SB_Date.MonthString;
-                    break;
-                case (int)EnumTS_SB_CWNBZ.季度:
-                    strSBZQLX = TS_SB_Date.SeasonString;
-                    break;
-                case (int)EnumTS_SB_CWNBZ.年度:
-                    strSBZQLX = TS_SB_Date.YearString;
-                    break;
-                default:
-                    strSBZQLX = TS_SB_Date.MonthString;
-                    break;
-            }
             // Locking runs after loading so that filed sheets end up read-only regardless of what
             // the load set.
-            FpSOperater.DeclareLocked(fpSpread1, "4", strSBZQLX);//锁定已经申报的表
+            UpdateSBState();//锁定已经申报的表
             // Formulas are switched back on for each sheet that is entered. The recalculation
             // below therefore always runs.
             tsbFormula.Checked = true;
@@ -663,25 +631,16 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
         /// <summary>
-        /// Reapplies the filing locks using the company's period type. Unknown types are treated as
-        /// monthly.
+        /// Reapplies the filing lock of the month's 营业税 declaration (the period the declare dialog
+        /// files it under); a locked sheet disables 申报 and 保存.
         /// </summary>
         public void UpdateSBState()
         {
-            switch (PublicInfo.Sys_Comp.CW_YJNBZ)
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_SZLB.营业税).ToString(), TS_SB_Date.MonthString);
+            if (fpSpread1.ActiveSheet.Cells[0, 0].ForeColor == Color.Red)
             {
-                case (int)EnumTS_SB_CWNBZ.月度:
-                    FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.MonthString);
-                    break;
-                case (int)EnumTS_SB_CWNBZ.季度:
-                    FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.SeasonString);
-                    break;
-                case (int)EnumTS_SB_CWNBZ.年度:
-                    FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.YearString);
-                    break;
-                default:
-                    FpSOperater.DeclareLocked(fpSpread1, "4", TS_SB_Date.MonthString);
-                    break;
+                tsbDeclare.Enabled = false;
+                tsbSave.Enabled = false;
             }
         }
 
