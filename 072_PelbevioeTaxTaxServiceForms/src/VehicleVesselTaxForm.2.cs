@@ -146,7 +146,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Coded columns take a Value that matches the dropdown codes bound above.
                     // Plain columns take Text.
                     sv.Cells[i + 8, 3].Value = modelList1[i].zspm.ToString();
-                    sv.Cells[i + 8, 4].Value = Convert.ToString(modelList1[i].zszm);
+                    // a line saved without 征收子目 holds "0" (what the save stores for the empty cell): shown empty
+                    sv.Cells[i + 8, 4].Value = modelList1[i].zszm == "0" ? "" : Convert.ToString(modelList1[i].zszm);
                     sv.Cells[i + 8, 5].Value = Convert.ToString(modelList1[i].jsdw);
                     sv.Cells[i + 8, 6].Text = modelList1[i].jsdwsl.ToString();
                     sv.Cells[i + 8, 7].Text = modelList1[i].dwse.ToString();

@@ -112,9 +112,9 @@ namespace Pelbevio.eTax.TaxService.Forms {
                     // form, or Substring throws.
                     fpSpread1.ActiveSheet.Cells[2, 0].Text = "税款所属期限:" + list_main[0].sqq.ToString().Substring(0, 4) + "年" + list_main[0].sqq.ToString().Substring(4, 2) + "月" + list_main[0].sqq.ToString().Substring(6, 2) + "日 至 " +
                                                              list_main[0].sqz.ToString().Substring(0, 4) + "年" + list_main[0].sqz.ToString().Substring(4, 2) + "月" + list_main[0].sqz.ToString().Substring(6, 2) + "日";
-                    // tbrq must also be at least eight characters in yyyyMMdd form. This writes to
-                    // column 5, while the default fill date above went to column 6.
-                    fpSpread1.ActiveSheet.Cells[2, 5].Text = "填表日期：" + list_main[0].tbrq.Substring(0, 4) + "年" + list_main[0].tbrq.Substring(4, 2) + "月" +list_main[0].tbrq.Substring(6, 2) + "日" ;
+                    // tbrq must also be at least eight characters in yyyyMMdd form. It replaces the
+                    // default fill date above, in column 6.
+                    fpSpread1.ActiveSheet.Cells[2, 6].Text = "填表日期：" + list_main[0].tbrq.Substring(0, 4) + "年" + list_main[0].tbrq.Substring(4, 2) + "月" +list_main[0].tbrq.Substring(6, 2) + "日" ;
                     fpSpread1.ActiveSheet.Cells[3, 3].Text = list_main[0].nsrmc.ToString();
                     fpSpread1.ActiveSheet.Cells[4, 3].Text = list_main[0].lxr.ToString();
                     fpSpread1.ActiveSheet.Cells[3, 11].Text = list_main[0].nsrdz.ToString();

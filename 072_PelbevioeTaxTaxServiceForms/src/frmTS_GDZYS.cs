@@ -1414,10 +1414,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     SheetView sv = fpSpread1.Sheets[i];
                     sv.AddRows(sv.RowCount - 7, 1);
-                    sv.CopyRange(sv.RowCount - 7, 1, sv.RowCount - 8, 1, 1, sv.ColumnCount, false);
+                    sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
                     for (int j = 0; j < sv.ColumnCount; j++)
                     {
                         sv.Cells[sv.RowCount - 7, j].Text = "";
+                    }
+                    // the row copied from is cleared, its 序号 with it: the lines (row 12 on) are numbered again
+                    for (int j = 12; j <= sv.RowCount - 7; j++)
+                    {
+                        sv.Cells[j, 0].Text = (j - 11).ToString();
                     }
                     Cumulative_21801001();
                     return;
