@@ -533,7 +533,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // 0.5 passes, while 0 and 1.2 fail.
                         if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[row, 9].Text) <= 0 || TS_DataConvert.GetDecimalFromCellText(sv.Cells[row, 9].Text) > 1)
                         {
-                            msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + msg + " ，必须大于0且小于等于1，请核实！";
+                            msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + sv.Cells[5, 9].Text + " ，必须大于0且小于等于1，请核实！";
                             MessageEx.ShowWarnMsg("系统提示", msg);
                             return false;
                         }
@@ -549,7 +549,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // column 8.
                         if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[row, 10].Text) <= 0)
                         {
-                            msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + msg + " ，不能小于等于0，请核实！";
+                            msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + sv.Cells[5, 10].Text + " ，不能小于等于0，请核实！";
                             MessageEx.ShowWarnMsg("系统提示", msg);
                             return false;
                         }

@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
 
         /// <summary>
-        /// 列出税种的报表（按税种类别；财务报表只列公司所用的那一套；环保税采集表由采集送税局，不在申报之列），标明必填与本期是否已保存
+        /// 列出税种的报表（按税种类别；财务报表只列公司所用的那一套；环保税采集表由采集送税局，不在申报之列），标明必填（资源税只有申报表，即申报时所查的）与本期是否已保存
         /// </summary>
         private void LoadSBReport(string SZ)
         {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 foreach (TS_BB_BXX bxx in BLLInstance.CreateTS_BB_BXX().GetModelListAll().Where(b => b.SZLB.ToString() == szlb && (SZ != "财务报表" || b.UISZDM == CwUISZDM()) && b.UISZDM != (int)EnumTS_SB_UISZDM.HBS).OrderBy(b => b.OrderNo))
                 {
-                    LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1, TS_BB_BXX = bxx });
+                    LstReport.Add(new TS_SB_SBReport { OrderNo = bxx.OrderNo, IsMust = bxx.IsMust == 1 && (SZ != "资源税" || bxx.OrderNo == 3), TS_BB_BXX = bxx });
                 }
                 CheckIsSaved(SZ);
             }

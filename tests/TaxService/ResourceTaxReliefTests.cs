@@ -1,0 +1,172 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.DBUtility;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.Common.Utility;
+using Pelbevio.eTax.TaxService.BLLFactory;
+using Pelbevio.eTax.TaxService.ClassLib;
+using Pelbevio.eTax.TaxService.Forms;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+
+namespace Pelbevio.eTax.Tests.TaxService
+{
+    /// <summary>
+    /// 资源税 (frmTS_ZYS): 附表（三）'s 减免性质代码 picked from the code list, its save check's messages, the units its
+    /// declaration carries and the 必填 marks of its declare dialog.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class ResourceTaxReliefTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private readonly string store;
+
+        public ResourceTaxReliefTests(TaxBureauServer bureau)
+        {
+            store = System.IO.Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.store.xml");
+            PublicInfo.Sys_Comp = new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "1512", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
+                FxZgswjDm = "12301020000", G3_zgswjDm = "12301020000", G3_lrrDm = "", ZGSWJG = "12301020000", OD_SB_SBFS = 1,
+                G3_scjydlxdh = "0451-00000000", G3_fddbrsfzjhm = "230102198001010011", G3_fddbrsfzjlxDm = "201", G3_djzclxDm = "110",
+                OD_SB_DLRMC = "", OD_SB_DLRDZ = "", G3_fddbrxm = "张三", OD_SB_KJZG = "", G3_ssglyDm = "12301020101", G3_bsrxm = "张三", G3_Zcdz = "哈尔滨", G3_scjydz = "哈尔滨"
+            };
+            // the registered 资源税 item and its 应申报 record, as the extraction stores them
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_SFZRDXXB (DJXH, ZSXM_DM, ZSPM_DM, ZSZM_DM, NSQX_DM, ZSDLFS_DM, YXBZ, SLHDWSE, RDYXQQ, RDYXQZ) VALUES ('" + Djxh + "', '10107', '101071101', '', '06', '0', 'Y', 0.06, '2018-01-01', '9999-12-31')");
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, SKSSQQ, SKSSQZ, ND, YF) VALUES ('" + Djxh + "', '" + TaxBureauServer.Nsrsbh + "', '10107', '101071101', '06', '0', '20261101', '20261130', '"
+                + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "')");
+        }
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            db.Dispose();
+        }
+
+        private static void Call(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>shows the sheet of the report bdh, as its tab does</summary>
+        private static SheetView Show(Form form, int bdh)
+        {
+            FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+            form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+            spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+            return spread.ActiveSheet;
+        }
+
+        /// <summary>shows the sheet of the report bdh and clicks its cell, as a user does</summary>
+        private static SheetView Click(Form form, int bdh, int row, int column)
+        {
+            Show(form, bdh);
+            form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, row, column, 0, 0, MouseButtons.Left, false, false }, null) });
+            return form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+        }
+
+        /// <summary>a code picker's codes; its first one is taken (an empty list is closed)</summary>
+        private static string PickFirst(Form picker)
+        {
+            string listed = string.Join(",", picker.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text));
+            picker.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+            if (picker.Visible) picker.Close();
+            return listed;
+        }
+
+        [Fact]
+        public void ReliefScheduleLineIsSavedWithAListedReliefCodeAndItsRatioMessageReadsOnce()
+        {
+            string listed = null;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => listed = PickFirst(f))); } };
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView three = Click(form, 20703004, 7, 8);
+                    three.Cells[7, 1].Value = "101071101";
+                    string[] line = { null, null, null, "减免项目", "0211", "100", "1000", "0.06", null, "2", "30" };
+                    for (int c = 0; c < line.Length; c++)
+                        if (line[c] != null) three.Cells[7, c].Text = line[c];
+                    Call(form, "tsbSave_Click");
+                    three.Cells[7, 9].Text = "0.5";
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal("0006049901,0006129999", listed);
+            Assert.Contains(ui.Messages, m => m.EndsWith(": 第1行,列名称 减征比例 ，必须大于0且小于等于1，请核实！"));
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("不能为空"));
+            Assert.Contains("0006049901", BLLInstance.CreateTS_ZYS_20703004().GetModelList("1=1").Select(l => l.jmxzdm));
+        }
+
+        [Fact]
+        public void DeclarationCarriesTheUnitCodeAndItsDialogMarksOnlyTheMainSheetRequired()
+        {
+            string marks = null;
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => PickFirst(f)));
+                if (f is frmTS_SB_Declare)
+                {
+                    // once the dialog has listed the reports (its Load may still be running when it shows)
+                    Timer listed = new Timer { Interval = 100 };
+                    listed.Tick += (s, e) =>
+                    {
+                        if (((frmTS_SB_Declare)f).LstReport.Count == 0) return;
+                        listed.Dispose();
+                        try
+                        {
+                            // each listed report's 报表 and 必填 cells, as the dialog shows them
+                            marks = string.Join(",", f.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                                .Select(r => Convert.ToString(r.Cells["colTS_BB_BXXBSM"].Value).Split('(')[0] + r.Cells["colIsMust"].Value));
+                            Call(f, "tsbDeclare_Click");
+                        }
+                        finally { f.Close(); }
+                    };
+                    listed.Start();
+                }
+            } };
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // 附表（一）'s line: the item and the unit by their pickers (the unit cell shows 0211-吨)
+                    Click(form, 20703002, 7, 1);
+                    SheetView one = Click(form, 20703002, 7, 10);
+                    Assert.Equal("0211-吨", one.Cells[7, 10].Text);
+                    one.Cells[7, 3].Text = "100000";
+                    one.Cells[7, 9].Text = "100000";
+                    one.Cells[7, 11].Text = "1000";
+                    Call(form, "tsbSave_Click");
+                    SheetView main = Show(form, 20703001);
+                    Call(form, "tsbExtract_Click");
+                    main.Cells[8, 7].Text = "6000";
+                    foreach (int c in new[] { 8, 9, 10 }) main.Cells[8, c].Text = "0";
+                    main.Cells[8, 11].Text = "6000";
+                    Call(form, "tsbSave_Click");
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal("申报表（一）,申报表（二）,申报表√,附表（一）,附表（二）,附表（三）", marks);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(store);
+            string request = doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Last().SelectSingleNode("Request").InnerText;
+            Assert.Contains("<jsdw>0211</jsdw>", request);
+            Assert.DoesNotContain("吨", request);
+        }
+    }
+}
