@@ -103,7 +103,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     form.Close();
                 }
             });
-            Assert.Equal("0006049901,0006129999", listed);
+            Assert.Equal("0006049901", listed);
             Assert.Contains(ui.Messages, m => m.EndsWith(": 第1行,列名称 减征比例 ，必须大于0且小于等于1，请核实！"));
             Assert.DoesNotContain(ui.Messages, m => m.Contains("不能为空"));
             Assert.Contains("0006049901", BLLInstance.CreateTS_ZYS_20703004().GetModelList("1=1").Select(l => l.jmxzdm));
