@@ -40,6 +40,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private XmlNode currentAmountNode;
         private XmlNode cumulativeAmountNode;
         private int FXPGZT;
+        private string declaredZsxm = "";
 
         public frmTS_SB_Declare()
         {
@@ -124,6 +125,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             // 合计 last, with no 征收品目; 营业税 each band's empty line, with no 税目): a declaration carries the lines only
             foreach (System.Data.DataTable t in ds == null ? new System.Data.DataTable[0] : ds.Tables.Cast<System.Data.DataTable>().ToArray())
             {
+                // 代扣代缴's sheets keep a line's 征收项目 by the name they show: the declaration names it by its code
+                if (t.TableName.StartsWith("TS_DKDJ"))
+                    foreach (System.Data.DataRow r in t.Rows) r["zsxm"] = TS_BB_TextToCode.TS_DM_ZSXM(r["zsxm"].ToString());
                 if (!TotalsStored.Any(p => t.TableName.StartsWith(p))) continue;
                 foreach (System.Data.DataRow r in t.Rows.Cast<System.Data.DataRow>().Where(r => r.ItemArray.Any(v => v is string && ("合计" == ((string)v).Trim() || "总计" == ((string)v).Trim()))
                     || (t.TableName == "TS_WHSYJSF_22601001" && string.IsNullOrEmpty(r["zspm"] as string)) || (t.TableName == "TS_YYS_20301006" && string.IsNullOrEmpty(r["xm"] as string))).ToList())
@@ -131,6 +135,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
+            // 通用申报 and 代扣代缴 are recorded under the levy their first line names (WriteSBGL)
+            XmlNodeList zsxm = doc.GetElementsByTagName("zsxm");
+            declaredZsxm = zsxm.Count > 0 ? zsxm[0].InnerText : "";
             if (SZ == "财务报表")
             {
                 XmlDocument cw = GetXml();

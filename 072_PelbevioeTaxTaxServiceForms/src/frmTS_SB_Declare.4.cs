@@ -65,8 +65,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Xmdm = "";
             // The fields shared by every kind of declaration are filled here. Each SZ branch below
             // then sets SZLB and PZZL_DM, which start as 0 and "". SBRQ takes the actual clock
-            // time and ZZSQ the last day of the month, while the other date fields take
-            // TS_SB_Date.MonthDate.
+            // time, QSSQ and ZZSQ the period declared (GetSQ's, which PackData sent; else the
+            // month), while the other date fields take TS_SB_Date.MonthDate.
             DeclarationInfo ts_sb_sbxx = new DeclarationInfo()
             {
                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH,//企业社会统一信用代码
@@ -79,8 +79,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 SBBZ = 1,
                 JZPath = "",
                 SBRQ = DateTime.Now,
-                QSSQ = TS_SB_Date.MonthDate,
-                ZZSQ = TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1),
+                QSSQ = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty ? Convert.ToDateTime(DsParm.sqq) : TS_SB_Date.MonthDate,
+                ZZSQ = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty ? Convert.ToDateTime(DsParm.sqz) : TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1),
 
                 MSXSE = (decimal)0.00,
                 CKMSXSE = (decimal)0.00,
@@ -352,6 +352,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (SZ == "政府基金（费）-其他")
             {
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(20002001).SZLB;
+                // the levy picked on the sheet (its first line's, as PackData sent it) names the declaration
+                ts_sb_sbxx.ZSXM_DM = declaredZsxm;
                 ts_sb_sbxx.PZZL_DM = ((int)Pzzl.Qtzffj).ToString();
                 if (PublicInfo.Sys_Comp.OD_SB_SBFS == 2)
                 {
@@ -384,6 +386,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (SZ == "代扣代缴")
             {
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(29901001).SZLB;
+                ts_sb_sbxx.ZSXM_DM = declaredZsxm;
                 ts_sb_sbxx.PZZL_DM = ((int)Pzzl.Dtdj).ToString();
                 if (PublicInfo.Sys_Comp.OD_SB_SBFS == 2)
                 {
@@ -398,7 +401,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (SZ == "委托代征")
             {
-                // 委托代征 is the only branch that fills ZSXM_DM. Every other kind of declaration
+                // 委托代征, 通用申报 and 代扣代缴 fill ZSXM_DM. Every other kind of declaration
                 // keeps it as an empty string.
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(1502).SZLB;
                 ts_sb_sbxx.ZSXM_DM = "BDA0610130";

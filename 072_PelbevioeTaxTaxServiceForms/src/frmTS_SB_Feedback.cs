@@ -130,7 +130,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     case 10: sssx = "所得税分支年度"; break;
                     case 21: sssx = "固定资产加速"; break;
                     case 999: sssx = "海关完税凭证"; break;
-                    default: sssx = TS_BB_CodeToText.TS_SB_SZMC(tm.SZLB); break;
+                    default: sssx = TS_BB_CodeToText.TS_SB_SZMC(tm); break;
                 }
                 // This switch runs after the SZLB one and overwrites its label whenever the code
                 // matches. Only an unmatched code keeps labels such as "增值税", which the comparison

@@ -194,7 +194,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         case 999:
                             dgvBXX.Rows[i].Cells[SZ.Name].Value = "海关完税凭证"; break;
                         default:
-                            dgvBXX.Rows[i].Cells[SZ.Name].Value = TS_BB_CodeToText.TS_SB_SZMC(sbxx.SZLB); break;
+                            dgvBXX.Rows[i].Cells[SZ.Name].Value = TS_BB_CodeToText.TS_SB_SZMC(sbxx); break;
                     }
                     dgvBXX.AutoResizeColumns();
                     dgvBXX.AutoResizeRows();
