@@ -148,12 +148,12 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         }
 
         /// <summary>
-        /// 地税申报记录的税种名称：通用申报、代扣代缴（其税种类别不是征收项目）取申报表上所选的征收项目（ZSXM_DM），其余同上
+        /// 地税申报记录的税种名称：通用申报（其税种类别 10101 不是它的征收项目）取申报表上所选的征收项目（ZSXM_DM），其余同上
         /// </summary>
         public static string TS_SB_SZMC(Pelbevio.eTax.TaxService.Model.DeclarationInfo sbxx)
         {
             int zsxm;
-            return (sbxx.SZLB == (int)EnumTS_SB_SZLB.TS_JJGF || sbxx.SZLB == (int)EnumTS_SB_SZLB.DKDJ) && int.TryParse(sbxx.ZSXM_DM, out zsxm) ? TS_SB_SZMC(zsxm) : TS_SB_SZMC(sbxx.SZLB);
+            return sbxx.SZLB == (int)EnumTS_SB_SZLB.TS_JJGF && int.TryParse(sbxx.ZSXM_DM, out zsxm) ? TS_SB_SZMC(zsxm) : TS_SB_SZMC(sbxx.SZLB);
         }
 
         public static String get_rq(String rq, String lx)

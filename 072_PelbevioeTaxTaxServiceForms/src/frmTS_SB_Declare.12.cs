@@ -135,7 +135,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(ds == null ? "<NewDataSet />" : ds.GetXml());
-            // 通用申报 and 代扣代缴 are recorded under the levy their first line names (WriteSBGL)
+            // 通用申报 is recorded under the levy its first line names (WriteSBGL)
             XmlNodeList zsxm = doc.GetElementsByTagName("zsxm");
             declaredZsxm = zsxm.Count > 0 ? zsxm[0].InnerText : "";
             if (SZ == "财务报表")

@@ -386,7 +386,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (SZ == "代扣代缴")
             {
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(29901001).SZLB;
-                ts_sb_sbxx.ZSXM_DM = declaredZsxm;
                 ts_sb_sbxx.PZZL_DM = ((int)Pzzl.Dtdj).ToString();
                 if (PublicInfo.Sys_Comp.OD_SB_SBFS == 2)
                 {
@@ -401,7 +400,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (SZ == "委托代征")
             {
-                // 委托代征, 通用申报 and 代扣代缴 fill ZSXM_DM. Every other kind of declaration
+                // 委托代征 and 通用申报 fill ZSXM_DM. Every other kind of declaration
                 // keeps it as an empty string.
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(1502).SZLB;
                 ts_sb_sbxx.ZSXM_DM = "BDA0610130";

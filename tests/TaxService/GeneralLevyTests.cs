@@ -17,8 +17,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.TaxService
 {
     /// <summary>
-    /// 地税申报's records of a declaration: 通用申报 and 通用代扣代缴 are named (申报查询) and paid (申报划款) under the levy
-    /// picked on their sheets, and a quarterly return's 申报反馈 shows its quarter before its feedback is downloaded.
+    /// 地税申报's records of a declaration: 通用申报 is named (申报查询) and 通用申报 and 通用代扣代缴 are paid (申报划款) under
+    /// the levy picked on their sheets, and a quarterly return's 申报反馈 shows its quarter before its feedback is downloaded.
     /// </summary>
     [Collection("TaxBureau")]
     public class GeneralLevyTests : IDisposable
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
-        public void GeneralReturnAndWithholdingAreNamedAndPaidUnderTheLevyPickedOnTheirSheets()
+        public void GeneralReturnIsNamedAndItAndWithholdingArePaidUnderTheLevyPickedOnTheirSheets()
         {
             Due("39900", "399001010", "11", "0");
             Due("10107", "101071101", "06", "1");
@@ -133,7 +133,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Equal(2, ui.Messages.Count(m => m.StartsWith("frmOkMsg: 申报成功")));
-            Assert.Equal(new[] { "其他收入", "资源税" }, named);
+            Assert.Equal(new[] { "代扣代缴、代收代缴税款报告表", "其他收入" }, named);
             Assert.Contains("其他收入", paid);
             Assert.Contains("资源税", paid);
         }
