@@ -448,11 +448,13 @@ namespace Pelbevio.eTax.OnlineDeclareModule
             }
 
             //taxservice 通用申报
-            if (inYzpzzldm == "BDA0610100"&&ZsxmDm!="9999" || inYzpzzldm == "BDA0610297")
+            if (inYzpzzldm == "BDA0610100"&&ZsxmDm!="9999" || inYzpzzldm == "BDA0610297"
+                || inYzpzzldm == ((int)TaxService.ClassLib.EnumTS_SB_PZZLDM.TYSB).ToString())
             {
                 // This is reached for BDA0610100 whenever ZsxmDm is not "9999", null included,
-                // because null != "9999" is true, and for the filing list's 通用申报表（基金规费）
-                // BDA0610297. A ZsxmDm other than "30218" opens frmTS_TYSB.
+                // because null != "9999" is true, for the filing list's 通用申报表（基金规费）
+                // BDA0610297, and for a declared 通用申报 (its local record's form code and levy, which
+                // dishuiQC lists). A ZsxmDm other than "30218" opens frmTS_TYSB.
                 if (ZsxmDm == "30218")
                 {
                     frmTS_TYSB_CBJ frm = new frmTS_TYSB_CBJ();
