@@ -342,7 +342,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             yq.SSSZStr = SSSZStr;
                             yq.ShowDialog();
                         }
-                        finally { OD_SB_Date.MonthString = month; }
+                        finally
+                        {
+                            OD_SB_Date.MonthString = month;
+                            // its declaration rebuilt the filing list for the overdue month: build it again for this month
+                            new frmODWelcome().ConstructFxQingce();
+                        }
                     }
                     else if (declarationName == "所得税月季A")
                     {

@@ -705,20 +705,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 decimal total18 = 0.00m;
                 decimal total20 = 0.00m;
                 decimal total22 = 0.00m;
-                // Entries run from index 10 to RowCount - 7, and the sums go into row RowCount -
-                // 6. They are written as text, so they do not follow later edits until this runs
-                // again.
-                for (int i = 10; i <= mySheetView.RowCount - 7; i++)
+                // Entries run from index 10 to RowCount - 8, and the sums go into the 合计 row
+                // RowCount - 7 (saved as its line 14), as on the current period's sheet. They are
+                // written as text, so they do not follow later edits until this runs again.
+                for (int i = 10; i < mySheetView.RowCount - 7; i++)
                 {
                     total14 += OD_DataConvert.GetDecimalFromCellText(mySheetView.Cells[i, 14].Text);
                     total18 += OD_DataConvert.GetDecimalFromCellText(mySheetView.Cells[i, 18].Text);
                     total20 += OD_DataConvert.GetDecimalFromCellText(mySheetView.Cells[i, 20].Text);
                     total22 += OD_DataConvert.GetDecimalFromCellText(mySheetView.Cells[i, 22].Text);
                 }
-                mySheetView.Cells[mySheetView.RowCount - 6, 14].Text = Convert.ToString(total14);
-                mySheetView.Cells[mySheetView.RowCount - 6, 18].Text = Convert.ToString(total18);
-                mySheetView.Cells[mySheetView.RowCount - 6, 20].Text = Convert.ToString(total20);
-                mySheetView.Cells[mySheetView.RowCount - 6, 22].Text = Convert.ToString(total22);
+                mySheetView.Cells[mySheetView.RowCount - 7, 14].Text = Convert.ToString(total14);
+                mySheetView.Cells[mySheetView.RowCount - 7, 18].Text = Convert.ToString(total18);
+                mySheetView.Cells[mySheetView.RowCount - 7, 20].Text = Convert.ToString(total20);
+                mySheetView.Cells[mySheetView.RowCount - 7, 22].Text = Convert.ToString(total22);
             }
         }
 

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FarPoint.Win.Spread;
+using Pelbevio.eTax.Common.Model;
+using Pelbevio.eTax.OnlineDeclare.ClassLib;
+using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Model;
+using Pelbevio.eTax.OnlineDeclareModule;
+using Pelbevio.eTax.Tests.CommonCore;
+using Pelbevio.eTax.Tests.OnlineVerify;
+using Pelbevio.eTax.Tests.Remote;
+using Xunit;
+using CommonBLL = Pelbevio.eTax.Common.BLLFactory.BLLInstance;
+using OdBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
+
+namespace Pelbevio.eTax.Tests.ODOverdue
+{
+    /// <summary>
+    /// 逾期申报's VAT return against the stand-in bureau (its surcharge sheet's 合计, the filing list after it is declared) and
+    /// the small-scale 主表's lines computed from the exempt sales the form clears itself.
+    /// </summary>
+    [Collection("TaxBureau")]
+    public class OverdueSurtaxTests : IDisposable
+    {
+        private const string Djxh = "10112301000000000001";
+        private readonly StartingDbCopy db = new StartingDbCopy();
+        private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private static readonly string SbqcFile = Path.Combine(Application.StartupPath, "FxTmp", "Sbqc-" + TaxBureauServer.Nsrsbh + "-" + OD_SB_Date.MonthString + ".xml");
+
+        public void Dispose()
+        {
+            PublicInfo.Sys_Comp = savedComp;
+            FxObjTemp.pubFxSbqcxx = new List<FxSbqcxx>();
+            File.Delete(SbqcFile);
+            db.Dispose();
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        /// <summary>The stand-in's general taxpayer, as the sheets read it from the table.</summary>
+        private static void AddGeneralTaxpayer()
+        {
+            CommonBLL.CreateSys_Comp().Add(new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 1, HYDM = "6510", HYDMMX = "6510", FxDjxh = Djxh, G3_djxh = Djxh, DJLX = "110",
+                FxZgswjDm = "12301000000", G3_zgswjDm = "12301000000", ZGSWJG = "12301000000", OD_SB_SBFS = 1, CIsDefault = 1
+            });
+            PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+        }
+
+        /// <summary>逾期申报 → 填写 on the overdue VAT row; <paramref name="use"/> runs on the open return.</summary>
+        private static void OpenOverdueVat(Action<frmOD_ZZS_YBYQ> use)
+        {
+            Exception error = null;
+            UiRun ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            ui.OnOtherForm = f =>
+            {
+                frmOD_ZZS_YBYQ opened = f as frmOD_ZZS_YBYQ;
+                if (opened == null) return;
+                if (opened.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Count < 2
+                    || Application.OpenForms.OfType<Pelbevio.eTax.Common.Utility.frmMsgBase>().Any(m => m.Visible))
+                    throw new InvalidOperationException("loading");
+                opened.BeginInvoke((Action)(() => { try { use(opened); } catch (Exception ex) { error = ex; } opened.Close(); }));
+            };
+            ui.Run(() =>
+            {
+                using (OverdueDeclarationForm form = new OverdueDeclarationForm())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sheet = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                    int row = Enumerable.Range(0, sheet.RowCount).Single(r => r % 2 == 1 && sheet.Cells[r, 0].Text == "增值税一般纳税人");
+                    Call(form, "fpSpread1_CellClick", null, (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, row, 1, 0, 0, MouseButtons.Left, false, false }, null));
+                    form.Close();
+                }
+            }, 120000);
+            if (error != null) throw error;
+        }
+
+        [Fact]
+        public void OverdueSurchargeSheetSavesItsTotalOnLine14AndLeavesLine15()
+        {
+            AddGeneralTaxpayer();
+            OD_SB_Config config = new OD_SB_Config();
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
+            string line15 = null;
+            OpenOverdueVat(form =>
+            {
+                FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                // 销项税额 13000, 进项税额 3900: 本期应补(退)税额 9100, so 637/273/182 on the surcharge lines
+                spread.ActiveSheet.Cells[19, 3].Text = "13000";
+                spread.ActiveSheet.Cells[20, 3].Text = "3900";
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.bIsClickSheet = true;
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                SheetView fj = spread.ActiveSheet;
+                // the registration cells the check asks for, and 登记类别 单位 chosen
+                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                fj.Cells[3, 17].Value = 0;
+                Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 3, 17));
+                line15 = fj.Cells[14, 14].Text;
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+            });
+            OD_ZZ_Com_Fjsfb_2 total = OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 14").Single();
+            Assert.Equal(1092m, total.BQYNSE);
+            Assert.Equal("", line15);
+        }
+
+        [Fact]
+        public void FilingListKeepsTheLocalReturnsAfterAnOverdueDeclaration()
+        {
+            AddGeneralTaxpayer();
+            // the filing list 提取 saved for this month, with a local return the tree opens (房产税)
+            Directory.CreateDirectory(Path.GetDirectoryName(SbqcFile));
+            File.WriteAllText(SbqcFile, "<taxML><sbqcGrid><sbqcGridlb><djxh>" + Djxh + "</djxh><nsrsbh>" + TaxBureauServer.Nsrsbh + "</nsrsbh><zsxmDm>10110</zsxmDm><zspmDm></zspmDm>"
+                + "<yzpzzlDm>BDA0610791</yzpzzlDm><yzpzzlMc>房产税纳税申报表</yzpzzlMc><skssqq>" + OD_SB_Date.MonthStartString + "</skssqq><skssqz>" + OD_SB_Date.MonthEndString
+                + "</skssqz><nsqxDm>06</nsqxDm><sbztMc>未申报</sbztMc></sbqcGridlb></sbqcGrid></taxML>");
+            // the overdue return is declared: the declare window rebuilds the filing list, as it does after every declaration
+            OpenOverdueVat(form => new frmODWelcome().ConstructFxQingce());
+            Assert.Contains(FxObjTemp.pubFxSbqcxx, q => q.YzpzzlDm == "BDA0610791");
+        }
+
+        [Fact]
+        public void SmallScaleExemptTaxFollowsTheExemptSalesTheFormClears()
+        {
+            CommonBLL.CreateSys_Comp().Add(new Sys_Comp
+            {
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", CIsDefault = 1, NSRLB = 2, ZZ_XGMLX = 20, HYDM = "1512",
+                FxDjxh = Djxh, G3_djxh = Djxh, FxZgswjDm = "12301020000", ZGSWJG = "12301020000"
+            });
+            string[] exempt = null;
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control tree = shell.ClickToolbar("国税申报");
+                ((IViewState)tree).UpdateState("BDA0610611");
+                Application.DoEvents();
+                Form form = Application.OpenForms.OfType<frmOD_ZZS_XGM>().Last();
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 120);
+                // line n is row n + 5: line 10 小微企业免税销售额 over the monthly limit, which the form's tip clears
+                spread.ActiveSheet.Cells[15, 4].Text = "150000";
+                Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 15, 4));
+                // lines 19 本期免税额 and 20 小微企业免税额
+                exempt = new[] { spread.ActiveSheet.Cells[15, 4].Text, spread.ActiveSheet.Cells[24, 4].Text, spread.ActiveSheet.Cells[25, 4].Text };
+                form.Close();
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("（月度10万，季度30万）"));
+            Assert.Equal(new[] { 0m, 0m, 0m }, exempt.Select(t => decimal.Parse(t)));
+        }
+    }
+}
