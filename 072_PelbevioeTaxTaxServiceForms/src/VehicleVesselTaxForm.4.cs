@@ -258,9 +258,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     lstModel.Add(model2);
                 }
 
-                // The return's header takes its vehicle counts from the latest saved headers of
-                // the vehicle detail sheet (21401002) and of 21401003. These sheets must therefore
-                // be saved first, or the count fields keep whatever earlier value they held.
+                // The latest saved headers of the vehicle detail sheet (21401002) and of 21401003
+                // set the formula toggle; the header's counts are the ones typed on this sheet.
                 TS_BB_BSY model4 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 21401002, strSQ);
                 if (model4 != null)
                 {
@@ -341,8 +340,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                    ptysmj = Convert.ToDecimal(0),
                    fptysmj = Convert.ToDecimal(0),
                    qtysmj = Convert.ToDecimal(0),
-                   sbclsl = declaredVehicleCount,
-                   sbcbsl = chargedVehicleCount,
+                   sbclsl = Convert.ToInt32(TS_DataConvert.GetDecimalFromCellText(sheet.Cells[sheet.RowCount - 6, 3].Text)),  //申报车辆总数, as typed (LoadCCS21401001_tq shows it again)
+                   sbcbsl = Convert.ToInt32(TS_DataConvert.GetDecimalFromCellText(sheet.Cells[sheet.RowCount - 6, 10].Text)), //申报船舶总数, as typed
                    sgsl = Convert.ToDecimal(0),
                    sgjk = Convert.ToDecimal(0),
                    qccjlx = Convert.ToDecimal(0),
