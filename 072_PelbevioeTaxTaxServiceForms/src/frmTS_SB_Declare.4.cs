@@ -67,6 +67,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // then sets SZLB and PZZL_DM, which start as 0 and "". SBRQ takes the actual clock
             // time, QSSQ and ZZSQ the period declared (GetSQ's, which PackData sent; else the
             // month), while the other date fields take TS_SB_Date.MonthDate.
+            bool periodSent = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty;
             DeclarationInfo ts_sb_sbxx = new DeclarationInfo()
             {
                 NSRSBH = PublicInfo.Sys_Comp.NSRSBH,//企业社会统一信用代码
@@ -79,8 +80,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 SBBZ = 1,
                 JZPath = "",
                 SBRQ = DateTime.Now,
-                QSSQ = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty ? Convert.ToDateTime(DsParm.sqq) : TS_SB_Date.MonthDate,
-                ZZSQ = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty ? Convert.ToDateTime(DsParm.sqz) : TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1),
+                QSSQ = periodSent ? Convert.ToDateTime(DsParm.sqq) : TS_SB_Date.MonthDate,
+                ZZSQ = periodSent ? Convert.ToDateTime(DsParm.sqz) : TS_SB_Date.MonthDate.AddMonths(1).AddDays(-1),
 
                 MSXSE = (decimal)0.00,
                 CKMSXSE = (decimal)0.00,
