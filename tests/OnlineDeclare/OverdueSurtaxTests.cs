@@ -55,35 +55,6 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
         }
 
-        /// <summary>逾期申报 → 填写 on the overdue VAT row; <paramref name="use"/> runs on the open return.</summary>
-        private static void OpenOverdueVat(Action<frmOD_ZZS_YBYQ> use)
-        {
-            Exception error = null;
-            UiRun ui = new UiRun { AskAnswer = DialogResult.Cancel };
-            ui.OnOtherForm = f =>
-            {
-                frmOD_ZZS_YBYQ opened = f as frmOD_ZZS_YBYQ;
-                if (opened == null) return;
-                if (opened.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Count < 2
-                    || Application.OpenForms.OfType<Pelbevio.eTax.Common.Utility.frmMsgBase>().Any(m => m.Visible))
-                    throw new InvalidOperationException("loading");
-                opened.BeginInvoke((Action)(() => { try { use(opened); } catch (Exception ex) { error = ex; } opened.Close(); }));
-            };
-            ui.Run(() =>
-            {
-                using (OverdueDeclarationForm form = new OverdueDeclarationForm())
-                {
-                    form.Show();
-                    Application.DoEvents();
-                    SheetView sheet = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
-                    int row = Enumerable.Range(0, sheet.RowCount).Single(r => r % 2 == 1 && sheet.Cells[r, 0].Text == "增值税一般纳税人");
-                    Call(form, "fpSpread1_CellClick", null, (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, row, 1, 0, 0, MouseButtons.Left, false, false }, null));
-                    form.Close();
-                }
-            }, 120000);
-            if (error != null) throw error;
-        }
-
         [Fact]
         public void OverdueSurchargeSheetSavesItsTotalOnLine14AndLeavesLine15()
         {
@@ -93,7 +64,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
             config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
             string line15 = null;
-            OpenOverdueVat(form =>
+            ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
             {
                 FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
                 // 销项税额 13000, 进项税额 3900: 本期应补(退)税额 9100, so 637/273/182 on the surcharge lines
@@ -126,7 +97,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 + "<yzpzzlDm>BDA0610791</yzpzzlDm><yzpzzlMc>房产税纳税申报表</yzpzzlMc><skssqq>" + OD_SB_Date.MonthStartString + "</skssqq><skssqz>" + OD_SB_Date.MonthEndString
                 + "</skssqz><nsqxDm>06</nsqxDm><sbztMc>未申报</sbztMc></sbqcGridlb></sbqcGrid></taxML>");
             // the overdue return is declared: the declare window rebuilds the filing list, as it does after every declaration
-            OpenOverdueVat(form => new frmODWelcome().ConstructFxQingce());
+            ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form => new frmODWelcome().ConstructFxQingce());
             Assert.Contains(FxObjTemp.pubFxSbqcxx, q => q.YzpzzlDm == "BDA0610791");
         }
 
