@@ -147,6 +147,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 model2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
                                 model2.BQYJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 20].Text);
                                 model2.BQYBTSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 22].Text);
+                                // Line 15's choice (是 = 0, 否 = 1) is stored on every line, as the current form does.
+                                model2.BY1 = Convert.ToString(sv.Cells[14, 9].Value);
                                 fpSpread1.StopCellEditing();
                                 lst2.Add(model2);
                             }

@@ -56,6 +56,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // detail rows above them does not move these writes.
                 sv.Cells[sv.RowCount - 3, 6].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
                 sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
+                // Line 15 (六税两费) opens with 否; a saved choice replaces it below.
+                sv.Cells[14, 9].Text = "否";
 
 
                 if (smw == null)
@@ -258,6 +260,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (sv.Cells[i + 10, 22].Text.Contains("--") == false)
                                 sv.Cells[i + 10, 22].Text = yd[i].BQYBTSE.ToString();
                         }
+                        if (!string.IsNullOrEmpty(yd[0].BY1))
+                            sv.Cells[14, 9].Value = yd[0].BY1;
 
                         // Runs the change handler once after all rows are filled so that dependent
                         // cells are recalculated from the loaded values.

@@ -88,6 +88,32 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         }
 
         [Fact]
+        public void OverdueSurchargeSheetShowsStoresAndReopensLine15sChoice()
+        {
+            AddGeneralTaxpayer();
+            string[] shown = new string[2];
+            for (int open = 0; open < 2; open++)
+                ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
+                {
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    if (open == 0) Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                    form.bIsClickSheet = true;
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                    SheetView fj = spread.ActiveSheet;
+                    // line 15 本期是否适用小微企业“六税两费”减免政策: 否 on opening, 是 picked and saved, 是 again on reopening
+                    shown[open] = fj.Cells[14, 9].Text;
+                    if (open > 0) return;
+                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                    fj.Cells[3, 17].Value = 0;
+                    fj.Cells[14, 9].Text = "是";
+                    Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                });
+            Assert.Equal(new[] { "否", "是" }, shown);
+            Assert.Equal("0", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single().BY1);
+        }
+
+        [Fact]
         public void FilingListKeepsTheLocalReturnsAfterAnOverdueDeclaration()
         {
             AddGeneralTaxpayer();
