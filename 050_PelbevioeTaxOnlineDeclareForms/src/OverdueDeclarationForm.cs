@@ -760,11 +760,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// Rebuilds the sheet from the shared list in FxObjTemp.pubFxSbqcxx.
+        /// Called after a declaration (this form is FxObjTemp.FrmQingce): rebuilds the overdue list, as
+        /// 刷新逾期申报清册 does, not the current filing list FxObjTemp.pubFxSbqcxx.
         /// </summary>
         public void RefreshQc()
         {
-            this.LoadQIngce(FxObjTemp.pubFxSbqcxx);
+            FxResult yqcx = this.YQCX(PublicInfo.Sys_Comp.FxDjxh);
+            if (yqcx.Flag) this.LoadQIngceyqsx(yqcx);
         }
 
         /// <summary>

@@ -196,6 +196,28 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
         }
 
         [Fact]
+        public void OverdueListStaysTheOverdueListWhenADeclarationRefreshesTheFilingList()
+        {
+            List<string> before = null, after = null;
+            Func<List<string>> rows = () =>
+            {
+                SheetView s = FxObjTemp.FrmQingce.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                return Enumerable.Range(0, s.RowCount).Select(r => s.Cells[r, 0].Text + "|" + s.Cells[r, 2].Text + "|" + s.Cells[r, 3].Text).ToList();
+            };
+            OpenOverdueVat(form =>
+            {
+                before = rows();
+                // what the declare window does once the return is declared: the filing list is rebuilt and FxObjTemp.FrmQingce
+                // (逾期申报, open underneath) refreshed
+                new frmODWelcome().ConstructFxQingce();
+                ((IFxRfsQingce)FxObjTemp.FrmQingce).RefreshQc();
+                after = rows();
+            });
+            Assert.Contains(after, r => r.StartsWith("增值税一般纳税人|已逾期|"));
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void OverdueVatReturnsSurchargeSheetTakesTheRatesAndTheDeclarationCarriesItsTax()
         {
             // the surcharge rates 提取 stores from the registrations (城市维护建设税, 教育费附加, 地方教育附加)
