@@ -376,6 +376,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 1, "zspm_zys_xl");
             FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 2, "zszm_zys");
+            FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 4, "DM_GY_JLDW");
             if (modelBB != null)
             {
                 if (modelBB.SFGSJY == 1)
@@ -425,7 +426,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sv.Cells[i + 7, 1].Value = list[i].zspm.ToString();
                         sv.Cells[i + 7, 2].Value = list[i].zszm.ToString();
                         sv.Cells[i + 7, 3].Text = list[i].jmxm.ToString();
-                        sv.Cells[i + 7, 4].Text = list[i].jsdw.ToString();
+                        sv.Cells[i + 7, 4].Value = list[i].jsdw.ToString();
                         sv.Cells[i + 7, 5].Text = list[i].jmxsl.ToString();
                         sv.Cells[i + 7, 6].Text = list[i].jmxse.ToString();
                         sv.Cells[i + 7, 7].Text = list[i].sl.ToString();

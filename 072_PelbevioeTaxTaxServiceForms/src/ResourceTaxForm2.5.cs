@@ -491,7 +491,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                            zspm = (sheet.Cells[i, 1].Value).ToString().Trim(),
                            zszm = (sheet.Cells[i, 2].Value).ToString().Trim(),
                            jmxm = sheet.Cells[i, 3].Text.ToString().Trim(),
-                           jsdw = sheet.Cells[i, 4].Text.ToString().Trim(),
+                           jsdw = sheet.Cells[i, 4].Text.ToString().Trim().Split('-')[0],
                            jmxsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
                            jmxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 6].Text),                           
                            sl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 7].Text),

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
+using FarPoint.Win.Spread.CellType;
 using Pelbevio.eTax.Common.DBUtility;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.Common.Utility;
@@ -81,6 +82,24 @@ namespace Pelbevio.eTax.Tests.TaxService
             return listed;
         }
 
+        /// <summary>declares on the declare dialog once it has listed the reports (its Load may still be running when it shows)</summary>
+        private static void DeclareWhenListed(Form dialog, Action listed)
+        {
+            Timer wait = new Timer { Interval = 100 };
+            wait.Tick += (s, e) =>
+            {
+                if (((frmTS_SB_Declare)dialog).LstReport.Count == 0) return;
+                wait.Dispose();
+                try
+                {
+                    listed();
+                    Call(dialog, "tsbDeclare_Click");
+                }
+                finally { dialog.Close(); }
+            };
+            wait.Start();
+        }
+
         [Fact]
         public void ReliefScheduleLineIsSavedWithAListedReliefCodeAndItsRatioMessageReadsOnce()
         {
@@ -110,31 +129,70 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void ReliefScheduleUnitIsPickedFromTheUnitListSavedAsItsCodeAndReopensByName()
+        {
+            // July's return, a period no other test declares 资源税 for to the shared stand-in
+            DbHelperSQL.ExecuteSql("UPDATE TS_YSBXX SET SKSSQQ = '20260701', SKSSQZ = '20260731' WHERE ZSXM_DM = '10107'");
+            string units = null, reopened = null;
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => PickFirst(f)));
+                if (f is frmTS_SB_Declare) DeclareWhenListed(f, () => { });
+            } };
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView three = Click(form, 20703004, 7, 8);
+                    three.Cells[7, 1].Value = "101071101";
+                    // the unit list shows the names; picking 吨 gives the cell its code, as the list's editor does
+                    ComboBoxCellType unit = (ComboBoxCellType)three.Cells[7, 4].CellType;
+                    units = string.Join(",", unit.Items);
+                    three.Cells[7, 4].Value = unit.ItemData[Array.IndexOf(unit.Items, "0211-吨")];
+                    string[] line = { null, null, null, "减免项目", null, "100", "1000", "0.06", null, "0.5", "30" };
+                    for (int c = 0; c < line.Length; c++)
+                        if (line[c] != null) three.Cells[7, c].Text = line[c];
+                    Call(form, "tsbSave_Click");
+                    SheetView main = Show(form, 20703001);
+                    main.Cells[8, 0].Value = "101071101";
+                    string[] sums = { null, null, null, "0211", "1000", "100000", "0.06", "6000", "30", "0", "0", "5970" };
+                    for (int c = 0; c < sums.Length; c++)
+                        if (sums[c] != null) main.Cells[8, c].Text = sums[c];
+                    Call(form, "tsbSave_Click");
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    reopened = Show(form, 20703004).Cells[7, 4].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("0211-吨,0511-立方米（方）", units);
+            Assert.Equal("0211", BLLInstance.CreateTS_ZYS_20703004().GetModelList("lc=1").Single().jsdw);
+            Assert.Equal("0211-吨", reopened);
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(store);
+            string request = doc.DocumentElement.ChildNodes.OfType<System.Xml.XmlElement>().Last().SelectSingleNode("Request").InnerText;
+            doc.LoadXml(request);
+            Assert.Equal("0211", doc.SelectSingleNode("//TS_ZYS_20703004/jsdw").InnerText);
+        }
+
+        [Fact]
         public void DeclarationCarriesTheUnitCodeAndItsDialogMarksOnlyTheMainSheetRequired()
         {
             string marks = null;
             UiRun ui = new UiRun { OnOtherForm = f =>
             {
                 if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => PickFirst(f)));
-                if (f is frmTS_SB_Declare)
-                {
-                    // once the dialog has listed the reports (its Load may still be running when it shows)
-                    Timer listed = new Timer { Interval = 100 };
-                    listed.Tick += (s, e) =>
-                    {
-                        if (((frmTS_SB_Declare)f).LstReport.Count == 0) return;
-                        listed.Dispose();
-                        try
-                        {
-                            // each listed report's 报表 and 必填 cells, as the dialog shows them
-                            marks = string.Join(",", f.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
-                                .Select(r => Convert.ToString(r.Cells["colTS_BB_BXXBSM"].Value).Split('(')[0] + r.Cells["colIsMust"].Value));
-                            Call(f, "tsbDeclare_Click");
-                        }
-                        finally { f.Close(); }
-                    };
-                    listed.Start();
-                }
+                // each listed report's 报表 and 必填 cells, as the dialog shows them
+                if (f is frmTS_SB_Declare) DeclareWhenListed(f, () => marks = string.Join(",", f.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                    .Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells["colTS_BB_BXXBSM"].Value).Split('(')[0] + r.Cells["colIsMust"].Value)));
             } };
             ui.Run(() =>
             {
