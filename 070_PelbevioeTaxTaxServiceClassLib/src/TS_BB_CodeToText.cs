@@ -136,14 +136,14 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         }
 
         /// <summary>
-        /// 地税申报记录的税种名称：税种类别（多为征收项目代码）在征收项目代码表（zsxm）中的名称，不在表中的取该类别首张报表的名称
+        /// 地税申报记录的税种名称：税种类别（多为征收项目代码）在征收项目代码表（zsxm）中的名称，不在表中的取该类别首张报表（报表顺序OrderNo第一张，即其主表，如营业税纳税申报表）的名称
         /// </summary>
         public static string TS_SB_SZMC(int szlb)
         {
             Pelbevio.eTax.TaxService.Model.TS_BB_ComLst zsxm = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_BB_ComLst().GetModel("zsxm", szlb.ToString());
             if (zsxm != null) return zsxm.Name;
             Pelbevio.eTax.TaxService.Model.TS_BB_BXX bxx = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance.CreateTS_BB_BXX().GetModelListAll()
-                .Where(b => b.SZLB == szlb).OrderBy(b => b.BDH).FirstOrDefault();
+                .Where(b => b.SZLB == szlb).OrderBy(b => b.OrderNo).FirstOrDefault();
             return bxx == null ? string.Empty : bxx.BSM;
         }
 

@@ -632,7 +632,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         /// <summary>
         /// Reapplies the filing lock of the month's 营业税 declaration (the period the declare dialog
-        /// files it under); a locked sheet disables 申报 and 保存.
+        /// files it under); a locked sheet disables 申报, 保存 and 重填.
         /// </summary>
         public void UpdateSBState()
         {
@@ -641,6 +641,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 tsbDeclare.Enabled = false;
                 tsbSave.Enabled = false;
+                tsbClear.Enabled = false;
             }
         }
 

@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.Tests.TaxService
     /// <summary>
     /// 地税申报 after declaring: the statements' declaration carries their saved figures for their period; 印花税 sums its
     /// 合计 row, stays locked once declared (also after 申报查询 has taken the bureau's feedback), its second declaration of
-    /// the period is refused, and 申报查询 names the row's tax.
+    /// the period is refused, and 申报查询 names the row's tax (营业税 by the general return declared).
     /// </summary>
     [Collection("TaxBureau")]
     public class LocalDeclaredStateTests : IDisposable
@@ -179,6 +179,32 @@ namespace Pelbevio.eTax.Tests.TaxService
             // no bank or account yet: the form shows them empty rather than failing ("加载出错")
             Assert.DoesNotContain(ui.Messages, m => m.Contains("加载出错"));
             Assert.Equal("城市维护建设税 1200", shown);
+        }
+
+        [Fact]
+        public void DeclaredBusinessTaxIsNamedByTheReturnDeclared()
+        {
+            // recorded as the declare dialog records the general 营业税 return: its category 10103, 凭证种类 203
+            BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, QJLSH = "Q3", SZLB = 10103, PZZL_DM = "203", SSSQ = TS_SB_Date.MonthString, SBBZ = 1, SBRQ = DateTime.Now });
+            string listed = null, feedback = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_SB_Result result = new frmTS_SB_Result())
+                {
+                    result.Show();
+                    Click(result, "toolStripButton1_Click");
+                    listed = result.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows[0].Cells["SZ"].Value as string;
+                    result.Close();
+                }
+                using (frmTS_SB_Feedback form = new frmTS_SB_Feedback { QJLSH = "Q3" })
+                {
+                    form.Show();
+                    feedback = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet.Cells[5, 1].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("营业税纳税申报表", listed);
+            Assert.Equal("营业税纳税申报表", feedback);
         }
 
         [Fact]
