@@ -299,11 +299,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // Restore the configured default values into column 11, and the default choice
                     // "否" at row 14, column 9.
-                    string a = new OD_SB_Config().GetValue(EnumOD_SB_Config.K_ODSLSBLQJWZCP);
+                    string a = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
                     sv1.Cells[10, 11].Text = a;
-                    string b = new OD_SB_Config().GetValue(EnumOD_SB_Config.K_ODSLSBDLDZDA);
+                    string b = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
                     sv1.Cells[11, 11].Text = b;
-                    string c = new OD_SB_Config().GetValue(EnumOD_SB_Config.K_ODSLSBJSYXSBZL);
+                    string c = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
                     sv1.Cells[12, 11].Text = c;
                     sv1.Cells[14, 9].Text = "否";
                 }

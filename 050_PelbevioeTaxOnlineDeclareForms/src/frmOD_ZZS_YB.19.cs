@@ -334,13 +334,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             #region 选项卡119
             if ((int)sheetView.Tag == 119)
             {
-                string ssph = new OD_SB_Config().GetValue(EnumOD_SB_Config.SNSRSYZZS_YB_JQKSSPH);
+                string ssph = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
                 // Cells [10,11] to [12,11] take their values from configuration as stored. An
                 // empty setting leaves the cell empty.
                 sheetView.Cells[10, 11].Text = ssph;
-                string qzph = new OD_SB_Config().GetValue(EnumOD_SB_Config.SNSRSYZZS_YB_JQKQZPH);
+                string qzph = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
                 sheetView.Cells[11, 11].Text = qzph;
-                string whph = new OD_SB_Config().GetValue(EnumOD_SB_Config.SNSRSYZZS_YB_JQKWHPH);
+                string whph = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
                 sheetView.Cells[12, 11].Text = whph;
 
                 if ((int)sheetView.Tag == 119)

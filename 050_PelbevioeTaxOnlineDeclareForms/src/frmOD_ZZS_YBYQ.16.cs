@@ -217,11 +217,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
             #endregion
             #region 附加税费明细表页提取
             if ((int)view.Tag == 119) {
-                string zzsse = new OD_SB_Config().GetValue(EnumOD_SB_Config.ZZS_YQB_YNSE);
+                string zzsse = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
                 view.Cells[10, 11].Text = zzsse;
-                string xfsse = new OD_SB_Config().GetValue(EnumOD_SB_Config.XFS_YQB_YNSE);
+                string xfsse = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
                 view.Cells[11, 11].Text = xfsse;
-                string hhzbh = new OD_SB_Config().GetValue(EnumOD_SB_Config.HHZBH_YQB_YNSE);
+                string hhzbh = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
                 view.Cells[12, 11].Text = hhzbh;
                 // This re-checks the Tag value that the enclosing block already tested.
                 if ((int)view.Tag == 119) {

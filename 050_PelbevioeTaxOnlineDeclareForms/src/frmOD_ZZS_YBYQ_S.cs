@@ -401,14 +401,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // its initial filled state.
                 LoadSQSJ();
 
-                // The tax-office code, enterprise type and registration type are written back into
-                // column 11, rows 10 to 12, because clearing removed them.
+                // The surcharge rates are written back into column 11, rows 10 to 12, because
+                // clearing removed them.
                 if ((int)SheetView.Tag == 119)//一般纳税人附件三表头赋值
                 {
                     string SJDM, qylx, djzclx;
-                    SJDM = new OD_SB_Config().GetValue(EnumOD_SB_Config.税局代码);//税局代码
-                    qylx = new OD_SB_Config().GetValue(EnumOD_SB_Config.企业类型);//企业类型
-                    djzclx = new OD_SB_Config().GetValue(EnumOD_SB_Config.登记注册类型);//登记注册类型
+                    SJDM = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
+                    qylx = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
+                    djzclx = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
                     SheetView.Cells[10, 11].Text = SJDM;
                     SheetView.Cells[11, 11].Text = qylx;
                     SheetView.Cells[12, 11].Text = djzclx;

@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
         }
 
         /// <summary>逾期申报 → 填写 on the overdue VAT row: <paramref name="use"/> runs on the open return (its period is the row's).</summary>
-        internal static UiRun OpenOverdueVat(Action<frmOD_ZZS_YBYQ> use)
+        internal static UiRun OpenOverdueVat(Action<frmOD_ZZS_YBYQ> use, UiRun ui = null)
         {
             // the company as the sheets read it from the table (the registration fields 提取 stores, empty when not given)
             Pelbevio.eTax.Common.IBLL.ISys_Comp comps = Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp();
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
                 comps.Add(PublicInfo.Sys_Comp);
             }
             PublicInfo.Sys_Comp = comps.GetModel(TaxBureauServer.Nsrsbh);
-            UiRun ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            ui = ui ?? new UiRun { AskAnswer = DialogResult.Cancel };
             Exception error = null;
             ui.OnOtherForm = f =>
             {

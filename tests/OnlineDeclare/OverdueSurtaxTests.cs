@@ -88,6 +88,49 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         }
 
         [Fact]
+        public void SurchargeSheetsKeepTheRatesOnExtractAndRefill()
+        {
+            AddGeneralTaxpayer();
+            OD_SB_Config config = new OD_SB_Config();
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
+            List<string> shown = new List<string>();
+            UiRun ui = new UiRun();
+            // 本期应补(退)税额 9100 saved, then 提取表间 and 重填 (answered 是) on the surcharge sheet: its rates, 城维税 and 合计
+            Action<Form> extractAndRefill = form =>
+            {
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet.Cells[19, 3].Text = "13000";
+                spread.ActiveSheet.Cells[20, 3].Text = "3900";
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.GetType().GetField("bIsClickSheet").SetValue(form, true);
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                SheetView fj = spread.ActiveSheet;
+                Func<string> rates = () => string.Join(" ", new[] { 10, 11, 12 }.Select(r => fj.Cells[r, 11].Text).Concat(new[] { fj.Cells[10, 14].Text, fj.Cells[13, 14].Text }));
+                Call(form, "tsbExtract_Click", null, EventArgs.Empty);
+                shown.Add(rates());
+                ui.AskAnswer = DialogResult.OK;
+                Call(form, "tsbClear_Click", null, EventArgs.Empty);
+                ui.AskAnswer = DialogResult.Cancel;
+                shown.Add(rates());
+            };
+            ui.OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control tree = shell.ClickToolbar("国税申报");
+                ui.AskAnswer = DialogResult.Cancel;
+                ((IViewState)tree).UpdateState("BDA0610606");
+                Application.DoEvents();
+                extractAndRefill(ModuleShell.All((Control)shell.Workspace("RightWorkspace")).OfType<Form>().First());
+            });
+            ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(extractAndRefill, ui);
+            Assert.Equal(new[] { "0.07 0.03 0.02 637.00 1092.00", "0.07 0.03 0.02 0.00 0.00" }, shown.Skip(2));
+            Assert.Equal(shown.Skip(2), shown.Take(2));
+        }
+
+        [Fact]
         public void FilingListKeepsTheLocalReturnsAfterAnOverdueDeclaration()
         {
             AddGeneralTaxpayer();
