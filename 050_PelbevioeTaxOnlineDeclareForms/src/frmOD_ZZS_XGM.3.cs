@@ -321,6 +321,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[15, i].Text = "0.00";
                                 sv.Cells[16, i].Text = "0.00";
                             }
+                            // the lines computed from the cleared ones follow, as after the tip's clearing
+                            fpSpread1.ActiveSheet = sv;
+                            for (int col = 4; col <= 5; col++)
+                            {
+                                changeEventTrigger(15, col);
+                                changeEventTrigger(16, col);
+                            }
                             return false;
                         }
                     }
@@ -440,6 +447,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 sv.Cells[15, i].Text = "0.00";
                                 sv.Cells[16, i].Text = "0.00";
+                            }
+                            // the lines computed from the cleared ones follow, as after the tip's clearing
+                            fpSpread1.ActiveSheet = sv;
+                            for (int col = 4; col <= 5; col++)
+                            {
+                                changeEventTrigger(15, col);
+                                changeEventTrigger(16, col);
                             }
                             return false;
                         }

@@ -101,16 +101,14 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             Assert.Contains(FxObjTemp.pubFxSbqcxx, q => q.YzpzzlDm == "BDA0610791");
         }
 
-        [Fact]
-        public void SmallScaleExemptTaxFollowsTheExemptSalesTheFormClears()
+        /// <summary>The stand-in's monthly small-scale filer: 国税申报's tree opens its return, and <paramref name="use"/> runs on the 主表.</summary>
+        private static void OpenSmallScaleMain(UiRun ui, Action<Form, SheetView> use)
         {
             CommonBLL.CreateSys_Comp().Add(new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", CIsDefault = 1, NSRLB = 2, ZZ_XGMLX = 20, HYDM = "1512",
                 FxDjxh = Djxh, G3_djxh = Djxh, FxZgswjDm = "12301020000", ZGSWJG = "12301020000"
             });
-            string[] exempt = null;
-            UiRun ui = new UiRun();
             ui.OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); };
             ModuleShell.Run(ui, shell =>
             {
@@ -120,15 +118,55 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 Form form = Application.OpenForms.OfType<frmOD_ZZS_XGM>().Last();
                 FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
                 spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 120);
-                // line n is row n + 5: line 10 小微企业免税销售额 over the monthly limit, which the form's tip clears
-                spread.ActiveSheet.Cells[15, 4].Text = "150000";
-                Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 15, 4));
-                // lines 19 本期免税额 and 20 小微企业免税额
-                exempt = new[] { spread.ActiveSheet.Cells[15, 4].Text, spread.ActiveSheet.Cells[24, 4].Text, spread.ActiveSheet.Cells[25, 4].Text };
+                use(form, spread.ActiveSheet);
                 form.Close();
+            });
+        }
+
+        private static void Enter(Form form, SheetView sheet, int row, string text)
+        {
+            sheet.Cells[row, 4].Text = text;
+            Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, row, 4));
+        }
+
+        [Fact]
+        public void SmallScaleExemptTaxFollowsTheExemptSalesTheFormClears()
+        {
+            string[] exempt = null;
+            UiRun ui = new UiRun();
+            OpenSmallScaleMain(ui, (form, sheet) =>
+            {
+                // line n is row n + 5: line 10 小微企业免税销售额 over the monthly limit, which the form's tip clears
+                Enter(form, sheet, 15, "150000");
+                // lines 19 本期免税额 and 20 小微企业免税额
+                exempt = new[] { sheet.Cells[15, 4].Text, sheet.Cells[24, 4].Text, sheet.Cells[25, 4].Text };
             });
             Assert.Contains(ui.Messages, m => m.Contains("（月度10万，季度30万）"));
             Assert.Equal(new[] { 0m, 0m, 0m }, exempt.Select(t => decimal.Parse(t)));
+        }
+
+        [Fact]
+        public void SmallScaleExemptTaxFollowsTheExemptSalesTheSaveCheckClears()
+        {
+            string[] exempt = null;
+            UiRun ui = new UiRun();
+            OpenSmallScaleMain(ui, (form, sheet) =>
+            {
+                // line 1 80000 and line 10 60000 (1800 on lines 19 and 20): 保存, 否 to 不动产, and its check clears lines 10-11
+                ui.AskAnswer = DialogResult.Cancel;
+                Enter(form, sheet, 6, "80000");
+                Enter(form, sheet, 15, "60000");
+                exempt = new[] { sheet.Cells[24, 4].Text };
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                exempt = exempt.Concat(new[] { sheet.Cells[15, 4].Text, sheet.Cells[24, 4].Text, sheet.Cells[25, 4].Text }).ToArray();
+                // line 1 120000 is saved
+                Enter(form, sheet, 6, "120000");
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+            });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 120, OD_SB_Date.MonthString).BXH;
+            Assert.Contains(ui.Messages, m => m.Contains("不应有数"));
+            Assert.Equal(new[] { 1800m, 0m, 0m, 0m }, exempt.Select(t => decimal.Parse(t)));
+            Assert.Equal(new[] { 0m, 0m }, OdBLL.CreateOD_ZZ_XGM_ZB().GetModelList("BXH = " + bxh + " AND LC IN (19, 20)").Select(l => l.BQYSHW ?? -1));
         }
     }
 }
