@@ -40,7 +40,7 @@ namespace TaxBureau
             { "XfsCpy", new[] { "BDA0610738", "10102" } }, { "XfsXqc", new[] { "BDA0610091", "10102" } }, { "XfsYl", new[] { "BDA0610090", "10102" } },
             { "XfsJjjj", new[] { "BDA0610744", "10102" } }, { "XfsQt", new[] { "BDA0610109", "10102" } }, { "XfsDc", new[] { "BDA0610732", "10102" } },
             { "XfsTl", new[] { "BDA0610735", "10102" } }, { "XfsYlpf", new[] { "BDA0610017", "10102" } },
-            { "WhsyjsfYgz", new[] { "BDA0610334", "30217" } }, { "Tywtdz", new[] { "BDA0610130", "" } },
+            { "WhsyjsfYgz", new[] { "BDA0610334", "30217" } }, { "Tywtdz", new[] { "BDA0610130", "" } }, { "TysbJjgf", new[] { "BDA0610297", "" } },
             { "Fjsf", new[] { "BDA0610678", "10109" } }, { "Zys", new[] { "BDA0610887", "10107" } }, { "Fcs", new[] { "BDA0610791", "10110" } },
             { "Cztdsys", new[] { "BDA0610790", "10112" } }, { "Tdsys", new[] { "BDA0610790", "10112" } }, { "Tdzzs", new[] { "BDA0610683", "10113" } },
             { "Tdzzs1", new[] { "BDA0610683", "10113" } }, { "Yhs", new[] { "BDA0610794", "10111" } },

@@ -18,7 +18,7 @@ namespace Pelbevio.eTax.Tests.TaxService
 {
     /// <summary>
     /// 地税申报's records of a declaration: 通用申报 is named (申报查询) and 通用申报 and 通用代扣代缴 are paid (申报划款) under
-    /// the levy picked on their sheets, and a quarterly return's 申报反馈 shows its quarter before its feedback is downloaded.
+    /// the levy picked on their sheets, a declared 通用申报 is paid under its form and listed in 申报清册 as 政府基金-其他, and a quarterly return's 申报反馈 shows its quarter before its feedback is downloaded.
     /// </summary>
     [Collection("TaxBureau")]
     public class GeneralLevyTests : IDisposable
@@ -136,6 +136,49 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal(new[] { "代扣代缴、代收代缴税款报告表", "其他收入" }, named);
             Assert.Contains("其他收入", paid);
             Assert.Contains("资源税", paid);
+        }
+
+        [Fact]
+        public void DeclaredGeneralReturnIsPaidUnderItsFormAndListedAsGovernmentFundOther()
+        {
+            // May's 通用申报: a period no other test declares 通用申报 for to the shared stand-in
+            Due("39900", "399001010", "11", "0");
+            DbHelperSQL.ExecuteSql("UPDATE TS_YSBXX SET SKSSQQ = '20260501', SKSSQZ = '20260531'");
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY> { new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司", dssz = "1", dssbf = "0", dsqt = "0", gssz = "", gsqt = "0" } });
+            UiRun ui = new UiRun();
+            Declare(ui, () => new frmTS_TYSB(), f =>
+            {
+                SheetView s = Sheet(f, 20002001);
+                Line(s, 5, null, null, null, null, "10000", "0", "10000", "1", "0", "100", "0", "0", "100");
+                s.Cells[s.RowCount - 1, 3].Value = "201";
+                s.Cells[s.RowCount - 1, 9].Text = "230102198001010011";
+                Call(f, "tsbSave_Click");
+            });
+            string form = null, month = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthString;
+            List<string> listed = null;
+            ui.Run(() =>
+            {
+                using (frmTS_SB_HK hk = new frmTS_SB_HK())
+                {
+                    hk.Show();
+                    Assert.True(hk.UpdateFKXXALL());
+                    form = hk.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                        .Single(r => "2026-05-01".Equals(r.Cells["sqq"].Value) && "其他收入".Equals(r.Cells["zsxmdm"].Value)).Cells["yzpzzlmc"].Value as string;
+                    hk.Close();
+                }
+                using (frmTS_SB_Result result = new frmTS_SB_Result())
+                {
+                    result.Show();
+                    Assert.True(result.UpdateFKXXALL());
+                    result.Close();
+                }
+                Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthString = "2026-5";
+                listed = new Pelbevio.eTax.OnlineDeclare.ClassLib.dishuiQC().ZHCS_LoadQC_DS(null, null).Select(q => q.YzpzzlMc + " " + q.YzpzzlDm).ToList();
+                Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthString = month;
+            });
+            Assert.Equal("《政府基金(费)》", form);
+            // 申报清册 lists it once, under the code of the filing list's 通用申报表（基金规费）, which it stands for
+            Assert.Equal(new[] { "政府基金-其他 BDA0610297" }, listed);
         }
 
         [Fact]
