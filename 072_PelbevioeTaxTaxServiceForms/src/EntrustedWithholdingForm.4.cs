@@ -72,14 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             Load_SB_Data((int)fpSpread1.ActiveSheet.Tag);
             TS_BB_TBSM.LoadTBSM(this.txtTBSM, (int)fpSpread1.ActiveSheet.Tag);
 
-            string month = TS_SB_Date.TS_SB_WTDZSKMonth();
-            // Locking is keyed by the string "150" together with the month returned just above.
-            FpSOperater.DeclareLocked(fpSpread1, 150.ToString(), month);
-            if (fpSpread1.ActiveSheet.Cells[0, 0].ForeColor == Color.Red)
-            {
-                tsbDeclare.Enabled = false;
-                tsbSave.Enabled = false;
-            }
+            UpdateSBState();
         }
 
 

@@ -353,8 +353,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                 return false;
             }
         }
+        /// <summary>
+        /// Locks the sheet in front when the 委托代征 month is declared (SZLB 150), and then
+        /// disables 申报 and 保存.
+        /// </summary>
         public void UpdateSBState()
         {
+            FpSOperater.DeclareLocked(fpSpread1, 150.ToString(), TS_SB_Date.TS_SB_WTDZSKMonth());
+            if (fpSpread1.ActiveSheet.Cells[0, 0].ForeColor == System.Drawing.Color.Red)
+            {
+                tsbDeclare.Enabled = false;
+                tsbSave.Enabled = false;
+            }
         }
 
         /// <summary>

@@ -202,6 +202,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 return;
             }
             new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.委托代征申报 }.ShowDialog();
+            UpdateSBState();
         }
 
         /// <summary>

@@ -65,8 +65,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Xmdm = "";
             // The fields shared by every kind of declaration are filled here. Each SZ branch below
             // then sets SZLB and PZZL_DM, which start as 0 and "". SBRQ takes the actual clock
-            // time, QSSQ and ZZSQ the period declared (GetSQ's, which PackData sent; else the
-            // month), while the other date fields take TS_SB_Date.MonthDate.
+            // time, QSSQ and ZZSQ the period declared (GetSQ's, which PackData sent, or the one
+            // 委托代征's packer sent; else the month), while the other date fields take TS_SB_Date.MonthDate.
             bool periodSent = DsParm.sqq != string.Empty && DsParm.sqz != string.Empty;
             DeclarationInfo ts_sb_sbxx = new DeclarationInfo()
             {
@@ -402,9 +402,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (SZ == "委托代征")
             {
                 // 委托代征 and 通用申报 fill ZSXM_DM. Every other kind of declaration
-                // keeps it as an empty string.
+                // keeps it as an empty string. 委托代征 takes its first line's levy, as sent.
                 ts_sb_sbxx.SZLB = BLLInstance.CreateTS_BB_BXX().GetModel(1502).SZLB;
-                ts_sb_sbxx.ZSXM_DM = "BDA0610130";
+                ts_sb_sbxx.ZSXM_DM = declaredZsxm;
                 ts_sb_sbxx.PZZL_DM = ((int)Pzzl.Wtdz).ToString(); ;
                 if (PublicInfo.Sys_Comp.OD_SB_SBFS == 2)
                 {

@@ -1613,11 +1613,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                         DsResult sResult;
                         // 委托代征 sends a message built and compressed here from its own packer, with
                         // the GetYJN value as an extra argument. The laststr prepared above is not
-                        // used for this tax type. The packer reads the reports saved under the 委托代征 month (month).
+                        // used for this tax type. The packer reads the reports saved under the 委托代征 month (month);
+                        // the record (WriteSBGL) keeps the period and the first line's levy it sends.
                         if (strSBType == "SJJZ.SB.sbSubmit.Tywtdz")
                         {
                             //委托代征
-                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month)), this.GetYJN());
+                            XmlDocument wtdz = new XmlDocument { InnerXml = new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month) };
+                            DsParm.sqq = wtdz.GetElementsByTagName("skssqq")[0].InnerText;
+                            DsParm.sqz = wtdz.GetElementsByTagName("skssqz")[0].InnerText;
+                            declaredZsxm = wtdz.GetElementsByTagName("zsxmDm")[0].InnerText;
+                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(wtdz.InnerXml), this.GetYJN());
                         }
                         else
                         {

@@ -59,8 +59,8 @@ namespace TaxBureau
             string[] form;
             if (!DeclaredForms.TryGetValue(suffix, out form) && !LocalFormsI.TryGetValue(call.ServiceId, out form))
                 form = new[] { FirstText(call.Content, "yzpzzlDm"), FirstText(call.Content, "zsxmDm") };
-            // a return whose lines name their levy item (通用申报, 残保金, 代扣代缴) is filed under its first line's
-            if (form[1] == string.Empty) form = new[] { form[0], FirstText(call.Content, "zsxm") };
+            // a return whose lines name their levy item (通用申报, 残保金, 代扣代缴; 委托代征 its zsxmDm) is filed under its first line's
+            if (form[1] == string.Empty) form = new[] { form[0], FirstText(call.Content, "zsxm", "zsxmDm") };
             string[] period = DeclaredPeriod(doc, call.Nsrsbh, form[1]);
             // a 地税 return (any levy item but the VAT, consumption and income tax 国税申报 files) already declared, and not
             // voided, for the period is refused, as the bureau does; one service files 通用申报 and 残保金, told apart by

@@ -217,8 +217,10 @@ namespace Pelbevio.eTax.Tests.TaxService
         [Fact]
         public void EntrustedCollectionSumsItsLinesExtractsTheDetailAndIsDeclaredFromItsOwnButton()
         {
-            string total = null, extracted = null;
-            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+            string total = null, extracted = null, locked = null;
+            // the dialog's 申报 once its Shown has picked 委托代征 and listed its reports (before, 申报 returns doing nothing)
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare && ((frmTS_SB_Declare)f).LstReport.Count == 0) throw new InvalidOperationException("listing");
+                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
             ui.Run(() =>
             {
                 using (frmTS_WTDZSK form = new frmTS_WTDZSK())
@@ -240,8 +242,8 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Call(form, "tsbAddLine_Click");
                     Lines(detail, 4, new[]
                     {
-                        new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "10000", "0.07" },
-                        new[] { "230102198001010022", "王五", "", "", "", "", "", "白酒制造", "城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "3000", "0.1" }
+                        new[] { "230102198001010011", "李四", "", "", "", "", "", "白酒制造", "10109 城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "10000", "0.07" },
+                        new[] { "230102198001010022", "王五", "", "", "", "", "", "白酒制造", "10109 城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "3000", "0.1" }
                     });
                     Call(form, "tsbSave_Click");
                     form.bIsClickSheet = true;
@@ -250,6 +252,8 @@ namespace Pelbevio.eTax.Tests.TaxService
                     extracted = report.Cells[5, 8].Text + " " + report.Cells[6, 8].Text + " " + report.Cells[7, 8].Text + ", " + report.Cells[5, 11].Text + " " + report.Cells[6, 11].Text;
                     Call(form, "tsbSave_Click");
                     Call(form, "tsbDeclare_Click");
+                    Func<string, bool> enabled = name => ((ToolStripItem)typeof(frmTS_WTDZSK).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Enabled;
+                    locked = report.Cells[0, 0].ForeColor.Name + " 保存 " + enabled("tsbSave") + " 申报 " + enabled("tsbDeclare");
                     form.Close();
                 }
             });
@@ -263,6 +267,14 @@ namespace Pelbevio.eTax.Tests.TaxService
             // and both 明细 lines (the required 明细报告表 counts as picked), their dates as yyyy-MM-dd
             Assert.Equal(new[] { "230102198001010011 2026-11-01", "230102198001010022 2026-11-01" }, new System.Xml.XmlDocument { InnerXml = LastSubmission()["Request"].InnerText }
                 .GetElementsByTagName("wtdzskmxbgbGridlb").OfType<System.Xml.XmlElement>().Select(r => r["hc2"].InnerText + " " + r["hc12"].InnerText));
+            // once declared the sheet in front locks at once, as 营业税's and 附加税费's do; the record, as the stand-in,
+            // keeps the month and the levy the declaration sent (not last month and the 凭证种类 BDA0610130)
+            Assert.Equal("Red 保存 False 申报 False", locked);
+            DateTime month = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            var record = BLLInstance.CreateTS_SB_SBXX().GetModelList("SZLB=150").Single();
+            Assert.Equal(new object[] { month, month.AddMonths(1).AddDays(-1), "10109" }, new object[] { record.QSSQ, record.ZZSQ, record.ZSXM_DM });
+            System.Xml.XmlElement filed = (System.Xml.XmlElement)LastSubmission().ParentNode.SelectSingleNode("Submission[@Kind='sb'][last()]");
+            Assert.Equal("10109 " + month.ToString("yyyy-MM-dd"), filed.GetAttribute("Zsxm") + " " + filed.GetAttribute("Sssqq"));
         }
     
         [Fact]
