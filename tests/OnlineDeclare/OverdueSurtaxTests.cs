@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
             List<string> shown = new List<string>();
             UiRun ui = new UiRun();
-            // 本期应补(退)税额 9100 saved, then 提取表间 and 重填 (answered 是) on the surcharge sheet: its rates, 城维税 and 合计
+            // 本期应补(退)税额 9100 saved, then 提取表间 and 重填 (answered 是) on the surcharge sheet: its title, rates, 城维税 and 合计
             Action<Form> extractAndRefill = form =>
             {
                 FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
@@ -133,7 +133,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 form.GetType().GetField("bIsClickSheet").SetValue(form, true);
                 spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
                 SheetView fj = spread.ActiveSheet;
-                Func<string> rates = () => string.Join(" ", new[] { 10, 11, 12 }.Select(r => fj.Cells[r, 11].Text).Concat(new[] { fj.Cells[10, 14].Text, fj.Cells[13, 14].Text }));
+                Func<string> rates = () => string.Join(" ", new[] { fj.Cells[0, 0].Text }.Concat(new[] { 10, 11, 12 }.Select(r => fj.Cells[r, 11].Text)).Concat(new[] { fj.Cells[10, 14].Text, fj.Cells[13, 14].Text }));
                 Call(form, "tsbExtract_Click", null, EventArgs.Empty);
                 shown.Add(rates());
                 ui.AskAnswer = DialogResult.OK;
@@ -152,7 +152,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             });
             ui = new UiRun { AskAnswer = DialogResult.Cancel };
             ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(extractAndRefill, ui);
-            Assert.Equal(new[] { "0.07 0.03 0.02 637.00 1092.00", "0.07 0.03 0.02 0.00 0.00" }, shown.Skip(2));
+            Assert.Equal(new[] { "附加税费申报表 0.07 0.03 0.02 637.00 1092.00", "附加税费申报表 0.07 0.03 0.02 0.00 0.00" }, shown.Skip(2));
             Assert.Equal(shown.Skip(2), shown.Take(2));
         }
 

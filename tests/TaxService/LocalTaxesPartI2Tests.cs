@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         /// <summary>opens the form twice: fills and saves it, then reads it back and declares it through the declare dialog</summary>
         private static string Cycle<T>(UiRun ui, Func<T> open, int bdh, Action<T, SheetView> fill, Func<SheetView, string> read) where T : Form
         {
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); };
             string shown = null;
             ui.Run(() =>
             {
