@@ -487,7 +487,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         sv.Cells[5, 6].Text = zzsFj1[0].SFZJHM;
                         sv.Cells[5, 15].Text = zzsFj1[0].LXFS;
 
-                        sv.Cells[14, 1].Text = zzsFj1[0].NSRQZ;
+                        sv.Cells[sv.RowCount - 3, 1].Text = zzsFj1[0].NSRQZ;
                         sv.Cells[sv.RowCount - 3, 6].Text = zzsFj1[0].DLRQZ.ToString();
                         sv.Cells[sv.RowCount - 3, 16].Text = zzsFj1[0].DLRSFZH.ToString();
                     }

@@ -147,8 +147,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 model2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
                                 model2.BQYJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 20].Text);
                                 model2.BQYBTSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 22].Text);
-                                // Line 15's choice (是 = 0, 否 = 1) is stored on every line, as the current form does.
+                                // Line 15's choice (是 = 0, 否 = 1) and the cells beside it are stored on every line, as the current form does.
                                 model2.BY1 = Convert.ToString(sv.Cells[14, 9].Value);
+                                model2.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                                model2.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
+                                model2.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
                                 fpSpread1.StopCellEditing();
                                 lst2.Add(model2);
                             }

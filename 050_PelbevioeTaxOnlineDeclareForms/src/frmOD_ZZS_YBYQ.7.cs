@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         sv.Cells[4, 18].Text = nd[0].SFZJLXDM;
                         sv.Cells[5, 6].Text = nd[0].SFZJHM;
                         sv.Cells[5, 15].Text = nd[0].LXFS;
-                        sv.Cells[14, 1].Text = nd[0].NSRQZ;
+                        sv.Cells[sv.RowCount - 3, 1].Text = nd[0].NSRQZ;
 
                         sv.Cells[sv.RowCount - 3, 6].Text = nd[0].DLRQZ.ToString();
                         sv.Cells[sv.RowCount - 3, 16].Text = nd[0].DLRSFZH.ToString();
@@ -227,28 +227,33 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[i + 10, 7].Locked = true;
                                 sv.Cells[i + 10, 7].BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
                             }
-                            // The raw code is kept in the Tag so it can be read back without
-                            // reversing the display name.
-                            sv.Cells[i + 10, 0].Tag = yd[i].SFZLX.ToString();
-                            sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(yd[i].SFZLX.ToString());
+                            // The 合计 row (RowCount - 7, stored as line 14) keeps its label and empty
+                            // bases; only its sums below are loaded.
+                            if (i + 10 < sv.RowCount - 7)
+                            {
+                                // The raw code is kept in the Tag so it can be read back without
+                                // reversing the display name.
+                                sv.Cells[i + 10, 0].Tag = yd[i].SFZLX.ToString();
+                                sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(yd[i].SFZLX.ToString());
 
 
-                            // Cells already showing "--" are placeholders for items that do not
-                            // apply, so they are not overwritten.
-                            if (sv.Cells[i + 10, 2].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 2].Text = yd[i].YBZZS.ToString();
-                            if (sv.Cells[i + 10, 3].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 3].Text = yd[i].MDSE.ToString();
-                            if (sv.Cells[i + 10, 4].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 4].Text = yd[i].XFSE.ToString();
-                            if (sv.Cells[i + 10, 7].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 7].Text = yd[i].YYSE.ToString();
-                            if (sv.Cells[i + 10, 8].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 8].Text = yd[i].HJ.ToString();
-                            // The rate is stored as a fraction and shown as a percentage, for
-                            // example 0.07 is shown as 7.
-                            if (sv.Cells[i + 10, 11].Text.Contains("--") == false)
-                                sv.Cells[i + 10, 11].Text = (yd[i].SLHZSL * 100).ToString();
+                                // Cells already showing "--" are placeholders for items that do not
+                                // apply, so they are not overwritten.
+                                if (sv.Cells[i + 10, 2].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 2].Text = yd[i].YBZZS.ToString();
+                                if (sv.Cells[i + 10, 3].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 3].Text = yd[i].MDSE.ToString();
+                                if (sv.Cells[i + 10, 4].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 4].Text = yd[i].XFSE.ToString();
+                                if (sv.Cells[i + 10, 7].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 7].Text = yd[i].YYSE.ToString();
+                                if (sv.Cells[i + 10, 8].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 8].Text = yd[i].HJ.ToString();
+                                // The rate is stored as a fraction and shown as a percentage, for
+                                // example 0.07 is shown as 7.
+                                if (sv.Cells[i + 10, 11].Text.Contains("--") == false)
+                                    sv.Cells[i + 10, 11].Text = (yd[i].SLHZSL * 100).ToString();
+                            }
                             if (sv.Cells[i + 10, 14].Text.Contains("--") == false)
                                 sv.Cells[i + 10, 14].Text = yd[i].BQYNSE.ToString();
                             if (sv.Cells[i + 10, 15].Text.Contains("--") == false)
@@ -262,6 +267,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (!string.IsNullOrEmpty(yd[0].BY1))
                             sv.Cells[14, 9].Value = yd[0].BY1;
+                        sv.Cells[14, 14].Text = yd[0].BY2;
+                        sv.Cells[14, 18].Text = yd[0].BY3;
+                        sv.Cells[14, 22].Text = yd[0].BY4;
 
                         // Runs the change handler once after all rows are filled so that dependent
                         // cells are recalculated from the loaded values.

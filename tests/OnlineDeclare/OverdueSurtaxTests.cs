@@ -107,10 +107,67 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                         if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
                     fj.Cells[3, 17].Value = 0;
                     fj.Cells[14, 9].Text = "是";
+                    fj.Cells[14, 14].Text = "小型微利企业";
                     Call(form, "tsbSave_Click", null, EventArgs.Empty);
                 });
             Assert.Equal(new[] { "否", "是" }, shown);
-            Assert.Equal("0", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single().BY1);
+            OD_ZZ_Com_Fjsfb_2 line = OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single();
+            Assert.Equal("0 小型微利企业", line.BY1 + " " + line.BY2);
+        }
+
+        /// <summary>The overdue return with 销项 13000 / 进项 3900 saved and its surcharge sheet saved after <paramref name="fill"/>;
+        /// then reopened, where <paramref name="reopened"/> reads it.</summary>
+        private static void SaveAndReopenSurcharge(Action<SheetView> fill, Action<frmOD_ZZS_YBYQ, SheetView> reopened)
+        {
+            AddGeneralTaxpayer();
+            OD_SB_Config config = new OD_SB_Config();
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
+            config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
+            for (int open = 0; open < 2; open++)
+                ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
+                {
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    if (open == 0)
+                    {
+                        spread.ActiveSheet.Cells[19, 3].Text = "13000";
+                        spread.ActiveSheet.Cells[20, 3].Text = "3900";
+                        Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                    }
+                    form.bIsClickSheet = true;
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                    SheetView fj = spread.ActiveSheet;
+                    if (open > 0) { reopened(form, fj); return; }
+                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                    fj.Cells[3, 17].Value = 0;
+                    Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 3, 17));
+                    fill(fj);
+                    Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                });
+        }
+
+        [Fact]
+        public void OverdueSurchargeSheetsTotalLineKeepsItsNameAndSumsOnReopening()
+        {
+            string shown = null;
+            SaveAndReopenSurcharge(fj => { }, (form, fj) =>
+            {
+                // the 合计 row (index 13): its name, empty bases (一般增值税, 合计, rate) and 本期应纳税额 637+273+182; saved again
+                shown = string.Join("|", new[] { 0, 2, 8, 11, 14 }.Select(c => fj.Cells[13, c].Text));
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+            });
+            Assert.Equal("合计||||1092.00", shown);
+            Assert.Equal("合计", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 14").Single().SFZMC);
+        }
+
+        [Fact]
+        public void OverdueSurchargeSheetShowsTheSavedSignatureInTheSignatureRow()
+        {
+            string[] shown = null;
+            // 纳税人签章 is typed in the signature row (RowCount - 3, column 1)
+            SaveAndReopenSurcharge(fj => fj.Cells[fj.RowCount - 3, 1].Text = "张三", (form, fj) => shown = new[] { fj.Cells[fj.RowCount - 3, 1].Text, fj.Cells[14, 1].Text });
+            Assert.Equal(new[] { "张三", "" }, shown);
         }
 
         [Fact]
