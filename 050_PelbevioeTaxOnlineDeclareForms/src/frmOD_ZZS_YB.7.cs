@@ -520,37 +520,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[i + 10, 4].Locked = false; sv.Cells[i + 10, 4].BackColor = Color.FromArgb(255, 255, 255);
                                 sv.Cells[i + 10, 7].Locked = true; sv.Cells[i + 10, 7].BackColor = Color.FromArgb(238, 238, 238);
                             }
-                            // The raw levy code is kept in the cell tag, and the cell shows its
-                            // text.
-                            sv.Cells[i + 10, 0].Tag = zzsFj2[i].SFZLX.ToString();
-                            sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(zzsFj2[i].SFZLX.ToString());
-                            // Cells showing "--" are not applicable for that row and keep the
-                            // marker instead of a saved value.
-                            if (!sv.Cells[i + 10, 2].Text.Contains("--"))
+                            // The 合计 row (RowCount - 7, stored as line 14) keeps its label and empty
+                            // bases; only its sums below are loaded.
+                            if (i + 10 < sv.RowCount - 7)
                             {
-                                sv.Cells[i + 10, 2].Text = zzsFj2[i].YBZZS.ToString();
-                            }
-                            if (!sv.Cells[i + 10, 3].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 3].Text = zzsFj2[i].MDSE.ToString();
-                            }
-                            if (!sv.Cells[i + 10, 4].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 4].Text = zzsFj2[i].XFSE.ToString();
-                            }
-                            if (!sv.Cells[i + 10, 7].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 7].Text = zzsFj2[i].YYSE.ToString();
-                            }
-                            if (!sv.Cells[i + 10, 8].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 8].Text = zzsFj2[i].HJ.ToString();
-                            }
-                            if (!sv.Cells[i + 10, 11].Text.Contains("--"))
-                            {
-                                // The rate is stored as a fraction and shown as a percentage, so
-                                // 0.07 is shown as 7.
-                                sv.Cells[i + 10, 11].Text = (zzsFj2[i].SLHZSL*100).ToString();
+                                // The raw levy code is kept in the cell tag, and the cell shows its
+                                // text.
+                                sv.Cells[i + 10, 0].Tag = zzsFj2[i].SFZLX.ToString();
+                                sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(zzsFj2[i].SFZLX.ToString());
+                                // Cells showing "--" are not applicable for that row and keep the
+                                // marker instead of a saved value.
+                                if (!sv.Cells[i + 10, 2].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 2].Text = zzsFj2[i].YBZZS.ToString();
+                                }
+                                if (!sv.Cells[i + 10, 3].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 3].Text = zzsFj2[i].MDSE.ToString();
+                                }
+                                if (!sv.Cells[i + 10, 4].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 4].Text = zzsFj2[i].XFSE.ToString();
+                                }
+                                if (!sv.Cells[i + 10, 7].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 7].Text = zzsFj2[i].YYSE.ToString();
+                                }
+                                if (!sv.Cells[i + 10, 8].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 8].Text = zzsFj2[i].HJ.ToString();
+                                }
+                                if (!sv.Cells[i + 10, 11].Text.Contains("--"))
+                                {
+                                    // The rate is stored as a fraction and shown as a percentage, so
+                                    // 0.07 is shown as 7.
+                                    sv.Cells[i + 10, 11].Text = (zzsFj2[i].SLHZSL*100).ToString();
+                                }
                             }
                             if (!sv.Cells[i + 10, 14].Text.Contains("--"))
                             {

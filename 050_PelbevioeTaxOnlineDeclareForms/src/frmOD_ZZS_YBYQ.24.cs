@@ -643,21 +643,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                 nsrxxNode.ChildNodes.Item(10).InnerText = sshydm[1].ToString();
                                                             }
                                                             nsrxxNode.ChildNodes.Item(11).InnerText = fjsfb1ListMod[0].LXFS.ToString();//联系方式
-                                                            // Line 15's choice (BY1, 是 = 0) goes out as Y or N, as the current form sends it.
-                                                            string lsyh = string.IsNullOrEmpty(fjsfb2ListMod[0].BY1) ? "" : fjsfb2ListMod[0].BY1 == "0" ? "Y" : "N";
-                                                            nsrxxNode.ChildNodes.Item(12).InnerText = lsyh;
                                                             nsrxxNode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/fjssbbw/fjssbb/sbxxGrid");
                                                             if (fjsfb2ListMod.Count > 0)
                                                             {
                                                                 // The template holds a single sbxxGrid row. It is
-                                                                // cloned once for each extra tax line; the last
-                                                                // record, the 合计 line (no item code), is not sent,
-                                                                // as in the current form.
-                                                                for (int t = 1; t < fjsfb2ListMod.Count - 1; t++)
+                                                                // cloned once for each extra surcharge record, so
+                                                                // three records give two clones and three rows
+                                                                // before the fill loop runs. With no records, the
+                                                                // template row is left as it is.
+                                                                for (int t = 1; t < fjsfb2ListMod.Count; t++)
                                                                 {
                                                                     nsrxxNode.AppendChild(nsrxxNode.ChildNodes.Item(0).Clone());
                                                                 }
-                                                                for (int t = 0; t < fjsfb2ListMod.Count - 1; t++)
+                                                                for (int t = 0; t < fjsfb2ListMod.Count; t++)
                                                                 {
                                                                     nsrxxNode.ChildNodes[t].ChildNodes.Item(0).InnerText = Convert.ToString((t + 1));//序号
                                                                     // The first five characters of SFZLX are taken as
@@ -684,10 +682,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                                                     //获取UUID,根据税费种取相应的UUID
                                                                     nsrxxNode.ChildNodes[t].ChildNodes.Item(15).InnerText = UUID(fjsfb2ListMod[t].SFZLX.ToString(), qc1Value.Value.ToString());//取清册UUID
-                                                                    // Line 15's cells beside the choice (BY2 to BY4) go with 城维, 教育 and 地方 lines while 是 is chosen.
-                                                                    string mc = fjsfb2ListMod[t].SFZMC ?? "";
-                                                                    nsrxxNode.ChildNodes[t].ChildNodes.Item(20).InnerText = lsyh == "N" ? "0" : mc.StartsWith("城维") ? fjsfb2ListMod[t].BY2 : mc.StartsWith("教育") ? fjsfb2ListMod[t].BY3 : mc.StartsWith("地方") ? fjsfb2ListMod[t].BY4 : "";
-                                                                    nsrxxNode.ChildNodes[t].ChildNodes.Item(23).InnerText = lsyh;
 
                                                                 }
                                                             }
