@@ -3,7 +3,8 @@
 // 应申报 records computed from them for the period asked, the surcharge registrations of a main levy item, the opening
 // figures of the returns the taxpayer is registered for, and the bank accounts the registration query (TaxMatters.cs)
 // adds. Everything is read from the taxpayer's part-0 elements in TaxBureau.xml (Djxx, Yhzh, Sfzrd, Qcs); the
-// overdue list (HX_SB.SB_YQWSBQC) is a table of its TaxMatters, which the SQL query service (TaxMattersSql.cs) reads.
+// overdue list (HX_SB.SB_YQWSBQC) is a table of its TaxMatters (less the periods declared since), which the SQL query
+// service (TaxMattersSql.cs) reads.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -88,6 +88,8 @@ namespace TaxBureau
                 foreach (XmlElement e in own)
                 {
                     Dictionary<string, string> r = RowOf(e);
+                    // an overdue return (sb_yqwsbqc) declared for its period since, and not voided, is overdue no more
+                    if (name == "sb_yqwsbqc" && Declarations(Attr(tp, "NSRSBH"), "<q>" + X("sssqq", Col(r, "skssqq")) + X("sssqz", Col(r, "skssqz")) + X("yzpzzlDm", Col(r, "yzpzzl_dm")) + "</q>").Any()) continue;
                     if (!r.ContainsKey("djxh")) r["djxh"] = djxh;
                     rows.Add(r);
                 }

@@ -227,6 +227,7 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
             config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
             string rates = null;
             FxResult sent = null;
+            List<string> listed = null;
             OpenOverdueVat(form =>
             {
                 FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
@@ -239,12 +240,22 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
                 spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
                 SheetView fj = spread.ActiveSheet;
                 rates = fj.Cells[10, 11].Text + "/" + fj.Cells[11, 11].Text + "/" + fj.Cells[12, 11].Text;
+                // the schedules saved too, as before 申报: each carries the row's period into the return sent
+                foreach (SheetView each in spread.Sheets.Cast<SheetView>().Where(t => t != fj).ToList()) { spread.ActiveSheet = each; Call(form, "tsbSave_Click", null, EventArgs.Empty); }
                 // the overdue declare window sends the packed return first as SJJZ.SB.sbSubmit.BdZzsybnsr
                 sent = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.BdZzsybnsr", new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报), EnumMonthSeasonYear.月申报);
+                // then 逾期申报 (open underneath) is refreshed: the VAT period declared is overdue no more, the income tax's still is
+                ((IFxRfsQingce)FxObjTemp.FrmQingce).RefreshQc();
+                SheetView s = FxObjTemp.FrmQingce.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet;
+                listed = Enumerable.Range(0, s.RowCount).Where(r => r % 2 == 1).Select(r => s.Cells[r, 0].Text + "|" + s.Cells[r, 2].Text).ToList();
             });
+            // voided again: the other tests open the overdue VAT return from the list
+            XmlDocument answer = new XmlDocument { InnerXml = sent.Flag ? sent.Value : "<taxML/>" };
+            if (sent.Flag) new FxSoap().SbZfNew(answer.SelectSingleNode("//pzxh").InnerText, "BDA0610606", answer.SelectSingleNode("//skssqq").InnerText, answer.SelectSingleNode("//skssqz").InnerText);
             Assert.Equal("0.07/0.03/0.02", rates);
             Assert.True(sent.Flag, sent.Value);
             Assert.Contains("<ybtse>9100.00</ybtse>", sent.Value);
+            Assert.Equal(new[] { "所得税月季A|已逾期" }, listed);
         }
 
         [Fact]
