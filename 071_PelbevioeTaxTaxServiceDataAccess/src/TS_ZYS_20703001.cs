@@ -46,10 +46,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.hsl = decimal.Parse(row["hsl"].ToString());
                 }
-                if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
-                {
-                    model.jsdw = row["jsdw"].ToString();
-                }
+                // an empty 计量单位 is read as "" (LoadZYS20703001 shows it again)
+                model.jsdw = row["jsdw"].ToString();
                 if ((row["jze"] != null) && (row["jze"].ToString() != ""))
                 {
                     model.jze = decimal.Parse(row["jze"].ToString());

@@ -46,10 +46,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jmxzdm = row["jmxzdm"].ToString();
                 }
-                if ((row["jsdw"] != null) && (row["jsdw"].ToString() != ""))
-                {
-                    model.jsdw = row["jsdw"].ToString();
-                }
+                // an empty 计量单位 is read as "" (LoadZYS20703004 shows it again)
+                model.jsdw = row["jsdw"].ToString();
                 if ((row["jzbl"] != null) && (row["jzbl"].ToString() != ""))
                 {
                     model.jzbl = decimal.Parse(row["jzbl"].ToString());

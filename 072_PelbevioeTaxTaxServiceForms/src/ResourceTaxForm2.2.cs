@@ -42,10 +42,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Substring throws; for example "20240101" shows as 2024年01月01日.
             fpSpread1.ActiveSheet.Cells[4, 0].Text = "税款所属期限： " + periodStart.Substring(0, 4) + "年" + periodStart.Substring(4, 2) + "月" + periodStart.Substring(6, 2) + "日 至 " + periodEnd.Substring(0, 4) + "年" + periodEnd.Substring(4, 2) + "月" + periodEnd.Substring(6, 2) + "日";
 
-            // Dropdown lists for columns 1 and 2 are attached from row 7 before any Value is set,
-            // so the saved codes can resolve to names when assigned.
+            // Dropdown lists for columns 1 and 2, and the unit list of column 10 (picked by its
+            // pop-up), are attached from row 7 before any Value is set, so the saved codes can
+            // resolve to names when assigned.
             FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 1, "zspm_zys_xl");
             FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 2, "zszm_zys");
+            FpSOperater.SetComLstCodeNameTSDATA(sv, 7, 10, "DM_GY_JLDW");
             if (modelBB != null)
             {
                 if (modelBB.SFGSJY == 1)
@@ -113,7 +115,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sv.Cells[i + 7, 8].Text = list[i].kcwgje.ToString();
 
                         sv.Cells[i + 7, 9].Text = list[i].xse.ToString();
-                        sv.Cells[i + 7, 10].Text = list[i].jsdw.ToString();
+                        sv.Cells[i + 7, 10].Value = list[i].jsdw.ToString();
                         sv.Cells[i + 7, 11].Text = list[i].ykxsl.ToString();
                         sv.Cells[i + 7, 12].Text = list[i].jkxsl.ToString();
                         sv.Cells[i + 7, 13].Text = list[i].xkb.ToString();

@@ -415,7 +415,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // Columns 2 to 5 take the tax rate, the unit, the sales quantity and
                             // the sales amount from the schedule record.
                             fpSpread1.ActiveSheet.Cells[i + 8, 2].Text = listmx[i].zsl.ToString();
-                            fpSpread1.ActiveSheet.Cells[i + 8, 3].Text = listmx[i].jsdw.ToString();
+                            fpSpread1.ActiveSheet.Cells[i + 8, 3].Value = listmx[i].jsdw.ToString();
                             fpSpread1.ActiveSheet.Cells[i + 8, 4].Text = listmx[i].xsl.ToString();
                             fpSpread1.ActiveSheet.Cells[i + 8, 5].Text = listmx[i].xse.ToString();
                             zsdm = listmx[i].zspm.ToString();
@@ -496,7 +496,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fpSpread1.ActiveSheet.Cells[i + 8, 0].Value = listmx[i].zspm.ToString();
                                 fpSpread1.ActiveSheet.Cells[i + 8, 1].Value = listmx[i].zszm.ToString();
                                 fpSpread1.ActiveSheet.Cells[i + 8, 2].Text = listmx[i].zsl.ToString();
-                                fpSpread1.ActiveSheet.Cells[i + 8, 3].Text = listmx[i].jsdw.ToString();
+                                fpSpread1.ActiveSheet.Cells[i + 8, 3].Value = listmx[i].jsdw.ToString();
                                 fpSpread1.ActiveSheet.Cells[i + 8, 4].Text = listmx[i].xsl.ToString();
                                 fpSpread1.ActiveSheet.Cells[i + 8, 5].Text = listmx[i].xse.ToString();
                                 zsdm = listmx[i].zspm.ToString();
@@ -547,7 +547,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 0].Value = listmx[i].zspm.ToString();
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 1].Value = listmx[i].zszm.ToString();
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 2].Text = listmx[i].zsl.ToString();
-                                fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 3].Text = listmx[i].jsdw.ToString();
+                                fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 3].Value = listmx[i].jsdw.ToString();
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 4].Text = listmx[i].xsl.ToString();
                                 fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 7, 5].Text = listmx[i].xse.ToString();
                                 zsdm = listmx[i].zspm.ToString();

@@ -355,6 +355,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // column 1 as in the other forms. Row 4 column 1 holds the registration type list.
             FpSOperater.SetComLstCodeNameTSDATA(sv, 8, 0, "zspm_zys_xl");
             FpSOperater.SetComLstCodeNameTSDATA(sv, 8, 1, "zszm_zys");
+            FpSOperater.SetComLstCodeNameTSDATA(sv, 8, 3, "DM_GY_JLDW");
             FpSOperater.SetComLstCodeNameTSDATA(sv, 4, 1, "djzclx");
             fpSpread1.ActiveSheet.Cells[3, 1].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
             fpSpread1.ActiveSheet.Cells[3, 5].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
@@ -503,7 +504,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         //合同（杆塔）号
                         sv.Cells[i + 8, 2].Text = ywmxList[i].hsl.ToString();
                         //计税（费）依据
-                        sv.Cells[i + 8, 3].Text = ywmxList[i].jsdw.ToString();
+                        sv.Cells[i + 8, 3].Value = ywmxList[i].jsdw.ToString();
                         //税率（费率）
                         sv.Cells[i + 8, 4].Text = ywmxList[i].xsl.ToString();
                         //单位税额（费额）

@@ -186,7 +186,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         [Fact]
         public void DeclarationCarriesTheUnitCodeAndItsDialogMarksOnlyTheMainSheetRequired()
         {
-            string marks = null;
+            string marks = null, extracted = null, reopened = null;
             UiRun ui = new UiRun { OnOtherForm = f =>
             {
                 if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => PickFirst(f)));
@@ -210,6 +210,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Call(form, "tsbSave_Click");
                     SheetView main = Show(form, 20703001);
                     Call(form, "tsbExtract_Click");
+                    extracted = main.Cells[8, 3].Text;
                     main.Cells[8, 7].Text = "6000";
                     foreach (int c in new[] { 8, 9, 10 }) main.Cells[8, c].Text = "0";
                     main.Cells[8, 11].Text = "6000";
@@ -217,7 +218,17 @@ namespace Pelbevio.eTax.Tests.TaxService
                     Call(form, "tsbDeclare_Click");
                     form.Close();
                 }
+                // reopened, 附表（一） and the main sheet show the saved unit code by its name
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    reopened = Show(form, 20703002).Cells[7, 10].Text + "," + Show(form, 20703001).Cells[8, 3].Text;
+                    form.Close();
+                }
             });
+            Assert.Equal("0211-吨", extracted);
+            Assert.Equal("0211-吨,0211-吨", reopened);
             Assert.Equal("申报表（一）,申报表（二）,申报表√,附表（一）,附表（二）,附表（三）", marks);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
