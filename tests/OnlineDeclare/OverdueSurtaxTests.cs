@@ -218,6 +218,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         public void SmallScaleExemptTaxFollowsTheExemptSalesTheSaveCheckClears()
         {
             string[] exempt = null;
+            string[] refilled = null;
             UiRun ui = new UiRun();
             OpenSmallScaleMain(ui, (form, sheet) =>
             {
@@ -228,14 +229,18 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 exempt = new[] { sheet.Cells[24, 4].Text };
                 Call(form, "tsbSave_Click", null, EventArgs.Empty);
                 exempt = exempt.Concat(new[] { sheet.Cells[15, 4].Text, sheet.Cells[24, 4].Text, sheet.Cells[25, 4].Text }).ToArray();
-                // line 1 120000 is saved
+                // line 1 120000 is saved; 重填 (answered 是) empties it and keeps the title and the line's label
                 Enter(form, sheet, 6, "120000");
                 Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                ui.AskAnswer = DialogResult.OK;
+                Call(form, "tsbClear_Click", null, EventArgs.Empty);
+                refilled = new[] { sheet.Cells[0, 0].Text, sheet.Cells[6, 1].Text, sheet.Cells[6, 4].Text };
             });
             int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 120, OD_SB_Date.MonthString).BXH;
             Assert.Contains(ui.Messages, m => m.Contains("不应有数"));
             Assert.Equal(new[] { 1800m, 0m, 0m, 0m }, exempt.Select(t => decimal.Parse(t)));
             Assert.Equal(new[] { 0m, 0m }, OdBLL.CreateOD_ZZ_XGM_ZB().GetModelList("BXH = " + bxh + " AND LC IN (19, 20)").Select(l => l.BQYSHW ?? -1));
+            Assert.Equal(new[] { "增值税及附加税费申报表（小规模纳税人适用）", "（一）应征增值税不含税销售额（3%征收率）", "" }, refilled);
         }
     }
 }
