@@ -1146,7 +1146,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     List<TS_DSSBB_MAIN> modelmainlist = new List<TS_DSSBB_MAIN>();
                     TS_DSSBB_MAIN modelmain = new TS_DSSBB_MAIN();
                     // The agent name and ID number and the remark are read from the active sheet,
-                    // three rows above its bottom row, in columns 8, 13 and 2. Those cells must
+                    // three rows above its bottom row, in columns 8, 16 and 2. Those cells must
                     // exist on whichever sheet is active.
                     modelmain = new TS_DSSBB_MAIN()
                     {
@@ -1197,7 +1197,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         fddbr = "",
                         fddbrlxdh = "",
                         dlr = fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 8].Text,
-                        dlrsfzh = fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 13].Text,
+                        dlrsfzh = fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 3, 16].Text,
                         dlrdz = "",
                         jbr = "",
                         jbrlxdh = "",

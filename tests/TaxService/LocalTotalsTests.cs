@@ -13,7 +13,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.TaxService
 {
     /// <summary>
-    /// 地税申报's 车船税纳税申报表: the 申报车辆总数 and 申报船舶总数 typed on the return are what it saves and shows reopened.
+    /// 地税申报's 车船税纳税申报表: the 申报车辆总数 and 申报船舶总数 typed on the return are what it saves and shows reopened;
+    /// 提取应申报信息 keeps the typed 代理人身份证号.
     /// </summary>
     [Collection("TaxBureau")]
     public class LocalTotalsTests : IDisposable
@@ -52,7 +53,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 + Djxh + "', '10114', '101140101', '06', '0', 'Y', '1512', '2018-01-01', '9999-12-31', 0, '101140101')");
             DbHelperSQL.ExecuteSql("INSERT INTO TS_YSBXX (DJXH, NSRSBH, ZSXM_DM, ZSPM_DM, NSQXDM, ZSDLFSDM, ND, YF, SKSSQQ, SKSSQZ, SBQX) VALUES ('" + Djxh + "', '"
                 + TaxBureauServer.Nsrsbh + "', '10114', '101140101', '06', '0', '" + DateTime.Now.Year + "', '" + DateTime.Now.Month.ToString("00") + "', '20261101', '20261130', '2026-12-15')");
-            string reopened = null;
+            string reopened = null, agentId = null;
             UiRun ui = new UiRun();
             ui.Run(() =>
             {
@@ -77,6 +78,10 @@ namespace Pelbevio.eTax.Tests.TaxService
                         else
                         {
                             reopened = s.Cells[s.RowCount - 6, 3].Text + " " + s.Cells[s.RowCount - 6, 10].Text;
+                            // 提取 saves the return's header from the sheet and shows it again
+                            s.Cells[s.RowCount - 3, 16].Text = "230102199001010022";
+                            form.GetType().GetMethod("tsbExtract_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                            agentId = s.Cells[s.RowCount - 3, 16].Text;
                         }
                         form.Close();
                     }
@@ -84,6 +89,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
             Assert.Equal("1 2", reopened);
+            Assert.Equal("230102199001010022", agentId);
         }
     }
 }
