@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         /// <summary>opens the form, lets fill save its sheets and declares it through the declare dialog</summary>
         private static void Declare(UiRun ui, Func<Form> open, Action<Form> fill)
         {
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); };
             ui.Run(() =>
             {
                 using (Form form = open())

@@ -67,7 +67,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         /// <summary>opens the form, fills and saves it, declares it through the declare dialog; the bureau's amount as recorded</summary>
         private static decimal Declared<T>(Func<T> open, int bdh, Action<T, SheetView> fill, int szlb) where T : Form
         {
-            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); } };
             ui.Run(() =>
             {
                 using (T form = open())
@@ -435,7 +435,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 listed = string.Join(",", f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text));
                 f.Controls.OfType<Button>().Single(b => b.Text == "确定").PerformClick();
             }));
-                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+                if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); } };
             ui.Run(() =>
             {
                 using (frmTS_ZYS form = new frmTS_ZYS())

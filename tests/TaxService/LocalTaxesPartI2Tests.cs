@@ -65,7 +65,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         /// <summary>opens the form twice: fills and saves it, then reads it back and declares it through the declare dialog</summary>
         private static string Cycle<T>(UiRun ui, Func<T> open, int bdh, Action<T, SheetView> fill, Func<SheetView, string> read) where T : Form
         {
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); };
             string shown = null;
             ui.Run(() =>
             {
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             Due("30710", "307100100", "BDA0611055");
             UiRun ui = new UiRun();
             // declared once the dialog's Shown has chosen the tax and listed its report (a busy run can click before)
-            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); };
+            ui.OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); };
             ui.Run(() =>
             {
                 using (frmTS_FSSRSB_SY form = new frmTS_FSSRSB_SY())

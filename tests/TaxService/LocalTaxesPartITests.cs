@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             UiRun ui = new UiRun
             {
                 // the declare dialog the form's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)
-                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); }
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); }
             };
             string shown = null;
             ui.Run(() =>
@@ -133,7 +133,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             comp.G3_fddbrsfzjlxDm = "201";
             UiRun ui = new UiRun
             {
-                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); }
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); }
             };
             string[] shown = null;
             ui.Run(() =>
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             PublicInfo.Sys_Comp.QYSDSYJLB = "A";
             UiRun ui = new UiRun
             {
-                OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Call(f, "tsbDeclare_Click"); f.Close(); })); }
+                OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); }
             };
             ui.Run(() =>
             {

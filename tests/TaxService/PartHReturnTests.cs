@@ -158,7 +158,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
         private static UiRun Declaring()
         {
-            return new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Click(f, "tsbDeclare_Click"); f.Close(); })); } };
+            return new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); } };
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         /// <summary>declares on the declare dialog once it has listed the reports (its Load may still be running when it shows)</summary>
-        private static void DeclareWhenListed(Form dialog, Action listed)
+        internal static void DeclareWhenListed(Form dialog, Action listed)
         {
             Timer wait = new Timer { Interval = 100 };
             wait.Tick += (s, e) =>
