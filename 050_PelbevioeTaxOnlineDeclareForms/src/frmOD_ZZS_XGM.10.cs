@@ -262,11 +262,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             fpSpread1.ActiveSheet.Cells[15, 5].Text = "0.00";
                             fpSpread1.ActiveSheet.Cells[16, 5].Text = "0.00";
                             // the lines computed from the cleared ones follow, as after the user's own edit
-                            for (int col = 4; col <= 5; col++)
-                            {
-                                changeEventTrigger(15, col);
-                                changeEventTrigger(16, col);
-                            }
+                            FollowClearedExemptSales();
                         }
                     }
                     // Quarterly filers get no equivalent clearing here.

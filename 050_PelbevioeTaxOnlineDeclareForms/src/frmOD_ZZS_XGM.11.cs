@@ -725,6 +725,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             fpSpread1_Change(null, e);
         }
 
+        /// <summary>
+        /// Lines 10 and 11 (rows 15 and 16, columns 4 and 5) were cleared by the form itself: the lines computed from
+        /// them (9, 19 to 21) follow, as after the user's own edit.
+        /// </summary>
+        private void FollowClearedExemptSales()
+        {
+            for (int col = 4; col <= 5; col++)
+            {
+                changeEventTrigger(15, col);
+                changeEventTrigger(16, col);
+            }
+        }
+
         private void fpSpread1_CellClick(object sender, CellClickEventArgs e)
         {
             SheetView sv = fpSpread1.ActiveSheet;

@@ -323,11 +323,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             // the lines computed from the cleared ones follow, as after the tip's clearing
                             fpSpread1.ActiveSheet = sv;
-                            for (int col = 4; col <= 5; col++)
-                            {
-                                changeEventTrigger(15, col);
-                                changeEventTrigger(16, col);
-                            }
+                            FollowClearedExemptSales();
                             return false;
                         }
                     }
@@ -450,11 +446,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             // the lines computed from the cleared ones follow, as after the tip's clearing
                             fpSpread1.ActiveSheet = sv;
-                            for (int col = 4; col <= 5; col++)
-                            {
-                                changeEventTrigger(15, col);
-                                changeEventTrigger(16, col);
-                            }
+                            FollowClearedExemptSales();
                             return false;
                         }
                     }

@@ -1618,11 +1618,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (strSBType == "SJJZ.SB.sbSubmit.Tywtdz")
                         {
                             //委托代征
-                            XmlDocument wtdz = new XmlDocument { InnerXml = new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month) };
+                            string bw = new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month);
+                            XmlDocument wtdz = new XmlDocument { InnerXml = bw };
                             DsParm.sqq = wtdz.GetElementsByTagName("skssqq")[0].InnerText;
                             DsParm.sqz = wtdz.GetElementsByTagName("skssqz")[0].InnerText;
                             declaredZsxm = wtdz.GetElementsByTagName("zsxmDm")[0].InnerText;
-                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(wtdz.InnerXml), this.GetYJN());
+                            sResult = new DsSoap().Submit_Request(strSBType, SB_CompressStr.Compress(bw), this.GetYJN());
                         }
                         else
                         {

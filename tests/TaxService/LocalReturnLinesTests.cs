@@ -219,8 +219,7 @@ namespace Pelbevio.eTax.Tests.TaxService
         {
             string total = null, extracted = null, locked = null;
             // the dialog's 申报 once its Shown has picked 委托代征 and listed its reports (before, 申报 returns doing nothing)
-            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare && ((frmTS_SB_Declare)f).LstReport.Count == 0) throw new InvalidOperationException("listing");
-                if (f is frmTS_SB_Declare) f.BeginInvoke(new Action(() => { Call(f, "tsbDeclare_Click"); f.Close(); })); } };
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); } };
             ui.Run(() =>
             {
                 using (frmTS_WTDZSK form = new frmTS_WTDZSK())
