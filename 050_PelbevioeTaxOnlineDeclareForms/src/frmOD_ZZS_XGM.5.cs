@@ -533,13 +533,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    string strSFSYXWQY = new OD_SB_Config().GetValue(EnumOD_SB_Config.IsJbr);
+                    string strSFSYXWQY = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市建设维护税税率);
                     // Column 11 of rows 10 to 12 is then filled again from configuration,
                     // overwriting the blank just written.
                     svClear.Cells[10, 11].Text = strSFSYXWQY;
-                    string strSYZGJXS = new OD_SB_Config().GetValue(EnumOD_SB_Config.Jbrzjlx);
+                    string strSYZGJXS = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加税率);
                     svClear.Cells[11, 11].Text = strSYZGJXS;
-                    string strSFBQYNXW = new OD_SB_Config().GetValue(EnumOD_SB_Config.Jbrqzrq);
+                    string strSFBQYNXW = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育附加税率);
                     svClear.Cells[12, 11].Text = strSFBQYNXW;
                     // The small-enterprise choice in row 14 is reset to "是" (yes).
                     svClear.Cells[14, 9].Text = "是";

@@ -411,13 +411,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             if ((int)sv.Tag == 130)
             {
-                String nsrsbh = new OD_SB_Config().GetValue(EnumOD_SB_Config.LocalNameTaxTransactorTel);
+                String nsrsbh = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市建设维护税税率);
                 sv.Cells[10, 11].Text = nsrsbh;
 
-                string bsrxm = new OD_SB_Config().GetValue(EnumOD_SB_Config.LocalNameTaxTransactor);
+                string bsrxm = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加税率);
                 sv.Cells[11, 11].Text = bsrxm;
 
-                string bsrzjhm = new OD_SB_Config().GetValue(EnumOD_SB_Config.LocalNameTaxTransactorSfzNo);
+                string bsrzjhm = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育附加税率);
                 sv.Cells[12, 11].Text = bsrzjhm;
 
                 decimal decBQYSHX, decBQYSFW;

@@ -182,36 +182,41 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[i + 10, 7].BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
                             }
 
-                            sv.Cells[i + 10, 0].Tag = list2[i].SFZLX.ToString();
-                            sv.Cells[i + 10, 0].Text = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_ZSPM(list2[i].SFZLX.ToString());
-                            if (!sv.Cells[i + 10, 2].Text.Contains("--"))
+                            // The 合计 row (RowCount - 7, stored as line 14) keeps its label and empty
+                            // bases; only its sums below are loaded.
+                            if (i + 10 < sv.RowCount - 7)
                             {
-                                sv.Cells[i + 10, 2].Text = list2[i].YBZZS.ToString();
-                            }
+                                sv.Cells[i + 10, 0].Tag = list2[i].SFZLX.ToString();
+                                sv.Cells[i + 10, 0].Text = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_CodeToText.OD_DM_ZSPM(list2[i].SFZLX.ToString());
+                                if (!sv.Cells[i + 10, 2].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 2].Text = list2[i].YBZZS.ToString();
+                                }
 
-                            if (!sv.Cells[i + 10, 3].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 3].Text = list2[i].MDSE.ToString();
-                            }
+                                if (!sv.Cells[i + 10, 3].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 3].Text = list2[i].MDSE.ToString();
+                                }
 
-                            if (!sv.Cells[i + 10, 4].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 4].Text = list2[i].XFSE.ToString();
-                            }
+                                if (!sv.Cells[i + 10, 4].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 4].Text = list2[i].XFSE.ToString();
+                                }
 
-                            if (!sv.Cells[i + 10, 7].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 7].Text = list2[i].YYSE.ToString();
-                            }
+                                if (!sv.Cells[i + 10, 7].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 7].Text = list2[i].YYSE.ToString();
+                                }
 
-                            if (!sv.Cells[i + 10, 8].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 8].Text = list2[i].HJ.ToString();
-                            }
+                                if (!sv.Cells[i + 10, 8].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 8].Text = list2[i].HJ.ToString();
+                                }
 
-                            if (!sv.Cells[i + 10, 11].Text.Contains("--"))
-                            {
-                                sv.Cells[i + 10, 11].Text = (list2[i].SLHZSL * 100).ToString();//应缴税费税率
+                                if (!sv.Cells[i + 10, 11].Text.Contains("--"))
+                                {
+                                    sv.Cells[i + 10, 11].Text = (list2[i].SLHZSL * 100).ToString();//应缴税费税率
+                                }
                             }
 
                             if (!sv.Cells[i + 10, 14].Text.Contains("--"))

@@ -230,7 +230,8 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         /// <summary>The stand-in's monthly small-scale filer: 国税申报's tree opens its return, and <paramref name="use"/> runs on the 主表.</summary>
         private static void OpenSmallScaleMain(UiRun ui, Action<Form, SheetView> use)
         {
-            CommonBLL.CreateSys_Comp().Add(new Sys_Comp
+            if (CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh) == null)
+                CommonBLL.CreateSys_Comp().Add(new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", CIsDefault = 1, NSRLB = 2, ZZ_XGMLX = 20, HYDM = "1512",
                 FxDjxh = Djxh, G3_djxh = Djxh, FxZgswjDm = "12301020000", ZGSWJG = "12301020000"
@@ -253,6 +254,69 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         {
             sheet.Cells[row, 4].Text = text;
             Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, row, 4));
+        }
+
+        /// <summary>The small-scale return with line 1 120000 saved (3600 on line 16), then its 附加税费申报表 sheet, on which
+        /// <paramref name="use"/> runs.</summary>
+        private static void OpenSmallScaleSurcharge(UiRun ui, Action<Form, SheetView> use)
+        {
+            OpenSmallScaleMain(ui, (form, sheet) =>
+            {
+                // the rates as the extraction stores them
+                OD_SB_Config config = new OD_SB_Config();
+                config.SetValue(EnumOD_SB_Config.设置增值税附加公式2地方教育费附加, "0.07");
+                config.SetValue(EnumOD_SB_Config.设置增值税附加公式3城市维护建设费, "0.03");
+                config.SetValue(EnumOD_SB_Config.设置增值税附加公式1教育费附加, "0.02");
+                ui.AskAnswer = DialogResult.Cancel;
+                Enter(form, sheet, 6, "120000");
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                ((frmOD_ZZS_XGM)form).bIsClickSheet = true;
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 130);
+                use(form, spread.ActiveSheet);
+            });
+        }
+
+        [Fact]
+        public void SmallScaleSurchargeSheetKeepsTheRatesOnExtractAndRefill()
+        {
+            List<string> shown = new List<string>();
+            UiRun ui = new UiRun();
+            OpenSmallScaleSurcharge(ui, (form, fj) =>
+            {
+                // the rates, 城维税's 本期应纳税额 and 减征额, and 合计's 本期应纳税额: on opening, after 提取表间, after 重填 (是) and 提取表间 again
+                Func<string> rates = () => string.Join(" ", new[] { 10, 11, 12 }.Select(r => fj.Cells[r, 11].Text).Concat(new[] { fj.Cells[10, 14].Text, fj.Cells[10, 20].Text, fj.Cells[13, 14].Text }));
+                shown.Add(rates());
+                Call(form, "tsbExtract_Click", null, EventArgs.Empty);
+                shown.Add(rates());
+                ui.AskAnswer = DialogResult.OK;
+                Call(form, "tsbClear_Click", null, EventArgs.Empty);
+                ui.AskAnswer = DialogResult.Cancel;
+                shown.Add(string.Join(" ", new[] { 10, 11, 12 }.Select(r => fj.Cells[r, 11].Text)));
+                Call(form, "tsbExtract_Click", null, EventArgs.Empty);
+                shown.Add(rates());
+            });
+            Assert.Equal("0.07 0.03 0.02 252.00 126.00 432.00", shown[0]);
+            Assert.Equal(new[] { shown[0], "0.07 0.03 0.02", shown[0] }, shown.Skip(1));
+        }
+
+        [Fact]
+        public void SmallScaleSurchargeSheetsTotalLineKeepsItsNameOnReopening()
+        {
+            string[] shown = new string[2];
+            for (int open = 0; open < 2; open++)
+                OpenSmallScaleSurcharge(new UiRun(), (form, fj) =>
+                {
+                    // the 合计 row (index 13): its name and its bases and rate (一般增值税, 营业税, 合计, rate), on opening and reopened; saved each time
+                    shown[open] = string.Join("|", new[] { 0, 2, 3, 4, 7, 8, 11 }.Select(c => fj.Cells[13, c].Text));
+                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                    fj.Cells[3, 17].Value = 0;
+                    Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                });
+            Assert.Equal(shown[0], shown[1]);
+            Assert.StartsWith("合计", shown[1]);
+            Assert.Equal("合计", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 14").Single().SFZMC);
         }
 
         [Fact]
