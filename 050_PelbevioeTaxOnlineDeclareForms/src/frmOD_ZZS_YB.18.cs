@@ -262,6 +262,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
                 }
+                else if ((int)sv1.Tag == 101)
+                {
+                    // 附表一's locked 合计 and 扣除后 columns are worked out per changed line, so every
+                    // line open to typing is raised again on its emptied amounts; the shared clearing
+                    // below then empties the unlocked cells that this wrote.
+                    FpSOperater.ClearData(sv1);
+                    for (i = 7; i < sv1.RowCount; i++)
+                    {
+                        if (!sv1.Cells[i, 4].Locked)
+                            changeEventTrigger(i, 4);
+                    }
+                }
                 // Shared clearing runs for every sheet after the sheet-specific loops above.
                 FpSOperater.ClearData(sv1);
                 // Raises the leave-cell handler with the same row and column for both positions,

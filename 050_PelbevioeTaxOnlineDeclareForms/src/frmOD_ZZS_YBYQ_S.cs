@@ -382,6 +382,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
 
                 }
+                else if ((int)SheetView.Tag == 101)//附表一
+                {
+                    // The locked 合计 and 扣除后 columns are worked out per changed line, so every
+                    // line open to typing is raised again on its emptied amounts; the general clear
+                    // below then empties the unlocked cells that this wrote.
+                    FpSOperater.ClearData(SheetView);
+                    for (int i = 7; i < SheetView.RowCount; i++)
+                    {
+                        if (!SheetView.Cells[i, 4].Locked)
+                            changeEventTrigger(i, 4);
+                    }
+                }
                 // The sheet is cleared generally after the tag-specific loops. The leave-cell
                 // handler is then run on the active cell so dependent values update as if the user
                 // had left that cell.

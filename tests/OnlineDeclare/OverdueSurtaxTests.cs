@@ -20,8 +20,8 @@ using OdBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 namespace Pelbevio.eTax.Tests.ODOverdue
 {
     /// <summary>
-    /// 逾期申报's VAT return against the stand-in bureau (its surcharge sheet's 合计, the filing list after it is declared) and
-    /// the small-scale 主表's lines computed from the exempt sales the form clears itself.
+    /// 逾期申报's VAT return against the stand-in bureau (its surcharge sheet's 合计, the filing list after it is declared, its and
+    /// the general return's 附表一 合计 after 重填) and the small-scale 主表's lines computed from the exempt sales the form clears itself.
     /// </summary>
     [Collection("TaxBureau")]
     public class OverdueSurtaxTests : IDisposable
@@ -211,6 +211,55 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(extractAndRefill, ui);
             Assert.Equal(new[] { "附加税费申报表 0.07 0.03 0.02 637.00 1092.00", "附加税费申报表 0.07 0.03 0.02 0.00 0.00" }, shown.Skip(2));
             Assert.Equal(shown.Skip(2), shown.Take(2));
+        }
+
+        [Fact]
+        public void Schedule1TotalsFollowTheRefillOnBothGeneralReturns()
+        {
+            AddGeneralTaxpayer();
+            List<string[]> shown = new List<string[]>();
+            UiRun ui = new UiRun();
+            // 附表一 (line n is row n + 6): lines 1 and 3 typed (销售额 column 4, 税额 column 5) and their 合计 (columns 12-14)
+            // shown, then again after 重填 (answered 是); then 保存
+            Action<Form> typeRefillSave = form =>
+            {
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                form.GetType().GetField("bIsClickSheet").SetValue(form, true);
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 101);
+                SheetView fb1 = spread.ActiveSheet;
+                foreach (int[] cell in new[] { new[] { 7, 4, 100000 }, new[] { 7, 5, 13000 }, new[] { 9, 4, 20000 }, new[] { 9, 5, 1800 } })
+                {
+                    fb1.Cells[cell[0], cell[1]].Text = cell[2].ToString();
+                    Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, cell[0], cell[1]));
+                }
+                Func<string[]> lines = () => new[] { 7, 9 }.SelectMany(r => new[] { 4, 5, 12, 13, 14 }.Select(c => fb1.Cells[r, c].Text)).ToArray();
+                shown.Add(lines());
+                ui.AskAnswer = DialogResult.OK;
+                Call(form, "tsbClear_Click", null, EventArgs.Empty);
+                ui.AskAnswer = DialogResult.Cancel;
+                shown.Add(lines());
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+            };
+            ui.OnOtherForm = f => { if (f is frmODFxExtract) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control tree = shell.ClickToolbar("国税申报");
+                ui.AskAnswer = DialogResult.Cancel;
+                ((IViewState)tree).UpdateState("BDA0610606");
+                Application.DoEvents();
+                typeRefillSave(ModuleShell.All((Control)shell.Workspace("RightWorkspace")).OfType<Form>().First());
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(typeRefillSave, ui);
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(4, shown.Count);
+            Assert.All(new[] { shown[0], shown[2] }, typed => Assert.Equal(new[] { 100000m, 13000m, 100000m, 13000m, 113000m, 20000m, 1800m, 20000m, 1800m, 21800m }, typed.Select(decimal.Parse)));
+            Assert.All(new[] { shown[1], shown[3] }, refilled => Assert.Equal(new[] { "", "", "0", "0", "0", "", "", "0", "0", "0" }, refilled.Select(t => t == "" ? "" : decimal.Parse(t).ToString("0"))));
+            // both returns' lines 1 and 3 are saved with 0 in their 合计
+            List<OD_ZZ_FLZL1> saved = OdBLL.CreateOD_ZZ_FLZL1().GetModelList("LC IN (1, 3)");
+            Assert.Equal(4, saved.Count);
+            Assert.All(saved, l => Assert.Equal(new decimal?[] { 0, 0, 0 }, new[] { l.HJ_XSE, l.HJ_YNSE, l.JSHJ }));
         }
 
         [Fact]
