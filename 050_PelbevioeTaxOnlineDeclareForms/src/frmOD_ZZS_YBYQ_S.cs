@@ -401,8 +401,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // its initial filled state.
                 LoadSQSJ();
 
-                // The surcharge rates are written back into column 11, rows 10 to 12, because
-                // clearing removed them.
+                // The surcharge rates are written back into column 11, rows 10 to 12, and line 15's
+                // choice to "否" as on opening, because clearing removed them.
                 if ((int)SheetView.Tag == 119)//一般纳税人附件三表头赋值
                 {
                     string SJDM, qylx, djzclx;
@@ -412,6 +412,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     SheetView.Cells[10, 11].Text = SJDM;
                     SheetView.Cells[11, 11].Text = qylx;
                     SheetView.Cells[12, 11].Text = djzclx;
+                    SheetView.Cells[14, 9].Text = "否";
                 }
             }
             // The change handler runs even when the user cancels the clear.

@@ -115,6 +115,33 @@ namespace Pelbevio.eTax.Tests.ODOverdue
             Assert.Equal("0 小型微利企业", line.BY1 + " " + line.BY2);
         }
 
+        [Fact]
+        public void OverdueSurchargeSheetsRefillKeepsLine15sNo()
+        {
+            AddGeneralTaxpayer();
+            string shown = null;
+            UiRun ui = new UiRun { AskAnswer = DialogResult.Cancel };
+            ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
+            {
+                FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.bIsClickSheet = true;
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
+                SheetView fj = spread.ActiveSheet;
+                // 重填 (answered 是), then line 15's choice is read and the sheet saved
+                ui.AskAnswer = DialogResult.OK;
+                Call(form, "tsbClear_Click", null, EventArgs.Empty);
+                ui.AskAnswer = DialogResult.Cancel;
+                shown = fj.Cells[14, 9].Text;
+                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                fj.Cells[3, 17].Value = 0;
+                Call(form, "tsbSave_Click", null, EventArgs.Empty);
+            }, ui);
+            Assert.Equal("否", shown);
+            Assert.Equal("1", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single().BY1);
+        }
+
         /// <summary>The overdue return with 销项 13000 / 进项 3900 saved and its surcharge sheet saved after <paramref name="fill"/>;
         /// then reopened, where <paramref name="reopened"/> reads it.</summary>
         private static void SaveAndReopenSurcharge(Action<SheetView> fill, Action<frmOD_ZZS_YBYQ, SheetView> reopened)
