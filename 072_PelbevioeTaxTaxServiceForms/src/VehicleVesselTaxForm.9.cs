@@ -215,6 +215,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     List<TS_CCS_21401002> cl_model_list = new List<TS_CCS_21401002>();
 
                     XmlNodeList clxhNodeList_list = av_report_State.GetElementsByTagName("clqkxxGridlb");
+                    declaredVehicleCount = 0;
                     // GetElementsByTagName searches the whole subtree, so each per-element lookup
                     // below only finds tags inside the current vehicle entry.
                     foreach (XmlElement xmlelementinfo in clxhNodeList_list)
@@ -442,8 +443,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             i += 1;
 
                             // sbbz "N" marks a vehicle that is still undeclared; only those are
-                            // counted into the vehicle summary. The counter is a field, so it is
-                            // not reset by this method.
+                            // counted into the vehicle summary. The counter is set to 0 before the
+                            // loop, so each extraction counts the vehicles afresh.
                             if (bs == "N")
                                 declaredVehicleCount += 1;
 
@@ -570,6 +571,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     List<TS_CCS_21401003> cb_model_list = new List<TS_CCS_21401003>();
                     // Vessel line numbers start again from 1, separate from the vehicle numbering.
                     i = 0;
+                    chargedVehicleCount = 0;
                     XmlNodeList cbjlhNodeList_list = av_report_State.GetElementsByTagName("cbqkxxGridlb");
                     foreach (XmlElement xmlelementinfo in cbjlhNodeList_list)
                     {

@@ -147,12 +147,14 @@ namespace Pelbevio.eTax.Tests.TaxService
                         SheetView sheet = Spread(form).Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 21401001);
                         if (pass == 0)
                         {
-                            Call(form, "tsbExtract_Click");
+                            // 提取 pressed three times counts the bureau's two vehicles once
+                            for (int n = 0; n < 3; n++)
+                                Call(form, "tsbExtract_Click");
                             Call(form, "tsbSave_Click");
                         }
                         else
                         {
-                            shown = new[] { sheet.Cells[8, 2].Text, sheet.Cells[9, 2].Text, sheet.Cells[8, 8].Text };
+                            shown = new[] { sheet.Cells[8, 2].Text, sheet.Cells[9, 2].Text, sheet.Cells[8, 8].Text, sheet.Cells[sheet.RowCount - 6, 3].Text };
                             Call(form, "tsbDeclare_Click");
                         }
                         form.Close();
@@ -160,7 +162,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                 }
             });
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
-            Assert.Equal(new[] { "LSVAA4182E2000001", "LGBH52E02E0000002", "480.00" }, shown);
+            Assert.Equal(new[] { "LSVAA4182E2000001", "LGBH52E02E0000002", "480.00", "2" }, shown);
             Assert.Contains(ui.Messages, m => m.StartsWith("frmOkMsg: 申报成功"));
         }
 
