@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.Tests.TaxService
             string sqq = month.ToString("yyyyMMdd"), sqz = month.AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
             Func<frmTS_YHS, SheetView> sheet = f => f.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 21101001);
             string period = null;
-            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) f.BeginInvoke((Action)(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Click(f, "tsbDeclare_Click"); })); } };
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SB_Declare) ResourceTaxReliefTests.DeclareWhenListed(f, () => { }); } };
             ui.Run(() =>
             {
                 using (frmTS_YHS form = new frmTS_YHS())
@@ -230,7 +230,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     if (f is Pelbevio.eTax.Common.Utility.frmTS_BB_ComLst_Only)
                         f.BeginInvoke((Action)(() => { f.Controls.OfType<ListView>().Single().Items[0].Selected = true; Click(f, "btnOK_Click"); }));
                     if (f is frmTS_SB_Declare)
-                        f.BeginInvoke((Action)(() => { while (((frmTS_SB_Declare)f).LstReport.Count == 0) Application.DoEvents(); Click(f, "tsbDeclare_Click"); }));
+                        ResourceTaxReliefTests.DeclareWhenListed(f, () => { });
                 }
             };
             object[] line = null;
