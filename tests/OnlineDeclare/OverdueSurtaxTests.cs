@@ -75,9 +75,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
                 SheetView fj = spread.ActiveSheet;
                 // the registration cells the check asks for, and 登记类别 单位 chosen
-                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
-                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
-                fj.Cells[3, 17].Value = 0;
+                FillRegistration(fj);
                 Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 3, 17));
                 line15 = fj.Cells[14, 14].Text;
                 Call(form, "tsbSave_Click", null, EventArgs.Empty);
@@ -103,9 +101,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                     // line 15 本期是否适用小微企业“六税两费”减免政策: 否 on opening, 是 picked and saved, 是 again on reopening
                     shown[open] = fj.Cells[14, 9].Text;
                     if (open > 0) return;
-                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
-                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
-                    fj.Cells[3, 17].Value = 0;
+                    FillRegistration(fj);
                     fj.Cells[14, 9].Text = "是";
                     fj.Cells[14, 14].Text = "小型微利企业";
                     Call(form, "tsbSave_Click", null, EventArgs.Empty);
@@ -133,13 +129,19 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 Call(form, "tsbClear_Click", null, EventArgs.Empty);
                 ui.AskAnswer = DialogResult.Cancel;
                 shown = fj.Cells[14, 9].Text;
-                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
-                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
-                fj.Cells[3, 17].Value = 0;
+                FillRegistration(fj);
                 Call(form, "tsbSave_Click", null, EventArgs.Empty);
             }, ui);
             Assert.Equal("否", shown);
             Assert.Equal("1", OdBLL.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("LC = 11").Single().BY1);
+        }
+
+        /// <summary>The surcharge sheet's registration cells that 保存's check asks for, where empty, and 登记类别 单位 chosen.</summary>
+        private static void FillRegistration(SheetView fj)
+        {
+            foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+            fj.Cells[3, 17].Value = 0;
         }
 
         /// <summary>The overdue return with 销项 13000 / 进项 3900 saved and its surcharge sheet saved after <paramref name="fill"/>;
@@ -165,9 +167,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                     spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => Convert.ToInt32(s.Tag) == 119);
                     SheetView fj = spread.ActiveSheet;
                     if (open > 0) { reopened(form, fj); return; }
-                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
-                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
-                    fj.Cells[3, 17].Value = 0;
+                    FillRegistration(fj);
                     Call(form, "fpSpread1_Change", null, new ChangeEventArgs(null, 3, 17));
                     fill(fj);
                     Call(form, "tsbSave_Click", null, EventArgs.Empty);
@@ -385,9 +385,7 @@ namespace Pelbevio.eTax.Tests.ODOverdue
                 {
                     // the 合计 row (index 13): its name and its bases and rate (一般增值税, 营业税, 合计, rate), on opening and reopened; saved each time
                     shown[open] = string.Join("|", new[] { 0, 2, 3, 4, 7, 8, 11 }.Select(c => fj.Cells[13, c].Text));
-                    foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
-                        if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
-                    fj.Cells[3, 17].Value = 0;
+                    FillRegistration(fj);
                     Call(form, "tsbSave_Click", null, EventArgs.Empty);
                 });
             Assert.Equal(shown[0], shown[1]);
