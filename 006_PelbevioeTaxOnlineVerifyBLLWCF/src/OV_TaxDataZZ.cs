@@ -618,6 +618,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 v_mo.Add(strXF);
                 v_mo.Add(strGF);
                 v_mo.Add(strSY);
+                v_mo.Add(JQBH);
                 WcfMsg v_return = S_p.ExecOpr(EnumOV_TaxDataZZ.UpdateEight, v_mo.ToArray());
                 S_p.Close();
                 if (v_return.Flag) { return JsonSerializer.DeserializeFromString<bool>(v_return.Value); }
