@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.TaxProfessionService.CtrlLib
                 HideDropDown();
             }
 
-            if (e.KeyCode == Keys.Down)
+            if (e.KeyCode == Keys.Down && b_Dropdown)
             {
                 m_TextBox.Enabled = false;
                 m_KmList.BringToFront();
