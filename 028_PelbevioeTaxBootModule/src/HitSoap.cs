@@ -187,7 +187,7 @@ namespace Pelbevio.eTax.BootModule
                 // returns -1, Substring throws and a Failed result is returned.
                 string strHit2 = strHit.Substring(0, strHit.IndexOf("/wssb/"));
 
-                string strSql = string.Format("{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", strHit2, inSh, inCA, inLX, "");
+                string strSql = string.Format("{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", strHit2, Uri.EscapeDataString(inSh ?? ""), Uri.EscapeDataString(inCA ?? ""), Uri.EscapeDataString(inLX ?? ""), "");
                 var jResult = new JTransmit(strSql).PostData(new List<JDataBody>());
                 return jResult;
             }

@@ -360,9 +360,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 string url = HitCfg.GetUrl();
                 //20150810修改程序中的链接方式，因为以前是链接的CA证书类。现在修改为直接使用wssb/wssbSbqkcx_dzswjCa.action连接的方式
                 string proURL = url.Substring(0, url.IndexOf("/wssb/"));
-                // Query values are inserted without URL encoding, so characters such as &, + or =
-                // in the certificate text would change the query string.
-                string strCAURL = string.Format("{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", proURL, inSh, inCA, inLX, OD_SB_Version.GetVersion());
+                string strCAURL = string.Format("{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", proURL, Uri.EscapeDataString(inSh ?? ""), Uri.EscapeDataString(inCA ?? ""), Uri.EscapeDataString(inLX ?? ""), OD_SB_Version.GetVersion());
                 JResult result = HttpGet(strCAURL);
                 return result;
             }
