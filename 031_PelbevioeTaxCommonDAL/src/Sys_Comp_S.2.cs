@@ -186,7 +186,7 @@ namespace Pelbevio.eTax.Common.DAL
 					new SqlParameter("@G3_ggrs", SqlDbType.Int,4),
 					new SqlParameter("@G3_gytzbl", SqlDbType.Decimal,9),
 					new SqlParameter("@G3_zczbbzyje", SqlDbType.Decimal,9),
-					new SqlParameter("@G3_jyfw", SqlDbType.Char,1),
+					new SqlParameter("@G3_jyfw", SqlDbType.Char),
 					new SqlParameter("@G3_zczbbzsje", SqlDbType.Decimal,9),
 					new SqlParameter("@G3_gjhdqszDm", SqlDbType.Char,50),
 					new SqlParameter("@G3_zfjglxDm", SqlDbType.Int,4),

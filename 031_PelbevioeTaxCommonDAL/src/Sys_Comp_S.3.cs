@@ -389,7 +389,7 @@ namespace Pelbevio.eTax.Common.DAL
 					new SqlParameter("@G3_ggrs", SqlDbType.Int,4),
 					new SqlParameter("@G3_gytzbl", SqlDbType.Decimal,9),
 					new SqlParameter("@G3_zczbbzyje", SqlDbType.Decimal,9),
-					new SqlParameter("@G3_jyfw", SqlDbType.Char,1),
+					new SqlParameter("@G3_jyfw", SqlDbType.Char),
 					new SqlParameter("@G3_zczbbzsje", SqlDbType.Decimal,9),
 					new SqlParameter("@G3_gjhdqszDm", SqlDbType.Char,50),
 					new SqlParameter("@G3_zfjglxDm", SqlDbType.Int,4),
@@ -614,8 +614,8 @@ namespace Pelbevio.eTax.Common.DAL
 			// server.
 			parameters[156].Value = model.G3_gytzbl;
 			parameters[157].Value = model.G3_zczbbzyje;
-			// G3_jyfw is Char(1), while the fields around it are 50 to 300 characters. Longer text
-			// is cut to the parameter size when it is sent.
+			// G3_jyfw is Char with no size set, so its length is taken from the value and the text
+			// is sent whole.
 			parameters[158].Value = model.G3_jyfw;
 			parameters[159].Value = model.G3_zczbbzsje;
 			parameters[160].Value = model.G3_gjhdqszDm;

@@ -395,7 +395,7 @@ namespace Pelbevio.eTax.Common.DAL
 
 					new SqlParameter("@G3_zczbbzyje", SqlDbType.Decimal,9),
 
-					new SqlParameter("@G3_jyfw", SqlDbType.Char,1),
+					new SqlParameter("@G3_jyfw", SqlDbType.Char),
 
 					new SqlParameter("@G3_zczbbzsje", SqlDbType.Decimal,9),
 
@@ -812,8 +812,8 @@ namespace Pelbevio.eTax.Common.DAL
 
             parameters[160].Value = model.G3_zczbbzyje;
 
-            // G3_jyfw is Char with a size of 1, so any longer text is cut to its first character
-            // before it is sent.
+            // G3_jyfw is Char with no size set, so its length is taken from the value and the text
+            // is sent whole.
             parameters[161].Value = model.G3_jyfw;
 
             parameters[162].Value = model.G3_zczbbzsje;
