@@ -1473,12 +1473,12 @@ namespace Pelbevio.eTax.Common.Model
 
 		/// <summary>
 		/// Returns NSRSBH unchanged, so the taxpayer's identification number is how a profile
-		/// appears in lists and logs. NSRSBH has no default and is never set by this class, so it
-		/// must be assigned before ToString is called.
+		/// appears in lists and logs. NSRSBH has no default and is never set by this class, so an
+		/// empty string is returned until it is assigned.
 		/// </summary>
 		public override string ToString()
 		{
-			return NSRSBH.ToString();
+			return NSRSBH ?? string.Empty;
 		}
     }
 }
