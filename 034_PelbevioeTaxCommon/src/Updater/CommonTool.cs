@@ -116,14 +116,11 @@ namespace Pelbevio.eTax.Common.Updater
         /// <returns>异常:不能完成升级，旧版本过低；错误:不能完成升级，错误发生点；是:远程信息比本地新可以升级；否:不用升级,无新版本</returns>
         public static bool CompareVersion(ReleaseList Locarelease, ReleaseList Remotelease)
         {
-            int Loint = StringToInt(Locarelease.ReleaseVersion);
-            int MinRet = StringToInt(Remotelease.MinVersion);
-            int RetVersion = StringToInt(Remotelease.ReleaseVersion);
-            if (Loint < MinRet)
+            if (ComparePartwise(Locarelease.ReleaseVersion, Remotelease.MinVersion) < 0)
             {
                 throw new Exception("发现新版本，由于安装的版本过低无法升级。请卸载现有版本，下载新版本重新安装！");
             }
-            if (Loint < RetVersion)
+            if (ComparePartwise(Locarelease.ReleaseVersion, Remotelease.ReleaseVersion) < 0)
             {
                 return true;
             }
@@ -131,6 +128,26 @@ namespace Pelbevio.eTax.Common.Updater
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// 按段比较版本号
+        /// </summary>
+        private static int ComparePartwise(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            int n = Math.Max(pa.Length, pb.Length);
+            for (int i = 0; i < n; i++)
+            {
+                int va = i < pa.Length ? Convert.ToInt32(pa[i]) : 0;
+                int vb = i < pb.Length ? Convert.ToInt32(pb[i]) : 0;
+                if (va != vb)
+                {
+                    return va < vb ? -1 : 1;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
