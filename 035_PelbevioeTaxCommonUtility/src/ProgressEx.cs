@@ -61,9 +61,6 @@ namespace Pelbevio.eTax.Common.Utility
                 int y = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - height) / 2;
 
                 this.Location = new System.Drawing.Point(x, y);
-                // Setting Top after Location keeps the centred x but replaces y with 1111, which
-                // moves the panel off the visible screen.
-                this.Top = 1111;
             }
             catch (Exception ex)
             {
