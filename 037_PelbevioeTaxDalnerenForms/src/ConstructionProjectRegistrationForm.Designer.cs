@@ -135,6 +135,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             FarPoint.Win.Spread.CellType.TextCellType textCellType35 = new FarPoint.Win.Spread.CellType.TextCellType();
             FarPoint.Win.ComplexBorder complexBorder74 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)));
             FarPoint.Win.Spread.CellType.DateTimeCellType dateTimeCellType10 = new FarPoint.Win.Spread.CellType.DateTimeCellType();
+            FarPoint.Win.Spread.CellType.ComboBoxCellType comboBoxCellType11 = new FarPoint.Win.Spread.CellType.ComboBoxCellType();
             FarPoint.Win.ComplexBorder complexBorder75 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)));
             FarPoint.Win.ComplexBorder complexBorder76 = new FarPoint.Win.ComplexBorder(new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(0)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)), new FarPoint.Win.ComplexBorderSide((FarPoint.Win.ComplexBorderSideStyle)(6)));
             FarPoint.Win.Spread.CellType.TextCellType textCellType36 = new FarPoint.Win.Spread.CellType.TextCellType();
@@ -836,7 +837,19 @@ namespace Pelbevio.eTax.Dalneren.Forms
             dateTimeCellType10.MaximumTime = System.TimeSpan.Parse("23:59:59.9999999");
             dateTimeCellType10.MinimumDate = new System.DateTime(1901, 1, 1, 0, 0, 0, 0);
             dateTimeCellType10.TimeDefault = new System.DateTime(2017, 10, 26, 11, 14, 14, 0);
-            fpSpread1_Sheet1.Cells.Get(12, 1).CellType = dateTimeCellType10;
+            comboBoxCellType11.ButtonAlign = FarPoint.Win.ButtonAlign.Right;
+            comboBoxCellType11.EditorValue = FarPoint.Win.Spread.CellType.EditorValue.ItemData;
+            comboBoxCellType11.ItemData = new string[] {
+        "01",
+        "02",
+        "03",
+        "04"};
+            comboBoxCellType11.Items = new string[] {
+        "月",
+        "季",
+        "半年",
+        "一年"};
+            fpSpread1_Sheet1.Cells.Get(12, 1).CellType = comboBoxCellType11;
             fpSpread1_Sheet1.Cells.Get(12, 1).ColumnSpan = 2;
             fpSpread1_Sheet1.Cells.Get(12, 1).HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Center;
             fpSpread1_Sheet1.Cells.Get(12, 1).VerticalAlignment = FarPoint.Win.Spread.CellVerticalAlignment.Center;
