@@ -159,7 +159,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             // as the permit list.
             for (int i = 2; i <= fpSpread2.ActiveSheet.RowCount - 1; i++)
             {
-                if (Obj_Sheet2.Cells[i, 1].Text != "" && Obj_Sheet2.Cells[i, 2].Text != null && Obj_Sheet2.Cells[i, 3].Text != string.Empty)
+                if (Obj_Sheet2.Cells[i, 1].Text != "" && Obj_Sheet2.Cells[i, 2].Text != "" && Obj_Sheet2.Cells[i, 3].Text != string.Empty)
                 {
                     SW_SX_JAQYXMFBDJ jafbdj = new SW_SX_JAQYXMFBDJ()
                     {
