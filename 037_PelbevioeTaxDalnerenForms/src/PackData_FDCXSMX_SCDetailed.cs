@@ -76,7 +76,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
 
             // The current local date is used for child 33, in yyyy-MM-dd format.
             node.ChildNodes.Item(33).InnerText = System.DateTime.Now.ToString("yyyy-MM-dd");
-            node.ChildNodes.Item(34).InnerText = ClassLib.TS_SX_TextToCode.TS_DATE(list_fdcxsmx[0].dsfbz);
+            node.ChildNodes.Item(34).InnerText = ClassLib.TS_SX_TextToCode.TS_NULLToEmpty(list_fdcxsmx[0].dsfbz);
 
 
             // The same document is reused: node now points at the second VO element, so indexes
