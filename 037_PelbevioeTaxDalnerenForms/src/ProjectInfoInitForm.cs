@@ -101,6 +101,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
             if ((lst_fkxmdj_Selected != null && lst_fkxmdj_Selected.Count != 0)
                 || (lst_jaxmdj_Selected != null && lst_jaxmdj_Selected.Count != 0))
             {
+                FormClosing -= ProjectInfoInitForm_FormClosing;
                 Close();
             }
             else
@@ -426,6 +427,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     {
                         // jsfs_dm keeps the raw code and jsfs the display text. Only codes 01 and
                         // 02 have a text here.
+                        jsfs = "";
                         jsfs_dm = xk_jsfs[0].InnerText;
                         if (jsfs_dm == "01")
                         {
@@ -441,6 +443,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     {
                         // zqjszq_dm keeps the raw code. Codes 01 to 04 map to month, quarter, half
                         // year and year.
+                        zqjszq = "";
                         zqjszq_dm = xk_zqjszq[0].InnerText;
                         if (zqjszq_dm == "01")
                         {
@@ -751,6 +754,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     {
                         // Here jsfs keeps the raw code and jsfs_mc the text, which is the reverse
                         // of the field naming in Obtain_FK.
+                        jsfs_mc = "";
                         jsfs = xk_jsfs[0].InnerText;
                         if (jsfs == "01")
                         {
