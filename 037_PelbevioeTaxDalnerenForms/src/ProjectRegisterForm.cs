@@ -114,6 +114,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                     fpSpread1.ActiveSheet.Cells[s + 2, 4].Text = ProjectList[s].jsdwmc;
                     fpSpread1.ActiveSheet.Cells[s + 2, 5].Text = ProjectList[s].jsdwnsrsbh;
                     fpSpread1.ActiveSheet.Cells[s + 2, 6].Text = ProjectList[s].htje;
+                    fpSpread1.ActiveSheet.Cells[s + 2, 7].Text = ProjectList[s].xmxz_mc;
                     // kgrq is parsed under the current culture. A value that is not a date throws
                     // here and stops filling the remaining rows.
                     fpSpread1.ActiveSheet.Cells[s + 2, 8].Text = Convert.ToDateTime(ProjectList[s].kgrq).ToString("yyyy-MM-dd");
