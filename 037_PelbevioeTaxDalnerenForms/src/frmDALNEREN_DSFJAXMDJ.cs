@@ -125,8 +125,9 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 yxbz = "Y",
 
                 xmswjgmc = this.ls_swjg_mc,
-                fkxmdm = "",
-                fkxmmc = ""
+                fkxmdm = this.ls_fkxmdm,
+                fkxmmc = this.ls_fkxmmc,
+                xmxzlx = this.ls_xmxzlx
 
             };
             itm.Add(info);
@@ -390,8 +391,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 else
                 {
                     // "X" is a placeholder stored when no related project is asked for; these
-                    // fields are set here but Data_Transfer writes empty fkxmdm and fkxmmc into
-                    // the record.
+                    // fields are set here and Data_Transfer writes fkxmdm, fkxmmc and xmxzlx
+                    // into the record.
                     ls_fkxmdm = "X";
                     ls_fkxmmc = "X";
                     ls_xmxzlx = "X";
