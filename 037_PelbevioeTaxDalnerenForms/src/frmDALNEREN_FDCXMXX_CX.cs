@@ -55,8 +55,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
                       this.fpSpread1.ActiveSheet.Cells[i + 2, 7].Text = lst_fkxmdj[i].xmztze.ToString();
                       this.fpSpread1.ActiveSheet.Cells[i + 2, 8].Text = lst_fkxmdj[i].zdmj.ToString();
                       this.fpSpread1.ActiveSheet.Cells[i + 2, 9].Text = lst_fkxmdj[i].rjl.ToString();
-                      this.fpSpread1.ActiveSheet.Cells[i + 2, 10].Text = Convert.ToDateTime(lst_fkxmdj[i].kgrq).ToString("yyyy-MM-dd");
-                      this.fpSpread1.ActiveSheet.Cells[i + 2, 11].Text = Convert.ToDateTime(lst_fkxmdj[i].yjjgrq).ToString("yyyy-MM-dd");
+                      this.fpSpread1.ActiveSheet.Cells[i + 2, 10].Text = string.IsNullOrEmpty(Convert.ToString(lst_fkxmdj[i].kgrq)) ? "" : Convert.ToDateTime(lst_fkxmdj[i].kgrq).ToString("yyyy-MM-dd");
+                      this.fpSpread1.ActiveSheet.Cells[i + 2, 11].Text = string.IsNullOrEmpty(Convert.ToString(lst_fkxmdj[i].yjjgrq)) ? "" : Convert.ToDateTime(lst_fkxmdj[i].yjjgrq).ToString("yyyy-MM-dd");
                       this.fpSpread1.ActiveSheet.Cells[i + 2, 12].Text = lst_fkxmdj[i].jsfs.ToString();
                       this.fpSpread1.ActiveSheet.Cells[i + 2, 13].Text = lst_fkxmdj[i].fkfs.ToString();
 
@@ -476,6 +476,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
 
                         try
                         {
+                             jsfs = "";
                              jsfs_dm = ojsfs[0].InnerText;
                             if (jsfs_dm == "01")
                             {
@@ -492,6 +493,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                         }
                         try
                         {
+                            zqjszq = "";
                             zqjszq_dm = ozqjszq[0].InnerText;
 
                             if (zqjszq_dm == "01")
@@ -554,6 +556,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
 
                         try
                         {
+                            fkfs = "";
                             fkfs_dm = ofkfs[0].InnerText;
                             if (fkfs_dm == "01")
                             {
@@ -609,8 +612,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
                             zt = "";
                         }
 
-                        yxbz = TS_SX_TextToCode.TS_NULLToEmpty(oyxbz[0].InnerText);
-                        xmxz_dm = TS_SX_TextToCode.TS_NULLToEmpty(oxmxz[0].InnerText);
+                        yxbz = TS_SX_TextToCode.TS_NULLToEmpty(oyxbz.Count > 0 ? oyxbz[0].InnerText : "");
+                        xmxz_dm = TS_SX_TextToCode.TS_NULLToEmpty(oxmxz.Count > 0 ? oxmxz[0].InnerText : "");
 
                         PaymentProjectRecord tem_add = new PaymentProjectRecord();
 
