@@ -389,6 +389,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
                 }
                 else
                 {
+                    lst_qyfkmx = data_details_Contrast;
                     Receipt = false;
                 }
             }
