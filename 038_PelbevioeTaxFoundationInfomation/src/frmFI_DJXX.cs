@@ -878,12 +878,10 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                 XmlNode nodedkdjbz = XmlOpr.GetNodeByPath(nodensrjbxx.ChildNodes[i], "dkdjbz");
                 sv.Cells[4, 7].Text = nodedkdjbz.InnerText.Trim();
 
-                // Convert.ToDateTime and the parameterless ToString both follow the current
-                // culture, and only the first ten characters are kept. With a four-digit-year,
-                // two-digit month and day short date, those ten characters are the date alone.
-                // With a shorter date pattern, the start of the time part is included.
-                string strtempdjrq = Convert.ToDateTime(XmlOpr.GetNodeByPath(nodensrjbxx.ChildNodes[i], "djrq").InnerText.Trim()).ToString();
-                sv.Cells[5, 1].Text = strtempdjrq.Substring(0, 10);
+                // Convert.ToDateTime and ToShortDateString both follow the current culture, and
+                // the cell shows the short date alone, whatever its length.
+                string strtempdjrq = Convert.ToDateTime(XmlOpr.GetNodeByPath(nodensrjbxx.ChildNodes[i], "djrq").InnerText.Trim()).ToShortDateString();
+                sv.Cells[5, 1].Text = strtempdjrq;
 
                 // Registered capital and staff count are copied as text, so no number formatting
                 // is applied.

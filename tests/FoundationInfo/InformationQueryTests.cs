@@ -89,6 +89,24 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
         }
 
         [Fact]
+        public void RegistrationDateIsShownWithoutTheTime()
+        {
+            string djrq = null, expected = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                // A short date pattern without leading zeros (zh-CN: 2018/3/1) is where the time used to leak in.
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+                Control tree = shell.ClickToolbar("信息查询");
+                Control view = shell.ClickNode(tree, "FI_DJXXCmd");
+                frmFI_DJXX form = Find<frmFI_DJXX>(view);
+                ModuleShell.Call(form, "tsbLoadJbxx_Click");
+                djrq = ModuleShell.All(form).OfType<FpSpread>().Single().ActiveSheet.Cells[5, 1].Text;
+                expected = new DateTime(2018, 3, 1).ToShortDateString();
+            });
+            Assert.Equal(expected, djrq);
+        }
+
+        [Fact]
         public void RegistrationQueryListsTheTaxpayer()
         {
             List<string> row = null;
