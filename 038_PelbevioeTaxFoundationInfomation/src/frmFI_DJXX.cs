@@ -157,7 +157,9 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
         {
             #region 基本信息
             // The service call runs on the UI thread, so the form does not respond until it
-            // returns.
+            // returns. A failed call, parse or save ends the load with a warning.
+            try
+            {
             FxResult result = new FxSoap().GetQYJbxxNew();
             XmlDocument xmlDoc = new XmlDocument();
             // Setting InnerXml parses the whole response, so a value that is not well-formed XML
@@ -169,11 +171,15 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             // sheet reflects the saved copy. Save throws if the OnlineDeclare folder does not
             // exist under the program folder.
             xmlOrign.Save(Application.StartupPath + @"\OnlineDeclare\csh_qyjcxxModel.xml");
-            // Everything from here on runs under a catch that discards every exception. A node
-            // that is not found, an unparsable date or an absent lookup file stops the fill
-            // without a message, and the cells already written stay on the sheet. The service
-            // call, the parse and the save above run before this try, so exceptions from them are
-            // not caught here.
+            }
+            catch (Exception ex)
+            {
+                Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg(ex.Message);
+                return;
+            }
+            // Everything from here on runs under a catch that shows the error. A node that is not
+            // found, an unparsable date or an absent lookup file stops the fill with a warning,
+            // and the cells already written stay on the sheet.
             try
             {
             XmlDocument xmlNew = new XmlDocument();
@@ -1038,8 +1044,10 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                 #endregion
             }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg(ex.Message);
+            }
             #endregion
         }
 

@@ -53,8 +53,10 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             fpSpread1.Open(fpath);
             fpSpread1.ActiveSheetIndex = 0;
 
-            // The service call, the parsing and the save sit outside the try, so a failed call or
-            // a malformed reply is not caught by the handler below.
+            // The service call, the parsing and the save sit outside the main try; a failed call
+            // or a malformed reply ends the load with a warning.
+            try
+            {
             FxSoap appService = new FxSoap();
             FxResult result = appService.GetQYJbxxNew();
 
@@ -64,6 +66,12 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             // The reply is saved to csh_qyjcxxModel.xml and then read back from that file. The
             // prepayment form uses the same path, so each load overwrites the other's copy.
             xmlDoc.Save(Application.StartupPath + "\\OnlineDeclare\\csh_qyjcxxModel.xml");
+            }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg(ex.Message);
+                return;
+            }
 
             try
             {
@@ -119,8 +127,9 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageEx.ShowWarnMsg(ex.Message);
             }
         }
 

@@ -52,8 +52,10 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             fpSpread1.Open(fpath);
             fpSpread1.ActiveSheetIndex = 0;
 
-            // The service call, the parsing and the save sit outside the try, so a failed call or
-            // a malformed reply is not caught by the handler below.
+            // The service call, the parsing and the save sit outside the main try; a failed call
+            // or a malformed reply ends the load with a warning.
+            try
+            {
             FxSoap appService = new FxSoap();
             FxResult result = appService.GetQYJbxxNew();
 
@@ -63,6 +65,12 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             // The reply goes to the same csh_qyjcxxModel.xml that the reduction form writes, and
             // it is read back from there. Each load overwrites that file.
             xmlDoc.Save(Application.StartupPath + "\\OnlineDeclare\\csh_qyjcxxModel.xml");
+            }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg(ex.Message);
+                return;
+            }
 
             try
             {
@@ -124,8 +132,9 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageEx.ShowWarnMsg(ex.Message);
             }
         }
 

@@ -41,8 +41,10 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             #region
             FxResult maxid;
             FxSoap webservice = new FxSoap();
-            // The fetch and save run ahead of the try block, so a failure here is not caught by
-            // the handler below.
+            // The fetch and save run ahead of the main try block; a failure here ends the load
+            // with a warning.
+            try
+            {
             maxid = webservice.GetQYJbxxNew();
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             // With no resolver, no external DTD or entity is fetched while the reply is parsed.
@@ -50,6 +52,12 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
             doc.InnerXml = maxid.Value;
             // The tax and fee screen writes this same file; each load overwrites it.
             doc.Save(Application.StartupPath + @"\OnlineDeclare\csh_qyjcxxModel.xml");
+            }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg(ex.Message);
+                return;
+            }
             #endregion
 
             try
@@ -112,8 +120,9 @@ namespace Pelbevio.eTax.FoundationInfomation.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageEx.ShowWarnMsg(ex.Message);
             }
         }
 
