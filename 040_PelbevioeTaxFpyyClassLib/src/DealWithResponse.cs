@@ -865,7 +865,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                     InvoicCode = fplg.Element("fp_dm") != null ? ((fplg.Element("fp_dm").Value == "null") ? string.Empty : fplg.Element("fp_dm").Value) : "",
                     InvoiceNumQ = fplg.Element("fpqh") != null ? ((fplg.Element("fpqh").Value == "null") ? string.Empty : fplg.Element("fpqh").Value) : "",
                     InvoiceNumZ = fplg.Element("fpzh") != null ? ((fplg.Element("fpzh").Value == "null") ? string.Empty : fplg.Element("fpzh").Value) : "",
-                    AmountThis = Convert.ToInt32(fplg.Element("sqsl") != null ? (fplg.Element("sqsl").Value == string.Empty ? "0" : fplg.Element("sqsl").Value) : "0"),
+                    AmountThis = Convert.ToInt32(fplg.Element("sqsl") != null ? ((fplg.Element("sqsl").Value == string.Empty || fplg.Element("sqsl").Value == "null") ? "0" : fplg.Element("sqsl").Value) : "0"),
                     IsYJ = fplg.Element("yjbz") != null ? ((fplg.Element("yjbz").Value == "null") ? string.Empty : fplg.Element("yjbz").Value) : "",
                     Myzggpsl = fplg.Element("zggpsl") != null ? ((fplg.Element("zggpsl").Value == "null") ? string.Empty : fplg.Element("zggpsl").Value) : "",
                     Mczggpsl = fplg.Element("zglgsl") != null ? ((fplg.Element("zglgsl").Value == "null") ? string.Empty : fplg.Element("zglgsl").Value) : "",
