@@ -266,9 +266,9 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                 // returns -1 and Substring throws, which the catch below turns into an error
                 // result.
                 string _urlhost = _serviceurl.Substring(0, _serviceurl.IndexOf(@"/wssb/"));
-                // The query values are inserted without URL encoding, and VERSION is always sent
-                // empty.
-                string _urlstrnet = string.Format(@"{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", _urlhost, inSh, inCA,inLX, "");
+                // The CA signature is URL encoded, the other query values are inserted as they are,
+                // and VERSION is always sent empty.
+                string _urlstrnet = string.Format(@"{0}/wssb/wssbSbqkcx_dzswjCa.action?NSRSBH={1}&CADES={2}&YWLX={3}&VERSION={4}", _urlhost, inSh, Uri.EscapeDataString(inCA),inLX, "");
                 JResult wResult = new JTransmit(_urlstrnet).PostData(new List<JDataBody>());
                 return wResult;
             }
