@@ -798,7 +798,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // The office list keeps service halls whose name matches either pattern and whose
             // level is 41 or above. The qjdm it builds, the first 7 characters followed by '0000',
             // is then compared with the taxpayer's office code cut the same way.
-            tempDkXx = tempDkXx + " (select a.swjg_dm lpdt, substr(a.swjg_dm, 1, 7) || '0000' qjdm  from hx_dm_zdy.dm_gy_swjg a  where (a.swjgmc like'%办税服务%' or a.swjgmc like'%第一%')  and (a.swjgmc  not like'%直属%' or a.swjgmc not like'%第二%') and  jgjc_dm >=41 and a.bsfwtbz='Y'  ) r  ";
+            tempDkXx = tempDkXx + " (select a.swjg_dm lpdt, substr(a.swjg_dm, 1, 7) || '0000' qjdm  from hx_dm_zdy.dm_gy_swjg a  where (a.swjgmc like'%办税服务%' or a.swjgmc like'%第一%')  and (a.swjgmc  not like'%直属%' and a.swjgmc not like'%第二%') and  jgjc_dm >=41 and a.bsfwtbz='Y'  ) r  ";
             tempDkXx = tempDkXx + " where a.djxh(+) = e.djxh  and e.djxh = c.djxh  and a.yhhb_dm = b.yhhb_dm(+)  and substr(e.zgswskfj_dm, 1, 7) || '0000' = qjdm  and a.yhyywd_dm = d.yhyywd_dm(+)    ";
             // rownum = 1 keeps a single row when several offices or accounts match.
             tempDkXx = tempDkXx + " and e.djxh  =  '{0}'  and rownum = 1  ";
@@ -1293,8 +1293,8 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "zsbz", "N"),
                         new XElement(ns + "cpzgsl", ((Model.FP_PZHD_InvoiceDetail)detail).HighestHoldAmount),
                         new XElement(ns + "wtdkbz", ((Model.FP_PZHD_InvoiceDetail)detail).IsAgentFp == 1 ? "Y" : "N"),
-                        new XElement(ns + "mczggpsl", ((Model.FP_PZHD_InvoiceDetail)detail).HighestAmountPerMonth),
-                        new XElement(ns + "myzggpsl", ((Model.FP_PZHD_InvoiceDetail)detail).HighestAmountPerTime),
+                        new XElement(ns + "mczggpsl", ((Model.FP_PZHD_InvoiceDetail)detail).HighestAmountPerTime),
+                        new XElement(ns + "myzggpsl", ((Model.FP_PZHD_InvoiceDetail)detail).HighestAmountPerMonth),
                         new XElement(ns + "fppzhdczlxDm", ((Model.FP_PZHD_InvoiceDetail)detail).OperateType),
                         new XElement(ns + "fpgpfsDm", detail.FpgpfsDm),
                         new XElement(ns + "lrrDm", FxParm.LrrDM),
@@ -1720,7 +1720,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // culture.
             sb.Append("<kpje>" + fpDkxx.TaxAndAmount + "</kpje>");
             sb.Append("<jmyy xsi:nil=\"true\"></jmyy>");
-            sb.Append("<kplxDm xsi:nil=\"true\"/></kplxDm>");
+            sb.Append("<kplxDm xsi:nil=\"true\"/>");
             sb.Append("<zfrq1 xsi:nil=\"true\"/>");
             sb.Append("<sqrxm>" + EscapeXml(fpDkxx.Operator) + "</sqrxm>");
             sb.Append("<lcslid>" + EscapeXml(fpDkxx.ID) + "</lcslid>");
