@@ -1004,6 +1004,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
             {
                 sheetView.Cells[sheetView.RowCount - 2, i].Text = "";
                 sheetView.Cells[sheetView.RowCount - 2, i].Value = null;
+                sheetView.Cells[sheetView.RowCount - 2, i].Tag = null;
                 FarPoint.Win.Spread.CellType.TextCellType inputCell = new FarPoint.Win.Spread.CellType.TextCellType();
                 if (i == 0 || i == 2 || i == 3 || i == 9)
                 {
@@ -1622,7 +1623,16 @@ namespace Pelbevio.eTax.Fpyy.Forms
 
         private void toolStripButton6_Click(object sender, EventArgs e)
         {
-            CheckBeforeCommit();
+            try
+            {
+                CheckBeforeCommit();
+            }
+            catch (FormatException ex)
+            {
+                Log.Error(ex);
+                MessageEx.ShowInfoMsg("电子税务局提示:购票数量必须为整数!");
+                return;
+            }
             tabCtl.SelectTab(1);
             // Resetting to null first is needed because ListBox ignores an assignment of the same
             // list instance and would not show the new messages.
