@@ -372,6 +372,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
             // grid row numbers, so the two must stay aligned.
             fpSpread1.Sheets[0].Rows.Clear();
             lstMain.Clear();
+            row = -1;
             try
             {
                 // With "全部" the remote results are added first and the local ones after. The grid
@@ -518,6 +519,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
                     frmFpMakeOutInvoiceEdit._pubEdit = EnumEditState.EDIT;
                 }
                 frmFpMakeOutInvoiceEdit.fpzm = lstMain[row];
+                frmFpMakeOutInvoiceEdit.Fpkind = efk;
                 if (frmFpMakeOutInvoiceEdit.ShowDialog() == DialogResult.OK)
                 {
                     toolStripButton5_Click(null, null);
@@ -682,6 +684,8 @@ namespace Pelbevio.eTax.Fpyy.Forms
             }
             catch (Exception ex)
             {
+                frmWaitingBox.CloseWaitForm();
+                toolStripButton4.Enabled = true;
                 MessageEx.ShowInfoMsg("电子税务局提示:" + ex.ToString());
             }
 
