@@ -226,6 +226,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
                     // catch below.
                     entity.Fs = Convert.ToInt32(lst1[i].FP_HM) - Convert.ToInt32(lst2[i].FP_HM) + 1;
                     GDCalculate gd = new BLL.FP_FPYJGDLSB().Calculate(lst1[i].FPZL_DM, lst1[i].FP_DM, lst2[i].FP_HM, lst1[i].FP_HM);
+                    entity.Kpse = Convert.ToDouble(gd.Fpse);
                     entity.Kpje = Convert.ToDouble(gd.Fpje);
                     entity.KpQsRq = Convert.ToDateTime(gd.Kprqq);
                     entity.KpZzRq = Convert.ToDateTime(gd.Kprqz);
@@ -307,7 +308,7 @@ namespace Pelbevio.eTax.Fpyy.Forms
                 }
                 // After a successful "verify all" the template is reloaded, which leaves three
                 // rows with an empty first data cell. This check treats that state as having
-                // nothing to verify, even though lstFP_SKYJ_Info still holds the earlier results.
+                // nothing to verify.
                 if (this.fpSpread1.ActiveSheet.RowCount <= 2  || (this.fpSpread1.ActiveSheet.RowCount == 3 && this.fpSpread1.ActiveSheet.Cells[2, 1].Text.Trim().Length == 0))
                 {
                     MessageEx.ShowInfoMsg("电子税务局提示:当前没有需要验旧的信息!" );
@@ -387,6 +388,8 @@ namespace Pelbevio.eTax.Fpyy.Forms
                 string TempPath = System.IO.Path.Combine(Application.StartupPath + @"\Fpyy\FpyyBiaoYang", "FPYJ_SK.xml");
                 // Resets the grid to the empty template once the submission is accepted.
                 this.fpSpread1.Open(TempPath);
+                this.lstFP_SKYJ_Info.Clear();
+                SelectedRow = -1;
                 frmWaitingBox.CloseWaitForm();
             }
             catch (Exception ex)
