@@ -434,7 +434,6 @@ namespace Pelbevio.eTax.Fpyy.Forms
                             string[] CellsText = new string[8];
                             if (ReadExcelRow(i, row, CellsText) == false)
                             {
-                                i++;
                                 failCount++;
                                 continue;
                             }
@@ -714,8 +713,8 @@ namespace Pelbevio.eTax.Fpyy.Forms
                         _JResult.Value = sb.ToString();
                         break;
                     }
-                    // Both numbers being 0 means neither was a usable number.
-                    if (fpqsdm == 0 && fpzzdm == 0)
+                    // Either number being 0 means it was blank or not a usable number.
+                    if (fpqsdm == 0 || fpzzdm == 0)
                     {
                         sb.Append("发票号码起和发票号码止都不能为空，只能为数字!");
                         _JResult.Flag = EnumJFlag.Err;
@@ -1144,11 +1143,12 @@ namespace Pelbevio.eTax.Fpyy.Forms
                         fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 3].Text = lst[i].Element("fphm").Value;
                         fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 4].Text = lst[i].Element("jehj").Value;
                         fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 5].Text = lst[i].Element("kprq").Value;
+                        fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 6].Text = lst[i].Element("kprq").Value;
 
                         int nse = lstse.FindIndex(r => r.StrCode == lst[i].Element("fpkjqkDm").Value);
 
                         // nse is a position in lstse, used here as a position in this combo.
-                        fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 6].Text = ((ComboBoxCellType)fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 6].CellType).Items[nse];
+                        fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 7].Text = ((ComboBoxCellType)fpSpread1.ActiveSheet.Cells[fpspreadrowsindex, 7].CellType).Items[nse];
 
                         // A row is added only between entries, so no trailing blank row is left.
                         if (i != lst.Count - 1)
