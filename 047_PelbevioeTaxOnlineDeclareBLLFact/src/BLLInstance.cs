@@ -414,8 +414,7 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
 
         #region 主表
         /// <summary>
-        /// This method is the only one in the file whose backup case throws; moving the backup
-        /// label above a return null would change it to match the rest of this region.
+        /// Returns null on the backup source, matching the rest of this region.
         /// </summary>
         public static IBLLNameSpace.IOD_ZZ_Com_Jmmxb CreateOD_ZZ_Com_Jmmxb()
         {
@@ -424,10 +423,8 @@ namespace Pelbevio.eTax.OnlineDeclare.BLLFactory
                 case EnumDataSourceType.主数据库:
                     return new BLLNameSpace.OD_ZZ_Com_Jmmxb();
                 case EnumDataSourceType.备库:
-                // The backup source has no branch of its own here and falls through to the
-                // default, so on the backup this method throws instead of returning null as its
-                // neighbours do; callers cannot tell this case apart from an unknown source by the
-                // exception type, only by the text.
+                    // The backup source returns null here, as its neighbours do.
+                    return null;
                 default:
                     throw new Exception("Common.Model.PublicInfo.DataSourceType" + PublicInfo.DataSourceType);
             }
