@@ -100,6 +100,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 throw new Exception(string.Format("企业信息文件税号与当前税号不符！\r\n当前税号：{0}\r\n文件税号：{1}",
                                     comp.NSRSBH, nsrsbh));
             }
+            foreach (XmlNode child in baseNode.ChildNodes)
+            {
+                if (child.Name == "SB_NSRJBXX_NSRSBH" && child.InnerText.Trim() != comp.NSRSBH)
+                {
+                    throw new Exception(string.Format("企业信息文件税号与当前税号不符！\r\n当前税号：{0}\r\n文件税号：{1}",
+                                        comp.NSRSBH, child.InnerText.Trim()));
+                }
+            }
 
             // Each child is handled in its own try, so one bad value only skips that child's
             // remaining checks.
