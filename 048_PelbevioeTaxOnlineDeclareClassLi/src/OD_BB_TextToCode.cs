@@ -334,7 +334,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 {
                     result = "101020700";
                 }
-                else if (mc.Contains(">250毫升"))
+                else if (mc.Contains("＞250毫升"))
                 {
                     result = "101020802";
                 }
