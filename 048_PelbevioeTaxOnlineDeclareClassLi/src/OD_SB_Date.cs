@@ -536,7 +536,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// </summary>
         public static int DayDayInt
         {
-            get { return int.Parse(DayString); }
+            get { return int.Parse(DayString.Substring(8)); }
         }
 
 
