@@ -329,7 +329,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                         decimal d8 = Mod1.Find(o => o.LC == 77).LJ2.Value + Mod1.Find(o => o.LC == 90).LJ2.Value;
                         // Each product row is checked against the same two totals, and each breach
                         // shows its own message. Two breaching rows therefore show two messages.
-                        for (int i = 0; i < Mod2.Count - 1; i++)
+                        for (int i = 0; i < Mod2.Count; i++)
                         {
                             decimal js1 = Mod2[i].YNSSSRBN.Value;
                             // A zero figure is never compared. Only a non-zero value above the
