@@ -367,7 +367,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                             List<OD_BB_CheckRule> tts = new List<OD_BB_CheckRule>();
                             for (int i = 0; i < BBCheckRulelst.Count; i++)
                             {
-                                if (BBCheckRulelst[i].BJX2.Contains("OD_SD_A_N_105040") || BBCheckRulelst[i].BJX2.Contains("OD_SD_A_N_105040"))
+                                if (BBCheckRulelst[i].BJX2.Contains("OD_SD_A_N_105040") || BBCheckRulelst[i].BJX1.Contains("OD_SD_A_N_105040"))
                                 {
 
                                     tts.Add(BBCheckRulelst[i]);
