@@ -132,13 +132,13 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 // Rows are read by list position, so this assumes the list is ordered by row and
                 // holds at least 18 entries. A shorter list throws ArgumentOutOfRangeException at
                 // the indexers below.
-                List<OD_ZZ_ZB> lst_bqrzsj = BLLInstance.CreateOD_ZZ_ZB().GetModelList("BXH = " + lst_bixh3.BXH);
+                List<OD_ZZ_ZB> lst_bqrzsj = lst_bixh3 == null ? null : BLLInstance.CreateOD_ZZ_ZB().GetModelList("BXH = " + lst_bixh3.BXH);
 
 
                 // ZZ_YBYWFW selects which columns feed the rate check. 0 reads only the general
                 // goods column, 1 reads only the immediate-refund column, and any other value
                 // reads both.
-                if (PublicInfo.Sys_Comp.ZZ_YBYWFW == 0)
+                if (lst_bixh3 != null && PublicInfo.Sys_Comp.ZZ_YBYWFW == 0)
                 {
                     // Positions are zero-based: [10] is row 11, [17] is row 18 and [0] is row 1.
                     // The variable names' "5" and "17" do not match these rows.
@@ -148,12 +148,12 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                     decmbbyslj18_YA = OD_DataConvert.GetDecimalFromCellText(lst_bqrzsj[0].YBBYS.ToString());
                 }
 
-                else if (PublicInfo.Sys_Comp.ZZ_YBYWFW == 1)
+                else if (lst_bixh3 != null && PublicInfo.Sys_Comp.ZZ_YBYWFW == 1)
                 {
 
                     decmxsebysjz5_YL = OD_DataConvert.GetDecimalFromCellText(lst_bqrzsj[0].JZJTBYS.ToString()); //即征即退第1
                 }
-                else
+                else if (lst_bixh3 != null)
                 {
                     decmxsebysjz5_GZ = OD_DataConvert.GetDecimalFromCellText(lst_bqrzsj[10].YBBYS.ToString());
                     decmxsebysjz17_GZ = OD_DataConvert.GetDecimalFromCellText(lst_bqrzsj[17].YBBYS.ToString());
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 }
 
 
-                if (NEWconf != null)
+                if (NEWconf != null && lst_bixh3 != null)
                 {
                     #region 表内关系11行
 
@@ -215,14 +215,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 
                         // In mode 1, jzjtNoSh becomes false only after a mismatch and a false
                         // exemption result. In every other mode it stays true, and both columns
-                        // are checked in the else branch below.
+                        // are checked in the branch below only in the mode that reads both.
                         if (jzjtNoSh == false)
                         {
                             string bsm = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModelByName(EnumOD_ZZ_ZB.OD_ZZ_ZB.ToString()).BSM;
                             OD_SB_SBResult nwlst = new OD_SB_SBResult { BSM = bsm, LC = "11", SHGX = "表内关系", GZMS = "增值税主表11行即征即退本月数：11行=1行（本月数）*预征率" };
                             lst.Add(nwlst);
                         }
-                        else
+                        else if (PublicInfo.Sys_Comp.ZZ_YBYWFW != 0 && PublicInfo.Sys_Comp.ZZ_YBYWFW != 1)
                         {
                             // Both columns are checked independently here, so one return can add
                             // two row 11 results.

@@ -111,5 +111,24 @@ namespace Pelbevio.eTax.Tests.ODClassLib
             Assert.Equal(-6d, OD_SB_ExtractCheck.CalculateResult("3 * ( - 2 )"));
             Assert.Equal(42.5d, OD_SB_ExtractCheck.CalculateResult("42.5"));
         }
+
+        [Fact]
+        public void VatInFormChecksRunForAPeriodWithoutASavedMainTable()
+        {
+            Sys_Comp savedComp = PublicInfo.Sys_Comp;
+            using (new StartingDbCopy())
+            {
+                try
+                {
+                    PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "91000000000000000A" };
+                    Assert.Empty(OD_SB_ExtractCheck.CheckBNGX("增值税", "2026-03"));
+                }
+                finally
+                {
+                    PublicInfo.Sys_Comp = savedComp;
+                    System.Data.SQLite.SQLiteConnection.ClearAllPools();
+                }
+            }
+        }
     }
 }
