@@ -767,7 +767,8 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             // recognise literal terms.
             newRuleStr = newRuleStr.Replace("+", " + ").Replace("-", " - ").Replace("*", " * ").Replace("/", " / ").Replace("{", "").Replace("}", "");
 
-            decimal value = (decimal)CalculateResult(newRuleStr);
+            double result = CalculateResult(newRuleStr);
+            decimal value = (double.IsNaN(result) || double.IsInfinity(result)) ? 0 : (decimal)result;
 
             return value;
         }
@@ -947,7 +948,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
             }
 
             // The last remaining token is the value. Division by zero produces infinity or NaN,
-            // not an exception. That value would then fail the cast to decimal made by the caller.
+            // not an exception. The caller turns such a value into 0 before its cast to decimal.
             resultValue = Convert.ToDouble(colExp[0]);
             return resultValue;
         }
