@@ -698,9 +698,13 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 
             // 获取是否属于小微企业
             OD_BB_BSY modelFB3 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 510, SSSQ);
-            // There is no null check on either model. If nothing is stored for table 510 in this
-            // period, or row 34 is missing, a NullReferenceException reaches the caller.
+            // If nothing is stored for table 510 in this period, or row 34 is missing, the
+            // check passes without further tests.
+            if (modelFB3 == null)
+                return ifrt;
             OD_SD_YJ_ZB_CZZS zbModelFB3 = BLLInstance.CreateOD_SD_YJ_ZB_CZZS().GetModel(modelFB3.BXH, 34);
+            if (zbModelFB3 == null)
+                return ifrt;
             decimal r = zbModelFB3.BQJE;
 
 
