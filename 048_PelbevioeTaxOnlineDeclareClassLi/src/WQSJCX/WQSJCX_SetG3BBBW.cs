@@ -341,7 +341,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX
             WQSJCX_BBBW_MOD newWqsjcxbbbw = new WQSJCX_BBBW_MOD();
             if (inBDH == 581)//事业单位企业
             {
-                WQSJCX_BBBW_MOD zwqsjcxbbbw2 = new WQSJCX_BBBW_MOD();
+                WQSJCX_BBBW_MOD zwqsjcxbbbw2 = newWqsjcxbbbw;
                 zwqsjcxbbbw2.aaZWMC = "核定征收方式";
                 zwqsjcxbbbw2.aaG3SJKZDMC = "zsfs_dm";
                 zwqsjcxbbbw2.bbZWMC = "收入总额";
@@ -375,7 +375,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX
                 zwqsjcxbbbw2.nnG3SJKZDMC = "sl_1";
 
                 zwqsjcxbbbw2.ooZWMC = "应纳所得税额（12×13）";
-                zwqsjcxbbbw2.ooG3SJKZDMC = "ynssde_lj";
+                zwqsjcxbbbw2.ooG3SJKZDMC = "ynsdse_lj";
                 zwqsjcxbbbw2.ppZWMC = "减：符合条件的小型微利企业减免企业所得税";
                 zwqsjcxbbbw2.ppG3SJKZDMC = "fhtjxxwlqyjmsdse_lj";
                 zwqsjcxbbbw2.qqZWMC = "减：实际已缴纳所得税额";
@@ -582,7 +582,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX
             SetJd(rows, 11, "税务机关核定的应税所得率（%）", "swjghdyssdl");
             SetJd(rows, 12, "应纳税所得额（第10×11行） \\ [第10行÷（1-第11行）×第11行]", "ynssde_lj");
             SetJd(rows, 13, "税率（25%）", "sl_1");
-            SetJd(rows, 14, "应纳所得税额（12×13）", "ynssde_lj");
+            SetJd(rows, 14, "应纳所得税额（12×13）", "ynsdse_lj");
             SetJd(rows, 15, "减：符合条件的小型微利企业减免企业所得税", "fhtjxxwlqyjmsdse_lj");
             SetJd(rows, 16, "减：实际已缴纳所得税额", "yyjsdse_lj");
             SetJd(rows, 17, "本期应补（退）所得税额（14-15-16） \\ 税务机关核定本期应纳所得税额", "ybtsdse_lj");
