@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         public List<FxSbqcxx> ZHCS_LoadQC_DS(string MonthStartString, string MonthEndString)
         {
             List<FxSbqcxx> listFxSb = new List<FxSbqcxx>();
-            List<TS_SB_SBXX> listSbmx = new AnanlysisQC_DS().ZHCS_LoadQC(OD_SB_Date.MonthStartString, OD_SB_Date.MonthEndString);
+            List<TS_SB_SBXX> listSbmx = new AnanlysisQC_DS().ZHCS_LoadQC(MonthStartString, MonthEndString);
             foreach (TS_SB_SBXX item in listSbmx)
             {
                 FxSbqcxx fsq = new FxSbqcxx();

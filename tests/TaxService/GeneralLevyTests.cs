@@ -173,7 +173,7 @@ namespace Pelbevio.eTax.Tests.TaxService
                     result.Close();
                 }
                 Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthString = "2026-5";
-                listed = new Pelbevio.eTax.OnlineDeclare.ClassLib.dishuiQC().ZHCS_LoadQC_DS(null, null).Select(q => q.YzpzzlMc + " " + q.YzpzzlDm).ToList();
+                listed = new Pelbevio.eTax.OnlineDeclare.ClassLib.dishuiQC().ZHCS_LoadQC_DS(Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthStartString, Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthEndString).Select(q => q.YzpzzlMc + " " + q.YzpzzlDm).ToList();
                 Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Date.MonthString = month;
             });
             Assert.Equal("《政府基金(费)》", form);
