@@ -204,9 +204,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
 
             if ((modelList2 != null) && (modelList2.Count > 0))
             {
-                // inMC is compared with Code, not Name, so this behaves exactly like the
-                // code-and-type lookup.
-                model = modelList2.Find(delegate(Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZS a) { return a.Code == inMC; });
+                // inMC is compared with Name; Find returns null when no name matches.
+                model = modelList2.Find(delegate(Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZS a) { return a.Name == inMC; });
             }
 
             return model;
