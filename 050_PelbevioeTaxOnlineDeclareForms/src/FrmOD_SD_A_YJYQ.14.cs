@@ -405,6 +405,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // the schedule selection, and only the setting value "1" includes it.
             if (bysz == "1")
             {
+                if (BB_BSY7 == null)
+                {
+                    throw new Exception("你有选择要申报的报表没有保存！\r\n企业所得税汇总纳税分支机构所得税分配表！");
+                }
                 List<OD_SD_YJA_FZJG_HZNSFZJGFPB1> YJA_FZJG_HZNSFZJGFPB1 = BLLInstance.CreateOD_SD_YJA_FZJG_HZNSFZJGFPB1().GetModelList("BXH=" + BB_BSY7.BXH);
                 List<OD_SD_YJA_FZJG_HZNSFZJGFPB2> YJA_FZJG_HZNSFZJGFPB2 = BLLInstance.CreateOD_SD_YJA_FZJG_HZNSFZJGFPB2().GetModelList("BXH=" + BB_BSY7.BXH);
 
