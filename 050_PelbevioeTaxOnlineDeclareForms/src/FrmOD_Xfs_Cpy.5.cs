@@ -389,8 +389,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 #region 原消费税处理
 
-                // Each Tag is a report code that picks its save routine. Tag 2101 has no branch
-                // here, yet the edit flag below is still cleared for it.
+                // Each Tag is a report code that picks its save routine.
                 if ((int)fpSpread1.ActiveSheet.Tag == 210)
                 {
                     //消费税纳税申报表(适用于增值税一般纳税人)（兼消费税减免税明细申报表）
@@ -449,6 +448,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if ((int)fpSpread1.ActiveSheet.Tag == 219) //消费税成品油一般—城建税、教育费附加、地方教育附加税（费）申报表
                 {
                     SaveOD_XF_Com_Fjsfb_CPY(fpSpread1.ActiveSheet);
+                }
+                if ((int)fpSpread1.ActiveSheet.Tag == 2101) //定期定额-2014年(成品油)
+                {
+                    SaveOD_XF_Com_dqdqzxsbb_CPY(fpSpread1.ActiveSheet);
                 }
                 #endregion
 

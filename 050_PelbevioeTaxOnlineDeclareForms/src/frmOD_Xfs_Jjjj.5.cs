@@ -526,6 +526,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     this.SaveOD_XF_Com_Fjsfb_JJJJ(fpSpread1.ActiveSheet);
                 }
+                if ((int)fpSpread1.ActiveSheet.Tag == 2501)
+                {
+                    this.SaveOD_XF_Com_dqdqzxsbb_JJJJ(fpSpread1.ActiveSheet);
+                }
                 MessageEx.ShowOkMsg("保存成功！");
                 // The editing flag is cleared only after the save routine returns. An exception
                 // skips this step, so the sheet stays marked as edited.

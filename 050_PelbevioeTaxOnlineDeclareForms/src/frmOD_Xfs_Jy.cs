@@ -1584,6 +1584,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         SaveOD_XF_Com_Fjsfb_JYPF(fpSpread1.ActiveSheet);
                     }
+                    if ((int)fpSpread1.ActiveSheet.Tag == 2401)
+                    {
+                        SaveOD_XF_Com_dqdqzxsbb_JYPF(fpSpread1.ActiveSheet);
+                    }
 
                     MessageEx.ShowOkMsg("保存成功！");
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, false);

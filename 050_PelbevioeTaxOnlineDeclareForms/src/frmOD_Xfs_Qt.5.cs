@@ -383,6 +383,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     SaveOD_XF_Com_Fjsfb_QT(fpSpread1.ActiveSheet);
                 }
+                if ((int)fpSpread1.ActiveSheet.Tag == 2801)
+                {
+                    SaveOD_XF_Com_dqdqzxsbb_QT(fpSpread1.ActiveSheet);
+                }
                 MessageEx.ShowOkMsg("保存成功！");
 
                 // The editing flag is cleared only after a save with no exception, so the declare

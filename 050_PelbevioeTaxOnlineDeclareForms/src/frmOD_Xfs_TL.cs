@@ -1726,6 +1726,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     this.SaveOD_XF_Com_Fjsfb_TL(this.fpSpread1.ActiveSheet);
                 }
+                if (Convert.ToInt32(this.fpSpread1.ActiveSheet.Tag) == 2701)
+                {
+                    this.SaveOD_XF_Com_dqdqzxsbb_TL(this.fpSpread1.ActiveSheet);
+                }
 
                 MessageEx.ShowOkMsg("保存成功！");
                 // The edited flag is cleared only after the save succeeded.

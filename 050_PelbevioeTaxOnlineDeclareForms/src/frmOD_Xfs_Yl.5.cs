@@ -404,6 +404,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         SaveOD_XF_Com_Fjsfb_YL(this.fpSpread1.ActiveSheet);
                     }
+                    if ((int)fpSpread1.ActiveSheet.Tag == 2301)
+                    {
+                        SaveOD_XF_Com_dqdqzxsbb_YL(this.fpSpread1.ActiveSheet);
+                    }
                     MessageEx.ShowOkMsg("保存成功！");
                     // The editing flag is cleared only after the save returns. If the save throws,
                     // the flag stays set and the declare button keeps asking for a save.
