@@ -506,7 +506,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
 
                 OD_BB_BSY odBbBsy = null;
                 odBbBsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, i,
-                    OD_SB_Date.MonthStringL);
+                    GetSqL());
                 // If there is no return for the previous period, the page keeps its template
                 // values.
                 if (odBbBsy == null)
