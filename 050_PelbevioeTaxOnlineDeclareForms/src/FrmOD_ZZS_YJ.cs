@@ -266,8 +266,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The Value of the rate cell is read, not its Text, because the rate is compared
                 // as a decimal fraction such as 0.02. Only the displayed text could carry a
                 // percent format.
-                decimal dec_sl1 = OD_DataConvert.GetDecimalFromCellText(((sv.Cells[9, 4]).Value).ToString());
-                decimal dec_sl3 = OD_DataConvert.GetDecimalFromCellText(((sv.Cells[11, 4]).Value).ToString());
+                decimal dec_sl1 = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[9, 4]).Value));
+                decimal dec_sl3 = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[11, 4]).Value));
                 decimal dec_GDTX_XSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[9, 2].Text);
                 decimal dec_GDTX_KCE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[9, 3].Text);
                 decimal dec_XSFDC_XSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[10, 2].Text);
@@ -744,7 +744,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
 
         /// <summary>
-        /// Saves the active sheet without checking its tag before opening the declare dialog.
+        /// Saves the active sheet, when it is the prepaid sheet 131, before opening the declare dialog.
         /// Afterwards it lists required reports that are still unsaved and any audit results, and
         /// re-applies the declared lock.
         /// </summary>
@@ -754,7 +754,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 return;
             }
-            Save_SB_1ZB(fpSpread1.ActiveSheet);
+            if ((int)fpSpread1.ActiveSheet.Tag == 131)
+            {
+                Save_SB_1ZB(fpSpread1.ActiveSheet);
+            }
             frmOD_SB_Declare p_frmOD_SB_Declare = new frmOD_SB_Declare();
             p_frmOD_SB_Declare.EnumOD_SB_SZ = EnumOD_SB_SZLB.ZZS_YBNSR;
             p_frmOD_SB_Declare.ShowDialog();
@@ -1113,16 +1116,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             decimal YJ_SDFYJZC_1kce = OD_DataConvert.GetDecimalFromCellText(sv.Cells[9, 3].Text);
             // An empty rate cell falls back to 3% here and in row 10, and to 1.5% in row 11. The
             // fallback is used only by this method; Check_Data still rejects an empty rate.
-            decimal YJ_SDFYJZC_1sl = ((sv.Cells[9, 4]).Value).ToString() == "" ? (Convert.ToDecimal(0.03)) : OD_DataConvert.GetDecimalFromCellText(((sv.Cells[9, 4]).Value).ToString());
+            decimal YJ_SDFYJZC_1sl = Convert.ToString((sv.Cells[9, 4]).Value) == "" ? (Convert.ToDecimal(0.03)) : OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[9, 4]).Value));
             decimal YJ_SDFYJZC_1yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[9, 5].Text);
 
             decimal YJ_SDFYJZC_2xse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[10, 2].Text);
             decimal YJ_SDFYJZC_2kce = OD_DataConvert.GetDecimalFromCellText(sv.Cells[10, 3].Text);
-            decimal YJ_SDFYJZC_2sl = ((sv.Cells[10, 4]).Value).ToString() == "" ? (Convert.ToDecimal(0.03)) : OD_DataConvert.GetDecimalFromCellText(((sv.Cells[10, 4]).Value).ToString());
+            decimal YJ_SDFYJZC_2sl = Convert.ToString((sv.Cells[10, 4]).Value) == "" ? (Convert.ToDecimal(0.03)) : OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[10, 4]).Value));
             decimal YJ_SFFDC_2yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[10, 5].Text);
 
             decimal YJ_QTXFDC_3xse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[11, 2].Text);
-            decimal YJ_QTXFDC_3sl = ((sv.Cells[11, 4]).Value).ToString() == "" ? (Convert.ToDecimal(0.015)) : OD_DataConvert.GetDecimalFromCellText(((sv.Cells[11, 4]).Value).ToString());
+            decimal YJ_QTXFDC_3sl = Convert.ToString((sv.Cells[11, 4]).Value) == "" ? (Convert.ToDecimal(0.015)) : OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[11, 4]).Value));
             decimal YJ_QTXFDC_3yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[11, 5].Text);
 
             // Switching the general-method cell rewrites all three prepaid amounts at once. With
@@ -1162,7 +1165,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 decimal p_xse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 2].Text);      //销售额
                 decimal p_kce = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 3].Text);      //扣除额
-                decimal p_sl = OD_DataConvert.GetDecimalFromCellText(((sv.Cells[e.Row, 4]).Value).ToString());       //预征率
+                decimal p_sl = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[e.Row, 4]).Value));       //预征率
                 decimal p_yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 5].Text);      //预征额
                 decimal YZEyzeyz = 0.00m;
                 // Editing sales, deduction or rate overwrites every prepaid amount. A hand-entered
@@ -1173,7 +1176,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         p_xse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 2].Text);      //销售额
                         p_kce = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 3].Text);      //扣除额
-                        p_sl = OD_DataConvert.GetDecimalFromCellText(((sv.Cells[i, 4]).Value).ToString());       //预征率
+                        p_sl = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[i, 4]).Value));       //预征率
                         p_yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text);      //预征额
                         YZEyzeyz = 0.00m;
                         if (s == "是")
@@ -1229,7 +1232,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         p_xse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 2].Text);      //销售额
                         p_kce = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 3].Text);      //扣除额
-                        p_sl = OD_DataConvert.GetDecimalFromCellText(((sv.Cells[i, 4]).Value).ToString());       //预征率
+                        p_sl = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((sv.Cells[i, 4]).Value));       //预征率
                         p_yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text);      //预征额
                         YZEyzeyz = 0.00m;
                         p_yz = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 5].Text);

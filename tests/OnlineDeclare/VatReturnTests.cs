@@ -239,6 +239,24 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Contains("<ybtse>183.49</ybtse>", sent.Value);
         }
         [Fact]
+        public void PrepaymentWithNoRateChosenWarnsInsteadOfSaving()
+        {
+            AddCompany(1);
+            UiRun ui = Open("BDA0610865", shown =>
+            {
+                Form form = shown();
+                SheetView yj = Sheet(form, 131);
+                yj.Cells[5, 2].Text = "哈尔滨市示例路2号";
+                yj.Cells[9, 2].Text = "10000";
+                // 建筑服务's 预征率 left unchosen
+                yj.Cells[9, 4].Value = null;
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Contains("frmWarnMsg: 请选择预征率！", ui.Messages);
+            Assert.DoesNotContain("frmOkMsg: 保存成功！", ui.Messages);
+        }
+
+        [Fact]
         public void CustomsSlipListSavesAndIsUploaded()
         {
             AddCompany(1);
