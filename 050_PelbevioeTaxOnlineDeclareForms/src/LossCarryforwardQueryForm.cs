@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             else
                             {
-                                lst = null;
+                                continue;
                             }
                         }
                         if (lst != null && lst.Count > 0)
