@@ -204,7 +204,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             dateTimeCellType1.DateTimeFormat = DateTimeFormat.UserDefined;
             dateTimeCellType1.MaximumTime = TimeSpan.Parse("23:59:59.9999999");
             dateTimeCellType1.TimeDefault = new DateTime(2016, 6, 17, 16, 5, 3, 0);
-            dateTimeCellType1.UserDefinedFormat = "yyyy-mm-dd";
+            dateTimeCellType1.UserDefinedFormat = "yyyy-MM-dd";
             this.fpSpread1_Sheet1.Cells.Get(1, 3).CellType = dateTimeCellType1;
             this.fpSpread1_Sheet1.Cells.Get(1, 3).HorizontalAlignment = CellHorizontalAlignment.Center;
             this.fpSpread1_Sheet1.Cells.Get(1, 3).Locked = true;
@@ -216,7 +216,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             dateTimeCellType2.DateTimeFormat = DateTimeFormat.UserDefined;
             dateTimeCellType2.MaximumTime = TimeSpan.Parse("23:59:59.9999999");
             dateTimeCellType2.TimeDefault = new DateTime(2016, 6, 17, 16, 5, 3, 0);
-            dateTimeCellType2.UserDefinedFormat = "yyyy-mm-dd";
+            dateTimeCellType2.UserDefinedFormat = "yyyy-MM-dd";
             this.fpSpread1_Sheet1.Cells.Get(1, 4).CellType = dateTimeCellType2;
             this.fpSpread1_Sheet1.Cells.Get(1, 4).HorizontalAlignment = CellHorizontalAlignment.Center;
             this.fpSpread1_Sheet1.Cells.Get(1, 4).Locked = true;
@@ -228,7 +228,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             dateTimeCellType3.DateTimeFormat = DateTimeFormat.UserDefined;
             dateTimeCellType3.MaximumTime = TimeSpan.Parse("23:59:59.9999999");
             dateTimeCellType3.TimeDefault = new DateTime(2016, 6, 17, 16, 5, 3, 0);
-            dateTimeCellType3.UserDefinedFormat = "yyyy-mm-dd";
+            dateTimeCellType3.UserDefinedFormat = "yyyy-MM-dd";
             this.fpSpread1_Sheet1.Cells.Get(1, 5).CellType = dateTimeCellType3;
             this.fpSpread1_Sheet1.Cells.Get(1, 5).HorizontalAlignment = CellHorizontalAlignment.Center;
             this.fpSpread1_Sheet1.Cells.Get(1, 5).Locked = true;
@@ -1238,11 +1238,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             List<Sys_CompYhxx> inlst = new List<Sys_CompYhxx>();
                             for (int j = 0; j < yhxxNode.ChildNodes.Count; j++)
                             {
-                                inlst.Add(new Sys_CompYhxx { FxDjxh = model.FxDjxh, yhDm = yhxxNode.ChildNodes[j].ChildNodes[1].InnerText, yhMc = yhxxNode.ChildNodes[j].ChildNodes[2].InnerText, khzh = yhxxNode.ChildNodes[j].ChildNodes[3].InnerText, sfyzBj = yhxxNode.ChildNodes[j].ChildNodes[4].InnerText, sfxyh = yhxxNode.ChildNodes[j].ChildNodes[5].InnerText });
+                                inlst.Add(new Sys_CompYhxx { FxDjxh = fxDjxh, yhDm = yhxxNode.ChildNodes[j].ChildNodes[1].InnerText, yhMc = yhxxNode.ChildNodes[j].ChildNodes[2].InnerText, khzh = yhxxNode.ChildNodes[j].ChildNodes[3].InnerText, sfyzBj = yhxxNode.ChildNodes[j].ChildNodes[4].InnerText, sfxyh = yhxxNode.ChildNodes[j].ChildNodes[5].InnerText });
                             }
-                            // Replaces the stored bank list for model.FxDjxh with the one just
+                            // Replaces the stored bank list for the selected djxh with the one just
                             // read. An empty yhxx node still runs this with an empty list.
-                            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_CompYhxx().DeleteAddTran(model.FxDjxh, inlst);
+                            Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_CompYhxx().DeleteAddTran(fxDjxh, inlst);
                             if (inlst.Count > 0)
                             {
                                 // The first bank entry becomes the company's bank and account.
