@@ -343,8 +343,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             ZDSY_SBSHResult_Shuxing.BXH = bb_bsy.BXH;
                             // Cells[5] is the wtgshsm column, the sixth column added in the
                             // designer.
-                            ZDSY_SBSHResult_Shuxing.WTGSHSM = dgvZDSYCheckResult.Rows[j].Cells[5].Value.ToString();
-                            if (dgvZDSYCheckResult.Rows[j].Cells[wtgshsm.Name].Value.ToString() != "")
+                            ZDSY_SBSHResult_Shuxing.WTGSHSM = Convert.ToString(dgvZDSYCheckResult.Rows[j].Cells[5].Value);
+                            if (Convert.ToString(dgvZDSYCheckResult.Rows[j].Cells[wtgshsm.Name].Value) != "")
                             {
                                 // IsSaved is only ever raised to "Y" here. Clearing a previously
                                 // entered explanation does not reset it.
@@ -359,6 +359,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             }
                         }
                         //执行批量删除添加
+                        foreach (OD_SB_ZDSY_SBSHResult saved in BLLInstance.CreateOD_SB_ZDSY_SBSHResult().GetModelList("BXH=" + bb_bsy.BXH.ToString()))
+                        {
+                            if (saved.WTGSHSM != "" && !lstZDSY_ZDSYCheckResult.Exists(o => o.GZMS == saved.GZMS))
+                            {
+                                lstZDSY_ZDSYCheckResult.Add(saved);
+                            }
+                        }
                         BLLInstance.CreateOD_SB_ZDSY_SBSHResult().DeleteAddTran(bb_bsy.BXH, lstZDSY_ZDSYCheckResult);
                         PublicInfo publicInfo = new eTax.Common.Public.PublicInfo();
                         publicInfo.AddOprLog("重点税源-审核公式-保存数据");
@@ -455,8 +462,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             OD_ZDSY_2019SBSHResult ZDSY_SBSHResult_Shuxing = new OD_ZDSY_2019SBSHResult();
                             ZDSY_SBSHResult_Shuxing = ZDSY_SBSHResultShuxing2019[j];
                             ZDSY_SBSHResult_Shuxing.BXH = bb_bsy.BXH;
-                            ZDSY_SBSHResult_Shuxing.WTGSHSM = dgvZDSYCheckResult.Rows[j].Cells[5].Value.ToString();
-                            if (dgvZDSYCheckResult.Rows[j].Cells[wtgshsm.Name].Value.ToString() != "")
+                            ZDSY_SBSHResult_Shuxing.WTGSHSM = Convert.ToString(dgvZDSYCheckResult.Rows[j].Cells[5].Value);
+                            if (Convert.ToString(dgvZDSYCheckResult.Rows[j].Cells[wtgshsm.Name].Value) != "")
                             {
                                 ZDSY_SBSHResult_Shuxing.IsSaved = "Y";
                             }
@@ -467,6 +474,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             }
                         }
                         //执行批量删除添加
+                        foreach (OD_ZDSY_2019SBSHResult saved in BLLInstance.CreateOD_ZDSY_2019SBSHResult().GetModelList("BXH=" + bb_bsy.BXH.ToString()))
+                        {
+                            if (saved.WTGSHSM != "" && !lstZDSY_ZDSYCheckResult.Exists(o => o.GZMS == saved.GZMS))
+                            {
+                                lstZDSY_ZDSYCheckResult.Add(saved);
+                            }
+                        }
                         BLLInstance.CreateOD_ZDSY_2019SBSHResult().DeleteAddTran(bb_bsy.BXH, lstZDSY_ZDSYCheckResult);
                         PublicInfo publicInfo = new eTax.Common.Public.PublicInfo();
                         publicInfo.AddOprLog("重点税源-2019审核公式-保存数据");
@@ -505,8 +519,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         BLLInstance.CreateOD_BB_BSY().Update(bb_bsy);
 
                         //取得审核结果
-                        List<OD_SB_ZDSY_SBSHResult> lstZDSY_ZDSYCheckResult = new List<OD_SB_ZDSY_SBSHResult>();
-                        OD_SB_ZDSY_SBSHResult ZDSY_SBSHResult_Shuxing = new OD_SB_ZDSY_SBSHResult();
+                        List<OD_ZDSY_2019SBSHResult> lstZDSY_ZDSYCheckResult = new List<OD_ZDSY_2019SBSHResult>();
+                        OD_ZDSY_2019SBSHResult ZDSY_SBSHResult_Shuxing = new OD_ZDSY_2019SBSHResult();
                         ZDSY_SBSHResult_Shuxing.BXH = bb_bsy.BXH;
                         ZDSY_SBSHResult_Shuxing.XH = "1";
                         ZDSY_SBSHResult_Shuxing.WTGSHSM = "";
@@ -515,7 +529,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         ZDSY_SBSHResult_Shuxing.Flag1 = "审核完全通过";
                         lstZDSY_ZDSYCheckResult.Add(ZDSY_SBSHResult_Shuxing);
                         //执行批量删除添加
-                        BLLInstance.CreateOD_SB_ZDSY_SBSHResult().DeleteAddTran(bb_bsy.BXH, lstZDSY_ZDSYCheckResult);
+                        BLLInstance.CreateOD_ZDSY_2019SBSHResult().DeleteAddTran(bb_bsy.BXH, lstZDSY_ZDSYCheckResult);
                         PublicInfo publicInfo = new eTax.Common.Public.PublicInfo();
                         publicInfo.AddOprLog("重点税源-审核公式-保存空白数据");
                     }
