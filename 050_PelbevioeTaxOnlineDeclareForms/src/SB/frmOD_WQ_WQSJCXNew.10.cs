@@ -452,7 +452,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     // Rows are inserted only when no tag 114 record exists and the active sheet
                     // still has exactly 15 rows. A sheet that has already grown is not expanded
                     // again.
-                    if (bbobj == null && fpSpread1.ActiveSheet.RowCount == 15)//这证明没有申报主表，是小规模。
+                    bool addRows = bbobj == null && fpSpread1.ActiveSheet.RowCount == 15;//这证明没有申报主表，是小规模。
                     {
                         //如果保存模版是59，说明之前保存小规模主表是复制小规模。就应该统计正常的数据
                         //如果申报税种里面不包含小规模申报主表003，则为复制的表格--
@@ -467,7 +467,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         // The template holds two type 0 rows, so only the extra ones are inserted,
                         // each copying the format of the row above. For example, ysrows 5 inserts
                         // 3 rows. When ysrows is below 3, no rows are inserted.
-                        for (int i = 0; i < ysrows - 2; i++)
+                        for (int i = 0; addRows && i < ysrows - 2; i++)
                         {
                             sv.AddRows(GetJmmxbRg2RowStartXGM() - 1, 1);//减免信息行数默认从11-15  16-17   增加一行则sv.AddRows(15, 1); 即15-19   18-19
                             sv.CopyRange(GetJmmxbRg2RowStartXGM() - 1, 0, GetJmmxbRg2RowStartXGM() - 2, 0, 1, sv.ColumnCount, false);
@@ -483,7 +483,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         // The template holds four type 1 rows. Extras are inserted just before the
                         // last row and copy the row above it. For example, jmrows 6 inserts 2
                         // rows.
-                        for (int i = 0; i < jmrows - 4; i++)
+                        for (int i = 0; addRows && i < jmrows - 4; i++)
                         {
                             sv.AddRows(sv.RowCount - 1, 1);
                             sv.CopyRange(sv.RowCount - 1, 0, sv.RowCount - 2, 0, 1, sv.ColumnCount, false);
