@@ -99,8 +99,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         for (int i = 0; i < LST1.Count; i++)
                         {
-                            // Line 1 carries the header and flag fields for the whole form, so its
-                            // BNLJJE amount is not placed in column 6.
+                            // Line 1 carries the header and flag fields for the whole form, and its
+                            // BNLJJE amount is also placed in column 6 by the range check below.
                             if (LST1[i].LC == 1)
                             {
                                 sheet.Cells[3, 1].Value = LST1[i].YJFS.ToString();
@@ -119,7 +119,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sheet.Cells[26, 5].Text = LST1[i].ZJGJYZTSCJYZNBMFTBL.ToString();
                                 sheet.Cells[2, 3].Text = LST1[i].BY1.ToString();
                             }
-                            else if (LST1[i].LC >= 1 && LST1[i].LC <= 15)//处理行的错位
+                            if (LST1[i].LC >= 1 && LST1[i].LC <= 15)//处理行的错位
                             {
                                 if (!sheet.Cells[LST1[i].LC + 6, 6].Text.Contains("--"))
                                 {

@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     {
                         // LC 1 holds the header choices as well as its own line: filing method,
                         // enterprise type, flags, headcounts, assets and the allocation ratios.
-                        // Because of the if/else chain, its line amount is never written to row 7.
+                        // Its line amount is also written to row 7 by the range check below.
                         if (mods[i].LC == 1)
                         {
                             sv.Cells[3, 1].Value = mods[i].YJFS.ToString();
@@ -479,7 +479,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             sv.Cells[26, 5].Text = mods[i].ZJGJYZTSCJYZNBMFTBL.ToString();
                             sv.Cells[2, 3].Text = mods[i].BY1.ToString();
                         }
-                        else if (mods[i].LC >= 1 && mods[i].LC <= 15)
+                        if (mods[i].LC >= 1 && mods[i].LC <= 15)
                         {
                             if (!sv.Cells[mods[i].LC + 6, 6].Text.Contains("--"))
                                 sv.Cells[mods[i].LC + 6, 6].Text = mods[i].BNLJJE.ToString();
