@@ -103,7 +103,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (OD_BB_BSYs != null)
                 {
                     list2 = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SD_A_N_000000_1().GetModelList("BXH=" + OD_BB_BSYs.BXH);
-                    if (list2[0].SYDKJ201 != "" )
+                    if (list2.Count > 0 && list2[0].SYDKJ201 != "" )
                     {
                         char[] splChar = { ',' };
                         string[] sglChars = list2[0].SYDKJ201.Split(splChar);

@@ -697,8 +697,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
             // Cell (27,2) is cleared and locked when the second value of SYDKJ201 in the saved
             // basic-information record is anything but "0". This check only runs for category A,
-            // and it indexes [0] and [1], so that record needs at least one line and at least two
-            // comma-separated values.
+            // and it indexes [0] and [1]; a record with no lines is skipped, and a line needs at
+            // least two comma-separated values.
             if (PublicInfo.Sys_Comp.QYSDSNLB == "A")
             {
                
@@ -708,7 +708,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 if (model_40000000 != null)
                 {
                     List<OD_SD_A_N_000000_1> list_nh000000 = BLLInstance.CreateOD_SD_A_N_000000_1().GetModelList("BXH=" + model_40000000.BXH);
-                    if (list_nh000000[0].SYDKJ201 != "")
+                    if (list_nh000000.Count > 0 && list_nh000000[0].SYDKJ201 != "")
                     {
                         char[] CharDKJJ201 = { ',' };
                         string[] listDKJNH000000 = list_nh000000[0].SYDKJ201.Split(CharDKJJ201);

@@ -332,8 +332,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             if (bsyA_N_000000 != null)
             {
                 List<OD_SD_A_N_000000_1> LmodelA_N_000000_1 = BLLInstance.CreateOD_SD_A_N_000000_1().GetModelList("BXH=" + bsyA_N_000000.BXH);
-                // This takes the first record with no null or empty check, so a header saved under
-                // this BXH with no detail rows throws here. The earlier lookup used GetModel(BXH,
+                if (LmodelA_N_000000_1 == null || LmodelA_N_000000_1.Count == 0)
+                    return;
+                // This takes the first record; a header saved under this BXH with no detail
+                // rows skips the lock pass. The earlier lookup used GetModel(BXH,
                 // 1) and may return a different record from this one.
                 string SYDKJ201_0000000 = LmodelA_N_000000_1[0].SYDKJ201;
                 string[] SYDKJ201_A_N_000000From0000000 = SYDKJ201_0000000.Split(',');
