@@ -599,11 +599,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 IList<OD_SD_A_N_YFXMQKGJB> shebei = BLLInstance.CreateOD_SD_A_N_YFXMQKGJB().GetModelList("BXH = " + bsy.BXH);
                 for (int i = 0; i < shebei.Count; i++)
                 {
-                    // For indexes 30 to 32 only, the item name from record i - 1 is written to
-                    // column 1 of row i.
-                    if (i > 29 && i < 33)
+                    // Records 26 to 28 carry the entered item names of rows 30 to 32; each
+                    // name is written to column 1 of row i + 4, beside its amount.
+                    if (i > 25 && i < 29)
                     {
-                        sv.Cells[i, 1].Text = shebei[i - 1].XM;
+                        sv.Cells[i + 4, 1].Text = shebei[i].XM;
                     }
                     sv.Cells[i + 4, 3].Text = shebei[i].FSE.ToString();
                 }
