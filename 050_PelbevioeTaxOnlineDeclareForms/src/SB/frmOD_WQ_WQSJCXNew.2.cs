@@ -107,6 +107,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 return dateTimePicker1.Value.Year;
         }
 
+        private int GetMonthSpan()
+        {
+            return (dateTimePicker2.Value.Year - dateTimePicker1.Value.Year) * 12
+                + dateTimePicker2.Value.Month - dateTimePicker1.Value.Month;
+        }
+
         /// <summary>
         /// 跨月，季，年
         /// </summary>
@@ -117,11 +123,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             DateTime dt = new DateTime(dtTempValue.Year, dtTempValue.Month, 1);
             DateTime dt2 = dt.AddMonths(1).AddDays(-1);
             int iMonth = 0;
-            // The period is chosen from the month difference alone and the years are ignored. A
+            // The period is chosen from the month difference, counting the years. A
             // difference of 1 or less is a month, 2 to 3 is a quarter, and more than 3 is a year.
-            // A negative difference, such as picker1 in November and picker2 in February (2 - 11 =
-            // -9), also falls into the month branch.
-            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 1)
+            // A negative difference, where picker2 is before picker1, also falls into the month
+            // branch.
+            if (GetMonthSpan() <= 1)
             {
                 // The month label always covers the whole month of picker1, from day 1 to
                 // DaysInMonth. For example, February of a leap year ends on day 29, whatever day
@@ -132,7 +138,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 1,
                 DateTime.DaysInMonth(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month));
             }
-            else if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 1 && dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 3)
+            else if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
                 // The quarter is taken from picker1's month only, and the label always runs from
                 // the quarter's first day to its last day.
@@ -175,15 +181,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             string value = "";
             // These thresholds must stay the same as in GetSpanStringByPick1 and GetShuiQi, so
             // that the flag, the label text and the period string always describe the same period.
-            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 1)
+            if (GetMonthSpan() <= 1)
             {
                 value = "month";
             }
-            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 1 && dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 3)
+            if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
                 value = "season";
             }
-            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+            if (GetMonthSpan() > 3)
             {
                 value = "year";
             }
@@ -202,7 +208,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 // These are the same month, quarter and year thresholds used in GetYJNbiaozi. This
                 // method also sets the matching WQ*String member, so the three branches must stay
                 // mutually exclusive or a later branch would overwrite value.
-                if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 1)
+                if (GetMonthSpan() <= 1)
                 {
                     // The month is not zero-padded, so month 5 gives "year-5" and month 11 gives
                     // "year-11".
@@ -210,7 +216,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     GetMonthNowByPick1().Month);
                     value = WQMonthString;
                 }
-                if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 1 && dateTimePicker2.Value.Month - dateTimePicker1.Value.Month <= 3)
+                if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
                 {
                     // The quarter string is "year-S" plus the quarter number, for example "-S3"
                     // for July to September. The year comes from picker1's own year, not from
@@ -219,7 +225,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     GetSeasonNowSeasonByPick1());
                     value = WQSeasonString;
                 }
-                if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+                if (GetMonthSpan() > 3)
                 {
                     // Only picker1's year is used. Picker2's year does not affect the result.
                     WQYearString = dateTimePicker1.Value.Year.ToString();

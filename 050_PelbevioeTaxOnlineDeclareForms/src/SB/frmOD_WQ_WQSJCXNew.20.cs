@@ -264,23 +264,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         /// <param name="sv"></param>
         private void Load_SDS_YJHD(FarPoint.Win.Spread.SheetView sv)
         {
-            // Only the Month parts of the two pickers are compared, and the year is ignored. For
-            // example, January to March gives 2, which means a season span, while a difference of
-            // 4 or more means a year span.
-            if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 1)
+            // The month span of the two pickers, years included, is compared. For example,
+            // January to March gives 2, which means a season span, while a span of 4 or more
+            // means a year span.
+            if (GetMonthSpan() <= 1)
             {
                 sv.Cells[1, 0].Text = OD_SB_Date.MonthSpanString;
                 sv.Cells[3, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
                 sv.Cells[2, 0].Text = string.Format("纳税人识别号：{0}", PublicInfo.Sys_Comp.NSRSBH);
 
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 1 && (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 3)
+            else if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
                 sv.Cells[1, 0].Text = OD_SB_Date.SeasonSpanString;
                 sv.Cells[3, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
                 sv.Cells[2, 0].Text = string.Format("纳税人识别号：{0}", PublicInfo.Sys_Comp.NSRSBH);
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 3)
+            else if (GetMonthSpan() > 3)
             {
                 sv.Cells[1, 0].Text = OD_SB_Date.YearSpanString;
                 sv.Cells[3, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
@@ -345,7 +345,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         /// <param name="sv"></param>
         private void Load_OD_SD_YJNB_HDZS(FarPoint.Win.Spread.SheetView sv)
         {
-            if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 1)
+            if (GetMonthSpan() <= 1)
             {
                 sv.Cells[1, 0].Text = string.Format("纳税人识别号（统一社会信用代码）：{0}", PublicInfo.Sys_Comp.NSRSBH);
                 sv.Cells[2, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
@@ -363,7 +363,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 sv.Cells[24, 4].Locked = true;
                 sv.Cells[24, 4].BackColor = Color.FromArgb(238, 238, 238);
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 1 && (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 3)
+            else if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
                 sv.Cells[1, 0].Text = string.Format("纳税人识别号（统一社会信用代码）：{0}", PublicInfo.Sys_Comp.NSRSBH);
                 sv.Cells[2, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
@@ -377,7 +377,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 sv.Cells[24, 4].Locked = true;
                 sv.Cells[24, 4].BackColor = Color.FromArgb(238, 238, 238);
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 3)
+            else if (GetMonthSpan() > 3)
             {
                 sv.Cells[1, 0].Text = string.Format("纳税人识别号（统一社会信用代码）：{0}", PublicInfo.Sys_Comp.NSRSBH);
                 sv.Cells[2, 0].Text = string.Format("纳税人名称：{0}", PublicInfo.Sys_Comp.NSRMC);
@@ -392,15 +392,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             // The period key is chosen with the same month-difference rules as the header and is
             // used instead of GetShuiQi for the lookup of table 581.
             string szqj = string.Empty;
-            if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 1)
+            if (GetMonthSpan() <= 1)
             {
                 szqj = OD_SB_Date.MonthString;
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 1 && (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) <= 3)
+            else if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
                 szqj = OD_SB_Date.SeasonString;
             }
-            else if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 3)
+            else if (GetMonthSpan() > 3)
             {
                 szqj = OD_SB_Date.YearString;
             }
@@ -483,7 +483,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             }
 
             // For a year span, row 27, column 1 is locked regardless of the method.
-            if ((dateTimePicker2.Value.Month - dateTimePicker1.Value.Month) > 3)
+            if (GetMonthSpan() > 3)
             {
                 FpSOperater.LockBlock(sv, 27, 27, 1, 1);
             }

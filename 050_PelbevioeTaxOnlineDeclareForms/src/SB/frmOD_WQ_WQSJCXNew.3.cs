@@ -165,10 +165,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         break;
                     case "所得税":
                         {
-                            // Only the Month fields are subtracted, and the years are ignored. A
-                            // range from November to February gives 2 - 11 = -9, which is not
-                            // greater than 3, so it takes the short-period branch below.
-                            int count1 = dateTimePicker2.Value.Month - dateTimePicker1.Value.Month;
+                            // The span counts the years as well as the months. A range from
+                            // November to February gives 3, which is not greater than 3, so it
+                            // takes the short-period branch below.
+                            int count1 = GetMonthSpan();
                             if (count1 > 3)
                             {
                                 if (rbLB0.Checked == true)
@@ -286,9 +286,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                 {
                                     List<OD_BB_BXX> L1 = BLLInstance.CreateOD_BB_BXX().GetModelList(422);
                                     L1 = L1.OrderBy(r => r.OrderNo).ToList();
-                                    // The outer test used the signed month difference, so this
-                                    // branch runs with count1 at 3 or less. Math.Abs can still
-                                    // exceed 3 here when the difference is negative. From October
+                                    // The outer test used the month span, so this
+                                    // branch runs with count1 at 3 or less. Math.Abs of the month
+                                    // numbers can still exceed 3 across a year end. From October
                                     // to January gives |1 - 10| = 9, which takes the 2019-12-31
                                     // branch.
                                     if (!(Math.Abs(dateTime2.Month - dateTime1.Month) > 3))
@@ -484,9 +484,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         {
                             List<OD_BB_BXX> L1 = BLLInstance.CreateOD_BB_BXX().GetModelList(8001);
                             L1 = L1.OrderBy(r => r.OrderNo).ToList();
-                            // This uses the same month-only difference as line 146, so ranges that
-                            // cross a year boundary give a negative count and keep form 804.
-                            int count = dateTimePicker2.Value.Month - dateTimePicker1.Value.Month;
+                            // This uses the same month span as the income tax case, so a range
+                            // that crosses a year boundary counts the months of both years.
+                            int count = GetMonthSpan();
                             if (count > 3)
                             {
                                 int ysje_xh = L1.Count;

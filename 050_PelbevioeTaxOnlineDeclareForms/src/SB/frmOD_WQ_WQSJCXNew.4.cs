@@ -268,10 +268,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 				DateTime dateTime = this.dateTimePicker2.Value;
 				int month = dateTime.Month;
 				dateTime = this.dateTimePicker1.Value;
-				// Only the month numbers are compared, not the years. January to December gives 12
-				// - 1 = 11, so it takes the annual branch. March to June gives 6 - 3 = 3, which is
-				// not greater than 3, so it falls to the quarterly branches.
-				if (month - dateTime.Month > 3)
+				// The month span counts the years too. January to December gives 11, so it takes
+				// the annual branch. March to June gives 3, which is not greater than 3, so it
+				// falls to the quarterly branches.
+				if (GetMonthSpan() > 3)
 				{
 					// Annual filing picks group 1440 when QYSDSNLB is "A" and group 422 for any
 					// other value, including null.
@@ -1012,9 +1012,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 				DateTime dateTime = this.dateTimePicker2.Value;
 				int month = dateTime.Month;
 				dateTime = this.dateTimePicker1.Value;
-				// Same month-only test as the income tax case. A span of more than three months
+				// Same month span test as the income tax case. A span of more than three months
 				// drops form 804 from the catalog.
-				if (month - dateTime.Month > 3)
+				if (GetMonthSpan() > 3)
 				{
 					num = list34.Count;
 					// The loop walks from the last index down to 1, so removing an item does not

@@ -493,11 +493,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     bdh = (int)UISZDM.建筑企业异地增值税;
                     break;
                 case "所得税":  //A类年报，A类月(季)报，B类年报
-                    // Year versus period is decided by month difference alone. More than 3 months
-                    // (e.g. Jan to Dec, 11) selects the annual return, and a quarter such as Jan
-                    // to Mar (2) selects the monthly/quarterly one. The year part of the two dates
-                    // is not looked at.
-                    if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+                    // Year versus period is decided by the month span, years included. More than
+                    // 3 months (e.g. Jan to Dec, 11) selects the annual return, and a quarter such
+                    // as Jan to Mar (2) selects the monthly/quarterly one.
+                    if (GetMonthSpan() > 3)
                     {
                         if (PublicInfo.Sys_Comp.QYSDSNLB == "A")
                         {

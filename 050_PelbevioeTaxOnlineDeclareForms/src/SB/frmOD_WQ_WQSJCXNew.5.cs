@@ -443,13 +443,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             // January to March gives 2, which is the quarterly or monthly branch.
                             // This check assumes Check_Data has already kept both dates in the
                             // same year.
-                            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+                            if (GetMonthSpan() > 3)
                             {
                                 if (rbLB0.Checked)
                                 {
                                     // This repeats the span test from the enclosing branch, so it
                                     // is always true when reached.
-                                    if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+                                    if (GetMonthSpan() > 3)
                                     {
                                         #region 国税A表
                                         if (inBDH == 400000)
@@ -806,7 +806,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         case "分支机构年报":
                             // Branch annual returns are loaded only when the span is greater than
                             // 3 months, as with income tax. Shorter ranges load nothing.
-                            if (dateTimePicker2.Value.Month - dateTimePicker1.Value.Month > 3)
+                            if (GetMonthSpan() > 3)
                             {
                                 #region 分支机构所得税年度纳税申报楚
                                 if (inBDH == 543)
