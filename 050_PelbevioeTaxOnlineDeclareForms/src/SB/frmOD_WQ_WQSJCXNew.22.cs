@@ -165,9 +165,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             {
                 int ValSbrqBxxz = 230;
                 OD_BB_BSY modelSbb = null;
-                // The lookup always uses the monthly period string, whatever the period setting
-                // is.
-                modelSbb = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, ValSbrqBxxz, OD_SB_Date.MonthStringL);
+                string yearly = OD_SB_Date.MonthStringL;
+                // When the period setting is "30", the quarterly period string is used for the
+                // lookup instead of the monthly one.
+                if (new OD_SB_Config().GetValue(EnumOD_SB_Config.YLNSZBTJJQ) == "30")
+                {
+                    yearly = OD_SB_Date.SeasonStringL;
+                }
+                modelSbb = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, ValSbrqBxxz, yearly);
                 if (modelSbb == null)
                 {
                     return;
