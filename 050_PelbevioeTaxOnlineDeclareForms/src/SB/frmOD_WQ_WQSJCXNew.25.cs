@@ -124,6 +124,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         AddRows01XFSQT();
                 }
             }
+            // The code list fills the product rows only when no saved return was loaded.
+            if (qt_nssb == null)
             for (int i = 0; i < zsxmlist.Count; i++)
             {
                 var dm = zsxmlist[i];
