@@ -328,6 +328,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                                 if (((L1[i].BDH == 581) || L1[i].BDH == 580))
                                                 {
                                                     L1.Remove(L1[i]);
+                                                    i--;
                                                 }
                                             }
                                         }
