@@ -1034,7 +1034,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						while (enumerator.MoveNext())
 						{
 							OD_BB_BXXSel item27 = enumerator.Current;
-							list.Add(list34.Find((OD_BB_BXX o) => o.BDH == item27.BDH));
+							OD_BB_BXX found27 = list34.Find((OD_BB_BXX o) => o.BDH == item27.BDH);
+							if (found27 != null)
+							{
+								list.Add(found27);
+							}
 						}
 					}
 				}
