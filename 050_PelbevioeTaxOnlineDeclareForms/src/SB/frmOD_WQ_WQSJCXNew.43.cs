@@ -787,7 +787,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                     fb.QMYE = OD_DataConvert.GetDecimalFromCellText(nlist[0].ChildNodes.Item(i).ChildNodes.Item(5).InnerText);
                                     fb.BQTJE = OD_DataConvert.GetDecimalFromCellText(nlist[0].ChildNodes.Item(i).ChildNodes.Item(6).InnerText);
                                     fb.BQKDJE = OD_DataConvert.GetDecimalFromCellText(nlist[0].ChildNodes.Item(i).ChildNodes.Item(7).InnerText);
-                                    fb.BQSJDJE = OD_DataConvert.GetDecimalFromCellText(nlist[0].ChildNodes.Item(i).ChildNodes.Item(8).InnerText);
+                                    if (i > 4)
+                                    {
+                                        fb.BQSJDJE = OD_DataConvert.GetDecimalFromCellText(nlist[0].ChildNodes.Item(i).ChildNodes.Item(8).InnerText);
+                                    }
                                     fbList.Add(fb);
                                 }
 
