@@ -385,7 +385,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else
                 {
-                    for (int j = 1; j < pSheetView.RowCount - 5; j++)
+                    for (int j = 1; j < pSheetView.RowCount - 4; j++)
                     {
                         pSheetView.Cells[j + 3, 5].Formula = "ROUND((C" + (j + 4).ToString() + "*D" + (j + 4).ToString() + "*E" + (j + 4).ToString() + ")/(1+C" + (j + 4).ToString() + "),2)";
                         pSheetView.Cells[rowCount - 1, 5].Formula = "SUM(F5" + ":F" + (rowCount - 1).ToString() + ")";

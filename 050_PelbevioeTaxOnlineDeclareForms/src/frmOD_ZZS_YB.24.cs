@@ -689,7 +689,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else
                     {
-                        for (int i = 1; i < sheetView1.RowCount - 5; i++)
+                        for (int i = 1; i < sheetView1.RowCount - 4; i++)
                         {
                             // Index i+3 is A1 row i+4. The passes run from A1 row 5 to the row
                             // before the total.

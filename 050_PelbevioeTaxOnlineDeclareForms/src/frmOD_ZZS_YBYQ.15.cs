@@ -582,7 +582,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else
                 {
-                    for (int i = 1; i < mySheetView.RowCount - 5; i++)
+                    for (int i = 1; i < mySheetView.RowCount - 4; i++)
                     {
                         mySheetView.Cells[i + 3, 5].Formula = "ROUND((C" + (i + 4) + "*D" + (i + 4) + "*E" + (i + 4) + ")/(1+C" + (i + 4) + "),2)";
                         mySheetView.Cells[a - 1, 5].Formula = "SUM(F5:F" + (a - 1) + ")";

@@ -177,7 +177,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
     }
     else
     {
-     for (int index=1; index < sheetView.RowCount - 5; index++)
+     for (int index=1; index < sheetView.RowCount - 4; index++)
      {   
       sheetView.Cells[index + 3, 5].Formula = "ROUND((C" +(index+4)+ "*D" +(index+4)+ "*E"+(index+4)+ ")/(1+C" +(index+4)+ "),2)";
       sheetView.Cells[rowCount - 1,5].Formula = "SUM(F5:F"+(rowCount-1)+")";
