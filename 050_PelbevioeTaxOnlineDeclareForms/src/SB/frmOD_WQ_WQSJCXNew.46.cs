@@ -445,7 +445,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         for (int j = 0; j < sv.ColumnCount; j++)
                         {
                             if (j == 7)
-                                sv.Cells[sv.RowCount - 1, j].Formula = "SUM(H6:H" + (fpSpread1.ActiveSheet.RowCount - 1).ToString() + ")";
+                                sv.Cells[sv.RowCount - 1, j].Formula = "SUM(H6:H" + (sv.RowCount - 1).ToString() + ")";
                         }
                     }
                     else
