@@ -679,11 +679,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             {
                 mc = "所得税B类";
             }
-            if (rbLB0.Checked && rbLB0.Text == "增值税一般" && Sz == "增值税")
+            if (rbLB0.Checked && rbLB0.Text == "一般纳税人" && Sz == "增值税")
             {
                 mc = "增值税一般";
             }
-            if (rbLB1.Checked && rbLB1.Text == "增值税小规模" && Sz == "增值税")
+            if (rbLB1.Checked && rbLB1.Text == "小规模纳税人" && Sz == "增值税")
             {
                 mc = "增值税小规模";
             }
