@@ -146,7 +146,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // written stay filled, and the remaining records are not loaded.
                             if (jmmxb2[i].JMXZMC.Trim().Length > 8)
                             {
-                                if (jmmxb2[i].JMXZMC.Substring(0, 8) != "其中：跨境服务")
+                                if (jmmxb2[i].JMXZMC.Substring(0, 7) != "其中：跨境服务")
                                 {
                                     MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                     return;

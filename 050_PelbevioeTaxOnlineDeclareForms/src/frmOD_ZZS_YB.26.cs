@@ -528,7 +528,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // If the second item's name is longer than 8 characters and does not
                             // start with the cross-border service label, loading stops with a
                             // warning. Any rows already filled stay as they are.
-                            if (bxmxb4[i].JmxzMC.Trim().Length > 8 && bxmxb4[i].JmxzMC.Substring(0, 8) != "其中：跨境服务")
+                            if (bxmxb4[i].JmxzMC.Trim().Length > 8 && bxmxb4[i].JmxzMC.Substring(0, 7) != "其中：跨境服务")
                             {
                                 MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                

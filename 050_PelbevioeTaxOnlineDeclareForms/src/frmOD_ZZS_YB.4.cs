@@ -505,7 +505,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // label. If it does not, the user is warned and loading stops, and the
                             // remaining exemption rows stay unfilled. Names of 8 characters or
                             // fewer are not checked.
-                            if (pq[i].JmxzMC.Trim().Length > 8 && pq[i].JmxzMC.Substring(0, 8) != "其中：跨境服务")
+                            if (pq[i].JmxzMC.Trim().Length > 8 && pq[i].JmxzMC.Substring(0, 7) != "其中：跨境服务")
                             {
                                 MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                 return;

@@ -550,7 +550,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             //判断是否符合相'其中：跨境服务增值税免征'
                             // 如果不符则中断加载，此时数据已丢失
-                            if (lstJmmxb2_1[i].JmxzMC.Trim().Length > 8 && lstJmmxb2_1[i].JmxzMC.Substring(0, 8) != "其中：跨境服务")
+                            if (lstJmmxb2_1[i].JmxzMC.Trim().Length > 8 && lstJmmxb2_1[i].JmxzMC.Substring(0, 7) != "其中：跨境服务")
                             {
                                 MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                 return;

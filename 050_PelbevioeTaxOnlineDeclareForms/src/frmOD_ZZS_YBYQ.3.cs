@@ -473,7 +473,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             // The third record must begin with "其中：跨境服务". Otherwise a warning is
                             // shown and loading stops, which leaves later exemption rows empty.
-                            if (jmmxLstd[i].JmxzMC.Trim().Length > 8 && jmmxLstd[i].JmxzMC.Substring(0, 8) != "其中：跨境服务")
+                            if (jmmxLstd[i].JmxzMC.Trim().Length > 8 && jmmxLstd[i].JmxzMC.Substring(0, 7) != "其中：跨境服务")
                             {
                                 MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                 return;

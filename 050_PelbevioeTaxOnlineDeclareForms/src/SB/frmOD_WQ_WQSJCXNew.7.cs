@@ -443,7 +443,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         // stops. Rows already written stay on the sheet.
                         if (i == 2)
                         {
-                            if (models_2[i].JmxzMC.Trim().Length > 8 && models_2[i].JmxzMC.Substring(0, 8) != "其中：跨境服务")
+                            if (models_2[i].JmxzMC.Trim().Length > 8 && models_2[i].JmxzMC.Substring(0, 7) != "其中：跨境服务")
                             {
                                 MessageEx.ShowWarnMsg("您的免税项目数据有误，没有加载。可能是升级之前保存的数据，请重新填写免税项目！");
                                 return;
