@@ -497,10 +497,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 sv.Cells[3, 1].Text = PublicInfo.Sys_Comp.FRXM;
                 sv.Cells[3, 3].Text = PublicInfo.Sys_Comp.FxScjydlxdh;
-                // In new data, column 5 of row 3 gets the taxpayer id and the address goes into
-                // the name cell at row 2, column 2, overwriting the name written above.
-                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.NSRSBH;
-                sv.Cells[2, 2].Text = PublicInfo.Sys_Comp.YYDZ;
+                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.YYDZ;
                 sv.Cells[4, 1].Text = PublicInfo.Sys_Comp.KHYH;
                 sv.Cells[4, 3].Text = "";
                 sv.Cells[4, 5].Text = PublicInfo.Sys_Comp.FxScjydlxdh;

@@ -552,11 +552,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 sv.Cells[3, 1].Text = PublicInfo.Sys_Comp.FRXM;
                 sv.Cells[3, 3].Text = PublicInfo.Sys_Comp.FxScjydlxdh;
-                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.NSRSBH;
-                // In the branch with no saved record, cell (2,2) is given the business address,
-                // which overwrites the taxpayer name written just above. Cell (3,5) is given the
-                // identification number.
-                sv.Cells[2, 2].Text = PublicInfo.Sys_Comp.YYDZ;
+                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.YYDZ;
                 sv.Cells[4, 1].Text = PublicInfo.Sys_Comp.KHYH;
                 sv.Cells[4, 3].Text = "";
                 sv.Cells[4, 5].Text = PublicInfo.Sys_Comp.FxScjydlxdh;

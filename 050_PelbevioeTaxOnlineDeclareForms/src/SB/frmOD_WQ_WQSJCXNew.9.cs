@@ -294,10 +294,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             {
                 sv.Cells[3, 1].Text = PublicInfo.Sys_Comp.FRXM;
                 sv.Cells[3, 3].Text = PublicInfo.Sys_Comp.FxScjydlxdh;
-                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.NSRSBH;
-                // Without a saved record, this cell gets the business address and replaces the
-                // name written above.
-                sv.Cells[2, 2].Text = PublicInfo.Sys_Comp.YYDZ;
+                sv.Cells[3, 5].Text = PublicInfo.Sys_Comp.YYDZ;
                 sv.Cells[4, 1].Text = PublicInfo.Sys_Comp.KHYH;
                 sv.Cells[4, 3].Text = "";
                 sv.Cells[4, 5].Text = PublicInfo.Sys_Comp.FxScjydlxdh;
