@@ -225,7 +225,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     List<OD_GL_G000000_1> list_1 = BLLInstance.CreateOD_GL_G000000_1().GetModelList("BXH=" + model1.BXH);
                     List<OD_GL_G000000_2> list_2 = BLLInstance.CreateOD_GL_G000000_2().GetModelList("BXH=" + model1.BXH);
                     List<OD_GL_G000000_3> list_3 = BLLInstance.CreateOD_GL_G000000_3().GetModelList("BXH=" + model1.BXH);
-                    List<OD_GL_G000000_4> list_4 = BLLInstance.CreateOD_GL_G000000_4().GetModelList("BXH=" + model1.BXH);
+                    List<OD_GL_G000000_4> list_4 = BLLInstance.CreateOD_GL_G000000_4().GetModelList("BXH=" + model1.BXH).FindAll(r => r.GDLX402.ToString() != "");
                     //股东信息 股东行
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/qygdxxGrid");
                     for (int i = 0; i < list_4.Count; i++)
@@ -233,9 +233,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (list_4[i].GDLX402.ToString() != "")
                         {
                             // Rows are cloned only when i > 0, so the template's own first row
-                            // takes record 0. A record skipped by the check above creates no row,
-                            // yet i still advances. A later record can then index a row that was
-                            // never added.
+                            // takes record 0. Records with a blank type are dropped when list_4
+                            // is read, so rows stay in step with i.
                             if (i > 0) CloneNode(subxmlnode);
 
                             //中文名称401
@@ -1781,15 +1780,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             subxmlnode2.RemoveChild(subxmlnode3);
                         }
-                        // Records are written one per row, starting at the template row. The grid
-                        // must still hold that row, so this assumes main > 0 whenever the list has
-                        // more than one record.
-                        for (int i = 0; i < list_6.Count - 1; i++)//grid
+                        // Named records are written one per row, starting at the template row,
+                        // which is kept whenever main > 0.
+                        list_6 = list_6.Take(list_6.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
+                        list_7 = list_7.Take(list_7.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
+                        for (int i = 0; i < list_6.Count; i++)//grid
                         {
-                            // A row is cloned only for a named record past index 0, but the cell
-                            // writes below still use index i. An unnamed record in the middle
-                            // writes into a row that may not exist.
-                            if (i > 0 && !string.IsNullOrEmpty(list_6[i].GLFMC)) CloneNode(subxmlnode);
+                            // Each record past index 0 gets its own cloned row.
+                            if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = "关联融入资金";
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_6[i].GLFMC.ToString();
                             //关联交易内容 008
@@ -1821,9 +1819,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         // This mirrors the loop above for the outgoing-funds grid. It also
                         // excludes the last filtered record and clones onto subxmlnode2.
-                        for (int i = 0; i < list_7.Count - 1; i++)
+                        for (int i = 0; i < list_7.Count; i++)
                         {
-                            if (i > 0 && !string.IsNullOrEmpty(list_7[i].GLFMC)) CloneNode(subxmlnode2);
+                            if (i > 0) CloneNode(subxmlnode2);
                             subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = "关联融出资金";
                             subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_7[i].GLFMC.ToString();
                             //关联交易内容 103
@@ -2175,10 +2173,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             //签署日期 503
                             if (!string.IsNullOrEmpty(list_12[i].QDRQ.ToString()))
                             {
-                                // The signing date is the first ten characters of the
-                                // culture-formatted DateTime, unlike the ToShortDateString used
-                                // elsewhere. This assumes a ten-character date prefix.
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_12[i].QDRQ.Value.ToString().Substring(0, 10);
+                                // The signing date is written in the fixed yyyy-MM-dd form,
+                                // unlike the ToShortDateString used elsewhere.
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_12[i].QDRQ.Value.ToString("yyyy-MM-dd");
                             }
                             else
                             {
