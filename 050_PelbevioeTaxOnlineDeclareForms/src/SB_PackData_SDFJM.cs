@@ -38,14 +38,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             switch (PublicInfo.Sys_Comp.CW_LB)
             {
                 case 1: //企业会计
-                    // There is no null check on the model here, so an unsaved 924 report throws
-                    // when BXH is read.
+                    // An unsaved 924 report yields no model, so the branch returns before BXH is read.
                     OD_BB_BSY BbBsyModel = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 924, BsyName);
+                    if (BbBsyModel == null)
+                        return "";
 
                         IList<OD_CW_YBQY_Zcfzb> list = BLLFactory.BLLInstance.CreateOD_CW_YBQY_Zcfzb().GetModelList("BXH =" + BbBsyModel.BXH);
                     return "";
                 case 2: //企业会计制度
                     OD_BB_BSY BbBsyModel1 = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 924, BsyName);
+                    if (BbBsyModel1 == null)
+                        return "";
                     IList<OD_CW_YBQY_Zcfzb> list1 = BLLFactory.BLLInstance.CreateOD_CW_YBQY_Zcfzb().GetModelList("BXH =" + BbBsyModel1.BXH);
                     return "";
                 default:
