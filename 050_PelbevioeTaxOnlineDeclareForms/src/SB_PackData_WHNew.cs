@@ -145,11 +145,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 nodeList.Item(0).ChildNodes.Item(33).InnerText = wh_zblist[15].BNLJ.ToString();
 
                 nodeList.Item(0).ChildNodes.Item(34).InnerText = wh_zblist[16].BYS.ToString();
-                nodeList.Item(0).ChildNodes.Item(35).InnerText = wh_zblist[17].BYS.ToString();
-                nodeList.Item(0).ChildNodes.Item(36).InnerText = wh_zblist[17].BNLJ.ToString();
+                nodeList.Item(0).ChildNodes.Item(35).InnerText = wh_zblist[16].BNLJ.ToString();
 
-                nodeList.Item(0).ChildNodes.Item(37).InnerText = wh_zblist[18].BYS.ToString();
-                nodeList.Item(0).ChildNodes.Item(38).InnerText = wh_zblist[18].BNLJ.ToString();
+                nodeList.Item(0).ChildNodes.Item(36).InnerText = wh_zblist[17].BYS.ToString();
+                nodeList.Item(0).ChildNodes.Item(37).InnerText = wh_zblist[17].BNLJ.ToString();
+
+                nodeList.Item(0).ChildNodes.Item(38).InnerText = wh_zblist[18].BYS.ToString();
+                nodeList.Item(0).ChildNodes.Item(39).InnerText = wh_zblist[18].BNLJ.ToString();
                 //上级主管税务机关地区代码
                 nodeList.Item(0).ChildNodes.Item(48).InnerText = CompInfo.FxZgswjDm.ToString();
             }
