@@ -836,16 +836,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         xml_Nsssw = SBBW_XmlOpr.GetNodeByPath(bwxmlall, "taxML/xfssbSbbdxxVO/xfsJlsb/xfssb3_fb3/scjyqkbjjjjGrid");
                         var model231 = BLLFactory.BLLInstance.CreateOD_XF_JJJJ_SCJYQKB().GetModelList(" BXH = " + ody253.BXH);
-                        // Columns 2 to 7 of row 0 take values from saved rows 0 to 5. Each column
-                        // is written six times, so only the last write, QTJ, remains.
+                        // Six rows, one per field, are cloned from the template row. Columns 2 to
+                        // 7 take the field from saved rows 0 to 5.
+                        for (int i = 1; i < 6; i++)
+                        {
+                            xml_Nsssw.AppendChild(xml_Nsssw.ChildNodes.Item(0).Clone());
+                        }
                         for (int i = 2; i <= 7; i++)
                         {
                             xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].LSBJ.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].SLBJ.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].PJ250.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].PJ220.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].HUANGJ.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i).InnerText = model231[i - 2].QTJ.ToString();
+                            xml_Nsssw.ChildNodes.Item(1).ChildNodes.Item(i).InnerText = model231[i - 2].SLBJ.ToString();
+                            xml_Nsssw.ChildNodes.Item(2).ChildNodes.Item(i).InnerText = model231[i - 2].PJ250.ToString();
+                            xml_Nsssw.ChildNodes.Item(3).ChildNodes.Item(i).InnerText = model231[i - 2].PJ220.ToString();
+                            xml_Nsssw.ChildNodes.Item(4).ChildNodes.Item(i).InnerText = model231[i - 2].HUANGJ.ToString();
+                            xml_Nsssw.ChildNodes.Item(5).ChildNodes.Item(i).InnerText = model231[i - 2].QTJ.ToString();
                         }
                     }
                     else
@@ -1158,7 +1162,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             xml_Nsssw.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = model211[i].XSE.ToString();
                             xml_Nsssw.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = model211[i].GHFNSRMC.ToString();
                             xml_Nsssw.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = model211[i].GHFNSRSBH.ToString();
-                            xml_Nsssw.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = model211[i].BZ.ToString();
                         }
                         //冲销小计
                         xml_Nsssw.ChildNodes.Item(ycount - 1).ChildNodes.Item(0).InnerText = ycount.ToString();
@@ -1570,18 +1573,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         var model222 = BLLFactory.BLLInstance.CreateOD_XF_XQC_SCJYQKB().GetModelList(" BXH = " + ody222.BXH);
                         xml_Nsssw = SBBW_XmlOpr.GetNodeByPath(bwxmlall, "taxML/xfssbSbbdxxVO/xfsClsb/xfssb5_fb2/scjyqkbxqcGrid");
-                        // Every write targets row 0, column i + 2, so only ZX from each saved row
-                        // remains.
+                        // Eight rows, one per field, are cloned from the template row. Columns 2
+                        // to 7 take RL1 to RL7 and ZX from saved rows 0 to 5.
+                        for (int i = 1; i < 8; i++)
+                        {
+                            xml_Nsssw.AppendChild(xml_Nsssw.ChildNodes.Item(0).Clone());
+                        }
                         for (int i = 0; i < 6; i++)
                         {
                             xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL1.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL2.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL3.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL4.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL5.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL6.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].RL7.ToString();
-                            xml_Nsssw.ChildNodes.Item(0).ChildNodes.Item(i + 2).InnerText = model222[i].ZX.ToString();
+                            xml_Nsssw.ChildNodes.Item(1).ChildNodes.Item(i + 2).InnerText = model222[i].RL2.ToString();
+                            xml_Nsssw.ChildNodes.Item(2).ChildNodes.Item(i + 2).InnerText = model222[i].RL3.ToString();
+                            xml_Nsssw.ChildNodes.Item(3).ChildNodes.Item(i + 2).InnerText = model222[i].RL4.ToString();
+                            xml_Nsssw.ChildNodes.Item(4).ChildNodes.Item(i + 2).InnerText = model222[i].RL5.ToString();
+                            xml_Nsssw.ChildNodes.Item(5).ChildNodes.Item(i + 2).InnerText = model222[i].RL6.ToString();
+                            xml_Nsssw.ChildNodes.Item(6).ChildNodes.Item(i + 2).InnerText = model222[i].RL7.ToString();
+                            xml_Nsssw.ChildNodes.Item(7).ChildNodes.Item(i + 2).InnerText = model222[i].ZX.ToString();
                         }
 
                     }
@@ -1767,8 +1774,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         //处理小计
                         var tempXh = model284.Count;
-                        xml_Nsssw.ChildNodes.Item(count - 2).ChildNodes.Item(0).InnerText = (tempXh - 1).ToString();
-                        xml_Nsssw.ChildNodes.Item(count - 2).ChildNodes.Item(8).InnerText = model284[tempXh - 1].XFSSE.ToString();
+                        xml_Nsssw.ChildNodes.Item(count - 1).ChildNodes.Item(0).InnerText = tempXh.ToString();
+                        xml_Nsssw.ChildNodes.Item(count - 1).ChildNodes.Item(8).InnerText = model284[tempXh - 1].XFSSE.ToString();
                     }
                     else
                     {
