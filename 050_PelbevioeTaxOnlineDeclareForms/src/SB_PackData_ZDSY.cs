@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         string[] Intxt30 = list[30].JBXX.ToString().Split(' ');
                         node.ChildNodes.Item(31).ChildNodes.Item(2).InnerText = Intxt30[0];
                     }
-                    if (list[7].JBXX.ToString() != " " && list[7].JBXX.ToString() != null)
+                    if (list[7].JBXX.ToString() != "" && list[7].JBXX.ToString() != null)
                     {
                         string[] Intxt7 = list[7].JBXX.ToString().Split(' ');
                         node.ChildNodes.Item(32).ChildNodes.Item(2).InnerText = Intxt7[1];
@@ -1572,6 +1572,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         //序号
                         row.ChildNodes.Item(0).InnerText = (j + 1).ToString();
                         row.ChildNodes.Item(1).InnerText = "";
+                        row.ChildNodes.Item(2).InnerText = "";
                         string jbxx = list[j].JBXX.ToString();
                         // Values saved as "code name" pairs are split on the first space. These
                         // rows send the code part.
@@ -1974,6 +1975,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // The filled document goes into the envelope as escaped text rather than as child
             // elements, so the envelope template's own markup stays well-formed around it. The
             // angle brackets must be replaced before the text is inserted into the envelope.
+            strData = strData.Replace("&", "&amp;");
             strData = strData.Replace("<", "&lt;");
             strData = strData.Replace(">", "&gt;");
 
@@ -1989,7 +1991,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             tmpXml = tmpXml.Replace("---bw---", strData);//加入报文
             tmpXml = tmpXml.Replace("---djxh---", curComp.FxDjxh);//加入登记序号
             tmpXml = tmpXml.Replace("---nsrsbh---", curComp.NSRSBH);//加入纳税人识别号
-            tmpXml = tmpXml.Replace("---nsrsmc---", curComp.NSRMC);//加纳税人名称
+            tmpXml = tmpXml.Replace("---nsrsmc---", System.Security.SecurityElement.Escape(curComp.NSRMC));//加纳税人名称
 
             return tmpXml;
             
