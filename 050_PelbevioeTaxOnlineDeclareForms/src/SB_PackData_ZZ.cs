@@ -217,9 +217,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 xnJS.InsertAfter(xnJS.ChildNodes[0].Clone(), xnJS.ChildNodes[0]);
                                             }
                                         }
+                                        while (xnJS.ChildNodes.Count < lisMX1.Count)
+                                        {
+                                            xnJS.InsertAfter(xnJS.ChildNodes[0].Clone(), xnJS.ChildNodes[0]);
+                                        }
                                         // Line numbers start at 1. Row 1 is the total line, so it
                                         // gets amounts but no name.
-                                        for (int i = 1; i <= lisMX1.Count; i++)
+                                        for (int i = lisMX1.Count; i >= 1; i--)
                                         {
                                             xnJS.ChildNodes[i - 1].ChildNodes[0].InnerText = i.ToString();
                                             xnJS.ChildNodes[i - 1].ChildNodes[2].InnerText = lisMX1[i - 1].QCYE.ToString();
@@ -232,10 +236,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 string tempS = lisMX1[i - 1].JmxzMC.ToString();
                                                 if (tempS != "")
                                                 {
-                                                    // The name must be at least 10 characters long; only
-                                                    // its first 10 characters, taken as the item code,
-                                                    // are written.
-                                                    xnJS.ChildNodes[i - 1].ChildNodes[1].InnerText = lisMX1[i - 1].JmxzMC.ToString().Substring(0, 10);
+                                                    // At most the first 10 characters of the name,
+                                                    // taken as the item code, are written.
+                                                    xnJS.ChildNodes[i - 1].ChildNodes[1].InnerText = tempS.Substring(0, Math.Min(10, tempS.Length));
                                                 }
                                                 else
                                                 {
@@ -267,7 +270,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 xnMS.InsertAfter(xnMS.ChildNodes[2].Clone(), xnMS.ChildNodes[2]);
                                             }
                                         }
-                                        for (int i = 1; i <= lisMX2.Count; i++)
+                                        while (xnMS.ChildNodes.Count < lisMX2.Count)
+                                        {
+                                            xnMS.InsertAfter(xnMS.ChildNodes[2].Clone(), xnMS.ChildNodes[2]);
+                                        }
+                                        for (int i = lisMX2.Count; i >= 1; i--)
                                         {
                                             xnMS.ChildNodes[i - 1].ChildNodes[0].InnerText = i.ToString();
                                             xnMS.ChildNodes[i - 1].ChildNodes[2].InnerText = lisMX2[i - 1].QCYE.ToString();
@@ -283,10 +290,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 string tempS = lisMX2[i - 1].JmxzMC.ToString();
                                                 if (tempS != "")
                                                 {
-                                                    // As for reduction items, the name must be at least
-                                                    // 10 characters long, and its first 10 characters
-                                                    // are written.
-                                                    xnMS.ChildNodes[i - 1].ChildNodes[1].InnerText = lisMX2[i - 1].JmxzMC.ToString().Substring(0, 10);
+                                                    // As for reduction items, at most the first 10
+                                                    // characters of the name are written.
+                                                    xnMS.ChildNodes[i - 1].ChildNodes[1].InnerText = tempS.Substring(0, Math.Min(10, tempS.Length));
                                                 }
                                                 else
                                                 {
@@ -1252,7 +1258,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             xnJS.InsertBefore(xnJS.ChildNodes[0].Clone(), xnJS.ChildNodes[0]);
                                         }
                                     }
-                                    for (int i = 1; i <= lisMX1.Count; i++)
+                                    while (xnJS.ChildNodes.Count < lisMX1.Count)
+                                    {
+                                        xnJS.InsertBefore(xnJS.ChildNodes[0].Clone(), xnJS.ChildNodes[0]);
+                                    }
+                                    for (int i = lisMX1.Count; i >= 1; i--)
                                     {
                                         xnJS.ChildNodes[i - 1].ChildNodes[0].InnerText = i.ToString();
                                         xnJS.ChildNodes[i - 1].ChildNodes[2].InnerText = lisMX1[i - 1].QCYE.ToString();
@@ -1265,7 +1275,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             string tempS = lisMX1[i - 1].JmxzMC.ToString();
                                             if (tempS != "")
                                             {
-                                                xnJS.ChildNodes[i - 1].ChildNodes[1].InnerText = lisMX1[i - 1].JmxzMC.ToString().Substring(0, 10);
+                                                xnJS.ChildNodes[i - 1].ChildNodes[1].InnerText = tempS.Substring(0, Math.Min(10, tempS.Length));
                                             }
                                             else
                                             {
@@ -1287,7 +1297,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             xnMS.InsertAfter(xnMS.ChildNodes[2].Clone(), xnMS.ChildNodes[2]);
                                         }
                                     }
-                                    for (int i = 0; i < lisMX2.Count; i++)
+                                    while (xnMS.ChildNodes.Count < lisMX2.Count)
+                                    {
+                                        xnMS.InsertAfter(xnMS.ChildNodes[2].Clone(), xnMS.ChildNodes[2]);
+                                    }
+                                    for (int i = lisMX2.Count - 1; i >= 0; i--)
                                     {
                                         xnMS.ChildNodes[i].ChildNodes[0].InnerText = (i + 1).ToString();
                                         xnMS.ChildNodes[i].ChildNodes[2].InnerText = lisMX2[i].QCYE.ToString();
@@ -1295,15 +1309,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         xnMS.ChildNodes[i].ChildNodes[4].InnerText = lisMX2[i].BQYDJSE.ToString();
                                         xnMS.ChildNodes[i].ChildNodes[5].InnerText = lisMX2[i].BQSJDJSE.ToString();
                                         xnMS.ChildNodes[i].ChildNodes[6].InnerText = lisMX2[i].QMYE.ToString();
-                                        // Indexes 0 to 2 are the fixed lines; from index 3 on, the
-                                        // name must have at least 10 characters and its first 10
-                                        // are written.
+                                        // Indexes 0 to 2 are the fixed lines; from index 3 on, at
+                                        // most the first 10 characters of the name are written.
                                         if (i > 2)
                                         {
                                             string tempS = lisMX2[i].JmxzMC.ToString();
                                             if (tempS != "")
                                             {
-                                                xnMS.ChildNodes[i].ChildNodes[1].InnerText = lisMX2[i].JmxzMC.ToString().Substring(0, 10);
+                                                xnMS.ChildNodes[i].ChildNodes[1].InnerText = tempS.Substring(0, Math.Min(10, tempS.Length));
                                             }
                                             else
                                             {
