@@ -980,10 +980,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     xmlNodeList.InsertBefore(xmlNodeList.ChildNodes[0].Clone(), xmlNodeList.ChildNodes[0]);
                                 }
                             }
+                            while (xmlNodeList.ChildNodes.Count < modelLists.Count)
+                            {
+                                xmlNodeList.InsertBefore(xmlNodeList.ChildNodes[0].Clone(), xmlNodeList.ChildNodes[0]);
+                            }
                             // The row number written is 1-based. From the second grid row on, the
-                            // name is cut to its first 10 characters, and Substring throws if the
-                            // name is shorter than 10.
-                            for (int i = 1; i <= modelLists.Count; i++)
+                            // name is cut to at most its first 10 characters.
+                            for (int i = modelLists.Count; i >= 1; i--)
                             {
                                 xmlNodeList.ChildNodes[i - 1].ChildNodes[0].InnerText = (i).ToString();
                                 xmlNodeList.ChildNodes[i - 1].ChildNodes[2].InnerText = modelLists[i - 1].QCYE.ToString();
@@ -996,14 +999,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     str = modelLists[i - 1].JmxzMC.ToString();
                                     if (str != "")
                                     {
-                                        xmlNodeList.ChildNodes[i - 1].ChildNodes[1].InnerText = modelLists[i - 1].JmxzMC.ToString().Substring(0, 10);
+                                        xmlNodeList.ChildNodes[i - 1].ChildNodes[1].InnerText = str.Substring(0, Math.Min(10, str.Length));
                                     }
                                     else
                                     {
                                         xmlNodeList.ChildNodes[i - 1].ChildNodes[1].InnerText = str;
                                         // An unnamed row is removed right after it is filled.
-                                        // Because removal shifts the rows after it, the next pass
-                                        // writes into the row that followed.
+                                        // Rows are filled from the last, so removal leaves the
+                                        // rows still to be filled in place.
                                         doc.GetElementsByTagName("zzsjmssbmxbjsxmGrid").Item(0).RemoveChild(doc.GetElementsByTagName("zzsjmssbmxbjsxmGrid").Item(0).ChildNodes.Item(i - 1));
                                     }
                                 }
@@ -1019,7 +1022,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     xmlNodeList2.InsertAfter(xmlNodeList2.ChildNodes[2].Clone(), xmlNodeList2.ChildNodes[2]);
                                 }
                             }
-                            for (int i = 0; i < modelListss.Count; i++)
+                            while (xmlNodeList2.ChildNodes.Count < modelListss.Count)
+                            {
+                                xmlNodeList2.InsertAfter(xmlNodeList2.ChildNodes[2].Clone(), xmlNodeList2.ChildNodes[2]);
+                            }
+                            for (int i = modelListss.Count - 1; i >= 0; i--)
                             {
                                 xmlNodeList2.ChildNodes[i].ChildNodes[0].InnerText = (i + 1).ToString();
                                 xmlNodeList2.ChildNodes[i].ChildNodes[2].InnerText = modelListss[i].QCYE.ToString();
@@ -1034,7 +1041,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     str2 = modelListss[i].JmxzMC.ToString();
                                     if (str2 != "")
                                     {
-                                        xmlNodeList2.ChildNodes[i].ChildNodes[1].InnerText = modelListss[i].JmxzMC.ToString().Substring(0, 10);
+                                        xmlNodeList2.ChildNodes[i].ChildNodes[1].InnerText = str2.Substring(0, Math.Min(10, str2.Length));
                                     }
                                     else
                                     {
@@ -2143,7 +2150,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         xmlNode1.InsertAfter(xmlNode1.ChildNodes[0].Clone(), xmlNode1.ChildNodes[0]);
                                     }
                                 }
-                                for (int i = 1; i <= modelLists.Count; i++)
+                                while (xmlNode1.ChildNodes.Count < modelLists.Count)
+                                {
+                                    xmlNode1.InsertAfter(xmlNode1.ChildNodes[0].Clone(), xmlNode1.ChildNodes[0]);
+                                }
+                                for (int i = modelLists.Count; i >= 1; i--)
                                 {
                                     xmlNode1.ChildNodes[i - 1].ChildNodes[0].InnerText = (i).ToString(); //序号
                                     xmlNode1.ChildNodes[i - 1].ChildNodes[2].InnerText = modelLists[i - 1].QCYE.ToString();//期初余额
@@ -2156,8 +2167,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         str = modelLists[i - 1].JmxzMC.ToString();
                                         if (str != "")
                                         {
-                                            xmlNode1.ChildNodes[i - 1].ChildNodes[1].InnerText = modelLists[i - 1].JmxzMC.ToString().Substring(0, 10);
-                                            xmlNode1.ChildNodes[i - 1].ChildNodes[1].InnerText = modelLists[i - 1].JmxzMC.ToString().Substring(0, 10);
+                                            xmlNode1.ChildNodes[i - 1].ChildNodes[1].InnerText = str.Substring(0, Math.Min(10, str.Length));
+                                            xmlNode1.ChildNodes[i - 1].ChildNodes[1].InnerText = str.Substring(0, Math.Min(10, str.Length));
                                         }
                                         else
                                         {
@@ -2182,7 +2193,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         xmlNode2.InsertAfter(xmlNode2.ChildNodes[2].Clone(), xmlNode2.ChildNodes[2]);
                                     }
                                 }
-                                for (int i = 0; i < modelListss.Count; i++)
+                                while (xmlNode2.ChildNodes.Count < modelListss.Count)
+                                {
+                                    xmlNode2.InsertAfter(xmlNode2.ChildNodes[2].Clone(), xmlNode2.ChildNodes[2]);
+                                }
+                                for (int i = modelListss.Count - 1; i >= 0; i--)
                                 {
                                     xmlNode2.ChildNodes[i].ChildNodes[0].InnerText = (i + 1).ToString(); //序号
                                     xmlNode2.ChildNodes[i].ChildNodes[2].InnerText = modelListss[i].QCYE.ToString();//期初余额
@@ -2195,7 +2210,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         str2 = modelListss[i].JmxzMC.ToString();
                                         if (str2 != "")
                                         {
-                                            xmlNode2.ChildNodes[i].ChildNodes[1].InnerText = modelListss[i].JmxzMC.ToString().Substring(0, 10);
+                                            xmlNode2.ChildNodes[i].ChildNodes[1].InnerText = str2.Substring(0, Math.Min(10, str2.Length));
                                         }
                                         else
                                         {

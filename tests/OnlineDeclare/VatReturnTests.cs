@@ -210,6 +210,39 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void SmallScaleReliefScheduleWithABlankReductionLinePacksTheOthers()
+        {
+            AddCompany(2);
+            Open("BDA0610611", shown =>
+            {
+                Form form = shown();
+                SheetView zb = Sheet(form, 120);
+                zb.Cells[6, 4].Text = "200000";
+                zb.Cells[27, 4].Text = "6000";
+                zb.Cells[29, 4].Text = "6000";
+                ModuleShell.Call(form, "tsbSave_Click");
+                form.Close();
+            });
+            // 减免税申报明细表 as its 保存 stores it: 减税 合计 and three lines, the middle one left blank; 免税 合计,
+            // 出口免税, 其中：跨境服务 and one blank line
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 123, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 123, OD_SB_Date.MonthString).BXH;
+            string[] reductions = { "合计", "0001129914|SXA031900185|其他", "", "0001011608|SXA031901121|安置残疾人" };
+            string[] exemptions = { "合计", "出口免税", "其中：跨境服务", "" };
+            OdBLL.CreateOD_ZZ_Com_Jmmxb().DeleteAddTran(bxh, reductions.Select((n, i) => new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb { BXH = bxh, LC = i + 1, JmType = 0, JmxzDM = n, JmxzMC = n, QCYE = n == "" ? 0m : 100m + i })
+                .Concat(exemptions.Select((n, i) => new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb { BXH = bxh, LC = i + 10, JmType = 1, JmxzDM = n, JmxzMC = n })).ToList());
+
+            string packed = null;
+            new UiRun().Run(() => packed = new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(packed);
+            var rows = doc.GetElementsByTagName("zzsjmssbmxbjsxmGrid")[0].ChildNodes.Cast<System.Xml.XmlNode>().ToList();
+            Assert.Equal(new[] { "0001129914", "0001011608" }, rows.Skip(1).Select(r => r.ChildNodes[1].InnerText));
+            Assert.Equal(new[] { "100", "101", "103" }, rows.Select(r => decimal.Parse(r.ChildNodes[2].InnerText).ToString("0")));
+        }
+
+        [Fact]
         public void PrepaymentSavesReloadsAndIsDeclared()
         {
             AddCompany(1);
