@@ -692,14 +692,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         updir = inPath + @"\固定资产加速折旧";
                         // The quarterly depreciation folder is built from YearDate's year and
                         // SeasonSeasonInt.
-                        newdir = updir + @"\" + OD_SB_Date.YearDate.Year.ToString() + "季" + OD_SB_Date.SeasonSeasonInt + "季度\\" + PublicInfo.Sys_Comp.NSRSBH + @"nzsds";
+                        newdir = updir + @"\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.SeasonSeasonInt + "季度\\" + PublicInfo.Sys_Comp.NSRSBH + @"nzsds";
                     }
                     else
                     {
                         updir = inPath + @"\固定资产加速折旧";
-                        // Every period other than a quarter uses this folder layout, which is also
-                        // built from SeasonSeasonInt.
-                        newdir = updir + @"\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.SeasonSeasonInt + "月\\" + PublicInfo.Sys_Comp.NSRSBH + @"nzsds";
+                        // Every period other than a quarter uses this folder layout, which is
+                        // built from MonthYearInt and MonthMonthInt.
+                        newdir = updir + @"\" + OD_SB_Date.MonthYearInt + "年" + OD_SB_Date.MonthMonthInt + "月\\" + PublicInfo.Sys_Comp.NSRSBH + @"nzsds";
                     }
                     #endregion
 
