@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (null == model_BB_BSY)
                     {
                         BLLInstance.CreateOD_BB_BSY().Add(new OD_BB_BSY() { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, BDH = 280, SSSQ = sssq, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "", SFGSJY = 0 });
-                        model_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 230, sssq);
+                        model_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 280, sssq);
                     }
                     //插入数据  
                     List<OD_XF_QT_NSSB> listNssb = new List<OD_XF_QT_NSSB>();
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         listNssb.Add(new OD_XF_QT_NSSB()
                         {
-                            BXH = 280,
+                            BXH = model_BB_BSY.BXH,
                             LC = i + 1,
                             XFPMC = "",
                             XFPDM = "",
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     nssbZbJson_4_4.YNSE = _XF_QT_6;
                     var nssbZbJson_5_4 = listNssb.Find(p => p.LC == 7);
                     nssbZbJson_5_4.YNSE = _XF_QT_7;
-                    BLLInstance.CreateOD_XF_QT_NSSB().DeleteAddTran(280, listNssb);
+                    BLLInstance.CreateOD_XF_QT_NSSB().DeleteAddTran(model_BB_BSY.BXH, listNssb);
                 }
                 else
                 {
