@@ -179,7 +179,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     list[0x2d].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[10].ChildNodes[5].InnerText);
                                     list[0x2e].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[11].ChildNodes[5].InnerText);
                                     list[0x2f].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[12].ChildNodes[5].InnerText);
-                                    list[0x30].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[14].ChildNodes[3].InnerText);
+                                    list[0x30].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[14].ChildNodes[5].InnerText);
                                     list[0x31].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[15].ChildNodes[5].InnerText);
                                     list[50].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x24].ChildNodes[2].InnerText);
                                     list[0x33].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x25].ChildNodes[2].InnerText);
@@ -324,7 +324,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     list[0x1a].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x19].ChildNodes[3].InnerText);
                                     list[0x1b].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x1a].ChildNodes[3].InnerText);
                                     list[0x1c].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x1b].ChildNodes[3].InnerText);
-                                    list[0x1d].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x26].ChildNodes[3].InnerText);
+                                    list[0x1d].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x1c].ChildNodes[3].InnerText);
                                     list[30].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x1d].ChildNodes[3].InnerText);
                                     list[0x1f].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[30].ChildNodes[3].InnerText);
                                     list[0x20].NCYE = ClassLib.OD_DataConvert.GetDecimalFromCellText(node4.ChildNodes[0x1f].ChildNodes[3].InnerText);
