@@ -19,8 +19,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             Common.Model.Sys_Comp sys_Comp = Common.Model.PublicInfo.Sys_Comp;
             try
             {
-                // Both results start as new objects, so the identifier lookup and the Flag = true
-                // return below always have an instance to work on.
+                // Both results start as new objects, so the identifier lookup and the return below
+                // always have an instance to work on.
                 ClassLib.FxResult result = new ClassLib.FxResult();
                 ClassLib.FxResult result2 = new ClassLib.FxResult();
                 // CW_YJNBZ picks the period sent to the service: 1 for month, 2 for season, 3 for
@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The identifier for the second request is taken from the first response.
                 object zlbsUuid = this.GetZlbsUuid(result);
                 // When no identifier comes back, nothing is downloaded or stored and the method
-                // reports success through the Flag = true return below.
+                // returns the first response's Flag and Value below.
                 if (zlbsUuid != (object)"")
                 {
                     // The second request sends only the identifier under Init_CW. All statement
@@ -746,9 +746,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // its Flag and Value are what the caller sees.
                     return result2;
                 }
-                // Reached only when no identifier came back. The caller sees success with nothing
-                // stored.
-                result2.Flag = true;
+                // Reached only when no identifier came back. The caller sees the first
+                // response's result with nothing stored.
+                result2.Flag = result.Flag;
+                result2.Value = result.Value;
                 return result2;
             }
             catch (Exception exception)

@@ -46,8 +46,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
 
                 object suuid = GetZlbsUuid(r);//GetZlbsUuid为从大集中返回数据中获取主键值的方法
-                // An empty key returns Flag true with nothing stored, so a first response that
-                // yields no zlbsuuid is reported to the caller as success.
+                // An empty key returns the first call's Flag and Value with nothing stored, so a
+                // failed first call or an unmatched period code is not reported as success.
                 if (!suuid.Equals(""))
                 {
                     r1 = new FxSoap().GetInitCwstr(FxServiceID.Init_CW, suuid.ToString());
@@ -306,7 +306,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else
                 {
-                    r1.Flag = true;
+                    r1.Flag = r.Flag;
+                    r1.Value = r.Value;
                     return r1;
                 }
             }
@@ -611,7 +612,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else
                 {
-                    r1.Flag = true;
+                    r1.Flag = r.Flag;
+                    r1.Value = r.Value;
                     return r1;
                 }
             }

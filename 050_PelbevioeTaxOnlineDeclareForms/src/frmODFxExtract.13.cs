@@ -271,7 +271,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     return fx2;
                 }
-                else { fx2.Flag = true; return fx2; }
+                else { fx2.Flag = fxresLC.Flag; fx2.Value = fxresLC.Value; return fx2; }
             }
             catch (Exception ex)
             {
@@ -495,7 +495,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     return fx2;
                 }
-                else { fx2.Flag = true; return fx2; }
+                else { fx2.Flag = fxresLC.Flag; fx2.Value = fxresLC.Value; return fx2; }
             }
             catch (Exception ex)
             {

@@ -198,9 +198,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else
                 {
-                    // When there is nothing to download, the step still counts as successful, so
-                    // LoadCW shows a green row while the local tables stay unchanged.
-                    res1.Flag = true;
+                    // When there is nothing to download, the step takes the first call's result,
+                    // so a failed first call shows a red row in LoadCW.
+                    res1.Flag = res.Flag;
+                    res1.Value = res.Value;
                     return res1;
                 }
                 
