@@ -456,6 +456,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         Items[4].DNKMB = OD_DataConvert.GetDecimalFromCellText(itemvalue2.ToString());
                     }
 
+                    if (XmlNode11 != null && XmlNode12 != null)
+                    {
+                        decimal itemvalue1 = System.Convert.ToDecimal(decimal.Parse(XmlNode11.InnerText.ToString(), System.Globalization.NumberStyles.Float));
+                        Items[5].NSTZHSD = OD_DataConvert.GetDecimalFromCellText(itemvalue1.ToString());
+
+                        decimal itemvalue2 = System.Convert.ToDecimal(decimal.Parse(XmlNode12.InnerText.ToString(), System.Globalization.NumberStyles.Float));
+                        Items[5].DNKMB = OD_DataConvert.GetDecimalFromCellText(itemvalue2.ToString());
+                    }
+
 
 
 
