@@ -250,12 +250,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (modZz.Value.Length > 200)
                 {
                     progressBar1.Value = 60;
-                    AddDGVRow(string.Format("×提取增值税数据失败\r\n" + modZz.Value.Substring(0, 200)), Color.Red);
+                    AddDGVRow(string.Format("×提取增值税数据失败\r\n" + modZz.Value.Substring(0, 200).Replace("{", "{{").Replace("}", "}}")), Color.Red);
                 }
                 else
                 {
                     progressBar1.Value = 60;
-                    AddDGVRow(string.Format("×提取增值税数据失败\r\n" + modZz.Value), Color.Red);
+                    AddDGVRow(string.Format("×提取增值税数据失败\r\n" + modZz.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 70;
-                AddDGVRow(string.Format("×提取所得税月季" + comp.QYSDSYJLB + "数据失败\r\n" + modSDS.Value), Color.Red);
+                AddDGVRow(string.Format("×提取所得税月季" + comp.QYSDSYJLB + "数据失败\r\n" + modSDS.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
         }
 
@@ -372,7 +372,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 80;
-                AddDGVRow(string.Format("×提取消费税数据失败\r\n" + modXfs.Value), Color.Red);
+                AddDGVRow(string.Format("×提取消费税数据失败\r\n" + modXfs.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
             // Surcharges are extracted whether or not the main consumption tax step succeeded, but
             // not when SFXFS is 0.
@@ -423,7 +423,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 80;
-                AddDGVRow(string.Format("×提取财务报表数据失败\r\n" + modCw.Value), Color.Red);
+                AddDGVRow(string.Format("×提取财务报表数据失败\r\n" + modCw.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
         }
         #endregion
@@ -525,7 +525,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 10;
-                AddDGVRow(string.Format("×更新纳税人基本信息完成\r\n" + DownComp.Value), Color.Red);
+                AddDGVRow(string.Format("×更新纳税人基本信息完成\r\n" + DownComp.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
             FxResult DownQq = LoadQingceNew();
             if (DownQq.Flag)
@@ -536,7 +536,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 20;
-                AddDGVRow(string.Format("×更新申报清册完成\r\n" + DownQq.Value), Color.Red);
+                AddDGVRow(string.Format("×更新申报清册完成\r\n" + DownQq.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
             //税费认定提取
             FxResult DownSfrd = LoadSfrdNew();
@@ -548,7 +548,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 progressBar1.Value = 20;
-                AddDGVRow(string.Format("×更新税费认定信息完成\r\n" + DownSfrd.Value), Color.Red);
+                AddDGVRow(string.Format("×更新税费认定信息完成\r\n" + DownSfrd.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
             }
 
             LoadZZ();
@@ -761,7 +761,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 else
                 {
                     progressBar1.Value = 70;
-                    AddDGVRow(string.Format("×重点税源上期数据提取失败\r\n" + cc1.Value), Color.Red);
+                    AddDGVRow(string.Format("×重点税源上期数据提取失败\r\n" + cc1.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
                 }
             }
             catch (Exception ex)

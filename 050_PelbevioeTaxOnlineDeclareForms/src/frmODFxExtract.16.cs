@@ -668,7 +668,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 else
                 {
                     progressBar1.Value = 70;
-                    AddDGVRow(string.Format("×提取所得税年报B数据失败\r\n" + result.Value), Color.Red);
+                    AddDGVRow(string.Format("×提取所得税年报B数据失败\r\n" + result.Value.Replace("{", "{{").Replace("}", "}}")), Color.Red);
                 }
                 return result;
 

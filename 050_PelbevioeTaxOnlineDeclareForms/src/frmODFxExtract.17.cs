@@ -122,7 +122,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 else
                 {
                     progressBar1.Value = 80;
-                    AddDGVRow(string.Format("×登记序号获取失败！\r\n" + fxresult.Value, new object[0]), Color.Red);
+                    AddDGVRow(string.Format("×登记序号获取失败！\r\n" + fxresult.Value.Replace("{", "{{").Replace("}", "}}"), new object[0]), Color.Red);
                     string resut = fxresult.Value;
                     string str1 = "不能使用一体化申报";
                     // The integrated-filing flag is N only when the failure text says integrated
@@ -151,6 +151,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
+                progressBar1.Value = 80;
+                AddDGVRow(string.Format("×提取消费税附加税费信息失败", new object[0]), Color.Red);
+                OD_SB_Config failConfig = new OD_SB_Config();
+                failConfig.SetValue(EnumOD_SB_Config.FTSR, ftsr);
+                failConfig.SetValue(EnumOD_SB_Config.FTZJ, ftzj);
+                failConfig.SetValue(EnumOD_SB_Config.FTXF, ftxf);
             }
         }
 
@@ -390,7 +396,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         progressBar1.Value = 60;
                         // Math.Min keeps Substring in range when the reply is shorter than 200
                         // characters.
-                        AddDGVRow(string.Format("×提取双定户上期数据失败\r\n" + result.Value.Substring(0, Math.Min(200, result.Value.Length)), new object[0]), Color.Red);
+                        AddDGVRow(string.Format("×提取双定户上期数据失败\r\n" + result.Value.Substring(0, Math.Min(200, result.Value.Length)).Replace("{", "{{").Replace("}", "}}"), new object[0]), Color.Red);
                         config.SetValue(EnumOD_SB_Config.SDDDQSBLASTSSQHD, "N");
                     }
                 }
@@ -406,6 +412,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
+                progressBar1.Value = 60;
+                AddDGVRow(string.Format("×提取双定户上期数据失败", new object[0]), Color.Red);
+                new OD_SB_Config().SetValue(EnumOD_SB_Config.SDDDQSBLASTSSQHD, "N");
             }
         }
 

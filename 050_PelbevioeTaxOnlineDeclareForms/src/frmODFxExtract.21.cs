@@ -320,7 +320,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 AddDGVRow("√本月应申报数据提取完成", System.Drawing.Color.Green); progressBar1.Value = 60;
             }
             else
-            { AddDGVRow(string.Format("提取应申报数据失败！ " + result.Value), System.Drawing.Color.Chocolate); progressBar1.Value = 60; }
+            { AddDGVRow(string.Format("提取应申报数据失败！ " + result.Value.Replace("{", "{{").Replace("}", "}}")), System.Drawing.Color.Chocolate); progressBar1.Value = 60; }
         }
         #endregion
 
@@ -456,7 +456,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 AddDGVRow("√税费种认定数据提取完成", System.Drawing.Color.Green); progressBar1.Value = 80;
             }
             else
-            { AddDGVRow(string.Format("提取税费种认定数据失败！" + result.Value), System.Drawing.Color.Chocolate); progressBar1.Value = 100; }
+            { AddDGVRow(string.Format("提取税费种认定数据失败！" + result.Value.Replace("{", "{{").Replace("}", "}}")), System.Drawing.Color.Chocolate); progressBar1.Value = 100; }
         }
         #endregion
 

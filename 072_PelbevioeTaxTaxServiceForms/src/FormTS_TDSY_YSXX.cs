@@ -1894,7 +1894,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    MessageEx.ShowWarnMsg(string.Format("提取土地应税信息数据失败！ " + dsresult.Value));
+                    MessageEx.ShowWarnMsg(string.Format("提取土地应税信息数据失败！ " + dsresult.Value.Replace("{", "{{").Replace("}", "}}")));
                 }
             }
             catch
@@ -2129,7 +2129,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsresult.Value));
+                    MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsresult.Value.Replace("{", "{{").Replace("}", "}}")));
                 }
 
             }

@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     else
                     {
-                        MessageEx.ShowWarnMsg(string.Format("提取房源信息数据失败！ " + dr.Value));
+                        MessageEx.ShowWarnMsg(string.Format("提取房源信息数据失败！ " + dr.Value.Replace("{", "{{").Replace("}", "}}")));
                     }
                 }
                 catch

@@ -367,7 +367,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         // On a refused request the service text is shown as-is, and no local rows
                         // change.
-                        MessageEx.ShowWarnMsg(string.Format("提取从价从租应税信息数据失败！ " + dsResult.Value));
+                        MessageEx.ShowWarnMsg(string.Format("提取从价从租应税信息数据失败！ " + dsResult.Value.Replace("{", "{{").Replace("}", "}}")));
                     }
                 }
                 catch
@@ -609,7 +609,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     else
                     {
-                        MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsResult.Value));
+                        MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsResult.Value.Replace("{", "{{").Replace("}", "}}")));
                     }
                 }
                 catch

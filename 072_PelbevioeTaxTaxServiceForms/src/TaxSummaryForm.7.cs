@@ -230,7 +230,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         // On a failed call, dsresult.Value carries the bureau's message, which is
                         // shown to the user as is.
-                        MessageEx.ShowWarnMsg(string.Format("提取土地应税信息数据失败！ " + dsresult.Value));
+                        MessageEx.ShowWarnMsg(string.Format("提取土地应税信息数据失败！ " + dsresult.Value.Replace("{", "{{").Replace("}", "}}")));
                     }
                 }
                 catch
@@ -462,7 +462,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     else
                     {
                         // On a failed call, dsresult.Value holds the bureau's message.
-                        MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsresult.Value));
+                        MessageEx.ShowWarnMsg(string.Format("提取房产土地减免税应税信息数据失败！ " + dsresult.Value.Replace("{", "{{").Replace("}", "}}")));
                     }
                 }
                 catch

@@ -854,7 +854,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else
             {
-                MessageEx.ShowWarnMsg(string.Format("连接局端失败！" + jresult.Value));
+                MessageEx.ShowWarnMsg(string.Format("连接局端失败！" + jresult.Value.Replace("{", "{{").Replace("}", "}}")));
                 return false;
             }
         }
