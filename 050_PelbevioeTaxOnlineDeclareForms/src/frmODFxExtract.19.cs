@@ -39,8 +39,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             try
             {
-                // This form is requested for the year span, while its header is looked up by the
-                // season string.
+                // This form is requested for the year span, and its header is looked up by the
+                // year string.
                 FxResult result = new FxSoap().GetInitFJMHDND(FxServiceID.Init_FJM_HD_JDSQ, OD_SB_Date.YearStartString, OD_SB_Date.YearEndString);
                 if (result.Flag)
                 {
@@ -54,7 +54,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     List<OD_FJMQYSDS_HDZS_NB_NSSBB2> list2 = new List<OD_FJMQYSDS_HDZS_NB_NSSBB2>();
                     List<OD_FJMQYSDS_HDZS_NB_NSSBB3> list3 = new List<OD_FJMQYSDS_HDZS_NB_NSSBB3>();
 
-                    OD_BB_BSY model = GetBsy(OD_SB_Date.SeasonStringL, (int)FxType.FJM_NB_HD_NormalNormal);
+                    OD_BB_BSY model = GetBsy(OD_SB_Date.YearStringL, (int)FxType.FJM_NB_HD_NormalNormal);
 
                     // A single pass gives one row with LC 1.
                     for (int i = 0; i < 1; i++)
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     #endregion
 
                     #region 非居民企业（核定征收）企业所得税年度纳税申报表（适用于核定应纳所得税额征收企业）
-                    OD_BB_BSY bsy = GetBsy(OD_SB_Date.SeasonStringL, (int)FxType.FJM_NB_HD_NormalNormal);
+                    OD_BB_BSY bsy = GetBsy(OD_SB_Date.YearStringL, (int)FxType.FJM_NB_HD_NormalNormal);
 
                     for (int i = 0; i < 1; i++)
                     {
@@ -97,7 +97,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     #endregion
 
                     #region 非居民企业（核定征收）企业所得税年度纳税申报表（附表）
-                    OD_BB_BSY model1 = GetBsy(OD_SB_Date.SeasonStringL, (int)FxType.FJM_NB_HD_NormalNormal);
+                    OD_BB_BSY model1 = GetBsy(OD_SB_Date.YearStringL, (int)FxType.FJM_NB_HD_NormalNormal);
                     // Builds all 35 rows (LC 1 to 35) with zero amounts first, so the fixed-index
                     // writes below always find their row.
                     for (int i = 0; i < 35; i++)
