@@ -281,7 +281,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             WriteSBGL("文化事业", EnumMonthSeasonYear.季报, item.SbResult);
                         // && binds tighter than ||, so this reads as (NSRLB 2 with ZZ_XGMLX 30) or
                         // (NSRLB 1 with the config value "30").
-                        if (Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRLB == 2 && Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.ZZ_XGMLX == 30 || (Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRLB == 1 && new Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Config().GetValue(EnumOD_SB_Config.小规模月申报纳税期限) == "30"))
+                        else if (Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRLB == 2 && Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.ZZ_XGMLX == 30 || (Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRLB == 1 && new Pelbevio.eTax.OnlineDeclare.ClassLib.OD_SB_Config().GetValue(EnumOD_SB_Config.小规模月申报纳税期限) == "30"))
                             WriteSBGL("文化事业", EnumMonthSeasonYear.月报, item.SbResult);
                         else
                             WriteSBGL("文化事业", EnumMonthSeasonYear.季报, item.SbResult);
