@@ -339,7 +339,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             catch (Exception ex)
                             {
-                                ex = null;
+                                Log.Error(ex);
+                                return new FxResult { Flag = false, Value = ex.Message };
                             }
 
 
@@ -713,7 +714,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             catch (Exception ex)
                             {
-                                ex = null;
+                                Log.Error(ex);
+                                return new FxResult { Flag = false, Value = ex.Message };
                             }
                         }
                         else
@@ -797,7 +799,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         catch (Exception ex)
                         {
-                            ex = null;
+                            Log.Error(ex);
+                            return new FxResult { Flag = false, Value = ex.Message };
                         }
                     }
                     else
