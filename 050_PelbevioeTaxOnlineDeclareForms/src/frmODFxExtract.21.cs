@@ -68,7 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 var listqj = OnlineDeclare.BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (listqj != null && listqj.Count > 0)
                 {
-                    listqj = listqj.OrderBy(o => o.QJLSH).ToList();
+                    listqj = listqj.OrderBy(o => Convert.ToInt64(o.QJLSH)).ToList();
                     // The new sequence number is the last QJLSH after sorting, plus one. For
                     // example, "41" gives "42". If the table is empty, qjlsh stays "1". A QJLSH
                     // that is not numeric makes Convert.ToInt64 throw.
