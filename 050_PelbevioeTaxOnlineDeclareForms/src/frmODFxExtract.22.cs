@@ -340,7 +340,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             fLZL5Zlist.Add(fLZL5Zl);
                         }
                         
-                        if (xnlist.Item(0).ChildNodes.Item(5).ChildNodes.Item(1) != null)
+                        if (zzsbbnd.ChildNodes.Item(5) != null && zzsbbnd.ChildNodes.Item(5).ChildNodes.Item(1) != null)
                         {                            
                             // Column positions in this row are 1 QCDDK, 2 BQKDK, 3 BQZRDDK, 4
                             // BQZCDDK, 5 BQJXZJ and 6 QMDDK. They do not follow the assignment
