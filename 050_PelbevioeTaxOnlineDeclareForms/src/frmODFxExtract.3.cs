@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> olist = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (olist != null && olist.Count > 0)
                 {
-                    olist = olist.OrderBy(o => o.QJLSH).ToList();
+                    olist = olist.OrderBy(o => (o.QJLSH ?? string.Empty).Length).ThenBy(o => o.QJLSH).ToList();
                     // Convert.ToInt64 throws FormatException if that QJLSH is not a whole number.
                     // A null converts to 0, giving 1.
                     strQJLSH = (Convert.ToInt64(olist[olist.Count - 1].QJLSH) + 1).ToString();

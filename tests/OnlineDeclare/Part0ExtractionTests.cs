@@ -16,6 +16,7 @@ using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.Remote;
 using Xunit;
 using CommonBLL = Pelbevio.eTax.Common.BLLFactory.BLLInstance;
+using OdBLL = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance;
 using PubMod = Pelbevio.eTax.Common.Model;
 using TS_YSBXX = Pelbevio.eTax.TaxService.Model.TS_YSBXX;
 using TsBLL = Pelbevio.eTax.TaxService.BLLFactory.BLLInstance;
@@ -134,6 +135,25 @@ namespace Pelbevio.eTax.Tests.ODModule
                     written = new StreamReader(fs).ReadToEnd();
                 }
             Assert.DoesNotContain("Exception", written);
+        }
+
+        [Fact]
+        public void DeclaredReturnTakesTheSerialAfterTheHighestOnceSerialsReachTwoDigits()
+        {
+            // 提取 records a return the filing list names as declared (申报成功) under one past the highest stored serial;
+            // ten records stored, numbered 1 to 10
+            DateTime day = DateTime.Now;
+            for (int i = 1; i <= 10; i++)
+                OdBLL.CreateOD_SB_SBXX().Add(new OD_SB_SBXX { NSRSBH = TaxBureauServer.Nsrsbh, SZLB = 1, SSSQ = "2000-" + i, QJLSH = i.ToString(), SBRQ = day, LRRQ = day, XGRQ = day });
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                frmODFxExtract form = new frmODFxExtract();
+                MethodInfo write = typeof(frmODFxExtract).GetMethod("WriteSBGL", BindingFlags.Instance | BindingFlags.NonPublic);
+                write.Invoke(form, new object[] { "增值税", Enum.Parse(write.GetParameters()[1].ParameterType, "Month"), "申报成功" });
+                form.Dispose();
+            });
+            Assert.Equal("11", OdBLL.CreateOD_SB_SBXX().GetModelList("SSSQ='" + OD_SB_Date.MonthString + "'").Single().QJLSH);
         }
 
         [Fact]
