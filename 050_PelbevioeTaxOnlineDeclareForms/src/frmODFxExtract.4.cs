@@ -1047,6 +1047,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 row++;
 
                             }
+                            BLLFactory.BLLInstance.CreateOD_ZZ_Com_Jmmxb().DeleteAddTran(bsy6.BXH, list7);
                         }
                     }
                     XmlNode nodeSingle = XmlOpr.GetNodeByPath(document, "taxML/sbZzsybnsrqtxxVO/ygzsfqybbBz");
