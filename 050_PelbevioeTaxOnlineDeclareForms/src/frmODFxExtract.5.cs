@@ -320,9 +320,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     //下载减免税申报明细
                     var listFl2 = new List<OD_ZZ_Com_Jmmxb>();
-                    // The relief detail report is keyed by MonthStringL for both monthly and
-                    // quarterly filers.
-                    var bsyfl2 = GetBsy(OD_SB_Date.MonthStringL, 123);
+                    // The relief detail report is keyed by the same period as the main return.
+                    var bsyfl2 = GetBsy(kssjl, 123);
                     objXmlNodeList = doc.GetElementsByTagName("jmxxGridlb");
                     int iCount_jmxx1 = 0, iCount_jmxx2 = 0;
                     if (objXmlNodeList[0] != null)
