@@ -138,7 +138,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // children 1 and 0. The flag depends only on that row.
                         string hw1 = xl.Item(0).ChildNodes.Item(1).ChildNodes.Item(16).InnerText;
                         string hw2 = xl.Item(0).ChildNodes.Item(0).ChildNodes.Item(16).InnerText;
-                        if (Convert.ToDouble(hw1) + Convert.ToDouble(hw2) > 0)
+                        if (OD_DataConvert.GetDecimalFromCellText(hw1) + OD_DataConvert.GetDecimalFromCellText(hw2) > 0)
                         {
                             OD_SB_Config config = new OD_SB_Config();
                             config.SetValue(EnumOD_SB_Config.附列资料已申请作废期初发票, "Y");
