@@ -468,11 +468,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             model.FPSE = OD_DataConvert.GetDecimalFromCellText(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(7).InnerText);
                             modelList2.Add(model);
                             #region 表二加合计
-                            hcYYSRHj += Convert.ToDouble(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(3).InnerText);
-                            hcZGXC += Convert.ToDouble(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(4).InnerText);
-                            hcZCZE += Convert.ToDouble(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(5).InnerText);
-                            hcFPBL += Convert.ToDouble(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(6).InnerText);
-                            hcFPSE += Convert.ToDouble(wbNodes.ChildNodes.Item(1).ChildNodes.Item(i).ChildNodes.Item(7).InnerText);
+                            hcYYSRHj += Convert.ToDouble(model.YYSR);
+                            hcZGXC += Convert.ToDouble(model.ZGXC);
+                            hcZCZE += Convert.ToDouble(model.ZCZE);
+                            hcFPBL += Convert.ToDouble(model.FPBL);
+                            hcFPSE += Convert.ToDouble(model.FPSE);
                             #endregion
                         }
                         else
