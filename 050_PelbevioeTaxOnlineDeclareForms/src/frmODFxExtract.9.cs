@@ -270,8 +270,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					list4[31].JE = Convert.ToDecimal(this.ChangeDataToD(xmlNode5.InnerText));
 					BLLInstance.CreateOD_SD_A_N_100000().DeleteAddTran(bsy4.BXH, list4);
 				}
-				// The first query's result is always returned here. The second query only decides
-				// whether its three forms are written.
+				else
+				{
+					Log.Error(fxResult2.Value);
+					return fxResult2;
+				}
+				// The first query's result is returned here once the second query has also
+				// succeeded and its three forms are written.
 				result = fxResult;
 			}
 			catch (Exception ex)
