@@ -259,7 +259,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             yjnssbbList[0].YJFS = 2;
                         }
                         yjnssbbList[7].BNLJJE = OD_DataConvert.GetDecimalFromCellText(mbksehj.ToString());
-                        yjnssbbList[12].BNLJJE = OD_DataConvert.GetDecimalFromCellText((Convert.ToDecimal(sqyjje.ToString()) + Convert.ToDecimal(kyyjye.ToString())).ToString());
+                        yjnssbbList[12].BNLJJE = OD_DataConvert.GetDecimalFromCellText((Convert.ToDecimal(sqyjje.ToString()) + (string.IsNullOrWhiteSpace(kyyjye) ? 0.0M : Convert.ToDecimal(kyyjye.ToString()))).ToString());
                     }
 
                     XmlNode node2 = XmlOpr.GetNodeByPath(xl, @"taxML/sqsbxxVO");

@@ -332,9 +332,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                         list_zb_yjnssbb[7].BNLJJE = new decimal?(TS_DataConvert.GetDecimalFromCellText(mbksehj.ToString()));
                                         // Row 13 holds the amount prepaid so far plus the usable
                                         // prepaid balance. For example, 1000.00 plus 200.00 gives
-                                        // 1200.00. kyyjye must parse as a decimal, or the whole
-                                        // block fails.
-                                        list_zb_yjnssbb[12].BNLJJE = new decimal?(TS_DataConvert.GetDecimalFromCellText((Convert.ToDecimal(sqyjje.ToString()) + Convert.ToDecimal(kyyjye.ToString())).ToString()));
+                                        // 1200.00. A blank kyyjye counts as zero.
+                                        list_zb_yjnssbb[12].BNLJJE = new decimal?(TS_DataConvert.GetDecimalFromCellText((Convert.ToDecimal(sqyjje.ToString()) + (string.IsNullOrWhiteSpace(kyyjye) ? 0.0M : Convert.ToDecimal(kyyjye.ToString()))).ToString()));
                                     }
                                     XmlNode sqsbxxVO = XmlOpr.GetNodeByPath(applyunLoadCountResponseFile, "taxML/sqsbxxVO");
                                     list = applyunLoadCountResponseFile.GetElementsByTagName("sqsbxxVO");
