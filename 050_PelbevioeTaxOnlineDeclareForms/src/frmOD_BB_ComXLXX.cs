@@ -210,11 +210,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void dgvXXMCDM_DoubleClick(object sender, EventArgs e)
         {
             // A double-click selects only the current row and ignores the ticks. It writes a code
-            // for one table name and a name for all others, so the single value has the same kind
+            // for the three code-storing table names and a name for all others, so the single value has the same kind
             // as the confirm button would produce for that table.
+            if (dgvXXMCDM.CurrentRow == null)
+            {
+                return;
+            }
             biaozhi = true;
             string str = "";
-            if (BMCMJ == "OD_ZDSY_2019JBXXB")
+            if (BMCMJ == "OD_ZDSY_2019JBXXB" || BMCMJ == "OD_SDSAN2017_A000000" || BMCMJ == "OD_SDSAN2017_A107042")
             {
                 str = dgvXXMCDM.CurrentRow.Cells["XXDM"].Value.ToString();
             }
@@ -247,7 +251,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             List<OD_BB_DM_XLXX> XLXX_l_2 = new List<OD_BB_DM_XLXX>();
             if (jibie != null)
             {
-                XLXX_l_2 = XLXX_l_1.FindAll(o => o.jibie == jibie);
+                XLXX_l_1 = XLXX_l_1.FindAll(o => o.jibie == jibie);
+                XLXX_l_2 = XLXX_l_1;
             }
             else
             {
@@ -321,14 +326,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void frmOD_BB_ComXX_Shown(object sender, EventArgs e)
         {
             var sv = fp.ActiveSheet;
-            // Pre-ticks rows whose name appears in the cell text split on "|". This matches the
-            // name-joined format written by confirm. Code-joined, comma-separated values do not
-            // match any name, so no rows are ticked for them.
+            // Pre-ticks rows whose name appears in the cell text split on "|", or, for the three
+            // code-storing tables, whose code appears in the cell text split on ",". This matches
+            // the formats written by confirm.
             string currentValue = Fp.ActiveSheet.Cells[RowIndex, ColIndex].Text;
-            string[] strs = currentValue.Split('|');
+            bool byCode = BMCMJ == "OD_ZDSY_2019JBXXB" || BMCMJ == "OD_SDSAN2017_A000000" || BMCMJ == "OD_SDSAN2017_A107042";
+            string[] strs = byCode ? currentValue.Split(',') : currentValue.Split('|');
             for (int i = 0; i < dgvXXMCDM.RowCount; i++)
             {
-                if (strs.Contains(dgvXXMCDM.Rows[i].Cells["XXMC"].Value.ToString()))
+                if (strs.Contains(dgvXXMCDM.Rows[i].Cells[byCode ? "XXDM" : "XXMC"].Value.ToString()))
                 {
                     this.dgvXXMCDM.Rows[i].Cells[0].Value = true;
                 }
