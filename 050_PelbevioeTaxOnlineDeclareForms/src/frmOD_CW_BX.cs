@@ -663,6 +663,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmProgress.Close();
@@ -1327,8 +1328,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(YJNBZ);
             // The list is reloaded from the store so the dialog starts from current selections. On
             // OK the dialog's list replaces it and the spread is rebuilt.
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.CW_BX;//财务报表保险类
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -1850,14 +1854,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // here.
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (int j = 6; j < 8; j++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1885,14 +1889,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (int j = 6; j < 8; j++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1919,14 +1923,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (int j = 6; j < 8; j++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[k, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1953,7 +1957,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         // included.
                                         for (int j = 2; j < 20; j++)
                                         {
-                                            fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                            fpSpread1.ActiveSheet.Cells[k, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                         }
                                     }
                                     new Common.Public.PublicInfo().AddOprLog("财务报表-保险类-变动表-导入数据");

@@ -1042,6 +1042,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 myfrmProgress.Close();
@@ -1444,14 +1445,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // range.
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.GetCell(k, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.GetCell(k, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1473,7 +1474,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         NPOI.HSSF.UserModel.HSSFRow row = (NPOI.HSSF.UserModel.HSSFRow)sheet0Temp.GetRow(j);
                                         for (int k = 2; k <= 3; k++)
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                            fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.GetCell(k, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                         }
                                     }
                                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-事业类-收入支出表表-导入数据");
@@ -1494,7 +1495,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         NPOI.HSSF.UserModel.HSSFRow row = (NPOI.HSSF.UserModel.HSSFRow)sheet0Temp.GetRow(j);
                                         for (int k = 2; k <= 3; k++)
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                            fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.GetCell(k, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                         }
                                     }
                                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-事业类-财政补助收入支出表-导入数据");

@@ -442,8 +442,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 thispro.Text = "正在保存报表...";
                 #region 报表合并检查
                 // Every sheet is activated in turn through the tab and sheet-change handlers
-                // before validation. A failure on one sheet is logged and the loop moves on to the
-                // next.
+                // before validation. A failure on one sheet is logged and stops the whole save.
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     // Progress is the integer percent of sheets done. With 3 sheets it reads 0, 33
@@ -459,6 +458,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 thispro.Close();

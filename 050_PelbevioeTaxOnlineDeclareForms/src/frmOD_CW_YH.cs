@@ -685,6 +685,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 pp.Close();
@@ -1853,14 +1854,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // overwritten on import.
                                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (int j = 6; j <= 7; j++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1888,7 +1889,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1915,7 +1916,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1942,7 +1943,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hsfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }

@@ -1122,6 +1122,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception err)
                     {
                         Log.Error(err);
+                        throw;
                     }
                 }
 
@@ -2875,7 +2876,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // or cell throws, and the click handler reports that.
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
 
                             }
                         }
@@ -2886,7 +2887,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                 {
-                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                 }
                             }
                         }
@@ -2903,11 +2904,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         NPOI.HSSF.UserModel.HSSFRow row = (NPOI.HSSF.UserModel.HSSFRow)sheet.GetRow(i);
                         if (fpSpread1.ActiveSheet.Cells[i, 2].Text != "--")
                         {
-                            fpSpread1.ActiveSheet.Cells[i, 2].Text = HSSFOp.GetCellString(row.Cells[2]);
+                            fpSpread1.ActiveSheet.Cells[i, 2].Text = HSSFOp.GetCellString(row.GetCell(2, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                         }
                         if (fpSpread1.ActiveSheet.Cells[i, 5].Text != "--")
                         {
-                            fpSpread1.ActiveSheet.Cells[i, 5].Text = HSSFOp.GetCellString(row.Cells[5]);
+                            fpSpread1.ActiveSheet.Cells[i, 5].Text = HSSFOp.GetCellString(row.GetCell(5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                         }                       
                     }
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-担保类-变动表-导入数据");
@@ -2925,7 +2926,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
 
                             }
                         }
@@ -2933,7 +2934,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
 
                             }
                         }

@@ -1732,7 +1732,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c + 1]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1747,7 +1747,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c + 1]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1764,7 +1764,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // The fixed asset template is read from Excel column c, without
                                 // the + 1 offset the other templates use.
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1781,7 +1781,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // The profit distribution template is also read from column c, for
                                 // sheet columns 2 and 3.
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1796,7 +1796,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c + 1]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1811,7 +1811,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c + 1]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1826,7 +1826,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.Cells[c + 1]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(Row.GetCell(c + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }

@@ -457,6 +457,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception e)
                     {
                         Log.Error(e);
+                        throw;
                     }
                 }
                 frm.Close();
@@ -1373,14 +1374,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // Cells showing "--" are fixed cells and keep their template text.
                             if (fpSpread1.ActiveSheet.Cells[i5, j5].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.Cells[j5]);
+                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.GetCell(j5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int j5 = 6; j5 <= 7; j5++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i5, j5].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.Cells[j5]);
+                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.GetCell(j5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1399,7 +1400,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 try
                                 {
-                                    fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.Cells[j5]);
+                                    fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.GetCell(j5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                 }
                                 catch
                                 {
@@ -1421,7 +1422,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i5, j5].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.Cells[j5]);
+                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.GetCell(j5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1440,7 +1441,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i5, j5].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.Cells[j5]);
+                                fpSpread1.ActiveSheet.Cells[i5, j5].Text = HSSFOp.GetCellString(row5.GetCell(j5, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }

@@ -2572,6 +2572,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception exp)
                     {
                         Log.Error(exp);
+                        throw;
                     }
                 }
                 
@@ -2967,14 +2968,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // are left unchanged.
                             if (fpSpread1.ActiveSheet.Cells[i, d].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.Cells[d]);
+                                fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.GetCell(d, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int d = 6; d <= 7; d++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, d].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.Cells[d]);
+                                fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.GetCell(d, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -2989,7 +2990,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         NPOI.HSSF.UserModel.HSSFRow r1 = (NPOI.HSSF.UserModel.HSSFRow)sheet.GetRow(i);
                         for (int d = 2; d <= 3; d++)
                         {
-                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.Cells[d]);
+                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.GetCell(d, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                         }
                     }
                     Pelbevio.eTax.Common.Public.PublicInfo pi = new Pelbevio.eTax.Common.Public.PublicInfo();
@@ -3002,7 +3003,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         NPOI.HSSF.UserModel.HSSFRow r1 = (NPOI.HSSF.UserModel.HSSFRow)sheet.GetRow(i);
                         for (int d = 2; d <= 3; d++)
                         {
-                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.Cells[d]);
+                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.GetCell(d, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                         }
                     }
                     Pelbevio.eTax.Common.Public.PublicInfo pi = new Pelbevio.eTax.Common.Public.PublicInfo();
@@ -3015,7 +3016,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         NPOI.HSSF.UserModel.HSSFRow r1 = (NPOI.HSSF.UserModel.HSSFRow)sheet.GetRow(i);
                         for (int d = 2; d <= 3; d++)
                         {
-                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.Cells[d]);
+                            fpSpread1.ActiveSheet.Cells[i, d].Text = HSSFOp.GetCellString(r1.GetCell(d, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                         }
                     }
                     Pelbevio.eTax.Common.Public.PublicInfo pi = new Pelbevio.eTax.Common.Public.PublicInfo();

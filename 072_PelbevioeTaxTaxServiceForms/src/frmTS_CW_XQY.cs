@@ -1207,6 +1207,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
 
@@ -2895,7 +2896,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // right of the grid column, so grid column 2 reads Excel column 3.
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j + 1]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -2910,7 +2911,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j + 1]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -2928,7 +2929,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // The balance sheet uses the same column numbers in Excel and in
                                 // the grid: 2..3 on the left, 6..7 on the right.
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
 
@@ -2937,7 +2938,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
 

@@ -916,8 +916,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     try
                     {
                         // This sets the tab-click flag so that the forced ActiveSheetChanged call
-                        // below is not ignored. An error on one sheet is logged and the loop
-                        // carries on.
+                        // below is not ignored. An error on one sheet is logged and stops the
+                        // whole save.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
@@ -925,6 +925,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 fp.Close();
@@ -1785,7 +1786,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 try
                                 {
-                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                 }
                                 catch
                                 {
@@ -1806,7 +1807,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -1825,7 +1826,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                 {
-                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                    fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                 }
                             }
                         }
@@ -1843,14 +1844,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int j = 6; j <= 7; j++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }

@@ -1438,6 +1438,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception er)
                     {
                         Log.Error(er);
+                        throw;
                     }
                 }
                 p.Close();
@@ -3422,7 +3423,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -3441,7 +3442,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -3460,7 +3461,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -3479,14 +3480,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int c = 6; c <= 7; c++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[r, c].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[r, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
