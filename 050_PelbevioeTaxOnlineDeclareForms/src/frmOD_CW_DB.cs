@@ -536,9 +536,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     catch (Exception ex)
                     {
-                        // A failure while preparing one sheet is logged, and the pass moves on to
-                        // the other sheets.
+                        // A failure while preparing one sheet is logged, and the whole save stops
+                        // before any sheet is written.
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 fpg.Close();
@@ -1191,6 +1192,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmSelSB = new frmOD_BB_SelEx(sktbz);             
             // The list is reloaded before the picker opens, so the picker starts from the stored
             // selection and not from the sheets' load state.
+            var pubXMLFileLstOld = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmSelSB.pubXMLFileInfoLst = pubXMLFileLst;
             frmSelSB.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.FormCWGuarantee;
@@ -1215,6 +1218,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Load flags come from that list, so edits that were not saved can be lost.
                 pubXMLFileLst = fl;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = pubXMLFileLstOld;
             }
         }
 
@@ -1761,14 +1768,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // text. Only input cells take values from the file.
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
                                             }
                                         }
                                     }
@@ -1796,7 +1803,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
@@ -1810,7 +1817,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             }
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
                                             }
                                         }
                                     }
@@ -1836,11 +1843,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                         if (fpSpread1.ActiveSheet.Cells[j, 2].Text != "--")
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, 2].Text = HSSFOp.GetCellString(row1.Cells[2]);
+                                            fpSpread1.ActiveSheet.Cells[j, 2].Text = GetRowCellString(row1, 2);
                                         }
                                         if (fpSpread1.ActiveSheet.Cells[j, 5].Text != "--")
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, 5].Text = HSSFOp.GetCellString(row1.Cells[5]);
+                                            fpSpread1.ActiveSheet.Cells[j, 5].Text = GetRowCellString(row1, 5);
                                         }
                                     }
 
@@ -1862,6 +1869,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Reads the text of the cell at the given column; a missing row or cell gives an empty string.
+        /// </summary>
+        private static string GetRowCellString(NPOI.HSSF.UserModel.HSSFRow row, int col)
+        {
+            var cell = row == null ? null : row.GetCell(col);
+            return cell == null ? string.Empty : HSSFOp.GetCellString(cell);
         }
 
         /// <summary>
