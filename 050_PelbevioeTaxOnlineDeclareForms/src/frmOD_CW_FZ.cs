@@ -1697,9 +1697,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(sSSSQ);
             // Reloads the structure and the saved selection so the dialog starts from the stored
-            // state. The dialog receives this same list instance.
+            // state. The dialog receives a newly built list; the current list is kept as it is.
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = this.pubXMLFileLst;
+            this.pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
+            this.pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.CWBB_XQYFZ;
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -1760,21 +1763,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         public void UpdateSBState()
         {
-            // Refreshes the filing lock with the CWBB code. The other paths use CWBB_XQYFZ and
-            // give QYDM 23 the yearly period, which this one does not.
+            // Refreshes the filing lock with the CWBB_XQYFZ code, giving QYDM 23 the yearly
+            // period as the other paths do.
+            if (PublicInfo.Sys_Comp.QYDM == 23)//研发企业
+            {
+                FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB_XQYFZ).ToString(), OD_SB_Date.YearString);
+                return;
+            }
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
                 case 1:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB).ToString(), OD_SB_Date.MonthString);
+                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB_XQYFZ).ToString(), OD_SB_Date.MonthString);
                     break;
                 case 2:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB).ToString(), OD_SB_Date.SeasonString);
+                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB_XQYFZ).ToString(), OD_SB_Date.SeasonString);
                     break;
                 case 3:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB).ToString(), OD_SB_Date.YearString);
+                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB_XQYFZ).ToString(), OD_SB_Date.YearString);
                     break;
                 default:
-                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB).ToString(), OD_SB_Date.MonthString);
+                    FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZMC.CWBB_XQYFZ).ToString(), OD_SB_Date.MonthString);
                     break;
             }
         }
@@ -1951,7 +1959,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // Contains test used when loading from the database.
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j + 1]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -1979,7 +1987,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j + 1]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2008,7 +2016,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 // Fixed assets read the same column index in both
                                                 // grids (j to j), unlike the j + 1 offset the
                                                 // inventory sheet uses.
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2037,7 +2045,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2064,7 +2072,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j + 1]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2090,7 +2098,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j + 1]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2116,7 +2124,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (this.fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                                             {
-                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.Cells[j + 1]);
+                                                this.fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }

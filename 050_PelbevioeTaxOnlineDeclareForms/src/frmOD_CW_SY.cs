@@ -1178,8 +1178,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     break;
             }
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(msg);
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.EnumOD_SB_UISZDM97;
             if (frm.ShowDialog() == DialogResult.OK)
             {

@@ -375,9 +375,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 
             //读取数据，同时改变文件的状态
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.CWBB;
 
             if (frm.ShowDialog() == DialogResult.OK)

@@ -1305,9 +1305,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             frmOD_BB_SelEx dialog = new frmOD_BB_SelEx(_bblx);
             // The list is reloaded from storage before the dialog opens, so the dialog starts from
-            // the saved selection. This also resets every loaded-data flag.
+            // the saved selection. The dialog receives a newly built list; the current list is
+            // kept as it is.
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             dialog.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             dialog.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.财务报表_银行类;
             if (dialog.ShowDialog() == DialogResult.OK)
             {

@@ -2312,8 +2312,11 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             frmTS_BB_SelEx sb = new frmTS_BB_SelEx(yjnbz);
             // 加载XML文件
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             sb.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             sb.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务会计报告本;
             if (sb.ShowDialog() == DialogResult.OK)
             {

@@ -1525,8 +1525,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
             }
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(ssrq);
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表;
             if (frm.ShowDialog() == DialogResult.OK)
             {

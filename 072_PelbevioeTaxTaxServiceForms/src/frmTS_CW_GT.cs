@@ -948,8 +948,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
             }
             var frm = new frmTS_BB_SelEx(SSQQ);
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.FinancialReport_GT;
             if (frm.ShowDialog() == DialogResult.OK)
             {

@@ -2757,8 +2757,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(yjlx);
             // The list is rebuilt first, so the dialog starts from the stored selection and not
             // from the form's current state.
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             this.LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CWBB_SY;
             if (frm.ShowDialog() == DialogResult.OK)
             {

@@ -2343,8 +2343,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx f = new frmTS_BB_SelEx(strSsstq);
             // The catalogue is rebuilt and handed to the picker, which edits IsVisible. The
             // returned list then replaces the form's list and the tabs are regenerated.
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             f.pubXMLFileInfoLst = this.pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             f.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表_计算机财务系统生成表;
             if (f.ShowDialog() == DialogResult.OK)
             {

@@ -1501,8 +1501,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(zq);
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_YBQY;
             if (frm.ShowDialog() == DialogResult.OK)
             {

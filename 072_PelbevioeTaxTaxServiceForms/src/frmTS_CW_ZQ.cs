@@ -2811,11 +2811,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSQSYT);
 
-            // Reloading resets pubXMLFileLst from the DB, so the dialog starts from the stored
-            // selection rather than from in-memory flags.
+            // Reloading builds a new list from the DB, so the dialog starts from the stored
+            // selection rather than from in-memory flags; the form's list is kept as it is.
+            IList<TS_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
 
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_ZQ;
             if (frm.ShowDialog() == DialogResult.OK)
             {
