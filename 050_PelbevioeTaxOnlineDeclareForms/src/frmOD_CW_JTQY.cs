@@ -66,8 +66,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         #region 属性
         /// <summary>
-        /// Selects the group wording and the group (范类) report codes in the loaders when set to
-        /// "JTQY". Any other value, including null, gives the general-enterprise wording and codes.
+        /// Selects the group wording in the loaders when set to "JTQY". Any other value, including
+        /// null, gives the general-enterprise wording. Stored figures use the general codes either way.
         /// </summary>
         public string YBorJTflag
         {
@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             else if (YBorJTflag == "JTQY")
             {
-                zcflx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业负债表范类;
+                zcflx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业负债表;
             }
             else
             {
@@ -473,7 +473,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             else if (YBorJTflag == "JTQY")
             {
-                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业利润表范类;
+                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业利润表;
             }
             else
             {
@@ -567,7 +567,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             else if (YBorJTflag == "JTQY")
             {
-                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业现金流量表范类;
+                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业现金流量表;
             }
             else
             {
@@ -656,7 +656,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             else if (YBorJTflag == "JTQY")
             {
-                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业股东权益变动表范类;
+                lrblx = (int)EnumOD_SB_UISZDM.财务报表年报一般企业股东权益变动表;
             }
             else
             {
@@ -847,6 +847,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
 
@@ -858,8 +859,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // returns null when no entry has this BDH.
                     OD_XMLFileInfoEx xmlTemp = pubXMLFileLst.Where(temp => temp.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag).FirstOrDefault();
                     // Only sheets whose data has actually been loaded are checked. A sheet that
-                    // failed to activate in the loop above keeps IsLoadData false and is skipped
-                    // here rather than blocking the save.
+                    // failed to activate in the loop above stops the save before this point.
                     if (!xmlTemp.IsLoadData) continue;
                     // All loaded sheets must pass Check_Data before any sheet is written. The
                     // first failing sheet is made active and the method returns without saving
@@ -879,21 +879,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     pd.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
 
 
-                    // Only the four general report codes are saved here. A sheet tagged with a
-                    // group (范类) code is passed over by this loop.
-                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业负债表)
+                    // The four general report codes and the four group (范类) codes are saved
+                    // here.
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业负债表 || (int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业负债表范类)
                     {
                         SaveSheet1Zcfz(fpSpread1.Sheets[i]);
                     }
-                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业利润表)
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业利润表 || (int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业利润表范类)
                     {
                         SaveSheet2Lrb(fpSpread1.Sheets[i]);
                     }
-                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业现金流量表)
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业现金流量表 || (int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业现金流量表范类)
                     {
                         SaveSheet3Xjll(fpSpread1.Sheets[i]);
                     }
-                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业股东权益变动表)
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业股东权益变动表 || (int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.财务报表年报一般企业股东权益变动表范类)
                     {
                         SaveSheet4QYBD(fpSpread1.Sheets[i]);
                     }
@@ -1537,8 +1537,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             frmOD_BB_SelEx frmSB_Sel = new frmOD_BB_SelEx(saveQJ);
 
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmSB_Sel.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             if (PublicInfo.Sys_Comp.CW_LB == 0)
                 frmSB_Sel.pubOD_SB_UISZDM = (EnumOD_SB_UISZDM.财务报表年报一般企业);
             else
@@ -2029,10 +2032,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         HSSFRow hssrow = (HSSFRow)xssf.GetRow(R);
                                         for (int C = 2; C <= 3; C++)
                                             if (fpSpread1.ActiveSheet.Cells[R, C].Text != "--")
-                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.Cells[C]);
+                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.GetCell(C, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                         for (int C = 6; C <= 7; C++)
                                             if (fpSpread1.ActiveSheet.Cells[R, C].Text != "--")
-                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.Cells[C]);
+                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.GetCell(C, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                     }
 
                                     Pelbevio.eTax.Common.Public.PublicInfo pub = new Pelbevio.eTax.Common.Public.PublicInfo();
@@ -2061,7 +2064,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 // with the next one.
                                                 try
                                                 {
-                                                    fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.Cells[C]);
+                                                    fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.GetCell(C, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                                 }
                                                 catch
                                                 {
@@ -2094,7 +2097,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         HSSFRow hssrow = (HSSFRow)xssf.GetRow(R);
                                         for (int C = 2; C <= 3; C++)
                                             if (fpSpread1.ActiveSheet.Cells[R, C].Text != "--")
-                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.Cells[C]);
+                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.GetCell(C, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                     }
 
                                     Pelbevio.eTax.Common.Public.PublicInfo pub = new Pelbevio.eTax.Common.Public.PublicInfo();
@@ -2115,9 +2118,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     for (int R = 6; R <= 31; R++)
                                     {
                                         HSSFRow hssrow = (HSSFRow)xssf.GetRow(R);
-                                        for (int C = 2; C <= 13; C++)
+                                        for (int C = 2; C <= 15; C++)
                                             if (fpSpread1.ActiveSheet.Cells[R, C].Text != "--")
-                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.Cells[C]);
+                                                fpSpread1.ActiveSheet.Cells[R, C].Text = HSSFOp.GetCellString(hssrow.GetCell(C, MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                     }
 
                                     Pelbevio.eTax.Common.Public.PublicInfo pub = new Pelbevio.eTax.Common.Public.PublicInfo();
@@ -2793,11 +2796,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         break;
                 }
                 #region 用友接口的上月数据
-                // For a yearly period (or any value other than 1 and 2), the end date falls back
-                // to the current moment minus one month.
+                // For a yearly period the end date is the year end; for any value other than 1, 2
+                // and 3 it falls back to the current moment minus one month.
                 string enddate = DateTime.Now.AddMonths(-1).ToString();
                 if (sssqzq == 1) enddate = OD_SB_Date.MonthEndString;
                 else if (sssqzq == 2) enddate = OD_SB_Date.SeasonEndString;
+                else if (sssqzq == 3) enddate = OD_SB_Date.YearEndString;
 
                 DateTime edate = Convert.ToDateTime(enddate);
 
