@@ -442,10 +442,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     xqList21 = BLLInstance.CreateOD_CW_XQY_Xjllb().GetModelList("BXH = " + bbModel.BXH); 
                     for (int row = 0; row < xqList21.Count; row++)
                     {
-                        // Unlike the income statement, rows here are placed by LC (row LC + 5),
-                        // and only SNJE is written back into column 2.
-                        if (!sheet.Cells[xqList21[row].LC + 5, 2].Text.Contains("--"))
-                            sheet.Cells[xqList21[row].LC + 5, 2].Text = xqList21[row].SNJE.ToString();
+                        // Unlike the income statement, rows here are placed by LC with the same
+                        // block layout as the save, and only SNJE is written back into column 2.
+                        int xrow = xqList21[row].LC + (xqList21[row].LC <= 7 ? 5 : (xqList21[row].LC <= 13 ? 6 : 7));
+                        if (!sheet.Cells[xrow, 2].Text.Contains("--"))
+                            sheet.Cells[xrow, 2].Text = xqList21[row].SNJE.ToString();
                     }
                 }
             }
