@@ -236,14 +236,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // fpSpread1_Change.
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = (row == null || row.GetCell(k) == null) ? string.Empty : HSSFOp.GetCellString(row.GetCell(k));
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = (row == null || row.GetCell(k) == null) ? string.Empty : HSSFOp.GetCellString(row.GetCell(k));
                                             }
                                         }
 
@@ -271,7 +271,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = (row == null || row.GetCell(k) == null) ? string.Empty : HSSFOp.GetCellString(row.GetCell(k));
                                             }
                                         }
                                     }
@@ -298,7 +298,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row.Cells[k]);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = (row == null || row.GetCell(k) == null) ? string.Empty : HSSFOp.GetCellString(row.GetCell(k));
                                             }
                                         }
                                     }
