@@ -904,6 +904,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmProgress.Close();
@@ -1747,8 +1748,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmShow = new frmOD_BB_SelEx(sJZRQ);
             // The list is reloaded first, so the selection dialog starts from the stored choices
             // for this period.
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmShow.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             if (PublicInfo.Sys_Comp.CW_LB == 0)
             {
                 frmShow.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.财务报表一般企业;
@@ -2280,7 +2284,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 // Excel row and column indexes are copied one-to-one
                                                 // into the sheet. The template layout must match the
                                                 // form layout cell for cell.
-                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                         for (Int32 j = 6; j <= 7; j++)
@@ -2288,7 +2292,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             //如果等于 -- 跳过循环并且进入下一次循环
                                             if (fpSpread1.ActiveSheet.Cells[x, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2316,7 +2320,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             {
                                                 try
                                                 {
-                                                    fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                                    fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                                 }
                                                 catch
                                                 {
@@ -2356,7 +2360,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             //如果等于 -- 跳过循环并且进入下一次循环
                                             if (fpSpread1.ActiveSheet.Cells[x, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
@@ -2376,14 +2380,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     for (int x = 6; x <= 31; x++)
                                     {
                                         HSSFRow hssfrow = (HSSFRow)hssfsheet.GetRow(x);
-                                        // Equity columns 2 to 13 are imported. Columns 14 and 15,
-                                        // which the save step reads, are left as they are.
-                                        for (Int32 j = 2; j <= 13; j++)
+                                        // Equity columns 2 to 15 are imported, the columns the
+                                        // save step reads.
+                                        for (Int32 j = 2; j <= 15; j++)
                                         {
                                             //如果等于 -- 跳过循环并且进入下一次循环
                                             if (fpSpread1.ActiveSheet.Cells[x, j].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                                fpSpread1.ActiveSheet.Cells[x, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                                             }
                                         }
                                     }
