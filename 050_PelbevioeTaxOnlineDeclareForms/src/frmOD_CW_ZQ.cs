@@ -769,9 +769,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     catch (Exception ex)
                     {
-                        // A sheet that fails to load is only logged. The loop moves on so the
-                        // other sheets can still be processed.
+                        // A sheet that fails to load is logged and the whole save stops, so no
+                        // sheet is written from cells that were not loaded.
                         Log.Error(ex);
+                        throw;
                     }
                    
               
@@ -1525,8 +1526,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(period);
 
          
+            IList<OD_XMLFileInfoEx> lstCurXMLFileInfo = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
+            pubXMLFileLst = lstCurXMLFileInfo;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.SZDM_2002_CWBB_ZQ;
 
             if (frm.ShowDialog() == DialogResult.OK)
@@ -2094,14 +2098,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // that contains "--".
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                     }
@@ -2128,14 +2132,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                     }
@@ -2162,14 +2166,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                     }
@@ -2196,7 +2200,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow.Cells[column]);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
                                             }
                                         }
                                     }
@@ -2223,6 +2227,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 #endregion
             }
+        }
+
+        /// <summary>
+        /// 按列号取Excel单元格文本，行或单元格不存在时返回空串
+        /// </summary>
+        private string GetImportCellText(HSSFRow excelRow, int column)
+        {
+            if (excelRow == null || excelRow.GetCell(column) == null)
+            {
+                return string.Empty;
+            }
+            return HSSFOp.GetCellString(excelRow.GetCell(column));
         }
 
         private void tsbExcelImport_Click(object sender, EventArgs e)
