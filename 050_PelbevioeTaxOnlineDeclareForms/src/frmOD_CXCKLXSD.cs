@@ -584,6 +584,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         continue;
                     }
 
+                    if ((int)fpSpread1.Sheets[i].Tag == 181)
+                    {
+                        SaveOD_CXCKLXSD_KJGRSDSBGB(fpSpread1.Sheets[i]);
+                    }
+
                     //标记每一页都已经保存了
                     FpSOperater.Write_IsEditing(_pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }

@@ -288,6 +288,30 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void SavingsInterestReturnSavedWithSaveAllShowsAgain()
+        {
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                Form form = new frmOD_CXCKLXSD();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 181);
+                sv.Cells[2, 1].Text = "0.2"; sv.Cells[3, 1].Text = "示例纳税人有限公司"; sv.Cells[7, 1].Text = "700"; sv.Cells[8, 1].Text = "300"; sv.Cells[7, 5].Text = "100";
+                Invoke(form, "tsbSaveAll_Click");
+                form.Close();
+                form = new frmOD_CXCKLXSD();
+                form.Show();
+                Application.DoEvents();
+                shown = Sheet(form, 181).Cells[7, 1].Text;
+                form.Close();
+            }, 120000);
+            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
+            Assert.Equal("700.00", shown);
+        }
+
+        [Fact]
         public void VehiclePurchaseReturnChecksAndSaves()
         {
             Assert.Equal(new[] { "frmInfoMsg: 车辆购置税纳税申报表: 纳税人名称不能为空" }, SaveMessages(() => new frmOD_GZS_CLGZSNSSBB(), 191));
