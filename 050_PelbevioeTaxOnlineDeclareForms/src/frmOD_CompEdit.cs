@@ -80,7 +80,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // held by the global company's SD_SFFZJG. A match means the value has not
                         // changed from the stored one. Items[value] throws if SD_SFFZJG lies
                         // outside the combo's item range.
-                        if (sheet.Cells[11, 1].Text.ToString() == cbct.Items[value].ToString())
+                        if (sheet.Cells[11, 1].Text.ToString() != cbct.Items[value].ToString())
                         {
                             // Value "1" is written here and nothing in this form removes it. Once
                             // added, this branch is skipped on every later save.
