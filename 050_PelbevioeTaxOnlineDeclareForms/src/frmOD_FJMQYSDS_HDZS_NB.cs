@@ -306,7 +306,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_FJMQYSDS_HDZS_NB_NSSBB3> OFBB3 =
                     BLLInstance.CreateOD_FJMQYSDS_HDZS_NB_NSSBB3().GetModelList("BXH = " + bsyModel.BXH);
 
-                if (sdstemp == "1")
+                if (sdstemp != "2" && sdstemp != "3")
                 {
                     // The template has one detail row, so Count - 1 rows are added to fit the
                     // saved rows. For example, 3 saved rows need 2 added rows.
@@ -332,7 +332,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.Cells[6, 5].Text = OFBB1[i].XMBH;
                     sv.Cells[8, 3].Text = OFBB1[i].XDMC;
                 }
-                if (sdstemp == "1")
+                if (sdstemp != "2" && sdstemp != "3")
                 {
                     for (int i = 0; i < OFBB2.Count; i++)
                     {
@@ -447,6 +447,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         Log.Error(ex);
                         continue;
+                    }
+                    if ((int)(fpSpread1.Sheets[i].Tag) == (int)(EnumOD_SB_ReportID.FJMQYSDSND_Z_B))
+                    {
+                        if (!this.Check_Data(fpSpread1.Sheets[i]))
+                        {
+                            pro.Close();
+                            return;
+                        }
+                        this.SaveOD_SB_FJMQYSDS_HDZS_NB(fpSpread1.Sheets[i]);
                     }
                     #region 写数据保存状态
                     //写数据保存状态
@@ -1464,40 +1473,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                             #region 纳税申报  判断选择金算方式并计算
                             // The config value picks the base: 1 or empty uses row 14, 2 uses row
-                            // 31, 3 uses row 35. Any other value also uses row 14, and this
+                            // 31, 3 uses row 35 of the template layout, shifted by any added detail
+                            // rows. Any other value also uses row 14, and this
                             // matches the blocks that LoadOD_SB_FJMQYSDS_HDZS_NB leaves unlocked.
                             string bz =new OD_SB_Config().GetValue(EnumOD_SB_Config.ZZSLQYSDSFSSZ);
-                            decimal xssds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[14, 5].Text);
-                            decimal fysds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[31, 5].Text);
-                            decimal jbsds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[35, 5].Text);
+                            int sh = R2 - 12;
+                            decimal xssds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[14 + sh, 5].Text);
+                            decimal fysds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[31 + sh, 5].Text);
+                            decimal jbsds = OD_DataConvert.GetDecimalFromCellText(sv.Cells[35 + sh, 5].Text);
 
                             if (string.IsNullOrEmpty(bz))
                             {
                                 // The tax is 25% of the chosen base, rounded to 2 places with
                                 // halves away from zero. For example, 1234.565 × 0.25 = 308.64125,
                                 // which becomes 308.64, and 0.02 × 0.25 = 0.005 becomes 0.01.
-                                sv.Cells[37, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
+                                sv.Cells[37 + sh, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
                             }
                             else
                             {
                                 if (bz == "1")
                                 {
-                                    sv.Cells[37, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
+                                    sv.Cells[37 + sh, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
 
                                 }
                                 else if (bz == "2")
                                 {
-                                    sv.Cells[37, 5].Text = Math.Round((fysds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
+                                    sv.Cells[37 + sh, 5].Text = Math.Round((fysds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
 
                                 }
                                 else if (bz == "3")
                                 {
-                                    sv.Cells[37, 5].Text = Math.Round((jbsds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
+                                    sv.Cells[37 + sh, 5].Text = Math.Round((jbsds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
 
                                 }
                                 else
                                 {
-                                    sv.Cells[37, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
+                                    sv.Cells[37 + sh, 5].Text = Math.Round((xssds * (decimal)(0.25)), 2, MidpointRounding.AwayFromZero).ToString();
                                 }
                             }
                             #endregion
@@ -2106,13 +2117,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     XmlNode titleNode1 = XmlOpr.GetNodeByPath(requestDoc, @"taxML/SBSaveReturnVO/returnBz");
                                     XmlNode titleNode2 = XmlOpr.GetNodeByPath(requestDoc, @"taxML/SBZzsSaveReturnVO/sBSbbdBdjgVO/bdjgmxGrid");
                                     StringBuilder sb = new StringBuilder();
-                                    if (titleNode1.InnerText == "N")
+                                    if (titleNode1 != null && titleNode1.InnerText == "N")
                                     {
+                                        frmOD_SB_DeclareRst frmRst = new frmOD_SB_DeclareRst();
+                                        frmRst.FxResult = rstPd;
+                                        frmRst.ShowDialog();
+                                        return;
                                     }
                                 }
                                 catch (Exception e1)
                                 {
-                                    
+                                    Log.Error(e1);
+                                    MessageEx.ShowErrorMsg("申报过程出错！\r\n" + e1.Message + "\r\n");
+                                    return;
                                 }
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 //申报成功

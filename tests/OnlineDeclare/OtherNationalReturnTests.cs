@@ -193,6 +193,32 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void NonResidentAnnualReturnSavedWithSaveAllShowsAgain()
+        {
+            UiRun ui = new UiRun();
+            string[] shown = null;
+            ui.Run(() =>
+            {
+                Form form = new frmOD_FJMQYSDS_HDZS_NB();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 50001);
+                sv.Cells[4, 1].Text = "示例香港有限公司"; sv.Cells[4, 4].Text = "中华人民共和国香港特别行政区";
+                sv.Cells[11, 0].Text = "咨询服务"; sv.Cells[11, 1].Text = "10000"; sv.Cells[11, 2].Text = "0.15"; sv.Cells[11, 3].Text = "1500";
+                Invoke(form, "tsbSaveAll_Click");
+                form.Close();
+                form = new frmOD_FJMQYSDS_HDZS_NB();
+                form.Show();
+                Application.DoEvents();
+                sv = Sheet(form, 50001);
+                shown = new[] { sv.Cells[4, 1].Text, sv.Cells[11, 1].Text };
+                form.Close();
+            }, 120000);
+            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
+            Assert.Equal(new[] { "示例香港有限公司", "10000.00" }, shown);
+        }
+
+        [Fact]
         public void LiquidationReturnSavesShowsAgainAndPacks()
         {
             string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
