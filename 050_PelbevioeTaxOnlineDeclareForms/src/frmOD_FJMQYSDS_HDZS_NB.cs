@@ -2482,10 +2482,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (modellist2 != null && modellist2.Count > 0)
                 {
-                    // The sort is by the string value, so the last element is the greatest value
-                    // in string order.
+                    // The sort is by the numeric value, so the last element is the greatest
+                    // serial.
                     modellist2 =
-                        modellist2.OrderBy(o => o.QJLSH).ToList();
+                        modellist2.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(modellist2[modellist2.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -281,9 +281,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_FJMQYSDS_HDZS_YJB_NSSBB2> lstOD_FJMQYSDS_HDZS_YJB_NSSBB2 = BLLInstance.CreateOD_FJMQYSDS_HDZS_YJB_NSSBB2().GetModelList("BXH = " + obj.BXH);
                 IList<OD_FJMQYSDS_HDZS_YJB_NSSBB3> lstOD_FJMQYSDS_HDZS_YJB_NSSBB3 = BLLInstance.CreateOD_FJMQYSDS_HDZS_YJB_NSSBB3().GetModelList("BXH = " + obj.BXH);
 
-                // Item rows from the store are filled only when the setting is "1". For any other
-                // setting the item block stays empty on load.
-                if (SFQYMZSS == "1")
+                // Item rows from the store are filled when the setting is empty or "1". For any
+                // other setting the item block stays empty on load.
+                if (string.IsNullOrEmpty(SFQYMZSS) || SFQYMZSS == "1")
                 {
                     // 非居民预缴表 - 申报数据信息
                     for (int i = 0; i < lstOD_FJMQYSDS_HDZS_YJB_NSSBB2.Count - 1; i++)
@@ -310,7 +310,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.Cells[8, 3].Text = lstOD_FJMQYSDS_HDZS_YJB_NSSBB1[i].XDMC;
                 }
 
-                if (SFQYMZSS == "1")
+                if (string.IsNullOrEmpty(SFQYMZSS) || SFQYMZSS == "1")
                 {
                     // 非居民预缴表 - 申报数据信息
                     for (int i = 0; i < lstOD_FJMQYSDS_HDZS_YJB_NSSBB2.Count; i++)
@@ -2122,12 +2122,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     XmlNode ndFlag = XmlOpr.GetNodeByPath(xmldoc, "taxML/SBSaveReturnVO/returnBz");
                                     XmlNode ndGrid = XmlOpr.GetNodeByPath(xmldoc, "taxML/SBZzsSaveReturnVO/sBSbbdBdjgVO/bdjgmxGrid");
                                     StringBuilder sb = new StringBuilder();
-                                    if (ndFlag.InnerText == "N")
+                                    if (ndFlag != null && ndFlag.InnerText == "N")
                                     {
+                                        frmOD_SB_DeclareRst frmN = new frmOD_SB_DeclareRst() { FxResult = str, };
+                                        frmN.ShowDialog();
+                                        return;
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception exParse)
                                 {
+                                    Log.Error(exParse);
+                                    MessageEx.ShowErrorMsg("申报结果解析失败！");
+                                    return;
                                 }
 
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
@@ -2460,7 +2466,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<Pelbevio.eTax.OnlineDeclare.Model.OD_SB_SBXX> lst = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (lst != null && lst.Count > 0)
                 {
-                    lst = lst.OrderBy(o => o.QJLSH).ToList();
+                    lst = lst.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(lst[lst.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -148,7 +148,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> li = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (li != null && li.Count > 0)
                 {
-                    li = li.OrderBy(o => o.QJLSH).ToList();
+                    li = li.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -59,9 +59,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> imKeys = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (imKeys != null && imKeys.Count > 0)
                 {
-                    // Serials are sorted as strings, so "9" sorts after "10"; the last item is the
-                    // largest only while all serials have the same number of digits.
-                    imKeys = imKeys.OrderBy(o => o.QJLSH).ToList();
+                    // Serials are sorted by their numeric value, so the last item is the largest.
+                    imKeys = imKeys.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     // With stored serials "3" and "7" the new serial is "8". A non-numeric stored
                     // serial makes Convert.ToInt64 throw.
                     qjlsh = (Convert.ToInt64(imKeys[imKeys.Count - 1].QJLSH) + 1).ToString();

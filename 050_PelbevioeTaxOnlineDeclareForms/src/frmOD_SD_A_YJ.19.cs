@@ -126,7 +126,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model.Count > 0)
                     {
-                        model = model.OrderBy(o => o.QJLSH).ToList();
+                        model = model.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                         // With a request flag of "1", the new entry gets one more than the highest
                         // QJLSH among all stored entries. For example, a highest QJLSH of 41 gives
                         // "42". It stays "1" when no entries exist.

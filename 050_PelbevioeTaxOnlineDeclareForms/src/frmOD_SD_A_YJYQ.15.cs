@@ -161,10 +161,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 var LISTSBXX = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (LISTSBXX != null && LISTSBXX.Count > 0)
                 {
-                    // QJLSH is ordered as a string, so "9" sorts after "10" and the last item is
-                    // not always the numeric maximum. Convert.ToInt64 throws on a non-numeric
-                    // value.
-                    LISTSBXX = LISTSBXX.OrderBy(o => o.QJLSH).ToList();
+                    // QJLSH is ordered by its numeric value, so the last item is the numeric
+                    // maximum. Convert.ToInt64 throws on a non-numeric value.
+                    LISTSBXX = LISTSBXX.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     // With no existing records, qjlsh stays "1".
                     qjlsh = (Convert.ToInt64(LISTSBXX[LISTSBXX.Count - 1].QJLSH) + 1).ToString();
                 }

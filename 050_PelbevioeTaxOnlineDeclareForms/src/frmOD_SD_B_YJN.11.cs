@@ -360,9 +360,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				qjlshSC = "1";
 				var sbxxList = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
 				if (sbxxList != null && sbxxList.Count > 0) {
-					// QJLSH is ordered as stored, and the last entry is parsed with
+					// QJLSH is ordered by its numeric value, and the last entry is parsed with
 					// Convert.ToInt64. A non-numeric value there throws.
-					sbxxList = sbxxList.OrderBy(o => o.QJLSH).ToList();
+					sbxxList = sbxxList.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
 					qjlsh = (Convert.ToInt64(sbxxList[sbxxList.Count - 1].QJLSH) + 1).ToString();
 				}
 			}

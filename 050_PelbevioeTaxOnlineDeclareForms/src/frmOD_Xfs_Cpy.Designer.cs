@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                 qjxz = "1";
                 IList<OD_SB_SBXX> lstSble = BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (lstSble != null && lstSble.Count > 0) {
-                    lstSble = lstSble.OrderBy(o => o.QJLSH).ToList();
+                    lstSble = lstSble.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(lstSble[lstSble.Count - 1].QJLSH) + 1).ToString();
                 }
             }

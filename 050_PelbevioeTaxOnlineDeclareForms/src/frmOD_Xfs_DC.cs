@@ -3361,10 +3361,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> list = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (list != null && list.Count > 0)
                 {
-                    // The sort is by the string QJLSH but the last value is parsed as a long.
-                    // Every stored QJLSH must therefore be numeric text, or Convert.ToInt64
-                    // throws.
-                    list = list.ToList().OrderBy(o => o.QJLSH).ToList();
+                    // The sort is by the numeric value of QJLSH and the last value is parsed as
+                    // a long. Every stored QJLSH must therefore be numeric text, or
+                    // Convert.ToInt64 throws.
+                    list = list.ToList().OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(list[list.Count - 1].QJLSH) + 1).ToString();
                 }
             }

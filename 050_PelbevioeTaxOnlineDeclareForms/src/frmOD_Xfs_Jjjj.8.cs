@@ -115,9 +115,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> sBXXs = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (sBXXs != null && sBXXs.Count > 0)
                 {
-                    // QJLSH is sorted as a string, so "9" sorts after "10" and the last item is
-                    // not always the numeric maximum.
-                    sBXXs = sBXXs.OrderBy(o => o.QJLSH).ToList();
+                    // QJLSH is sorted by its numeric value, so the last item is the numeric
+                    // maximum.
+                    sBXXs = sBXXs.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(sBXXs[sBXXs.Count - 1].QJLSH) + 1).ToString();
                 }
             }

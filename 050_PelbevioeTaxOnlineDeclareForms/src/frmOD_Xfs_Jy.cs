@@ -3028,9 +3028,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> sblst = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (sblst != null && sblst.Count > 0)
                 {
-                    // The ordering runs on the stored value, so it sorts numerically only if QJLSH
-                    // is numeric. Convert.ToInt64 throws if the highest value is not a number.
-                    sblst = sblst.OrderBy(o => o.QJLSH).ToList();
+                    // The ordering runs on the numeric value of QJLSH. Convert.ToInt64 throws if
+                    // the highest value is not a number.
+                    sblst = sblst.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(sblst[sblst.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -3104,7 +3104,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     if (ddd != null && ddd.Count > 0)
                     {
-                        ddd = ddd.OrderBy(o => o.QJLSH).ToList();
+                        ddd = ddd.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                         qjlsh = (Convert.ToInt64(ddd[ddd.Count - 1].QJLSH) + 1).ToString();
                     }
                 }

@@ -3328,9 +3328,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> li = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (li != null && li.Count > 0)
                 {
-                    // QJLSH is compared in OrderBy and then converted with Convert.ToInt64, so
-                    // every stored value must parse as a 64-bit integer.
-                    li = li.OrderBy(o => o.QJLSH).ToList();
+                    // QJLSH is compared by its numeric value in OrderBy and then converted with
+                    // Convert.ToInt64, so every stored value must parse as a 64-bit integer.
+                    li = li.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
                 }
             }

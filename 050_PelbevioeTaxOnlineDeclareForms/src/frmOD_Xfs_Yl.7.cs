@@ -580,7 +580,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> lsgz0 = BLLInstance.CreateOD_SB_SBXX().GetModelList("");//用于查询最大请假流水中的请假流水号
                 if (lsgz0 != null && lsgz0.Count > 0)
                 {
-                    lsgz0 = lsgz0.OrderBy(o => o.QJLSH).ToList();
+                    lsgz0 = lsgz0.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(lsgz0[lsgz0.Count - 1].QJLSH) + 1).ToString();
                 }
             }

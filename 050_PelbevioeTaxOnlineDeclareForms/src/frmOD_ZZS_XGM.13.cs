@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> modelList = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (modelList != null && modelList.Count > 0)
                 {
-                    modelList = modelList.OrderBy((OD_SB_SBXX o) => o.QJLSH).ToList();
+                    modelList = modelList.OrderBy((OD_SB_SBXX o) => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     // QJLSH must hold an integer string, or Convert.ToInt64 throws.
                     qjlsh = (Convert.ToInt64(modelList[modelList.Count - 1].QJLSH) + 1).ToString();
                 }

@@ -105,9 +105,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> lstSBXX = BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (lstSBXX != null && lstSBXX.Count > 0)
                 {
-                    // The sort is on the text of QJLSH, but Convert.ToInt64 reads it as a number.
-                    // Values that are not digits throw here.
-                    lstSBXX = lstSBXX.OrderBy(o => o.QJLSH).ToList();
+                    // The sort is on the numeric value of QJLSH, and Convert.ToInt64 reads it as
+                    // a number. Values that are not digits throw here.
+                    lstSBXX = lstSBXX.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(lstSBXX[lstSBXX.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -119,8 +119,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 List<OD_SB_SBXX> sbxxList2 = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (sbxxList2 != null && sbxxList2.Count > 0)
                 {
-                    // The serial is taken from the last item after sorting QJLSH as a string.
-                    sbxxList2 = sbxxList2.OrderBy(o => o.QJLSH).ToList();
+                    // The serial is taken from the last item after sorting QJLSH as a number.
+                    sbxxList2 = sbxxList2.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                     qjlsh = (Convert.ToInt64(sbxxList2[sbxxList2.Count - 1].QJLSH) + 1).ToString();
                 }
             }

@@ -31,10 +31,9 @@ public partial class GovFundReturnForm : Form
             IList<DeclarationInfo> tS_SB_SBXXs = BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("");
             if (tS_SB_SBXXs != null && tS_SB_SBXXs.Count > 0)
             {
-                // QJLSH is a string, so this sort is by text, and "9" sorts after "12". The last
-                // element is then not always the numeric maximum. Convert.ToInt64 throws if the
-                // chosen value is not numeric.
-                tS_SB_SBXXs = tS_SB_SBXXs.OrderBy(o => o.QJLSH).ToList();
+                // QJLSH is sorted by its numeric value, so the last element is the numeric
+                // maximum. Convert.ToInt64 throws if the chosen value is not numeric.
+                tS_SB_SBXXs = tS_SB_SBXXs.OrderBy(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList();
                 qjlsh = (Convert.ToInt64(tS_SB_SBXXs[tS_SB_SBXXs.Count - 1].QJLSH) + 1).ToString();
             }
         }

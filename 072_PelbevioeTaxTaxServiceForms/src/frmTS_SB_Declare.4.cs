@@ -52,10 +52,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // 1.
                 if (lists != null && lists.Count > 0)
                 {
-                    // The records are ordered by QJLSH as strings, and the last one's QJLSH plus
+                    // The records are ordered by QJLSH as numbers, and the last one's QJLSH plus
                     // one becomes the new number. For example, a last QJLSH of "7" gives "8".
                     // Convert.ToInt64 throws if that QJLSH is not numeric.
-                    lists = lists.OrderBy<DeclarationInfo, string>(o => o.QJLSH).ToList<DeclarationInfo>();
+                    lists = lists.OrderBy<DeclarationInfo, long>(o => { long v; long.TryParse(o.QJLSH, out v); return v; }).ToList<DeclarationInfo>();
                     qjlsh = (Convert.ToInt64(lists[lists.Count - 1].QJLSH) + 1).ToString();
                 }
             }

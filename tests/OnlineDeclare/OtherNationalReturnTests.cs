@@ -219,6 +219,15 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void NonResidentDeemedProfitReturnShowsItsItemRowsAgain()
+        {
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_FJMQYSDS_HDZS_YJB(), 40001, new object[] {
+                4, 1, "示例香港有限公司", 4, 4, "中华人民共和国香港特别行政区", 11, 0, "咨询服务", 11, 1, "10000", 11, 2, "0.15", 11, 3, "1500", 14, 5, "1500" });
+            Assert.Equal("咨询服务", cell(40001, 11, 0));
+        }
+
+        [Fact]
         public void LiquidationReturnSavesShowsAgainAndPacks()
         {
             string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;
