@@ -514,6 +514,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         Log.Error(ex);
                         continue;
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_SZLB.OD_SDS_KJQYSDSBGB)
+                    {
+                        if (!Check_Data(fpSpread1.Sheets[i]))
+                        {
+                            frmpro.Close();
+                            return;
+                        }
+                        SaveOD_SDS_KJQYSDSBGB(fpSpread1.Sheets[i]);
+                    }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 frmpro.Close();

@@ -659,6 +659,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         Log.Error(ex);
                         continue;
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_BBLX.KJQYSDSBGB)
+                    {
+                        if (!Check_Data(fpSpread1.Sheets[i]))
+                        {
+                            p.Close();
+                            return;
+                        }
+                        SaveOD_SDS_KJQYSDSBGB(fpSpread1.Sheets[i]);
+                    }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
 
                 }

@@ -147,6 +147,40 @@ namespace Pelbevio.eTax.Tests.ODOther
             Assert.Equal("技术服务合同", contract[9]);
         }
 
+        [Fact]
+        public void WithholdingReportIsSavedBySaveAll()
+        {
+            UiRun ui = new UiRun();
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            object[] cells = {
+                4, 1, "912301000000000001", 4, 4, "示例纳税人有限公司", 5, 1, today, 6, 1, today, 7, 1, "指定扣缴", 8, 1, "353 缴纳预提所得税的企业",
+                8, 4, "信息技术咨询服务 6560", 10, 1, "912301000000000001", 11, 2, "示例纳税人有限公司", 13, 2, "示例市示例路1号", 14, 4, "150000",
+                16, 1, "HK0001", 16, 4, "示例香港有限公司", 18, 1, "中华人民共和国香港特别行政区", 17, 5, "示例香港有限公司", 19, 2, "示例香港有限公司",
+                19, 5, "香港示例道1号", 21, 2, "10 营业利润", 21, 4, today, 22, 1, "技术服务合同", 22, 3, "HT-001", 22, 5, "BA-001", 23, 1, today, 23, 4, today,
+                24, 1, "港元", 24, 3, "否", 24, 5, "120000", 25, 1, "否", 26, 1, "否", 27, 1, "否", 46, 4, "信息技术咨询服务 6560", 47, 4, "120000", 50, 4, "0.25" };
+            string shown = null;
+            ui.Run(() =>
+            {
+                Form form = new frmOD_SDS_KJQYSDS();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 160);
+                for (int i = 0; i < cells.Length; i += 3)
+                {
+                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
+                }
+                Invoke(form, "tsbSaveAll_Click");
+                form.Close();
+                form = new frmOD_SDS_KJQYSDS();
+                form.Show();
+                Application.DoEvents();
+                shown = Sheet(form, 160).Cells[47, 4].Text;
+                form.Close();
+            }, 120000);
+            Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
+            Assert.Equal("120000.00", shown);
+        }
+
         /// <summary>opens the form, types the cells of report bdh and saves; returns the messages the save shows</summary>
         private static List<string> SaveMessages(Func<Form> make, int bdh, params object[] cells)
         {
