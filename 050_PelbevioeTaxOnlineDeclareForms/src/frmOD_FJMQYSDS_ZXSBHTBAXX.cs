@@ -312,6 +312,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if ((int)fpSpread1.Sheets[j].Tag == (int)OD_SB_BSY_BDH.BASE)
                     {
                     }
+                    if ((int)fpSpread1.Sheets[j].Tag == (int)OD_SB_BSY_BDH.非居民企业所得税合同备案信息_JM)
+                    {
+                        SaveOD_SDS_KJQYSDSHTBAXX(fpSpread1.Sheets[j]);
+                    }
 
                     // Clears the unsaved flag that fpSpread1_EditChange sets, so the declare check
                     // and IsEditing no longer report this sheet.
@@ -1828,11 +1832,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                  {
                      // Dates are compared as yyyy-MM-dd text, so only the calendar day must match
                      // and the time is ignored.
-                     list = list.FindAll(o => (o.HTZXQSSJ.Value.ToString("yyyy-MM-dd").Substring(0,10) == htzxqssj));
+                     list = list.FindAll(o => (o.HTZXQSSJ.HasValue && o.HTZXQSSJ.Value.ToString("yyyy-MM-dd").Substring(0,10) == htzxqssj));
                  }
                  if (htzxzzsj != null && this.dtpHtzxzzsj.Checked)
                  {
-                     list = list.FindAll(o => (o.HTZXZZSJ.Value.ToString("yyyy-MM-dd").Substring(0,10) == htzxzzsj));
+                     list = list.FindAll(o => (o.HTZXZZSJ.HasValue && o.HTZXZZSJ.Value.ToString("yyyy-MM-dd").Substring(0,10) == htzxzzsj));
                     
                  }
              }

@@ -220,6 +220,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         Common.Utility.Log.Error(ex);
                         continue;
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumOD_SB_UISZDM.扣缴企业所得税合同备案)
+                    {
+                        SaveOD_SDS_KJQYSDSHTBAXX(fpSpread1.Sheets[i]);
+                    }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 frmPro.Close();
@@ -1567,12 +1571,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (htzxqssj != null)
                 {
                     if (dtpHtzxqssj.Checked)
-                        KjslBAlist = KjslBAlist.FindAll(i => i.HTZXQSSJ.Value.ToString("yyyy-MM-dd").Substring(0, 10) == htzxqssj);
+                        KjslBAlist = KjslBAlist.FindAll(i => i.HTZXQSSJ.HasValue && i.HTZXQSSJ.Value.ToString("yyyy-MM-dd").Substring(0, 10) == htzxqssj);
                 }
                 if (htzxzzsj != null)
                 {
                     if (dtpHtzxzzsj.Checked)
-                        KjslBAlist = KjslBAlist.FindAll(i => i.HTZXZZSJ.Value.ToString("yyyy-MM-dd").Substring(0, 10) == htzxzzsj);
+                        KjslBAlist = KjslBAlist.FindAll(i => i.HTZXZZSJ.HasValue && i.HTZXZZSJ.Value.ToString("yyyy-MM-dd").Substring(0, 10) == htzxzzsj);
                 }
             }
             return KjslBAlist;
