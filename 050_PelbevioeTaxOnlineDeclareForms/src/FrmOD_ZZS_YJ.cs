@@ -826,6 +826,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 strSSSQ = OD_DataConvert.GetDatetimeToString10_01(DateTime.Now);
             }
             frmOD_BB_SelEx p_frmOD_BB_SelEx = new frmOD_BB_SelEx(strSSSQ);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             p_frmOD_BB_SelEx.pubXMLFileInfoLst = pubXMLFileLst;
             p_frmOD_BB_SelEx.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.ZZS_YJSKB;
@@ -852,6 +854,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 pubXMLFileLst = _selXmls;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

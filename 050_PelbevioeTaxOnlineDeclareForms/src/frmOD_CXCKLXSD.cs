@@ -936,6 +936,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(OD_SB_Date.YearString);
             // The list is reloaded so the selection dialog starts from the stored selection, not
             // from this form's in-memory state.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = _pubXMLFileLst;
+            _pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = _pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.储蓄存款利息所得扣缴个人所得税报告表;
@@ -965,6 +967,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Allows the reload of the active sheet.
                 bIsClickSheet = true;
                 this.fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                _pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -975,6 +975,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // pubXMLFileLst after OK.
             frmOD_BB_SelEx frmBB = new frmOD_BB_SelEx(year);
 
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frmBB.pubXMLFileInfoLst = this.pubXMLFileLst;
@@ -1009,6 +1011,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
                 this.bIsClickSheet = true;
                 this.fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -967,6 +967,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
           
 
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(str);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
 
@@ -998,6 +1000,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 bIsClickSheet = true;
                 this.fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1850,6 +1850,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             List<OD_XMLFileInfoEx> list = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx ex = new frmOD_BB_SelEx(this.pubSQ);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             ex.pubXMLFileInfoLst = this.pubXMLFileLst;
             ex.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.FJMQYSDS_JSSB_YJB;
@@ -1878,6 +1880,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
                 this.bIsClickSheet = true;
                 this.fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

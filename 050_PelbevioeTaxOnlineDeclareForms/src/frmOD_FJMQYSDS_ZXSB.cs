@@ -1323,6 +1323,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             sssq = NowDayandXuanzheDay;
             List<OD_XMLFileInfoEx> pubXMLFileLst2 = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx Form1 = new frmOD_BB_SelEx(sssq);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             Form1.pubXMLFileInfoLst = pubXMLFileLst;
             Form1.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.OD_SDS_KJQYSDSBGB;
@@ -1355,6 +1357,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 //      3：点击的时候显示税款所属期，
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -902,6 +902,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             List<OD_XMLFileInfoEx> listTemp = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frmBBSel = new frmOD_BB_SelEx(strDate);
             //合同备案修改后需要重新加载一次xml
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmBBSel.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmBBSel.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.JMQYSDS_NIANDU; //报表选择事件标记---年度表
@@ -926,6 +928,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

@@ -550,6 +550,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmSel = new frmOD_BB_SelEx(OD_SB_Date.SeasonString);
             // The list is rebuilt from the store before the dialog opens, so the dialog starts
             // from the saved selection and not from the current state of the sheets.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();      //加载原来
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.废弃电器电子;
@@ -582,6 +584,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1850,6 +1850,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             List<OD_XMLFileInfoEx> pubXMLFileInfoLstChange = new List<OD_XMLFileInfoEx>();
             //弹出表示报表选择的页面
             frmOD_BB_SelEx frmbbsel = new frmOD_BB_SelEx(GetSq());
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmbbsel.pubXMLFileInfoLst = pubXMLFileLst;
             frmbbsel.pubOD_SB_UISZDM =
@@ -1886,6 +1888,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         private void tsbFormula_CheckedChanged(object sender, EventArgs e)

@@ -868,6 +868,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(OD_SB_Date.YearString);
             // The list is reloaded before the selection dialog opens, so the dialog starts from
             // the stored visibility rather than from the in-memory list.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frm.pubXMLFileInfoLst = pubXMLFileLst;
@@ -905,6 +907,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // set before the direct call for the new sheet to load.
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

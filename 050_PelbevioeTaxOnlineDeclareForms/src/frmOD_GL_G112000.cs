@@ -857,6 +857,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(OD_SB_Date.YearString);
             // Reloading resets pubXMLFileLst from the database, so the dialog starts from the
             // stored selection and not from in-memory load flags.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.eZBDM800;
@@ -887,6 +889,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

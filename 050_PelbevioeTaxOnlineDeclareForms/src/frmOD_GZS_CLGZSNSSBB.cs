@@ -1781,6 +1781,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmOD_BB_SelEx = new frmOD_BB_SelEx(OD_SB_Date.MonthString);
 
             //判断当前税种是否有新增表
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frmOD_BB_SelEx.pubXMLFileInfoLst = pubXMLFileLst;
@@ -1814,6 +1816,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

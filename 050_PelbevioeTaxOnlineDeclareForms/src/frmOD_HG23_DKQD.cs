@@ -715,6 +715,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmSel = new frmOD_BB_SelEx(OD_SB_Date.MonthString);
 
             //加载OD_XMLFileInfo
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
@@ -744,6 +746,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 this.pubXMLFileLst = temp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1397,6 +1397,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string daystring = NowDayandXuanzheDay;
             List<OD_XMLFileInfoEx> XMLFileInfo = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frmOD_BB_SelEx = new frmOD_BB_SelEx(daystring);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmOD_BB_SelEx.pubXMLFileInfoLst = pubXMLFileLst;
             frmOD_BB_SelEx.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.OD_JMQYQSSDS;
@@ -1425,6 +1427,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -1167,6 +1167,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             nowday = NowDayandXuanzheDay;
             List<OD_XMLFileInfoEx> pubXMLFileLstHelp = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(nowday);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.KJQYSDS;
@@ -1194,6 +1196,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -721,6 +721,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             List<OD_XMLFileInfoEx> newODXMLLst = new List<OD_XMLFileInfoEx>();
 
             frmOD_BB_SelEx formODSel = new frmOD_BB_SelEx(strDay);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             formODSel.pubXMLFileInfoLst = pubXMLFileLst;
             formODSel.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.扣缴企业所得税合同备案信息;
@@ -750,6 +752,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -980,6 +980,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             IList<OD_XMLFileInfoEx> lstOD_XMLFileInfo = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frmOD_BB_SelEx = new frmOD_BB_SelEx(OD_SB_Date.YearString);
 
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             //传递已经选择的报表
@@ -1013,6 +1015,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
             #endregion
 

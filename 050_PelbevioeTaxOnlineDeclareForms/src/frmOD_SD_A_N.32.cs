@@ -845,6 +845,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             // pubXMLFileLst is refreshed before it is handed to the selection window, so the
             // window starts from the current list.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
 
@@ -875,6 +877,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

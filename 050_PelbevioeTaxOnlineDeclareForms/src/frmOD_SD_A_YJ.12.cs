@@ -147,6 +147,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             List<OD_XMLFileInfoEx> ods = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(pubSQ);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.UISZDM_YBSQSJDZ_ZZSYBJSDJ;
@@ -180,6 +182,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // the reloaded sheets; bIsClickSheet is set first so the handler treats it as a
                 // user switch.
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

@@ -152,6 +152,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             List<OD_XMLFileInfoEx> xmlLstTmp = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frmSel = new frmOD_BB_SelEx(pubSQ);
 
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmSel.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.OD_SDS_YJSB_Excel;
@@ -182,6 +184,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Calling the sheet-changed handler directly with null arguments refreshes toolbar
                 // state for whatever sheet is now active after the reload.
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
             #endregion
         }

@@ -60,6 +60,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(declareDate);
             // Reloads the table list before the dialog so that it starts from the current stored
             // selection.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();//重新加载选表列表
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.企业所得税月季报;
@@ -90,6 +92,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // go through a tab click.
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

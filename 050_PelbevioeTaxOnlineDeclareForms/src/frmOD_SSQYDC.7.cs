@@ -535,6 +535,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx selExForm = new frmOD_BB_SelEx(GetSq2());
             // The file list is reloaded before it is handed to the dialog, so the dialog starts
             // from the current visibility state.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             selExForm.pubXMLFileInfoLst = pubXMLFileLst;
             selExForm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.大型企业所得税年度纳税申报表_A类;
@@ -568,6 +570,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

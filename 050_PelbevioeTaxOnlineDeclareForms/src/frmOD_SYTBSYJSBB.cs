@@ -1918,6 +1918,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(GetSq());
             
 
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.BB;
@@ -1954,6 +1956,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

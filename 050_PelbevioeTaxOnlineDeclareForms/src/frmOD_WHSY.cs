@@ -651,6 +651,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 SSSQ = OD_SB_Date.MonthString;
             }
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(SSSQ);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.文化事业建设费;
@@ -675,6 +677,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, this.pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -370,6 +370,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             IList<OD_XMLFileInfoEx> lstAdd = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx fSel = new frmOD_BB_SelEx(OD_SB_Date.MonthString);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             fSel.pubXMLFileInfoLst = this.pubXMLFileLst;
             fSel.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.文化事业扣缴;
@@ -396,6 +398,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

@@ -25,6 +25,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			}
 			List<OD_XMLFileInfoEx> listAddition = new List<OD_XMLFileInfoEx>();
 			frmOD_BB_SelEx frmSelEx = new frmOD_BB_SelEx(szSKYF);
+			IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+			pubXMLFileLst = new List<OD_XMLFileInfoEx>();
 			this.LoadOD_XMLFileInfo();
 			frmSelEx.pubXMLFileInfoLst = this.pubXMLFileLst;
 			frmSelEx.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.D150;
@@ -53,6 +55,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				 pubXMLFileLst, false);
 				this.bIsClickSheet = true;
 				fpSpread1_ActiveSheetChanged(null, null);
+			}
+			else
+			{
+				pubXMLFileLst = oldPubFileLst;
 			}
 		}
 

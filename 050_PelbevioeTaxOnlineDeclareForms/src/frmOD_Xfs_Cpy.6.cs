@@ -420,6 +420,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 strMonth = OD_SB_Date.SeasonString;
             }
             frmOD_BB_SelEx f = new frmOD_BB_SelEx(strMonth);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             f.pubXMLFileInfoLst = pubXMLFileLst;
@@ -449,6 +451,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 bIsClickSheet = true;
 
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

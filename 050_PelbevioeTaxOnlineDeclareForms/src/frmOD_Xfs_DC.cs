@@ -2192,6 +2192,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 monthSeasonYear = OD_SB_Date.SeasonString;
             }
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(monthSeasonYear);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.BDA0610732;
@@ -2224,6 +2226,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 pubXMLFileLst = xmlFileInfo;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

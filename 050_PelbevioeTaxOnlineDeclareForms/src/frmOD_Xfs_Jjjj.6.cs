@@ -316,6 +316,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(month);
             // The sheet list is reloaded before the dialog opens, so it shows the current saved
             // state.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
             frm.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.消费税;
@@ -341,6 +343,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 pubXMLFileLst = LstXMLInfoSel;
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

@@ -1941,6 +1941,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // selection.
             frmOD_BB_SelEx df = new frmOD_BB_SelEx(sq);
             // 20110314 加载表格日期跟着刷新
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             df.pubXMLFileInfoLst = this.pubXMLFileLst;
@@ -1968,6 +1970,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 pubXMLFileLst = subList;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -357,6 +357,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             // Refreshes pubXMLFileLst before it is handed to the dialog. The dialog then returns
             // the list with IsVisible set for each form.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             selSheetForm.pubXMLFileInfoLst = pubXMLFileLst;
@@ -391,6 +393,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst,false);
 
               
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

@@ -2063,6 +2063,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 sq = OD_SB_Date.SeasonString;
             }
             frmOD_BB_SelEx frm = new frmOD_BB_SelEx(sq);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
            
             // The selection dialog starts from a freshly rebuilt list. The sheets are rebuilt only
@@ -2075,6 +2077,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 this.pubXMLFileLst = temp2;//重新给主界面的报表列表赋值
                 
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -2241,6 +2241,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             frmOD_BB_SelEx frmNew = new frmOD_BB_SelEx(sql);
 
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
 
             frmNew.pubXMLFileInfoLst = pubXMLFileLst;
@@ -2270,6 +2272,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 pubXMLFileLst = lstXML;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

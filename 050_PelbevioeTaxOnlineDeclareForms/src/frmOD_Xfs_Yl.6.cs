@@ -251,6 +251,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmOD_BB_SelEx = new frmOD_BB_SelEx(entered);
             // The file list is reloaded before the selection dialog opens, so the dialog starts
             // from current data.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frmOD_BB_SelEx.pubXMLFileInfoLst = pubXMLFileLst;
             frmOD_BB_SelEx.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.减免税明细表;
@@ -278,6 +280,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The dialog's list replaces the form's list, and all sheets are rebuilt from it.
                 pubXMLFileLst = ilstSel;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

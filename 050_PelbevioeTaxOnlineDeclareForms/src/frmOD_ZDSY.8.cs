@@ -39,6 +39,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmA = new frmOD_BB_SelEx(GetSq2());
             // The list must be loaded before the dialog gets it, or the dialog would show stale or
             // empty choices.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = this.pubXMLFileLst;
+            this.pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();//先对pubXMLFileLst初始化
             frmA.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmA.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.税种税源;
@@ -68,6 +70,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // above marks this as coming from sheet selection.
                 fpSpread1_ActiveSheetChanged(null, null);    
                 #endregion 更新pubXMLFileLst从此开始处理
+            }
+            else
+            {
+                this.pubXMLFileLst = oldPubFileLst;
             }
             #endregion 不做选择直接退出
         }

@@ -711,6 +711,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             IList<OD_XMLFileInfoEx> lstAdd = new List<OD_XMLFileInfoEx>();
             frmOD_BB_SelEx frmSelSheet = new frmOD_BB_SelEx(OD_SB_Date.MonthString);
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             this.LoadOD_XMLFileInfo();
             frmSelSheet.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmSelSheet.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.增值税_传递单;
@@ -741,6 +743,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 pubXMLFileLst = lst;
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

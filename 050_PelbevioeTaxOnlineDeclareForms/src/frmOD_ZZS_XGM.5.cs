@@ -649,6 +649,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx frmSbb = new frmOD_BB_SelEx(sq);
             // The file list is reloaded before the chooser opens so it starts from the current
             // visibility of each form.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             frmSbb.pubXMLFileInfoLst = pubXMLFileLst;
             frmSbb.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.FrmZZS_XGM;
@@ -673,6 +675,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // rebuilt from it.
                 pubXMLFileLst = newFileInfolst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

@@ -339,6 +339,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             frmOD_BB_SelEx f = new frmOD_BB_SelEx(this.GetSq());
             // Reload the file list before handing it to the dialog, so the selection starts from
             // current state.
+            IList<OD_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<OD_XMLFileInfoEx>();
             LoadOD_XMLFileInfo();
             f.pubXMLFileInfoLst = pubXMLFileLst;
             f.pubOD_SB_UISZDM = EnumOD_SB_UISZDM.QYSDSFB;
@@ -366,6 +368,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // the change came from sheet selection.
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
     }

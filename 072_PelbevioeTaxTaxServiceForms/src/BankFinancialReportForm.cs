@@ -2805,6 +2805,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             var frm = new frmTS_BB_SelEx(sssq);
             // The report list is rebuilt from the database before the dialog opens, so the dialog
             // starts from the stored selection rather than from earlier choices in this form.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表_银行类;
@@ -2828,6 +2830,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = temp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

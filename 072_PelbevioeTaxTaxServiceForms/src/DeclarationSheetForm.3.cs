@@ -146,6 +146,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The file list is reloaded before the dialog opens so it shows the current visibility
             // flags.
+            IList<ClassLib.TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<ClassLib.TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmBBSelect.pubXMLFileInfoLst = pubXMLFileLst;
             frmBBSelect.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.SD_QTBD_A_YJ;
@@ -172,6 +174,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = lstAfterModify;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

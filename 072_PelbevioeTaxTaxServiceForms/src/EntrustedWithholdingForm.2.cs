@@ -293,6 +293,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<TS_XMLFileInfoEx> lst = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(TS_SB_Date.TS_SB_WTDZSKMonth());
             //加载 pubXMLFileLst
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.WTDZSK;
@@ -322,6 +324,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // as a sheet switch.
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

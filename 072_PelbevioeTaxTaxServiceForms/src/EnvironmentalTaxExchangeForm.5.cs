@@ -419,6 +419,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             List<TS_XMLFileInfoEx> TS_XMLFileInfoExLst = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx selForm = new frmTS_BB_SelEx(this.strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             selForm.pubXMLFileInfoLst = pubXMLFileLst;
             selForm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.个体印花税界面设置代码;
@@ -444,6 +446,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // rebuilt from it.
                 pubXMLFileLst = selXMLFileInfo;
                 ClassLib.FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

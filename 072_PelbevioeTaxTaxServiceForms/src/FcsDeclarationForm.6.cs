@@ -440,6 +440,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             List<TS_XMLFileInfoEx> lstComplex = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx pfrmTS_BB_SelEx = new frmTS_BB_SelEx(strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             pfrmTS_BB_SelEx.pubXMLFileInfoLst = pubXMLFileLst;
             pfrmTS_BB_SelEx.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TS_SB_UI_SZ_DM_21001;
@@ -464,6 +466,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 pubXMLFileLst = tmp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1414,6 +1414,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(freq);
             // The list is rebuilt before the dialog, so it starts from current configuration and
             // saved selections.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CWKJZZ_ZQ;
@@ -1425,6 +1427,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // chosen sheets.
                 pubXMLFileLst = ltsSelXMLInfo; 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -1007,6 +1007,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             List<TS_XMLFileInfoEx> lstAdd = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frmSelEx = new frmTS_BB_SelEx(this.strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
 
             frmSelEx.pubXMLFileInfoLst = pubXMLFileLst;
@@ -1035,6 +1037,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     pubXMLFileLst = lstNew;
                     FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
                 }
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

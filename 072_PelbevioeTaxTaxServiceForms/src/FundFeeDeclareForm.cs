@@ -818,6 +818,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<TS_XMLFileInfoEx> lstDiff = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frmTemp = new frmTS_BB_SelEx(strSQ);
 
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmTemp.pubXMLFileInfoLst = pubXMLFileLst;
             frmTemp.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TYSBSMALLQY;
@@ -847,6 +849,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // rebuilt from it.
                 pubXMLFileLst = lstAll;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -328,6 +328,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSQ);
             //读取pubXMLFileInfoLst
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.UISZDM_TDZZS;
@@ -354,6 +356,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list becomes the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = lstSel;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }        
 

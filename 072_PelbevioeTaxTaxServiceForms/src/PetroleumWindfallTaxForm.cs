@@ -800,6 +800,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             frmTS_BB_SelEx frmBBSelect = new frmTS_BB_SelEx(strDateTimeKey);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
 
             frmBBSelect.pubXMLFileInfoLst = pubXMLFileLst;
@@ -832,6 +834,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -224,6 +224,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx com = new frmTS_BB_SelEx(strSQ);
             // The file list is reloaded before the selection dialog opens. The sheets are reloaded
             // only if the user confirms, and then the new list replaces the old one.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             this.LoadTS_XMLFileInfo();
             com.pubXMLFileInfoLst = this.pubXMLFileLst;
             com.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.ZY;
@@ -232,6 +234,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_XMLFileInfoEx> lstNew = com.pubXMLFileInfoLst;
                 this.pubXMLFileLst = lstNew;
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

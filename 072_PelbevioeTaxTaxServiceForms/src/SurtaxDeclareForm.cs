@@ -1261,6 +1261,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(bblx);
             // The sheet list is rebuilt before the picker opens. If the picker is confirmed, its
             // list replaces the form's list and the sheets are loaded again.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.cjs;
@@ -1284,6 +1286,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = list;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -437,6 +437,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 			_frm = new frmTS_BB_SelEx(strSQ);
 
 			// 加载文件存储信息列表
+			System.Collections.Generic.IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+			pubXMLFileLst = new List<TS_XMLFileInfoEx>();
 			LoadTS_XMLFileInfo();
 
 			_frm.pubXMLFileInfoLst = pubXMLFileLst;
@@ -470,6 +472,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 				pubXMLFileLst = xmlLst;
 				// 加载单据
 				FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+			}
+			else
+			{
+				pubXMLFileLst = oldPubFileLst;
 			}
 		}
 

@@ -554,6 +554,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strBBQ = string.Empty;
             strBBQ = TS_SB_Date.MonthString;
             var frmSelect = new frmTS_BB_SelEx(strBBQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSelect.pubXMLFileInfoLst = pubXMLFileLst;
             frmSelect.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TSXXCJ_YHXX_CCS;
@@ -563,6 +565,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 pubXMLFileLst = xmlFileInfoLst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1520,6 +1520,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The selection list is reloaded from storage before the dialog opens, so it starts
             // from the stored required and selected reports.
             frmTS_BB_SelEx frmts = new frmTS_BB_SelEx(sq);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmts.pubXMLFileInfoLst = pubXMLFileLst;
             frmts.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_YJNBZ;
@@ -1545,6 +1547,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // without loading data right away.
                 pubXMLFileLst = temp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

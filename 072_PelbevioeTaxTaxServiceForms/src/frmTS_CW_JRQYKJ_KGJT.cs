@@ -1813,6 +1813,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx fun = new frmTS_BB_SelEx(yjnbz);
             // Reloads the list so the dialog starts from the stored selection, not from in-memory
             // changes.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             fun.pubXMLFileInfoLst = pubXMLFileLst;
             fun.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.XGCWBB;
@@ -1841,6 +1843,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Rebuilds the sheets without the first-load flag; loaded-data flags come from the
                 // new list.
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -2255,6 +2255,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx f = new frmTS_BB_SelEx(pubTS_SB_UISZDM_temp);
             // The list is rebuilt from storage first, so the dialog starts from the saved
             // selection and not from unsaved choices made in this form.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             f.pubXMLFileInfoLst = pubXMLFileLst;
             // The report-list constant is passed to the dialog cast to the enum.
@@ -2282,6 +2284,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = newlst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst,false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

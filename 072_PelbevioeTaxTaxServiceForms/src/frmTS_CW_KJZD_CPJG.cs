@@ -2764,6 +2764,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The list is reloaded from storage before the dialog, so selections made earlier in
             // this session are replaced by the stored ones.
             frmTS_BB_SelEx f = new frmTS_BB_SelEx(checkdt);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             f.pubXMLFileInfoLst = pubXMLFileLst;
             f.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.UISZDM_CWBB;
@@ -2788,6 +2790,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list becomes the form's list and the spread is rebuilt from it.
                 pubXMLFileLst = z;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

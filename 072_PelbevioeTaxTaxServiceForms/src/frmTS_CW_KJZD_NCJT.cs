@@ -781,6 +781,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx fm = new frmTS_BB_SelEx(sq_start);
             // The list is rebuilt from storage before the dialog, so the dialog starts from saved
             // selections.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             fm.pubXMLFileInfoLst = pubXMLFileLst;
 
@@ -804,6 +806,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = temp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

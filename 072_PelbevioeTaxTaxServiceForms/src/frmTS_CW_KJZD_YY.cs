@@ -2573,6 +2573,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The table list is rebuilt from storage before the dialog, so it starts from the
             // default visible set and not from the current list.
             frmTS_BB_SelEx f = new frmTS_BB_SelEx(sssq);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
 
             f.pubXMLFileInfoLst = pubXMLFileLst;
@@ -2602,6 +2604,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // LoadSpreadSheetEx gets false here, where the first load passed true.
                 pubXMLFileLst = templist;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst,false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1205,6 +1205,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
             }
             frmTS_BB_SelEx selFrm = new frmTS_BB_SelEx(sSSSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             selFrm.pubXMLFileInfoLst = pubXMLFileLst;
             selFrm.pubTS_SB_UISZDM = (EnumTS_SB_UISZDM)914;
@@ -1232,6 +1234,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = xmlfileSellist;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

@@ -1142,6 +1142,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(templs_yjn);
             // Rebuilds the list with the current selections before the dialog edits it. The list
             // the dialog returns replaces the form's list, and the sheets are rebuilt from it.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.DB;
@@ -1152,6 +1154,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = templst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
 
         }

@@ -1394,6 +1394,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx form = new frmTS_BB_SelEx(SSSQ);
             // The file list is rebuilt from the database before the dialog opens, so flags set
             // earlier in this session (IsLoadXML, IsLoadData, editing) are reset.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             form.pubXMLFileInfoLst = pubXMLFileLst;
             form.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TSYB_CKJZZ_DD_CW;
@@ -1417,6 +1419,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // rebuilt from it.
                 pubXMLFileLst = listX;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

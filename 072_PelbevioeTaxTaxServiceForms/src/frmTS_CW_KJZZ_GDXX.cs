@@ -2235,6 +2235,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx ex = new frmTS_BB_SelEx(ssq);
             // The schedule list is rebuilt before it is handed to the selection dialog. Accepting
             // the dialog replaces it and rebuilds the spread without resetting load flags here.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             this.LoadTS_XMLFileInfo();
             ex.pubXMLFileInfoLst = this.pubXMLFileLst;
             ex.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_CWZD_JCQYZD_GDXX;
@@ -2243,6 +2245,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_XMLFileInfoEx> list2 = ex.pubXMLFileInfoLst;
                 this.pubXMLFileLst = list2;
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

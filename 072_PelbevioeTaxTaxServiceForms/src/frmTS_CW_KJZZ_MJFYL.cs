@@ -2436,6 +2436,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The list is reloaded before the dialog opens, so the dialog starts from stored
             // selections rather than this form's flags.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             Child.pubXMLFileInfoLst = pubXMLFileLst;
             Child.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表民间非盈利组织;
@@ -2466,6 +2468,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = lst;
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

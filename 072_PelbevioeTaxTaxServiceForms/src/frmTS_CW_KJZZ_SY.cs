@@ -1441,6 +1441,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSSSQ);
 
             //取得表比对XML文件
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.农民专业合作社类;
@@ -1451,6 +1453,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Loaded flags restart from the fresh list built by LoadTS_XMLFileInfo.
                 pubXMLFileLst = pubXMLFileInfoLstTemp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -2568,6 +2568,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx mSelEx = new frmTS_BB_SelEx(yjnbz);
             // The list is reloaded from the database before the selection dialog, so that the
             // dialog starts from the stored selection and not from the state on screen.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             mSelEx.pubXMLFileInfoLst = pubXMLFileLst;
             mSelEx.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.RGJYKJZZQY;
@@ -2578,6 +2580,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // it. Sheets opened before are loaded again by that rebuild.
                 pubXMLFileLst = lstXMLInfoEx;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1413,6 +1413,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(sq);
             // The list is rebuilt first, so the dialog starts from the stored visibility for this
             // period.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CWBBSYDWCW;
@@ -1442,6 +1444,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = lst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1359,6 +1359,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(sq);
             // The list is rebuilt before the dialog opens so it starts from the stored selection.
             // The dialog's list then replaces it, and the sheets are rebuilt from it.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_QYKJZD;
@@ -1384,6 +1386,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = lstTemp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

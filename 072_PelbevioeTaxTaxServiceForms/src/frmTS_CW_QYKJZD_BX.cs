@@ -958,6 +958,8 @@ namespace Pelbevio.eTax.TaxService.Forms {
                     break;
             }
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(temp_sq);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = this.pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.QyKjzd_bxClass;
@@ -979,6 +981,10 @@ namespace Pelbevio.eTax.TaxService.Forms {
 
                 this.pubXMLFileLst = innLst;
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

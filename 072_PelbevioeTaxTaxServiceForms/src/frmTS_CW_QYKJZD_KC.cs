@@ -1321,6 +1321,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(strSSSQ);
             // The list is rebuilt before the selection dialog so it shows current declared and
             // required sheets. The spread is then reloaded from the chosen list.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.Eprise2005;
@@ -1331,6 +1333,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = ModifXMLFileInfo;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

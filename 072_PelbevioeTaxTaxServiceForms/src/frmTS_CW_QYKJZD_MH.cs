@@ -1262,6 +1262,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(ssrq);
             // The list is rebuilt from storage before the dialog so the choices reflect current
             // selections. Sheets are rebuilt only if the user confirms.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.QYKJZD_MH;
@@ -1269,6 +1271,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 pubXMLFileLst = frm.pubXMLFileInfoLst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -2915,6 +2915,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The list is rebuilt from storage before the selection dialog opens. Whatever the
             // dialog returns replaces pubXMLFileLst, and the spreadsheet is reloaded from it.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();//加载没保存的
 
             temp.pubXMLFileInfoLst = pubXMLFileLst;
@@ -2941,6 +2943,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1193,6 +1193,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frmTS_BB_Sel = new frmTS_BB_SelEx(sQJ);
             // The list is reloaded from the database before the dialog opens, discarding the
             // per-sheet load and edit flags.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmTS_BB_Sel.pubXMLFileInfoLst = pubXMLFileLst;
             frmTS_BB_Sel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表事业单位企业会计制度;
@@ -1215,6 +1217,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the spread is rebuilt from it.
                 pubXMLFileLst = lstNew;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

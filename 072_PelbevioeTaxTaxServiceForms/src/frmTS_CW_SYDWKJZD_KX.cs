@@ -2376,6 +2376,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The file list is reloaded before the dialog opens, so the dialog shows which reports
             // are visible for the current period. The list it returns then replaces pubXMLFileLst,
             // and the sheets are rebuilt from it.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             this.LoadTS_XMLFileInfo();
             frmTS_SelRep.pubXMLFileInfoLst = pubXMLFileLst;
             frmTS_SelRep.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX;
@@ -2402,6 +2404,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1168,6 +1168,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSSSQ);
             // The list is rebuilt from the database before the dialog edits it. The dialog's
             // result then replaces pubXMLFileLst and the sheets are rebuilt.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CW_SYDWKJZD_RKJH;
@@ -1193,6 +1195,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = infoLst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1750,6 +1750,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(sqstart);
             // Reloads the list first, so the dialog starts from the stored selection.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.Item929;
@@ -1774,6 +1776,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = ilst;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1241,6 +1241,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
             frmTS_BB_SelEx frmSelect = new frmTS_BB_SelEx(sSSRQ_Q);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSelect.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmSelect.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.A033016;
@@ -1275,6 +1277,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
 
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -1112,6 +1112,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The list is reloaded before the dialog so that it reflects the saved selections. On
             // OK the dialog's list replaces this form's list, and the sheets are rebuilt.
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(blf_month);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.CaiWuBaoBiao_WW;
@@ -1122,6 +1124,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.pubXMLFileLst = tempNewXMLInfoLst;
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

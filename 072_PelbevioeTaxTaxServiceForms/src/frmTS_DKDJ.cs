@@ -942,6 +942,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             List<TS_XMLFileInfoEx> xmlControlLst = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.ui_szdm_29901;
@@ -964,6 +966,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = lstXML;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -644,6 +644,8 @@ namespace Pelbevio.eTax.TaxService.Forms {
             var frm = new frmTS_BB_SelEx(TS_SB_Date.YearString);
             // The file list is reloaded before the selection dialog opens, so the dialog starts
             // from current state. The sheets are rebuilt only when the dialog returns OK.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.ZXSB9;
@@ -653,6 +655,10 @@ namespace Pelbevio.eTax.TaxService.Forms {
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, pubXMLFileLst, false);
                 bIsClickSheet = true;
                 fpSpread1_ActiveSheetChanged(null, null);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

@@ -368,6 +368,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void tsbSelect_Click(object sender, EventArgs e)
         {
             frmTS_BB_SelEx frmTS_BB_SelEx = new frmTS_BB_SelEx(this.strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             this.LoadTS_XMLFileInfo();
             frmTS_BB_SelEx.pubXMLFileInfoLst = this.pubXMLFileLst;
             frmTS_BB_SelEx.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.HBS_101211;
@@ -376,6 +378,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_XMLFileInfoEx> pubXMLFileInfoLst = frmTS_BB_SelEx.pubXMLFileInfoLst;
                 this.pubXMLFileLst = pubXMLFileInfoLst;
                 FpSOperater.LoadSpreadSheetEx(this, this.fpSpread1, this.pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         private void ClearData()

@@ -1026,6 +1026,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             List<TS_XMLFileInfoEx> ls_tmp = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.SZ101211;
@@ -1051,6 +1053,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // loading data.
                 pubXMLFileLst = sel_xmlfiles;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

@@ -575,6 +575,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<TS_XMLFileInfoEx> xmlFileCompareLst = new List<TS_XMLFileInfoEx>();
 
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.分局界面设置72;
@@ -601,6 +603,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = xmlFileLst;
 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

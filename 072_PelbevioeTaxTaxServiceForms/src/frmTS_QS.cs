@@ -753,6 +753,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx sf = new frmTS_BB_SelEx(deDate);
             // The list is reloaded so the selection dialog starts from stored choices rather than
             // in-memory state.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             sf.pubXMLFileInfoLst = pubXMLFileLst;
             sf.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.SZDM_21901;
@@ -776,6 +778,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The dialog's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = NewSelList ;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

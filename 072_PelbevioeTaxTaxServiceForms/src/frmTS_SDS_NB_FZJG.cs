@@ -839,6 +839,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             //选择报表
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(TS_SB_Date.YearString);
 
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.分支机构_年报;
@@ -870,6 +872,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 pubXMLFileLst = lstSelTS_XMLFileInfoEx;
                 //选择单表加载并生成spreadsheet 
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

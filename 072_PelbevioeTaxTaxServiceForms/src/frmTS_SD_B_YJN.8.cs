@@ -53,6 +53,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<TS_XMLFileInfoEx> xmlFileinfoEx = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(sRQ);
             //加载TS_XMLFileInfo数据
+            System.Collections.Generic.IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.SD_B_YJN;
@@ -75,6 +77,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 pubXMLFileLst = frmReturnTS_XMLFileinfoex;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         //清除

@@ -528,6 +528,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             IList<TS_XMLFileInfoEx> InvisBBZB = new List<TS_XMLFileInfoEx>();
             frmTS_BB_SelEx frmSel = new frmTS_BB_SelEx(strSQ);
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TDSYS;
@@ -555,6 +557,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // from it.
                 pubXMLFileLst = bbzbInfo;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         /// <summary>

@@ -693,6 +693,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The report list is rebuilt before the chooser is shown, so the chooser starts from
             // stored selections, not from on-screen state.
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSQ);//创建窗体对象
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.TS_TYSB;
@@ -720,6 +722,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The chooser's list replaces the form's list, and the sheets are rebuilt from it.
                 pubXMLFileLst = lstTemp;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
         #endregion

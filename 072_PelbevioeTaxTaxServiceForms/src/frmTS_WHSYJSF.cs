@@ -684,6 +684,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The list is reloaded before the dialog so it reflects the current selections. On OK,
             // the dialog's list replaces it and the sheets are rebuilt.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
             frmBBSel.pubXMLFileInfoLst = pubXMLFileLst;
             frmBBSel.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.QY_AYLRBBSPK;
@@ -708,6 +710,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 pubXMLFileLst = pubXMLFileLst_r;
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 

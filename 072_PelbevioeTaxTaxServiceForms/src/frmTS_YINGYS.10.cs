@@ -159,6 +159,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             frmTS_BB_SelEx frm = new frmTS_BB_SelEx(strSBZQLX);
             // The current visibility of each sheet is captured first, so the selection dialog
             // opens with the present state.
+            IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
+            pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();//记录可见状态
             frm.pubXMLFileInfoLst = pubXMLFileLst;
             frm.pubTS_SB_UISZDM = EnumTS_SB_UISZDM.财务报表_小企业_其它财务报表;
@@ -187,6 +189,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 //装载单个报表
                 FpSOperater.LoadSpreadSheetEx(this, fpSpread1, pubXMLFileLst, false);
+            }
+            else
+            {
+                pubXMLFileLst = oldPubFileLst;
             }
         }
 
