@@ -1974,9 +1974,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         }
         public void UpdateSBState()
         {
-            // Uses the ZZSYBNSR tax-type key with the month period, unlike the FSSRSBB key used
-            // after declaring.
-            FpSOperater.DeclareLocked(fpSpread1, EnumOD_SB_SZLB.ZZSYBNSR.ToString(), OD_SB_Date.MonthString);
+            // Uses the FSSRSBB tax-type key with the month period, the same key used after
+            // declaring.
+            FpSOperater.DeclareLocked(fpSpread1, EnumOD_SB_SZLB.FSSRSBB.ToString(), OD_SB_Date.MonthString);
         }
         #endregion
 
