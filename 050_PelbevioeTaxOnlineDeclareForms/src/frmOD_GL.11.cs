@@ -194,9 +194,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						if (sv.Cells[7, 4].Text.ToString() == "")
 						{
 							MessageEx.ShowOkMsg("系统提示", "108币种没有选择没有填写，请您填写");
-							// This clears cell (5,8), not the currency cell (7,4) that failed the
-							// check.
-							sv.Cells[5, 8].Text = "";
+							// This clears the currency cell (7,4) that failed the check.
+							sv.Cells[7, 4].Text = "";
 							return false;
 						}
 					}
@@ -1187,12 +1186,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						lstAgreementNames.Add(sv.Cells[I, 1].Text.Trim());
 					}
 					// Party rows begin four rows after the end of the basic-info section and stop
-					// one row before the end of the party section. Every agreement name there,
-					// including an empty one, must also appear among the basic-info names. An
-					// empty name passes whenever some basic-info row is empty.
+					// one row before the end of the party section. Every non-empty agreement name
+					// there must also appear among the basic-info names.
 					for (gasdg = iBasicInfoEnd + 4; gasdg < iPartyInfoEnd - 1; gasdg++)
 					{
-						lstPartyAgreementNames.Add(sv.Cells[gasdg, 1].Text.Trim());
+						if (!System.String.IsNullOrEmpty(sv.Cells[gasdg, 1].Text.Trim()))
+						{
+							lstPartyAgreementNames.Add(sv.Cells[gasdg, 1].Text.Trim());
+						}
 					}
 					for (I = 0; I < lstPartyAgreementNames.Count; I++)
 					{
