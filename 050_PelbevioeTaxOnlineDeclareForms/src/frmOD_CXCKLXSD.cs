@@ -2412,16 +2412,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         switch (j)
                         {
                             case 8:
-                                // A1 references use the row index as written, with no one-based
-                                // adjustment.
-                                sv.Cells[FrowLJ - 1, j].Formula = "ROUND(K" + (FrowLJ - 1) + "/G" + (FrowLJ - 1) + ",2)";
+                                // A1 references use the row index plus one.
+                                sv.Cells[FrowLJ - 1, j].Formula = "ROUND(K" + FrowLJ + "/G" + FrowLJ + ",2)";
                                 // Rebuilt for the current last row.
-                                sv.Cells[sv.RowCount - 1, j].Formula = "ROUND(K" + (sv.RowCount - 1) + "/G" + (sv.RowCount - 1) + ",2)";
+                                sv.Cells[sv.RowCount - 1, j].Formula = "ROUND(K" + sv.RowCount + "/G" + sv.RowCount + ",2)";
                                 break;
                             case 9:
-                                sv.Cells[FrowLJ - 1, j].Formula = "ROUND(L" + (FrowLJ - 1) + "/H" + (FrowLJ - 1) + ",2)";
+                                sv.Cells[FrowLJ - 1, j].Formula = "ROUND(L" + FrowLJ + "/H" + FrowLJ + ",2)";
                                 // Rebuilt for the current last row.
-                                sv.Cells[sv.RowCount - 1, j].Formula = "ROUND(L" + (sv.RowCount - 1) + "/H" + (sv.RowCount - 1) + ",2)";
+                                sv.Cells[sv.RowCount - 1, j].Formula = "ROUND(L" + sv.RowCount + "/H" + sv.RowCount + ",2)";
                                 break;
                         }
                     }
@@ -2429,15 +2428,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             // Column 3 becomes B+C for each data row. The row number in the formula is the
-            // zero-based index i.
+            // zero-based index i plus one.
             if ((int)sv.Tag == 8018)
             {
                 n = sv.RowCount;
                 for (int i = 7; i < n - 1; i++)
                 {
-                    // Because i is zero-based and A1 rows are one-based, the formula points one
-                    // row up. For example, i=7 yields B7+C7 in grid row 8.
-                    sv.Cells[i, 3].Formula = "B" + i + " + C" + i;
+                    // Because i is zero-based and A1 rows are one-based, one is added. For
+                    // example, i=7 yields B8+C8 in grid row 8.
+                    sv.Cells[i, 3].Formula = "B" + (i + 1) + " + C" + (i + 1);
                 }
             }
 

@@ -242,9 +242,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // The 300 and 400 headers move down one, so their row numbers must be looked up again
             // afterwards.
             sheetView.AddRows(StartLJRow300 - 1, 1);
-            // Only copies the layout from the row pushed down by the insert. No cells are cleared
-            // here.
+            // Copies the layout from the row pushed down by the insert, then clears that row, so
+            // the blank row is the last one before the 300 header.
             sheetView.CopyRange(StartLJRow300, 0, StartLJRow300 - 1, 0, 1, sheetView.ColumnCount, false);
+            for (int j = 0; j < sheetView.ColumnCount; j++)
+            {
+                sheetView.Cells[StartLJRow300, j].Text = "";
+            }
             SetHcG000000();
         }
         private void AddLineG000000_300()
@@ -261,6 +265,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // The same steps as for the 200 block, but placed just above the 400 header.
             sheetView.AddRows(StartLJRow400 - 1, 1);
             sheetView.CopyRange(StartLJRow400, 0, StartLJRow400 - 1, 0, 1, sheetView.ColumnCount, false);
+            for (int j = 0; j < sheetView.ColumnCount; j++)
+            {
+                sheetView.Cells[StartLJRow400, j].Text = "";
+            }
             SetHcG000000();
         }
         /// <summary>
@@ -421,14 +429,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (i == 8)
                         {
                             // Here the row number in the formula is the zero-based StartLJRow
-                            // value itself.
-                            sheetView.Cells[StartLJRow, i].Formula = "ROUND(K" + StartLJRow + "/G" + StartLJRow + ",2)";
-                            sheetView.Cells[sheetView.RowCount - 1, i].Formula = "ROUND(K" + (sheetView.RowCount - 1) + "/G" + (sheetView.RowCount - 1) + ",2)";
+                            // value plus one.
+                            sheetView.Cells[StartLJRow, i].Formula = "ROUND(K" + (StartLJRow + 1) + "/G" + (StartLJRow + 1) + ",2)";
+                            sheetView.Cells[sheetView.RowCount - 1, i].Formula = "ROUND(K" + sheetView.RowCount + "/G" + sheetView.RowCount + ",2)";
                         }
                         else if (i == 9)
                         {
-                            sheetView.Cells[StartLJRow, i].Formula = "ROUND(L" + StartLJRow + "/H" + StartLJRow + ",2)";
-                            sheetView.Cells[sheetView.RowCount - 1, i].Formula = "ROUND(L" + (sheetView.RowCount - 1) + "/H" + (sheetView.RowCount - 1) + ",2)";
+                            sheetView.Cells[StartLJRow, i].Formula = "ROUND(L" + (StartLJRow + 1) + "/H" + (StartLJRow + 1) + ",2)";
+                            sheetView.Cells[sheetView.RowCount - 1, i].Formula = "ROUND(L" + sheetView.RowCount + "/H" + sheetView.RowCount + ",2)";
                         }
                     }
                 }
@@ -440,10 +448,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 count = sheetView.RowCount;
                 int i = 7;
                 // Starts at row index 7, where detail rows begin, and stops before the last row.
-                // Column D becomes the sum of the B and C cells named by index i.
+                // Column D becomes the sum of the B and C cells in the same row.
                 for (; i < count - 1; i++)
                 {
-                    sheetView.Cells[i, 3].Formula = "B" + i + " + C" + i;
+                    sheetView.Cells[i, 3].Formula = "B" + (i + 1) + " + C" + (i + 1);
                 }
             }
             //自然人关系表（107表）

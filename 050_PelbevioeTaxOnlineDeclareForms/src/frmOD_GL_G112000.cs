@@ -2365,6 +2365,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             sv.AddRows(rowLJStart2 - 1, 1);
             //往上复制一行
             sv.CopyRange(rowLJStart2, 0, rowLJStart2 - 1, 0, 1, sv.ColumnCount, false);
+            for (int i = 0; i < sv.ColumnCount; i++)
+            {
+                sv.Cells[rowLJStart2, i].Text = "";
+            }
             SetHcG000000();
 
         }
@@ -2382,6 +2386,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             sv.AddRows(rowLJStart3 - 1, 1);
             //往上复制一行
             sv.CopyRange(rowLJStart3, 0, rowLJStart3 - 1, 0, 1, sv.ColumnCount, false);
+            for (int i = 0; i < sv.ColumnCount; i++)
+            {
+                sv.Cells[rowLJStart3, i].Text = "";
+            }
 
             SetHcG000000();
 
@@ -2534,13 +2542,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         if (i == (int)EnumGLColumnChoose_13._8)
                         {
-                            sv.Cells[zongHJWGL - 1, i].Formula = "ROUND(K" + (zongHJWGL - 1) + "/G" + (zongHJWGL - 1) + ",2)";
-                            sv.Cells[sv.RowCount - 1, i].Formula = "ROUND(K" + (sv.RowCount - 1) + "/G" + (sv.RowCount - 1) + ",2)";
+                            sv.Cells[zongHJWGL - 1, i].Formula = "ROUND(K" + zongHJWGL + "/G" + zongHJWGL + ",2)";
+                            sv.Cells[sv.RowCount - 1, i].Formula = "ROUND(K" + sv.RowCount + "/G" + sv.RowCount + ",2)";
                         }
                         else if (i == (int)EnumGLColumnChoose_13._9)
                         {
-                            sv.Cells[zongHJWGL - 1, i].Formula = "ROUND(L" + (zongHJWGL - 1) + "/H" + (zongHJWGL - 1) + ",2)";
-                            sv.Cells[sv.RowCount - 1, i].Formula = "ROUND(L" + (sv.RowCount - 1) + "/H" + (sv.RowCount - 1) + ",2)";
+                            sv.Cells[zongHJWGL - 1, i].Formula = "ROUND(L" + zongHJWGL + "/H" + zongHJWGL + ",2)";
+                            sv.Cells[sv.RowCount - 1, i].Formula = "ROUND(L" + sv.RowCount + "/H" + sv.RowCount + ",2)";
                         }
                     }
                 }
@@ -2554,9 +2562,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 for (int i = 7; i < rowEnd - 1; i++)
                 {
-                    // The A1 row number is the 0-based index i, so index 7 refers to sheet row 7,
-                    // the row above it.
-                    sv.Cells[i, 3].Formula = "B" + i + " + C" + i;
+                    // The A1 row number is the 0-based index i plus one, so index 7 refers to
+                    // sheet row 8, its own row.
+                    sv.Cells[i, 3].Formula = "B" + (i + 1) + " + C" + (i + 1);
 
                 }
                 #endregion

@@ -190,6 +190,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             // block. The copy then takes on the header's layout for that row.
             activeSheet.AddRows(g000000_300rowStartLJ - 1, 1);
             activeSheet.CopyRange(g000000_300rowStartLJ, 0, g000000_300rowStartLJ - 1, 0, 1, activeSheet.ColumnCount, false);
+            for (int j = 0; j < activeSheet.ColumnCount; j++)
+            {
+                activeSheet.Cells[g000000_300rowStartLJ, j].Text = "";
+            }
             this.SetHcG000000();
         }
 
@@ -202,6 +206,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             int g000000_400rowStartLJ = this.GetG000000_400rowStartLJ();
             activeSheet.AddRows(g000000_400rowStartLJ - 1, 1);
             activeSheet.CopyRange(g000000_400rowStartLJ, 0, g000000_400rowStartLJ - 1, 0, 1, activeSheet.ColumnCount, false);
+            for (int j = 0; j < activeSheet.ColumnCount; j++)
+            {
+                activeSheet.Cells[g000000_400rowStartLJ, j].Text = "";
+            }
             this.SetHcG000000();
         }
 
@@ -308,16 +316,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         if (i == 8)
                         {
-                            // A 0-based index r is written as r in a 1-based A1 reference, which
-                            // points at the row above. Example: start 8 gives row 7 the formula
-                            // "ROUND(K7/G7,2)".
-                            activeSheet.Cells[g110000rowStartLJ - 1, i].Formula = "ROUND(K" + (g110000rowStartLJ - 1) + "/G" + (g110000rowStartLJ - 1) + ",2)";
-                            activeSheet.Cells[activeSheet.RowCount - 1, i].Formula = "ROUND(K" + (activeSheet.RowCount - 1) + "/G" + (activeSheet.RowCount - 1) + ",2)";
+                            // A 0-based index r is written as r + 1 in a 1-based A1 reference.
+                            // Example: start 8 gives row 7 the formula "ROUND(K8/G8,2)".
+                            activeSheet.Cells[g110000rowStartLJ - 1, i].Formula = "ROUND(K" + g110000rowStartLJ + "/G" + g110000rowStartLJ + ",2)";
+                            activeSheet.Cells[activeSheet.RowCount - 1, i].Formula = "ROUND(K" + activeSheet.RowCount + "/G" + activeSheet.RowCount + ",2)";
                         }
                         else if (i == 9)
                         {
-                            activeSheet.Cells[g110000rowStartLJ - 1, i].Formula = "ROUND(L" + (g110000rowStartLJ - 1) + "/H" + (g110000rowStartLJ - 1) + ",2)";
-                            activeSheet.Cells[activeSheet.RowCount - 1, i].Formula = "ROUND(L" + (activeSheet.RowCount - 1) + "/H" + (activeSheet.RowCount - 1) + ",2)";
+                            activeSheet.Cells[g110000rowStartLJ - 1, i].Formula = "ROUND(L" + g110000rowStartLJ + "/H" + g110000rowStartLJ + ",2)";
+                            activeSheet.Cells[activeSheet.RowCount - 1, i].Formula = "ROUND(L" + activeSheet.RowCount + "/H" + activeSheet.RowCount + ",2)";
                         }
                     }
                 }
@@ -325,11 +332,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (((int)activeSheet.Tag) == 0x1f52)
             {
                 int num2 = activeSheet.RowCount;
-                // Column D of each row from 7 to RowCount-2 is set to B+C. The row numbers
-                // inserted are 0-based indices used as 1-based references.
+                // Column D of each row from 7 to RowCount-2 is set to B+C of the same row.
                 for (int j = 7; j < (num2 - 1); j++)
                 {
-                    activeSheet.Cells[j, 3].Formula = "B" + j + " + C" + j;
+                    activeSheet.Cells[j, 3].Formula = "B" + (j + 1) + " + C" + (j + 1);
                 }
             }
             if (((int)activeSheet.Tag) == 0x1f45)
