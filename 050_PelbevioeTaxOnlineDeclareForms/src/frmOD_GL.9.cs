@@ -77,10 +77,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     obj.LC = j - 6;
                     obj.BXH = objBSY.BXH;
                     // The country column stores the cell text followed by a space and the code
-                    // looked up from the untrimmed cell text; the lookup result is dereferenced
-                    // directly, so a name with no match in the country table fails here and the
-                    // save stops.
-                    obj.GJ = sheet.Cells[j, 0].Text.Trim() + " " + BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheet.Cells[j, 0].Text).gjdm;
+                    // looked up from the trimmed cell text; a name with no match in the country
+                    // table is stored without a code.
+                    var objCountry = BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheet.Cells[j, 0].Text.Trim());
+                    obj.GJ = sheet.Cells[j, 0].Text.Trim() + " ";
+                    if (objCountry != null)
+                    {
+                        obj.GJ += objCountry.gjdm;
+                    }
                     obj.GGJDCYSTMC = sheet.Cells[j, 1].Text.Trim();
                     obj.CYSTZCCLD = sheet.Cells[j, 2].Text.Trim();
                     // Each check-box column from 3 to 15 maps to "1" when the cell value reads

@@ -118,7 +118,11 @@ namespace Pelbevio.eTax.TaxService.Forms {
                     TS_GL_G114020 GLModel = new TS_GL_G114020();
                     GLModel.LC = (i - 6);
                     GLModel.BXH = entityInfo.BXH;
-                    GLModel.GJ = sheet.Cells[i, 0].Text.Trim() + " " + BLLInstance.CreateTS_BB_DM_Country().GetModelMC(sheet.Cells[i, 0].Text).gjdm;
+                    var objCountry = BLLInstance.CreateTS_BB_DM_Country().GetModelMC(sheet.Cells[i, 0].Text.Trim());
+                    GLModel.GJ = sheet.Cells[i, 0].Text.Trim() + " ";
+                    if (objCountry != null) {
+                        GLModel.GJ += objCountry.gjdm;
+                    }
                     GLModel.GGJDCYSTMC = sheet.Cells[i, 1].Text.Trim();
                     GLModel.CYSTZCCLD = sheet.Cells[i, 2].Text.Trim();
 
