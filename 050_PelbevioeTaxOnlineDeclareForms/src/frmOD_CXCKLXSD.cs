@@ -1725,6 +1725,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Removes the added inflow rows above the button row, then the added outflow rows,
                 // leaving the base layout.
                 sv.RemoveRows(5, Frow - 5);
+                Frow = GetG107000StartLJ();
                 sv.RemoveRows(Frow + 1, sv.RowCount - Frow - 3);
             }
             // Rows are renumbered after removal.

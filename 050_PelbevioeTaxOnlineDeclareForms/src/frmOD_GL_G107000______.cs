@@ -414,9 +414,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                             AddLineG107000RC();
                         }
+                        rowStartLJ = GetG107000StartLJ();
 
 
-                        for (int i = 1; i <= rowStartLJ - 1; i++) //先导入融入资金
+                        for (int i = 1; i <= rowStartLJ - 4; i++) //先导入融入资金
                         {
 
                             // Spread row i + 3 is read from Excel row i + 3, so both layouts must
@@ -497,6 +498,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // outflow rows after the total are then removed, which keeps the fixed rows at the
                 // end.
                 sv.RemoveRows(5, rowStartLJ - 5);
+                rowStartLJ = GetG107000StartLJ();
                 sv.RemoveRows(rowStartLJ + (1), sv.RowCount - rowStartLJ - 3);
             }
             //自动设置金额合计公式
@@ -611,7 +613,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     if (e.Column ==1)
                     {
-                        string nsrsbh = sv.Cells[i+4, 1].Text;
+                        string nsrsbh = sv.Cells[e.Row, 1].Text;
                         var nsrsbhlenth = nsrsbh.Length;
 
                         bool isnsrsbh = false;

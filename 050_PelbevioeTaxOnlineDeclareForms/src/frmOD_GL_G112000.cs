@@ -1644,6 +1644,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (sv.RowCount > 8 && sv.ActiveCell.Row.Index < sv.RowCount - 1)
             {
                 sv.RemoveRows(5, rowstart - 5);
+                rowstart = GetG107000StartLJ();
                 sv.RemoveRows(rowstart + 1, sv.RowCount - rowstart - 3);
             }
             SetHcG107000();
