@@ -460,6 +460,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         continue;
                     }
 
+                    if ((int)fpSpread1.Sheets[Record_NowNo].Tag == (int)EnumOD_SB_UISZDM.eZBDM8015)
+                    {
+                        SaveG112000(fpSpread1.Sheets[Record_NowNo]);
+                    }
+
                     //保存完毕后，状态设置为未编辑
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[Record_NowNo].Tag, false);
                 }
