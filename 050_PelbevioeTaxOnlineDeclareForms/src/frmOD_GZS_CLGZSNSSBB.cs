@@ -725,8 +725,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         continue;
                     }
 
-                    // This pass only clears the edit flag; it does not call SaveOD_GZS_CLGZSNSSBB,
-                    // so "全部保存成功" is reported without writing table data.
+                    // This pass writes table 191 through SaveOD_GZS_CLGZSNSSBB and then clears the
+                    // edit flag.
+                    if ((int)fpSpread1.Sheets[i].Tag == 191) SaveOD_GZS_CLGZSNSSBB(fpSpread1.Sheets[i]);
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 fp.Close();
@@ -1940,7 +1941,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string strSSQ = OD_SB_Date.MonthString;    //格式：ssq=2010-05
 
             //判断此月是否申报，申报过则设定SheetView为只读
-            FpSOperater.DeclareLocked(fpSpread1, EnumOD_SB_SZLB.财务报表_保险类.ToString(), OD_SB_Date.MonthString);
+            FpSOperater.DeclareLocked(fpSpread1, EnumOD_SB_SZLB.车辆购置税.ToString(), OD_SB_Date.MonthString);
 
             // Formula checking is forced on every time a sheet becomes active, overriding the
             // state restored from the saved header during loading.

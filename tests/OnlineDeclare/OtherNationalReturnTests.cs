@@ -282,6 +282,34 @@ namespace Pelbevio.eTax.Tests.ODOther
             Assert.Equal(start + end, Node(doc, "//qyqssdsNsrxxForm/qsqjq") + Node(doc, "//qyqssdsNsrxxForm/qsqjz"));
         }
 
+        /// <summary>
+        /// opens the form, types the cells of report bdh (row, column, text triples) and presses 全部保存; then opens the
+        /// form anew and returns the text of cell (row, col) of that report
+        /// </summary>
+        private static string SaveAllAndReopen(UiRun ui, Func<Form> make, int bdh, int row, int col, params object[] cells)
+        {
+            string text = null;
+            ui.Run(() =>
+            {
+                Form form = make();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, bdh);
+                for (int i = 0; i < cells.Length; i += 3)
+                {
+                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
+                }
+                Invoke(form, "tsbSaveAll_Click");
+                form.Close();
+                form = make();
+                form.Show();
+                Application.DoEvents();
+                text = Sheet(form, bdh).Cells[row, col].Text;
+                form.Close();
+            }, 120000);
+            return text;
+        }
+
         [Fact]
         public void LiquidationIsDeclaredForItsOwnPeriodAndListedAsIncomeTax()
         {
@@ -392,6 +420,18 @@ namespace Pelbevio.eTax.Tests.ODOther
             Assert.Equal(new[] { "frmOkMsg: 保存成功！" }, ui.Messages);
             Assert.Equal("20000.00", cell(191, 27, 3));
             Assert.Equal("示例牌XY7000", cell(191, 9, 7));
+        }
+
+        [Fact]
+        public void VehiclePurchaseSaveAllWritesWhatIsTyped()
+        {
+            UiRun ui = new UiRun();
+            string shown = SaveAllAndReopen(ui, () => new frmOD_GZS_CLGZSNSSBB(), 191, 9, 7,
+                4, 2, "示例纳税人有限公司", 4, 7, "营业执照", 6, 2, "6510", 6, 7, "110", 8, 2, "A", 8, 5, "示例汽车有限公司", 9, 2, "WDA000000000001",
+                9, 7, "示例牌XY7000", 10, 2, "LSV0000000000001", 10, 7, "EN0001", 11, 2, "5", 12, 2, "123000000000", 13, 2, "00000001", 12, 5, "200000",
+                17, 3, DateTime.Today.ToString("yyyy-MM-dd"), 27, 0, "200000", 27, 2, "0.1", 27, 3, "20000", 27, 7, "20000");
+            Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
+            Assert.Equal("示例牌XY7000", shown);
         }
 
         [Fact]
