@@ -560,11 +560,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
             }
 
-            // Positions 2-3 are a two-digit year used as is, so "(23…" builds DateTime(23, 1, 1),
-            // year 23 rather than 2023. It is therefore always below the current year and this
-            // check only rejects nothing; a value of "00" makes the constructor throw because year
-            // 0 is out of range.
-            DateTime dt = new DateTime(Convert.ToInt32(text.Substring(1, 2)), 1, 1);
+            // Positions 2-3 are a two-digit year, widened to four digits before it is compared.
+            DateTime dt = new DateTime(System.Globalization.CultureInfo.InvariantCulture.Calendar.ToFourDigitYear(Convert.ToInt32(text.Substring(1, 2))), 1, 1);
             if (dt.Year > DateTime.Now.Year)
             {
                 MessageEx.ShowWarnMsg("“海关进口关税专用缴款书”2-3位须按票面实际内容填写2位年份");

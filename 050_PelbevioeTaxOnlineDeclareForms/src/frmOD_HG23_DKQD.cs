@@ -296,13 +296,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     //保存sheet
+                    //还原Sheet编辑状态
+                    FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
+
                     if ((int)fpSpread1.Sheets[i].Tag == 9910)
                     {
                         SaveSheet1(fpSpread1.Sheets[i]);
                     }
-
-                    //还原Sheet编辑状态
-                    FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 frm.Close();
             }
@@ -361,6 +361,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (sheet.Cells[i + 4, 1].Text.ToString() == "")
                         {
                             MessageEx.ShowWarnMsg("专用缴款书号码不能为空");
+                            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)sheet.Tag, true);
                             return;
                         }
                         OD_HG_WSDKQD EntitySB = new OD_HG_WSDKQD();
@@ -393,6 +394,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (sheet.Cells[i + 4, 1].Text.ToString() == "")
                         {
                             MessageEx.ShowWarnMsg("专用缴款书号码不能为空");
+                            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)sheet.Tag, true);
                             return;
                         }
                         OD_HG_WSDKQD EntitySB = new OD_HG_WSDKQD();
@@ -414,11 +416,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     //然后再保存已上传的发票
                     for (int i = 0; i < List.Count; i++)
                     {
-                        if (List[i].ZT.ToString().Equals("1"))
+                        if (List[i].ZT.ToString().Equals("1") && !EntityList.Any(p => p.JKSHM == List[i].JKSHM))
                         {
                             OD_HG_WSDKQD EntitySB = new OD_HG_WSDKQD();
                             EntitySB.BXH = BSY.BXH;
-                            EntitySB.LC = sheet.RowCount - 5 + i;
+                            EntitySB.LC = EntityList.Count + 1;
                             EntitySB.JKSHM = List[i].JKSHM;
                             EntitySB.KADM = List[i].KADM;
                             EntitySB.KAMC = List[i].KAMC;
@@ -766,7 +768,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             var sv = fpSpread1.ActiveSheet;
 
             //删除行
-            if (sv.RowCount > 7 && sv.ActiveCell.Row.Index < sv.RowCount - 1)
+            if (sv.RowCount > 7 && sv.ActiveCell.Row.Index >= 5 && sv.ActiveCell.Row.Index < sv.RowCount - 1)
             {
                 sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
             }
@@ -1274,7 +1276,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    DateTime time = new DateTime(Convert.ToInt32(str.Substring(1, 2)), 1, 1);
+                    DateTime time = new DateTime(System.Globalization.CultureInfo.InvariantCulture.Calendar.ToFourDigitYear(Convert.ToInt32(str.Substring(1, 2))), 1, 1);
                     if (time.Year > System.DateTime.Now.Year)
                     {
                         MessageEx.ShowWarnMsg("缴款书2-3位须按票面实际内容填写2位年份");
@@ -1457,6 +1459,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             while (fpSpread1.ActiveSheet.RowCount > 7)
             {
+                fpSpread1.ActiveSheet.SetActiveCell(5, 0);
                 DelLine();
             }
             ClearData();
