@@ -430,21 +430,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     frmProgress.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
                     try
                     {
-                        // Setting bIsClickSheet through the tab-click handler lets the following
-                        // ActiveSheetChanged call load each sheet in turn. Despite the progress
-                        // text, this loop only loads sheets and marks them as not edited. It does
-                        // not call the per-sheet save methods.
-                        fpSpread1_SheetTabClick(null, null);
+                        // Sheets whose data has been loaded are checked and saved with the
+                        // per-sheet save methods; sheets never loaded hold no edits and are skipped.
+                        int sheetTag = (int)fpSpread1.Sheets[i].Tag;
+                        if (!pubXMLFileLst.Any(r => r.OD_BB_BXX.BDH == sheetTag && r.IsLoadData))
+                        {
+                            continue;
+                        }
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
-                        fpSpread1_ActiveSheetChanged(null, null);
+                        if (!Check_Data(fpSpread1.ActiveSheet))
+                        {
+                            frmProgress.Close();
+                            return;
+                        }
+                        if (sheetTag == 6001)
+                        {
+                            SaveOD_JMQYQSSDS_SBB(fpSpread1.ActiveSheet);
+                        }
+                        if (sheetTag == 6002)
+                        {
+                            SaveOD_JMQYQSSDS_ZCCZSYMXB(fpSpread1.ActiveSheet);
+                        }
+                        if (sheetTag == 6003)
+                        {
+                            SaveOD_JMQYQSSDS_FZQCSYMXB(fpSpread1.ActiveSheet);
+                        }
+                        if (sheetTag == 6004)
+                        {
+                            SaveOD_JMQYQSSDS_SYCCJSHFPMXB(fpSpread1.ActiveSheet);
+                        }
                     }
                     catch (Exception w)
                     {
                         Log.Error(w);
-                        continue;
+                        throw;
                     }
-                    // Each sheet is marked as saved even if loading it failed, since the catch
-                    // above skips this line only through continue.
+                    // Each sheet is marked as saved only after its save succeeded.
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 frmProgress.Close();

@@ -311,6 +311,16 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void LiquidationSaveAllWritesWhatIsTyped()
+        {
+            UiRun ui = new UiRun();
+            string shown = SaveAllAndReopen(ui, () => new frmOD_JMQYQSSDS(), 6001, 5, 5,
+                1, 3, OD_SB_Date.MonthStartString, 1, 5, OD_SB_Date.MonthEndString, 2, 5, OD_SB_Date.MonthEndString, 5, 5, "5000");
+            Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
+            Assert.Equal("5000.00", shown);
+        }
+
+        [Fact]
         public void LiquidationIsDeclaredForItsOwnPeriodAndListedAsIncomeTax()
         {
             DateTime q = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), z = q.AddMonths(1).AddDays(-1);
