@@ -261,6 +261,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
 
                         // When NoSubmit is "Y", no surcharge is filed, and the method returns the
@@ -657,6 +658,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         catch (Exception)
                         {
+                            throw;
                         }
                     }
                 }
@@ -718,11 +720,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
 
-                // This is reached when the comparison passed, when the dialog returned neither
-                // choice, or when an inner catch ended the step. In each case the first
+                // This is reached when the comparison passed, or when the dialog returned neither
+                // choice. In each case the first
                 // submission's reply is returned.
                 return result;
             }
