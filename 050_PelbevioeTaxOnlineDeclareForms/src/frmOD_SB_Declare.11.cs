@@ -69,9 +69,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> li = BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (li != null && li.Count > 0)
                 {
-                    // QJLSH is ordered as a string, so "9" sorts after "10" and the last row may
-                    // not hold the largest number; Convert.ToInt64 throws if it is not numeric.
-                    li = li.OrderBy(o => o.QJLSH).ToList();
+                    // QJLSH is ordered by its numeric value, so the last row holds the largest
+                    // number; Convert.ToInt64 throws if it is not numeric.
+                    li = li.OrderBy(o => Convert.ToInt64(o.QJLSH)).ToList();
 
                     // With an empty table qjlsh stays "1", so the first header gets serial 1.
                     qjlsh = (Convert.ToInt64(li[li.Count - 1].QJLSH) + 1).ToString();
