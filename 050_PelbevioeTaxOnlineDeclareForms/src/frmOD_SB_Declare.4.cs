@@ -276,6 +276,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Pelbevio.eTax.Common.Utility.Log.Error(ex);
+                        MessageEx.ShowErrorMsg(ex.Message);
+                        Close();
+                        return false;
                     }
                     // The annual packet is rebuilt here without the schedule list, as a fresh
                     // GetBwData call.
