@@ -151,9 +151,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // crcValue runs. The temporary file sits in the root of drive C under the report
                 // name, and saving fails if that location cannot be written.
                 doc.Save(reportname1);
-                // A failed CRC returns null after a warning, and that null is written into the
-                // attribute as it is. The temporary file is still deleted.
+                // A failed CRC returns null after a warning, and then no package is returned. The
+                // temporary file is still deleted.
                 string CRCvalue = crcValue(reportname1);
+                if (CRCvalue == null)
+                {
+                    File.Delete(reportname1);
+                    return null;
+                }
                 xmlattr.InnerText = CRCvalue;
                 // This delete runs only on the normal path. If Save or crcValue throws, the
                 // temporary file stays on drive C.
