@@ -221,6 +221,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 MessageEx.ShowWarnMsg("您的行业代码设置不正确！！\r\n解决办法:因为金三系统行业代码变更，请至税务大厅做行业代码变更，变更之后重新登陆软件申报。\r\n当前行业代码为：" + PublicInfo.Sys_Comp.HYDM.Trim());
                 this.Close();
+                return;
             }
 
             // These two tabs are removed up front. Later tab rebuilding works from the tax type

@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.Tests.ODExcise
         public ExciseReturnTests()
         {
             PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "912301000000000001", NSRMC = "示例纳税人有限公司", NSRLB = 1, G3_djxh = "10112301000000000001", FxDjxh = "10112301000000000001", CIsDefault = 1,
-                HYDM = "6510", HYDMMX = "6510", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020000" };
+                HYDM = "1512", HYDMMX = "1512", FxZcdzxzqhszDm = "230102", FxJdxzDm = "230102001", FxZgswskfjDm = "12301020000" };
         }
 
         public void Dispose()
