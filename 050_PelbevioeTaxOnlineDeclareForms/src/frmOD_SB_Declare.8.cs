@@ -1047,6 +1047,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    MessageEx.ShowErrorMsg("审核出错\r\n" + ex.Message);
+                                    return;
                                 }
 
                                 break;
@@ -1154,6 +1156,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "非居民企业（据实申报）年度申报":
@@ -1226,6 +1229,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "非居民企业（据实申报）季度申报":
@@ -1298,6 +1302,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "非居民企业（核定征收）年度申报":
@@ -1370,6 +1375,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "非居民企业（核定征收）季度申报":
@@ -1441,6 +1447,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "居民企业清算所得税":
@@ -1514,6 +1521,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             case "税收企业调查":
@@ -1587,6 +1595,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
 
@@ -1661,6 +1670,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ex)
                                 {
                                     Log.Error(ex);
+                                    throw;
                                 }
                                 break;
                             default:
@@ -1673,10 +1683,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         MessageEx.ShowErrorMsg("审核出错\r\n" + ex.Message);
                         this.tspbInfo.Value = 0;
                         Application.DoEvents();
+                        return;
                     }
 
-                    // Submission starts here. It is reached once the switch above breaks or its
-                    // catch finishes. Every case that finds unsaved required reports or audit
+                    // Submission starts here. It is reached once the switch above breaks. Every
+                    // case that finds unsaved required reports or audit
                     // errors has already returned before this point.
                     this.tsslInfo.Text = "正在申报数据...";
                     this.tspbInfo.Value = 60;
