@@ -462,7 +462,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 							BBmc,
 							"\\",
 							OD_SB_Date.YearDate.Year.ToString(),
-							"季",
+							"年",
 							OD_SB_Date.SeasonSeasonInt.ToString(),
 							"季度\\",
 							PublicInfo.Sys_Comp.NSRSBH.ToString(),
@@ -478,7 +478,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 							"\\",
 							OD_SB_Date.YearDate.Year.ToString(),
 							"年",
-							OD_SB_Date.SeasonSeasonInt.ToString(),
+							OD_SB_Date.MonthMonthInt.ToString(),
 							"月\\",
 							PublicInfo.Sys_Comp.NSRSBH.ToString(),
 							"nzsds"
