@@ -318,8 +318,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else if (SZ == "消费税")
             {
                 // The XF_LB checks are separate ifs, and each one replaces LstReport. If XF_LB
-                // matches none of the listed values (for example 6), LstReport is not reset here.
-                // The list from the previous call then stays in place and is shown again.
+                // matches none of the listed values (for example 6), LstReport stays as the empty
+                // list created here, so the grid is empty.
+                this.LstReport = new List<OD_SB_SBReport>();
                 if (PublicInfo.Sys_Comp.XF_LB == 0)//一般生产企业
                 {
                     this.LstReport = new List<OD_SB_SBReport>();
