@@ -57,10 +57,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_SB_SBXX> t = BLLFactory.BLLInstance.CreateOD_SB_SBXX().GetModelList("");
                 if (t != null && t.Count > 0)
                 {
-                    // QJLSH is ordered as a string but parsed as a number. Once lengths differ,
-                    // "9" sorts after "12", so the last element is not always the numeric maximum.
+                    // QJLSH is ordered by its numeric value, so the last element is the numeric
+                    // maximum even when lengths differ.
                     // Convert.ToInt64 throws on any non-numeric value.
-                    t = t.OrderBy(o => o.QJLSH).ToList();
+                    t = t.OrderBy(o => Convert.ToInt64(o.QJLSH)).ToList();
                     qjlsh = (Convert.ToInt64(t[t.Count - 1].QJLSH) + 1).ToString();
                 }
             }
