@@ -400,7 +400,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
                 }
-                // When Season is not checked, the path still uses SeasonSeasonInt before "月". The
+                // When Season is not checked, the path uses MonthMonthInt before "月". The
                 // month folder assigned first is replaced in both branches.
                 if (cmbShuizhong.Text == "固定资产加速折旧")
                 {
@@ -409,14 +409,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (rbSeason.Checked)
                     {
                         filepath1 = filepath + "\\固定资产加速折旧";
-                        // Example: year 2015, season 2, NSRSBH X gives 固定资产加速折旧\2015季2季度\Xnzsds.
-                        filepath2 = filepath1 + "\\" + OD_SB_Date.YearDate.Year.ToString() + "季"+OD_SB_Date.SeasonSeasonInt.ToString() 
+                        // Example: year 2015, season 2, NSRSBH X gives 固定资产加速折旧\2015年2季度\Xnzsds.
+                        filepath2 = filepath1 + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年"+OD_SB_Date.SeasonSeasonInt.ToString() 
                             + "季度\\"+PublicInfo.Sys_Comp.NSRSBH.ToString()+ "nzsds";
                     }
                     else
                     {
                         filepath1 = filepath + "\\固定资产加速折旧";
-                        filepath2 = filepath1 + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.SeasonSeasonInt.ToString()
+                        filepath2 = filepath1 + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.MonthMonthInt.ToString()
                             + "月\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
                     }
                     if (!Directory.Exists(filepath1))
