@@ -1027,6 +1027,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
                             break;
                         case "非居民企业（据实申报）年度申报":
@@ -1097,6 +1098,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
                             break;
@@ -1168,6 +1170,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
                             break;
@@ -1239,6 +1242,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
                             break;
@@ -1311,6 +1315,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
                             break;
@@ -1384,6 +1389,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
 
@@ -1456,6 +1462,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
 
@@ -1529,6 +1536,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             catch (Exception ex)
                             {
                                 Log.Error(ex);
+                                throw;
                             }
 
                             break;
@@ -1541,6 +1549,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     MessageEx.ShowErrorMsg("审核出错\r\n" + ex.Message);
                     tspbInfo.Value = 0;
                     System.Windows.Forms.Application.DoEvents();
+                    return;
                 }
                 tsslInfo.Text = "正在申报数据...";
                 tspbInfo.Value = 60;
