@@ -464,17 +464,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					if (this.rbSeason.Checked)
 					{
 						path = localPath + "\\固定资产加速折旧";
-						// The season branch puts "季" after the calendar year, and the month branch
-						// below builds its month folder from SeasonSeasonInt; both differ from the
-						// pattern the other blocks use.
-						path2 = path + "\\" + OD_SB_Date.YearDate.Year.ToString() + "季" + OD_SB_Date.SeasonSeasonInt.ToString() + "季度\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
+						// The season branch puts "年" after the calendar year, and the month branch
+						// below builds its month folder from MonthMonthInt.
+						path2 = path + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.SeasonSeasonInt.ToString() + "季度\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
 					}
 					else
 					{
 						path = localPath + "\\固定资产加速折旧";
 						// The month string assigned above is always replaced here, because one of
 						// these two branches always runs.
-						path2 = path + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.SeasonSeasonInt.ToString() + "月\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
+						path2 = path + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年" + OD_SB_Date.MonthMonthInt.ToString() + "月\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
 					}
 					if (!Directory.Exists(path))
 					{
