@@ -316,6 +316,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             catch (Exception)
                             {
+                                throw;
                             }
 
                             #region 附加税
@@ -852,12 +853,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Pelbevio.eTax.Common.Utility.Log.Error(ex);
+                return new FxResult()
+                {
+                    Flag = false,
+                    Value = ex.Message
+                };
             }
-            // Reached when no dialog was needed, when the dialog returned another zzl value, or
-            // when parsing failed inside the try. In each case the first submission's reply is
-            // returned.
+            // Reached when no dialog was needed or when the dialog returned another zzl value.
+            // In each case the first submission's reply is returned.
             return frDec;
         }
         #endregion
