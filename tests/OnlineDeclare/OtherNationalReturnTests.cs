@@ -67,6 +67,17 @@ namespace Pelbevio.eTax.Tests.ODOther
         /// </summary>
         private static Func<int, int, int, string> SaveAndReopen(UiRun ui, Func<Form> make, params object[] reports)
         {
+            return Reopened(ui, make, false, reports);
+        }
+
+        /// <summary>as SaveAndReopen, but the typed reports are saved together by 全部保存</summary>
+        private static Func<int, int, int, string> SaveAllAndReopen(UiRun ui, Func<Form> make, params object[] reports)
+        {
+            return Reopened(ui, make, true, reports);
+        }
+
+        private static Func<int, int, int, string> Reopened(UiRun ui, Func<Form> make, bool saveAll, params object[] reports)
+        {
             Dictionary<string, string> read = new Dictionary<string, string>();
             ui.Run(() =>
             {
@@ -81,8 +92,11 @@ namespace Pelbevio.eTax.Tests.ODOther
                     {
                         sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
                     }
-                    Invoke(form, "tsbSave_Click");
+                    if (!saveAll)
+                        Invoke(form, "tsbSave_Click");
                 }
+                if (saveAll)
+                    Invoke(form, "tsbSaveAll_Click");
                 form.Close();
                 form = make();
                 form.Show();
@@ -158,27 +172,9 @@ namespace Pelbevio.eTax.Tests.ODOther
                 16, 1, "HK0001", 16, 4, "示例香港有限公司", 18, 1, "中华人民共和国香港特别行政区", 17, 5, "示例香港有限公司", 19, 2, "示例香港有限公司",
                 19, 5, "香港示例道1号", 21, 2, "10 营业利润", 21, 4, today, 22, 1, "技术服务合同", 22, 3, "HT-001", 22, 5, "BA-001", 23, 1, today, 23, 4, today,
                 24, 1, "港元", 24, 3, "否", 24, 5, "120000", 25, 1, "否", 26, 1, "否", 27, 1, "否", 46, 4, "信息技术咨询服务 6560", 47, 4, "120000", 50, 4, "0.25" };
-            string shown = null;
-            ui.Run(() =>
-            {
-                Form form = new frmOD_SDS_KJQYSDS();
-                form.Show();
-                Application.DoEvents();
-                SheetView sv = Sheet(form, 160);
-                for (int i = 0; i < cells.Length; i += 3)
-                {
-                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
-                }
-                Invoke(form, "tsbSaveAll_Click");
-                form.Close();
-                form = new frmOD_SDS_KJQYSDS();
-                form.Show();
-                Application.DoEvents();
-                shown = Sheet(form, 160).Cells[47, 4].Text;
-                form.Close();
-            }, 120000);
+            Func<int, int, int, string> cell = SaveAllAndReopen(ui, () => new frmOD_SDS_KJQYSDS(), 160, cells);
             Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
-            Assert.Equal("120000.00", shown);
+            Assert.Equal("120000.00", cell(160, 47, 4));
         }
 
         /// <summary>opens the form, types the cells of report bdh and saves; returns the messages the save shows</summary>
@@ -230,26 +226,10 @@ namespace Pelbevio.eTax.Tests.ODOther
         public void NonResidentAnnualReturnSavedWithSaveAllShowsAgain()
         {
             UiRun ui = new UiRun();
-            string[] shown = null;
-            ui.Run(() =>
-            {
-                Form form = new frmOD_FJMQYSDS_HDZS_NB();
-                form.Show();
-                Application.DoEvents();
-                SheetView sv = Sheet(form, 50001);
-                sv.Cells[4, 1].Text = "示例香港有限公司"; sv.Cells[4, 4].Text = "中华人民共和国香港特别行政区";
-                sv.Cells[11, 0].Text = "咨询服务"; sv.Cells[11, 1].Text = "10000"; sv.Cells[11, 2].Text = "0.15"; sv.Cells[11, 3].Text = "1500";
-                Invoke(form, "tsbSaveAll_Click");
-                form.Close();
-                form = new frmOD_FJMQYSDS_HDZS_NB();
-                form.Show();
-                Application.DoEvents();
-                sv = Sheet(form, 50001);
-                shown = new[] { sv.Cells[4, 1].Text, sv.Cells[11, 1].Text };
-                form.Close();
-            }, 120000);
+            Func<int, int, int, string> cell = SaveAllAndReopen(ui, () => new frmOD_FJMQYSDS_HDZS_NB(), 50001, new object[] {
+                4, 1, "示例香港有限公司", 4, 4, "中华人民共和国香港特别行政区", 11, 0, "咨询服务", 11, 1, "10000", 11, 2, "0.15", 11, 3, "1500" });
             Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
-            Assert.Equal(new[] { "示例香港有限公司", "10000.00" }, shown);
+            Assert.Equal(new[] { "示例香港有限公司", "10000.00" }, new[] { cell(50001, 4, 1), cell(50001, 11, 1) });
         }
 
         [Fact]
@@ -282,42 +262,14 @@ namespace Pelbevio.eTax.Tests.ODOther
             Assert.Equal(start + end, Node(doc, "//qyqssdsNsrxxForm/qsqjq") + Node(doc, "//qyqssdsNsrxxForm/qsqjz"));
         }
 
-        /// <summary>
-        /// opens the form, types the cells of report bdh (row, column, text triples) and presses 全部保存; then opens the
-        /// form anew and returns the text of cell (row, col) of that report
-        /// </summary>
-        private static string SaveAllAndReopen(UiRun ui, Func<Form> make, int bdh, int row, int col, params object[] cells)
-        {
-            string text = null;
-            ui.Run(() =>
-            {
-                Form form = make();
-                form.Show();
-                Application.DoEvents();
-                SheetView sv = Sheet(form, bdh);
-                for (int i = 0; i < cells.Length; i += 3)
-                {
-                    sv.Cells[(int)cells[i], (int)cells[i + 1]].Text = (string)cells[i + 2];
-                }
-                Invoke(form, "tsbSaveAll_Click");
-                form.Close();
-                form = make();
-                form.Show();
-                Application.DoEvents();
-                text = Sheet(form, bdh).Cells[row, col].Text;
-                form.Close();
-            }, 120000);
-            return text;
-        }
-
         [Fact]
         public void LiquidationSaveAllWritesWhatIsTyped()
         {
             UiRun ui = new UiRun();
-            string shown = SaveAllAndReopen(ui, () => new frmOD_JMQYQSSDS(), 6001, 5, 5,
-                1, 3, OD_SB_Date.MonthStartString, 1, 5, OD_SB_Date.MonthEndString, 2, 5, OD_SB_Date.MonthEndString, 5, 5, "5000");
+            Func<int, int, int, string> cell = SaveAllAndReopen(ui, () => new frmOD_JMQYQSSDS(), 6001, new object[] {
+                1, 3, OD_SB_Date.MonthStartString, 1, 5, OD_SB_Date.MonthEndString, 2, 5, OD_SB_Date.MonthEndString, 5, 5, "5000" });
             Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
-            Assert.Equal("5000.00", shown);
+            Assert.Equal("5000.00", cell(6001, 5, 5));
         }
 
         [Fact]
@@ -398,24 +350,10 @@ namespace Pelbevio.eTax.Tests.ODOther
         public void SavingsInterestReturnSavedWithSaveAllShowsAgain()
         {
             UiRun ui = new UiRun();
-            string shown = null;
-            ui.Run(() =>
-            {
-                Form form = new frmOD_CXCKLXSD();
-                form.Show();
-                Application.DoEvents();
-                SheetView sv = Sheet(form, 181);
-                sv.Cells[2, 1].Text = "0.2"; sv.Cells[3, 1].Text = "示例纳税人有限公司"; sv.Cells[7, 1].Text = "700"; sv.Cells[8, 1].Text = "300"; sv.Cells[7, 5].Text = "100";
-                Invoke(form, "tsbSaveAll_Click");
-                form.Close();
-                form = new frmOD_CXCKLXSD();
-                form.Show();
-                Application.DoEvents();
-                shown = Sheet(form, 181).Cells[7, 1].Text;
-                form.Close();
-            }, 120000);
+            Func<int, int, int, string> cell = SaveAllAndReopen(ui, () => new frmOD_CXCKLXSD(), 181, new object[] {
+                2, 1, "0.2", 3, 1, "示例纳税人有限公司", 7, 1, "700", 8, 1, "300", 7, 5, "100" });
             Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
-            Assert.Equal("700.00", shown);
+            Assert.Equal("700.00", cell(181, 7, 1));
         }
 
         [Fact]
@@ -436,12 +374,12 @@ namespace Pelbevio.eTax.Tests.ODOther
         public void VehiclePurchaseSaveAllWritesWhatIsTyped()
         {
             UiRun ui = new UiRun();
-            string shown = SaveAllAndReopen(ui, () => new frmOD_GZS_CLGZSNSSBB(), 191, 9, 7,
+            Func<int, int, int, string> cell = SaveAllAndReopen(ui, () => new frmOD_GZS_CLGZSNSSBB(), 191, new object[] {
                 4, 2, "示例纳税人有限公司", 4, 7, "营业执照", 6, 2, "6510", 6, 7, "110", 8, 2, "A", 8, 5, "示例汽车有限公司", 9, 2, "WDA000000000001",
                 9, 7, "示例牌XY7000", 10, 2, "LSV0000000000001", 10, 7, "EN0001", 11, 2, "5", 12, 2, "123000000000", 13, 2, "00000001", 12, 5, "200000",
-                17, 3, DateTime.Today.ToString("yyyy-MM-dd"), 27, 0, "200000", 27, 2, "0.1", 27, 3, "20000", 27, 7, "20000");
+                17, 3, DateTime.Today.ToString("yyyy-MM-dd"), 27, 0, "200000", 27, 2, "0.1", 27, 3, "20000", 27, 7, "20000" });
             Assert.Equal(new[] { "frmOkMsg: 全部保存成功！" }, ui.Messages);
-            Assert.Equal("示例牌XY7000", shown);
+            Assert.Equal("示例牌XY7000", cell(191, 9, 7));
         }
 
         [Fact]
