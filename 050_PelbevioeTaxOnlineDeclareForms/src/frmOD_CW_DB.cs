@@ -1768,14 +1768,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // text. Only input cells take values from the file.
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1, k);
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1, k);
                                             }
                                         }
                                     }
@@ -1803,7 +1803,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1, k);
                                             }
                                         }
                                         for (int k = 6; k <= 7; k++)
@@ -1817,7 +1817,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             }
                                             if (fpSpread1.ActiveSheet.Cells[j, k].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[j, k].Text = GetRowCellString(row1, k);
+                                                fpSpread1.ActiveSheet.Cells[j, k].Text = HSSFOp.GetCellString(row1, k);
                                             }
                                         }
                                     }
@@ -1843,11 +1843,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                         if (fpSpread1.ActiveSheet.Cells[j, 2].Text != "--")
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, 2].Text = GetRowCellString(row1, 2);
+                                            fpSpread1.ActiveSheet.Cells[j, 2].Text = HSSFOp.GetCellString(row1, 2);
                                         }
                                         if (fpSpread1.ActiveSheet.Cells[j, 5].Text != "--")
                                         {
-                                            fpSpread1.ActiveSheet.Cells[j, 5].Text = GetRowCellString(row1, 5);
+                                            fpSpread1.ActiveSheet.Cells[j, 5].Text = HSSFOp.GetCellString(row1, 5);
                                         }
                                     }
 
@@ -1869,15 +1869,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
             }
 
-        }
-
-        /// <summary>
-        /// Reads the text of the cell at the given column; a missing row or cell gives an empty string.
-        /// </summary>
-        private static string GetRowCellString(NPOI.HSSF.UserModel.HSSFRow row, int col)
-        {
-            var cell = row == null ? null : row.GetCell(col);
-            return cell == null ? string.Empty : HSSFOp.GetCellString(cell);
         }
 
         /// <summary>

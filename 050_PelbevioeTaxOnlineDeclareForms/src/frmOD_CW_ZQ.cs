@@ -2098,14 +2098,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // that contains "--".
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                     }
@@ -2132,14 +2132,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                     }
@@ -2166,14 +2166,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                         for (int column = 6; column <= 7; column++)
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                     }
@@ -2200,7 +2200,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             if (fpSpread1.ActiveSheet.Cells[row, column].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[row, column].Text = GetImportCellText(excelRow, column);
+                                                fpSpread1.ActiveSheet.Cells[row, column].Text = HSSFOp.GetCellString(excelRow, column);
                                             }
                                         }
                                     }
@@ -2227,18 +2227,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 #endregion
             }
-        }
-
-        /// <summary>
-        /// 按列号取Excel单元格文本，行或单元格不存在时返回空串
-        /// </summary>
-        private string GetImportCellText(HSSFRow excelRow, int column)
-        {
-            if (excelRow == null || excelRow.GetCell(column) == null)
-            {
-                return string.Empty;
-            }
-            return HSSFOp.GetCellString(excelRow.GetCell(column));
         }
 
         private void tsbExcelImport_Click(object sender, EventArgs e)

@@ -34,5 +34,12 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                 return string.Empty;
             }
         }
+
+        // 按列号获取行中单元格的值，行或单元格不存在时为空串
+        public static string GetCellString(IRow row, int column)
+        {
+            ICell cell = row == null ? null : row.GetCell(column);
+            return cell == null ? string.Empty : GetCellString(cell);
+        }
     }
 }
