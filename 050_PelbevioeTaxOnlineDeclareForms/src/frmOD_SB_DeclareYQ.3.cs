@@ -254,6 +254,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             bd.Append(node.ChildNodes[2].InnerText);
                             bd.AppendLine(node.ChildNodes[3].InnerText);
                         }
+                        MessageEx.ShowErrorMsg("申报比对未通过！\r\n" + bd.ToString());
                         return false;
                     }
                 }
