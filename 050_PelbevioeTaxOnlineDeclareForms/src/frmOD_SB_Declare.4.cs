@@ -353,11 +353,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 {
                                     string returnMessage = "";
                                     int myint = childNode.ChildNodes.Count;
-                                    // Each entry is expected to have at least five children; fewer
-                                    // throws here and lands in the catch below.
+                                    // An entry with fewer than five children is passed over.
                                     for (int i = 0; i < myint; i++)
                                     {
-                                        string SHULIANG = childNode.ChildNodes.Item(0).ChildNodes.Item(1).InnerXml;
+                                        if (childNode.ChildNodes.Item(i).ChildNodes.Count < 5) continue;
                                         if (childNode.ChildNodes.Item(i).ChildNodes.Item(4).InnerXml == "N")
                                         {
                                             returnMessage += childNode.ChildNodes.Item(i).ChildNodes.Item(2).InnerXml + "\r\n" + childNode.ChildNodes.Item(i).ChildNodes.Item(3).InnerXml + "\r\r\n\n";

@@ -505,16 +505,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 								yctmpcontentString = taxmlNode11.ChildNodes.Count;
 								for (int i = 0; i < yctmpcontentString; i++)
 								{
-									String strcx = taxmlNode11.ChildNodes.Item(0).ChildNodes.Item(1).InnerXml;
-									if (taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(4).InnerXml == "N")
+									try
 									{
-										tmpcontentString = tmpcontentString
-											+ taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(2).InnerXml + "\r\n"
-											+ taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(3).InnerXml + "\r\r\n\n";
+										String strcx = taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(1).InnerXml;
+										if (taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(4).InnerXml == "N")
+										{
+											tmpcontentString = tmpcontentString
+												+ taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(2).InnerXml + "\r\n"
+												+ taxmlNode11.ChildNodes.Item(i).ChildNodes.Item(3).InnerXml + "\r\r\n\n";
+										}
+									}
+									catch (Exception expItem)
+									{
+										Log.Error(expItem);
 									}
 
 								}
 
+								MessageEx.ShowErrorMsg(tmpcontentString);
 								this.Close();
 								return false;
 
