@@ -146,10 +146,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 XmlNode xmlattr = xmlnode.Attributes.Item(0);
                 xmlattr.InnerText = reportname;
                 xmlattr = xmlnode.Attributes.Item(1);
-                string reportname1 = "C:\\"+reportname;
+                string reportname1 = Path.Combine(Path.GetTempPath(), reportname);
                 // The CRC is computed over the bytes on disk, so the document must be saved before
-                // crcValue runs. The temporary file sits in the root of drive C under the report
-                // name, and saving fails if that location cannot be written.
+                // crcValue runs. The temporary file sits in the user's temp folder under the report
+                // name.
                 doc.Save(reportname1);
                 // A failed CRC returns null after a warning, and then no package is returned. The
                 // temporary file is still deleted.

@@ -152,10 +152,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 att.InnerText = reportname;
 
                 att = xInfoCheck.Attributes.Item(1);
-                // The report is saved under the drive root, because the CRC has to be computed
+                // The report is saved in the temp folder, because the CRC has to be computed
                 // from the file bytes as written. It is deleted once the value is read. If
                 // crcValue fails, the attribute gets null and the file is still deleted.
-                string crcdir = @"C:\" + reportname;
+                string crcdir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), reportname);
                 doc.Save(crcdir);
                 string crcvalue = crcValue(crcdir);
                 att.InnerText = crcvalue;

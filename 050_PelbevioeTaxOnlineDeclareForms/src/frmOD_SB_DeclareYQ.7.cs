@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 XmlNode subNode = youNode.Attributes.Item(0);
                 subNode.InnerText = reportname;
                 subNode = youNode.Attributes.Item(1);
-                string dir = "C:\\" + reportname;
+                string dir = Path.Combine(Path.GetTempPath(), reportname);
                 // The checksum routine reads a file path, so the report is written to disk first
                 // and deleted once the checksum is taken.
                 doc.Save(dir);

@@ -96,9 +96,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 node.InnerText = reportname;
                 node = xmlnode.Attributes.Item(1);//DOCCRCVALUE
                 // The checksum is taken over the report as it is saved to disk, so the report is
-                // written to a temporary file at the root of drive C under its own report name. A
+                // written to a temporary file in the temp folder under its own report name. A
                 // failed save throws here, before any checksum is computed.
-                string path = @"C:\" + reportname;
+                string path = Path.Combine(Path.GetTempPath(), reportname);
                 doc.Save(path);
                 // crcValue returns null when the native checksum call fails. That null is written
                 // into the attribute unchanged and the temporary file is still deleted.
