@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             "附加税费",
             "印花税",
             "车船税代扣代缴",
-            "环保税B类 "});
+            "环保税B类"});
             this.cmbShuizhong.Location = new System.Drawing.Point(136, 118);
             this.cmbShuizhong.Name = "cmbShuizhong";
             this.cmbShuizhong.Size = new System.Drawing.Size(166, 20);

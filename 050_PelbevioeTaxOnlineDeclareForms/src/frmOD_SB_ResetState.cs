@@ -265,9 +265,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    else
+                    else if (jobCodes.Count == 1)
                     {
-                        // Reached when fewer than two distinct codes were found. 06 maps to the TS
+                        // Reached when exactly one distinct code was found. 06 maps to the TS
                         // month span and 08 to the TS season span. Every other code, 11 included,
                         // gives a one-day span of today written as yyyyMMdd-yyyyMMdd.
                         switch (jobCodes[0].ToString())
@@ -950,8 +950,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // Flags the local declaration record for the chosen type and period so the return can
             // be edited again. The OD-side record is found by taxpayer number, the SZLB of a
             // report definition and the period from GetSQ. The TS-side types instead delete the
-            // first matching TS_SB_SBXX row for the period from GetDSSQ. Types with no case change
-            // nothing.
+            // first matching TS_SB_SBXX row for the period from GetDSSQ, or from GetSQ for 印花税.
+            // Types with no case change nothing.
             Sys_Comp company = PublicInfo.Sys_Comp;
             // GetSQ runs for every type before the switch, even for the TS branches that key on
             // GetDSSQ. For 印花税 its picker can therefore appear here as well, after any picker
@@ -1072,11 +1072,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     break;
                 case "附加税费":
                     tslist = TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("djxh = '" + SqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and SSSQ = '" + SqlValue(GetDSSQ(strSZ)) + @"' and szlb = 10109  ");
+                    if (tslist.Count > 0)
+                    {
+                        TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().Delete(tslist[0].BXH);//删除申报记录
+                    }
                     break;
                 case "印花税":
                     // Only the first matching row is deleted. On the TS side the record is removed
                     // rather than flagged as on the OD side.
-                    tslist = TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("djxh = '" + SqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and SSSQ = '" + SqlValue(GetDSSQ(strSZ)) + @"' and szlb = 10111  ");
+                    tslist = TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("djxh = '" + SqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and SSSQ = '" + SqlValue(SQ) + @"' and szlb = 10111  ");
                     if (tslist.Count > 0)
                     {
                         TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().Delete(tslist[0].BXH);//删除申报记录
@@ -1090,7 +1094,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     break;
                 case "环保税B类":
-                    tslist = TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("djxh = '" + SqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and SSSQ = '" + SqlValue(GetDSSQ(strSZ)) + @"' and szlb = 10121  ");
+                    tslist = TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModelList("djxh = '" + SqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and SSSQ = '" + SqlValue(GetDSSQ(strSZ)) + @"' and szlb = 101211  ");
                     if (tslist.Count > 0)
                     {
                         TaxService.BLLFactory.BLLInstance.CreateTS_SB_SBXX().Delete(tslist[0].BXH);//删除申报记录
@@ -1472,6 +1476,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
                     return stSQ;
+                case "环保税B类":
                 case "环保税申报表（B表）":
                     string st = "";
                     st = DateTime.Now.ToString("yyyyMMdd") + "-" + DateTime.Now.ToString("yyyyMMdd");

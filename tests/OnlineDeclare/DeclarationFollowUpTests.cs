@@ -259,6 +259,33 @@ namespace Pelbevio.eTax.Tests.ODFollowUp
         }
 
         [Fact]
+        public void ResetStateModifyRemovesTheLocalFilingOfTheSurchargeAndOfTheEnvironmentalBReturn()
+        {
+            // 重置申报状态 → 修改 on a local return takes its filing of the period off the local records (附加税费's was only read,
+            // 环保税B类 looked under no period and under the A return's category), as it does for 印花税
+            List<string> left = new List<string>();
+            new UiRun().Run(() =>
+            {
+                using (frmOD_SB_ResetState form = new frmOD_SB_ResetState())
+                {
+                    form.Show();
+                    ComboBox kind = form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single();
+                    foreach (int item in new[] { kind.Items.IndexOf("附加税费"), kind.Items.Count - 1 })
+                    {
+                        kind.SelectedIndex = item;
+                        string sssq = (string)Call(form, "GetDSSQ", kind.Text.Trim());
+                        int szlb = item == kind.Items.Count - 1 ? 101211 : 10109;
+                        BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, SZLB = szlb, SSSQ = sssq, SBBZ = 1, SBRQ = DateTime.Now });
+                        Call(form, "tsbModify_Click", null, EventArgs.Empty);
+                        left.AddRange(BLLInstance.CreateTS_SB_SBXX().GetModelList("DJXH='" + Djxh + "' and SZLB=" + szlb).Select(r => kind.Text + "|" + r.SSSQ));
+                    }
+                    form.Close();
+                }
+            });
+            Assert.Empty(left);
+        }
+
+        [Fact]
         public void TaxPaymentPaysTheChosenDeclarationFromTheTickedAgreement()
         {
             Pelbevio.eTax.TaxService.ClassLib.DsResult declared = new Pelbevio.eTax.TaxService.ClassLib.DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", Pelbevio.eTax.TaxService.ClassLib.SB_CompressStr.Compress(
