@@ -427,7 +427,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     try
                     {
                         // Each sheet is activated in turn so that its layout and data load before
-                        // checking and saving. A sheet that fails to load is logged and skipped.
+                        // checking and saving. A sheet that fails to load is logged and stops the save.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
@@ -435,6 +435,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frm.Close();
@@ -1510,7 +1511,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 13].Text) < 0)
                         fpSpread1.ActiveSheet.Cells[i, 14].Text = "0.00M";
                     else
-                        fpSpread1.ActiveSheet.Cells[i, 13].Text = (
+                        fpSpread1.ActiveSheet.Cells[i, 14].Text = (
                             OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 12].Text) -
                             OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 13].Text)).ToString();
                 }
@@ -1721,7 +1722,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         public void UpdateSBState()
         {
             //是否申报
-            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SZLB.年报).ToString(), OD_SB_Date.YearString);
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumOD_SB_SBSB.申报).ToString(), OD_SB_Date.YearString);
         }
 
         private void fpSpread1_Change(object sender, FarPoint.Win.Spread.ChangeEventArgs e)
