@@ -35,8 +35,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The tax date must lie between the start date in row 6 column 3 and 31 December
                 // of that same year, with both bounds inclusive. For example, a start of
                 // 2023-04-15 allows dates from 2023-04-15 to 2023-12-31, and 2024-01-01 fails.
-                // DateTime.Parse throws on empty or unparsable text. Nothing in this block catches
-                // that, so the exception leaves Check_Data instead of showing a message.
+                // Empty or unparsable date text shows the same message as an out-of-range date.
+                if (!DateTime.TryParse(sv.Cells[6, 3].Text, out dt_bsqq) || !DateTime.TryParse(sv.Cells[6, 6].Text, out dt_tax))
+                {
+                    MessageEx.ShowOkMsg("系统提示", "税期填写非法，请您检查");
+                    return false;
+                }
                 tempnd = DateTime.Parse(sv.Cells[6, 3].Text).ToString("yyyy");
                 tempnd += "-12-31";
                 dt_bsqq = DateTime.Parse(sv.Cells[6, 3].Text);
