@@ -108,9 +108,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     decimal ldes_107050 = System.Convert.ToDecimal(m107050.BNSJDM); 
                     decimal je25_100000 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[27, 3].Text);
                     decimal je26_100000 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[28, 3].Text);
-                    // The amount in A107050 row LC 8 must not exceed the sum of grid rows 27 and
+                    // The amount in A107050 row LC 8 must not exceed grid row 27 minus grid row
                     // 28 of A100000; when it does, the save is blocked.
-                    if (ldes_107050 > (je25_100000 + je26_100000))
+                    if (ldes_107050 > (je25_100000 - je26_100000))
                     {
                         MessageEx.ShowWarnMsg("本表数据应符合以下规则：表A100000第25-26行应>=表A107050第7行第11列。");
                         return false;
