@@ -296,9 +296,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
                     sv.Cells[j1 + 2 + i, 6].Text = modelList1[i].HRFCGBL.ToString();
-                    if (!sv.Cells[j1 + 2 + i, 6].Text.Contains("--"))
+                    if (!sv.Cells[j1 + 2 + i, 7].Text.Contains("--"))
                     {
-                        sv.Cells[j1 + 2 + i, 6].Text = modelList1[i].HRFCGQSSJ.ToString();
+                        sv.Cells[j1 + 2 + i, 7].Text = modelList1[i].HRFCGQSSJ.ToString();
                     }
                 }
 
