@@ -323,9 +323,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     model2.GYJZ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i + 2, 1].Text);
                     model2.ZMJZ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i + 2, 2].Text);
                     model2.YJSJC = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i + 2, 3].Text);
-                    // This column is read one row above the rest of the record (index1 + i + 1
-                    // against index1 + i + 2).
-                    model2.FGQZFDYDZCZRSDHSS = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i + 1, 4].Text);
+                    // This column is read from the same row as the rest of the record.
+                    model2.FGQZFDYDZCZRSDHSS = OD_DataConvert.GetDecimalFromCellText(sv.Cells[index1 + i + 2, 4].Text);
                     zcsgbgb2.Add(model2);
                 }
                 for (int i = 1; i <= index3 - index2 - 2; i++)
