@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // section.
                 sd1.BGRQYMC = sv.Cells[4, 2].Text.Trim();
                 sd1.BGRNSRSBH = sv.Cells[4, 8].Text.Trim();
-                sd1.SKWGQYNSRSBH = sv.Cells[6, 2].Text.Trim();
+                sd1.SKWGQYQYMC = sv.Cells[6, 2].Text.Trim();
                 sd1.SKWGQYNSRSBH = sv.Cells[6, 8].Text.Trim();
                 sd1.ZCDZ = sv.Cells[7, 2].Text.Trim();
                 sd1.FDDBR = sv.Cells[7, 8].Text.Trim();

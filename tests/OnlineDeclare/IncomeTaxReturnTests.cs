@@ -140,6 +140,49 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void AnnualReturnAReportsShowAgainTheEnterpriseNameAndTheSharesSaved()
+        {
+            // both reports chosen through 选择报表
+            foreach (int bdh in new[] { 40000002, 40000024 })
+                BLLInstance.CreateOD_BB_BXXSel().Add(new OD_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 1440, BDH = bdh, SSSQ = OD_SB_Date.YearString });
+            // 受控外国企业信息报告表: the enterprise name (row 6) was stored in the taxpayer-number field and lost.
+            UiRun ui = new UiRun();
+            Func<int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SD_A_N(), 40000002, 4, 2, "示例纳税人有限公司", 4, 8, TaxBureauServer.Nsrsbh,
+                6, 2, "示例境外有限公司", 6, 8, "912301000000000099", 9, 2, "美元");
+            Assert.Equal("示例境外有限公司", cell(6, 2));
+            Assert.Equal("912301000000000099", cell(6, 8));
+
+            // 资产划转 (划转双方为关系2): the 划入方 share (column 6) reopened overwritten by its start date (column 7).
+            Dictionary<string, string> read = new Dictionary<string, string>();
+            ui.Run(() =>
+            {
+                Form form = new frmOD_SD_A_N();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 40000024);
+                sv.Cells[4, 2].Text = TaxBureauServer.Nsrsbh;
+                sv.Cells[6, 2].Text = "912301000000000099";
+                sv.Cells[8, 2].Value = 1;
+                sv.Cells[14, 3].Text = "张三";
+                sv.Cells[14, 4].Text = "40";
+                sv.Cells[14, 6].Text = "60";
+                Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                form.Close();
+                form = new frmOD_SD_A_N();
+                form.Show();
+                Application.DoEvents();
+                sv = Sheet(form, 40000024);
+                read["name"] = sv.Cells[14, 3].Text;
+                read["hcf"] = sv.Cells[14, 4].Text;
+                read["hrf"] = sv.Cells[14, 6].Text;
+                form.Close();
+            }, 120000);
+            Assert.Equal("张三", read["name"]);
+            Assert.Equal("40", read["hcf"]);
+            Assert.Equal("60.00", read["hrf"]);
+        }
+
+        [Fact]
         public void AnnualReturnAAndTheLiquidationSheetsComputeTheFormulasTheyPrint()
         {
             string[] annual = null, liquidation = null;
