@@ -490,7 +490,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //加总合计公式
             if (fpSpread1.ActiveSheet.RowCount > 11)
             {
-                fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 10].Formula = "SUM(K6:K" +
+                fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 10].Formula = "SUM(K10:K" +
                                                                                              (fpSpread1.ActiveSheet.
                                                                                                   RowCount - 1) + ")";
             }
