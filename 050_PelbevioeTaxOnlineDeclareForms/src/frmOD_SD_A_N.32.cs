@@ -262,8 +262,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             checkBox91.Checked = false;
             checkBox90.Checked = false;
             checkBox89.Checked = false;
-            // Unlike the other groups, this one and the two blocks on row 20 have no try. A
-            // non-integer value there throws out of this method and out of the print click.
+            try
+            {
             if (fpSpread1.ActiveSheet.Cells[10, 4].Value != null)
             {
                 // An index outside 0 to 4 leaves all five boxes unticked.
@@ -286,6 +286,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         break;
                 }
             }
+            }
+            catch
+            { }
             //外资企业
             checkBox88.Checked = false;
             try
@@ -423,7 +426,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //是否适用高新技术企业优惠情况
             checkBox76.Checked = false;
             checkBox75.Checked = false;
-            // No try here either, so a non-integer value in row 20 propagates to the caller.
+            try
+            {
             if (fpSpread1.ActiveSheet.Cells[20, 2].Value != null)
             {
                 if (int.Parse(fpSpread1.ActiveSheet.Cells[20, 2].Value.ToString()) == 0)
@@ -435,9 +439,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     checkBox75.Checked = true;
                 }
             }
+            }
+            catch
+            { }
             //是否享受技术先进型服务企业优惠情况
             checkBox74.Checked = false;
             checkBox73.Checked = false;
+            try
+            {
             if (fpSpread1.ActiveSheet.Cells[20, 6].Value != null)
             {
                 if (int.Parse(fpSpread1.ActiveSheet.Cells[20, 6].Value.ToString()) == 0)
@@ -449,6 +458,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     checkBox73.Checked = true;
                 }
             }
+            }
+            catch
+            { }
 
             //是否适用固定资产加速折旧（摊销）政策
             checkBox72.Checked = false;
