@@ -137,12 +137,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                    if(nsrjcxx != null)
                     {
                         //将会计制度中的代码部分截取出来
-                        string[] huiJiZhiDus = nsrjcxx.SYKJZDHKJZZMC107.Split(' ');
+                        string[] huiJiZhiDus = (nsrjcxx.SYKJZDHKJZZMC107 ?? "").Split(' ');
                         // The standard code is taken as the text up to the first space of
                         // SYKJZDHKJZZMC107.
                         string huiJiZhiDuDaiMa = huiJiZhiDus[0];
                         //判断选择的会计制度
-                        if (huiJiZhiDuDaiMa.Substring(0, 1) != "4" && huiJiZhiDuDaiMa.Substring(0, 1) != "5")
+                        if (huiJiZhiDuDaiMa.Length == 0 || (huiJiZhiDuDaiMa.Substring(0, 1) != "4" && huiJiZhiDuDaiMa.Substring(0, 1) != "5"))
                         {
                             MessageEx.ShowOkMsg("系统提示", "基础信息表A000000，“110适用的会计准则或会计制度”会计制度选择错误，请重新选择与企业相符合的会计制度");
                             // This early return is the only path in the method that skips the
