@@ -239,11 +239,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     List<OD_SD_A_N_108000> list108000 = BLLInstance.CreateOD_SD_A_N_108000().GetModelList("BXH=" + bsyA108000.BXH);
                     // The total line is taken as the row whose LC equals the list length, that is,
-                    // the last numbered row. Both fields are read before the Count check below.
-                    decimal foreignTaxableIncome = list108000.Find(o => o.LC == list108000.Count).JWYNSSD;
-                    decimal offsetLoss = list108000.Find(o => o.LC == list108000.Count).DJJNKS;
+                    // the last numbered row. Both fields stay zero when the schedule has no rows.
+                    decimal foreignTaxableIncome = 0m;
+                    decimal offsetLoss = 0m;
                     if (list108000.Count > 0)
                     {
+                        foreignTaxableIncome = list108000.Find(o => o.LC == list108000.Count).JWYNSSD;
+                        offsetLoss = list108000.Find(o => o.LC == list108000.Count).DJJNKS;
                         sheet.Cells[31, 3].Text = list108000.Find(o => o.LC == list108000.Count).JWSDYNSE.ToString();
                         sheet.Cells[32, 3].Text = list108000.Find(o => o.LC == list108000.Count).JWSDDMHJ.ToString();
                     }
@@ -308,13 +310,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // column 4 gets 0 and column 5 gets the amount multiplied by -1.
                         if (adjustAmount >= 0m)
                         {
-                            sheet.Cells[43, 4].Text = taxAmount.ToString();
+                            sheet.Cells[43, 4].Text = adjustAmount.ToString();
                             sheet.Cells[43, 5].Text = "0";
                         }
                         else
                         {
                             sheet.Cells[43, 4].Text = "0";
-                            sheet.Cells[43, 5].Text = (OD_DataConvert.GetDecimalFromCellText(taxAmount.ToString()) * -1m).ToString();
+                            sheet.Cells[43, 5].Text = (OD_DataConvert.GetDecimalFromCellText(adjustAmount.ToString()) * -1m).ToString();
                         }
                         // Row 16 column 5 always receives the absolute value of line 11's
                         // adjustment, whatever its sign.

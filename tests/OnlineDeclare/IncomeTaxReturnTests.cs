@@ -225,6 +225,33 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void AnnualReturnAsAdjustmentScheduleTakesTheRealEstateLineFromA105010()
+        {
+            // A105010 line 21 (row 24): 税收金额 1000, 纳税调整金额 -300; A105000's 提取 puts them on its line 40 (row 43):
+            // 税收金额 1000, 调增 0, 调减 300 (it gave the 税收金额 as the 调减, 1000).
+            foreach (int bdh in new[] { 40105000, 40105010 })
+                BLLInstance.CreateOD_BB_BXXSel().Add(new OD_BB_BXXSel { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, UISZDM = 1440, BDH = bdh, SSSQ = OD_SB_Date.YearString });
+            string[] line40 = null;
+            new UiRun().Run(() =>
+            {
+                using (frmOD_SD_A_N form = new frmOD_SD_A_N())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sv = Sheet(form, 40105010);
+                    sv.Cells[24, 2].Text = "1000";
+                    sv.Cells[24, 3].Text = "-300";
+                    Invoke(form, "tsbSave_Click", null, EventArgs.Empty);
+                    sv = Sheet(form, 40105000);
+                    Invoke(form, "tsbExtract_Click", null, EventArgs.Empty);
+                    line40 = new[] { sv.Cells[43, 3].Text, sv.Cells[43, 4].Text, sv.Cells[43, 5].Text };
+                    form.Close();
+                }
+            }, 120000);
+            Assert.Equal(new[] { 1000m, 0m, 300m }, line40.Select(t => decimal.Parse(t)).ToArray());
+        }
+
+        [Fact]
         public void FilingListOfAnAnnualFilingMonthCarriesTheAnnualReturnOfTheTaxpayersKindAndLeavesThePrepaymentMonthly()
         {
             // February of next year is asked (declared in March): the annual return of this year is due with the month's prepayment.
