@@ -393,13 +393,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (e != null && e.Row == 4 && e.Column == 1)
                 {
                     // The choice in cell [4,1] sets the rate in [53,3]: "0" gives 0.5, "1" gives
-                    // 0.75, and anything else clears it. The comparison uses Value.ToString(), so
-                    // the cell must hold a value.
-                    if (fpSpread1.ActiveSheet.Cells[4, 1].Value.ToString() == "0")
+                    // 0.75, and anything else clears it. An empty cell counts as anything else.
+                    if (Convert.ToString(fpSpread1.ActiveSheet.Cells[4, 1].Value) == "0")
                     {
                         fpSpread1.ActiveSheet.Cells[53, 3].Text = "0.5";
                     }
-                    else if (fpSpread1.ActiveSheet.Cells[4, 1].Value.ToString() == "1")
+                    else if (Convert.ToString(fpSpread1.ActiveSheet.Cells[4, 1].Value) == "1")
                     {
                         fpSpread1.ActiveSheet.Cells[53, 3].Text = "0.75";
                     }
