@@ -116,8 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The last detail row (the one just above the subtotal row) is removed only
                     // when the sheet has more than 24 rows and the block still has more than one
                     // detail row, so a block never loses its final detail row. Otherwise the user
-                    // is told the last row cannot be deleted. The subtotal is still recomputed in
-                    // that case.
+                    // is told the last row cannot be deleted and nothing else is changed.
                     if (activeSheet.RowCount > 24 && a107020Index2 - a107020Index > 2)
                     {
                         activeSheet.RemoveRows(a107020Index2 - 2, 1);
@@ -125,6 +124,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     // Sums columns 6 to 13 over the block's detail rows and writes the totals into
                     // the subtotal row at e.Row - 1.
@@ -184,6 +184,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index2; i < e.Row - 1; i++)
                     {
@@ -233,6 +234,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index3; i < e.Row - 1; i++)
                     {
@@ -282,6 +284,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     // In this block only columns 6 to 10 are summed here. The relief columns are
                     // handled for the subtotal row by CheckA1070201XJ, with no per-row 免税/减半征收
@@ -317,6 +320,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index5; i < e.Row - 1; i++)
                     {
@@ -366,6 +370,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index6; i < e.Row - 1; i++)
                     {
@@ -415,6 +420,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index7; i < e.Row - 1; i++)
                     {
@@ -464,6 +470,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
                     for (int i = a107020Index8; i < e.Row - 1; i++)
                     {
@@ -500,23 +507,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     activeSheet.Cells[e.Row - 1, 13].Text = Convert.ToString(result8);
                 }
                 // The buttons on the row above the total row add rows through
-                // AddLineSDS2017A107020_7. Removal and summing there use a107020Index7 as the
+                // AddLineSDS2017A107020_9. Removal and summing there use a107020Index9 as the
                 // lower bound.
                 if (e.Row == indexHj - 1 && e.Column == 1)
                 {
-                    AddLineSDS2017A107020_7();
+                    AddLineSDS2017A107020_9();
                 }
                 if (e.Row == indexHj - 1 && e.Column == 2)
                 {
-                    if (activeSheet.RowCount > 24 && indexHj - a107020Index7 > 2)
+                    if (activeSheet.RowCount > 24 && indexHj - a107020Index9 > 2)
                     {
                         activeSheet.RemoveRows(indexHj - 2, 1);
                     }
                     else
                     {
                         MessageEx.ShowInfoMsg("最后一行不能删除！");
+                        return;
                     }
-                    for (int i = a107020Index7; i < e.Row - 1; i++)
+                    for (int i = a107020Index9; i < e.Row - 1; i++)
                     {
                         result += OD_DataConvert.GetDecimalFromCellText(activeSheet.Cells[i, 6].Text);
                         result2 += OD_DataConvert.GetDecimalFromCellText(activeSheet.Cells[i, 7].Text);

@@ -252,6 +252,34 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void ReliefScheduleKeepsASectionsOnlyLineWhenItsRemoveIsRefused()
+        {
+            // A107020: sections 1 and 2 hold one line each (rows 6 and 8, 小计 rows 7 and 9); a remove click on a 小计 row is
+            // refused and leaves the typed line as it was (the refused remove wrote the section's empty sums over it).
+            BLLInstance.CreateOD_BB_BXXSel().Add(new OD_BB_BXXSel { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, UISZDM = 1440, BDH = 40000012, SSSQ = OD_SB_Date.YearString });
+            UiRun ui = new UiRun();
+            string[] kept = null;
+            ui.Run(() =>
+            {
+                using (frmOD_SD_A_N form = new frmOD_SD_A_N())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sv = Sheet(form, 40000012);
+                    sv.Cells[6, 6].Text = "1000";
+                    sv.Cells[6, 7].Text = "400";
+                    sv.Cells[8, 6].Text = "2000";
+                    foreach (int row in new[] { 7, 9 })
+                        Invoke(form, "fpSpread1_ButtonClicked", null, new EditorNotifyEventArgs(null, null, row, 2));
+                    kept = new[] { sv.Cells[6, 6].Text, sv.Cells[6, 7].Text, sv.Cells[8, 6].Text };
+                    form.Close();
+                }
+            }, 120000);
+            Assert.Equal(2, ui.Messages.Count(m => m == "frmInfoMsg: 最后一行不能删除！"));
+            Assert.Equal(new[] { 1000m, 400m, 2000m }, kept.Select(t => decimal.Parse(t)).ToArray());
+        }
+
+        [Fact]
         public void FilingListOfAnAnnualFilingMonthCarriesTheAnnualReturnOfTheTaxpayersKindAndLeavesThePrepaymentMonthly()
         {
             // February of next year is asked (declared in March): the annual return of this year is due with the month's prepayment.
