@@ -566,7 +566,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             // The final saved 107020_9 entry is written to the sheet's last row, so this code
             // expects that row to be the last one in the layout. If a107020_9List is empty, the
-            // index Count - 1 is -1 and the indexer throws.
+            // last row keeps its template values.
+            if (a107020_9List.Count == 0)
+            {
+                return;
+            }
             if (sv.Cells[sv.RowCount - 1, 3].Text != "--")
             {
                 sv.Cells[sv.RowCount - 1, 3].Text = a107020_9List[a107020_9List.Count - 1].XMMC.ToString();
