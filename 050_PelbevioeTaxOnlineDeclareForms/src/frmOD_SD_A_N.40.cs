@@ -93,11 +93,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (inc_sr <= 5000000)
             {
                 sv.Cells[t, 11].Text = inc_sr.ToString();
+                sv.Cells[t, 12].Text = "0.00";
             }
             else 
             {
                 // Only the excess is written here. With 6,500,000 the cell gets 1,500,000. Column
-                // 11 is not written in this branch, so it keeps whatever it held before.
+                // 11 holds the capped amount of 5,000,000 in this branch.
+                sv.Cells[t, 11].Text = "5000000";
                 sv.Cells[t, 12].Text = (inc_sr-5000000).ToString();
             }
            
@@ -851,8 +853,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             catch (Exception exception)
             {
-                // Any exception is only logged, and the user sees no message.
+                // Any exception is logged and its message is shown to the user.
                 Log.Error(exception);
+                MessageEx.ShowErrorMsg(exception.Message);
             }
         }
         /// <summary>
