@@ -642,7 +642,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // The last row before the bottom two is removed only while more than two rows
                     // remain after the GetJianjieIndex row.
-                    if ((activeSheet.RowCount - GetJianjieIndex()) > 2)
+                    if ((activeSheet.RowCount - GetJianjieIndex()) > 3)
                     {
                         activeSheet.RemoveRows(activeSheet.RowCount - 3, 1);
                     }
@@ -771,10 +771,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
             }
             //增加界面 (40000023)($DS1_表10_资产损失（专项申报）.qyszdstszbzdytjb.reportType)添加行
-            if ((int)activeSheet.Tag == 40000023)
+            if ((int)activeSheet.Tag == 40000024)
             {
 
-                // This second check on 40000023 uses the HCF/HRF markers of the 40000024 schedule.
+                // This check on 40000024 uses the HCF/HRF markers of the 40000024 schedule.
                 // Only the first range triggers a calculation.
                 if (tsbFormula.Checked)
                 {
