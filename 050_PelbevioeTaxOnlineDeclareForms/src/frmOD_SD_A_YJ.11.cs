@@ -591,12 +591,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                         decimal bzdxb = czzs211.LJJE * jianBanLv;//优惠减半
                                         bzdxb = Math.Round(bzdxb, 2, MidpointRounding.AwayFromZero);
-                                        // In this branch row 3 must be exactly zero for profit
-                                        // from 200,000 to 500,000.
-                                        if (fb3Jm3.LJJE != 0.00M)
+                                        // In this branch row 3 must equal row 20 times the
+                                        // half-relief rate for profit from 200,000 to 500,000.
+                                        if (fb3Jm3.LJJE != bzdxb)
                                         {
                                             MessageEx.ShowWarnMsg(string.Format("您是小微企业，主表实际利润大于20万且小于等于50万时，主表第9行乘以{0}%应等于附表三第3行。\r\n", (jianBanLv * 100).ToString("#0.00"))
-                                            + string.Format("差额：{0}", bzdxb - fb3Jm2.LJJE)
+                                            + string.Format("差额：{0}", bzdxb - fb3Jm3.LJJE)
                                             );
                                             return;
                                         }
