@@ -352,8 +352,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if ((int)sv.Tag == 515)
             {
                 // Sheet 515 has its first detail row at index 5 (row 6) and the total in the last
-                // row; with 8 rows or fewer the total points at row 6 only.
-                if (sv.RowCount <= 8)
+                // row; with 7 rows or fewer the total points at row 6 only.
+                if (sv.RowCount <= 7)
                 {
                     for (int k = 0; k < sv.ColumnCount; k++)
                     {
