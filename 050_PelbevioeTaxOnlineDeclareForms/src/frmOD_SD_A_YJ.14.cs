@@ -206,9 +206,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             decimal de_FTSDSE = Convert.ToDecimal(lstFZJGFPB1.Find(o => o.LC == 1).ZJGFTSDSE);
                             decimal de_ZJGCZJZFPSDSE = Convert.ToDecimal(lstFZJGFPB1.Find(o => o.LC == 1).ZJGCZJZFPSDSE);
                             // The branch row is matched on this company's NSRSBH; if no row
-                            // matches, Find returns null and reading FPSE throws, even though
-                            // lines 215–224 treat a missing match as a normal case.
-                            decimal de_FPSE = Convert.ToDecimal(lstFzjgfpb2.Find(o => o.FZJGNSRSBH == PublicInfo.Sys_Comp.NSRSBH).FPSE);
+                            // matches, the amount is taken as zero, as the ratio handling below
+                            // treats a missing match as a normal case.
+                            omodelFZJGFPB2 = lstFzjgfpb2.Find(o => o.FZJGNSRSBH == PublicInfo.Sys_Comp.NSRSBH);
+                            decimal de_FPSE = omodelFZJGFPB2 != null ? Convert.ToDecimal(omodelFZJGFPB2.FPSE) : 0;
                             fpSpread1.ActiveSheet.Cells[21, 6].Text = de_YNSSDE.ToString();
 
                             string strValue = new OD_SB_Config().GetValue(EnumOD_SB_Config.QYSDS_WLZJGSZ);
