@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             // Each derived amount is the highest-to-date figure minus the amount
                             // already taken. The other kind's columns are zeroed.
-                            sv.Cells[e.Row, 12].Text = (drqzrspkcdsljjdkcdkc - jqljjczsljhdjykc).ToString();
+                            sv.Cells[e.Row, 13].Text = (drqzrspkcdsljjdkcdkc - jqljjczsljhdjykc).ToString();
                             sv.Cells[e.Row, 18].Text = (drqzgslpkcdsljjdkcdkc - qjzbjljjdsdkcdkc).ToString();
                             sv.Cells[e.Row, 14].Text = "0.00";
                             sv.Cells[e.Row, 19].Text = "0.00";

@@ -139,13 +139,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         decimal s6 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 17].Text);
 
                         // The choice depends on which pair is filled in. If only columns 10 or 15
-                        // hold amounts, columns 12 and 18 take the differences and 14 and 19 are
+                        // hold amounts, columns 13 and 18 take the differences and 14 and 19 are
                         // zeroed. If only columns 11 or 16 hold amounts, columns 14 and 19 take
                         // the differences. When both pairs are filled, or neither is, nothing is
                         // written.
                         if ((s1 > 0 || s3 > 0) && s2 == 0 && s4 == 0)
                         {
-                            sv.Cells[e.Row, 12].Text = (s5 - s1).ToString();
+                            sv.Cells[e.Row, 13].Text = (s5 - s1).ToString();
                             sv.Cells[e.Row, 18].Text = (s6 - s3).ToString();
                             sv.Cells[e.Row, 14].Text = "0.00";
                             sv.Cells[e.Row, 19].Text = "0.00";
