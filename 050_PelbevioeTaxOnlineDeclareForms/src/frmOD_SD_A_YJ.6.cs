@@ -775,8 +775,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 ls1 = BLLFactory.BLLInstance.CreateOD_SD_YJA_JMSDSYHMXB().GetModelList("BXH = " + hbm.BXH);
                                 // Unlike the block above, there is no Count check here. An empty
-                                // list reaches Find, and so the BNLJJE read, without any guard.
-                                N_XJMCE_SUM = Convert.ToDecimal(ls1.Find(o => o.LC == 1).BNLJJE);
+                                // list or a missing row 1 leaves the sum at 0.
+                                OD_SD_YJA_JMSDSYHMXB row1 = ls1.Find(o => o.LC == 1);
+                                N_XJMCE_SUM = row1 == null ? 0.00M : Convert.ToDecimal(row1.BNLJJE);
                                 if (N_XJMCE_SUM != 0)
                                 {
                                     MessageEx.ShowWarnMsg("保存失败！！您不符合小微企业条件，附表A201030第1行必须等于0.00。请您修改附表A201030第1行数据，保存附表后到主表进行提取操作。"); return false;
