@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // column 2: line 1 is row 4, line 16 is row 19 and line 29 is row 32.
                         decimal jd_right_1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[4, 2].Text);
                         decimal jd_right_2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 2].Text);
-                        decimal jd_right_3 = new decimal(0);
+                        decimal jd_right_3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[27, 2].Text);
                         decimal jd_right_4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 2].Text);
                         decimal jd_right = jd_right_1 + jd_right_2 + jd_right_3;//免税收入、减计收入、所得减免等优惠明细表 1+16+24
                         // For example, main return lines 3 + 4 - 5 = 100 + 20 - 10 = 110, and
@@ -380,7 +380,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // Line 34 holds a single total. The same value is stored as both the
                         // current-period and the cumulative amount.
-                        decimal hjje = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Value.ToString());
+                        decimal hjje = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sv.Cells[i + 5, 3].Value));
                         yjmhj.BQJE = hjje;
                         yjmhj.LJJE = hjje;
                     }
