@@ -159,7 +159,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             var zjgczjzfpsdse = Convert.ToDecimal(lstA108000.Find(o => o.LC == 1).ZJGCZJZFPSDSE);
                             // The branch amount is the row whose FZJGNSRSBH matches this company's
                             // tax number, not a sum over all branches.
-                            var fzjgftseSum = Convert.ToDecimal(lstFzjgfpb2.Find(o => o.FZJGNSRSBH == PublicInfo.Sys_Comp.NSRSBH).FPSE);
+                            var fzjgRow = lstFzjgfpb2.Find(o => o.FZJGNSRSBH == PublicInfo.Sys_Comp.NSRSBH);
+                            var fzjgftseSum = fzjgRow != null ? Convert.ToDecimal(fzjgRow.FPSE) : 0m;
                             ASheet.Cells[21, 6].Text = ynssde.ToString();
                             var thisZjgSdjm = new OD_SB_Config().GetValue(EnumOD_SB_Config.ThisZjgSdjm);
                             // The head-office and branch apportionment amounts go into rows 24 to
