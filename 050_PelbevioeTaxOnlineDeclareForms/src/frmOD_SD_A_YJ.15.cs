@@ -151,7 +151,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (e != null)
                 {
-                    if (e.Column != 1 || e.Column != 4 || e.Column != 7)
+                    if (e.Column != 1 && e.Column != 4 && e.Column != 7)
                     {
                         decimal jqljjczsljhdjykc = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 10].Text);//截至日止上年末提取责任准备金余额    
                         decimal jqtqczzbj = OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, 11].Text);           //截至日止上年末提取财政特批金

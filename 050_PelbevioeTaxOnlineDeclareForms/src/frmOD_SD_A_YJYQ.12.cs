@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (e != null)
                 {
-                    if (e.Column != 1 || e.Column != 4 || e.Column != 7)
+                    if (e.Column != 1 && e.Column != 4 && e.Column != 7)
                     {
                         // Columns 10, 11, 15 and 16 are read before any writes, so values assigned
                         // below do not feed back into the inputs.
