@@ -560,7 +560,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             new frmODWelcome().ConstructFxQingce();
                                             IFxRfsQingce IRfsQC = FxObjTemp.FrmQingce as IFxRfsQingce;
                                             if (IRfsQC != null) IRfsQC.RefreshQc();
-                                            FpSOperater.DeclareLocked(fpSpread1, "1", OD_SB_Date.MonthString);
+                                            FpSOperater.DeclareLocked(fpSpread1, "1", GetSQ(strSBMC));
                                         }
                                         else
                                         {

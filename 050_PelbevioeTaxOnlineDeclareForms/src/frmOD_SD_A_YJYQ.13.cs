@@ -181,7 +181,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                 // The sheet is locked last, after the status and the list have
                                 // been updated, so a failure in those steps leaves it editable.
-                                FpSOperater.DeclareLocked(fpSpread1, "1", OD_SB_Date.MonthString); // 锁定报表数据区域
+                                FpSOperater.DeclareLocked(fpSpread1, "1", strST); // 锁定报表数据区域
                             }
                             else
                             {
