@@ -263,8 +263,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					else
 					{
 						// Line 34 keeps a single figure in both amount columns. Value is read
-						// directly, so an empty cell throws here.
-						decimal decimalFromCellText = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Value.ToString());
+						// directly, and an empty cell is read as empty text.
+						decimal decimalFromCellText = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sv.Cells[i + 5, 3].Value));
 						od_SD_YJ_ZB_CZZS.BQJE = decimalFromCellText;
 						od_SD_YJ_ZB_CZZS.LJJE = decimalFromCellText;
 					}
