@@ -928,9 +928,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 MessageEx.ShowWarnMsg("企业类型为一般企业，预缴方式为“按照税务机关确定的其他方法预缴；《免税收入、减计收入、所得减免等优惠明细表》（A201010）不必申报，请取消选择报表");
                                 return;
                             }
-                            // This test blocks when A201030 is not selected, even though the
-                            // message asks for it to be removed.
-                            if (IFCZ(519) == "N")
+                            // This test blocks when A201030 is selected, and the message asks
+                            // for it to be removed.
+                            if (IFCZ(519) == "Y")
                             {
                                 MessageEx.ShowWarnMsg("企业类型为一般企业，预缴方式为“按照税务机关确定的其他方法预缴；《减免所得税优惠明细表》（A201030）不必申报，请取消选择报表");
                                 return;
