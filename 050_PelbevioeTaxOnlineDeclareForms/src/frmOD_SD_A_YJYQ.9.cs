@@ -340,9 +340,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             if ((int)(sv.Tag) == 515)
             {
-                // Sheet 515 details start at row 6; with 8 rows the total refers to E6 alone,
+                // Sheet 515 details start at row 6; with 7 rows the total refers to E6 alone,
                 // otherwise SUM(E6:E{RowCount-1}) ends just above the total row.
-                if (sv.RowCount <= 8)
+                if (sv.RowCount <= 7)
                 {
                     for (int j = 0; j < sv.ColumnCount; j++)
                     {
@@ -383,8 +383,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)
             {
-                // Both 511 and 513 sheets get a row whichever one is active, but formulas are
-                // refreshed only on the active sheet.
+                // Both 511 and 513 sheets get a row whichever one is active, and formulas are
+                // refreshed on each of them.
                 if ((int)(fpSpread1.Sheets[i].Tag) == 513 || (int)(fpSpread1.Sheets[i].Tag) == 511)
                 {
                     FarPoint.Win.Spread.SheetView asv = fpSpread1.Sheets[i];
@@ -397,7 +397,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         asv.Cells[asv.RowCount - 5, j].Text = "";
                     }
-                    AddFormula(fpSpread1.ActiveSheet);
+                    AddFormula(asv);
                 }
             }
         }
@@ -585,10 +585,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // never overwrite a cell.
                         if (node.ChildNodes[0].InnerText != "")
                         {
-                            // The span check reads the row at the raw line number, but the value
-                            // is written at line number + 5. The two indexes differ, so the
-                            // heading test and the write can land on different rows.
-                            if (fpSpread1.ActiveSheet.Cells[OD_DataConvert.GetInt32FromCellText(node.ChildNodes[0].InnerText), 1].ColumnSpan > 2)
+                            // The span check reads the same row, line number + 5, that the value
+                            // is written to, so heading rows are skipped.
+                            if (fpSpread1.ActiveSheet.Cells[OD_DataConvert.GetInt32FromCellText(node.ChildNodes[0].InnerText) + 5, 1].ColumnSpan > 2)
                                 continue;
                             // Child 0 holds the line number and child 3 the cumulative amount;
                             // line N goes to sheet row N + 5, column 4, mirroring the offset used
