@@ -196,7 +196,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 									MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第17行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh17.LJJE));
 									return;
 								}
-								else if (hdxh18.LJJE == 1.00M)
+								else if (hdxh18.LJJE != 0)
 								{
 									MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第18行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh18.LJJE));
 									return;
@@ -302,7 +302,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 								MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第17行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh17.LJJE));
 								return;
 							}
-							else if (hdxh18.LJJE == 1.00M)
+							else if (hdxh18.LJJE != 0)
 							{
 								MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第18行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh18.LJJE));
 								return;
@@ -399,7 +399,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 									MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第17行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh17.LJJE));
 									return;
 								}
-								else if (hdxh18.LJJE == 1.00M)
+								else if (hdxh18.LJJE != 0)
 								{
 									MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第18行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh18.LJJE));
 									return;
@@ -503,7 +503,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 								MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第17行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh17.LJJE));
 								return;
 							}
-							else if (hdxh18.LJJE == 1.00M)
+							else if (hdxh18.LJJE != 0)
 							{
 								MessageEx.ShowWarnMsg("您不是小微企业，不能享受小微优惠，第18行只能为0。" + "\r\n" + string.Format("差额：{0}", hdxh18.LJJE));
 								return;
