@@ -30,7 +30,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 // When the restricted-industry choice in row 30 is 1, both relief cells (rows 22
                 // and 23) must be zero.
-                if ((OD_DataConvert.GetInt32FromCellText(((object)sv.Cells[30, 9].Value).ToString()).Equals(1) && OD_DataConvert.GetDecimalFromCellText(sv.Cells[22, 9].Text) != 0m) || (OD_DataConvert.GetInt32FromCellText(((object)sv.Cells[30, 9].Value).ToString()).Equals(1) && OD_DataConvert.GetDecimalFromCellText(sv.Cells[23, 9].Text) != 0m))
+                if ((OD_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value)).Equals(1) && OD_DataConvert.GetDecimalFromCellText(sv.Cells[22, 9].Text) != 0m) || (OD_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value)).Equals(1) && OD_DataConvert.GetDecimalFromCellText(sv.Cells[23, 9].Text) != 0m))
                 {
                     MessageEx.ShowWarnMsg("国家限制和禁止行业，17与18行不能有数");
                     return false;
