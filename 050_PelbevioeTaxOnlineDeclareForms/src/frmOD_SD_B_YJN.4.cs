@@ -50,12 +50,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         Log.Error(er);
                         continue;
                     }
-                    // Only sheets tagged 580 are written to the database here; other sheets just
-                    // have their editing flag cleared, so their unsaved changes are not stored by
-                    // a save-all.
+                    // Sheets tagged 580, 581 and 582 are written to the database here; other
+                    // sheets just have their editing flag cleared.
                     if ((int)fpSpread1.Sheets[i].Tag == 580)//B表月度预缴申报表
                     {
                         Save_SDS_YJHD(fpSpread1.Sheets[i]);
+                    }
+
+                    if ((int)fpSpread1.Sheets[i].Tag == 582)//B表月度预缴申报表
+                    {
+                        Save_OD_SD_YJNB_HDZS2018jiu(fpSpread1.Sheets[i]);
+                    }
+
+                    if ((int)fpSpread1.Sheets[i].Tag == 581)//B表月度预缴申报表
+                    {
+                        Save_OD_SD_YJNB_HDZS(fpSpread1.Sheets[i]);
                     }
 
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);

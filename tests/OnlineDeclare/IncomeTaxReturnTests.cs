@@ -449,6 +449,33 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void PrepaymentReturnBSaveAllStoresTheReturnSheet()
+        {
+            // 全部保存 stored only the 2015 sheet (580) and cleared the editing flag of the 581 return it opens.
+            PublicInfo.Sys_Comp.QYSDSYJLB = "B";
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                Form form = new frmOD_SD_B_YJN { MonthSeasonYear = EnumMonthSeasonYear.Month };
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 581);
+                sv.Cells[3, 1].Text = "核定应税所得率（能核算收入总额的）";
+                sv.Cells[5, 4].Text = "100000";
+                Invoke(form, "tsbSaveAll_Click", null, EventArgs.Empty);
+                form.Close();
+                form = new frmOD_SD_B_YJN { MonthSeasonYear = EnumMonthSeasonYear.Month };
+                form.Show();
+                Application.DoEvents();
+                shown = Sheet(form, 581).Cells[5, 4].Text;
+                form.Close();
+            }, 120000);
+            Assert.Contains("frmOkMsg: 全部保存成功！", ui.Messages);
+            Assert.Equal("100000.00", shown);
+        }
+
+        [Fact]
         public void BranchAnnualReturnSavesShowsAgainAndPacksItsLines()
         {
             UiRun ui = new UiRun();
