@@ -391,8 +391,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (this.MonthSeasonYear == EnumMonthSeasonYear.Season)
                     {
-                        strDateBegin = new DateTime(OD_SB_Date.MonthDate.Year, OD_SB_Date.MonthDate.Month, 1).ToString("yyyy-MM-dd");
-                        strDateEnd = new DateTime(OD_SB_Date.MonthDate.Year, OD_SB_Date.MonthDate.Month, 1).AddMonths(1).AddDays(-1).ToString("yyyy-MM-dd");
+                        strDateBegin = OD_SB_Date.SeasonStartString;
+                        strDateEnd = OD_SB_Date.SeasonEndString;
                     }
 
                     System.Collections.Generic.List<JDataBody> reqBodyLst = new System.Collections.Generic.List<JDataBody>();
