@@ -173,9 +173,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         // Row 30 column 9 equal to 1 overrides every branch above and zeroes the
                         // relief. This cell is the same one read as iNianBNQXYSDEJYN for annual
-                        // returns. Value.ToString() throws when the cell is empty, and the catch
-                        // below then shows a warning.
-                        if (OD_DataConvert.GetInt32FromCellText(view.Cells[30, 9].Value.ToString()) == 1)
+                        // returns. An empty cell is read as an empty string and does not match 1.
+                        if (OD_DataConvert.GetInt32FromCellText(Convert.ToString(view.Cells[30, 9].Value)) == 1)
                         {
                             view.Cells[(int)RowNum.S1000000R22, 9].Text = "0.00";
                             view.Cells[(int)RowNum.S1000000R23, 9].Text = "0.00";
