@@ -65,8 +65,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (MonthSeasonYear == EnumMonthSeasonYear.Month)
             {
                 // The first filter keeps one of 580, 581 and 582 based on the end date of the
-                // period being filed. The second filter below does the same based on today's
-                // clock. Both filters always run, and a sheet removed by either one stays removed.
+                // period being filed. The second filter below applies the same period-based rule.
+                // Both filters always run, and a sheet removed by either one stays removed.
                 var strMonth = OD_SB_Date.MonthEndString;
                 if (strMonth != null && OD_DataConvert.GetDatetimeFromCellText2(strMonth) <= OD_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
                 {
@@ -75,6 +75,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -85,6 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -101,6 +103,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -111,6 +114,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -127,6 +131,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -137,6 +142,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 581)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -147,21 +153,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
             }
-            // This filter depends on DateTime.Now, not on the period. The same period can
-            // therefore show different sheets depending on the day the form is opened.
+            // This filter follows the same period-based rule as the one above, so the same
+            // period always shows the same sheets.
             if (MonthSeasonYear == EnumMonthSeasonYear.Month)
             {
-                if (DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
+                if (OD_SB_Date.MonthEndString != null && OD_DataConvert.GetDatetimeFromCellText2(OD_SB_Date.MonthEndString) <= OD_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -172,19 +180,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Season)
             {
-                if (DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
+                if (OD_SB_Date.SeasonEndString != null && OD_DataConvert.GetDatetimeFromCellText2(OD_SB_Date.SeasonEndString) < OD_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -195,29 +205,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Year)
             {
-                if (DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2018-01-01"))
+                if (OD_SB_Date.YearEndString != null && OD_DataConvert.GetDatetimeFromCellText2(OD_SB_Date.YearEndString).Value.Year < 2018)
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
-                else if (DateTime.Now > OD_DataConvert.GetDatetimeFromCellText2("2019-01-01") && DateTime.Now < OD_DataConvert.GetDatetimeFromCellText2("2019-06-01"))
+                else if (OD_SB_Date.YearEndString != null && OD_DataConvert.GetDatetimeFromCellText2(OD_SB_Date.YearEndString).Value.Year == 2018)
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 581 || pubXMLFileLst[i].OD_BB_BXX.BDH == 580)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -228,6 +241,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (pubXMLFileLst[i].OD_BB_BXX.BDH == 580 || pubXMLFileLst[i].OD_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
