@@ -361,6 +361,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (model_70001 == null)
                 {
                     MessageEx.ShowWarnMsg("全国税收调查表(信息表)，没有保存，请保存后在填写“全国税收调查表(企业表)”");
+                    foreach (var f in pubXMLFileLst) { if (f.OD_BB_BXX.BDH == inBDH) f.IsLoadData = false; }
                     // This sends the user back to the first sheet, so they land on a sheet they
                     // can fill in.
                     fpSpread1.ActiveSheet = fpSpread1.Sheets[0];
@@ -378,6 +379,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (model_70001 == null)
                 {
                     MessageEx.ShowWarnMsg("全国税收调查表(信息表)，没有保存，请保存后在填写“全国税收调查表(货物劳务服务表)”");
+                    foreach (var f in pubXMLFileLst) { if (f.OD_BB_BXX.BDH == inBDH) f.IsLoadData = false; }
                     fpSpread1.ActiveSheet = fpSpread1.Sheets[0];
                 }
                 else
@@ -795,11 +797,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         sv.Cells[i + 8, 30].Text = models[i].BNAZCGDJMDXFSE29.ToString();
                         sv.Cells[i + 8, 31].Text = models[i].BNYJXFSE30.ToString();
                         sv.Cells[i + 8, 32].Text = models[i].BNJZZYSDXSE31.ToString();
-                        models[i].ZYSCLJZDESL32.ToString();
-                        sv.Cells[i + 8, 33].Text = models[i].ZYSCJJZBLSL33.ToString();
-                        sv.Cells[i + 8, 34].Text = models[i].BNAZCGDJMDZYSE34.ToString();
-                        // A single saved value fills both column 35 and column 36.
-                        sv.Cells[i + 8, 35].Text= sv.Cells[i + 8, 36].Text = models[i].LSYQSJZSL35.ToString();
+                        sv.Cells[i + 8, 33].Text = models[i].ZYSCLJZDESL32.ToString();
+                        sv.Cells[i + 8, 34].Text = models[i].ZYSCJJZBLSL33.ToString();
+                        sv.Cells[i + 8, 35].Text = models[i].BNAZCGDJMDZYSE34.ToString();
+                        // Saved field 35 fills column 36.
+                        sv.Cells[i + 8, 36].Text = models[i].LSYQSJZSL35.ToString();
                         sv.Cells[i + 8, 37].Text = models[i].BNYJZYSE36.ToString();
                         sv.Cells[i + 8, 38].Text = models[i].XSSRJEJYSR37.ToString();
                         sv.Cells[i + 8, 39].Text = models[i].SY13SLDXXSE18.ToString();

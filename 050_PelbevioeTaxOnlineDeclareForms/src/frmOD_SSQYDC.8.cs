@@ -228,13 +228,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind30].Text = od_zdsy_List3[i].BNAZCGDJMDXFSE29.ToString();
                         sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind31].Text = od_zdsy_List3[i].BNYJXFSE30.ToString();
                         sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind32].Text = od_zdsy_List3[i].BNJZZYSDXSE31.ToString();
-                        // This line converts the value and discards the result, so ZYSCLJZDESL32
-                        // is never shown on the sheet.
-                        od_zdsy_List3[i].ZYSCLJZDESL32.ToString();
-                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind33].Text = od_zdsy_List3[i].ZYSCJJZBLSL33.ToString();
-                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind34].Text = od_zdsy_List3[i].BNAZCGDJMDZYSE34.ToString();
-                        // LSYQSJZSL35 is written to both Cind35 and Cind36.
-                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind35].Text = sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind36].Text = od_zdsy_List3[i].LSYQSJZSL35.ToString();
+                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind33].Text = od_zdsy_List3[i].ZYSCLJZDESL32.ToString();
+                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind34].Text = od_zdsy_List3[i].ZYSCJJZBLSL33.ToString();
+                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind35].Text = od_zdsy_List3[i].BNAZCGDJMDZYSE34.ToString();
+                        sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind36].Text = od_zdsy_List3[i].LSYQSJZSL35.ToString();
                         sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind37].Text = od_zdsy_List3[i].BNYJZYSE36.ToString();
                         sheetView.Cells[i + (int)EnumOD_Rind.Rind8, (int)EnumOD_Cind.Cind38].Text = od_zdsy_List3[i].XSSRJEJYSR37.ToString();
                         // Cind39 gets SY13SLDXXSE18, the same field already shown in Cind19.
