@@ -86,10 +86,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                     decimal l252A = OD_DataConvert.GetDecimalFromCellText(sv.Cells[252, 5].Text);
                     decimal l256A = OD_DataConvert.GetDecimalFromCellText(sv.Cells[256, 5].Text);
                     decimal l257A = OD_DataConvert.GetDecimalFromCellText(sv.Cells[257, 5].Text);
-                    // This only tests that the legal-entity answer is non-empty. Its value is
-                    // never compared with "0", so any non-empty answer needs rows 255–394 to be
-                    // all zero, even though the message speaks of the answer being 0.
-                    if(!String.IsNullOrEmpty(info9)) {
+                    // When the legal-entity answer has the code "0", rows 255–394 must be all
+                    // zero. Any other answer skips this rule.
+                    if(!String.IsNullOrEmpty(info9) && info9.Split(' ')[0] == "0") {
                         int n1 = 0;
                         for(int i1 = 255; i1 <= 394; i1++) {
                             if(OD_DataConvert.GetDecimalFromCellText(sv.Cells[i1, 5].Text) != new decimal(0)) {
@@ -238,10 +237,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                             }
                         }
                         if(strA8 == "2") {
-                            // For code 2, this is an exclusive-or on zero. Index 245 and index 248
-                            // must either both be zero or both be non-zero. Only a mismatch is
+                            // For code 2, this is an exclusive-or on zero. Exactly one of index
+                            // 245 and index 248 must be non-zero. Both zero or both non-zero is
                             // rejected.
-                            if((l245A == new decimal(0) && l248A != new decimal(0)) || (l245A != new decimal(0) && l248A == new decimal(0))) {
+                            if((l245A == new decimal(0) && l248A == new decimal(0)) || (l245A != new decimal(0) && l248A != new decimal(0))) {
                                 MessageEx.ShowWarnMsg(
                                     "税收调查表(信息表)“企业所得税缴纳方式代码为2时，税收调查表（企业表）第242行、第245行有且仅有一行应该填写数据”,保存失败");
                                 return false;
@@ -495,21 +494,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                             }
                         }
                         // Code 2 also needs to pass the check above. On top of that, column index
-                        // 22 must be non-zero on every data row. The first zero row stops the
-                        // save, even though the message says "not all zero".
+                        // 22 must have at least one non-zero value across the data rows.
                         if(strA2 == "2") {
+                            int n1 = 0;
                             for(int i1 = 8; i1 <= sv.RowCount - 2; i1++) {
-                                int n1 = 0;
-                                // n1 is reset for each row and only looks at one cell, so this
-                                // amounts to a single check on the cell value.
+                                // n1 counts the non-zero cells in this column over all rows.
                                 if(OD_DataConvert.GetDecimalFromCellText(sv.Cells[i1, 22].Text) != new decimal(0)) {
                                     n1++;
                                 }
-                                if(n1 == 0) {
-                                    MessageEx.ShowWarnMsg(
-                                        "税收调查表(信息表)“增值税缴纳方式代码为2时，税收调查表（货物劳务服务表）第21列不能全部为0”,保存失败");
-                                    return false;
-                                }
+                            }
+                            if(n1 == 0) {
+                                MessageEx.ShowWarnMsg(
+                                    "税收调查表(信息表)“增值税缴纳方式代码为2时，税收调查表（货物劳务服务表）第21列不能全部为0”,保存失败");
+                                return false;
                             }
                         }
                     }
