@@ -220,12 +220,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         string[] str = cur_jyfjsjnfs.Split(' ');
                         cur_jyfjsjnfs_DM = str[0];
-                        // Only the part before the first space is compared with "0000". The
-                        // condition then tests the affiliation cell, not the VAT cell named in the
-                        // message.
-                        if (cur_jyfjsjnfs_DM != "0000")
+                        // Only the part before the first space is compared with "0000". The VAT
+                        // cell is then compared by its full display text.
+                        if (cur_jyfjsjnfs_DM == "0000")
                         {
-                            if (string.IsNullOrEmpty(cur_dwzss_zyqy))
+                            if (cur_zzsjnfs == "0 非增值税纳税人")
                             {
                                 MessageEx.ShowWarnMsg("“海关特殊监管区域和场所代码是“0000 非海关监管区域内企业”时，增值税缴纳方式代码不能为“0 非增值税纳税人””,保存失败");
                                 return false;
@@ -585,7 +584,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // refused.
                     if (txt_Hang12_Hang01_Hang07_Hang09_Hang10_Hang15_Hang17_Hang18_XJ > 0)
                     {
-                        if(txt_Hang13_Hang14_ZRSL <= 0 && txt_Hang17_SJGHBCSE <= 0 && txt_Hang20_XSGYSYYYSLGZRSL <= 0 && txt_Hang22_ZHSJFDS <= 0)
+                        if(txt_Hang13_Hang14_ZRSL <= 0 && txt_Hang17_SJGHBCSE <= 0 && txt_Hang20_XSGYSYYYSLGZRSL <= 0 && txt_Hang21_XSSMGZRSL <= 0 && txt_Hang22_ZHSJFDS <= 0)
                         {
                             MessageEx.ShowWarnMsg("本表数据应满足以下条件“第12行>0时，第13、17、20、21、22）行不能都<=0”，保存失败");
                             return false;
@@ -765,8 +764,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     //“公式：（第105行×0.04-第107行）≤第108行≤（第105行×0.12-第107行）
                     #region Hang108_YNSDEQLSZC_HXPT_JZE_PDes
-                    decimal dy_cal = Math.Round(txt_Hang109_YNSDE_JSFJYJQJDMJD * 0.04M, 5, MidpointRounding.AwayFromZero) - txt_Hang116_JKJNZZZC;
-                    decimal dy_Cal = Math.Round(txt_Hang109_YNSDE_JSFJYJQJDMJD * 0.12M, 5, MidpointRounding.AwayFromZero) - txt_Hang116_JKJNZZZC;
+                    decimal dy_cal = Math.Round(txt_Hang109_YNSDE_JSFJYJQJDMJD * 0.04M, 5, MidpointRounding.AwayFromZero) - txt_Hang111_YNSDESSGCLS;
+                    decimal dy_Cal = Math.Round(txt_Hang109_YNSDE_JSFJYJQJDMJD * 0.12M, 5, MidpointRounding.AwayFromZero) - txt_Hang111_YNSDESSGCLS;
                     // Both bounds are inclusive. A value equal to either end is accepted.
                     if (txt_Hang112_YNSDSQYDORS < dy_cal || txt_Hang112_YNSDSQYDORS > dy_Cal)
                     {
@@ -822,9 +821,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         MessageEx.ShowWarnMsg("本表数据应满足以下条件“扣除项目金额合计（129>=130+131+132+133+134+135+136+137）”，保存失败");
                         return false;
                     }
-                    // Row 138 is compared as a minimum of (134 + 135) × 0.2. Example: 134 + 135 =
-                    // 500 requires row 138 to be at least 100.
-                    if (txt_Hang138_Hang129_Hang130_Hang131_Hang132_Hang133_Hang140_BFJLZC < Math.Round((txt_Hang134_Hang129_Hang130_Hang131_Hang132_Hang133_Hang136_JXGZZF + txt_Hang135_Hang129_JFCZ38BCZCKJ) * 0.2M, 5, MidpointRounding.AwayFromZero))
+                    // Row 138 is compared as a maximum of (134 + 135) × 0.2. Example: 134 + 135 =
+                    // 500 allows row 138 to be at most 100.
+                    if (txt_Hang138_Hang129_Hang130_Hang131_Hang132_Hang133_Hang140_BFJLZC > Math.Round((txt_Hang134_Hang129_Hang130_Hang131_Hang132_Hang133_Hang136_JXGZZF + txt_Hang135_Hang129_JFCZ38BCZCKJ) * 0.2M, 5, MidpointRounding.AwayFromZero))
                     {
                         MessageEx.ShowWarnMsg("本表数据应满足以下条件“财政部规定的其他扣除项目（第134行<=（第130+131行）*20%）”，保存失败");
                         return false;
