@@ -46,8 +46,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // Calling the tab-click and active-sheet-changed handlers with null
                         // arguments sends each sheet through the same switch-away and switch-in
-                        // path a user tab click takes. A failure on one sheet is only logged, and
-                        // the loop moves on to the next sheet.
+                        // path a user tab click takes. A failure on one sheet is logged and ends
+                        // the save-all with an error.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
@@ -55,6 +55,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 objFrmProgress.Close();
