@@ -217,10 +217,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 {
                                     sheetView.Cells[258, 5].Text = (H248 + I248).ToString();
                                     sheetView.Cells[261, 5].Text = (K248 + L248).ToString();
-                                    // Rows 258 and 261 are read before they are rewritten, so this
-                                    // result uses the values that were on screen when the event
-                                    // fired.
-                                    sheetView.Cells[276, 5].Text = (G248 - J248 - M248 - N248 - O248 - Q248 - R248 + S248 + T248 + V248 + W248).ToString();
+                                    // Rows 258 and 261 enter this result with the values just
+                                    // written above.
+                                    sheetView.Cells[276, 5].Text = ((H248 + I248) - (K248 + L248) - M248 - N248 - O248 - Q248 - R248 + S248 + T248 + V248 + W248).ToString();
                                 }
                             }
 
