@@ -174,6 +174,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private void Save_SB_All()
         {
+            bool bHasSkip = false;
             frmProgress pp = new frmProgress();
             pp.ProValue = 0;
             pp.Text = "正在保存报表...";
@@ -193,6 +194,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (System.Exception ex)
                     {
                         Log.Error(ex);
+                        bHasSkip = true;
                         continue;
                     }
                     switch ((int)fpSpread1.Sheets[i].Tag)
@@ -205,7 +207,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 pp.Close();
                 Activate();
-                MessageEx.ShowOkMsg("全部保存成功！");
+                if (bHasSkip)
+                    MessageEx.ShowErrorMsg("保存过程中出现错误！");
+                else
+                    MessageEx.ShowOkMsg("全部保存成功！");
             }
             catch (System.Exception ex)
             {
