@@ -125,9 +125,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     #region 征收项目三联单
                     if (e.Column == 2 && e.Row >= 5 && e.Row <= fpSpread1.ActiveSheet.RowCount - 7) //征收品目
                     {
-                        // A change in column 2 takes its code from column 9, and the comparison
+                        // A change in column 2 takes its code from column 2, and the comparison
                         // uses the first 9 characters against item 1.
-                        zsxmdm = sheet1.Cells[e.Row, 9].Text.Trim();
+                        zsxmdm = sheet1.Cells[e.Row, 2].Text.Trim();
 
                         FxssDzda = Fh(nsrsbh_bt);
                         FxResult Fx_Result_Object = new FxResult { Flag = true, Value = FxssDzda };
