@@ -91,8 +91,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 zrrdjxx = xmlDoc.InnerXml.ToString();
                 zrrdjxx = zrrdjxx.Replace("---nsrsbh---", bdznsrsbh);
                 FxResult fxResult1 = (new FxSoap()).RunSbNew(FxServiceID.SB_WTDZSBH_zrr, zrrdjxx, EnumMonthSeasonYear.Month);
-                // If the lookup call itself fails, none of the branches below run. The row is
-                // still accepted, with empty nationality, name and ID fields.
+                // If the lookup call itself fails, none of the branches below run and the row is
+                // rejected.
                 if (fxResult1.Flag)
                 {
                     XmlDocument xmlDoc2 = new XmlDocument();
@@ -569,6 +569,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             return false;
                         }
                     }
+                }
+                else
+                {
+                    return false;
                 }
                 #endregion
                 return true;
