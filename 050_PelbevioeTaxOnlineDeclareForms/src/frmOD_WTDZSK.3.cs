@@ -206,11 +206,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     list2.Add(item);
                 }
-                // The taxpayer ID is read from row m + 1. With m starting at 4, checking starts at
-                // row 5, so the first data row's taxpayer is never used as the key here.
+                // The taxpayer ID is read from row m, covering the same rows as the validation
+                // loop above.
                 for (int m = 4; m < (sv.RowCount - 2); m++)
                 {
-                    string str13 = sv.Cells[m + 1, 0].Text.Trim();
+                    string str13 = sv.Cells[m, 0].Text.Trim();
                     list3 = (from o in list2
                              where o.BDZNSRSBH == str13
                              select o).ToList<OD_WTDZSK_MXBGB>();
@@ -380,12 +380,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_WTDZSK_MXBGB> modelList = BLLFactory.BLLInstance.CreateOD_WTDZSK_MXBGB().GetModelList("BXH=" + model.BXH);
                 List<OD_WTDZSK_MXBGB> list2 = new List<OD_WTDZSK_MXBGB>();
                 int num = sv.RowCount;
-                // Rows 4 through RowCount - 3 are scanned. Column 14 is read here as the relief
-                // code, while the detail check above uses column 17.
+                // Rows 4 through RowCount - 3 are scanned. Column 17 is read here as the relief
+                // code, as in the detail check above.
                 for (int i = 1; i < (num - 5); i++)
                 {
                     string bDZNSRSBH = sv.Cells[i + 3, 0].Text.Trim();
-                    string jMXZDM = sv.Cells[i + 3, 14].Text.Trim();
+                    string jMXZDM = sv.Cells[i + 3, 0x11].Text.Trim();
+                    list2.Clear();
                     for (int j = 0; j < modelList.Count; j++)
                     {
                         if ((modelList[j].BDZNSRSBH == bDZNSRSBH) && (modelList[j].JMXZDM == jMXZDM))
@@ -393,9 +394,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             list2.Add(modelList[j]);
                         }
                     }
-                    // list2 is never cleared between rows. Once any row adds two matches, every
-                    // later row also reports a duplicate, and the message names the current row's
-                    // ID.
+                    // list2 is cleared for each row, so only the current row's matches are
+                    // counted.
                     if (list2.Count > 1)
                     {
                         MessageEx.ShowWarnMsg("被代征纳税人识别号" + bDZNSRSBH + "减免性质代码有重复项");
