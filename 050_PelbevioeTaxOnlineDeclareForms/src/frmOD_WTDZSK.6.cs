@@ -78,9 +78,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                     byte[] byteArray1 = System.Text.Encoding.UTF8.GetBytes(wtdzdmJshxjsxDocument1.InnerXml);
 
-                                    // zspmGrid and zsxmGrid are read in step by the same index.
-                                    // Row i of one must describe the same item as row i of the
-                                    // other, or columns 1 and 2 get mismatched text.
+                                    // The zsxmGrid row for column 1 is the one whose code equals
+                                    // field 0 of the matching zspmGrid row.
                                     XmlNode nodezspm = XmlOpr.GetNodeByPath(wtdzdmJshxjsxDocument1, "taxML/zspmGrid");
                                     XmlNode nodezsxm = XmlOpr.GetNodeByPath(wtdzdmJshxjsxDocument1, "taxML/zsxmGrid");
 
@@ -98,7 +97,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             // Column 1 gets "code name" from zsxmGrid fields 0 and
                                             // 1.
-                                            fpSpread1.ActiveSheet.Cells[e.Row, 1].Value = nodezsxm.ChildNodes.Item(count1).ChildNodes.Item(0).InnerText + " " + nodezsxm.ChildNodes.Item(count1).ChildNodes.Item(1).InnerText;
+                                            for (int k = 0; k < nodezsxm.ChildNodes.Count; k++)
+                                            {
+                                                if (nodezsxm.ChildNodes.Item(k).ChildNodes.Item(0).InnerText == nodezspm.ChildNodes.Item(count1).ChildNodes.Item(0).InnerText)
+                                                {
+                                                    fpSpread1.ActiveSheet.Cells[e.Row, 1].Value = nodezsxm.ChildNodes.Item(k).ChildNodes.Item(0).InnerText + " " + nodezsxm.ChildNodes.Item(k).ChildNodes.Item(1).InnerText;
+                                                }
+                                            }
                                             // Column 2 gets zspmGrid fields 1 and 3 joined by a
                                             // space, and column 6 gets field 4.
                                             fpSpread1.ActiveSheet.Cells[e.Row, 2].Value = nodezspm.ChildNodes.Item(count1).ChildNodes.Item(1).InnerText + " " + nodezspm.ChildNodes.Item(count1).ChildNodes.Item(3).InnerText;
@@ -218,10 +223,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             }
 
                                             fpSpread1.ActiveSheet.Cells[e.Row, 0].Value = nodezspm.ChildNodes.Item(count1).ChildNodes.Item(2).InnerText + " " + hymc1;
-                                            // zsxmGrid is indexed by the zspmGrid position, which
-                                            // is the same parallel-row assumption as in the
-                                            // column-0 branch.
-                                            fpSpread1.ActiveSheet.Cells[e.Row, 1].Value = nodezsxm.ChildNodes.Item(count1).ChildNodes.Item(0).InnerText + " " + nodezsxm.ChildNodes.Item(count1).ChildNodes.Item(1).InnerText;
+                                            // The zsxmGrid row is found by the category code in
+                                            // field 0 of the zspmGrid row, as in the column-0
+                                            // branch.
+                                            for (int k = 0; k < nodezsxm.ChildNodes.Count; k++)
+                                            {
+                                                if (nodezsxm.ChildNodes.Item(k).ChildNodes.Item(0).InnerText == nodezspm.ChildNodes.Item(count1).ChildNodes.Item(0).InnerText)
+                                                {
+                                                    fpSpread1.ActiveSheet.Cells[e.Row, 1].Value = nodezsxm.ChildNodes.Item(k).ChildNodes.Item(0).InnerText + " " + nodezsxm.ChildNodes.Item(k).ChildNodes.Item(1).InnerText;
+                                                }
+                                            }
                                             fpSpread1.ActiveSheet.Cells[e.Row, 6].Value = nodezspm.ChildNodes.Item(count1).ChildNodes.Item(4).InnerText;
                                         }
                                     }
