@@ -247,7 +247,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             jzbl = 0.5m;
                                             break;
                                         case "30203":
-                                            jmxz = "061049901 《财政部 税务总局关于实施小微企业普惠性税收减免政策的通知》 财税〔2019〕13号 教育费附加";
+                                            jmxz = "0061049901 《财政部 税务总局关于实施小微企业普惠性税收减免政策的通知》 财税〔2019〕13号 教育费附加";
                                             jzbl = 0.5m;
                                             break;
                                         case "30216":
@@ -557,14 +557,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 decimal lxzdmjagrsdslvalue = OD_DataConvert.GetDecimalFromCellText(ShtView.Cells[i, 22].Text);
                                 decimal lxzdmjagrknvalue = OD_DataConvert.GetDecimalFromCellText(ShtView.Cells[i, 23].Text);
                                 // Column 22 = (column 16 − column 19) × the ratio in column 21.
-                                // For example (200 − 0) × 0.5 = 100.00. The value read from column
-                                // 22 before this overwrite is still the one used on the next step.
+                                // For example (200 − 0) × 0.5 = 100.00. The newly computed column
+                                // 22 is the one used on the next step.
                                 decimal lxzdmjadslgrsdssevalue = Math.Round((lxzdmjaythvalueval - lxzdmjathsvalueval) * lxzdmjakwbzvalue, 2, MidpointRounding.AwayFromZero);
                                 ShtView.Cells[i, 22].Text = lxzdmjadslgrsdssevalue.ToString();
 
-                                // Column 24 = (column 16 − column 19) − the old column 22 − column
+                                // Column 24 = (column 16 − column 19) − the new column 22 − column
                                 // 23. This is not rounded, so it may carry more than 2 decimals.
-                                decimal lxzdmjadslsdevalue = (lxzdmjaythvalueval - lxzdmjathsvalueval) - lxzdmjagrsdslvalue - lxzdmjagrknvalue;
+                                decimal lxzdmjadslsdevalue = (lxzdmjaythvalueval - lxzdmjathsvalueval) - lxzdmjadslgrsdssevalue - lxzdmjagrknvalue;
                                 ShtView.Cells[i, 24].Text = lxzdmjadslsdevalue.ToString();
 
 

@@ -439,6 +439,33 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void EntrustedCollectionDetailGivesTheSurchargeReliefAndItsNetTax()
+        {
+            // A 教育费附加 line of the detail report (1502): 计税依据 1000 at 0.03 gives 30; the 小微 relief takes half
+            // (code 0061049901), so 15 is left to pay.
+            UiRun ui = new UiRun();
+            Dictionary<int, string> read = new Dictionary<int, string>();
+            ui.Run(() =>
+            {
+                Form form = new frmOD_WTDZSK();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 1502);
+                sv.Cells[4, 8].Text = "30203 教育费附加";
+                sv.Cells[4, 13].Text = "1000";
+                sv.Cells[4, 14].Text = "0.03";
+                form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(null, 4, 13) });
+                foreach (int c in new[] { 16, 20, 22, 24 })
+                    read[c] = sv.Cells[4, c].Text;
+                form.Close();
+            }, 120000);
+            Assert.Equal(30M, decimal.Parse(read[16]));
+            Assert.StartsWith("0061049901 ", read[20]);
+            Assert.Equal(15M, decimal.Parse(read[22]));
+            Assert.Equal(15M, decimal.Parse(read[24]));
+        }
+
+        [Fact]
         public void EntrustedCollectionListsTheGrantedItems()
         {
             // The industry and levy-item lists of the report come from the bureau's grant for the login month.
