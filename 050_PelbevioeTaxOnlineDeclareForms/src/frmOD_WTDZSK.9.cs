@@ -122,11 +122,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // each such key is the one kept.
                         for (int j = Mxbgbbucongfu.Count - 1; j > i; j--)
                         {
-                            // The dedup key here leaves out ZSPM and ZSZM, but the FindAll below
-                            // also matches on them. Two records that differ only in ZSPM or ZSZM
-                            // collapse into one row here, yet only the records matching the kept
-                            // one's ZSPM and ZSZM are summed into it.
-                            if (Mxbgbbucongfu[i].ZSXM == Mxbgbbucongfu[j].ZSXM && Mxbgbbucongfu[i].SKSSQQ == Mxbgbbucongfu[j].SKSSQQ && Mxbgbbucongfu[i].SKSSQZ == Mxbgbbucongfu[j].SKSSQZ && Mxbgbbucongfu[i].SL == Mxbgbbucongfu[j].SL && Mxbgbbucongfu[i].SSHY == Mxbgbbucongfu[j].SSHY)
+                            // The dedup key here matches the FindAll below, including ZSPM and
+                            // ZSZM, so every record is summed into exactly one kept row.
+                            if (Mxbgbbucongfu[i].ZSXM == Mxbgbbucongfu[j].ZSXM && Mxbgbbucongfu[i].ZSPM == Mxbgbbucongfu[j].ZSPM && Mxbgbbucongfu[i].ZSZM == Mxbgbbucongfu[j].ZSZM && Mxbgbbucongfu[i].SKSSQQ == Mxbgbbucongfu[j].SKSSQQ && Mxbgbbucongfu[i].SKSSQZ == Mxbgbbucongfu[j].SKSSQZ && Mxbgbbucongfu[i].SL == Mxbgbbucongfu[j].SL && Mxbgbbucongfu[i].SSHY == Mxbgbbucongfu[j].SSHY)
                             {
                                 Mxbgbbucongfu.Remove(Mxbgbbucongfu[j]);
                             }
@@ -230,8 +228,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 tsbAddLine_OD_WTDZSK_BGB();//这里的目的是，给现有的“委托代征”增加“n”行，以致足以纳取得的“委托代征档案”集合
                             }
                         }
-                        // Only Count − 1 rows are written, so the last merged record never reaches
-                        // the sheet. Each record i goes to sheet row i + 5.
+                        // The last merged record is the 合计 line, which the detail sheet saves as
+                        // its last row, so Count − 1 rows are written. Each record i goes to sheet
+                        // row i + 5.
                         for (int i = 0; i < lstfjxxzonghe.Count - 1; i++)//这里减去1，是因为汇总行默认放在最后一行，提取出的委托代征开具的集合放在“行汇总”之上
                         {
                             string[] qtt;

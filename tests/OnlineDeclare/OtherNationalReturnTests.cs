@@ -439,6 +439,45 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void EntrustedCollectionExtractionSumsEveryItemOfTheDetailReport()
+        {
+            // The detail report (1502) holds two 城市维护建设税 lines of the same period, rate and industry but of two
+            // items, and its 合计 line last, as its save stores them; 提取 on the report (1501) lists each item with its amount.
+            string sssq = OD_SB_Date.OD_SB_WTDZSKMonth();
+            DateTime start = DateTime.Parse(OD_SB_Date.MonthStartString), end = DateTime.Parse(OD_SB_Date.MonthEndString);
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, BDH = 1502, SSSQ = sssq, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, sssq).BXH;
+            Func<int, string, string, string, string, DateTime, DateTime, decimal, Pelbevio.eTax.OnlineDeclare.Model.OD_WTDZSK_MXBGB> line = (lc, sshy, zsxm, zspm, jsyj, q, z, sl) =>
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_WTDZSK_MXBGB { BXH = bxh, LC = lc, BDZNSRSBH = "91230100000000009X", BDZNSRMC = "被代征人", BDZCBMC = "", BDZCBSBH = "", Flag1 = "", Flag2 = "", Flag3 = "",
+                    SSHY = sshy, ZSXM = zsxm, ZSPM = zspm, ZSZM = "", SKSSQQ = q, SKSSQZ = z, JSYJ = jsyj, SL = sl, DWSE = 0, YNSE = decimal.Parse(jsyj) * sl, JMXZDM = "", JMSXMC = "", JMSE = 0, YJSK = 0, YDZSE = 0, YJDZSE = 0, SYBZ = "", SYBH = "", SYZL = "" };
+            DateTime none = DateTime.Parse("1900-01-01");
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_WTDZSK_MXBGB().DeleteAddTran(bxh, new List<Pelbevio.eTax.OnlineDeclare.Model.OD_WTDZSK_MXBGB> {
+                line(1, "1512 白酒制造", "10109 城市维护建设税|10109", "101090101 市区（增值税附征）|101090101", "10000", start, end, 0.07M),
+                line(2, "1512 白酒制造", "10109 城市维护建设税|10109", "101090102 市区（消费税附征）|101090102", "2000", start, end, 0.07M),
+                line(3, "--", "--|", "--|", "12000", none, none, 0M) });
+            UiRun ui = new UiRun();
+            Dictionary<string, string> read = new Dictionary<string, string>();
+            ui.Run(() =>
+            {
+                Form form = new frmOD_WTDZSK();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 1501);
+                Invoke(form, "tsbExtract_Click");
+                sv = Sheet(form, 1501);
+                for (int r = 5; r <= 7; r++)
+                    for (int c = 0; c <= 5; c++)
+                        read[r + "/" + c] = sv.Cells[r, c].Text;
+                form.Close();
+            }, 120000);
+            Assert.Equal("101090101 市区（增值税附征）", read["5/2"]);
+            Assert.Equal(10000M, decimal.Parse(read["5/5"]));
+            Assert.Equal("101090102 市区（消费税附征）", read["6/2"]);
+            Assert.Equal(2000M, decimal.Parse(read["6/5"]));
+            Assert.Equal("合计", read["7/0"]);
+        }
+
+        [Fact]
         public void EntrustedCollectionDetailGivesTheSurchargeReliefAndItsNetTax()
         {
             // A 教育费附加 line of the detail report (1502): 计税依据 1000 at 0.03 gives 30; the 小微 relief takes half
