@@ -460,6 +460,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if ((int)fpSpread1.Sheets[i].Tag == 217) SaveKCBGB(fpSpread1.Sheets[i]);//保存成品油库存变化表
                     if ((int)fpSpread1.Sheets[i].Tag == 216) SaveDKSKTZ(fpSpread1.Sheets[i]);//保存成品油代扣税款台账
                     if ((int)fpSpread1.Sheets[i].Tag == 218) Save_XF_Jmmxb(fpSpread1.Sheets[i]);//保存成品油减免税明细表
+                    if ((int)fpSpread1.Sheets[i].Tag == 219) SaveOD_XF_Com_Fjsfb_CPY(fpSpread1.Sheets[i]);//保存城建税、教育费附加、地方教育附加税（费）申报表
                     // Clears the sheet's editing flag once its save call has returned.
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
@@ -540,7 +541,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         nsbbModel.XSSL = OD_DataConvert.GetDecimalFromCellText(sheet.Cells[i * 3 + 4, 2].Text);//销售数量
                         nsbbModel.YNSE = OD_DataConvert.GetDecimalFromCellText(sheet.Cells[i * 3 + 4, 3].Text);//应纳税额
                         nsbbModel.PMDM = sheet.Cells[i * 3 + 4, 4].Text.Trim();//品目代码
-                        nsbbModel.SL = OD_DataConvert.GetDecimalFromCellText(sheet.Cells[i * 3 + 4, 2].Text.Trim());//税率：用于存放适用的税率
+                        nsbbModel.SL = OD_DataConvert.GetDecimalFromCellText(sheet.Cells[i * 3 + 4, 1].Text.Trim());//税率：用于存放适用的税率
                     }
                     else if (i == 8)
                     {
