@@ -702,7 +702,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // A bdjg of "N" means the form check failed. Each result node
                                     // gives two lines, built from children 0+1 and 2+3, which are
                                     // shown in the result dialog.
-                                    if (isBdjgsfcg1.InnerText == "N")//直接把解析到的字符数组输出给FxResult的Value,FxResult.Flag为False，则表示失败
+                                    if (isBdjgsfcg1 != null && isBdjgsfcg1.InnerText == "N")//直接把解析到的字符数组输出给FxResult的Value,FxResult.Flag为False，则表示失败
                                     {
                                         for (int i = 0; i < taxmlb1.ChildNodes.Count; i++)
                                         {
@@ -720,6 +720,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 catch (Exception exc)
                                 {
+                                    throw;
                                 }
                                 //----成功------------------------------------------
 

@@ -3180,7 +3180,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // An answer of "N" means the server rejected the return. Each
                                     // result row's four child texts are joined into the message,
                                     // then the method returns without recording a filing.
-                                    if (bdjg.InnerText == "N")
+                                    if (bdjg != null && bdjg.InnerText == "N")
                                     {
                                         for (int bdjgrow = 0; bdjgrow < bdjgtable.ChildNodes.Count; bdjgrow++)
                                         {
@@ -3203,7 +3203,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 catch (Exception)
                                 {
-
+                                    throw;
                                 }
 
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");

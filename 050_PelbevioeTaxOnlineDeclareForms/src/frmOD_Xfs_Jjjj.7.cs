@@ -675,10 +675,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     StringBuilder sbBdjgMsgHQ = new StringBuilder();
                                     // A "N" comparison result means the service rejected the
                                     // figures. Each grid child is expected to carry at least four
-                                    // child nodes, and fewer throw inside the inner try. A null
-                                    // bdjg node also throws there, is swallowed, and the success
-                                    // path below still runs.
-                                    if (xmlBdjgNode.InnerText == "N")
+                                    // child nodes, and fewer throw inside the inner try; that
+                                    // error ends the filing as failed. A reply without a bdjg
+                                    // node counts as accepted.
+                                    if (xmlBdjgNode != null && xmlBdjgNode.InnerText == "N")
                                     {
                                         for (int i = 0; i < xmlBdjgNrGridNode.ChildNodes.Count; i++)
                                         {
@@ -697,10 +697,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 catch (Exception ez)
                                 {
                                     ex = ez;
+                                    throw;
                                 }
                                 // The success message, filing record and lock are reached whenever
-                                // the submit flag is true and bdjg is not "N", including when
-                                // parsing the comparison reply failed.
+                                // the submit flag is true and bdjg is not "N".
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 WriteSBGL("消费税", "1", GetSQ("消费税"));
                                 new frmODWelcome().ConstructFxQingce();

@@ -2863,7 +2863,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // A "N" result means the service rejected the data. Each
                                     // rejection item contributes its first four children as two
                                     // lines to the message.
-                                    if (rootWbcscj_resp.InnerText == "N")
+                                    if (rootWbcscj_resp != null && rootWbcscj_resp.InnerText == "N")
                                     {
                                         for (int i = 0; i < rootWbcscjNrgrid_item.ChildNodes.Count; i++)
                                         {
@@ -2879,7 +2879,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         return;
                                     }
                                 }
-                                catch (Exception) { }
+                                catch (Exception) { throw; }
 
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 //写入申报管理数据

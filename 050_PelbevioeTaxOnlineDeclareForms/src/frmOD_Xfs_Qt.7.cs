@@ -665,7 +665,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // data. Each grid item yields two lines, built from children
                                     // 0+1 and 2+3. The method returns before the success message
                                     // and before the state is updated.
-                                    if (n1.InnerText == "N")
+                                    if (n1 != null && n1.InnerText == "N")
                                     {
                                         for (int i = 0; i < n2.ChildNodes.Count; i++)
                                         {
@@ -684,10 +684,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     #endregion
                                 }
                                 catch (Exception ex)
-                                { }
+                                { throw; }
 
-                                // Any exception inside the result check is swallowed, so an
-                                // unreadable reply still reaches this success path.
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 WriteSBGL("消费税", "1", GetSQ("消费税"));
                                 new frmODWelcome().ConstructFxQingce();

@@ -2955,7 +2955,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     StringBuilder bdjgString = new StringBuilder();
                                     // bdjg "N" means the service rejected the comparison. Each
                                     // result row adds four fields to the message, as two lines.
-                                    if (bdjgNode.InnerText == "N")
+                                    if (bdjgNode != null && bdjgNode.InnerText == "N")
                                     {
                                         for (int i = 0; i < dataNode.ChildNodes.Count; i++)
                                         {
@@ -2972,7 +2972,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 catch (Exception ex)
                                 {
-
+                                    throw;
                                 }
                                 MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 // Records the filing locally under the current period and

@@ -3147,7 +3147,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         // failed. Each grid entry contributes four text children,
                                         // printed as two lines, and nothing is recorded locally in
                                         // that case.
-                                        if (sbbdjg.InnerText == "N")
+                                        if (sbbdjg != null && sbbdjg.InnerText == "N")
                                         {
                                             for (int i = 0; i < bdjgnr.ChildNodes.Count; i++)
                                             {
@@ -3163,7 +3163,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             return;
                                         }
                                     }
-                                    catch (Exception ex) { }
+                                    catch (Exception ex) { throw; }
                                     MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                     //修改申报管理的申报的信息
                                     WriteSBGL("消费税", "1", GetSQ("消费税"));

@@ -393,9 +393,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // A bdjg of "N" means the server's table comparison failed.
                                     // Each grid item is listed as two lines, the results are
                                     // shown, and the method returns before anything is recorded or
-                                    // locked. Any error while reading this reply is ignored and
-                                    // treated as success.
-                                    if (xmlNode1.InnerText == "N")
+                                    // locked. An error while reading this reply ends the filing as
+                                    // failed.
+                                    if (xmlNode1 != null && xmlNode1.InnerText == "N")
                                     {
                                         for (int i = 0; i < xmlNode2.ChildNodes.Count; i++)
                                         {
@@ -417,7 +417,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 catch (Exception ex)
                                 {
-
+                                    throw;
                                 }
                                 MessageEx.ShowOkMsg(@"申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                 // The order matters here. The local filing record is written
