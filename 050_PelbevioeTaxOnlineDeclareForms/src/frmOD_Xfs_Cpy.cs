@@ -178,13 +178,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // Sheets 214 and 211 are taken out of the list after visibility is settled. This
             // happens whatever the configuration is, even though Load_SB_Data still has branches
             // for both.
-            for (int i = 0; i < pubXMLFileLst.Count; i++)
+            for (int i = pubXMLFileLst.Count - 1; i >= 0; i--)
             {
                 if (pubXMLFileLst[i].OD_BB_BXX.BDH == 214)
                 {
                     pubXMLFileLst.Remove(pubXMLFileLst[i]);
                 }
-                if (pubXMLFileLst[i].OD_BB_BXX.BDH == 211)
+                else if (pubXMLFileLst[i].OD_BB_BXX.BDH == 211)
                 {
                     pubXMLFileLst.Remove(pubXMLFileLst[i]);
                 }
