@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             OD_SB_Config conf = new OD_SB_Config();
             if (conf.GetValue(EnumOD_SB_Config.SBQ_XG_ZQSZ) == "30")//周期设置 为30 为季表几报送期
             {
-                sv.Cells[1, 0].Text = OD_SB_Date.SeasonSpanString;
+                bssj = OD_SB_Date.SeasonString;
             }
             OD_BB_BSY bby = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumBB.基金保障资金使用情况报表, bssj);
             sv.Cells[1, 0].Text = OD_SB_Date.MonthSpanString;
