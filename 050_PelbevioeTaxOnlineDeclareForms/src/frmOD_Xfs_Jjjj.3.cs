@@ -445,9 +445,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
                         {
                             // The paid amount in column 20 and the reduction amount in column 18
-                            // may not exceed the payable amount in column 14. Only the left-hand
-                            // cell is tested for empty text before both cells are parsed.
-                            if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            // may not exceed the payable amount in column 14. An empty payable
+                            // amount counts as 0.
+                            if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
@@ -455,7 +455,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                                 return false;
@@ -510,7 +510,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // Only the first 10 characters of a code cell are kept, so two cells whose
                         // first 10 characters match count as the same reduction item for the
                         // duplicate check.
-                        string str = sheet.Cells[row, col].Text.Substring(0, 10);
+                        string str = sheet.Cells[row, col].Text.Substring(0, Math.Min(10, sheet.Cells[row, col].Text.Length));
                         strList.Add(str);
                     }
                 }
