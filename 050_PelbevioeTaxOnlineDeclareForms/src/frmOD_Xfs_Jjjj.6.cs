@@ -169,7 +169,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
                 }
-                else if (this.GetPuTaoJiuIndex() != sv.RowCount - 2 && sv.ActiveCell.Row.Index < sv.RowCount - 1)
+                else if (this.GetPuTaoJiuIndex() != sv.RowCount - 2 && sv.ActiveCell.Row.Index >= this.GetPuTaoJiuIndex() && sv.ActiveCell.Row.Index < sv.RowCount - 1)
                 {
                     sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
                 }
