@@ -477,11 +477,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Rows are added seven rows up from the bottom, so the six bottom rows and the
                 // subtotal row below the new row stay in place. The last column is not cleared.
                 Sheet.AddRows(Sheet.RowCount - 7, 1);
-                Sheet.CopyRange(Sheet.RowCount - 7, 0, Sheet.RowCount - 8, 0, 1, Sheet.ColumnCount, false);
+                Sheet.CopyRange(Sheet.RowCount - 9, 0, Sheet.RowCount - 8, 0, 1, Sheet.ColumnCount, false);
 
                 for (int i = 0; i < Sheet.ColumnCount - 1; i++)
                 {
-                    Sheet.Cells[Sheet.RowCount - 7, i].Text = "";
+                    Sheet.Cells[Sheet.RowCount - 8, i].Text = "";
                 }
             }
         }

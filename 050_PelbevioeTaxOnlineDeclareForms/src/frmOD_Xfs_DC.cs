@@ -2916,10 +2916,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // A surcharge row is added above the totals row by copying the row above. All
                 // columns except the last are cleared.
                 sv.AddRows(sv.RowCount - 7, 1);
-                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 9, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
                 for (int i = 0; i < sv.ColumnCount - 1; i++)
                 {
-                    sv.Cells[sv.RowCount - 7, i].Text = "";
+                    sv.Cells[sv.RowCount - 8, i].Text = "";
                 }
             }
         }

@@ -83,7 +83,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     Pro.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     Pro.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);                    
                     // The sheet Tag is the form number and picks the save routine. Each tag from
-                    // 250 to 256 matches exactly one branch. A sheet with any other tag saves
+                    // 250 to 257 matches exactly one branch. A sheet with any other tag saves
                     // nothing but is still marked as not editing below.
                     if ((int)fpSpread1.Sheets[i].Tag == 250)
                     {
@@ -112,6 +112,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if ((int)fpSpread1.Sheets[i].Tag == 256)
                     {
                         Save_XF_Jmmxb(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 257)
+                    {
+                        SaveOD_XF_Com_Fjsfb_JJJJ(fpSpread1.Sheets[i]);
                     }
 
                     // Clears the editing flag for this form number once its save branch has run.

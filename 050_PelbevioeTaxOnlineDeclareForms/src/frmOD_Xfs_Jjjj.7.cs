@@ -432,11 +432,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Rows are inserted just above the summary row at RowCount - 7. The new row takes
                 // the previous row's formatting.
                 ssheet.AddRows(ssheet.RowCount - 7, 1);
-                ssheet.CopyRange(ssheet.RowCount - 7, 0, ssheet.RowCount - 8, 0, 1, ssheet.ColumnCount, false);
+                ssheet.CopyRange(ssheet.RowCount - 9, 0, ssheet.RowCount - 8, 0, 1, ssheet.ColumnCount, false);
                 // The last column is excluded so its hidden value is kept.
                 for (int j = 0; j < ssheet.ColumnCount - 1; j++)//除去排序隐藏列
                 {
-                    ssheet.Cells[ssheet.RowCount - 7, j].Text = "";
+                    ssheet.Cells[ssheet.RowCount - 8, j].Text = "";
                 }
             }
         }
@@ -503,11 +503,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             SheetView ssheet = fpSpread1.ActiveSheet;
             for (int i = 10; i <= ssheet.RowCount - 6; i++)
             {
-                // Seventeen rows is the layout with a single detail row. One removal brings the
+                // Eighteen rows is the layout with a single detail row. One removal brings the
                 // sheet back to that size, and the later loop passes do nothing.
-                if (fpSpread1.ActiveSheet.RowCount > 17)
+                if (fpSpread1.ActiveSheet.RowCount > 18)
                 {
-                    fpSpread1.ActiveSheet.RemoveRows(11, fpSpread1.ActiveSheet.RowCount - 17);
+                    fpSpread1.ActiveSheet.RemoveRows(11, fpSpread1.ActiveSheet.RowCount - 18);
                 }
             }
             // The remaining detail row 10 is cleared field by field, so any cell not listed here

@@ -2514,12 +2514,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // A row is inserted above the footer block at RowCount-7 and takes the layout of
                 // the row above it. Its values are then blanked, except for the last column.
                 sv.AddRows(sv.RowCount - 7, 1);
-                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 9, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
 
 
                 for (int j = 0; j < sv.ColumnCount - 1; j++)
                 {
-                    sv.Cells[sv.RowCount - 7, j].Text = "";
+                    sv.Cells[sv.RowCount - 8, j].Text = "";
                 }
             }
         }

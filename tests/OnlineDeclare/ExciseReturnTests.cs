@@ -145,5 +145,40 @@ namespace Pelbevio.eTax.Tests.ODExcise
             Assert.Equal("912301000000000001", packed.SelectSingleNode("/taxML/sbbhead/*[1]").InnerText);
             Assert.Equal("88.00", packed.SelectSingleNode("/taxML/sbsjxxGrid/*[1]/*[2]").InnerText);
         }
+
+        [Fact]
+        public void AddingASurchargeLineKeepsTheTotalRowBelowIt()
+        {
+            // 增加行 on the alcohol return's 附加税（费）申报表: the new line is blank and sits above the 合计 row, which keeps its
+            // name and the sums.
+            UiRun ui = new UiRun();
+            string newName = null, totalName = null, totalTax = null;
+            ui.Run(() =>
+            {
+                using (frmOD_Xfs_Jjjj form = new frmOD_Xfs_Jjjj())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+                    // The optional sheet is shown as 选择报表 shows it.
+                    IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
+                    files.Single(f => f.OD_BB_BXX.BDH == 257).IsVisible = true;
+                    FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
+                    typeof(frmOD_Xfs_Jjjj).GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 257);
+                    SheetView sheet = spread.ActiveSheet;
+                    sheet.Cells[10, 14].Text = "100";
+                    form.GetType().GetMethod("tsbAddLine_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    sheet = spread.ActiveSheet;
+                    newName = sheet.Cells[sheet.RowCount - 8, 0].Text;
+                    totalName = sheet.Cells[sheet.RowCount - 7, 0].Text;
+                    totalTax = sheet.Cells[sheet.RowCount - 7, 14].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("", newName);
+            Assert.Equal("合计", totalName);
+            Assert.Equal(100m, decimal.Parse(totalTax));
+        }
     }
 }
