@@ -474,7 +474,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         // SL is parsed from the cell's Value, not its Text, unlike the other
                         // amounts.
-                        ods.SL = OD_DataConvert.GetDecimalFromCellText(sheet.Cells[i + 4, 1].Value.ToString());
+                        ods.SL = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sheet.Cells[i + 4, 1].Value));
                     }
                     if (i >= NSSBLCLen + 1 && i <= NSSBLCLen + 7)
                     {
