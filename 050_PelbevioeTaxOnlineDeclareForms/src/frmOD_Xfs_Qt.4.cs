@@ -446,7 +446,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					{
 						BXH = oD_BB_BSY.BXH,
 						LC = num3 + 1,
-						YSXFPDM = OD_BB_TextToCode.OD_XF_CPY_XFPDM(Strings.Trim(sv.Cells[num3 + 7, 0].Text)),
+						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(Strings.Trim(sv.Cells[num3 + 7, 0].Text)),
 						YSXFPMC = Strings.Trim(sv.Cells[num3 + 7, 0].Text),
 						JmxzDM = Strings.Trim(sv.Cells[num3 + 7, 2].Text),
 						JmxzMC = Strings.Trim(sv.Cells[num3 + 7, 3].Text),
