@@ -387,6 +387,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         Save_XF_Jmmxb(fpSpread1.Sheets[i]);
                     }
+                    if (((int)fpSpread1.Sheets[i].Tag) == 286)
+                    {
+                        SaveOD_XF_Com_Fjsfb_QT(fpSpread1.Sheets[i]);
+                    }
+                    if (((int)fpSpread1.Sheets[i].Tag) == 2801)
+                    {
+                        SaveOD_XF_Com_dqdqzxsbb_QT(fpSpread1.Sheets[i]);
+                    }
 
                     // Clears the sheet's editing flag once its rows are stored.
                     FpSOperater.Write_IsEditing(pubXMLFileLst, ((int)fpSpread1.Sheets[i].Tag), false);

@@ -347,8 +347,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             try
             {
                 // Only the active sheet is checked and saved. Any Tag without a matching branch
-                // (for example 2801) still reaches the success message and is marked as not
-                // edited.
+                // still reaches the success message and is marked as not edited.
                 if (!Check_Data(fpSpread1.ActiveSheet))
                 {
                     return;
