@@ -505,7 +505,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     for (int j = 0; j < fpSpread1.ActiveSheet.ColumnCount; j++)
                     {
                         if (j == 4)
-                            fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, j].Formula = "E6";
+                            fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 9, j].Formula = "E6";
                     }
                 }
             }
