@@ -87,10 +87,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 // The amount on item 101050201 of the main return is copied into
                                 // all three surcharge rows as their base.
-                                decimal ynse = Convert.ToDecimal(lstZb.Find(o => o.ZSPMDM == 101050201).YNSE);
-                                fpSpread1.ActiveSheet.Cells[10, 4].Text = ynse.ToString();
-                                fpSpread1.ActiveSheet.Cells[11, 4].Text = ynse.ToString();
-                                fpSpread1.ActiveSheet.Cells[12, 4].Text = ynse.ToString();
+                                OD_XF_QT_NSSB zb = lstZb.Find(o => o.ZSPMDM == 101050201);
+                                if (zb != null)
+                                {
+                                    decimal ynse = Convert.ToDecimal(zb.YNSE);
+                                    fpSpread1.ActiveSheet.Cells[10, 4].Text = ynse.ToString();
+                                    fpSpread1.ActiveSheet.Cells[11, 4].Text = ynse.ToString();
+                                    fpSpread1.ActiveSheet.Cells[12, 4].Text = ynse.ToString();
+                                }
                             }
                         }
                     }
@@ -473,13 +477,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             fpSpread1.StopCellEditing();
             SheetView sv = fpSpread1.ActiveSheet;
-            // After the first pass leaves 17 rows, the condition stays false. The net effect is to
+            // After the first pass leaves 18 rows, the condition stays false. The net effect is to
             // delete every added row below row 10, leaving row 10 as the only data row.
             for (int i = 10; i <= sv.RowCount - 6; i++)
             {
-                if (fpSpread1.ActiveSheet.RowCount > 17)
+                if (fpSpread1.ActiveSheet.RowCount > 18)
                 {
-                    fpSpread1.ActiveSheet.RemoveRows(11, fpSpread1.ActiveSheet.RowCount - 17);
+                    fpSpread1.ActiveSheet.RemoveRows(11, fpSpread1.ActiveSheet.RowCount - 18);
                 }
             }
             // 清除第10行的数据
