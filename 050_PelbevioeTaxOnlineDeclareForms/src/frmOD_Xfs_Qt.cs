@@ -194,19 +194,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     for (int i = 0; i < list.Count; i++)
                     {
-                        // Rows LC 5, 6 and 7 map to sheet rows 9, 10 and 11, column 1. YNSE.Value
-                        // throws if the amount is null.
+                        // Rows LC 5, 6 and 7 map to sheet rows 9, 10 and 11, column 1. A null
+                        // amount leaves the cell empty.
                         if (list[i].LC == 5)
                         {
-                            sv.Cells[9, 1].Text = list[i].YNSE.Value.ToString();
+                            sv.Cells[9, 1].Text = list[i].YNSE.ToString();
                         }
                         if (list[i].LC == 6)
                         {
-                            sv.Cells[10, 1].Text = list[i].YNSE.Value.ToString();
+                            sv.Cells[10, 1].Text = list[i].YNSE.ToString();
                         }
                         if (list[i].LC == 7)
                         {
-                            sv.Cells[11, 1].Text = list[i].YNSE.Value.ToString();
+                            sv.Cells[11, 1].Text = list[i].YNSE.ToString();
                         }
                     }
                 }
