@@ -919,11 +919,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 return false;
                             }
                         }
-                        if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
+                        if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
                             // Convert.ToDecimal throws on text that is not a number. The Save
                             // caller catches this and shows a generic save error.
-                            if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;

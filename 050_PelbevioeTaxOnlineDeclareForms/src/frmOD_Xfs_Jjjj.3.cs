@@ -442,12 +442,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
 
-                        if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
+                        if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
-                            // The paid amount in column 20 and the reduction amount in column 18
+                            // The paid amount in column 21 and the reduction amount in column 18
                             // may not exceed the payable amount in column 14. An empty payable
                             // amount counts as 0.
-                            if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
+                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;

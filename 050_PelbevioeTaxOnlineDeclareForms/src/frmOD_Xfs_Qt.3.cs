@@ -195,11 +195,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
 
                         }
-                        // Paid tax (column 20) and relief (column 18) are each compared with tax
+                        // Paid tax (column 21) and relief (column 18) are each compared with tax
                         // due in column 14, and only when they are filled. Equal amounts pass.
-                        if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
+                        if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;

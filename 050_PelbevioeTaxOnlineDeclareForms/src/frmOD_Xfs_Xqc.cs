@@ -1052,12 +1052,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                               }
                           }
                           //本期已缴税（费）额
-                          if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
+                          if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                           {
                               // Convert.ToDecimal throws on text that cannot be parsed, including
-                              // an empty column 14, when column 20 is filled. The exception goes
+                              // an empty column 14, when column 21 is filled. The exception goes
                               // up to the caller's catch.
-                              if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                              if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
                               {
                                   MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                   return false;

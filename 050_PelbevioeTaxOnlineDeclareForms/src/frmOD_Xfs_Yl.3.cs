@@ -440,12 +440,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 return false;
                             }
                         }
-                        if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
+                        if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
                             // Column 14 is parsed without an emptiness check, so an empty or
                             // non-numeric due amount throws here. Paid tax may equal the amount
                             // due but not exceed it.
-                            if (System.Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > System.Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (System.Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > System.Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
