@@ -129,16 +129,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     model2.JMXZDM = sv.Cells[i, 15].Text;
                     model2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
 
-                    // These BY1 to BY4 values come from fixed cells in row 14, not row i, so every
-                    // detail row carries the same copy of them; moving that row in the template
-                    // changes all saved rows.
-                    if (sv.Cells[14, 9].Value != null)
+                    // These BY1 to BY4 values come from the choice row at RowCount - 6, not row i,
+                    // so every detail row carries the same copy of them.
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            if (sv.Cells[14, 9].Value.ToString() != "-1")
+                            if (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1")
                             {
-                                model2.BY1 = sv.Cells[14, 9].Value.ToString();
+                                model2.BY1 = sv.Cells[sv.RowCount - 6, 9].Value.ToString();
                             }
                             else
                             {
@@ -154,29 +153,29 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         model2.BY1 = "-1";
                     // Thousands separators are stripped so the stored text holds only digits and
                     // the decimal point, for example "1,234.50" becomes "1234.50".
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        model2.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                        model2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model2.BY2 = sv.Cells[14, 14].Text.Trim();
+                        model2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim();
                     }
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        model2.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
-                    }
-                    else
-                    {
-                        model2.BY3 = sv.Cells[14, 18].Text.Trim();
-                    }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
-                    {
-                        model2.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
+                        model2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model2.BY4 = sv.Cells[14, 22].Text.Trim();
+                        model2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    }
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
+                    {
+                        model2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "");
+                    }
+                    else
+                    {
+                        model2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {

@@ -319,14 +319,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // The small-scale relief choice must hold a value that parses as an integer of
                     // 0 or more. A null, negative or non-integer value counts as not selected.
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
                     }
                     try
                     {
-                        if (int.Parse(sv.Cells[14, 9].Value.ToString()) < 0)
+                        if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString()) < 0)
                         {
                             MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;

@@ -940,7 +940,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // The reduction choice must be present and parse to an int of 0 or more. Null,
                     // negative or non-numeric values stop the save.
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
@@ -949,7 +949,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         try
                         {
-                            if (int.Parse(sv.Cells[14, 9].Value.ToString()) < 0)
+                            if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString()) < 0)
                             {
                                 MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                                 return false;
@@ -1565,13 +1565,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     model_2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
                     // An empty or unreadable reduction choice is stored as "-1". The loader writes
                     // BY1 back into the cell Value.
-                    if (sv.Cells[14, 9].Value != null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            if (sv.Cells[14, 9].Value.ToString() != "-1")
+                            if (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1")
                             {
-                                model_2.BY1 = sv.Cells[14, 9].Value.ToString();
+                                model_2.BY1 = sv.Cells[sv.RowCount - 6, 9].Value.ToString();
                             }
                             else
                             {
@@ -1587,31 +1587,31 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         model_2.BY1 = "-1";
                     }
-                    // Thousands separators are removed from the shared row-14 fields and column 20
+                    // Thousands separators are removed from the shared choice-row fields and column 20
                     // before they are stored as text.
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        model_2.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                        model_2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model_2.BY2 = sv.Cells[14, 14].Text.Trim();
+                        model_2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim();
                     }
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        model_2.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
-                    }
-                    else
-                    {
-                        model_2.BY3 = sv.Cells[14, 18].Text.Trim();
-                    }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
-                    {
-                        model_2.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
+                        model_2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model_2.BY4 = sv.Cells[14, 22].Text.Trim();
+                        model_2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    }
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
+                    {
+                        model_2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "");
+                    }
+                    else
+                    {
+                        model_2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {

@@ -466,14 +466,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The small-scale taxpayer choice is read from Value rather than Text. A null
                     // value, a negative number or a value that does not parse as an integer all
                     // block saving with the same message.
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         Pelbevio.eTax.Common.Utility.MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
                     }
                     try
                     {
-                        if (int.Parse(sv.Cells[14, 9].Value.ToString()) < 0)
+                        if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString()) < 0)
                         {
                             Pelbevio.eTax.Common.Utility.MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;

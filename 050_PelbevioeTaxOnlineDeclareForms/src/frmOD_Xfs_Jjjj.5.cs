@@ -327,13 +327,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     fjsfb_2.JMXZMC = sv.Cells[i, 15].Text;
                     fjsfb_2.JMXZDM = sv.Cells[i, 15].Text;
                     fjsfb_2.JME = new decimal?(OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 0x12].Text));
-                    // BY1 through BY4 read fixed row 14, not row i, so every detail record carries
-                    // the same values. BY5 is the only one of these taken from the current row.
-                    if (sv.Cells[14, 9].Value != null)
+                    // BY1 through BY4 read the choice row (RowCount - 6), not row i, so every detail
+                    // record carries the same values. BY5 is the only one taken from the current row.
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            fjsfb_2.BY1 = (sv.Cells[14, 9].Value.ToString() != "-1") ? sv.Cells[14, 9].Value.ToString() : "-1";
+                            fjsfb_2.BY1 = (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1") ? sv.Cells[sv.RowCount - 6, 9].Value.ToString() : "-1";
                         }
                         catch
                         {
@@ -346,9 +346,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // Thousands separators are removed before storing, so "1,234.50" is saved as
                     // "1234.50".
-                    fjsfb_2.BY2 = sv.Cells[14, 14].Text.Trim().Contains(",") ? sv.Cells[14, 14].Text.Trim().Replace(",", "") : sv.Cells[14, 14].Text.Trim();
-                    fjsfb_2.BY3 = sv.Cells[14, 0x12].Text.Trim().Contains(",") ? sv.Cells[14, 0x12].Text.Trim().Replace(",", "") : sv.Cells[14, 0x12].Text.Trim();
-                    fjsfb_2.BY4 = sv.Cells[14, 0x16].Text.Trim().Contains(",") ? sv.Cells[14, 0x16].Text.Trim().Replace(",", "") : sv.Cells[14, 0x16].Text.Trim();
+                    fjsfb_2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(",") ? sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 14].Text.Trim();
+                    fjsfb_2.BY3 = sv.Cells[sv.RowCount - 6, 0x12].Text.Trim().Contains(",") ? sv.Cells[sv.RowCount - 6, 0x12].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 0x12].Text.Trim();
+                    fjsfb_2.BY4 = sv.Cells[sv.RowCount - 6, 0x16].Text.Trim().Contains(",") ? sv.Cells[sv.RowCount - 6, 0x16].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 0x16].Text.Trim();
                     fjsfb_2.BY5 = sv.Cells[i, 20].Text.Trim().Contains(",") ? sv.Cells[i, 20].Text.Trim().Replace(",", "") : sv.Cells[i, 20].Text.Trim();
                     fjsfb_2.BQYJSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 0x15].Text));
                     fjsfb_2.BQYBTSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 0x16].Text));

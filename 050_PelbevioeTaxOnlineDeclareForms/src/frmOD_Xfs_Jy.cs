@@ -982,14 +982,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // An unset choice, a negative value, or text that does not parse as an integer
                     // all count as "not chosen".
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
                     }
                     try
                     {
-                        if (int.Parse(sv.Cells[14, 9].Value.ToString()) < 0)
+                        if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString()) < 0)
                         {
                             MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;
@@ -1347,16 +1347,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     model2.JMXZDM = sv.Cells[i, 15].Text;
                     model2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
 
-                    if (sv.Cells[14, 9].Value != null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
 
                             // The same rule as for DJLB applies here: unset or unreadable saves as
                             // "-1". The value is copied onto every detail row.
-                            if ((sv.Cells[14, 9].Value).ToString() != "-1")
+                            if ((sv.Cells[sv.RowCount - 6, 9].Value).ToString() != "-1")
                             {
-                                model2.BY1 = (sv.Cells[14, 9].Value).ToString();
+                                model2.BY1 = (sv.Cells[sv.RowCount - 6, 9].Value).ToString();
                             }
                             else
                             {
@@ -1373,29 +1373,29 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         model2.BY1 = "-1";
                     }
                     // Thousands separators are stripped so that "1,234.50" is stored as "1234.50".
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        model2.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                        model2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model2.BY2 = sv.Cells[14, 14].Text.Trim();
+                        model2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim();
                     }
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        model2.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
-                    }
-                    else
-                    {
-                        model2.BY3 = sv.Cells[14, 18].Text.Trim();
-                    }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
-                    {
-                        model2.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
+                        model2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        model2.BY4 = sv.Cells[14, 22].Text.Trim();
+                        model2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    }
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
+                    {
+                        model2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "");
+                    }
+                    else
+                    {
+                        model2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {

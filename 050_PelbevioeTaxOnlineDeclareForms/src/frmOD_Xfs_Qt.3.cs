@@ -217,14 +217,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The small-scale relief choice must be a non-negative integer. A null value,
                     // text that will not parse, and a negative number all give the same message
                     // and block the save.
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
                     }
                     try
                     {
-                        if (int.Parse(sv.Cells[14, 9].Value.ToString())<0)
+                        if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString())<0)
                         {
                             MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;

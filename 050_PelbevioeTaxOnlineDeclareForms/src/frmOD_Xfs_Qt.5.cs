@@ -115,15 +115,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     xuat.JMXZMC = sv.Cells[i, 15].Text;
                     xuat.JMXZDM = sv.Cells[i, 15].Text;
                     xuat.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
-                    // BY1 to BY4 read the fixed row 14, not row i, so every detail record gets the
+                    // BY1 to BY4 read the 减征 choice row (RowCount - 6), so every detail record gets the
                     // same four values.
-                    if (sv.Cells[14, 9].Value != null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            if (sv.Cells[14, 9].Value.ToString() != "-1")
+                            if (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1")
                             {
-                                xuat.BY1 = sv.Cells[14, 9].Value.ToString();
+                                xuat.BY1 = sv.Cells[sv.RowCount - 6, 9].Value.ToString();
                             }
                             else
                             {
@@ -141,29 +141,29 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // Thousands separators are removed so that BY2 to BY5 are stored as plain
                     // numeric text.
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        xuat.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                        xuat.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        xuat.BY2 = sv.Cells[14, 14].Text.Trim();
+                        xuat.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim();
                     }
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        xuat.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
-                    }
-                    else
-                    {
-                        xuat.BY3 = sv.Cells[14, 18].Text.Trim();
-                    }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
-                    {
-                        xuat.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
+                        xuat.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        xuat.BY4 = sv.Cells[14, 22].Text.Trim();
+                        xuat.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    }
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
+                    {
+                        xuat.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "");
+                    }
+                    else
+                    {
+                        xuat.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {

@@ -877,7 +877,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         // The relief choice must be set. A value below zero means "not chosen",
                         // matching the -1 that the save stores for an empty choice.
-                        if (sv.Cells[14, 9].Value == null)
+                        if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                         {
                             MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;
@@ -885,7 +885,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         try
                         {
-                            if (Convert.ToInt32(sv.Cells[14, 9].Value.ToString()) < 0)
+                            if (Convert.ToInt32(sv.Cells[sv.RowCount - 6, 9].Value.ToString()) < 0)
                             {
                                 MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                                 return false;
@@ -1505,13 +1505,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // The relief choice is written onto every detail row. An empty or unreadable
                     // choice is stored as "-1".
-                    if (sv.Cells[14, 9].Value != null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            if (sv.Cells[14, 9].Value.ToString() != "-1")
+                            if (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1")
                             {
-                                temp2.BY1 = sv.Cells[14, 9].Value.ToString();
+                                temp2.BY1 = sv.Cells[sv.RowCount - 6, 9].Value.ToString();
                             }
                             else
                             {
@@ -1528,9 +1528,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         temp2.BY1 = "-1";
                     }                    
                     // Thousands separators are removed before these texts are stored.
-                    temp2.BY2 = sv.Cells[14, 14].Text.Trim().Contains(",") == true ? sv.Cells[14, 14].Text.Trim().Replace(",", "") : sv.Cells[14, 14].Text.Trim();
-                    temp2.BY3 = sv.Cells[14, 18].Text.Trim().Contains(",") == true ? sv.Cells[14, 18].Text.Trim().Replace(",", "") : sv.Cells[14, 18].Text.Trim();
-                    temp2.BY4 = sv.Cells[14, 22].Text.Trim().Contains(",") == true ? sv.Cells[14, 22].Text.Trim().Replace(",", "") : sv.Cells[14, 22].Text.Trim();
+                    temp2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(",") == true ? sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 14].Text.Trim();
+                    temp2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(",") == true ? sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    temp2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(",") == true ? sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "") : sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     temp2.BY5 = sv.Cells[i, 20].Text.Trim().Contains(",") == true ? sv.Cells[i, 20].Text.Trim().Replace(",", "") : sv.Cells[i, 20].Text.Trim();
                     temp2.BQYJSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 21].Text);
                     temp2.BQYBTSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 22].Text);

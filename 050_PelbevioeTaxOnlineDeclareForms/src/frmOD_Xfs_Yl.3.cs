@@ -462,7 +462,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
                     //小规模纳税人选项
-                    if (sv.Cells[14, 9].Value == null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                     {
                         MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                         return false;
@@ -471,7 +471,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // The answer must parse as an integer of zero or more. A negative value or
                         // text that does not parse counts as no choice.
-                        if (int.Parse(sv.Cells[14, 9].Value.ToString())<0)
+                        if (int.Parse(sv.Cells[sv.RowCount - 6, 9].Value.ToString())<0)
                         {
                             MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                             return false;

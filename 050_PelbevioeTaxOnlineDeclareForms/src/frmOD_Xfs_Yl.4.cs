@@ -106,6 +106,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         Save_XF_Jmmxb(fpSpread1.Sheets[i]);
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == 236)
+                    {
+                        SaveOD_XF_Com_Fjsfb_YL(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 2301)
+                    {
+                        SaveOD_XF_Com_dqdqzxsbb_YL(fpSpread1.Sheets[i]);
+                    }
                     // Clears the editing mark for this form after its save, so it no longer counts
                     // as having unsaved changes.
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);

@@ -188,15 +188,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     od_xf_com_fjsfb_2.JMXZDM = sv.Cells[i, 15].Text;
                     od_xf_com_fjsfb_2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
 
-                    // BY1 to BY4 come from fixed row 14, so every detail line gets the same four
-                    // values. Only BY5 comes from the line's own row.
-                    if (sv.Cells[14, 9].Value != null)
+                    // BY1 to BY4 come from the choice row at RowCount - 6, so every detail line gets
+                    // the same four values. Only BY5 comes from the line's own row.
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
-                            if (sv.Cells[14, 9].Value.ToString() != "-1")
+                            if (sv.Cells[sv.RowCount - 6, 9].Value.ToString() != "-1")
                             {
-                                od_xf_com_fjsfb_2.BY1 = sv.Cells[14, 9].Value.ToString();
+                                od_xf_com_fjsfb_2.BY1 = sv.Cells[sv.RowCount - 6, 9].Value.ToString();
                             }
                             else
                             {
@@ -213,29 +213,29 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         od_xf_com_fjsfb_2.BY1 = "-1";
                     }
                     // Commas are stripped before storing, so "1,234.50" is kept as "1234.50".
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        od_xf_com_fjsfb_2.BY2 = sv.Cells[14, 14].Text.Trim().Replace(",", "");
+                        od_xf_com_fjsfb_2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        od_xf_com_fjsfb_2.BY2 = sv.Cells[14, 14].Text.Trim();
+                        od_xf_com_fjsfb_2.BY2 = sv.Cells[sv.RowCount - 6, 14].Text.Trim();
                     }
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        od_xf_com_fjsfb_2.BY3 = sv.Cells[14, 18].Text.Trim().Replace(",", "");
-                    }
-                    else
-                    {
-                        od_xf_com_fjsfb_2.BY3 = sv.Cells[14, 18].Text.Trim();
-                    }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
-                    {
-                        od_xf_com_fjsfb_2.BY4 = sv.Cells[14, 22].Text.Trim().Replace(",", "");
+                        od_xf_com_fjsfb_2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim().Replace(",", "");
                     }
                     else
                     {
-                        od_xf_com_fjsfb_2.BY4 = sv.Cells[14, 22].Text.Trim();
+                        od_xf_com_fjsfb_2.BY3 = sv.Cells[sv.RowCount - 6, 18].Text.Trim();
+                    }
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
+                    {
+                        od_xf_com_fjsfb_2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim().Replace(",", "");
+                    }
+                    else
+                    {
+                        od_xf_com_fjsfb_2.BY4 = sv.Cells[sv.RowCount - 6, 22].Text.Trim();
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {

@@ -180,5 +180,38 @@ namespace Pelbevio.eTax.Tests.ODExcise
             Assert.Equal("合计", totalName);
             Assert.Equal(100m, decimal.Parse(totalTax));
         }
+
+        [Fact]
+        public void ASurchargeSheetWithAnAddedLineSavesItsReliefChoice()
+        {
+            // 增加行 on the alcohol return's 附加税（费）申报表, then 保存: the 减征 choice row moved down a row and is what the check and
+            // the saved lines read, not the 合计 row that now sits at row 15.
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmOD_Xfs_Jjjj form = new frmOD_Xfs_Jjjj())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+                    IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
+                    files.Single(f => f.OD_BB_BXX.BDH == 257).IsVisible = true;
+                    FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
+                    typeof(frmOD_Xfs_Jjjj).GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 257);
+                    SheetView sheet = spread.ActiveSheet;
+                    form.GetType().GetMethod("tsbAddLine_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    foreach (var cell in new[] { new[] { 3, 6 }, new[] { 4, 18 }, new[] { 4, 6 }, new[] { 4, 14 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                        sheet.Cells[cell[0], cell[1]].Text = "1";
+                    sheet.Cells[3, 17].Value = 1;
+                    sheet.Cells[sheet.RowCount - 6, 9].Value = 1;
+                    form.GetType().GetMethod("tsbSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    form.Close();
+                }
+            });
+            Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", ui.Messages));
+            IList<OD_XF_Com_Fjsfb_2> lines = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_2().GetModelList("1 = 1");
+            Assert.Equal(new[] { "1", "1", "1", "1", "1" }, lines.Select(l => l.BY1));
+        }
     }
 }
