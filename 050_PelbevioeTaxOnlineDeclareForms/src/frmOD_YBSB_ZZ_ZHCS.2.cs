@@ -377,14 +377,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 
                 IList<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL4> FYQMYE_MDL = BLLInstance.CreateOD_ZZ_FLZL4().GetModelList("BXH = " + FYQMYE_BB_BSY.BXH);
 
-                // Every cell in this block takes entry 0 of the closing-balance list, so the list
-                // needs only one element.
+                // Indexes 0–2 of the closing-balance list fill rows 82–84 in column 1 and indexes
+                // 3–4 fill rows 82–83 in column 7, so the list needs at least five elements.
                 sv.Cells[82, 1].Text = FYQMYE_MDL[0].QMYE.ToString();
-                sv.Cells[83, 1].Text = FYQMYE_MDL[0].QMYE.ToString();
-                sv.Cells[84, 1].Text = FYQMYE_MDL[0].QMYE.ToString();
+                sv.Cells[83, 1].Text = FYQMYE_MDL[1].QMYE.ToString();
+                sv.Cells[84, 1].Text = FYQMYE_MDL[2].QMYE.ToString();
 
-                sv.Cells[82, 7].Text = FYQMYE_MDL[0].QMYE.ToString();
-                sv.Cells[83, 7].Text = FYQMYE_MDL[0].QMYE.ToString();
+                sv.Cells[82, 7].Text = FYQMYE_MDL[3].QMYE.ToString();
+                sv.Cells[83, 7].Text = FYQMYE_MDL[4].QMYE.ToString();
             }
             //减免MXB
             List<string> JM_Zz_Code = new List<string>() { "0001129902", "0001129914", "0001129917", "0001129924", "0001011604", "0001011605", "0001013602", "0001013603", "0001013604", "0001011705", "0001011805", "0001011808", "0001012716", "0001013605", "0001081520", "0001129932" };
@@ -427,22 +427,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
 
-                // The template holds two relief rows. With more than two, one row is inserted just
-                // above the exemption header, and the row above it is copied in so the new row
-                // gets its format and cell types.
-                if (js_count > 2)//添加行
+                // The template holds two relief rows. With more than two, one row per extra entry
+                // is inserted just above the exemption header, and the row above it is copied in
+                // so the new row gets its format and cell types.
+                for (int k = 2; k < js_count; k++)//添加行
                 {
                     sv.AddRows(JsRowStart(sv) - 1, 1);
                     sv.CopyRange(JsRowStart(sv) - 1, 0, (JsRowStart(sv) - 2), 0, 1, sv.ColumnCount, false);
                 }
                 // Entry 0 is skipped, so js_count - 1 entries are read, starting at list_info[1].
-                // Every pass writes row 115.
+                // Pass i writes row 115 + i.
                 for (int i = 0; i < js_count - 1; i++)
                 {
                     string mrdm = OD_BB_ComLstOpr.GetComLstNameByCode(list_info[i + 1].JmxzDM.ToString());//减免性质代码
-                    sv.Cells[115, 0].Text = list_info[i + 1].JmxzDM.ToString() + " " + mrdm;//减免性质代码        
-                    sv.Cells[115, 1].Text = list_info[i + 1].BQFSE.ToString();//本期发生额
-                    sv.Cells[115, 4].Text = list_info[i + 1].BQSJDJSE.ToString();//本期实际抵免金额
+                    sv.Cells[115 + i, 0].Text = list_info[i + 1].JmxzDM.ToString() + " " + mrdm;//减免性质代码
+                    sv.Cells[115 + i, 1].Text = list_info[i + 1].BQFSE.ToString();//本期发生额
+                    sv.Cells[115 + i, 4].Text = list_info[i + 1].BQSJDJSE.ToString();//本期实际抵免金额
                 }
                 // With more than four exemption entries, one row is inserted just above the table
                 // 10 header and formatted from the row above, the same way as the relief rows.
@@ -451,56 +451,57 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.AddRows(MsRowStart(sv) - 1, 1);
                     sv.CopyRange(MsRowStart(sv) - 1, 0, (MsRowStart(sv) - 2), 0, 1, sv.ColumnCount, false);
                 }
-                // The target row is 118 + i + (js_count - 2), which shifts the block down by one
-                // row per relief entry beyond two. For example, js_count = 3 and i = 1 give row
-                // 120. The source is list_info[i + js_count], the i-th entry after the relief
-                // entries. When i is 0 nothing is written.
+                // The target row is 118 + i + msOffset, where msOffset is the number of relief
+                // rows inserted above (one per relief entry beyond two). For example, js_count = 3
+                // and i = 1 give row 120. The source is list_info[i + js_count], the i-th entry
+                // after the relief entries. When i is 0 nothing is written.
+                int msOffset = Math.Max(js_count - 2, 0);
                 for (int i = 0; i < ms_count; i++)
                 {
                     if (i == 1)
                     {
-                        if (!sv.Cells[118 + i + (js_count - 2), 1].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 1].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
+                            sv.Cells[118 + i + msOffset, 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 4].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 4].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
+                            sv.Cells[118 + i + msOffset, 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 7].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 7].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
+                            sv.Cells[118 + i + msOffset, 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 10].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 10].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
+                            sv.Cells[118 + i + msOffset, 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 11].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 11].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
+                            sv.Cells[118 + i + msOffset, 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
                         }
                     }
                     else if (i == 2)
                     {
-                        if (!sv.Cells[118 + i + (js_count - 2), 1].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 1].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
+                            sv.Cells[118 + i + msOffset, 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 4].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 4].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
+                            sv.Cells[118 + i + msOffset, 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 7].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 7].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
+                            sv.Cells[118 + i + msOffset, 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 10].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 10].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
+                            sv.Cells[118 + i + msOffset, 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 11].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 11].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
+                            sv.Cells[118 + i + msOffset, 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
                         }
 
                     }
@@ -509,26 +510,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (i > 2)
                     {
                         string mrdm = OD_BB_ComLstOpr.GetComLstNameByCode(list_info[i + js_count].JmxzDM.ToString());//减免性质代码
-                        sv.Cells[118 + i + (js_count - 2), 0].Text = list_info[i + js_count].JmxzDM.ToString() + " " + mrdm;//减免性质代码
-                        if (!sv.Cells[118 + i + (js_count - 2), 1].Text.Contains("--"))
+                        sv.Cells[118 + i + msOffset, 0].Text = list_info[i + js_count].JmxzDM.ToString() + " " + mrdm;//减免性质代码
+                        if (!sv.Cells[118 + i + msOffset, 1].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
+                            sv.Cells[118 + i + msOffset, 1].Text = list_info[i + js_count].QCYE.ToString();//期初余额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 4].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 4].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
+                            sv.Cells[118 + i + msOffset, 4].Text = list_info[i + js_count].BQFSE.ToString();//本期发生额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 7].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 7].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
+                            sv.Cells[118 + i + msOffset, 7].Text = list_info[i + js_count].BQYDJSE.ToString();//本期应抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 10].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 10].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
+                            sv.Cells[118 + i + msOffset, 10].Text = list_info[i + js_count].BQSJDJSE.ToString();//本期实际抵扣金额
                         }
-                        if (!sv.Cells[118 + i + (js_count - 2), 11].Text.Contains("--"))
+                        if (!sv.Cells[118 + i + msOffset, 11].Text.Contains("--"))
                         {
-                            sv.Cells[118 + i + (js_count - 2), 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
+                            sv.Cells[118 + i + msOffset, 11].Text = list_info[i + js_count].QMYE.ToString();//期末余额
                         }                                              
                     }                                                           
                 }                                                       
@@ -547,19 +548,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.AddRows(sv.RowCount - 1, 1);
                     sv.CopyRange(sv.RowCount - 1, 0, (sv.RowCount - 2), 0, 1, sv.ColumnCount, false);
                 }
-                // Entry 0 is skipped, and entries 1..Count-1 fill rows 126 onward.
+                // Entry 0 is skipped, and entries 1..Count-1 fill rows from four below the table 10
+                // header onward (row 126 in the unmodified template).
+                int ygzRow = MsRowStart(sv) + 4;
                 for (int i = 0; i < YJQB_MDL.Count - 1; i++)
                 {
 
                     Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_ZzSffxSl DM_MDL1 = BLLInstance.CreateOD_BB_DM_ZzSffxSl().GetModelDM(YJQB_MDL[i + 1].XMDM);
-                    sv.Cells[126 + i, 0].Text = DM_MDL1.ToString();//代码
-                    sv.Cells[126 + i, 1].Text = YJQB_MDL[i + 1].ZzSlOrZsl.ToString();//适用税率(%)
-                    sv.Cells[126 + i, 2].Text = YJQB_MDL[i + 1].YysSl.ToString();
-                    sv.Cells[126 + i, 11].Text = YJQB_MDL[i + 1].YY_Qmye.ToString();
+                    sv.Cells[ygzRow + i, 0].Text = DM_MDL1.ToString();//代码
+                    sv.Cells[ygzRow + i, 1].Text = YJQB_MDL[i + 1].ZzSlOrZsl.ToString();//适用税率(%)
+                    sv.Cells[ygzRow + i, 2].Text = YJQB_MDL[i + 1].YysSl.ToString();
+                    sv.Cells[ygzRow + i, 11].Text = YJQB_MDL[i + 1].YY_Qmye.ToString();
                     // The change handler is called by hand for column 1 of each filled row, so
                     // cells derived from the rate are recomputed just as if the user had typed the
                     // value.
-                    FarPoint.Win.Spread.ChangeEventArgs args = new FarPoint.Win.Spread.ChangeEventArgs(null, 126 + i, 1);
+                    FarPoint.Win.Spread.ChangeEventArgs args = new FarPoint.Win.Spread.ChangeEventArgs(null, ygzRow + i, 1);
                     fpSpread1_Change(null, args);
                 }
             }
