@@ -52,17 +52,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 //一表申报表3：本期进项税额，“四、其他”“本期认证相符的增值税专用发票”行份数应等于“一、申报抵扣
                 //的进项税额”部分的“本期认证相符且本期申报抵扣的增值税专用发票”份数 + “三、待抵扣进项税额”部分
                 //的“本期认证相符且本期未申报抵扣的增值税专用发票”份数
-                decimal c = OD_DataConvert.GetDecimalFromCellText(sv.Cells[72, 2].Text);
-                // The equality rules read rows 72, 53 and 67, one row below the rows compared
-                // above.
-                decimal c1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[53, 2].Text);
-                decimal c2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[67, 2].Text);
-                decimal c3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[72, 3].Text);
-                decimal c4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[53, 3].Text);
-                decimal c5 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[67, 3].Text);
-                decimal c6 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[72, 5].Text);
-                decimal c7 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[53, 5].Text);
-                decimal c8 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[67, 5].Text);
+                decimal c = OD_DataConvert.GetDecimalFromCellText(sv.Cells[71, 2].Text);
+                // The equality rules read rows 71, 52 and 66, which are form lines 72, 53 and
+                // 67.
+                decimal c1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[52, 2].Text);
+                decimal c2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[66, 2].Text);
+                decimal c3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[71, 3].Text);
+                decimal c4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[52, 3].Text);
+                decimal c5 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[66, 3].Text);
+                decimal c6 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[71, 5].Text);
+                decimal c7 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[52, 5].Text);
+                decimal c8 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[66, 5].Text);
 
                 // Exact decimal equality with no tolerance. For example, 10 certified invoices
                 // pass only if 6 deducted plus 4 pending.
