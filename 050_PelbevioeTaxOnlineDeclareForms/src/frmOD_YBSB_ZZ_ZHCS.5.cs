@@ -739,8 +739,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             decimal decZetsl = 0;
                             decimal decMetse = 0;
                             // The switch matches the decimal's text, and a decimal keeps its
-                            // trailing zeros, so a rate parsed from "0.10" gives "0.10" and falls
-                            // to default. Only the exact forms listed here select a source row;
+                            // trailing zeros, so the 10% rate is listed in both its "0.1" and
+                            // "0.10" forms. Only the exact forms listed here select a source row;
                             // any other rate leaves both results at zero.
                             switch (decZzsl.ToString())
                             {
@@ -762,6 +762,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     decMetse = OD_DataConvert.GetDecimalFromCellText(fpSheetView.Cells[29, 11].Text);
                                     break;
                                 case "0.1":
+                                case "0.10":
                                     decZetsl = OD_DataConvert.GetDecimalFromCellText(fpSheetView.Cells[31, 3].Text) +
                                         OD_DataConvert.GetDecimalFromCellText(fpSheetView.Cells[31, 5].Text) +
                                         OD_DataConvert.GetDecimalFromCellText(fpSheetView.Cells[31, 7].Text) +
