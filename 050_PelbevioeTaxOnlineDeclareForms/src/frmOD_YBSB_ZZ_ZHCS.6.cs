@@ -175,10 +175,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             fpSpread1.ActiveSheet.Cells[56, 2].Text = nodypeList[0].ChildNodes.Item(0).ChildNodes.Item(74).InnerText;//免税货物及加工修理修配劳务销售额
             fpSpread1.ActiveSheet.Cells[56, 3].Text = nodypeList[0].ChildNodes.Item(0).ChildNodes.Item(75).InnerText;
             fpSpread1.ActiveSheet.Cells[56, 5].Text = nodypeList[0].ChildNodes.Item(0).ChildNodes.Item(76).InnerText;
-            // Child 77 is parsed as a float. Convert.ToSingle throws on non-numeric text, and
-            // large amounts may lose cents to float precision.
+            // Child 77 is parsed as a decimal. Convert.ToDecimal throws on non-numeric text.
             var sss = nodypeList[0].ChildNodes.Item(0).ChildNodes.Item(77).InnerText.ToString();
-            var sssInt = Convert.ToSingle(sss);
+            var sssInt = Convert.ToDecimal(sss);
             // Only the absolute value is shown, so -250 and 250 both appear as 250. Zero goes
             // through the else branch and shows as 0.
             if (sssInt > 0)
