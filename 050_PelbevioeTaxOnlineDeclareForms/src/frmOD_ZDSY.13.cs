@@ -104,8 +104,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // cell.
                                     for (int rInde = 6; rInde <= 207; rInde++)
                                     {
-                                        // A row missing from the workbook gives null here, and the
-                                        // exception is caught below and only logged.
+                                        // A row missing from the workbook gives null here; it and
+                                        // its absent cells read as empty text.
                                         HSSFRow rowjzph = (HSSFRow)jzphSheet.GetRow(rInde);
                                         for (int cInde = 3; cInde <= 6; cInde++)
                                         {
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // their value instead of taking the workbook's.
                                             if (fpSpread1.ActiveSheet.Cells[rInde, cInde].Text != "--")
                                             {
-                                                fpSpread1.ActiveSheet.Cells[rInde, cInde].Text = HSSFOp.GetCellString(rowjzph.Cells[cInde]);
+                                                fpSpread1.ActiveSheet.Cells[rInde, cInde].Text = HSSFOp.GetCellString(rowjzph, cInde);
                                             }
                                         }
                                     }
@@ -130,7 +130,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                        
                     }
-                    catch (Exception ex) { Log.Error(ex); }
+                    catch (Exception ex)
+                    {
+                        Log.Error(ex);
+                        frmPro.Close();
+                        MessageEx.ShowWarnMsg("导入失败：" + ex.Message);
+                        return;
+                    }
                 }
                 frmPro.Close();
             }
