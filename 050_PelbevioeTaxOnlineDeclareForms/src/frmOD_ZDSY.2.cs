@@ -595,8 +595,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 sv.Cells[0, 0].Text = string.Format("{0}年4季度重点税源企业财务信息（季报）表", DateTime.Now.Year - 1);
                 sv.Cells[3, 2].Text = string.Format("{0}年(10-12月累计)", DateTime.Now.Year - 1);
                 sv.Cells[3, 3].Text = string.Format("{0}年(10-12月累计)", DateTime.Now.Year - 2);
-                sv.Cells[3, 6].Text = string.Format("{0}年", DateTime.Now.Year);
-                sv.Cells[3, 6].Text = string.Format("{0}年", DateTime.Now.Year);
+                sv.Cells[3, 6].Text = string.Format("{0}年", DateTime.Now.Year - 1);
+                sv.Cells[3, 8].Text = string.Format("{0}年", DateTime.Now.Year - 2);
                 sv.Cells[4, 7].Text = string.Format("12月期末");
                 sv.Cells[4, 9].Text = string.Format("12月期末");
             }
