@@ -327,11 +327,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
 
-                    // Substring(0, 1) and Substring(0, 2) throw when the trimmed text is shorter.
-                    // Row 13 is already required above. Row 19 must hold at least two characters,
-                    // or the exception leaves through the catch below.
+                    // Substring(0, 1) throws when the trimmed text is shorter. Row 13 is already
+                    // required above. Row 19 may be blank, and then the row 19 rules below are skipped.
                     string szZcxsz = sv.Cells[13, 2].Text.Trim().Substring(0, 1);
-                    string szZhssxfx = sv.Cells[19, 2].Text.Trim().Substring(0, 2);
+                    string szZhssxfx = sv.Cells[19, 2].Text.Trim();
+                    if (szZhssxfx.Length > 2) szZhssxfx = szZhssxfx.Substring(0, 2);
                     List<string> Enum3 = new List<string>() { "14",
                                                                         "15",
                                                                         "16",
@@ -342,7 +342,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                         "42",
                                                                         ""};//创业投资企业名单
 
-                    string qyscszssxsz = sv.Cells[19, 2].Text.Trim().Substring(0, 2);
+                    string qyscszssxsz = szZhssxfx;
                     List<string> Enum4 = new List<string>() { "10",
                                                                         "20",
                                                                         "30",
@@ -359,7 +359,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     // Any income-tax option other than "00" requires the row 21 relation and the
                     // row 22 reporting period.
-                    if (sv.Cells[19, 2].Text.Trim().Substring(0, 2) != "00")
+                    if (!string.IsNullOrEmpty(szZhssxfx) && szZhssxfx != "00")
                     {
                         if (!FpSOperater.IsCellEmpty(sv, 21, 2, 1))
                         {
@@ -368,7 +368,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                     }
 
-                    if (sv.Cells[19, 2].Text.Trim().Substring(0, 2) != "00")
+                    if (!string.IsNullOrEmpty(szZhssxfx) && szZhssxfx != "00")
                     {
                         if (!FpSOperater.IsCellEmpty(sv, 22, 2, 1))
                         {
@@ -1276,10 +1276,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     int chweiz = GetZycpyssxxbLJRowStartLJ();
                     int selRow = sv.ActiveCell.Row.Index;
-                    // Each pass reads selRow, the active cell's row, not i. Only the row holding
-                    // the cursor is checked, and the same check repeats on every pass.
-                    for (int i = 7; i < (sv.RowCount - 1); i++)
+                    // Each pass sets selRow to i, so every product row from row 7 up to the last
+                    // is checked in turn.
+                    for (int i = 7; i < sv.RowCount; i++)
                     {
+                        selRow = i;
                         if (selRow < chweiz || selRow > (chweiz + 3))
                         {
                             string cpmc = sv.Cells[selRow, 0].Text.Trim();
@@ -1977,13 +1978,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             // Same product-row rule as 803, with the cumulative-block start taken from
-            // Get2019ZycpyssxxbLJRowStartLJ. Only the active cell's row is checked.
+            // Get2019ZycpyssxxbLJRowStartLJ. Every product row is checked in turn.
             if ((int)sv.Tag == 817)
             {
                 int chweiz = Get2019ZycpyssxxbLJRowStartLJ();
                 int selRow = sv.ActiveCell.Row.Index;
-                for (int i = 7; i < (sv.RowCount - 1); i++)
+                for (int i = 7; i < sv.RowCount; i++)
                 {
+                    selRow = i;
                     if (selRow < chweiz || selRow > (chweiz + 3))
                     {
                         string cpmc = sv.Cells[selRow, 0].Text.Trim();

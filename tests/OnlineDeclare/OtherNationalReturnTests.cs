@@ -542,5 +542,36 @@ namespace Pelbevio.eTax.Tests.ODOther
             report.LoadXml(Node(doc, "//bw"));
             Assert.Equal("1000", Node(report, "//zdsyqyssxxybbGridlb/bq1"));
         }
+
+        [Fact]
+        public void KeyTaxSourceProductTableChecksEveryProductLine()
+        {
+            // 主要产品与税收信息表: the 本月 product line, then the last 累计 one, sells more than its stock and output;
+            // the cursor is on the title, not on that line, when 保存 is clicked
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                Form form = new frmOD_ZDSY();
+                form.Show();
+                Application.DoEvents();
+                SheetView sv = Sheet(form, 817);
+                foreach (int row in new[] { 7, 12 })
+                {
+                    sv.Cells[row, 0].Text = "0101 示例产品";
+                    sv.Cells[row, 2].Text = "10";
+                    sv.Cells[row, 4].Text = "10";
+                    sv.Cells[row, 6].Text = "5";
+                }
+                sv.Cells[7, 6].Text = "50";
+                sv.SetActiveCell(0, 0);
+                Invoke(form, "tsbSave_Click");
+                sv.Cells[7, 6].Text = "5";
+                sv.Cells[12, 6].Text = "50";
+                Invoke(form, "tsbSave_Click");
+                form.Close();
+            }, 120000);
+            Assert.Equal(2, ui.Messages.Count(m => m.StartsWith("frmWarnMsg: 本表数据应符合以下规则：") && m.EndsWith("第7列<=第3列+第5列")));
+            Assert.DoesNotContain("frmOkMsg: 保存成功！", ui.Messages);
+        }
     }
 }
