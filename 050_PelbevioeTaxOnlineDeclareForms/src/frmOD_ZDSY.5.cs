@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         od.JBXX = OD_DataConvert
                             .GetDatetimeFromCellTextOnlyDate(sheetView.Cells[i + 3, 2].Text.Trim()).ToString();
                     }
-                    if (i==7)
+                    else if (i==7)
                     {
                         // Stores the cell text followed by a space and the code looked up by that
                         // name. The lookup uses the untrimmed text while the stored text is
