@@ -98,12 +98,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
 
                         // A manual value in row 21 column 4 is kept only if it lies within 100 of
-                        // 3% of row 6. The reference here uses row 6 alone. For example, j4 =
-                        // 10000 gives a reference of 300: an entry of 380 stays, and 450 is
-                        // replaced by 300.00.
+                        // 3% of (row 6 + row 12), the same reference as the formula above. For
+                        // example, j4 = 10000 and v4 = 0 give a reference of 300: an entry of 380
+                        // stays, and 450 is replaced by 300.00.
                         if (e.Row == 21 && e.Column == 4)
                         {
-                            decimal t4 = Math.Round(j4 * Convert.ToDecimal(0.03), 2, MidpointRounding.AwayFromZero);
+                            decimal t4 = Math.Round(j4 * Convert.ToDecimal(0.03) + v4 * Convert.ToDecimal(0.03), 2, MidpointRounding.AwayFromZero);
                             decimal p4 = OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text.Trim());
                             if (Math.Abs(p4 - t4) > 100)
                             {
@@ -449,7 +449,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 // Rule: item 5 in (10,0) must be ≥ item 3 in (6,2). It is checked only when (10,0)
                 // itself is edited.
-                if ((e.Column == 0) && (e.Row == 10))
+                if ((e != null) && (e.Column == 0) && (e.Row == 10))
                 {
                     if (OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[10, 0].Text) >= OD_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[6, 2].Text))
                     {
