@@ -133,11 +133,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     fxResult = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsxgmnsr", bwdata, GetYJN());
                                     if (fxResult.Flag)
                                     {
-                                        // Every exception thrown from here to 1755 is caught there
-                                        // and dropped without a message or log. A failure after
-                                        // the first submit has already gone through, such as a bad
-                                        // index or a missing record, ends the click with no
-                                        // visible result.
+                                        // Every exception thrown from here to 1755 is caught there,
+                                        // logged and shown as an error. A failure after the first
+                                        // submit has already gone through, such as a bad index or a
+                                        // missing record, ends the click without recording the
+                                        // filing.
                                         try
                                         {
                                             //申报成功
@@ -512,10 +512,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                 // template that replaces the document loaded at 324.
                                                                 xmlDoc.Load(Path.Combine(Application.StartupPath, @"OnlineDeclare\SBMBG3\HXZGSB10024Request.xml"));
                                                                 // The saved surcharge form is found by taxpayer,
-                                                                // form type Sb119 and period. Unlike 178, there is
-                                                                // no null check, so a period with no saved form
-                                                                // throws at 342 into the silent catch.
+                                                                // form type Sb119 and period. A period with no
+                                                                // saved form records the VAT filing and stops.
                                                                 OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
+                                                                if (modelFj == null)
+                                                                {
+                                                                    MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
+                                                                    WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                                                    frmODWelcome frm = new frmODWelcome();
+                                                                    frm.ConstructFxQingce();
+                                                                    IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
+                                                                    if (iFxRfs != null)
+                                                                        iFxRfs.RefreshQc();
+
+                                                                    FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                    return;
+                                                                }
                                                                 // Both lists are indexed at [0] below, so each needs
                                                                 // at least one row. An empty list throws.
                                                                 List<OD_ZZ_Com_Fjsfb_1> modelList_Fjsfb_1 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_1().GetModelList("BXH=" + modelFj.BXH);
@@ -960,10 +972,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     else
                                                     {
                                                         // If the resubmit at 133 fails, the dialog shows
-                                                        // fxResult, the first submit's result from 105, not
-                                                        // fxResult1.
+                                                        // fxResult1, the resubmit's own result.
                                                         frmOD_SB_DeclareRst frm = new frmOD_SB_DeclareRst();
-                                                        frm.FxResult = fxResult;
+                                                        frm.FxResult = fxResult1;
                                                         frm.ShowDialog();
                                                         return;
                                                     }
@@ -1219,8 +1230,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                     if (fxResultFjsfQfxx.Flag)
                                                                     {
                                                                     xmlDoc.Load(Path.Combine(Application.StartupPath, @"OnlineDeclare\SBMBG3\HXZGSB10024Request.xml"));
-                                                                    // There is no null check on modelFj, as at 341.
+                                                                    // A period with no saved form records the VAT filing and stops.
                                                                     OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
+                                                                    if (modelFj == null)
+                                                                    {
+                                                                        MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
+                                                                        WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                                                        frmODWelcome frm1 = new frmODWelcome();
+                                                                        frm1.ConstructFxQingce();
+                                                                        IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
+                                                                        if (iFxRfs != null)
+                                                                            iFxRfs.RefreshQc();
+
+                                                                        FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                        return;
+                                                                    }
                                                                     List<OD_ZZ_Com_Fjsfb_1> modelList_Fjsfb_1 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_1().GetModelList("BXH=" + modelFj.BXH);
                                                                     List<OD_ZZ_Com_Fjsfb_2> modelList_Fjsfb_2 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("BXH=" + modelFj.BXH);
 
@@ -1588,10 +1612,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         }
                                                         else
                                                         {
-                                                            // This shows the first submit's result, fxResult,
-                                                            // even though fxResult1 is the call that failed.
+                                                            // This shows the result of fxResult1, the call
+                                                            // that failed.
                                                             frmOD_SB_DeclareRst frm1 = new frmOD_SB_DeclareRst();
-                                                            frm1.FxResult = fxResult;
+                                                            frm1.FxResult = fxResult1;
                                                             frm1.ShowDialog();
                                                             return;
                                                         }
@@ -1696,8 +1720,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                             if (fxResultFjsfQfxx.Flag)
                                                             {
                                                             xmlDoc.Load(Path.Combine(Application.StartupPath, @"OnlineDeclare\SBMBG3\HXZGSB10024Request.xml"));
-                                                            // There is no null check on modelFj, as at 341.
+                                                            // A period with no saved form records the VAT filing and stops.
                                                             OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
+                                                            if (modelFj == null)
+                                                            {
+                                                                MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
+                                                                WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                                                frmODWelcome frm1 = new frmODWelcome();
+                                                                frm1.ConstructFxQingce();
+                                                                IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
+                                                                if (iFxRfs != null)
+                                                                    iFxRfs.RefreshQc();
+
+                                                                FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                return;
+                                                            }
                                                             List<OD_ZZ_Com_Fjsfb_1> modelList_Fjsfb_1 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_1().GetModelList("BXH=" + modelFj.BXH);
                                                             List<OD_ZZ_Com_Fjsfb_2> modelList_Fjsfb_2 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_2().GetModelList("BXH=" + modelFj.BXH);
 
@@ -2062,10 +2099,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 }
                                                 else
                                                 {
-                                                    // This shows the first submit's result, fxResult,
+                                                    // This shows the resubmit's result, fxResult1,
                                                     // when the resubmit fails.
                                                     frmOD_SB_DeclareRst frm1 = new frmOD_SB_DeclareRst();
-                                                    frm1.FxResult = fxResult;
+                                                    frm1.FxResult = fxResult1;
                                                     frm1.ShowDialog();
                                                     return;
                                                 }
@@ -2073,7 +2110,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         catch (Exception ex)
                                         {
-
+                                            Log.Error(ex);
+                                            MessageEx.ShowErrorMsg("申报过程出错！\r\n" + ex.Message + "\r\n");
                                         }
                                     }
                                     else
