@@ -276,7 +276,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 string.Format("纳税人名称（公章）：{0}", PublicInfo.Sys_Comp.NSRMC);
             #region 初始化数据
             // This sheet is read under report number 123. When neither lookup finds a header, the
-            // method returns before anything below runs.
+            // sheet is set up with its defaults below.
             OD_BB_BSY model = null;
             OD_BB_BSY modelX = null;
 
@@ -287,8 +287,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
 
                 modelX = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 123, dateyf);
-                if (modelX == null)
-                    return;
+                if (modelX != null)
+                    model = modelX;
             }
             if (model != null)
             {
