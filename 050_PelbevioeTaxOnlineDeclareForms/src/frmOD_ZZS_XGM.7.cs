@@ -462,8 +462,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             sheetView.Cells[6, 4].Formula = string.Format("SUM(E8:E{0})", count_jmsfmxb_2 + 6);//本期发生额
                             // k 0 and 1 are blank or header rows and are skipped. k 2 and 3 show
                             // only an opening balance, with "--" in the other columns. Later k
-                            // values take full rows one row further down, reading element
-                            // count_jmsfmxb_2 + k - 1.
+                            // values take full rows. Each k reads element count_jmsfmxb_2 + k - 1
+                            // into the row that element was saved from.
                             for (int k = 0; k < count_other + 1; k++)
                             {
 
@@ -479,7 +479,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 else if (k == 2)
                                 {
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 2].Text = k.ToString();//行次
-                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k].QCYE.ToString();//期初余额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k - 1].QCYE.ToString();//期初余额
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 4].Text = "--";
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 5].Text = "--";
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 6].Text = "--";
@@ -488,7 +488,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 else if (k == 3)
                                 {
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 2].Text = k.ToString();//行次
-                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k].QCYE.ToString();//期初余额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k - 1].QCYE.ToString();//期初余额
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 4].Text = "--";
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 5].Text = "--";
                                     sheetView.Cells[8 + count_jmsfmxb_2 + k, 6].Text = "--";
@@ -496,18 +496,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 else
                                 {
-                                    // The code and name come from Item_List1[k], while the amounts
-                                    // come from Item_List1[count_jmsfmxb_2 + k - 1]. The two
-                                    // indexes differ whenever count_jmsfmxb_2 is not 1.
-                                    string strWzmc = OD_BB_ComLstOpr.GetComLstNameByCode(Item_List1[k].JmxzDM.ToString());
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 0].Text = Item_List1[k].JmxzDM.ToString() + " " + strWzmc;
+                                    // The code, name and amounts all come from
+                                    // Item_List1[count_jmsfmxb_2 + k - 1].
+                                    string strWzmc = OD_BB_ComLstOpr.GetComLstNameByCode(Item_List1[count_jmsfmxb_2 + k - 1].JmxzDM.ToString());
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 0].Text = Item_List1[count_jmsfmxb_2 + k - 1].JmxzDM.ToString() + " " + strWzmc;
 
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 2].Text = k.ToString();//行次
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k - 1].QCYE.ToString();//期初余额
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 4].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQFSE.ToString(); //本期发生额
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 5].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQYDJSE.ToString(); //本期应抵减税额
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 6].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQSJDJSE.ToString();//本期实际抵减税额
-                                    sheetView.Cells[9 + count_jmsfmxb_2 + k, 7].Text = Item_List1[count_jmsfmxb_2 + k - 1].QMYE.ToString();//期末余额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 2].Text = k.ToString();//行次
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 3].Text = Item_List1[count_jmsfmxb_2 + k - 1].QCYE.ToString();//期初余额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 4].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQFSE.ToString(); //本期发生额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 5].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQYDJSE.ToString(); //本期应抵减税额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 6].Text = Item_List1[count_jmsfmxb_2 + k - 1].BQSJDJSE.ToString();//本期实际抵减税额
+                                    sheetView.Cells[8 + count_jmsfmxb_2 + k, 7].Text = Item_List1[count_jmsfmxb_2 + k - 1].QMYE.ToString();//期末余额
                                 }
 
                             }
