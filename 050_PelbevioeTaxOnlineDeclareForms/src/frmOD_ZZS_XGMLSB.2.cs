@@ -167,7 +167,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 zzxgmlsb_bsy_jmsmxb = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 123, monthstring);
                 if (zzxgmlsb_bsy_jmsmxb == null)
                 {
-                    return;
                 }
             }
 
@@ -181,7 +180,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     OD_BB_BSY modelBsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 123, monthstring);
                     // Rows are only inserted when the sheet still has its base 15 rows, so loading
                     // again does not grow it a second time.
-                    if (modelBsy == null && fpSpread1.ActiveSheet.RowCount == 15)
+                    if (modelBsy != null && fpSpread1.ActiveSheet.RowCount == 15)
                     {
                         for (int i4 = 0; i4 < zzcom_jmmxb.Count; i4++)
                         {
