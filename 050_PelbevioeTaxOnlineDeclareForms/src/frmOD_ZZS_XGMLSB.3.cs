@@ -85,11 +85,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Pre-fills the exemption code of detail rows 10 to 12 from configuration. An
                     // empty setting leaves the cell empty.
                     string jmxzDm10 = new OD_SB_Config().GetValue(EnumOD_SB_Config.YJSBJMXZDM10);
-                    sv.Cells[10, 11].Text = jmxzDm10;
+                    sv.Cells[10, 15].Text = jmxzDm10;
                     string jmxzDm11 = new OD_SB_Config().GetValue(EnumOD_SB_Config.YJSBJMXZDM11);
-                    sv.Cells[11, 11].Text = jmxzDm11;
+                    sv.Cells[11, 15].Text = jmxzDm11;
                     string jmxzDm12 = new OD_SB_Config().GetValue(EnumOD_SB_Config.CJSJSBJMXZDM);
-                    sv.Cells[12, 11].Text = jmxzDm12;
+                    sv.Cells[12, 15].Text = jmxzDm12;
                     // Only report kind 130 copies amounts, and only when IFCZ reports that a
                     // report 120 exists. That lookup uses the GetSq key, while the main lookup
                     // above uses GetSqP.
