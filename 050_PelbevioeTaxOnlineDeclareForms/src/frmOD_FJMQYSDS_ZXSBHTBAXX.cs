@@ -1824,15 +1824,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                  // by prefix, so "91" matches "91310...".
                  if (!string.IsNullOrEmpty(fjmzznssbh))
                  {
-                     list = list.Where(a => a.FJMZZNSSBH.StartsWith(fjmzznssbh)).ToList();
+                     list = list.Where(a => a.FJMZZNSSBH != null && a.FJMZZNSSBH.StartsWith(fjmzznssbh)).ToList();
                  }
                  if (!string.IsNullOrEmpty(htbh))
                  {
-                     list = list.Where(a => a.HTBH.StartsWith(htbh)).ToList();
+                     list = list.Where(a => a.HTBH != null && a.HTBH.StartsWith(htbh)).ToList();
                  }
                  if (!string.IsNullOrEmpty(htdjbh))
                  {
-                     list = list.Where(a => a.HTDJBH.StartsWith(htdjbh)).ToList();
+                     list = list.Where(a => a.HTDJBH != null && a.HTDJBH.StartsWith(htdjbh)).ToList();
                  }
                  if (htzxqssj != null && this.dtpHtzxqssj.Checked)
                  {

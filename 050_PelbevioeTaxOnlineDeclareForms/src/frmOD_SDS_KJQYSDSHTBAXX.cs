@@ -1562,17 +1562,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (!string.IsNullOrEmpty(fjmzznssbh))
                 {
                     // Each text filter is a prefix match, and the filters are combined with AND,
-                    // each narrowing the result of the one before. A record with a null field
-                    // throws here.
-                    KjslBAlist = tmpkstxsbxxlist.Where(p => p.FJMZZNSSBH.StartsWith(fjmzznssbh)).ToList();
+                    // each narrowing the result of the one before. A record without the field
+                    // is left out.
+                    KjslBAlist = tmpkstxsbxxlist.Where(p => p.FJMZZNSSBH != null && p.FJMZZNSSBH.StartsWith(fjmzznssbh)).ToList();
                 }
                 if (!string.IsNullOrEmpty(htbh))
                 {
-                    KjslBAlist = KjslBAlist.Where(p => p.HTBH.StartsWith(htbh)).ToList();
+                    KjslBAlist = KjslBAlist.Where(p => p.HTBH != null && p.HTBH.StartsWith(htbh)).ToList();
                 }
                 if (!string.IsNullOrEmpty(htdjbh))
                 {
-                    KjslBAlist = KjslBAlist.Where(p => p.HTDJBH.StartsWith(htdjbh)).ToList();
+                    KjslBAlist = KjslBAlist.Where(p => p.HTDJBH != null && p.HTDJBH.StartsWith(htdjbh)).ToList();
                 }
                 if (htzxqssj != null)
                 {
