@@ -1095,6 +1095,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         Save_XF_Jmmxb(fpSpread1.Sheets[i]);
                     }
+                    //调用每个表自己的保存过程
+                    if ((int)fpSpread1.Sheets[i].Tag == 264)
+                    {
+                        SaveOD_XF_Com_Fjsfb_DC(fpSpread1.Sheets[i]);
+                    }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 frmPro.Close();
