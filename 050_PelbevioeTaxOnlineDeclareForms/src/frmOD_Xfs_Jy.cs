@@ -1083,6 +1083,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         SaveSheet2(fpSpread1.Sheets[i]);
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == 242)
+                    {
+                        SaveOD_XF_Com_Fjsfb_JYPF(fpSpread1.Sheets[i]);
+                    }
 
                     // A saved sheet is marked clean, so filing no longer refuses it as unsaved.
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
