@@ -1009,7 +1009,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     frm.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     frm.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName) ;
-                    // Sheet 274 is not written here. Its save runs only through tsbSave_Click.
+                    // Each sheet is written by the save method for its Tag.
                     if (Convert.ToInt32(this.fpSpread1.Sheets[i].Tag) == 270)
                     {
                         this.SaveSheet1(this.fpSpread1.Sheets[i]);
@@ -1025,6 +1025,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (Convert.ToInt32(this.fpSpread1.Sheets[i].Tag) == 273)
                     {
                         Save_XF_Jmmxb(this.fpSpread1.Sheets[i]);
+                    }
+                    if (Convert.ToInt32(this.fpSpread1.Sheets[i].Tag) == 274)
+                    {
+                        this.SaveOD_XF_Com_Fjsfb_TL(this.fpSpread1.Sheets[i]);
+                    }
+                    if (Convert.ToInt32(this.fpSpread1.Sheets[i].Tag) == 2701)
+                    {
+                        this.SaveOD_XF_Com_dqdqzxsbb_TL(this.fpSpread1.Sheets[i]);
                     }
                     // Clears the edited flag so tsbDeclare_Click no longer reports unsaved data
                     // for this sheet.
