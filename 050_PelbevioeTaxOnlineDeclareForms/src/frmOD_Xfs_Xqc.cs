@@ -1073,7 +1073,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                               }
                           }
                       }
-                      if (sv.Cells[14, 9].Value == null)
+                      if (sv.Cells[sv.RowCount - 6, 9].Value == null)
                       {
                           MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                           return false;
@@ -1085,7 +1085,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                               // The choice must parse as a non-negative integer. A negative value
                               // (the -1 placeholder) or text that is not a number counts as not
                               // chosen.
-                              if (int.Parse(((sv.Cells[14, 9].Value)).ToString()) < 0)
+                              if (int.Parse(((sv.Cells[sv.RowCount - 6, 9].Value)).ToString()) < 0)
                               {
                                   MessageEx.ShowOkMsg("系统提示", "本期是否适用增值税小规模纳税人减征政策没有选择，请选择！");
                                   return false;
@@ -1152,6 +1152,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if ((int)fpSpread1.Sheets[i].Tag == 223)
                     {
                         Save_XF_Jmmxb(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 224)
+                    {
+                        SaveOD_XF_Com_Fjsfb_XQC(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 2201)
+                    {
+                        SaveOD_XF_Com_dqdqzxsbb_XQC(fpSpread1.Sheets[i]);
                     }
                     FpSOperater.Write_IsEditing(pubXMLFileLst,
                                       (int)fpSpread1.Sheets[i].Tag, false);
@@ -1616,15 +1624,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     odxfcomjsfb_2.JMXZDM = sv.Cells[i, 15].Text;
                     //减免税(费)额
                     odxfcomjsfb_2.JME = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 18].Text);
-                    if (sv.Cells[14, 9].Value != null)
+                    if (sv.Cells[sv.RowCount - 6, 9].Value != null)
                     {
                         try
                         {
                             // BY1 holds the small-scale choice as text, with "-1" for not chosen.
                             // The same header value is copied into every detail row.
-                            if ((sv.Cells[14, 9].Value).ToString() != "-1")
+                            if ((sv.Cells[sv.RowCount - 6, 9].Value).ToString() != "-1")
                             {
-                                odxfcomjsfb_2.BY1 = (sv.Cells[14, 9].Value).ToString();
+                                odxfcomjsfb_2.BY1 = (sv.Cells[sv.RowCount - 6, 9].Value).ToString();
                             }
                             else
                             {
@@ -1641,30 +1649,30 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         odxfcomjsfb_2.BY1 = "-1";
                     }
                     // Thousands separators are removed, so "1,234.50" is stored as "1234.50".
-                    if (sv.Cells[14, 14].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 14].Text.Trim().Contains(","))
                     {
-                        odxfcomjsfb_2.BY2 = (sv.Cells[14, 14].Text.Trim()).Replace(",", "");
+                        odxfcomjsfb_2.BY2 = (sv.Cells[sv.RowCount - 6, 14].Text.Trim()).Replace(",", "");
                     }
                     else
                     {
-                        odxfcomjsfb_2.BY2 = (sv.Cells[14, 14].Text.Trim());
+                        odxfcomjsfb_2.BY2 = (sv.Cells[sv.RowCount - 6, 14].Text.Trim());
                     }
 
-                    if (sv.Cells[14, 18].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 18].Text.Trim().Contains(","))
                     {
-                        odxfcomjsfb_2.BY3 = (sv.Cells[14, 18].Text.Trim()).Replace(",", "");
+                        odxfcomjsfb_2.BY3 = (sv.Cells[sv.RowCount - 6, 18].Text.Trim()).Replace(",", "");
                     }
                     else
                     {
-                        odxfcomjsfb_2.BY3 = (sv.Cells[14, 18].Text.Trim());
+                        odxfcomjsfb_2.BY3 = (sv.Cells[sv.RowCount - 6, 18].Text.Trim());
                     }
-                    if (sv.Cells[14, 22].Text.Trim().Contains(","))
+                    if (sv.Cells[sv.RowCount - 6, 22].Text.Trim().Contains(","))
                     {
-                        odxfcomjsfb_2.BY4 = (sv.Cells[14, 22].Text.Trim()).Replace(",", "");
+                        odxfcomjsfb_2.BY4 = (sv.Cells[sv.RowCount - 6, 22].Text.Trim()).Replace(",", "");
                     }
                     else
                     {
-                        odxfcomjsfb_2.BY4 = (sv.Cells[14, 22].Text.Trim());
+                        odxfcomjsfb_2.BY4 = (sv.Cells[sv.RowCount - 6, 22].Text.Trim());
                     }
                     if (sv.Cells[i, 20].Text.Trim().Contains(","))
                     {
