@@ -402,11 +402,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if ((int)sv.Tag == 286)
             {
                 sv.AddRows(sv.RowCount - 7, 1);
-                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 9, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
                 // The last column is left as copied.
                 for (int i = 0; i < sv.ColumnCount - 1; i++)
                 {
-                    sv.Cells[sv.RowCount - 7, i].Text = "";
+                    sv.Cells[sv.RowCount - 8, i].Text = "";
                 }
             }
         }

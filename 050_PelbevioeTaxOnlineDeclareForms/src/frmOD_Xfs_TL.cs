@@ -2715,10 +2715,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Inserts a data row just above the 7 footer rows and clears it, except for the
                 // last column.
                 sheet.AddRows(sheet.RowCount - 7, 1);
-                sheet.CopyRange(sheet.RowCount - 7, 0, sheet.RowCount - 8, 0, 1, sheet.ColumnCount, false);
+                sheet.CopyRange(sheet.RowCount - 9, 0, sheet.RowCount - 8, 0, 1, sheet.ColumnCount, false);
                 for (int k = 0; k < sheet.ColumnCount - 1; k++)
                 {
-                    sheet.Cells[sheet.RowCount - 7, k].Text = "";
+                    sheet.Cells[sheet.RowCount - 8, k].Text = "";
                 }
             }
         }

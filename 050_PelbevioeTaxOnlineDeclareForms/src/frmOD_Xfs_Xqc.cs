@@ -2865,11 +2865,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The new detail row is inserted above the total row at RowCount-7 and copies the
                 // row above it. Every column except the last is cleared.
                 sv.AddRows(sv.RowCount - 7, 1);
-                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 9, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
 
                 for (int i = 0; i < sv.ColumnCount - 1; i++)
                 {
-                    sv.Cells[sv.RowCount - 7, i].Text = "";
+                    sv.Cells[sv.RowCount - 8, i].Text = "";
                 }
             }
         }

@@ -129,9 +129,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // A new detail row is inserted just above the seven footer rows and takes its cell
                 // setup from the row above. Its text is then cleared, except for the last column.
                 sv.AddRows(sv.RowCount - 7, 1);
-                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 9, 0, sv.RowCount - 8, 0, 1, sv.ColumnCount, false);
                 for (int j = 0; j < sv.ColumnCount - 1; j++)
-                { sv.Cells[sv.RowCount - 7, j].Text = ""; }
+                { sv.Cells[sv.RowCount - 8, j].Text = ""; }
 
 
 
