@@ -299,7 +299,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[i];
                         this.fpSpread1_ActiveSheetChanged(null, null);
                     }
-                    catch (Exception ex) { Log.Error(ex); }
+                    catch (Exception ex) { Log.Error(ex); throw; }
                 }
 
                 // This first progress form was never shown, so closing it only releases it.
