@@ -146,30 +146,36 @@ namespace Pelbevio.eTax.Tests.ODExcise
             Assert.Equal("88.00", packed.SelectSingleNode("/taxML/sbsjxxGrid/*[1]/*[2]").InnerText);
         }
 
+        /// <summary>Opens the 小汽车 return, shows its optional 附加税（费）申报表 (224) as 选择报表 shows it, activates that sheet as
+        /// a tab click does; 增加行 shows there.</summary>
+        private static SheetView ShowSurchargeSheet(frmOD_Xfs_Xqc form)
+        {
+            form.Show();
+            Application.DoEvents();
+            FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+            IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
+            files.Single(f => f.OD_BB_BXX.BDH == 224).IsVisible = true;
+            FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
+            typeof(frmOD_Xfs_Xqc).GetMethod("fpSpread1_SheetTabClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+            spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 224);
+            Assert.True(Field<ToolStripButton>(form, "tsbAddLine").Visible, "增加行 is not shown on the surcharge sheet");
+            return spread.ActiveSheet;
+        }
+
         [Fact]
         public void AddingASurchargeLineKeepsTheTotalRowBelowIt()
         {
-            // 增加行 on the alcohol return's 附加税（费）申报表: the new line is blank and sits above the 合计 row, which keeps its
+            // 增加行 on the 小汽车 return's 附加税（费）申报表: the new line is blank and sits above the 合计 row, which keeps its
             // name and the sums.
             UiRun ui = new UiRun();
             string newName = null, totalName = null, totalTax = null;
             ui.Run(() =>
             {
-                using (frmOD_Xfs_Jjjj form = new frmOD_Xfs_Jjjj())
+                using (frmOD_Xfs_Xqc form = new frmOD_Xfs_Xqc())
                 {
-                    form.Show();
-                    Application.DoEvents();
-                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
-                    // The optional sheet is shown as 选择报表 shows it.
-                    IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
-                    files.Single(f => f.OD_BB_BXX.BDH == 257).IsVisible = true;
-                    FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
-                    typeof(frmOD_Xfs_Jjjj).GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 257);
-                    SheetView sheet = spread.ActiveSheet;
+                    SheetView sheet = ShowSurchargeSheet(form);
                     sheet.Cells[10, 14].Text = "100";
                     form.GetType().GetMethod("tsbAddLine_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                    sheet = spread.ActiveSheet;
                     newName = sheet.Cells[sheet.RowCount - 8, 0].Text;
                     totalName = sheet.Cells[sheet.RowCount - 7, 0].Text;
                     totalTax = sheet.Cells[sheet.RowCount - 7, 14].Text;
@@ -184,22 +190,14 @@ namespace Pelbevio.eTax.Tests.ODExcise
         [Fact]
         public void ASurchargeSheetWithAnAddedLineSavesItsReliefChoice()
         {
-            // 增加行 on the alcohol return's 附加税（费）申报表, then 保存: the 减征 choice row moved down a row and is what the check and
-            // the saved lines read, not the 合计 row that now sits at row 15.
+            // 增加行 on the 小汽车 return's 附加税（费）申报表, then 保存: the 减征 choice row moved down a row and is what the check and
+            // the saved lines read, not the 合计 row that now sits at row 14.
             UiRun ui = new UiRun();
             ui.Run(() =>
             {
-                using (frmOD_Xfs_Jjjj form = new frmOD_Xfs_Jjjj())
+                using (frmOD_Xfs_Xqc form = new frmOD_Xfs_Xqc())
                 {
-                    form.Show();
-                    Application.DoEvents();
-                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
-                    IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
-                    files.Single(f => f.OD_BB_BXX.BDH == 257).IsVisible = true;
-                    FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
-                    typeof(frmOD_Xfs_Jjjj).GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
-                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 257);
-                    SheetView sheet = spread.ActiveSheet;
+                    SheetView sheet = ShowSurchargeSheet(form);
                     form.GetType().GetMethod("tsbAddLine_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                     foreach (var cell in new[] { new[] { 3, 6 }, new[] { 4, 18 }, new[] { 4, 6 }, new[] { 4, 14 }, new[] { 5, 6 }, new[] { 5, 15 } })
                         sheet.Cells[cell[0], cell[1]].Text = "1";
