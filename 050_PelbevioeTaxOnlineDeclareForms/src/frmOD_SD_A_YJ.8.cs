@@ -25,7 +25,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             // The sheet Tag must hold a boxed int. Any other value makes this cast throw before
             // anything is saved.
-            this.fpSpread1.StopCellEditing();   // 解决最后一行无法保存的问题
             int bdh = (int)sheet.Tag;
             string sq = this.pubSQ;
 

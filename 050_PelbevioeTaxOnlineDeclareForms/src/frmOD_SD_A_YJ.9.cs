@@ -447,9 +447,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <param name="sv"></param>
         private void SaveOD_SD_YJA_FZJG_HZNSFZJGFPB(SheetView sv)
         {
-            // As in the other save methods, pending cell edits are committed before the cells
-            // are read.
-            this.fpSpread1.StopCellEditing();
+            // Unlike the other save methods, pending cell edits are only committed after the cells
+            // are read (see fpSpread1.StopCellEditing below). An edit still in progress may
+            // therefore be missed.
             int ipageindex = (int)sv.Tag;
             string strsq = pubSQ;
             Model.OD_BB_BSY mod = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 520, strsq);
