@@ -517,15 +517,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                 OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
                                                                 if (modelFj == null)
                                                                 {
-                                                                    MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
-                                                                    WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                                                    frmODWelcome frm = new frmODWelcome();
-                                                                    frm.ConstructFxQingce();
-                                                                    IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
-                                                                    if (iFxRfs != null)
-                                                                        iFxRfs.RefreshQc();
-
-                                                                    FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                    RecordVatFilingWithoutSurcharge();
                                                                     return;
                                                                 }
                                                                 // Both lists are indexed at [0] below, so each needs
@@ -1234,15 +1226,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                                     OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
                                                                     if (modelFj == null)
                                                                     {
-                                                                        MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
-                                                                        WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                                                        frmODWelcome frm1 = new frmODWelcome();
-                                                                        frm1.ConstructFxQingce();
-                                                                        IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
-                                                                        if (iFxRfs != null)
-                                                                            iFxRfs.RefreshQc();
-
-                                                                        FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                        RecordVatFilingWithoutSurcharge();
                                                                         return;
                                                                     }
                                                                     List<OD_ZZ_Com_Fjsfb_1> modelList_Fjsfb_1 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_1().GetModelList("BXH=" + modelFj.BXH);
@@ -1724,15 +1708,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                             OD_BB_BSY modelFj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, Convert.ToInt32(AppTypeEnum.Sb119), SSRQ_Time);
                                                             if (modelFj == null)
                                                             {
-                                                                MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
-                                                                WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                                                frmODWelcome frm1 = new frmODWelcome();
-                                                                frm1.ConstructFxQingce();
-                                                                IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
-                                                                if (iFxRfs != null)
-                                                                    iFxRfs.RefreshQc();
-
-                                                                FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
+                                                                RecordVatFilingWithoutSurcharge();
                                                                 return;
                                                             }
                                                             List<OD_ZZ_Com_Fjsfb_1> modelList_Fjsfb_1 = BLLInstance.CreateOD_ZZ_Com_Fjsfb_1().GetModelList("BXH=" + modelFj.BXH);
@@ -2150,6 +2126,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         MessageEx.ShowWarnMsg("减免明细表没有保存，请先保存在进行更正申报");
                     }
             }
+        }
+
+        /// <summary>
+        /// With no saved surcharge form for the period, the VAT filing is recorded, the filing
+        /// list refreshed and the period locked, and the user told the surcharge was not filed.
+        /// </summary>
+        private void RecordVatFilingWithoutSurcharge()
+        {
+            MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!");
+            WriteSBGL("增值税", "1", GetSQ("增值税"));
+            frmODWelcome frm = new frmODWelcome();
+            frm.ConstructFxQingce();
+            IFxRfsQingce iFxRfs = FxObjTemp.FrmQingce as IFxRfsQingce;
+            if (iFxRfs != null)
+                iFxRfs.RefreshQc();
+
+            FpSOperater.DeclareLocked(fpSpread1, 1.ToString(), OD_SB_Date.MonthString);
         }
     }
 }
