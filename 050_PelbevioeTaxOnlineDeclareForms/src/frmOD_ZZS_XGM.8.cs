@@ -79,10 +79,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     };
                     if (hasDetailRows)
                     {
-                        // The cumulative map differs from the current-period map at rows 15 and
-                        // 16, so the two must be kept apart when the layout changes.
-                        ljRows.Add("ckmsXse", 15);
-                        ljRows.Add("ckmsSkPtfpXse", 16);
+                        ljRows.Add("msSkPtfpXse", 15);
+                        ljRows.Add("ckmsXse", 16);
                         ljRows.Add("ynSeBq", 17);
                         ljRows.Add("ynSeJzeBq", 18);
                         ljRows.Add("ynSeHj", 24);

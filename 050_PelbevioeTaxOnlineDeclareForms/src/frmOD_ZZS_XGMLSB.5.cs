@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // amount cells get "--". That also protects them from the "-"
                                     // checks elsewhere.
                                     sv.Cells[8 + ZTszcout+j, 2].Text = (j).ToString();
-                                    sv.Cells[8 + ZTszcout+j, 3].Text = tmpmodel[ZTszcout+j].QCYE.ToString();
+                                    sv.Cells[8 + ZTszcout+j, 3].Text = tmpmodel[ZTszcout+j-1].QCYE.ToString();
                                     sv.Cells[8 + ZTszcout+j, 4].Text = "--";
                                     sv.Cells[8 + ZTszcout+j, 5].Text = "--";
                                     sv.Cells[8 + ZTszcout+j, 6].Text = "--";
@@ -249,7 +249,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 else if (j == 3)
                                 {
                                     sv.Cells[8 + ZTszcout+j, 2].Text = (j).ToString();
-                                    sv.Cells[8 + ZTszcout+j, 3].Text = tmpmodel[ZTszcout+j].QCYE.ToString();
+                                    sv.Cells[8 + ZTszcout+j, 3].Text = tmpmodel[ZTszcout+j-1].QCYE.ToString();
                                     sv.Cells[8 + ZTszcout+j, 4].Text = "--";
                                     sv.Cells[8 + ZTszcout+j, 5].Text = "--";
                                     sv.Cells[8 + ZTszcout+j, 6].Text = "--";
@@ -257,11 +257,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 else
                                 {
-                                    // For j ≥ 4 the code and name come from tmpmodel[j], while the
-                                    // amounts come from tmpmodel[ZTszcout + j - 1]. The rows go at
+                                    // For j ≥ 4 the code, name and amounts all come from
+                                    // tmpmodel[ZTszcout + j - 1]. The rows go at
                                     // 9 + ZTszcout + j, one below the placeholder rows.
-                                    string strText = OD_BB_ComLstOpr.GetComLstNameByCode(tmpmodel[j].JmxzDM.ToString());
-                                    sv.Cells[9 + ZTszcout+j, 0].Text = tmpmodel[j].JmxzDM.ToString() + " " + strText;
+                                    string strText = OD_BB_ComLstOpr.GetComLstNameByCode(tmpmodel[ZTszcout+j-1].JmxzDM.ToString());
+                                    sv.Cells[9 + ZTszcout+j, 0].Text = tmpmodel[ZTszcout+j-1].JmxzDM.ToString() + " " + strText;
                                     sv.Cells[9 + ZTszcout+j, 2].Text = (j).ToString();
                                     sv.Cells[9 + ZTszcout+j, 3].Text = tmpmodel[ZTszcout+j-1].QCYE.ToString();
                                     sv.Cells[9 + ZTszcout+j, 4].Text = tmpmodel[ZTszcout+j-1].BQFSE.ToString();
@@ -366,9 +366,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 fpSpread1.ActiveSheet.Cells[11, 7].Text = attr.Attributes["value"].Value;
                             if (child.ChildNodes[0].ChildNodes[1].ChildNodes.Count < 19)
                             {
-                                if (attr.Attributes["name"].Value == "ckmsXse")
+                                if (attr.Attributes["name"].Value == "msSkPtfpXse")
                                     fpSpread1.ActiveSheet.Cells[15, 7].Text = attr.Attributes["value"].Value;
-                                if (attr.Attributes["name"].Value == "ckmsSkPtfpXse")
+                                if (attr.Attributes["name"].Value == "ckmsXse")
                                     fpSpread1.ActiveSheet.Cells[16, 7].Text = attr.Attributes["value"].Value;
                                 if (attr.Attributes["name"].Value == "ynSeBq")
                                     fpSpread1.ActiveSheet.Cells[17, 7].Text = attr.Attributes["value"].Value;
@@ -434,6 +434,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     temModel.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 120);
                     BLLInstance.CreateOD_BB_BSY().Update(temModel);
                     List<OD_ZZ_XGM_ZB> listModels1 = new List<OD_ZZ_XGM_ZB>();
+                    fpSpread1.StopCellEditing();
                     // Saves lines 1–24 from grid rows 6–29, the inverse of the LC + 5 mapping used
                     // by the loader.
                     for (int i = 1; i <= 24; i++)
@@ -449,8 +450,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             LJYSFW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 7].Text),//累计应税服务
                         };
 
-                        // Ends any pending edit so the typed value reaches the cell. It runs only
-                        // after the first line's cells have already been read.
                         fpSpread1.StopCellEditing();
                         listModels1.Add(model);
                     }
@@ -484,6 +483,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     temModel.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 121);
                     BLLInstance.CreateOD_BB_BSY().Update(temModel);
                     List<OD_ZZ_XGM_FB01> listModels1 = new List<OD_ZZ_XGM_FB01>();
+                    fpSpread1.StopCellEditing();
                     // Exactly one line (LC = 1) is stored. Only the opening balance comes from the
                     // grid; every other amount is saved as 0.
                     for (int i = 1; i < 2; i++)
