@@ -85,12 +85,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (e.Row == 20 && e.Column == 4)
                         {
-                            taxGoods = Math.Round(salesGoods * Convert.ToDecimal(0.03), 2, MidpointRounding.AwayFromZero);
+                            taxGoods = Math.Round(salesGoods * Convert.ToDecimal(0.03) + salesGoodsOther * Convert.ToDecimal(0.03), 2, MidpointRounding.AwayFromZero);
                             enteredTaxGoods = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[e.Row, e.Column].Text.Trim());
                             // A hand-entered tax is kept if it is within 100 of the computed
                             // value; otherwise it is replaced. For example, with a computed
                             // 300.00, entering 350.00 stays and entering 450.00 reverts to 300.00.
-                            // This comparison uses only row 6 sales at 3%.
+                            // This comparison uses both goods rows, 6 and 12, at 3%.
                             if (Math.Abs(enteredTaxGoods - taxGoods) > 100m)
                             {
                                 sheetView.Cells[20, 4].Text = taxGoods.ToString();
