@@ -53,6 +53,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 bsymodel.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, xmid);
                 BLLInstance.CreateOD_BB_BSY().Update(bsymodel);
 
+                fpSpread1.StopCellEditing();
                 List<OD_ZZ_Cpxstj> modelList = new List<OD_ZZ_Cpxstj>();
 
                 // Sheet rows 4 to 11 become LC 1 to 8. For example, sheet row 4 is stored as LC 1.
