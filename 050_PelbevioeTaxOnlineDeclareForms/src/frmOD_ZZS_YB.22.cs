@@ -730,21 +730,31 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // key from the MonthStringL used for tModel.
                         OD_BB_BSY ybblast = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 114, OD_SB_Date.MonthString);
 
+                        //获取Type为0的行数
+                        for (int row = 0; row < lstFlzl.Count; row++)
+                        {
+                            string rowType = lstFlzl[row].JmType.ToString();
+                            if (rowType.Equals("0"))
+                            {
+                                xzcomCount++;
+                            }
+                        }
+
+                        //获取Type为1的行数
+                        for (int row = 0; row < lstFlzl.Count; row++)
+                        {
+                            string rowType = lstFlzl[row].JmType.ToString();
+                            if (rowType.Equals("1"))
+                            {
+                                xzlstCount++;
+                            }
+                        }
+
                         // Rows are inserted only when no data exists for MonthString and the sheet
                         // still has its 15-row template layout. Without this check, a second load
                         // would insert the extra rows again.
                         if (ybblast == null && fpSpread1.ActiveSheet.RowCount==15)
                         {
-
-                            //获取Type为0的行数
-                            for (int row = 0; row < lstFlzl.Count; row++)
-                            {
-                                string rowType = lstFlzl[row].JmType.ToString();
-                                if (rowType.Equals("0"))
-                                {
-                                    xzcomCount++;
-                                }
-                            }
 
 
                            
@@ -757,16 +767,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sheetView.AddRows(GetJmmxbRg2RowStart(sheetView) - 1, 1);
                                 //填充新添加行样式
                                 sheetView.CopyRange(GetJmmxbRg2RowStart(sheetView) -1, 0, GetJmmxbRg2RowStart(sheetView) - 2, 0, 1, sheetView.ColumnCount, false);
-                            }
-
-                            //获取Type为1的行数
-                            for (int row = 0; row < lstFlzl.Count; row++)
-                            {
-                                string rowType = lstFlzl[row].JmType.ToString();
-                                if (rowType.Equals("1"))
-                                {
-                                    xzlstCount++;
-                                }
                             }
 
                             // The template already has four type-1 rows. Extra rows go in just
@@ -788,7 +788,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (rowType.Equals("0"))
                             {
                                 //减免性质名称
-                                string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row].JmxzDM.ToString());
+                                string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row].JmxzDM ?? "");
                                 // List item 0 is the fixed template row and is never overwritten.
                                 // Sheet rows are 6 + row, so item 1 goes to row 7.
                                 if (row == 0)//此行不能随意修改，为省统一模板行
@@ -849,7 +849,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 else
                                 {
                                     //减免性质名称
-                                    string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row + xzcomCount].JmxzDM.ToString());
+                                    string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row + xzcomCount].JmxzDM ?? "");
                                     if (!string.IsNullOrEmpty(lstFlzl[xzcomCount + row].JmxzDM) && lstFlzl[xzcomCount + row].JmxzDM != "0")
                                     {
                                         sheetView.Cells[10 + xzcomCount + row, 0].Text = lstFlzl[xzcomCount + row].JmxzDM.ToString() + " " + jmxzName;
@@ -889,7 +889,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 else
                                 {
                                     //减免性质名称
-                                    string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row + xzcomCount].JmxzDM.ToString());
+                                    string jmxzName = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(lstFlzl[row + xzcomCount].JmxzDM ?? "");
                                     if (!string.IsNullOrEmpty(lstFlzl[xzcomCount + row].JmxzDM) && lstFlzl[xzcomCount + row].JmxzDM != "0")
                                     {
                                         sheetView.Cells[9 + xzcomCount + row, 0].Text = lstFlzl[xzcomCount + row].JmxzDM.ToString() + " " + jmxzName;
