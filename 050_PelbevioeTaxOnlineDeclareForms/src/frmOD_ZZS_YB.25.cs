@@ -498,10 +498,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             SheetView sheetView = fpSpread1.ActiveSheet;
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)
             {
-                // The row is added to the active sheet once any sheet tagged 117 exists. The loop
-                // stops at the first match.
+                // The row is added to the first sheet tagged 117. The loop stops at the first
+                // match.
                 if ((int)fpSpread1.Sheets[i].Tag == 117)
                 {
+                    sheetView = fpSpread1.Sheets[i];
                     sheetView.AddRows(sheetView.RowCount - 1, 1);
                     sheetView.CopyRange(sheetView.RowCount - 1, 0, sheetView.RowCount - 2, 0, 1, sheetView.ColumnCount, false);
                     for (int j = 0; j < sheetView.ColumnCount; ++j)
