@@ -326,7 +326,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             // The branches are tested in order and the first ZBCOLUMN name that
                             // the formula text contains wins.
-                            if (ybsbxml.FormulaValue.Contains("ZBCOLUMN1"))
+                            if (ybsbxml.FormulaValue.Contains("ZBCOLUMN1") && !ybsbxml.FormulaValue.Contains("ZBCOLUMN10"))
                             {
                                 fpSpread1.ActiveSheet.Cells[ybsbxml.OrigionRow, ybsbxml.Origion_Col].Value = frame3.ZBCOLUMN1;
                             }
