@@ -208,11 +208,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         catch (System.Exception ex)
                                         {
+                                            throw;
                                         }
-                                        // This line is also reached after the inner catch swallows
-                                        // an exception, so the success message and the local
-                                        // status update appear even if parsing the response
-                                        // failed.
+                                        // This line is reached only when the response was handled
+                                        // without an exception, since the inner catch passes any
+                                        // exception on to the outer handler.
                                         Common.Utility.MessageEx.ShowOkMsg("申报成功！(请进入申报管理--税费缴纳模块进行扣款)");
                                         // Only after the service accepts the return is the local
                                         // filing record written, the checklist rebuilt and the
@@ -328,6 +328,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             string strpin = PostNsrxxVO(sbxh, uuid, dwmc, sssqq, sssqz, zsgllxdm, crrq);
                             string pack_data = new SB_PackData_ZZNew().GetBwData(GetYJN());
                             string yingbu = Pd(pack_data);
+                            bool zzsgzcg = false;
                             if (Convert.ToDouble(yingbu) >= Convert.ToDouble(ybse))
                             {
                                 try
@@ -362,6 +363,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         dr_rstbd.ShowDialog();
                                                         return;
                                                     }
+                                                    zzsgzcg = true;
 
                                                     // The surcharge correction starts only after the VAT
                                                     // resubmission succeeds. That is why a failure here
@@ -404,8 +406,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         _Str_xml4 = _Str_xml4.Replace("---xzqhszDm---", Common.Model.PublicInfo.Sys_Comp.G3_scjydzxzqhszDm.ToString().Substring(0, 6));
                                                         // If initialisation fails, the result dialog is
                                                         // shown and the flow stops. By this point VAT has
-                                                        // already been resubmitted, but the local status is
-                                                        // not updated on this path.
+                                                        // already been resubmitted, so the local VAT status
+                                                        // is updated on this path.
                                                         ClassLib.FxResult rstbd1 = new ClassLib.FxSoap().RunCxfjsf("SJJZ.SB.FJSSBCWGZCSHQCS.Commom", _Str_xml4, GetYJN());
                                                         if (rstbd1.Flag)
                                                         {
@@ -413,7 +415,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                             // Surcharge data comes from the locally saved table
                                                             // 119 for the current period string. A missing row
                                                             // makes bsyModelfjsf null and throws, which is
-                                                            // swallowed by the inner catch. Both detail lists
+                                                            // handled by the inner catch. Both detail lists
                                                             // are also indexed at [0], so they must not be
                                                             // empty.
                                                             Model.OD_BB_BSY bsyModelfjsf = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Common.Model.PublicInfo.Sys_Comp.NSRSBH, 119, str_sysDate);
@@ -707,6 +709,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         {
                                                             frmOD_SB_DeclareRst dr_rst = new frmOD_SB_DeclareRst { FxResult = rstbd1 };
                                                             dr_rst.ShowDialog();
+                                                            WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                                            new frmODWelcome().ConstructFxQingce();
+                                                            if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
+                                                                (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
+                                                            ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
                                                             return;
                                                         }
                                                     }
@@ -714,6 +721,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     {
                                                         frmOD_SB_DeclareRst dr_rst = new frmOD_SB_DeclareRst { FxResult = rstbd };
                                                         dr_rst.ShowDialog();
+                                                        WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                                        new frmODWelcome().ConstructFxQingce();
+                                                        if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
+                                                            (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
+                                                        ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
                                                         return;
                                                     }
                                                 }
@@ -725,7 +737,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         catch (System.Exception ex)
                                         {
-
+                                            if (!zzsgzcg)
+                                                throw;
+                                            Common.Utility.MessageEx.ShowWarnMsg("增值税申报成功" + "\r\n" + " 附加税费申报失败!" + ex.Message);
+                                            WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                            new frmODWelcome().ConstructFxQingce();
+                                            if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
+                                                (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
+                                            ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
                                         }
 
                                     }
