@@ -194,9 +194,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The placeholders in the request template are replaced by plain text
                 // substitution, so the template must contain them exactly as written.
                 requestCon = requestCon.Replace("---djxh---", PublicInfo.Sys_Comp.FxDjxh.ToString());
-                // The first four characters of a "yyyy-MM-dd" string give the four-digit calendar
-                // year of the local clock, not of the period being filed.
-                requestCon = requestCon.Replace("---nd---", System.DateTime.Now.ToString("yyyy-MM-dd").Substring(0, 4).ToString());
+                // The year sent is the four-digit calendar year of the period being filed.
+                requestCon = requestCon.Replace("---nd---", OD_SB_Date.MonthDate.Year.ToString());
 
 
                 result = new FxSoap().RunSbNew("SJJZ.SB.sbInit.QUERYZCSMBYDJXHANDND", requestCon, GetYJN());
@@ -566,10 +565,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             OD_BB_BSY lastm = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 107, strLastMonth);
             if (m != null)
             {
-                // In January the opening columns take this period's closing amounts (QMS).
-                if (OD_SB_Date.MonthDate.Month == 1)
+                // In January the opening columns take last period's closing amounts (QMS).
+                if (OD_SB_Date.MonthDate.Month == 1 && lastm != null)
                 {
-                    IList<OD_ZZ_ZCFZB> list = BLLFactory.BLLInstance.CreateOD_ZZ_ZCFZB().GetModelList("BXH = " + m.BXH);
+                    IList<OD_ZZ_ZCFZB> list = BLLFactory.BLLInstance.CreateOD_ZZ_ZCFZB().GetModelList("BXH = " + lastm.BXH);
                     for (int i = 6; i <= 41; i++)
                     {
                         int intLC = OD_DataConvert.GetInt32FromCellText(sv.Cells[i, 2].Text);
