@@ -506,9 +506,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // From the previous period only item 27 is taken, and it is written into row
                     // 35, whose current-period source is item 24. The remaining cells stay empty
                     // before the data is saved.
-                    sheetView.Cells[35, 5].Text = lstFlzl[27].FS.ToString();
-                    sheetView.Cells[35, 6].Text = lstFlzl[27].JE.ToString();
-                    sheetView.Cells[35, 7].Text = lstFlzl[27].SE.ToString();
+                    if (lstFlzl.Count > 27)
+                    {
+                        sheetView.Cells[35, 5].Text = lstFlzl[27].FS.ToString();
+                        sheetView.Cells[35, 6].Text = lstFlzl[27].JE.ToString();
+                        sheetView.Cells[35, 7].Text = lstFlzl[27].SE.ToString();
+                    }
                     SaveSQSJ();
                 }
             }

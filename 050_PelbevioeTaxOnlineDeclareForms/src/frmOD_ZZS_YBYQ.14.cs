@@ -348,7 +348,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 {
                                     IList<OD_ZZ_FLZL2> LstModel1 = BLLInstance.CreateOD_ZZ_FLZL2().GetModelList
                                         ("BXH = " + mFlzl1.BXH);
-                                    if (LstModel1.Count != 0)
+                                    if (LstModel1.Count > 27)
                                     {
                                         sv.Cells[35, 5].Text = LstModel1[27].FS.ToString();
                                         sv.Cells[35, 6].Text = LstModel1[27].JE.ToString();

@@ -259,9 +259,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // When carrying over, only row 35 is filled, and it comes from list position
                     // 27. That is a different position from the one used for this period's row 35
                     // (24).
-                    st.Cells[35, 5].Text = OD_ZZ_FLZL2List[27].FS.ToString();
-                    st.Cells[35, 6].Text = OD_ZZ_FLZL2List[27].JE.ToString();
-                    st.Cells[35, 7].Text = OD_ZZ_FLZL2List[27].SE.ToString();
+                    if (OD_ZZ_FLZL2List.Count > 27)
+                    {
+                        st.Cells[35, 5].Text = OD_ZZ_FLZL2List[27].FS.ToString();
+                        st.Cells[35, 6].Text = OD_ZZ_FLZL2List[27].JE.ToString();
+                        st.Cells[35, 7].Text = OD_ZZ_FLZL2List[27].SE.ToString();
+                    }
 
                     this.SaveSQSJ();
                 }
