@@ -503,8 +503,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // characters or Substring throws.
                         string strcode = (i > 0) ? sv.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : sv.Cells[i + 7, 0].Text.Trim();
 
-                        // Column 1 is read through Value, not Text, so the cell must hold a value.
-                        decimal decimalClean = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 1].Value.ToString());
+                        // Column 1 is read through Value, not Text; a cell with no value gives "".
+                        decimal decimalClean = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sv.Cells[i + 7, 1].Value));
                         decimal bad = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 2].Text.Trim());
 
 

@@ -319,9 +319,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // of the trimmed name. Substring throws if that text is shorter than six
                         // characters. The first data row keeps its whole trimmed text as the code.
                         string SL_DM = (i > 0) ? this.fpSpread1.ActiveSheet.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : this.fpSpread1.ActiveSheet.Cells[i + 7, 0].Text.Trim();
-                        // Reads the rate from Value rather than Text. ToString() throws a
-                        // NullReferenceException when the cell has no value.
-                        decimal SL = OD_DataConvert.GetDecimalFromCellText(((fpSpread1.ActiveSheet.Cells[i + 7, 1]).Value).ToString());
+                        // Reads the rate from Value rather than Text. A cell with no value gives
+                        // an empty string.
+                        decimal SL = OD_DataConvert.GetDecimalFromCellText(Convert.ToString((fpSpread1.ActiveSheet.Cells[i + 7, 1]).Value));
                         decimal YYSSE = OD_DataConvert.GetDecimalFromCellText(this.fpSpread1.ActiveSheet.Cells[i + 7, 2].Text.Trim());
                         OD_ZZ_Ygzsffx myygzffx = new OD_ZZ_Ygzsffx()
                         {

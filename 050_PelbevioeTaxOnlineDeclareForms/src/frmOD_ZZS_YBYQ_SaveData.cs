@@ -284,7 +284,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 string str = (i > 0) ? sv.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : sv.Cells[i + 7, 0].Text.Trim();
                 // Column 1 is read from the cell's Value rather than its display Text, so the
                 // stored rate does not depend on how the cell is formatted.
-                decimal decimalFromCellText = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 1].Value.ToString());
+                decimal decimalFromCellText = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(System.Convert.ToString(sv.Cells[i + 7, 1].Value));
                 decimal decimalFromCellText2 = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 2].Text.Trim());
                 Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Ygzsffx oD_ZZ_Ygzsffx = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Ygzsffx
                 {
