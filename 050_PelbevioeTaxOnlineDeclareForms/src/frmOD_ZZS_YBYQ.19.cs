@@ -492,7 +492,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // rows, so a sheet that was already expanded is not grown twice.
                         OD_BB_BSY BSY2Month = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 114, OD_SB_Date.MonthString);
 
-                        if (BSY2Month == null && this.fpSpread1.ActiveSheet.RowCount == 15)
+                        bool growRows = BSY2Month == null && this.fpSpread1.ActiveSheet.RowCount == 15;
                         {
                             // 通过行数确定本月减免性质的个数
                             for (int i = 0; i < OD_ZZ_Com_Jmmxblist.Count; i++)
@@ -507,7 +507,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // "0" row, one row is inserted just above where the second group
                             // starts, and the row above it is copied so the formatting carries
                             // over. For example, n = 5 inserts 3 rows.
-                            for (int i = 0; i < n - 2; i++)
+                            for (int i = 0; growRows && i < n - 2; i++)
                             {
                                 st.AddRows(GetJmmxbRg2RowStart(st) - 1, 1);
                                 st.CopyRange(GetJmmxbRg2RowStart(st) - 1, 0, GetJmmxbRg2RowStart(st) - 2, 0, 1, st.ColumnCount, false);
@@ -524,7 +524,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // The second group already has room for four rows. Each extra type "1"
                             // row is added just before the last sheet row, copying the row above
                             // it.
-                            for (int i = 0; i < n2 - 4; i++)
+                            for (int i = 0; growRows && i < n2 - 4; i++)
                             {
                                 st.AddRows(st.RowCount - 1, 1);
                                 st.CopyRange(st.RowCount - 1, 0, st.RowCount - 2, 0, 1, st.ColumnCount, false);
