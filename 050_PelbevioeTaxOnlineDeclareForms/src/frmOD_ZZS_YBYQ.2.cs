@@ -467,9 +467,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // instead.
             if (OD_BB_BSY != null)
             {
-                if (OD_SB_Date.MonthDate.Month == 1)
+                if (OD_SB_Date.MonthDate.Month == 1 && OD_BB_BSY2 != null)
                 {
-                    IList<OD_ZZ_ZCFZB> lists = BLLInstance.CreateOD_ZZ_ZCFZB().GetModelList("BXH = " + OD_BB_BSY.BXH);
+                    IList<OD_ZZ_ZCFZB> lists = BLLInstance.CreateOD_ZZ_ZCFZB().GetModelList("BXH = " + OD_BB_BSY2.BXH);
                     for (int i = 6; i <= 41; i++)
                     {
                         int lc = OD_DataConvert.GetInt32FromCellText(sv.Cells[i, 2].Text);
