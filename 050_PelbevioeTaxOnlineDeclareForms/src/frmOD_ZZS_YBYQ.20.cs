@@ -403,10 +403,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // above requires to be 118.
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                // Cells[j] is the j-th stored cell of the row, counted by
-                                // position. Each row read must hold at least 16 stored cells, or
-                                // the read throws.
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(HSSFRow.Cells[j]);
+                                // GetCell(j) reads column j of the row by its column index. A
+                                // cell absent from the file is read as blank.
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(HSSFRow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -418,7 +417,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(HSSFRow.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(HSSFRow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
 
                         }
