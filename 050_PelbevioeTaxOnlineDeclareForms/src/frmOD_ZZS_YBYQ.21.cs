@@ -616,7 +616,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         // changes.
                                         if (e.Column == 2 && isByRow && !sv.Cells[e.Row, e.Column + 1].Text.Contains("--"))
                                         {
-                                            sv.Cells[e.Row, e.Column + 1].Text = (listSYB[e.Row - 5].BYS
+                                            sv.Cells[e.Row, e.Column + 1].Text = (listSYB[e.Row - 5].BNLJ
                                                 + OD_DataConvert.GetDecimalFromCellText(sv.Cells[e.Row, e.Column].Text)).ToString();
                                         }
                                         else if (e.Column == 3 && isByRow)
