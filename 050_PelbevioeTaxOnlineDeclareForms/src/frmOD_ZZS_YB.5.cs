@@ -199,15 +199,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 // With nothing saved, the template's row count is used unchanged and each range
-                // ends at 1-based row RowCount - 3.
-                sv.Cells[sv.RowCount - 2, 4].Formula = "SUM(E8:E" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 5].Formula = "SUM(F8:F" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 6].Formula = "SUM(G8:G" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 7].Formula = "SUM(H8:H" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 12].Formula = "SUM(M8:M" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 13].Formula = "SUM(N8:N" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 14].Formula = "SUM(O8:O" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 15].Formula = "SUM(P8:P" + (sv.RowCount - 3).ToString() + ")";
+                // ends at 1-based row RowCount - 2.
+                sv.Cells[sv.RowCount - 2, 4].Formula = "SUM(E8:E" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 5].Formula = "SUM(F8:F" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 6].Formula = "SUM(G8:G" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 7].Formula = "SUM(H8:H" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 12].Formula = "SUM(M8:M" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 13].Formula = "SUM(N8:N" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 14].Formula = "SUM(O8:O" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 15].Formula = "SUM(P8:P" + (sv.RowCount - 2).ToString() + ")";
             }
         }
         #endregion

@@ -224,7 +224,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.Cells[4, 15].Text = listOD_ZZ_Hznsqyfpb1[i].ZJGYSFWJZJTFPSE.ToString();
                 }
                 IList<OD_ZZ_Hznsqyfpb2> listOD_ZZ_Hznsqyfpb2 = BLLFactory.BLLInstance.CreateOD_ZZ_Hznsqyfpb2().GetModelList("BXH = " + model.BXH);
-                // Branch records fill the sheet from row 7 down.
+                // Branch records fill the sheet from row 7 down; the last record is the saved total row.
                 int intTempRowCount = listOD_ZZ_Hznsqyfpb2.Count - 1;
                 // The template already holds two branch rows. For every record beyond two, one row
                 // is inserted just above the last two rows, which hold the totals, and row 7 from
@@ -270,15 +270,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else
             {
                 // Without a saved return, no rows are inserted, and the totals end at A1 row
-                // RowCount - 3.
-                sv.Cells[sv.RowCount - 2, 4].Formula = "SUM(E8:E" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 5].Formula = "SUM(F8:F" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 6].Formula = "SUM(G8:G" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 7].Formula = "SUM(H8:H" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 12].Formula = "SUM(M8:M" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 13].Formula = "SUM(N8:N" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 14].Formula = "SUM(O8:O" + (sv.RowCount - 3).ToString() + ")";
-                sv.Cells[sv.RowCount - 2, 15].Formula = "SUM(P8:P" + (sv.RowCount - 3).ToString() + ")";
+                // RowCount - 2.
+                sv.Cells[sv.RowCount - 2, 4].Formula = "SUM(E8:E" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 5].Formula = "SUM(F8:F" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 6].Formula = "SUM(G8:G" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 7].Formula = "SUM(H8:H" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 12].Formula = "SUM(M8:M" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 13].Formula = "SUM(N8:N" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 14].Formula = "SUM(O8:O" + (sv.RowCount - 2).ToString() + ")";
+                sv.Cells[sv.RowCount - 2, 15].Formula = "SUM(P8:P" + (sv.RowCount - 2).ToString() + ")";
             }
         }
         private void Load_SB_DX1(FarPoint.Win.Spread.SheetView sv)
