@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // due in column 14, and only when they are filled. Equal amounts pass.
                         if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
@@ -207,7 +207,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                                 return false;

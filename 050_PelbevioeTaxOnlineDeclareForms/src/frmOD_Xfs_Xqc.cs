@@ -1054,10 +1054,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                           //本期已缴税（费）额
                           if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                           {
-                              // Convert.ToDecimal throws on text that cannot be parsed, including
-                              // an empty column 14, when column 21 is filled. The exception goes
-                              // up to the caller's catch.
-                              if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                              // Convert.ToDecimal throws on column 21 text that cannot be parsed;
+                              // an empty column 14 reads as zero. The exception goes up to the
+                              // caller's catch.
+                              if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                               {
                                   MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                   return false;
@@ -1066,7 +1066,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                           //本期减免税（费）额
                           if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                           {
-                              if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                              if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                               {
                                   MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                                   return false;

@@ -442,10 +442,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (sv.Cells[i, 21].Text != "" && sv.Cells[i, 21].Text != null)
                         {
-                            // Column 14 is parsed without an emptiness check, so an empty or
-                            // non-numeric due amount throws here. Paid tax may equal the amount
-                            // due but not exceed it.
-                            if (System.Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > System.Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            // An empty or non-numeric due amount in column 14 reads as zero.
+                            // Paid tax may equal the amount due but not exceed it.
+                            if (System.Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
@@ -454,7 +453,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                         {
                             // The relief amount may equal the current tax due but not exceed it.
-                            if (System.Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > System.Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (System.Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                                 return false;

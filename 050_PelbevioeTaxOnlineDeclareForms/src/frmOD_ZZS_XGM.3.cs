@@ -800,7 +800,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (col_hj < col_xm)
                         {
                             MessageEx.ShowWarnMsg("增值税小规模减免明细表减税项目第" + i + "列合计行应大于等于对应的分项目");
-                            break;
+                            return false;
                         }
                     }
                 }
@@ -818,7 +818,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         if (col_hj < col_xm)
                         {
                             MessageEx.ShowWarnMsg("增值税小规模减免明细表免税项目第" + i + "列合计行应大于等于对应的分项目");
-                            break;
+                            return false;
                         }
                     }
                 }
@@ -890,7 +890,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // Convert.ToDecimal throws when the text is not a number, and unlike the
                         // parse helper it does not fall back to a value.
-                        if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                        if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                         {
                             MessageEx.ShowWarnMsg("增值税小规模附加税费表系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                             return false;
@@ -898,7 +898,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                     {
-                        if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                        if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                         {
                             MessageEx.ShowWarnMsg("增值税小规模附加税费表系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                             return false;

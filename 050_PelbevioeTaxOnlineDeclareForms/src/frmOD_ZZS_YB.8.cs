@@ -495,8 +495,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         return false;
                     }
-                    // A detail row above its column total raises a warning, then the scan of that
-                    // column stops. The save is not refused, and the next column is still checked.
+                    // A detail row above its column total raises a warning and refuses the save.
                     for (int intCol = 1; intCol <= 5; intCol++)
                     {
                         decimal decTotal = OD_DataConvert.GetDecimalFromCellText(sv.Cells[6, intCol + 2].Text);
@@ -506,7 +505,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (decTotal < decItem)
                             {
                                 MessageEx.ShowWarnMsg("减税项目第" + intCol + "列合计行应大于等于对应的分项目");
-                                break;
+                                return false;
                             }
                         }
                     }
@@ -525,7 +524,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (decTotal < decItem)
                             {
                                 MessageEx.ShowWarnMsg("免税项目第" + intCol + "列合计行应大于等于对应的分项目");
-                                break;
+                                return false;
                             }
                         }
                     }
@@ -736,10 +735,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
                     {
-                        // Convert.ToDecimal throws a FormatException on non-numeric text, or on a
-                        // blank column 14. Nothing catches it here, so the exception leaves this
-                        // method.
-                        if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                        // Convert.ToDecimal throws a FormatException on non-numeric text in column
+                        // 20. Column 14 is read as a cell amount.
+                        if (Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                             return false;
@@ -747,7 +745,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                     {
-                        if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                        if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                         {
                             MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                             return false;

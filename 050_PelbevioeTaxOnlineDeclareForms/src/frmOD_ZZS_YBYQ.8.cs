@@ -584,7 +584,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (sum < dec)
                             {
                                 MessageEx.ShowWarnMsg("减税项目第" + i + "列合计行应大于等于对应的分项目");
-                                break;
+                                return false;
                             }
                         }
                     }
@@ -605,7 +605,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (sum < dec)
                             {
                                 MessageEx.ShowWarnMsg("免税项目第" + i + "列合计行应大于等于对应的分项目");
-                                break;
+                                return false;
                             }
                         }
                     }
@@ -951,9 +951,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         if (sv.Cells[i, 20].Text != "" && sv.Cells[i, 20].Text != null)
                         {
-                            // Convert.ToDecimal throws on empty or non-numeric text in column 14
-                            // or 20 instead of returning false. Both cells must hold numbers here.
-                            if(Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) >Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            // Convert.ToDecimal throws on non-numeric text in column 20 instead of
+                            // returning false. Column 14 is read as a cell amount.
+                            if(Convert.ToDecimal(sv.Cells[i, 20].Text.ToString()) >OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1).ToString() + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
@@ -962,7 +962,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1).ToString() + "减免额必须小于等于本期应纳税（费）额");
                                 return false;

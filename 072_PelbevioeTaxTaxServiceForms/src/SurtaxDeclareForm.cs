@@ -685,7 +685,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // Convert.ToDecimal throws on text that is not a number. Check_Data
                             // does not catch it, so the save handler's catch reports it as a save
                             // error.
-                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 21].Text.ToString()) > TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "行本期已缴税（费）额不应大于本期应纳税（费）额");
                                 return false;
@@ -693,7 +693,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         }
                         if (sv.Cells[i, 18].Text != "" && sv.Cells[i, 18].Text != null)
                         {
-                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > Convert.ToDecimal(sv.Cells[i, 14].Text.ToString()))
+                            if (Convert.ToDecimal(sv.Cells[i, 18].Text.ToString()) > TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text))
                             {
                                 MessageEx.ShowWarnMsg("系统提示", "第" + (i + 1) + "减免额必须小于等于本期应纳税（费）额");
                                 return false;
