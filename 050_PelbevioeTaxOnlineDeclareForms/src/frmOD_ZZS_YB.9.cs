@@ -138,10 +138,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					// Sheets are matched to their file entry through the Tag, which must be an int
 					// equal to some entry's BDH.
 					OD_XMLFileInfoEx oD_XMLFileInfoEx = this.pubXMLFileLst.FirstOrDefault((OD_XMLFileInfoEx m) => m.OD_BB_BXX.BDH == (int)this.fpSpread1.Sheets[sheetIndex].Tag);
-                    // Only sheets with loaded data are validated here. Tag 117 is left out because
-                    // it is checked after the extract further down. The first sheet that fails is
+                    // Only sheets with loaded data are validated here. Tags 100 and 117 are left out
+                    // because they are checked after the extract further down. The first sheet that fails is
                     // shown and nothing at all is saved, and the operation log is not written.
-                    if (oD_XMLFileInfoEx.IsLoadData && (int)this.fpSpread1.Sheets[sheetIndex].Tag != 117 && !this.Check_Data(this.fpSpread1.Sheets[sheetIndex]))
+                    if (oD_XMLFileInfoEx.IsLoadData && (int)this.fpSpread1.Sheets[sheetIndex].Tag != 117 && (int)this.fpSpread1.Sheets[sheetIndex].Tag != 100 && !this.Check_Data(this.fpSpread1.Sheets[sheetIndex]))
                     {
                         this.fpSpread1_SheetTabClick(null, null);
                         this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[sheetIndex];

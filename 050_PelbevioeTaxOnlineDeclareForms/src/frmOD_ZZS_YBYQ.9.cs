@@ -172,9 +172,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         continue;
                     }
-                    // The YgzSffx sheet is checked later, only after the other sheets and the main
-                    // sheet are saved.
-                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumZZSBDH.ZZS_YgzSffx)
+                    // The main sheet and the YgzSffx sheet are checked later, after the other sheets
+                    // are saved and the extraction has run.
+                    if ((int)fpSpread1.Sheets[i].Tag == (int)EnumZZSBDH.ZZS_YgzSffx || (int)fpSpread1.Sheets[i].Tag == (int)EnumZZSBDH.ZZS_1ZB)
                     {
                         continue;
                     }
