@@ -136,9 +136,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             this.dgvBXX.Rows[i].Cells[this.SBBZ.Name].Value = "申报处理中";
                             break;
                     }
-                    // NSRMC has no DataPropertyName, so it is filled here from PublicInfo.Sys_Comp
-                    // rather than from the row.
-                    this.dgvBXX.Rows[i].Cells[this.NSRMC.Name].Value = PublicInfo.Sys_Comp.NSRMC;
+                    // NSRMC has no DataPropertyName, so it is filled here from the taxpayer held in
+                    // txtNSR.Tag rather than from the row.
+                    this.dgvBXX.Rows[i].Cells[this.NSRMC.Name].Value = (this.txtNSR.Tag as Sys_CompTree).NSRMC;
                     // SBFS is unbound. Codes other than "32" and "34" leave the cell blank.
                     if (sbxx.SBFS_DM == "32")
                     {
