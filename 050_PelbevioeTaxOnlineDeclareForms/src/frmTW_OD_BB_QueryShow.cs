@@ -3409,7 +3409,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             int row1Count = list.Count - 2;
             for (int n = 0; n < row1Count; n++)
             {
-                AddLineFPB();
+                sv.AddRows(10, 1);
+                sv.CopyRange(9, 1, 10, 1, 1, sv.ColumnCount - 1, false);
             }
 
 
