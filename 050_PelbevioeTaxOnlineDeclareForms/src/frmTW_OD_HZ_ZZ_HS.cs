@@ -174,6 +174,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // digits, which the nudYear range 2000–2100 guarantees.
                 string ssq = nudYear.Value.ToString() + "-" + nudMonth.Value.ToString();
                 FpSOperater.ClearData(sv);
+                // Figures left in rows 5 to 12 by an earlier bind are cleared, so a negative
+                // amount is not taken for a "-" marker below.
+                for (int i = 0; i < 8; i++)
+                {
+                    for (int k = 1; k <= 8; k++)
+                    {
+                        decimal d;
+                        if (sv.Cells[i + 5, k].Text.Contains("-") && decimal.TryParse(sv.Cells[i + 5, k].Text, out d))
+                        {
+                            sv.Cells[i + 5, k].Text = "";
+                        }
+                    }
+                }
                 #region 染表头
                 // A fresh sheet has 20 rows. This grows it once: seven added rows plus the
                 // existing row 15 give eight voucher rows (15–22), numbered 1 to 8. Later binds
