@@ -175,6 +175,7 @@ namespace Pelbevio.eTax.OnlineDeclareModule {
                         this.ShowViewInWorkspace<OD_SDS_JB_AView>();
                     }
                     break;
+                case "OD_SDS_NB_ACmd":
                 case "OD_SD_A_NCmd":
                     this.ShowViewInWorkspace<OD_SD_A_NView>();
                     break;
