@@ -784,9 +784,8 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         public string GetVersion()
         {
             XmlDocument myXmlDocument = new XmlDocument();
-            // The path is relative to the current directory, unlike GetAppID, which builds it from
-            // Application.StartupPath.
-            myXmlDocument.Load("OnlineVerify\\wlpz.xml");
+            // The path is built from Application.StartupPath, as in GetAppID.
+            myXmlDocument.Load(Application.StartupPath + @"\OnlineVerify\wlpz.xml");
 
             XmlNode mySelectedNode = myXmlDocument.SelectSingleNode("SB_wlpzxx/version");
             string verValue = mySelectedNode.InnerText;
@@ -971,7 +970,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         {
             for (int i = 0; i < str.Length; i++)
             {
-                if (!char.IsNumber(str[i]))
+                if (str[i] < '0' || str[i] > '9')
                     return false;
             }
             return true;
