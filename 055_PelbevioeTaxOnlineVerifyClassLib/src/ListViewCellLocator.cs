@@ -24,15 +24,14 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             // now find the sub item:
             int colX = cell.Item.GetBounds(ItemBoundsPortion.Entire).Left;
 
-            int hscrollValue = GetScrollPos(listView.Handle.ToInt32(), 1);
-
-            // Column widths are added in collection order from the row's left edge. Example:
-            // widths 100 and 80, left 0, scroll 0, x 130 gives the second column with X 100 and
+            // Column widths are added in collection order from the row's left edge, which moves
+            // with the horizontal scroll (it is in client coordinates, as x is). Example:
+            // widths 100 and 80, left 0, x 130 gives the second column with X 100 and
             // width 80.
             for (int i = 0; i < listView.Columns.Count; i++)
             {
-                if (hscrollValue + x >= colX
-                    && hscrollValue + x < colX + listView.Columns[i].Width)
+                if (x >= colX
+                    && x < colX + listView.Columns[i].Width)
                 {
                     cell.Column = listView.Columns[i];
 
