@@ -28,14 +28,14 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             {
                 strTemp = "0.00";
             }
-            else if (obj_Common.CountDot(strMoney) != 1)
+            else if (obj_Common.CountDot(strMoney) > 1)
             {
                 strTemp = "0.00";
             }
             else if (obj_Common.IsNum(strMoney))
             {
                 if (strMoney != "" &&
-                    obj_Common.CountDot(strMoney) == 1 &&
+                    obj_Common.CountDot(strMoney) <= 1 &&
                     obj_Common.IsNum(strMoney) &&
                     Convert.ToDecimal(strMoney) != 0)
                     strTemp = strMoney;

@@ -46,6 +46,7 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             bool editingBefore = false;
             bool editingAfter = true;
             string[] found = null;
+            string totals = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control tree = shell.ClickToolbar("网上认证");
@@ -64,6 +65,8 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
                 editingBefore = ((IFormState)view).IsEditing();
                 ModuleShell.Call(input, "toolStripButtonHandSave_Click");
                 editingAfter = ((IFormState)view).IsEditing();
+                // the totals above the list add up the amounts as typed (1000 and 130, without a decimal point)
+                totals = ModuleShell.Field<ToolStripTextBox>(input, "tsTMoneySum").Text + " " + ModuleShell.Field<ToolStripTextBox>(input, "tsTtaxAmount").Text;
 
                 Control search = shell.ClickNode(tree, "OV_ZZ_SearchCmd");
                 frmOV_ZZ_Search form = ModuleShell.Hosted<frmOV_ZZ_Search>(search);
@@ -75,6 +78,7 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
             Assert.True(editingBefore);
             Assert.False(editingAfter);
+            Assert.Equal("1000 130", totals);
             Assert.Contains("01234567", found);
             Assert.Contains("2300171130", found);
         }
