@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
              {
                  if (newName.Contains("\\"))
                  {
-                     int index = newName.IndexOf("\\");
+                     int index = newName.LastIndexOf("\\");
                      newName = newName.Substring(index + 1);
                      break;
                  }
