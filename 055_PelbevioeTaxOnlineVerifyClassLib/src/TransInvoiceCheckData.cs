@@ -265,12 +265,16 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                     }
                     else
                     {
-                        // Unlike the amount, the tax text is not checked for digits first, so
-                        // non-numeric text makes Convert throw.
-                        dblValue = Convert.ToDouble(data.strSE);
+                        // Unlike the amount, the tax text is not split at the dot; it only has to
+                        // parse as a number, and text that does not is reported as a bad format.
                         //判断小数位数必须为两位 
                         int dotValue = data.strSE.IndexOf('.');
-                        if ((data.strSE.Length - dotValue) != 3)
+                        if (!double.TryParse(data.strSE, out dblValue))
+                        {
+                            message += "税额的格式不正确!";
+                            IsCheck = false;
+                        }
+                        else if ((data.strSE.Length - dotValue) != 3)
                         {
                             message += "税额应该为两位小数!";
                             IsCheck = false;
