@@ -66,6 +66,8 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                         string currFpKind = CToNum.TypeStr(oys.FpKind, invoice);
                         // ListView is a control and may only be touched on its UI thread, hence
                         // Invoke; each row costs one synchronous round trip.
+                        try
+                        {
                         livSearch.Invoke((MethodInvoker)delegate
                         {
                             // The order of these 24 values must match the columns laid out by
@@ -76,6 +78,19 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
 				                                                                 oys.MW,oys.SHRNSR,oys.FHRNSR,oys.CURNSR,oys.SWJGDM,oys.MCode,oys.Accept,oys.DKDWDM,oys.TXWJ,Convert.ToDouble(oys.SL).ToString("f0")}));
                             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                         });
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            return;
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            if (livSearch.IsDisposed || livSearch.Disposing || !livSearch.IsHandleCreated)
+                            {
+                                return;
+                            }
+                            throw;
+                        }
                     }
                 }).Start();
             }
