@@ -270,7 +270,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         item.WPDW = dr["wpdw"].ToString();
                         item.WPSL = dr["wpsl"].ToString();
                        
-                        if (!falg)
+                        if (listOV.Exists(x => x.SY == item.SY))
                         {
                             listGoods.Add(item);                            
                         }
