@@ -98,6 +98,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // The cases follow the order of the items in comFpKind. Reordering or inserting items
             // in the combo box means renumbering this switch, the kind-code switch and the vehicle
             // check in FillDataToListByHand.
+            if (this.comFpKind.SelectedIndex != 6)
+                txtCollectorNSR.Text = PublicInfo.Sys_Comp.NSRSBH;
             switch (this.comFpKind.SelectedIndex)
             {
                 case 0:      //"公路、内河代开";
@@ -114,6 +116,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     labNSR.Visible = false;
                     txtMW5.Visible = false;
                     label12.Text = "运费小计";
+                    label8.Text = "发货人识别号";
+                    label5.Text = "收货人识别号";
+                    label14.Text = "代开单位代码";
                     // Every change of kind wipes all the inputs, so anything typed under the
                     // previous kind is lost.
                     ClearForm();
@@ -132,6 +137,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     labNSR.Visible = false;
                     txtMW5.Visible = false;
                     label12.Text = "运费小计";
+                    label8.Text = "发货人识别号";
+                    label5.Text = "收货人识别号";
+                    label14.Text = "代开单位代码";
                     ClearForm();
                     break;
                 case 2:       //"海关代征增值税专用缴款书"
@@ -148,6 +156,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     labNSR.Visible = false;
                     txtMW5.Visible = false;
                     label12.Text = "金额";
+                    label8.Text = "发货人识别号";
+                    label5.Text = "收货人识别号";
+                    label14.Text = "代开单位代码";
                     ClearForm();
                     break;
                 case 3:      //"货车增值税专用发票(委托代开)";
@@ -227,6 +238,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     labNSR.Visible = true;
                     txtMW5.Visible = false;
                     label12.Text = "金额";
+                    label8.Text = "发货人识别号";
+                    label5.Text = "收货人识别号";
+                    label14.Text = "代开单位代码";
                     ClearForm();
                     break;
 
