@@ -1380,10 +1380,10 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     for (int i = 1; i <= lstTISP.Count - 2; i++)
                     {
                         fpSpread1.Sheets[0].AddRows(fpSpread1.Sheets[0].RowCount - 2, 1);
-                        fpSpread1.Sheets[0].CopyRange(fpSpread1.Sheets[0].RowCount - 2, 0, fpSpread1.Sheets[0].RowCount - 3, 0, 1, fpSpread1.Sheets[0].ColumnCount, false);
+                        fpSpread1.Sheets[0].CopyRange(fpSpread1.Sheets[0].RowCount - 4, 0, fpSpread1.Sheets[0].RowCount - 3, 0, 1, fpSpread1.Sheets[0].ColumnCount, false);
                         for (int j = 1; j < fpSpread1.Sheets[0].ColumnCount; j++)
                         {
-                            fpSpread1.Sheets[0].Cells[fpSpread1.Sheets[0].RowCount - 2, j].Text = "";
+                            fpSpread1.Sheets[0].Cells[fpSpread1.Sheets[0].RowCount - 3, j].Text = "";
                         }
                     }
 
@@ -1718,9 +1718,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
                             if (File.Exists(filePath))
                             {
-                                // File.Copy without overwrite throws if the target exists. Nothing
-                                // catches it here, so the remaining rows are not copied.
-                                File.Copy(filePath, strPath + "\\" + item.StrSY + ".tif");
+                                // A copy already in the target folder is overwritten.
+                                File.Copy(filePath, strPath + "\\" + item.StrSY + ".tif", true);
                             }
                         }
                     }
@@ -1732,7 +1731,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                             string strImei = Application.StartupPath + "\\OnlineVerify\\YSFailPic\\" + itemSW.SubItems[4].Text.Trim();
                             if (File.Exists(strImei))
                             {
-                                File.Copy(strImei, strPath + "\\" + itemSW.SubItems[4].Text);
+                                File.Copy(strImei, strPath + "\\" + itemSW.SubItems[4].Text, true);
                             }
                         }
                     }
