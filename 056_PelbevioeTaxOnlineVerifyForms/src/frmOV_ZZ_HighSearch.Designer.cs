@@ -205,7 +205,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // 
             // dtLRRQ2
             // 
-            this.dtLRRQ2.CustomFormat = "yyyy-MM-dd HH:ss:mm";
+            this.dtLRRQ2.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtLRRQ2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtLRRQ2.Location = new System.Drawing.Point(512, 3);
             this.dtLRRQ2.Name = "dtLRRQ2";
@@ -214,7 +214,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // 
             // dtLRRQ1
             // 
-            this.dtLRRQ1.CustomFormat = "yyyy-MM-dd HH:ss:mm";
+            this.dtLRRQ1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtLRRQ1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtLRRQ1.Location = new System.Drawing.Point(339, 3);
             this.dtLRRQ1.Name = "dtLRRQ1";

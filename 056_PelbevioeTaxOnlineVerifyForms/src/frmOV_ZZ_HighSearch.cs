@@ -1130,8 +1130,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             rbZZ.Checked = true;
 
             // The picker text is passed straight into the query strings, so it must match the
-            // picker's CustomFormat. That format puts seconds before minutes ("HH:ss:mm"), so the
-            // string compared against LRRQ is in that order.
+            // picker's CustomFormat ("HH:mm:ss").
             string s1 = dtLRRQ1.Text;
             string s2 = dtLRRQ2.Text;
 
