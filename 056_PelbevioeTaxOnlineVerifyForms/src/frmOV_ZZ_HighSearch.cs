@@ -50,8 +50,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
                 OV_Node_Model omod = new OV_Node_Model();
                 omod.NodeName = comp.NSRSBH;
-                // Count holds the number of direct children only, not all descendants. The layout
-                // methods step by Count + 1, which is correct only when those children are leaves.
+                // Count holds the number of direct children only, not all descendants. FirstLayout
+                // steps by Count + 1, which is correct only when those children are leaves.
                 omod.Count = tn.Nodes.Count;
                 omod.Nodetext = tn.Text;
                 lst.Add(omod);
@@ -60,6 +60,19 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     traverseTree1(tn.Nodes, lst);
                 }
             }
+        }
+
+        /// <summary>
+        /// Number of entries in the pre-order list taken by the node at index and all its descendants.
+        /// </summary>
+        private int SubtreeSize(List<OV_Node_Model> lst, int index)
+        {
+            int size = 1;
+            for (int c = 0; c < lst[index].Count; c++)
+            {
+                size += SubtreeSize(lst, index + size);
+            }
+            return size;
         }
         #endregion
 
@@ -338,7 +351,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     double dSumJU = 0, dSumSU = 0;
                     int total = 0, height = 0, total1 = 0;
 
-                    int iIndex = lst[iTotalN].Count;
+                    int iIndex = SubtreeSize(lst, iTotalN) - 1;
                     //处理该节点及其下级企业
                     if (lst[iTotalN].Count >= 0)
                     {
