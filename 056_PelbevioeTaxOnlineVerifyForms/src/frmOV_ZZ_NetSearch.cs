@@ -378,6 +378,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 OV_ZZ_Zipdll.ActionExtract(Application.StartupPath + "\\OnlineVerify\\collect\\collect");
                 OV_ZZ_Zipdll.ArchiveClose();
                 //查询zip文件下的所有文件
+                bool bAllOk = true;
                 DirectoryInfo dt = new DirectoryInfo(Application.StartupPath + "\\OnlineVerify\\collect\\collect");
                 foreach (FileInfo f in dt.GetFiles())
                 {
@@ -390,7 +391,14 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         string strXML = this.WD_DataToXML(f.FullName);
                         if (strXML != null && File.Exists(strXML))
                         {
-                            this.WD_DealWithXML(strXML, f.Name, user);
+                            if (!this.WD_DealWithXML(strXML, f.Name, user))
+                            {
+                                bAllOk = false;
+                            }
+                        }
+                        else
+                        {
+                            bAllOk = false;
                         }
                     }
                 }
@@ -444,7 +452,14 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     }
                 }
 
-                MessageEx.ShowInfoMsg("汇总成功，请点击查询按钮进行查询");
+                if (bAllOk)
+                {
+                    MessageEx.ShowInfoMsg("汇总成功，请点击查询按钮进行查询");
+                }
+                else
+                {
+                    MessageEx.ShowInfoMsg("部分数据文件解密或导入失败，汇总数据不完整!");
+                }
             }
             else
             {
