@@ -446,7 +446,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // 
             // dtLRRQ2
             // 
-            this.dtLRRQ2.CustomFormat = "yyyy-MM-dd HH:ss:mm";
+            this.dtLRRQ2.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtLRRQ2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtLRRQ2.Location = new System.Drawing.Point(645, 40);
             this.dtLRRQ2.Name = "dtLRRQ2";
@@ -458,7 +458,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             // 
             // dtLRRQ1
             // 
-            this.dtLRRQ1.CustomFormat = "yyyy-MM-dd HH:ss:mm";
+            this.dtLRRQ1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             this.dtLRRQ1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtLRRQ1.Location = new System.Drawing.Point(473, 39);
             this.dtLRRQ1.Name = "dtLRRQ1";

@@ -41,12 +41,20 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
         public void InvoiceEnteredByHandIsSavedAndFoundBySearch()
         {
             BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000001X", NSRMC = "认证测试企业", CIsDefault = 1 });
+            // an invoice entered today at 00:20, before the 录入时间 range 00:30 - 23:59:59 asked for below
+            Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_TaxDataZZ().Add(new Pelbevio.eTax.OnlineVerify.Model.OV_TaxDataZZ
+            {
+                SY = Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_Parameter().GetIndexCode(), DM = "2300171130", HM = "07654321", GF = "91230100000000001X",
+                XF = "912301000000000099", KPRQ = DateTime.Today, JE = 100, SE = 13, MW = "", BB = "01", HZFW = "N", MYTX = "01", JQBH = "", CZY = "Admin",
+                NSR = "91230100000000001X", FN = "", JG = "", LRRQ = DateTime.Today.AddMinutes(20)
+            });
             UiRun ui = new UiRun();
             string viewName = null;
             bool editingBefore = false;
             bool editingAfter = true;
             string[] found = null;
             string totals = null;
+            string[] later = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control tree = shell.ClickToolbar("网上认证");
@@ -73,6 +81,9 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
                 form.toolStripButton1_Click(form, EventArgs.Empty);
                 found = form.livSearch.Items.Cast<ListViewItem>()
                     .SelectMany(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)).ToArray();
+                form.dtLRRQ1.Value = DateTime.Today.AddMinutes(30);
+                form.toolStripButton1_Click(form, EventArgs.Empty);
+                later = form.livSearch.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
             });
             Assert.Equal("OV_ZZ_InputByHandView", viewName);
             Assert.Contains(ui.Messages, m => m.Contains("保存成功"));
@@ -81,6 +92,8 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             Assert.Equal("1000 130", totals);
             Assert.Contains("01234567", found);
             Assert.Contains("2300171130", found);
+            Assert.Contains("07654321", found);
+            Assert.DoesNotContain("07654321", later);
         }
 
         [Fact]
