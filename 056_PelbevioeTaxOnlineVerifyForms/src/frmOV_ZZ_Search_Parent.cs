@@ -1056,6 +1056,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         strMW1 = ovz.strMW1;
                     }
 
+                    try
+                    {
                     this.livSearch.Invoke(new MethodInvoker(delegate
                             {
                                 ListView.ListViewItemCollection items = this.livSearch.Items;
@@ -1123,6 +1125,15 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
 
                             }));
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        return;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        return;
+                    }
                     // This cursor change runs on the worker thread, once per row.
                     Cursor.Current = Cursors.WaitCursor;
                 }
@@ -1219,10 +1230,10 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         // Copy the formatting of the row above into the new row, then blank its
                         // text from column 1 onward. This keeps borders and styles without
                         // carrying over old values.
-                        this.fpSpread1.Sheets[0].CopyRange(this.fpSpread1.Sheets[0].RowCount - 2, 0, this.fpSpread1.Sheets[0].RowCount - 3, 0, 1, this.fpSpread1.Sheets[0].ColumnCount, false);
+                        this.fpSpread1.Sheets[0].CopyRange(this.fpSpread1.Sheets[0].RowCount - 4, 0, this.fpSpread1.Sheets[0].RowCount - 3, 0, 1, this.fpSpread1.Sheets[0].ColumnCount, false);
                         for (int q = 1; q < this.fpSpread1.Sheets[0].ColumnCount; q++)
                         {
-                            this.fpSpread1.Sheets[0].Cells[this.fpSpread1.Sheets[0].RowCount - 2, q].Text = "";
+                            this.fpSpread1.Sheets[0].Cells[this.fpSpread1.Sheets[0].RowCount - 3, q].Text = "";
                         }
                     }
                 }
@@ -1570,7 +1581,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         }
                         if (File.Exists(fileName))
                         {
-                            File.Copy(fileName, targetFileName + "\\" + item.StrSY + ".tif");
+                            File.Copy(fileName, targetFileName + "\\" + item.StrSY + ".tif", true);
                         }
                     }
                 }
@@ -1582,7 +1593,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         string fileName = Application.StartupPath + "\\OnlineVerify\\tempFailPicture\\" + listitem.SubItems[4].Text.Trim();
                         if (File.Exists(fileName))
                         {
-                            File.Copy(fileName, targetFileName + "\\" + listitem.SubItems[4].Text);
+                            File.Copy(fileName, targetFileName + "\\" + listitem.SubItems[4].Text, true);
                         }
                     }
                 }
