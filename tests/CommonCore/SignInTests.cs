@@ -121,6 +121,35 @@ namespace Pelbevio.eTax.Tests.CommonCore
         }
 
         [Fact]
+        public void UserOnDefaultPasswordChangesItAndSignsInAsThatUser()
+        {
+            SetAdminPassword("abcd1234");
+            DbHelperSQL.ExecuteSql("insert into Sys_User(UName,UPassword,UIsDefault,URemark,URight) values(@UName,@UPassword,0,'',1)",
+                new SqlParameter("@UName", "op"), new SqlParameter("@UPassword", MD5Service.GetMD5FromString("1234")));
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f =>
+            {
+                frmSys_ChangePwd change = f as frmSys_ChangePwd;
+                if (change == null)
+                {
+                    return;
+                }
+                change.txtPwdNew1.Text = "op5678";
+                change.txtPwdNew2.Text = "op5678";
+                change.BeginInvoke(new Action(() => typeof(frmSys_ChangePwd).GetMethod("btnOk_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(change, new object[] { null, EventArgs.Empty })));
+            };
+
+            DialogResult result = ShowLogin(ui, login => Click(login, "op", "1234"));
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("用户名或密码不正确"));
+            Assert.Equal("op", PubMod.PublicInfo.Sys_User.UName);
+            Assert.Equal(MD5Service.GetMD5FromString("op5678"),
+                DbHelperSQL.GetSingle("select UPassword from Sys_User where UName='op'").ToString());
+        }
+
+        [Fact]
         public void WrongPasswordIsRefusedAndTheFifthFailureEndsTheSignIn()
         {
             SetAdminPassword("abcd1234");

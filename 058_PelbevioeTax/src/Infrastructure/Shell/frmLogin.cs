@@ -362,7 +362,7 @@ namespace Pelbevio.eTax.Infrastructure.Shell
 
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
-                            this.txtUName.Text = "Admin";
+                            this.txtUName.Text = strUName;
                             this.txtUPassword.Text = frm.txtPwdNew1.Text;
                             btnOk_Click(null, null);
                         }
