@@ -180,10 +180,12 @@ namespace Pelbevio.eTax.SystemSetting.Forms
                     XmlDocument myXml = new XmlDocument();
                     myXml.XmlResolver = null;
                      string strFilename1 = strUpBack + @"\Hsoftback.xml";
-                    // This Load throws if the record at the last backup path is gone, so restore
-                    // needs that file to still exist. Its content is then replaced by the next
-                    // Load.
-                    myXml.Load(strFilename1);
+                    // This Load is skipped if the record at the last backup path is gone. Its
+                    // content is then replaced by the next Load.
+                    if (File.Exists(strFilename1))
+                    {
+                        myXml.Load(strFilename1);
+                    }
                     // Restore always reads the taxpayer ID from the backup root, even when a DB,
                     // ZZImage or YSImage subfolder was picked. Everything before "PelbevioBack" is
                     // kept. For example, "D:\bak\PelbevioBack\ZZImage" gives "D:\bak\", and the
@@ -203,10 +205,10 @@ namespace Pelbevio.eTax.SystemSetting.Forms
                         DirectoryInfo destDir = new DirectoryInfo(strPath);
                         frmBar.Show();
                         frmBar.progressBar1.Value = 50;
-                        // The folder names are matched anywhere in the full path, including parent
+                        // ZZImage and YSImage are matched anywhere in the full path, including parent
                         // folder names, and are tested in the order DB, ZZImage, YSImage. A path
-                        // with "DB" anywhere takes the database branch.
-                        if (strPath.Contains("DB"))
+                        // with "DB" from "PelbevioBack" onward takes the database branch.
+                        if (strPath.Substring(Index).Contains("DB"))
                         {
                             // This branch expects eTaxDB.db directly inside the chosen folder.
                             File.Copy(strPath + @"\eTaxDB.db", Application.StartupPath + @"\DB\eTaxDB.db", true);
