@@ -88,6 +88,10 @@ namespace Pelbevio.eTax.SystemSetting.Forms
 			{
 				obj.URight |= 0x20;
 			}
+			if (chkElecDocument.Checked)
+			{
+				obj.URight |= 0x40;
+			}
 			if (chkKeyTax.Checked)
 			{
 				obj.URight |= 0x080;
@@ -113,7 +117,7 @@ namespace Pelbevio.eTax.SystemSetting.Forms
 				obj.URight |= 0x0800;
 			}
 
-			if (obj.UName.ToUpper() == "ADMIN")
+			if (obj.UName.ToUpper() == "ADMIN" || txtUName.Text.Trim().ToUpper() == "ADMIN")
 			{
 				obj.URight = Int32.MaxValue;
 			}
@@ -162,7 +166,7 @@ namespace Pelbevio.eTax.SystemSetting.Forms
 				return;
 			}
 
-            txtUName.Text = Sys_User.UName.Substring(0, (Sys_User.UName.IndexOf('@')));
+            txtUName.Text = Sys_User.UName.IndexOf('@') >= 0 ? Sys_User.UName.Substring(0, (Sys_User.UName.IndexOf('@'))) : Sys_User.UName;
             txtUPassword.Text = Sys_User.UPassword;
             txtRemark.Text = Sys_User.URemark;
 			
