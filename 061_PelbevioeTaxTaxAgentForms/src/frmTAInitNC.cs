@@ -161,16 +161,8 @@ namespace Pelbevio.eTax.TaxAgent.Forms
         {
             //先删除所有企业信息：现在只支持导入授权单个直接服务的企业
             List<Sys_Comp> lst = BLLInstance.CreateSys_Comp().GetModelList(string.Empty);
-            // Every company is deleted before any mode or input is checked. So a warning, a
-            // cancelled verification or a failed import below still leaves the company table
-            // empty.
-            if (lst != null && lst.Count > 0)
-            {
-                foreach (Sys_Comp model in lst)
-                {
-                    BLLInstance.CreateSys_Comp().Delete(model.NSRSBH);
-                }
-            }
+            // Every company is deleted only after the mode's inputs, verification and download
+            // have passed, just before the import.
 
             if (chkShoudong.Checked)
             {//手动方式
@@ -182,6 +174,7 @@ namespace Pelbevio.eTax.TaxAgent.Forms
                 }
                 else
                 {
+                    DeleteComps(lst);
                     if (new ImpCompFromFile().ImpCompInfo(lblCompPath.Text.Trim()))
                     {
                         isSucc = true;
@@ -242,6 +235,7 @@ namespace Pelbevio.eTax.TaxAgent.Forms
                     }
 
                     // The downloaded file goes through the same import as the manual mode.
+                    DeleteComps(lst);
                     if (new ImpCompFromFile().ImpCompInfo(openFile))
                     {
                         isSucc = true;
@@ -296,6 +290,7 @@ namespace Pelbevio.eTax.TaxAgent.Forms
                         return;
                     }
 
+                    DeleteComps(lst);
                     if (new ImpCompFromFile().ImpCompInfo(openFile))
                     {
                         isSucc = true;
@@ -329,6 +324,20 @@ namespace Pelbevio.eTax.TaxAgent.Forms
         private void tsbCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>
+        /// 删除所有企业信息
+        /// </summary>
+        private void DeleteComps(List<Sys_Comp> lst)
+        {
+            if (lst != null && lst.Count > 0)
+            {
+                foreach (Sys_Comp model in lst)
+                {
+                    BLLInstance.CreateSys_Comp().Delete(model.NSRSBH);
+                }
+            }
         }
 
         private void chkShoudongWangluoUsbKey_CheckedChanged(object sender, EventArgs e)
