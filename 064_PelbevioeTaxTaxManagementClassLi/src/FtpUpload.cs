@@ -76,13 +76,13 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
                 reqFTP.RenameTo = filename;
                 try
                 {
-                    reqFTP.GetResponse();
+                    reqFTP.GetResponse().Close();
                 }
                 catch (Exception ex)
                 {
                     reqFTP = GetRequest(uri, SxParm.Ftpuser, SxParm.Ftppwd);
                     reqFTP.Method = "DELE";
-                    reqFTP.GetResponse();
+                    reqFTP.GetResponse().Close();
                     // The temporary GUID file is deleted before the rename error is passed on; if
                     // the delete fails too, its error replaces the rename error.
                     throw ex;
