@@ -92,6 +92,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void tsbSave_Click(object sender, EventArgs e)
         {
+            this.fpSpread1.StopCellEditing();
             if (!Daiban_Check())
                 return;
 
