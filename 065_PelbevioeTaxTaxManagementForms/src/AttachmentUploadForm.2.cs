@@ -237,12 +237,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
             //表格添加一行
-            mySheetView.AddRows(mySheetView.RowCount - 6, 1);
+            mySheetView.AddRows(cj_count - 1, 1);
             //表格添加一行，并复制上一行数据
-            mySheetView.CopyRange(mySheetView.RowCount - 6, 1, mySheetView.RowCount - 7, 1, 1, mySheetView.ColumnCount, false);
+            mySheetView.CopyRange(cj_count, 1, cj_count - 1, 1, 1, mySheetView.ColumnCount, false);
             for (int i = 0; i <= mySheetView.ColumnCount - 1; i++)
             {
-                mySheetView.Cells[mySheetView.RowCount - 6, i].Text = "";
+                mySheetView.Cells[cj_count, i].Text = "";
             }
             for (int i = cj_count1 + 1; i <= mySheetView.RowCount - 6; i++)
             {
@@ -520,7 +520,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         model_fp = new TS_KQYHX_FP
                         {
                             pzzl = mySheetView.Cells[i, 1].Text,
-                            pzzl_dm = mySheetView.Cells[i, 1].Tag.ToString(),
+                            pzzl_dm = Convert.ToString(mySheetView.Cells[i, 1].Tag),
 
                             pzzg = ls_zspmdm,
 
@@ -685,7 +685,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             
 
             //合同一栏中的部分处理
-            if (e.Column == 2 && e.Row <= cj_count1 + 1)
+            if (e.Column == 2 && e.Row > cj_count1 && e.Row < cj_count)
             {
                 CodeListForm frm = new CodeListForm("zsxm");
                 if (frm.ShowDialog() == DialogResult.OK)
