@@ -214,14 +214,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             location1();
             FarPoint.Win.Spread.SheetView sheetView = fpSpread1.ActiveSheet;
             fpSpread1.StopCellEditing();
-            sheetView.AddRows(sheetView.RowCount - 6, 1);
-            sheetView.CopyRange(sheetView.RowCount - 6, 1, sheetView.RowCount - 7, 1, 1, sheetView.ColumnCount, false);
+            sheetView.AddRows(cj_count - 1, 1);
+            sheetView.CopyRange(cj_count, 1, cj_count - 1, 1, 1, sheetView.ColumnCount, false);
             for (int i = 0; i <= sheetView.ColumnCount - 1; i++)
             {
-                sheetView.Cells[sheetView.RowCount - 6, i].Text = "";
+                sheetView.Cells[cj_count, i].Text = "";
             }
 
-            for (int j = cj_count1 + 1; j <= sheetView.RowCount - 6; j++)
+            for (int j = cj_count1 + 1; j <= cj_count; j++)
             {
                 sheetView.Cells[j, 0].Row.Height = 29f;
                 sheetView.Cells[j, 0].Text = (j - cj_count1).ToString();
@@ -586,7 +586,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void tsbDeleteLine_hw_Click(object sender, EventArgs e)
         {
-            DeleteLinePTFPJCCX1();
+            DeleteLinePTFPJCCX();
         }
 
         private void fpSpread2_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
