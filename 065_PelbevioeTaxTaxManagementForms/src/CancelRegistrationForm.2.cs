@@ -551,7 +551,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     }
                     catch
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n" + returnValue);
+                        returnValue = "扣证校验结果解析失败，请重新预检！";
                         tsb_Addline.Enabled = false;
                         tsb_Deleteline.Enabled = false;
                         tsbSave.Enabled = false;
@@ -564,6 +564,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             catch
             {
+                returnValue = "扣证校验失败，请重新预检！";
             }
             return returnValue;
         }
