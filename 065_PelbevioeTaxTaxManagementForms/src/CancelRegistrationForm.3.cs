@@ -37,9 +37,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // This is set only in the first loop. The second loop reads whatever value the last
             // kept tax check left here, or "" if none was kept.
             string str_swjglx = "";
-            // Returns "" on success and the service message when the service refuses. Because the
-            // outer catch swallows errors, an exception also ends with "" or with the value set so
-            // far.
+            // Returns "" on success and the service message when the service refuses. An exception
+            // that reaches the outer catch returns its message, so it is not taken as success.
             string _retrun = "";
             try
             {
@@ -328,8 +327,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _retrun = ex.Message;
             }
             return _retrun;
         }
