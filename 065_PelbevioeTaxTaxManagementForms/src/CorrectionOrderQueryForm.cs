@@ -126,7 +126,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
 
 
-            Get_data();
+            try
+            {
+                Get_data();
+            }
+            catch (Exception ex)
+            {
+                WaitFormService.CloseWaitForm();
+                MessageEx.ShowWarnMsg("系统提示：" + "\r\n" + "\r\n" + ex.Message);
+            }
 
         }
 
