@@ -167,9 +167,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 
                 
                 string wjlj = fpSpread2.ActiveSheet.Cells[i, 10].Text;
-                xDoc_WJMX_Grid.ChildNodes[i - 2].ChildNodes.Item(0).InnerText = sst;
-                xDoc_WJMX_Grid.ChildNodes[i - 2].ChildNodes.Item(1).InnerText = "1";
-                xDoc_WJMX_Grid.ChildNodes[i - 2].ChildNodes.Item(2).InnerText = wjlj;
+                xDoc_WJMX_Grid.ChildNodes[cs].ChildNodes.Item(0).InnerText = sst;
+                xDoc_WJMX_Grid.ChildNodes[cs].ChildNodes.Item(1).InnerText = "1";
+                xDoc_WJMX_Grid.ChildNodes[cs].ChildNodes.Item(2).InnerText = wjlj;
+                cs++;
                 wjxmdm = wjxmdm + wjlj + ",";
                 ls_xml = xDoc_WJMX_Grid.InnerXml;
                 }

@@ -122,8 +122,10 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                     SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                     SheetView attachments = ModuleShell.Field<FpSpread>(form, "fpSpread2").ActiveSheet;
                     Call(form, "tsbJC_Click");
-                    for (int i = 2; i <= 9; i++)
+                    // the eight required attachments and the second optional one, the first optional one left out
+                    for (int i = 2; i <= 11; i++)
                     {
+                        if (i == 10) continue;
                         Assert.True(Pelbevio.eTax.TaxManagement.ClassLib.FtpUpload.UploadFileByBW(file, "yqjn" + i + ".jpg"));
                         attachments.Cells[i, 7].Text = "已上传";
                         attachments.Cells[i, 10].Text = "yqjn" + i + ".jpg";
