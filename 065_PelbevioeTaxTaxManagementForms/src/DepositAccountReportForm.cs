@@ -239,9 +239,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户日期不能为空，请填写！");
                     return;
                 }
-                // Dates are only length-checked here; 8 characters are expected in "yyyyMMdd"
-                // form, and a non-date of that length reaches ParseExact below and throws.
-                if (this.fpSpread1.ActiveSheet.Cells[num, 14].Text.Length != 8)
+                // Dates are expected as 8 characters in "yyyyMMdd" form and must be a real
+                // calendar date.
+                if (this.fpSpread1.ActiveSheet.Cells[num, 14].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[num, 14].Text))
                 {
                     MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户日期格式不正确，请按要求填写正确日期！");
                     return;
@@ -265,7 +265,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 else
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 16].Text.Length != 8)
+                    if (this.fpSpread1.ActiveSheet.Cells[num, 16].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[num, 16].Text))
                     {
                         MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行注销日期格式不正确，请按要求填写正确日期！");
                         return;
@@ -633,6 +633,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 sheetView.Cells[i + 5, 0].Row.Height = 30f;
             }
+        }
+
+        private static bool IsValidDate(string text)
+        {
+            DateTime parsed;
+            return DateTime.TryParseExact(text.Trim(), "yyyyMMdd", CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed);
         }
 
         /// <summary>

@@ -440,7 +440,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
-        public void DepositAccountReportTakesItsHandlerAndFilesANewAccount()
+        public void DepositAccountReportRefusesANonDateTakesItsHandlerAndFilesANewAccount()
         {
             UiRun ui = new UiRun();
             string receiptLine = null, district = null;
@@ -491,8 +491,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 attached.Cells[2, 7].Tag = Attach("ckzh.jpg");
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
                 Type(spread, sheet.RowCount - 1, 4, "张三");
+                sheet.Cells[row, 16].Text = "20261301";
+                Call(form, "tsbSave_Click", form, EventArgs.Empty);
+                sheet.Cells[row, 16].Text = string.Empty;
                 Call(form, "tsbSave_Click", form, EventArgs.Empty);
             });
+            Assert.Contains(ui.Messages, m => m.Contains("注销日期格式不正确"));
             Assert.Contains(ui.Messages, m => m.Contains("经办人为空"));
             Assert.Equal("新增 6217000000000000099", receiptLine);
             Assert.Equal("230103", district);
