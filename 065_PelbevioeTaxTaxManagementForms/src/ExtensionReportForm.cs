@@ -137,9 +137,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 XmlElement rootElement = mDocument.DocumentElement;
                 XmlNodeList tipip_entry_Node_zmsg = rootElement.GetElementsByTagName("ZMWcjyhdssglzmxxVO");
                 XmlNodeList tipip_entry_Node_hwsg = rootElement.GetElementsByTagName("WcjyhdssglzmHwxxGridlb");
-                // This stops only when both the certificate and the goods nodes are missing; if
-                // either one is present, parsing continues.
-                if (tipip_entry_Node_zmsg.Count <= 0 && tipip_entry_Node_hwsg.Count <= 0)
+                // This stops when either the certificate or the goods nodes are missing; parsing
+                // continues only when both are present.
+                if (tipip_entry_Node_zmsg.Count <= 0 || tipip_entry_Node_hwsg.Count <= 0)
                 {
                     MessageEx.ShowWarnMsg("系统提示：\r\n\r\n获取跨区域涉税事项延期信息子节点失败！");
                     tsbSave.Enabled = false;
