@@ -1234,6 +1234,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // This uses the first header record only. It needs ApplicationInfoList to hold at
             // least one entry. The check above passes when any one of the four sections is
             // present, so the header section alone may still be empty.
+            if (ApplicationInfoList.Count == 0)
+            {
+                MessageEx.ShowWarnMsg("电子税务局系统提示：\r\n\r\n没有查询到有效的外出经营活动税收管理明细信息！");
+                tsbSave.Enabled = false;
+                WaitFormService.CloseWaitForm();
+                return;
+            }
             packdatadjxx.li_djxh = ApplicationInfoList[0].djxh.ToString();
 
             // Same pack, compress and submit pattern as the certificate query, this time against
