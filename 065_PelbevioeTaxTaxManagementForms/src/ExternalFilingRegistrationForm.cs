@@ -155,10 +155,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
             #region
             //验证手机号号码
-            Boolean bool路号判断 = System.Text.RegularExpressions.Regex.IsMatch(fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 3].Text, "^1(3|4|5|7|8)\\d{9}$");
-            // The pattern needs exactly 11 digits, starting with 1 and then 3, 4, 5, 7 or 8. For
-            // example, 13812345678 passes, while 16812345678 or a number with spaces or dashes
-            // fails.
+            Boolean bool路号判断 = System.Text.RegularExpressions.Regex.IsMatch(fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 3].Text, "^(1[3-9]\\d{9}|(0\\d{2,3}-?)?[1-9]\\d{6,7})$");
+            // The pattern accepts an 11-digit mobile number starting with 1 and then 3 to 9, or a
+            // landline of 7 or 8 digits with an optional area code starting with 0 and an optional
+            // dash. For example, 13812345678 and 010-12345678 pass, while a number with spaces fails.
             if (!bool路号判断)
             {
                 MessageEx.ShowWarnMsg("电子税务局系统提示：" + "\r\n\r\n" + "手机号输入错误，请输入正确的手机号码！");

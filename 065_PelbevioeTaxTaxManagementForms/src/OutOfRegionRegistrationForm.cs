@@ -107,9 +107,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 return;
             }
 
-            // Only an 11-digit number starting with 1 and then 3, 4, 5, 7 or 8 passes; landlines
+            // Only an 11-digit number starting with 1 and then 3 to 9 passes; landlines
             // and numbers with a country code are rejected.
-            if (System.Text.RegularExpressions.Regex.IsMatch(this.fpSpread1.ActiveSheet.Cells[19, 4].Text, @"^1(3|4|5|7|8)\d{9}$"))
+            if (System.Text.RegularExpressions.Regex.IsMatch(this.fpSpread1.ActiveSheet.Cells[19, 4].Text, @"^1[3-9]\d{9}$"))
             {
             }
             else
