@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // Numbering restarts at 1 two rows below the label. With the label at row 6, row 8
                 // gets "1" and row 9 gets "2". The last three rows are neither resized nor
                 // numbered.
-                for (int i = cj_count + 2; i <= cs.RowCount - 3; i++)
+                for (int i = cj_count + 2; i < cs.RowCount - 3; i++)
                 {
                     cs.Cells[i, 0].Row.Height = 29;
                     fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - cj_count - 1).ToString();
@@ -300,7 +300,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     }
                     // Renumbering after the removal keeps the sequence in column 0 consecutive
                     // from 1.
-                    for (int i = cj_count + 2; i <= cs.RowCount - 3; i++)
+                    for (int i = cj_count + 2; i < cs.RowCount - 3; i++)
                     {
                         fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - cj_count - 1).ToString();
                     }
@@ -781,7 +781,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 Xmlstr = xmldom.InnerXml;
                 SxResult SendParm9 = new SxSoapClient().Submit_Request("SJJZ.FP.CXNSRFPJC.Commom", SB_CompressStr.Compress(Xmlstr));
                 XmlDocument sjdom = new XmlDocument();
-                xmldom.LoadXml(SendParm9.Value);
                 if (SendParm9.Flag)
                 {
                     xmldom.LoadXml(SendParm9.Value);
