@@ -876,6 +876,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     // its administrative region code must be "23". Otherwise the user is told to
                     // register in the place of business, saving is disabled and the method returns
                     // before either registration lookup runs.
+                    if (ApplicationInfoList.Count == 0 || ApplicationInfoList[0].wcjydxzqhszdm.ToString().Length < 2)
+                    {
+                        MessageEx.ShowWarnMsg("系统提示：" + "\r\n\r\n" + "获取外出经营活动税收管理证明明细信息子节点失败！");
+                        tsbSave.Enabled = false;
+                        WaitFormService.CloseWaitForm();
+                        return;
+                    }
                     if (ApplicationInfoList[0].wcjydxzqhszdm.ToString().Substring(0, 2) != "23")
                     {
                         MessageEx.ShowWarnMsg("系统提示：" + "\r\n\r\n" + "跨区域经营地为黑龙江省外地市，请到跨区域经营地办理报验登记！");
@@ -1223,12 +1230,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         catch { li_datasource_yecx = ""; }
 
 
-                        // Every WjzglVO node overwrites datasource, so the last node decides the
-                        // result. A matching UUID copies its status; a non-matching last node sets
-                        // "0" even if an earlier node matched.
+                        // A matching UUID copies its status and ends the loop; a non-matching node
+                        // sets "0" until a match is found.
                         if (li_wcjyzmuuid_yecx == ApplicationInfoList[0].wcjyzmuuid) //判断明细UUID是否与申请信息明细UUID一致：一致则赋值，不一致则采用默认值
                         {
                             ApplicationInfoList[0].datasource = li_datasource_yecx;
+                            break;
                         }
                         else
                         {
