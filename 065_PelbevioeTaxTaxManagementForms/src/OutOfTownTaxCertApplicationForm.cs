@@ -225,9 +225,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         XmlNode node1 = SBBW_XmlOpr.GetNodeByPath(document1, "tiripPackage/returnState/returnMessage");
                         XmlElement rootName = document0.DocumentElement;
                         XmlNodeList jmbaXX = rootName.GetElementsByTagName("jmbaGridlb");
-                        if (jmbaXX.Count >= 0)
+                        if (jmbaXX.Count > 0)
                         {
                             ls_dalneren_bs = "Y";
+                        }
+                        else
+                        {
+                            ls_dalneren_bs = "N";
                         }
                         return;
                     }
@@ -236,8 +240,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 catch
                 {
-                    // ls_dalneren_bs becomes "N" only when this lookup throws, including on a non-XML
-                    // reply. tsbJC_Click runs the same-district duplicate check only for "N" and
+                    // ls_dalneren_bs becomes "N" when this lookup throws or finds no rows, including on a
+                    // non-XML reply. tsbJC_Click runs the same-district duplicate check only for "N" and
                     // skips the 180-day limit for "Y".
                     ls_dalneren_bs = "N";
                 }
@@ -560,17 +564,23 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             string ls_sjdz = "";
             XmlDocument document1111 = new XmlDocument();
             // The first wjmxxxGrid child in FLZL.xml is the template. One clone is added for each
-            // uploaded attachment row from row 3 on. Row x then fills child x - 2, so rows 2, 3
-            // and 4 all uploaded give three children, indexes 0 to 2.
+            // uploaded attachment row after the first. Uploaded rows then fill the children in
+            // order, so rows 2, 3 and 4 all uploaded give three children, indexes 0 to 2.
             document1111.Load(Path.Combine(System.Windows.Forms.Application.StartupPath, @"TaxManagement\SBMB\FLZL.xml"));
             XmlNode node111 = SBBW_XmlOpr.GetNodeByPath(document1111, "taxML/wjmxxxGrid");
-            for (int x = 3; x <= fpSpread2.ActiveSheet.RowCount - 1; x++)
+            int ls_fjs = 0;
+            for (int x = 2; x <= fpSpread2.ActiveSheet.RowCount - 1; x++)
             {
                 if (fpSpread2.ActiveSheet.Cells[x, 7].Text == "已上传")
                 {
-                    node111.AppendChild(node111.ChildNodes.Item(0).Clone());
+                    if (ls_fjs > 0)
+                    {
+                        node111.AppendChild(node111.ChildNodes.Item(0).Clone());
+                    }
+                    ls_fjs++;
                 }
             }
+            ls_fjs = 0;
 
             for (int x = 2; x <= fpSpread2.ActiveSheet.RowCount - 1; x++)
             {
@@ -588,9 +598,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         ls_sjdz = "00130003";
                     }
                     ls_filename = fpSpread2.ActiveSheet.Cells[x, 10].Text;
-                    node111.ChildNodes[x - 2].ChildNodes.Item(0).InnerText = ls_sjdz;
-                    node111.ChildNodes[x - 2].ChildNodes.Item(1).InnerText = "1";
-                    node111.ChildNodes[x - 2].ChildNodes.Item(2).InnerText = ls_filename;
+                    node111.ChildNodes[ls_fjs].ChildNodes.Item(0).InnerText = ls_sjdz;
+                    node111.ChildNodes[ls_fjs].ChildNodes.Item(1).InnerText = "1";
+                    node111.ChildNodes[ls_fjs].ChildNodes.Item(2).InnerText = ls_filename;
+                    ls_fjs++;
                     result1 = result1 + ls_filename + ",";
                     ls_xml = node111.InnerXml;
                 }
@@ -690,7 +701,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     //限制有效期限最大180天
                     if (ls_dalneren_bs != "Y")
                     {
-                        if (result > 180 && ls_jyfs.ToString().IndexOf("建筑安装") <= 0)
+                        if (result > 180 && ls_jyfs.ToString().IndexOf("建筑安装") < 0)
                         {
                             MessageEx.ShowWarnMsg("系统提示：" + System.Environment.NewLine + "《外管证》有效期限一般不超过180天，请重新输入，要求重新录入截止日期。");
                             return;
