@@ -272,12 +272,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     }
 
                     xn.ChildNodes[0].ChildNodes.Item(0).InnerText = lst[i].ckzhuuid.ToString();
-                    // Delete rows put the record's lcslid at position 1, not the taxpayer
-                    // registration number used by the other grids, and a fresh random id at
-                    // position 2.
-                    xn.ChildNodes[0].ChildNodes.Item(1).InnerText = lst[i].lcslid.ToString();
-                    var uuid = System.Guid.NewGuid().ToString("N");
-                    xn.ChildNodes[0].ChildNodes.Item(2).InnerText = uuid;
+                    // Delete rows put the taxpayer registration number at position 1 and the
+                    // record's lcslid at position 2, as the update grid does.
+                    xn.ChildNodes[0].ChildNodes.Item(1).InnerText = model.FxDjxh.ToString();
+                    xn.ChildNodes[0].ChildNodes.Item(2).InnerText = lst[i].lcslid.ToString();
                     xn.ChildNodes[0].ChildNodes.Item(3).InnerText = lst[i].zhxz_dm.ToString();
                     xn.ChildNodes[0].ChildNodes.Item(4).InnerText = lst[i].xzqh_shi_dm.ToString() + lst[i].xzqh_q_dm.ToString();
                     xn.ChildNodes[0].ChildNodes.Item(5).InnerText = lst[i].zhmc.ToString();
