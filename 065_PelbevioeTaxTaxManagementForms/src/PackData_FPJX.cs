@@ -35,44 +35,49 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             //申报主表
             XmlNode xmlNode_Fist = SBBW_XmlOpr.GetNodeByPath(xmldoc, @"taxML/fpJxsqMxVOList");
             
-            // Starts at 1 because the template's own row stands for the first line. A copy is
+            // The template's own row stands for the first selected line. A copy is
             // added for each later line whose xz is "True".
-            for (int i = 1; i <= lst_fpjx_mx.Count - 1; i++)
+            int ls_row = 0;
+            for (int i = 0; i <= lst_fpjx_mx.Count - 1; i++)
             {
                 // xz is compared through its string form, so only a value that prints exactly as
                 // "True" counts as selected.
                 if (lst_fpjx_mx[i].xz.ToString() == "True")
                 {
-                    xmlNode_Fist.AppendChild(xmlNode_Fist.ChildNodes.Item(0).Clone());
+                    if (ls_row > 0)
+                        xmlNode_Fist.AppendChild(xmlNode_Fist.ChildNodes.Item(0).Clone());
+                    ls_row++;
 
                 }
                 
             }
-            // Grid rows are addressed by the list index i, so row i is written from line i of
-            // lst_fpjx_mx.
+            // Grid rows are filled in order, so the n-th row is written from the n-th selected
+            // line of lst_fpjx_mx.
+            ls_row = 0;
             for (int i = 0; i < lst_fpjx_mx.Count; i++)
             {
                 if (lst_fpjx_mx[i].xz.ToString() == "True")
                 {
                     // Children 2, 5, 7 and 14 are not set here and keep their template values.
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(0).InnerText = lst_fpjx_mx[i].fs.ToString();//销售份数fs str精度6
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(1).InnerText = lst_fpjx_mx[i].fpDm.ToString();//发票代码fpDm str
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(0).InnerText = lst_fpjx_mx[i].fs.ToString();//销售份数fs str精度6
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(1).InnerText = lst_fpjx_mx[i].fpDm.ToString();//发票代码fpDm str
 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(3).InnerText = lComp.FxSjgsdq;//数据归属地区sjgsdq str
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(3).InnerText = lComp.FxSjgsdq;//数据归属地区sjgsdq str
 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(4).InnerText = lst_fpjx_mx[i].fpzlDm.ToString();//发票种类代码fpzlDm str
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(4).InnerText = lst_fpjx_mx[i].fpzlDm.ToString();//发票种类代码fpzlDm str
 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(6).InnerText = SxParm.Entry_Clerk.ToString();//操作人 lrr_dm
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(6).InnerText = SxParm.Entry_Clerk.ToString();//操作人 lrr_dm
 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(8).InnerText = "N";//list增减行列表标志 zjhLbbz
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(9).InnerText = lst_fpjx_mx[i].je.ToString();//涉及金额 je
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(10).InnerText = lst_fpjx_mx[i].jxdx.ToString();//增减行 dx
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(11).InnerText = lst_fpjx_mx[i].fpzzhm.ToString();//发票终止号码 zzhm
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(8).InnerText = "N";//list增减行列表标志 zjhLbbz
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(9).InnerText = lst_fpjx_mx[i].je.ToString();//涉及金额 je
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(10).InnerText = lst_fpjx_mx[i].jxdx.ToString();//增减行 dx
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(11).InnerText = lst_fpjx_mx[i].fpzzhm.ToString();//发票终止号码 zzhm
 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(12).InnerText = lst_fpjx_mx[i].fpqshm.ToString();//发票起始号码 qshm
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(12).InnerText = lst_fpjx_mx[i].fpqshm.ToString();//发票起始号码 qshm
                     
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(13).InnerText = lst_fpjx_mx[i].jxzl.ToString();//业务类型 zl 
-                    xmlNode_Fist.ChildNodes[i].ChildNodes.Item(15).InnerText = System.DateTime.Now.ToString("yyyy-MM-dd");//操作日期 lrrq
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(13).InnerText = lst_fpjx_mx[i].jxzl.ToString();//业务类型 zl 
+                    xmlNode_Fist.ChildNodes[ls_row].ChildNodes.Item(15).InnerText = System.DateTime.Now.ToString("yyyy-MM-dd");//操作日期 lrrq
+                    ls_row++;
                     
                 }
             }
