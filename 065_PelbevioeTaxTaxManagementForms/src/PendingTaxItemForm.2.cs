@@ -477,6 +477,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         if (ls_kzzt != "" && ls_kzzt != null)
                         {
                             fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Text = " ";
+                            fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 2].Locked = true;
                             MessageEx.ShowWarnMsg("系统提示：\r\n当课征主体为“单位纳税人”和“个体工商户”时,不能选择变更注册地址！");
                             ls_kzzt_tmp = "Y";
                             fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Tag = "";
@@ -803,6 +804,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         if (ls_kzzt != "" && ls_kzzt != null)
                         {
                             fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Text = " ";
+                            fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 2].Locked = true;
                             MessageEx.ShowWarnMsg("系统提示：\r\n当课征主体为“单位纳税人”和“个体工商户”时,不能选择变更法定代表人（负责人）身份证件号码！");
                             ls_kzzt_tmp = "Y";
                             fpSpread1.ActiveSheet.Cells[e.Row, e.Column + 1].Tag = "";
@@ -1349,13 +1351,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // anything stored in e.Row itself.
                 if (ls_kzzt_tmp == "Y")
                 {
-                    ls_kzzt_Text = fpSpread1.ActiveSheet.Cells[4, 1].Text;
+                    ls_kzzt_Text = fpSpread1.ActiveSheet.Cells[e.Row, 1].Text;
                     // Cuts the item name back out of the display text written by the item picker,
                     // which puts the name before "~". Example: "Name" followed by padding, then
-                    // "~2", more padding and "|X", becomes "Name" after Trim. The text must
-                    // contain "~". If IndexOf returns -1, Substring throws
-                    // ArgumentOutOfRangeException.
-                    ls_kzzt_Text = ls_kzzt_Text.Substring(0, ls_kzzt_Text.IndexOf("~")).Trim();
+                    // "~2", more padding and "|X", becomes "Name" after Trim. Text without "~"
+                    // is used as it is.
+                    if (ls_kzzt_Text.IndexOf("~") >= 0)
+                        ls_kzzt_Text = ls_kzzt_Text.Substring(0, ls_kzzt_Text.IndexOf("~")).Trim();
                     MessageEx.ShowWarnMsg("系统提示：\r\n当课征主体为“单位纳税人”和“个体工商户”时,不能选择变更" + ls_kzzt_Text + "!");
                 }
                 else
