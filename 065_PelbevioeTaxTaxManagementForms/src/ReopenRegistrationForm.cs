@@ -695,9 +695,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             if (list_jbxx.Count > 0)
             {
+                if (list_jbxx[0].hztyqxq.Length >= 10)
                 fpSpread1.ActiveSheet.Cells[3, 1].Text = list_jbxx[0].hztyqxq.Substring(0, 4) + "-"
                                                              + list_jbxx[0].hztyqxq.Substring(5, 2) + "-"
                                                              + list_jbxx[0].hztyqxq.Substring(8, 2);
+                if (list_jbxx[0].hztyqxz.Length >= 10)
                 fpSpread1.ActiveSheet.Cells[3, 4].Text = list_jbxx[0].hztyqxz.Substring(0, 4) + "-"
                                                              + list_jbxx[0].hztyqxz.Substring(5, 2) + "-"
                                                              + list_jbxx[0].hztyqxz.Substring(8, 2);
