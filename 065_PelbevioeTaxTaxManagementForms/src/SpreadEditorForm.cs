@@ -89,7 +89,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             string zxrq = fpSpread1.ActiveSheet.Cells[i, 16].Text.ToString().Trim();
                             string khrq = fpSpread1.ActiveSheet.Cells[i, 14].Text.ToString().Trim();
                             DateTime zxrq1 = DateTime.ParseExact(zxrq, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
-                            DateTime khrq1 = DateTime.ParseExact(khrq, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
+                            DateTime khrq1;
+                            if (!DateTime.TryParseExact(khrq, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out khrq1))
+                            {
+                                MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (i + 1) + "行开户日期格式不正确，请按要求填写正确日期！");
+                                return;
+                            }
 
                             if (zxrq1 < khrq1)
                             {
