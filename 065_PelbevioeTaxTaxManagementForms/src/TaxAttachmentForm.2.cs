@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             cell.Border = CreateBorder(none, none);
             cell.CellType = CreateAmountCellType();
             cell.ColumnSpan = 2;
-            cell.Formula = "SUM(R[-3]C[-1]:R[-1]C[-1])";
+            cell.Formula = "SUM(R[-3]C:R[-1]C)";
             cell.HorizontalAlignment = CellHorizontalAlignment.Right;
             cell.Value = 0D;
             cell.VerticalAlignment = CellVerticalAlignment.Center;
