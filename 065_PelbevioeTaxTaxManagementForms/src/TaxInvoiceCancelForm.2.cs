@@ -23,8 +23,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         #region 初始化
         private void InitializeForm() //初始化
         {
-            // Any exception in this method is swallowed without a message, leaving whatever cells
-            // were already written.
+            // Any exception in this method shows a warning and disables editing and saving,
+            // leaving whatever cells were already written.
             try
             {
                 // Must run first: it sets handlerName, handlerIdType and handlerIdNumber, which
@@ -82,8 +82,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             fp_jc.xh = i.ToString();
                             // Each tag must exist in every list entry. For a missing tag the [0]
                             // indexer returns null, and reading InnerText then throws. The outer
-                            // catch swallows it, so no more rows are filled and no message
-                            // appears.
+                            // catch shows a warning, so no more rows are filled and saving is
+                            // disabled.
                             fp_jc.fpzlDm = fpzlDm[0].InnerText;
                             fp_jc.fpzlmc = fpzlmc[0].InnerText;
                             fp_jc.fpDm = fpDm[0].InnerText;
@@ -129,7 +129,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg("系统提示：" + "\r\n" + ex.Message);
+                tsbAddLine.Enabled = false;
+                tsbDeleteLine.Enabled = false;
+                tsbSave.Enabled = false;
+            }
         }
         //获取办税人信息
         private void Get_bsr_info()
