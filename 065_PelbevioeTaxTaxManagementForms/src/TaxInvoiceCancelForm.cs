@@ -463,7 +463,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 SW_SX_FP_JC_ZBOBJ = new SW_SX_FP_JC_ZB
                 {
                     nsrsbh = comp.NSRSBH.ToString(),
-                    nsrmc = comp.NSRSBH.ToString(),
+                    nsrmc = fpSpread1.ActiveSheet.Cells[1, 9].Text,
                     sqr = fpSpread1.ActiveSheet.Cells[2, 3].Text,
                     sqrq = fpSpread1.ActiveSheet.Cells[2, 9].Text,
                     zjlx = fpSpread1.ActiveSheet.Cells[3, 3].Text,
