@@ -229,6 +229,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             if (levyProjectCode != "" && levyProjectCode != null && filingItemCode != "" && filingItemCode != null && ls_ycts=="1")
             {
+                this.FormClosing -= new FormClosingEventHandler(this.frmSX_JMSBN_CSH_FormClosing);
                 this.Close();
             }
             else
