@@ -60,7 +60,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             strsql.Append("(select hymc from hx_dm_qg.dm_gy_hy hy where hy_dm = b.hy_dm),");
             strsql.Append("(select hymc from hx_dm_qg.dm_gy_hy hy where hy_dm = substr(b.hy_dm,1,2)) hydl_dm,");
             strsql.Append("(select hymc from hx_dm_qg.dm_gy_hy hy where hy_dm = substr(b.hy_dm,1,3))hy_zl_dm,");
-            strsql.Append("(select hymc from hx_dm_qg.dm_gy_hy hy where hy_dm = b.hy_dm and sjhy_dm = hy.sjhy_dm) hyml_dm,");
+            strsql.Append("(select ml.hymc from hx_dm_qg.dm_gy_hy ml where ml.hy_dm = (select dl.sjhy_dm from hx_dm_qg.dm_gy_hy dl where dl.hy_dm = substr(b.hy_dm,1,2))) hyml_dm,");
             strsql.Append("a.dexm_dm,");
             strsql.Append("(select zsxmmc from hx_dm_qg.dm_gy_zsxm where zsxm_dm = a.zsxm_dm ),");
             strsql.Append("(select zspmmc from hx_dm_qg.dm_gy_zspm where zspm_dm = a.zspm_dm ),");
