@@ -226,6 +226,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
                 // The wait form opened above is closed inside Get_data on every branch that
                 // returns normally.
+                lst_wkwsz.Clear();
                 Get_data();
             }
         }
@@ -296,6 +297,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     if (pdfpath == "")
                     {
                         MessageEx.ShowWarnMsg("系统提示：\r\n\r\n获取打印信息失败，请关闭重新尝试！");
+                        WaitFormService.CloseWaitForm();
                     }
                     else
                     {
@@ -314,6 +316,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             if (!Sx_XlsConvetPdf.XLSConvertToPDF(Application.StartupPath + "\\Wkwsz.xls", Application.StartupPath + "\\Wkwsz.pdf"))
                             {
                                 MessageEx.ShowWarnMsg("系统提示：\r\n\r\n生成完税凭证失败，请将Office升级至2007以上版本！");
+                                WaitFormService.CloseWaitForm();
                                 return;
                             }
                         }
@@ -337,6 +340,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 else
                 {
                     MessageEx.ShowWarnMsg("系统提示：\r\n\r\n请求失败，请重新尝试！");
+                    WaitFormService.CloseWaitForm();
                 }
             }
             else //反馈状态为失败
@@ -421,12 +425,13 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         SKSSQZ = SKSSQZROOT.Count > 0 ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(SKSSQZROOT[0].InnerText)).ToString("yyyy-MM-dd") : "";
                         KJRQ = KJRQROOT.Count > 0 ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(KJRQROOT[0].InnerText)).ToString("yyyy-MM-dd") : "";
                         SJJE = SJJEROOT.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(SJJEROOT[0].InnerText) : "";
+                        ZSXM = "";
+                        ZSPM = "";
 
                         if (ZSXM_DM != "")
                         {
                             // The local code list is scanned in full. If several entries match,
-                            // the last one wins. If none match, the name keeps the value it had
-                            // before this record.
+                            // the last one wins. If none match, the name stays empty.
                             foreach (XmlNode nodechild1 in doc1.ChildNodes[1].ChildNodes)
                             {
                                 XmlNode xn = (XmlNode)nodechild1;
@@ -528,7 +533,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 else
                 {
                     // An empty result is treated as "nothing found", not as an error. lst_wkwsz
-                    // keeps its previous contents in that case.
+                    // stays empty in that case.
                     MessageEx.ShowWarnMsg("系统提示：\r\n\r\n在当前属期内，没有查询到缴税信息！");
                     WaitFormService.CloseWaitForm();
                 }

@@ -137,7 +137,7 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                     f.BeginInvoke(new Action(f.Close));
                 }
             };
-            int rows = 0;
+            int rows = 0, left = -1;
             string firstTax = null, checkedFile = null;
             ModuleShell.Run(ui, shell =>
             {
@@ -157,6 +157,11 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                 Until(() => previews > 0);
                 ModuleShell.Call(form, "tsb_print_Click");
                 Until(() => ui.Messages.Any(m => m.Contains("已开据")));
+                // a search that finds nothing leaves nothing to print
+                ModuleShell.Field<DateTimePicker>(form, "dt_start").Value = new DateTime(2020, 1, 1);
+                ModuleShell.Field<DateTimePicker>(form, "dt_end").Value = new DateTime(2020, 12, 31);
+                ModuleShell.Call(form, "toolStripButton1_Click");
+                left = ModuleShell.Field<System.Collections.IList>(form, "lst_wkwsz").Count;
 
                 // 完税证明查验 shows the certificate 生成完税凭证 wrote
                 frmCX_WKWSZ_Check check = Find<frmCX_WKWSZ_Check>(shell.ClickNode(tree, "TM_CX_WKWSZCYCmd"));
@@ -164,6 +169,7 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
                 checkedFile = ModuleShell.Field<string>(ModuleShell.Field<Control>(check, "axAcroPDF1"), "fileName");
             });
             Assert.Equal(1, rows);
+            Assert.Equal(0, left);
             Assert.Contains("城市维护建设税", firstTax);
             Assert.Contains("227.5", firstTax);
             Assert.Equal(1, previews);
