@@ -96,6 +96,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (sheet.RowCount > 3)
             {
                 sheet.RemoveRows(3, sheet.RowCount - 3); //清除上一次的查询结果
+            }
+            if (sheet.RowCount >= 3)
+            {
                 for (int i = 0; i < sheet.ColumnCount; i++) //清除最后一行
                 {
                     sheet.Cells[sheet.RowCount - 1, i].Text = "";
