@@ -240,10 +240,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         string txtbegin_Date = fpSpread1.ActiveSheet.Cells[i, 16].Text.ToString().Trim();
                         string txtEnd_Date = fpSpread1.ActiveSheet.Cells[i, 14].Text.ToString().Trim();
 
-                        // Only the length was checked, so eight characters that are not a valid
-                        // yyyyMMdd date make ParseExact throw a FormatException.
-                        DateTime dtEndData = DateTime.ParseExact(txtbegin_Date, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
-                        DateTime dtBeginData = DateTime.ParseExact(txtEnd_Date, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
+                        // Only the length was checked above, so eight characters that are not a
+                        // valid yyyyMMdd date are rejected here.
+                        DateTime dtEndData, dtBeginData;
+                        if (!DateTime.TryParseExact(txtbegin_Date, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out dtEndData)
+                            || !DateTime.TryParseExact(txtEnd_Date, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out dtBeginData))
+                        {
+                            MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (i + 1) + "行注销日期或开户日期格式不正确，请按要求填写正确日期！");
+                            return;
+                        }
                         if (dtEndData < dtBeginData)
                         {
                             MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (i + 1) + "行注销日期不应小于开户日期！");
@@ -293,7 +298,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 if (fpSpread1.ActiveSheet.RowCount == 7 && fpSpread1.ActiveSheet.Cells[5, 0].Text != "删除")
                 {
                     int numberIndex = 0;
-                    if (this.lst_cshxx[0].yhzhxzDm.ToString() != fpSpread1.ActiveSheet.Cells[5, 1].Tag)
+                    if (this.lst_cshxx[0].yhzhxzDm.ToString() != Convert.ToString(fpSpread1.ActiveSheet.Cells[5, 1].Tag))
                     {
                         numberIndex = numberIndex + 1;
                     }
@@ -308,11 +313,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     {
                         numberIndex = numberIndex + 1;
                     }
-                    if (this.lst_cshxx[0].yhhbDm.ToString() != fpSpread1.ActiveSheet.Cells[5, 6].Tag)
+                    if (this.lst_cshxx[0].yhhbDm.ToString() != Convert.ToString(fpSpread1.ActiveSheet.Cells[5, 6].Tag))
                     {
                         numberIndex = numberIndex + 1;
                     }
-                    if (this.lst_cshxx[0].yhyywdDm.ToString() != fpSpread1.ActiveSheet.Cells[5, 7].Tag)
+                    if (this.lst_cshxx[0].yhyywdDm.ToString() != Convert.ToString(fpSpread1.ActiveSheet.Cells[5, 7].Tag))
                     {
                         numberIndex = numberIndex + 1;
                     }
@@ -324,7 +329,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     {
                         numberIndex = numberIndex + 1;
                     }
-                    if (this.lst_cshxx[0].hbszDm.ToString() != fpSpread1.ActiveSheet.Cells[5, 10].Tag)
+                    if (this.lst_cshxx[0].hbszDm.ToString() != Convert.ToString(fpSpread1.ActiveSheet.Cells[5, 10].Tag))
                     {
                         numberIndex = numberIndex + 1;
                     }
