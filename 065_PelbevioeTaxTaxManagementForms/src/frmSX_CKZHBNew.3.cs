@@ -743,11 +743,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 // On failure the reply text is shown as the message, and adding, deleting and
                 // saving rows are disabled.
-                WaitFormService.CloseWaitForm();
-                MessageEx.ShowWarnMsg(res.Value);
-                this.tsb_Addline.Enabled = false;
-                this.tsb_Deleteline.Enabled = false;
-                this.tsbSave.Enabled = false;
+                this.Invoke((MethodInvoker)delegate
+                {
+                    WaitFormService.CloseWaitForm();
+                    MessageEx.ShowWarnMsg(res.Value);
+                    this.tsb_Addline.Enabled = false;
+                    this.tsb_Deleteline.Enabled = false;
+                    this.tsbSave.Enabled = false;
+                });
             }
 
             
