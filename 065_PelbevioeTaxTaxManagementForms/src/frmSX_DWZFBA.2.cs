@@ -379,12 +379,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         yzfjebzszDm = XMLNode_yzfjebzszDm.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_yzfjebzszDm[0].InnerText) : "";
                         bcfhje = XMLNode_bcfhje.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_bcfhje[0].InnerText) : "";
                         bcfhjebzszDm = XMLNode_bcfhjebzszDm.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_bcfhjebzszDm[0].InnerText) : "";
-                        yjfhrq = XMLNode_yjfhrq.Count > 0 ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_yjfhrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
+                        yjfhrq = XMLNode_yjfhrq.Count > 0 && TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_yjfhrq[0].InnerText).Trim() != "" ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_yjfhrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
                         yxbz = XMLNode_yxbz.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_yxbz[0].InnerText) : "";
-                        lrrq = XMLNode_lrrq.Count > 0 ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_lrrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
+                        lrrq = XMLNode_lrrq.Count > 0 && TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_lrrq[0].InnerText).Trim() != "" ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_lrrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
                         lrrDm = XMLNode_lrrDm.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_lrrDm[0].InnerText) : "";
                         xgrDm = XMLNode_xgrDm.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_xgrDm[0].InnerText) : "";
-                        xgrq = XMLNode_xgrq.Count > 0 ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_xgrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
+                        xgrq = XMLNode_xgrq.Count > 0 && TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_xgrq[0].InnerText).Trim() != "" ? Convert.ToDateTime(TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_xgrq[0].InnerText)).ToString("yyyy-MM-dd") : "";
                         sjgsdq = XMLNode_sjgsdq.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_sjgsdq[0].InnerText) : "";
                         zfbz2 = XMLNode_zfbz2.Count > 0 ? TS_SX_TextToCode.TS_NULLToEmpty(XMLNode_zfbz2[0].InnerText) : "";
 
