@@ -264,7 +264,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 return;
             }
             //合同总金额与合同支付标准，二者必须仅录入其中一项
-            if ((msv.Cells[20, 2].Text.Trim() == string.Empty || msv.Cells[20, 2].Text.Trim() == "") && (msv.Cells[20, 3].Text.Trim() == string.Empty || msv.Cells[20, 3].Text.Trim() == ""))
+            if ((msv.Cells[20, 2].Text.Trim() == string.Empty || msv.Cells[20, 2].Text.Trim() == "") == (msv.Cells[20, 3].Text.Trim() == string.Empty || msv.Cells[20, 3].Text.Trim() == ""))
             {
                 MessageEx.ShowWarnMsg("系统提示：\r\n\r\n合同（协议或支付凭证）总金额与合同（协议或支付凭证）支付标准，二者必须仅录入其中一项");
                 return;
@@ -403,11 +403,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         {
             SheetView sheetview0 = this.fpSpread1.ActiveSheet;
             sheetview0.AddRows(sheetview0.RowCount - 2, 1);
-            sheetview0.CopyRange(sheetview0.RowCount - 2, 0, sheetview0.RowCount - 3, 0, 1, sheetview0.ColumnCount, false);
+            sheetview0.CopyRange(sheetview0.RowCount - 4, 0, sheetview0.RowCount - 3, 0, 1, sheetview0.ColumnCount, false);
             for (int j = 0; j < sheetview0.ColumnCount; j++)
             {
-                sheetview0.Cells[sheetview0.RowCount - 2, j].Text = "";
-                sheetview0.Cells[sheetview0.RowCount - 2, j].Tag = "";
+                sheetview0.Cells[sheetview0.RowCount - 3, j].Text = "";
+                sheetview0.Cells[sheetview0.RowCount - 3, j].Tag = "";
             }
             // Every row from 5 down is reset to height 30, including the new one. For example,
             // with RowCount 11 this covers rows 5 to 10.
