@@ -75,6 +75,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // disabled, and LoadFormData and the notice are skipped.
                 if (sys_Comp.FxNsrztDm != "03")
                 {
+                    WaitFormService.CloseWaitForm();
                     MessageEx.ShowWarnMsg(@"系统提示：
 纳税人状态为非正常或注销户，不能操作！");
                     tsbAddLine.Enabled = false;
@@ -260,7 +261,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (fpSpread1.ActiveSheet.RowCount > 13)
             {
                 //删除行必须是行开发的区域内的行
-                if (sv.ActiveCell.Row.Index >= 9 & sv.ActiveCell.Row.Index <= fpSpread1.ActiveSheet.RowCount - 4)
+                if (sv.ActiveCell.Row.Index >= 9 & sv.ActiveCell.Row.Index <= fpSpread1.ActiveSheet.RowCount - 7)
                 {
                     //保证至少留下8行可供数据填写
                     if (sv.RowCount > 11)
@@ -585,7 +586,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     }
                     // The start number in column 7 must not be below column 9, which the invoice
                     // picker fills from fpqshm1. A non-numeric value makes Convert.ToInt32 throw,
-                    // and the outer catch then ends the save without a message.
+                    // and the outer catch then ends the save with a warning.
                     if (Convert.ToInt32(ls_hgzlh) < Convert.ToInt32(ls_one))
                     {
                         MessageEx.ShowWarnMsg(@"系统提示：
@@ -655,9 +656,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 ofrmSX_FP_GS.ls_sfscbz = ls_sfscbz;
                 ofrmSX_FP_GS.ShowDialog();
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageEx.ShowWarnMsg("系统提示：\r\n保存失败：" + ex.Message);
             }
         }
         #endregion
@@ -803,6 +804,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 else if (fpSpread1.ActiveSheet.Cells[i, 1].Text == "True" && fpSpread1.ActiveSheet.Cells[i, 0].Text != "")
                 {
                     fpSpread1.ActiveSheet.RemoveRows(i, 1);
+                    i--;
 
                 }
 
