@@ -88,9 +88,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 SxResult sr = new SxSoapClient().Submit_Request("SJJZ.FP.CXNSRFPJC.Commom", SB_CompressStr.Compress(xmlmbnr));
                 XmlDocument csxml = new XmlDocument();
 
-                xmlDocument.LoadXml(sr.Value);
                 if (sr.Flag == true)
                 {
+                    xmlDocument.LoadXml(sr.Value);
                     xmlDocument.Save(Application.StartupPath + @"\TaxManagement\FPGS.XML");
                     xmlDocument.LoadXml(sr.Value);
                     XmlElement oRootElement = xmlDocument.DocumentElement;
@@ -123,8 +123,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     return;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageEx.ShowWarnMsg("系统提示：\r\n" + ex.Message);
             }
         }
 
@@ -316,11 +317,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             //循环判定数量
             for (int i = 1; i <= lst1_fpjx.Count - 1; i++)
             {
-                rootnode.AppendChild(rootnode.ChildNodes.Item(0).Clone());
+                rootnode.ParentNode.InsertAfter(rootnode.Clone(), rootnode);
             }
             //填充xml明细
             for (int i = 0; i < lst1_fpjx.Count; i++)
             {
+                if (i > 0) rootnode = rootnode.NextSibling;
                 rootnode.ChildNodes.Item(0).InnerText = lst1_fpjx[i].fplx.ToString();
                 rootnode.ChildNodes.Item(1).InnerText = jvP1.FxSjgsdq;
                 rootnode.ChildNodes.Item(2).InnerText = strlcUUID;
