@@ -225,7 +225,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
                 //重新排序
-                for (int i = cj_count + 2; i <= fp_view.RowCount - 3; i++)
+                for (int i = cj_count + 2; i <= fp_view.RowCount - 4; i++)
                 {
                     fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - cj_count - 1).ToString();
                 }
