@@ -272,9 +272,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     this.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                MessageEx.ShowWarnMsg(ResultStr);
+                MessageEx.ShowWarnMsg(ex.Message);
                 this.Close();
             }
         }
