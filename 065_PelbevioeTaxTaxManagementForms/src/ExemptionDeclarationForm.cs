@@ -278,21 +278,23 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         string a1 = "";
                         XmlDocument doca = new XmlDocument();
                         // The template's wjmxxxGrid holds one entry node. The first loop adds one
-                        // clone per uploaded row from row 3 on, and the second fills node i - 2
-                        // for uploaded row i. With rows 2, 3 and 4 all uploaded, two clones make
-                        // three nodes, filled as nodes 0, 1 and 2.
+                        // clone per uploaded row after the first, and the second fills the nodes
+                        // in the order of the uploaded rows. With rows 2 and 4 uploaded, one clone
+                        // makes two nodes, filled as nodes 0 and 1.
                         doca.Load(Path.Combine(Application.StartupPath,
                             "TaxManagement\\SBMB\\FLZL.xml"));
                         XmlNode rootNode = SBBW_XmlOpr.GetNodeByPath(doca, "taxML/wjmxxxGrid");
 
-                        for (int i = 3; i < fpSpread2.ActiveSheet.RowCount; i++)
+                        int n = 0;
+                        for (int i = 2; i < fpSpread2.ActiveSheet.RowCount; i++)
                         {
-                            if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传")
+                            if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传" && n++ > 0)
                             {
                                 rootNode.AppendChild(rootNode.ChildNodes.Item(0).Clone());
                             }
                         }
 
+                        n = 0;
                         for (int i = 2; i < fpSpread2.ActiveSheet.RowCount; i++)
                         {
                             if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传")
@@ -304,9 +306,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                                 // Each entry takes column 11 as its first child, the constant "1"
                                 // as its second and column 10 as its third. Column 10 is also
                                 // collected into the comma list.
-                                rootNode.ChildNodes[i - 2].ChildNodes.Item(0).InnerText = a1;
-                                rootNode.ChildNodes[i - 2].ChildNodes.Item(1).InnerText = "1";
-                                rootNode.ChildNodes[i - 2].ChildNodes.Item(2).InnerText = ls_value1;
+                                rootNode.ChildNodes[n].ChildNodes.Item(0).InnerText = a1;
+                                rootNode.ChildNodes[n].ChildNodes.Item(1).InnerText = "1";
+                                rootNode.ChildNodes[n++].ChildNodes.Item(2).InnerText = ls_value1;
                                 ls_value = ls_value + ls_value1 + ",";
                             }
                             // This is reassigned on every pass. After the loop it equals the grid

@@ -127,19 +127,22 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             XmlDocument flzlxml = new XmlDocument();
             flzlxml.Load(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "TaxManagement\\SBMB\\FLZL.xml"));
             XmlNode flzlNode = SBBW_XmlOpr.GetNodeByPath(flzlxml, "taxML/wjmxxxGrid");
-            // One template row is cloned for each uploaded file from row 3 onward. The template's
-            // own first row serves row 2. So attachment row i maps to child node i - 2. Example:
-            // rows 2 and 4 uploaded gives two children, and row 4 writes to index 2.
-            for (int i = 3; i <= fpSpread2.ActiveSheet.RowCount - 1; i++)
+            // One template row is cloned for each uploaded file after the first. The template's
+            // own first row serves the first uploaded file. So the n-th uploaded row maps to child
+            // node n - 1. Example: rows 2 and 4 uploaded gives two children, and row 4 writes to index 1.
+            int uploadedCount = 0;
+            for (int i = 2; i <= fpSpread2.ActiveSheet.RowCount - 1; i++)
             {
                 if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传")
                 {
-                    flzlNode.AppendChild(flzlNode.ChildNodes.Item(0).Clone());
+                    uploadedCount++;
+                    if (uploadedCount > 1)
+                        flzlNode.AppendChild(flzlNode.ChildNodes.Item(0).Clone());
 
                 }
             }
-            // Node index i - 2 follows the sheet row, not the count of uploaded rows. If row 2 is
-            // not uploaded, later rows may index past the last child and throw.
+            // The node index follows the count of uploaded rows, not the sheet row.
+            int nodeIndex = 0;
             for (int i = 2; i <= fpSpread2.ActiveSheet.RowCount - 1; i++)
             {
                 if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传")
@@ -152,9 +155,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     else if (i == 3) { zllx = "00930002"; }
                     else { zllx = "00930003"; }
                     string ls_wjlsh = fpSpread2.ActiveSheet.Cells[i, 10].Text;
-                    flzlNode.ChildNodes[i - 2].ChildNodes.Item(0).InnerText = zllx;
-                    flzlNode.ChildNodes[i - 2].ChildNodes.Item(1).InnerText = "1";
-                    flzlNode.ChildNodes[i - 2].ChildNodes.Item(2).InnerText = ls_wjlsh;
+                    flzlNode.ChildNodes[nodeIndex].ChildNodes.Item(0).InnerText = zllx;
+                    flzlNode.ChildNodes[nodeIndex].ChildNodes.Item(1).InnerText = "1";
+                    flzlNode.ChildNodes[nodeIndex].ChildNodes.Item(2).InnerText = ls_wjlsh;
+                    nodeIndex++;
 
                     // ls_wjbh builds a comma-separated list of stored file names. The trailing
                     // comma is trimmed below.
