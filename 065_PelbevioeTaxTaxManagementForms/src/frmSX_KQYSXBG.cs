@@ -354,7 +354,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             FarPoint.Win.Spread.SheetView sv = fpSpread1.ActiveSheet;
             if (sv.ActiveCell.Row.Index >= cj_count+2 && sv.ActiveCell.Row.Index < sv.RowCount-3)
             {
-                if (sv.RowCount > sv.RowCount-3)
+                if (sv.RowCount - 4 > cj_count + 2)
                 {
                     sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
                 }
