@@ -103,8 +103,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 this.fpSpread1.ActiveSheet.Cells[i + 2, 12].Text = this.AssetDisposalItems[i].jsrnsrsbh;
                 this.fpSpread1.ActiveSheet.Cells[i + 2, 13].Text = this.AssetDisposalItems[i].jsrnsrmc;
                 this.fpSpread1.ActiveSheet.Cells[i + 2, 14].Text = this.AssetDisposalItems[i].jsrlxdh;
-                this.fpSpread1.ActiveSheet.Cells[i + 2, 15].Text = this.AssetDisposalItems[i].jsrdzls;
-                this.fpSpread1.ActiveSheet.Cells[i + 2, 16].Text = this.AssetDisposalItems[i].jsrbgdz;
+                this.fpSpread1.ActiveSheet.Cells[i + 2, 15].Text = this.AssetDisposalItems[i].jsrbgdz;
+                this.fpSpread1.ActiveSheet.Cells[i + 2, 16].Text = this.AssetDisposalItems[i].jsrdzls;
                 this.fpSpread1.ActiveSheet.Cells[i + 2, 17].Text = this.AssetDisposalItems[i].jsrzz;
             }
             // Locks every row from the first item row (2) to the second-to-last row and shades it

@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 if (i > 0) sv.AddRows(2 + i, 1);
                 string[] cells = { lst[i].ewbhxh, lst[i].zczl, lst[i].zcmc, lst[i].bdccqzsh, lst[i].bdczld, lst[i].jzmj, lst[i].zcxh, lst[i].sl, lst[i].zcyz,
-                    lst[i].zcjz, lst[i].cffs, lst[i].cfjg, lst[i].jsrnsrsbh, lst[i].jsrnsrmc, lst[i].jsrlxdh, lst[i].jsrdzls, lst[i].jsrbgdz, lst[i].jsrzz };
+                    lst[i].zcjz, lst[i].cffs, lst[i].cfjg, lst[i].jsrnsrsbh, lst[i].jsrnsrmc, lst[i].jsrlxdh, lst[i].jsrbgdz, lst[i].jsrdzls, lst[i].jsrzz };
                 for (int c = 0; c < cells.Length; c++) sv.Cells[2 + i, c].Text = cells[c];
             }
             if (lst.Count > 0)
