@@ -37,6 +37,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             sb.Append(@" where t.ywlsh ='" + (ywlsh ?? string.Empty).Replace("'", "''") + "'");
             SxParm.GetTranSeq("TXNR");
             //动态调用服务组件
+            try
+            {
             SxResult oResult = new SxSoapClient().Submit_Request("SJJZ.TY.SDWDTZTXNRCX.Commom", SB_CompressStr.Compress(sb.ToString()));
             if (oResult.Flag)
             {
@@ -56,12 +58,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         ZS = string.Empty,
                         YWLSH = string.Empty
                     };
-                    m_SX_JDCX.XH = ((XmlElement)root.ChildNodes[i]).GetElementsByTagName("xh").Item(0).InnerText.ToString();
-                    m_SX_JDCX.SXXL = ((XmlElement)root.ChildNodes[i]).GetElementsByTagName("swsxmc").Item(0).InnerText.ToString();
+                    m_SX_JDCX.XH = GetChildText((XmlElement)root.ChildNodes[i], "xh");
+                    m_SX_JDCX.SXXL = GetChildText((XmlElement)root.ChildNodes[i], "swsxmc");
                     m_SX_JDCX.SQRQ = "";
-                    m_SX_JDCX.BLXX = ((XmlElement)root.ChildNodes[i]).GetElementsByTagName("ztmc").Item(0).InnerText.ToString();
-                    m_SX_JDCX.ZS = ((XmlElement)root.ChildNodes[i]).GetElementsByTagName("zs").Item(0).InnerText.ToString();
-                    m_SX_JDCX.YWLSH = ((XmlElement)root.ChildNodes[i]).GetElementsByTagName("ywlsh").Item(0).InnerText.ToString();
+                    m_SX_JDCX.BLXX = GetChildText((XmlElement)root.ChildNodes[i], "ztmc");
+                    m_SX_JDCX.ZS = GetChildText((XmlElement)root.ChildNodes[i], "zs");
+                    m_SX_JDCX.YWLSH = GetChildText((XmlElement)root.ChildNodes[i], "ywlsh");
                     list.Add(m_SX_JDCX);
                 }
             }
@@ -69,7 +71,17 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 //失败
             }
-            WaitFormService.CloseWaitForm();
+            }
+            finally
+            {
+                WaitFormService.CloseWaitForm();
+            }
+        }
+
+        private static string GetChildText(XmlElement element, string tagName)
+        {
+            XmlNode node = element.GetElementsByTagName(tagName).Item(0);
+            return node == null ? string.Empty : node.InnerText;
         }
     }
 }
