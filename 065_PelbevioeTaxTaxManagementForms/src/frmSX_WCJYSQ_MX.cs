@@ -211,11 +211,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     MessageEx.ShowOkMsg("系统提示", "这一行不能删除！");
                     return;
                 }
-                // Renumbers column 0 from row 7 downward so the sequence starts at 1 again after a
-                // removal.
-                for (int i = 7; i <= cj_count - 2; i++)
+                // Renumbers column 0 from the first service row downward so the sequence starts at 1
+                // again after a removal.
+                for (int i = cj_count2 + 1; i <= cj_count - 3; i++)
                 {
-                    fpSpread1.ActiveSheet.Cells[i, 0].Text =(i-6).ToString();
+                    fpSpread1.ActiveSheet.Cells[i, 0].Text =(i - cj_count2).ToString();
                 }
             }
             else
@@ -249,7 +249,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     MessageEx.ShowOkMsg("系统提示", "这一行不能删除！");
                     return;
                 }
-                for (int i = cj_count + 2; i <= m_SheetView1.RowCount - 3; i++)
+                for (int i = cj_count + 2; i < m_SheetView1.RowCount - 3; i++)
                 {
                     // Numbers restart at 1 on the first goods data row, because i - cj_count - 1
                     // gives 1 when i = cj_count + 2.
