@@ -359,8 +359,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     objWHSYJSF = lstRet[0];
                     // Maps the registered unit affiliation code to the fee-payer affiliation code
                     // through the XML_CS_DJ_LSGXDZB table. If no table entry matches, Find returns
-                    // null and the property access throws; the outer catch in Shown then only
-                    // closes the waiting box.
+                    // null and the property access throws; the outer catch in Shown then closes
+                    // the waiting box, shows the error and disables the toolbar and sheet.
                     objWHSYJSF.LsgxCode = lstDwLsgx_JfrLsgx.Find(o => o.DwLsgs == lstRet[0].DwlsgxDm).JfrLsgx;
                     InitFP(lstRet[0]);
                     frmWaitingBox.CloseWaitForm();
@@ -373,9 +373,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 frmWaitingBox.CloseWaitForm();
+                MessageEx.ShowWarnMsg(ex.Message);
+                this.toolStrip1.Enabled = false;
+                this.fpSpread1.Enabled = false;
             }
 
         }
