@@ -49,8 +49,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             SheetView sv = fpSpread1.Sheets[0];
             // lst must hold at least one record, because the header and footer cells are taken
             // from lst[0]. Each field is converted with ToString, so none may be null.
-            fpSpread1.ActiveSheet.Cells[1, 4].Text = lst[0].nsrsbh.ToString();
-            fpSpread1.ActiveSheet.Cells[2, 4].Text = lst[0].nsrmc.ToString();
+            fpSpread1.ActiveSheet.Cells[1, 4].Text = lst[0].nsrmc.ToString();
+            fpSpread1.ActiveSheet.Cells[2, 4].Text = lst[0].nsrsbh.ToString();
             fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 4].Text = lst[0].jbr.ToString();
             fpSpread1.ActiveSheet.Cells[fpSpread1.ActiveSheet.RowCount - 1, 14].Text = lst[0].baogrq.ToString();
             for (int i = 0; i < lst.Count; i++)
