@@ -389,9 +389,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 sv.Cells[sv.RowCount - 1, 3].Text = PublicInfo.Sys_Comp.G3_bsrxm;
                 frmWaitingBox.CloseWaitForm();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 frmWaitingBox.CloseWaitForm();
+                MessageEx.ShowWarnMsg("系统提示：\r\n" + ex.Message);
+                toolStrip1.Enabled = false;
+                fpSpread1.Enabled = false;
             }
 
         }
@@ -680,7 +683,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             SheetView sv = fpSpread1.ActiveSheet;
             // Only rows added after the loaded ones, between 3 + nInit and the last entry row, may
             // be removed. nSelect is set by CellClick, and it stays -1 until a cell is clicked.
-            if (nSelect > 3 + nInit && nSelect <= sv.RowCount - 3)
+            if (nSelect >= 3 + Math.Max(nInit, 1) && nSelect <= sv.RowCount - 3)
             {
                 // The row removed is the active cell's row, not nSelect. These normally match
                 // because clicking a cell also makes it active.
@@ -798,12 +801,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 //检查增值税类型的有效期时间不能交叉
                 List<Ybnsrjybfzs> dayslst = dic[key];
-                // Dates are checked only when one type has more than two records. The check sorts
+                // Dates are checked only when one type has more than one record. The check sorts
                 // all start and end dates. If the periods do not overlap, each record's end date
                 // sits right after its own start date. For example, Jan–Jun and Jul–Dec sort as
                 // [Jan, Jun, Jul, Dec], giving index gaps of 1 and 1. Jan–Aug and Jul–Dec give
                 // [Jan, Jul, Aug, Dec], so Jan–Aug has a gap of 2 and is rejected.
-                if (dayslst.Count > 2)
+                if (dayslst.Count > 1)
                 {
                     List<DateTime> lstdays = new List<DateTime> { };
                     for (int i = 0; i < dayslst.Count; i++)

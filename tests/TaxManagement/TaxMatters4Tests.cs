@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         {
             Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp
             {
-                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", ZGSWJG = "12301000000", FxDjxh = "10112301000000000001",
+                NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", NSRLB = 1, ZGSWJG = "12301000000", FxDjxh = "10112301000000000001",
                 G3_djxh = "10112301000000000001", G3_gdslxDm = 1, G3_zgswjDm = "12301000000", FxZgswjDm = "12301000000",
                 FxZgswskfjDm = "12301020000", FxNsrztDm = "03", kqccsztdjbz = "N", CIsDefault = 1
             });
@@ -283,6 +283,32 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 using (StreamReader r = new StreamReader(new System.IO.Compression.GZipStream(new MemoryStream(Convert.FromBase64String(new System.Xml.XmlDocument
                     { InnerXml = filed }.SelectSingleNode("sxPackage/content").InnerText)), System.IO.Compression.CompressionMode.Decompress))) filed = r.ReadToEnd();
             Assert.Contains("<zxyysm>股东会决议解散</zxyysm>", filed);
+        }
+
+        [Fact]
+        public void SimpleMethodFilingIsRefusedWhenTwoPeriodsOfOneTypeOverlap()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmSX_YBSimple_MX) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxYBSimpleCmd");
+                frmSX_YBSimple form = ModuleShell.Hosted<frmSX_YBSimple>(v);
+                Call(form, "tsbAddLine_Click");
+                SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                string[][] periods = { new[] { "2027-01-01", "2029-12-31" }, new[] { "2028-01-01", "2030-12-31" } };
+                for (int i = 0; i < 2; i++)
+                {
+                    sheet.Cells[3 + i, 1].Value = "01";
+                    sheet.Cells[3 + i, 2].Text = periods[i][0];
+                    sheet.Cells[3 + i, 3].Text = periods[i][1];
+                }
+                SheetView attachments = ModuleShell.Field<FpSpread>(form, "fpSpread2").ActiveSheet;
+                attachments.Cells[2, 7].Text = "已上传";
+                attachments.Cells[3, 7].Text = "已上传";
+                Call(form, "tsbSure_Click");
+            });
+            Assert.Contains(ui.Messages, m => m.Contains("有效期不能存在时间交叉"));
         }
     }
 }
