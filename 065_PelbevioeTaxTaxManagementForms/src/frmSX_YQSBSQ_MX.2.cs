@@ -155,25 +155,22 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // reads "已上传" are written into the grid; other rows are passed over.
             for (int x = 2; x <= this.fpSpread2.ActiveSheet.RowCount - 1; x++)
             {
-                if (i > 0)
-                {
-                    // The template grid holds a single entry, and every row after the first clones
-                    // it. A clone is added even when the current row is not uploaded, so the grid
-                    // always ends up with one entry per scanned row.
-                    xNode.AppendChild(xNode.ChildNodes.Item(0).Clone());
-                }
                 if (this.fpSpread2.ActiveSheet.Cells[x, 7].Text == "已上传")
                 {
+                    if (i > 0)
+                    {
+                        // The template grid holds a single entry, and every uploaded row after the
+                        // first clones it, so the grid ends up with one entry per uploaded row.
+                        xNode.AppendChild(xNode.ChildNodes.Item(0).Clone());
+                    }
                     i++;
                     strDzwscNo = this.fpSpread2.ActiveSheet.Cells[x, 1].Tag.ToString();
                     string strwjbh = this.fpSpread2.ActiveSheet.Cells[x, 10].Text;
 
-                    // The entry is chosen by row index (x - 2), not by the count of uploaded rows.
-                    // This only works because a clone has already been added for every earlier
-                    // row, whether it was uploaded or not.
-                    xNode.ChildNodes[x - 2].ChildNodes.Item(0).InnerText = strDzwscNo;
-                    xNode.ChildNodes[x - 2].ChildNodes.Item(1).InnerText = "1";
-                    xNode.ChildNodes[x - 2].ChildNodes.Item(2).InnerText = strwjbh;
+                    // The entry is chosen by the count of uploaded rows so far (i - 1).
+                    xNode.ChildNodes[i - 1].ChildNodes.Item(0).InnerText = strDzwscNo;
+                    xNode.ChildNodes[i - 1].ChildNodes.Item(1).InnerText = "1";
+                    xNode.ChildNodes[i - 1].ChildNodes.Item(2).InnerText = strwjbh;
                     strMessage += strwjbh + ",";
 
                 }
