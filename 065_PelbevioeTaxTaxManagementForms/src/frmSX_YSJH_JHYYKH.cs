@@ -350,6 +350,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 
                 //调用银行开户报文
                 SxResult result = sxClient.Submit_Request("SJJZ.YH.BCYHKHXX.Commom", submitxml);
+                if (!result.Flag)
+                {
+                    BookingRecords.Remove(model);
+                }
                 returnDoc = new XmlDocument();
                 //数据保存成功则进行委托书生成
                if (result.Flag)
@@ -366,7 +370,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             this.button1.Visible = false;
                             MessageEx.ShowOkMsg("系统提示：\r\n提交成功，正式开户时需携带法人授权书，请下载！");
                         }
+                        else
+                        {
+                            MessageEx.ShowWarnMsg(result.Value);
+                        }
                        
+                    }
+                    else
+                    {
+                        MessageEx.ShowWarnMsg(result.Value);
                     }
                 }
                    
