@@ -240,7 +240,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 // This holds the djxh of the absorbing company, which Data_loding1 sets only when
                 // its tax office code matched the code list.
-                dz = sheetView.Cells[7, 1].Tag.ToString();
+                dz = Convert.ToString(sheetView.Cells[7, 1].Tag);
             }
 
             CancelRegBasicInfo modeljbxx = new CancelRegBasicInfo();
@@ -859,6 +859,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             }
                         }
                     }
+                }
+                else
+                {
+                    MessageEx.ShowWarnMsg(rtn.Value);
+                    this.fpSpread1.ActiveSheet.Cells[8, 1].Locked = false;
+                    this.fpSpread1.ActiveSheet.Cells[8, 1].BackColor = Color.FromArgb(255, 255, 255);
+                    this.fpSpread1.ActiveSheet.Cells[7, 4].Locked = false;
+                    this.fpSpread1.ActiveSheet.Cells[7, 4].BackColor = Color.FromArgb(255, 255, 255);
                 }
             }
             else if (this.gs_zxyy == "因住所、经营地点变动而改变税务登记机关")
