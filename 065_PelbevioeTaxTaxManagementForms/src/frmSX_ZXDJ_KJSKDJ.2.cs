@@ -341,9 +341,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     location();
                     location1();
                     location2();
-                    // Rows are inserted per nsrzjjcxxGridlb entry, but the fill pass below reads
-                    // swzjzlGridlb. The number of rows inserted follows the first tag and the
-                    // number filled follows the second.
+                    // Rows are inserted per nsrzjjcxxGridlb entry, and the fill pass below reads
+                    // the same tag, so the number of rows inserted matches the number filled.
                     XmlNodeList bbxx1 = root.GetElementsByTagName("nsrzjjcxxGridlb");
                     foreach (XmlNode node in bbxx1)
                     {
@@ -361,7 +360,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     }
                     jshs = 0;
                     location();
-                    XmlNodeList bbxx2 = root.GetElementsByTagName("swzjzlGridlb");
+                    XmlNodeList bbxx2 = root.GetElementsByTagName("nsrzjjcxxGridlb");
                     foreach (XmlNode node in bbxx2)
                     {
                         XmlNodeList dm_jsr = ((XmlElement)node).GetElementsByTagName("swzjzlDm");
