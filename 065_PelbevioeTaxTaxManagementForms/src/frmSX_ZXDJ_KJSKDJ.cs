@@ -210,12 +210,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // The row is inserted four rows from the end, so the last four template rows stay
             // below it.
             sv.AddRows(sv.RowCount - 4, 1);
-            sv.CopyRange(sv.RowCount - 4, 0, sv.RowCount - 5, 0, 1, sv.ColumnCount, false);
+            sv.CopyRange(sv.RowCount - 6, 0, sv.RowCount - 5, 0, 1, sv.ColumnCount, false);
 
 
             for (int col = 0; col <= sv.ColumnCount - 1; col++)
             {
-                sv.Cells[sv.RowCount - 4, col].Text = "";
+                sv.Cells[sv.RowCount - 5, col].Text = "";
 
             }
             for (int i = 0; i <= sv.RowCount - 1; i++)
@@ -236,11 +236,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // The row is inserted two rows below the "税务证件类型" label row found by location1.
             // cj_count1 must be current before this call.
             sv.AddRows(cj_count1 + 2, 1);
-            sv.CopyRange(cj_count1 + 2, 0, cj_count1 + 1, 0, 1, sv.ColumnCount, false);
+            sv.CopyRange(cj_count1 + 1, 0, cj_count1 + 2, 0, 1, sv.ColumnCount, false);
 
             for (int col = 0; col <= sv.ColumnCount - 1; col++)
             {
-                sv.Cells[sv.RowCount - 1, col].Text = "";
+                sv.Cells[cj_count1 + 2, col].Text = "";
 
             }
             for (int i = cj_count1 + 1; i <= cj_count - 1; i++)
@@ -309,7 +309,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // After a removal, column 0 is renumbered from 1, starting two rows below the
                 // "税务资料种类" label. For example, with cj_count 10, row 12 gets "1" and row 13 gets
                 // "2".
-                for (int i = cj_count + 2; i <= sv.RowCount - 3; i++)
+                for (int i = cj_count + 2; i < sv.RowCount - 3; i++)
                 {
                     fpSpread1.ActiveSheet.Cells[i, 0].Text = (i - cj_count - 1).ToString();
                 }
@@ -408,16 +408,21 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 XmlDocument xmlDoce_mx = new XmlDocument();
                 xmlDoce_mx.Load(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, @"TaxManagement\SBMB\FLZL.xml"));
                 XmlNode ls_XmlNode = SBBW_XmlOpr.GetNodeByPath(xmlDoce_mx, "taxML/wjmxxxGrid");
-                // One more child is cloned for each uploaded row from row 3 on. Together with the
-                // template's first child, this gives one node per uploaded row, assuming row 2 is
-                // uploaded too.
-                for (int i = 3; i <= fpSpread2.ActiveSheet.RowCount - 1;i++ )
+                // One more child is cloned for each uploaded row after the first. Together with
+                // the template's first child, this gives one node per uploaded row.
+                int ls_wjxh = 0;
+                for (int i = 2; i <= fpSpread2.ActiveSheet.RowCount - 1;i++ )
                 {
                     if (fpSpread2.ActiveSheet.Cells[i, 7].Text == "已上传")
                     {
-                        ls_XmlNode.AppendChild(ls_XmlNode.ChildNodes.Item(0).Clone());
+                        if (ls_wjxh > 0)
+                        {
+                            ls_XmlNode.AppendChild(ls_XmlNode.ChildNodes.Item(0).Clone());
+                        }
+                        ls_wjxh++;
                     }
                 }
+                ls_wjxh = 0;
                 for (int i = 2; i <= fpSpread2.ActiveSheet.RowCount - 1; i++)
                 {
                     // Every row marked "必报" must be uploaded. The first one that is still pending
@@ -460,10 +465,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         }
                         string l = fpSpread2.ActiveSheet.Cells[i, 10].Text;
                         
-                        // Sheet row i fills XML child i - 2. Child 0 is row 2.
-                        ls_XmlNode.ChildNodes[i - 2].ChildNodes.Item(0).InnerText = ls_wjbh;
-                        ls_XmlNode.ChildNodes[i - 2].ChildNodes.Item(1).InnerText = "1";
-                        ls_XmlNode.ChildNodes[i - 2].ChildNodes.Item(2).InnerText = l;
+                        // Each uploaded row fills the next XML child in order.
+                        ls_XmlNode.ChildNodes[ls_wjxh].ChildNodes.Item(0).InnerText = ls_wjbh;
+                        ls_XmlNode.ChildNodes[ls_wjxh].ChildNodes.Item(1).InnerText = "1";
+                        ls_XmlNode.ChildNodes[ls_wjxh].ChildNodes.Item(2).InnerText = l;
+                        ls_wjxh++;
                         // This keeps the comma-separated list of stored file names. The trailing
                         // comma is trimmed when the list is passed to SxParm.wjbh.
                         ls_wjmx = ls_wjmx + l+",";
@@ -845,11 +851,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         {
                             strxwcl = "";
                         }
-                        // A processing status of "38" also passes. Any other status leaves "0"
-                        // unless an earlier row was "38" or the list was empty.
+                        // The check passes only when every row has processing status "38". Any
+                        // other status returns "0".
                         if (strxwcl == "38")
                         {
                             ls = "1";
+                        }
+                        else
+                        {
+                            ls = "0";
                             break;
                         }
 

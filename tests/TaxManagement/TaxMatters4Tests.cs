@@ -238,18 +238,23 @@ namespace Pelbevio.eTax.Tests.TaxManagement
                 if (f is frmSX_ZXDJ_KJSKDJ_MX)
                     f.BeginInvoke(new Action(() => Call(f, "button1_Click")));
             };
-            string certificate = null;
+            string certificate = null, second = null, heading = null;
             ModuleShell.Run(ui, shell =>
             {
                 Control v = shell.ClickNode(shell.ClickToolbar("涉税办理"), "TM_TaxDestroy_KjskdjCmd");
                 frmSX_ZXDJ_KJSKDJ form = ModuleShell.Hosted<frmSX_ZXDJ_KJSKDJ>(v);
                 SheetView sheet = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
                 certificate = sheet.Cells[7, 0].Text;
+                second = sheet.Cells[8, 0].Text;
+                heading = sheet.Cells[9, 0].Text;
                 Call(form, "tsbJC_Click");
                 sheet.Cells[2, 1].Text = "依法终止扣缴义务";
                 Call(form, "tsbJC_Click");
             });
             Assert.Equal("税务登记证正本", certificate);
+            // the second certificate goes on a row of its own, under the first, above the 税务证件类型 heading
+            Assert.Equal("税务登记证副本", second);
+            Assert.Equal("税务证件类型", heading);
             Assert.Contains(ui.Messages, m => m.Contains("注销原因不能为空"));
             Assert.Contains(ui.Messages, m => m.Contains("注销扣缴税款登记已提交"));
         }
