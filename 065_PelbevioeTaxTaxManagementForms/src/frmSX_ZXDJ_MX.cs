@@ -198,7 +198,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             else
             {
-                MessageEx.ShowWarnMsg(p_strReturnMessage);
+                MessageEx.ShowWarnMsg(returnCode.Value);
             }
 
         }
