@@ -405,7 +405,7 @@ namespace Pelbevio.eTax.TaxManagementModule
                     // must be set before ShowViewInWorkspace so the new view sees this matter's
                     // name and code.
                     PublicModel.sxsxdm = "0002";
-                    PublicModel.swsxmc = "测试11111111111111";
+                    PublicModel.swsxmc = "增值税临时登记";
                     ShowViewInWorkspace<OC_ZZLSDJCmdView>();
                     break;
                 case "TM_TaxNSRJMSBAXXCmd"://税收减免核准
