@@ -623,12 +623,12 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
 
             foreach (YwbgQsr item in lstYwbgQsr)
             {
-                XElement City = new XElement(ns + "ywbgqsrGrid",
+                XElement City = new XElement(ns + "ywbgqsrGridlb",
                   new XElement(ns + "ywqsuuid", ""),
                   new XElement(ns + "wtxmuuid", ""),
                   new XElement(ns + "sszyfwwtxmDm", item.sszyfwwtxmDm),
                   new XElement(ns + "ywbgqsr", item.ywbgqsr));
-                var lvCitys = from p in je.Descendants(ns + "ywbgqsrGridlb")
+                var lvCitys = from p in je.Descendants(ns + "ywbgqsrGrid")
                               select p;
                 var lvCity = from p in lvCitys
                              select p;
