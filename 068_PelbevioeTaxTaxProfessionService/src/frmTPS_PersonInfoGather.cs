@@ -247,15 +247,15 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                 Gjdm="158",
                 rzrq2=ActSheet.Cells[5,4].Value==null?"":ActSheet.Cells[5,4].Value.ToString(),
             };
-            // Every row from 8 on becomes a certificate, including an empty first row. Its type
-            // cell must hold a value, because Value.ToString() is called on it.
+            // Every row from 8 on becomes a certificate, including an empty first row. An empty
+            // type cell gives an empty type code.
             for (int i = 8; i < ActSheet.Rows.Count; i++)
             {
                 person.lstPersonCerts.Add(new PersonInfoCert
                 {
                     Hyxhhybh = ActSheet.Cells[i, 3].Text.Trim(),
                     Zyzgzsbh = ActSheet.Cells[i, 4].Text.Trim(),
-                    ZyzgzslxDm = ActSheet.Cells[i, 2].Value.ToString()
+                    ZyzgzslxDm = ActSheet.Cells[i, 2].Value == null ? "" : ActSheet.Cells[i, 2].Value.ToString()
                 });
             }
             return person;
