@@ -349,9 +349,9 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
             if (sv.Rows[sv.Cells["WTFWXM"].Row.Index].Visible)
             {
                 int begRow = sv.Cells["WTFWXM"].Row.Index + 2;
-                // If all six cells of the first entry row are blank, no item or staff rows are
-                // collected at all. A single untouched template row therefore means no item
-                // changes.
+                // If all six cells of the first entry row are blank, that row is skipped, and with
+                // no other entry rows nothing is collected. A single untouched template row
+                // therefore means no item changes.
                 int num = 0;//判断有空值的个数
                 for (int j = 0; j < 6; j++)
                 {
@@ -360,11 +360,11 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                         num = num + 1;
                     }
                 }
-                if (num == 6)
+                if (num == 6 && begRow == sv.Cells["BLXX"].Row.Index - 1)
                 {
                     return;
                 }
-                int begRow2 = sv.Cells["WTFWXM"].Row.Index + 2;
+                int begRow2 = sv.Cells["WTFWXM"].Row.Index + (num == 6 ? 3 : 2);
                 int endRow = sv.Cells["BLXX"].Row.Index - 1;
                 for (int i = begRow2; i <= endRow; i++)
                 {
@@ -644,7 +644,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                         // e.g. WTFWXM at 12 and BLXX at 17 removes 2 rows.
                         if (sv.Cells["BLXX"].Row.Index - sv.Cells["WTFWXM"].Row.Index > 3)
                         {
-                            sv.Rows.Remove(11, sv.Cells["BLXX"].Row.Index - sv.Cells["WTFWXM"].Row.Index - 3);
+                            sv.Rows.Remove(sv.Cells["WTFWXM"].Row.Index + 3, sv.Cells["BLXX"].Row.Index - sv.Cells["WTFWXM"].Row.Index - 3);
                         }
                         // Once the block is hidden its rows are no longer read at submit, so
                         // pending deletions of loaded items are dropped with it.
@@ -713,9 +713,13 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                                 for (int k = 0; k < ryxh.Length; k++)
                                 {
                                     // Staff ids are resolved against lstPersonInfo, which GetRY
-                                    // fills when the form is shown. Each id must match exactly one
-                                    // person, otherwise Single throws.
-                                    strry = strry + lstPersonInfo.Single(o => o.ryxh == ryxh[k]).XM + ",";
+                                    // fills when the form is shown. An id with no matching person
+                                    // is left out of the shown names.
+                                    PersonInfo ry = lstPersonInfo.FirstOrDefault(o => o.ryxh == ryxh[k]);
+                                    if (ry != null)
+                                    {
+                                        strry = strry + ry.XM + ",";
+                                    }
                                 }
                                 sv.Cells[i + linenum, 3].Text = strry.EndsWith(",") ? strry.Substring(0, strry.Length - 1) : strry;
                             }
