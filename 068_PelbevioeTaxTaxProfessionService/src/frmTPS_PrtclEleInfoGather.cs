@@ -218,7 +218,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
 				10,
 				11,
 				12,
-				18
+				fpSpread1.ActiveSheet.Rows.Count - 2
 			};
 			int[] colIn = new int[13]
 			{
@@ -269,7 +269,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
 					10,
 					11,
 					12,
-					18,
+					fpSpread1.ActiveSheet.Rows.Count - 2,
 					11
 				};
 				colIn = new int[14]
@@ -343,7 +343,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
 			objProtocolInfo.objProInfo.Fwqxq = Convert.ToDateTime(sv.Cells[10, 2].Value).ToString("yyyy-MM-dd");
 			objProtocolInfo.objProInfo.Fwqxz = Convert.ToDateTime(sv.Cells[10, 4].Value).ToString("yyyy-MM-dd");
 			objProtocolInfo.objProInfo.Htje = sv.Cells[11, 2].Text.Trim();
-			objProtocolInfo.objProInfo.Jbr = sv.Cells[18, 2].Text.Trim();
+			objProtocolInfo.objProInfo.Jbr = sv.Cells[sv.Rows.Count - 2, 2].Text.Trim();
 			objProtocolInfo.objProInfo.Strdjxh = PublicInfo.Sys_Comp.FxDjxh;
 			objProtocolInfo.objProInfo.Strmc = sv.Cells[7, 2].Text.Trim();
 			objProtocolInfo.objProInfo.Strtyshxydm = sv.Cells[6, 4].Text.Trim();
@@ -367,7 +367,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
 			for (int i = 17; i < sv.Rows.Count - 2; i++)
 			{
 				string fwxm = "";
-				if (sv.Cells[i, 3].Text.Trim().Length != 0 && sv.Cells[i, 3].Value != null && sv.Cells[i, 3].Value.ToString().Length != 0)
+				if (sv.Cells[i, 3].Text.Trim().Length != 0 && sv.Cells[i, 3].Value != null && sv.Cells[i, 3].Value.ToString().Length != 0 && sv.Cells[i, 3].Tag != null)
 				{
 					fwxm = sv.Cells[i, 3].Tag.ToString().Trim();
 				}
