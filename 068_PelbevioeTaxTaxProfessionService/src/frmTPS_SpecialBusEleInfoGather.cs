@@ -398,6 +398,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
             for (int i = iFrom1; i <= iTo1; i++)
             {
                 SSheet.Cells[i, 3].Tag = null;
+                SSheet.Cells[i, 3].Text = string.Empty;
                 SSheet.Cells[i, 5].Text = "0.00";
                 SSheet.Cells[i, 6].Text = "0.00";
                 SSheet.Cells[i, 3].Locked = false;
