@@ -46,6 +46,13 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                 return false;
             }
 
+            // Both callers (frmTS_SBSB, frmTS_QTSBSB) pass no path and use only the result.
+            if (result.Flag != EnumJFlag.Ok)
+            {
+                Log.Error(new Exception(result.Value));
+                return false;
+            }
+
             return true;
         }
 
