@@ -40,19 +40,23 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                     MessageEx.ShowWarnMsg("请选择正确的企业信息文件！\r\nXML文件路径：" + inFilePath);
                     return false;
                 }
-                // The placeholder "------" stays as the lookup key when no "nsrsbh" child exists.
-                // GetModel is then asked for that literal key and normally returns null, so a new
-                // record is started.
+                // The placeholder "------" stays as the lookup key when neither "nsrsbh" nor
+                // "SB_NSRJBXX_NSRSBH" exists. GetModel is then asked for that literal key and
+                // normally returns null, so a new record is started.
                 string strNsrSbh = "------";
-                // This G3 variant finds the key in the lower-case "nsrsbh" element, while
-                // ImpCompInfo and UpdateCompInfo read "SB_NSRJBXX_NSRSBH". The loop stops at the
-                // first match, so a later duplicate element does not change the lookup key.
+                // This G3 variant prefers the lower-case "nsrsbh" element and otherwise uses the
+                // first "SB_NSRJBXX_NSRSBH", which ImpCompInfo and UpdateCompInfo read. The loop
+                // stops at the first "nsrsbh", so a later duplicate does not change the lookup key.
                 foreach (System.Xml.XmlNode ns_1 in SB_NSRJBXX_1.ChildNodes)
                 {
                     if (ns_1.Name == "nsrsbh")
                     {
                         strNsrSbh = ns_1.InnerText.Trim();
                         break;
+                    }
+                    if (ns_1.Name == "SB_NSRJBXX_NSRSBH" && strNsrSbh == "------")
+                    {
+                        strNsrSbh = ns_1.InnerText.Trim();
                     }
                 }
                 // The record is looked up by the key read from the file before any field is
@@ -610,8 +614,9 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                             //核准登记日期
                             string strHZDJRQ = SB_NSRJBXX_1.ChildNodes[i].InnerText.Trim();
                             // The configuration write is keyed by strNsrSbh, the value read in the
-                            // first scan. In this method that is the "nsrsbh" text or "------",
-                            // which can differ from the NSRSBH finally saved on o.
+                            // first scan. In this method that is the "nsrsbh" text, else the first
+                            // "SB_NSRJBXX_NSRSBH" text, else "------", which can differ from the
+                            // NSRSBH finally saved on o.
                             try
                             {
                                 // Unparseable text throws here before anything is written. The
