@@ -225,7 +225,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             }
             else if (SZ == "分支机构年报")
             {
-                return DataNameStr.Replace("firstname", "SNB").Replace("nsrsbh", nsrsbh).Replace("datetime", dateTime);
+                return DataNameStr.Replace("firstname", "FZJ").Replace("nsrsbh", nsrsbh).Replace("datetime", dateTime);
             }
             else if (SZ == "消费税")
             {
