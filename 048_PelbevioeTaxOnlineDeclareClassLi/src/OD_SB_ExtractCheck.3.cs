@@ -407,7 +407,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                             List<OD_BB_CheckRule> tts = new List<OD_BB_CheckRule>();
                             for (int i = 0; i < BBCheckRulelst.Count; i++)
                             {
-                                if (BBCheckRulelst[i].BJX2.Contains("OD_SD_A_N_105100"))
+                                if (BBCheckRulelst[i].BJX2.Contains("OD_SD_A_N_105100") || BBCheckRulelst[i].BJX1.Contains("OD_SD_A_N_105100"))
                                 {
 
                                     tts.Add(BBCheckRulelst[i]);

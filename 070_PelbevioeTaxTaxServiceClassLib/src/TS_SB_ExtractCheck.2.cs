@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
                             List<TS_BB_CheckRule> removelist = new List<TS_BB_CheckRule>();
                             for (int i = 0; i < checkRulelst.Count; i++)
                             {
-                                if (checkRulelst[i].BJX2.Contains("TS_SD_A_N_105100"))
+                                if (checkRulelst[i].BJX2.Contains("TS_SD_A_N_105100") || checkRulelst[i].BJX1.Contains("TS_SD_A_N_105100"))
                                 {
                                     removelist.Add(checkRulelst[i]);
                                 }
