@@ -10,7 +10,7 @@ namespace Pelbevio.eTax.TaxService.ClassLib
              // Example: "2.1.5" gives major "2", middle ".1" and last "5", returned as "2.15".
              string ver = PublicInfo.AssemblyVersion;
              string firebase = ver.Substring(0, ver.IndexOf('.'));
-             string firenew = ver.Substring(ver.IndexOf('.'), ver.LastIndexOf('.') - 1);
+             string firenew = ver.Substring(ver.IndexOf('.'), ver.LastIndexOf('.') - ver.IndexOf('.'));
              string lastnew = ver.Substring(ver.LastIndexOf('.') + 1);
 
              // Converting to int drops leading zeros from the major part and throws if it is not
