@@ -215,19 +215,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                 System.Xml.XmlNodeList zspm_1 = ((System.Xml.XmlElement)kk_1_a).GetElementsByTagName("zspmDm");
                 System.Xml.XmlNodeList toc_1 = ((System.Xml.XmlElement)kk_1_a).GetElementsByTagName("syuuid");
 
-                // The else branch runs for every non-matching fb_1 row, not only when fb_1 has no
-                // match at all. As a result, the fb_4 codes for ls_sybh are appended once per
-                // non-matching fb_1 row and can appear several times.
+                // The else branch runs only at the last fb_1 row and only when no fb_1 row has
+                // matched, so the fb_4 codes for ls_sybh are appended at most once.
                 if (zspm_1.Count == 1 && ls_sybh == toc_1[0].InnerText)
                 {
                     ls_temp_xml = zspm_1[0].InnerText;
                     codelist_zspm.Add(ls_temp_xml);
                 }
                 //但是如果第一个xml中没有的话，那么就从这里获取
-                else
+                else if (codelist_zspm.Count == 0 && kk_1_a == objXmlNodeList_1[objXmlNodeList_1.Count - 1])
                 {
-                    // The file is reloaded into the same document on every pass, and each Load
-                    // replaces the previous content.
+                    // The file is loaded into this document when the branch runs.
                     xmldoc_4.Load(Path.Combine(Application.StartupPath, "fb_4.XML"));
                     System.Xml.XmlElement kk_4 = xmldoc_4.DocumentElement;
                     System.Xml.XmlNodeList objXmlNodeList_4 = kk_4.GetElementsByTagName("ZsjcxxcjGridlb");
