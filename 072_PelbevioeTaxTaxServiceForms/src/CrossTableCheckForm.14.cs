@@ -526,6 +526,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 A_zspm1 = fpSpread1.ActiveSheet.Cells[A_num, 3].Tag.ToString();
                 A_zszm1 = fpSpread1.ActiveSheet.Cells[A_num, 4].Tag.ToString();
                 A_yf1 = fpSpread1.ActiveSheet.Cells[A_num, 0].Text;
+                A_nd1 = fpSpread1.ActiveSheet.Cells[A_num, 1].Text;
 
 
                 for (int j = A_num + 1; j <= fpSpread1.ActiveSheet.RowCount - 1; j++)
@@ -582,8 +583,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 if (e.Column == 0 && e.Row > 6 && e.Row <= fpSpread1.ActiveSheet.RowCount - 1)
                 {
-                    zobm1 = fpSpread1.ActiveSheet.Cells[e.Row, 0].Text;
                     fpSpread1.StopCellEditing();
+                    zobm1 = fpSpread1.ActiveSheet.Cells[e.Row, 0].Text;
                     Pd_yfsfyx(fpSpread1.ActiveSheet.Cells[e.Row, 17].Text, fpSpread1.ActiveSheet.Cells[e.Row, 18].Text, zobm1, e.Row);
 
                 }
@@ -601,8 +602,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 if (e.Column == 0 && e.Row > 6 && e.Row <= fpSpread1.ActiveSheet.RowCount - 1)
                 {
-                    zobm1 = fpSpread1.ActiveSheet.Cells[e.Row, 0].Text;
                     fpSpread1.StopCellEditing();
+                    zobm1 = fpSpread1.ActiveSheet.Cells[e.Row, 0].Text;
                     Pd_yfsfyx(fpSpread1.ActiveSheet.Cells[e.Row, 16].Text, fpSpread1.ActiveSheet.Cells[e.Row, 17].Text, zobm1, e.Row);
 
                 }
@@ -621,6 +622,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 if (e.Column == 0 && e.Row >= 6 && e.Row <= fpSpread1.ActiveSheet.RowCount - 1)
                 {
+                    fpSpread1.StopCellEditing();
                     // The check is skipped when either column 14 or column 15 is empty, leaving
                     // the month selection unchecked.
                     if (fpSpread1.ActiveSheet.Cells[e.Row, 14].Text == "" || fpSpread1.ActiveSheet.Cells[e.Row, 15].Text == "")
