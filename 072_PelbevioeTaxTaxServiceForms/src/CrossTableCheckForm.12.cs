@@ -204,6 +204,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 										frmTS_HBS_SBB.EscapeSqlValue(row.sybh),
 										"' and zspm ='",
 										frmTS_HBS_SBB.EscapeSqlValue(row.zspm),
+										"' and zszm ='",
+										frmTS_HBS_SBB.EscapeSqlValue(row.zszm),
 										"' "
 									}));
 									if (modelList2.Count > 0)

@@ -59,8 +59,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             TS_BB_BSY tsmodel_3 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121003, strSQ);
             TS_BB_BSY tsmodel_4 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121004, strSQ);
             TS_BB_BSY tsmodel_5 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121005, strSQ);
-            // With no main return nothing can be cross-checked. The method warns and still returns
-            // 0, which is the same value a fully matching return produces.
+            // With no main return nothing can be cross-checked. The method warns and returns 1.
             if (tsmodel != null)
             {
                 // Rows are sorted by zspm, so when several rows fail, the one with the lowest item
@@ -157,9 +156,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         decjmse = 0.00M;
                         if (tsmodel_2 != null)
                         {
-                            // Water rows are also keyed by zszm, but the relief lookup below uses
-                            // only zspm and sybh. Relief rows for the item are therefore counted
-                            // across all zszm values.
+                            // Water rows are also keyed by zszm, and the relief lookup below uses
+                            // the same zspm, zszm and sybh keys.
                             IList<TS_HBS_10121002> ITS_HBS_10121002_list = BLLInstance.CreateTS_HBS_10121002().GetModelList("BXH=" + tsmodel_2.BXH + " and  zspm='" + strzspm.Replace("'", "''") + "' and  zszm='" + strzszm.Replace("'", "''") + "' and  sybh='" + strsybh.Replace("'", "''") + "' ");
                             for (int i = 0; i <= ITS_HBS_10121002_list.Count - 1; i++)
                             {
@@ -168,7 +166,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             decWg = Math.Round(decWg, 2, MidpointRounding.AwayFromZero);
                             if (tsmodel_5 != null)
                             {
-                                IList<TS_HBS_10121005> ITS_HBS_10121005_list = BLLInstance.CreateTS_HBS_10121005().GetModelList("BXH=" + tsmodel_5.BXH + " and  zspm='" + strzspm.Replace("'", "''") + "' and  sybh='" + strsybh.Replace("'", "''") + "' ");
+                                IList<TS_HBS_10121005> ITS_HBS_10121005_list = BLLInstance.CreateTS_HBS_10121005().GetModelList("BXH=" + tsmodel_5.BXH + " and  zspm='" + strzspm.Replace("'", "''") + "' and  zszm='" + strzszm.Replace("'", "''") + "' and  sybh='" + strsybh.Replace("'", "''") + "' ");
                                 for (int i = 0; i <= ITS_HBS_10121005_list.Count - 1; i++)
                                 {
                                     decjmse = decjmse + TS_DataConvert.GetDecimalFromCellText(ITS_HBS_10121005_list[i].jmwrdls.ToString());
@@ -279,7 +277,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             else
             {
                 MessageEx.ShowWarnMsg("表间审核失败，原因：《环境保护税纳税申报表（A表）》没有数据。");
-                return 0;
+                return 1;
             }
             // Returns 1 when a row failed or a schedule was missing. Returns 0 when every row
             // matched or had an unrecognised prefix.
@@ -295,8 +293,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             string strzszm = "";
             string strcheck = "";
             int iCheck = 0;
-            // tsmodel.BXH is read inside every loop below without a null test. The loops run only
-            // when some schedule has rows.
+            // tsmodel.BXH is read inside every loop below only when the main return header exists.
+            // The loops run only when some schedule has rows.
             TS_BB_BSY tsmodel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121000, strSQ);
             TS_BB_BSY tsmodel_1 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121001, strSQ);
             // The four schedules are checked one after another, and each break leaves only its own
@@ -313,7 +311,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // Only zspm is compared here. An item present on the main return under a
                         // different sybh or zszm still passes, because amounts are left to
                         // ValidateCrossTableAmounts.
-                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
+                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = tsmodel == null ? new List<TS_HBS_10121000>() : BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
                         // One query is issued per schedule row. Repeated zspm values query the
                         // main return again rather than being cached.
                         if (ITS_HBS_10121000_list.Count() == 0)
@@ -335,7 +333,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     for (int j = 0; j <= ITS_HBS_10121002_list.Count - 1; j++)
                     {
                         strzspm = ITS_HBS_10121002_list[j].zspm.ToString();
-                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
+                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = tsmodel == null ? new List<TS_HBS_10121000>() : BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
                         if (ITS_HBS_10121000_list.Count() == 0)
                         {
                             strcheck = "1";
@@ -355,7 +353,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     for (int j = 0; j <= ITS_HBS_10121003_list.Count - 1; j++)
                     {
                         strzspm = ITS_HBS_10121003_list[j].zspm.ToString();
-                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
+                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = tsmodel == null ? new List<TS_HBS_10121000>() : BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
                         if (ITS_HBS_10121000_list.Count() == 0)
                         {
                             strcheck = "1";
@@ -375,7 +373,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     for (int j = 0; j <= ITS_HBS_10121004_list.Count - 1; j++)
                     {
                         strzspm = ITS_HBS_10121004_list[j].zspm.ToString();
-                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
+                        IList<TS_HBS_10121000> ITS_HBS_10121000_list = tsmodel == null ? new List<TS_HBS_10121000>() : BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + tsmodel.BXH + " and  zspm ='" + strzspm.Replace("'", "''") + "'");
                         if (ITS_HBS_10121000_list.Count() == 0)
                         {
                             strcheck = "1";
