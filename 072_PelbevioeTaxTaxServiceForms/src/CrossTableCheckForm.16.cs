@@ -21,8 +21,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         /// <summary>
         /// Builds the return request from the saved tables for strSQ, compresses it and submits it.
-        /// Any exception anywhere in here is swallowed by the outer catch, so the user gets no
-        /// message and nothing is sent.
+        /// Any exception anywhere in here is shown as a warning by the outer catch, and nothing is
+        /// sent.
         /// </summary>
         public void pack_data_a()
         {
@@ -72,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //-------------------↓申报税款信息----------------------------------
                 XmlNode jms = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/sbskxxGrid");
                 // BXH comes from the base-info table. If ModelJcXxB is null, this throws and the
-                // outer catch swallows it.
+                // outer catch shows it.
                 IList<Model.TS_HBS_10121000> list_jms = BLLInstance.CreateTS_HBS_10121000().GetModelList("BXH=" + ModelJcXxB.BXH);
                 if (list_jms.Count > 0)
                 {
@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         jms.ChildNodes[i].ChildNodes.Item(1).InnerText = list_jms[i].bqjm.ToString();
                         jms.ChildNodes[i].ChildNodes.Item(2).InnerText = list_jms[i].bqyjse.ToString();
                         // zspm must be at least 6 characters long for this and item 11. A shorter
-                        // value throws, and the outer catch hides the error. For example,
+                        // value throws, and the outer catch shows the error. For example,
                         // "101211001" gives "10121" here and "101211000" at item 11.
                         jms.ChildNodes[i].ChildNodes.Item(4).InnerText = list_jms[i].zspm.Substring(0, 5).ToString();//征收项目
                         jms.ChildNodes[i].ChildNodes.Item(7).InnerText = list_jms[i].zszm.ToString();//征收子目
@@ -276,7 +276,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //-------------------↑水污染物
                 //-------------------↓固体废物
                 XmlNode jms_gfwr = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/gfwrGrid");
-                IList<Model.TS_HBS_10121003> list_gfwr = BLLInstance.CreateTS_HBS_10121003().GetModelList("BXH=" + ModelQysdsgszsyb.BXH);
+                IList<Model.TS_HBS_10121003> list_gfwr = BLLInstance.CreateTS_HBS_10121003().GetModelList("BXH=" + BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121003, strSQ).BXH);
 
                 if (list_gfwr.Count > 0)
                 {
@@ -297,7 +297,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         jms_gfwr.ChildNodes[i].ChildNodes.Item(19).InnerText = list_gfwr[i].zspm.ToString();//征收品目
                         jms_gfwr.ChildNodes[i].ChildNodes.Item(20).InnerText = "nssbbuuit";
                         jms_gfwr.ChildNodes[i].ChildNodes.Item(22).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
-                        jms_gfwr.ChildNodes[i].ChildNodes.Item(23).InnerText = list_dqwr[i].yf.ToString();//月份
+                        jms_gfwr.ChildNodes[i].ChildNodes.Item(23).InnerText = list_gfwr[i].yf.ToString();//月份
                         jms_gfwr.ChildNodes[i].ChildNodes.Item(25).InnerText = PublicInfo.Sys_Comp.G3_zgswskfjDm.ToString();//税务机关代码
                     }
                 }
@@ -344,14 +344,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    XmlNode all = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/gfwrGrid");
-                    XmlNode son = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/gfwrGrid/gfwrGridlb");
+                    XmlNode all = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/zswrGrid");
+                    XmlNode son = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/zswrGrid/zswrGridlb");
                     all.RemoveChild(son);
                 }
                 //-------------------↑噪声
                 //---------------↓减免税明细
                 XmlNode jmqk = SBBW_XmlOpr.GetNodeByPath(slt, "taxML/ywbw/jmsmxGrid");
-                IList<Model.TS_HBS_10121005> list_jmmx = BLLInstance.CreateTS_HBS_10121005().GetModelList("BXH=" + ModelSKSSQ.BXH);
+                IList<Model.TS_HBS_10121005> list_jmmx = BLLInstance.CreateTS_HBS_10121005().GetModelList("BXH=" + ModelJmmx.BXH);
                 if (list_jmmx.Count > 0)
                 {
                     for (int i = 0; i <= list_jmmx.Count - 1; i++)
@@ -449,7 +449,11 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             }
 
-            catch { }
+            catch (Exception ex)
+            {
+                MessageEx.ShowWarnMsg("！错误信息：" + ex.Message);
+                Log.Error(ex);
+            }
 
 
 
