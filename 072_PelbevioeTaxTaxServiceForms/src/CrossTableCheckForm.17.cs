@@ -533,7 +533,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 this.fpSpread1.ActiveSheet.Cells[Row, 12].Text = "依法设立的城乡污水集中处理、生活垃圾集中处理场所排放相应应税污染物，不超过国家和地方规定的排放标准的暂予免征环境保护税-《中华人民共和国环境保护税法》 中华人民共和国主席令第61号第十二条第（三）款";
                 this.fpSpread1.ActiveSheet.Cells[Row, 12].Tag = "0016064003";
-                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (ss_jmse / bgs).ToString();
+                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (bgs == 0 ? 0 : ss_jmse / bgs).ToString();
             }
             else if (ysze >= pfbz50 && ysze < pfbz70)
             {
@@ -542,7 +542,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // The amount is the column-11 value divided by bgs, then scaled. For example, 1000
                 // / 2 * 0.25 = 125. Column 13 receives the result as text, and column 12 carries
                 // both the reason text and its code in Tag.
-                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (ss_jmse / bgs*0.25M).ToString();
+                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (bgs == 0 ? 0 : ss_jmse / bgs*0.25M).ToString();
             }
             else if (ysze < pfbz50)
             {
@@ -550,7 +550,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.fpSpread1.ActiveSheet.Cells[Row, 12].Tag = "0016064007";
                 // For the 50% band, the same quotient is scaled by 0.50. For example, 1000 / 2 *
                 // 0.50 = 250.
-                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (ss_jmse / bgs*0.50M).ToString();
+                this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = (bgs == 0 ? 0 : ss_jmse / bgs*0.50M).ToString();
             }
             else
             {
