@@ -237,10 +237,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             catch
                             {
-                                // On a parse failure, f_plz keeps the previous row's value, or 0
-                                // on the first row. With 0, only f_jjz values at or below 0 can
-                                // qualify.
+                                // On a parse failure, the row has no standard to compare
+                                // against, so it is skipped.
                                 s_xm = TS_HBS_10121001List[i].sybh.ToString() + TS_HBS_10121001List[i].zspm.ToString() + TS_HBS_10121001List[i].zszm.ToString();
+                                continue;
                             }
                             if (TS_HBS_10121001List[i].wrwpfljsff.ToString() == "1" || TS_HBS_10121001List[i].wrwpfljsff.ToString() == "2")
                             {
