@@ -1307,7 +1307,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     && TS_DataConvert.GetDecimalFromCellText(ls_sf_yjnd) < TS_DataConvert.GetDecimalFromCellText(ls_sf_wrwpfl1) * 0.7m
                                     && (ls_sf_wrwpfljsff == "1" || ls_sf_wrwpfljsff == "2"))
                                 {
-                                    if (ls_sf_zspm != "101212301" || ls_sf_zspm != "101212302" || ls_sf_zspm != "101212303" || ls_sf_zspm != "101212304")
+                                    if (ls_sf_zspm != "101212301" && ls_sf_zspm != "101212302" && ls_sf_zspm != "101212303" && ls_sf_zspm != "101212304")
                                     {
                                         ld_tz_wrwpfl = TS_DataConvert.GetDecimalFromCellText(ls_sf_wrwpfl1) * 0.7m;
                                         ld_wj_wrwpfl = TS_DataConvert.GetDecimalFromCellText(ls_sf_wrwpfl1) * 0.5m;
