@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
 
                             //--1-3分贝情况,.shtj_bl --超标百分比--
-                            if (ld_cz >= 1 && ld_cz <= 3)
+                            if (ld_cz > 0 && ld_cz < 4)
                             {
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "超标1-3分贝";
                                 // The Tag carries the band code and the Text carries the label
@@ -140,28 +140,28 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
 
                             //-- 4-6分贝情况shtj_bl --超标百分比 --
-                            if (ld_cz >= 4 && ld_cz <= 6)
+                            if (ld_cz >= 4 && ld_cz < 7)
                             {
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "超标4-6分贝";
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = 101214102;
                             }
 
                             //--7-9分贝shtj_bl --超标百分比-- 
-                            if (ld_cz >= 7 && ld_cz <= 9)
+                            if (ld_cz >= 7 && ld_cz < 10)
                             {
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "超标7-9分贝";
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = 101214103;
                             }
 
                             //--10-12分贝 shtj_bl --超标百分比-- 
-                            if (ld_cz >= 10 && ld_cz <= 12)
+                            if (ld_cz >= 10 && ld_cz < 13)
                             {
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "超标10-12分贝";
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = 101214104;
                             }
 
                             //--13-15分贝情况
-                            if (ld_cz >= 13 && ld_cz <= 15)
+                            if (ld_cz >= 13 && ld_cz < 16)
                             {
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "超标13-15分贝";
                                 fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = 101214105;

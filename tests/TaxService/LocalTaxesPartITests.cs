@@ -313,6 +313,33 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void EnvironmentalNoiseScheduleBandsAnExceedanceOfHalfDecibels()
+        {
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 101211, BDH = 10121004, SSSQ = Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonString });
+            string band = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_SBB form = new frmTS_HBS_SBB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Spread(form);
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121004);
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    // 噪声: 63.5 dB against a limit of 60 is 3.5 dB over, in the 1-3 band
+                    SheetView sheet = spread.ActiveSheet;
+                    sheet.Cells[6, 5].Text = "60";
+                    sheet.Cells[6, 4].Text = "63.5";
+                    form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new ChangeEventArgs(null, 6, 4) });
+                    band = sheet.Cells[6, 7].Text + " " + sheet.Cells[6, 7].Tag;
+                    form.Close();
+                }
+            });
+            Assert.Equal("超标1-3分贝 101214101", band);
+        }
+
+        [Fact]
         public void EnvironmentalCollectionOfNoiseAndSolidWasteIsSentToTheBureauAndShownAgain()
         {
             Sys_Comp comp = PublicInfo.Sys_Comp;
