@@ -210,6 +210,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             if ((int)fpSpread1.ActiveSheet.Tag == 10121001)
             {
                 //派生标识 1=源自本章节、2=源自100101、3=源自100102、4=源自代码表10198
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Text == "")
+                    return;
                 if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1" || ((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "2") //源自本章节的，需要重算
                 {
                     ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
@@ -222,9 +224,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             else
             {
 
-                // A row with an empty flag cell is left untouched off the 10121001 sheet. On the
-                // 10121001 sheet there is no such guard, and the flag is read through
-                // Value.ToString() below.
+                // A row with an empty flag cell is left untouched, as on the 10121001 sheet. The
+                // flag is then read through Value.ToString() below.
                 if (fpSpread1.ActiveSheet.Cells[rw, 5].Text == "")
                     return;
 
@@ -356,7 +357,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                         ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
-                        ls5 = ls1 * ls2 / 100;
+                        ls5 = ls1 * ls2 / ((int)fpSpread1.ActiveSheet.Tag == 10121001 ? 100 : 1000);
 
                         ls8 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 14].Text);
                         // A zero or empty divisor gives a ratio of 0 instead of a division error.
