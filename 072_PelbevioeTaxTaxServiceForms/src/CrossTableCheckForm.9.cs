@@ -388,11 +388,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             string ls_pd = "";
             string ls_date_q = "";
             string ls_date_z = "";
-            string ls_date_jdt = System.DateTime.Now.ToString("yyyy");
+            string ls_date_jdt = periodStart.Substring(0, 4);
 
             IList<TaxSourceRecord> mzszxxmodel = BLLInstance.CreateTS_HBS_10121021().GetModelList(" PFKMC='" + (ls_pfkmc ?? "").Replace("'", "''") + "'   ");
             // ls_fy must be a two-digit month so that the string forms yyyyMM. For example, the
-            // current year 2024 with "03" gives 202403.
+            // period year 2024 with "03" gives 202403.
             ls_date_jdt = ls_date_jdt + ls_fy;
 
             // Validity dates are expected as yyyy-MM..., so characters 0 to 3 and 5 to 6 form
