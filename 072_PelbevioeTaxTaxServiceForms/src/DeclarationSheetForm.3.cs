@@ -368,12 +368,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // from the row above, and every other column is blanked.
                 sv.AddRows(sv.RowCount - 5, 1);
 
-                sv.CopyRange(sv.RowCount - 5, 0, sv.RowCount - 6, 0, 1, sv.ColumnCount, false);
+                sv.CopyRange(sv.RowCount - 7, 0, sv.RowCount - 6, 0, 1, sv.ColumnCount, false);
                 for (int i2 = 0; i2 < sv.ColumnCount; i2++)
                 {
                     if(i2!=6&&i2!=7)
                     {
-                        sv.Cells[sv.RowCount - 5, i2].Text = "";
+                        sv.Cells[sv.RowCount - 6, i2].Text = "";
                     }
                 }
 
