@@ -502,12 +502,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                             string str2 = applyunLoadCountResponse.Value;
                             // The reason is the text after the five-character marker, up to the
                             // first ASCII colon. For example, "...异常原因：上期未申报:..." gives "上期未申报".
-                            // With no colon after the marker, Substring throws into the outer
-                            // catch.
+                            // With no marker or no colon after it, the text is kept as it is.
                             int index = str2.IndexOf("异常原因：");
-                            str2 = str2.Substring(index + 5);
+                            if (index >= 0)
+                            {
+                                str2 = str2.Substring(index + 5);
+                            }
                             int Dindex = str2.IndexOf(":");
-                            str2 = str2.Substring(0, Dindex);
+                            if (Dindex >= 0)
+                            {
+                                str2 = str2.Substring(0, Dindex);
+                            }
                             if (str2 == "上期未申报")
                             {
                             }
