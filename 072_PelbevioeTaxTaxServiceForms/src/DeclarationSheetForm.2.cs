@@ -244,8 +244,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void frmTS_SD_A_YJ_Shown(object sender, EventArgs e)
         {
             // Ordinal-style string compare. It only gives date order when both strings share the
-            // same fixed-width format.
-            if (string.Compare(xqrq, dqrq) < 0)
+            // same fixed-width format. With no deadline row (xqrq empty) nothing is asked.
+            if (xqrq != "" && string.Compare(xqrq, dqrq) < 0)
             {
                 if (MessageEx.ShowAskMsg("系统提示", "该税种本期申报已逾期！是否继续申报？") != DialogResult.OK)
                 {

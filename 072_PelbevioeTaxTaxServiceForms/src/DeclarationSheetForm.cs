@@ -92,9 +92,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                                         "djxh = '"+(PublicInfo.Sys_Comp.G3_djxh + "").Replace("'", "''")
                                         +"' and nd = '"+dqND+"' and yf = '"+dqYF
                                         +"' and zsxm_dm = '10104' and zsdlfsdm = '0' ");
-            // Takes the filing deadline from the first matching row only, and throws if the lookup
-            // returns no rows, so the form cannot be constructed without a row for this month.
-            xqrq = YSBXXInfo[0].SBQX.ToString();
+            // Takes the filing deadline from the first matching row only, and leaves xqrq empty if
+            // the lookup returns no rows for this month.
+            if (YSBXXInfo.Count > 0)
+                xqrq = YSBXXInfo[0].SBQX.ToString();
 
         }
 

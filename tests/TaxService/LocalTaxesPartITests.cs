@@ -194,6 +194,24 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void IncomeTaxPrepaymentOpensWithoutADeadlineRowAndIsNotCalledOverdue()
+        {
+            // no 应申报 record this month: the form opens and asks nothing about a deadline it does not know
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_SD_A_YJ form = new frmTS_SD_A_YJ(Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.SeasonDeclare))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmInfoMsg: 请确认填报数据为本年累计金额", ui.Messages);
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("已逾期"));
+        }
+
+        [Fact]
         public void FilingListLeavesOutALocalIncomeTaxRecordOfNeitherTheMonthNorTheQuarter()
         {
             DateTime q = DateTime.Parse(OD_SB_Date.MonthStartString), z = DateTime.Parse(OD_SB_Date.MonthEndString);
