@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // anywhere else on this sheet does nothing here.
                         if (row >= 4 && row <= view.RowCount - 1 && column == 1)
                         {
-                            // Any exception in this block is caught and dropped without a message.
+                            // Any exception in this block is caught and shown as a warning.
                             // A failure partway through keeps whatever cells were already written.
                             try
                             {
@@ -63,7 +63,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 if (wtfxh != "" && wtfxh != null)
                                 {
                                     // Substring(0, 2) throws on a one-character identifier. The
-                                    // catch below absorbs it, so the row stays as it was.
+                                    // catch below shows it as a warning, and the row stays as it was.
                                     // Identifiers starting with "91" take this branch; all others
                                     // take the else branch.
                                     if (wtfxh.Substring(0, 2).ToString() == "91")
@@ -1045,7 +1045,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                                     // Here djxh is the text of the first child of the
                                                     // first djxh element. If there is no djxh element,
                                                     // Item(0) returns null, the next line throws, and
-                                                    // the catch ends the handler silently.
+                                                    // the catch ends the handler with a warning.
                                                     XmlNodeList djxhph = xmlsupu.GetElementsByTagName("djxh");
                                                     XmlNode djxhnode = djxhph.Item(0);
                                                     djxh = djxhnode.ChildNodes.Item(0).InnerText;
@@ -1398,8 +1398,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             catch (Exception ex)
                             {
-
-
+                                MessageEx.ShowWarnMsg(ex.Message);
                             }
                         }
                     }
