@@ -62,7 +62,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // the third field of each zspmGrid row. The loop does not stop at the
                             // first match, so if several rows match, the last one's values are the
                             // ones left in the cells.
-                            if (zsxm.Substring(0, 4).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(2).InnerText)
+                            if (zsxm.Length >= 4 && zsxm.Substring(0, 4).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(2).InnerText)
                             {
                                 // The zsxmGrid row is read at the same index i as the matching
                                 // zspmGrid row, so both grids must list their entries in the same
@@ -88,7 +88,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // The first five characters of the chosen text are matched against the
                             // first field of a zspmGrid row. The industry name is then found by
                             // joining that row's third field to the first field of a hyGrid row.
-                            if (zspm.Substring(0, 5).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(0).InnerText)
+                            if (zspm.Length >= 5 && zspm.Substring(0, 5).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(0).InnerText)
                             {
 
                                 for (int j = 0; j < xnZSHYGrid.ChildNodes.Count; j++)
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // The first nine characters of the chosen text are matched against the
                             // second field of a zspmGrid row, which is the same field written at
                             // the start of column 2.
-                            if (zspm.Substring(0, 9).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(1).InnerText)
+                            if (zspm.Length >= 9 && zspm.Substring(0, 9).ToString() == xnZSPMGrid.ChildNodes.Item(i).ChildNodes.Item(1).InnerText)
                             {
                                 for (int j = 0; j < xnZSHYGrid.ChildNodes.Count; j++)
                                 {
@@ -427,8 +427,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 // Only the .xls format is opened, through NPOI's HSSF workbook. Only the first
                 // sheet is read.
-                FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read);
-                HSSFWorkbook workbook = new HSSFWorkbook(fs);
+                HSSFWorkbook workbook;
+                using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read))
+                {
+                    workbook = new HSSFWorkbook(fs);
+                }
                 //读第一个Sheet
                 HSSFSheet sheet = (HSSFSheet)workbook.GetSheetAt(0);
                 System.Collections.IEnumerator rows = sheet.GetRowEnumerator();
@@ -492,10 +495,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                             fpSpread1.ActiveSheet.Cells[t + iOKCount, 13].Text = model.JSYJ;
                             fpSpread1.ActiveSheet.Cells[t + iOKCount, 14].Text = model.SL;
                             fpSpread1.ActiveSheet.Cells[t + iOKCount, 16].Text = model.YNSE;
-                            // The change handler is called with StarRow, which counts Excel rows
-                            // including failed ones, while the cells above were written at t +
-                            // iOKCount. The two line up only while no row has failed.
-                            fpSpread1_Change(fpSpread1, new FarPoint.Win.Spread.ChangeEventArgs(new FarPoint.Win.Spread.SpreadView(fpSpread1), StarRow, 7));
+                            // The change handler is called with the same sheet row, t +
+                            // iOKCount, that the cells above were written at.
+                            fpSpread1_Change(fpSpread1, new FarPoint.Win.Spread.ChangeEventArgs(new FarPoint.Win.Spread.SpreadView(fpSpread1), t + iOKCount, 7));
                             StarRow += 1;
                             iOKCount++;
                             #endregion
