@@ -404,9 +404,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<string> hylist = new List<string>();
 
             int count3;
-            if (hyList.InnerXml != "" || hyList != null)
+            if (hyList != null && hyList.InnerXml != "")
                 count3 = hyList.ChildNodes.Count;
-            for (int zs = 0; zs < hyList.ChildNodes.Count; zs++)
+            for (int zs = 0; hyList != null && zs < hyList.ChildNodes.Count; zs++)
             {
                 // The dedupe key is the same "code name" string that is added, so two grid rows
                 // differ only if the code or the name differs.
@@ -423,9 +423,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             List<string> zsxmlist = new List<string>();
 
             int count;
-            if (zsxmList.InnerXml != "" || zsxmList != null)
+            if (zsxmList != null && zsxmList.InnerXml != "")
                 count = zsxmList.ChildNodes.Count;
-            for (int zs = 0; zs < zsxmList.ChildNodes.Count; zs++)
+            for (int zs = 0; zsxmList != null && zs < zsxmList.ChildNodes.Count; zs++)
             {
                 if (zsxmlist.Contains(zsxmList.ChildNodes.Item(zs).ChildNodes.Item(0).InnerText + " " + zsxmList.ChildNodes.Item(zs).ChildNodes.Item(1).InnerText))
                 {
@@ -441,9 +441,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             #region 征收品目
             List<string> zsmxlist = new List<string>();
             int count2;
-            if (zspmList.InnerXml != "" || zspmList != null)
+            if (zspmList != null && zspmList.InnerXml != "")
                 count2 = zspmList.ChildNodes.Count;
-            for (int zs = 0; zs < zspmList.ChildNodes.Count; zs++)
+            for (int zs = 0; zspmList != null && zs < zspmList.ChildNodes.Count; zs++)
             {
                 // For tax items the key uses sub-elements 1 and 3, matching what ReadExcelRow
                 // stores for the same grid.
