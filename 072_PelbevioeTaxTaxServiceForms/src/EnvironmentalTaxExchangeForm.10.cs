@@ -345,7 +345,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     list_hbs_10121021_main[0].sfscxwsjzclcs = sheetview.Cells[1, 17].Value.ToString();
                     list_hbs_10121021_main[0].jdxzDm = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_jdxzDm.ToString();
                     list_hbs_10121021_main[0].xzqhszDm = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_scjydzxzqhszDm.ToString();
-                    list_hbs_10121021_main[0].zgswskfjDm = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_scjydzxzqhszDm.ToString();
+                    list_hbs_10121021_main[0].zgswskfjDm = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_zgswskfjDm.ToString();
                     list_hbs_10121021_main[0].sfczhygc = sheetview.Cells[2, 12].Value.ToString();
                     #endregion
                 }
@@ -386,8 +386,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             yxbz = "Y",
                             dqswrwjcxxuuid = "",
                             syuuid = sheetview.Cells[i, 1].Tag.ToString(),
-                            pfkwybm = sheetview.Cells[i, 2].Tag.ToString(),
-                            pwxkzbh = sheetview.Cells[i, 3].Tag.ToString(),
+                            pfkwybm = sheetview.Cells[i, 3].Tag.ToString(),
+                            pwxkzbh = sheetview.Cells[i, 2].Tag.ToString(),
                             sbbz = "",
                             xkxzuuid = sheetview.Cells[i, 7].Tag == null ? "" : sheetview.Cells[i, 7].Tag.ToString()
                         };
@@ -427,8 +427,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 czfs = sheetview.Cells[i, 11].Text.ToString(),
                                 dqswrwjcxxuuid = "",
                                 syuuid = sheetview.Cells[i, 1].Tag.ToString(),
-                                pfkwybm = sheetview.Cells[i, 2].Tag.ToString(),
-                                pwxkzbh = sheetview.Cells[i, 3].Tag.ToString(),
+                                pfkwybm = sheetview.Cells[i, 3].Tag.ToString(),
+                                pwxkzbh = sheetview.Cells[i, 2].Tag.ToString(),
                                 sbbz = "",
                                 xkxzuuid = sheetview.Cells[i, 7].Tag == null ? "" : sheetview.Cells[i, 7].Tag.ToString()
                             };
@@ -457,9 +457,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     list_hbs_10121022_select[j].BZPFXZ_BZNDZ = TS_DataConvert.GetDecimalFromCellText(sheetview.Cells[i, 9].Text.Trim());
                                     list_hbs_10121022_select[j].WRWPFLJSFF = sheetview.Cells[i, 10].Value.ToString();
                                     list_hbs_10121022_select[j].czfs = sheetview.Cells[i, 11].Text.ToString();
-                                    // In this update branch pwxkzbh is taken from column 2's Tag
-                                    // and pfkwybm from column 3's Tag. The add branches read those
-                                    // two the other way round.
+                                    // pwxkzbh is taken from column 2's Tag and pfkwybm from
+                                    // column 3's Tag, where the outlet picker and the loader put them.
                                     list_hbs_10121022_select[j].syuuid = sheetview.Cells[i, 1].Tag.ToString();
                                     list_hbs_10121022_select[j].pwxkzbh = sheetview.Cells[i, 2].Tag.ToString();
                                     list_hbs_10121022_select[j].pfkwybm = sheetview.Cells[i, 3].Tag.ToString();
