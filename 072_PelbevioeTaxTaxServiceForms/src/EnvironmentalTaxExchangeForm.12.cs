@@ -161,8 +161,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // Convert.ToDecimal throws FormatException on text that is not a
                             // number. A non-numeric jd2 or wd value would therefore end the whole
                             // download with an exception before any list is replaced.
-                            jd2 = jd2s.Count > 0 ? TS_BB_TextToCode.TS_NULLToEmpty((jd2s[0].InnerText)) : "0";
-                            wd = wds.Count > 0 ? TS_BB_TextToCode.TS_NULLToEmpty((wds[0].InnerText)) : "0";
+                            jd2 = jd2s.Count > 0 && !string.IsNullOrWhiteSpace(jd2s[0].InnerText) ? TS_BB_TextToCode.TS_NULLToEmpty((jd2s[0].InnerText)) : "0";
+                            wd = wds.Count > 0 && !string.IsNullOrWhiteSpace(wds[0].InnerText) ? TS_BB_TextToCode.TS_NULLToEmpty((wds[0].InnerText)) : "0";
                             pffsDm = pffsDms.Count > 0 ? TS_BB_TextToCode.TS_NULLToEmpty((pffsDms[0].InnerText)) : "";
                             wspfqxDm = wspfqxDms.Count > 0 ? TS_BB_TextToCode.TS_NULLToEmpty((wspfqxDms[0].InnerText)) : "";
                             pfklxDm = pfklxDms.Count > 0 ? TS_BB_TextToCode.TS_NULLToEmpty((pfklxDms[0].InnerText)) : "";
