@@ -257,8 +257,8 @@ namespace Pelbevio.eTax.TaxService.Forms
       }
       else
       {
-        sv.Cells[iIndex, 11].CellType = InitUpdateCombox();
-        sv.Cells[iIndex, 11].Value = "2";
+        sv.Cells[iIndex, 11].CellType = InitNewComboxOnly();
+        sv.Cells[iIndex, 11].Value = "1";
       }
       sv.Cells[iIndex, 0].Tag = null;
     }
