@@ -774,10 +774,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                         }
                         // Both cells are parsed with Convert.ToDecimal, so a blank or non-numeric
-                        // pollution coefficient throws here instead of showing a warning. Only the
+                        // pollution coefficient is caught first and shown as a warning. Only the
                         // production coefficient in column 10 is checked for blank above, so
                         // column 12 needs a value too. Example: production 1.5 and pollution 1.2
                         // passes; pollution 1.6 fails.
+                        decimal pwxsValue;
+                        if (!decimal.TryParse(fpSpread1.ActiveSheet.Cells[i, 12].Text, out pwxsValue))
+                        {
+                            MessageEx.ShowWarnMsg("第【" + (i + 1) + "】行排污系数为空或格式不正确，请检查！");
+                            return false;
+                        }
                         if (Convert.ToDecimal(fpSpread1.ActiveSheet.Cells[i, 12].Text.ToString()) > Convert.ToDecimal(fpSpread1.ActiveSheet.Cells[i, 10].Text.ToString()))
                         {
                             MessageEx.ShowWarnMsg("第【" + (i + 1) + "】排污系数应小于等于产污系数，请检查！");
