@@ -71,6 +71,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 				//主表信息
 				List<TS_DSSBB_MAIN> lstMain = new List<TS_DSSBB_MAIN>();
 				TS_DSSBB_MAIN objMain = new TS_DSSBB_MAIN();
+				fpSpread1.StopCellEditing();
 				// The header's bdh is its own form number (30088021), paired with status form
 				// 10121021 through the shared BXH.
 				objMain = new TS_DSSBB_MAIN
@@ -132,8 +133,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 					sljg = sheet.Cells[2, 2].Tag.ToString(),
 					bz = sheet.Cells[2, 2].Text.Trim()					
 				};
-				// Commits any cell still being edited. It runs after the cells above were read, so
-				// an unfinished edit in a header cell is not included.
+				// Commits any cell still being edited. It also runs before the cells above are read, so
+				// an unfinished edit in a header cell is included.
 				fpSpread1.StopCellEditing();
 				lstMain.Add(objMain);
 				#endregion 
