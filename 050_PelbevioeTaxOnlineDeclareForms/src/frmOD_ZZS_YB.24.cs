@@ -491,7 +491,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         // Row 5 maps to list entry 0, so the prior-month list
                                         // needs at least 17 entries for row 21. A shorter list
                                         // throws into the catch below, which shows the error.
-                                        sheetView1.Cells[e.Row, e.Column + 1].Text = ((szybModelLst[e.Row - 5].BYS) + OD_DataConvert.GetDecimalFromCellText(sheetView1.Cells[e.Row, e.Column].Text)).ToString();
+                                        sheetView1.Cells[e.Row, e.Column + 1].Text = ((szybModelLst[e.Row - 5].BNLJ) + OD_DataConvert.GetDecimalFromCellText(sheetView1.Cells[e.Row, e.Column].Text)).ToString();
                                     }
                                     else if (e.Column == 3 && e.Row >= 5 && e.Row <= 21)
                                     {

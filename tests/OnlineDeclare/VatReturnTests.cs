@@ -171,6 +171,40 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void IncomeStatementOfTheGeneralReturnAddsTheMonthToLastMonthsYearToDate()
+        {
+            AddCompany(1);
+            // a June period, so last month is of the same year; last month's 损益表 saved with 本月数 10 and 本年累计 100,
+            // and the 损益表 chosen (选择报表) for this month
+            string month = OD_SB_Date.MonthString;
+            OD_SB_Date.MonthString = DateTime.Now.Year + "-6";
+            try
+            {
+                OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 106, SSSQ = OD_SB_Date.MonthStringLast, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+                int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 106, OD_SB_Date.MonthStringLast).BXH;
+                OdBLL.CreateOD_ZZ_SYB().DeleteAddTran(bxh, Enumerable.Range(1, 17).Select(lc => new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_SYB { BXH = bxh, LC = lc, BYS = 10m, BNLJ = 100m }).ToList());
+                OdBLL.CreateOD_BB_BXXSel().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 10, BDH = 106, SSSQ = OD_SB_Date.MonthString, OrderNo = 14 });
+                string ytd = null;
+                Open("BDA0610606", shown =>
+                {
+                    Form form = shown();
+                    ((frmOD_ZZS_YB)form).bIsClickSheet = true;
+                    Sheet(form, 106);
+                    SheetView sy = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                    // 本月数 of the first line typed: its 本年累计 is last month's 本年累计 plus it
+                    sy.Cells[5, 2].Text = "5";
+                    typeof(frmOD_ZZS_YB).GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, new ChangeEventArgs(null, 5, 2) });
+                    ytd = sy.Cells[5, 3].Text;
+                });
+                Assert.Equal(105m, decimal.Parse(ytd));
+            }
+            finally
+            {
+                OD_SB_Date.MonthString = month;
+            }
+        }
+
+        [Fact]
         public void SmallScaleReturnSavesReloadsAndIsDeclared()
         {
             AddCompany(2);
