@@ -331,7 +331,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // FormulaValue text names which main-return column to copy.
                 if (Convert.ToInt32(fpSpread1.ActiveSheet.Tag) == model1.OrigionBDH)
                 {
-                    if (model1.FormulaValue.Contains("ZBCOLUMN1"))
+                    if (model1.FormulaValue.Contains("ZBCOLUMN1") && !model1.FormulaValue.Contains("ZBCOLUMN10"))
                         fpSpread1.ActiveSheet.Cells[model1.OrigionRow, model1.Origion_Col].Value = entZb.ZBCOLUMN1;
                     else if (model1.FormulaValue.Contains("ZBCOLUMN2"))
                         fpSpread1.ActiveSheet.Cells[model1.OrigionRow, model1.Origion_Col].Value = entZb.ZBCOLUMN2;
