@@ -1425,6 +1425,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (System.Exception ex1)
                     {
                         Log.Error(ex1);
+                        throw;
                     }
                 }
                 m_frmPro.Close();
@@ -1432,9 +1433,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //保存前检测逻辑关系正确性！
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
-                    // Only sheets whose data has actually been loaded are checked. A sheet that
-                    // failed to load in the pass above is skipped instead of being tested against
-                    // blank cells.
+                    // Only sheets whose data has actually been loaded are checked. A sheet whose
+                    // data is not loaded is skipped instead of being tested against blank cells.
                     var temp = pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)(object)fpSpread1.Sheets[i].Tag);
                     if (!temp.IsLoadData) continue;
                     if (!Check_Data(fpSpread1.Sheets[i]))
