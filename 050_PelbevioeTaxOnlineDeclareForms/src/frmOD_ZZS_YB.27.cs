@@ -709,11 +709,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         {
                                                             frmOD_SB_DeclareRst dr_rst = new frmOD_SB_DeclareRst { FxResult = rstbd1 };
                                                             dr_rst.ShowDialog();
-                                                            WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                                            new frmODWelcome().ConstructFxQingce();
-                                                            if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
-                                                                (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
-                                                            ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
+                                                            RecordVatFiling();
                                                             return;
                                                         }
                                                     }
@@ -721,11 +717,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     {
                                                         frmOD_SB_DeclareRst dr_rst = new frmOD_SB_DeclareRst { FxResult = rstbd };
                                                         dr_rst.ShowDialog();
-                                                        WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                                        new frmODWelcome().ConstructFxQingce();
-                                                        if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
-                                                            (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
-                                                        ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
+                                                        RecordVatFiling();
                                                         return;
                                                     }
                                                 }
@@ -740,11 +732,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             if (!zzsgzcg)
                                                 throw;
                                             Common.Utility.MessageEx.ShowWarnMsg("增值税申报成功" + "\r\n" + " 附加税费申报失败!" + ex.Message);
-                                            WriteSBGL("增值税", "1", GetSQ("增值税"));
-                                            new frmODWelcome().ConstructFxQingce();
-                                            if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
-                                                (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
-                                            ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
+                                            RecordVatFiling();
                                         }
 
                                     }
@@ -779,6 +767,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     Common.Utility.Log.Error(ex);
                 }
             }
+        }
+
+        /// <summary>
+        /// Records the VAT return as filed: the filing log, the 申报清册 refresh and the lock of
+        /// the period's sheets.
+        /// </summary>
+        private void RecordVatFiling()
+        {
+            WriteSBGL("增值税", "1", GetSQ("增值税"));
+            new frmODWelcome().ConstructFxQingce();
+            if (ClassLib.FxObjTemp.FrmQingce is ClassLib.IFxRfsQingce)
+                (ClassLib.FxObjTemp.FrmQingce as ClassLib.IFxRfsQingce).RefreshQc();
+            ClassLib.FpSOperater.DeclareLocked(fpSpread1, "1", ClassLib.OD_SB_Date.MonthString);
         }
     }
 }
