@@ -450,7 +450,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             LJYSFW = OD_DataConvert.GetDecimalFromCellText(sv.Cells[(i + 5), 7].Text),//累计应税服务
                         };
 
-                        fpSpread1.StopCellEditing();
                         listModels1.Add(model);
                     }
                     //删除和保存同时进行
@@ -504,7 +503,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             
                         };
 
-                        fpSpread1.StopCellEditing();
                         listModels1.Add(model);
                     }
                     //删除和保存同时进行
