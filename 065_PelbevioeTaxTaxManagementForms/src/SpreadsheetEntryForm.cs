@@ -394,7 +394,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             StringBuilder sbsql = new StringBuilder();
             sbsql.Append("select tjsj,swsxmc,ztmc from( ");
             sbsql.Append("select t.tjsj,a.swsxmc,b.ztmc from sw_sx_bsy t,dm_dzswj_swsx a,dm_dzswj_zt b where t.swsxdm = a.swsxdm and t.clzt = b.ztdm ");
-            sbsql.Append("and t.djxh='"+(sys_Comp.FxDjxh ?? "").Replace("'", "''")+"' and t.swsxdm = '0107' and t.clzt not in('08','09','10','11') order by tjsj desc ) x where rownum = 1");
+            sbsql.Append("and t.djxh=' "+(sys_Comp.FxDjxh ?? "").Replace("'", "''")+"' and t.swsxdm = '0107' and t.clzt not in('08','09','10','11') order by tjsj desc ) x where rownum = 1");
 
            
             SxResult sxResult = new SxSoapClient().Submit_Request("SJJZ.TY.SDSXWCQKCX.Commom", SB_CompressStr.Compress(sbsql.ToString()));

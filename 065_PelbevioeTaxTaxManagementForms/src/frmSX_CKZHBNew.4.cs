@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             StringBuilder sb = new StringBuilder();
             sb.Append("select tjsj,swsxmc,ztmc from( ");
             sb.Append("select t.tjsj,a.swsxmc,b.ztmc from sw_sx_bsy t,dm_dzswj_swsx a,dm_dzswj_zt b where t.swsxdm = a.swsxdm and t.clzt = b.ztdm ");
-            sb.Append("and t.djxh='" + ("" + comp.FxDjxh).Replace("'", "''") + "' and t.swsxdm = '0007' and t.clzt not in('08','09','10','11') order by tjsj desc ) x where rownum = 1");
+            sb.Append("and t.djxh=' " + ("" + comp.FxDjxh).Replace("'", "''") + "' and t.swsxdm = '0007' and t.clzt not in('08','09','10','11') order by tjsj desc ) x where rownum = 1");
             SxSoapClient sxsoap = new SxSoapClient();
             SxResult result = sxsoap.Submit_Request("SJJZ.TY.SDSXWCQKCX.Commom", SB_CompressStr.Compress(sb.ToString()));
             if (result.Flag)
