@@ -301,7 +301,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						FpSOperater.Write_IsEditing(this.pubXMLFileLst, (int)this.fpSpread1.Sheets[i].Tag, false);
 					}
 				}
-				frmProgress.Close();
+				// Disposed, not closed: Mono ignores Close while another form (the 一表 window) is shown modally.
+				frmProgress.Dispose();
 				// The main table is saved after all other sheets. That way the extract can pull
 				// the figures the other sheets have just stored.
 				this.fpSpread1_SheetTabClick(null, null);
@@ -344,7 +345,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			{
 				// Any exception in any pass ends the whole save. The sheets already stored stay
 				// stored.
-				frmProgress.Close();
+				frmProgress.Dispose();
 				Log.Error(ex2);
 				MessageEx.ShowErrorMsg("保存过程中出现错误！");
 			}

@@ -331,7 +331,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
 
                 //关闭进度条
-                frmPro.Close();
+                // Disposed, not closed: Mono ignores Close while another form (the 一表 window) is shown modally.
+                frmPro.Dispose();
                 //切换到主表
                 fpSpread1_SheetTabClick(null, null);
                 // The main sheet is assumed to be at index 0. It is handled only when its Tag
@@ -385,7 +386,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 //关闭进度条
-                frmPro.Close();
+                frmPro.Dispose();
                 // Errors from any sheet end up here. Sheets saved before the error stay saved.
                 Log.Error(ex);
                 MessageEx.ShowErrorMsg("保存过程中出现错误！");
