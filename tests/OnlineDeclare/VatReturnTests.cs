@@ -171,6 +171,42 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void OneFormAssistSaveSavesItsFiguresAndTheGeneralReturn()
+        {
+            AddCompany(1);
+            bool progressLeft = true;
+            UiRun ui = Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                ((frmOD_ZZS_YB)form).bIsClickSheet = true;
+                Sheet(form, 119);
+                SheetView fj = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                // 登记类别 单位 and the registration cells the check asks for, as above
+                fj.Cells[3, 17].Value = 0;
+                foreach (int[] rc in new[] { new[] { 4, 6 }, new[] { 4, 14 }, new[] { 4, 18 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                    if (fj.Cells[rc[0], rc[1]].Text == "") fj.Cells[rc[0], rc[1]].Text = "1";
+                // 一表辅助申报: line 1 一般项目本月数 typed, then its 保存 (which saves the return too)
+                Form ybsb = ModuleShell.Field<frmOD_YBSB_ZZ_ZHCS>(form, "frm");
+                ybsb.Shown += (s, e) => ybsb.BeginInvoke(new Action(() =>
+                {
+                    ModuleShell.Field<FpSpread>(ybsb, "fpSpread1").ActiveSheet.Cells[5, 1].Text = "1000";
+                    ModuleShell.Call(ybsb, "tsbSave_Click");
+                    Application.DoEvents();
+                    // the return's progress window is gone (with a window manager, its Close did nothing while this was modal)
+                    progressLeft = Application.OpenForms.OfType<Pelbevio.eTax.Common.Utility.frmProgress>().Any(f => f.Visible);
+                    ybsb.Close();
+                }));
+                ModuleShell.Call(form, "tsbYBSB_Click");
+            });
+            Assert.Contains("frmOkMsg: 保存完毕！", ui.Messages);
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("保存过程中出现错误"));
+            Assert.False(progressLeft);
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 1002, OD_SB_Date.MonthString).BXH;
+            Assert.Equal(1000m, OdBLL.CreateOD_ZZ_YBSB_ZB().GetModelList("BXH = " + bxh + " AND LC = 5").Single().ZBCOLUMN1);
+            Assert.NotNull(OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 100, OD_SB_Date.MonthString));
+        }
+
+        [Fact]
         public void IncomeStatementOfTheGeneralReturnAddsTheMonthToLastMonthsYearToDate()
         {
             AddCompany(1);
