@@ -480,7 +480,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The saved detail rows start at row 10, one row per record in stored order.
                     if (model1s.Count > 0)
                     {
-                        for (int j = 0; j < model1s.Count; j++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int j = 0; j < model1s.Count && j + 10 < sv.RowCount - 7; j++)
                         {
                             // The tax category decides which base column stays editable. VAT opens
                             // columns 2 and 3, business tax opens column 7, and consumption tax

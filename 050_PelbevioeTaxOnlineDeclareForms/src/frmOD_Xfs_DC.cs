@@ -670,7 +670,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (lstOD_XF_Com_Fjsfb_2.Count > 0)//增值税 消费税 营业税 尾表
                     {
-                        for (int j = 0; j < lstOD_XF_Com_Fjsfb_2.Count(); j++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int j = 0; j < lstOD_XF_Com_Fjsfb_2.Count() && j + 10 < sv.RowCount - 7; j++)
                         {
                             if (OD_BB_CodeToText.OD_DM_ZSPM_LB(lstOD_XF_Com_Fjsfb_2[j].SFZLX) == "增值税")
                             {

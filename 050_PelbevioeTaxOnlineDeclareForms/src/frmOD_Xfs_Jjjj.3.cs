@@ -187,7 +187,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // category of each row decides which amount columns stay editable (white)
                         // and which are locked (grey): value-added tax unlocks columns 2 and 3,
                         // business tax unlocks column 7, and consumption tax unlocks column 4.
-                        for (int i = 0; i < xefjsfb2Model.Count; i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < xefjsfb2Model.Count && i + 10 < sv.RowCount - 7; i++)
                         {
                             if (OD_BB_CodeToText.OD_DM_ZSPM_LB(xefjsfb2Model[i].SFZLX) == "增值税")
                             {

@@ -711,7 +711,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     if (list1.Count > 0)
                     {
-                        for (int i = 0; i < list1.Count(); i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < list1.Count() && i + 10 < sv.RowCount - 7; i++)
                         {
                             // Each row's editable cells depend on which tax its levy belongs to.
                             // White cells are open and grey cells are locked.

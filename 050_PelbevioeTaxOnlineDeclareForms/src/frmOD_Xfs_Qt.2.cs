@@ -492,7 +492,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // Saved detail row i maps to sheet row i + 10, so the saved list order
                         // decides the row.
-                        for (int i = 0; i < bisList2.Count(); i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < bisList2.Count() && i + 10 < sv.RowCount - 7; i++)
                         {
                             //征收品目是增值税,营业税,消费税时对对应的列加以禁用颜色
                             if (OD_BB_CodeToText.OD_DM_ZSPM_LB(bisList2[i].SFZLX) == "增值税")

@@ -603,7 +603,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (ilist_2.Count > 0)
                     {
-                        for (int i = 0; i < ilist_2.Count; i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < ilist_2.Count && i + 10 < sv.RowCount - 7; i++)
                         {
                             // The tax type of each stored row decides which amount columns can be
                             // edited. An editable cell is white (255). A locked cell is grey

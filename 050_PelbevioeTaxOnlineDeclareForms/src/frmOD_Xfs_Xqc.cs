@@ -832,7 +832,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (dzlList2.Count > 0)
                     {
-                        for (int i = 0; i < dzlList2.Count(); i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < dzlList2.Count() && i + 10 < sv.RowCount - 7; i++)
                         {
                             // Which columns are open depends on the levy type of the stored row:
                             // VAT opens columns 2–3, business tax opens column 7, and consumption

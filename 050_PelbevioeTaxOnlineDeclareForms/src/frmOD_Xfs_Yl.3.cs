@@ -226,7 +226,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (modeF2.Count > 0)
                     {
-                        for (int i = 0; i < modeF2.Count(); i++)
+                        // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
+                        // it keeps its name and empty bases, and the change call below works out its sums.
+                        for (int i = 0; i < modeF2.Count() && i + 10 < sv.RowCount - 7; i++)
                         {
                             // The tax type of each saved row decides which base column the user
                             // may edit. Unlocked cells are white (255) and locked cells are gray

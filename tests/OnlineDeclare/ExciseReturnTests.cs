@@ -211,5 +211,43 @@ namespace Pelbevio.eTax.Tests.ODExcise
             IList<OD_XF_Com_Fjsfb_2> lines = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_2().GetModelList("1 = 1");
             Assert.Equal(new[] { "1", "1", "1", "1", "1" }, lines.Select(l => l.BY1));
         }
+
+        [Fact]
+        public void ASavedSurchargeSheetReopensWithItsRegistrationKindAndTotalRow()
+        {
+            // 附加税（费）申报表 saved with 单位 chosen and line 1 typed: 单位 is stored as the int the declaration reads (0, sent
+            // as 2) and shows again; the 合计 row keeps its name, its empty bases and its sum.
+            UiRun ui = new UiRun();
+            string kind = null, totalName = null, totalBase = null, totalTax = null;
+            Sys_Comp c = PublicInfo.Sys_Comp;
+            c.G3_djzclxDm = c.G3_fddbrsfzjlxDm = c.G3_fddbrsfzjhm = c.G3_scjydlxdh = c.OD_SB_DLRMC = c.OD_SB_DLRDZ = "";
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmOD_Xfs_Xqc form = new frmOD_Xfs_Xqc())
+                    {
+                        SheetView sheet = ShowSurchargeSheet(form);
+                        if (pass == 0)
+                        {
+                            foreach (var cell in new[] { new[] { 3, 6 }, new[] { 4, 18 }, new[] { 4, 6 }, new[] { 4, 14 }, new[] { 5, 6 }, new[] { 5, 15 } })
+                                sheet.Cells[cell[0], cell[1]].Text = "1";
+                            sheet.Cells[3, 17].Text = "单位";
+                            sheet.Cells[14, 9].Text = "否";
+                            sheet.Cells[10, 4].Text = sheet.Cells[10, 8].Text = "100";
+                            sheet.Cells[10, 11].Text = sheet.Cells[10, 14].Text = "7";
+                            form.GetType().GetMethod("tsbSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                        }
+                        kind = sheet.Cells[3, 17].Text;
+                        totalName = sheet.Cells[13, 0].Text;
+                        totalBase = sheet.Cells[13, 8].Text;
+                        totalTax = sheet.Cells[13, 14].Text;
+                        form.Close();
+                    }
+            });
+            Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", ui.Messages));
+            Assert.Equal(0, Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_1().GetModelList("1 = 1").Single().DJLB);
+            Assert.Equal(new[] { "单位", "合计", "" }, new[] { kind, totalName, totalBase });
+            Assert.Equal(7m, decimal.Parse(totalTax));
+        }
     }
 }
