@@ -30,10 +30,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.bxh = int.Parse(row["bxh"].ToString());
                 }
-                if ((row["jmxm"] != null) && (row["jmxm"].ToString() != ""))
-                {
-                    model.jmxm = row["jmxm"].ToString();
-                }
+                // an empty 减免项目名称 is read as "" (LoadZYS20703004 shows it again)
+                model.jmxm = row["jmxm"].ToString();
                 if ((row["jmxse"] != null) && (row["jmxse"].ToString() != ""))
                 {
                     model.jmxse = decimal.Parse(row["jmxse"].ToString());
@@ -42,10 +40,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
                 {
                     model.jmxsl = decimal.Parse(row["jmxsl"].ToString());
                 }
-                if ((row["jmxzdm"] != null) && (row["jmxzdm"].ToString() != ""))
-                {
-                    model.jmxzdm = row["jmxzdm"].ToString();
-                }
+                // an empty 减免性质代码 is read as "" (LoadZYS20703004 shows it again)
+                model.jmxzdm = row["jmxzdm"].ToString();
                 // an empty 计量单位 is read as "" (LoadZYS20703004 shows it again)
                 model.jsdw = row["jsdw"].ToString();
                 if ((row["jzbl"] != null) && (row["jzbl"].ToString() != ""))

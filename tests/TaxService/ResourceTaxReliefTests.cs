@@ -129,6 +129,39 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void ReliefScheduleLineSavedWithoutAReliefItemNameReopensWithItsFigures()
+        {
+            string reopened = null;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_BB_ComLst_Only) f.BeginInvoke(new Action(() => PickFirst(f))); } };
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView three = Click(form, 20703004, 7, 8);
+                    three.Cells[7, 1].Value = "101071101";
+                    three.Cells[7, 4].Value = "0211";
+                    // 减免项目名称 (column 3) left empty, as the GUI leaves it
+                    string[] line = { null, null, null, null, null, "100", "5000", "0.06", null, "0.5", "150" };
+                    for (int c = 0; c < line.Length; c++)
+                        if (line[c] != null) three.Cells[7, c].Text = line[c];
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView three = Show(form, 20703004);
+                    reopened = string.Join(",", Enumerable.Range(3, 8).Select(c => three.Cells[7, c].Text));
+                    form.Close();
+                }
+            });
+            Assert.Equal(",0211-吨,100.00,5000.00,0.06,0006049901,0.50,150.00", reopened);
+        }
+
+        [Fact]
         public void ReliefScheduleUnitIsPickedFromTheUnitListSavedAsItsCodeAndReopensByName()
         {
             // July's return, a period no other test declares 资源税 for to the shared stand-in
