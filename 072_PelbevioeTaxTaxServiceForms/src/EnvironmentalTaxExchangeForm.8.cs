@@ -315,13 +315,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (fbck.ShowDialog() == DialogResult.OK)
                     {
                         // The same taxable item may not appear twice under one source code (column
-                        // 2). The check needs every row's column 5 Tag to be non-null; rows whose
-                        // Tag was never set would make ToString throw.
+                        // 2). Rows whose column 5 Tag was never set are read as an empty code.
                         for (int r = 4; r < fpSpread1.ActiveSheet.RowCount; r++)
                         {
                             if (r != e.Row)
                             {
-                                if (fpSpread1.ActiveSheet.Cells[r, 5].Tag.ToString() == fbck.CodeName.Code.ToString().Trim() && fpSpread1.ActiveSheet.Cells[r, 2].Text == fpSpread1.ActiveSheet.Cells[e.Row, 2].Text)
+                                if (Convert.ToString(fpSpread1.ActiveSheet.Cells[r, 5].Tag) == fbck.CodeName.Code.ToString().Trim() && fpSpread1.ActiveSheet.Cells[r, 2].Text == fpSpread1.ActiveSheet.Cells[e.Row, 2].Text)
                                 {
                                     MessageEx.ShowWarnMsg("同一税源下已存在相同征收品目，请检查！");
                                     return;
@@ -355,14 +354,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                     //按排放口大类筛选产排污系数中的征收品目
                     for (int i = 0; i <= list_hbs_10121025.Count - 1; i++)
                     {
-                        if (sheetView1.Cells[e.Row, 1].Value.ToString() == "A")  //废气
+                        if (Convert.ToString(sheetView1.Cells[e.Row, 1].Value) == "A")  //废气
                         {
                             if (list_hbs_10121025[i].ZSPM.ToString().Substring(0, 7) == "1012111") //废气
                             {
                                 lstZSPM.Add(list_hbs_10121025[i].ZSPM.ToString());
                             }
                         }
-                        else if (sheetView1.Cells[e.Row, 1].Value.ToString() == "W")   //污水
+                        else if (Convert.ToString(sheetView1.Cells[e.Row, 1].Value) == "W")   //污水
                         {
                             if (list_hbs_10121025[i].ZSPM.ToString().Substring(0, 7) != "1012111" && list_hbs_10121025[i].ZSPM.ToString().Substring(0, 7) != "1012130") //不是废气也不是噪声
                             {
