@@ -472,9 +472,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[fpSpread1.ActiveSheet.RowCount - 2, 10].Text = PublicInfo.Sys_Comp.FxZgswjMc.ToString();
                     string wrwlx = "";
                     int aa = 0;
-                    // Both checks compare against the empty string; a null zywrwlbsDm passes, and
-                    // then strwrws.Length throws.
-                    if (list_hbs_10121021_main[0].zywrwlbsDm != "" || list_hbs_10121021_main[0].zywrwlbsDm != String.Empty)
+                    // A null or empty zywrwlbsDm is skipped, leaving the category text unset.
+                    if (!String.IsNullOrEmpty(list_hbs_10121021_main[0].zywrwlbsDm))
                     {
                         string strwrws = list_hbs_10121021_main[0].zywrwlbsDm ;
                         if (strwrws.Length == 1)
