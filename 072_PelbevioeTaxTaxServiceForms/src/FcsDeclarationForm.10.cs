@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Windows.Forms;
 using Pelbevio.eTax.TaxService.Model;
 using Pelbevio.eTax.TaxService.IBLL;
@@ -41,6 +42,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (Int32.Parse(fpSpread1.ActiveSheet.Tag.ToString()) == 21001002 || Int32.Parse(fpSpread1.ActiveSheet.Tag.ToString()) == 21003001)
             {
 
+                if (PublicInfo.Sys_Comp == null) { return; }
                 ITS_SB_SBXX its_sb_sb = BLLFactory.BLLInstance.CreateTS_SB_SBXX();
                 // This refuses a second extraction once a declaration for this registration number
                 // and period exists, and disables the button so it cannot be retried in this
@@ -112,8 +114,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 #region
                 // The request is built from a template file shipped under the application folder.
-                // A missing file throws into the empty catch below and the extraction is silently
-                // skipped.
+                // A missing file throws into the catch below, which reports that the extraction
+                // failed.
                 string gistrSjdz = System.Windows.Forms.Application.StartupPath + string.Format("\\TaxService\\SBMB\\TaxMLBw_HXZG_SB_FCSCSH.xml");
                 try
                 {
@@ -205,9 +207,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         XmlNodeList nodeList_fqFcsyjskxx_2 = root.GetElementsByTagName("dqCjjzFcsyjskGridlb");
                         foreach (XmlNode node in nodeList_fqFcsyjskxx_2)
                         {
-                            // ls_count_cj is the total node count. It is compared with gs_lc to
-                            // detect the last node.
-                            ls_count_cj = nodeList_fqFcsyjskxx_2.Count;
+                            // ls_count_cj counts the nodes whose UUID is found in fyxxGridlb, as
+                            // gs_lc does. It is compared with gs_lc to detect the last node.
+                            ls_count_cj = nodeList_fqFcsyjskxx_2.Cast<XmlElement>().Count(n => n.GetElementsByTagName("fyxxuuid").Count == 1 && root.GetElementsByTagName("fyxxGridlb").Cast<XmlElement>().Any(f => f.GetElementsByTagName("fyxxuuid").Count == 1 && f.GetElementsByTagName("fyxxuuid")[0].InnerText == n.GetElementsByTagName("fyxxuuid")[0].InnerText));
                             XmlNodeList xn_jsbl = ((XmlElement)node).GetElementsByTagName("jsbl");
                             XmlNodeList xn_skssqz = ((XmlElement)node).GetElementsByTagName("skssqz");
                             XmlNodeList xn_sl1 = ((XmlElement)node).GetElementsByTagName("sl1");
@@ -240,6 +242,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 str_sqq = xn_skssqq[0].InnerText;
                                 o_jsyj = TS_DataConvert.GetDecimalFromCellText(xn_jsyj[0].InnerText);
                                 gs_yhlx = xn_ssjmxzdm1[0].InnerText;
+                                FWBH = "";
                                 // The house number (fybh) is taken from the fyxxGridlb entry with
                                 // the same UUID. The first match wins.
                                 XmlNodeList fyxxList = root.GetElementsByTagName("fyxxGridlb");
@@ -259,8 +262,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 }
                                 // A detail node whose UUID has no match in fyxxGridlb is skipped
                                 // before gs_lc is incremented, so it neither joins a group nor
-                                // counts toward the final-node test. FWBH is not cleared between
-                                // nodes, so once set, a later miss keeps the previous house
+                                // counts toward the final-node test. FWBH is cleared before each
+                                // lookup, so a miss does not keep the previous house
                                 // number.
                                 if (FWBH == "")
                                 {
@@ -287,8 +290,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     fwbh = FWBH;
                                     // This writes the last group when the final node continues an
                                     // existing group. It only fires when gs_lc has reached the
-                                    // node count, so every node must have been counted (none
-                                    // skipped for a missing house number).
+                                    // count of nodes with a house number.
                                     if (ls_count_cj == gs_lc && xzqhszDm == FYXXUUID)
                                     {
                                         gs_mxlc++;
@@ -455,7 +457,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         foreach (XmlNode node in czList)
                         {
-                            ls_count_cz = czList.Count;
+                            ls_count_cz = czList.Cast<XmlElement>().Count(n => n.GetElementsByTagName("fyxxuuid").Count == 1 && root.GetElementsByTagName("fyxxGridlb").Cast<XmlElement>().Any(f => f.GetElementsByTagName("fyxxuuid").Count == 1 && f.GetElementsByTagName("fyxxuuid")[0].InnerText == n.GetElementsByTagName("fyxxuuid")[0].InnerText));
                             XmlNodeList xn_sbzjsr = ((XmlElement)node).GetElementsByTagName("sbzjsr");
                             XmlNodeList xn_sl1 = ((XmlElement)node).GetElementsByTagName("sl1");
                             XmlNodeList xn_fyxxuuid = ((XmlElement)node).GetElementsByTagName("fyxxuuid");
@@ -473,6 +475,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 o_yjse = TS_DataConvert.GetDecimalFromCellText(xn_yjse[0].InnerText);
                                 o_jmse = TS_DataConvert.GetDecimalFromCellText(xn_jmse[0].InnerText);
                                 o_ynse = TS_DataConvert.GetDecimalFromCellText(xn_ynse[0].InnerText);
+                                FWBH = "";
                                 XmlNodeList fyxxList = root.GetElementsByTagName("fyxxGridlb");
                                 foreach (XmlNode fyxxNode in fyxxList)
                                 {
@@ -651,7 +654,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             sfzjmc = "",
                             sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                             lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                            lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                            lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                             nsrdz = gs_nsrdz,
                             xmdz = "",
                             yzbm = "",
@@ -765,8 +768,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 o_yjmsje3 = TS_DataConvert.GetDecimalFromCellText(xn_yjmsje3[0].InnerText);
 
                                 // The house-number lookup runs only when the node carries at least
-                                // one reduction code. When it does not, FWBH keeps whatever value
-                                // the previous node left.
+                                // one reduction code.
+                                FWBH = "";
                                 if (o_ssjmxzdm1 != "" || o_ssjmxzdm2 != "" || o_ssjmxzdm3 != "")
                                 {
                                     XmlNodeList fyxxList = root.GetElementsByTagName("fyxxGridlb");
@@ -908,6 +911,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 o_yjmsje2 = TS_DataConvert.GetDecimalFromCellText(xn_yjmsje2[0].InnerText);
                                 o_yjmsje3 = TS_DataConvert.GetDecimalFromCellText(xn_yjmsje3[0].InnerText);
 
+                                FWBH = "";
                                 XmlNodeList fyxxList = root.GetElementsByTagName("fyxxGridlb");
                                 foreach (XmlNode fyxxNode in fyxxList)
                                 {
@@ -1234,9 +1238,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         MessageEx.ShowWarnMsg("提取房产税数据失败。\r\n" + res.Value.ToString() + "或者检查网络是否畅通！");
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageEx.ShowWarnMsg("提取房产税数据失败。\r\n" + ex.Message);
+                    Log.Error("提取房产税数据异常", ex);
                 }
                 // The detail sheet is reloaded from the store even after a failure or an
                 // exception, so it shows whatever rows are currently saved.
