@@ -292,6 +292,8 @@ namespace Pelbevio.eTax.TaxService.Forms {
                 //房产税减免
                 for (int i = 11; i <= this.cj_count - 2; i++) {
                     strFcDm = _fpSpread.ActiveSheet.Cells[i, 1].Text;                   //取得excel中的房产编号
+                    ynses = 0;
+                    yjse = 0;
                     jmses = TS_DataConvert.GetDecimalFromCellText(_fpSpread.ActiveSheet.Cells[i, 14].Text);  //取得excel中的减免税额
                     TS_BB_BSY bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 21001002, strSQ);
                     if (bsy != null) {
@@ -354,6 +356,8 @@ namespace Pelbevio.eTax.TaxService.Forms {
 
 
                     strFcDm = _fpSpread.ActiveSheet.Cells[i, 17].Text;                   //取得excel中的土地编号
+                    ynses = 0;
+                    yjse = 0;
 
                     //从数据库中取得相应的应纳税额，及减免税额
                     TS_BB_BSY bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 21001002, strSQ);
