@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             //法定代表人
             fpSpread1.ActiveSheet.Cells[6, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
             //生产经营地点
-            fpSpread1.ActiveSheet.Cells[6, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[6, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             Cell cell = fpSpread1.ActiveSheet.Cells[2, 0];
             //税款所属时期
             cell.Text = "税款所属期限:" + periodStart.Substring(0, 4) + "年" + periodStart.Substring(4, 2) + "月" +
@@ -184,7 +184,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         //减免税额 里数
                         sv.Cells[i + li_add_row, 19].Text = cj[i].jmse_ls.ToString();
                         //应补退
-                        sv.Cells[i + 11, 16].Text = cj[i].ybse.ToString();
+                        sv.Cells[i + li_add_row, 16].Text = cj[i].ybse.ToString();
                         if (SxParm.cs_sf_xgm == "Y")
                         {
                             if (fpSpread1.ActiveSheet.Cells[7, 3].Value.ToString() == "Y")
