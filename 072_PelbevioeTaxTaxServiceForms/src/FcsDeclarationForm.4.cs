@@ -289,7 +289,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text) > 0)
                     {
-                        if (sv.Cells[i, 11].Text == "" && sv.Cells[i, 11].Text == null)
+                        if (sv.Cells[i, 11].Text == "" || sv.Cells[i, 11].Text == null)
                         {
                             MessageEx.ShowWarnMsg("系统提示", "从价减免性质代码为空时，本期减免税额必须大于0，请核实！");
                             return false;
@@ -335,7 +335,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[i, 14].Text) > 0)
                     {
-                        if (sv.Cells[i, 11].Text == "" && sv.Cells[i, 11].Text == null)
+                        if (sv.Cells[i, 11].Text == "" || sv.Cells[i, 11].Text == null)
                         {
                             MessageEx.ShowWarnMsg("系统提示", "从租减免性质代码为空时，本期减免税额必须大于0，请核实！");
                             return false;
