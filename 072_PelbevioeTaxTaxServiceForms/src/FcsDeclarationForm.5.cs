@@ -23,9 +23,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             // anything is saved.
             int sheetid = (int)sheet.Tag;
 
-            // This local is null and hides the form's strSQ, so the header lookup, the insert and
-            // the status refresh in this method all use a null period.
-            string strSQ = null;
+            // This local copies the form's strSQ, so the header lookup, the insert and the status
+            // refresh in this method all use the current period.
+            string strSQ = this.strSQ;
 
             // Finds the header record for this taxpayer, sheet 21001001 and period. Its BXH keys
             // every row saved below.

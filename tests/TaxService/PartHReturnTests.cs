@@ -365,6 +365,32 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void HouseTaxSummarySheetIsSavedUnderThePeriodTheFormOpensFor()
+        {
+            Registration("10110", "101100100", 0.012m);
+            DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+            string period = month.ToString("yyyyMMdd") + "-" + month.AddMonths(1).AddDays(-1).ToString("yyyyMMdd");
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 21001, BDH = 21001001, SSSQ = period });
+            PublicInfo.Sys_Comp.DJLX = PublicInfo.Sys_Comp.OD_SB_JBR = PublicInfo.Sys_Comp.DHHM = "";
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_FCS form = new frmTS_FCS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single().ActiveSheet = Sheet(form, 21001001);
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Click(form, "fpSpread1_ActiveSheetChanged");
+                    Click(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(period, BLLInstance.CreateTS_BB_BSY().GetModelList("BDH=21001001").Single().SSSQ);
+        }
+
+        [Fact]
         public void PaidLandAppreciationTaxDeclarationIsCorrectedThroughGovFundReturnForm()
         {
             Registration("10113", "101130501", 0.02m);
