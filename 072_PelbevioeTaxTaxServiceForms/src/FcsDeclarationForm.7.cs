@@ -110,6 +110,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // A return value of "1" from the date check stops the recalculation.
                             // In that case, neither the subsidy rows nor the section totals are
                             // updated.
+                            DateTime dtStart, dtEnd;
+                            if (!DateTime.TryParse(sheetview.Cells[7, 9].Text, out dtStart) || !DateTime.TryParse(sheetview.Cells[8, 9].Text, out dtEnd))
+                            {
+                                return;
+                            }
                             if (ValidateSubsidyDates(Convert.ToDateTime(sheetview.Cells[7, 9].Text).ToString("yyyy-MM-dd"), Convert.ToDateTime(sheetview.Cells[8, 9].Text).ToString("yyyy-MM-dd")) == "1")
                             {
                                 return;
@@ -121,8 +126,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             else if (TaxpayerCategoryCode == "08")
                             {
                                 // The key is the four-digit year followed by the two-digit month;
-                                // for example, 2023-04-15 gives "202304". Convert.ToDateTime
-                                // throws if the cell text is not a date.
+                                // for example, 2023-04-15 gives "202304".
                                 PhStartKey = Convert.ToDateTime(sheetview.Cells[7, 9].Text).ToString("yyyy-MM-dd").Substring(0, 4) + Convert.ToDateTime(sheetview.Cells[7, 9].Text).ToString("yyyy-MM-dd").Substring(5, 2);
                                 PhEndKey = Convert.ToDateTime(sheetview.Cells[8, 9].Text).ToString("yyyy-MM-dd").Substring(0, 4) + Convert.ToDateTime(sheetview.Cells[8, 9].Text).ToString("yyyy-MM-dd").Substring(5, 2);
                                 CalculateSubsidyByPeriod(PhStartKey, PhEndKey);
