@@ -49,8 +49,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             decimal czfcyz = 0.00M;
 
 
-            // The import always reads this one fixed path, whatever is on screen.
-            filePath = "E:\\88.xml";
+            // The import reads the file that the taxpayer chooses.
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                if (openFileDialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                filePath = openFileDialog.FileName;
+            }
 
 
             // FindLeaseSectionRow sets cj_count and cj_count1, which the row trimming below relies
@@ -320,7 +327,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sfzjmc = "",
                 sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                 lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                 nsrdz = "",
                 xmdz = "",
                 yzbm = "",
