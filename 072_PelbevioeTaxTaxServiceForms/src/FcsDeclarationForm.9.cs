@@ -53,7 +53,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 string jmxzdm1 = "", jmxzdm2 = "", jmxzdm3="";
                 string jmxzmc1 = "", jmxzmc2 = "", jmxzmc3 = "";
                 i = 0;
-                uri = "E:\\88.xml";
+                using (OpenFileDialog ofd = new OpenFileDialog())
+                {
+                    ofd.Filter = "XML (*.xml)|*.xml";
+                    if (ofd.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    uri = ofd.FileName;
+                }
                 FindExemptionSectionRow();
                 // Grids longer than 18 rows still hold rows from an earlier import. These rows are
                 // trimmed so the reload starts from the base layout.
@@ -148,6 +156,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         jc_ssjmje = TS_DataConvert.GetDecimalFromCellText(yjmsjeList2[0].InnerText);
                         decimal kf_ssjmje = 0.00M;
                         kf_ssjmje = TS_DataConvert.GetDecimalFromCellText(yjmsjeList3[0].InnerText);
+                        fybh = "";
                         // The property number fybh is looked up in fyxxGridlb by matching
                         // fyxxuuid. The lookup runs only when at least one code is set.
                         if (jmxzdm1 != "" || jmxzdm2 != "" || jmxzdm3 != "")
@@ -290,6 +299,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         jc_ssjmje = TS_DataConvert.GetDecimalFromCellText(yjmsjeList2[0].InnerText);
                         decimal kf_ssjmje = 0.00M;
                         kf_ssjmje = TS_DataConvert.GetDecimalFromCellText(yjmsjeList3[0].InnerText);
+                        fybh = "";
                         // Unlike the cj loop, this lookup runs even when all three codes are
                         // empty. Such a node adds no rows because every code check below fails.
                         XmlNodeList dqFyGrid = ((XmlElement)root).GetElementsByTagName("fyxxGridlb");
