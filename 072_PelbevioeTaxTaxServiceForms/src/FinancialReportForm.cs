@@ -291,12 +291,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     freq = TS_SB_Date.MonthString;
+                    freqspan = TS_SB_Date.MonthSpanString;
                     break;
             }
             //表头
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
             // Drops the first seven characters of the period span for display. The span text must
-            // therefore be at least seven characters long. The default case leaves freqspan empty.
+            // therefore be at least seven characters long. The default case uses the monthly span.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = (freqspan).ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -377,6 +378,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     freq = TS_SB_Date.MonthString;
+                    freqspan = TS_SB_Date.MonthSpanString;
                     break;
             }
             //表头
@@ -447,6 +449,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     freq = TS_SB_Date.MonthString;
+                    freqspan = TS_SB_Date.MonthSpanString;
                     break;
             }
             //表头
@@ -516,6 +519,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     freq = TS_SB_Date.MonthString;
+                    freqspan = TS_SB_Date.MonthSpanString;
                     break;
             }
             //表头
@@ -538,9 +542,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     tsbFormula_CheckedChanged(null, null);
                 }
                 IList<TS_CW_KJZZ_ZQ_Syzqy> temlst = BLLInstance.CreateTS_CW_KJZZ_ZQ_Syzqy().GetModelList("BXH=" + tmBsY.BXH);
-                // The loop stops one short of the list, so the last stored row is never written
-                // back to the sheet.
-                for (int j = 0; j < temlst.Count - 1; j++)
+                // The loop covers the whole list, so every stored row is written back to the
+                // sheet.
+                for (int j = 0; j < temlst.Count; j++)
                 {
                     // Cells whose layout text contains "--" are placeholders that take no figure.
                     // They keep their text so the layout stays intact.
@@ -1258,6 +1262,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
 

@@ -148,6 +148,15 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void SecuritiesSetWithoutAFilingFrequencyKeepsTheLastLineOfItsEquityStatement()
+        {
+            Company(13);
+            PublicInfo.Sys_Comp.CW_YJNBZ = 0;
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 913, BDH = 9934, OrderNo = 4, SSSQ = TS_SB_Date.MonthString });
+            SaveAndReopen(() => new frmTS_CW_KJZZ_ZQ(), "所有者权益变动表", new[] { 5, 1, 500 }, new[] { 28, 16, 600 });
+        }
+
+        [Fact]
         public void BankSetKeepsBothSidesOfItsIncomeStatement()
         {
             Company(3);
