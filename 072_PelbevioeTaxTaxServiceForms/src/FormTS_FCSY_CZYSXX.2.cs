@@ -23,8 +23,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// Saves one rented-out record: fills the template request from fpSpread2, submits it, then
         /// replaces local records with what the service returns. Returns "error" if it fails before
         /// the request text is built. Returns the request XML if it fails after that but before the
-        /// reply parses. Returns "success" once the reply parses, even if storing the returned
-        /// records stops partway.
+        /// reply parses. Returns "success" once the reply parses, except that an unexpected
+        /// exception while storing the returned records makes it return "error".
         /// </summary>
         private string fyysxx_save(string bgrq, string fyxxuuid,string ysuuid,string jmxzdm)
         {
@@ -209,8 +209,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         return postData;
                     }
                     // From here on every return yields "success", including the parse-failure
-                    // returns below and the outer catch, because postData is never reassigned
-                    // after this.
+                    // returns below, because postData is never reassigned after this; only the
+                    // outer catch turns it into "error".
                     postData = "success";
 
                     //保存到数据库
@@ -379,7 +379,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 // Unlike the record fields above, the reduction list is read by
                                 // position, as the 22nd child of each returned record, so it
                                 // depends on the reply's element order. If a record has fewer
-                                // children this throws, and the outer catch returns "success" with
+                                // children this throws, and the outer catch returns "error" with
                                 // the remaining records unsaved.
                                 for (int o = 0; o < CZJZSYMX.ChildNodes[i].ChildNodes[21].ChildNodes.Count; o++)
                                 {
@@ -537,8 +537,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
             }
-            catch
+            catch (Exception err)
             {
+                Log.Error(err);
+                if (postData == "success")
+                {
+                    return "error";
+                }
                 return postData;
             }
             return postData;
