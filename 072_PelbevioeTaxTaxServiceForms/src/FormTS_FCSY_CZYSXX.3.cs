@@ -154,13 +154,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    // Cancelling clears columns 1 to 5 only. The uuid in column 6 and the type in
-                    // column 7 remain.
+                    // Cancelling clears columns 1 to 6, the uuid included. The type in column 7
+                    // remains.
                     fpSpread2.ActiveSheet.Cells[e.Row, e.Column].Text = "";
                     fpSpread2.ActiveSheet.Cells[e.Row, 2].Text = "";
                     fpSpread2.ActiveSheet.Cells[e.Row, 3].Text = "";
                     fpSpread2.ActiveSheet.Cells[e.Row, 4].Text = "";
                     fpSpread2.ActiveSheet.Cells[e.Row, 5].Text = "";
+                    fpSpread2.ActiveSheet.Cells[e.Row, 6].Text = "";
                 }
             }
         }
@@ -311,7 +312,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             #region 发送删除房产税从租计征税源明细业务报文
             string logPath = Application.StartupPath + @"\Temp_TS_SB";
             string docContent = string.Empty;
-            // Any exception in this block ends the delete with no message and no local change.
+            // Any exception in this block ends the delete with a warning and no local change.
             // This includes a missing template, a missing node, or a Temp_TS_SB folder that does
             // not exist, since Save does not create it.
             try
@@ -484,8 +485,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
             }
-            catch
+            catch (System.Exception ex)
             {
+                MessageEx.ShowWarnMsg("房源应税信息删除异常！" + " 错误信息：" + ex.Message);
+                Log.Error("删除房产税从租计征税源明细异常", ex);
                 return;
             }
             #endregion
