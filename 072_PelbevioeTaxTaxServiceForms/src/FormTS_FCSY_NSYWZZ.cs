@@ -156,8 +156,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             else
             {
                 // No record matched the uuid, so the end date comes from the picker's current
-                // value. The lookups further down still read listModel[0], and they need at least
-                // one row.
+                // value. The lookups further down read listModel[0], so with no row only the code
+                // lists are filled.
                 string tjdjdrq = "";
                 if (Convert.ToDateTime(dt_czrsj.Text).Month == 12)
                 {
@@ -173,6 +173,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         tjdjdrq = dt_czrsj.Text.Substring(0, 4) + "-" + (Convert.ToDateTime(dt_czrsj.Text).Month + 1).ToString() + "-01";
                     }
                 tb_nsywzz.Text = Convert.ToDateTime(tjdjdrq).AddDays(-1).ToShortDateString().ToString();
+                LoadInfo();
+                return;
 
             }
             //加纳税人类型、房屋用途值
@@ -433,9 +435,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             //检查出转让时间与当前时间
 
             str4 = "出转让时间 不能小于 当前时间，请核实！";
-            // Here the date is compared to DateTime.Now, time of day included. A transfer date
-            // equal to today, at midnight, is already earlier than now and is rejected.
-            if (DateTime.Compare(Convert.ToDateTime(czsj), System.DateTime.Now) < 0)
+            // Here the date is compared to today's date, with no time of day, so a transfer date
+            // equal to today is accepted.
+            if (DateTime.Compare(Convert.ToDateTime(czsj), System.DateTime.Today) < 0)
             {
                 MessageEx.ShowWarnMsg("系统提示", str4);
                 return;
