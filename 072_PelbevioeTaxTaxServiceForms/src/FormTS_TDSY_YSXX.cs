@@ -1657,6 +1657,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 3].Text = "";
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 4].Text = "";
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 5].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[e.Row, 6].Text = "";
                 }
             }
             //选择土地等级
