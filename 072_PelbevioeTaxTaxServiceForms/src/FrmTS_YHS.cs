@@ -173,6 +173,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             catch
             {
                 this.ls_gb_bl = "";
+                sq_q = System.DateTime.Now.ToString("yyyyMMdd");
+                sq_z = System.DateTime.Now.ToString("yyyyMMdd");
+                strSQ = sq_q + "-" + sq_z;
             }
             // Runs even after a failure, so sq_q/sq_z must already hold yyyyMMdd strings.
             get_ph_sj();
@@ -329,7 +332,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[4, 12].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
 
             
-            fpSpread1.ActiveSheet.Cells[6, 5].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[6, 5].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             fpSpread1.ActiveSheet.Cells[5, 12].Text = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString();
             fpSpread1.ActiveSheet.Cells[5, 5].Value = PublicInfo.Sys_Comp.G3_fddbrsfzjlxDm.ToString();
             fpSpread1.ActiveSheet.Cells[28, 8].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
@@ -581,6 +584,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
+                        if ((int)fpSpread1.ActiveSheet.Tag == 21101001 && Check_Data(fpSpread1.ActiveSheet))
+                        {
+                            SaveYHS21101001(fpSpread1.ActiveSheet);
+                            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, false);
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -2565,16 +2573,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                         flag = "1";
                         if (ynse < 0.1M)
                         {
-                            WS1.Cells[15, 9].Text = "0";
+                            WS1.Cells[16, 9].Text = "0";
                         }
                         else if (ynse < 1 && ynse >= 0.1M)
                         {
-                            WS1.Cells[15, 9].Text = ynse.ToString();
+                            WS1.Cells[16, 9].Text = ynse.ToString();
                             v_val = 1;
                         }
                         else
                         {
-                            WS1.Cells[15, 9].Text = ynse.ToString();
+                            WS1.Cells[16, 9].Text = ynse.ToString();
                             v_val = ynse;
                         }
                     }
@@ -2718,16 +2726,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                         flag = "1";
                         if (ynse < 0.1M)
                         {
-                            WS1.Cells[15, 9].Text = "0";
+                            WS1.Cells[16, 9].Text = "0";
                         }
                         else if (ynse < 1 && ynse >= 0.1M)
                         {
-                            WS1.Cells[15, 9].Text = ynse.ToString();
+                            WS1.Cells[16, 9].Text = ynse.ToString();
                             v_val = 1;
                         }
                         else
                         {
-                            WS1.Cells[15, 9].Text = ynse.ToString();
+                            WS1.Cells[16, 9].Text = ynse.ToString();
                             v_val = ynse;
                         }
                     }
