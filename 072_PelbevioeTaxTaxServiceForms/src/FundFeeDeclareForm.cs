@@ -159,10 +159,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
             }
-            // If neither query returned a row, sq_q and sq_z are still empty and Substring throws
-            // here. Callers rely on at least one of the two record sources being present.
-            sqq = sq_q.Substring(0, 4) + "-" + sq_q.Substring(4, 2) + "-" + sq_q.Substring(6, 2);
-            sqz = sq_z.Substring(0, 4) + "-" + sq_z.Substring(4, 2) + "-" + sq_z.Substring(6, 2);
+            // If neither query returned a row, sq_q and sq_z are still empty, and sqq and sqz are
+            // left empty as well.
+            if (sq_q.Length >= 8 && sq_z.Length >= 8)
+            {
+                sqq = sq_q.Substring(0, 4) + "-" + sq_q.Substring(4, 2) + "-" + sq_q.Substring(6, 2);
+                sqz = sq_z.Substring(0, 4) + "-" + sq_z.Substring(4, 2) + "-" + sq_z.Substring(6, 2);
+            }
             // Example: sq_q "20240315" and sq_z "20241231" give strSQ "20240315-20241231".
             strSQ = sq_q + "-" + sq_z;
         }

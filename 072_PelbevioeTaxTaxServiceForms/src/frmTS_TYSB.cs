@@ -75,8 +75,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Due items for this filer for the current year and month, codes 30299 and 39900 only.
             // The filer id has single quotes doubled before it is put into the SQL text.
             IList<TS_YSBXX> lst = BLLInstance.CreateTS_YSBXX().GetModelList("djxh = '" + PublicInfo.Sys_Comp.G3_djxh.ToString().Replace("'", "''") + "' and ZSXM_DM  in ('30299','39900') and  ND =" + "'" + DateTime.Now.Year.ToString() + "'" + " and YF =" + "'" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' order by ZSXM_DM");
-            // lst[0] needs at least one due item; an empty list throws here and the form is never
-            // built.
+            // With no due item the period stays empty and the deadline is today.
+            if (lst.Count == 0)
+            {
+                xqrq = dqrq;
+                return;
+            }
             xqrq = lst[0].SBQX.ToString();
 
             sq_q = lst[0].SKSSQQ.ToString();
