@@ -528,6 +528,39 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void LandAppreciationTaxLineOfATaxpayerWithoutRegistrationSavesAndReopens()
+        {
+            string shown = null;
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_TDZZSXMXX) f.BeginInvoke(new Action(() => { f.Controls.OfType<ListView>().Single().Items[0].Selected = true; Call(f, "btnOK_Click"); }));
+            } };
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (frmTS_TDZZS form = new frmTS_TDZZS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView s = Sheet(form, 21301001);
+                        if (pass == 0) Call(form, "tsbExtract_Click");
+                        // no registration: line 1 has no 房产类型 to take
+                        form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                            Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 2, 6, 0, 0, MouseButtons.Left, false, false }, null) });
+                        if (pass == 0)
+                        {
+                            s.Cells[6, 5].Text = "100000";
+                            Call(form, "tsbSave_Click");
+                        }
+                        else shown = s.Cells[6, 5].Text;
+                        form.Close();
+                    }
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            Assert.Equal(100000m, TS_DataConvert.GetDecimalFromCellText(shown));
+        }
+
+        [Fact]
         public void EnvironmentalTaxSourcePickerNamesItsColumns()
         {
             string heads = null;
