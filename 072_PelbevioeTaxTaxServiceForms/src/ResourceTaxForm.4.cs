@@ -67,7 +67,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 7; i <= dssbb.RowCount - 1; i++)
                 {
                     // An empty column 2 is given an empty string so the Value.ToString() call
-                    // below has a non-null value to work on; column 1 gets no such guard.
+                    // below has a non-null value to work on; column 1 falls back to an empty
+                    // string where it is read.
                     if (sheet.Cells[i, 2].Text == null || sheet.Cells[i, 2].Text == "")
                     {
                         sheet.Cells[i, 2].Value = string.Empty;
@@ -78,7 +79,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = model.BXH,
                         lc = i - 6,
-                        zspm = sheet.Cells[i, 1].Value.ToString().Trim(),
+                        zspm = (sheet.Cells[i, 1].Value ?? string.Empty).ToString().Trim(),
                         zszm = sheet.Cells[i, 2].Value.ToString().Trim(),
                         ykxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
                         jkxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
@@ -225,7 +226,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = model.BXH,
                         lc = i - 6,
-                        zspm = sheet.Cells[i, 1].Value.ToString().Trim(),
+                        zspm = (sheet.Cells[i, 1].Value ?? string.Empty).ToString().Trim(),
                         zszm = sheet.Cells[i, 2].Value.ToString().Trim(),
                         jmxm = sheet.Cells[i, 3].Text.ToString().Trim(),
                         jsdw = sheet.Cells[i, 4].Text.ToString().Trim(),
