@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // in the spread.
                     for (int row = 5; row <= 36; row++)
                     {
-                        // A missing workbook row, or a row with fewer cells, throws here. The
+                        // A missing workbook row throws here; a missing cell reads as empty. The
                         // click handler turns that into a single warning, and rows already copied
                         // stay in the sheet.
                         NPOI.HSSF.UserModel.HSSFRow hssfrow = (NPOI.HSSF.UserModel.HSSFRow)hssfSheet.GetRow(row);
@@ -55,7 +55,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // For this sheet the workbook is one column to the right of the
                                 // spread: spread columns 2 and 3 take Excel cells 3 and 4.
-                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.Cells[col + 1]);
+                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.GetCell(col + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -73,14 +73,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[row, col].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.Cells[col]);
+                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.GetCell(col, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int col = 6; col <= 7; col++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[row, col].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.Cells[col]);
+                                fpSpread1.ActiveSheet.Cells[row, col].Text = HSSFOp.GetCellString(hssfrow.GetCell(col, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
