@@ -100,9 +100,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // The sequence number is RowCount - 3, so a sheet that grows to 10 rows
                         // numbers the new row 7.
                         sv.Cells[sv.RowCount - 1, 0].Text = (sv.RowCount - 3).ToString();
-                        for (int j = 0; j < sv.ColumnCount - 1; j++)
+                        for (int j = 0; j < sv.ColumnCount - 2; j++)
                         {
-                            // Clearing starts at column 2 and runs through ColumnCount, so columns
+                            // Clearing starts at column 2 and runs through the last column, so columns
                             // 0 and 1 keep their values.
                             sv.Cells[sv.RowCount - 1, j + 2].Text = "";
                         }
