@@ -321,10 +321,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (i != row)
                             {
-                                szpm = sv.Cells[i, 1].Value.ToString();
+                                szpm = Convert.ToString(sv.Cells[i, 1].Value);
                                 if (sv.Cells[i, 2].Text == "" || sv.Cells[i, 2].Text == null)
                                 {
-                                    szzm = "null";
+                                    szzm = "";
                                 }
                                 else
                                 {
@@ -350,7 +350,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // in the configured string. Rows whose item is in neither item list, or
                         // whose sub-item is not in the sub-item list, must fill column 15. All
                         // other rows must fill column 9 and meet the volume-versus-amount checks.
-                        if ((xmldm_zspm_cj.IndexOf(_zdpm) < 0 && xmldm_zspm_ykjk.IndexOf(_zdpm) < 0)||xmldm_zszm_cj.IndexOf(sv.Cells[row, 2].Value.ToString().Trim()) < 0)
+                        if ((xmldm_zspm_cj.IndexOf(_zdpm) < 0 && xmldm_zspm_ykjk.IndexOf(_zdpm) < 0)||xmldm_zszm_cj.IndexOf(_zdzm.Trim()) < 0)
                         {
                             msg = sv.Cells[5, 15].Text;
                             msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + msg + " ，不能为空或者与征收品目不匹配，请核实！";
@@ -437,10 +437,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (i != row)
                             {
-                                szpm = sv.Cells[i, 1].Value.ToString();
+                                szpm = Convert.ToString(sv.Cells[i, 1].Value);
                                 if (sv.Cells[i, 2].Text == "" || sv.Cells[i, 2].Text == null)
                                 {
-                                    szzm = "null";
+                                    szzm = "";
                                 }
                                 else
                                 {
@@ -465,7 +465,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // This sheet checks only the first item list. The one sub-item code
                         // compared here is sent to the column 15 branch even when its item is in
                         // that list.
-                        if ((xmldm_zspm_cj.IndexOf(_zdpm) < 0 )|| sv.Cells[row, 2].Value.ToString().Trim() == "1010732992230001")
+                        if ((xmldm_zspm_cj.IndexOf(_zdpm) < 0 )|| _zdzm.Trim() == "1010732992230001")
                         {
                             msg = sv.Cells[5, 15].Text;
                             msg = "第" + sv.Cells[row, 0].Text + "行," + "列名称 " + msg + " ，不能为空，请核实！";

@@ -162,6 +162,33 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void ScheduleOneRefusesTwoLinesOfTheSameItemWithoutASubItem()
+        {
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView one = Show(form, 20703002);
+                    form.Controls.Find("toolStrip1", true).OfType<ToolStrip>().First().Items["tsbAddLine"].PerformClick();
+                    foreach (int row in new[] { 7, 8 })
+                    {
+                        one.Cells[row, 1].Value = "101071101";
+                        one.Cells[row, 10].Value = "0211";
+                        foreach (int c in new[] { 3, 9 }) one.Cells[row, c].Text = "100000";
+                        one.Cells[row, 11].Text = "1000";
+                    }
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+            });
+            Assert.Contains(ui.Messages, m => m.EndsWith(": 第1行,同一征收品目和同一征收子目只能有一条，请核实重复数据！"));
+            Assert.Empty(BLLInstance.CreateTS_ZYS_20703002().GetModelList("1=1"));
+        }
+
+        [Fact]
         public void ReliefScheduleUnitIsPickedFromTheUnitListSavedAsItsCodeAndReopensByName()
         {
             // July's return, a period no other test declares 资源税 for to the shared stand-in
