@@ -87,7 +87,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = model_bsy.BXH,
                         lc = i - 6,
-                        zspm = sheet.Cells[i, 1].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim(),
                         zszm = sheet.Cells[i, 2].Value.ToString().Trim(),
                         xsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
                         xse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
@@ -222,9 +222,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 List<TS_ZYS_20702001> list = new List<TS_ZYS_20702001>();
 
-                // This layout takes its row bound from the second sheet, but the loop and
-                // signature cells still read from the sheet passed in.
-                var count = fpSpread1.Sheets[1];
+                // The row bound and the signature cells come from the sheet passed in.
+                var count = sheet;
                 TS_ZYS_20702001 model_716;
 
                 for (int i = 7; i <= count.RowCount - 6; i++)
@@ -239,7 +238,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = model_bsy.BXH,
                         lc = i - 6,
-                        zspm = sheet.Cells[i, 1].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim(),
                         zszm = sheet.Cells[i, 2].Value.ToString().Trim(),
                         jsdw = sheet.Cells[i, 4].Text.Split('-')[0],
                         xsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
@@ -365,7 +364,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 List<TS_ZYS_20703001> list = new List<TS_ZYS_20703001>();
 
-                var count = fpSpread1.Sheets[0];
+                var count = sheet;
                 TS_ZYS_20703001 model_716;
 
                 // Item rows begin one row lower here, at row 8, yet lc still subtracts 6, so the
@@ -384,7 +383,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = model_bsy.BXH,
                         lc = i - 6,
-                        zspm = sheet.Cells[i, 0].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[i, 0].Value).Trim(),
                         zszm = sheet.Cells[i, 1].Value.ToString().Trim(),
                         hsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 2].Text),
                         jsdw = sheet.Cells[i, 3].Text.ToString().Trim().Split('-')[0],
@@ -459,7 +458,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     dlr = "",
                     dlrsfzh = "",
                     dlrdz = "",
-                    jbr = fpSpread1.ActiveSheet.Cells[5, 5].Value.ToString(),
+                    jbr = Convert.ToString(fpSpread1.ActiveSheet.Cells[5, 5].Value),
                     jbrlxdh = fpSpread1.ActiveSheet.Cells[5, 8].Text,
                     dlrgz = "",
                     slr = "",
