@@ -274,10 +274,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 _tsBBB.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, _SbbLy);
                 BLLInstance.CreateTS_BB_BSY().Update(_tsBBB);
                 List<TS_ZYS_20703002> lstdetail = new List<TS_ZYS_20703002>();
-                SheetView pSpreadSheet = fpSpread1.Sheets[1];
-                // The loop bound comes from a fixed sheet index, while the cells are read from the
-                // sheet passed in; the two must be the same sheet for the row count to match the
-                // rows read.
+                SheetView pSpreadSheet = sheet;
+                // The loop bound and the cells both come from the sheet passed in, so the row
+                // count matches the rows read.
                 for (int i = 7; i <= pSpreadSheet.RowCount - 1; i++)
                 {
 
@@ -295,7 +294,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                        {
                            bxh = _tsBBB.BXH,
                            lc = (i - 6),
-                           zspm = (sheet.Cells[i, 1].Value).ToString().Trim(),
+                           zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim(),
                            zszm = (sheet.Cells[i, 2].Value).ToString().Trim(),
                            ykxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
                            jkxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
@@ -380,7 +379,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 _tsBBB.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, _SbbLy);
                 BLLInstance.CreateTS_BB_BSY().Update(_tsBBB);
                 List<TS_ZYS_20703003> lstdetail = new List<TS_ZYS_20703003>();
-                SheetView pSpreadSheet = fpSpread1.Sheets[2];
+                SheetView pSpreadSheet = sheet;
                 for (int i = 7; i <= pSpreadSheet.RowCount - 1; i++)
                 {
 
@@ -396,7 +395,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                        {
                            bxh = _tsBBB.BXH,
                            lc = (i - 6),
-                           zspm = (sheet.Cells[i, 1].Value).ToString().Trim(),
+                           zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim(),
                            zszm = (sheet.Cells[i, 2].Value).ToString().Trim(),
                            ykxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
                            jkxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
@@ -478,7 +477,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 _tsBBB.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, _SbbLy);
                 BLLInstance.CreateTS_BB_BSY().Update(_tsBBB);
                 List<TS_ZYS_20703004> lstdetail = new List<TS_ZYS_20703004>();
-                SheetView pSpreadSheet = fpSpread1.Sheets[3];
+                SheetView pSpreadSheet = sheet;
                 for (int i = 7; i <= pSpreadSheet.RowCount - 1; i++)
                 {
 
@@ -494,7 +493,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                        {
                            bxh = _tsBBB.BXH,
                            lc = (i - 6),
-                           zspm = (sheet.Cells[i, 1].Value).ToString().Trim(),
+                           zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim(),
                            zszm = (sheet.Cells[i, 2].Value).ToString().Trim(),
                            jmxm = sheet.Cells[i, 3].Text.ToString().Trim(),
                            jsdw = sheet.Cells[i, 4].Text.ToString().Trim().Split('-')[0],
