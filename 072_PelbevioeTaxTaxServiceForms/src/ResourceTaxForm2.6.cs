@@ -400,15 +400,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // no shift. Cells showing "--" are never overwritten.
                     for (int i = 5; i <= 36; i++)
                     {
-                        // GetRow returns null for a row that has no data in the file, and reading
-                        // a short row by index can also fail; the caller catches any exception and
-                        // shows one generic warning.
+                        // GetRow returns null for a row that has no data in the file, and the
+                        // caller catches the exception and shows one generic warning; a missing
+                        // cell reads as empty.
                         HSSFRow hssfrow = (HSSFRow)hssfsheet.GetRow(i);
                         for (int j = 2; j <= 3; j++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j+1]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j + 1, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -424,14 +424,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                         for (int j = 6; j <= 7; j++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(hssfrow.GetCell(j, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }   
