@@ -300,7 +300,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[4, 3].Text = PublicInfo.Sys_Comp.DJLX.ToString();
             fpSpread1.ActiveSheet.Cells[4,11].Text = PublicInfo.Sys_Comp.HYDM.ToString();
             fpSpread1.ActiveSheet.Cells[6, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
-            fpSpread1.ActiveSheet.Cells[6,11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[6,11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             // periodStart and periodEnd must be yyyyMMdd strings of at least 8 characters, or
             // Substring throws. For example, 20240101 is shown as 2024年01月01日.
             fpSpread1.ActiveSheet.Cells[2, 0].Text = "税款所属期限:" + periodStart.Substring(0,4) + "年" + periodStart.Substring(4,2)+"月"+periodStart.Substring(6,2)+"日 至 " +periodEnd.Substring(0,4) + "年" + periodEnd.Substring(4, 2) + "月" + periodEnd.Substring(6, 2) + "日";

@@ -361,7 +361,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[3, 5].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
             fpSpread1.ActiveSheet.Cells[3, 8].Text = PublicInfo.Sys_Comp.G3_Zcdz.ToString();
             fpSpread1.ActiveSheet.Cells[4, 8].Text = PublicInfo.Sys_Comp.G3_scjydz.ToString();
-            fpSpread1.ActiveSheet.Cells[4, 3].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[4, 3].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             fpSpread1.ActiveSheet.Cells[4, 1].Value = PublicInfo.Sys_Comp.G3_djzclxDm.ToString();//登记注册类型
 
             fpSpread1.ActiveSheet.Cells[5, 5].Locked = false;

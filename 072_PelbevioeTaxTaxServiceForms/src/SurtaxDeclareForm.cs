@@ -1031,7 +1031,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 fpSpread1.StopCellEditing();
                 FpSOperater.ClearData(fpSpread1.ActiveSheet);
                 fpSpread1.ActiveSheet.Cells[3, 17].Text = "单位";
-                fpSpread1.ActiveSheet.Cells[5, 15].Text = (PublicInfo.Sys_Comp.G3_scjydlxdh.ToString());
+                fpSpread1.ActiveSheet.Cells[5, 15].Text = (PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty);
                 fpSpread1.ActiveSheet.Cells[4, 18].Text = (TS_BB_CodeToText.TS_DM_SFZJLX(PublicInfo.Sys_Comp.G3_fddbrsfzjlxDm));
                 fpSpread1.ActiveSheet.Cells[5, 6].Text = (PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString());
                 fpSpread1.ActiveSheet.Cells[sheet.RowCount - 3, 6].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
@@ -1848,6 +1848,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (ss.RowCount >20 && ss.ActiveCell.Row.Index < ss.RowCount - 6 && ss.ActiveCell.Row.Index > 12)
             {          
                 ss.RemoveRows(ss.ActiveCell.Row.Index, 1);
+                fpSpread1_Change(null, null);
             }
             else
             {

@@ -385,7 +385,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sv.Cells[5, 3].Text = TS_BB_CodeToText.TS_DM_SFZJLX(PublicInfo.Sys_Comp.G3_fddbrsfzjlxDm);
                 sv.Cells[5, 13].Text = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString();
                 sv.Cells[6, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
-                sv.Cells[6, 13].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+                sv.Cells[6, 13].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
                 sv.Cells[4, 3].Text = TS_BB_CodeToText.TS_DM_DJZCLX(PublicInfo.Sys_Comp.G3_djzclxDm);
                 sv.Cells[4, 13].Text = BLLInstance.CreateTS_BB_DM_HYDMMX().GetModel(PublicInfo.Sys_Comp.HYDM).MC.ToString();
                 // Without a saved return, the reduction default comes from configuration. The
