@@ -1697,6 +1697,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbExcelImport.Visible = false;
             }
 
+            if (this.ModuleType == EnumModuleType.Query)
+            {
+                tsbAddLine.Visible = false;
+                tsbDeleteLine.Visible = false;
+                tsbDeclare.Visible = false;
+            }
+
             bIsClickSheet = false;
             FpSOperater.LoadSpreadSheetActiveEx(this, fpSpread1, pubXMLFileLst);
             Load_SB_Data((int)fpSpread1.ActiveSheet.Tag);
@@ -2130,7 +2137,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     string zszm = "";
                     string comlstskey = "";
-                    zszm = fpSpread1.ActiveSheet.Cells[e.Row, 6].Value.ToString().Trim();
+                    zszm = Convert.ToString(fpSpread1.ActiveSheet.Cells[e.Row, 6].Value).Trim();
                     if (zszm == "10111")
                     {
                         comlstskey = "yhs_jmxzdm";
@@ -2617,7 +2624,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 int flag = 0;
                                 for (int j = 5; j <= fpSpread1.ActiveSheet.RowCount - 3; j++)
                                 {
-                                    sshy = fpSpread1.ActiveSheet.Cells[j, 0].Text;
+                                    sshy = Convert.ToString(fpSpread1.ActiveSheet.Cells[j, 0].Tag);
                                     zsxm = fpSpread1.ActiveSheet.Cells[j, 1].Value.ToString().Trim();
                                     zspm = fpSpread1.ActiveSheet.Cells[j, 2].Value.ToString().Trim();
                                     sqq = fpSpread1.ActiveSheet.Cells[j, 3].Text;
@@ -2674,6 +2681,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     AddLine_29902001();
                                     int currow = fpSpread1.ActiveSheet.RowCount - 3;
                                     fpSpread1.ActiveSheet.Cells[currow, 0].Value = modelLst2[i].sshy.ToString();//行业
+                                    fpSpread1.ActiveSheet.Cells[currow, 0].Tag = modelLst2[i].sshy.ToString();
                                     fpSpread1.ActiveSheet.Cells[currow, 1].Value = modelLst2[i].zsxm.ToString();//征收项目
 
                                     #region 根据征收项目控制征收品目
