@@ -55,8 +55,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int row = 7; row <= SV.RowCount - 6; row++)
                 {
                     // A blank column-2 cell is set to an empty string so that Value.ToString()
-                    // below has an object to call. Column 1 gets no such step, so a null Value
-                    // there throws.
+                    // below has an object to call. Column 1 gets no such step; a null Value
+                    // there is read as an empty string.
                     if (sheet.Cells[row, 2].Text == null || sheet.Cells[row, 2].Text == "")
                     {
                         sheet.Cells[row, 2].Value = string.Empty;
@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = tS_BB_BSY.BXH,
                         lc = row - 6,
-                        zspm = sheet.Cells[row, 1].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[row, 1].Value).Trim(),
                         zszm = sheet.Cells[row, 2].Value.ToString().Trim(),
                         xsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 4].Text),
                         xse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 5].Text),
@@ -201,7 +201,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = tS_BB_BSY.BXH,
                         lc = row - 6,
-                        zspm = sheet.Cells[row, 1].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[row, 1].Value).Trim(),
                         zszm = sheet.Cells[row, 2].Value.ToString().Trim(),
                         jsdw= sheet.Cells[row, 4].Text,
                         xsl= TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 5].Text),
@@ -320,7 +320,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int row = 7; row <= SV.RowCount - 6; row++)
                 {
                     // Column 1 is normalized here because it holds the sub-item in this layout.
-                    // Column 0 is read without a null guard.
+                    // A null column-0 Value is read as an empty string.
                     if (sheet.Cells[row, 1].Text == null || sheet.Cells[row, 1].Text == "")
                     {
                         sheet.Cells[row, 1].Value = string.Empty;
@@ -330,7 +330,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = tS_BB_BSY.BXH,
                         lc = row - 6,
-                        zspm = sheet.Cells[row, 0].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[row, 0].Value).Trim(),
                         zszm = sheet.Cells[row, 1].Value.ToString().Trim(),
                         hsl = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 2].Text),
                         jsdw =sheet.Cells[row, 3].Text.ToString().Trim(),
@@ -459,7 +459,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         bxh = tS_BB_BSY.BXH,
                         lc = row - 6,
-                        zspm = sheet.Cells[row, 1].Value.ToString().Trim(),
+                        zspm = Convert.ToString(sheet.Cells[row, 1].Value).Trim(),
                         zszm = sheet.Cells[row, 2].Value.ToString().Trim(),
                         ykxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 3].Text),
                         jkxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[row, 4].Text),
