@@ -60,8 +60,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 7; i <= ActiveSheetZYS20703003.RowCount - 1; i++)
                 {
                     // An empty column 2 is set to string.Empty so that the Value.ToString() call
-                    // below does not see a null Value. Column 1 gets no such guard, so a null
-                    // Value there throws.
+                    // below does not see a null Value. Column 1 is read through Convert.ToString,
+                    // which turns a null Value into an empty string.
                     if (sheet.Cells[i, 2].Text == null || sheet.Cells[i, 2].Text == "")
                     {
                         sheet.Cells[i, 2].Value = string.Empty; ;
@@ -70,7 +70,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     model_20703003.bxh = myBBBsyJBXX.BXH;
                     model_20703003.lc = i - 6;
-                    model_20703003.zspm = sheet.Cells[i, 1].Value.ToString().Trim();
+                    model_20703003.zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim();
                     model_20703003.zszm = sheet.Cells[i, 2].Value.ToString().Trim();
                     model_20703003.ykxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text);
                     model_20703003.jkxse = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text);
@@ -210,7 +210,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 7; i <= ActiveSheetZYS20703004.RowCount - 1; i++)
                 {
                     // An empty column 2 is set to string.Empty so that the Value.ToString() call
-                    // below does not meet a null Value. Column 1 is not guarded.
+                    // below does not meet a null Value. Column 1 is read through Convert.ToString.
                     if (sheet.Cells[i, 2].Text == null || sheet.Cells[i, 2].Text == "")
                     {
                         sheet.Cells[i, 2].Value = string.Empty; ;
@@ -219,7 +219,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     model_20703004.bxh = myBBBsyJBXX.BXH;
                     model_20703004.lc = i - 6;
-                    model_20703004.zspm = sheet.Cells[i, 1].Value.ToString().Trim();
+                    model_20703004.zspm = Convert.ToString(sheet.Cells[i, 1].Value).Trim();
                     model_20703004.zszm = sheet.Cells[i, 2].Value.ToString().Trim();
                     model_20703004.jmxm = sheet.Cells[i, 3].Text.ToString().Trim();
                     model_20703004.jsdw = sheet.Cells[i, 4].Text.ToString().Trim();
