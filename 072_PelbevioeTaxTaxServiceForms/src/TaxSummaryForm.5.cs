@@ -75,7 +75,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             // Cells showing "--" are placeholders and are never overwritten.
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j + 1]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = row.GetCell(j + 1) == null ? "" : HSSFOp.GetCellString(row.GetCell(j + 1));
                         }
                     }
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog(string.Format("资源税2-导入数据"));
@@ -91,13 +91,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                         for (int j = 2; j <= 3; j++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = row.GetCell(j) == null ? "" : HSSFOp.GetCellString(row.GetCell(j));
                         }
                         //2.量
                         for (int j = 6; j <= 7; j++)
                         {
                             if (fpSpread1.ActiveSheet.Cells[i, j].Text != "--")
-                                fpSpread1.ActiveSheet.Cells[i, j].Text = HSSFOp.GetCellString(row.Cells[j]);
+                                fpSpread1.ActiveSheet.Cells[i, j].Text = row.GetCell(j) == null ? "" : HSSFOp.GetCellString(row.GetCell(j));
                         }
                     }
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog(string.Format("资源税1-导入数据"));
