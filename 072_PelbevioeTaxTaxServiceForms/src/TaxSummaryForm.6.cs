@@ -158,7 +158,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[sv.RowCount - 1, 0].Text = (sv.RowCount - 3).ToString();
                     for (int j = 0; j < sv.ColumnCount - 1; j++)
                     {
-                        sv.Cells[sv.RowCount - 1, j + 2].Text = "";
+                        sv.Cells[sv.RowCount - 1, j + 1].Text = "";
                     }
                     return;
                 }
