@@ -51,7 +51,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread1.ActiveSheet.Cells[5, 10].Text = PublicInfo.Sys_Comp.DHHM.ToString();
             this.fpSpread1.ActiveSheet.Cells[5, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
             this.fpSpread1.ActiveSheet.Cells[4, 11].Text = PublicInfo.Sys_Comp.G3_Zcdz.ToString();
-            this.fpSpread1.ActiveSheet.Cells[5, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            this.fpSpread1.ActiveSheet.Cells[5, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             this.fpSpread1.ActiveSheet.Cells[3, 11].Value = PublicInfo.Sys_Comp.G3_fddbrsfzjlxDm.ToString();
             this.fpSpread1.ActiveSheet.Cells[4, 3].Text = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString();
             // The agent row sits a fixed number of rows above the sheet's last row. Rows are
@@ -393,6 +393,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     this.fpSpread1.ActiveSheet.Cells[1, 0].Text = "纳税人识别号:" + mainList[0].nsrsbh.ToString();
 
                     //税款所属期限
+                    if (modelListYSBXX.Count > 0)
                     this.fpSpread1.ActiveSheet.Cells[2, 0].Text = "税款所属期限： " + modelListYSBXX[0].SKSSQQ.ToString().Substring(0, 4) + "年"
                                                                                   + modelListYSBXX[0].SKSSQQ.ToString().Substring(4, 2) + "月"
                                                                                   + modelListYSBXX[0].SKSSQQ.ToString().Substring(6, 2) + "日 至 "
