@@ -186,7 +186,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // that.
                 if (e.Column == 19 && (e.Row >= 8 && e.Row <= fpSpread1.ActiveSheet.RowCount - 6))//税率的运算
                 {
-                    currentCode = fpSpread1.ActiveSheet.Cells[e.Row, 19].Value.ToString().Trim();
+                    currentCode = Convert.ToString(fpSpread1.ActiveSheet.Cells[e.Row, 19].Value).Trim();
                     currentParentCode = fpSpread1.ActiveSheet.Cells[e.Row, 20].Text;
                     // An empty sub-item cell is turned into "0" for the sub-item lookup. When the
                     // sub-item cell is filled, the item code itself is used for the lookup, not
@@ -292,7 +292,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 if ((e.Column == 18) && (e.Row >= 8 && e.Row <= fpSpread1.ActiveSheet.RowCount - 6))//税率的运算
                 {
                     // Value is read without a Text check, unlike the column 20 branch.
-                    currentCode = fpSpread1.ActiveSheet.Cells[e.Row, 19].Value.ToString().Trim();
+                    currentCode = Convert.ToString(fpSpread1.ActiveSheet.Cells[e.Row, 19].Value).Trim();
                     if (currentCode != "")
                     {
                         IList<TS_CS_GY_GLB_ZSPM> k = BLLFactory.BLLInstance.CreateTS_CS_GY_GLB_ZSPM().GetModelList("ZSPM_DM='" + SqlText(currentCode) + "'");
@@ -736,9 +736,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         IList<TS_CCS_21401001> List = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + modelBxh.BXH);
                         if (List.Count > 0)
                         {
-                            // This loop stops one short of the list's end, so the last record is
-                            // never checked against the other two tables.
-                            for (int j = 0; j < List.Count - 1; j++)
+                            // This loop visits every record of the list, and each one is
+                            // checked against the other two tables.
+                            for (int j = 0; j < List.Count; j++)
                             {
                                 hphm = List[j].hphm.ToString();
                                 TS_BB_BSY modelBxh_t1 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401002, ls_year);

@@ -1006,9 +1006,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         IList<TS_CCS_21401001> List = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + modelBxh.BXH);
                         if (List.Count > 0)
                         {
-                            // This loop stops one short of the list's end, so the last record is
-                            // never checked against the other two tables.
-                            for (int j = 0; j < List.Count - 1; j++)
+                            // This loop visits every record of the list, and each one is
+                            // checked against the other two tables.
+                            for (int j = 0; j < List.Count; j++)
                             {
                                 hphm = List[j].hphm.ToString();
                                 TS_BB_BSY modelBxh_t1 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401002, ls_year);
