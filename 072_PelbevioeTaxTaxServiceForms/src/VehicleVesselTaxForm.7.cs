@@ -351,7 +351,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             decimal cscd = 0.00M;
             string zjzl = "";
 
-            filepath1 = "E:\\ccs_1616_车船明细.xml";
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Filter = "XML文件|*.xml";
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                filepath1 = dlg.FileName;
+            }
 
 
             System.Xml.XmlDocument doc1 = new XmlDocument();
@@ -485,7 +490,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sfzjmc = "",
                 sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                 lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                 nsrdz = "",
                 xmdz = "",
                 yzbm = "",
@@ -592,6 +597,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     ccdjhm = xnlNodes9[0].InnerText;
                     qdrq = xnlNodes10[0].InnerText;
                     //增加判断车船识别代码不为空的车辆
+                    zjzl = "";
+                    cscd = 0.00M;
+                    zjgl = 0.00M;
                     if(xnlNodes13.Count >0 )
                     {
                         zjzl = xnlNodes13[0].InnerText;
@@ -606,7 +614,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         zjgl = TS_DataConvert.GetDecimalFromCellText(xnlNodes12[0].InnerText);
                     }
                     // Vessels with an empty cbsbh are dropped after their values have been read.
-                    // Anything they set in zjzl, cscd or zjgl carries over to the next entry.
+                    // zjzl, cscd and zjgl are reset for each entry and do not carry over.
                     if (cbsbh == "")
                     {
                         continue;
@@ -660,7 +668,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sfzjmc = "",
                 sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                 lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                 nsrdz = "",
                 xmdz = "",
                 yzbm = "",
