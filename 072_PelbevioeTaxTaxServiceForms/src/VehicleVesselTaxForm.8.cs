@@ -39,8 +39,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             int lc = 0;
 
 
-            // The file path is fixed, and the whole import reads only this one file.
-            FilePath = @"E:\ccs_1615_车辆申报信息.xml";
+            // The user chooses the file, and the whole import reads only this one file.
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
+                dlg.Filter = "XML文件|*.xml";
+                if (dlg.ShowDialog() != DialogResult.OK) return;
+                FilePath = dlg.FileName;
+            }
 
 
             XmlDocument doc = new XmlDocument();
@@ -258,7 +263,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //13、  联系人
                 lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
                 //14、 联系方式
-                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                 //15、纳税人地址
                 nsrdz = "",
 
