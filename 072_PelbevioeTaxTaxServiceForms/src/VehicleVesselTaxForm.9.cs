@@ -257,7 +257,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     al_clsbh.Add(clpzhxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_clsbh.Add(""); }
                                 try
                                 {
                                     // The lists are named after a different field order from the
@@ -273,90 +273,89 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     al_nc.Add(zspmDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_nc.Add(""); }
                                 try
                                 {
                                     al_zbzl.Add(zbzlxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_zbzl.Add(""); }
                                 try
                                 {
                                     al_dfxz.Add(hdzkrsxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_dfxz.Add(""); }
                                 try
                                 {
                                     al_sg.Add(pqlxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_sg.Add(""); }
                                 try
                                 {
                                     al_rlzl.Add(syxzxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_rlzl.Add(""); }
                                 try
                                 {
                                     al_tm.Add(jdcrlnyzlDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_tm.Add(""); }
                                 try
                                 {
                                     al_ccrq.Add(clfprqhzcdjrqxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_ccrq.Add(""); }
                                 try
                                 {
                                     al_fdjhm.Add(fdjhmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_fdjhm.Add(""); }
                                 try
                                 {
                                     al_cz.Add(nsqxDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_cz.Add(""); }
                                 try 
                                 {
                                 al_pzrq.Add(jkqxDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_pzrq.Add(""); }
                                 try
                                 {
                                     al_xhcd.Add(sbqxDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_xhcd.Add(""); }
                                 try
                                 {
                                     al_scwcd.Add(jldwDmxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_scwcd.Add(""); }
                                 try
                                 {
                                     al_xgrq.Add(xgrqxmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_xgrq.Add(""); }
                                 try
                                 {
                                     al_sl.Add(sl1xmlnodelist[0].InnerText);
                                 }
                                 catch
-                                { }
+                                { al_sl.Add(""); }
 
 
                                 // These four reads are unguarded. If one of them throws, the outer
-                                // catch leaves the remaining fields as they were from the previous
-                                // entry.
+                                // catch clears clsbh so that the entry is skipped below.
                                 clsbh = clsbdhxmlnodelist[0].InnerText;
                                 zspm = zspmDmxmlnodelist[0].InnerText;
                                 clfprq = clfprqhzcdjrqxmlnodelist[0].InnerText;
@@ -434,6 +433,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             catch
                             {
 
+                                clsbh = "";
                             }
                             // An entry whose identification code came back empty is skipped and
                             // does not use up a line number.
@@ -501,7 +501,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     sfzjmc = "",
                                     sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                                     lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                                    lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                                    lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
                 
                                     nsrdz = "",
                                     xmdz = "",
@@ -598,8 +598,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             try
                             {
                                 // These three reads are unguarded. A missing ccdjhm, zspmDm or
-                                // cbmc jumps to the empty catch, but the row is still added using
-                                // values left over from the previous entry.
+                                // cbmc jumps to the catch, which skips the entry.
                                 ccdjhm = ccdjhmxmlnodelist[0].InnerText;
                                 zspm = zspmDmxmlnodelist[0].InnerText;
                                 cbmc = cbmcxmlnodelist[0].InnerText;
@@ -667,11 +666,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 {
                                     jdws = 0;
                                 }
+                                zjzl = "";
+                                tscd_dt = 0;
+                                fdjgl_dt = 0;
                                 try
                                 {
-                                    // When the element is absent, zjzl keeps its previous value
-                                    // instead of being cleared. The same holds for tscd and fdjgl
-                                    // below.
+                                    // When the element is absent, zjzl stays cleared for this
+                                    // entry. The same holds for tscd and fdjgl below.
                                     if (zjzlxmlnodelist.Count > 0)
                                     {
                                         zjzl = zjzlxmlnodelist[0].InnerText;
@@ -708,6 +709,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             catch
                             {
+                                continue;
                             }
 
                             i += 1;
@@ -763,7 +765,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sfzjmc = "",
                         sfzjhm = PublicInfo.Sys_Comp.G3_fddbrsfzjhm.ToString(),
                         lxr = PublicInfo.Sys_Comp.G3_fddbrxm.ToString(),
-                        lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString(),
+                        lxfs = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty,
 
                         nsrdz = "",
                         xmdz = "",
@@ -987,8 +989,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     nsxz = "";
                                 }
                                 // The seven amounts are read without checks. If any of them is
-                                // missing, the catch sets hphm to "" and the item is still added,
-                                // using the amounts left over from the previous item.
+                                // missing, the catch skips the item.
                                 jsyj = Pelbevio.eTax.TaxService.ClassLib.TS_DataConvert.GetDecimalFromCellText(jsyjxmlnodelist[0].InnerText);
                                 dwse = Pelbevio.eTax.TaxService.ClassLib.TS_DataConvert.GetDecimalFromCellText(dwsexmlnodelist[0].InnerText);
                                 bnynse = Pelbevio.eTax.TaxService.ClassLib.TS_DataConvert.GetDecimalFromCellText(bnynsexmlnodelist[0].InnerText);
@@ -1046,6 +1047,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             catch
                             {
                                 hphm = "";
+                                continue;
                             }
 
                             // The header is read again from the database for each item, so the
@@ -1087,10 +1089,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // at 1.
                             i += 1;
 
-                            // The loop stops when the count of kept items equals the count of
-                            // skipped ones. For example, with one item skipped and then one kept,
-                            // both counts are 1, so the loop ends before that kept item is added.
-                            if (i == bqks)
+                            // The loop stops only if the kept and skipped counts together exceed
+                            // the number of items returned.
+                            if (i + bqks > xmllist.Count)
                                 break;
 
                             TS_CCS_21401001 model = new TS_CCS_21401001();
@@ -1229,14 +1230,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                     Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("提取车船税数据失败。\r\n\r\n请检查网络是否畅通。");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(ex);
+                Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("提取车船税数据失败。");
+                return;
                 
             }
             #endregion
 
-            // Reloads the sheet found by its Tag. This is reached after either section's catch as
-            // well, but not after any of the early returns.
+            // Reloads the sheet found by its Tag. This is reached after the first section's catch as
+            // well, but not after the second section's catch or any of the early returns.
             LoadCCS21401001_tq(sv);
         }
     }
