@@ -112,18 +112,26 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             string qssj_year = currentDate.Substring(0, 4);
             string qssj_month = currentDate.Substring(4, 2);
-            // Looks up the filing period for the current year and month. Indexing [0] throws when
-            // no row exists, so the constructor fails unless a filing-period record is present for
-            // this month.
+            // Looks up the filing period for the current year and month. When no row exists, the
+            // period is the filing month of TS_SB_Date, as frmTS_CCSDKDJ takes it, and no deadline
+            // is known.
             System.Collections.Generic.IList<TS_YSBXX> dt_slt = BLLFactory.BLLInstance.CreateTS_YSBXX().GetModelList(" djxh = '" + PublicInfo.Sys_Comp.G3_djxh
                                                                        + "' and nd = '" + qssj_year
                                                                        + "' and yf = '" + qssj_month
                                                                        + "' and zsxm_dm = '" + "10114" + "' and zsdlfsdm = '0' ");
             // SBQX, SKSSQQ and SKSSQZ are read as yyyyMMdd strings. LoadCCS21401001 cuts
             // PeriodStart and PeriodEnd at fixed positions, so a shorter value throws there.
-            deadlineDate = dt_slt[0].SBQX.ToString();
-            PeriodStart = dt_slt[0].SKSSQQ.ToString();
-            PeriodEnd = dt_slt[0].SKSSQZ.ToString();
+            if (dt_slt.Count > 0)
+            {
+                deadlineDate = dt_slt[0].SBQX.ToString();
+                PeriodStart = dt_slt[0].SKSSQQ.ToString();
+                PeriodEnd = dt_slt[0].SKSSQZ.ToString();
+            }
+            else
+            {
+                PeriodStart = TS_SB_Date.MonthEndString1.Substring(0, 6) + "01";
+                PeriodEnd = TS_SB_Date.MonthEndString1;
+            }
             // strSQ is the key used to find every saved report of this period. For example,
             // 20240101 and 20241231 give "20240101-20241231".
             strSQ = PeriodStart + "-" + PeriodEnd;
@@ -164,7 +172,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[5, 10].Text = PublicInfo.Sys_Comp.DHHM.ToString();
             fpSpread1.ActiveSheet.Cells[5, 3].Text = PublicInfo.Sys_Comp.G3_fddbrxm.ToString();
             fpSpread1.ActiveSheet.Cells[4, 11].Text = PublicInfo.Sys_Comp.G3_Zcdz.ToString();
-            fpSpread1.ActiveSheet.Cells[5, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh.ToString();
+            fpSpread1.ActiveSheet.Cells[5, 11].Text = PublicInfo.Sys_Comp.G3_scjydlxdh ?? string.Empty;
             fpSpread1.ActiveSheet.Cells[3, 11].Value = PublicInfo.Sys_Comp.G3_fddbrsfzjlxDm.ToString();
             if (fpSpread1.ActiveSheet.RowCount > 16)
             {
@@ -234,7 +242,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (csBB_BSY1 != null)
                         {
                             //这个方法可能是取一个总表的数据放在明细里
-                            System.Collections.Generic.IList<TS_CCS_21401001> ccs = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("hphm = '" + ls_hpzl.Replace("'", "''") + "'");
+                            System.Collections.Generic.IList<TS_CCS_21401001> ccs = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + csBB_BSY1.BXH + " and hphm = '" + ls_hpzl.Replace("'", "''") + "'");
                             if (ccs.Count > 0)
                             {
                                 sv.Cells[i + 8, 3].Value = ccs[0].zspm.ToString();
@@ -285,7 +293,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // For vessels the registration number is looked up in the hphm
                                 // column, so vessel and vehicle records share one lookup key.
-                                System.Collections.Generic.IList<TS_CCS_21401001> ccs = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList(" hphm =  '" + ls_hpzl.Replace("'", "''") + "'");
+                                System.Collections.Generic.IList<TS_CCS_21401001> ccs = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + csBB_BSY1.BXH + " and hphm =  '" + ls_hpzl.Replace("'", "''") + "'");
                                 if (ccs.Count > 0)
                                 {
                                     sv.Cells[i + sv.RowCount - 7 - csCCS_21401003.Count, 3].Value = ccs[0].zspm.ToString();

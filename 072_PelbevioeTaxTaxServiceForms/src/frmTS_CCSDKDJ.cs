@@ -349,7 +349,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         // The plate number is put inside a SQL literal with single quotes doubled,
                         // so that a quote in the plate cannot end the literal.
-                        IList<TS_CCS_21401001> tX161s = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("hphm = '" + ls_hphm.Replace("'", "''") + "'");
+                        IList<TS_CCS_21401001> tX161s = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + l_bsy1.BXH + " and hphm = '" + ls_hphm.Replace("'", "''") + "'");
                         if (tX161s.Count > 0)
                         {
                             // Where a matching 21401001 record exists, its item, sub-item, unit
@@ -398,7 +398,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         if (l_bsy1 != null)
                         {
-                            IList<TS_CCS_21401001> tX161s = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList(" hphm =  '" + ls_hphm.Replace("'", "''") + "'");
+                            IList<TS_CCS_21401001> tX161s = BLLFactory.BLLInstance.CreateTS_CCS_21401001().GetModelList("BXH=" + l_bsy1.BXH + " and hphm =  '" + ls_hphm.Replace("'", "''") + "'");
                             if (tX161s.Count > 0)
                             {
                                 sv.Cells[i +  sv.RowCount - 7 - tX163s.Count, 3].Value = tX161s[0].zspm;
