@@ -233,6 +233,8 @@ private void ExcelImport()
                 for (int iConumn = 0; iConumn <= 38; iConumn++)
                 {
                     ics = iConumn;
+                    if (row_title.GetCell(ics) == null) row_title.CreateCell(ics);
+                    if (row_data.GetCell(ics) == null) row_data.CreateCell(ics);
                     msg = HSSFOp.GetCellString(row_title.Cells[ics]); 
                     fpSpread1.ActiveSheet.Cells[row - 1, 0].Text = HSSFOp.GetCellString(row_data.Cells[0]);
                     if (msg == "被代扣代缴代收代缴纳税人名称*")
