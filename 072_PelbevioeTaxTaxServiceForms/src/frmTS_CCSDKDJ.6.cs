@@ -209,13 +209,13 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // Walks data rows 8 onward (sheet row index i+7), one per payer; the count of
             // RowCount-13 leaves 13 rows of header and footer. Column 2 is read through
-            // Value.ToString(), so an empty cell there throws instead of yielding an empty string.
+            // Convert.ToString(Value), so an empty cell there yields an empty string.
             for (int i = 1; i <= this.fpSpread1.ActiveSheet.RowCount - 13; i++)
             {
                 // Reset before each row so that a lookup which fails or returns nothing leaves
                 // ls_djxh empty, and the row is then not marked as checked.
                 ls_djxh = "";
-                zjlx = this.fpSpread1.ActiveSheet.Cells[i + 7, 2].Value.ToString().Trim();
+                zjlx = Convert.ToString(this.fpSpread1.ActiveSheet.Cells[i + 7, 2].Value).Trim();
                 zjhm = this.fpSpread1.ActiveSheet.Cells[i + 7, 3].Text;
                 xm = this.fpSpread1.ActiveSheet.Cells[i + 7, 1].Text;
                 nsrsbh = this.fpSpread1.ActiveSheet.Cells[i + 7, 43].Text;
