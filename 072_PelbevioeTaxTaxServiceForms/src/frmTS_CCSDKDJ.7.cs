@@ -24,8 +24,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// validated, and the taxpayer is looked up or registered. Column 47 of the grid gets a
         /// status code and column 48 a message: "00" means the row is correct, "01" means a data
         /// error, and "02" means the remote call failed and should be retried. Any exception ends
-        /// the import silently through the empty outer catch, leaving the rows copied so far in the
-        /// grid.
+        /// the import through the outer catch, which shows the error and leaves the rows copied so
+        /// far in the grid.
         /// </summary>
         private void Auto_DR(string filepach)
         {
@@ -482,7 +482,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         fpSpread1.ActiveSheet.Cells[i - 1, 47].Text = "01";
                         fpSpread1.ActiveSheet.Cells[i - 1, 48].Text = @"税款所属年度不能为空";
                     }
-                    else if (dr1.ItemArray[20].ToString() != "2019")
+                    else if (dr1.ItemArray[20].ToString() != DateTime.Now.Year.ToString())
                     {
                         fpSpread1.ActiveSheet.Cells[i - 1, 19].Text = "";
                         fpSpread1.ActiveSheet.Cells[i - 1, 47].Text = "01";
@@ -713,8 +713,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     fpSpread1.ActiveSheet.Cells[0, 0].Text = "导入失败，系统一次导入只支持5000笔（含5000）";
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageEx.ShowWarnMsg("系统提示", "导入失败：" + ex.Message);
             }
         }
 
