@@ -1062,7 +1062,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private bool Check_Data(SheetView sv)
         {
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == 963)
                 {
@@ -1109,6 +1109,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // assumes the sheets appear in the same order as that list.
                     fp.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
                     #endregion
+                    var info = pubXMLFileLst.FirstOrDefault(t => t.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
 
                     try
                     {
@@ -1122,6 +1124,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception err)
                     {
                         Log.Error(err);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }
@@ -2478,17 +2481,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 // column. In any other period, the previous period's prior-year
                                 // amount (SNJE) is carried over. For yearly filing SQJ stays
                                 // empty, so the lookup uses an empty period.
-                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 961, SQJ);
+                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 961, SQJ);
                                 if (BSY != null)
                                 {
                                     IList<TS_CW_DB_Lrb> mys_szlib = BLLFactory.BLLInstance.CreateTS_CW_DB_Lrb().GetModelList("BXH = " + BSY.BXH);
                                     if (mys_szlib.Count != 0)
                                     {
-                                        // The loop reads mys_szlib by position, from 0 to 52, so
-                                        // it needs at least 53 stored records. Matching is by LC
+                                        // The loop reads every stored record in mys_szlib by
+                                        // position. Matching is by LC
                                         // against the line-number cells in rows 5 to 31, columns 1
                                         // and 5.
-                                        for (int i = 1; i <= 53; i++)
+                                        for (int i = 1; i <= mys_szlib.Count; i++)
                                         {
                                             for (int j = 5; j <= 31; j++)
                                             {
@@ -2516,13 +2519,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             else
                             {
-                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 961, SQJ);
+                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 961, SQJ);
                                 if (BSY != null)
                                 {
                                     IList<TS_CW_DB_Lrb> mys_szlib = BLLFactory.BLLInstance.CreateTS_CW_DB_Lrb().GetModelList("BXH = " + BSY.BXH);
                                     if (mys_szlib.Count != 0)
                                     {
-                                        for (int i = 1; i <= 53; i++)
+                                        for (int i = 1; i <= mys_szlib.Count; i++)
                                         {
                                             for (int j = 5; j <= 31; j++)
                                             {
@@ -2574,15 +2577,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 // For the balance sheet in the first period, the previous
                                 // period-end balance (QMYE) becomes this year's opening figure.
                                 // Otherwise the previous opening balance (NCYE) is kept.
-                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 963, SQJ);
+                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 963, SQJ);
                                 if (BSY != null)
                                 {
                                     IList<TS_CW_DB_Zcfzb> mys_szlib = BLLFactory.BLLInstance.CreateTS_CW_DB_Zcfzb().GetModelList("BXH = " + BSY.BXH);
                                     if (mys_szlib.Count != 0)
                                     {
-                                        // The loop reads records by position, from 0 to 86, so at
-                                        // least 87 stored records are needed.
-                                        for (int i = 1; i <= 87; i++)
+                                        // The loop reads every stored record by position.
+                                        for (int i = 1; i <= mys_szlib.Count; i++)
                                         {
                                             for (int j = 6; j <= 53; j++)
                                             {
@@ -2608,13 +2610,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             else
                             {
-                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 963, SQJ);
+                                TS_BB_BSY BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 963, SQJ);
                                 if (BSY != null)
                                 {
                                     IList<TS_CW_DB_Zcfzb> mys_szlib = BLLFactory.BLLInstance.CreateTS_CW_DB_Zcfzb().GetModelList("BXH = " + BSY.BXH);
                                     if (mys_szlib.Count != 0)
                                     {
-                                        for (int i = 1; i <= 87; i++)
+                                        for (int i = 1; i <= mys_szlib.Count; i++)
                                         {
                                             for (int j = 6; j <= 53; j++)
                                             {

@@ -179,6 +179,19 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void GuaranteeIncomeStatementTakesOverThePreviousPeriodFigures()
+        {
+            // the previous month's statement, stored under the filer's registration key as the form saves it
+            Company(6);
+            BLLInstance.CreateTS_BB_BSY().Add(new TS_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, DJXH = Djxh, BDH = 961, SSSQ = TS_SB_Date.MonthStringLast, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = BLLInstance.CreateTS_BB_BSY().GetModel(Djxh, 961, TS_SB_Date.MonthStringLast).BXH;
+            BLLInstance.CreateTS_CW_DB_Lrb().DeleteAddTran(bxh, new System.Collections.Generic.List<TS_CW_DB_Lrb> { new TS_CW_DB_Lrb { BXH = bxh, LC = 2, SNJE = 45, BQJE = 45 } });
+            string shown = null;
+            new UiRun().Run(() => Open(() => new frmTS_CW_DB(), f => shown = Sheet(f, "利润表及利润分配表").Cells[5, 2].Text));
+            Assert.Equal("45", shown);
+        }
+
+        [Fact]
         public void PublicInstitutionAuditReportIsRefusedUntilEveryFieldIsFilled()
         {
             Company(8);
