@@ -721,6 +721,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void Save_SB_All()
         {
+            bool bAllSaved = true;
             frmProgress progress = new frmProgress();
             progress.ProValue = 0;
             progress.Text = "正在保存报表...";
@@ -733,6 +734,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // 42.
                     progress.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     progress.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Sets bIsClickSheet so that the ActiveSheetChanged call below is not
@@ -744,8 +747,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception e)
                     {
                         // A sheet that fails to activate or load is logged and skipped. The loop
-                        // continues and the final success message is still shown.
+                        // continues and a warning is shown at the end instead of success.
                         Log.Error(e);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        bAllSaved = false;
                         continue;
                     }
                     // The tag selects which SaveSheetN handles the sheet. Sheets with other tags
@@ -785,7 +790,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 progress.Close();
                 this.Activate();
-                MessageEx.ShowOkMsg("全部保存成功！");
+                if (bAllSaved)
+                    MessageEx.ShowOkMsg("全部保存成功！");
+                else
+                    MessageEx.ShowWarnMsg("保存过程中出现错误！");
             }
             catch (Exception e)
             {
