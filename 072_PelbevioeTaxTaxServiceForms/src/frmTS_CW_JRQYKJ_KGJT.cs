@@ -278,12 +278,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
-            // Substring(7) assumes the period span string is at least 7 characters long; with an
-            // unknown period flag sssq stays empty and this throws.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = sssq.ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -361,6 +360,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -429,6 +429,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -500,6 +501,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -560,6 +562,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 14].Text = sssq.ToString().Substring(7);
@@ -580,9 +583,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     tsbFormula_CheckedChanged(null, null);
                 }
                 IList<TS_CW_JRQYKJ_KGJT_Syzqy> detailLst = BLLInstance.CreateTS_CW_JRQYKJ_KGJT_Syzqy().GetModelList("BXH=" + q.BXH);
-                // Stops one short of the list, so the last stored record is never shown; a saved
-                // sheet reloads with its last row unfilled.
-                for (int j = 0; j < detailLst.Count - 1; j++)
+                // Filled by position from row 7, one stored record per row, in the order the save
+                // wrote them.
+                for (int j = 0; j < detailLst.Count; j++)
                 {
                     // Cells marked "--" are placeholders that take no value and are left as they
                     // are.
@@ -689,6 +692,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -757,6 +761,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bblx = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -811,7 +816,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private bool Check_Data(SheetView sv)
         {
             //增加公式
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == 99151)
                 {
@@ -1642,6 +1647,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // mismatch shows the wrong name or throws, which the outer catch turns into
                     // the error message.
                     pro.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Simulates a tab click for each sheet so ActiveSheetChanged actually
@@ -1654,6 +1661,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception exi)
                     {
                         Log.Error(exi);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        throw;
                     }
                 }
                 pro.Close();
