@@ -348,8 +348,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             //附表代码，1-资产负债表；2-返奖奖金变动明细表；3-彩票资金分配明细表；4-收入支出表-月度；5-收入支出表-年度；6-收入支出表-财政专户拨款；99167-彩票机构会计报告-审计报告
             int checktype = PublicInfo.Sys_Comp.CW_YJNBZ;
-            // In the default case checkdtspan stays empty, and the Substring(7) below throws
-            // ArgumentOutOfRangeException; the span string must have at least 7 characters.
             string checkdt = null;
             string checkdtspan = string.Empty;
 
@@ -369,6 +367,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -472,6 +471,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -546,6 +546,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 13].Text = checkdtspan.ToString().Substring(7);
@@ -621,6 +622,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -692,6 +694,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -761,6 +764,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     checkdt = TS_SB_Date.MonthString;
+                    checkdtspan = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1217,7 +1221,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             // With formula checking off, every sheet passes without any check, including the
             // required-field checks.
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 // Row 35 holds the totals: current (column 2) and opening (column 3) on the left
                 // must equal columns 6 and 7 on the right. For example 1,000.00 against 999.00
@@ -2398,6 +2402,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
             }
             FarPoint.Win.Spread.SheetView sv = fpSpread1.ActiveSheet;
+            // On the R&D ledger, a new form picked in column 3 clears both relationship cells, so
+            // a changed form never keeps old answers.
+            if ((int)sv.Tag == 99160 && e.Column == 3 && e.Row > 7)
+            {
+                sv.Cells[e.Row, 6].Text = "";
+                sv.Cells[e.Row, 7].Text = "";
+            }
         }
         /// <summary>
         /// 重填事件。
@@ -2584,13 +2595,16 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 #region 强制加载数据
                 // First pass: activate each sheet so its data is loaded. One sheet failing is
-                // logged and the loop goes on.
+                // logged and the loop goes on; that sheet is then not saved below.
+                List<int> lstFailBDH = new List<int>();
                 f = new Pelbevio.eTax.Common.Utility.frmProgress() { ProValue = 0, Text = @"正在保存报表..." };
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     // Integer percentage: with 10 sheets, sheet 3 shows 30.
                     f.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     f.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(temp1 => temp1.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         //激活
@@ -2602,6 +2616,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         //错误
                         Log.Error(ex);
+                        lstFailBDH.Add((int)fpSpread1.Sheets[i].Tag);
+                        if (info != null && !bWasLoaded)
+                        {
+                            info.IsLoadData = false;
+                        }
                     }
                 }
                 f.Close();
@@ -2633,9 +2652,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     f.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     f.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
+                    if (lstFailBDH.Contains((int)fpSpread1.Sheets[i].Tag))
+                    {
+                        continue;
+                    }
 
-                    // Only sheets 99161–99166 are saved here; the other sheets are marked not
-                    // edited below without being saved.
+                    // Each sheet is saved by its BDH and then marked not edited below.
                     if ((int)fpSpread1.Sheets[i].Tag == 99161)
                     {
                         SaveSheet1(fpSpread1.Sheets[i]);
@@ -2660,11 +2682,27 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         SaveSheet6(fpSpread1.Sheets[i]);
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99167)
+                    {
+                        SaveSheet7(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99168)
+                    {
+                        SaveSheet8(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99169)
+                    {
+                        SaveSheet9(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99160)
+                    {
+                        SaveSheet10(fpSpread1.Sheets[i]);
+                    }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 f.Close();
                 Activate();
-                MessageEx.ShowOkMsg("保存成功！");
+                MessageEx.ShowOkMsg(lstFailBDH.Count == 0 ? "保存成功！" : "保存过程中出现错误！");
                 #endregion
             }
             catch (Exception ex)
@@ -2956,10 +2994,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
         #endregion
 
-        /// <summary>
-        /// On the R&amp;D ledger, a click in the form column clears both relationship cells, so a
-        /// changed form never keeps old answers.
-        /// </summary>
         private void fpSpread1_CellClick(object sender, CellClickEventArgs e)
         {
             List<string> lstBullet1 = new List<string>();
@@ -2968,12 +3002,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             FarPoint.Win.Spread.SheetView sv = fpSpread1.ActiveSheet;
             if ((int)sv.Tag == 99160)
             {
-                if (e.Column == 3)
-                {
-                    sv.Cells[e.Row, 6].Text = "";
-                    sv.Cells[e.Row, 7].Text = "";
-                }
-
                 // Rows above 8 are the header; data rows start at row 8.
                 if ((e.Column == 6 || e.Column == 7) && e.Row > 7) 
                 {
