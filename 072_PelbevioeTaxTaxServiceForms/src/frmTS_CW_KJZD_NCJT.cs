@@ -328,7 +328,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private bool Check_Data(SheetView sv)
         {
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == (int)EnumTS_SB_UISZDM.会计制度_村集体经济组织_资产负债表)
                 {
@@ -664,6 +664,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Integer percentage. With 2 sheets the bar shows 0, then 50.
                     fp.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     fp.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(_ => _.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Sets the click flag before each switch so fpSpread1_ActiveSheetChanged
@@ -672,7 +674,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
                     }
-                    catch (Exception ex) { Log.Error(ex); }
+                    catch (Exception ex)
+                    {
+                        Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        throw;
+                    }
                 }
                 fp.Close();
 
