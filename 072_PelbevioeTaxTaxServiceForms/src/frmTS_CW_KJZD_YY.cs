@@ -316,9 +316,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     flag = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
-                // In the default case duringyear stays empty.
+                // Any other value is treated as month.
                 default:
                     flag = TS_SB_Date.MonthString;
+                    duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
             }
@@ -407,6 +408,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     flag = TS_SB_Date.MonthString;
+                    duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
             }
@@ -475,6 +477,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     flag = TS_SB_Date.MonthString;
+                    duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
             }
@@ -545,6 +548,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     flag = TS_SB_Date.MonthString;
+                    duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
             }
@@ -621,6 +625,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     flag = TS_SB_Date.MonthString;
+                    duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
             }
@@ -1089,7 +1094,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private bool Check_Data(SheetView sv)
         {
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == 99051)
                 {
@@ -1909,9 +1914,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Update(bsy);
 
                 List<TS_CW_KJZD_YY_FZZHZB_ZB> lstBBMainSBXX = new List<TS_CW_KJZD_YY_FZZHZB_ZB>();
-                // The row count is taken from the active sheet, not from the sheet passed in. The
-                // two match only when the saved sheet is active.
-                for (int i = 8; i < fpSpread1.ActiveSheet.RowCount; i++)
+                // The row count is taken from the sheet passed in, so it need not be active.
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_KJZD_YY_FZZHZB_ZB SBInfo = new TS_CW_KJZD_YY_FZZHZB_ZB();
                     SBInfo = new TS_CW_KJZD_YY_FZZHZB_ZB
@@ -2008,7 +2012,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Update(bsy);
 
                 List<TS_CW_KJZD_YY_FZZHZB_FB> lstBBMainSBXX = new List<TS_CW_KJZD_YY_FZZHZB_FB>();
-                for (int i = 8; i < fpSpread1.ActiveSheet.RowCount; i++)
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_KJZD_YY_FZZHZB_FB SBInfo = new TS_CW_KJZD_YY_FZZHZB_FB();
                     SBInfo = new TS_CW_KJZD_YY_FZZHZB_FB
@@ -2206,6 +2210,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
             }
             SheetView sv = fpSpread1.ActiveSheet;
+            // Picking a new research form in column 3 clears the two choices that depend on it.
+            if ((int)sv.Tag == 99059 && e.Column == 3 && e.Row > 7)
+            {
+                sv.Cells[e.Row, 6].Text = "";
+                sv.Cells[e.Row, 7].Text = "";
+            }
 
 
         }
@@ -2397,6 +2407,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Reads pubXMLFileLst by sheet index. The name shown is only right while sheet
                     // order matches list order, which LoadTS_XMLFileInfo sets by OrderNo.
                     f.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info.IsLoadData;
                     try
                     {
                         // Setting the click flag before switching sheets makes the forced
@@ -2409,6 +2421,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        info.IsLoadData = bWasLoaded;
                     }
                 }
                 f.Close();
@@ -2438,12 +2451,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                 };
                 f.Show();
 
-                // Third pass: only tables 99051 to 99055 are written here. The other sheets are
-                // still marked not-editing below.
+                // Third pass: every loaded sheet is written and marked not-editing. Sheets that
+                // failed to load are skipped, and the end message then tells of the error.
+                bool bAllSaved = true;
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     f.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     f.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
+                    TS_XMLFileInfoEx temp = pubXMLFileLst.FirstOrDefault(info => info.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    if (!temp.IsLoadData)
+                    {
+                        bAllSaved = false;
+                        continue;
+                    }
 
                     #region
                     if ((int)fpSpread1.Sheets[i].Tag == 99051)
@@ -2466,6 +2486,22 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         SaveSheet5(fpSpread1.Sheets[i]);
                     }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99056)
+                    {
+                        SaveSheet6(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99057)
+                    {
+                        SaveSheet7(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99058)
+                    {
+                        SaveSheet8(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 99059)
+                    {
+                        SaveSheet9(fpSpread1.Sheets[i]);
+                    }
                     #endregion
 
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
@@ -2474,7 +2510,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Brings this form back to the front after the progress window closes, before the
                 // message is shown.
                 Activate();
-                MessageEx.ShowOkMsg("保存成功！");
+                MessageEx.ShowOkMsg(bAllSaved ? "保存成功！" : "保存过程中出现错误！");
             }
             catch (Exception ex)
             {
@@ -2779,13 +2815,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             // 研发项目辅助核算归集表
             if ((int)sv.Tag == 99059)
             {
-                // Picking a new research form in column 3 clears the two choices that depend on
-                // it.
-                if (e.Column == 3)
-                {
-                    sv.Cells[e.Row, 6].Text = "";
-                    sv.Cells[e.Row, 7].Text = "";
-                }
                 // Rows above 8 are template headings and keep their cell types. For data rows, the
                 // column 6 and 7 lists are rebuilt on click to fit the row's current form.
                 if ((e.Column == 6 || e.Column == 7) && e.Row > 7)

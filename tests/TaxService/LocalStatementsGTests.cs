@@ -229,6 +229,34 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void HospitalResearchLedgerKeepsItsHeadingsWhenItsFormColumnIsClicked()
+        {
+            Company(24);
+            string shown = null;
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f =>
+                {
+                    if (!(f is frmTS_BB_SelEx)) return;
+                    ((frmTS_BB_SelEx)f).pubXMLFileInfoLst.Single(x => x.TS_BB_BXX.BDH == 99059).IsVisible = true;
+                    Click(f, "tsbSave_Click");
+                }
+            };
+            ui.Run(() =>
+            {
+                frmTS_CW_KJZD_YY form = Open<frmTS_CW_KJZD_YY>();
+                Click(form, "tsbSelect_Click");
+                SheetView sheet = Show(form, 99059);
+                CellClickEventArgs click = (CellClickEventArgs)Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                    new object[] { null, 7, 3, 0, 0, MouseButtons.Left, false, false }, null);
+                form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, click });
+                shown = sheet.Cells[7, 6].Text;
+                form.Close();
+            });
+            Assert.Equal("委托方与受托方是否存在关联关系", shown);
+        }
+
+        [Fact]
         public void TransportDetailKeepsTheItemTypePickedFromItsList()
         {
             Company(19);
