@@ -235,6 +235,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sSSSQ = TS_SB_Date.MonthString;
+                    sSKSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
@@ -304,6 +305,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sSSSQ = TS_SB_Date.MonthString;
+                    sSKSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = sSKSSQ.ToString().Substring(7);
@@ -368,6 +370,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sSSSQ = TS_SB_Date.MonthString;
+                    sSKSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = sSKSSQ.ToString().Substring(7);
@@ -432,6 +435,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sSSSQ = TS_SB_Date.MonthString;
+                    sSKSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 7].Text = sSKSSQ.ToString().Substring(7);
@@ -451,7 +455,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     tsbFormula_CheckedChanged(null, null);
                 }
                 IList<TS_CW_KJZZ_BX_Syzqy> lmodel = BLLInstance.CreateTS_CW_KJZZ_BX_Syzqy().GetModelList("BXH=" + model_BSY.BXH);
-                for (int r = 0; r < lmodel.Count - 1; r++)
+                for (int r = 0; r < lmodel.Count; r++)
                 {
                     if (!sv.Cells[r + 5, 1].Text.Contains("--"))
                     {
@@ -1074,6 +1078,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 progress.Close();
