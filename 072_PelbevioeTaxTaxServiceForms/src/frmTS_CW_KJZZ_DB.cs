@@ -260,11 +260,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     templs_yjn = TS_SB_Date.MonthString;
+                    templs_yjn_str = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
             // Removes the first seven characters of the period span text and shows what remains.
-            // In the default case the span is empty, and Substring(7) throws.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = templs_yjn_str.ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -352,6 +352,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     templs_yjn = TS_SB_Date.MonthString;
+                    templs_yjn_str = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = templs_yjn_str.ToString().Substring(7);
@@ -429,6 +430,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     templs_yjn = TS_SB_Date.MonthString;
+                    templs_yjn_str = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = templs_yjn_str.ToString().Substring(7);
@@ -1002,6 +1004,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
 
                 }
