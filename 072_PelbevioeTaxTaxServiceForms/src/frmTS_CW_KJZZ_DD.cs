@@ -551,9 +551,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_CW_KJZZ_DD_Syzqy> syzqyLst = BLLInstance.CreateTS_CW_KJZZ_DD_Syzqy().GetModelList("BXH=" + bsy.BXH);
 
                 // Rows line up by position in the list, not by LC. List item k goes to grid row
-                // k+5, and the last item is never written back because of the Count - 1 bound.
+                // k+5, and every item in the list is written back.
                 // Cells that contain "--" are template placeholders and are left alone.
-                for (int row = 0; row < syzqyLst.Count - 1; row++)
+                for (int row = 0; row < syzqyLst.Count; row++)
                 {
                     if (!sv.Cells[row + 5, 2].Text.Contains("--"))
                     {
@@ -1239,6 +1239,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 formProgress.Close();
@@ -1392,8 +1393,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             frmTS_BB_SelEx form = new frmTS_BB_SelEx(SSSQ);
-            // The file list is rebuilt from the database before the dialog opens, so flags set
-            // earlier in this session (IsLoadXML, IsLoadData, editing) are reset.
+            // The file list is rebuilt from the database into a new list before the dialog opens.
+            // The current list, with its session flags, is kept and restored if the dialog is cancelled.
             IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
             pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
