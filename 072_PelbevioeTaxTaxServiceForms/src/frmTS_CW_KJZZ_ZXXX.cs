@@ -266,8 +266,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     else
                     {
                         // The flag is set before the data is read. If the LoadCWBB call below
-                        // throws, the sheet still counts as loaded, and save-all will check it and
-                        // save it.
+                        // throws, the sheet still counts as loaded, except that save-all skips a
+                        // sheet whose load throws during its own preload.
                         pubXMLFileLst[i].IsLoadData = true;
                     }
                     break;
@@ -335,6 +335,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     NSSQ = TS_SB_Date.MonthString;
+                    strNSrqQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             // The fill date is always today's date, not a date from the declaration period.
@@ -427,6 +428,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     NSSQ = TS_SB_Date.MonthString;
+                    strNSrqQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 6].Text = strNSrqQ.ToString().Substring(7);
@@ -544,6 +546,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     NSSQ = TS_SB_Date.MonthString;
+                    strNSrqQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 6].Text = strNSrqQ.ToString().Substring(7);
@@ -693,6 +696,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     NSSQ = TS_SB_Date.MonthString;
+                    strNSrqQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = strNSrqQ.ToString().Substring(7);
@@ -1882,8 +1886,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 List<TS_CW_ZXXX_FZZHZB_ZB> lstZcFzb = new List<TS_CW_ZXXX_FZZHZB_ZB>();
                 // Data rows start at row 8. LC and XH number them from 1, so row 8 becomes 1 and
-                // row 13 becomes 6. The row bound is taken from the active sheet.
-                for (int i = 8; i < fpSpread1.ActiveSheet.RowCount; i++)
+                // row 13 becomes 6. The row bound is taken from the sheet being saved.
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_ZXXX_FZZHZB_ZB mZcFzb = new TS_CW_ZXXX_FZZHZB_ZB();
                     mZcFzb = new TS_CW_ZXXX_FZZHZB_ZB()
@@ -1982,7 +1986,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_CW_ZXXX_FZZHZB_FB> lstZcFzb = new List<TS_CW_ZXXX_FZZHZB_FB>();
                 // Every row from 8 to the end is stored, including rows added with Add_Line. LC
                 // and XH follow the row order, so deleting a row renumbers all the rows below it.
-                for (int i = 8; i < fpSpread1.ActiveSheet.RowCount; i++)
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_ZXXX_FZZHZB_FB mZcFzb = new TS_CW_ZXXX_FZZHZB_FB();
                     mZcFzb = new TS_CW_ZXXX_FZZHZB_FB()
@@ -1990,7 +1994,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         BXH = bSY.BXH,
                         LC = i - 7,
                         XH = (i - 7).ToString(),
-                        BSND = sheet.Cells[3, 7].Text.Trim(),
+                        BSND = sheet.Cells[3, 2].Text.Trim(),
                         XMMC = sheet.Cells[i, 1].Text.Trim(),
                         XMBH = sheet.Cells[i, 2].Text.Trim(),
                         YFXS = sheet.Cells[i, 3].Text.Trim(),
@@ -2167,6 +2171,14 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void fpSpread1_Change(object sender, ChangeEventArgs e)
         {
+            SheetView sheet = this.fpSpread1.ActiveSheet;
+            // Changing the research form clears both related-party answers, so that an answer
+            // to the old form is not kept.
+            if ((Int32)sheet.Tag == 99038 && e.Column == 3 && e.Row > 7)
+            {
+                sheet.Cells[e.Row, 6].Text = "";
+                sheet.Cells[e.Row, 7].Text = "";
+            }
         }
         #endregion
 
@@ -2362,6 +2374,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Each sheet is activated in turn, so that all sheets load their layout and data
                 // before the check. A sheet that throws is only logged, and it is then skipped by
                 // the check if its data did not load.
+                List<int> lstLoadFailed = new List<int>();
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     // Integer progress: with 8 sheets, sheet index 3 shows 3 * 100 / 8 = 37.
@@ -2370,6 +2383,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // relies on the list matching the sheet order at least as far as the sheet
                     // count.
                     frmC.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx xmlLoad = pubXMLFileLst.FirstOrDefault(temp => temp.TS_BB_BXX.BDH == (Int32)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = xmlLoad != null && xmlLoad.IsLoadData;
                     try
                     {
                         fpSpread1_SheetTabClick(null, null);
@@ -2379,6 +2394,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (!bWasLoaded)
+                        {
+                            lstLoadFailed.Add(i);
+                        }
                     }
                 }
                 frmC.Close();
@@ -2417,6 +2436,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     frmC.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     frmC.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
+                    TS_XMLFileInfoEx xmlSave = pubXMLFileLst.FirstOrDefault(temp => temp.TS_BB_BXX.BDH == (Int32)fpSpread1.Sheets[i].Tag);
+                    if (xmlSave == null || !xmlSave.IsLoadData || lstLoadFailed.Contains(i))
+                    {
+                        continue;
+                    }
 
                     if ((Int32)fpSpread1.Sheets[i].Tag == 99031)
                     {
@@ -2783,14 +2807,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             SheetView sheet = this.fpSpread1.ActiveSheet;
             if ((Int32)sheet.Tag == 99038)
             {
-                // Changing the research form clears both related-party answers, so that an answer
-                // to the old form is not kept.
-                if (e.Column == 3)
-                {
-                    sheet.Cells[e.Row, 6].Text = "";
-                    sheet.Cells[e.Row, 7].Text = "";
-                }
-
                 // Rows above 8 are header rows. The choice lists are rebuilt on click, so they
                 // always follow the current research form of the row.
                 if ((e.Column == 6 || e.Column == 7) && e.Row > 7)
