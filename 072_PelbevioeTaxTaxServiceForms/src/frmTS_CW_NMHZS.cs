@@ -320,6 +320,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default: 
                     CWBBLB = TS_SB_Date.MonthString; 
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -478,6 +479,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     CWBBLB = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -593,6 +595,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     CWBBLB = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
             // Taxpayer ID goes to column 4 in this table, name to column 1.
@@ -1270,6 +1273,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 f.Close();
@@ -1557,7 +1561,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             //保存文件位置
             SaveFileDialog save = new SaveFileDialog();
             save.Filter = "Excel 文件(*.xls)|*.xls";
-            byte[] bytes = Encoding.Default.GetBytes("财务报表-事业类-下载模板");
+            byte[] bytes = null;
 
             // Only the 9903 sheet has a resource template. Any other tag throws, and the click
             // handler shows that as a warning.
@@ -1575,6 +1579,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     throw new Exception("表代号错误");
+            }
+            if (bytes == null)
+            {
+                throw new Exception("该报表没有Excel模板");
             }
             if (save.ShowDialog() == DialogResult.OK)
             {
