@@ -275,6 +275,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sq = TS_SB_Date.MonthString;
+                    sqms = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -304,7 +305,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Each row holds two items. Line numbers sit in column 1 (left) and column 5
                 // (right), and their opening and closing balances sit in columns 2–3 and 6–7. A
                 // stored line that matches neither half is not shown.
-                for (int k = 5; k < 41; k++)
+                for (int k = 5; k <= 41; k++)
                 {
                     int lcleft = TS_DataConvert.GetInt32FromCellText(sv.Cells[k, 1].Text);
                     int lcright = TS_DataConvert.GetInt32FromCellText(sv.Cells[k, 5].Text);
@@ -357,6 +358,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sq = TS_SB_Date.MonthString;
+                    sqms = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -383,9 +385,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 
                 if (mdl.Count > 0)
                 {
-                    // Rows 4 to 18 are matched by line number. SaveSheet2 also writes row 19,
-                    // which this loop does not read back.
-                    for (int k = 4; k < 19; k++)
+                    // Rows 4 to 19 are matched by line number, the same rows SaveSheet2 writes.
+                    for (int k = 4; k <= 19; k++)
                     {
                         int lc = TS_DataConvert.GetInt32FromCellText(sv.Cells[k, 1].Text);
                         for (int i = 0; i < mdl.Count; i++)
@@ -399,13 +400,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     for (int k = 0; k < 6; k++)
                     {
-                        // These six rows are filled by list position, not by line number.
-                        // SaveSheet2 writes rows 4 to 19 first, which is 16 rows when none has
-                        // line 0, and then six rows with lines 31 to 36. So position 16 is line 31
-                        // only if the list comes back in the order it was saved. Example: k = 0
-                        // fills sheet row 22 from mdl[16]. Fewer than 22 stored rows throws here.
-                        sv.Cells[k + 22, 2].Text = mdl[k + 16].BYS.ToString();
-                        sv.Cells[k + 22, 3].Text = mdl[k + 16].BNLJ.ToString();
+                        // These six rows are matched by line number: SaveSheet2 stores sheet row
+                        // k + 22 as line k + 31. Example: k = 0 fills sheet row 22 from line 31.
+                        for (int i = 0; i < mdl.Count; i++)
+                        {
+                            if (mdl[i].LC == k + 31)
+                            {
+                                sv.Cells[k + 22, 2].Text = mdl[i].BYS.ToString();
+                                sv.Cells[k + 22, 3].Text = mdl[i].BNLJ.ToString();
+                            }
+                        }
                     }
 
                 }
@@ -439,6 +443,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sq = TS_SB_Date.MonthString;
+                    sqms = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 1].Text = sqms.ToString().Substring(7);
@@ -510,6 +515,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sq = TS_SB_Date.MonthString;
+                    sqms = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[2, 4].Text = sqms.ToString().Substring(7);
@@ -799,8 +805,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     TS_CW_QYKJZD_Lrb mdl = new TS_CW_QYKJZD_Lrb();
                     // The line number comes from the loop index, not from the sheet: k = 0 gives
                     // line 31 for sheet row 22, and k = 5 gives line 36 for row 27. The loader
-                    // reads these rows back by position, so the two must keep the same count and
-                    // order.
+                    // reads these rows back by these line numbers, so the two must keep the same
+                    // mapping.
                     mdl = new TS_CW_QYKJZD_Lrb
                     {
                         BXH = mdl_bsy.BXH,
@@ -1188,7 +1194,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Each sheet is activated with the click flag set so that
                 // fpSpread1_ActiveSheetChanged loads its stored figures. Without this, a sheet the
                 // user never opened would be checked and saved with empty cells. A load failure is
-                // logged and the loop goes on to the next sheet.
+                // logged and stops the save.
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     frmProg.ProValue = i * 100 / fpSpread1.Sheets.Count;
@@ -1205,6 +1211,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmProg.Close();

@@ -253,6 +253,14 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void EnterpriseSystemSetWithoutAFilingPeriodOpensMonthlyAndKeepsItsNetProfit()
+        {
+            Company(11);
+            PublicInfo.Sys_Comp.CW_YJNBZ = 0;
+            SaveAndReopen(() => new frmTS_CW_QYKJZD(), "利润表", new[] { 19, 2, 33 });
+        }
+
+        [Fact]
         public void InsuranceStandardEquityStatementKeepsItsLastLine()
         {
             Company(14);
