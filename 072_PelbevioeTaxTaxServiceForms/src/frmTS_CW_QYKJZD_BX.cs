@@ -815,6 +815,7 @@ namespace Pelbevio.eTax.TaxService.Forms {
         private void Save_SB_All()
         {
             frmProgress fPro = new frmProgress();
+            List<int> loadFailed = new List<int>();
             try
             {
                 fPro = new frmProgress() { ProValue = 0, Text = "正在保存报表..." };
@@ -827,7 +828,8 @@ namespace Pelbevio.eTax.TaxService.Forms {
                     try
                     {
                         // Reuses the tab-click path, so each sheet is loaded before it is checked
-                        // or saved. A failure on one sheet is logged and the loop continues.
+                        // or saved. A failure on one sheet is logged, the loop continues, and that
+                        // sheet is not saved.
                         this.fpSpread1_SheetTabClick(null, null);
                         this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[i];
                         this.fpSpread1_ActiveSheetChanged(null, null);
@@ -835,6 +837,7 @@ namespace Pelbevio.eTax.TaxService.Forms {
                     catch (Exception exp)
                     {
                         Log.Error(exp);
+                        loadFailed.Add(i);
                     }
                 }
                 fPro.Close();
@@ -859,6 +862,10 @@ namespace Pelbevio.eTax.TaxService.Forms {
                 {
                     fPro.ProValue = i * 100 / this.fpSpread1.Sheets.Count;
                     fPro.Text = string.Format("正在保存“{0}”...", this.fpSpread1.Sheets[i].SheetName);
+                    if (loadFailed.Contains(i))
+                    {
+                        continue;
+                    }
                     switch ((int)this.fpSpread1.Sheets[i].Tag)
                     {
                         case (int)EnumTS_SB_UISZDM.QyKjzd_bxCwbb1:
