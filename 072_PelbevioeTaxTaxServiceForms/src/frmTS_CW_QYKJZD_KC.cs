@@ -266,6 +266,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sssq = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -365,6 +366,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sssq = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -435,6 +437,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sssq = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -505,6 +508,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sssq = TS_SB_Date.MonthString;
+                    sq = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1184,6 +1188,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmPro.Close();
