@@ -329,6 +329,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bssj = TS_SB_Date.MonthString;
+                    sjq = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -336,8 +337,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Header cells are written to ActiveSheet while data goes to sv. This is only
             // consistent because the caller loads the sheet that was just activated.
             this.fpSpread1.ActiveSheet.Cells[1, 6].Text = String.Format("{0:yyyy年MM月dd日}", DateTime.Now);
-            // Substring(7) expects the period span text to have at least seven characters. In the
-            // default branch sjq stays empty.
+            // Substring(7) expects the period span text to have at least seven characters. The
+            // default branch uses the monthly span text.
             this.fpSpread1.ActiveSheet.Cells[2, 6].Text = sjq.ToString().Substring(7);
             this.fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -427,6 +428,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bssj = TS_SB_Date.MonthString;
+                    sjq = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -520,6 +522,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bssj = TS_SB_Date.MonthString;
+                    sjq = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -625,6 +628,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bssj = TS_SB_Date.MonthString;
+                    sjq = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -725,6 +729,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     bssj = TS_SB_Date.MonthString;
+                    sjq = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -1945,26 +1950,26 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 6; i <= 23; i++)
                 {
                     TS_CW_SYDWKJZD_CH_Jzcbdb new_Declare_Model = new TS_CW_SYDWKJZD_CH_Jzcbdb();
-                    // The net-asset change amounts are read with GetInt32FromCellText and stored
-                    // through those integer conversions.
+                    // The net-asset change amounts are read with GetDecimalFromCellText and
+                    // stored as decimals.
                     new_Declare_Model = new TS_CW_SYDWKJZD_CH_Jzcbdb
                     {
                         BXH = Declare_Model.BXH,
                         LC = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 1].Text),
                         XM = sheet.Cells[i, 0].Text.Trim(),
-                        HJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 2].Text),
-                        GDJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 3].Text),
-                        SYJJ_XJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 4].Text),
-                        SYJJ_YBJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 5].Text),
-                        SYJJ_TZJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 6].Text),
-                        ZYJJ_XJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 7].Text),
-                        ZYJJ_XGJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 8].Text),
-                        ZYJJ_FLJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 9].Text),
-                        ZYJJ_YLJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 10].Text),
-                        ZYJJ_ZFJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 11].Text),
-                        ZYJJ_QTJJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 12].Text),
-                        CZBTJZ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 13].Text),
-                        ZKJC = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 14].Text)
+                        HJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 2].Text),
+                        GDJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
+                        SYJJ_XJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
+                        SYJJ_YBJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
+                        SYJJ_TZJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 6].Text),
+                        ZYJJ_XJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 7].Text),
+                        ZYJJ_XGJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 8].Text),
+                        ZYJJ_FLJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 9].Text),
+                        ZYJJ_YLJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 10].Text),
+                        ZYJJ_ZFJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 11].Text),
+                        ZYJJ_QTJJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 12].Text),
+                        CZBTJZ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 13].Text),
+                        ZKJC = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 14].Text)
                     };
 
                     this.fpSpread1.StopCellEditing();
@@ -2048,19 +2053,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                         BXH = Declare_Model.BXH,
                         LC = i,
                         XM = sheet.Cells[i, 0].Text.Trim(),
-                        HJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 1].Text),
-                        JBGZ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 2].Text),
-                        BZGZ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 3].Text),
-                        QTGZ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 4].Text),
-                        ZGFLF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 5].Text),
-                        SHBZF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 6].Text),
-                        ZXJ = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 7].Text),
-                        GWF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 8].Text),
-                        SBGZF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 9].Text),
-                        XSF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 10].Text),
-                        YWF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 11].Text),
-                        YWZDF = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 12].Text),
-                        QTFY = TS_DataConvert.GetInt32FromCellText(sheet.Cells[i, 13].Text),
+                        HJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 1].Text),
+                        JBGZ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 2].Text),
+                        BZGZ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 3].Text),
+                        QTGZ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 4].Text),
+                        ZGFLF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 5].Text),
+                        SHBZF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 6].Text),
+                        ZXJ = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 7].Text),
+                        GWF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 8].Text),
+                        SBGZF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 9].Text),
+                        XSF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 10].Text),
+                        YWF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 11].Text),
+                        YWZDF = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 12].Text),
+                        QTFY = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[i, 13].Text),
                         BZ = sheet.Cells[i, 14].Text.Trim(),
                     };
 
@@ -2268,10 +2273,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
                 List<TS_CW_SYDWKJZD_CH_FZZHZB_ZB> lstCW_Zcfzb = new List<TS_CW_SYDWKJZD_CH_FZZHZB_ZB>();
-                // The row count is taken from the active sheet, not from sheet, so this expects
-                // the sheet being saved to be the active one. LC and XH number data rows from 1:
+                // The row count is taken from sheet. LC and XH number data rows from 1:
                 // sheet row 8 gives 1, row 9 gives 2.
-                for (int i = 8; i < this.fpSpread1.ActiveSheet.RowCount; i++)
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_SYDWKJZD_CH_FZZHZB_ZB new_Declare_Model = new TS_CW_SYDWKJZD_CH_FZZHZB_ZB();
                     new_Declare_Model = new TS_CW_SYDWKJZD_CH_FZZHZB_ZB
@@ -2388,7 +2392,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_CW_SYDWKJZD_CH_FZZHZB_FB> lstCW_Zcfzb = new List<TS_CW_SYDWKJZD_CH_FZZHZB_FB>();
                 // Same numbering as the monthly schedule: row 8 becomes item 1. Every row present
                 // on the sheet, including rows added with Add_Line, is stored.
-                for (int i = 8; i < this.fpSpread1.ActiveSheet.RowCount; i++)
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_SYDWKJZD_CH_FZZHZB_FB new_Declare_Model = new TS_CW_SYDWKJZD_CH_FZZHZB_FB();
                     new_Declare_Model = new TS_CW_SYDWKJZD_CH_FZZHZB_FB
@@ -2747,6 +2751,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // 33.
                     fProgress.ProValue = i * 100 / this.fpSpread1.Sheets.Count;
                     fProgress.Text = string.Format("正在保存“{0}”...", this.pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx loadInfo = pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)this.fpSpread1.Sheets[i].Tag);
+                    bool wasLoaded = loadInfo.IsLoadData;
                     try
                     {
                         // Setting the click flag first is what lets the direct call to
@@ -2759,6 +2765,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        loadInfo.IsLoadData = wasLoaded;
                     }
                 }
                 fProgress.Close();
@@ -2789,9 +2796,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     fProgress.ProValue = i * 100 / this.fpSpread1.Sheets.Count;
                     fProgress.Text = string.Format("正在保存“{0}”...", this.fpSpread1.Sheets[i].SheetName);
-                    // This loop saves only the four statements and the income/expense detail
-                    // (99071–99075). The audit report, notes and schedules are saved only through
-                    // tsbSave_Click.
+                    if (!pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)this.fpSpread1.Sheets[i].Tag).IsLoadData)
+                    {
+                        continue;
+                    }
+                    // This loop saves every loaded sheet: the statements, the income/expense
+                    // detail, the audit report, notes and schedules.
                     if ((int)this.fpSpread1.Sheets[i].Tag == 99072) //资产负债表
                     {
                         SaveSheet1(this.fpSpread1.Sheets[i]);
@@ -2811,6 +2821,22 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if ((int)this.fpSpread1.Sheets[i].Tag == 99075) //支出明细表年报
                     {
                         SaveSheet5(this.fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == 99076) //会计报告审计报告
+                    {
+                        SaveSheet6(this.fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == 99077) //会计附注
+                    {
+                        SaveSheet7(this.fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == 99078) //附表
+                    {
+                        SaveSheet8(this.fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == 99079) //附表年报
+                    {
+                        SaveSheet9(this.fpSpread1.Sheets[i]);
                     }
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)this.fpSpread1.Sheets[i].Tag, false);
 

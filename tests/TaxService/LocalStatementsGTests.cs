@@ -198,6 +198,31 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void SurveyingInstitutionNetAssetChangesKeepTheirCents()
+        {
+            Company(26);
+            UiRun ui = new UiRun
+            {
+                OnOtherForm = f =>
+                {
+                    if (!(f is frmTS_BB_SelEx)) return;
+                    ((frmTS_BB_SelEx)f).pubXMLFileInfoLst.Single(x => x.TS_BB_BXX.BDH == 99074).IsVisible = true;
+                    Click(f, "tsbSave_Click");
+                }
+            };
+            ui.Run(() =>
+            {
+                frmTS_CW_SYDWKJZD_CH form = Open<frmTS_CW_SYDWKJZD_CH>();
+                Click(form, "tsbSelect_Click");
+                Show(form, 99074).Cells[6, 3].Text = "12.34";
+                Click(form, "tsbSave_Click");
+                form.Close();
+            });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal(12.34m, BLLInstance.CreateTS_CW_SYDWKJZD_CH_Jzcbdb().GetModelList("1=1").Single(r => r.LC == 1).GDJJ);
+        }
+
+        [Fact]
         public void FinancialEnterpriseSchedulesStoredInOrderComeBackToTheirRows()
         {
             Company(33);
