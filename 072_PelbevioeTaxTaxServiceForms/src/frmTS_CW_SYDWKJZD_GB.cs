@@ -273,13 +273,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    sq_text = TS_SB_Date.MonthSpanString;
                     break;
             }
 
             //根据新版本进行日期相应修改
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
-            // Drops the first seven characters of the period span text. The default case leaves
-            // sq_text empty, and Substring(7) then throws ArgumentOutOfRangeException.
+            // Drops the first seven characters of the period span text. The default case uses the
+            // monthly span text.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = sq_text.ToString().Substring(7);
 
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
@@ -364,6 +365,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    sq_text = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -440,6 +442,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    sq_text = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1042,6 +1045,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmprogress.Close();
@@ -1191,8 +1195,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             frmTS_BB_SelEx frmTS_BB_Sel = new frmTS_BB_SelEx(sQJ);
-            // The list is reloaded from the database before the dialog opens, discarding the
-            // per-sheet load and edit flags.
+            // A fresh list is loaded from the database for the dialog; the current list, with its
+            // per-sheet load and edit flags, is kept unless a selection is confirmed.
             IList<TS_XMLFileInfoEx> oldPubFileLst = pubXMLFileLst;
             pubXMLFileLst = new List<TS_XMLFileInfoEx>();
             LoadTS_XMLFileInfo();
