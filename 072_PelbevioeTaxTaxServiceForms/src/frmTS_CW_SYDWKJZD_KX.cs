@@ -272,6 +272,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssqq = TS_SB_Date.MonthString;
+                    ssqz = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -279,8 +280,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // the right sheet while the sheet being loaded is the active one.
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
             // Substring(7) drops the first seven characters of the span string and keeps the rest.
-            // When the filing frequency is not 1, 2 or 3, ssqz stays empty and this throws
-            // ArgumentOutOfRangeException.
+            // When the filing frequency is not 1, 2 or 3, the monthly span string is used.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = ssqz.ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -359,6 +359,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssqq = TS_SB_Date.MonthString;
+                    ssqz = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -426,6 +427,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssqq = TS_SB_Date.MonthString;
+                    ssqz = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -494,6 +496,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssqq = TS_SB_Date.MonthString;
+                    ssqz = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -2211,6 +2214,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex1)
                     {
                         Log.Error(ex1);
+                        throw;
                     }
                 }
 
@@ -2244,8 +2248,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 frmP.Show();
 
-                // Only sheets tagged with the first four BDH values are written here. The editing
-                // flag is cleared for every sheet regardless.
+                // Each sheet is written by its own save method, then its editing flag is cleared.
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     frmP.ProValue = i * 100 / fpSpread1.Sheets.Count;
@@ -2266,6 +2269,24 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if ((int)this.fpSpread1.Sheets[i].Tag == (int)EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX_SHEET4)
                     {
                         this.SaveSheet4(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == (int)EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX_SHEET5)
+                    {
+                        this.SaveSheet5(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == (int)EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX_SHEET6)
+                    {
+                        this.SaveSheet6(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == (int)EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX_SHEET_07)
+                    {
+                        fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
+                        this.SaveSheet7(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)this.fpSpread1.Sheets[i].Tag == (int)EnumTS_SB_UISZDM.TS_CW_SYDWKJZD_KX_SHEET_08)
+                    {
+                        fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
+                        this.SaveSheet8(fpSpread1.Sheets[i]);
                     }
 
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)this.fpSpread1.Sheets[i].Tag, false);
