@@ -271,6 +271,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    spanSSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -352,6 +353,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    spanSSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = spanSSSQ.ToString().Substring(7);
@@ -422,6 +424,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    spanSSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = spanSSSQ.ToString().Substring(7);
@@ -1014,7 +1017,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     try
                     {
                         // The flag is raised before each switch so ActiveSheetChanged loads every
-                        // sheet. A sheet that fails is logged and the loop continues.
+                        // sheet. A sheet that fails is logged and nothing is saved.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
@@ -1022,6 +1025,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex1)
                     {
                         Log.Error(ex1);
+                        throw;
                     }
                 }
                 f.Close();
