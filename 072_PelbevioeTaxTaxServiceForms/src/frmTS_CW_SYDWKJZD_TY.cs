@@ -780,6 +780,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sqstart = TS_SB_Date.MonthString;
+                    sqstop = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -867,6 +868,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sqstart = TS_SB_Date.MonthString;
+                    sqstop = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -940,6 +942,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     sqstart = TS_SB_Date.MonthString;
+                    sqstop = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1586,9 +1589,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     catch (Exception ex)
                     {
-                        // A sheet that fails to load is logged and skipped, so the remaining
-                        // sheets can still be processed.
+                        // A sheet that fails to load is logged and stops the whole save, so no
+                        // sheet is saved with blank or partial figures.
                         Common.Utility.Log.Error(ex);
+                        throw;
                     }
                 }
                 //进度条
