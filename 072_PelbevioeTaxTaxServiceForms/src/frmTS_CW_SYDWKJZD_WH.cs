@@ -333,6 +333,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     szsq = TS_SB_Date.MonthString;
+                    sSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -425,6 +426,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     szsq = TS_SB_Date.MonthString;
+                    sSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -497,6 +499,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     szsq = TS_SB_Date.MonthString;
+                    sSSQ = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1090,8 +1093,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     try
                     {
                         // Setting the gate before each switch makes ActiveSheetChanged load that
-                        // sheet. A sheet that fails to load is logged and skipped so the others
-                        // still load.
+                        // sheet. A sheet that fails to load is logged and stops the whole save,
+                        // so no sheet is saved from template contents.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                         fpSpread1_ActiveSheetChanged(null, null);
@@ -1099,6 +1102,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 frmPro.Close();
