@@ -329,7 +329,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             else
                             {
-                                TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH,
+                                TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh,
                                                                                                        CW_YBQY_YBQYLRB,
                                                                                                        zq);
                                 if (model_bsy != null)
@@ -370,7 +370,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 zq = TS_SB_Date.SeasonStringLast;
                             }
 
-                            TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH,
+                            TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh,
                                                                                                    CW_YBQY_YBQYXJLLB,
                                                                                                    zq);
                             if (model_bsy != null)
@@ -388,7 +388,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                             fpSpread1.ActiveSheet.Cells[i + 5, 3].Text = list[i].BQJE.ToString();
                                     }
 
-                                    for (int i = 38; i < 66; i++)
+                                    for (int i = 38; i < 66 && i < list.Count; i++)
                                     {
                                         if (!fpSpread1.ActiveSheet.Cells[i + 6, 3].Text.Contains("--"))
                                             fpSpread1.ActiveSheet.Cells[i + 6, 3].Text = list[i].BQJE.ToString();
@@ -423,7 +423,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                             else
                             {
-                                TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH,
+                                TS_BB_BSY model_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh,
                                                                                                        CW_YBQY_YBQYZCFZB,
                                                                                                        zq);
                                 if (model_bsy != null)
