@@ -33,13 +33,18 @@ namespace Pelbevio.eTax.TaxService.Forms
             DateTime ddTime;
             DateTime endtime;
             // Reporting period sheet: the start date sits at row 3, column 3 and the end date at
-            // row 3, column 6. DateTime.Parse throws on an empty or unparseable cell, and this
-            // branch has no catch, so that exception leaves this method.
+            // row 3, column 6. An empty cell gets the prompt below. DateTime.Parse throws on an
+            // unparseable cell, and this branch has no catch, so that exception leaves this method.
             if ((int)sv.Tag == 8001)
             {
 					// The year-end limit comes from the start date's year. For example, a start of
 					// 2020-04-01 gives "2020-12-31", so the period may not cross into the next
 					// calendar year.
+					if (sv.Cells[3, 3].Text.Trim() == "" || sv.Cells[3, 6].Text.Trim() == "")
+					{
+						MessageEx.ShowOkMsg("系统提示", "税期填写非法，请您检查");
+						return false;
+					}
 					years = System.DateTime.Parse(sv.Cells[3, 3].Text).ToString("yyyy");
                     years = years + "-12-31";
                     starttime = System.DateTime.Parse(sv.Cells[3, 3].Text);
