@@ -670,7 +670,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private bool Check_Data(SheetView sv)
         {
             // When the formula switch is off, every sheet passes without checks.
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == 9991)
                 {
@@ -1116,7 +1116,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_CW_HYKJZD_YS_Zyywszmxb> lst17 = new List<TS_CW_HYKJZD_YS_Zyywszmxb>();
                 // Data rows start at row 3, below the three header rows, and run to the last row
                 // of the sheet.
-                for (int i = 3; i <= fpSpread1.ActiveSheet.RowCount - 1; i++)
+                for (int i = 3; i <= sheet.RowCount - 1; i++)
                 {
                     TS_CW_HYKJZD_YS_Zyywszmxb model09 = new TS_CW_HYKJZD_YS_Zyywszmxb();
                     model09 = new TS_CW_HYKJZD_YS_Zyywszmxb()
@@ -1351,11 +1351,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // This assumes pubXMLFileLst and fpSpread1.Sheets are in the same order, which
                     // the sort by OrderNo sets up.
                     ccdlgBar.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                          // Each sheet is made active in turn with the click flag raised, so every
                          // sheet loads its layout and stored data before it is checked and saved.
-                         // A failure on one sheet is logged and the loop moves on.
+                         // A failure on one sheet is logged and ends the save, so nothing is saved.
                          fpSpread1_SheetTabClick(null, null);
                          fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
                          fpSpread1_ActiveSheetChanged(null, null);
@@ -1363,6 +1365,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        throw;
                     }
                 }
                 ccdlgBar.Close();
@@ -1413,6 +1417,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if ((int)fpSpread1.Sheets[i].Tag == 9994)
                     {
                         SaveSheet4(fpSpread1.Sheets[i]);
+                    }
+                    if ((int)fpSpread1.Sheets[i].Tag == 9995)
+                    {
+                        SaveSheet5(fpSpread1.Sheets[i]);
                     }
 
                     FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
