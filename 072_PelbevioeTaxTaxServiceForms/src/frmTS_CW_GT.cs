@@ -409,7 +409,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // typed.
             fpSpread1.StopCellEditing();
 
-            if (tsbFormula.Checked)
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1)
             {
                 if ((int)sv.Tag == 981)
                 {
@@ -444,6 +444,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // The progress text indexes pubXMLFileLst by the sheet index, which assumes
                     // the list order matches the sheet order.
                     frm.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Each sheet is activated through the same path as a tab click, so its XML
@@ -457,6 +459,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception e)
                     {
                         Log.Error(e);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }
