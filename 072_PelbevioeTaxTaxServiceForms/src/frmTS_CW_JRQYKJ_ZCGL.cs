@@ -685,7 +685,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
                 IList<TS_CW_JRQYKJ_ZCGL_Syzqy> mxb = BLLFactory.BLLInstance.CreateTS_CW_JRQYKJ_ZCGL_Syzqy().GetModelList("BXH=" + MxxList.BXH);
-                for (int i = 0; i < mxb.Count - 1; i++) 
+                for (int i = 0; i < mxb.Count; i++) 
                 {
                     // Cells whose text contains "--" are not overwritten, so those markers stay as
                     // shown.
@@ -999,9 +999,9 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// <returns></returns>
         private Boolean Check_Data(SheetView sv)
         {
-            // The balance check runs only while formula checking is switched on for the active
-            // sheet. With it off, any figures are saved.
-            if (tsbFormula.Checked) 
+            // The balance check runs only while formula checking is switched on for the sheet
+            // being checked. With it off, any figures are saved.
+            if (FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sv.Tag) == 1) 
             {
                 if (sv.Tag.ToString() == "99141")// 资产负债表公式差异校验
                 {
@@ -2058,6 +2058,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // at i = 4 gives 400 / 9 = 44.
                     f.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     f.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
 
                     try
                     {
@@ -2066,13 +2068,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // stored data in the cells before they are checked and saved.
                         fpSpread1_SheetTabClick(null, null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
-                        // A failure to load one sheet is logged and skipped, so the loop still
-                        // visits the remaining sheets.
+                        // A failure to load one sheet is logged and ends the save, so no sheet
+                        // is written.
                         fpSpread1_ActiveSheetChanged(null, null);
                     }
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        throw;
                     }
                 }
                 f.Close();
