@@ -2047,10 +2047,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_CW_SY_FZZHZB_ZB> lstModel_CW_SY_FZZHZB_ZB = new List<TS_CW_SY_FZZHZB_ZB>();
 
 
-                // Loops over fpSpread1.ActiveSheet.RowCount but reads cells from sheet. The two
-                // must be the same sheet for the rows to line up, as they are when saving from the
-                // active tab.
-                for (int j = 8; j < fpSpread1.ActiveSheet.RowCount; j++)
+                // Loops over the rows of sheet and reads cells from it, so the rows line up
+                // whichever sheet is active.
+                for (int j = 8; j < sheet.RowCount; j++)
                 {
                     var model_CW_SY_FZZHZB_ZB = new TS_CW_SY_FZZHZB_ZB();
 
@@ -2166,7 +2165,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_CW_SY_FZZHZB_FB> lstModel_CW_SY_FZZHZB_FB = new List<TS_CW_SY_FZZHZB_FB>();
 
 
-                for (int j = 8; j < fpSpread1.ActiveSheet.RowCount; j++)
+                for (int j = 8; j < sheet.RowCount; j++)
                 {
                     var model_CW_SY_FZZHZB_FB = new TS_CW_SY_FZZHZB_FB();
 
