@@ -1652,7 +1652,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Every row from 8 to the end of the sheet is saved, including rows that are all
                 // zero. LC and XH are renumbered from 1 (row 8 becomes 1), so stored line numbers
                 // always follow on-screen order.
-                for (int i = 8; i < this.fpSpread1.ActiveSheet.RowCount; i++)
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_GDXX_FZZHZB_ZB item = new TS_CW_GDXX_FZZHZB_ZB();
                     item = new TS_CW_GDXX_FZZHZB_ZB {
@@ -1745,15 +1745,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_CW_GDXX_FZZHZB_FB> list = new List<TS_CW_GDXX_FZZHZB_FB>();
                 // Rows from 8 onward are saved and numbered from 1 (row 8 becomes LC 1), matching
                 // the sequence numbers Add_Line and row deletion write into column 0. The year is
-                // read from cell (3,7), whereas LoadCWBB8 writes the year into cell (3,2).
-                for (int i = 8; i < this.fpSpread1.ActiveSheet.RowCount; i++)
+                // read from cell (3,2), where LoadCWBB8 writes it.
+                for (int i = 8; i < sheet.RowCount; i++)
                 {
                     TS_CW_GDXX_FZZHZB_FB item = new TS_CW_GDXX_FZZHZB_FB();
                     item = new TS_CW_GDXX_FZZHZB_FB {
                         BXH = ts_bb_bsy.BXH,
                         LC = i - 7,
                         XH = (i - 7).ToString(),
-                        BSND = sheet.Cells[3, 7].Text.Trim(),
+                        BSND = sheet.Cells[3, 2].Text.Trim(),
                         XMMC = sheet.Cells[i, 1].Text.Trim(),
                         XMBH = sheet.Cells[i, 2].Text.Trim(),
                         YFXS = sheet.Cells[i, 3].Text.Trim(),
@@ -1900,6 +1900,14 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void fpSpread1_Change(object sender, ChangeEventArgs e)
         {
+            SheetView activeSheet = this.fpSpread1.ActiveSheet;
+            // Changing the R&D form clears both dependent choices, because the allowed values
+            // depend on it.
+            if ((((int) activeSheet.Tag) == 0x9833) && (e.Column == 3) && (e.Row > 7))
+            {
+                activeSheet.Cells[e.Row, 6].Text = "";
+                activeSheet.Cells[e.Row, 7].Text = "";
+            }
         }
 
         private void tsbClear_Click(object sender, EventArgs e)
@@ -2074,7 +2082,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Every sheet is activated once before anything is checked or saved. Activation is
                 // what runs Load_SB_Data, so a sheet the user never opened would otherwise hold an
                 // empty template and overwrite the stored rows with blanks. A failure on one sheet
-                // is logged and the loop moves on to the next.
+                // is logged and stops the save.
                 for (int j = 0; j < this.fpSpread1.Sheets.Count; j++)
                 {
                     progress.ProValue = (j * 100) / this.fpSpread1.Sheets.Count;
@@ -2092,6 +2100,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception exception)
                     {
                         Log.Error(exception);
+                        throw;
                     }
                 }
                 progress.Close();
@@ -2401,13 +2410,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
             if (((int) activeSheet.Tag) == 0x9833)
             {
-                // Changing the R&D form clears both dependent choices, because the allowed values
-                // depend on it.
-                if (e.Column == 3)
-                {
-                    activeSheet.Cells[e.Row, 6].Text = "";
-                    activeSheet.Cells[e.Row, 7].Text = "";
-                }
                 // Rows above 8 are the header. The choice lists are rebuilt on each click, so they
                 // follow the current value in column 3.
                 if (((e.Column == 6) || (e.Column == 7)) && (e.Row > 7))
