@@ -311,13 +311,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
             }
 
             // Header date is the date the form was opened, not a stored value.
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
             // Takes the period-span text from character 7 on, so it needs at least seven
-            // characters. Only the month, season and year branches set SSSQ_ex.
+            // characters. The default branch uses the month span.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = SSSQ_ex.ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
@@ -401,6 +402,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -475,6 +477,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     SSSQ = TS_SB_Date.MonthString;
+                    SSSQ_ex = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -1819,7 +1822,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         BXH = Model.BXH,
                         LC = r - 7,
                         XH = (r - 7).ToString(),
-                        BSND = sheet.Cells[3, 7].Text.Trim(),
+                        BSND = sheet.Cells[3, 2].Text.Trim(),
                         XMMC = sheet.Cells[r, 1].Text.Trim(),
                         XMBH = sheet.Cells[r, 2].Text.Trim(),
                         YFXS = sheet.Cells[r, 3].Text.Trim(),
@@ -2255,6 +2258,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception sex)
                     {
                         Log.Error(sex);
+                        throw;
                     }
                 }
                 sprogress.Close();
