@@ -674,6 +674,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSsstq = TS_SB_Date.MonthString;
+                    strSSSpanString = TS_SB_Date.MonthSpanString;
                     break;
             }
             // Substring(7) drops the first seven characters of the span caption. The caption must
@@ -734,6 +735,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSsstq = TS_SB_Date.MonthString;
+                    strSSSpanString = TS_SB_Date.MonthSpanString;
                     break;
             }
             this.fpSpread1.ActiveSheet.Cells[1, 1].Text = strSSSpanString.Substring(7);
@@ -789,6 +791,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSsstq = TS_SB_Date.MonthString;
+                    strSSSpanString = TS_SB_Date.MonthSpanString;
                     break;
             }
             this.fpSpread1.ActiveSheet.Cells[1, 1].Text = strSSSpanString.Substring(7);
