@@ -262,13 +262,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssrq = TS_SB_Date.MonthString;
+                    ssrqzs = TS_SB_Date.MonthSpanString;
                     break;
             }
             // Writes header cells on ActiveSheet, not on sv. This holds only because loading runs
             // while this sheet is active.
             fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
-            // Drops the first seven characters of the period span text and shows the rest. Only
-            // cases 1 to 3 set ssrqzs.
+            // Drops the first seven characters of the period span text and shows the rest. Every
+            // case sets ssrqzs.
             fpSpread1.ActiveSheet.Cells[2, 6].Text = ssrqzs.ToString().Substring(7);
 
 
@@ -361,6 +362,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssrq = TS_SB_Date.MonthString;
+                    ssrqzs = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -433,6 +435,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssrq = TS_SB_Date.MonthString;
+                    ssrqzs = TS_SB_Date.MonthSpanString;
                     break;
             }
 
@@ -505,6 +508,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     ssrq = TS_SB_Date.MonthString;
+                    ssrqzs = TS_SB_Date.MonthSpanString;
                     break;
             }
             fpSpread1.ActiveSheet.Cells[3, 2].Text = ssrqzs.ToString().Substring(7);
@@ -1125,6 +1129,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        throw;
                     }
                 }
                 fp.Close();
