@@ -974,7 +974,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         fpSpread1_ActiveSheetChanged(null, null);
                     }
                     catch (Exception ex)
-                    { Log.Error(ex); continue; }
+                    { Log.Error(ex); throw; }
                 }
                 frmPro.Close();
 
@@ -1002,8 +1002,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 frmPro.ProValue = 0;
                 frmPro.Text = "正在保存报表...";
                 frmPro.Show();
-                // Every sheet is saved here, including sheets whose data never loaded. For such a
-                // sheet the template cells are what gets saved.
+                // Every sheet is saved here. Each one was loaded by the first pass, which stops
+                // the save if any sheet fails to load.
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     frmPro.ProValue = i * 100 / fpSpread1.Sheets.Count;
