@@ -205,11 +205,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         #region 建表
                         List<TS_FCS_21001002_cj> cjModels = new List<TS_FCS_21001002_cj>();
                         XmlNodeList nodeList_fqFcsyjskxx_2 = root.GetElementsByTagName("dqCjjzFcsyjskGridlb");
+                        // ls_count_cj counts the nodes whose UUID is found in fyxxGridlb, as gs_lc
+                        // does. It is compared with gs_lc to detect the last node.
+                        ls_count_cj = CountNodesWithHouse(nodeList_fqFcsyjskxx_2, root);
                         foreach (XmlNode node in nodeList_fqFcsyjskxx_2)
                         {
-                            // ls_count_cj counts the nodes whose UUID is found in fyxxGridlb, as
-                            // gs_lc does. It is compared with gs_lc to detect the last node.
-                            ls_count_cj = nodeList_fqFcsyjskxx_2.Cast<XmlElement>().Count(n => n.GetElementsByTagName("fyxxuuid").Count == 1 && root.GetElementsByTagName("fyxxGridlb").Cast<XmlElement>().Any(f => f.GetElementsByTagName("fyxxuuid").Count == 1 && f.GetElementsByTagName("fyxxuuid")[0].InnerText == n.GetElementsByTagName("fyxxuuid")[0].InnerText));
                             XmlNodeList xn_jsbl = ((XmlElement)node).GetElementsByTagName("jsbl");
                             XmlNodeList xn_skssqz = ((XmlElement)node).GetElementsByTagName("skssqz");
                             XmlNodeList xn_sl1 = ((XmlElement)node).GetElementsByTagName("sl1");
@@ -455,9 +455,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         XmlNodeList czList = root.GetElementsByTagName("dqCzjzFcsyjskGridlb");
 
+                        ls_count_cz = CountNodesWithHouse(czList, root);
                         foreach (XmlNode node in czList)
                         {
-                            ls_count_cz = czList.Cast<XmlElement>().Count(n => n.GetElementsByTagName("fyxxuuid").Count == 1 && root.GetElementsByTagName("fyxxGridlb").Cast<XmlElement>().Any(f => f.GetElementsByTagName("fyxxuuid").Count == 1 && f.GetElementsByTagName("fyxxuuid")[0].InnerText == n.GetElementsByTagName("fyxxuuid")[0].InnerText));
                             XmlNodeList xn_sbzjsr = ((XmlElement)node).GetElementsByTagName("sbzjsr");
                             XmlNodeList xn_sl1 = ((XmlElement)node).GetElementsByTagName("sl1");
                             XmlNodeList xn_fyxxuuid = ((XmlElement)node).GetElementsByTagName("fyxxuuid");
@@ -1290,6 +1290,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                     fpSpread1.ActiveSheet.Cells[8, 9].Text = "";
                 }
             }
+        }
+
+        /// <summary>
+        /// Counts the nodes whose fyxxuuid matches a fyxxGridlb entry, i.e. the nodes that get a
+        /// house number in the extraction.
+        /// </summary>
+        private static int CountNodesWithHouse(XmlNodeList nodes, XmlElement root)
+        {
+            XmlNodeList fyxxList = root.GetElementsByTagName("fyxxGridlb");
+            return nodes.Cast<XmlElement>().Count(n => n.GetElementsByTagName("fyxxuuid").Count == 1 && fyxxList.Cast<XmlElement>().Any(f => f.GetElementsByTagName("fyxxuuid").Count == 1 && f.GetElementsByTagName("fyxxuuid")[0].InnerText == n.GetElementsByTagName("fyxxuuid")[0].InnerText));
         }
         #endregion
     }
