@@ -197,6 +197,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 f.ProValue = 0;
                 f.Text = "正在保存报表...";
                 ((Control)f).Show();
+                bool allSaved = true;
                 for (int i = 0; i < fpSpread1.Sheets.Count; i++)
                 {
                     f.ProValue = i * 100 / this.fpSpread1.Sheets.Count;
@@ -210,6 +211,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception exp)
                     {
                         Log.Error(exp);
+                        allSaved = false;
                         // A sheet whose switch throws keeps its editing flag, because the flag is
                         // cleared only after a successful switch.
                         continue;
@@ -219,7 +221,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ((Form)f).Close();
 
                 this.Activate();
-                MessageEx.ShowOkMsg("全部保存成功！");
+                if (allSaved)
+                    MessageEx.ShowOkMsg("全部保存成功！");
+                else
+                    MessageEx.ShowErrorMsg("保存过程中出现错误！");
             }
             catch (Exception exp)
             {
