@@ -85,9 +85,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     TS_GL_G110000_2 model2 = new TS_GL_G110000_2();
                     model2.BXH = modelBsy2.BXH;
-                    // LC is derived from the absolute sheet row rather than from row2start; for
-                    // example, sheet row 10 gives LC 1 and row 12 gives LC 3.
-                    model2.LC = i - 9;
+                    // LC is counted from row2start; for example, if row2start is 10, sheet row 10
+                    // gives LC 1 and row 12 gives LC 3.
+                    model2.LC = i - row2start + 1;
                     // Cells showing "--" are treated as not applicable. The matching field is left
                     // at its default instead of being parsed.
                     if (!sheet.Cells[i, 1].Text.Contains("--"))
