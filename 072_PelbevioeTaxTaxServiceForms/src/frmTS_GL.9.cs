@@ -781,7 +781,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             //输入列
                             if (fpSpread1.ActiveSheet.Cells[i, c].Text != "--" && fpSpread1.ActiveSheet.Cells[i, c].CellType.GetType().Name != "ButtonCellType")
                             {
-                                fpSpread1.ActiveSheet.Cells[i, c].Text = HSSFOp.GetCellString(row.Cells[c]);
+                                fpSpread1.ActiveSheet.Cells[i, c].Text = HSSFOp.GetCellString(row.GetCell(c, NPOI.SS.UserModel.MissingCellPolicy.CREATE_NULL_AS_BLANK));
                             }
                         }
                     }
@@ -812,10 +812,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 if (sheet.ActiveCell.Row.Index < sheet.RowCount - 1)
                 {
                     // The first section is removed from row 5 up to its start row. The second
-                    // removal then uses the old start index, which is computed before either
-                    // removal.
+                    // removal then uses the start index as shifted by the first removal, which
+                    // is row 5.
                     sheet.RemoveRows(5, lh - 5);
-                    sheet.RemoveRows(lh + 1, sheet.RowCount - lh - 3);
+                    sheet.RemoveRows(5 + 1, sheet.RowCount - 5 - 3);
                 }
             }
 
