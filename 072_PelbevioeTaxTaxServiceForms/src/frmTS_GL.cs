@@ -542,6 +542,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
                 //投资方企业信息
+                row3 = GetG000000_300rowStartLJ();
                 if (hyG000000_3 != null && hyG000000_3.Count != 0)
                 {
                     // The investor section also has three rows in the template. Only the extra
@@ -592,6 +593,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
                 //个人股东
+                row4 = GetG000000_400rowStartLJ();
                 if (hyG000000_4 != null && hyG000000_4.Count != 0)
                 {
                     // No lines are added here, so the shareholders are written into rows that
