@@ -1433,13 +1433,12 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void tsbDeleteLine_Click(object sender, EventArgs e)
         {
-            // pack_data runs before any delete, whether or not the row may be deleted.
-            pack_data();
+            // Editing ends before the row is checked.
             fpSpread1.StopCellEditing();
             SheetView sv = fpSpread1.ActiveSheet;
             // Only data rows can be deleted, and at least one must remain. Nine rows is the layout
             // with a single data row.
-            if (sv.ActiveCell.Row.Index >= 5 && sv.ActiveCell.Row.Index < fpSpread1.ActiveSheet.RowCount - 4)
+            if (sv.ActiveCell.Row.Index >= 5 && sv.ActiveCell.Row.Index <= fpSpread1.ActiveSheet.RowCount - 4)
             {
                 if (sv.RowCount > 9)
                 {
@@ -2572,7 +2571,7 @@ namespace Pelbevio.eTax.TaxService.Forms
           {
               try
               {
-                  TS_BB_BSY ls_bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121006, "2017-S3");
+                  TS_BB_BSY ls_bsy = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121006, strSQ);
 
                   XmlDocument loXML = new XmlDocument();
                   loXML.Load(Path.Combine(Application.StartupPath, "TaxService\\SBMB\\HBS\\TaxMLBw_HXZG_SB_HBS_B_Request_V1.0.xml"));
