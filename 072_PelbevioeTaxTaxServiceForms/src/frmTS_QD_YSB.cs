@@ -33,6 +33,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 for (int i = 0; i < this.dgvBXX.Rows.Count; i++)
                 {
                     TS_YSBXX m = dgvBXX.Rows[i].DataBoundItem as TS_YSBXX;
+                    TS_YSBTJ tj = dgvBXX.Rows[i].DataBoundItem as TS_YSBTJ;
+                    if (m == null && tj != null) m = new TS_YSBXX() { ZSXM_DM = tj.ZSXM_DM, NSQXDM = tj.NSQX_DM, ZSDLFSDM = tj.ZSDLFS_DM };
 
                     string str = m.ZSXM_DM;
                     switch (str)
