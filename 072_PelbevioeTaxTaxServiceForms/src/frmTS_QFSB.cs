@@ -191,8 +191,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                         }
 
                         sv.Cells[i + 4, 0].Text = qfsbModlist[i].lc.ToString();
-                        sv.Cells[i + 4, 1].Text = qfsbModlist[i].sq.ToString().Substring(0, 4);
-                        sv.Cells[i + 4, 2].Text = qfsbModlist[i].sq.ToString().Substring(4, 2);
+                        string sqText = qfsbModlist[i].sq.ToString();
+                        sv.Cells[i + 4, 1].Text = sqText.Length >= 6 ? sqText.Substring(0, 4) : "";
+                        sv.Cells[i + 4, 2].Text = sqText.Length >= 6 ? sqText.Substring(4, 2) : sqText;
                         sv.Cells[i + 4, 3].Text = qfsbModlist[i].shtc.ToString();
                         sv.Cells[i + 4, 4].Text = qfsbModlist[i].dwsl.ToString();
                     }
@@ -279,9 +280,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                     pro.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
                     try
                     {
-                        fpSpread1_SheetTabClick(null,null);
                         fpSpread1.ActiveSheet = fpSpread1.Sheets[i];
-                        fpSpread1_ActiveSheetChanged(null, null);
+                        if (pubXMLFileLst[i].IsLoadXML && (int)fpSpread1.ActiveSheet.Tag == 1089901 && Check_Data(fpSpread1.ActiveSheet))
+                        {
+                            SaveSBQS1089901(fpSpread1.ActiveSheet);
+                            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, false);
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -1526,7 +1530,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 xmlDoc.Load(System.IO.Path.Combine(Application.StartupPath, @"TaxService\SBMB\SBF\QSSBH.xml"));
                 System.Xml.XmlNode node = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML");
 
-                TS_BB_BSY sbModleFx = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.FxDjxh, 1089901, strSQ);
+                TS_BB_BSY sbModleFx = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 1089901, strSQ);
                 if (sbModleFx != null)
                 {
                     IList<TS_DSSBB_MAIN> mainModlist = BLLInstance.CreateTS_DSSBB_MAIN().GetModelList("BXH=" + sbModleFx.BXH);
@@ -1547,7 +1551,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 TS_BB_BSY sbModle = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 1089901, strSQ);
                 if (sbModle != null)
                 {
-                    IList<TS_SI_QFSB> qfsbModlist = BLLInstance.CreateITS_SI_QFSB().GetModelList("BXH=" + sbModleFx.BXH);
+                    IList<TS_SI_QFSB> qfsbModlist = BLLInstance.CreateITS_SI_QFSB().GetModelList("BXH=" + sbModle.BXH);
                     for (int i = 5; i <= fpSpread1.ActiveSheet.RowCount - 4; i++)
                     {
                         node.AppendChild(node.ChildNodes.Item(0).Clone());
@@ -1638,8 +1642,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     MessageEx.ShowWarnMsg("上传企业基本养老保险欠费申报表信息失败。\r\n\r\n请检查网络是否畅通。");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log.Error(ex);
+                MessageEx.ShowErrorMsg("上传企业基本养老保险欠费申报表信息失败！");
             }
         }
 

@@ -159,6 +159,44 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("1000.00", shown);
         }
             [Fact]
+        public void PensionArrearsReportIsSavedBySaveAll()
+        {
+            UiRun ui = new UiRun();
+            int rows = 0;
+            string[] shown = null;
+            ui.Run(() =>
+            {
+                using (frmTS_QFSB form = new frmTS_QFSB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 1089901);
+                    Call(form, "tsbAddLine_Click");
+                    string[,] cells = { { "2026", "10", "1000", "600" }, { "2026", "11", "500", "300" } };
+                    for (int r = 0; r < 2; r++)
+                        for (int c = 0; c < 4; c++) s.Cells[4 + r, 1 + c].Text = cells[r, c];
+                    rows = s.RowCount;
+                    // 全部保存 saves the sheet through the form's own save and keeps its two lines
+                    Call(form, "tsbSaveAll_Click");
+                    Assert.Equal(rows, s.RowCount);
+                    form.Close();
+                }
+                using (frmTS_QFSB form = new frmTS_QFSB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 1089901);
+                    shown = new[] { s.Cells[4, 1].Text + s.Cells[4, 2].Text, s.Cells[4, 3].Text, s.Cells[5, 1].Text + s.Cells[5, 2].Text, s.Cells[5, 3].Text, s.RowCount.ToString() };
+                    // the report is saved under G3_djxh: with another FxDjxh its own 申报 still uploads the saved lines
+                    PublicInfo.Sys_Comp.FxDjxh = "";
+                    Call(form, "tsbDeclare_Click");
+                    form.Close();
+                }
+            });
+            Assert.Equal(new[] { "202610", "1000.00", "202611", "500.00", rows.ToString() }, shown);
+            Assert.Equal(new[] { "frmOkMsg: 申报成功！" }, ui.Messages);
+        }
+            [Fact]
         public void PetroleumWindfallLevyIsDeclaredThroughTheDeclareDialog()
         {
             Due("30710", "307100100", "BDA0611055");
