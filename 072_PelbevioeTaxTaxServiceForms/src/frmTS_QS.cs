@@ -248,11 +248,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sv.Cells[9, 2].Text = TS_BB_CodeToText.TS_DM_SFZJLX(lstQS[0].zrf_sfzjlx ?? "");
                     sv.Cells[9, 5].Text = Convert.ToString(lstQS[0].zrf_sfzjhm);
                     sv.Cells[9, 8].Text = Convert.ToString(lstQS[0].zrf_lxfs);
-                    sv.Cells[10, 2].Text = lstQS[0].htqdrq.ToString();
-                    sv.Cells[10, 5].Text = lstQS[0].fwdz.ToString();
-                    sv.Cells[10, 8].Text = TS_BB_CodeToText.TS_DM_QS_QSZYDX(lstQS[0].qszydx.ToString());
-                    sv.Cells[11, 2].Text = TS_BB_CodeToText.TS_DM_QS_QSZYFS(lstQS[0].qszyfs.ToString());
-                    sv.Cells[11, 5].Text = TS_BB_CodeToText.TS_DM_QS_QSZYYT(lstQS[0].yt.ToString());
+                    sv.Cells[10, 2].Text = Convert.ToString(lstQS[0].htqdrq);
+                    sv.Cells[10, 5].Text = Convert.ToString(lstQS[0].fwdz);
+                    sv.Cells[10, 8].Text = TS_BB_CodeToText.TS_DM_QS_QSZYDX(lstQS[0].qszydx ?? "");
+                    sv.Cells[11, 2].Text = TS_BB_CodeToText.TS_DM_QS_QSZYFS(lstQS[0].qszyfs ?? "");
+                    sv.Cells[11, 5].Text = TS_BB_CodeToText.TS_DM_QS_QSZYYT(lstQS[0].yt ?? "");
                     sv.Cells[13, 2].Text = lstQS[0].qszymj.ToString();
                     sv.Cells[13, 5].Text = lstQS[0].cjjg.ToString();
                     sv.Cells[13, 8].Text = lstQS[0].cjdj.ToString();
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // empty zrf_hy unless an industry was picked.
                     if ((lstQS[0].zrf_hy ?? "") != "")
                     {
-                        sv.Cells[8, 8].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(lstQS[0].zrf_hy.ToString()).MC.ToString();
+                        sv.Cells[8, 8].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(lstQS[0].zrf_hy.ToString()).MC.ToString() + " " + lstQS[0].zrf_hy;
                     }
 
                 }
@@ -496,9 +496,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     zrf_lxfs = sheet.Cells[9, 8].Text,
                     htqdrq = sheet.Cells[10, 2].Text,
                     fwdz = sheet.Cells[10, 5].Text,
-                    qszydx = sheet.Cells[10, 8].Text.Substring(0, 5),
-                    yt = sheet.Cells[11, 5].Text.Substring(0, 3),
-                    qszyfs = sheet.Cells[11, 2].Text.Substring(0, 2),
+                    qszydx = sheet.Cells[10, 8].Text.Length >= 5 ? sheet.Cells[10, 8].Text.Substring(0, 5) : sheet.Cells[10, 8].Text,
+                    yt = sheet.Cells[11, 5].Text.Length >= 3 ? sheet.Cells[11, 5].Text.Substring(0, 3) : sheet.Cells[11, 5].Text,
+                    qszyfs = sheet.Cells[11, 2].Text.Length >= 2 ? sheet.Cells[11, 2].Text.Substring(0, 2) : sheet.Cells[11, 2].Text,
                     wyzf = sheet.Cells[11, 8].Text,
                     qszymj = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[13, 2].Text),
                     cjjg = TS_DataConvert.GetDecimalFromCellText(sheet.Cells[13, 5].Text),
@@ -514,7 +514,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 };
                 if (sheet.Cells[8, 8].Text != "")
                 {
-                    tl.zrf_hy = sheet.Cells[8, 11].Text.Substring(0, 3);
+                    // The industry picker writes the name, a space and the code.
+                    tl.zrf_hy = sheet.Cells[8, 8].Text.Substring(sheet.Cells[8, 8].Text.LastIndexOf(' ') + 1);
                 }
                
                 // Editing is ended again just before storing so a cell still being edited is not

@@ -181,6 +181,44 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("5000.00 1000.00 250.00 [,,,否]", shown);
             Assert.Contains("<skssqq>" + TS_SB_Date.SeasonStartString + "</skssqq>", LastSubmission()["Answer"].InnerText);
         }
+
+        [Fact]
+        public void DeedTaxSavedWithoutFormulaCheckKeepsTheTransfereeIndustryPicked()
+        {
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    using (frmTS_QS form = new frmTS_QS())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        SheetView s = Sheet(form, 21901001);
+                        if (pass == 0)
+                        {
+                            // 公式校验 off: the other pickers and the 合同签订日期 are left empty
+                            ToolStripButton formula = (ToolStripButton)typeof(frmTS_QS).GetField("tsbFormula", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                            formula.Checked = false;
+                            Call(form, "tsbFormula_CheckedChanged");
+                            // the 行业 picker writes the name, a space and the code
+                            s.Cells[8, 8].Text = "白酒制造 1512";
+                        }
+                        else
+                        {
+                            shown = s.Cells[8, 8].Text;
+                        }
+                        // saved again after reopening, it keeps the code
+                        Call(form, "tsbSave_Click");
+                        form.Close();
+                    }
+                }
+            });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！", "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal("白酒制造 1512", shown);
+            Assert.Equal("1512", BLLInstance.CreateTS_QS_21901001().GetModelList("1=1").Single().zrf_hy);
+        }
     
         [Fact]
         public void WithholdingReportExtractsEveryDetailLine()
