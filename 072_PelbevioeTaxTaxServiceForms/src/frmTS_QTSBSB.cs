@@ -401,7 +401,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                     doc_back.Load(Path.Combine(Application.StartupPath, "TaxService\\wlpz.XML"));
                     string soapurl_back = @"http://" + TS_SB_Method.NetworkIP + @":" + TS_SB_Method.NetworkPort + @doc_back.GetElementsByTagName("servlet_doqtsb")[0].InnerText;
                     JResult jr = new JResult();
-                    jr = new JTransmit(soapurl_back).PostDataWC(parms, SafeVerify.VsessionId);
+                    try
+                    {
+                        jr = new JTransmit(soapurl_back).PostDataWC(parms, SafeVerify.VsessionId);
+                    }
+                    catch (Exception ex)
+                    {
+                        jr.Flag = EnumJFlag.timeOut;
+                        Log.Error(ex);
+                    }
                     if (jr.Flag == EnumJFlag.success)
                     {
                         try
