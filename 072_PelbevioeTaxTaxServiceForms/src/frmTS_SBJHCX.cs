@@ -378,9 +378,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                 xmlDoc.Load(Path.Combine(Application.StartupPath, @"TaxService\wlpz.XML"));
                 string strUrl = @"http://" + TS_SB_Method.NetworkIP + ":" + TS_SB_Method.NetworkPort + xmlDoc.GetElementsByTagName("servlet_dochecksb")[0].InnerText;
 
-                JTransmit transmit = new JTransmit(strUrl);
-
-                JResult jRet = transmit.PostDataWC(list, SafeVerify.VsessionId);
+                JResult jRet;
+                try
+                {
+                    JTransmit transmit = new JTransmit(strUrl);
+                    jRet = transmit.PostDataWC(list, SafeVerify.VsessionId);
+                }
+                catch
+                {
+                    MessageEx.ShowWarnMsg("请确认IP和端口号是否正确！");
+                    return;
+                }
 
                 if (jRet.Flag == EnumJFlag.Ok)
                 {
@@ -417,8 +425,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     else
                     {
                         //获取反馈信息
-                        if (!UpdateFKXXALL())
-                            return;
+                        UpdateFKXXALL();
                         MessageEx.ShowWarnMsg("划款失败！\r\n错误代码：" + strReturnCode + "\r\n错误原因：" + strReturnMessage);
                     }
                 }
