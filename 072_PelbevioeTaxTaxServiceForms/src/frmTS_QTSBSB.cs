@@ -67,6 +67,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 MessageEx.ShowWarnMsg("请先去三方协议设置中设置“社保费”的三方协议号！");
                 this.Close();
+                return;
             }
             else
             {

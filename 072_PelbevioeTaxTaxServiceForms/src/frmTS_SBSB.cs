@@ -43,12 +43,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 MessageEx.ShowWarnMsg("请先去三方协议设置中设置“社保费”的三方协议号！");
                 this.Close();
+                return;
             }
             #endregion
 
             if (!UpdateFKXXALL_swjg()) //自动反馈当前纳税人社保信息
             {
                 this.Close();
+                return;
             }
             #region 养老保险
             string s = "1";
@@ -421,7 +423,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                     resultdoc.XmlResolver = null;
                     resultdoc.Load(Path.Combine(Application.StartupPath, "TaxService\\wlpz.XML"));
                     string UploadUrl = "http://" + TS_SB_Method.NetworkIP + ":" + TS_SB_Method.NetworkPort + resultdoc.GetElementsByTagName("servlet_dosb")[0].InnerText;
-                    JResult JR_reasult = new JTransmit(UploadUrl).PostDataWC(yzp163, SafeVerify.VsessionId);
+                    JResult JR_reasult;
+                    try
+                    {
+                        JR_reasult = new JTransmit(UploadUrl).PostDataWC(yzp163, SafeVerify.VsessionId);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageEx.ShowWarnMsg("请确认IP和端口号是否正确！");
+                        Log.Error(ex);
+                        return;
+                    }
                     if (JR_reasult.Flag == EnumJFlag.OK)
                     {
                         try
