@@ -192,7 +192,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 strPath = "GT\\";
                 strStatCode = "09";
-                strTaxCode = "918";
+                strTaxCode = "919";
                 switch (PublicInfo.Sys_Comp.CW_YJNBZ)
                 {
                     case (int)EnumMonthSeasonYear.Month:
