@@ -53,7 +53,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Year and month come from the system clock, not from the nd and ys fields
                     // used by 土地使用税 and 土地增值税. So a return prepared near a month boundary picks up
                     // the pending-filing rows of the month the clock shows. Only the first
-                    // matching row is used.
+                    // matching row is used. With no row, this branch and the like ones below return
+                    // TS_SB_Date's filing month, as 车船税代收代缴 does and the forms save under then.
                     IList<TS_YSBXX> YHSList_0 = itYSBXX_0.GetModelList("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10107' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
                     try
                     {
@@ -71,7 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList_0[0].SKSSQQ.ToString() + "-" + YHSList_0[0].SKSSQZ.ToString();
+                    return YHSList_0.Count > 0 ? YHSList_0[0].SKSSQQ.ToString() + "-" + YHSList_0[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "房产税":
                     ITS_YSBXX itYSBXX_1 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> YHSList_1 = itYSBXX_1.GetModelList("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10110' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
@@ -91,7 +92,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList_1[0].SKSSQQ.ToString() + "-" + YHSList_1[0].SKSSQZ.ToString();
+                    return YHSList_1.Count > 0 ? YHSList_1[0].SKSSQQ.ToString() + "-" + YHSList_1[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "印花税":
                     try
                     {
@@ -131,7 +132,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList_2[0].SKSSQQ.ToString() + "-" + YHSList_2[0].SKSSQZ.ToString();
+                    return YHSList_2.Count > 0 ? YHSList_2[0].SKSSQQ.ToString() + "-" + YHSList_2[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "土地增值税":
                     ITS_YSBXX itYSBXX_3 = BLLInstance.CreateTS_YSBXX();
                     // The LIKE prefix narrows the rows to one group of item codes under this tax,
@@ -153,7 +154,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList_3[0].SKSSQQ.ToString() + "-" + YHSList_3[0].SKSSQZ.ToString();
+                    return YHSList_3.Count > 0 ? YHSList_3[0].SKSSQQ.ToString() + "-" + YHSList_3[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "烟叶税":
                     ITS_YSBXX itYSBXX = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> YHSList = itYSBXX.GetModelList("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10120' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
@@ -173,7 +174,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList[0].SKSSQQ.ToString() + "-" + YHSList[0].SKSSQZ.ToString();
+                    return YHSList.Count > 0 ? YHSList[0].SKSSQQ.ToString() + "-" + YHSList[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "车船税":
                     ITS_YSBXX qySBXX = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> QYList = qySBXX.GetModelList("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10114' and ZSDLFSDM = '0' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' ");
@@ -193,7 +194,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return QYList[0].SKSSQQ.ToString() + "-" + QYList[0].SKSSQZ.ToString();
+                    return QYList.Count > 0 ? QYList[0].SKSSQQ.ToString() + "-" + QYList[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "车船税代收代缴":
                     string SKSSQQ = "";
                     string SKSSQZ0 = "";
@@ -257,7 +258,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList1[0].SKSSQQ.ToString() + "-" + YHSList1[0].SKSSQZ.ToString();
+                    return YHSList1.Count > 0 ? YHSList1[0].SKSSQQ.ToString() + "-" + YHSList1[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "代扣代缴":
                     // DsParm takes the dashed month bounds, while the return value uses the "1"
                     // variants, which this method treats as compact yyyyMMdd.
@@ -289,7 +290,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         DsParm.sqz = "";
                     }
-                    return YHSList2[0].SKSSQQ.ToString() + "-" + YHSList2[0].SKSSQZ.ToString();
+                    return YHSList2.Count > 0 ? YHSList2[0].SKSSQQ.ToString() + "-" + YHSList2[0].SKSSQZ.ToString() : TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1;
                 case "政府基金（费）-残疾人就业保障金":
                     ITS_YSBXX itYSBXX3 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> YHSList3 = itYSBXX3.GetModelList("djxh = '" + PublicInfo.Sys_Comp.G3_djxh.ToString() + "' and ZSXM_DM  in ('30218') and  ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM ='0' order by ZSXM_DM");

@@ -87,6 +87,23 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.StartsWith("10", recorded.YZPZXH);
         }
 
+        [Fact]
+        public void ResourceTaxWithNoPendingFilingRowOpensWithTheReturnSavedForTheFilingMonth()
+        {
+            // with no 应申报 record of this month the 资源税 form saves its return under the filing month
+            BLLInstance.CreateTS_BB_BSY().Add(new TS_BB_BSY { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, BDH = 20703001, SSSQ = TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1, LRSJ = DateTime.Now, XMDM = "" });
+            bool saved = false;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_SB_Declare form = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.资源税 })
+                {
+                    form.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "资源税";
+                    saved = form.LstReport.Single(r => r.TS_BB_BXX.BDH == 20703001).IsSaved;
+                }
+            });
+            Assert.True(saved);
+        }
+
         /// <summary>the period of a month before this one (a declaration of its own: the bureau refuses a second one of a period)</summary>
         internal static string Month(int months)
         {
