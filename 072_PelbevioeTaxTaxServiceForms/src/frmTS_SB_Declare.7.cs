@@ -136,13 +136,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // two digits to match the stored YF values.
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10107' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
                 pnlMonthSeasonYear.Enabled = false;
-                // ysbxxwh[0] is read without a count check, so an empty result throws here. NSQXDM
+                // An empty result falls back to monthly. NSQXDM
                 // "08" selects quarterly, "10" selects yearly, and any other code selects monthly.
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -172,10 +172,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         sbsjfkbz = "1";
                     }
                 }
-                if (sbsjfkbz == "0")
+                if (sbsjfkbz == "0" && ysbxxwh.Count > 0)
                 {
-                    // Without a "06" row, the first row decides the period. An empty list throws
-                    // here.
+                    // Without a "06" row, the first row decides the period. An empty list leaves
+                    // nsqx empty, which selects monthly.
                     nsqx = ysbxxwh[0].NSQXDM.ToString();
                 }
                 if (nsqx == "08")
@@ -198,11 +198,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10110' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -218,7 +218,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10111' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                // Unlike the branches above, an empty result is handled here and falls back to
+                // As in the branches above, an empty result is handled here and falls back to
                 // monthly.
                 if (ysbxxwh.Count > 0)
                 {
@@ -250,11 +250,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("djxh = '" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + "' and nd = '" + QuoteSqlValue(nd) + "' and yf = '" + QuoteSqlValue(ys) + "' and zsxm_dm = '10112' and ZSDLFSDM = '0' ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -271,11 +271,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("djxh = '" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + "' and nd = '" + QuoteSqlValue(nd) + "' and yf = '" + QuoteSqlValue(ys) + "' and zsxm_dm = '10113' and zspm_dm like '1011305%' and ZSDLFSDM = '0'  ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -291,11 +291,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10114' and ZSDLFSDM = '0' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -316,11 +316,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10118' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM ='0'");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -336,11 +336,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM ='10120' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' ");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
@@ -358,11 +358,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 ysbxxwh = bllwh.GetModelList("DJXH='" + QuoteSqlValue(PublicInfo.Sys_Comp.G3_djxh) + @"' and ZSXM_DM in('30299','39900') and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and ZSDLFSDM = '0' order by ZSXM_DM");
 
                 pnlMonthSeasonYear.Enabled = false;
-                if (ysbxxwh[0].NSQXDM == "08")
+                if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "08")
                 {
                     this.rbSeason.Checked = true;
                 }
-                else if (ysbxxwh[0].NSQXDM == "10")
+                else if (ysbxxwh.Count > 0 && ysbxxwh[0].NSQXDM == "10")
                 {
                     this.rbYear.Checked = true;
                 }
