@@ -1746,6 +1746,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tspbInfo.Value = 0;
                 Application.DoEvents();
             }
+            finally
+            {
+                if (!this.IsDisposed)
+                {
+                    this.tsbDeclare.Enabled = true;
+                }
+            }
         }
     }
 }
