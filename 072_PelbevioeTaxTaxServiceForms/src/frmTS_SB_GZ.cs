@@ -458,6 +458,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         else
                         {
                             //查询划款状态
+                            ls_sf_hk_bs = "N";
                             XmlDocument xmlHKZT = new XmlDocument();
                             xmlHKZT.XmlResolver = null;
                             // The payment-status template is loaded again for each record, so one
@@ -521,12 +522,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     ls_sf_hk_bs = "N";
                                 }
                             }
-                            // ls_sf_hk_bs is a form field, not a local. When the payment-status
-                            // call fails (result1.Flag false), it keeps whatever the previous
-                            // record left, and this check uses that value. Get_GZ_BDA0610678_info
-                            // also reads the field later, so it sees the status of the last record
-                            // checked in the loop, not necessarily the row that was
-                            // double-clicked.
+                            // ls_sf_hk_bs is a form field, not a local. It is reset to "N" before
+                            // each payment-status call, so a failed call counts as unpaid.
+                            // Get_GZ_BDA0610678_info checks the double-clicked row against
+                            // lst_public, which holds only the records found paid here.
                             if (ls_sf_hk_bs == "N")
                                 xh = xh - 1;
                             else
@@ -1314,7 +1313,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             //判断是否申报未划款！是否能进入更正页面
-            if (ls_sf_hk_bs != "Y")
+            if (lst_public == null || !lst_public.Any(r => r.pzxh == pzxh))
             {
                 MessageEx.ShowWarnMsg("系统提示", "该笔申报为申报未划款不能进行更正操作，请核实！");
                 return;

@@ -127,6 +127,24 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             Assert.Contains(again.Messages, m => m.Contains("更正次数为1次"));
         }
 
+        [Fact]
+        public void PaidSurtaxDeclarationOpensForCorrectionWhenTheSearchEndsWithAnUnpaidOne()
+        {
+            string[] pzxh = new[] { -8, -9 }.Select(m => new XmlDocument { InnerXml = new DsSoap().Submit_Request("SJJZ.SB.sbSubmit.Fjsf", SB_CompressStr.Compress(
+                "<NewDataSet>" + Pelbevio.eTax.Tests.TaxService.DeclareTests.Month(m) + "<TS_CJS_20901001><szdm>101090101</szdm><szmc>城市维护建设税</szmc><zzse>1000</zzse><sl>0.07</sl><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001><TS_CJS_20901001><bqynse>70</bqynse><bqybse>70</bqybse></TS_CJS_20901001></NewDataSet>")).Value }
+                .GetElementsByTagName("yzpzxh")[0].InnerText).ToArray();
+            Assert.Contains("<kkfhDm>000</kkfhDm>", new DsSoap().Submit_Request("SJJZ.ZS.NFJK.Submit.nfjk", SB_CompressStr.Compress("<taxML><sfxyh>23010012026000001</sfxyh><yzpzxh>" + pzxh[0] + "</yzpzxh></taxML>")).Value);
+
+            // the paid return's row opens its correction though the last return the search checked is unpaid
+            bool opened = false;
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is WageDeclarationForm) { opened = true; f.BeginInvoke((Action)f.Close); } } };
+            List<string> listed = Listed(ui, pzxh[0]);
+
+            Assert.DoesNotContain(pzxh[1], listed);
+            Assert.DoesNotContain(ui.Messages, m => m.Contains("申报未划款"));
+            Assert.True(opened);
+        }
+
         /// <summary>queries 城建、附加更正申报 for the surtax form; with a voucher number, opens that row's correction</summary>
         private static List<string> Listed(UiRun ui, string open = null)
         {
