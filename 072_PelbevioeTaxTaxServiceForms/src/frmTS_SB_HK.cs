@@ -634,7 +634,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             var yzpzxhdm = string.Empty;
             var kkbz = string.Empty;
 
-            if (dgvBXX.Columns[e.ColumnIndex].Name == "sfxz")
+            if (e.RowIndex >= 0 && dgvBXX.Columns[e.ColumnIndex].Name == "sfxz")
             {
                 yzpzxhdm = dgvBXX.Rows[e.RowIndex].Cells[yzpzxh.Name].Value.ToString();
                 //选中时
@@ -675,7 +675,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             var yzpzxhdm = string.Empty;
             var kkbz = string.Empty;
 
-            if (dgvBXX.Columns[e.ColumnIndex].Name == "sfxz")
+            if (e.RowIndex >= 0 && dgvBXX.Columns[e.ColumnIndex].Name == "sfxz")
             {
                 yzpzxhdm = dgvBXX.Rows[e.RowIndex].Cells[yzpzxh.Name].Value.ToString();
                 //选中时
