@@ -76,13 +76,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                 case "资源税":
                     ITS_YSBXX YSBXX1 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> MyzyList = YSBXX1.GetModelList(string.Format("DJXH='{0}' and ZSXM_DM ='10107' and ND ='{1}' and YF ='{2}'", PublicInfo.Sys_Comp.G3_djxh, DateTime.Now.Year, DateTime.Now.Month.ToString("00")));
-                    // Unlike 附加税费, this branch and the ones below that index [0] directly need at
-                    // least one record for the current year and month; an empty list throws here.
-                    return MyzyList[0].SKSSQQ.ToString() + "-" + MyzyList[0].SKSSQZ.ToString();
+                    // As with 附加税费, this branch and the ones below that read stored records fall
+                    // back to the current calendar month when no record exists.
+                    if (MyzyList.Count > 0)
+                    { return MyzyList[0].SKSSQQ.ToString() + "-" + MyzyList[0].SKSSQZ.ToString(); }
+                    else
+                    { return TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1; }
                 case "房产税":
                     ITS_YSBXX YSBXX2 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> MyFCList = YSBXX2.GetModelList(string.Format("DJXH='{0}' and ZSXM_DM ='10110' and ND ='{1}' and YF ='{2}'", PublicInfo.Sys_Comp.G3_djxh, DateTime.Now.Year, DateTime.Now.Month.ToString("00")));
-                    return MyFCList[0].SKSSQQ.ToString() + "-" + MyFCList[0].SKSSQZ.ToString();
+                    if (MyFCList.Count > 0)
+                    { return MyFCList[0].SKSSQQ.ToString() + "-" + MyFCList[0].SKSSQZ.ToString(); }
+                    else
+                    { return TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1; }
                 case "印花税":
                     string CLRQ = "";
                     string CLBZ = "0";
@@ -142,9 +148,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                         }
                     }
-                    else
+                    else if (NSQXList.Count == 1)
                     {
-                        // With no stamp-duty settings NSQXList is empty, and indexing [0] throws.
+                        // With no stamp-duty settings NSQXList is empty, and CLRQ stays "".
                         switch (NSQXList[0].ToString())
                         {
                             case "06":
@@ -171,17 +177,26 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Filters on nd and ys, which come from the date captured at construction, not
                     // from DateTime.Now as the other branches do.
                     IList<TS_YSBXX> Mytdsy = YSBXX3.GetModelList("djxh = '" + PublicInfo.Sys_Comp.G3_djxh + "' and nd = '" + nd + "' and yf = '" + ys + "' and zsxm_dm = '10112' ");
-                    return Mytdsy[0].SKSSQQ.ToString() + "-" + Mytdsy[0].SKSSQZ.ToString();
+                    if (Mytdsy.Count > 0)
+                    { return Mytdsy[0].SKSSQQ.ToString() + "-" + Mytdsy[0].SKSSQZ.ToString(); }
+                    else
+                    { return TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1; }
                 case "土地增值税":
                     return TS_SB_Date.MonthString;
                 case "烟叶税":
                     ITS_YSBXX YSBXX4 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> my_YYSList = YSBXX4.GetModelList(string.Format("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10120' and ND ='{0}' and YF ='{1}'", DateTime.Now.Year, DateTime.Now.Month.ToString("00")));
-                    return my_YYSList[0].SKSSQQ.ToString() + "-" + my_YYSList[0].SKSSQZ.ToString();
+                    if (my_YYSList.Count > 0)
+                    { return my_YYSList[0].SKSSQQ.ToString() + "-" + my_YYSList[0].SKSSQZ.ToString(); }
+                    else
+                    { return TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1; }
                 case "车船税":
                     ITS_YSBXX YSBXX5 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> Mycbs_list = YSBXX5.GetModelList(string.Format("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10114' and ZSDLFSDM = '0' and ND ='{0}' and YF ='{1}'", DateTime.Now.Year, DateTime.Now.Month.ToString("00")));
-                    return Mycbs_list[0].SKSSQQ.ToString() + "-" + Mycbs_list[0].SKSSQZ.ToString();
+                    if (Mycbs_list.Count > 0)
+                    { return Mycbs_list[0].SKSSQQ.ToString() + "-" + Mycbs_list[0].SKSSQZ.ToString(); }
+                    else
+                    { return TS_SB_Date.MonthStartString1 + "-" + TS_SB_Date.MonthEndString1; }
                 case "车船税代扣代缴":
                     ITS_YSBXX YSBXX6 = BLLInstance.CreateTS_YSBXX();
                     IList<TS_YSBXX> MyCBSDKList = YSBXX6.GetModelList(string.Format("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10114' and ZSDLFSDM in ('1','2') and ND ='{0}' and YF ='{1}'", DateTime.Now.Year, DateTime.Now.Month.ToString("00")));
