@@ -305,6 +305,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             string szlb = string.Empty;
             switch (SZ)
             {
+                case "增值税": szlb = "1"; break;
+                case "所得税": szlb = "2"; break;
+                case "消费税": szlb = "3"; break;
+                case "文化事业": szlb = "5"; break;
+                case "文化扣缴": szlb = "6"; break;
+                case "废弃电子": szlb = "7"; break;
                 case "财务报表":
                     if (this.rbxqy.Checked)
                     {

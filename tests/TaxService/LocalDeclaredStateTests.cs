@@ -208,6 +208,26 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void ResultQueryListsOnlyTheTaxChosen()
+        {
+            BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, QJLSH = "Q4", SZLB = 1, SSSQ = TS_SB_Date.MonthString, SBBZ = 1, SBRQ = DateTime.Now });
+            BLLInstance.CreateTS_SB_SBXX().Add(new DeclarationInfo { DJXH = Djxh, NSRSBH = TaxBureauServer.Nsrsbh, QJLSH = "Q5", SZLB = 2, SSSQ = TS_SB_Date.MonthString, SBBZ = 1, SBRQ = DateTime.Now });
+            string[] listed = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_SB_Result result = new frmTS_SB_Result())
+                {
+                    result.Show();
+                    result.Controls.Find("cmbShuizhong", true).OfType<ComboBox>().Single().SelectedItem = "所得税";
+                    Click(result, "toolStripButton1_Click");
+                    listed = result.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => ((DeclarationInfo)r.DataBoundItem).QJLSH).ToArray();
+                    result.Close();
+                }
+            });
+            Assert.Equal(new[] { "Q5" }, listed);
+        }
+
+        [Fact]
         public void OtherInsuranceCommandHandledByTwoModulesOpensOneView()
         {
             UiRun ui = new UiRun();
