@@ -45,7 +45,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     // Rows 22 and 23 of column 9 are lines 17 and 18. When the restricted-industry
                     // flag is 1, both must be zero.
-                    if (TS_DataConvert.GetInt32FromCellText(sv.Cells[30, 9].Value.ToString()) == 1 && (TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 9].Text) != 0 || TS_DataConvert.GetDecimalFromCellText(sv.Cells[23, 9].Text) != 0))
+                    if (TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value)) == 1 && (TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 9].Text) != 0 || TS_DataConvert.GetDecimalFromCellText(sv.Cells[23, 9].Text) != 0))
                     {
                         MessageEx.ShowWarnMsg("国家限制和禁止行业，17与18行不能有数");
                         return false;
