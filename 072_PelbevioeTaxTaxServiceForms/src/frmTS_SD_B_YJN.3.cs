@@ -66,7 +66,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         string xml = sv.Cells[29, 4].Text.Trim();//工业 其他
                         int RyNum = TS_DataConvert.GetInt32FromCellText(sv.Cells[29, 9].Text.Trim());
                         decimal ZCNum = TS_DataConvert.GetDecimalFromCellText(sv.Cells[30, 4].Text.Trim());
-                        int isXwEnum = Convert.ToInt32(sv.Cells[30, 9].Value);//1 0
+                        int isXwEnum = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value));//1 0
                         decimal xslNum = TS_DataConvert.GetDecimalFromCellText(sv.Cells[21, 9].Text);
 
                         // Qualifying needs taxable income above 0 and at most 125000, the

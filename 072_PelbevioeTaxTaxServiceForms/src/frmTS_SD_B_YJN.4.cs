@@ -387,9 +387,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 xd.GetElementsByTagName("qycyrs")[0].InnerText = view.Cells[29, 9].Text;
                 xd.GetElementsByTagName("zcze")[0].InnerText = view.Cells[30, 4].Text;
                 xd.GetElementsByTagName("sshylx")[0].InnerText = view.Cells[29, 4].Text;
-                // Uses Value rather than Text, so an empty cell makes ToString throw and the file
-                // is not saved.
-                xd.GetElementsByTagName("xzhjzhy")[0].InnerText = view.Cells[30, 9].Value.ToString();
+                // Uses Value rather than Text; an empty cell is written as an empty string.
+                xd.GetElementsByTagName("xzhjzhy")[0].InnerText = Convert.ToString(view.Cells[30, 9].Value);
                 xd.Save(savepath);
             }
         }

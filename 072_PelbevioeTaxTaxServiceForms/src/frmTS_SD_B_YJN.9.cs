@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             string zhuye14 = sv.Cells[29, 4].Text.Trim();
                             int INairyuan141611 = TS_DataConvert.GetInt32FromCellText(sv.Cells[29, 9].Text.Trim());
                             decimal DecZiChanZhuiTan13 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[30, 4].Text.Trim());
-                            int INzca131616 = Convert.ToInt32(sv.Cells[30, 9].Value);
+                            int INzca131616 = TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value));
                             decimal dec76 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[21, 9].Text);
                             if (dec76 > 0 && dec76 <= 125000M && ((zhuye14.Trim() == "工业" && INairyuan141611 <= 100 && DecZiChanZhuiTan13 <= 3000M && INzca131616 == 0) || (zhuye14.Trim() == "其他" && INairyuan141611 <= 80 && DecZiChanZhuiTan13 <= 1000M && INzca131616 == 0)))
                             {
