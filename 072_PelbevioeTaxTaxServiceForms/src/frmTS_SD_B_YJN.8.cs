@@ -318,10 +318,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     else if (MonthSeasonYear == EnumMonthSeasonYear.Season)
                     {
-                        int year = TS_SB_Date.MonthDate.Year; int month = TS_SB_Date.MonthDate.Month;
+                        int year = TS_SB_Date.SeasonDate.Year; int month = TS_SB_Date.SeasonDate.Month;
                         DateTime dt = new DateTime(year, month, 1);
                         sKSRQ = dt.ToString("yyyy-MM-dd");
-                        dt = new DateTime(year, month, 1).AddMonths(1).AddDays(-1); sJSRQ = dt.ToString("yyyy-MM-dd");
+                        dt = new DateTime(year, month, 1).AddMonths(3).AddDays(-1); sJSRQ = dt.ToString("yyyy-MM-dd");
                     }
                     #endregion
                     //获取返回值
@@ -354,10 +354,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 Directory.CreateDirectory(Application.StartupPath + "\\TaxService\\SQSJ");
                             }
-                            if (MonthSeasonYear == EnumMonthSeasonYear.Month)
+                            if (MonthSeasonYear == EnumMonthSeasonYear.Month || MonthSeasonYear == EnumMonthSeasonYear.Season || MonthSeasonYear == EnumMonthSeasonYear.Year)
                             {
-                                // The downloaded data is written to disk only for a month period,
-                                // but the file load below runs for every period.
+                                // The downloaded data is written to disk for a month, season or
+                                // year period before the file load below.
                                 xmlDoc.Save(Application.StartupPath + "\\TaxService\\SQSJ\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "_SD_HD.xml");
                             }
                             LoadsdsHDSQSJXml();
