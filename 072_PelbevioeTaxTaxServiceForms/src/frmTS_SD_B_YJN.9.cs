@@ -137,9 +137,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                         }
                         // Runs after both period branches, so a value of 1 in row 30 col 9 always
-                        // zeroes the reduction whatever was computed above. This cell's Value must
-                        // not be null here, since ToString is called on it.
-                        if (TS_DataConvert.GetInt32FromCellText(sv.Cells[30, 9].Value.ToString()) == 1)
+                        // zeroes the reduction whatever was computed above. This cell's Value may
+                        // be null here; it is then read as empty text.
+                        if (TS_DataConvert.GetInt32FromCellText(Convert.ToString(sv.Cells[30, 9].Value)) == 1)
                         {
                             sv.Cells[22, 9].Text = "0.00";
                             sv.Cells[23, 9].Text = "0.00";
