@@ -496,16 +496,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Year)
             {
-                // These annual windows use the machine's current date, not the period being filed.
-                // Before 2018-01-01 nothing is checked. Strictly between 2019-01-01 and
-                // 2019-06-01, report 582 is required. At any other time, including the exact
-                // boundary dates, report 581 is required.
-                if (DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2018-01-01"))
+                // These follow the year being filed, as the sheet list does: before 2018 nothing
+                // is checked, for 2018 report 582 is required, and for a later year report 581.
+                if (TS_SB_Date.YearYearInt < 2018)
                 {
 
                 }
-                else if (DateTime.Now > TS_DataConvert.GetDatetimeFromCellText2("2019-01-01")
-                    && DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2019-06-01"))
+                else if (TS_SB_Date.YearYearInt == 2018)
                 {
                     var mod = BLLInstance.CreateTS_BB_BSY().GetModel(DJXH, 582, month_season_year);
                     if (mod == null)

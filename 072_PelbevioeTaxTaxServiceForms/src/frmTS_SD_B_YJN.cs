@@ -227,6 +227,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -237,6 +238,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -251,6 +253,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -261,6 +264,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -278,6 +282,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -290,6 +295,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 581)
                             {
                                 pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                                i--;
                             }
                         }
                     }
@@ -300,6 +306,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                             {
                                 pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                                i--;
                             }
                         }
                     }
@@ -310,13 +317,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             //按申报期开关表格
             if (MonthSeasonYear == EnumMonthSeasonYear.Month)
             {
-                if (System.DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
+                if (TS_SB_Date.MonthEndString != null && TS_DataConvert.GetDatetimeFromCellText2(TS_SB_Date.MonthEndString) <= TS_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -327,19 +335,21 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Season)
             {
-                if (System.DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
+                if (TS_SB_Date.SeasonEndString != null && TS_DataConvert.GetDatetimeFromCellText2(TS_SB_Date.SeasonEndString) < TS_DataConvert.GetDatetimeFromCellText2("2018-05-31"))
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -350,31 +360,34 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
             }
             else if (MonthSeasonYear == EnumMonthSeasonYear.Year)
             {
-                // For yearly filing, a date before 2018-01-01 keeps 580. A date strictly between
-                // 2019-01-01 and 2019-06-01 keeps 582. Any other date keeps 581.
-                if (System.DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2018-01-01"))
+                // For yearly filing, an end year before 2018 keeps 580. An end year of 2018 keeps
+                // 582. Any other end year keeps 581.
+                if (TS_SB_Date.YearEndString != null && ((System.DateTime)TS_DataConvert.GetDatetimeFromCellText2(TS_SB_Date.YearEndString)).Year < 2018)
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
-                else if (System.DateTime.Now > TS_DataConvert.GetDatetimeFromCellText2("2019-01-01") && System.DateTime.Now < TS_DataConvert.GetDatetimeFromCellText2("2019-06-01"))
+                else if (TS_SB_Date.YearEndString != null && ((System.DateTime)TS_DataConvert.GetDatetimeFromCellText2(TS_SB_Date.YearEndString)).Year == 2018)
                 {
                     for (int i = 0; i < pubXMLFileLst.Count; i++)
                     {
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 581 || pubXMLFileLst[i].TS_BB_BXX.BDH == 580)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }
@@ -385,6 +398,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (pubXMLFileLst[i].TS_BB_BXX.BDH == 580 || pubXMLFileLst[i].TS_BB_BXX.BDH == 582)
                         {
                             pubXMLFileLst.Remove(pubXMLFileLst[i]);
+                            i--;
                         }
                     }
                 }

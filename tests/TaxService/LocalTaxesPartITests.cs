@@ -212,6 +212,35 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void IncomeTaxBPrepaymentOpensWithTheSheetOfItsPeriodsEdition()
+        {
+            // 580 (2015) for a period ended before June 2018, 582 (2018) for the 2018 year: one sheet whatever the date today
+            string month = Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.MonthString, year = Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.YearString;
+            var shown = new System.Collections.Generic.List<int[]>();
+            try
+            {
+                Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.MonthString = "2018-3";
+                Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.YearString = "2018";
+                new UiRun().Run(() =>
+                {
+                    foreach (var period in new[] { Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.Month, Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear.Year })
+                        using (frmTS_SD_B_YJN form = new frmTS_SD_B_YJN { MonthSeasonYear = period })
+                        {
+                            form.GetType().GetMethod("LoadTS_XMLFileInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                            shown.Add(((System.Collections.Generic.IList<Pelbevio.eTax.TaxService.ClassLib.TS_XMLFileInfoEx>)form.GetType()
+                                .GetField("pubXMLFileLst", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Select(f => f.TS_BB_BXX.BDH).ToArray());
+                        }
+                });
+            }
+            finally
+            {
+                Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.MonthString = month;
+                Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.YearString = year;
+            }
+            Assert.Equal(new[] { new[] { 580 }, new[] { 582 } }, shown);
+        }
+
+        [Fact]
         public void FilingListLeavesOutALocalIncomeTaxRecordOfNeitherTheMonthNorTheQuarter()
         {
             DateTime q = DateTime.Parse(OD_SB_Date.MonthStartString), z = DateTime.Parse(OD_SB_Date.MonthEndString);
