@@ -72,6 +72,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // before its values are written.
                             sv.CopyRange((sv.RowCount - 10), 0, (sv.RowCount - 8), 0, 2, sv.ColumnCount, false);
                             sv.Cells[sv.RowCount - 8, 0].Text = modelList[num].lc.ToString();
+                            sv.Cells[sv.RowCount - 8, 1].Text = modelList[num].tdbh.ToString();
                             sv.Cells[sv.RowCount - 8, 3].Text = modelList[num].sqq.ToString();
                             sv.Cells[sv.RowCount - 8, 4].Text = modelList[num].sqz.ToString();
                             sv.Cells[sv.RowCount - 8, 5].Text = modelList[num].jmxzdm.ToString();
@@ -333,7 +334,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     lxfs = sheet.Cells[6, 13].Text.Trim(),
                     nsrdz = "",
                     xmdz = "",
-                    yzbm = sheet.Cells[7, 4].Value.ToString(),
+                    yzbm = Convert.ToString(sheet.Cells[7, 4].Value),
                     khyh = sheet.Cells[7, 10].Text.Trim(),
                     yhzh = sheet.Cells[8, 10].Text.Trim(),
                     zgbm = sheet.Cells[7, 0x10].Text.Trim(),
