@@ -570,6 +570,15 @@ namespace Pelbevio.eTax.TaxService.Forms
             string year = dqrq.Substring(0, 4);     //所属年
             string month = dqrq.Substring(4, 2);    //所属月
             IList<TS_YSBXX> ysbxxModels = BLLInstance.CreateTS_YSBXX().GetModelList("djxh = '" + PublicInfo.Sys_Comp.G3_djxh + "' and nd = '" + year + "' and yf = '" + month + "' and zsxm_dm = '10112' and zsdlfsdm = '0' ");
+            // With no due record the period is the filing month of TS_SB_Date and the deadline is today.
+            if (ysbxxModels == null || ysbxxModels.Count == 0)
+            {
+                this.xqrq = this.dqrq;
+                this.periodStart = TS_SB_Date.MonthStartString1;
+                this.periodEnd = TS_SB_Date.MonthEndString1;
+                this.strSQ = periodStart + "-" + periodEnd;
+                return;
+            }
             this.xqrq = ysbxxModels[0].SBQX.ToString();
             this.periodStart = ysbxxModels[0].SKSSQQ.ToString();
             this.periodEnd = ysbxxModels[0].SKSSQZ.ToString();
