@@ -461,8 +461,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             ofd.Filter = "Excel 文件(*.xls)|*.xls";
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read);
-                HSSFWorkbook work = new HSSFWorkbook(fs);
+                HSSFWorkbook work;
+                using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read))
+                {
+                    work = new HSSFWorkbook(fs);
+                }
                 HSSFSheet execelSheet = (HSSFSheet)work.GetSheetAt(0);
 
                 if ((int)fpSpread1.ActiveSheet.Tag == 20301002)//小企业利润表
