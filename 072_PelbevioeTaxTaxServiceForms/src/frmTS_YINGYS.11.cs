@@ -443,7 +443,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     // First-band detail starts at row 8. A 合计 row at index 9 or less means at most
                     // one detail row is left, so that last row is kept.
-                    if (HeJi_RowIndex <= 9 && SheetView.ActiveCell.Row.Index >= 8)
+                    if (SheetView.ActiveCell.Row.Index < 8 || HeJi_RowIndex <= 9)
                     {
                         MessageEx.ShowOkMsg("系统提示", "不能删除该行数据！");
                         return;
