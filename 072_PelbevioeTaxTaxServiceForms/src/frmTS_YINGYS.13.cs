@@ -124,6 +124,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 qqdjse += Convert.ToDecimal(list20301002[i].qqdjse);
                                 yjse += Convert.ToDecimal(list20301002[i].yjse);
                                 yjqjse += Convert.ToDecimal(list20301002[i].yjqjse);
+                                if (i == 19)
+                                {
+                                    currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
+                                    currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
+                                    currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
+                                    currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
+                                    currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
+                                    currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
+                                    currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
+                                    currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
+                                }
                                 continue;
                             }
                             temp1 = Convert.ToDecimal(list20301002[i].sl);
@@ -189,6 +200,17 @@ namespace Pelbevio.eTax.TaxService.Forms
                             qqdjse += Convert.ToDecimal(list20301002[i].qqdjse);
                             yjse += Convert.ToDecimal(list20301002[i].yjse);
                             yjqjse += Convert.ToDecimal(list20301002[i].yjqjse);
+                            if (i == 19)
+                            {
+                                currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
+                                currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
+                                currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
+                                currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
+                                currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
+                                currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
+                                currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
+                                currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
+                            }
                         }
                     }
 
@@ -330,9 +352,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // It shows no message and keeps no flag.
             if (Convert.ToInt32(fpSpread1.ActiveSheet.Tag) == 20302001)
             {
-                // KKSE adds the last-row yslx of 20302002 and 20302003. The total reaches cell
-                // (8,2) only when 20302003 has rows; if only 20302002 has rows, nothing is
-                // written.
+                // KKSE adds the last-row yslx of 20302002 and 20302003. The total is written to
+                // cell (8,2) whenever either schedule has rows.
                 decimal KKSE = 0;
                 TS_BB_BSY model003;
                 IList<TS_YYS_20302002> list20302002;
@@ -344,6 +365,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         // The last row of each schedule is read as that schedule's total line.
                         KKSE += Convert.ToDecimal(list20302002[list20302002.Count() - 1].yslx);
+                        currentSheetView.Cells[8, 2].Text = Convert.ToString(KKSE);
                     }
                 }
                 TS_BB_BSY model004;

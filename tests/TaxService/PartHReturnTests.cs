@@ -207,6 +207,50 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void BusinessTaxExtractionCarriesTheLastRateGroupAndTheSecondSchedulesInterest()
+        {
+            // the main sheet and 附表一 chosen; 娱乐业 saved with one line typed (at 20%, so it sorts last) and 附表二 with one line
+            // and its 合计, 附表三 not saved
+            foreach (int bdh in new[] { 20301001, 20302001 })
+                BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 20301, BDH = bdh, SSSQ = TS_SB_Date.MonthString });
+            Func<int, int> saved = bdh =>
+            {
+                BLLInstance.CreateTS_BB_BSY().Add(new TS_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, DJXH = Djxh, BDH = bdh, SSSQ = TS_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+                return BLLInstance.CreateTS_BB_BSY().GetModel(Djxh, bdh, TS_SB_Date.MonthString).BXH;
+            };
+            int bxh = saved(20301002);
+            BLLInstance.CreateTS_YYS_20301002().DeleteAddTran(bxh, Enumerable.Range(10, 20).Select(lc => new TS_YYS_20301002 { bxh = bxh, lc = lc, lb = "", xm = lc == 10 ? "歌舞厅" : "",
+                yssr = lc == 10 ? 1000 : 0, sl = lc == 10 ? 0.2m : 0, yjse = lc == 10 ? 200 : 0 }).ToList());
+            bxh = saved(20302002);
+            BLLInstance.CreateTS_YYS_20302002().DeleteAddTran(bxh, new[] { 6, 7 }.Select(lc => new TS_YYS_20302002 { bxh = bxh, lc = lc, sbh = "", lxqsrq = "", lxjzrq = "", hbmc = "", bz = "", yslx = 300 }).ToList());
+            string[] extracted = new string[2];
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                using (frmTS_YINGYS form = new frmTS_YINGYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    int n = 0;
+                    foreach (int bdh in new[] { 20301001, 20302001 })
+                    {
+                        spread.ActiveSheet = Sheet(form, bdh);
+                        form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                        Click(form, "fpSpread1_ActiveSheetChanged");
+                        Click(form, "tsbExtract_Click");
+                        SheetView sheet = spread.ActiveSheet;
+                        extracted[n++] = bdh == 20301001 ? sheet.Cells[12, 1].Text + " " + sheet.Cells[12, 5].Text + " " + sheet.Cells[12, 12].Text : sheet.Cells[8, 2].Text;
+                    }
+                    form.Close();
+                }
+            });
+            // the 20% group on the main sheet's first rate line; 附表二's 合计 interest on 附表一's line 1
+            Assert.Equal("1000 20.00 200.00", extracted[0]);
+            Assert.Equal("300.00", extracted[1]);
+        }
+
+        [Fact]
         public void LandAppreciationTaxLineTakesItsRegistrationsCodesAndIsSavedForTheProject()
         {
             Registration("10113", "101130501", 0.02m);
