@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
         /// <summary>
-        /// Loads form 20301003. Its header layout matches 20301002.
+        /// Loads form 20301003. Its layout takes the taxpayer ID and name on rows 1 and 2.
         /// </summary>
         private void LoadYYS_20301003(SheetView sv)
         {
@@ -241,8 +241,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             FpSOperater.SetComLstName(fpSpread1.Sheets[0], 6, 0, "zz_jmmxb_js");
 
             fpSpread1.ActiveSheet.Cells[4, 0].Text = bxrqsj;
-            fpSpread1.ActiveSheet.Cells[2, 1].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
-            fpSpread1.ActiveSheet.Cells[3, 1].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
+            fpSpread1.ActiveSheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
+            fpSpread1.ActiveSheet.Cells[2, 1].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
             fpSpread1.ActiveSheet.Cells[4, 5].Text = "填表日期：" + DateTime.Now.ToString("yyyy年MM月dd日");
 
             TS_BB_BSY tsbm = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20301003, bxrq);//表头：使用数据库的栏次，填表日期（最后一天），游离在外
@@ -290,8 +290,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_DSSBB_MAIN> ltdwsbbM = BLLInstance.CreateTS_DSSBB_MAIN().GetModelList("BXH=" + tsbm.BXH);
                 if (ltdwsbbM.Count > 0)
                 {
-                    // The saved taxpayer ID and name are written to rows 1 and 2. The
-                    // current-company defaults above were written to rows 2 and 3.
                     sv.Cells[1, 1].Text = ltdwsbbM[0].nsrsbh;
                     sv.Cells[2, 1].Text = ltdwsbbM[0].nsrmc;
                     sv.Cells[4, 0].Text = ltdwsbbM[0].sqq + ltdwsbbM[0].sqz;

@@ -464,7 +464,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //***************************第2张表***************************
                 List<TS_DSSBB_MAIN> list2 = new List<TS_DSSBB_MAIN>();
                 TS_DSSBB_MAIN swb = new TS_DSSBB_MAIN();
-                // The taxpayer ID and name come from rows 2 and 3, and the acceptor and acceptance
+                // The taxpayer ID and name come from rows 1 and 2, and the acceptor and acceptance
                 // date from row 26. The other personnel fields are stored empty.
                 swb = new TS_DSSBB_MAIN()
                 {
@@ -472,8 +472,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     lc = 1,
                     bdh = 20301003,
                     glbm = "",
-                    nsrsbh = sheet.Cells[2, 1].Text.Trim(),
-                    nsrmc = sheet.Cells[3, 1].Text.Trim(),
+                    nsrsbh = sheet.Cells[1, 1].Text.Trim(),
+                    nsrmc = sheet.Cells[2, 1].Text.Trim(),
                     xmdm = "",
                     xmmc = "",
                     sqq = sqq,
