@@ -77,6 +77,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 FarPoint.Win.Spread.SheetView mSheet = fpSpread1.ActiveSheet;
                 // Totals are recalculated before the rows are read, so the totals row read below
                 // reflects the current detail cells.
+                fpSpread1.StopCellEditing();
                 Cumulative_20302002();
                 int i = 5;
                 // Detail rows start at grid row 5 and stop three rows before the end, so the last
@@ -124,9 +125,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                         ,
                         bz = sheet.Cells[i, 15].Text
                     };
-                    // Ending cell edit pushes any value still being typed into its cell, but it
-                    // runs after this row's cells were already read, so a pending edit in the
-                    // current row is missed until the next save.
+                    // Ending cell edit pushes any value still being typed into its cell; a pending
+                    // edit was already committed before the totals were recalculated above.
                     fpSpread1.StopCellEditing();
                     ListSub.Add(tmpBill);
                 }
