@@ -44,6 +44,8 @@ namespace Pelbevio.eTax.Tests.CommonCore
                 Assert.Equal(0L, Convert.ToInt64(DbHelperSQL.GetSingle("select count(*) from sqlite_master where name='OD_BB_BXX'")));
                 Assert.Equal(10, OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModel(100).UISZDM);
                 Assert.Contains(OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BXX().GetModelList(10), r => r.BDH == 100);
+                // Step 1127 drops the related-party tables of its older form and makes them again in the new one.
+                Assert.Equal(1L, Convert.ToInt64(DbHelperSQL.GetSingle("select count(*) from sqlite_master where name='OD_GL_DWTZ_Gdxx'")));
             }
             finally
             {
