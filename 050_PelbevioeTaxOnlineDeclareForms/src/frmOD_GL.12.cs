@@ -267,7 +267,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             sheetView.CopyRange(StartLJRow400, 0, StartLJRow400 - 1, 0, 1, sheetView.ColumnCount, false);
             for (int j = 0; j < sheetView.ColumnCount; j++)
             {
-                sheetView.Cells[StartLJRow400, j].Text = "";
+                if (j != 3)
+                    sheetView.Cells[StartLJRow400, j].Text = "";
             }
             SetHcG000000();
         }

@@ -208,7 +208,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             activeSheet.CopyRange(g000000_400rowStartLJ, 0, g000000_400rowStartLJ - 1, 0, 1, activeSheet.ColumnCount, false);
             for (int j = 0; j < activeSheet.ColumnCount; j++)
             {
-                activeSheet.Cells[g000000_400rowStartLJ, j].Text = "";
+                if (j != 3)
+                    activeSheet.Cells[g000000_400rowStartLJ, j].Text = "";
             }
             this.SetHcG000000();
         }

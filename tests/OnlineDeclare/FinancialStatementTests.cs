@@ -185,6 +185,57 @@ namespace Pelbevio.eTax.Tests.ODFinancial
         }
 
         [Fact]
+        public void TheLocalEnterpriseSheetShowsItsManagerAndShareholderBelowAnAddedDepartment()
+        {
+            Company(0);
+            if (Pelbevio.eTax.Common.DBUtility.DbHelperSQL.Query("select count(*) from TS_BB_DM_HBDM where MC='人民币'").Tables[0].Rows[0][0].ToString() == "0")
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("insert into TS_BB_DM_HBDM(HBSZ_DM,MC) values('156','人民币')");
+            UiRun ui = new UiRun();
+            string[] shown = null;
+            ui.Run(() =>
+            {
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    Form form = new Pelbevio.eTax.TaxService.Forms.frmTS_GL();
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Show(form, 8002);
+                    if (pass == 0)
+                    {
+                        // 增加行 in the 200 block (a fourth department) moves the 300 block a row down; one in the 300 block adds an empty manager row
+                        s.SetActiveCell(25, 1);
+                        Call(form, "tsbAddLine_Click");
+                        s.SetActiveCell(30, 1);
+                        Call(form, "tsbAddLine_Click");
+                        s.Cells[2, 0].Value = 0;
+                        s.Cells[4, 1].Text = "示例纳税人有限公司"; s.Cells[5, 1].Text = "912301000000000001";
+                        foreach (int r in new[] { 4, 5 }) { s.Cells[r, 6].Text = "230000 黑龙江省"; s.Cells[r, 8].Text = "230100 哈尔滨市"; }
+                        s.Cells[6, 1].Text = "软件开发"; s.Cells[7, 1].Text = "中华人民共和国"; s.Cells[8, 1].Text = "示例控股有限公司";
+                        s.Cells[7, 6].Text = "1000000"; s.Cells[8, 6].Text = "1000000"; s.Cells[7, 8].Text = "110 国有企业"; s.Cells[8, 8].Text = "支撑软件开发 6512";
+                        s.Cells[9, 3].Text = "张三";
+                        foreach (int[] c in new[] { new[] { 9, 1 }, new[] { 9, 8 }, new[] { 10, 2 }, new[] { 11, 1 }, new[] { 12, 1 }, new[] { 13, 2 }, new[] { 14, 1 }, new[] { 15, 1 }, new[] { 16, 1 }, new[] { 17, 1 }, new[] { 18, 1 }, new[] { 19, 2 }, new[] { 20, 7 }, new[] { 21, 5 }, new[] { 21, 7 } })
+                            s.Cells[c[0], c[1]].Value = 1;
+                        s.Cells[21, 1].Value = 0;
+                        foreach (int r in new[] { 24, 25, 26, 27 }) { s.Cells[r, 1].Text = "部门" + r; s.Cells[r, 2].Text = "哈尔滨市"; s.Cells[r, 6].Text = "5"; s.Cells[r, 7].Text = "全资"; }
+                        s.Cells[30, 1].Text = "总经理"; s.Cells[30, 2].Text = "张三"; s.Cells[30, 4].Text = "居民身份证"; s.Cells[30, 5].Text = "230102198001010011";
+                        s.Cells[30, 6].Text = "2020-01-01"; s.Cells[30, 7].Text = "2030-12-31"; s.Cells[30, 8].Text = "董事会";
+                        s.Cells[36, 1].Text = "示例控股有限公司"; s.Cells[36, 2].Text = "1 法人"; s.Cells[36, 4].Text = "110 国有企业"; s.Cells[36, 5].Text = "营业执照";
+                        s.Cells[36, 6].Text = "912301000000000009"; s.Cells[36, 7].Text = "2020-01-01"; s.Cells[36, 8].Text = "1";
+                        Call(form, "tsbSave_Click");
+                    }
+                    else
+                    {
+                        shown = new[] { s.Cells[27, 1].Text, s.Cells[29, 1].Text, s.Cells[30, 2].Text, s.Cells[36, 1].Text };
+                    }
+                    form.Close();
+                    form.Dispose();
+                }
+            });
+            Assert.True(ui.Messages.Contains("frmOkMsg: 保存成功！"), string.Join(" | ", ui.Messages));
+            Assert.Equal(new[] { "部门27", "301职务名称", "张三", "示例控股有限公司" }, shown);
+        }
+
+        [Fact]
         public void TheSmallEnterpriseBalanceSheetIsRefusedWithoutItsTotal()
         {
             Company(1);
