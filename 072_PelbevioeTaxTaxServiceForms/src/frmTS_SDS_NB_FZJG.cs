@@ -1090,8 +1090,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             if ((int)this.fpSpread1.ActiveSheet.Tag == 544)
             {
-                this.tsbAddLine.Visible = false;
-                this.tsbDeleteLine.Visible = false;
+                this.tsbAddLine.Visible = true;
+                this.tsbDeleteLine.Visible = true;
             }
             else
             {
@@ -1557,7 +1557,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         public void UpdateSBState()
         {
-            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_UISZDM.财务报表_年).ToString(),
+            FpSOperater.DeclareLocked(fpSpread1, ((int)EnumTS_SB_UISZDM.企业所得税年度纳税申报表A类).ToString(),
                 TS_SB_Date.YearString);
         }
 
