@@ -1092,9 +1092,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.ActiveSheet;
 
-                    // Delete needs more than 7 rows. The active row must be at index 4 or below
-                    // RowCount-2. Totals are recomputed afterwards.
-                    if (sv.RowCount > 7 && sv.ActiveCell.Row.Index < sv.RowCount - 2 && sv.ActiveCell.Row.Index >= 4)
+                    // Delete needs more than 7 rows. The active row must be at index 5 or below
+                    // RowCount-3. Totals are recomputed afterwards.
+                    if (sv.RowCount > 7 && sv.ActiveCell.Row.Index < sv.RowCount - 3 && sv.ActiveCell.Row.Index >= 5)
                     {
                         sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
                         Cumulative_20002001();
