@@ -124,23 +124,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 qqdjse += Convert.ToDecimal(list20301002[i].qqdjse);
                                 yjse += Convert.ToDecimal(list20301002[i].yjse);
                                 yjqjse += Convert.ToDecimal(list20301002[i].yjqjse);
-                                if (i == 19)
-                                {
-                                    currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
-                                    currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
-                                    currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
-                                    currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
-                                    currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
-                                    currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
-                                    currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
-                                    currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
-                                }
                                 continue;
                             }
                             temp1 = Convert.ToDecimal(list20301002[i].sl);
                             // A row with the same rate as the open group only adds to its totals.
-                            // The group is written out when the rate changes, or here at the last
-                            // index.
+                            // The group is written out when the rate changes, or after the last
+                            // row.
                             if (temp == temp1)
                             {
                                 yssr += Convert.ToDecimal(list20301002[i].yssr);
@@ -150,22 +139,6 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 qqdjse += Convert.ToDecimal(list20301002[i].qqdjse);
                                 yjse += Convert.ToDecimal(list20301002[i].yjse);
                                 yjqjse += Convert.ToDecimal(list20301002[i].yjqjse);
-                                // At the last index no later row can close the group, so the open
-                                // totals are written now.
-                                if (i == 19)
-                                {
-                                    currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
-                                    currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
-                                    currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
-                                    // sl is stored as a fraction, and the sheet shows it as a
-                                    // percentage, for example 0.05 becomes 5.
-                                    currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
-                                    currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
-                                    currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
-                                    currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
-                                    currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
-
-                                }
                                 continue;
                             }
                             // The rate has changed, so the finished group for temp is written to
@@ -200,17 +173,21 @@ namespace Pelbevio.eTax.TaxService.Forms
                             qqdjse += Convert.ToDecimal(list20301002[i].qqdjse);
                             yjse += Convert.ToDecimal(list20301002[i].yjse);
                             yjqjse += Convert.ToDecimal(list20301002[i].yjqjse);
-                            if (i == 19)
-                            {
-                                currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
-                                currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
-                                currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
-                                currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
-                                currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
-                                currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
-                                currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
-                                currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
-                            }
+                        }
+                        // At the last row no later row can close the open group, so its totals
+                        // are written now; temp is still 0 when every row had a zero rate.
+                        if (temp != 0)
+                        {
+                            currentSheetView.Cells[12 + c, 1].Text = Convert.ToString(yssr);
+                            currentSheetView.Cells[12 + c, 2].Text = Convert.ToString(ysjce);
+                            currentSheetView.Cells[12 + c, 4].Text = Convert.ToString(msr);
+                            // sl is stored as a fraction, and the sheet shows it as a
+                            // percentage, for example 0.05 becomes 5.
+                            currentSheetView.Cells[12 + c, 5].Text = Convert.ToString(temp * Convert.ToDecimal(100));
+                            currentSheetView.Cells[12 + c, 9].Text = Convert.ToString(qcqjse);
+                            currentSheetView.Cells[12 + c, 10].Text = Convert.ToString(qqdjse);
+                            currentSheetView.Cells[12 + c, 12].Text = Convert.ToString(yjse);
+                            currentSheetView.Cells[12 + c, 14].Text = Convert.ToString(yjqjse);
                         }
                     }
 
