@@ -1,4 +1,4 @@
--- OnlineDeclare (national-tax returns) tables: the columns that the DALs in 049_PelbevioeTaxOnlineDeclareDAL
+-- OnlineDeclare (national-tax returns) tables: the columns that the DALs in src/OnlineDeclare/DAL
 -- write and read; types follow their SqlParameter types and model properties (SQLite dialect).
 
 CREATE TABLE IF NOT EXISTS OD_BB_BSY (
