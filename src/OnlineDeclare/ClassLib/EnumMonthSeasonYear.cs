@@ -1,4 +1,4 @@
-// The TaxService forms (072, 075) read this enum through their own ClassLib namespace; in the one-assembly
+// The TaxService forms and the TaxService module read this enum through their own ClassLib namespace; in the one-assembly
 // build this alias gives every file the OnlineDeclare.ClassLib enum under its plain name.
 global using EnumMonthSeasonYear = Pelbevio.eTax.OnlineDeclare.ClassLib.EnumMonthSeasonYear;
 

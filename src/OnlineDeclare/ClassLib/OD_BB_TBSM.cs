@@ -1,5 +1,5 @@
 // The forms call this class by its plain name while importing OnlineDeclare.Model as well (whose OD_BB_TBSM is the
-// row model); the alias gives every file this one, as 048's other shared helpers do.
+// row model); the alias gives every file this one, as the other shared helpers of the OnlineDeclare class library do.
 global using OD_BB_TBSM = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_TBSM;
 
 using System.Drawing;

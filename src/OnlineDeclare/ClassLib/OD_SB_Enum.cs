@@ -1,4 +1,4 @@
-// The TaxService forms (072) read EnumModuleType too; the alias gives every file this one.
+// The TaxService forms read EnumModuleType too; the alias gives every file this one.
 global using EnumModuleType = Pelbevio.eTax.OnlineDeclare.ClassLib.EnumModuleType;
 
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib
@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         /// </summary>
         OnlineDeclare = 0,
         FinanceExchange = 1,
-        // The modes the forms of 050 and 072 set and compare (each form its own); every name keeps its own value.
+        // The modes the OnlineDeclare and TaxService forms set and compare (each form its own); every name keeps its own value.
         ST_CW = 2,
         Declare = 3,
         Normal = 4,

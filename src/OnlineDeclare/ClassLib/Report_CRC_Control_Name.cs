@@ -1,4 +1,4 @@
-// The TaxService forms (072) read these names too; the alias makes the class reachable from their files.
+// The TaxService forms read these names too; the alias makes the class reachable from their files.
 global using Report_CRC_Control_Name = Pelbevio.eTax.OnlineDeclare.ClassLib.Report_CRC_Control_Name;
 
 namespace Pelbevio.eTax.OnlineDeclare.ClassLib

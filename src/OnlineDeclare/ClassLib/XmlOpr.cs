@@ -1,5 +1,5 @@
-// Forms import several of the namespaces that hold XmlOpr; the alias gives them all this one, and the forms of
-// 072/037 the SBBW_XmlOpr of the OnlineDeclare forms.
+// Forms import several of the namespaces that hold XmlOpr; the alias gives them all this one, and the TaxService and Dalneren
+// forms the SBBW_XmlOpr of the OnlineDeclare forms.
 global using XmlOpr = Pelbevio.eTax.OnlineDeclare.ClassLib.XmlOpr;
 global using SBBW_XmlOpr = Pelbevio.eTax.OnlineDeclare.Forms.SBBW_XmlOpr;
 
