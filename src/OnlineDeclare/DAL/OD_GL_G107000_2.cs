@@ -195,8 +195,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             {
                 strSql.Append(" where " + strWhere);
             }
-            object obj2 = DbHelperSQL.GetSingle(strSql.ToString());
-            return ((obj2 == null) ? 0 : Convert.ToInt32(obj2));
+            object obj = DbHelperSQL.GetSingle(strSql.ToString());
+            return ((obj == null) ? 0 : Convert.ToInt32(obj));
         }
 
         public Model.OD_GL_G107000_2 DataRowToModel(DataRow row)

@@ -44,8 +44,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[7].Value = model.HJ;
             parameters[8].Value = model.FPBL;
             parameters[9].Value = model.FPSE;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -76,8 +76,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[7].Value = model.FPSE;
             parameters[8].Value = model.BXH;
             parameters[9].Value = model.LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -92,8 +92,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -241,8 +241,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }

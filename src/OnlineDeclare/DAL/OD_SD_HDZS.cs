@@ -37,8 +37,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[0].Value = model.BXH;
             parameters[1].Value = model.LC;
             parameters[2].Value = model.LJJE;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -55,8 +55,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[0].Value = model.LJJE;
             parameters[1].Value = model.BXH;
             parameters[2].Value = model.LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -71,8 +71,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
             parameters[1].Value = LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
@@ -192,8 +192,8 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameters[0].Value = BXH;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameters);
+            if (rows > 0)
             {
                 return true;
             }
