@@ -786,12 +786,12 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
 
             // Example: "OD_X.JE(3)" splits into ["OD_X", "JE", "3", ""]. A term with no dot or
             // parenthesis, such as a bare number, splits into one piece and gives 0.
-            string[] str = sqlStr.Split('.', '(',')');
-            if(str.Length==1)
+            string[] parts = sqlStr.Split('.', '(',')');
+            if(parts.Length==1)
                 return 0;
-            string TableName = str[0];
-            string ColumnName = str[1];
-            string RowNumber = str[2];
+            string TableName = parts[0];
+            string ColumnName = parts[1];
+            string RowNumber = parts[2];
             decimal value = 0;
 
             // A table missing from the DataSet gives 0. This happens, for example, when the form

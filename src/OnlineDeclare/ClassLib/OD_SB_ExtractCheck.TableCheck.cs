@@ -289,12 +289,12 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                             List<OD_GL_G114030> Mod2 = BLLInstance.CreateOD_GL_G114030().GetModelList("BXH=" + bbxx2.BXH);
 
                             // The note is trimmed first, so a note of only spaces counts as blank.
-                            string s2 = Mod2.Find(o => o.LC == 1).FJSM.Trim();
+                            string fjsm = Mod2.Find(o => o.LC == 1).FJSM.Trim();
                             for (int i = 0; i < Mod1.Count; i++)
                             {
                                 // One message is shown for every member row that ticks "other"
                                 // while the note is blank. Three such rows give three warnings.
-                                if (Mod1[i].QT == "1" && s2 == "")
+                                if (Mod1[i].QT == "1" && fjsm == "")
                                 {
                                     MessageEx.ShowWarnMsg("如果表G114020“主要业务活动”栏中勾选“其他”，应当在表G114030中说明该成员实体具体业务活动");
                                     sTrue = false;
