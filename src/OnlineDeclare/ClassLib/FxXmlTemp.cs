@@ -70,8 +70,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib {
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/slr").InnerText = "24400dzbst0";
             // Returns the nsrjbxx element, which still belongs to its template XmlDocument.
             // Callers adding it to another document must import it first.
-            XmlNode node = XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx");
-            return node;
+            return XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx");
         }
         #endregion
     }

@@ -924,8 +924,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 // of the current month, zero-padded.
                 var dt = DateTime.Now;
                 DateTime mydate = new DateTime(dt.Year, dt.Month, 1);
-                string d = String.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyy-MM-dd").Substring(0, 4), mydate.ToString("yyyy-MM").Substring(5, 2), "01");
-                return d;
+                return String.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyy-MM-dd").Substring(0, 4), mydate.ToString("yyyy-MM").Substring(5, 2), "01");
             }
         }
          /// <summary>
@@ -941,8 +940,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
                 // The first of next month minus one day gives the last day, for example
                 // "2024-02-29".
                 DateTime MonthEndDate = mydate.AddMonths(1).AddDays(-1);
-                string d = String.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyy-MM-dd").Substring(0, 4), mydate.ToString("yyyy-MM").Substring(5, 2), MonthEndDate.ToString("yyyy-MM-dd").Substring(8));
-                return d;
+                return String.Format("{0}-{1}-{2}", DateTime.Now.ToString("yyyy-MM-dd").Substring(0, 4), mydate.ToString("yyyy-MM").Substring(5, 2), MonthEndDate.ToString("yyyy-MM-dd").Substring(8));
             }
         }
         #endregion

@@ -18,8 +18,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             parameters[0].Value = NSRSBH;
             parameters[1].Value = UISZDM;
             parameters[2].Value = SSSQ;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            return ds;
+            return DbHelperSQL.Query(strSql.ToString(), parameters);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel GetModel(string NSRSBH, int UISZDM, int BDH, string SSSQ)

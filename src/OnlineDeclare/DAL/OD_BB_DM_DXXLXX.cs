@@ -13,8 +13,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select XXDM,XXMC from OD_BB_DM_DXXLXX ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return DbHelperSQL.Query(strSql.ToString());
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_DXXLXX DataRowToModel(DataRow row)

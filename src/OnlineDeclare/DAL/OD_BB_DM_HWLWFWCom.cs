@@ -16,8 +16,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
             strSql.Append(" where XXTYPE=@XXTYPE ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@XXTYPE", SqlDbType.VarChar, 200) };
             parameters[0].Value = XXTYPE;
-            DataSet ds = DbHelperSQL.Query(strSql.ToString(), parameters);
-            return ds;
+            return DbHelperSQL.Query(strSql.ToString(), parameters);
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_HWLWFWCom DataRowToModel(DataRow row)

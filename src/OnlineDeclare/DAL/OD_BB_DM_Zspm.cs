@@ -59,8 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select SL,ZSPMDM,ZSPMMC,ZSXMDM from OD_BB_DM_Zspm ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return DbHelperSQL.Query(strSql.ToString());
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_BB_DM_Zspm DataRowToModel(DataRow row)

@@ -28,8 +28,7 @@ namespace Pelbevio.eTax.OnlineDeclare.DAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select CODE,LYMC,MC from OD_SD_A_YJFb2Hydm ");
-            DataSet ds = DbHelperSQL.Query(strSql.ToString());
-            return ds;
+            return DbHelperSQL.Query(strSql.ToString());
         }
 
         public Pelbevio.eTax.OnlineDeclare.Model.OD_SD_A_YJFb2Hydm DataRowToModel(DataRow row)

@@ -245,8 +245,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib.WQSJCX
         /// <returns>List&lt;WQSJCX_BBBW_MOD2&gt;.</returns>
         public static List<WQSJCX_BBBW_MOD2> ChushihuaWqsjcxbbbw4WithColumnBZandXML(int inBDH, string G3chaxunBZ, string xmlString, List<string> cxtjList)
         {
-            List<WQSJCX_BBBW_MOD2> newList = new List<WQSJCX_BBBW_MOD2>();
-            return newList;
+            return new List<WQSJCX_BBBW_MOD2>();
         }
         #endregion
         #endregion
