@@ -31,16 +31,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			{
 				XmlDocument xmlDocument = new XmlDocument();
 				xmlDocument.Load(Path.Combine(Application.StartupPath, "OnlineDeclare\\SBMBG3\\HXZGSB10066Request.xml"));
-				string text = OD_SB_Date.YearString + "-01-01";
-				string text2 = OD_SB_Date.YearString + "-12-31";
+				string yearStart = OD_SB_Date.YearString + "-01-01";
+				string yearEnd = OD_SB_Date.YearString + "-12-31";
 				Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
 				// The template's nsrxxJhVO children are filled by position: FxDjxh, year start,
 				// year end, then two fixed codes. Their order in the template must match.
 				XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("nsrxxJhVO");
 				XmlNode requestNode = elementsByTagName.Item(0);
 				requestNode.ChildNodes[0].InnerText = sys_Comp.FxDjxh;
-				requestNode.ChildNodes[1].InnerText = text;
-				requestNode.ChildNodes[2].InnerText = text2;
+				requestNode.ChildNodes[1].InnerText = yearStart;
+				requestNode.ChildNodes[2].InnerText = yearEnd;
 				requestNode.ChildNodes[3].InnerText = "11";
 				requestNode.ChildNodes[4].InnerText = "BDA0610994";
 				FxSoap fxSoap = new FxSoap();
@@ -114,8 +114,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				XmlNodeList elementsByTagName3 = xmlDocument.GetElementsByTagName("nsrxxJhVO");
 				XmlNode xmlNode2 = elementsByTagName3.Item(0);
 				xmlNode2.ChildNodes[0].InnerText = sys_Comp.FxDjxh;
-				xmlNode2.ChildNodes[1].InnerText = text;
-				xmlNode2.ChildNodes[2].InnerText = text2;
+				xmlNode2.ChildNodes[1].InnerText = yearStart;
+				xmlNode2.ChildNodes[2].InnerText = yearEnd;
 				xmlNode2.ChildNodes[3].InnerText = "11";
 				xmlNode2.ChildNodes[4].InnerText = "BDA0610994";
 				FxSoap fxSoap2 = new FxSoap();
@@ -329,16 +329,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 							num4 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[4].InnerText.Trim()));
 						}
 					}
-					string text = OD_SB_Date.MonthStringL;
+					string sssq = OD_SB_Date.MonthStringL;
 					OD_SB_Config oD_SB_Config = new OD_SB_Config();
 					string value = oD_SB_Config.GetValue(EnumOD_SB_Config.XF_SBQX);
 					// When XF_SBQX is "30", the return is filed quarterly, so the period key is
 					// the season instead of the month.
 					if (value == "30")
 					{
-						text = OD_SB_Date.SeasonStringL;
+						sssq = OD_SB_Date.SeasonStringL;
 					}
-					OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 210, text);
+					OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 210, sssq);
 					// The period header is created when it is missing. It is then read again so
 					// that BXH comes from the stored record.
 					if (oD_BB_BSY == null)
@@ -347,13 +347,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						{
 							NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
 							BDH = 210,
-							SSSQ = text,
+							SSSQ = sssq,
 							LRSJ = new DateTime?(DateTime.Now),
 							QSSJ = string.Empty,
 							JZSJ = string.Empty,
 							SFGSJY = 0
 						});
-						oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 210, text);
+						oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 210, sssq);
 					}
 					List<OD_XF_CPY_NSBB> list = new List<OD_XF_CPY_NSBB>();
 					for (int i = 0; i < 19; i++)
@@ -431,15 +431,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 							num3 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[3].InnerText.Trim()));
 						}
 					}
-					string text = OD_SB_Date.MonthStringL;
+					string sssq = OD_SB_Date.MonthStringL;
 					OD_SB_Config oD_SB_Config = new OD_SB_Config();
 					string value = oD_SB_Config.GetValue(EnumOD_SB_Config.XF_SBQX);
 					// A quarterly filing period, where XF_SBQX is "30", keys the header by season.
 					if (value == "30")
 					{
-						text = OD_SB_Date.SeasonStringL;
+						sssq = OD_SB_Date.SeasonStringL;
 					}
-					OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 220, text);
+					OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 220, sssq);
 					// A missing header is added and then read again to obtain its BXH.
 					if (oD_BB_BSY == null)
 					{
@@ -447,13 +447,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						{
 							NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
 							BDH = 220,
-							SSSQ = text,
+							SSSQ = sssq,
 							LRSJ = new DateTime?(DateTime.Now),
 							QSSJ = string.Empty,
 							JZSJ = string.Empty,
 							SFGSJY = 0
 						});
-						oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 220, text);
+						oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 220, sssq);
 					}
 					List<OD_XF_XQC_NSSB> list = new List<OD_XF_XQC_NSSB>();
 					for (int i = 0; i < 16; i++)

@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             try
             {
                 // Every submission below starts from this one message text.
-                string text = new SB_PackData_ZZ().GetBwData(GetYJN());
+                string bw = new SB_PackData_ZZ().GetBwData(GetYJN());
                 // Stays failed, with an empty Value, unless a branch replaces it.
                 FxResult result = new FxResult
                 {
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // This first submission's response is only read for sfcbs; the comparison
                         // result comes from the second call.
-                        result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, text, GetYJN());//主表
+                        result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, bw, GetYJN());//主表
                         if (result.Flag == true)
                         {
                             try
@@ -125,9 +125,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         Flag = false,
                                         Value = String.Empty
                                     };//定义http接口xml返回结果
-                                    // Each submission parses its own copy of text, so the level
+                                    // Each submission parses its own copy of bw, so the level
                                     // written into one document never reaches the next one.
-                                    XmlDocument doc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                    XmlDocument doc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                     tmpNode = SBBW_XmlOpr.GetNodeByPath(doc, "taxML/sbbcTjqtxxVO");
                                     // Child 8 of sbbcTjqtxxVO is addressed by position, so the
                                     // element order in the message must stay as it is. It is
@@ -171,7 +171,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                             // through.
                                             if (frmSbbd.ContinueCode.ToString() == "100")
                                             {
-                                                XmlDocument docbc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                                XmlDocument docbc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                                 tmpNode = SBBW_XmlOpr.GetNodeByPath(docbc, "taxML/sbbcTjqtxxVO");
                                                 tmpNode.ChildNodes.Item(8).InnerText = frmSbbd.ComparisonFlag.ToString() ?? ""; //表明本次申报的等级
                                                 // Only a successful resubmission leads to the local
@@ -638,7 +638,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // sbbz is not "Y": the main return goes through the same comparison, but
                         // nothing is saved locally and no surcharge return is filed.
-                        result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, text, GetYJN());//主表
+                        result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, bw, GetYJN());//主表
                         if (result.Flag == true)
                         {
                             try
@@ -652,7 +652,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         Flag = false,
                                         Value = String.Empty
                                     };//定义http接口xml返回结果
-                                    XmlDocument doc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                    XmlDocument doc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                     tmpNode = SBBW_XmlOpr.GetNodeByPath(doc, "taxML/sbbcTjqtxxVO");
                                     tmpNode.ChildNodes.Item(8).InnerText = ""; //表明申报的等级为空
                                     resultYC = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, doc.InnerXml, GetYJN()); //调用一窗比对通过一窗比对
@@ -680,7 +680,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                             if (frmSbbd.ContinueCode.ToString() == "100")
                                             {
-                                                XmlDocument docbc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                                XmlDocument docbc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                                 tmpNode = SBBW_XmlOpr.GetNodeByPath(docbc, "taxML/sbbcTjqtxxVO");
                                                 tmpNode.ChildNodes.Item(8).InnerText = frmSbbd.ComparisonFlag.ToString() ?? ""; //表明本次申报的等级
                                                 resultBC = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, docbc.InnerXml, GetYJN()); //调用一窗比对通过一窗比对
@@ -726,7 +726,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 else if (new OD_SB_Config().GetValue(EnumOD_SB_Config.OnlieDeclareSxcx) == "N" || new OD_SB_Config().GetValue(EnumOD_SB_Config.OnlieDeclareSxcx) == "")
                 {
-                    result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, text, GetYJN());//主表
+                    result = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, bw, GetYJN());//主表
                     if (result.Flag == true)
                     {
                         try
@@ -740,7 +740,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     Flag = false,
                                     Value = String.Empty
                                 };//定义http接口xml返回结果
-                                XmlDocument doc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                XmlDocument doc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                 tmpNode = SBBW_XmlOpr.GetNodeByPath(doc, "taxML/sbbcTjqtxxVO");
                                 tmpNode.ChildNodes.Item(8).InnerText = ""; //表明申报的等级为空
                                 resultYC = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, doc.InnerXml, GetYJN()); //调用一窗比对通过一窗比对
@@ -767,7 +767,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                         if (frmSbbd.ContinueCode.ToString() == "100")
                                         {
-                                            XmlDocument docbc = new XmlDocument { InnerXml = text };   //获得taxml文本
+                                            XmlDocument docbc = new XmlDocument { InnerXml = bw };   //获得taxml文本
                                             tmpNode = SBBW_XmlOpr.GetNodeByPath(docbc, "taxML/sbbcTjqtxxVO");
                                             tmpNode.ChildNodes.Item(8).InnerText = frmSbbd.ComparisonFlag.ToString() ?? ""; //表明本次申报的等级
                                             resultBC = new FxSoap().RunSbNew(FxServiceID.SB_ZZ_XGM, docbc.InnerXml, GetYJN()); //调用一窗比对通过一窗比对

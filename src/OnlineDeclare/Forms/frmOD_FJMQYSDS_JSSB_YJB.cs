@@ -931,7 +931,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private void SaveOD_FJMQYSDS_JSSB_YJB_NSSBB(SheetView sv)
         {
-            int num = Convert.ToInt32(sv.Tag);
+            int bdh = Convert.ToInt32(sv.Tag);
             string strSQ = this.pubSQ;
             OD_BB_BSY sy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 20001, strSQ);
             if (sy == null)
@@ -944,7 +944,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     LRSJ = new DateTime?(DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num)
+                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh)
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(sy);
                 sy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 20001, strSQ);
@@ -952,7 +952,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (sy != null)
             {
                 sy.LRSJ = new DateTime?(DateTime.Now);
-                sy.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+                sy.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
                 BLLInstance.CreateOD_BB_BSY().Update(sy);
                 List<OD_FJMQYSDS_JSSB_YJB_NSSBB> list = new List<OD_FJMQYSDS_JSSB_YJB_NSSBB>();
                 for (int i = 1; i <= 15; i++)
@@ -997,7 +997,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private void SaveOD_FJMQYSDS_JSSB_YJB_SSYHMXB(SheetView sv)
         {
-            int num = Convert.ToInt32(sv.Tag);
+            int bdh = Convert.ToInt32(sv.Tag);
             string strSQ = this.pubSQ;
             OD_BB_BSY sy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 20002, strSQ);
             if (sy == null)
@@ -1010,7 +1010,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     LRSJ = new DateTime?(DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num)
+                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh)
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(sy);
                 sy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 20002, strSQ);
@@ -1018,7 +1018,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (sy != null)
             {
                 sy.LRSJ = new DateTime?(DateTime.Now);
-                sy.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+                sy.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
                 BLLInstance.CreateOD_BB_BSY().Update(sy);
                 List<OD_FJMQYSDS_JSSB_YJB_SSYHMXB> list = new List<OD_FJMQYSDS_JSSB_YJB_SSYHMXB>();
                 for (int i = 1; i <= 0x1c; i++)

@@ -91,7 +91,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (this.folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
 
-                string text = this.folderBrowserDialog1.SelectedPath;
+                string folder = this.folderBrowserDialog1.SelectedPath;
                 string BBmc = string.Empty;
                 string BBlx = string.Empty;
                 string path = string.Empty;
@@ -104,11 +104,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (PublicInfo.Sys_Comp.NSRLB == 1)
                     {
-                        BBmc = text + "\\一般纳税人增值税";
+                        BBmc = folder + "\\一般纳税人增值税";
                     }
                     else
                     {
-                        BBmc = text + "\\小规模增值税";
+                        BBmc = folder + "\\小规模增值税";
                     }
                     if (!Directory.Exists(BBmc))
                     {
@@ -221,7 +221,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "增值税预缴税款")
                 {
-                    BBmc = text + "\\增值税预缴税款";
+                    BBmc = folder + "\\增值税预缴税款";
                     // Only small-scale VAT payers (NSRLB 2) whose ZZ_XGMLX is 30 file prepayments
                     // by quarter. Everyone else uses the month folder.
                     if (PublicInfo.Sys_Comp.NSRLB == 2 && PublicInfo.Sys_Comp.ZZ_XGMLX == 30)
@@ -267,12 +267,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         if (PublicInfo.Sys_Comp.QYSDSNLB == "A")
                         {
-                            BBmc = text + "\\企业所得税年度纳税申报表2014版";
+                            BBmc = folder + "\\企业所得税年度纳税申报表2014版";
                             BBlx = BBmc + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年";
                         }
                         else
                         {
-                            BBmc = text + "\\企业所得税年度纳税申报表2015版（B类）";
+                            BBmc = folder + "\\企业所得税年度纳税申报表2015版（B类）";
                             BBlx = BBmc + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年核定申报";
                         }
                     }
@@ -280,7 +280,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         if (PublicInfo.Sys_Comp.QYSDSYJLB == "A")
                         {
-                            BBmc = text + "\\企业所得税月、季度纳税申报表2015版（A类）";
+                            BBmc = folder + "\\企业所得税月、季度纳税申报表2015版（A类）";
                             // The quarterly income-tax path nests a third level named by the
                             // taxpayer ID plus "nzsds". For example, year 2015, quarter 3 and ID
                             // 123 give "...\2015年3季度\123nzsds". CreateDirectory below builds both
@@ -289,7 +289,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         else
                         {
-                            BBmc = text + "\\企业所得税月、季度纳税申报表2015版（B类）";
+                            BBmc = folder + "\\企业所得税月、季度纳税申报表2015版（B类）";
                             BBlx = BBmc + "\\" + OD_SB_Date.SeasonYearInt.ToString() + "年" + OD_SB_Date.SeasonSeasonInt.ToString() + "季度\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
                         }
                     }
@@ -297,14 +297,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         if (PublicInfo.Sys_Comp.QYSDSYJLB == "A")
                         {
-                            BBmc = text + "\\所得税纳税申报表（适用于扣缴申报企业）";
+                            BBmc = folder + "\\所得税纳税申报表（适用于扣缴申报企业）";
                             BBlx = BBmc + "\\" + 
                                 OD_SB_Date.MonthYearInt.ToString() + "年" + OD_SB_Date.MonthMonthInt.ToString() + 
                                 "月\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
                         }
                         else
                         {
-                            BBmc = text + "\\企业所得税月、季度纳税申报表2015版（B类）";
+                            BBmc = folder + "\\企业所得税月、季度纳税申报表2015版（B类）";
                             BBlx = BBmc + "\\" + OD_SB_Date.MonthYearInt.ToString() + "年" + OD_SB_Date.MonthMonthInt.ToString() + 
                                 "月\\" + PublicInfo.Sys_Comp.NSRSBH.ToString() + "nzsds";
                         }
@@ -373,7 +373,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "分支机构年报")
                 {
-                    BBmc = text + "\\分支机构年报";
+                    BBmc = folder + "\\分支机构年报";
                     BBlx = BBmc + "\\" + OD_SB_Date.YearDate.Year.ToString() + "年";
                     if (!Directory.Exists(BBmc))
                     {
@@ -398,7 +398,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 if (this.cmbShuizhong.Text == "消费税")
                 {
-                    BBmc = text + "\\消费税申报表2015版";
+                    BBmc = folder + "\\消费税申报表2015版";
                     BBlx = BBmc + "\\" + OD_SB_Date.MonthString;
                     if (!Directory.Exists(BBmc))
                     {
@@ -456,7 +456,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (this.rbSeason.Checked)
                     {
-                        BBmc = text + "\\固定资产加速折旧";
+                        BBmc = folder + "\\固定资产加速折旧";
                         BBlx = string.Concat(new string[]
 						{
 							BBmc,
@@ -471,7 +471,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else
                     {
-                        BBmc = text + "\\固定资产加速折旧";
+                        BBmc = folder + "\\固定资产加速折旧";
                         BBlx = string.Concat(new string[]
 						{
 							BBmc,
@@ -508,7 +508,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "废弃电子")
                 {
-                    BBmc = text + "\\废弃电器电子产品申报表";
+                    BBmc = folder + "\\废弃电器电子产品申报表";
                     // This period folder is always named by year plus quarter, whatever period
                     // radio button is selected.
                     BBlx = string.Concat(new string[]
@@ -540,7 +540,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "文化事业")
                 {
-                    BBmc = text + "\\文化事业申报表";
+                    BBmc = folder + "\\文化事业申报表";
                     BBlx = BBmc + "\\" + OD_SB_Date.MonthString;
                     if (!Directory.Exists(BBmc))
                     {
@@ -562,7 +562,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "文化扣缴")
                 {
-                    BBmc = text + "\\文化事业扣缴申报表";
+                    BBmc = folder + "\\文化事业扣缴申报表";
                     BBlx = BBmc + "\\" + OD_SB_Date.MonthString;
                     if (!Directory.Exists(BBmc))
                     {
@@ -584,7 +584,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (this.cmbShuizhong.Text == "财务报表")
                 {
-                    BBmc = text + "\\财务报表";
+                    BBmc = folder + "\\财务报表";
                     // CW_YJNBZ 1 selects monthly and 2 selects quarterly folders. Any other value
                     // falls through to the yearly folder.
                     if (PublicInfo.Sys_Comp.CW_YJNBZ == 1)

@@ -365,22 +365,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
         private bool IsAsc(string str)
         {
-            int num1 = str.Length;
-            int num2 = 0; //记录数字、字母的数量
-            for (int i = 0; i < num1; i++)
+            int length = str.Length;
+            int matchCount = 0; //记录数字、字母的数量
+            for (int i = 0; i < length; i++)
             {
                 // Accepts only ASCII digits (48–57) and uppercase letters (65–90); lowercase
                 // letters, spaces and punctuation are not counted, so "AB12" passes and "ab12"
                 // fails.
                 if ((Microsoft.VisualBasic.Strings.Asc(str[i]) >= 48) && (Microsoft.VisualBasic.Strings.Asc(str[i]) <= 57) || (Microsoft.VisualBasic.Strings.Asc(str[i]) >= 65) && ((Microsoft.VisualBasic.Strings.Asc(str[i]) <= 90)))
                 {
-                    num2++;
+                    matchCount++;
                 }
             }
 
             // Every character must have matched for true; an empty string gives 0 == 0 and
             // therefore returns true.
-            if (num2 == num1) return true;
+            if (matchCount == length) return true;
             else return false;
         }
         #endregion

@@ -663,22 +663,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // unlock can override what the method set for the same rows. Types 0 and 1 unlock the
             // same blocks. Type 2 locks all amount rows and the apportionment ratio cells in rows
             // 24–26.
-            object obj = sv.Cells[4, 1].Value;
-            if ((obj != null) && Convert.ToInt32(obj.ToString()) != -1)
+            object enterpriseType = sv.Cells[4, 1].Value;
+            if ((enterpriseType != null) && Convert.ToInt32(enterpriseType.ToString()) != -1)
             {
-                if (Convert.ToInt32(obj.ToString()) == 0)
+                if (Convert.ToInt32(enterpriseType.ToString()) == 0)
                 {
                     FpSOperater.UnLockBlock(sv, 7, 11, 6, 6);
                     FpSOperater.UnLockBlock(sv, 14, 16, 6, 6);
                     FpSOperater.UnLockBlock(sv, 19, 20, 6, 6);
                 }
-                if (Convert.ToInt32(obj.ToString()) == 1)
+                if (Convert.ToInt32(enterpriseType.ToString()) == 1)
                 {
                     FpSOperater.UnLockBlock(sv, 7, 11, 6, 6);
                     FpSOperater.UnLockBlock(sv, 14, 16, 6, 6);
                     FpSOperater.UnLockBlock(sv, 19, 20, 6, 6);
                 }
-                if (Convert.ToInt32(obj.ToString()) == 2)
+                if (Convert.ToInt32(enterpriseType.ToString()) == 2)
                 {
                     FpSOperater.LockBlock(sv, 7, 21, 6, 6);
                     FpSOperater.LockBlock(sv, 24, 24, 3, 6);

@@ -155,12 +155,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // On the tax-reduction schedule, line 29 is on sheet row 32. Its amount is in
                 // column 5 and the exemption or reduction option is in column 2.
                 decimal dm = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 5].Text);
-                object obj = sv.Cells[32, 2].Value;
+                object reliefOption = sv.Cells[32, 2].Value;
                 if (dm != 0)
                 {
                     // An empty option cell and the value -1 both count as no option chosen. Either
                     // one blocks the save while the line 29 amount is not zero.
-                    if (obj == null || (obj != null && Convert.ToInt32(obj) == -1))
+                    if (reliefOption == null || (reliefOption != null && Convert.ToInt32(reliefOption) == -1))
                     {
                         //当《减免所得税优惠明细表》第29行不等于0时，免征减征选项必须选择
                         MessageEx.ShowWarnMsg("《减免所得税优惠明细表》第29行不等于0时，免征减征选项必须选择，保存失败");
