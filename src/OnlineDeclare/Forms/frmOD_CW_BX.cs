@@ -759,7 +759,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     break;
             }
 
-            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)944, date);
+            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 944, date);
 
             if (bsy_inDB == null)
             {
@@ -775,7 +775,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(bsy);
 
-                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)944, date);
+                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 944, date);
             }
 
             if (bsy_inDB != null)
@@ -863,13 +863,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     date = OD_SB_Date.MonthString;
                     break;
             }
-            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)941, date);
+            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 941, date);
             if (bsy_inDB == null)
             {
                 OD_BB_BSY bsy = new OD_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = (int)941,
+                    BDH = 941,
                     SSSQ = date,
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
@@ -878,7 +878,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(bsy);
 
-                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)941, date);
+                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 941, date);
             }
 
             if (bsy_inDB != null)
@@ -963,13 +963,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     break;
             }
 
-            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)943, date);
+            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 943, date);
             if (bsy_inDB == null)
             {
                 OD_BB_BSY bsy = new OD_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = (int)943,
+                    BDH = 943,
                     SSSQ = date,
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
@@ -978,7 +978,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(bsy);
 
-                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)943, date);
+                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 943, date);
             }
 
             if (bsy_inDB != null)
@@ -1062,13 +1062,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     break;
             }
 
-            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)942, date);
+            OD_BB_BSY bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 942, date);
             if (bsy_inDB == null)
             {
                 OD_BB_BSY bsy = new OD_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = (int)942,
+                    BDH = 942,
                     SSSQ = date,
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
@@ -1077,7 +1077,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(bsy);
 
-                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)942, date);
+                bsy_inDB = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 942, date);
             }
 
             if (bsy_inDB != null)
@@ -1431,7 +1431,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (PublicInfo.Sys_Comp.CW_YJNBZ == 1 && OD_SB_Date.MonthMonthInt == 1
                                 || PublicInfo.Sys_Comp.CW_YJNBZ == 2 && OD_SB_Date.SeasonSeasonInt == 1)
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)941, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 941, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Lrb> models = BLLInstance.CreateOD_CW_BX_Lrb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1451,7 +1451,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             else
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)941, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 941, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Lrb> models = BLLInstance.CreateOD_CW_BX_Lrb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1489,7 +1489,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (PublicInfo.Sys_Comp.CW_YJNBZ == 1 && OD_SB_Date.MonthMonthInt == 1
                                 || PublicInfo.Sys_Comp.CW_YJNBZ == 2 && OD_SB_Date.SeasonSeasonInt == 1)
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)943, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 943, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Xjllb> models = BLLInstance.CreateOD_CW_BX_Xjllb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1507,7 +1507,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             else
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)943, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 943, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Xjllb> models = BLLInstance.CreateOD_CW_BX_Xjllb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1546,7 +1546,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             if (PublicInfo.Sys_Comp.CW_YJNBZ == 1 && OD_SB_Date.MonthMonthInt == 1
                                 || PublicInfo.Sys_Comp.CW_YJNBZ == 2 && OD_SB_Date.SeasonSeasonInt == 1)
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)944, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 944, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Zcfzb> models = BLLInstance.CreateOD_CW_BX_Zcfzb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1557,7 +1557,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         // saved rows must exist.
                                         for (int i = 1; i <= 75; i++)
                                         {
-                                            for (int j = (int)6; j <= (int)47; j++)
+                                            for (int j = 6; j <= 47; j++)
                                             {
                                                 if (OD_DataConvert.GetInt32FromCellText(fpSpread1.ActiveSheet.Cells[j, 1].Text) == models[i - 1].LC)
                                                 {
@@ -1580,7 +1580,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             else
                             {
-                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)944, date);
+                                OD_BB_BSY bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 944, date);
                                 if (bb_bsy != null)
                                 {
                                     IList<OD_CW_BX_Zcfzb> models = BLLInstance.CreateOD_CW_BX_Zcfzb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -1588,7 +1588,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     {
                                         for (int i = 1; i <= 75; i++)
                                         {
-                                            for (int j = (int)6; j <= (int)47; j++)
+                                            for (int j = 6; j <= 47; j++)
                                             {
                                                 if (OD_DataConvert.GetInt32FromCellText(fpSpread1.ActiveSheet.Cells[j, 1].Text) == models[i - 1].LC)
                                                 {
@@ -2188,7 +2188,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 OD_BB_BSY bb_bsy = null;
 
-                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)944, date);
+                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 944, date);
                 if (bb_bsy != null)
                 {
                     IList<OD_CW_BX_Zcfzb> models = BLLInstance.CreateOD_CW_BX_Zcfzb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -2234,7 +2234,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 OD_BB_BSY bb_bsy = null;
 
-                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)941, date);
+                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 941, date);
                 if (bb_bsy != null)
                 {
                     IList<OD_CW_BX_Lrb> models = BLLInstance.CreateOD_CW_BX_Lrb().GetModelList("BXH = " + bb_bsy.BXH);
@@ -2292,7 +2292,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
 
                 OD_BB_BSY bb_bsy = null;
-                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)943, date);
+                bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 943, date);
 
                 if (bb_bsy != null)
                 {

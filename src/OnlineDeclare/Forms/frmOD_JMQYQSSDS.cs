@@ -1745,7 +1745,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 //获取包含数据
                 string daystring = OD_SB_Date.DayStringL;
-                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)6001, daystring);
+                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 6001, daystring);
                 if (model_BSY != null)
                 {
                     if (model_BSY.SFGSJY == 1)
@@ -1790,7 +1790,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 //获取包含数据
                 string daystring = OD_SB_Date.DayStringL;
-                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)6002, daystring);
+                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 6002, daystring);
                 if (model_BSY != null)
                 {
                     if (model_BSY.SFGSJY == 1)
@@ -1834,7 +1834,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 //获取包含数据
                 string daystring = OD_SB_Date.DayStringL;
-                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)6003, daystring);
+                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 6003, daystring);
                 if (model_BSY != null)
                 {
                     if (model_BSY.SFGSJY == 1)
@@ -1877,7 +1877,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 //获取包含数据
                 string daystring = OD_SB_Date.DayStringL;
-                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)6004, daystring);
+                OD_BB_BSY model_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 6004, daystring);
                 if (model_BSY != null)
                 {
                     if (model_BSY.SFGSJY == 1)

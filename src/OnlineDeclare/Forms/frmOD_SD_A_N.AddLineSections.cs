@@ -27,7 +27,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 // Unboxing Tag with (int) throws if a sheet's Tag is null or is not a boxed int,
                 // so every sheet in fpSpread1 must carry an int tag.
-                if ((int)fpSpread1.Sheets[i].Tag == (int)40108030)
+                if ((int)fpSpread1.Sheets[i].Tag == 40108030)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
                     // With N rows before the call, inserting at N-2 pushes the former rows N-2 and
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //得到行并确定那个标签页
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)//这是给所有报表增加行
             {
-                if ((int)fpSpread1.Sheets[i].Tag == (int)40109010)
+                if ((int)fpSpread1.Sheets[i].Tag == 40109010)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
                     sv.AddRows(sv.RowCount - 2, 1);
@@ -113,7 +113,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             // The formulas are rebuilt only when the active sheet is the 40109010 sheet. Otherwise
             // the new row keeps whatever formulas the copy brought.
-            if ((int)fpSpread1.ActiveSheet.Tag == (int)40109010)
+            if ((int)fpSpread1.ActiveSheet.Tag == 40109010)
             {
                 // Covers 0-based rows 8 to RowCount-2. Row i is row i+1 in A1 notation, so row 8
                 // gets "H6*G9", and every row multiplies its column G by the single cell H6.
@@ -141,7 +141,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 // Sheet tag 542. After the first match the method returns, so later sheets with
                 // the same tag are left alone.
-                if ((int)fpSpread1.Sheets[i].Tag == (int)542)
+                if ((int)fpSpread1.Sheets[i].Tag == 542)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
                     // Inserts above the last row only, so the single closing row stays at the
@@ -198,7 +198,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)//这是给所有报表增加行
             {
                 // The tag tested is 257 + 279, that is 536.
-                if ((int)fpSpread1.Sheets[i].Tag == (int)257 + 279)
+                if ((int)fpSpread1.Sheets[i].Tag == 257 + 279)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
 
@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)//这是给所有报表增加行
             {
-                if ((int)fpSpread1.Sheets[i].Tag == (int)257 + 279)
+                if ((int)fpSpread1.Sheets[i].Tag == 257 + 279)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
 
@@ -264,7 +264,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //得到行并确定那个标签页
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)//这是给所有报表增加行
             {
-                if ((int)fpSpread1.Sheets[i].Tag == (int)541)
+                if ((int)fpSpread1.Sheets[i].Tag == 541)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
 
@@ -685,7 +685,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)//这是给所有报表增加行
             {
                 // Same steps as 108030 on sheet 40108020, without rewriting totals or numbering.
-                if ((int)fpSpread1.Sheets[i].Tag == (int)40108020)
+                if ((int)fpSpread1.Sheets[i].Tag == 40108020)
                 {
                     FarPoint.Win.Spread.SheetView sv = fpSpread1.Sheets[i];
                     sv.AddRows(sv.RowCount - 2, 1);
