@@ -116,8 +116,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 Log.Error(ex);
                 // Every exception becomes a failed result carrying the message, so callers only
                 // ever receive a result and never an exception.
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 
@@ -199,8 +198,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 
@@ -279,8 +277,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 
@@ -354,8 +351,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 
@@ -428,8 +424,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 
@@ -455,8 +450,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             catch (Exception ex)
             {
                 Log.Error(ex);
-                FxResult fr = new FxResult() { Flag = false, Value = ex.Message };
-                return fr;
+                return new FxResult() { Flag = false, Value = ex.Message };
             }
         }
 

@@ -68,8 +68,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <returns></returns>
         private List<string> PackData(string SZ, string SSSQ)
         {
-            List<string> list = new List<string>();
-            return list;
+            return new List<string>();
         }
 
         /// <summary>
