@@ -52,30 +52,30 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						// Find returns null when a line is missing, so the main return must hold
 						// rows with LC 3, 4 and 5 once saved. Otherwise reading BNLJJE throws
 						// here.
-						decimal num = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 3).BNLJJE);
-						decimal num2 = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 4).BNLJJE);
-						decimal num3 = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 5).BNLJJE);
+						decimal zbLine3 = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 3).BNLJJE);
+						decimal zbLine4 = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 4).BNLJJE);
+						decimal zbLine5 = Convert.ToDecimal(modelList.Find((OD_SD_YJA_ZB_YJNSSBB o) => o.LC == 5).BNLJJE);
 						// Lines 3 + 4 - 5 of the main return, from the year-to-date column.
 						// Example: 1000 + 200 - 300 = 900.
-						decimal num4 = num + num2 - num3;
-						decimal decimalFromCellText = OD_DataConvert.GetDecimalFromCellText(sv.Cells[4, 2].Text);
-						decimal decimalFromCellText2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 2].Text);
-						decimal num5 = default(decimal);
-						decimal decimalFromCellText3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 2].Text);
+						decimal zbAmount = zbLine3 + zbLine4 - zbLine5;
+						decimal row4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[4, 2].Text);
+						decimal row19 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 2].Text);
+						decimal line24 = default(decimal);
+						decimal row32 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 2].Text);
 						// This sheet's lines 1 + 16 + 24. The third term is always zero, so only
 						// rows 4 and 19 contribute.
-						decimal num6 = decimalFromCellText + decimalFromCellText2 + num5;
+						decimal sheetSum = row4 + row19 + line24;
 						// This is the amount the row-32 figure is checked against. Example: 900 -
 						// (500 + 100) = 300, so row 32 may be at most 300. If the main return
 						// gives 500, the result is -100, and rows 32 to 43 must then all be zero.
-						decimal num7 = num4 - num6;
-						bool flag6 = num7 <= 0m;
+						decimal row32Limit = zbAmount - sheetSum;
+						bool flag6 = row32Limit <= 0m;
 						if (flag6)
 						{
 							for (int i = 32; i <= 43; i++)
 							{
-								decimal decimalFromCellText4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 2].Text);
-								bool flag7 = decimalFromCellText4 != 0m;
+								decimal cellAmount = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 2].Text);
+								bool flag7 = cellAmount != 0m;
 								if (flag7)
 								{
 									MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行小于等于零时，《免税收入、减计收入、所得减免等优惠明细表》第29至40行都必须为0。保存失败");
@@ -85,13 +85,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						}
 						// Row 32 is part of the range that the loop above already checked. So this
 						// message is only reached if that loop does not return first.
-						bool flag8 = num7 <= 0m && decimalFromCellText3 != 0m;
+						bool flag8 = row32Limit <= 0m && row32 != 0m;
 						if (flag8)
 						{
 							MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行小于等于零时，《免税收入减计收入所得减免等优惠明细表》第29应等于0。保存失败");
 							return false;
 						}
-						bool flag9 = num7 > 0m && decimalFromCellText3 > num7;
+						bool flag9 = row32Limit > 0m && row32 > row32Limit;
 						if (flag9)
 						{
 							MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行大于零时，《免税收入减计收入所得减免等优惠明细表》第29应小于等于《企业所得税月（季）度预缴纳税申报表(A类)》第3+4-5行减《免税收入减计收入所得减免等优惠明细表》第1+16+24行。保存失败");
@@ -103,15 +103,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			bool flag13 = (int)sv.Tag == 519;
 			if (flag13)
 			{
-				decimal decimalFromCellText5 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 5].Text);
+				decimal row32Col5 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 5].Text);
 				// Column 2 of row 32 holds the exemption/reduction option. A null value or -1 both
 				// count as "nothing chosen", so a blank cell and the explicit -1 entry are
 				// rejected the same way.
-				object value = sv.Cells[32, 2].Value;
-				bool flag14 = decimalFromCellText5 != 0m;
+				object mzjzOption = sv.Cells[32, 2].Value;
+				bool flag14 = row32Col5 != 0m;
 				if (flag14)
 				{
-					bool flag15 = value == null || (value != null && Convert.ToInt32(value) == -1);
+					bool flag15 = mzjzOption == null || (mzjzOption != null && Convert.ToInt32(mzjzOption) == -1);
 					if (flag15)
 					{
 						MessageEx.ShowWarnMsg("《减免所得税优惠明细表》第29列不等于0时，免征减征选项必须选择，保存失败");
@@ -219,7 +219,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		/// </summary>
 		private void SaveSheet1(SheetView sv)
 		{
-			int num = (int)sv.Tag;
+			int bdh = (int)sv.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 510, sq);
 			bool flag = od_BB_BSY == null;
@@ -233,7 +233,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					LRSJ = new DateTime?(DateTime.Now),
 					JZSJ = string.Empty,
 					QSSJ = string.Empty,
-					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num)
+					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh)
 				};
 				BLLInstance.CreateOD_BB_BSY().Add(od_BB_BSY);
 				// The header is read back after Add so that the BXH assigned by the database is
@@ -244,7 +244,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			if (flag2)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
-				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
 				BLLInstance.CreateOD_BB_BSY().Update(od_BB_BSY);
 				List<OD_SD_YJ_ZB_CZZS> list = new List<OD_SD_YJ_ZB_CZZS>();
 				// Lines 1 to 33 map to sheet rows 6 to 38. A row whose column 1 spans more than 2
@@ -264,9 +264,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					{
 						// Line 34 keeps a single figure in both amount columns. Value is read
 						// directly, and an empty cell is read as empty text.
-						decimal decimalFromCellText = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sv.Cells[i + 5, 3].Value));
-						od_SD_YJ_ZB_CZZS.BQJE = decimalFromCellText;
-						od_SD_YJ_ZB_CZZS.LJJE = decimalFromCellText;
+						decimal line34Amount = OD_DataConvert.GetDecimalFromCellText(Convert.ToString(sv.Cells[i + 5, 3].Value));
+						od_SD_YJ_ZB_CZZS.BQJE = line34Amount;
+						od_SD_YJ_ZB_CZZS.LJJE = line34Amount;
 					}
 					this.fpSpread1.StopCellEditing();
 					list.Add(od_SD_YJ_ZB_CZZS);
@@ -278,7 +278,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 		private void SaveSheet2(SheetView sheet)
 		{
-			int num = (int)sheet.Tag;
+			int bdh = (int)sheet.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 512, sq);
 			bool flag = od_BB_BSY == null;
@@ -292,7 +292,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					LRSJ = new DateTime?(DateTime.Now),
 					JZSJ = string.Empty,
 					QSSJ = string.Empty,
-					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num)
+					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh)
 				};
 				BLLInstance.CreateOD_BB_BSY().Add(od_BB_BSY);
 				od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 512, sq);
@@ -301,13 +301,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			if (flag2)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
-				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
 				BLLInstance.CreateOD_BB_BSY().Update(od_BB_BSY);
 				List<OD_SD_KJBGB_CZZS> list = new List<OD_SD_KJBGB_CZZS>();
 				// Detail rows start at sheet row 7. The 12 rows of heading and footer are
 				// excluded. Example: RowCount 20 gives 8 lines, rows 7 to 14.
-				int num2 = sheet.RowCount - 12;
-				for (int i = 1; i <= num2; i++)
+				int lineCount = sheet.RowCount - 12;
+				for (int i = 1; i <= lineCount; i++)
 				{
 					OD_SD_KJBGB_CZZS od_SD_KJBGB_CZZS = new OD_SD_KJBGB_CZZS
 					{
@@ -344,7 +344,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 		private void SaveSheet3(SheetView sheet)
 		{
-			int num = (int)sheet.Tag;
+			int bdh = (int)sheet.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 511, sq);
 			bool flag = od_BB_BSY == null;
@@ -358,7 +358,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					LRSJ = new DateTime?(DateTime.Now),
 					QSSJ = string.Empty,
 					JZSJ = string.Empty,
-					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num)
+					SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh)
 				};
 				BLLInstance.CreateOD_BB_BSY().Add(od_BB_BSY);
 				od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 511, sq);
@@ -367,7 +367,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			if (flag2)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
-				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
 				BLLInstance.CreateOD_BB_BSY().Update(od_BB_BSY);
 				List<OD_SD_ZJG_YJ_FPB> list = new List<OD_SD_ZJG_YJ_FPB>();
 				// Branch lines run over rows 7 onward, with 10 rows excluded. Each line also

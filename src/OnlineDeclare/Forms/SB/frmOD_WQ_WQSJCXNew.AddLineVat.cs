@@ -113,8 +113,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             {
                 sv.Cells[sv.RowCount - 1, i].Text = "";
             }
-            int i1 = GetJmmxbRg2RowNoXGM();
-            if (i1 == 1)
+            int rg2RowNo = GetJmmxbRg2RowNoXGM();
+            if (rg2RowNo == 1)
             {
                 // A1 rows are 1-based, so Count - 1 and Count refer to the last two row indexes.
                 // The total row sits five rows above the end.
@@ -178,7 +178,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
             // Insert position is fixed at nine rows above the end, because that many trailer rows
             // follow this section.
-            int num = sv.RowCount;
+            int rowCount = sv.RowCount;
             sv.AddRows(sv.RowCount - 9, 1);
             // After the insert, this copies the row above into the new row at RowCount - 10.
             sv.CopyRange(sv.RowCount - 11, 0, sv.RowCount - 10, 0, 1, sv.ColumnCount, false);
@@ -231,7 +231,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 return;
 
 
-            int num = sv.RowCount;
+            int rowCount = sv.RowCount;
             sv.AddRows(sv.RowCount, 1);
             // Copies the previous last row into the new last row, then blanks columns 0 to 5.
             sv.CopyRange(sv.RowCount - 2, 0, sv.RowCount - 1, 0, 1, sv.ColumnCount, false);
@@ -541,11 +541,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             #region 将新添加的列的合计一栏赋值
             if ((int)sv.Tag == (int)Taxfp.JxseffmxbOne)
             {
-                int num = sv.RowCount;
+                int rowCount = sv.RowCount;
                 // Details start at A1 row 5. With 6 or fewer rows the total in column 5 points at
                 // F5 alone; otherwise it sums F5 down to the row just above the total. Example: 10
                 // rows gives SUM(F5:F9).
-                if (num <= 6)
+                if (rowCount <= 6)
                 {
                     for (int i = 0; i < sv.ColumnCount; i++)
                     {
@@ -596,9 +596,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             // another sheet leaves the total as it was.
             if ((int)fpSpread1.ActiveSheet.Tag == (int)Taxfp.YbjxseffmxbYB)
             {
-                int num = fpSpread1.ActiveSheet.RowCount;
+                int rowCount = fpSpread1.ActiveSheet.RowCount;
                 // Same rule as tsbAddLine_5, but for column 6 (G).
-                if (num <= 6)
+                if (rowCount <= 6)
                 {
                     for (int i = 0; i < fpSpread1.ActiveSheet.ColumnCount; i++)
                     {
@@ -818,10 +818,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 // is cleared but the Note keeps the same text for later parsing.
                 if (tsbFormula.Checked)
                 {
-                    int num = sv.RowCount;
+                    int rowCount = sv.RowCount;
                     // Details start at A1 row 6, and the total is the last row. Example: 10 rows
                     // gives SUM(J6:J9).
-                    if (num <= 7)
+                    if (rowCount <= 7)
                     {
                         for (int i = 0; i < sv.ColumnCount; i++)
                         {
@@ -868,8 +868,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 }
                 else
                 {
-                    int num = sv.RowCount;
-                    if (num <= 7)
+                    int rowCount = sv.RowCount;
+                    if (rowCount <= 7)
                     {
                         for (int i = 0; i < sv.ColumnCount; i++)
                         {
@@ -994,7 +994,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 if ((int)fpSpread1.Sheets[i].Tag == (int)Taxfp.ZzsJmsmxbHK)
                 {
                     sv = fpSpread1.Sheets[i];
-                    int num = sv.RowCount;
+                    int rowCount = sv.RowCount;
                     // Inserts above the last row, then copies template row 10 into the new row at
                     // RowCount - 2 and blanks columns 0 to 4.
                     sv.AddRows(sv.RowCount - 1, 1);

@@ -34,16 +34,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 		{
 			// Side effect: pubXMLFileLst is emptied on every call, whatever SZ is.
 			this.pubXMLFileLst.Clear();
-			DateTime value = this.dateTimePicker1.Value;
-			DateTime value2 = this.dateTimePicker2.Value;
+			DateTime periodStart = this.dateTimePicker1.Value;
+			DateTime periodEnd = this.dateTimePicker2.Value;
 			List<OD_BB_BXX> list = new List<OD_BB_BXX>();
 			// Saved selections are keyed by the period string plus "_WQSJ", so this screen reads
 			// its own selection set and not the one used by other screens.
 			string currentValue = this.GetShuiQi() + "_WQSJ";
 			string currentValue2 = this.GetShuiQi_JMQYQSSDS() + "_WQSJ";
-			string text;
-			string text2;
-			int num;
+			string configValue;
+			string zzsZgfs;
+			int catalogCount;
 			switch (SZ)
 			{
 			case "增值税":
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					// The boundary is strict, so an end date after 2019-04-01 excludes the newer
 					// form set (110, 115, 117 and the 1x1610 codes). Any other end date excludes
 					// 101 to 104. Which set goes depends only on dateTimePicker2.
-					if (value2 > Convert.ToDateTime("2019-04-01"))
+					if (periodEnd > Convert.ToDateTime("2019-04-01"))
 					{
 						for (int i = 0; i < modelList.Count; i++)
 						{
@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					// The catalog is filtered with the same date test and codes as the selection
 					// above. A form excluded for the period then cannot come back through the
 					// fallback path.
-					if (value2 > Convert.ToDateTime("2019-04-01"))
+					if (periodEnd > Convert.ToDateTime("2019-04-01"))
 					{
 						for (int k = 0; k < list3.Count; k++)
 						{
@@ -151,9 +151,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					List<OD_BB_BXX> list5 = BLLInstance.CreateOD_BB_BXX().GetModelList(11);
 					// Two settings drive exclusions for group 11. An input-tax attachment value of
 					// exactly "01" hides form 121.
-					text = new OD_SB_Config().GetValue(EnumOD_SB_Config.进项税额抵扣表附表2);
-					text2 = new OD_SB_Config().GetValue(EnumOD_SB_Config.一般纳税人增值税征管方式);
-					if (text != null && !string.IsNullOrEmpty(text) && text == "01")
+					configValue = new OD_SB_Config().GetValue(EnumOD_SB_Config.进项税额抵扣表附表2);
+					zzsZgfs = new OD_SB_Config().GetValue(EnumOD_SB_Config.一般纳税人增值税征管方式);
+					if (configValue != null && !string.IsNullOrEmpty(configValue) && configValue == "01")
 					{
 						for (int n = 0; n < list5.Count; n++)
 						{
@@ -165,55 +165,55 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					}
 					// A collection-mode setting of "Y" hides form 130. Null, "" or "N" hides form
 					// 132 instead. Any other value hides neither, so both 130 and 132 stay.
-					if (text2 != null && !string.IsNullOrEmpty(text2) && text2 == "Y")
+					if (zzsZgfs != null && !string.IsNullOrEmpty(zzsZgfs) && zzsZgfs == "Y")
 					{
-						for (int num2 = 0; num2 < list5.Count; num2++)
+						for (int i = 0; i < list5.Count; i++)
 						{
-							if (list5[num2].BDH == 130)
+							if (list5[i].BDH == 130)
 							{
-								list5.Remove(list5[num2]);
+								list5.Remove(list5[i]);
 							}
 						}
 					}
-					if (text2 == null || text2 == "" || text2 == "N")
+					if (zzsZgfs == null || zzsZgfs == "" || zzsZgfs == "N")
 					{
-						for (int num3 = 0; num3 < list5.Count; num3++)
+						for (int i = 0; i < list5.Count; i++)
 						{
-							if (list5[num3].BDH == 132)
+							if (list5[i].BDH == 132)
 							{
-								list5.Remove(list5[num3]);
+								list5.Remove(list5[i]);
 							}
 						}
 					}
 					// The same three exclusions are applied to the saved selection, so a selection
 					// made under other settings cannot bring back a hidden form.
-					if (text != null && !string.IsNullOrEmpty(text) && text == "01")
+					if (configValue != null && !string.IsNullOrEmpty(configValue) && configValue == "01")
 					{
-						for (int num4 = 0; num4 < modelList2.Count; num4++)
+						for (int i = 0; i < modelList2.Count; i++)
 						{
-							if (modelList2[num4].BDH == 121)
+							if (modelList2[i].BDH == 121)
 							{
-								modelList2.Remove(modelList2[num4]);
+								modelList2.Remove(modelList2[i]);
 							}
 						}
 					}
-					if (text2 != null && !string.IsNullOrEmpty(text2) && text2 == "Y")
+					if (zzsZgfs != null && !string.IsNullOrEmpty(zzsZgfs) && zzsZgfs == "Y")
 					{
-						for (int num5 = 0; num5 < modelList2.Count; num5++)
+						for (int i = 0; i < modelList2.Count; i++)
 						{
-							if (modelList2[num5].BDH == 130)
+							if (modelList2[i].BDH == 130)
 							{
-								modelList2.Remove(modelList2[num5]);
+								modelList2.Remove(modelList2[i]);
 							}
 						}
 					}
-					if (text2 == null || text2 == "" || text2 == "N")
+					if (zzsZgfs == null || zzsZgfs == "" || zzsZgfs == "N")
 					{
-						for (int num6 = 0; num6 < modelList2.Count; num6++)
+						for (int i = 0; i < modelList2.Count; i++)
 						{
-							if (modelList2[num6].BDH == 132)
+							if (modelList2[i].BDH == 132)
 							{
-								modelList2.Remove(modelList2[num6]);
+								modelList2.Remove(modelList2[i]);
 							}
 						}
 					}
@@ -226,8 +226,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item2 = enumerator.Current;
-								list.Add(list5.Find((OD_BB_BXX o) => o.BDH == item2.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list5.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -251,8 +251,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item3 = enumerator.Current;
-							list.Add(list6.Find((OD_BB_BXX o) => o.BDH == item3.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list6.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -286,8 +286,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 							{
 								while (enumerator.MoveNext())
 								{
-									OD_BB_BXXSel item4 = enumerator.Current;
-									list.Add(list7.Find((OD_BB_BXX o) => o.BDH == item4.BDH));
+									OD_BB_BXXSel item = enumerator.Current;
+									list.Add(list7.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 								}
 							}
 						}
@@ -308,21 +308,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						DateTime? datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 						if (dateTime < datetimeFromCellText)
 						{
-							for (int num7 = 0; num7 < modelList5.Count; num7++)
+							for (int i = 0; i < modelList5.Count; i++)
 							{
-								if (modelList5[num7].BDH == 581)
+								if (modelList5[i].BDH == 581)
 								{
-									modelList5.Remove(modelList5[num7]);
+									modelList5.Remove(modelList5[i]);
 								}
 							}
 						}
 						else
 						{
-							for (int num8 = 0; num8 < modelList5.Count; num8++)
+							for (int i = 0; i < modelList5.Count; i++)
 							{
-								if (modelList5[num8].BDH == 580)
+								if (modelList5[i].BDH == 580)
 								{
-									modelList5.Remove(modelList5[num8]);
+									modelList5.Remove(modelList5[i]);
 								}
 							}
 						}
@@ -333,21 +333,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 						if (dateTime < datetimeFromCellText)
 						{
-							for (int num9 = 0; num9 < list8.Count; num9++)
+							for (int i = 0; i < list8.Count; i++)
 							{
-								if (list8[num9].BDH == 581)
+								if (list8[i].BDH == 581)
 								{
-									list8.Remove(list8[num9]);
+									list8.Remove(list8[i]);
 								}
 							}
 						}
 						else
 						{
-							for (int num10 = 0; num10 < list8.Count; num10++)
+							for (int i = 0; i < list8.Count; i++)
 							{
-								if (list8[num10].BDH == 580)
+								if (list8[i].BDH == 580)
 								{
-									list8.Remove(list8[num10]);
+									list8.Remove(list8[i]);
 								}
 							}
 						}
@@ -358,8 +358,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 							{
 								while (enumerator.MoveNext())
 								{
-									OD_BB_BXXSel item5 = enumerator.Current;
-									list.Add(list8.Find((OD_BB_BXX o) => o.BDH == item5.BDH));
+									OD_BB_BXXSel item = enumerator.Current;
+									list.Add(list8.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 								}
 							}
 						}
@@ -377,27 +377,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					List<OD_BB_BXXSel> modelList6 = BLLInstance.CreateOD_BB_BXXSel().GetModelList(PublicInfo.Sys_Comp.NSRSBH, 421, currentValue);
 					// The revenue-method setting controls group 421. Any value other than "1"
 					// (including null) hides form 520.
-					text = new OD_SB_Config().GetValue(EnumOD_SB_Config.本年企业所得税季预缴纳税申报采用的营业收入全额计算方法);
-					if (text != "1")
+					configValue = new OD_SB_Config().GetValue(EnumOD_SB_Config.本年企业所得税季预缴纳税申报采用的营业收入全额计算方法);
+					if (configValue != "1")
 					{
-						for (int num11 = 0; num11 < modelList6.Count; num11++)
+						for (int i = 0; i < modelList6.Count; i++)
 						{
-							if (modelList6[num11].BDH == 520)
+							if (modelList6[i].BDH == 520)
 							{
-								modelList6.Remove(modelList6[num11]);
+								modelList6.Remove(modelList6[i]);
 							}
 						}
 					}
 					// A value of "2" narrows the list to forms 518, 515 and 516 only. This
 					// replaces the list, so the 520 rule above has no further effect in that case.
-					if (text == "2")
+					if (configValue == "2")
 					{
 						List<OD_BB_BXXSel> list9 = new List<OD_BB_BXXSel>();
-						for (int num12 = 0; num12 < modelList6.Count; num12++)
+						for (int i = 0; i < modelList6.Count; i++)
 						{
-							if (modelList6[num12].BDH == 518 || modelList6[num12].BDH == 515 || modelList6[num12].BDH == 516)
+							if (modelList6[i].BDH == 518 || modelList6[i].BDH == 515 || modelList6[i].BDH == 516)
 							{
-								list9.Add(modelList6[num12]);
+								list9.Add(modelList6[i]);
 							}
 						}
 						modelList6 = list9;
@@ -409,45 +409,45 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					DateTime? datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 					if (dateTime < datetimeFromCellText)
 					{
-						for (int num13 = 0; num13 < modelList6.Count; num13++)
+						for (int i = 0; i < modelList6.Count; i++)
 						{
-							if (modelList6[num13].BDH == 518 || modelList6[num13].BDH == 519 || modelList6[num13].BDH == 517 || modelList6[num13].BDH == 516)
+							if (modelList6[i].BDH == 518 || modelList6[i].BDH == 519 || modelList6[i].BDH == 517 || modelList6[i].BDH == 516)
 							{
-								list10.Add(modelList6[num13]);
+								list10.Add(modelList6[i]);
 							}
 						}
 					}
 					else
 					{
-						for (int num14 = 0; num14 < modelList6.Count; num14++)
+						for (int i = 0; i < modelList6.Count; i++)
 						{
-							if (modelList6[num14].BDH == 510 || modelList6[num14].BDH == 5101 || modelList6[num14].BDH == 5102 || modelList6[num14].BDH == 5103)
+							if (modelList6[i].BDH == 510 || modelList6[i].BDH == 5101 || modelList6[i].BDH == 5102 || modelList6[i].BDH == 5103)
 							{
-								list10.Add(modelList6[num14]);
+								list10.Add(modelList6[i]);
 							}
 						}
 					}
 					List<OD_BB_BXX> list11 = BLLInstance.CreateOD_BB_BXX().GetModelList(421);
 					// The catalog gets the same 520 and "2" rules as the selection, keeping the
 					// fallback consistent with the saved choice.
-					if (text != "1")
+					if (configValue != "1")
 					{
-						for (int num15 = 0; num15 < list11.Count; num15++)
+						for (int i = 0; i < list11.Count; i++)
 						{
-							if (list11[num15].BDH == 520)
+							if (list11[i].BDH == 520)
 							{
-								list11.Remove(list11[num15]);
+								list11.Remove(list11[i]);
 							}
 						}
 					}
-					if (text == "2")
+					if (configValue == "2")
 					{
 						List<OD_BB_BXX> list12 = new List<OD_BB_BXX>();
-						for (int num16 = 0; num16 < list11.Count; num16++)
+						for (int i = 0; i < list11.Count; i++)
 						{
-							if (list11[num16].BDH == 518 || list11[num16].BDH == 515 || list11[num16].BDH == 516)
+							if (list11[i].BDH == 518 || list11[i].BDH == 515 || list11[i].BDH == 516)
 							{
-								list12.Add(list11[num16]);
+								list12.Add(list11[i]);
 							}
 						}
 						list11 = list12;
@@ -457,21 +457,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 					if (dateTime < datetimeFromCellText)
 					{
-						for (int num17 = 0; num17 < list11.Count; num17++)
+						for (int i = 0; i < list11.Count; i++)
 						{
-							if (list11[num17].BDH == 518 || list11[num17].BDH == 519 || list11[num17].BDH == 517 || list11[num17].BDH == 516)
+							if (list11[i].BDH == 518 || list11[i].BDH == 519 || list11[i].BDH == 517 || list11[i].BDH == 516)
 							{
-								list13.Add(list11[num17]);
+								list13.Add(list11[i]);
 							}
 						}
 					}
 					else
 					{
-						for (int num18 = 0; num18 < list11.Count; num18++)
+						for (int i = 0; i < list11.Count; i++)
 						{
-							if (list11[num18].BDH == 510 || list11[num18].BDH == 5101 || list11[num18].BDH == 5102 || list11[num18].BDH == 5103)
+							if (list11[i].BDH == 510 || list11[i].BDH == 5101 || list11[i].BDH == 5102 || list11[i].BDH == 5103)
 							{
-								list13.Add(list11[num18]);
+								list13.Add(list11[i]);
 							}
 						}
 					}
@@ -482,8 +482,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item6 = enumerator.Current;
-								list.Add(list11.Find((OD_BB_BXX o) => o.BDH == item6.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list11.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -502,21 +502,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					DateTime? datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 					if (dateTime < datetimeFromCellText)
 					{
-						for (int num19 = 0; num19 < modelList7.Count; num19++)
+						for (int i = 0; i < modelList7.Count; i++)
 						{
-							if (modelList7[num19].BDH == 581)
+							if (modelList7[i].BDH == 581)
 							{
-								modelList7.Remove(modelList7[num19]);
+								modelList7.Remove(modelList7[i]);
 							}
 						}
 					}
 					else
 					{
-						for (int num20 = 0; num20 < modelList7.Count; num20++)
+						for (int i = 0; i < modelList7.Count; i++)
 						{
-							if (modelList7[num20].BDH == 580)
+							if (modelList7[i].BDH == 580)
 							{
-								modelList7.Remove(modelList7[num20]);
+								modelList7.Remove(modelList7[i]);
 							}
 						}
 					}
@@ -525,21 +525,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					datetimeFromCellText = OD_DataConvert.GetDatetimeFromCellText2("2018-05-31");
 					if (dateTime < datetimeFromCellText)
 					{
-						for (int num21 = 0; num21 < list14.Count; num21++)
+						for (int i = 0; i < list14.Count; i++)
 						{
-							if (list14[num21].BDH == 581)
+							if (list14[i].BDH == 581)
 							{
-								list14.Remove(list14[num21]);
+								list14.Remove(list14[i]);
 							}
 						}
 					}
 					else
 					{
-						for (int num22 = 0; num22 < list14.Count; num22++)
+						for (int i = 0; i < list14.Count; i++)
 						{
-							if (list14[num22].BDH == 580)
+							if (list14[i].BDH == 580)
 							{
-								list14.Remove(list14[num22]);
+								list14.Remove(list14[i]);
 							}
 						}
 					}
@@ -550,8 +550,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item7 = enumerator.Current;
-								list.Add(list14.Find((OD_BB_BXX o) => o.BDH == item7.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list14.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -578,8 +578,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item8 = enumerator.Current;
-							list.Add(list15.Find((OD_BB_BXX o) => o.BDH == item8.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list15.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -601,8 +601,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item9 = enumerator.Current;
-							list.Add(list16.Find((OD_BB_BXX o) => o.BDH == item9.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list16.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -628,8 +628,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item10 = enumerator.Current;
-								list.Add(list17.Find((OD_BB_BXX o) => o.BDH == item10.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list17.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -652,8 +652,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item11 = enumerator.Current;
-								list.Add(list18.Find((OD_BB_BXX o) => o.BDH == item11.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list18.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -674,8 +674,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item12 = enumerator.Current;
-								list.Add(list19.Find((OD_BB_BXX o) => o.BDH == item12.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list19.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -696,8 +696,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item13 = enumerator.Current;
-								list.Add(list20.Find((OD_BB_BXX o) => o.BDH == item13.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list20.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -718,8 +718,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item14 = enumerator.Current;
-								list.Add(list21.Find((OD_BB_BXX o) => o.BDH == item14.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list21.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -740,8 +740,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item15 = enumerator.Current;
-								list.Add(list22.Find((OD_BB_BXX o) => o.BDH == item15.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list22.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -767,8 +767,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item16 = enumerator.Current;
-								list.Add(list23.Find((OD_BB_BXX o) => o.BDH == item16.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list23.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -789,8 +789,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item17 = enumerator.Current;
-								list.Add(list24.Find((OD_BB_BXX o) => o.BDH == item17.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list24.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -811,8 +811,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item18 = enumerator.Current;
-								list.Add(list25.Find((OD_BB_BXX o) => o.BDH == item18.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list25.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -833,8 +833,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item19 = enumerator.Current;
-								list.Add(list26.Find((OD_BB_BXX o) => o.BDH == item19.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list26.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -855,8 +855,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item20 = enumerator.Current;
-								list.Add(list27.Find((OD_BB_BXX o) => o.BDH == item20.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list27.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -877,8 +877,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item21 = enumerator.Current;
-								list.Add(list28.Find((OD_BB_BXX o) => o.BDH == item21.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list28.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -899,8 +899,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item22 = enumerator.Current;
-								list.Add(list29.Find((OD_BB_BXX o) => o.BDH == item22.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list29.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -921,8 +921,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 						{
 							while (enumerator.MoveNext())
 							{
-								OD_BB_BXXSel item23 = enumerator.Current;
-								list.Add(list30.Find((OD_BB_BXX o) => o.BDH == item23.BDH));
+								OD_BB_BXXSel item = enumerator.Current;
+								list.Add(list30.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 							}
 						}
 					}
@@ -944,8 +944,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item24 = enumerator.Current;
-							list.Add(list31.Find((OD_BB_BXX o) => o.BDH == item24.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list31.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -967,8 +967,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item25 = enumerator.Current;
-							list.Add(list32.Find((OD_BB_BXX o) => o.BDH == item25.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list32.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -990,8 +990,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item26 = enumerator.Current;
-							list.Add(list33.Find((OD_BB_BXX o) => o.BDH == item26.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list33.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -1016,14 +1016,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 				// drops form 804 from the catalog.
 				if (GetMonthSpan() > 3)
 				{
-					num = list34.Count;
+					catalogCount = list34.Count;
 					// The loop walks from the last index down to 1, so removing an item does not
 					// shift the items still to be visited. Index 0 is never examined.
-					for (int num23 = num - 1; num23 > 0; num23--)
+					for (int i = catalogCount - 1; i > 0; i--)
 					{
-						if (list34[num23].BDH == 804)
+						if (list34[i].BDH == 804)
 						{
-							list34.Remove(list34[num23]);
+							list34.Remove(list34[i]);
 						}
 					}
 				}
@@ -1033,11 +1033,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item27 = enumerator.Current;
-							OD_BB_BXX found27 = list34.Find((OD_BB_BXX o) => o.BDH == item27.BDH);
-							if (found27 != null)
+							OD_BB_BXXSel item = enumerator.Current;
+							OD_BB_BXX found = list34.Find((OD_BB_BXX o) => o.BDH == item.BDH);
+							if (found != null)
 							{
-								list.Add(found27);
+								list.Add(found);
 							}
 						}
 					}
@@ -1060,8 +1060,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item28 = enumerator.Current;
-							list.Add(list35.Find((OD_BB_BXX o) => o.BDH == item28.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list35.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -1083,8 +1083,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item29 = enumerator.Current;
-							list.Add(list36.Find((OD_BB_BXX o) => o.BDH == item29.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list36.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}
@@ -1111,8 +1111,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					{
 						while (enumerator.MoveNext())
 						{
-							OD_BB_BXXSel item30 = enumerator.Current;
-							list.Add(list38.Find((OD_BB_BXX o) => o.BDH == item30.BDH));
+							OD_BB_BXXSel item = enumerator.Current;
+							list.Add(list38.Find((OD_BB_BXX o) => o.BDH == item.BDH));
 						}
 					}
 				}

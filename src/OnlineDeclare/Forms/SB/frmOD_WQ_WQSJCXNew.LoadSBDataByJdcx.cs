@@ -1759,16 +1759,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                         }
 
                                         //企业类型
-                                        String s2 = listbb.Find(o => o.JDZWMC == "企业类型").JDInnerText;
-                                        if (s2.ToString() == "0")
+                                        String qylx = listbb.Find(o => o.JDZWMC == "企业类型").JDInnerText;
+                                        if (qylx.ToString() == "0")
                                         {
                                             this.fpSpread1.ActiveSheet.Cells[4, 1].Value = 0;
                                         }
-                                        else if (s2.ToString() == "1")
+                                        else if (qylx.ToString() == "1")
                                         {
                                             this.fpSpread1.ActiveSheet.Cells[4, 1].Value = 1;
                                         }
-                                        else if (s2.ToString() == "2")
+                                        else if (qylx.ToString() == "2")
                                         {
                                             this.fpSpread1.ActiveSheet.Cells[4, 1].Value = 2;
                                         }
@@ -1778,14 +1778,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                         }
 
                                         //是否小型微利企业
-                                        String s3 = listbb.Find(o => o.JDZWMC == "小型微利企业").JDInnerText;
+                                        String xxwlqy = listbb.Find(o => o.JDZWMC == "小型微利企业").JDInnerText;
                                         // This form stores the reverse of 510: Y maps to 0 and N
                                         // to 1. Any other value maps to 0.
-                                        if (s3.ToString() == "Y")
+                                        if (xxwlqy.ToString() == "Y")
                                         {
                                             this.fpSpread1.ActiveSheet.Cells[35, 5].Value = 0;
                                         }
-                                        else if (s3.ToString() == "N")
+                                        else if (xxwlqy.ToString() == "N")
                                         {
                                             this.fpSpread1.ActiveSheet.Cells[35, 5].Value = 1;
                                         }
@@ -1794,15 +1794,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                             this.fpSpread1.ActiveSheet.Cells[35, 5].Value = 0;
                                         }
 
-                                        String s4 = listbb.Find(o => o.JDZWMC == "科技型中小企业").JDInnerText;
+                                        String kjxzxqy = listbb.Find(o => o.JDZWMC == "科技型中小企业").JDInnerText;
                                         // Y maps to 0 and N to 1. Any other value maps to 0.
-                                        if (s4.ToString() == "Y")
+                                        if (kjxzxqy.ToString() == "Y")
                                         {
 
                                             this.fpSpread1.ActiveSheet.Cells[30, 3].Value = 0;
 
                                         }
-                                        else if (s4.ToString() == "N")
+                                        else if (kjxzxqy.ToString() == "N")
                                         {
 
                                             this.fpSpread1.ActiveSheet.Cells[30, 3].Value = 1;
@@ -2055,13 +2055,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                         this.fpSpread1.ActiveSheet.Cells[3, 1].Value = 0;
                                     }
                                     //是否小型微利企业
-                                    String s3 = listbb.Find(o => o.JDZWMC == "小型微利企业").JDInnerText;
+                                    String xxwlqy = listbb.Find(o => o.JDZWMC == "小型微利企业").JDInnerText;
                                     // Y maps to 0 and N to 1. Any other value maps to 0.
-                                    if (s3.ToString() == "Y")
+                                    if (xxwlqy.ToString() == "Y")
                                     {
                                         this.fpSpread1.ActiveSheet.Cells[25, 3].Value = 0;
                                     }
-                                    else if (s3.ToString() == "N")
+                                    else if (xxwlqy.ToString() == "N")
                                     {
                                         this.fpSpread1.ActiveSheet.Cells[25, 3].Value = 1;
                                     }
@@ -2072,8 +2072,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                     // This form's label reads "国家限制或禁止行业", which differs from the
                                     // 580 form's "国家限制和禁止行业". Y maps to 0. N, any other value,
                                     // null or a missing item map to 1.
-                                    WQSJCX_BBBW_MOD2 s1 = listbb.Find(o => o.JDZWMC == "国家限制或禁止行业");
-                                    if (s1 != null)
+                                    WQSJCX_BBBW_MOD2 xzjzhyNode = listbb.Find(o => o.JDZWMC == "国家限制或禁止行业");
+                                    if (xzjzhyNode != null)
                                     {
                                         String GUOJIAXIANZHIYUJINZHIHANGYE = listbb.Find(o => o.JDZWMC == "国家限制或禁止行业").JDInnerText;
                                         if (GUOJIAXIANZHIYUJINZHIHANGYE != null)

@@ -456,11 +456,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
             // The assessment method in row 3, column 1 decides which amount rows can be edited.
             // This check runs even when nothing was loaded, as long as the cell holds a value. A
             // null value or -1 leaves the locks as they are.
-            object obj = sv.Cells[3, 1].Value;
-            if (obj != null && Convert.ToInt32(obj.ToString()) != -1)
+            object assessMethod = sv.Cells[3, 1].Value;
+            if (assessMethod != null && Convert.ToInt32(assessMethod.ToString()) != -1)
             {
                 // For method 0, rows 5–6, 8–16 and 19–20 in column 4 are unlocked.
-                if (Convert.ToInt32(obj.ToString()) == 0)
+                if (Convert.ToInt32(assessMethod.ToString()) == 0)
                 {
                     FpSOperater.UnLockBlock(sv, 5, 6, 4, 4);
                     FpSOperater.UnLockBlock(sv, 8, 16, 4, 4);
@@ -468,12 +468,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 }
 
                 // For method 1, rows 5–13 and 15–21 in column 4 are locked.
-                if (Convert.ToInt32(obj.ToString()) == 1)
+                if (Convert.ToInt32(assessMethod.ToString()) == 1)
                 {
                     FpSOperater.LockBlock(sv, 5, 13, 4, 4);
                     FpSOperater.LockBlock(sv, 15, 21, 4, 4);
                 }
-                if (Convert.ToInt32(obj.ToString()) == 2)
+                if (Convert.ToInt32(assessMethod.ToString()) == 2)
                 {
                     FpSOperater.LockBlock(sv, 5, 20, 4, 4);
                 }

@@ -109,10 +109,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 								{
 									// The same consumption tax due is copied into all three
 									// surcharge rows as their base.
-									decimal num = Convert.ToDecimal(modelList.Find((OD_XF_DC_ZB o) => o.LC == 9).YNSE);
-									sv.Cells[10, 4].Text = num.ToString();
-									sv.Cells[11, 4].Text = num.ToString();
-									sv.Cells[12, 4].Text = num.ToString();
+									decimal ynse = Convert.ToDecimal(modelList.Find((OD_XF_DC_ZB o) => o.LC == 9).YNSE);
+									sv.Cells[10, 4].Text = ynse.ToString();
+									sv.Cells[11, 4].Text = ynse.ToString();
+									sv.Cells[12, 4].Text = ynse.ToString();
 								}
 							}
 						}
@@ -291,10 +291,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 				}
 				// When this setting is present it replaces the item name in the first data row.
 				// This runs after both branches, so it also overrides a loaded name.
-				string value4 = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JZWZSSLK5);
-				if (!string.IsNullOrEmpty(value4))
+				string zspmdm = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JZWZSSLK5);
+				if (!string.IsNullOrEmpty(zspmdm))
 				{
-					sv.Cells[10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(value4);
+					sv.Cells[10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(zspmdm);
 				}
 			}
 			catch (Exception ex)

@@ -255,10 +255,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
                 // This runs in both branches. When the configured code is non-empty, the tax name
                 // in row 10 is replaced, even if it was just restored from saved data.
-                string value = new OD_SB_Config().GetValue(EnumOD_SB_Config.XFZLXPM);
-                if (!string.IsNullOrEmpty(value))
+                string zspmdm = new OD_SB_Config().GetValue(EnumOD_SB_Config.XFZLXPM);
+                if (!string.IsNullOrEmpty(zspmdm))
                 {
-                    sv.Cells[10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(value);
+                    sv.Cells[10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(zspmdm);
                 }
             }
             catch (Exception ex)

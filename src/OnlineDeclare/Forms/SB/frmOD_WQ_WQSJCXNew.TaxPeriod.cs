@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         /// </summary>
         private string GetSpanStringByPick1()
         {
-            string value = "";
+            string spanText = "";
             DateTime dtTempValue = dateTimePicker1.Value;
             DateTime dt = new DateTime(dtTempValue.Year, dtTempValue.Month, 1);
             DateTime dt2 = dt.AddMonths(1).AddDays(-1);
@@ -132,7 +132,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 // The month label always covers the whole month of picker1, from day 1 to
                 // DaysInMonth. For example, February of a leap year ends on day 29, whatever day
                 // was picked.
-                value = string.Format("税款所属期： {0}年{1}月{2}日 至 {0}年{1}月{3}日",
+                spanText = string.Format("税款所属期： {0}年{1}月{2}日 至 {0}年{1}月{3}日",
                 dateTimePicker1.Value.Year,
                 dateTimePicker1.Value.Month,
                 1,
@@ -145,32 +145,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 iMonth = dateTimePicker1.Value.Month;
                 if (iMonth >= 1 && iMonth <= 3)
                 {
-                    value = string.Format("税款所属期： {0}年1月1日 至 {0}年3月31日",
+                    spanText = string.Format("税款所属期： {0}年1月1日 至 {0}年3月31日",
                       dateTimePicker1.Value.Year);
                 }
                 if (iMonth >= 4 && iMonth <= 6)
                 {
-                    value = string.Format("税款所属期： {0}年4月1日 至 {0}年6月30日",
+                    spanText = string.Format("税款所属期： {0}年4月1日 至 {0}年6月30日",
                         dateTimePicker1.Value.Year);
                 }
                 if (iMonth >= 7 && iMonth <= 9)
                 {
-                    value = string.Format("税款所属期： {0}年7月1日 至 {0}年9月30日",
+                    spanText = string.Format("税款所属期： {0}年7月1日 至 {0}年9月30日",
                        dateTimePicker1.Value.Year);
                 }
                 if (iMonth >= 10 && iMonth <= 12)
                 {
-                    value = string.Format("税款所属期： {0}年10月1日 至 {0}年12月31日",
+                    spanText = string.Format("税款所属期： {0}年10月1日 至 {0}年12月31日",
                       dateTimePicker1.Value.Year);
                 }
             }
             else
             {
                 // The year label covers all of picker1's year, from 1 January to 31 December.
-                value = string.Format("税款所属期： {0}年1月1日 至 {0}年12月31日",
+                spanText = string.Format("税款所属期： {0}年1月1日 至 {0}年12月31日",
                   dateTimePicker1.Value.Year);
             }
-            return value;
+            return spanText;
         }
         /// <summary>
         /// 取得月/季/年标志
@@ -178,22 +178,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         /// <returns></returns>
         private string GetYJNbiaozi()
         {
-            string value = "";
+            string biaozi = "";
             // These thresholds must stay the same as in GetSpanStringByPick1 and GetShuiQi, so
             // that the flag, the label text and the period string always describe the same period.
             if (GetMonthSpan() <= 1)
             {
-                value = "month";
+                biaozi = "month";
             }
             if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
             {
-                value = "season";
+                biaozi = "season";
             }
             if (GetMonthSpan() > 3)
             {
-                value = "year";
+                biaozi = "year";
             }
-            return value;
+            return biaozi;
         }
         #region WQ 外勤数据查询
         /// <summary>
@@ -204,17 +204,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
         {
             try
             {
-                string value = "";
+                string shuiQi = "";
                 // These are the same month, quarter and year thresholds used in GetYJNbiaozi. This
                 // method also sets the matching WQ*String member, so the three branches must stay
-                // mutually exclusive or a later branch would overwrite value.
+                // mutually exclusive or a later branch would overwrite shuiQi.
                 if (GetMonthSpan() <= 1)
                 {
                     // The month is not zero-padded, so month 5 gives "year-5" and month 11 gives
                     // "year-11".
                     WQMonthString = string.Format("{0}-{1}", GetMonthNowByPick1().Year,
                     GetMonthNowByPick1().Month);
-                    value = WQMonthString;
+                    shuiQi = WQMonthString;
                 }
                 if (GetMonthSpan() > 1 && GetMonthSpan() <= 3)
                 {
@@ -223,16 +223,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     // GetSeasonNowYearByPick1.
                     WQSeasonString = string.Format("{0}-S{1}", dateTimePicker1.Value.Year,
                     GetSeasonNowSeasonByPick1());
-                    value = WQSeasonString;
+                    shuiQi = WQSeasonString;
                 }
                 if (GetMonthSpan() > 3)
                 {
                     // Only picker1's year is used. Picker2's year does not affect the result.
                     WQYearString = dateTimePicker1.Value.Year.ToString();
 
-                    value = WQYearString;
+                    shuiQi = WQYearString;
                 }
-                return value;
+                return shuiQi;
             }
             catch (Exception ex)
             {
@@ -302,12 +302,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 {
                     strDay1 = date2.Day.ToString();
                 }
-                string value = string.Format("{0}-{1}-{2}", strYear, strMouth, strDay);
-                string value1 = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
+                string strStart = string.Format("{0}-{1}-{2}", strYear, strMouth, strDay);
+                string strEnd = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
                 // Start and end dates are joined with "*", as in "yyyy-MM-dd*yyyy-MM-dd".
                 // GetShuiQi_XZ builds the same text with "#" instead.
-                string value2 = string.Format("{0}{1}{2}", value, "*", value1);
-                return value2;
+                string shuiQi = string.Format("{0}{1}{2}", strStart, "*", strEnd);
+                return shuiQi;
             }
             catch (Exception ex)
             {
@@ -377,11 +377,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 {
                     strDay1 = date2.Day.ToString();
                 }
-                string value = string.Format("{0}-{1}-{2}", strYear, strMouth, strDay);
-                string value1 = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
+                string strStart = string.Format("{0}-{1}-{2}", strYear, strMouth, strDay);
+                string strEnd = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
                 // Identical to GetShuiQi_JMQYQSSDS except for the "#" separator.
-                string value2 = string.Format("{0}{1}{2}", value, "#", value1);
-                return value2;
+                string shuiQi = string.Format("{0}{1}{2}", strStart, "#", strEnd);
+                return shuiQi;
             }
             catch (Exception ex)
             {

@@ -120,15 +120,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 // ZZ_YBYWFW selects which column pair the user may edit. With 0, columns 5 and 6
                 // of rows 9 to 46 are locked. With 1, columns 3 and 4 are locked. Any other value
                 // leaves all four pairs open.
-                int i1;
+                int row;
                 //一般存货机构只填写不带划线部分，兼营存货机构填写所有内容
                 if (PublicInfo.Sys_Comp.ZZ_YBYWFW == 0)
                 {
-                    for (i1 = 9; i1 <= 46; i1++)
+                    for (row = 9; row <= 46; row++)
                     {
-                        for (int j1 = 5; j1 <= 6; j1++)
+                        for (int col = 5; col <= 6; col++)
                         {
-                            sv.Cells[i1, j1].Locked = true;
+                            sv.Cells[row, col].Locked = true;
                         }
                     }
                     // Cell (31, 3) is reopened for scope 0 and for any other value. Scope 1 keeps
@@ -137,11 +137,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 }
                 else if (PublicInfo.Sys_Comp.ZZ_YBYWFW == 1)
                 {
-                    for (i1 = 9; i1 <= 46; i1++)
+                    for (row = 9; row <= 46; row++)
                     {
-                        for (int j1 = 3; j1 <= 4; j1++)
+                        for (int col = 3; col <= 4; col++)
                         {
-                            sv.Cells[i1, j1].Locked = true;
+                            sv.Cells[row, col].Locked = true;
                         }
                     }
                 }
