@@ -38,16 +38,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			// Sheet 517 is checked against the saved main return (516). It is only checked when
 			// that return exists and IFCZ(516) is "Y". Otherwise the cross-sheet rules are skipped
 			// and the sheet passes.
-			bool flag3 = (int)sv.Tag == 517;
-			if (flag3)
+			if ((int)sv.Tag == 517)
 			{
 				OD_BB_BSY model = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 516, sq);
-				bool flag4 = model != null && this.IFCZ(516) == "Y";
-				if (flag4)
+				if (model != null && this.IFCZ(516) == "Y")
 				{
 					List<OD_SD_YJA_ZB_YJNSSBB> modelList = BLLInstance.CreateOD_SD_YJA_ZB_YJNSSBB().GetModelList("BXH=" + model.BXH.ToString());
-					bool flag5 = modelList.Count > 0;
-					if (flag5)
+					if (modelList.Count > 0)
 					{
 						// Find returns null when a line is missing, so the main return must hold
 						// rows with LC 3, 4 and 5 once saved. Otherwise reading BNLJJE throws
@@ -69,14 +66,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						// (500 + 100) = 300, so row 32 may be at most 300. If the main return
 						// gives 500, the result is -100, and rows 32 to 43 must then all be zero.
 						decimal row32Limit = zbAmount - sheetSum;
-						bool flag6 = row32Limit <= 0m;
-						if (flag6)
+						if (row32Limit <= 0m)
 						{
 							for (int i = 32; i <= 43; i++)
 							{
 								decimal cellAmount = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i, 2].Text);
-								bool flag7 = cellAmount != 0m;
-								if (flag7)
+								if (cellAmount != 0m)
 								{
 									MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行小于等于零时，《免税收入、减计收入、所得减免等优惠明细表》第29至40行都必须为0。保存失败");
 									return false;
@@ -85,14 +80,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						}
 						// Row 32 is part of the range that the loop above already checked. So this
 						// message is only reached if that loop does not return first.
-						bool flag8 = row32Limit <= 0m && row32 != 0m;
-						if (flag8)
+						if (row32Limit <= 0m && row32 != 0m)
 						{
 							MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行小于等于零时，《免税收入减计收入所得减免等优惠明细表》第29应等于0。保存失败");
 							return false;
 						}
-						bool flag9 = row32Limit > 0m && row32 > row32Limit;
-						if (flag9)
+						if (row32Limit > 0m && row32 > row32Limit)
 						{
 							MessageEx.ShowWarnMsg("当《企业所得税月（季）度预缴纳税申报表(A类)》（A200000）第3+4-5行减本表第1+16+24行大于零时，《免税收入减计收入所得减免等优惠明细表》第29应小于等于《企业所得税月（季）度预缴纳税申报表(A类)》第3+4-5行减《免税收入减计收入所得减免等优惠明细表》第1+16+24行。保存失败");
 							return false;
@@ -100,19 +93,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					}
 				}
 			}
-			bool flag13 = (int)sv.Tag == 519;
-			if (flag13)
+			if ((int)sv.Tag == 519)
 			{
 				decimal row32Col5 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[32, 5].Text);
 				// Column 2 of row 32 holds the exemption/reduction option. A null value or -1 both
 				// count as "nothing chosen", so a blank cell and the explicit -1 entry are
 				// rejected the same way.
 				object mzjzOption = sv.Cells[32, 2].Value;
-				bool flag14 = row32Col5 != 0m;
-				if (flag14)
+				if (row32Col5 != 0m)
 				{
-					bool flag15 = mzjzOption == null || (mzjzOption != null && Convert.ToInt32(mzjzOption) == -1);
-					if (flag15)
+					if (mzjzOption == null || (mzjzOption != null && Convert.ToInt32(mzjzOption) == -1))
 					{
 						MessageEx.ShowWarnMsg("《减免所得税优惠明细表》第29列不等于0时，免征减征选项必须选择，保存失败");
 						return false;
@@ -158,8 +148,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				    // tag has a matching entry in pubXMLFileLst.
 				    OD_XMLFileInfoEx od_XMLFileInfoEx = this.pubXMLFileLst.FirstOrDefault((OD_XMLFileInfoEx x) => x.OD_BB_BXX.BDH == (int)this.fpSpread1.Sheets[i].Tag);
 				    if (od_XMLFileInfoEx.IsLoadData) {
-					    bool flag2 = !this.Check_Data(this.fpSpread1.Sheets[i]);
-					    if (flag2) {
+					    if (!this.Check_Data(this.fpSpread1.Sheets[i])) {
 						    this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[i];
 						    return;
 					    }
@@ -222,8 +211,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			int bdh = (int)sv.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 510, sq);
-			bool flag = od_BB_BSY == null;
-			if (flag)
+			if (od_BB_BSY == null)
 			{
 				od_BB_BSY = new OD_BB_BSY
 				{
@@ -240,8 +228,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				// available for the detail lines.
 				od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 510, sq);
 			}
-			bool flag2 = od_BB_BSY != null;
-			if (flag2)
+			if (od_BB_BSY != null)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
 				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
@@ -254,8 +241,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					OD_SD_YJ_ZB_CZZS od_SD_YJ_ZB_CZZS = new OD_SD_YJ_ZB_CZZS();
 					od_SD_YJ_ZB_CZZS.BXH = od_BB_BSY.BXH;
 					od_SD_YJ_ZB_CZZS.LC = i;
-					bool flag3 = i != 34;
-					if (flag3)
+					if (i != 34)
 					{
 						od_SD_YJ_ZB_CZZS.BQJE = ((sv.Cells[i + 5, 1].ColumnSpan > 2) ? 0m : OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Text));
 						od_SD_YJ_ZB_CZZS.LJJE = ((sv.Cells[i + 5, 1].ColumnSpan > 2) ? 0m : OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 4].Text));
@@ -281,8 +267,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			int bdh = (int)sheet.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 512, sq);
-			bool flag = od_BB_BSY == null;
-			if (flag)
+			if (od_BB_BSY == null)
 			{
 				od_BB_BSY = new OD_BB_BSY
 				{
@@ -297,8 +282,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				BLLInstance.CreateOD_BB_BSY().Add(od_BB_BSY);
 				od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 512, sq);
 			}
-			bool flag2 = od_BB_BSY != null;
-			if (flag2)
+			if (od_BB_BSY != null)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
 				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
@@ -347,8 +331,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			int bdh = (int)sheet.Tag;
 			string sq = this.pubSQ;
 			OD_BB_BSY od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 511, sq);
-			bool flag = od_BB_BSY == null;
-			if (flag)
+			if (od_BB_BSY == null)
 			{
 				od_BB_BSY = new OD_BB_BSY
 				{
@@ -363,8 +346,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				BLLInstance.CreateOD_BB_BSY().Add(od_BB_BSY);
 				od_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 511, sq);
 			}
-			bool flag2 = od_BB_BSY != null;
-			if (flag2)
+			if (od_BB_BSY != null)
 			{
 				od_BB_BSY.LRSJ = new DateTime?(DateTime.Now);
 				od_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
@@ -376,8 +358,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				for (int i = 1; i <= sheet.RowCount - 10; i++)
 				{
 					OD_SD_ZJG_YJ_FPB od_SD_ZJG_YJ_FPB;
-					bool flag3 = i != sheet.RowCount - 10;
-					if (flag3)
+					if (i != sheet.RowCount - 10)
 					{
 						od_SD_ZJG_YJ_FPB = new OD_SD_ZJG_YJ_FPB
 						{

@@ -68,17 +68,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
                     // Rows 4 and 5 both read the same agreement date setting. Rows 6 and 7 each
                     // read their own setting.
-                    string content1 = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位税收协议管征日期);
-                    sv.Cells[4, 8].Text = content1;
+                    sv.Cells[4, 8].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位税收协议管征日期);
 
-                    string content2 = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位税收协议管征日期);
-                    sv.Cells[5, 8].Text = content2;
+                    sv.Cells[5, 8].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位税收协议管征日期);
 
-                    string content3 = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位纳税人定期定额单户代征协议截止日期);
-                    sv.Cells[6, 8].Text = content3;
+                    sv.Cells[6, 8].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位纳税人定期定额单户代征协议截止日期);
 
-                    string content4 = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位纳税人定期定额委托代征协议截止日期);
-                    sv.Cells[7, 8].Text = content4;
+                    sv.Cells[7, 8].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.单位纳税人定期定额委托代征协议截止日期);
 
                     //define by 2015-1-28 找出上月数据
                     if ((int)sv.Tag == 132)

@@ -86,12 +86,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 					sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
 					// Each configured rate goes into column 11 of data rows 10 to 12, one row per
 					// surcharge line.
-					string value = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201607);
-					sv.Cells[10, 11].Text = value;
-					string value2 = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201610);
-					sv.Cells[11, 11].Text = value2;
-					string value3 = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201701);
-					sv.Cells[12, 11].Text = value3;
+					sv.Cells[10, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201607);
+					sv.Cells[11, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201610);
+					sv.Cells[12, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.VAT_TZZSP_JBDZSLK201701);
 					// The prefill only runs when the sheet's Tag holds the code 264. Tag is cast
 					// to int, so a missing or non-int Tag throws and ends in the catch.
 					if ((int)sv.Tag == 264)

@@ -80,12 +80,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
                     // Fee type codes for rows 10 to 12 come from configuration, so an unset entry
                     // leaves the rate column with whatever GetValue returns.
-                    string f1 = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别5);
-                    sv.Cells[10, 11].Text = f1;
-                    string f2 = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别6);
-                    sv.Cells[11, 11].Text = f2;
-                    string f3 = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别7);
-                    sv.Cells[12, 11].Text = f3;
+                    sv.Cells[10, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别5);
+                    sv.Cells[11, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别6);
+                    sv.Cells[12, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.费别7);
 
                     // The sheet Tag must hold a boxed int; any other value makes this cast throw
                     // and the load ends in the catch.

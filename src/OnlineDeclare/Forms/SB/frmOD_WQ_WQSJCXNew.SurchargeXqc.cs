@@ -86,12 +86,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
                         // The default period start, period end and filing type come from
                         // configuration and go into column 11 of rows 10 to 12.
-                        string s10 = new OD_SB_Config().GetValue(EnumOD_SB_Config.印花税_税款所属期起);
-                        sv.Cells[10, 11].Text = s10;
-                        string s11 = new OD_SB_Config().GetValue(EnumOD_SB_Config.印花税_税款所属期止);
-                        sv.Cells[11,11].Text = s11;
-                        string s12 = new OD_SB_Config().GetValue(EnumOD_SB_Config.申报类型代码_新建);
-                        sv.Cells[12, 11].Text = s12;
+                        sv.Cells[10, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.印花税_税款所属期起);
+                        sv.Cells[11,11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.印花税_税款所属期止);
+                        sv.Cells[12, 11].Text = new OD_SB_Config().GetValue(EnumOD_SB_Config.申报类型代码_新建);
 
                     // The carry-over runs only when the sheet's Tag is 224. Tag must hold a boxed
                     // int; any other value throws, and the exception is logged by the catch below.

@@ -306,8 +306,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 string strEnd = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
                 // Start and end dates are joined with "*", as in "yyyy-MM-dd*yyyy-MM-dd".
                 // GetShuiQi_XZ builds the same text with "#" instead.
-                string shuiQi = string.Format("{0}{1}{2}", strStart, "*", strEnd);
-                return shuiQi;
+                return string.Format("{0}{1}{2}", strStart, "*", strEnd);
             }
             catch (Exception ex)
             {
@@ -380,8 +379,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                 string strStart = string.Format("{0}-{1}-{2}", strYear, strMouth, strDay);
                 string strEnd = string.Format("{0}-{1}-{2}", strYear1, strMouth1, strDay1);
                 // Identical to GetShuiQi_JMQYQSSDS except for the "#" separator.
-                string shuiQi = string.Format("{0}{1}{2}", strStart, "#", strEnd);
-                return shuiQi;
+                return string.Format("{0}{1}{2}", strStart, "#", strEnd);
             }
             catch (Exception ex)
             {
