@@ -41,7 +41,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             SheetView sheet = fpSpread1.ActiveSheet;
 
             //委托代征代扣代收款项缴销登记查询
-            if ((int)sheet.Tag == 1501)
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
 
                 // Any exception in the lookup is logged and the click is dropped, so partly
@@ -253,7 +253,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             //委托代征三方协议备案信息查询（境外机构）
-            if ((int)sheet.Tag == 1502)
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
 
                 //委托人名称

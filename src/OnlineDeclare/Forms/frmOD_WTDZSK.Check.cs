@@ -32,7 +32,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // Commits any cell still being edited so the checks below read the typed value rather
             // than the old one.
             this.fpSpread1.StopCellEditing();
-            if (((int) sv.Tag) == 0x5dd)
+            if (((int) sv.Tag) == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 // Data rows start at row 5 and the last 7 rows are skipped. With 20 rows, rows 5
                 // to 12 are checked.
@@ -52,7 +52,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
             }
-            if (((int) sv.Tag) == 0x5de)
+            if (((int) sv.Tag) == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 // Detail data starts at row 4 and the last 2 rows are skipped. Messages report j +
                 // 1, so users see one-based row numbers.
@@ -372,8 +372,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private bool SFCFWTDZSK(SheetView sv)
         {
             string monthString = OD_SB_Date.MonthString;
-            OD_BB_BSY model = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, 0x5de, monthString);
-            if ((model != null) && (((int) sv.Tag) == 0x5de))
+            OD_BB_BSY model = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, monthString);
+            if ((model != null) && (((int) sv.Tag) == (int)EnumOD_BB_BXX.委托代征税款明细报告表))
             {
                 // This compares against the saved records for the report, not against the sheet
                 // contents.
@@ -468,11 +468,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     progress.ProValue = (j * 100) / this.fpSpread1.Sheets.Count;
                     progress.Text = string.Format("正在保存“{0}”...", this.fpSpread1.Sheets[j].SheetName);
-                    if (((int) this.fpSpread1.Sheets[j].Tag) == 0x5dd)
+                    if (((int) this.fpSpread1.Sheets[j].Tag) == (int)EnumOD_BB_BXX.委托代征税款报告表)
                     {
                         this.SaveOD_WTDZSK_BGB(this.fpSpread1.Sheets[j]);
                     }
-                    if (((int) this.fpSpread1.Sheets[j].Tag) == 0x5de)
+                    if (((int) this.fpSpread1.Sheets[j].Tag) == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
                     {
                         this.SaveOD_WTDZSK_MXBGB(this.fpSpread1.Sheets[j]);
                     }

@@ -55,13 +55,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //公式开关
             FpSOperater.Write_FormulaEn(pubXMLFileLst, fpSpread1, (int)sheet.Tag, tsbFormula.Checked);
 
-            if ((int)sheet.Tag == 1501)
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 FpSOperater.EnableFormula(pubXMLFileLst, fpSpread1, (int)sheet.Tag);
 
                 AddLineFormula();
             }
-            if ((int)sheet.Tag == 1502)
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 if (tsbFormula.Checked)
                 {
@@ -96,13 +96,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             tsbFormula_CheckedChanged(null, null);
             //考虑到表单中自动带出的一行“附加信息”
             FarPoint.Win.Spread.SheetView sheet = fpSpread1.ActiveSheet;
-            if ((int)sheet.Tag == 1501)//委托地址开具单《代开发票特别提示》1501
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)//委托地址开具单《代开发票特别提示》1501
             {
                 fpSpread1.StopCellEditing();
                 // The period comes from OD_SB_WTDZSKMonth, and the lookup uses table tag 1502 even
                 // though this branch runs on sheet 1501. A null model means nothing was filed for
                 // the period, and extraction does nothing.
-                OD_BB_BSY model = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, sksssq);
+                OD_BB_BSY model = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, sksssq);
                 if (model != null)
                 {
                     // lstMXBGB and Mxbgbbucongfu are loaded by two separate calls with the same
@@ -337,11 +337,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void frmODKeyDown(object sender, FarPoint.Win.Spread.ChangeEventArgs e)
         {
             FarPoint.Win.Spread.SheetView sheet = fpSpread1.ActiveSheet;
-            if ((int)sheet.Tag == 1501)
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
 
             }
-            if ((int)sheet.Tag == 1502)//根据纳税人识别号带出相关的税目信息//但似乎只能带出三个信息采+
+            if ((int)sheet.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)//根据纳税人识别号带出相关的税目信息//但似乎只能带出三个信息采+
             {
                 try
                 {

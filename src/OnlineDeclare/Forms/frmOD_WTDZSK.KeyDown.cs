@@ -44,7 +44,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // carry an int in its Tag. A null or non-int Tag throws here instead of being
                 // caught below. Only the sheet tagged 1502 is handled; on every other sheet Enter
                 // does nothing here.
-                if ((int)sheet1.Tag == 1502)
+                if ((int)sheet1.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
 				{
 					int Row = fpSpread1.ActiveSheet.ActiveRowIndex;
 					int Col = fpSpread1.ActiveSheet.ActiveColumnIndex;

@@ -43,7 +43,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             // Runs only when the sheet's Tag is the integer 1502. Any other sheet is left
             // untouched. The cast throws if Tag is null or not a boxed int.
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 string sSkssq = OD_SB_Date.OD_SB_WTDZSKMonth();
                 sv.Cells[1, 0].Text = string.Format("纳税人识别号{0}", PublicInfo.Sys_Comp.NSRSBH);
@@ -58,7 +58,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Looks up the saved filing header for this taxpayer, table 1502 and the current
                 // period. A null result means nothing was saved yet, and the else branch fills the
                 // grid from prior data instead.
-                OD_BB_BSY m_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, sSkssq);
+                OD_BB_BSY m_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, sSkssq);
                 if (m_bb_bsy != null)
                 {
                     // An SFGSJY of 1 turns the formula check on; any other value turns it off. The
@@ -307,12 +307,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // LoadOD_WTDZSK_MXBGB.
             SheetView sv = fpSpread1.ActiveSheet;
 
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 // The period comes from WTDZSKMonthStringL, not from OD_SB_WTDZSKMonth() used by
                 // the main loader. The header lookup may therefore hit a different period.
                 string m_Skssq = OD_SB_Date.WTDZSKMonthStringL;
-                OD_BB_BSY m_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, m_Skssq);
+                OD_BB_BSY m_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, m_Skssq);
                 // If no header exists for that period, no rows are filled, but the change trigger
                 // below still runs.
                 if (m_bb_bsy != null)

@@ -28,16 +28,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void SaveOD_WTDZSK_BGB(SheetView sv)
         {
             //表报表序号
-            int iBBBH = 1501;
+            int iBBBH = (int)EnumOD_BB_BXX.委托代征税款报告表;
             String SSSQ = OD_SB_Date.OD_SB_WTDZSKMonth();
             //主表
-            OD_BB_BSY bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1501, SSSQ);
+            OD_BB_BSY bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款报告表, SSSQ);
             if (bBSY == null)
             {
                 OD_BB_BSY bSSYAdd = new OD_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = 1501,
+                    BDH = (int)EnumOD_BB_BXX.委托代征税款报告表,
                     SSSQ = SSSQ,
                     LRSJ = System.DateTime.Now,
                     QSSJ = string.Empty,
@@ -47,7 +47,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Add(bSSYAdd);
                 // The header is read back after the insert so that bBSY carries the BXH assigned
                 // by storage. The detail rows are keyed on that BXH.
-                bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1501, SSSQ);
+                bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款报告表, SSSQ);
             }
             if (bBSY != null)
             {
@@ -104,16 +104,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void SaveOD_WTDZSK_MXBGB(SheetView sv)
         {
             //表报表序号
-            int iBBBH = 1502;
+            int iBBBH = (int)EnumOD_BB_BXX.委托代征税款明细报告表;
             String SSSQ = OD_SB_Date.OD_SB_WTDZSKMonth();
             //主表
-            OD_BB_BSY bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, SSSQ);
+            OD_BB_BSY bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, SSSQ);
             if (bBSY == null)
             {
                 OD_BB_BSY bSSYAdd = new OD_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = 1502,
+                    BDH = (int)EnumOD_BB_BXX.委托代征税款明细报告表,
                     SSSQ = SSSQ,
                     LRSJ = System.DateTime.Now,
                     QSSJ = string.Empty,
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, iBBBH),
                 };
                 BLLInstance.CreateOD_BB_BSY().Add(bSSYAdd);
-                bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 1502, SSSQ);
+                bBSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, (int)EnumOD_BB_BXX.委托代征税款明细报告表, SSSQ);
             }
             if (bBSY != null)
             {
@@ -210,7 +210,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void SetBGMZsxm()
         {
             SheetView sv = fpSpread1.ActiveSheet;
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 try
                 {
@@ -364,12 +364,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             fpSpread1.StopCellEditing();
             //委托代征税款报告表
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 SaveOD_WTDZSK_BGB(sv);
             }
             //委托代征税款明细报告表
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 SaveOD_WTDZSK_MXBGB(sv);
             }
@@ -502,13 +502,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 return;
             }
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 tsbAddLine_OD_WTDZSK_BGB();
                 SetBGMZsxm();
                 AddLineFormula();
             }
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
             tsbAddLine_OD_WTDZSK_MXBGB();
             }
@@ -533,14 +533,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 return;
             }
             //委托代征税款报告表
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 tsbAddLine_OD_WTDZSK_BGB();
                 SetBGMZsxm(); 
                 AddLineFormula();
             }
             //委托代征税款明细报告表
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 tsbAddLine_OD_WTDZSK_MXBGB();
             }
@@ -556,7 +556,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // Returns the index of the first row labelled 合计, or 7 if no such row exists. Returns
             // 0 on any sheet other than 1501.
             SheetView sv = fpSpread1.ActiveSheet;
-            if ((int)sv.Tag != 1501)
+            if ((int)sv.Tag != (int)EnumOD_BB_BXX.委托代征税款报告表)
                 return 0;
             //返回合计行以前的行
             for (int i = 0; i < sv.RowCount; i++)
@@ -574,7 +574,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             SheetView sv = fpSpread1.ActiveSheet;
             //委托代征税款报告表
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 int rowCount = sv.RowCount;
                 // A new report row goes just above the 8 trailing rows. It copies the format and
@@ -599,7 +599,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             SheetView sv = fpSpread1.ActiveSheet;
             //委托代征税款明细报告表
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 int rowCount = sv.RowCount;
                 // A new detail row goes just above the 3 trailing rows and copies the row above.
@@ -629,7 +629,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             SheetView sv = fpSpread1.ActiveSheet;
             //委托代征报告表增行
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 //sv.RowCount  前行数             
                 int count = sv.RowCount;
@@ -658,7 +658,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }                
             }
             //委托代征明细报告表增行
-            if ((int)sv.Tag == 1502)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 // On the detail sheet, cells 22 and 23 of the first detail row, plus the second
                 // row when present, are unlocked for input.
@@ -684,7 +684,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void ClearFormula()
         {
             SheetView sv = fpSpread1.ActiveSheet;
-            if ((int)sv.Tag == 1501)
+            if ((int)sv.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 int i, count, j, count2;
                 {

@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             #region "工具条上图标灰显设置"
             // The toolbar is set before loading. Extract and Import are shown one at a time, and
             // only sheets 1501 and 1502 allow lines to be added or deleted.
-            if ((int)fpSpread1.ActiveSheet.Tag == 1501)
+            if ((int)fpSpread1.ActiveSheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 tsbExtract.Visible = true;
                 tsbImport.Visible = false;
@@ -37,7 +37,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 tsbImport.Visible = true;
             }
 
-            if ((int)fpSpread1.ActiveSheet.Tag == 1502 || (int)fpSpread1.ActiveSheet.Tag == 1501)
+            if ((int)fpSpread1.ActiveSheet.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表 || (int)fpSpread1.ActiveSheet.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 tsbAddLine.Visible = true;
                 tsbDeleteLine.Visible = true;
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             decimal DJSL;
             decimal JSSE;
 
-            if ((int)ShtView.Tag == 1501)
+            if ((int)ShtView.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
             {
                 // Formulas are re-enabled and the added rows get their formulas before the amount
                 // is recomputed.
@@ -117,7 +117,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 // Amounts on this sheet are computed here only when IFCZ(1502) returns "N".
                 // Otherwise this handler leaves column 8 unchanged.
-                if (IFCZ(1502) == "N")//不是存在减免税附表
+                if (IFCZ((int)EnumOD_BB_BXX.委托代征税款明细报告表) == "N")//不是存在减免税附表
                 {
                     if (e != null)
                     {
@@ -146,7 +146,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             #endregion
             #region  YE
-            if ((int)ShtView.Tag == 1502)
+            if ((int)ShtView.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
             {
                 try
                 {

@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			}
 			// Sheet tag 1501 keeps eight trailing rows below the data rows, so the row removed is
 			// RowCount - 8; with 13 rows or fewer only one data row is left and it is kept.
-			if ((int)objSV.Tag == 1501)
+			if ((int)objSV.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
 			{
 				objSV = fpSpread1.ActiveSheet;
 				if (objSV.RowCount > 13)
@@ -108,7 +108,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 			}
 			// Sheet tag 1502 keeps three trailing rows, so the row removed is RowCount - 3; at 7
 			// rows or fewer the last data row stays.
-			if ((int)objSV.Tag == 1502)
+			if ((int)objSV.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
 			{
 				objSV = fpSpread1.ActiveSheet;
 				if (objSV.RowCount > 7)
@@ -142,7 +142,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				fpSpread1.StopCellEditing();
 				FpSOperater.ClearData(fpSpread1.ActiveSheet);
 
-				if ((int)objSV.Tag == 1502)
+				if ((int)objSV.Tag == (int)EnumOD_BB_BXX.委托代征税款明细报告表)
 				{
 					// Starts at row 4 and stops before the last row; the Tag in column 0 is kept
 					// on the second-to-last row.
@@ -155,7 +155,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						}
 					}
 				}
-				if ((int)objSV.Tag == 1501)
+				if ((int)objSV.Tag == (int)EnumOD_BB_BXX.委托代征税款报告表)
 				{
 					// Only columns 0 to 2 of data rows from row 5 are emptied; the seven trailing
 					// rows are left alone.
