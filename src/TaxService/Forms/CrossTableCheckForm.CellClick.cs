@@ -403,100 +403,100 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void Get_zhi(string Zspm, int Row)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string a = "";
-            string str7 = Zspm;
-            string str8 = str7;
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
             // Categories starting with 101211 or 101212 look up their Type under that 6-digit
             // group. Any other code is used as its own Type.
-            if (str7.Substring(0, 6) == "101211")
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                a = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (str7.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                a = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = str7;
-                a = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             // These listed codes are looked up by their own full code instead of the group. The
             // 10121240x codes also preset the factor in column 5, for example 101212403 gives 30.
             if (Zspm == "101212301" || Zspm == "101212302" || (Zspm == "101212303" || Zspm == "101212304") || (Zspm == "101212307" || Zspm == "101212308") || Zspm == "101212309")
-                a = "1";
+                lookupOwnCode = "1";
             else if (Zspm == "101212401")
             {
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.1";
-                a = "1";
+                lookupOwnCode = "1";
             }
             else if (Zspm == "101212402")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1";
             }
             else if (Zspm == "101212403")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "30";
             }
             else if (Zspm == "101212404")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.8";
             }
             else if (Zspm == "101212405")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.5";
             }
             else if (Zspm == "101212406")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.14";
             }
             else if (Zspm == "101212407")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "2.8";
             }
             else if (Zspm == "101212408")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.07";
             }
             else if (Zspm == "101212409")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.4";
             }
             try
             {
                 // Get_xmlcode returns entries shaped 'Code','Code1': and concatenated. Only the
                 // first entry is parsed.
-                str1 = !(a == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
-                // For "'KG','1.5':", num1 is 4 and num2 is 10. str5 becomes "KG" (from index 1,
-                // length 2) and str6 becomes "1.5" (from index 6, length 3). An empty lookup gives
-                // num1 = -1, Substring throws, and the catch leaves the row unchanged.
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
+                // For "'KG','1.5':", commaIndex is 4 and colonIndex is 10. unitCode becomes "KG" (from index 1,
+                // length 2) and code1Value becomes "1.5" (from index 6, length 3). An empty lookup gives
+                // commaIndex = -1, Substring throws, and the catch leaves the row unchanged.
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 1, colonIndex - 1 - (commaIndex + 1));
                 // The equivalent value is looked up by the full original code, not the group.
-                str4 = this.Get_xmlcode_dlz(str8);
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
                 if (this.ls_pdkdl_Tmp == "A")
                 {
-                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = str4;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = dlzValue;
                 }
                 else
                 {
@@ -505,11 +505,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // already set above.
                     if (!(this.ls_pdkdl_Tmp == "W"))
                         return;
-                    this.fpSpread1.ActiveSheet.Cells[Row, 15].Text = str4;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 15].Text = dlzValue;
                     // The unit code is shown as text through TS_DM_JLDW while the raw code is kept
                     // in the Tag.
-                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = TS_BB_CodeToText.TS_DM_JLDW(str5).ToString();
-                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Tag = (object)str5;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = TS_BB_CodeToText.TS_DM_JLDW(unitCode).ToString();
+                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Tag = (object)unitCode;
                 }
             }
             catch
@@ -519,94 +519,94 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         /// <summary>
         /// Variant of Get_zhi with a shorter list of codes that use their own code. It writes only
-        /// the parsed Code1 value (str6) into column 6.
+        /// the parsed Code1 value (code1Value) into column 6.
         /// </summary>
         private void Get_zhi_0(string Zspm, int Row)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string a = "";
-            string str7 = Zspm;
-            string str8 = str7;
-            if (str7.Substring(0, 6) == "101211")
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                a = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (str7.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                a = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = str7;
-                a = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             // 101212302-304 are not in this list, unlike in Get_zhi, so they are looked up under
             // group 101212.
             if (Zspm == "101212301" || Zspm == "101212307" || (Zspm == "101212308" || Zspm == "101212309"))
-                a = "1";
+                lookupOwnCode = "1";
             else if (Zspm == "101212401")
             {
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.1";
-                a = "1";
+                lookupOwnCode = "1";
             }
             else if (Zspm == "101212402")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1";
             }
             else if (Zspm == "101212403")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "30";
             }
             else if (Zspm == "101212404")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.8";
             }
             else if (Zspm == "101212405")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.5";
             }
             else if (Zspm == "101212406")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.14";
             }
             else if (Zspm == "101212407")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "2.8";
             }
             else if (Zspm == "101212408")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.07";
             }
             else if (Zspm == "101212409")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.4";
             }
             try
             {
-                str1 = !(a == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 2, num2 - 1 - (num1 + 2));
-                str4 = this.Get_xmlcode_dlz(str8);
-                this.fpSpread1.ActiveSheet.Cells[Row, 6].Text = str6;
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 2, colonIndex - 1 - (commaIndex + 2));
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
+                this.fpSpread1.ActiveSheet.Cells[Row, 6].Text = code1Value;
             }
             catch
             {
@@ -619,94 +619,94 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void Get_zhi_jm(string Zspm, int Row)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string a = "";
-            string str7 = Zspm;
-            string str8 = str7;
-            if (str7.Substring(0, 6) == "101211")
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                a = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (str7.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                a = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = str7;
-                a = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             if (Zspm == "101212301" || Zspm == "101212307" || (Zspm == "101212308" || Zspm == "101212309"))
-                a = "1";
+                lookupOwnCode = "1";
             else if (Zspm == "101212401")
             {
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.1";
-                a = "1";
+                lookupOwnCode = "1";
             }
             else if (Zspm == "101212402")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1";
             }
             else if (Zspm == "101212403")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "30";
             }
             else if (Zspm == "101212404")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.8";
             }
             else if (Zspm == "101212405")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.5";
             }
             else if (Zspm == "101212406")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.14";
             }
             else if (Zspm == "101212407")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "2.8";
             }
             else if (Zspm == "101212408")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.07";
             }
             else if (Zspm == "101212409")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.4";
             }
             try
             {
-                str1 = !(a == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 2, num2 - 1 - (num1 + 2));
-                str4 = this.Get_xmlcode_dlz(str8);
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 2, colonIndex - 1 - (commaIndex + 2));
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
                 if (Zspm.Substring(0, 6) == "101211" || Zspm.Substring(0, 6) == "101212")
                 {
-                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = str6;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = code1Value;
                 }
                 else
                 {
-                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = str6;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = code1Value;
                 }
             }
             catch
@@ -720,49 +720,49 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private string Get_zhi_dr(string Zspm)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
-            string str8 = "";
-            string a = Zspm;
-            string str9 = a;
-            if (a.Substring(0, 6) == "101211")
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string result = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                str7 = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (a.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                str7 = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = a;
-                str7 = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             try
             {
-                str1 = !(str7 == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
                 // If the group lookup is empty, this Substring throws and the method returns ""
                 // even when a DLZ exists for the code.
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
-                str4 = this.Get_xmlcode_dlz(str9);
-                str8 = str4;
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 1, colonIndex - 1 - (commaIndex + 1));
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
+                result = dlzValue;
             }
             catch
             {
             }
-            return str8;
+            return result;
         }
 
         /// <summary>
@@ -771,47 +771,47 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private string Get_zhi_dr_dw(string Zspm)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string str7 = "";
-            string str8 = "";
-            string a = Zspm;
-            string str9 = a;
-            if (a.Substring(0, 6) == "101211")
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string result = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                str7 = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (a.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                str7 = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = a;
-                str7 = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             try
             {
-                str1 = !(str7 == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
-                str4 = this.Get_xmlcode_dlz(str9);
-                str8 = str5;
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 1, colonIndex - 1 - (commaIndex + 1));
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
+                result = unitCode;
             }
             catch
             {
             }
-            return str8;
+            return result;
         }
 
         /// <summary>
@@ -820,95 +820,95 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void Get_Dqs(string Zspm, int Row)
         {
-            int num1 = 0;
-            int num2 = 0;
-            string str1 = "";
-            string str2 = "";
+            int commaIndex = 0;
+            int colonIndex = 0;
+            string codeEntries = "";
+            string groupCode = "";
             string str3 = "";
-            string str4 = "";
-            string str5 = "";
-            string str6 = "";
-            string a = "";
-            string str7 = Zspm;
-            string str8 = str7;
-            if (str7.Substring(0, 6) == "101211")
+            string dlzValue = "";
+            string unitCode = "";
+            string code1Value = "";
+            string lookupOwnCode = "";
+            string categoryCode = Zspm;
+            string fullCode = categoryCode;
+            if (categoryCode.Substring(0, 6) == "101211")
             {
-                str2 = "101211";
-                a = "0";
+                groupCode = "101211";
+                lookupOwnCode = "0";
             }
-            else if (str7.Substring(0, 6) == "101212")
+            else if (categoryCode.Substring(0, 6) == "101212")
             {
-                str2 = "101212";
-                a = "0";
+                groupCode = "101212";
+                lookupOwnCode = "0";
             }
             else
             {
-                str2 = str7;
-                a = "0";
+                groupCode = categoryCode;
+                lookupOwnCode = "0";
             }
             if (Zspm == "101212301" || Zspm == "101212307" || (Zspm == "101212308" || Zspm == "101212309"))
-                a = "1";
+                lookupOwnCode = "1";
             else if (Zspm == "101212401")
             {
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.1";
-                a = "1";
+                lookupOwnCode = "1";
             }
             else if (Zspm == "101212402")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1";
             }
             else if (Zspm == "101212403")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "30";
             }
             else if (Zspm == "101212404")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.8";
             }
             else if (Zspm == "101212405")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.5";
             }
             else if (Zspm == "101212406")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.14";
             }
             else if (Zspm == "101212407")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "2.8";
             }
             else if (Zspm == "101212408")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.07";
             }
             else if (Zspm == "101212409")
             {
-                a = "1";
+                lookupOwnCode = "1";
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1.4";
             }
             try
             {
-                str1 = !(a == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(str2);
-                num1 = str1.IndexOf(",");
-                num2 = str1.IndexOf(":");
-                str5 = str1.Substring(1, num1 - 2);
-                str6 = str1.Substring(num1 + 1, num2 - 1 - (num1 + 1));
-                str4 = this.Get_xmlcode_dlz(str8);
+                codeEntries = !(lookupOwnCode == "0") ? this.Get_xmlcode(Zspm) : this.Get_xmlcode(groupCode);
+                commaIndex = codeEntries.IndexOf(",");
+                colonIndex = codeEntries.IndexOf(":");
+                unitCode = codeEntries.Substring(1, commaIndex - 2);
+                code1Value = codeEntries.Substring(commaIndex + 1, colonIndex - 1 - (commaIndex + 1));
+                dlzValue = this.Get_xmlcode_dlz(fullCode);
                 if (this.ls_pdkdl_Tmp == "A")
                 {
-                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = str4;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = dlzValue;
                 }
                 else if (this.ls_pdkdl_Tmp == "W")
                 {
-                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = str4;
-                    this.fpSpread1.ActiveSheet.Cells[Row, 12].Text = str5;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 14].Text = dlzValue;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 12].Text = unitCode;
                 }
             }
             catch
@@ -951,27 +951,27 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private string Get_xmlcode(string inType)
         {
-            string str1 = "";
-            string str2 = "";
-            string str3 = "";
-            string str4 = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
+            string entries = "";
+            string code = "";
+            string code1 = "";
+            string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
             // A null XmlResolver stops the loader from resolving external DTDs or entities
             // referenced by the file.
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load(str4);
+            xmlDocument.Load(xmlPath);
             // ChildNodes[1] assumes the XML declaration is node 0 and the root element is node 1.
             // A node missing the Type, Code or Code1 attribute throws a NullReferenceException.
             foreach (XmlNode childNode in xmlDocument.ChildNodes[1].ChildNodes)
             {
                 if (childNode.Attributes["Type"].Value.Trim() == inType.Trim())
                 {
-                    str2 = childNode.Attributes["Code"].Value.Trim();
-                    str3 = childNode.Attributes["Code1"].Value.Trim();
-                    str1 = str1 + "'" + str2 + "','" + str3 + "':";
+                    code = childNode.Attributes["Code"].Value.Trim();
+                    code1 = childNode.Attributes["Code1"].Value.Trim();
+                    entries = entries + "'" + code + "','" + code1 + "':";
                 }
             }
-            string str5 = str1;
+            string str5 = entries;
             return str5;
         }
 
@@ -981,40 +981,40 @@ namespace Pelbevio.eTax.TaxService.Forms
         private string Get_xmlcode_dlz(string inType)
         {
             string str1 = "";
-            string str2 = "";
-            string str3 = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
+            string dlz = "";
+            string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load(str3);
+            xmlDocument.Load(xmlPath);
             foreach (XmlNode childNode in xmlDocument.ChildNodes[1].ChildNodes)
             {
                 if (childNode.Attributes["Code"].Value.Trim() == inType.Trim())
                 {
-                    str2 = childNode.Attributes["DLZ"].Value.Trim();
+                    dlz = childNode.Attributes["DLZ"].Value.Trim();
                     break;
                 }
             }
-            string str4 = str2;
+            string str4 = dlz;
             return str4;
         }
 
         private string Get_xmlcode_dlz_ph(string inType)
         {
             string str1 = "";
-            string str2 = "";
-            string str3 = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
+            string dlz = "";
+            string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load(str3);
+            xmlDocument.Load(xmlPath);
             foreach (XmlNode childNode in xmlDocument.ChildNodes[1].ChildNodes)
             {
                 if (childNode.Attributes["Code"].Value.Trim() == inType.Trim())
                 {
-                    str2 = childNode.Attributes["DLZ"].Value.Trim();
+                    dlz = childNode.Attributes["DLZ"].Value.Trim();
                     break;
                 }
             }
-            string str4 = str2;
+            string str4 = dlz;
             return str4;
         }
 
@@ -1024,20 +1024,20 @@ namespace Pelbevio.eTax.TaxService.Forms
         private string Get_xmlcode_Gt(string inType, string inType1)
         {
             string str1 = "";
-            string str2 = "";
-            string str3 = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
+            string name = "";
+            string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
             xmlDocument.XmlResolver = null;
-            xmlDocument.Load(str3);
+            xmlDocument.Load(xmlPath);
             foreach (XmlNode childNode in xmlDocument.ChildNodes[1].ChildNodes)
             {
                 if (childNode.Attributes["Type"].Value.Trim() == inType.Trim() && childNode.Attributes["Code"].Value.Trim() == inType1.Trim())
                 {
-                    str2 = childNode.Attributes["Name"].Value.Trim();
+                    name = childNode.Attributes["Name"].Value.Trim();
                     break;
                 }
             }
-            string str4 = str2;
+            string str4 = name;
             return str4;
         }
     }

@@ -469,7 +469,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private String Pd_sysq(string syq, string syz, string yf)
         {
             // Callers receive the string "0" or "1", not a bool.
-            String flag = "0";
+            String validFlag = "0";
             string strSrart = "";
             string strEnd = "";
             string StrYear = "";
@@ -511,14 +511,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             // period and syq..syz. The result is the string "1" or "0".
             if (Convert.ToInt32(StrDate1) <= Convert.ToInt32(strEnd) && Convert.ToInt32(strSrart) <= Convert.ToInt32(StrYear))
             {
-                flag = "1";
+                validFlag = "1";
 
             }
             else
             {
-                flag = "0";
+                validFlag = "0";
             }
-            return flag;
+            return validFlag;
         }
         //-----月份不在所属期内时清空该行----
         private void Pd_yfsfyx(string syq, string syz, string yf, int row)

@@ -499,21 +499,21 @@ namespace Pelbevio.eTax.TaxService.Forms
                         else
                         {
                             DsResult applyunLoadCountResponse = SBDsResult;
-                            string str2 = applyunLoadCountResponse.Value;
+                            string failReason = applyunLoadCountResponse.Value;
                             // The reason is the text after the five-character marker, up to the
                             // first ASCII colon. For example, "...异常原因：上期未申报:..." gives "上期未申报".
                             // With no marker or no colon after it, the text is kept as it is.
-                            int index = str2.IndexOf("异常原因：");
+                            int index = failReason.IndexOf("异常原因：");
                             if (index >= 0)
                             {
-                                str2 = str2.Substring(index + 5);
+                                failReason = failReason.Substring(index + 5);
                             }
-                            int Dindex = str2.IndexOf(":");
+                            int Dindex = failReason.IndexOf(":");
                             if (Dindex >= 0)
                             {
-                                str2 = str2.Substring(0, Dindex);
+                                failReason = failReason.Substring(0, Dindex);
                             }
-                            if (str2 == "上期未申报")
+                            if (failReason == "上期未申报")
                             {
                             }
                             else

@@ -1039,25 +1039,25 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     "TaxService\\SBMB\\WTDZSK\\zrrdj.xml"));
 
 
-                                    string str1 = xmldoc1.InnerXml.ToString();
+                                    string requestXml = xmldoc1.InnerXml.ToString();
                                     // The row's ID is used as the identity document number in the
                                     // registration request.
-                                    str1 = str1.Replace("---sfzjhm---", nsrsbh11);
-                                    str1 = str1.Replace("---xm---", XM.ToString());
+                                    requestXml = requestXml.Replace("---sfzjhm---", nsrsbh11);
+                                    requestXml = requestXml.Replace("---xm---", XM.ToString());
                                     // When Gb is "1", nothing is submitted and the row's country
                                     // and document cells are left as they were.
                                     if (frmCompzrrdj.Gb.ToString() != "1")
                                     {
                                         sssqq = TS_SB_Date.MonthStartString;
                                         sssqz = TS_SB_Date.MonthEndString;
-                                        str1 = str1.Replace("---sssqq---", sssqq);
-                                        str1 = str1.Replace("---sssqz---", sssqz);
+                                        requestXml = requestXml.Replace("---sssqq---", sssqq);
+                                        requestXml = requestXml.Replace("---sssqz---", sssqz);
                                         // The service is named by this literal string rather than
                                         // a DsServiceID constant. The body is compressed and sent
                                         // for the monthly period, like the lookup.
                                         DsResult ret1 = new DsSoap().Submit_Request(
                                         "SJJZ.DJ.BCZRRGJXXJJDJFW.Commom",
-                                        SB_CompressStr.Compress(str1),
+                                        SB_CompressStr.Compress(requestXml),
                                         EnumMonthSeasonYear.Month);
                                         if (ret1.Flag)
                                         {

@@ -100,7 +100,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     // Counts the detail rows that carry a permit copy number in column 0. The
                     // count decides below whether a blank permit number on a row is allowed.
-                    var num1 = 0;
+                    var permitRowCount = 0;
                     // Detail rows start at index 5 and stop four rows before the end, so the
                     // trailing footer rows, including the handler row at RowCount - 2, are not
                     // treated as sources. Example: with RowCount 12, rows 5 to 7 are checked.
@@ -109,7 +109,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         if (fpSpread1.ActiveSheet.Cells[i, 0].Text != "" || fpSpread1.ActiveSheet.Cells[i, 0].Text != string.Empty)
                         {
 
-                            num1++;
+                            permitRowCount++;
                         }
                     }
 
@@ -125,10 +125,10 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                         if (fpSpread1.ActiveSheet.Cells[2, 17].Text == "是")
                         {
-                            // When some rows carry a permit copy number (num1 > 0), rows left
+                            // When some rows carry a permit copy number (permitRowCount > 0), rows left
                             // blank in column 0 skip the permit number and validity checks. When
                             // no row has one, every row must fill them in.
-                            if ((fpSpread1.ActiveSheet.Cells[i, 0].Text == "" || fpSpread1.ActiveSheet.Cells[i, 0].Text == string.Empty) && num1 > 0)
+                            if ((fpSpread1.ActiveSheet.Cells[i, 0].Text == "" || fpSpread1.ActiveSheet.Cells[i, 0].Text == string.Empty) && permitRowCount > 0)
                             {
                             }
                             else
@@ -165,7 +165,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // Longitude and latitude are skipped for noise rows. They are also
                             // skipped for rows without a permit copy number when at least one row
                             // has one, under the same rule as the permit fields above.
-                            if (fpSpread1.ActiveSheet.Cells[i, 4].Text == "噪声" || (fpSpread1.ActiveSheet.Cells[i, 0].Text == "" || fpSpread1.ActiveSheet.Cells[i, 0].Text == string.Empty) && num1 > 0)
+                            if (fpSpread1.ActiveSheet.Cells[i, 4].Text == "噪声" || (fpSpread1.ActiveSheet.Cells[i, 0].Text == "" || fpSpread1.ActiveSheet.Cells[i, 0].Text == string.Empty) && permitRowCount > 0)
                             {
                             }
                             else

@@ -450,12 +450,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             #region fzss
             // Grid rows are matched by local name alone, at any depth. The three facility grids
             // all go into one list, and gtfwwrfzsslbdm tells them apart later.
-            var obj2 = from element in xdoc.Descendants()
+            var fzssRows = from element in xdoc.Descendants()
                        where element.Name.LocalName == "DJZhlyssGridlb"
                        || element.Name.LocalName == "DJHgczssGridlb"
                        || element.Name.LocalName == "DJHgcccsssGridlb"
                        select element;
-            foreach (var item in obj2)
+            foreach (var item in fzssRows)
             {
                 // Every row from the service is marked 修改, because it already exists there.
                 objsolid.Updatelist_hbs_10121023_fzss.Add(new TS_HBS_10121023_FZSS()
@@ -479,10 +479,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             #endregion
 
             #region jswt
-            var obj3 = from element in xdoc.Descendants()
+            var jswtRows = from element in xdoc.Descendants()
                        where element.Name.LocalName == "DJJshwtwdwclqkGridlb"
                        select element;
-            foreach (var item in obj3)
+            foreach (var item in jswtRows)
             {
                 objsolid.Updatelist_hbs_10121023_jswt.Add(new TS_HBS_10121023_JSWT()
                 {
@@ -504,10 +504,10 @@ namespace Pelbevio.eTax.TaxService.Forms
             #endregion
 
             #region gtfw
-            var obj4 = from element in xdoc.Descendants()
+            var gtfwRows = from element in xdoc.Descendants()
                        where element.Name.LocalName == "DJGtfwcsqkGridlb"
                        select element;
-            foreach (var item in obj4)
+            foreach (var item in gtfwRows)
             {
                 objsolid.Updatelist_hbs_10121023_gtfw.Add(new TS_HBS_10121023_GTFW()
                 {

@@ -576,18 +576,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // 12 + end month − start month + 1, so 2017-03 to 2018-02 gives 12 + 2 − 3 + 1 =
                 // 12. The earlier check that the end is not before the start is what keeps this at
                 // 1 or more before it is used as a divisor.
-                int num = 1;
-                num = Convert.ToDateTime(nvcRentQz).Year;
-                num = (num - Convert.ToDateTime(nvcRentQq).Year) * 12;
-                num = num + Convert.ToDateTime(nvcRentQz).Month;
-                num = num - Convert.ToDateTime(nvcRentQq).Month + 1;
+                int months = 1;
+                months = Convert.ToDateTime(nvcRentQz).Year;
+                months = (months - Convert.ToDateTime(nvcRentQq).Year) * 12;
+                months = months + Convert.ToDateTime(nvcRentQz).Month;
+                months = months - Convert.ToDateTime(nvcRentQq).Month + 1;
                 // The monthly ceiling is declared income × 0.12 spread evenly over those months
                 // and rounded to cents away from zero. For 10000 over 12 months it is 100.00, and
                 // the four monthly relief amounts together may not exceed it. The message rebuilds
                 // the same figure so the user sees the exact limit.
-                if (Math.Round(TS_DataConvert.GetDecimalFromCellText(nvcSr) * 0.12M / num, 2, MidpointRounding.AwayFromZero) < (TS_DataConvert.GetDecimalFromCellText(nvcJmse_1) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_2) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_3) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_4)))
+                if (Math.Round(TS_DataConvert.GetDecimalFromCellText(nvcSr) * 0.12M / months, 2, MidpointRounding.AwayFromZero) < (TS_DataConvert.GetDecimalFromCellText(nvcJmse_1) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_2) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_3) + TS_DataConvert.GetDecimalFromCellText(nvcJmse_4)))
                 {
-                    nvcMag = "月减免税金额合计 不能大于 月应纳税额(" + Math.Round(TS_DataConvert.GetDecimalFromCellText(nvcSr) * 0.12M / num, 2, MidpointRounding.AwayFromZero).ToString() + ")，请核实！";
+                    nvcMag = "月减免税金额合计 不能大于 月应纳税额(" + Math.Round(TS_DataConvert.GetDecimalFromCellText(nvcSr) * 0.12M / months, 2, MidpointRounding.AwayFromZero).ToString() + ")，请核实！";
                     MessageEx.ShowWarnMsg("系统提示", nvcMag);
                     return;
                 }

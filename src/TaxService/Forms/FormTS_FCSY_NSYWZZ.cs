@@ -420,26 +420,26 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             //检查出转让时间与取得时间
-            string str4 = "";
-            str4 = "出转让时间 不能小于 房产取得时间，请核实！";
+            string warnMsg = "";
+            warnMsg = "出转让时间 不能小于 房产取得时间，请核实！";
             // This is an ordinal string comparison of two picker texts. It matches date order only
             // because both use the "yyyy-MM-dd" format.
             if (czsj.CompareTo(csqdsj) < 0)
             {
 
-                MessageEx.ShowWarnMsg("系统提示", str4);
+                MessageEx.ShowWarnMsg("系统提示", warnMsg);
                 return;
             }
 
 
             //检查出转让时间与当前时间
 
-            str4 = "出转让时间 不能小于 当前时间，请核实！";
+            warnMsg = "出转让时间 不能小于 当前时间，请核实！";
             // Here the date is compared to today's date, with no time of day, so a transfer date
             // equal to today is accepted.
             if (DateTime.Compare(Convert.ToDateTime(czsj), System.DateTime.Today) < 0)
             {
-                MessageEx.ShowWarnMsg("系统提示", str4);
+                MessageEx.ShowWarnMsg("系统提示", warnMsg);
                 return;
             }
 

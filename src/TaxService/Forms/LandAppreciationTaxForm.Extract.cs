@@ -400,8 +400,8 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 // The request body is compressed before it is submitted. When Flag is false, Value
                 // holds the error text shown to the user.
-                DsResult obj = new DsSoap().Submit_Request("SJJZ.DJ.QUERYTDZZS.Commom", SB_CompressStr.Compress(response));
-                if (obj.Flag)
+                DsResult queryResult = new DsSoap().Submit_Request("SJJZ.DJ.QUERYTDZZS.Commom", SB_CompressStr.Compress(response));
+                if (queryResult.Flag)
                 {
                     string returnCode = string.Empty;
                     string errMsg = string.Empty;
@@ -410,7 +410,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         // The same XmlDocument is reused for the response. A parse failure stops
                         // the method before the local store is touched.
-                        xmlDoc.LoadXml(obj.Value);
+                        xmlDoc.LoadXml(queryResult.Value);
                     }
                     catch (Exception ex2)
                     {
@@ -528,7 +528,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("提取土地增值税项目失败！ " + obj.Value);
+                    Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("提取土地增值税项目失败！ " + queryResult.Value);
                 }
             }
             catch (Exception ex)

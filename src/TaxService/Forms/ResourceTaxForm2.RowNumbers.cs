@@ -85,7 +85,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 		private string Get_xmlcode(string inType)
 		{
-			string str2 = "";
+			string codeList = "";
 			string inner = "";
 			string path = Path.Combine(Application.StartupPath, @"TaxService\XMLDB\XML_TS_BB_ComLst_Bc.xml");
 			XmlDocument document = new XmlDocument();
@@ -96,12 +96,12 @@ namespace Pelbevio.eTax.TaxService.Forms
 				if (node.Attributes["Type"].Value.Trim() == inType.Trim())
 				{
 					inner = node.Attributes["Code"].Value.Trim();
-					str2 = str2 + "'" + inner + "',";
+					codeList = codeList + "'" + inner + "',";
 				}
 			}
 			// The trailing "'-'" closes the comma chain and keeps the list non-empty when no code
 			// matches, e.g. "'A','B','-'" or "'-'".
-			return (str2 + "'-'");
+			return (codeList + "'-'");
 		}
 
 		private MultiOptionCellType InitMultiOptionCellType()
