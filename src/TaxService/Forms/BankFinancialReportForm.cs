@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Sheet tags hold the report number (BDH) as a boxed int, and the cast fails if a
                 // Tag is null or of another type. If no sheet matches, sv stays as an empty
                 // detached SheetView.
-                if ((int)(object)fpSpread1.Sheets[i].Tag == inBDH)
+                if ((int)fpSpread1.Sheets[i].Tag == inBDH)
                 {
                     sv = fpSpread1.Sheets[i];
                 }
@@ -1347,7 +1347,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // checking off, every sheet passes.
             if (tsbFormula.Checked)
             {
-                if ((int)(object)sv.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
+                if ((int)sv.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
                 {
                     // On the balance sheet, row 39's left totals (columns 2 and 3) must equal its
                     // right totals (columns 6 and 7). The message gives the lines by their printed
@@ -1378,7 +1378,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 }
                 // On the trust balance sheet, row 22's left totals must equal its right totals.
-                if ((int)(object)sv.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
+                if ((int)sv.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
                 {
                     if (TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 2].Text) != TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 6].Text)
                             || TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 3].Text) != TS_DataConvert.GetDecimalFromCellText(sv.Cells[22, 7].Text))
@@ -1435,7 +1435,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     // Only sheets whose data has actually been loaded are checked. A sheet whose
                     // data is not loaded is skipped instead of being tested against blank cells.
-                    var temp = pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)(object)fpSpread1.Sheets[i].Tag);
+                    var temp = pubXMLFileLst.FirstOrDefault(r => r.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
                     if (!temp.IsLoadData) continue;
                     if (!Check_Data(fpSpread1.Sheets[i]))
                     {
@@ -1456,71 +1456,71 @@ namespace Pelbevio.eTax.TaxService.Forms
                     m_frmPro.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     m_frmPro.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[i].SheetName);
                     //资产负债表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
                     {
                         SaveSheet1(fpSpread1.Sheets[i]);
                     }
                     //利润表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
                     {
                         SaveSheet2(fpSpread1.Sheets[i]);
                     }
                     //现金流量表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
                     {
                         SaveSheet3(fpSpread1.Sheets[i]);
                     }
                     //所有者权益表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
                     {
                         SaveSheet4QYBD(fpSpread1.Sheets[i]);
                     }
                     //基本情况表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLJBQKBQC1.BDH)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLJBQKBQC1.BDH)
                     {
                         SaveSheet5(fpSpread1.Sheets[i]);
                     }
 
                     //金融企业资产情况表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLJBQKBJW1.BDH)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLJBQKBJW1.BDH)
                     {
                         SaveSheet6(fpSpread1.Sheets[i]);
                     }
 
                     //资产减值准备明细表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB)
                     {
                         SaveSheet7(fpSpread1.Sheets[i]);
                     }
                     //资产质量情况表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK)
                     {
                         SaveSheet8(fpSpread1.Sheets[i]);
                     }
                     //税金及社保费用缴纳情况表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK)
                     {
                         SaveSheet9(fpSpread1.Sheets[i]);
                     }
                     //营业外收支明细表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB)
                     {
                         SaveSheet5Yywszmxb(fpSpread1.Sheets[i]);
                     }
                     //信托利润表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB)
                     {
                         SaveSheet6Xtywlrb(fpSpread1.Sheets[i]);
                     }
                     //信托资产负债表
-                    if ((int)(object)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
+                    if ((int)fpSpread1.Sheets[i].Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
                     {
                         SaveSheet7Xtywzcfzb(fpSpread1.Sheets[i]);
                     }
 
                     // This clears the unsaved flag so that declaring is no longer blocked for this
                     // sheet.
-                    FpSOperater.Write_IsEditing(pubXMLFileLst, (int)(object)fpSpread1.Sheets[i].Tag, false);
+                    FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.Sheets[i].Tag, false);
                 }
                 m_frmPro.Close();
                 // The form is reactivated after the progress window closes so that the message box
@@ -1544,7 +1544,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet1(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -1575,7 +1575,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -1585,7 +1585,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 // The current formula-check state is stored on the header so that the next load
                 // restores it.
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var lrb_lst = new List<TS_CW_YH_Zcfzb>();
                 // Rows whose line-number cell is empty or not numeric give LC 0 and are skipped.
@@ -1636,7 +1636,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet2(SheetView sheet)
         {
 
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -1667,7 +1667,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -1675,7 +1675,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var lrb_lst = new List<TS_CW_YH_Lrb>();
                 for (int i = 4; i <= 20; i++)
@@ -1722,7 +1722,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet3(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -1753,7 +1753,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -1761,7 +1761,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var xjl_lst = new List<TS_CW_YH_Xjllb>();
                 for (int i = 4; i <= 24; i++)
@@ -1807,7 +1807,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet4QYBD(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -1839,7 +1839,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -1847,7 +1847,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var qybd_lst = new List<TS_CW_YH_Syzqybdb>();
                 // Rows 7–35 are always stored as LC 1–29 by position, whatever is in the sheet.
@@ -1894,7 +1894,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet5(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -1926,7 +1926,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -1934,7 +1934,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var jbqkb_lst = new List<TS_CW_YH_Jbqkb>();
                 for (int i = 4; i <= 23; i++)
@@ -1978,7 +1978,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet6(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2010,7 +2010,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2018,7 +2018,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var zcqkb_lst = new List<TS_CW_YH_Zcqkb>();
                 for (int i = 4; i <= 22; i++)
@@ -2062,7 +2062,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet7(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2094,7 +2094,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2102,7 +2102,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var jzzbmxb_zcqkb_lst = new List<TS_CW_YH_Zcjzzb>();
                 // There is only one block. Rows 6–20 with a numeric LC in column 1 are stored, and
@@ -2139,7 +2139,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet8(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2171,7 +2171,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2179,7 +2179,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var zczlqkb_zcqkb_lst = new List<TS_CW_YH_Zczlqkb>();
                 // The left block is read from rows 4–27 and the right block from rows 4–30.
@@ -2222,7 +2222,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet9(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2254,7 +2254,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2262,7 +2262,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy != null)
             {
-                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy);
                 var sjbf_zcqkb_lst = new List<TS_CW_YH_Sjjnqkb>();
                 // Rows 4–20 are stored, with four amount columns each.
@@ -2296,7 +2296,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet5Yywszmxb(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2327,7 +2327,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2335,7 +2335,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (yywszmxb_yh != null)
             {
-                yywszmxb_yh.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                yywszmxb_yh.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(yywszmxb_yh);
                 var yywszmxb_zcqkb_lst = new List<TS_CW_YH_Yywszmxb>();
                 // Both blocks span rows 4–39, with LC in columns 1 and 4 and amounts in columns 2
@@ -2379,7 +2379,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet6Xtywlrb(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2410,7 +2410,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2418,7 +2418,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy_xtlrb != null)
             {
-                sbsy_xtlrb.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy_xtlrb.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy_xtlrb);
                 var lrb_lst = new List<TS_CW_YH_Xtywlrb>();
                 // Rows 4–27 are stored for the single block.
@@ -2449,7 +2449,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void SaveSheet7Xtywzcfzb(SheetView sheet)
         {
-            int bdh = (int)(object)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             int cw_yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
             String djch = null;
             switch (cw_yjnbz)
@@ -2481,7 +2481,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag),
+                    SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(sbsy1);
@@ -2489,7 +2489,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (sbsy_xtzcfzb != null)
             {
-                sbsy_xtzcfzb.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)(object)sheet.Tag);
+                sbsy_xtzcfzb.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, (int)sheet.Tag);
                 BLLInstance.CreateTS_BB_BSY().Update(sbsy_xtzcfzb);
                 var lrb_lst = new List<TS_CW_YH_Xtywzcfzb>();
                 // Both blocks span rows 5–22, with LC in columns 1 and 5.
@@ -2597,64 +2597,64 @@ namespace Pelbevio.eTax.TaxService.Forms
                     return;
                 }
                 //资产负债表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
                 {
                     SaveSheet1(fpSpread1.ActiveSheet);
                 }
                 //利润表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
                 {
                     SaveSheet2(fpSpread1.ActiveSheet);
                 }
                 //现金流量表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
                 {
                     SaveSheet3(fpSpread1.ActiveSheet);
                 }
                 //所有者权益表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
                 {
                     SaveSheet4QYBD(fpSpread1.ActiveSheet);
                 }
                 //基本情况表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH)
                 {
                     SaveSheet5(fpSpread1.ActiveSheet);
                 }
 
                 //金融企业资产情况表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH)
                 {
                     SaveSheet6(fpSpread1.ActiveSheet);
                 }
 
                 //资产减值准备明细表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB)
                 {
                     SaveSheet7(fpSpread1.ActiveSheet);
                 }
                 //资产质量情况表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK)
                 {
                     SaveSheet8(fpSpread1.ActiveSheet);
                 }
                 //税金及社保费用缴纳情况表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK)
                 {
                     SaveSheet9(fpSpread1.ActiveSheet);
                 }
                 //营业外收支明细表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB)
                 {
                     SaveSheet5Yywszmxb(fpSpread1.ActiveSheet);
                 }
                 //信托利润表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB)
                 {
                     SaveSheet6Xtywlrb(fpSpread1.ActiveSheet);
                 }
                 //信托资产负债表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
                 {
                     SaveSheet7Xtywzcfzb(fpSpread1.ActiveSheet);
                 }
@@ -2662,7 +2662,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 MessageEx.ShowOkMsg("保存成功！");
                 // The unsaved flag is cleared only after every matching save call has returned. If
                 // any of them throws, the flag stays set.
-                FpSOperater.Write_IsEditing(pubXMLFileLst, (int)(object)fpSpread1.ActiveSheet.Tag, false);
+                FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, false);
             }
             catch (System.Exception ex)
             {
@@ -2708,7 +2708,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             // Clearing is refused if the sheet cannot be edited for the current period, and
             // IfCanEditMsg is expected to have told the user.
-            if (!TS_SB_Declare.IfCanEditMsg((int)(object)fpSpread1.ActiveSheet.Tag, sq))
+            if (!TS_SB_Declare.IfCanEditMsg((int)fpSpread1.ActiveSheet.Tag, sq))
             {
                 return;
             }
@@ -2935,23 +2935,23 @@ namespace Pelbevio.eTax.TaxService.Forms
             foreach (TS_XMLFileInfoEx item in pubXMLFileLst)
             {
                 //利润表
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
                 {
-                    if (item.TS_BB_BXX.BDH == (int)(object)fpSpread1.ActiveSheet.Tag)
+                    if (item.TS_BB_BXX.BDH == (int)fpSpread1.ActiveSheet.Tag)
                     {
 
                     }
                 }
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
                 {
-                    if (item.TS_BB_BXX.BDH == (int)(object)fpSpread1.ActiveSheet.Tag)
+                    if (item.TS_BB_BXX.BDH == (int)fpSpread1.ActiveSheet.Tag)
                     {
 
                     }
                 }
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH)
                 {
-                    if (item.TS_BB_BXX.BDH == (int)(object)fpSpread1.ActiveSheet.Tag)
+                    if (item.TS_BB_BXX.BDH == (int)fpSpread1.ActiveSheet.Tag)
                     {
 
                     }
@@ -2968,17 +2968,17 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // Extraction is hidden for every report this form loads. It appears only on a sheet
             // whose tag is not listed here.
-            if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
+            if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
             {
                 tsbExtract.Visible = false;
             }
@@ -2988,19 +2988,19 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             // Adding and removing lines are hidden on every fixed-layout report listed here.
-            if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH
+            if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBQC1.BDH
 
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB
-                || (int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLJBQKBJW1.BDH
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.JZZBMXB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.ZCZLQK
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.SJJBFYJNQK
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.YYWSZMXB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWLRB
+                || (int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.YHLCWBBQTBiaoNeiBiao.XTYWZCFZB)
             {
                 tsbAddLine.Visible = false;
                 tsbDeleteLine.Visible = false;
@@ -3018,8 +3018,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The active sheet's template is built before Load_SB_Data runs, because that method
             // throws if the XML has not been loaded.
             FpSOperater.LoadSpreadSheetActiveEx(this, fpSpread1, pubXMLFileLst);
-            Load_SB_Data((int)(object)fpSpread1.ActiveSheet.Tag);
-            TS_BB_TBSM.LoadTBSM(txtTBSM, (int)(object)fpSpread1.ActiveSheet.Tag);
+            Load_SB_Data((int)fpSpread1.ActiveSheet.Tag);
+            TS_BB_TBSM.LoadTBSM(txtTBSM, (int)fpSpread1.ActiveSheet.Tag);
 
             string sssq = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
@@ -3060,7 +3060,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             // Any edit marks the active sheet as unsaved. Declaring is then blocked until it is
             // saved.
-            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)(object)fpSpread1.ActiveSheet.Tag, true);
+            FpSOperater.Write_IsEditing(pubXMLFileLst, (int)fpSpread1.ActiveSheet.Tag, true);
         }
 
         private void tsbExport_Click(object sender, EventArgs e)
@@ -3144,8 +3144,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             // The choice is recorded for the active sheet's report, and then formulas are turned
             // on or off for it.
-            FpSOperater.Write_FormulaEn(pubXMLFileLst, fpSpread1, (int)(object)fpSpread1.ActiveSheet.Tag, tsbFormula.Checked);
-            FpSOperater.EnableFormula(pubXMLFileLst, fpSpread1, (int)(object)fpSpread1.ActiveSheet.Tag);
+            FpSOperater.Write_FormulaEn(pubXMLFileLst, fpSpread1, (int)fpSpread1.ActiveSheet.Tag, tsbFormula.Checked);
+            FpSOperater.EnableFormula(pubXMLFileLst, fpSpread1, (int)fpSpread1.ActiveSheet.Tag);
 
             if (tsbFormula.Checked)
             {
@@ -3175,7 +3175,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 // Only the income statement, equity change, cash-flow and balance sheets take
                 // Excel imports. On any other active sheet nothing is changed.
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.LRB)
                 {
                     // For the income statement, sheet rows 5–37 are filled from the same row
                     // numbers in the file. Each value is read one column to the right (j+1),
@@ -3197,7 +3197,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     //操作日志
                     new PublicInfo().AddOprLog("财务报表-银行类-利润表-导入数据");
                 }
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.SYZQYBDB)
                 {
                     // The equity change import covers rows 7–40 and columns 2–19, with columns
                     // read at the same index.
@@ -3216,7 +3216,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     new PublicInfo().AddOprLog("财务报表-银行类-变动表-导入数据");
                 }
 
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.XJLLB)
                 {
                     for (int i = 5; i <= 45; i++)
                     {
@@ -3233,7 +3233,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     new PublicInfo().AddOprLog("财务报表-银行类-现金流量表-导入数据");
                 }
 
-                if ((int)(object)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH) //资产负债表
+                if ((int)fpSpread1.ActiveSheet.Tag == TS_BB.YHL.CWBiaoBeiAnYHL.DBH) //资产负债表
                 {
                     // The balance sheet import reads both blocks, columns 2–3 and 6–7, from rows
                     // 6–40 at the same positions in the file.
@@ -3286,7 +3286,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             byte[] byData = Encoding.Default.GetBytes("财务报表-保险类-下载模板");
             // Templates exist only for the four main statements. Any other active sheet raises
             // "表代号错误", which the click handler shows to the user.
-            switch ((int)(object)fpSpread1.ActiveSheet.Tag)
+            switch ((int)fpSpread1.ActiveSheet.Tag)
             {
                 case TS_BB.YHL.CWBiaoBeiAnYHL.LRB:
                     dlg.Title = dlg.FileName = "财务报表-银行类-利润表";

@@ -82,8 +82,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                             {
                                 // The display name goes into Value and the code into Tag. Later
                                 // logic reads the code from Tag, so both must be set together.
-                                this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)tsBbComLstOnly1.CodeName.Name.ToString().Trim();
-                                this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)tsBbComLstOnly1.CodeName.Code.ToString().Trim();
+                                this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = tsBbComLstOnly1.CodeName.Name.ToString().Trim();
+                                this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = tsBbComLstOnly1.CodeName.Code.ToString().Trim();
                                 // This repeats the check above and is always true at this point.
                                 if (this.fpSpread1.ActiveSheet.Cells[e.Row, 3].Tag.ToString() == "101212301")
                                 {
@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
                         }
                         else
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)"";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = "";
                     }
                     // Column 5 value "4" marks rows where columns 10 and 11 are entered through
                     // Get_Cw. If column 5 has a null Value, ToString throws and the empty catch
@@ -168,13 +168,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                         frmTS_BB_ComLst frmTsBbComLst = new frmTS_BB_ComLst("hbs_jmxzdm");
                         if (frmTsBbComLst.ShowDialog() == DialogResult.OK)
                         {
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)frmTsBbComLst.CodeName.Name.ToString().Trim();
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)frmTsBbComLst.CodeName.Code.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = frmTsBbComLst.CodeName.Name.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = frmTsBbComLst.CodeName.Code.ToString().Trim();
                         }
                         else
                         {
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)"";
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)"";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = "";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = "";
                         }
                     }
                 }
@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         this.fpSpread1.ActiveSheet.Cells[e.Row, 4].Text = "";
                         this.fpSpread1.ActiveSheet.Cells[e.Row, 5].Text = "";
                         this.fpSpread1.ActiveSheet.Cells[e.Row, 7].Text = "";
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = (object)"";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 7].Tag = "";
                         if (Row.Length == 1)
                             Row = "0" + Row;
                         this.Get_syxx_zs(Row, e.Row);
@@ -222,18 +222,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                         tsBbComLstOnly2.Owner = this;
                         if (tsBbComLstOnly2.ShowDialog() == DialogResult.OK)
                         {
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)tsBbComLstOnly2.CodeName.Name.ToString().Trim();
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)tsBbComLstOnly2.CodeName.Code.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = tsBbComLstOnly2.CodeName.Name.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = tsBbComLstOnly2.CodeName.Code.ToString().Trim();
                         }
                         else
                         {
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)"";
-                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)"";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = "";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = "";
                         }
                         // Changing the category invalidates any sub-item, so column 2 is cleared
                         // whether or not the dialog was confirmed.
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Value = (object)"";
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = (object)"";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Value = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = "";
                     }
                     if (e.Column != 2 || e.Row <= 5 || e.Row > this.fpSpread1.ActiveSheet.RowCount - 1)
                         return;
@@ -257,13 +257,13 @@ namespace Pelbevio.eTax.TaxService.Forms
                     frmTS_BB_ComLst_Only tsBbComLstOnly3 = new frmTS_BB_ComLst_Only(this.codelst_zszm_tmp);
                     if (tsBbComLstOnly3.ShowDialog() == DialogResult.OK)
                     {
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)tsBbComLstOnly3.CodeName.Name.ToString().Trim();
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)tsBbComLstOnly3.CodeName.Code.ToString().Trim();
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = tsBbComLstOnly3.CodeName.Name.ToString().Trim();
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = tsBbComLstOnly3.CodeName.Code.ToString().Trim();
                     }
                     else
                     {
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = (object)"";
-                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = (object)"";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Value = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag = "";
                     }
                 }
             }
@@ -316,12 +316,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 if (index == 5)
                 {
                     activeSheet.Cells[activeSheet.RowCount - 1, index].Text = "";
-                    activeSheet.Cells[activeSheet.RowCount - 1, index].Value = (object)"";
+                    activeSheet.Cells[activeSheet.RowCount - 1, index].Value = "";
                 }
                 else
                 {
                     activeSheet.Cells[activeSheet.RowCount - 1, index].Text = "";
-                    activeSheet.Cells[activeSheet.RowCount - 1, index].Tag = (object)"";
+                    activeSheet.Cells[activeSheet.RowCount - 1, index].Tag = "";
                 }
             }
         }
@@ -338,7 +338,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             for (int index = 0; index < activeSheet.ColumnCount; ++index)
             {
                 activeSheet.Cells[activeSheet.RowCount - 1, index].Text = "";
-                activeSheet.Cells[activeSheet.RowCount - 1, index].Tag = (object)"";
+                activeSheet.Cells[activeSheet.RowCount - 1, index].Tag = "";
             }
         }
 
@@ -407,7 +407,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -509,7 +508,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // The unit code is shown as text through TS_DM_JLDW while the raw code is kept
                     // in the Tag.
                     this.fpSpread1.ActiveSheet.Cells[Row, 13].Text = TS_BB_CodeToText.TS_DM_JLDW(unitCode).ToString();
-                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Tag = (object)unitCode;
+                    this.fpSpread1.ActiveSheet.Cells[Row, 13].Tag = unitCode;
                 }
             }
             catch
@@ -527,7 +526,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -623,7 +621,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -724,7 +721,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -775,7 +771,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -824,7 +819,6 @@ namespace Pelbevio.eTax.TaxService.Forms
             int colonIndex = 0;
             string codeEntries = "";
             string groupCode = "";
-            string str3 = "";
             string dlzValue = "";
             string unitCode = "";
             string code1Value = "";
@@ -971,8 +965,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     entries = entries + "'" + code + "','" + code1 + "':";
                 }
             }
-            string str5 = entries;
-            return str5;
+            return entries;
         }
 
         /// <summary>
@@ -980,7 +973,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private string Get_xmlcode_dlz(string inType)
         {
-            string str1 = "";
             string dlz = "";
             string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
@@ -994,13 +986,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 }
             }
-            string str4 = dlz;
-            return str4;
+            return dlz;
         }
 
         private string Get_xmlcode_dlz_ph(string inType)
         {
-            string str1 = "";
             string dlz = "";
             string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
@@ -1014,8 +1004,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 }
             }
-            string str4 = dlz;
-            return str4;
+            return dlz;
         }
 
         /// <summary>
@@ -1023,7 +1012,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private string Get_xmlcode_Gt(string inType, string inType1)
         {
-            string str1 = "";
             string name = "";
             string xmlPath = Path.Combine(Application.StartupPath, "TaxService\\XMLDB\\XML_TS_BB_ComLst.xml");
             XmlDocument xmlDocument = new XmlDocument();
@@ -1037,8 +1025,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 }
             }
-            string str4 = name;
-            return str4;
+            return name;
         }
     }
 }

@@ -212,7 +212,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 //派生标识 1=源自本章节、2=源自100101、3=源自100102、4=源自代码表10198
                 if (fpSpread1.ActiveSheet.Cells[rw, 5].Text == "")
                     return;
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1" || ((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "2") //源自本章节的，需要重算
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1" || fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "2") //源自本章节的，需要重算
                 {
                     ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                     ls3 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
@@ -229,11 +229,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 if (fpSpread1.ActiveSheet.Cells[rw, 5].Text == "")
                     return;
 
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1" || ((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "2")
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1" || fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "2")
                 {
                     // Item tag 101212302 takes its emission straight from column 14 instead of
                     // multiplying columns 6 and 7.
-                    if (((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212302")
+                    if (fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212302")
                     {
                         ls5 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 14].Text); //14
                     }
@@ -248,7 +248,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 // For these three item tags column 6 already holds the emission figure, so it
                 // overrides whatever was computed above, including the 1000 division.
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212301" || ((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212303" || ((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212304")
+                if (fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212301" || fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212303" || fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212304")
                 {
                     ls5 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                 }
@@ -256,7 +256,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // Flag "4" rows take the quantity from column 9 and exactly one coefficient from
             // column 10 or 11. Column 12 holds a unit code that scales the product.
-            if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "4")
+            if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "4")
             {
                 ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 9].Text); //9
                 ls3 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 10].Text); //10
@@ -284,19 +284,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // Unit scaling: "0208" divides by 1,000,000, "0209" divides by 1000,
                         // "0211" multiplies by 1000, "0210" leaves it as is. For example 500 × 4
                         // under "0209" gives 2. Any other code leaves ls5 at 0.
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0208")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0208")
                         {
                             ls5 = ls2 * ls3 / 1000000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0209")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0209")
                         {
                             ls5 = ls2 * ls3 / 1000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0211")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0211")
                         {
                             ls5 = ls2 * ls3 * 1000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0210")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0210")
                         {
                             ls5 = ls2 * ls3;
                         }
@@ -310,19 +310,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                     }
                     else
                     {
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0208")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0208")
                         {
                             ls5 = ls2 * ls4 / 1000000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0209")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0209")
                         {
                             ls5 = ls2 * ls4 / 1000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0211")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0211")
                         {
                             ls5 = ls2 * ls4 * 1000;
                         }
-                        if (((object)fpSpread1.ActiveSheet.Cells[rw, 12].Value).ToString() == "0210")
+                        if (fpSpread1.ActiveSheet.Cells[rw, 12].Value.ToString() == "0210")
                         {
                             ls5 = ls2 * ls4;
                         }
@@ -331,7 +331,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
 
             }
-            else if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "3")  //特殊情况，使用开源直接数值
+            else if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "3")  //特殊情况，使用开源直接数值
             {
                 // Flag "3" rows copy a figure already on the sheet. Under "A" it comes from column
                 // 13 and under "W" from column 14, matching where each layout keeps the emission
@@ -349,7 +349,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             //run代理商中行处理方式
             if (ls_pdkdl_Tmp == "A")
             {
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1")
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1")
                 {
                     // When currentRemark is "1", flag "1" rows are not recalculated and ls5 is
                     // zeroed, so columns 13 and 15 keep their old text.
@@ -389,9 +389,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else if (ls_pdkdl_Tmp == "W")
             {
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1" || ((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "2")
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1" || fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "2")
                 {
-                    if (((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212302")
+                    if (fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212302")
                     {
                         ls5 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 14].Text); //14
                     }
@@ -401,7 +401,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
                         ls5 = ls1 * ls2 / 1000;
                     }
-                    if (((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212301" || ((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212303" || ((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212304")
+                    if (fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212301" || fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212303" || fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212304")
                     {
                         ls5 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                     }
@@ -441,7 +441,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Flags "1" and "3" re-derive the ratio from the emission already in the sheet instead
             // of recomputing it. The emission cell is column 13 on the 10121001 sheet and column
             // 14 on the others.
-            if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1" || ((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "3")
+            if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1" || fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "3")
             {
                 if ((int)fpSpread1.ActiveSheet.Tag == 10121001)
                 {
@@ -474,7 +474,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sheets.Cells[rw, 16].Text = ls8.ToString();
                 }
             }
-            else if (((object)fpSpread1.ActiveSheet.Cells[rw, 3].Tag).ToString() == "101212302")
+            else if (fpSpread1.ActiveSheet.Cells[rw, 3].Tag.ToString() == "101212302")
             {
                 ls5 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 14].Text); //14
                 ls6 = ls5;
@@ -510,7 +510,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             if ((int)fpSpread1.ActiveSheet.Tag == 10121001) //10121001污染物排放量
             {
 
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1") //以此税费0101录入主表为数据源计算的
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1") //以此税费0101录入主表为数据源计算的
                 {
                     ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                     ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
@@ -531,7 +531,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             else
             {
 
-                if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1")  //以此税费0101录入主表为数据源计算的
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1")  //以此税费0101录入主表为数据源计算的
                 {
                     ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
                     ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
@@ -556,11 +556,11 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 if ((int)fpSpread1.ActiveSheet.Tag == 10121001) //10121001污染物排放量
                 {
-                    if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1")
+                    if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1")
                     {
                         ls6 = ls5;
                     }
-                    else if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "3")
+                    else if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "3")
                     {
                         ls6 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 13].Text);
                     }
@@ -574,7 +574,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 else
                 {
-                    if (((object)fpSpread1.ActiveSheet.Cells[rw, 5].Value).ToString() == "1")
+                    if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1")
                     {
                         ls6 = ls5;
                     }

@@ -423,8 +423,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             FarPoint.Win.Spread.SheetView sv = this.fpSpread1.ActiveSheet;
             // Calling ToString on column 10's Value throws if the value is null. This check relies
             // on every data row having a status value set.
-            if (((object)this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.ActiveCell.Row.Index, 10].Value).ToString() == "2"
-                || ((object)this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.ActiveCell.Row.Index, 10].Value).ToString() == "3")
+            if (this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.ActiveCell.Row.Index, 10].Value.ToString() == "2"
+                || this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.ActiveCell.Row.Index, 10].Value.ToString() == "3")
             {
                 MessageEx.ShowInfoMsg("系统提示：只能删除新增行");
                 return;

@@ -542,7 +542,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     sfzjhm = sheet.Cells[5, 11].Text, //证件号码
                     lxr = sheet.Cells[6, 3].Text, //联系人
                     lxfs = sheet.Cells[6, 11].Text, //联系人方式
-                    nsrdz = ((object)sheet.Cells[7, 3].Value).ToString(), // 纳税人地址
+                    nsrdz = sheet.Cells[7, 3].Value.ToString(), // 纳税人地址
                     xmdz = "",//项目地址
                     yzbm = "",//邮政编码
                     khyh = jzsj, // 开户银行

@@ -147,8 +147,7 @@ namespace Pelbevio.eTax.TaxService.Forms.PackData
             // ToString indents the output, so the body differs in whitespace from the template
             // file.
             stringBuilder.Append(xbwdata.ToString());
-            var xmlstrnew = stringBuilder.ToString();
-            return xmlstrnew;
+            return stringBuilder.ToString();
         }
     }
 }
