@@ -919,23 +919,23 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             string inType = "";
             Decimal num = new Decimal(0, 0, 0, false, (byte)2);
-            string str = Zspm;
-            if (!(str == "101212301"))
+            string categoryCode = Zspm;
+            if (!(categoryCode == "101212301"))
                 return;
-            Decimal decimalFromCellText = TS_DataConvert.GetDecimalFromCellText(ls_tdzbz);
+            Decimal phValue = TS_DataConvert.GetDecimalFromCellText(ls_tdzbz);
             // Bands pair symmetrically around neutral: 0-1 and 13-14 give 0.06, and 4-5 and above
             // 9 up to 10 give 1.
-            if ((decimalFromCellText >= new Decimal(0) && decimalFromCellText <= new Decimal(1) || decimalFromCellText >= new Decimal(13) && decimalFromCellText <= new Decimal(14)) == true)
+            if ((phValue >= new Decimal(0) && phValue <= new Decimal(1) || phValue >= new Decimal(13) && phValue <= new Decimal(14)) == true)
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.06";
-            else if ((decimalFromCellText >= new Decimal(1) && decimalFromCellText <= new Decimal(2) || decimalFromCellText >= new Decimal(12) && decimalFromCellText <= new Decimal(13)) == true)
+            else if ((phValue >= new Decimal(1) && phValue <= new Decimal(2) || phValue >= new Decimal(12) && phValue <= new Decimal(13)) == true)
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.125";
-            else if ((decimalFromCellText >= new Decimal(2) && decimalFromCellText <= new Decimal(3) || decimalFromCellText >= new Decimal(11) && decimalFromCellText <= new Decimal(12)) == true)
+            else if ((phValue >= new Decimal(2) && phValue <= new Decimal(3) || phValue >= new Decimal(11) && phValue <= new Decimal(12)) == true)
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.25";
-            else if ((decimalFromCellText >= new Decimal(3) && decimalFromCellText <= new Decimal(4) || decimalFromCellText >= new Decimal(10) && decimalFromCellText <= new Decimal(11)) == true)
+            else if ((phValue >= new Decimal(3) && phValue <= new Decimal(4) || phValue >= new Decimal(10) && phValue <= new Decimal(11)) == true)
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "0.5";
-            else if ((decimalFromCellText >= new Decimal(4) && decimalFromCellText <= new Decimal(5) || decimalFromCellText > new Decimal(9) && decimalFromCellText <= new Decimal(10)) == true)
+            else if ((phValue >= new Decimal(4) && phValue <= new Decimal(5) || phValue > new Decimal(9) && phValue <= new Decimal(10)) == true)
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "1";
-            else if (decimalFromCellText >= new Decimal(5) && decimalFromCellText < new Decimal(6))
+            else if (phValue >= new Decimal(5) && phValue < new Decimal(6))
                 this.fpSpread1.ActiveSheet.Cells[Row, 5].Text = "5";
         }
 

@@ -347,20 +347,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 // catch below.
                                 xmldoc.Load(Path.Combine(Application.StartupPath,
                                 "OnlineDeclare\\SBMBG3\\bdzdjxh.xml"));
-                                string str = xmldoc.InnerXml.ToString();
+                                string requestXml = xmldoc.InnerXml.ToString();
                                 // The placeholders are plain text replacements. The row's ID goes
                                 // in here, not the company's, along with the start and end of the
                                 // current month.
-                                str = str.Replace("---nsrsbh---", nsrsbh11);
+                                requestXml = requestXml.Replace("---nsrsbh---", nsrsbh11);
                                 string sssqq = TS_SB_Date.MonthStartString;
                                 string sssqz = TS_SB_Date.MonthEndString;
-                                str = str.Replace("---sssqq---", sssqq);
-                                str = str.Replace("---sssqz---", sssqz);
+                                requestXml = requestXml.Replace("---sssqq---", sssqq);
+                                requestXml = requestXml.Replace("---sssqz---", sssqz);
                                 // The request body is compressed before it is submitted, and the
                                 // query is made for the monthly period.
                                 DsResult ret = new DsSoap().Submit_Request(
                                 DsServiceID.SB_WTDZSBH,
-                                SB_CompressStr.Compress(str),
+                                SB_CompressStr.Compress(requestXml),
                                 EnumMonthSeasonYear.Month);
                                 // Flag false means no entrustment record was returned for this ID.
                                 if (ret.Flag)
@@ -734,16 +734,16 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                                 xmldoc.Load(Path.Combine(Application.StartupPath,
                                 "OnlineDeclare\\SBMBG3\\bdzdjxh.xml"));
-                                string str = xmldoc.InnerXml.ToString();
+                                string requestXml = xmldoc.InnerXml.ToString();
                                 // The lookup is again made with the row's ID, not the company's.
-                                str = str.Replace("---nsrsbh---", nsrsbh11);
+                                requestXml = requestXml.Replace("---nsrsbh---", nsrsbh11);
                                 string sssqq = TS_SB_Date.MonthStartString;
                                 string sssqz = TS_SB_Date.MonthEndString;
-                                str = str.Replace("---sssqq---", sssqq);
-                                str = str.Replace("---sssqz---", sssqz);
+                                requestXml = requestXml.Replace("---sssqq---", sssqq);
+                                requestXml = requestXml.Replace("---sssqz---", sssqz);
                                 DsResult ret = new DsSoap().Submit_Request(
                                 DsServiceID.SB_WTDZSBH,
-                                SB_CompressStr.Compress(str),
+                                SB_CompressStr.Compress(requestXml),
                                 EnumMonthSeasonYear.Month);
                                 // On failure, this branch does not warn. It opens the individual
                                 // registration dialog for the ID instead.
@@ -1039,25 +1039,25 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     "TaxService\\SBMB\\WTDZSK\\zrrdj.xml"));
 
 
-                                    string requestXml = xmldoc1.InnerXml.ToString();
+                                    string registrationXml = xmldoc1.InnerXml.ToString();
                                     // The row's ID is used as the identity document number in the
                                     // registration request.
-                                    requestXml = requestXml.Replace("---sfzjhm---", nsrsbh11);
-                                    requestXml = requestXml.Replace("---xm---", XM.ToString());
+                                    registrationXml = registrationXml.Replace("---sfzjhm---", nsrsbh11);
+                                    registrationXml = registrationXml.Replace("---xm---", XM.ToString());
                                     // When Gb is "1", nothing is submitted and the row's country
                                     // and document cells are left as they were.
                                     if (frmCompzrrdj.Gb.ToString() != "1")
                                     {
                                         sssqq = TS_SB_Date.MonthStartString;
                                         sssqz = TS_SB_Date.MonthEndString;
-                                        requestXml = requestXml.Replace("---sssqq---", sssqq);
-                                        requestXml = requestXml.Replace("---sssqz---", sssqz);
+                                        registrationXml = registrationXml.Replace("---sssqq---", sssqq);
+                                        registrationXml = registrationXml.Replace("---sssqz---", sssqz);
                                         // The service is named by this literal string rather than
                                         // a DsServiceID constant. The body is compressed and sent
                                         // for the monthly period, like the lookup.
                                         DsResult ret1 = new DsSoap().Submit_Request(
                                         "SJJZ.DJ.BCZRRGJXXJJDJFW.Commom",
-                                        SB_CompressStr.Compress(requestXml),
+                                        SB_CompressStr.Compress(registrationXml),
                                         EnumMonthSeasonYear.Month);
                                         if (ret1.Flag)
                                         {

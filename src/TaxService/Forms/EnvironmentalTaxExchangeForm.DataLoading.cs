@@ -671,9 +671,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The request body is compressed before submission. Get_Bw builds the template for the
             // active sheet's Tag, so this call returns the noise query only while the noise sheet
             // is active.
-            string str = SB_CompressStr.Compress(Get_Bw());
+            string compressedMessage = SB_CompressStr.Compress(Get_Bw());
 
-            DsResult res = new DsSoap().Submit_Request("SJJZ.SB.HBS.HBSZSWRXXCJ.Commom", str);
+            DsResult res = new DsSoap().Submit_Request("SJJZ.SB.HBS.HBSZSWRXXCJ.Commom", compressedMessage);
             if (res.Flag)
             {
                 objTS_HBS_Noise_10121024.UPdatelist_hbs_noise = DealWithNoise(res.Value);

@@ -575,8 +575,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     y = fpSpread1.ActiveSheet.ActiveColumnIndex;
                     if (x == 12 && y == 6 || x == 13 && y == 6)
                     {
-                        string str = fpSpread1.ActiveSheet.Cells[x, y].Value.ToString();
-                         if (str != null)
+                        string cellText = fpSpread1.ActiveSheet.Cells[x, y].Value.ToString();
+                         if (cellText != null)
                          {
                             // If the cell value is not a whole number, parsing throws. The empty
                             // catch then drops the whole reset, leaving both cells unchanged.

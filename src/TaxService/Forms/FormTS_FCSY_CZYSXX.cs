@@ -124,36 +124,36 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // sheet may hold at most one data row per loaded record. The list is ordered by
                 // sbzjsszlqq, so the last data row is the latest period; it is marked 1 and copied
                 // into the edit sheet below.
-                for (int num = 0; num < ssjmxzXXMX.RowCount - 1; num++)
+                for (int i = 0; i < ssjmxzXXMX.RowCount - 1; i++)
                 {
-                    ssjmxzXXMX.Cells[num + 1, 1].Text = lsTS_CXS_CZJZSYMXB[num].czmj.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 2].Text = lsTS_CXS_CZJZSYMXB[num].htzjzsr.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 3].Text = lsTS_CXS_CZJZSYMXB[num].htydzlqq.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 4].Text = lsTS_CXS_CZJZSYMXB[num].htydzlqz.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 5].Text = lsTS_CXS_CZJZSYMXB[num].sbzjsszlqq.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 6].Text = lsTS_CXS_CZJZSYMXB[num].sbzjsszlqz.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 7].Text = lsTS_CXS_CZJZSYMXB[num].czfnsrsbh.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 8].Text = lsTS_CXS_CZJZSYMXB[num].czfnsrmc.ToString();
-                    ssjmxzXXMX.Cells[num + 1, 9].Text = lsTS_CXS_CZJZSYMXB[num].sbzjsr.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 1].Text = lsTS_CXS_CZJZSYMXB[i].czmj.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 2].Text = lsTS_CXS_CZJZSYMXB[i].htzjzsr.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 3].Text = lsTS_CXS_CZJZSYMXB[i].htydzlqq.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 4].Text = lsTS_CXS_CZJZSYMXB[i].htydzlqz.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 5].Text = lsTS_CXS_CZJZSYMXB[i].sbzjsszlqq.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 6].Text = lsTS_CXS_CZJZSYMXB[i].sbzjsszlqz.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 7].Text = lsTS_CXS_CZJZSYMXB[i].czfnsrsbh.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 8].Text = lsTS_CXS_CZJZSYMXB[i].czfnsrmc.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 9].Text = lsTS_CXS_CZJZSYMXB[i].sbzjsr.ToString();
                     // Only a positive jmshj shows 是.
-                    if (lsTS_CXS_CZJZSYMXB[num].jmshj > 0 && lsTS_CXS_CZJZSYMXB[num].jmshj != null)
+                    if (lsTS_CXS_CZJZSYMXB[i].jmshj > 0 && lsTS_CXS_CZJZSYMXB[i].jmshj != null)
                     {
-                        ssjmxzXXMX.Cells[num + 1, 10].Text = "是";
+                        ssjmxzXXMX.Cells[i + 1, 10].Text = "是";
                     }
                     else
                     {
-                        ssjmxzXXMX.Cells[num + 1, 10].Text = "否";
+                        ssjmxzXXMX.Cells[i + 1, 10].Text = "否";
                     }
-                    ssjmxzXXMX.Cells[num + 1, 11].Text = lsTS_CXS_CZJZSYMXB[num].czsyuuid.ToString();
+                    ssjmxzXXMX.Cells[i + 1, 11].Text = lsTS_CXS_CZJZSYMXB[i].czsyuuid.ToString();
 
                     // 最新一条明细为1
-                    if (num == ssjmxzXXMX.RowCount - 2)
+                    if (i == ssjmxzXXMX.RowCount - 2)
                     {
-                        ssjmxzXXMX.Cells[num + 1, 0].Text = "1";
+                        ssjmxzXXMX.Cells[i + 1, 0].Text = "1";
                     }
                     else
                     {
-                        ssjmxzXXMX.Cells[num + 1, 0].Text = "0";
+                        ssjmxzXXMX.Cells[i + 1, 0].Text = "0";
                     }
                 }
                 
@@ -189,15 +189,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Rows 7 to 10 are the four relief slots. They are blanked first so a record with
                 // fewer reliefs does not keep values from the previous load. Save reads only these
                 // four rows.
-                for (int num = 1; num <= 4; num++)
+                for (int i = 1; i <= 4; i++)
                 {
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 1].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 2].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 3].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 4].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 5].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 6].Text = "";
-                    this.fpSpread2.ActiveSheet.Cells[num + 6, 7].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 1].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 2].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 3].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 4].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 5].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 6].Text = "";
+                    this.fpSpread2.ActiveSheet.Cells[i + 6, 7].Text = "";
                 }
 
                 FarPoint.Win.Spread.SheetView ssjmxzText = this.fpSpread2.Sheets[0];
@@ -208,15 +208,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     // Each active relief goes into the next slot from row 7. Its uuid sits in
                     // column 6, which save keeps per slot.
-                    for (int num = 0; num < lsYSJMXZXX.Count; num++)
+                    for (int i = 0; i < lsYSJMXZXX.Count; i++)
                     {
-                        ssjmxzText.Cells[num + 7, 1].Text = lsYSJMXZXX[num].ssjmxz_dm.ToString();
-                        ssjmxzText.Cells[num + 7, 2].Text = lsYSJMXZXX[num].jmszjsr.ToString();
-                        ssjmxzText.Cells[num + 7, 3].Text = lsYSJMXZXX[num].yjmsje_1.ToString();
-                        ssjmxzText.Cells[num + 7, 4].Text = lsYSJMXZXX[num].yxqq.ToString();
-                        ssjmxzText.Cells[num + 7, 5].Text = lsYSJMXZXX[num].yxqz.ToString();
-                        ssjmxzText.Cells[num + 7, 6].Text = lsYSJMXZXX[num].uuid.ToString();
-                        ssjmxzText.Cells[num + 7, 7].Text = lsYSJMXZXX[num].jmzlx_dm.ToString();
+                        ssjmxzText.Cells[i + 7, 1].Text = lsYSJMXZXX[i].ssjmxz_dm.ToString();
+                        ssjmxzText.Cells[i + 7, 2].Text = lsYSJMXZXX[i].jmszjsr.ToString();
+                        ssjmxzText.Cells[i + 7, 3].Text = lsYSJMXZXX[i].yjmsje_1.ToString();
+                        ssjmxzText.Cells[i + 7, 4].Text = lsYSJMXZXX[i].yxqq.ToString();
+                        ssjmxzText.Cells[i + 7, 5].Text = lsYSJMXZXX[i].yxqz.ToString();
+                        ssjmxzText.Cells[i + 7, 6].Text = lsYSJMXZXX[i].uuid.ToString();
+                        ssjmxzText.Cells[i + 7, 7].Text = lsYSJMXZXX[i].jmzlx_dm.ToString();
                     }
                 }
             }

@@ -494,9 +494,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.strSQ = this.ApplyPeriodStart + "-" + this.ApplyPeriodEnd;
             // Creates the Temp_TS_SB working folder under the program directory if it does not
             // exist yet, so later file writes there have somewhere to go.
-            string str = Application.StartupPath + "\\Temp_TS_SB";
-            if (!Directory.Exists(str))
-                Directory.CreateDirectory(str);
+            string tempDir = Application.StartupPath + "\\Temp_TS_SB";
+            if (!Directory.Exists(tempDir))
+                Directory.CreateDirectory(tempDir);
         }
 
         public EnumModuleType ModuleType
