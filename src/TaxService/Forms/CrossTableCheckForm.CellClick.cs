@@ -917,8 +917,6 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void Get_ph_zhi(string Zspm, int Row, string ls_tdzbz)
         {
-            string inType = "";
-            Decimal num = new Decimal(0, 0, 0, false, (byte)2);
             string categoryCode = Zspm;
             if (!(categoryCode == "101212301"))
                 return;
