@@ -299,26 +299,26 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB1(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 // Any other value is treated as month.
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
@@ -332,7 +332,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The header record (BSY) is keyed by registration number, table number and period. No
             // record means nothing was ever saved for this period.
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, sssq);
             if (bsy != null)
             {
                 // SFGSJY == 1 turns formula checking on. CheckedChanged is called by hand so the
@@ -380,7 +380,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Snapshot of the active sheet taken after data is filled in. The arguments are passed
             // as they stand.
             zcfzb = frmTS_SB_Extract.init_str_model(this.fpSpread1.ActiveSheet, 3, 7, 34);
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -389,25 +389,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB2(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
@@ -416,7 +416,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
 
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, sssq);
             if (bsy != null)
             {
                 if (bsy.SFGSJY == 1)
@@ -450,7 +450,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             // Uses the same snapshot arguments as LoadCWBB1 and overwrites zcfzb.
             zcfzb = frmTS_SB_Extract.init_str_model(this.fpSpread1.ActiveSheet, 3, 7, 34);
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -458,25 +458,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB3(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
@@ -485,7 +485,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
 
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, sssq);
             if (bsy != null)
             {
                 if (bsy.SFGSJY == 1)
@@ -521,7 +521,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula_CheckedChanged(null, null);
             }
 
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -529,25 +529,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB4(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
@@ -557,7 +557,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
 
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, sssq);
             if (bsy != null)
             {
                 if (bsy.SFGSJY == 1)
@@ -598,7 +598,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -606,25 +606,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB5(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
 
@@ -632,7 +632,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[3, 2].Text = duringyear.ToString().Substring(7);
             fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, sssq);
             if (bsy != null)
             {
                 if (bsy.SFGSJY == 1)
@@ -682,7 +682,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -691,25 +691,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadCWBB6(SheetView sv)
         {
 
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
@@ -718,7 +718,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             fpSpread1.ActiveSheet.Cells[2, 1].Text = DateTime.Now.ToString("yyyy");//取一年的后4位
             fpSpread1.ActiveSheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             fpSpread1.ActiveSheet.Cells[1, 3].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            // Looked up by calendar year. flag is still used below for DisplayBBZT.
+            // Looked up by calendar year. sssq is still used below for DisplayBBZT.
             TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99056, DateTime.Now.ToString("yyyy"));
             if (bsy != null)
             {
@@ -754,7 +754,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -763,25 +763,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadCWBB7(SheetView sv)
         {
 
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
@@ -819,7 +819,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
 
         }
 
@@ -829,25 +829,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB8(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
@@ -930,7 +930,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -939,25 +939,25 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void LoadCWBB9(SheetView sv)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
             string duringyear = string.Empty;
-            switch (flag1)
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     duringyear = TS_SB_Date.MonthSpanString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     duringyear = TS_SB_Date.SeasonSpanString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     duringyear = TS_SB_Date.YearSpanString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
@@ -1080,7 +1080,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 tsbFormula.Checked = true;
                 tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         #endregion
@@ -1396,32 +1396,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet1(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99051,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1431,7 +1431,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // Re-read after Add so bsy carries the key (BXH) given on insert, which the detail
                 // rows need.
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99051, sssq);
             }
             if (bsy != null)
             {
@@ -1484,7 +1484,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_Zcfzb().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-会计制度-资产负债表-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         /// <summary>
@@ -1493,32 +1493,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet2(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99052,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1526,7 +1526,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99052, sssq);
             }
             if (bsy != null)
             {
@@ -1554,7 +1554,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_Srfy().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-会计制度-收入费用总表-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves table 99053, rows 5 to 42, one amount per line.
@@ -1563,32 +1563,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
 
             int tag = (int)sheet.Tag;
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99053,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1596,7 +1596,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99053, sssq);
             }
             if (bsy != null)
             {
@@ -1623,7 +1623,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_Xjllb().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-财务会计制度-现金流量表-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves table 99054. It reads from row 4, one row above where LoadCWBB4 starts filling.
@@ -1632,32 +1632,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet4(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99054,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1665,7 +1665,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99054, sssq);
             }
             if (bsy != null)
             {
@@ -1711,7 +1711,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_Fymxb().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-财务会计制度-医疗收入费用明细表-年报-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves table 99055, rows 5 to 37.
@@ -1719,32 +1719,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet5(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, flag);
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99055,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1752,7 +1752,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99055, sssq);
             }
             if (bsy != null)
             {
@@ -1782,7 +1782,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_Czbzszqkb().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-财务会计制度-财政补助收支情况表-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves table 99056 as a single record, LC 1, keyed by the current calendar year.
@@ -1790,15 +1790,15 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet6(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            string flag = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99056, flag);
+            string sssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99056, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99056,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1806,7 +1806,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99056, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99056, sssq);
             }
             if (bsy != null)
             {
@@ -1830,7 +1830,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_SJBG().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-医院-会计报告审计报告-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves table 99057 as a single record, LC 1. BSND is read from (2, 1), the cell LoadCWBB7
@@ -1839,15 +1839,15 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet7(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            string flag = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99057, flag);
+            string sssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99057, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99057,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1855,7 +1855,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99057, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99057, sssq);
             }
             if (bsy != null)
             {
@@ -1881,7 +1881,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_KJFZ().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-医院-会计附注-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves every row from 8 of table 99058. LC and XH are numbered from 1: grid row 8 becomes
@@ -1890,15 +1890,15 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet8(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            string flag = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99058, flag);
+            string sssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99058, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99058,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -1906,7 +1906,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99058, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99058, sssq);
             }
             if (bsy != null)
             {
@@ -1979,7 +1979,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_FZZHZB_ZB().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-医院-会计附注-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
         /// <summary>
         /// Saves every project row of 99059, numbered like 99058: grid row i is stored as LC i - 7.
@@ -1988,15 +1988,15 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveSheet9(SheetView sheet)
         {
             int tag = (int)sheet.Tag;
-            string flag = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99059, flag);
+            string sssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99059, sssq);
             if (bsy == null)
             {
                 TS_BB_BSY ttbb = new TS_BB_BSY()
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 99059,
-                    SSSQ = flag,
+                    SSSQ = sssq,
                     LRSJ = DateTime.Now,
                     QSSJ = String.Empty,
                     JZSJ = String.Empty,
@@ -2004,7 +2004,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(ttbb);
-                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99059, flag);
+                bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 99059, sssq);
             }
             if (bsy != null)
             {
@@ -2084,7 +2084,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_KJZD_YY_FZZHZB_FB().DeleteAddTran(bsy.BXH, lstBBMainSBXX);
             }
             new Common.Public.PublicInfo().AddOprLog("财务报表-医院-会计附注附表-保存数据");
-            FpSOperater.DisplayBBZT(fpSpread1, flag);
+            FpSOperater.DisplayBBZT(fpSpread1, sssq);
         }
 
         #endregion
@@ -2151,27 +2151,27 @@ namespace Pelbevio.eTax.TaxService.Forms
             TS_BB_TBSM.LoadTBSM(txtTBSM, (int)fpSpread1.ActiveSheet.Tag);
 
             //申报锁定
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = string.Empty;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = string.Empty;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
             // Re-applies the declaration lock after every sheet load, because loading data can
             // make cells editable again.
-            FpSOperater.DeclareLocked(fpSpread1, 4.ToString(), flag);
+            FpSOperater.DeclareLocked(fpSpread1, 4.ToString(), sssq);
         }
 
         /// <summary>
@@ -2222,24 +2222,24 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void tsbClear_Click(object sender, EventArgs e)
         {
-            string flag = string.Empty;
+            string sssq = string.Empty;
             switch (PublicInfo.Sys_Comp.CW_YJNBZ)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
             }
             //税种申报锁定时不允许重填
-            if(!TS_SB_Declare.IfCanEditMsg((int)fpSpread1.ActiveSheet.Tag,flag))
+            if(!TS_SB_Declare.IfCanEditMsg((int)fpSpread1.ActiveSheet.Tag,sssq))
             {
                 return;
             }
@@ -2330,32 +2330,32 @@ namespace Pelbevio.eTax.TaxService.Forms
         /// </summary>
         private void tsbResetDeclare_Click(object sender, EventArgs e)
         {
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string flag = null;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            string sssq = null;
+            switch (yjnbz)
             {
                 case 1:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
                 case 2:
-                    flag = TS_SB_Date.SeasonString;
+                    sssq = TS_SB_Date.SeasonString;
                     break;
                 case 3:
-                    flag = TS_SB_Date.YearString;
+                    sssq = TS_SB_Date.YearString;
                     break;
                 default:
-                    flag = TS_SB_Date.MonthString;
+                    sssq = TS_SB_Date.MonthString;
                     break;
 
             }
-            DeclarationInfo s = BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModel(PublicInfo.Sys_Comp.G3_djxh, 4.ToString(), flag);
+            DeclarationInfo s = BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModel(PublicInfo.Sys_Comp.G3_djxh, 4.ToString(), sssq);
             // Without a filing record nothing is deleted and a warning is shown.
             if (s != null)
             {
                 if (MessageEx.ShowAskMsg("确定要重置申报吗？") == DialogResult.OK)
                 {
                     new BLL.TS_SB_SBXX().Delete(s.BXH);
-                    FpSOperater.DisplayBBZT(fpSpread1, flag);
+                    FpSOperater.DisplayBBZT(fpSpread1, sssq);
                     // Only the active sheet is unlocked here. The other sheets are unlocked when
                     // DeclareLocked runs again on their next load.
                     for (int i = 0; i < fpSpread1.ActiveSheet.RowCount; i++)
@@ -2558,8 +2558,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             // Re-locks the sheets for the period of the current reporting mode, now that a filing
             // may exist.
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            switch (yjnbz)
             {
                 case 1:
                     FpSOperater.DeclareLocked(fpSpread1, 4.ToString(), TS_SB_Date.MonthString);
@@ -2787,8 +2787,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             // Re-applies the declaration lock for the current period. The choice by CW_YJNBZ
             // matches the other handlers.
-            int flag1 = PublicInfo.Sys_Comp.CW_YJNBZ;
-            switch (flag1)
+            int yjnbz = PublicInfo.Sys_Comp.CW_YJNBZ;
+            switch (yjnbz)
             {
                 case 1:
                     FpSOperater.DeclareLocked(fpSpread1, 4.ToString(), TS_SB_Date.MonthString);
