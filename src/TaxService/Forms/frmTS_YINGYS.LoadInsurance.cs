@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadBusinessTax20302006(FarPoint.Win.Spread.SheetView sv) //装入视图
         {
             //扫描检查
-            int iSCBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
 
             //设置当前所属期的起止日期
             string strDecPeriod = TS_SB_Date.MonthString;
@@ -128,7 +128,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadBusinessTax20302007(FarPoint.Win.Spread.SheetView sv) //装入视图
         {
             //扫描检查
-            int iSCBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
 
             //设置当前所属期的起止日期
             string strDecPeriod = TS_SB_Date.MonthString;
@@ -212,7 +212,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadBusinessTax20302012(FarPoint.Win.Spread.SheetView sv) //装入视图
         {
             //扫描检查
-            int iSCBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
 
             //设置当前所属期的起止日期
             string strDecPeriod = TS_SB_Date.MonthString;
@@ -297,7 +297,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadBusinessTax20303001(FarPoint.Win.Spread.SheetView sv) //装入视图
         {
             //扫描检查
-            int iSCBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;    //"0"--扫描识别  "1"--与金税接口
 
             //设置当前所属期的起止日期
             string strDecPeriod = TS_SB_Date.MonthString;

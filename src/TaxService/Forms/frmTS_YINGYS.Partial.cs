@@ -28,7 +28,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The sheet's Tag must hold a boxed int, the index into pubXMLFileLst for this sheet's
             // definition; any other Tag type throws InvalidCastException here.
             int xmlindex = (int)sheet.Tag;
-            int powerSkin = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
             // This sheet always uses the month period. CW_YJNBZ is not consulted here, unlike the
             // other save methods.
             string strSSSQ = TS_SB_Date.MonthString;
@@ -200,11 +200,11 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             #region 表体
             int xmlindex = (int)sheet.Tag;
-            int powerSkin = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
              string strSSSQ = string.Empty;
             // The filing period follows the company's CW_YJNBZ setting: 1 is monthly, 2 quarterly
             // and 3 yearly. Any other value falls back to monthly.
-            switch (powerSkin)
+            switch (YJNBZ)
             {
                 case 1:
                     strSSSQ = TS_SB_Date.MonthString;
@@ -291,9 +291,9 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             #region 表体
             int xmlindex = (int)sheet.Tag;
-            int powerSkin = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
             string strSSSQ = string.Empty;
-            switch (powerSkin)
+            switch (YJNBZ)
             {
                 case 1:
                     strSSSQ = TS_SB_Date.MonthString;
@@ -377,9 +377,9 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             #region 表体
             int xmlindex = (int)sheet.Tag;
-            int powerSkin = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
             string strSSSQ = string.Empty;
-            switch (powerSkin)
+            switch (YJNBZ)
             {
                 case 1:
                     strSSSQ = TS_SB_Date.MonthString;
@@ -464,9 +464,9 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             #region 表体
             int xmlindex = (int)sheet.Tag;
-            int powerSkin = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.CW_YJNBZ;
             string strSSSQ = string.Empty;
-            switch (powerSkin)
+            switch (YJNBZ)
             {
                 case 1:
                     strSSSQ = TS_SB_Date.MonthString;

@@ -22,13 +22,13 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveYYS_20301004(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            int num2 = PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
             string monthString = TS_SB_Date.MonthString;
             string str2 = null;
             // The header's tax period follows the company's filing frequency in CW_YJNBZ: 1 is
             // monthly, 2 is quarterly, 3 is yearly, and any other value falls back to monthly. The
             // summary record below still uses the month string for sqq and sqz.
-            switch (num2)
+            switch (YJNBZ)
             {
                 case 1:
                     str2 = TS_SB_Date.MonthString;
@@ -193,7 +193,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveYYS_20301005(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            int num2 = PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
             string monthString = TS_SB_Date.MonthString;
             TS_BB_BSY model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20301005, monthString);
             if (model == null)
@@ -333,7 +333,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveYYS_20301006(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            int num2 = PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
             string monthString = TS_SB_Date.MonthString;
             TS_BB_BSY model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20301006, monthString);
             if (model == null)
@@ -487,7 +487,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SaveYYS_20302001(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            int num2 = PublicInfo.Sys_Comp.CW_YJNBZ;
+            int YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
             string monthString = TS_SB_Date.MonthString;
             TS_BB_BSY model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20302001, monthString);
             if (model == null)
