@@ -188,13 +188,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Cell [3,1] holds the collection method code, either restored above or left as it
             // was. The cell may be null, in which case the locks are left unchanged, and -1 also
             // changes nothing. A value that is not an integer makes Convert.ToInt32 throw.
-            object obj1 = sv.Cells[3, 1].Value;
+            object hdfs = sv.Cells[3, 1].Value;
 
-            if (obj1 != null)
+            if (hdfs != null)
             {                
-                if (Convert.ToInt32(obj1.ToString()) != -1)
+                if (Convert.ToInt32(hdfs.ToString()) != -1)
                 {
-                    if (Convert.ToInt32(obj1.ToString()) == 0)
+                    if (Convert.ToInt32(hdfs.ToString()) == 0)
                     {
                         // Method 0 unlocks rows 5–6, 8–16 and 19–20 of column 4. Rows 7, 17 and 18
                         // keep whatever lock state they already had.
@@ -203,7 +203,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         FpSOperater.UnLockBlock(sv, 19, 20, 4, 4);
                     }
 
-                    if (Convert.ToInt32(obj1.ToString()) == 1)
+                    if (Convert.ToInt32(hdfs.ToString()) == 1)
                     {
                         // Method 1 locks rows 5–13 and 15–21, which leaves only row 14 of the
                         // column editable.
@@ -211,7 +211,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         FpSOperater.LockBlock(sv, 15, 21, 4, 4);
                     }
 
-                    if (Convert.ToInt32(obj1.ToString()) == 2)
+                    if (Convert.ToInt32(hdfs.ToString()) == 2)
                     {
                         // Method 2 locks rows 5–20 in one block.
                         FpSOperater.LockBlock(sv, 5, 20, 4, 4);
@@ -347,26 +347,26 @@ namespace Pelbevio.eTax.TaxService.Forms
                 LoadzzsYBSQSJDb();
             }
             
-            object obj = sv.Cells[3, 1].Value;
+            object hdfs = sv.Cells[3, 1].Value;
 
-            if (obj != null)
+            if (hdfs != null)
             {
-                if (Convert.ToInt32(obj.ToString()) != -1)
+                if (Convert.ToInt32(hdfs.ToString()) != -1)
                 {
-                    if (Convert.ToInt32(obj.ToString()) == 0)
+                    if (Convert.ToInt32(hdfs.ToString()) == 0)
                     {
                         FpSOperater.UnLockBlock(sv, 5, 6, 4, 4);
                         FpSOperater.UnLockBlock(sv, 8, 16, 4, 4);
                         FpSOperater.UnLockBlock(sv, 19, 20, 4, 4);
                     }
 
-                    if (Convert.ToInt32(obj.ToString()) == 1)
+                    if (Convert.ToInt32(hdfs.ToString()) == 1)
                     {
                         FpSOperater.LockBlock(sv, 5, 13, 4, 4);
                         FpSOperater.LockBlock(sv, 15, 21, 4, 4);
                     }
 
-                    if (Convert.ToInt32(obj.ToString()) == 2)
+                    if (Convert.ToInt32(hdfs.ToString()) == 2)
                     {
                         FpSOperater.LockBlock(sv, 5, 20, 4, 4);
                     }

@@ -201,11 +201,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // Row 3 col 1 holds the assessment method (0, 1 or 2; −1 or null means
                         // none chosen). Convert.ToInt32 on its text throws for non-numeric
                         // content, which the catch below only logs.
-                        object obj3 = sv.Cells[3, 1].Value;
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        object hdfs = sv.Cells[3, 1].Value;
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                             {
                                 // Method 0 unlocks rows 5–6, 8–16 and 19–20 of col 4. Rows 7, 17,
                                 // 18 and 21 are not unlocked here, so locks set by an earlier
@@ -215,7 +215,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 FpSOperater.UnLockBlock(sv, 19, 20, 4, 4);
                             }
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                             {
                                 // Method 1 locks rows 5–13 and 15–21 of col 4, leaving row 14 as
                                 // the entry cell for method 1.
@@ -223,7 +223,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 FpSOperater.LockBlock(sv, 15, 21, 4, 4);
                             }
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                                 // Method 2 locks rows 5–20 of col 4.
                                 FpSOperater.LockBlock(sv, 5, 20, 4, 4);
@@ -271,7 +271,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (e != null && (e.Row >= 4 && e.Row <= 21 && e.Column == 4))
                     {
                         //核定方式
-                        object obj3 = sv.Cells[3, 1].Value;
+                        object hdfs = sv.Cells[3, 1].Value;
 
                         decimal SPEZZCZJ7 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[5, 4].Text);
                         decimal SPEFZZJ8 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[6, 4].Text);
@@ -284,10 +284,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         decimal SPEYYJS15 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[20, 4].Text);
 
                         //核定方式判断
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                             {
                                 // Method 0: row 14 = max(0, row 5 − row 6 − row 7); row 16 = row
                                 // 14 × row 15, rounded to 2 places. Example: 1000000 − 400000 −
@@ -304,7 +304,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
 
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                             {
                                 // Method 1: row 16 = row 14 ÷ (1 − row 15) × row 15. Example:
                                 // 90000 ÷ 0.9 × 0.1 = 10000. A value of 1 in row 15 gives 0.00.
@@ -326,7 +326,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC1819 - SPEYFYJJ1419 - SPEYYJS1520).ToString();
                             }
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                             }
                         }
@@ -374,7 +374,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (e != null && (e.Row >= 4 && e.Row <= 21 && e.Column == 4))
                     {
                         //核定方式
-                        object obj3 = sv.Cells[3, 1].Value;
+                        object hdfs = sv.Cells[3, 1].Value;
                         decimal SPEZZCZJ7 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[5, 4].Text);
                         decimal SPEFZZJ8 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[6, 4].Text);
                         decimal SPESYZQYZJ9 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[7, 4].Text);
@@ -386,18 +386,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                         decimal SPEYYJS15 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[20, 4].Text);
 
                         //核定方式判断
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 > 0 ? SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 : 0).ToString();
 
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 > 0 ? SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 : 0).ToString();
 
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                             }
                         }
@@ -445,24 +445,24 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (e != null &&
                         (e.Row == 3 && e.Column == 1))
                     {
-                        object obj3 = sv.Cells[3, 1].Value;
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        object hdfs = sv.Cells[3, 1].Value;
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                             {
                                 FpSOperater.UnLockBlock(sv, 5, 6, 4, 4);
                                 FpSOperater.UnLockBlock(sv, 8, 16, 4, 4);
                                 FpSOperater.UnLockBlock(sv, 19, 20, 4, 4);
                             }
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                             {
                                 FpSOperater.LockBlock(sv, 5, 13, 4, 4);
                                 FpSOperater.LockBlock(sv, 15, 21, 4, 4);
                             }
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                                 FpSOperater.LockBlock(sv, 5, 20, 4, 4);
                             }
@@ -504,7 +504,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (e != null && (e.Row >= 4 && e.Row <= 21 && e.Column == 4))
                     {
                         //核定方式
-                        object obj3 = sv.Cells[3, 1].Value;
+                        object hdfs = sv.Cells[3, 1].Value;
 
                         decimal SPEZZCZJ7 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[5, 4].Text);
                         decimal SPEFZZJ8 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[6, 4].Text);
@@ -517,10 +517,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         decimal SPEYYJS15 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[20, 4].Text);
 
                         //核定方式判断
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                             {
                                 sv.Cells[14, 4].Text = (SPEZZCZJ7 - SPEFZZJ8 - SPESYZQYZJ9 > 0 ? SPEZZCZJ7 - SPEFZZJ8 - SPESYZQYZJ9 : 0).ToString();
 
@@ -531,7 +531,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             }
 
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                             {
                                 decimal speErShiFaGuiRjBuNeDKCE11 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[14, 4].Text);
                                 decimal speErShiFaGuiRjBuDKBI12 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[15, 4].Text);
@@ -549,7 +549,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC1819 - SPEYFYJJ1419 - SPEYYJS1520).ToString();
                             }
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                             }
                         }
@@ -604,7 +604,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (e != null && (e.Row >= 4 && e.Row <= 21 && e.Column == 4))
                     {
                         //核定方式
-                        object obj3 = sv.Cells[3, 1].Value;
+                        object hdfs = sv.Cells[3, 1].Value;
                         decimal SPEZZCZJ7 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[5, 4].Text);
                         decimal SPEFZZJ8 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[6, 4].Text);
                         decimal SPESYZQYZJ9 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[7, 4].Text);
@@ -616,18 +616,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                         decimal SPEYYJS15 = TS_DataConvert.GetDecimalFromCellText(sv.Cells[20, 4].Text);
 
                         //核定方式判断
-                        if (obj3 != null && Convert.ToInt32(obj3.ToString()) != -1)
+                        if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                         {
                             /***************核定方式0***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 0)
+                            if (Convert.ToInt32(hdfs.ToString()) == 0)
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 > 0 ? SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 : 0).ToString();
 
                             /***************核定方式1***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 1)
+                            if (Convert.ToInt32(hdfs.ToString()) == 1)
                                 sv.Cells[21, 4].Text = (SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 > 0 ? SPEZCEDBLAC18 - SPEYFYJJ14 - SPEYYJS15 : 0).ToString();
 
                             /***************核定方式2***********/
-                            if (Convert.ToInt32(obj3.ToString()) == 2)
+                            if (Convert.ToInt32(hdfs.ToString()) == 2)
                             {
                             }
                         }

@@ -542,20 +542,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                     tsbFormula_CheckedChanged(null, null);
                 }
 
-                object obj = sv.Cells[3,1].Value ;
+                object hdfs = sv.Cells[3,1].Value ;
                 // Cell (3,1) holds the collection method code, and -1 means none chosen. The
                 // unlocks and locks below depend on it, so it must be set before this point. A
                 // non-numeric value throws.
-                if (obj != null && Convert.ToInt32(obj.ToString()) != -1)
+                if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                 {
                     //核定征收方式,0：独立选择；1：全年据实预交；2：上年据实预交
-                    if (Convert.ToInt32(obj.ToString()) == 0)
+                    if (Convert.ToInt32(hdfs.ToString()) == 0)
                     {
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet, 5, 6, 4, 4);
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet, 8, 16, 4, 4);
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet,19,20,4, 4);
                     }
-                    if (Convert.ToInt32(obj.ToString()) == 1)
+                    if (Convert.ToInt32(hdfs.ToString()) == 1)
                     {
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 5, 13, 4, 4);
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 15, 21, 4, 4);
@@ -564,7 +564,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         LockCell(fpSpread1.ActiveSheet, 11, 11, 4, 4);
                         fpSpread1.ActiveSheet.Cells[11, 4].BackColor = Color.FromArgb(238, 238, 238);
                     }
-                    if (Convert.ToInt32(obj.ToString()) == 2)
+                    if (Convert.ToInt32(hdfs.ToString()) == 2)
                     {
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 5, 20, 4, 4);
                     }
@@ -658,24 +658,24 @@ namespace Pelbevio.eTax.TaxService.Forms
                     fpSpread1.ActiveSheet.Cells[23, 2].Text = hy;
                 }
 
-                object obj = sv.Cells[3, 1].Value;
-                if (obj != null && Convert.ToInt32(obj.ToString()) != -1)
+                object hdfs = sv.Cells[3, 1].Value;
+                if (hdfs != null && Convert.ToInt32(hdfs.ToString()) != -1)
                 {
                     //核定征收方式,0：独立选择；1：全年据实预交；2：上年据实预交
-                    if (Convert.ToInt32(obj.ToString()) == 0)
+                    if (Convert.ToInt32(hdfs.ToString()) == 0)
                     {
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet, 5, 6, 4, 4);
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet, 8, 16, 4, 4);
                         FpSOperater.UnLockBlock(fpSpread1.ActiveSheet, 19, 20, 4, 4);
                     }
-                    if (Convert.ToInt32(obj.ToString()) == 1)
+                    if (Convert.ToInt32(hdfs.ToString()) == 1)
                     {
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 5, 13, 4, 4);
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 15, 21, 4, 4);
                         LockCell(fpSpread1.ActiveSheet, 11, 11, 4, 4);
                         fpSpread1.ActiveSheet.Cells[11, 4].BackColor = Color.FromArgb(238, 238, 238);
                     }
-                    if (Convert.ToInt32(obj.ToString()) == 2)
+                    if (Convert.ToInt32(hdfs.ToString()) == 2)
                     {
                         FpSOperater.LockBlock(fpSpread1.ActiveSheet, 5, 20, 4, 4);
                     }
