@@ -332,16 +332,16 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             if (((int)activeSheet.Tag) == 0x1f52)
             {
-                int num2 = activeSheet.RowCount;
+                int rowCount = activeSheet.RowCount;
                 // Column D of each row from 7 to RowCount-2 is set to B+C of the same row.
-                for (int j = 7; j < (num2 - 1); j++)
+                for (int j = 7; j < (rowCount - 1); j++)
                 {
                     activeSheet.Cells[j, 3].Formula = "B" + (j + 1) + " + C" + (j + 1);
                 }
             }
             if (((int)activeSheet.Tag) == 0x1f45)
             {
-                int num3 = activeSheet.RowCount;
+                int rowCount = activeSheet.RowCount;
                 int g107000StartLJ = this.GetG107000StartLJ();
                 // The SUM formulas are written only when rows exist beyond the fixed header.
                 // Example: start 9 gives "SUM(G5:G9)" in the button row.
@@ -351,10 +351,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     activeSheet.Cells[g107000StartLJ, 7].Formula = "SUM(H5:H" + g107000StartLJ + ")";
                 }
                 // The formulas are written only when more than three rows follow the button row.
-                if ((num3 - g107000StartLJ) > 3)
+                if ((rowCount - g107000StartLJ) > 3)
                 {
-                    activeSheet.Cells[num3 - 1, 6].Formula = "SUM(G" + (g107000StartLJ + 2) + ":G" + (num3 - 1) + ")";
-                    activeSheet.Cells[num3 - 1, 7].Formula = "SUM(H" + (g107000StartLJ + 2) + ":H" + (num3 - 1) + ")";
+                    activeSheet.Cells[rowCount - 1, 6].Formula = "SUM(G" + (g107000StartLJ + 2) + ":G" + (rowCount - 1) + ")";
+                    activeSheet.Cells[rowCount - 1, 7].Formula = "SUM(H" + (g107000StartLJ + 2) + ":H" + (rowCount - 1) + ")";
                 }
             }
         }
@@ -421,9 +421,9 @@ namespace Pelbevio.eTax.TaxService.Forms
         private int GetRowsAfterButton()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int buttonRow = 0;
+            int lastRow = 0;
+            int rowsAfterButton = 0;
             if (((int)activeSheet.Tag) != 0x1f45)
             {
                 return 0;
@@ -433,12 +433,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 string name = activeSheet.Cells[i, 1].CellType.GetType().Name;
                 if (activeSheet.Cells[i, 1].CellType.GetType().Name == "ButtonCellType")
                 {
-                    num = i;
+                    buttonRow = i;
                 }
             }
-            num2 = activeSheet.RowCount - 1;
-            num3 = num2 - num;
-            return num3;
+            lastRow = activeSheet.RowCount - 1;
+            rowsAfterButton = lastRow - buttonRow;
+            return rowsAfterButton;
         }
 
         private int GetG000000_200rowStartLJ()
@@ -930,19 +930,19 @@ namespace Pelbevio.eTax.TaxService.Forms
                 if (((int)this.fpSpread1.ActiveSheet.Tag) == 0x1f42)
                 {
                     int n = 0;
-                    int num2 = 0;
+                    int activeCol = 0;
                     n = this.fpSpread1.ActiveSheet.ActiveRowIndex;
-                    num2 = this.fpSpread1.ActiveSheet.ActiveColumnIndex;
+                    activeCol = this.fpSpread1.ActiveSheet.ActiveColumnIndex;
                     if ((n >= 10) && (n <= 0x11))
                     {
-                        if ((num2 == 1) || (num2 == 2))
+                        if ((activeCol == 1) || (activeCol == 2))
                         {
                             // Rows 10 to 0x11 in columns 1 and 2 act as one group of choices: the
                             // value being edited is saved, every cell of the group is set to -1,
                             // and then the saved value is written back, so only the cell being
                             // edited keeps a value. If the value does not parse as an integer, the
                             // catch leaves the cells unchanged.
-                            int num3 = int.Parse(this.fpSpread1.ActiveSheet.Cells[n, num2].Value.ToString());
+                            int editedValue = int.Parse(this.fpSpread1.ActiveSheet.Cells[n, activeCol].Value.ToString());
                             this.fpSpread1.ActiveSheet.Cells[10, 2].Value = -1;
                             this.fpSpread1.ActiveSheet.Cells[11, 1].Value = -1;
                             this.fpSpread1.ActiveSheet.Cells[12, 1].Value = -1;
@@ -951,7 +951,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             this.fpSpread1.ActiveSheet.Cells[15, 1].Value = -1;
                             this.fpSpread1.ActiveSheet.Cells[0x10, 1].Value = -1;
                             this.fpSpread1.ActiveSheet.Cells[0x11, 1].Value = -1;
-                            this.fpSpread1.ActiveSheet.Cells[n, num2].Value = num3;
+                            this.fpSpread1.ActiveSheet.Cells[n, activeCol].Value = editedValue;
                         }
                     }
                 }
