@@ -337,16 +337,16 @@ namespace Pelbevio.eTax.TaxService.Forms
                 // keep their template text.
                 for (int i = 5; i <= 0x21; i++)
                 {
-                    int num3 = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
-                    int num4 = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 5].Text);
+                    int leftLc = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
+                    int rightLc = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 5].Text);
                     for (int j = 0; j < modelList.Count; j++)
                     {
-                        if (modelList[j].LC == num3)
+                        if (modelList[j].LC == leftLc)
                         {
                             sv.Cells[i, 2].Text = modelList[j].NCS.ToString();
                             sv.Cells[i, 3].Text = modelList[j].QMS.ToString();
                         }
-                        if (modelList[j].LC == num4)
+                        if (modelList[j].LC == rightLc)
                         {
                             sv.Cells[i, 6].Text = modelList[j].NCS.ToString();
                             sv.Cells[i, 7].Text = modelList[j].QMS.ToString();
@@ -415,10 +415,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // An empty stored list leaves the template untouched rather than blanking it.
                     for (int i = 5; i <= 0x29; i++)
                     {
-                        int num3 = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
+                        int lc = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
                         for (int j = 0; j < modelList.Count; j++)
                         {
-                            if (modelList[j].LC == num3)
+                            if (modelList[j].LC == lc)
                             {
                                 sv.Cells[i, 2].Text = modelList[j].BYS.ToString();
                                 sv.Cells[i, 3].Text = modelList[j].BNLJ.ToString();
@@ -483,10 +483,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     for (int i = 5; i <= 0x31; i++)
                     {
-                        int num3 = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
+                        int lc = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
                         for (int j = 0; j < modelList.Count; j++)
                         {
-                            if (modelList[j].LC == num3)
+                            if (modelList[j].LC == lc)
                             {
                                 // On this sheet the stored item name also overwrites column 0, so
                                 // the label comes from storage when a record exists.
@@ -554,15 +554,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     for (int i = 5; i <= 0x33; i++)
                     {
-                        int num3 = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
+                        int lc = TS_DataConvert.GetInt32FromCellText(sv.Cells[i, 1].Text);
                         // Only line numbers greater than 14 and less than 0x29 restore both the
                         // current-year and prior-year columns. All other lines restore only the
                         // current-year column 3 is left as the template shows it.
-                        if ((num3 > 14) && (num3 < 0x29))
+                        if ((lc > 14) && (lc < 0x29))
                         {
                             for (int j = 0; j < modelList.Count; j++)
                             {
-                                if (modelList[j].LC == num3)
+                                if (modelList[j].LC == lc)
                                 {
                                     sv.Cells[i, 2].Text = modelList[j].BNS.ToString();
                                     sv.Cells[i, 3].Text = modelList[j].SNS.ToString();
@@ -573,7 +573,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                         {
                             for (int k = 0; k < modelList.Count; k++)
                             {
-                                if (modelList[k].LC == num3)
+                                if (modelList[k].LC == lc)
                                 {
                                     sv.Cells[i, 2].Text = modelList[k].BNS.ToString();
                                 }
@@ -1095,12 +1095,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // empty amount cell blocks the whole save.
                     for (int n = 8; n < sv.RowCount; n++)
                     {
-                        for (int num4 = 10; num4 < sv.ColumnCount; num4++)
+                        for (int col = 10; col < sv.ColumnCount; col++)
                         {
-                            if ((sv.Cells[n, num4].Text.Trim() == "") || (sv.Cells[n, num4].Text.Trim() == string.Empty))
+                            if ((sv.Cells[n, col].Text.Trim() == "") || (sv.Cells[n, col].Text.Trim() == string.Empty))
                             {
                                 MessageEx.ShowWarnMsg(sv.SheetName + "：\r\n存在空值，请填写！");
-                                sv.SetActiveCell(n, num4);
+                                sv.SetActiveCell(n, col);
                                 return false;
                             }
                         }
@@ -2004,9 +2004,9 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         for (int i = 8; i < this.fpSpread1.ActiveSheet.RowCount; i++)
                         {
-                            for (int num2 = 10; num2 < activeSheet.ColumnCount; num2++)
+                            for (int col = 10; col < activeSheet.ColumnCount; col++)
                             {
-                                activeSheet.Cells[i, num2].Text = "0.00";
+                                activeSheet.Cells[i, col].Text = "0.00";
                             }
                         }
                     }
@@ -2480,11 +2480,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 activeSheet.Cells[activeSheet.RowCount - 1, k].Text = "0.00";
             }
-            int num = 1;
+            int xh = 1;
             for (int i = 8; i < activeSheet.RowCount; i++)
             {
-                activeSheet.Cells[i, 0].Text = num.ToString();
-                num++;
+                activeSheet.Cells[i, 0].Text = xh.ToString();
+                xh++;
             }
         }
 
@@ -2502,11 +2502,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             if (((activeSheet.RowCount > 9) && (activeSheet.ActiveCell.Row.Index <= (activeSheet.RowCount - 1))) && (activeSheet.ActiveCell.Row.Index >= 8))
             {
                 activeSheet.RemoveRows(activeSheet.ActiveCell.Row.Index, 1);
-                int num = 1;
+                int xh = 1;
                 for (int i = 8; i < activeSheet.RowCount; i++)
                 {
-                    activeSheet.Cells[i, 0].Text = num.ToString();
-                    num++;
+                    activeSheet.Cells[i, 0].Text = xh.ToString();
+                    xh++;
                 }
             }
             else
