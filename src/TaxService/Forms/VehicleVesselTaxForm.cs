@@ -183,7 +183,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 fpSpread1.ActiveSheet.RemoveRows(9, fpSpread1.ActiveSheet.RowCount - 16);
             }
             //主表
-            TS_BB_BSY csBB_BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, (int)21401001, strSQ);
+            TS_BB_BSY csBB_BSY = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401001, strSQ);
             // When a saved main report exists, the header cells filled above from the company
             // profile are overwritten with the saved values.
             if (csBB_BSY != null)
@@ -211,9 +211,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             //明细，立即填写，申报数据还没和服务器交互。
-            TS_BB_BSY csBB_BSY1 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, (int)21401001, strSQ);
-            TS_BB_BSY csBB_BSY2 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, (int)21401002, strSQ);
-            TS_BB_BSY csBB_BSY3 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, (int)21401003, strSQ);
+            TS_BB_BSY csBB_BSY1 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401001, strSQ);
+            TS_BB_BSY csBB_BSY2 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401002, strSQ);
+            TS_BB_BSY csBB_BSY3 = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.G3_djxh, 21401003, strSQ);
             if (csBB_BSY2 != null)
             {
                 System.Collections.Generic.IList<TS_CCS_21401002> csCCS_21401002 = BLLFactory.BLLInstance.CreateTS_CCS_21401002().GetModelList("BXH=" + csBB_BSY2.BXH);

@@ -2039,7 +2039,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Reset looks for the declaration record of type 4 for the configured period. Deleting
             // it re-enables editing, and the loop makes every cell of the active sheet focusable
             // again.
-            DeclarationInfo ts_sb_sbxx = BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModel(PublicInfo.Sys_Comp.G3_djxh, ((int) 4).ToString(), ssq);
+            DeclarationInfo ts_sb_sbxx = BLLFactory.BLLInstance.CreateTS_SB_SBXX().GetModel(PublicInfo.Sys_Comp.G3_djxh, 4.ToString(), ssq);
             if (ts_sb_sbxx != null)
             {
                 if (MessageEx.ShowAskMsg("确定要重置申报吗？") == DialogResult.OK)

@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadYY22001001(SheetView sv)
         {
             #region
-            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
 
             // The Substring offsets assume an 8-digit yyyyMMdd date, e.g. 20240101 becomes
             // 2024年01月01日. A shorter value throws.
@@ -295,7 +295,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // from Value, not Text.
             FpSOperater.SetComLstCodeNameTSDATA(sv, fpSpread1.ActiveSheet.RowCount - 3, 1, "sfzjlx");
 
-            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
 
             fpSpread1.ActiveSheet.Cells[3, 0].Text = "税款所属期限： " + lst_ysbtj[0].SKSSQQ.ToString().Substring(0, 4) + "年" + lst_ysbtj[0].SKSSQQ.ToString().Substring(4, 2) + "月" + lst_ysbtj[0].SKSSQQ.ToString().Substring(6, 2) + "日 至 " + lst_ysbtj[0].SKSSQZ.ToString().Substring(0, 4) + "年" + lst_ysbtj[0].SKSSQZ.ToString().Substring(4, 2) + "月" + lst_ysbtj[0].SKSSQZ.ToString().Substring(6, 2) + "日";
             fpSpread1.ActiveSheet.Cells[3, 3].Text = DateTime.Now.ToString("yyyy年MM月dd日");
@@ -393,7 +393,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadYY22001002(SheetView sv)
         {
             #region
-            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+            TS_BB_BSY pvModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
             fpSpread1.ActiveSheet.Cells[3, 0].Text = "税款所属期限： " + lst_ysbtj[0].SKSSQQ.ToString().Substring(0, 4) + "年" + lst_ysbtj[0].SKSSQQ.ToString().Substring(4, 2) + "月" + lst_ysbtj[0].SKSSQQ.ToString().Substring(6, 2) + "日 至 " + lst_ysbtj[0].SKSSQZ.ToString().Substring(0, 4) + "年" + lst_ysbtj[0].SKSSQZ.ToString().Substring(4, 2) + "月" + lst_ysbtj[0].SKSSQZ.ToString().Substring(6, 2) + "日";
 
             fpSpread1.ActiveSheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
@@ -543,14 +543,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             #region
             int bdh = (int)sheet.Tag;
             SheetView pvSheetView = fpSpread1.ActiveSheet;
-            TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+            TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
 
             if (iTS_BB_BSY == null)
             {
                 TS_BB_BSY item = new TS_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = (int)22001001,
+                    BDH = 22001001,
                     SSSQ = strSQ,
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
@@ -562,7 +562,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 // The record is read back after Add to get its BXH, which keys the child rows
                 // written below.
-                iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+                iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
             }
 
             if (iTS_BB_BSY != null)
@@ -580,7 +580,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                  {
                      bxh = iTS_BB_BSY.BXH,
                      lc =1,
-                     bdh = (int)22001001,
+                     bdh = 22001001,
                      glbm =PublicInfo.Sys_Comp.NSRSBH.ToString (),
                     nsrsbh =sheet.Cells[1, 1].Text.Trim(),
                     nsrmc =sheet.Cells[2, 1].Text.Trim(),
@@ -742,7 +742,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             
                 SheetView pvSheetView = fpSpread1.ActiveSheet;
-                TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+                TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
 
                 // Creates the period's header record on first save, then reads it back to get the
                 // BXH that keys all child rows.
@@ -751,7 +751,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     TS_BB_BSY item = new TS_BB_BSY
                     {
                         NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                        BDH = (int)22001001,
+                        BDH = 22001001,
                         SSSQ = strSQ,
                         LRSJ = DateTime.Now,
                         QSSJ = string.Empty,
@@ -761,7 +761,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     };
                     BLLInstance.CreateTS_BB_BSY().Add(item);
 
-                    iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+                    iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
                 }
 
                 if (iTS_BB_BSY != null)
@@ -781,7 +781,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                      {
                          bxh = iTS_BB_BSY.BXH,
                          lc = 1,
-                         bdh = (int)22001001,
+                         bdh = 22001001,
                          glbm = PublicInfo.Sys_Comp.NSRSBH.ToString(),
                          nsrsbh = sheet.Cells[1, 1].Text.Trim(),
                        nsrmc =sheet.Cells[2, 1].Text.Trim(),
@@ -888,13 +888,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             #region
             int bdh = (int)sheet.Tag;
 
-            TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+            TS_BB_BSY iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
             if (iTS_BB_BSY == null)
             {
                 TS_BB_BSY item = new TS_BB_BSY
                 {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
-                    BDH = (int)22001002,
+                    BDH = 22001002,
                     SSSQ = strSQ,
                     LRSJ = DateTime.Now,
                     QSSJ = string.Empty,
@@ -904,7 +904,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(item);
 
-                iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+                iTS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
             }
 
             if (iTS_BB_BSY != null)
@@ -923,7 +923,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     bxh = iTS_BB_BSY.BXH,
                     lc =1,
-                    bdh = (int)22001002,
+                    bdh = 22001002,
                     glbm = PublicInfo.Sys_Comp.NSRSBH,
                     nsrsbh =sheet.Cells[1, 1].Text.Trim(),
                     nsrmc =sheet.Cells[2, 1].Text.Trim(),
@@ -1179,7 +1179,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
 
             // Only the return's header record is required before declaring.
-            TS_BB_BSY pvModle = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
+            TS_BB_BSY pvModle = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
 
             if (pvModle == null)
             {
@@ -1623,7 +1623,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     fpSpread1.ActiveSheet.RemoveRows(7, fpSpread1.ActiveSheet.RowCount - 17);
                 }
-                TS_BB_BSY gzjl_main_model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+                TS_BB_BSY gzjl_main_model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
                 if (gzjl_main_model != null)
                 {
                     IList<TS_DSSBB_MAIN> pvmain = new BLL.TS_DSSBB_MAIN().GetModelList("BXH=" + gzjl_main_model.BXH);
@@ -1732,7 +1732,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     // Rows are added to the active sheet, not to Sheets[i].
                     SheetView mv = fpSpread1.ActiveSheet;
-                    TS_BB_BSY pvgzjlModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+                    TS_BB_BSY pvgzjlModel = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
                     // Fails if the purchase sheet has no header record for this period.
                     IList<TS_YANYS_22001002> pvlist = BLLInstance.CreateTS_YANYS_22001002().GetModelList("BXH=" + pvgzjlModel.BXH);
                     
@@ -1840,8 +1840,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             decimal yjse = 0.00M;
             decimal yrkse = 0.00M;
             string strlb = "";
-            TS_BB_BSY gzjl_main_model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001001, strSQ);
-            TS_BB_BSY gzjl_main_model1 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (int)22001002, strSQ);
+            TS_BB_BSY gzjl_main_model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001001, strSQ);
+            TS_BB_BSY gzjl_main_model1 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 22001002, strSQ);
             if (gzjl_main_model  != null)
             {
                 IList<TS_YANYS_22001001> pvmodel = BLLInstance.CreateTS_YANYS_22001001().GetModelList("BXH=" + gzjl_main_model.BXH);
