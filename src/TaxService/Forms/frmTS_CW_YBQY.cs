@@ -1673,8 +1673,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         public bool IsEditing()
         {
-            bool bIsEditing = FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
-            return bIsEditing;
+            return FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
         }
 
         private void fpSpread1_EditChange(object sender, FarPoint.Win.Spread.EditorNotifyEventArgs e)

@@ -1089,8 +1089,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         public bool IsEditing()
         {
-            bool bRet = FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
-            return bRet;
+            return FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
         }
 
         #region 正文

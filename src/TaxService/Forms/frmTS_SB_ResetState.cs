@@ -215,8 +215,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 case "通用申报":
                     // Spans the whole current month, using DaysInMonth for the last day, e.g.
                     // February 2024 gives "20240201-20240229".
-                    string MyDate = DateTime.Now.ToString("yyyyMM") + "01" + "-" + DateTime.Now.ToString("yyyyMM") + Convert.ToString(DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month));
-                    return MyDate;
+                    return DateTime.Now.ToString("yyyyMM") + "01" + "-" + DateTime.Now.ToString("yyyyMM") + Convert.ToString(DateTime.DaysInMonth(DateTime.Now.Year, DateTime.Now.Month));
                 case "代扣代缴":
                     return TS_SB_Date.MonthString;
                 case "委托代征":

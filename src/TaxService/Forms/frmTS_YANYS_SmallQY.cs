@@ -1323,8 +1323,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         //是否存在没有保存的XML数据
         public bool IsEditing()
         {
-            bool bResult = FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
-            return bResult;
+            return FpSOperater.Get_IsEditing(pubXMLFileLst, fpSpread1);
         }
 
         #endregion
