@@ -2890,11 +2890,11 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             // The row numbers in column 0 are rebuilt from 1 at row 8 after every insert, so the
             // numbering stays continuous.
-            int num = 1;
+            int rowNo = 1;
             for (int i = 8; i < sheet.RowCount; i++)
             {
-                sheet.Cells[i, 0].Text = num.ToString();
-                num++;
+                sheet.Cells[i, 0].Text = rowNo.ToString();
+                rowNo++;
             }
         }
 
@@ -2916,11 +2916,11 @@ namespace Pelbevio.eTax.TaxService.Forms
                 sheet.RemoveRows(sheet.ActiveCell.Row.Index, 1);//删除行
                 // Deleting shifts the rows up, so the numbering is rebuilt the same way as in
                 // Add_Line.
-                int num = 1;
+                int rowNo = 1;
                 for (int i = 8; i < sheet.RowCount; i++)
                 {
-                    sheet.Cells[i, 0].Text = num.ToString();
-                    num++;
+                    sheet.Cells[i, 0].Text = rowNo.ToString();
+                    rowNo++;
                 }
             }
             else

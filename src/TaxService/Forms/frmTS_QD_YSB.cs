@@ -474,8 +474,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SetDataGridViewRowXh(DataGridViewRowPostPaintEventArgs e, DataGridView dataGridView)
         {
             System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
-            int num = e.RowIndex + 1;
-            e.Graphics.DrawString(num.ToString(System.Globalization.CultureInfo.CurrentUICulture), dataGridView.DefaultCellStyle.Font, solidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            int xh = e.RowIndex + 1;
+            e.Graphics.DrawString(xh.ToString(System.Globalization.CultureInfo.CurrentUICulture), dataGridView.DefaultCellStyle.Font, solidBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
         }
     }
 }

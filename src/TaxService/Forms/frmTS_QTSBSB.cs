@@ -364,15 +364,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 #region 投递计划流水号
                 jhlshs = "";
                 List<TS_SB_SBJH> list = dgvBXX.DataSource as List<TS_SB_SBJH>;
-                int num = 0;
+                int selectedCount = 0;
                 for (int i = 0; i < list.Count; i++)
                 {
                     if (dgvBXX.Rows[i].Cells[XZ.Name].FormattedValue.ToString() == "True")
                     {
-                        num++;
+                        selectedCount++;
                     }
                 }
-                if (num == 0)
+                if (selectedCount == 0)
                 {
                     MessageEx.ShowWarnMsg("请先选择社保计划后，再进行划款！");
                     return;
@@ -543,7 +543,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            int num = 0;
+            int selectedCount = 0;
             if (dgvBXX.RowCount <= 0)
             {
 
@@ -556,12 +556,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     if (dgvBXX.Rows[i].Cells[XZ.Name].FormattedValue.ToString() == "True")
                     {
-                        num++;
+                        selectedCount++;
                     }
                 }
                 for (int i = 0; i < list.Count; i++)
                 {
-                    if (num > 0)
+                    if (selectedCount > 0)
                     {
                         dgvBXX.Rows[i].Cells[0].Value = false; // a bool, as a ticked box holds: Mono draws a check box from a bool only
                     }

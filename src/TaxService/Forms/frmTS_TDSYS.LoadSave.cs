@@ -44,22 +44,22 @@ namespace Pelbevio.eTax.TaxService.Forms
                 IList<TS_TDSYS_21203001> modelList = BLLInstance.CreateTS_TDSYS_21203001().GetModelList("BXH=" + ts_bb_bsy.BXH);
                 if (modelList.Count > 0)
                 {
-                    int num = 0;
-                    while (num < modelList.Count)
+                    int recordIndex = 0;
+                    while (recordIndex < modelList.Count)
                     {
                         // The first record goes into the template's own rows, starting at sheet
                         // row 5. Each later record gets a newly inserted block.
-                        if (num == 0)
+                        if (recordIndex == 0)
                         {
-                            sv.Cells[num + 5, 1].Text = modelList[num].tdbh.ToString();
-                            sv.Cells[num + 5, 3].Text = modelList[num].sqq.ToString();
-                            sv.Cells[num + 5, 4].Text = modelList[num].sqz.ToString();
-                            sv.Cells[num + 5, 5].Text = modelList[num].jmxzdm.ToString();
-                            sv.Cells[num + 5, 6].Text = modelList[num].jmxzmc.ToString();
-                            sv.Cells[num + 5, 10].Text = modelList[num].jmsmj.ToString();
-                            sv.Cells[num + 5, 11].Text = TS_BB_CodeToText.TS_DM_TDDJ(modelList[num].tddj.ToString());
-                            sv.Cells[num + 5, 12].Text = modelList[num].dwse.ToString();
-                            sv.Cells[num + 5, 13].Text = modelList[num].jmse.ToString();
+                            sv.Cells[recordIndex + 5, 1].Text = modelList[recordIndex].tdbh.ToString();
+                            sv.Cells[recordIndex + 5, 3].Text = modelList[recordIndex].sqq.ToString();
+                            sv.Cells[recordIndex + 5, 4].Text = modelList[recordIndex].sqz.ToString();
+                            sv.Cells[recordIndex + 5, 5].Text = modelList[recordIndex].jmxzdm.ToString();
+                            sv.Cells[recordIndex + 5, 6].Text = modelList[recordIndex].jmxzmc.ToString();
+                            sv.Cells[recordIndex + 5, 10].Text = modelList[recordIndex].jmsmj.ToString();
+                            sv.Cells[recordIndex + 5, 11].Text = TS_BB_CodeToText.TS_DM_TDDJ(modelList[recordIndex].tddj.ToString());
+                            sv.Cells[recordIndex + 5, 12].Text = modelList[recordIndex].dwse.ToString();
+                            sv.Cells[recordIndex + 5, 13].Text = modelList[recordIndex].jmse.ToString();
                         }
                         else
                         {
@@ -71,18 +71,18 @@ namespace Pelbevio.eTax.TaxService.Forms
                             // after the insert) onto the new block, so it gets the same layout
                             // before its values are written.
                             sv.CopyRange((sv.RowCount - 10), 0, (sv.RowCount - 8), 0, 2, sv.ColumnCount, false);
-                            sv.Cells[sv.RowCount - 8, 0].Text = modelList[num].lc.ToString();
-                            sv.Cells[sv.RowCount - 8, 1].Text = modelList[num].tdbh.ToString();
-                            sv.Cells[sv.RowCount - 8, 3].Text = modelList[num].sqq.ToString();
-                            sv.Cells[sv.RowCount - 8, 4].Text = modelList[num].sqz.ToString();
-                            sv.Cells[sv.RowCount - 8, 5].Text = modelList[num].jmxzdm.ToString();
-                            sv.Cells[sv.RowCount - 8, 6].Text = modelList[num].jmxzmc.ToString();
-                            sv.Cells[sv.RowCount - 8, 10].Text = modelList[num].jmsmj.ToString();
-                            sv.Cells[sv.RowCount - 8, 11].Text = TS_BB_CodeToText.TS_DM_TDDJ(modelList[num].tddj.ToString());
-                            sv.Cells[sv.RowCount - 8, 12].Text = modelList[num].dwse.ToString();
-                            sv.Cells[sv.RowCount - 8, 13].Text = modelList[num].jmse.ToString();
+                            sv.Cells[sv.RowCount - 8, 0].Text = modelList[recordIndex].lc.ToString();
+                            sv.Cells[sv.RowCount - 8, 1].Text = modelList[recordIndex].tdbh.ToString();
+                            sv.Cells[sv.RowCount - 8, 3].Text = modelList[recordIndex].sqq.ToString();
+                            sv.Cells[sv.RowCount - 8, 4].Text = modelList[recordIndex].sqz.ToString();
+                            sv.Cells[sv.RowCount - 8, 5].Text = modelList[recordIndex].jmxzdm.ToString();
+                            sv.Cells[sv.RowCount - 8, 6].Text = modelList[recordIndex].jmxzmc.ToString();
+                            sv.Cells[sv.RowCount - 8, 10].Text = modelList[recordIndex].jmsmj.ToString();
+                            sv.Cells[sv.RowCount - 8, 11].Text = TS_BB_CodeToText.TS_DM_TDDJ(modelList[recordIndex].tddj.ToString());
+                            sv.Cells[sv.RowCount - 8, 12].Text = modelList[recordIndex].dwse.ToString();
+                            sv.Cells[sv.RowCount - 8, 13].Text = modelList[recordIndex].jmse.ToString();
                         }
-                        num++;
+                        recordIndex++;
                     }
                 }
                 else

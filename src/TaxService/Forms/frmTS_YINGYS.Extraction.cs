@@ -61,9 +61,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             this.fpSpread1.StopCellEditing();
             string currentMonth = TS_SB_Date.MonthString;
             decimal yssr = 0, ysjce = 0, msr = 0, qcqjse = 0, qqdjse = 0, yjse = 0, hsksr = 0, yjqjse = 0;
-            int flag = 0;
+            int foundSchedule = 0;
             if (fpSpread1.ActiveSheet == null) return;
-            // Summary 20301001 collects schedules 20301002, 20301003, 20301005 and 20302001. flag
+            // Summary 20301001 collects schedules 20301002, 20301003, 20301005 and 20302001. foundSchedule
             // becomes 1 when any of them has a saved record for the month, even if it has no rows.
             if (Convert.ToInt32(fpSpread1.ActiveSheet.Tag) == 20301001)
             {
@@ -78,7 +78,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // each other and the loop below can group them by comparing each rate with the
                     // previous one.
                     list20301002 = BLLInstance.CreateTS_YYS_20301002().GetModelList("BXH=" + model17.BXH + " order by sl  ");
-                    flag = 1;
+                    foundSchedule = 1;
                     if (list20301002.Count > 0)
                     {
 
@@ -198,7 +198,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 model03 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20301003, currentMonth);
                 if (model03 != null)
                 {
-                    flag = 1;
+                    foundSchedule = 1;
                     list20301003 = BLLInstance.CreateTS_YYS_20301003().GetModelList("BXH=" + model03.BXH);
                     if (list20301003.Count > 0)
                     {
@@ -222,7 +222,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 model05 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20301005, currentMonth);
                 if (model05 != null)
                 {
-                    flag = 1;
+                    foundSchedule = 1;
                     list20301005 = BLLInstance.CreateTS_YYS_20301005().GetModelList("BXH=" + model05.BXH);
                     if (list20301005.Count > 0)
                     {
@@ -272,7 +272,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 model017 = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 20302001, currentMonth);
                 if (model017 != null)
                 {
-                    flag = 1;
+                    foundSchedule = 1;
                     list20302001 = BLLInstance.CreateTS_YYS_20302001().GetModelList("BXH=" + model017.BXH);
                     if (list20302001.Count > 0)
                     {
@@ -314,7 +314,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 // The message tells whether any schedule record existed for the month, not whether
                 // any cell actually changed.
-                if (flag == 1)
+                if (foundSchedule == 1)
                 {
                     MessageEx.ShowOkMsg("系统提示", "申报信息提取成功！");
                 }

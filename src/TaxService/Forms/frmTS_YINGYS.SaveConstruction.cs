@@ -79,30 +79,30 @@ namespace Pelbevio.eTax.TaxService.Forms
                 List<TS_YYS_20301004> ts_yys_DeleteAddTran = new List<TS_YYS_20301004>();
                 // lc is a running counter across all saved label rows, not the sheet row. With
                 // five label rows and seven columns (2..8), lc runs 0..34 for 35 detail records.
-                int num4 = 0;
-                int num5 = 1;
+                int nextLc = 0;
+                int lbNo = 1;
                 // Only odd lb values 1, 3, 5, 7 and 9 are stored. Each such row holds the item
-                // labels, and the row just below it (num5 + 5) holds their amounts, so the even
+                // labels, and the row just below it (lbNo + 5) holds their amounts, so the even
                 // rows are skipped.
-                while (num5 <= 9)
+                while (lbNo <= 9)
                 {
                     // Any change to the row layout must keep each label row directly above its
                     // amount row. Otherwise jcxm and je pair text and numbers from unrelated rows.
-                    if (((num5 != 2) && (num5 != 4)) && ((num5 != 6) && (num5 != 8)))
+                    if (((lbNo != 2) && (lbNo != 4)) && ((lbNo != 6) && (lbNo != 8)))
                     {
                         for (int i = 2; i <= 8; i++)
                         {
                             TS_YYS_20301004 item = new TS_YYS_20301004
                             {
                                 bxh = model.BXH,
-                                lc = num4++,
-                                lb = "0" + num5,
-                                xm = sheet.Cells[num5 + 4, 0].Text,
-                                jcxm = sheet.Cells[num5 + 4, i].Text,
+                                lc = nextLc++,
+                                lb = "0" + lbNo,
+                                xm = sheet.Cells[lbNo + 4, 0].Text,
+                                jcxm = sheet.Cells[lbNo + 4, i].Text,
                                 je = 
                                     new decimal?(
                                         TS_DataConvert.GetDecimalFromCellText(
-                                            sheet.Cells[num5 + 5, i].Text))
+                                            sheet.Cells[lbNo + 5, i].Text))
                             };
                             // StopCellEditing runs only after the cell text has been read. An edit
                             // still in progress when saving starts may not show up in the Text
@@ -111,7 +111,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             ts_yys_DeleteAddTran.Add(item);
                         }
                     }
-                    num5++;
+                    lbNo++;
                 }
                 List<TS_DSSBB_MAIN> main = new List<TS_DSSBB_MAIN>();
                 TS_DSSBB_MAIN ts_dssbb_main2 = new TS_DSSBB_MAIN();
@@ -356,7 +356,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 model.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, tag);
                 BLLInstance.CreateTS_BB_BSY().Update(model);
-                int num3 = 1;
+                int groupNo = 1;
                 string newValue = "";
                 string strB = "";
                 // Row bounds come from the active sheet, while the cells are read from the sheet
@@ -372,10 +372,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     if (i == 8)
                     {
-                        // Convert.ToSingle(num3) formats as a plain integer, so the first group
+                        // Convert.ToSingle(groupNo) formats as a plain integer, so the first group
                         // gets lb "01". From 10 groups onward the "0" prefix produces three
                         // characters, such as "010".
-                        newValue = "0" + Convert.ToSingle(num3);
+                        newValue = "0" + Convert.ToSingle(groupNo);
                         strB = sheet.Cells[i, 0].Text;
                     }
                     else if (sheet.Cells[i, 0].Text == "合计")
@@ -385,8 +385,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     else if (strB != sheet.Cells[i, 0].Text)
                     {
                         strB = sheet.Cells[i, 0].Text;
-                        num3++;
-                        newValue = "0" + Convert.ToSingle(num3);
+                        groupNo++;
+                        newValue = "0" + Convert.ToSingle(groupNo);
                     }
                     TS_YYS_20301006 item = new TS_YYS_20301006();
                     item = new TS_YYS_20301006
