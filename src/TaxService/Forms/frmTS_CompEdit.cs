@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // current one, so later readers of PublicInfo see the saved values.
                     if (Common.Model.PublicInfo.Sys_Comp.NSRSBH == obj.NSRSBH)
                     {
-                        Common.Model.PublicInfo.Sys_Comp = (Sys_Comp)obj;
+                        Common.Model.PublicInfo.Sys_Comp = obj;
                     }
                 }
                 return true;
