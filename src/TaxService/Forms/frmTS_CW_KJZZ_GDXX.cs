@@ -283,37 +283,37 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void LoadCWBB1(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
             }
             // Substring(7) drops a fixed 7-character prefix from the period span string. The span
             // string must be at least that long, or this throws.
             this.fpSpread1.ActiveSheet.Cells[1, 6].Text = DateTime.Now.ToString("yyyy年MM月dd日");
-            this.fpSpread1.ActiveSheet.Cells[2, 6].Text = str2.ToString().Substring(7);
+            this.fpSpread1.ActiveSheet.Cells[2, 6].Text = ssqSpan.ToString().Substring(7);
             this.fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982c, str);
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982c, ssq);
             if (ts_bb_bsy != null)
             {
                 // The stored SFGSJY flag decides whether formula checking is on for this sheet.
@@ -362,40 +362,40 @@ namespace Pelbevio.eTax.TaxService.Forms
             // zcfzb is refilled from the active sheet after loading, and init_var sizes it to 0x96
             // entries. Nothing else in this form reads it.
             this.zcfzb = frmTS_SB_Extract.init_str_model(this.fpSpread1.ActiveSheet, 3, 7, 0x22);
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB2(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
             }
-            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = str2.ToString().Substring(7);
+            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = ssqSpan.ToString().Substring(7);
             this.fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982d, str);
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982d, ssq);
             if (ts_bb_bsy != null)
             {
                 if (ts_bb_bsy.SFGSJY == 1)
@@ -432,40 +432,40 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB3(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
             }
-            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = str2.ToString().Substring(7);
+            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = ssqSpan.ToString().Substring(7);
             this.fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982e, str);
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982e, ssq);
             if (ts_bb_bsy != null)
             {
                 if (ts_bb_bsy.SFGSJY == 1)
@@ -503,40 +503,40 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB4(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
             }
-            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = str2.ToString().Substring(7);
+            this.fpSpread1.ActiveSheet.Cells[3, 2].Text = ssqSpan.ToString().Substring(7);
             this.fpSpread1.ActiveSheet.Cells[1, 2].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 2].Text = PublicInfo.Sys_Comp.NSRMC.ToString();
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982f, str);
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x982f, ssq);
             if (ts_bb_bsy != null)
             {
                 if (ts_bb_bsy.SFGSJY == 1)
@@ -587,35 +587,35 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB5(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    // The default case leaves str2 empty. That is harmless here only because this
-                    // loader never takes Substring of str2.
-                    str = TS_SB_Date.MonthString;
+                    // The default case leaves ssqSpan empty. That is harmless here only because this
+                    // loader never takes Substring of ssqSpan.
+                    ssq = TS_SB_Date.MonthString;
                     break;
             }
             // The annual sheets show the current calendar year rather than the configured period.
@@ -652,33 +652,33 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB6(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
+                    ssq = TS_SB_Date.MonthString;
                     break;
             }
             this.fpSpread1.ActiveSheet.Cells[2, 1].Text = DateTime.Now.ToString("yyyy");
@@ -716,33 +716,33 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB7(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
+                    ssq = TS_SB_Date.MonthString;
                     break;
             }
             this.fpSpread1.ActiveSheet.Cells[3, 7].Text = DateTime.Now.ToString("yyyy");
@@ -823,33 +823,33 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void LoadCWBB8(SheetView sv)
         {
             int cW_YJNBZ = PublicInfo.Sys_Comp.CW_YJNBZ;
-            string str = null;
-            string str2 = string.Empty;
+            string ssq = null;
+            string ssqSpan = string.Empty;
             switch (cW_YJNBZ)
             {
                 case 1:
-                    str = TS_SB_Date.MonthString;
-                    str2 = TS_SB_Date.MonthSpanString;
+                    ssq = TS_SB_Date.MonthString;
+                    ssqSpan = TS_SB_Date.MonthSpanString;
                     break;
 
                 case 2:
-                    str = TS_SB_Date.SeasonString;
-                    str2 = TS_SB_Date.SeasonSpanString;
+                    ssq = TS_SB_Date.SeasonString;
+                    ssqSpan = TS_SB_Date.SeasonSpanString;
                     break;
 
                 case 3:
-                    str = TS_SB_Date.YearString;
-                    str2 = TS_SB_Date.YearSpanString;
+                    ssq = TS_SB_Date.YearString;
+                    ssqSpan = TS_SB_Date.YearSpanString;
                     break;
 
                 default:
-                    str = TS_SB_Date.MonthString;
+                    ssq = TS_SB_Date.MonthString;
                     break;
             }
             this.fpSpread1.ActiveSheet.Cells[3, 2].Text = DateTime.Now.ToString("yyyy");
@@ -961,7 +961,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 this.tsbFormula.Checked = true;
                 this.tsbFormula_CheckedChanged(null, null);
             }
-            FpSOperater.DisplayBBZT(this.fpSpread1, str);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         /// <summary>
@@ -1530,14 +1530,14 @@ namespace Pelbevio.eTax.TaxService.Forms
             // The annual sheets tagged 0x9830 to 0x9833 key their header record by the current
             // calendar year. They do not use the configured filing period, so a save made after a
             // year boundary creates a new record.
-            string str2 = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9830, str2);
+            string ssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9830, ssq);
             if (ts_bb_bsy == null)
             {
                 TS_BB_BSY model = new TS_BB_BSY {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 0x9830,
-                    SSSQ = str2,
+                    SSSQ = ssq,
                     LRSJ = new DateTime?(DateTime.Now),
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
@@ -1545,7 +1545,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(model);
-                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9830, str2);
+                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9830, ssq);
             }
             if (ts_bb_bsy != null)
             {
@@ -1570,20 +1570,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_GDXX_SJBG().DeleteAddTran(ts_bb_bsy.BXH, list);
             }
             new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-高等学校-会计报告审计报告-保存数据");
-            FpSOperater.DisplayBBZT(this.fpSpread1, str2);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void SaveSheet6(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            string str2 = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9831, str2);
+            string ssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9831, ssq);
             if (ts_bb_bsy == null)
             {
                 TS_BB_BSY model = new TS_BB_BSY {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 0x9831,
-                    SSSQ = str2,
+                    SSSQ = ssq,
                     LRSJ = new DateTime?(DateTime.Now),
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
@@ -1591,7 +1591,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(model);
-                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9831, str2);
+                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9831, ssq);
             }
             if (ts_bb_bsy != null)
             {
@@ -1621,20 +1621,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_GDXX_KJFZ().DeleteAddTran(ts_bb_bsy.BXH, list);
             }
             new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-高等学校-会计附注-保存数据");
-            FpSOperater.DisplayBBZT(this.fpSpread1, str2);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void SaveSheet7(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            string str2 = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9832, str2);
+            string ssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9832, ssq);
             if (ts_bb_bsy == null)
             {
                 TS_BB_BSY model = new TS_BB_BSY {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 0x9832,
-                    SSSQ = str2,
+                    SSSQ = ssq,
                     LRSJ = new DateTime?(DateTime.Now),
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
@@ -1642,7 +1642,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(model);
-                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9832, str2);
+                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9832, ssq);
             }
             if (ts_bb_bsy != null)
             {
@@ -1715,20 +1715,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_GDXX_FZZHZB_ZB().DeleteAddTran(ts_bb_bsy.BXH, list);
             }
             new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-高等学校-会计附注-保存数据");
-            FpSOperater.DisplayBBZT(this.fpSpread1, str2);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void SaveSheet8(SheetView sheet)
         {
             int tag = (int) sheet.Tag;
-            string str2 = DateTime.Now.ToString("yyyy");
-            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9833, str2);
+            string ssq = DateTime.Now.ToString("yyyy");
+            TS_BB_BSY ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9833, ssq);
             if (ts_bb_bsy == null)
             {
                 TS_BB_BSY model = new TS_BB_BSY {
                     NSRSBH = PublicInfo.Sys_Comp.NSRSBH,
                     BDH = 0x9833,
-                    SSSQ = str2,
+                    SSSQ = ssq,
                     LRSJ = new DateTime?(DateTime.Now),
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
@@ -1736,7 +1736,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLFactory.BLLInstance.CreateTS_BB_BSY().Add(model);
-                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9833, str2);
+                ts_bb_bsy = BLLFactory.BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 0x9833, ssq);
             }
             if (ts_bb_bsy != null)
             {
@@ -1817,7 +1817,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 BLLFactory.BLLInstance.CreateTS_CW_GDXX_FZZHZB_FB().DeleteAddTran(ts_bb_bsy.BXH, list);
             }
             new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("财务报表-高等学校-会计附注附表-保存数据");
-            FpSOperater.DisplayBBZT(this.fpSpread1, str2);
+            FpSOperater.DisplayBBZT(this.fpSpread1, ssq);
         }
 
         private void fpSpread1_DialogKey(object sender, DialogKeyEventArgs e)
