@@ -29,7 +29,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 			
 			string nsdjdm = "";
 			string qsdm = "";
-			int flag = 0;
+			int serialNo = 0;
 			// All pre-check results are merged into one list in a fixed order: FlowItems first,
 			// then TaxCheckItems, then ExtraItems. For example, with 3, 2 and 1 items, CnRecords
 			// ends up holding 6 records, and the ExtraItems record is at index 5.
@@ -134,9 +134,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						{
 							// The first ten codes, from CHECKNSRZTZCQSTY through CHECKDCXC, add to
 							// FlowCount. The remaining codes add to CheckCount. Every failure in
-							// either group also increments flag.
+							// either group also increments serialNo.
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
@@ -168,11 +168,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -196,11 +196,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -223,11 +223,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -248,11 +248,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -273,11 +273,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -298,11 +298,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -323,11 +323,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -349,11 +349,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -374,11 +374,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							FlowCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -402,11 +402,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 							// FlowCount. The list entry is built the same way as in the first
 							// group.
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -427,11 +427,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -452,11 +452,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -477,11 +477,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -502,11 +502,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -527,11 +527,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -552,11 +552,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -577,11 +577,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),
@@ -602,11 +602,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 						if (qsdm != "1")
 						{
 							CheckCount++;
-							flag++;
+							serialNo++;
 							SW_SX_ZXDJ_CNS_JG cn_jg = new SW_SX_ZXDJ_CNS_JG();
 							cn_jg = new SW_SX_ZXDJ_CNS_JG
 							{
-								xh = flag.ToString(),
+								xh = serialNo.ToString(),
 								jkxmDm = CnRecords[i].jkxmDm.Trim(),
 								jkxmlxDm = CnRecords[i].jkxmlxDm.Trim(),
 								jkxmms = CnRecords[i].jkxmms.Trim(),

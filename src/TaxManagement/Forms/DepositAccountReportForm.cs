@@ -101,19 +101,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
 
             ////验证
-            for (int num = 5; num <= this.fpSpread1.ActiveSheet.RowCount - 2; num++)
+            for (int row = 5; row <= this.fpSpread1.ActiveSheet.RowCount - 2; row++)
             {
                 #region  验证新增条目    
-                if (fpSpread1.ActiveSheet.Cells[num, 0].Text == "新增")
+                if (fpSpread1.ActiveSheet.Cells[row, 0].Text == "新增")
                 {
                     if (InitialRecords != null)
                         for (int xz = 0; xz < InitialRecords.Count; xz++)
                         {
                             // A newly added row is rejected when its account number matches any
                             // account that was already loaded.
-                            if (fpSpread1.ActiveSheet.Cells[num, 9].Text == InitialRecords[xz].yhzh.ToString())
+                            if (fpSpread1.ActiveSheet.Cells[row, 9].Text == InitialRecords[xz].yhzh.ToString())
                             {
-                                MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行新增条目：银行账号已存在，请检查银行账号！");
+                                MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行新增条目：银行账号已存在，请检查银行账号！");
                                 return;
                             }
                         }
@@ -121,30 +121,30 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 #endregion
 
                 ////操作类型
-                if (this.fpSpread1.ActiveSheet.Cells[num, 0].Tag == null || this.fpSpread1.ActiveSheet.Cells[num, 0].Tag == "")
+                if (this.fpSpread1.ActiveSheet.Cells[row, 0].Tag == null || this.fpSpread1.ActiveSheet.Cells[row, 0].Tag == "")
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 0].Text != "新增")
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 0].Text != "新增")
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行新增账户操作类型只能为“新增”,请修改！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行新增账户操作类型只能为“新增”,请修改！");
                         return;
                     }
                 }
                 #region 账户信息
                 //账户性质
-                if (this.fpSpread1.ActiveSheet.Cells[num, 1].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 1].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 1].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 1].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行账户性质不能为空，请填写！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行账户性质不能为空，请填写！");
                     return;
                 }
 
                 // Tag is dereferenced without a null check, so the account type cell must carry a
                 // code tag once its text is filled.
-                if (fpSpread1.ActiveSheet.Cells[num, 1].Tag.ToString() == "1110" || fpSpread1.ActiveSheet.Cells[num, 1].Tag.ToString() == "1140")
+                if (fpSpread1.ActiveSheet.Cells[row, 1].Tag.ToString() == "1110" || fpSpread1.ActiveSheet.Cells[row, 1].Tag.ToString() == "1140")
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 2].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 2].Text == null ||
-                        this.fpSpread1.ActiveSheet.Cells[num, 17].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 17].Text == null)
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 2].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 2].Text == null ||
+                        this.fpSpread1.ActiveSheet.Cells[row, 17].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 17].Text == null)
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行账户性质为基本存款账户或专用存款账户或临时存款账户的，银行开户登记证号或发放日期不允许为空！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行账户性质为基本存款账户或专用存款账户或临时存款账户的，银行开户登记证号或发放日期不允许为空！");
                         return;
                     }
                 }
@@ -153,9 +153,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // The preferred tax account count scans every row from 5 to the last, including
                 // the footer row, and is repeated for each account row; any single row produces
                 // the same result.
-                for (int num2 = 5; num2 <= this.fpSpread1.ActiveSheet.RowCount - 1; num2++)
+                for (int scanRow = 5; scanRow <= this.fpSpread1.ActiveSheet.RowCount - 1; scanRow++)
                 {
-                    if (fpSpread1.ActiveSheet.Cells[num2, 11].Text.ToString() == "是")
+                    if (fpSpread1.ActiveSheet.Cells[scanRow, 11].Text.ToString() == "是")
                     {
                         switchcount++;
                     }
@@ -173,138 +173,138 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
 
                 //开户银行所在行政区划-省
-                if (this.fpSpread1.ActiveSheet.Cells[num, 3].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 3].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 3].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 3].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户银行所在行政区划省级信息不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户银行所在行政区划省级信息不能为空，请选择！");
                     return;
                 }
                 //开户银行所在行政区划-市
-                if (this.fpSpread1.ActiveSheet.Cells[num, 4].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 4].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 4].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 4].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户银行所在行政区划市级信息不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户银行所在行政区划市级信息不能为空，请选择！");
                     return;
                 }
                 //开户银行所在行政区划-区县
-                if (this.fpSpread1.ActiveSheet.Cells[num, 5].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 5].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 5].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 5].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户银行所在行政区划区县级信息不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户银行所在行政区划区县级信息不能为空，请选择！");
                     return;
                 }
 
-                if (this.fpSpread1.ActiveSheet.Cells[num, 6].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 6].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 6].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 6].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行银行行别不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行银行行别不能为空，请选择！");
                     return;
                 }
 
                 //开户银行
-                if (this.fpSpread1.ActiveSheet.Cells[num, 7].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 7].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 7].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 7].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户银行不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户银行不能为空，请选择！");
                     return;
                 }
                 //账户名称
-                if (this.fpSpread1.ActiveSheet.Cells[num, 8].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 8].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 8].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 8].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行账户名称不能为空，请填写！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行账户名称不能为空，请填写！");
                     return;
                 }
                 //账号
-                if (this.fpSpread1.ActiveSheet.Cells[num, 9].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 9].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 9].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 9].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行账号不能为空，请填写！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行账号不能为空，请填写！");
                     return;
                 }
                 //币种
-                if (this.fpSpread1.ActiveSheet.Cells[num, 10].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 10].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 10].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 10].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行币种不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行币种不能为空，请选择！");
                     return;
                 }
                 //是否首选缴税账户
-                if (this.fpSpread1.ActiveSheet.Cells[num, 11].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 11].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 11].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 11].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行是否首选缴税账户不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行是否首选缴税账户不能为空，请选择！");
                     return;
                 }
                 //是否一般退税账户
-                if (this.fpSpread1.ActiveSheet.Cells[num, 12].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 12].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 12].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 12].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行是否一般退税账户不能为空，请选择！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行是否一般退税账户不能为空，请选择！");
                     return;
                 }
                 //开户日期
-                if (this.fpSpread1.ActiveSheet.Cells[num, 14].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 14].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 14].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 14].Text == null)
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户日期不能为空，请填写！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户日期不能为空，请填写！");
                     return;
                 }
                 // Dates are expected as 8 characters in "yyyyMMdd" form and must be a real
                 // calendar date.
-                if (this.fpSpread1.ActiveSheet.Cells[num, 14].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[num, 14].Text))
+                if (this.fpSpread1.ActiveSheet.Cells[row, 14].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[row, 14].Text))
                 {
-                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行开户日期格式不正确，请按要求填写正确日期！");
+                    MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行开户日期格式不正确，请按要求填写正确日期！");
                     return;
                 }
                 //变更日期
-                if (this.fpSpread1.ActiveSheet.Cells[num, 15].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 15].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 15].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 15].Text == null)
                 {
                 }
                 else
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 15].Text.Length != 8)
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 15].Text.Length != 8)
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行变更日期格式不正确，请按要求填写正确日期！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行变更日期格式不正确，请按要求填写正确日期！");
                         return;
                     }
                 }
                 //注销日期
-                if (this.fpSpread1.ActiveSheet.Cells[num, 16].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 16].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 16].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 16].Text == null)
                 {
 
                 }
                 else
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 16].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[num, 16].Text))
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 16].Text.Length != 8 || !IsValidDate(this.fpSpread1.ActiveSheet.Cells[row, 16].Text))
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行注销日期格式不正确，请按要求填写正确日期！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行注销日期格式不正确，请按要求填写正确日期！");
                         return;
                     }
                     // This condition is true whenever the open date has any value, and the open
                     // date was already required above, so the comparison always runs.
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 14].Text != string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 14].Text != null)
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 14].Text != string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 14].Text != null)
                     {
-                        string zxDateStr = this.fpSpread1.ActiveSheet.Cells[num, 16].Text.ToString().Trim();
-                        string kaiDateStr = this.fpSpread1.ActiveSheet.Cells[num, 14].Text.ToString().Trim();
+                        string zxDateStr = this.fpSpread1.ActiveSheet.Cells[row, 16].Text.ToString().Trim();
+                        string kaiDateStr = this.fpSpread1.ActiveSheet.Cells[row, 14].Text.ToString().Trim();
 
                         DateTime zxDate = System.DateTime.ParseExact(zxDateStr, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
                         DateTime ksDat = System.DateTime.ParseExact(kaiDateStr, "yyyyMMdd", System.Globalization.CultureInfo.CurrentCulture);
                         if (zxDate < ksDat)
                         {
-                            MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行注销日期不应小于开户日期！");
+                            MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行注销日期不应小于开户日期！");
                             return;
                         }
                     }
 
                 }
                 //发放日期
-                if (this.fpSpread1.ActiveSheet.Cells[num, 17].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[num, 17].Text == null)
+                if (this.fpSpread1.ActiveSheet.Cells[row, 17].Text == string.Empty || this.fpSpread1.ActiveSheet.Cells[row, 17].Text == null)
                 {
                 }
                 else
                 {
-                    if (this.fpSpread1.ActiveSheet.Cells[num, 17].Text.Length != 8)
+                    if (this.fpSpread1.ActiveSheet.Cells[row, 17].Text.Length != 8)
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行发放日期格式不正确，请按要求填写正确日期！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行发放日期格式不正确，请按要求填写正确日期！");
                         return;
                     }
                     string date = System.DateTime.Now.ToString("yyyyMMdd");
-                    string date1 = this.fpSpread1.ActiveSheet.Cells[num, 17].Text.ToString().Trim();
+                    string date1 = this.fpSpread1.ActiveSheet.Cells[row, 17].Text.ToString().Trim();
                     // An ordinal string comparison is valid for the date check because both sides
                     // are fixed-width "yyyyMMdd" strings, which sort in date order.
                     if (string.Compare(date1, date) > 0)
                     {
-                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (num + 1) + "行发放日期不应大于当前日期，请填写正确日期！");
+                        MessageEx.ShowWarnMsg("系统提示：\r\n\r\n第" + (row + 1) + "行发放日期不应大于当前日期，请填写正确日期！");
                         return;
                     }
                 }

@@ -14,31 +14,31 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         private void Data_Loading()
         {
             this.fpSpread1.ActiveSheet.Cells[4, 3].Text = new BLL.TS_BB_DM_HYDMMX().GetModel(this.ApplicationInfoList[0].wcjyzhydm.ToString()).MC.ToString();
-            string text = "";
-            int num = 0;
+            string modeNames = "";
+            int charIndex = 0;
             if ((this.ApplicationInfoList[0].jyfsdmjh != "") || (this.ApplicationInfoList[0].jyfsdmjh != string.Empty))
             {
-                string str2 = this.ApplicationInfoList[0].jyfsdmjh;
-                if (str2.Length == 2)
+                string modeCodes = this.ApplicationInfoList[0].jyfsdmjh;
+                if (modeCodes.Length == 2)
                 {
-                    text = TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(0, 2));
+                    modeNames = TS_SX_CodeToText.TS_DM_JYFS(modeCodes.Substring(0, 2));
                 }
                 else
                 {
-                    foreach (char ch in str2)
+                    foreach (char ch in modeCodes)
                     {
-                        if (num == 0)
+                        if (charIndex == 0)
                         {
-                            text = TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(0, 2));
+                            modeNames = TS_SX_CodeToText.TS_DM_JYFS(modeCodes.Substring(0, 2));
                         }
                         else if (ch.ToString() == ",")
                         {
-                            text = text + "," + TS_SX_CodeToText.TS_DM_JYFS(str2.Substring(num + 1, 2));
+                            modeNames = modeNames + "," + TS_SX_CodeToText.TS_DM_JYFS(modeCodes.Substring(charIndex + 1, 2));
                         }
-                        num++;
+                        charIndex++;
                     }
                 }
-                this.ApplicationInfoList[0].jyfsdmjhmc = text;
+                this.ApplicationInfoList[0].jyfsdmjhmc = modeNames;
             }
             this.fpSpread1.ActiveSheet.Cells[5, 1].Text = this.ApplicationInfoList[0].swdjd.ToString();
             this.fpSpread1.ActiveSheet.Cells[5, 5].Text = this.ApplicationInfoList[0].wcjyd.ToString();
@@ -57,19 +57,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread1.ActiveSheet.Cells[4, 5].Text = this.ApplicationInfoList[0].jyfsdmjhmc.ToString();
             if (this.GoodsInfoList.Count > 0)
             {
-                int num2 = 0;
-                while (num2 <= (this.GoodsInfoList.Count - 1))
+                int goodsIndex = 0;
+                while (goodsIndex <= (this.GoodsInfoList.Count - 1))
                 {
-                    if (num2 > 0)
+                    if (goodsIndex > 0)
                     {
                         this.Add_line();
                     }
-                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 0].Text = this.GoodsInfoList[num2].wcjyhwmc.ToString();
-                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 1].Text = this.GoodsInfoList[num2].wcjyhwxsdd.ToString();
-                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 2].Text = this.GoodsInfoList[num2].wcjyhwyxqxq.ToString();
-                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 4].Text = this.GoodsInfoList[num2].wcjyhwyxqxz.ToString();
-                    this.fpSpread1.ActiveSheet.Cells[num2 + 11, 6].Text = this.GoodsInfoList[num2].wcjyhwzz.ToString();
-                    num2++;
+                    this.fpSpread1.ActiveSheet.Cells[goodsIndex + 11, 0].Text = this.GoodsInfoList[goodsIndex].wcjyhwmc.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[goodsIndex + 11, 1].Text = this.GoodsInfoList[goodsIndex].wcjyhwxsdd.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[goodsIndex + 11, 2].Text = this.GoodsInfoList[goodsIndex].wcjyhwyxqxq.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[goodsIndex + 11, 4].Text = this.GoodsInfoList[goodsIndex].wcjyhwyxqxz.ToString();
+                    this.fpSpread1.ActiveSheet.Cells[goodsIndex + 11, 6].Text = this.GoodsInfoList[goodsIndex].wcjyhwzz.ToString();
+                    goodsIndex++;
                 }
             }
         }
@@ -120,40 +120,40 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
                 return true;
             }
-            string str = "";
-            string str2 = "";
-            string str3 = "";
+            string submitTime = "";
+            string itemName = "";
+            string statusName = "";
             foreach (XmlNode node2 in elementsByTagName)
             {
-                XmlNodeList list2 = ((XmlElement) node2).GetElementsByTagName("tjsj");
-                XmlNodeList list3 = ((XmlElement) node2).GetElementsByTagName("swsxmc");
-                XmlNodeList list4 = ((XmlElement) node2).GetElementsByTagName("ztmc");
+                XmlNodeList submitTimeNodes = ((XmlElement) node2).GetElementsByTagName("tjsj");
+                XmlNodeList itemNameNodes = ((XmlElement) node2).GetElementsByTagName("swsxmc");
+                XmlNodeList statusNameNodes = ((XmlElement) node2).GetElementsByTagName("ztmc");
                 try
                 {
-                    str = list2[0].InnerText;
+                    submitTime = submitTimeNodes[0].InnerText;
                 }
                 catch
                 {
-                    str = "";
+                    submitTime = "";
                 }
                 try
                 {
-                    str2 = list3[0].InnerText;
+                    itemName = itemNameNodes[0].InnerText;
                 }
                 catch
                 {
-                    str2 = "";
+                    itemName = "";
                 }
                 try
                 {
-                    str3 = list4[0].InnerText;
+                    statusName = statusNameNodes[0].InnerText;
                 }
                 catch
                 {
-                    str3 = "";
+                    statusName = "";
                 }
             }
-            Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("电子税务局系统提示：\r\n\r\n您所选择的【" + this.certificateNumber + "】在" + str + "已存在【" + str2 + "】待办信息,当前状态【" + str3 + "】");
+            Pelbevio.eTax.Common.Utility.MessageEx.ShowWarnMsg("电子税务局系统提示：\r\n\r\n您所选择的【" + this.certificateNumber + "】在" + submitTime + "已存在【" + itemName + "】待办信息,当前状态【" + statusName + "】");
             WaitFormService.CloseWaitForm();
             this.tsbSave.Enabled = false;
             return false;

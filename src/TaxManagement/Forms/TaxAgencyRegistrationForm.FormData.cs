@@ -215,14 +215,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
     private void Clear()
     {
-      int num = 0;
+      int serialNo = 0;
       this.location();
       // Numbering starts at 1 on row cj_count + 2 and continues to the last row. For example,
       // cj_count 3 with 10 rows numbers rows 5 to 9 as 1 to 5.
       for (int index = this.cj_count + 2; index <= this.fpSpread1.ActiveSheet.RowCount - 1; ++index)
       {
-        ++num;
-        this.fpSpread1.ActiveSheet.Cells[index, 0].Text = num.ToString();
+        ++serialNo;
+        this.fpSpread1.ActiveSheet.Cells[index, 0].Text = serialNo.ToString();
       }
     }
 
@@ -305,67 +305,67 @@ namespace Pelbevio.eTax.TaxManagement.Forms
     /// </summary>
     public string ValidateNumberRange(int row, int column)
     {
-      string str = "0";
-      decimal cellTextFromDecimal1 = TS_DataConvert.GetDecimalFromCellText(this.fpSpread1.ActiveSheet.Cells[row, 6].Text);
+      string failResult = "0";
+      decimal copies = TS_DataConvert.GetDecimalFromCellText(this.fpSpread1.ActiveSheet.Cells[row, 6].Text);
       // Blank or non-numeric counts are caught here too, provided the conversion yields zero for
       // them.
-      if (cellTextFromDecimal1 <= new decimal(0))
+      if (copies <= new decimal(0))
       {
         MessageEx.ShowWarnMsg("份数不能为空或小于等于0，请重新填写！");
-        return str;
+        return failResult;
       }
-      string text1 = this.fpSpread1.ActiveSheet.Cells[row, 7].Text;
-      string strA = this.fpSpread1.ActiveSheet.Cells[row, 9].Text;
-      string text2 = this.fpSpread1.ActiveSheet.Cells[row, 10].Text;
+      string startNumber = this.fpSpread1.ActiveSheet.Cells[row, 7].Text;
+      string rangeStart = this.fpSpread1.ActiveSheet.Cells[row, 9].Text;
+      string rangeEnd = this.fpSpread1.ActiveSheet.Cells[row, 10].Text;
       // The start number in column 7 must not be below the value in column 9.
-      if (TS_DataConvert.GetDecimalFromCellText(text1) < TS_DataConvert.GetDecimalFromCellText(strA))
+      if (TS_DataConvert.GetDecimalFromCellText(startNumber) < TS_DataConvert.GetDecimalFromCellText(rangeStart))
       {
         MessageEx.ShowWarnMsg("起始号码填写有误，请重新填写！");
-        return str;
+        return failResult;
       }
-      int length1 = text1.Length;
+      int startWidth = startNumber.Length;
       // The end number is start + count - 1, so a count of 1 ends on the start number itself.
-      string str1 = (TS_DataConvert.GetDecimalFromCellText(text1) + cellTextFromDecimal1 - new decimal(1)).ToString();
-      decimal cellTextFromDecimal2 = TS_DataConvert.GetDecimalFromCellText(str1);
+      string endNumber = (TS_DataConvert.GetDecimalFromCellText(startNumber) + copies - new decimal(1)).ToString();
+      decimal endValue = TS_DataConvert.GetDecimalFromCellText(endNumber);
       // The computed end must not exceed the value in column 10.
-      if (cellTextFromDecimal2 > TS_DataConvert.GetDecimalFromCellText(text2))
+      if (endValue > TS_DataConvert.GetDecimalFromCellText(rangeEnd))
       {
         MessageEx.ShowWarnMsg("填写份数或者起始号有误，请重新填写！");
-        return str;
+        return failResult;
       }
       // Restores the leading zeros lost when the end number went through decimal, so column 8
       // keeps the start number's width. Example: start "00000120", count 5 gives 124, which is
       // three characters against eight, so five zeros are added to make "00000124". If the sum has
       // more digits than the start, it is written unpadded.
-      int num4 = length1 - str1.Length;
-      string str2 = "1";
-      if (num4 != 0)
+      int missingZeros = startWidth - endNumber.Length;
+      string passResult = "1";
+      if (missingZeros != 0)
       {
-        if (num4 == 1)
-          str1 = "0" + str1;
-        else if (num4 == 2)
-          str1 = "00" + str1;
-        else if (num4 == 3)
-          str1 = "000" + str1;
-        else if (num4 == 4)
-          str1 = "0000" + str1;
-        else if (num4 == 5)
-          str1 = "00000" + str1;
-        else if (num4 == 6)
-          str1 = "000000" + str1;
-        else if (num4 == 7)
-          str1 = "0000000" + str1;
-        else if (num4 == 8)
-          str1 = "00000000" + str1;
-        else if (num4 == 9)
-          str1 = "000000000" + str1;
-        else if (num4 == 10)
-          str1 = "0000000000" + str1;
-        this.fpSpread1.ActiveSheet.Cells[row, 8].Text = str1;
+        if (missingZeros == 1)
+          endNumber = "0" + endNumber;
+        else if (missingZeros == 2)
+          endNumber = "00" + endNumber;
+        else if (missingZeros == 3)
+          endNumber = "000" + endNumber;
+        else if (missingZeros == 4)
+          endNumber = "0000" + endNumber;
+        else if (missingZeros == 5)
+          endNumber = "00000" + endNumber;
+        else if (missingZeros == 6)
+          endNumber = "000000" + endNumber;
+        else if (missingZeros == 7)
+          endNumber = "0000000" + endNumber;
+        else if (missingZeros == 8)
+          endNumber = "00000000" + endNumber;
+        else if (missingZeros == 9)
+          endNumber = "000000000" + endNumber;
+        else if (missingZeros == 10)
+          endNumber = "0000000000" + endNumber;
+        this.fpSpread1.ActiveSheet.Cells[row, 8].Text = endNumber;
       }
       else
-        this.fpSpread1.ActiveSheet.Cells[row, 8].Text = str1;
-      return str2;
+        this.fpSpread1.ActiveSheet.Cells[row, 8].Text = endNumber;
+      return passResult;
     }
   }
 }

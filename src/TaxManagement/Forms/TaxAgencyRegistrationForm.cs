@@ -51,15 +51,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void AddPartnerRow()
         {
-            int num = 0;
+            int rowsFromEnd = 0;
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            num = activeSheet.RowCount - this.cj_count1 + 1;
+            rowsFromEnd = activeSheet.RowCount - this.cj_count1 + 1;
             this.fpSpread1.StopCellEditing();
-            activeSheet.AddRows(activeSheet.RowCount - num, 1);
-            activeSheet.CopyRange(activeSheet.RowCount - num, 0, (activeSheet.RowCount - num) - 1, 0, 1, activeSheet.ColumnCount, false);
+            activeSheet.AddRows(activeSheet.RowCount - rowsFromEnd, 1);
+            activeSheet.CopyRange(activeSheet.RowCount - rowsFromEnd, 0, (activeSheet.RowCount - rowsFromEnd) - 1, 0, 1, activeSheet.ColumnCount, false);
             for (int i = 0; i <= (activeSheet.ColumnCount - 1); i++)
             {
-                activeSheet.Cells[activeSheet.RowCount - num, i].Text = "";
+                activeSheet.Cells[activeSheet.RowCount - rowsFromEnd, i].Text = "";
             }
             for (int j = 7; j <= (this.fpSpread1.ActiveSheet.RowCount - 2); j++)
             {
@@ -153,7 +153,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 string innerText = "";
                 string str6 = "";
-                string str5 = "";
+                string statusText = "";
                 foreach (XmlNode node in elementsByTagName)
                 {
                     XmlElement element4 = (XmlElement)node;
@@ -161,15 +161,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     XmlNodeList list = element4.GetElementsByTagName("aa");
                     if (list[0].InnerText == "05")
                     {
-                        str5 = "等待预审";
+                        statusText = "等待预审";
                     }
                     else
                     {
-                        str5 = "审批中";
+                        statusText = "审批中";
                     }
                     innerText = list2[0].InnerText;
                 }
-                MessageEx.ShowWarnMsg("系统提示：\r\n您在" + innerText + "已存在【发票缴销】待办信息,当前状态【" + str5 + "】");
+                MessageEx.ShowWarnMsg("系统提示：\r\n您在" + innerText + "已存在【发票缴销】待办信息,当前状态【" + statusText + "】");
                 WaitFormService.CloseWaitForm();
                 return (str = "1");
             }
@@ -247,12 +247,12 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.StopCellEditing();
             if ((e.Column == 8) && ((e.Row == 2) || (e.Row == 3)))
             {
-                string str = Guid.NewGuid().ToString("N");
+                string uploadName = Guid.NewGuid().ToString("N");
                 OpenFileDialog dialog = new OpenFileDialog();
                 string localPath = "";
                 dialog.Filter = "文件类型（*.jpg;*.jpeg;*.rar;*.zip）|*.jpg;*.jpeg;*.rar;*.zip";
                 int startIndex = 0;
-                string str3 = string.Empty;
+                string extension = string.Empty;
                 string destFileName = string.Empty;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -265,19 +265,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     return;
                 }
                 startIndex = dialog.FileName.LastIndexOf('.');
-                str3 = dialog.FileName.Substring(startIndex);
-                string str5 = str + str3;
-                if (FtpUpload.UploadFileByBW(dialog.FileName, str5))
+                extension = dialog.FileName.Substring(startIndex);
+                string storedFileName = uploadName + extension;
+                if (FtpUpload.UploadFileByBW(dialog.FileName, storedFileName))
                 {
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 7].Text = "已上传";
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 7].ForeColor = Color.FromArgb(0xff, 0, 0);
-                    this.fpSpread2.ActiveSheet.Cells[e.Row, 10].Text = str5;
+                    this.fpSpread2.ActiveSheet.Cells[e.Row, 10].Text = storedFileName;
                     if (!Directory.Exists(System.Windows.Forms.Application.StartupPath + @"\\flzl_temp"))
                     {
                         Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + @"\\flzl_temp");
                     }
                     string sourceFileName = dialog.FileName;
-                    destFileName = System.Windows.Forms.Application.StartupPath + @"\\flzl_temp\\" + str5;
+                    destFileName = System.Windows.Forms.Application.StartupPath + @"\\flzl_temp\\" + storedFileName;
                     bool overwrite = true;
                     File.Copy(sourceFileName, destFileName, overwrite);
                     this.fpSpread2.ActiveSheet.Cells[e.Row, 9].Text = sourceFileName;
@@ -301,8 +301,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
                 string filename = Path.Combine(System.Windows.Forms.Application.StartupPath + @"\TaxManagement\BBBY\SWSWS", "SSSX_SWSDJB.xml");
                 this.fpSpread1.Open(filename);
-                string str2 = Path.Combine(System.Windows.Forms.Application.StartupPath + @"\TaxManagement\BBBY\SWSWS", "SSSX_SWSDJB_FLZL.xml");
-                this.fpSpread2.Open(str2);
+                string templatePath = Path.Combine(System.Windows.Forms.Application.StartupPath + @"\TaxManagement\BBBY\SWSWS", "SSSX_SWSDJB_FLZL.xml");
+                this.fpSpread2.Open(templatePath);
                 if (sys_Comp.FxNsrztDm != "03")
                 {
                     WaitFormService.CloseWaitForm();
@@ -357,7 +357,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void tsbExport_Click(object sender, EventArgs e)
         {
-            int num = 0;
+            int addedRows = 0;
             location();
             location1();
             this.fpSpread1.StopCellEditing();
@@ -365,14 +365,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if ((activeSheet.ActiveCell.Row.Index >= (this.cj_count + 2)) && (activeSheet.ActiveCell.Row.Index <= (this.cj_count1 - 1)))
             {
                 this.AddPartnerRow();
-                num++;
+                addedRows++;
             }
             if ((activeSheet.ActiveCell.Row.Index >= (this.cj_count1 + 2)) && (activeSheet.ActiveCell.Row.Index <= (activeSheet.RowCount - 6)))
             {
                 this.AddOtherQualifiedRow();
-                num++;
+                addedRows++;
             }
-            if (num == 0)
+            if (addedRows == 0)
             {
                 MessageEx.ShowWarnMsg("系统提示：\r\n添加行失败，请点选想要添加行处，再进行添加！");
             }
@@ -380,10 +380,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void tsbJC_Click(object sender, EventArgs e)
         {
-            string str = "";
-            string str2 = "";
-            int length = 0;
-            int num2 = 0;
+            string rowNumberText = "";
+            string fileNumbers = "";
+            int shortNameIndex = 0;
+            int fullNameIndex = 0;
             this.location();
             this.location1();
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
@@ -418,8 +418,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 {
                     if ((this.fpSpread2.ActiveSheet.Cells[j, 7].Text == "未上传") && (this.fpSpread2.ActiveSheet.Cells[j, 6].Text == "必报"))
                     {
-                        str = this.fpSpread2.ActiveSheet.Cells[j, 0].Text;
-                        MessageEx.ShowWarnMsg("系统提示：\r\n 第" + str + "行报送要求为必报附列资料必报项没有上传，请上传后再点击确认按钮！");
+                        rowNumberText = this.fpSpread2.ActiveSheet.Cells[j, 0].Text;
+                        MessageEx.ShowWarnMsg("系统提示：\r\n 第" + rowNumberText + "行报送要求为必报附列资料必报项没有上传，请上传后再点击确认按钮！");
                         return;
                     }
                 }
@@ -436,16 +436,16 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         nodeByPath.ChildNodes[k - 2].ChildNodes.Item(0).InnerText = innerXml;
                         nodeByPath.ChildNodes[k - 2].ChildNodes.Item(1).InnerText = "1";
                         nodeByPath.ChildNodes[k - 2].ChildNodes.Item(2).InnerText = innerText;
-                        str2 = str2 + innerText + ",";
+                        fileNumbers = fileNumbers + innerText + ",";
                         this.ls_xml = nodeByPath.InnerXml;
                     }
                 }
                 SxParm.wjmx = nodeByPath.InnerXml;
-                SxParm.wjbh = str2.EndsWith(",") ? str2.Substring(0, str2.Length - 1) : str2;
+                SxParm.wjbh = fileNumbers.EndsWith(",") ? fileNumbers.Substring(0, fileNumbers.Length - 1) : fileNumbers;
                 this.fpSpread1.StopCellEditing();
-                length = sys_Comp.NSRMC.IndexOf("税务师事务");
-                num2 = sys_Comp.NSRMC.IndexOf("税务师事务所");
-                if ((num2 < 0) && (length < 0))
+                shortNameIndex = sys_Comp.NSRMC.IndexOf("税务师事务");
+                fullNameIndex = sys_Comp.NSRMC.IndexOf("税务师事务所");
+                if ((fullNameIndex < 0) && (shortNameIndex < 0))
                 {
                     MessageEx.ShowWarnMsg("系统提示：\r\n税务师事务所名称中不包括“税务师事务”或“税务师事务所”，不予受理！");
                 }
@@ -559,28 +559,28 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     item.qtryqz = this.fpSpread1.ActiveSheet.Cells[this.fpSpread1.ActiveSheet.RowCount - 1, 1].Text.ToString();
                     lst_zb.Add(item);
                     SW_SX_SWSWS_DJ_MX smx = new SW_SX_SWSWS_DJ_MX();
-                    for (int num6 = 7; num6 <= (this.cj_count1 - 1); num6++)
+                    for (int partnerRow = 7; partnerRow <= (this.cj_count1 - 1); partnerRow++)
                     {
                         smx = new SW_SX_SWSWS_DJ_MX();
-                        smx.xm = this.fpSpread1.ActiveSheet.Cells[num6, 0].Text;
-                        smx.sfzhm = this.fpSpread1.ActiveSheet.Cells[num6, 1].Text;
-                        smx.zyzgzs = this.fpSpread1.ActiveSheet.Cells[num6, 2].Text;
-                        smx.zyzgzssj = this.fpSpread1.ActiveSheet.Cells[num6, 3].Text;
-                        smx.zyzbh = this.fpSpread1.ActiveSheet.Cells[num6, 4].Text;
-                        smx.hybh = this.fpSpread1.ActiveSheet.Cells[num6, 5].Text;
+                        smx.xm = this.fpSpread1.ActiveSheet.Cells[partnerRow, 0].Text;
+                        smx.sfzhm = this.fpSpread1.ActiveSheet.Cells[partnerRow, 1].Text;
+                        smx.zyzgzs = this.fpSpread1.ActiveSheet.Cells[partnerRow, 2].Text;
+                        smx.zyzgzssj = this.fpSpread1.ActiveSheet.Cells[partnerRow, 3].Text;
+                        smx.zyzbh = this.fpSpread1.ActiveSheet.Cells[partnerRow, 4].Text;
+                        smx.hybh = this.fpSpread1.ActiveSheet.Cells[partnerRow, 5].Text;
                         lst_mx.Add(smx);
                     }
                     SW_SX_SWSWS_DJ_MX1 xmx = new SW_SX_SWSWS_DJ_MX1();
                     this.location1();
-                    for (int num7 = this.cj_count1 + 2; num7 <= (activeSheet.RowCount - 6); num7++)
+                    for (int staffRow = this.cj_count1 + 2; staffRow <= (activeSheet.RowCount - 6); staffRow++)
                     {
                         xmx = new SW_SX_SWSWS_DJ_MX1();
-                        xmx.xm = this.fpSpread1.ActiveSheet.Cells[num7, 0].Text;
-                        xmx.sfzhm = this.fpSpread1.ActiveSheet.Cells[num7, 1].Text;
-                        xmx.zyzgzs = this.fpSpread1.ActiveSheet.Cells[num7, 2].Text;
-                        xmx.zyzgzssj = this.fpSpread1.ActiveSheet.Cells[num7, 3].Text;
-                        xmx.zyzbh = this.fpSpread1.ActiveSheet.Cells[num7, 4].Text;
-                        xmx.hybh = this.fpSpread1.ActiveSheet.Cells[num7, 5].Text;
+                        xmx.xm = this.fpSpread1.ActiveSheet.Cells[staffRow, 0].Text;
+                        xmx.sfzhm = this.fpSpread1.ActiveSheet.Cells[staffRow, 1].Text;
+                        xmx.zyzgzs = this.fpSpread1.ActiveSheet.Cells[staffRow, 2].Text;
+                        xmx.zyzgzssj = this.fpSpread1.ActiveSheet.Cells[staffRow, 3].Text;
+                        xmx.zyzbh = this.fpSpread1.ActiveSheet.Cells[staffRow, 4].Text;
+                        xmx.hybh = this.fpSpread1.ActiveSheet.Cells[staffRow, 5].Text;
                         lst_mx1.Add(xmx);
                     }
                     new SwsDeclarationDetailForm { HeaderRecords = lst_zb, PartnerRecords = lst_mx, StaffRecords = lst_mx1, ls_xml = this.ls_xml, UploadFlag = this.isUploadedFlag }.ShowDialog();
@@ -593,19 +593,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            int num2 = 0;
+            int firstRow = 0;
+            int lastRow = 0;
             if (this.fpSpread1.ActiveSheet.RowCount > 0x10)
             {
                 this.location();
                 this.location1();
-                num = this.cj_count + 2;
-                num2 = this.cj_count1 - 1;
+                firstRow = this.cj_count + 2;
+                lastRow = this.cj_count1 - 1;
                 this.fpSpread1.StopCellEditing();
                 SheetView activeSheet = this.fpSpread1.ActiveSheet;
                 if ((activeSheet.ActiveCell.Row.Index >= 7) && (activeSheet.ActiveCell.Row.Index <= (this.cj_count1 - 1)))
                 {
-                    if ((num2 - num) > 0)
+                    if ((lastRow - firstRow) > 0)
                     {
                         activeSheet.RemoveRows(activeSheet.ActiveCell.Row.Index, 1);
                     }
@@ -616,9 +616,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 else if ((activeSheet.ActiveCell.Row.Index >= (this.cj_count1 + 2)) && (activeSheet.ActiveCell.Row.Index <= (activeSheet.RowCount - 6)))
                 {
-                    num = this.cj_count1 + 2;
-                    num2 = activeSheet.RowCount - 6;
-                    if ((num2 - num) > 0)
+                    firstRow = this.cj_count1 + 2;
+                    lastRow = activeSheet.RowCount - 6;
+                    if ((lastRow - firstRow) > 0)
                     {
                         activeSheet.RemoveRows(activeSheet.ActiveCell.Row.Index, 1);
                     }

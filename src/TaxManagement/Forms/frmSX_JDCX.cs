@@ -88,9 +88,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         ssxl = "%";
       string zt = this.cb_zt.Text;
       zt = "'05','06','07','08','09','10','11'";
-      string text1 = this.dt_start.Text;
-      string text2 = this.dt_end.Text;
-      if (string.Compare(text2, text1) < 0)
+      string startDate = this.dt_start.Text;
+      string endDate = this.dt_end.Text;
+      if (string.Compare(endDate, startDate) < 0)
       {
         MessageEx.ShowWarnMsg("系统提示：\r\n\r\n【申请期起】不能大于【申请期止】");
       }
@@ -102,7 +102,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append("select rownum as XH,a.djxh,a.gdsbz,c.mc as dlmc,'' as zlmc,b.swsxmc,a.tjsj,e.ztmc, '' as zs from sw_sx_bsy a,dm_dzswj_swsx b,dm_dzswj_swsxdl c,dm_dzswj_zt e");
         stringBuilder.Append(" where a.swsxdm = b.swsxdm and b.ssdl = c.dm  and a.clzt = e.ztdm");
-        stringBuilder.Append(" and to_char(tjsj,'yyyy-MM-dd') >='" + text1 + "' and to_char(tjsj,'yyyy-MM-dd') <='" + text2 + "'");
+        stringBuilder.Append(" and to_char(tjsj,'yyyy-MM-dd') >='" + startDate + "' and to_char(tjsj,'yyyy-MM-dd') <='" + endDate + "'");
         stringBuilder.Append(" and a.clzt in (" + zt + ")");
         stringBuilder.Append(" and a.djxh =" + PublicInfo.Sys_Comp.FxDjxh);
         stringBuilder.Append(" and a.swsxdm in (select swsxdm from dm_dzswj_swsx where swsxdm like '" + TS_SX_TextToCode.TS_DM_SSXL(ssxl) + "') order by a.tjsj");
@@ -116,8 +116,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
           xmlDocument.LoadXml(sxResult.Value);
           List<SX_JDCX> source = new List<SX_JDCX>();
           XmlNode nodeByPath = SBBW_XmlOpr.GetNodeByPath(xmlDocument, "jdcxGrid");
-          int num2 = 0;
-          while (num2 < nodeByPath.ChildNodes.Count)
+          int nodeIndex = 0;
+          while (nodeIndex < nodeByPath.ChildNodes.Count)
           {
             SX_JDCX sx_jdcx = new SX_JDCX()
             {
@@ -128,14 +128,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
               SQRQ = string.Empty,
               BLXX = string.Empty
             };
-            sx_jdcx.XH = ((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("xh").Item(0).InnerText.ToString();
-            sx_jdcx.SXDL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("dlmc").Item(0).InnerText.ToString());
-            sx_jdcx.SXZL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("zlmc").Item(0).InnerText.ToString());
-            sx_jdcx.SXXL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("swsxmc").Item(0).InnerText.ToString());
-            sx_jdcx.SQRQ = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("tjsj").Item(0).InnerText.ToString());
-            sx_jdcx.BLXX = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[num2]).GetElementsByTagName("ztmc").Item(0).InnerText.ToString());
+            sx_jdcx.XH = ((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("xh").Item(0).InnerText.ToString();
+            sx_jdcx.SXDL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("dlmc").Item(0).InnerText.ToString());
+            sx_jdcx.SXZL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("zlmc").Item(0).InnerText.ToString());
+            sx_jdcx.SXXL = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("swsxmc").Item(0).InnerText.ToString());
+            sx_jdcx.SQRQ = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("tjsj").Item(0).InnerText.ToString());
+            sx_jdcx.BLXX = TS_DataConvert.GetStringFromCellText(((XmlElement) nodeByPath.ChildNodes[nodeIndex]).GetElementsByTagName("ztmc").Item(0).InnerText.ToString());
             source.Add(sx_jdcx);
-            checked { ++num2; }
+            checked { ++nodeIndex; }
           }
           List<SX_JDCX> list = source.OrderBy<SX_JDCX, string>((Func<SX_JDCX, string>) (P => P.XH)).ToList<SX_JDCX>();
           if (this.cb_zt.Text != "全部")
@@ -161,31 +161,31 @@ namespace Pelbevio.eTax.TaxManagement.Forms
           this.tsslInfo.Text = "查询完成...";
           this.tspbInfo.Value = 100;
           Application.DoEvents();
-          int num3 = 0;
-          while (num3 < this.dgvBXX.RowCount)
+          int rowIndex = 0;
+          while (rowIndex < this.dgvBXX.RowCount)
           {
             if (PublicInfo.Sys_Comp.NSRSBH == "91000000MA00000001" && PublicInfo.Sys_Comp.NSRSBH == "91000000MA00000002" && (PublicInfo.Sys_Comp.NSRSBH == "91000000MA00000003" && PublicInfo.Sys_Comp.NSRSBH == "91000000MA00000004"))
             {
-              if (this.dgvBXX.Rows[num3].Cells["sxxl"].Value.ToString() == "跨区域涉税事项报告")
+              if (this.dgvBXX.Rows[rowIndex].Cells["sxxl"].Value.ToString() == "跨区域涉税事项报告")
               {
-                this.dgvBXX.Rows[num3].Cells[5].Value = (object) "6";
-                this.dgvBXX.Rows[num3].Cells[6].Value = (object) "1个工作日内";
-                this.dgvBXX.Rows[num3].Cells[7].Value = (object) "无";
-                this.dgvBXX.Rows[num3].Cells[8].Value = (object) "打印";
-                this.dgvBXX.Rows[num3].Cells[5].Style.ForeColor = Color.Blue;
-                this.dgvBXX.Rows[num3].Cells[8].Style.ForeColor = Color.Blue;
+                this.dgvBXX.Rows[rowIndex].Cells[5].Value = (object) "6";
+                this.dgvBXX.Rows[rowIndex].Cells[6].Value = (object) "1个工作日内";
+                this.dgvBXX.Rows[rowIndex].Cells[7].Value = (object) "无";
+                this.dgvBXX.Rows[rowIndex].Cells[8].Value = (object) "打印";
+                this.dgvBXX.Rows[rowIndex].Cells[5].Style.ForeColor = Color.Blue;
+                this.dgvBXX.Rows[rowIndex].Cells[8].Style.ForeColor = Color.Blue;
               }
-              if (this.dgvBXX.Rows[num3].Cells["sxxl"].Value.ToString() == "存款账户账号报告")
+              if (this.dgvBXX.Rows[rowIndex].Cells["sxxl"].Value.ToString() == "存款账户账号报告")
               {
-                this.dgvBXX.Rows[num3].Cells[5].Value = (object) "6";
-                this.dgvBXX.Rows[num3].Cells[6].Value = (object) "1个工作日内";
-                this.dgvBXX.Rows[num3].Cells[7].Value = (object) "资料不清晰，请重新上传";
-                this.dgvBXX.Rows[num3].Cells[8].Value = (object) "补齐补正";
-                this.dgvBXX.Rows[num3].Cells[5].Style.ForeColor = Color.Blue;
-                this.dgvBXX.Rows[num3].Cells[8].Style.ForeColor = Color.Blue;
+                this.dgvBXX.Rows[rowIndex].Cells[5].Value = (object) "6";
+                this.dgvBXX.Rows[rowIndex].Cells[6].Value = (object) "1个工作日内";
+                this.dgvBXX.Rows[rowIndex].Cells[7].Value = (object) "资料不清晰，请重新上传";
+                this.dgvBXX.Rows[rowIndex].Cells[8].Value = (object) "补齐补正";
+                this.dgvBXX.Rows[rowIndex].Cells[5].Style.ForeColor = Color.Blue;
+                this.dgvBXX.Rows[rowIndex].Cells[8].Style.ForeColor = Color.Blue;
               }
             }
-            checked { ++num3; }
+            checked { ++rowIndex; }
           }
         }
         else
