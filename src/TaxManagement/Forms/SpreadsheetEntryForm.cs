@@ -106,51 +106,51 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         #region 单击事件
         private void fpSpread1_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
         {
-            if ((int)e.Row >= 5 && (int)e.Row <= this.fpSpread1.ActiveSheet.RowCount - 5)
+            if (e.Row >= 5 && e.Row <= this.fpSpread1.ActiveSheet.RowCount - 5)
             {
-                if ((int)e.Column == 0)
+                if (e.Column == 0)
                 {
                     
                     frmTS_SX_ComLst_SZ frmTS_SX_ComLst_SZ = new frmTS_SX_ComLst_SZ("zsxm");
 
                     if (frmTS_SX_ComLst_SZ.ShowDialog() == DialogResult.OK)
                     {
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Text = frmTS_SX_ComLst_SZ.CodeName.Name.ToString().Trim();
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Tag = frmTS_SX_ComLst_SZ.CodeName.Code.ToString().Trim();
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 0].Text = frmTS_SX_ComLst_SZ.CodeName.Name.ToString().Trim();
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 0].Tag = frmTS_SX_ComLst_SZ.CodeName.Code.ToString().Trim();
 
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Text = "";
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Tag = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Text = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = "";
                     }
                     else
                     {
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Text = "";
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Tag = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 0].Text = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 0].Tag = "";
 
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Text = "";
-                        this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Tag = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Text = "";
+                        this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = "";
                     }
                 }
-                if ((int)e.Column == 2)
+                if (e.Column == 2)
                 {
-                    if (fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Text == "")
+                    if (fpSpread1.ActiveSheet.Cells[e.Row, 0].Text == "")
                     {
                         MessageEx.ShowWarnMsg("系统提示：\r\n\r\n请先选择征收项目！");
                         return;
                     }
                     else
                     {
-                        frmTS_SX_ComLst_SZ frmTS_SX_ComLst_SZ = new frmTS_SX_ComLst_SZ("ZSPM_New", fpSpread1.ActiveSheet.Cells[(int)e.Row, 0].Tag.ToString());
+                        frmTS_SX_ComLst_SZ frmTS_SX_ComLst_SZ = new frmTS_SX_ComLst_SZ("ZSPM_New", fpSpread1.ActiveSheet.Cells[e.Row, 0].Tag.ToString());
 
                         if (frmTS_SX_ComLst_SZ.ShowDialog() == DialogResult.OK)
                         {
-                            this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Text = frmTS_SX_ComLst_SZ.CodeName.Name.ToString().Trim();
-                            this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Tag = frmTS_SX_ComLst_SZ.CodeName.Code.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Text = frmTS_SX_ComLst_SZ.CodeName.Name.ToString().Trim();
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = frmTS_SX_ComLst_SZ.CodeName.Code.ToString().Trim();
 
                         }
                         else
                         {
-                            this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Text = "";
-                            this.fpSpread1.ActiveSheet.Cells[(int)e.Row, 2].Tag = "";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Text = "";
+                            this.fpSpread1.ActiveSheet.Cells[e.Row, 2].Tag = "";
                         }
                     }
                 }

@@ -110,7 +110,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                                 else
                                 {
                                     this.fpSpread1.ActiveSheet.Cells[3, 1].Text = "";
-                                    this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = (object)"";
+                                    this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = "";
                                 }
                             }
                         }
@@ -121,7 +121,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     // A failed query clears the cell, but a reply with no rows leaves it as it
                     // was.
                     this.fpSpread1.ActiveSheet.Cells[3, 1].Text = "";
-                    this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = (object)"";
+                    this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = "";
                 }
             }
             catch

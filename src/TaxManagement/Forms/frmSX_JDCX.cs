@@ -21,7 +21,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
 {
   public class frmSX_JDCX : Form
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private ToolStrip toolStrip1;
     private ToolStripButton tsb_search;
     private StatusStrip statusStrip1;
@@ -143,21 +143,21 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             if (this.cb_zt.Text == "办结事项")
             {
               List<SX_JDCX> all = list.FindAll((Predicate<SX_JDCX>) (o => o.BLXX == "办结(审核通过)"));
-              this.dgvBXX.DataSource = (object) all;
+              this.dgvBXX.DataSource = all;
             }
             if (this.cb_zt.Text == "非正常终结事项")
             {
               List<SX_JDCX> all = list.FindAll((Predicate<SX_JDCX>) (o => o.BLXX == "待补齐补正"));
-              this.dgvBXX.DataSource = (object) all;
+              this.dgvBXX.DataSource = all;
             }
             if (this.cb_zt.Text == "在办事项")
             {
               List<SX_JDCX> all = list.FindAll((Predicate<SX_JDCX>) (o => o.BLXX != "待补齐补正" && o.BLXX != "办结(审核通过)"));
-              this.dgvBXX.DataSource = (object) all;
+              this.dgvBXX.DataSource = all;
             }
           }
           else
-            this.dgvBXX.DataSource = (object) list;
+            this.dgvBXX.DataSource = list;
           this.tsslInfo.Text = "查询完成...";
           this.tspbInfo.Value = 100;
           Application.DoEvents();
@@ -168,19 +168,19 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             {
               if (this.dgvBXX.Rows[rowIndex].Cells["sxxl"].Value.ToString() == "跨区域涉税事项报告")
               {
-                this.dgvBXX.Rows[rowIndex].Cells[5].Value = (object) "6";
-                this.dgvBXX.Rows[rowIndex].Cells[6].Value = (object) "1个工作日内";
-                this.dgvBXX.Rows[rowIndex].Cells[7].Value = (object) "无";
-                this.dgvBXX.Rows[rowIndex].Cells[8].Value = (object) "打印";
+                this.dgvBXX.Rows[rowIndex].Cells[5].Value = "6";
+                this.dgvBXX.Rows[rowIndex].Cells[6].Value = "1个工作日内";
+                this.dgvBXX.Rows[rowIndex].Cells[7].Value = "无";
+                this.dgvBXX.Rows[rowIndex].Cells[8].Value = "打印";
                 this.dgvBXX.Rows[rowIndex].Cells[5].Style.ForeColor = Color.Blue;
                 this.dgvBXX.Rows[rowIndex].Cells[8].Style.ForeColor = Color.Blue;
               }
               if (this.dgvBXX.Rows[rowIndex].Cells["sxxl"].Value.ToString() == "存款账户账号报告")
               {
-                this.dgvBXX.Rows[rowIndex].Cells[5].Value = (object) "6";
-                this.dgvBXX.Rows[rowIndex].Cells[6].Value = (object) "1个工作日内";
-                this.dgvBXX.Rows[rowIndex].Cells[7].Value = (object) "资料不清晰，请重新上传";
-                this.dgvBXX.Rows[rowIndex].Cells[8].Value = (object) "补齐补正";
+                this.dgvBXX.Rows[rowIndex].Cells[5].Value = "6";
+                this.dgvBXX.Rows[rowIndex].Cells[6].Value = "1个工作日内";
+                this.dgvBXX.Rows[rowIndex].Cells[7].Value = "资料不清晰，请重新上传";
+                this.dgvBXX.Rows[rowIndex].Cells[8].Value = "补齐补正";
                 this.dgvBXX.Rows[rowIndex].Cells[5].Style.ForeColor = Color.Blue;
                 this.dgvBXX.Rows[rowIndex].Cells[8].Style.ForeColor = Color.Blue;
               }
@@ -190,7 +190,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
         else
         {
-          this.dgvBXX.DataSource = (object) null;
+          this.dgvBXX.DataSource = null;
           this.tsslInfo.Text = "查询失败...";
           this.tspbInfo.Value = 100;
           Application.DoEvents();
@@ -207,7 +207,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       int index = 0;
       while (index < modelList.Count)
       {
-        this.cb_ssxl.Items.Add((object) modelList[index].Name.ToString());
+        this.cb_ssxl.Items.Add(modelList[index].Name.ToString());
         checked { ++index; }
       }
     }
@@ -234,7 +234,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         }
         if (this.dgvBXX.Rows[e.RowIndex].Cells[8].Value.ToString() == "补齐补正")
         {
-          int num = (int) new frmSX_CKZHBNew()
+          new frmSX_CKZHBNew()
           {
             WindowState = FormWindowState.Maximized
           }.ShowDialog();
@@ -401,10 +401,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       this.cb_zt.FormattingEnabled = true;
       this.cb_zt.Items.AddRange(new object[4]
       {
-        (object) "全部",
-        (object) "在办事项",
-        (object) "办结事项",
-        (object) "非正常终结事项"
+        "全部",
+        "在办事项",
+        "办结事项",
+        "非正常终结事项"
       });
       this.cb_zt.Location = new Point(89, 66);
       this.cb_zt.Name = "cb_zt";
@@ -446,14 +446,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       this.cb_ssdl.ImeMode = ImeMode.NoControl;
       this.cb_ssdl.Items.AddRange(new object[8]
       {
-        (object) "登记",
-        (object) "发票",
-        (object) "优惠",
-        (object) "认定",
-        (object) "申报",
-        (object) "征收",
-        (object) "实名认证",
-        (object) "网签三方协议"
+        "登记",
+        "发票",
+        "优惠",
+        "认定",
+        "申报",
+        "征收",
+        "实名认证",
+        "网签三方协议"
       });
       this.cb_ssdl.Location = new Point(621, 23);
       this.cb_ssdl.Name = "cb_ssdl";
@@ -531,7 +531,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
       this.sqrq.DataPropertyName = "SQRQ";
       gridViewCellStyle5.Alignment = DataGridViewContentAlignment.MiddleCenter;
       gridViewCellStyle5.Format = "G";
-      gridViewCellStyle5.NullValue = (object) null;
+      gridViewCellStyle5.NullValue = null;
       this.sqrq.DefaultCellStyle = gridViewCellStyle5;
       this.sqrq.HeaderText = "申请日期";
       this.sqrq.Name = "sqrq";

@@ -308,8 +308,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
             System.Data.SqlClient.SqlParameter[] parameters = new System.Data.SqlClient.SqlParameter[1] {
         new System.Data.SqlClient.SqlParameter("@BXH", System.Data.SqlDbType.Int,4)
       };
-            parameters[0].Value = (object)BXH;
-            return new System.Collections.Generic.KeyValuePair<string, object>(strSql.ToString(), (object)parameters);
+            parameters[0].Value = BXH;
+            return new System.Collections.Generic.KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
         private System.Collections.Generic.KeyValuePair<string, object> GetAddSql(Pelbevio.eTax.TaxService.Model.TS_TYSB_20001001 model) {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
@@ -334,22 +334,22 @@ namespace Pelbevio.eTax.TaxService.DataAccess {
         new System.Data.SqlClient.SqlParameter("@yjse", System.Data.SqlDbType.Decimal,18),
         new System.Data.SqlClient.SqlParameter("@ybse", System.Data.SqlDbType.Decimal,18)
       };
-            parameters[0].Value = (object)model.bxh;
-            parameters[1].Value = (object)model.lc;
-            parameters[2].Value = (object)model.zsxm;
-            parameters[3].Value = (object)model.zspm;
-            parameters[4].Value = (object)model.sqq;
-            parameters[5].Value = (object)model.sqz;
-            parameters[6].Value = (object)model.ysx;
-            parameters[7].Value = (object)model.jcx;
-            parameters[8].Value = (object)model.jsyj;
-            parameters[9].Value = (object)model.sl;
-            parameters[10].Value = (object)model.ssccs;
-            parameters[11].Value = (object)model.ynse;
-            parameters[12].Value = (object)model.jmse;
-            parameters[13].Value = (object)model.yjse;
-            parameters[14].Value = (object)model.ybse;
-            return new System.Collections.Generic.KeyValuePair<string, object>(strSql.ToString(), (object)parameters);
+            parameters[0].Value = model.bxh;
+            parameters[1].Value = model.lc;
+            parameters[2].Value = model.zsxm;
+            parameters[3].Value = model.zspm;
+            parameters[4].Value = model.sqq;
+            parameters[5].Value = model.sqz;
+            parameters[6].Value = model.ysx;
+            parameters[7].Value = model.jcx;
+            parameters[8].Value = model.jsyj;
+            parameters[9].Value = model.sl;
+            parameters[10].Value = model.ssccs;
+            parameters[11].Value = model.ynse;
+            parameters[12].Value = model.jmse;
+            parameters[13].Value = model.yjse;
+            parameters[14].Value = model.ybse;
+            return new System.Collections.Generic.KeyValuePair<string, object>(strSql.ToString(), parameters);
         }
     }
 }
