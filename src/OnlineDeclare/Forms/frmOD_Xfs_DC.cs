@@ -2880,22 +2880,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (!OD_SB_Declare.FxIfCanEditMsg(1)) return;
                     frmOD_BB_ComLst frm = new frmOD_BB_ComLst(fpSpread1, e.Row, e.Column);
 
-                    string text = sv.Cells[e.Row, 0].Text.Trim();
-                    if (!string.IsNullOrEmpty(text))
+                    string itemName = sv.Cells[e.Row, 0].Text.Trim();
+                    if (!string.IsNullOrEmpty(itemName))
                     {
-                        if (text.Contains("个人所得税"))
+                        if (itemName.Contains("个人所得税"))
                         {
                             frm.Type = "grsds_dqdejm";
                         }
-                        else if (text.Contains("城市维护建设税"))
+                        else if (itemName.Contains("城市维护建设税"))
                         {
                             frm.Type = "cjs_dqdejm";
                         }
-                        else if (text.Contains("教育费附加"))
+                        else if (itemName.Contains("教育费附加"))
                         {
                             frm.Type = "jyffj_dqdejm";
                         }
-                        else if (text.Contains("地方教育附加"))
+                        else if (itemName.Contains("地方教育附加"))
                         {
                             frm.Type = "dfjyffj_dqdejm";
                         }

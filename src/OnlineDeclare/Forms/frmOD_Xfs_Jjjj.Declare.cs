@@ -384,14 +384,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // skips the warnings but still recomputes the totals.
                 if (e != null && e.Row == ssheet.RowCount - 6 && e.Column == 9)
                 {
-                    object obj = ssheet.Cells[ssheet.RowCount - 6, 9].Value;
+                    object reductionChoice = ssheet.Cells[ssheet.RowCount - 6, 9].Value;
                     if (PublicInfo.Sys_Comp.NSRLB == 1)//纳税人类别(1:一般纳税人2:小规模纳税人3:非增值税纳税人        
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
                             // The cell value 0 means "yes, apply the reduction". A non-numeric
                             // value makes Convert.ToInt32 throw.
-                            if (Convert.ToInt32(obj) == 0)//0:是，1:否
+                            if (Convert.ToInt32(reductionChoice) == 0)//0:是，1:否
                             {
                                 MessageEx.ShowInfoMsg("“增值税一般纳税人不适用增值税小规模纳税人减征政策，是否确定要申报减征优惠”");
                             }
@@ -399,9 +399,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 2)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }
@@ -409,9 +409,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 3)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }

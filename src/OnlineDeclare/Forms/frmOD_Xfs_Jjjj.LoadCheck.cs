@@ -74,13 +74,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
 
                     //征收品目名称
-                    string flag = AnanlysisQC.Fjsf_ZSPMDM("xfs");
-                    if (!string.IsNullOrEmpty(flag))
+                    string zspmdm = AnanlysisQC.Fjsf_ZSPMDM("xfs");
+                    if (!string.IsNullOrEmpty(zspmdm))
                     {
-                        string flag1 = OD_BB_CodeToText.OD_DM_ZSPM(flag);
-                        if (!string.IsNullOrEmpty(flag1))
+                        string zspmmc = OD_BB_CodeToText.OD_DM_ZSPM(zspmdm);
+                        if (!string.IsNullOrEmpty(zspmmc))
                         {
-                            sv.Cells[10, 0].Text = flag1;
+                            sv.Cells[10, 0].Text = zspmmc;
                         }
                     }
 
@@ -372,8 +372,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Columns 2 up to but not including 3 are scanned, so only column 2 of each row
                 // from 7 to the last row supplies codes; empty cells and "--" cells are skipped.
                 List<string> jmCodeList = GetCodeList(sv, 7, sv.RowCount, 2, 3);
-                bool flag = SFCF(jmCodeList);//判断是不是有重复项
-                if (flag)
+                bool hasDuplicates = SFCF(jmCodeList);//判断是不是有重复项
+                if (hasDuplicates)
                 {
                     MessageEx.ShowWarnMsg(sv.SheetName + "：\r\n减免项目有重复项，不能保存！");
                     return false;
@@ -512,8 +512,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // Only the first 10 characters of a code cell are kept, so two cells whose
                         // first 10 characters match count as the same reduction item for the
                         // duplicate check.
-                        string str = sheet.Cells[row, col].Text.Substring(0, Math.Min(10, sheet.Cells[row, col].Text.Length));
-                        strList.Add(str);
+                        string code = sheet.Cells[row, col].Text.Substring(0, Math.Min(10, sheet.Cells[row, col].Text.Length));
+                        strList.Add(code);
                     }
                 }
             }

@@ -901,17 +901,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private bool IsOnlyNum(string str)
         {
             int len = str.Length;
-            int num = 0;
+            int digitCount = 0;
             for (int i = 0; i < len; i++)
             {
                 // Only ASCII 0-9 count as digits. An empty string returns true, because 0 equals
                 // 0.
                 if (Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57)
                 {
-                    num++;
+                    digitCount++;
                 }
             }
-            if (num == len)
+            if (digitCount == len)
                 return true;
             else
                 return false;

@@ -2471,14 +2471,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 //增值税减征优惠处理 优免金额的 特殊性加载
                 if (e != null && e.Row == sv.RowCount - 6 && e.Column == 9)
                 {
-                    object obj = sv.Cells[sv.RowCount - 6, 9].Value;
+                    object reductionChoice = sv.Cells[sv.RowCount - 6, 9].Value;
 
 
                     if (PublicInfo.Sys_Comp.NSRLB == 1)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 0)
+                            if (Convert.ToInt32(reductionChoice) == 0)
                             {
                                 MessageEx.ShowInfoMsg("“增值税一般纳税人不适用增值税小规模纳税人减征政策，是否确定要申报减征优惠”");
                             }
@@ -2486,9 +2486,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 2)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }
@@ -2496,9 +2496,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 3)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }

@@ -24,9 +24,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		/// </summary>
 		private void SaveSheet3(SheetView sheet)
 		{
-			int num = (int)sheet.Tag;
+			int formIndex = (int)sheet.Tag;
 
-			string str = OD_SB_Date.MonthString;
+			string sssq = OD_SB_Date.MonthString;
 
 			// The same config key decides the period for sheets 282, 284 and 285. When its value
 			// is "30" they are keyed by season instead of month. Load and save must use the same
@@ -35,31 +35,31 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 			if (value == "30")
 			{
-				str = OD_SB_Date.SeasonString;
+				sssq = OD_SB_Date.SeasonString;
 			}
 
 			// The period header is looked up by taxpayer id, form number 282 and period string.
 			// Each form keeps one header per period.
-			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 282, str);
+			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 282, sssq);
 
 			// On first save a header is added and then read back, because the BXH generated on
 			// insert is needed to link the detail rows.
 			if (oD_BB_BSY == null)
 			{
-				OD_BB_BSY oD_BB_BSY2 = new OD_BB_BSY();
+				OD_BB_BSY newBsy = new OD_BB_BSY();
 
-				oD_BB_BSY2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-				oD_BB_BSY2.BDH = 282;
+				newBsy.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+				newBsy.BDH = 282;
 
-				oD_BB_BSY2.SSSQ = str;
-				oD_BB_BSY2.LRSJ = DateTime.Now;
+				newBsy.SSSQ = sssq;
+				newBsy.LRSJ = DateTime.Now;
 
-				oD_BB_BSY2.QSSJ = string.Empty;
-				oD_BB_BSY2.JZSJ = string.Empty;
-				oD_BB_BSY2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				newBsy.QSSJ = string.Empty;
+				newBsy.JZSJ = string.Empty;
+				newBsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
-				BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY2);
-				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 282, str);
+				BLLInstance.CreateOD_BB_BSY().Add(newBsy);
+				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 282, sssq);
 			}
 
 			// If the read-back still returns null, the detail rows are not written, but the
@@ -69,7 +69,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				// The entry time and the formula flag are refreshed on every save. The load code
 				// shows this entry time as the fill-in date.
 				oD_BB_BSY.LRSJ = DateTime.Now;
-				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
 				BLLInstance.CreateOD_BB_BSY().Update(oD_BB_BSY);
 
@@ -79,34 +79,34 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				// LC=n comes from sheet row n+5. For example, 10 rows give LC 1..4 from rows 6..9.
 				// With six or fewer rows the list is empty, and DeleteAddTran then receives no
 				// rows to add.
-				int num2 = sheet.Rows.Count - 6;
+				int lineCount = sheet.Rows.Count - 6;
 
-				int num3 = 1;
+				int lc = 1;
 
-				while (num3 <= num2)
+				while (lc <= lineCount)
 				{
 					OD_XF_QT_BQZYKCSEJSB oD_XF_QT_BQZYKCSEJSB = new OD_XF_QT_BQZYKCSEJSB()
 					{
 						BXH = oD_BB_BSY.BXH,
-						LC = num3,
-						YSXFPMC = sheet.Cells[num3 + 5, 0].Text.ToString(),
-						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[num3 + 5, 0].Text.ToString()),
-						QCKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 1].Text)),
-						DQSHWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 2].Text)),
-						QMKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 3].Text)),
-						DQZYKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 4].Text)),
-						QCKCWGMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 5].Text)),
-						DQGJMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 6].Text)),
-						QMKCWGMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 7].Text)),
-						WGSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 8].Text)),
-						DQZYKCWGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 9].Text)),
-						BQZYKCSKHJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 5, 10].Text))
+						LC = lc,
+						YSXFPMC = sheet.Cells[lc + 5, 0].Text.ToString(),
+						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[lc + 5, 0].Text.ToString()),
+						QCKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 1].Text)),
+						DQSHWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 2].Text)),
+						QMKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 3].Text)),
+						DQZYKCWTJGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 4].Text)),
+						QCKCWGMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 5].Text)),
+						DQGJMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 6].Text)),
+						QMKCWGMJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 7].Text)),
+						WGSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 8].Text)),
+						DQZYKCWGSK = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 9].Text)),
+						BQZYKCSKHJ = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 5, 10].Text))
 					};
 
 					fpSpread1.StopCellEditing();
 					list.Add(oD_XF_QT_BQZYKCSEJSB);
 
-					num3++;
+					lc++;
 				}
 
 				// The rows stored under this BXH are replaced by the rebuilt list as a whole. Rows
@@ -125,7 +125,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		/// </summary>
 		private void SaveSheet4(SheetView sheet)
 		{
-			int num = (int)sheet.Tag;
+			int formIndex = (int)sheet.Tag;
 
 			string yearString = OD_SB_Date.YearString;
 
@@ -133,54 +133,54 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 			if (oD_BB_BSY == null)
 			{
-				OD_BB_BSY oD_BB_BSY2 = new OD_BB_BSY();
+				OD_BB_BSY newBsy = new OD_BB_BSY();
 
-				oD_BB_BSY2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-				oD_BB_BSY2.BDH = 283;
+				newBsy.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+				newBsy.BDH = 283;
 
-				oD_BB_BSY2.SSSQ = yearString;
-				oD_BB_BSY2.LRSJ = DateTime.Now;
+				newBsy.SSSQ = yearString;
+				newBsy.LRSJ = DateTime.Now;
 
-				oD_BB_BSY2.QSSJ = string.Empty;
-				oD_BB_BSY2.JZSJ = string.Empty;
-				oD_BB_BSY2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				newBsy.QSSJ = string.Empty;
+				newBsy.JZSJ = string.Empty;
+				newBsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
-				BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY2);
+				BLLInstance.CreateOD_BB_BSY().Add(newBsy);
 				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 283, yearString);
 			}
 
 			if (oD_BB_BSY != null)
 			{
 				oD_BB_BSY.LRSJ = DateTime.Now;
-				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
 				BLLInstance.CreateOD_BB_BSY().Update(oD_BB_BSY);
 
 				List<OD_XF_QT_SCJYQKB> list = new List<OD_XF_QT_SCJYQKB>();
 				// Five header rows here, so row LC=n comes from sheet row n+4.
-				int num2 = sheet.Rows.Count - 5;
+				int lineCount = sheet.Rows.Count - 5;
 
-				int num3 = 1;
+				int lc = 1;
 
-				while (num3 <= num2)
+				while (lc <= lineCount)
 				{
 					OD_XF_QT_SCJYQKB oD_XF_QT_SCJYQKB = new OD_XF_QT_SCJYQKB()
 					{
 						BXH = oD_BB_BSY.BXH,
-						LC = num3,
-						YSXFPMC = sheet.Cells[num3 + 4, 0].Text.ToString(),
-						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[num3 + 4, 0].Text.ToString()),
-						SCSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 1].Text)),
-						XSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 2].Text)),
-						WTJGSHXSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 3].Text)),
-						WTJGSHXSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 4].Text)),
-						CKMSXSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 5].Text)),
-						CKMSXSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 6].Text))
+						LC = lc,
+						YSXFPMC = sheet.Cells[lc + 4, 0].Text.ToString(),
+						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[lc + 4, 0].Text.ToString()),
+						SCSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 1].Text)),
+						XSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 2].Text)),
+						WTJGSHXSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 3].Text)),
+						WTJGSHXSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 4].Text)),
+						CKMSXSSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 5].Text)),
+						CKMSXSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 6].Text))
 					};
 
 					fpSpread1.StopCellEditing();
 					list.Add(oD_XF_QT_SCJYQKB);
-					num3++;
+					lc++;
 				}
 
 				BLLInstance.CreateOD_XF_QT_SCJYQKB().DeleteAddTran(oD_BB_BSY.BXH, list);
@@ -197,41 +197,41 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		{
 			fpSpread1.StopCellEditing();
 
-			int num = (int)sheet.Tag;
+			int formIndex = (int)sheet.Tag;
 
-			string str = OD_SB_Date.MonthString;
+			string sssq = OD_SB_Date.MonthString;
 
 			string value = new OD_SB_Config().GetValue(EnumOD_SB_Config._70_XF_BB_BQZYKCSEJSB_SBLX);
 
 			if (value == "30")
 			{
-				str = OD_SB_Date.SeasonString;
+				sssq = OD_SB_Date.SeasonString;
 			}
 
-			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 284, str);
+			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 284, sssq);
 
 			if (oD_BB_BSY == null)
 			{
-				OD_BB_BSY oD_BB_BSY2 = new OD_BB_BSY();
+				OD_BB_BSY newBsy = new OD_BB_BSY();
 
-				oD_BB_BSY2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-				oD_BB_BSY2.BDH = 284;
+				newBsy.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+				newBsy.BDH = 284;
 
-				oD_BB_BSY2.SSSQ = str;
-				oD_BB_BSY2.LRSJ = DateTime.Now;
+				newBsy.SSSQ = sssq;
+				newBsy.LRSJ = DateTime.Now;
 
-				oD_BB_BSY2.QSSJ = string.Empty;
-				oD_BB_BSY2.JZSJ = string.Empty;
-				oD_BB_BSY2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				newBsy.QSSJ = string.Empty;
+				newBsy.JZSJ = string.Empty;
+				newBsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
-				BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY2);
-				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 284, str);
+				BLLInstance.CreateOD_BB_BSY().Add(newBsy);
+				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 284, sssq);
 			}
 
 			if (oD_BB_BSY != null)
 			{
 				oD_BB_BSY.LRSJ = DateTime.Now;
-				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
 				BLLInstance.CreateOD_BB_BSY().Update(oD_BB_BSY);
 
@@ -240,31 +240,31 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				// Five header rows, the same layout as sheet 283. The voucher type code comes from
 				// the type name in column 1, and the voucher number and issue date are stored as
 				// plain text.
-				int num2 = sheet.Rows.Count - 5;
+				int lineCount = sheet.Rows.Count - 5;
 
-				int num3 = 1;
+				int lc = 1;
 
-				while (num3 <= num2)
+				while (lc <= lineCount)
 				{
 					OD_XF_QT_ZYKCXFSPZMXB oD_XF_QT_ZYKCXFSPZMXB = new OD_XF_QT_ZYKCXFSPZMXB()
 					{
 						BXH = oD_BB_BSY.BXH,
-						LC = num3,
-						YSXFPMC = sheet.Cells[num3 + 4, 0].Text.ToString(),
-						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[num3 + 4, 0].Text.ToString()),
-						PZLBMC = sheet.Cells[num3 + 4, 1].Text.ToString(),
-						PZLBDM = OD_BB_TextToCode.OD_XF_QT_PZLBDM(sheet.Cells[num3 + 4, 1].Text.ToString()),
-						PZHM = sheet.Cells[num3 + 4, 2].Text.ToString(),
-						KPRQ = sheet.Cells[num3 + 4, 3].Text.ToString(),
-						SL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 4].Text)),
-						JE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 5].Text)),
-						SYSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 6].Text)),
-						XFSSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[num3 + 4, 7].Text))
+						LC = lc,
+						YSXFPMC = sheet.Cells[lc + 4, 0].Text.ToString(),
+						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(sheet.Cells[lc + 4, 0].Text.ToString()),
+						PZLBMC = sheet.Cells[lc + 4, 1].Text.ToString(),
+						PZLBDM = OD_BB_TextToCode.OD_XF_QT_PZLBDM(sheet.Cells[lc + 4, 1].Text.ToString()),
+						PZHM = sheet.Cells[lc + 4, 2].Text.ToString(),
+						KPRQ = sheet.Cells[lc + 4, 3].Text.ToString(),
+						SL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 4].Text)),
+						JE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 5].Text)),
+						SYSL = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 6].Text)),
+						XFSSE = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheet.Cells[lc + 4, 7].Text))
 					};
 
 					list.Add(oD_XF_QT_ZYKCXFSPZMXB);
 
-					num3++;
+					lc++;
 				}
 
 				BLLInstance.CreateOD_XF_QT_ZYKCXFSPZMXB().DeleteAddTran(oD_BB_BSY.BXH, list);
@@ -281,18 +281,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		/// </summary>
 		private void Load_XF_Jmmxb(SheetView sv)
 		{
-			string text;
+			string sssq;
 			string value;
 
-			text = OD_SB_Date.MonthString;
+			sssq = OD_SB_Date.MonthString;
 			value = new OD_SB_Config().GetValue(EnumOD_SB_Config._70_XF_BB_BQZYKCSEJSB_SBLX);
 
 			if (value == "30")
 			{
-				text = OD_SB_Date.SeasonString;
+				sssq = OD_SB_Date.SeasonString;
 			}
 
-			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, text);
+			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, sssq);
 
 			// The span label follows the same month-or-season switch as the period key above.
 			sv.Cells[1, 0].Text = OD_SB_Date.MonthSpanString;
@@ -347,35 +347,35 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				// Stored rows are matched by the header's BXH through a filter string.
 				IList<OD_XF_Com_Jmmxb> modelList = BLLInstance.CreateOD_XF_Com_Jmmxb().GetModelList("BXH=" + oD_BB_BSY.BXH);
 
-				int num = 0;
+				int index = 0;
 				int count = modelList.Count;
 
-				while (num < count)
+				while (index < count)
 				{
 					// Extra sheet lines are added only for indexes 1 through Count-2. The loop
 					// stops once index Count-1 is reached.
-					if (num > 0 && num < modelList.Count - 1)
+					if (index > 0 && index < modelList.Count - 1)
 					{
 						AddLineJmmxb();
 					}
-					else if (num >= modelList.Count - 1)
+					else if (index >= modelList.Count - 1)
 					{
 						break;
 					}
 
 					// The stored fields are converted with ToString, so any null field here
 					// throws.
-					sv.Cells[num + 7, 0].Text = modelList[num].YSXFPMC.ToString();
-					sv.Cells[num + 7, 2].Text = modelList[num].JmxzDM.ToString();
-					sv.Cells[num + 7, 3].Text = modelList[num].JmxzMC.ToString();
-					sv.Cells[num + 7, 4].Text = modelList[num].JmxmMC.ToString();
-					sv.Cells[num + 7, 5].Text = modelList[num].JMJE.ToString();
-					sv.Cells[num + 7, 6].Text = modelList[num].SYSL_CJ.ToString();
-					sv.Cells[num + 7, 7].Text = modelList[num].JMSL.ToString();
-					sv.Cells[num + 7, 8].Text = modelList[num].SYSL_CL.ToString();
+					sv.Cells[index + 7, 0].Text = modelList[index].YSXFPMC.ToString();
+					sv.Cells[index + 7, 2].Text = modelList[index].JmxzDM.ToString();
+					sv.Cells[index + 7, 3].Text = modelList[index].JmxzMC.ToString();
+					sv.Cells[index + 7, 4].Text = modelList[index].JmxmMC.ToString();
+					sv.Cells[index + 7, 5].Text = modelList[index].JMJE.ToString();
+					sv.Cells[index + 7, 6].Text = modelList[index].SYSL_CJ.ToString();
+					sv.Cells[index + 7, 7].Text = modelList[index].JMSL.ToString();
+					sv.Cells[index + 7, 8].Text = modelList[index].SYSL_CL.ToString();
 
 					fpSpread1.StopCellEditing();
-					num++;
+					index++;
 				}
 			}
 			else
@@ -394,73 +394,73 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 		{
 			fpSpread1.StopCellEditing();
 
-			int num = (int)sv.Tag;
+			int formIndex = (int)sv.Tag;
 
-			string text = OD_SB_Date.MonthString;
+			string sssq = OD_SB_Date.MonthString;
 
 			string value = new OD_SB_Config().GetValue(EnumOD_SB_Config._70_XF_BB_BQZYKCSEJSB_SBLX);
 
 			if (value == "30")
 			{
-				text = OD_SB_Date.SeasonString;
+				sssq = OD_SB_Date.SeasonString;
 			}
 
-			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, text);
+			OD_BB_BSY oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, sssq);
 
 			if (oD_BB_BSY == null)
 			{
-				OD_BB_BSY oD_BB_BSY2 = new OD_BB_BSY();
+				OD_BB_BSY newBsy = new OD_BB_BSY();
 
-				oD_BB_BSY2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-				oD_BB_BSY2.BDH = 285;
+				newBsy.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+				newBsy.BDH = 285;
 
-				oD_BB_BSY2.SSSQ = text;
-				oD_BB_BSY2.LRSJ = DateTime.Now;
+				newBsy.SSSQ = sssq;
+				newBsy.LRSJ = DateTime.Now;
 
-				oD_BB_BSY2.QSSJ = string.Empty;
-				oD_BB_BSY2.JZSJ = string.Empty;
-				oD_BB_BSY2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				newBsy.QSSJ = string.Empty;
+				newBsy.JZSJ = string.Empty;
+				newBsy.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
-				BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY2);
-				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, text);
+				BLLInstance.CreateOD_BB_BSY().Add(newBsy);
+				oD_BB_BSY = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 285, sssq);
 			}
 
 			if (oD_BB_BSY != null)
 			{
-				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, num);
+				oD_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, formIndex);
 
 				BLLInstance.CreateOD_BB_BSY().Update(oD_BB_BSY);
 
 				List<OD_XF_Com_Jmmxb> list = new List<OD_XF_Com_Jmmxb>();
-				int num3 = 0;
+				int row = 0;
 
 				// Seven header rows, so row LC=n+1 comes from sheet row n+7.
-				while (num3 < sv.Rows.Count - 7)
+				while (row < sv.Rows.Count - 7)
 				{
 					// The relief item code is the trimmed item text cut to at most 12 characters.
 					// For example, an item text of 20 characters keeps its first 12 as the code,
 					// while the full text is kept as the name.
-					string text2 = Strings.Trim(sv.Cells[num3 + 7, 4].Text);
+					string itemText = Strings.Trim(sv.Cells[row + 7, 4].Text);
 
 					list.Add(new OD_XF_Com_Jmmxb
 					{
 						BXH = oD_BB_BSY.BXH,
-						LC = num3 + 1,
-						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(Strings.Trim(sv.Cells[num3 + 7, 0].Text)),
-						YSXFPMC = Strings.Trim(sv.Cells[num3 + 7, 0].Text),
-						JmxzDM = Strings.Trim(sv.Cells[num3 + 7, 2].Text),
-						JmxzMC = Strings.Trim(sv.Cells[num3 + 7, 3].Text),
-						JmxmDM = ((Strings.Len(text2) > 12) ? text2.Substring(0, 12) : text2),
-						JmxmMC = Strings.Trim(sv.Cells[num3 + 7, 4].Text),
+						LC = row + 1,
+						YSXFPDM = OD_BB_TextToCode.OD_XF_QT_XFPDM(Strings.Trim(sv.Cells[row + 7, 0].Text)),
+						YSXFPMC = Strings.Trim(sv.Cells[row + 7, 0].Text),
+						JmxzDM = Strings.Trim(sv.Cells[row + 7, 2].Text),
+						JmxzMC = Strings.Trim(sv.Cells[row + 7, 3].Text),
+						JmxmDM = ((Strings.Len(itemText) > 12) ? itemText.Substring(0, 12) : itemText),
+						JmxmMC = Strings.Trim(sv.Cells[row + 7, 4].Text),
 						JmlxDM = string.Empty,
 						JmlxMC = string.Empty,
-						JMJE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[num3 + 7, 5].Text),
-						SYSL_CJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[num3 + 7, 6].Text),
-						JMSL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[num3 + 7, 7].Text),
-						SYSL_CL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[num3 + 7, 8].Text),
-						JMSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[num3 + 7, 9].Text)
+						JMJE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[row + 7, 5].Text),
+						SYSL_CJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[row + 7, 6].Text),
+						JMSL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[row + 7, 7].Text),
+						SYSL_CL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[row + 7, 8].Text),
+						JMSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[row + 7, 9].Text)
 					});
-					num3++;
+					row++;
 				}
 
 				BLLInstance.CreateOD_XF_Com_Jmmxb().DeleteAddTran(oD_BB_BSY.BXH, list);

@@ -90,10 +90,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 };
                 this.pubXMLFileLst.Add(item);
             }
-            string str = new OD_SB_Config().GetValue(EnumOD_SB_Config.XFS_TDYZTS);
+            string tdyzts = new OD_SB_Config().GetValue(EnumOD_SB_Config.XFS_TDYZTS);
             // The XFS_TDYZTS setting "Y" drops sheet 0x11e; null, empty or "N" drops sheet 2801
             // below. Any other value drops neither.
-            if (((str != null) && !string.IsNullOrEmpty(str)) && (str == "Y"))
+            if (((tdyzts != null) && !string.IsNullOrEmpty(tdyzts)) && (tdyzts == "Y"))
             {
                 // Removing inside a forward loop shifts the next entry into index j, which is then
                 // skipped; two adjacent matches would leave one behind.
@@ -105,7 +105,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
             }
-            if (((str == null) || (str == "")) || (str == "N"))
+            if (((tdyzts == null) || (tdyzts == "")) || (tdyzts == "N"))
             {
                 for (int k = 0; k < this.pubXMLFileLst.Count; k++)
                 {
@@ -135,23 +135,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             // The same setting trims the saved selection list, with the same skipped-neighbour
             // behaviour on removal.
-            if (((str != null) && !string.IsNullOrEmpty(str)) && (str == "Y"))
+            if (((tdyzts != null) && !string.IsNullOrEmpty(tdyzts)) && (tdyzts == "Y"))
             {
-                for (int num5 = 0; num5 < list2.Count; num5++)
+                for (int index = 0; index < list2.Count; index++)
                 {
-                    if (list2[num5].BDH == 0x11e)
+                    if (list2[index].BDH == 0x11e)
                     {
-                        list2.Remove(list2[num5]);
+                        list2.Remove(list2[index]);
                     }
                 }
             }
-            if (((str == null) || (str == "")) || (str == "N"))
+            if (((tdyzts == null) || (tdyzts == "")) || (tdyzts == "N"))
             {
-                for (int num6 = 0; num6 < list2.Count; num6++)
+                for (int index = 0; index < list2.Count; index++)
                 {
-                    if (list2[num6].BDH == 2801)
+                    if (list2[index].BDH == 2801)
                     {
-                        list2.Remove(list2[num6]);
+                        list2.Remove(list2[index]);
                     }
                 }
             }
@@ -177,14 +177,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 int bdh = 280;
                 OD_BB_BSY model = null;
-                string str = OD_SB_Date.MonthStringL;
+                string lastSssq = OD_SB_Date.MonthStringL;
                 if (new OD_SB_Config().GetValue(EnumOD_SB_Config.NSRMRSBZQ) == "30")
                 {
-                    str = OD_SB_Date.SeasonStringL;
+                    lastSssq = OD_SB_Date.SeasonStringL;
                 }
                 // Last period's saved return is looked up with the previous-period string, monthly
                 // or quarterly.
-                model = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, bdh, str);
+                model = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, bdh, lastSssq);
                 if (model != null)
                 {
                     IList<OD_XF_QT_NSSB> list = new List<OD_XF_QT_NSSB>();

@@ -495,10 +495,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     string dm = AnanlysisQC.Fjsf_ZSPMDM("xfs");
                     if (!string.IsNullOrEmpty(dm))
                     {
-                        string text = OD_BB_CodeToText.OD_DM_ZSPM(dm);
-                        if (!string.IsNullOrEmpty(text))
+                        string zspmmc = OD_BB_CodeToText.OD_DM_ZSPM(dm);
+                        if (!string.IsNullOrEmpty(zspmmc))
                         {
-                            sv.Cells[10, 0].Text = text;
+                            sv.Cells[10, 0].Text = zspmmc;
                         }
                     }
                     // Rows 10, 11 and 12 take the three surcharge rates in column 11, in the same
@@ -790,8 +790,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Uses the first 10 characters of each column-2 code to look for duplicate relief
                 // codes.
                 List<string> JmCodeList = GetCodeList(sv, 7, sv.RowCount, 2, 3);
-                bool flag= SFCF(JmCodeList);
-                if(flag)
+                bool hasDuplicates= SFCF(JmCodeList);
+                if(hasDuplicates)
                 {
                     MessageEx.ShowWarnMsg(sv.SheetName + "：\r\n减免项目有重复项，不能保存！");
                     return false;

@@ -2815,13 +2815,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (e != null && e.Row == sv.RowCount - 6 && e.Column == 9)
                 {
 
-                    object obj = sv.Cells[sv.RowCount - 6, 9].Value;
+                    object reductionChoice = sv.Cells[sv.RowCount - 6, 9].Value;
                     // These messages only warn. The chosen value is kept whatever NSRLB says.
                     if (PublicInfo.Sys_Comp.NSRLB == 1)//1一般纳税人
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 0)
+                            if (Convert.ToInt32(reductionChoice) == 0)
                             {
                                 MessageEx.ShowInfoMsg("“增值税一般纳税人不适用增值税小规模纳税人减征政策，是否确定要申报减征优惠”");
                             }
@@ -2829,9 +2829,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 2)//2小规模纳税人（从事货物、应税服务的生产经营税负标准3%）
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
 
@@ -2840,9 +2840,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 3)//3小规模纳税人
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
 

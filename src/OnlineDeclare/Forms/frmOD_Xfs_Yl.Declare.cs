@@ -539,7 +539,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private string Pd(string xml)
         {
-            double str = 0;
+            double amount = 0;
             try
             {
                 XmlDocument doc = new XmlDocument() { InnerXml = xml };
@@ -548,13 +548,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // index 4.
                 string syjmse = nodeList[0].ChildNodes.Item(4).InnerText.ToString();
 
-                str = Convert.ToDouble(syjmse);
+                amount = Convert.ToDouble(syjmse);
             }
             catch (Exception ex)
             {
                 Log.Error(ex);
             }
-            return str.ToString();
+            return amount.ToString();
         }
 
         private void WriteSBGL(string SZ, string qjlsh, string sssq)

@@ -350,18 +350,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private string IFCZ(int bdh)
         {
-            string str = "N";
+            string result = "N";
             for (int i = 0; i < pubXMLFileLst.Count; i++)
             {
                 if (bdh == pubXMLFileLst[i].OD_BB_BXX.BDH)
                 {
                     if (pubXMLFileLst[i].IsVisible)
                     {
-                        str = "Y";
+                        result = "Y";
                     }
                 }
             }
-            return str;
+            return result;
         }
 
         private void tsbSave_Click(object sender, EventArgs e)

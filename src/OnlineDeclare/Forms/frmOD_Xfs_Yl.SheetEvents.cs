@@ -722,13 +722,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // that fits the taxpayer category.
                 if (e != null && e.Row == sheet.RowCount - 6 && e.Column == 9)
                 {
-                    object obj = sheet.Cells[sheet.RowCount - 6, 9].Value;
+                    object reductionChoice = sheet.Cells[sheet.RowCount - 6, 9].Value;
 
                     if (PublicInfo.Sys_Comp.NSRLB == 1)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 0)
+                            if (Convert.ToInt32(reductionChoice) == 0)
                             {
                                 MessageEx.ShowInfoMsg("“增值税一般纳税人不适用增值税小规模纳税人减征政策，是否确定要申报减征优惠”");
                             }
@@ -736,9 +736,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 2)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }
@@ -746,9 +746,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (PublicInfo.Sys_Comp.NSRLB == 3)
                     {
-                        if (obj != null)
+                        if (reductionChoice != null)
                         {
-                            if (Convert.ToInt32(obj) == 1)
+                            if (Convert.ToInt32(reductionChoice) == 1)
                             {
                                 MessageEx.ShowInfoMsg("“增值税年应税销售额超过小规模纳税人标准应当登记为一般纳税人而未登记，经税务机关通知，逾期仍不办理登记的，自逾期次月起不再适用减征优惠”");
                             }
