@@ -753,7 +753,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private bool IsAsc(string str)
         {
             int l = str.Length;
-            int num = 0;
+            int alnumCount = 0;
             for (int i = 0; i < l; i++)
             {
                 // Only ASCII codes 48 to 57 (digits) and 65 to 90 (capital letters) are counted;
@@ -761,10 +761,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 if (Microsoft.VisualBasic.Strings.Asc(str[i]) >= 48 && Microsoft.VisualBasic.Strings.Asc(str[i]) <= 57 || Microsoft.VisualBasic.Strings.Asc(str[i]) >= 65 && Microsoft.VisualBasic.Strings.Asc(str[i]) <= 90)
                 {
                     //字符为数字{0-9}或大写字母{A-Z}
-                    num++;
+                    alnumCount++;
                 }
             }
-            if (num == l)
+            if (alnumCount == l)
             { return true; }
             return false;
         }

@@ -24,7 +24,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_CWXXB(SheetView sv)
         {
-            string str = OD_SB_Date.SeasonString;
+            string sssq = OD_SB_Date.SeasonString;
             sv.Cells[2, 0].Text = string.Format("企业名称：{0}", PublicInfo.Sys_Comp.NSRMC);
             sv.Cells[2, 4].Text = string.Format("企业主代码：{0}", PublicInfo.Sys_Comp.NSRSBH);
             // From February on, the headers show the current year and the year before. In January
@@ -46,7 +46,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sql;
             OD_BB_BSY baseInfo;
             IList<OD_ZDSY_ZDSYQYCWXXB> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 804, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 804, sssq);
             // When a saved return exists, its SFGSJY flag sets the formula toggle. The handler is
             // then called directly so the matching formula state is applied while loading.
             if (baseInfo!=null)
@@ -92,7 +92,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_JQDCWJB(SheetView sv)
         {
-            string str = OD_SB_Date.MonthString;
+            string sssq = OD_SB_Date.MonthString;
             sv.Cells[1, 0].Text = string.Format("企业名称：{0}", PublicInfo.Sys_Comp.NSRMC);
             sv.Cells[1, 1].Text = string.Format("企业主代码：{0}", PublicInfo.Sys_Comp.NSRSBH);
 
@@ -149,7 +149,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sql;
             OD_BB_BSY baseInfo;
             IList<OD_ZDSY_ZDSYQYJQDCWJB> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 805, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 805, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)
@@ -231,13 +231,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_SBSHResult(SheetView sv)
         {
-            string str = OD_SB_Date.MonthString;
+            string sssq = OD_SB_Date.MonthString;
             sv.Cells[1, 0].Text = string.Format("企业名称：{0}", PublicInfo.Sys_Comp.NSRMC);
             sv.Cells[1, 3].Text = string.Format("纳税人识别号：{0}", PublicInfo.Sys_Comp.NSRSBH);
             string sql;
             OD_BB_BSY baseInfo;
             IList<OD_SB_ZDSY_SBSHResult> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 806, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 806, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)
@@ -284,7 +284,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_2019JBXXB(SheetView sv)
         {
-            string str = OD_SB_Date.MonthString;
+            string sssq = OD_SB_Date.MonthString;
             try
             {
                 sv.Cells[0, 0].Text = string.Format("{0}年重点税源企业基本信息表", DateTime.Now.Year);
@@ -313,7 +313,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sql;
             OD_BB_BSY baseInfo;
             List<OD_ZDSY_2019JBXXB> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 815, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 815, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)
@@ -387,7 +387,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_2019SSXXB(SheetView sv)
         {
-            string str = OD_SB_Date.MonthString;
+            string sssq = OD_SB_Date.MonthString;
             try
             {
                 // In January the title falls back to December of the previous year. In March 2024
@@ -422,7 +422,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sql;
             OD_BB_BSY baseInfo;
             List<OD_ZDSY_2019SSXXB> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 816, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 816, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)
@@ -461,7 +461,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_2019ZYCPYSSXXB(SheetView sv)
         {
-            string str = OD_SB_Date.MonthString;
+            string sssq = OD_SB_Date.MonthString;
             try
             {
                 // Same title rule as the monthly tax sheet: January reports December of the
@@ -486,7 +486,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             OD_BB_BSY baseInfo;
             IList<OD_ZDSY_2019ZYCPYSSXXB_BY> modelList_BY;
             IList<OD_ZDSY_2019ZYCPYSSXXB_LJ> modelList_LJ;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 817, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 817, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)
@@ -584,7 +584,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         void Load_SB_OD_ZDSYQY_2019CWXXB(SheetView sv)
         {
-            string str = OD_SB_Date.SeasonString;
+            string sssq = OD_SB_Date.SeasonString;
             sv.Cells[2, 0].Text = string.Format("企业名称：{0}", PublicInfo.Sys_Comp.NSRMC);
             sv.Cells[2, 4].Text = string.Format("企业主代码：{0}", PublicInfo.Sys_Comp.NSRSBH);
             
@@ -616,7 +616,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             string sql;
             OD_BB_BSY baseInfo;
             IList<OD_ZDSY_2019CWXXB> modelList;
-            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 818, str);
+            baseInfo = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 818, sssq);
             if (baseInfo != null)
             {
                 if (baseInfo.SFGSJY == 1)

@@ -104,9 +104,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 List<OD_ZDSY_ZDSYQYJQDCWJB> list = new List<OD_ZDSY_ZDSYQYJQDCWJB>();
                 // Rows 1 to 33 (0x21) are questionnaire lines, each holding one answer value in
                 // column 1.
-                for (int num2 = 1; num2 <= 0x21; num2++)
+                for (int lc = 1; lc <= 0x21; lc++)
                 {
-                    switch (num2)
+                    switch (lc)
                     {
                         // These line numbers get no record at all, so the detail table never has
                         // rows with LC 4, 5, 9, 16, 19, 22 or 27. Readers of the saved data must
@@ -122,21 +122,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     OD_ZDSY_ZDSYQYJQDCWJB item = new OD_ZDSY_ZDSYQYJQDCWJB();
                     item.BXH = model.BXH;
-                    item.LC = num2;
-                    // LC num2 lives on sheet row num2 + 2, column 1. For example, LC 1 is read
+                    item.LC = lc;
+                    // LC lc lives on sheet row lc + 2, column 1. For example, LC 1 is read
                     // from row 3 and LC 33 (0x21) from row 35. A null cell is stored as -1.
-                    if (sheetView.Cells[num2 + 2, 1].Value != null)
+                    if (sheetView.Cells[lc + 2, 1].Value != null)
                     {
                         try
                         {
                             // A stored value of "-1" is kept as -1 without the integer cast.
-                            if (sheetView.Cells[num2 + 2, 1].Value.ToString() != "-1")
+                            if (sheetView.Cells[lc + 2, 1].Value.ToString() != "-1")
                             {
                                 // The cell value is unboxed straight to int. Any other boxed type
                                 // (decimal, double, string) throws, and the catch below stores -1.
                                 // So only an integer value survives as an answer, and -1 covers
                                 // both "no selection" and "unreadable".
-                                decimal? nullable = new decimal?((int)sheetView.Cells[num2 + 2, 1].Value);
+                                decimal? nullable = new decimal?((int)sheetView.Cells[lc + 2, 1].Value);
                                 item.YYC = nullable.HasValue ? new decimal?(nullable.GetValueOrDefault()) : null;
                             }
                             else
@@ -208,42 +208,42 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 List<OD_ZDSY_2019JBXXB> list = new List<OD_ZDSY_2019JBXXB>();
                 // Lines 1 to 38 (0x26) are stored as text in JBXX. Each value is read from sheet
                 // row LC + 2, column 2.
-                for (int num2 = 1; num2 <= 0x26; num2++)
+                for (int lc = 1; lc <= 0x26; lc++)
                 {
                     OD_ZDSY_2019JBXXB od_zdsy_2019jbxxb2 = new OD_ZDSY_2019JBXXB();
                     od_zdsy_2019jbxxb2.BXH = model.BXH;
-                    od_zdsy_2019jbxxb2.LC = num2;
+                    od_zdsy_2019jbxxb2.LC = lc;
                     // LC 5 is stored as a date-only value turned into text, so the stored format
                     // comes from that value's ToString, not from the cell text.
-                    if (num2 == 5)
+                    if (lc == 5)
                     {
-                        od_zdsy_2019jbxxb2.JBXX = OD_DataConvert.GetDatetimeFromCellTextOnlyDate(sheetView.Cells[num2 + 2, 2].Text.Trim()).ToString();
+                        od_zdsy_2019jbxxb2.JBXX = OD_DataConvert.GetDatetimeFromCellTextOnlyDate(sheetView.Cells[lc + 2, 2].Text.Trim()).ToString();
                     }
-                    else if (num2 == 6)
+                    else if (lc == 6)
                     {
                         // The stored text is the cell text followed by a space and the country
                         // code looked up by that same cell text. LC 28 below uses the same form.
-                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[num2 + 2, 2].Text.Trim() + " " + BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheetView.Cells[num2 + 2, 2].Text).gjdm;
+                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[lc + 2, 2].Text.Trim() + " " + BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheetView.Cells[lc + 2, 2].Text).gjdm;
                     }
-                    else if (num2 == 20)
+                    else if (lc == 20)
                     {
                         // LC 20 stores the trimmed cell text followed by a space and the ZSPMDM
                         // found by the untrimmed cell text.
-                        string zspmdm = BLLInstance.CreateOD_BB_DM_Zspm().GetModelMC(sheetView.Cells[num2 + 2, 2].Text).ZSPMDM;
-                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[num2 + 2, 2].Text.Trim() + " " + zspmdm;
+                        string zspmdm = BLLInstance.CreateOD_BB_DM_Zspm().GetModelMC(sheetView.Cells[lc + 2, 2].Text).ZSPMDM;
+                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[lc + 2, 2].Text.Trim() + " " + zspmdm;
                     }
-                    else if (num2 == 0x17)
+                    else if (lc == 0x17)
                     {
                         // LC 23 stores only the trimmed cell text, with no code lookup.
-                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[num2 + 2, 2].Text.Trim();
+                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[lc + 2, 2].Text.Trim();
                     }
-                    else if (num2 == 0x1c)
+                    else if (lc == 0x1c)
                     {
-                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[num2 + 2, 2].Text.Trim() + " " + BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheetView.Cells[num2 + 2, 2].Text).gjdm;
+                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[lc + 2, 2].Text.Trim() + " " + BLLInstance.CreateOD_BB_DM_Country().GetModelMC(sheetView.Cells[lc + 2, 2].Text).gjdm;
                     }
                     else
                     {
-                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[num2 + 2, 2].Text.Trim().ToString();
+                        od_zdsy_2019jbxxb2.JBXX = sheetView.Cells[lc + 2, 2].Text.Trim().ToString();
                     }
                     list.Add(od_zdsy_2019jbxxb2);
                 }
@@ -327,16 +327,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 model.LRSJ = new DateTime?(DateTime.Now);
                 model.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, intBDH);
                 BLLInstance.CreateOD_BB_BSY().Update(model);
-                List<OD_ZDSY_2019ZYCPYSSXXB_BY> list = new List<OD_ZDSY_2019ZYCPYSSXXB_BY>();
-                List<OD_ZDSY_2019ZYCPYSSXXB_LJ> list2 = new List<OD_ZDSY_2019ZYCPYSSXXB_LJ>();
+                List<OD_ZDSY_2019ZYCPYSSXXB_BY> byRows = new List<OD_ZDSY_2019ZYCPYSSXXB_BY>();
+                List<OD_ZDSY_2019ZYCPYSSXXB_LJ> ljRows = new List<OD_ZDSY_2019ZYCPYSSXXB_LJ>();
                 // Get2019ZycpyssxxbLJRowStartLJ gives the sheet row where the cumulative block
-                // begins. The monthly (BY) block is sheet rows 7 to num - 1 and takes LC j + 1.
-                // The cumulative (LJ) block starts four rows past num and runs to the last sheet
-                // row, with LC equal to the sheet row + 1. For example, with num = 12 the monthly
+                // begins. The monthly (BY) block is sheet rows 7 to ljRowStart - 1 and takes LC j + 1.
+                // The cumulative (LJ) block starts four rows past ljRowStart and runs to the last sheet
+                // row, with LC equal to the sheet row + 1. For example, with ljRowStart = 12 the monthly
                 // rows are 7 to 11 (LC 1 to 5) and the cumulative rows start at row 16 (LC 17). If
-                // num is 7 or less, no monthly rows are saved.
-                int num = this.Get2019ZycpyssxxbLJRowStartLJ();
-                for (int j = 0; j < (num - 7); j++)
+                // ljRowStart is 7 or less, no monthly rows are saved.
+                int ljRowStart = this.Get2019ZycpyssxxbLJRowStartLJ();
+                for (int j = 0; j < (ljRowStart - 7); j++)
                 {
                     OD_ZDSY_2019ZYCPYSSXXB_BY item = new OD_ZDSY_2019ZYCPYSSXXB_BY();
                     item.BXH = model.BXH;
@@ -369,11 +369,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     item.YNSSSRSN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[j + 7, 17].Text));
                     item.QMCPKCLBN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[j + 7, 18].Text));
                     item.QMCPKCLSN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[j + 7, 19].Text));
-                    list.Add(item);
+                    byRows.Add(item);
                 }
                 // The upper bound follows sheetView.RowCount, so rows added to the cumulative
                 // block at the bottom of the sheet are saved without changing this code.
-                for (int i = num + 4; i < sheetView.RowCount; i++)
+                for (int i = ljRowStart + 4; i < sheetView.RowCount; i++)
                 {
                     OD_ZDSY_2019ZYCPYSSXXB_LJ item = new OD_ZDSY_2019ZYCPYSSXXB_LJ();
                     item.BXH = model.BXH;
@@ -407,13 +407,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     item.YNSSSRSN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i, 17].Text));
                     item.QMCPKCLBN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i, 18].Text));
                     item.QMCPKCLSN = new decimal?(OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i, 19].Text));
-                    list2.Add(item);
+                    ljRows.Add(item);
                 }
                 this.fpSpread1.StopCellEditing();
                 // Each detail table is replaced on its own by BXH. The monthly and cumulative
                 // lists are written in two separate DeleteAddTran calls rather than one.
-                BLLInstance.CreateOD_ZDSY_2019ZYCPYSSXXB_BY().DeleteAddTran(model.BXH, list);
-                BLLInstance.CreateOD_ZDSY_2019ZYCPYSSXXB_LJ().DeleteAddTran(model.BXH, list2);
+                BLLInstance.CreateOD_ZDSY_2019ZYCPYSSXXB_BY().DeleteAddTran(model.BXH, byRows);
+                BLLInstance.CreateOD_ZDSY_2019ZYCPYSSXXB_LJ().DeleteAddTran(model.BXH, ljRows);
             }
             new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("重点税源-主要产品与税收信息表-保存数据");
         }

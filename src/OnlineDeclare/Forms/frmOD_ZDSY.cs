@@ -716,15 +716,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         case 7:  //经济类型
                             if (lst[i].JBXX.ToString() != "")
                             {
-                                string[] str = lst[i].JBXX.ToString().Split(' ');
-                                sv.Cells[10, 2].Text = str[0];
+                                string[] parts = lst[i].JBXX.ToString().Split(' ');
+                                sv.Cells[10, 2].Text = parts[0];
                             }
                             break;
                         case 15://单位隶属关系
                             if (lst[i].JBXX.ToString() != "")
                             {
-                                string[] str = lst[i].JBXX.ToString().Split(' ');
-                                sv.Cells[18, 2].Text = str[0];
+                                string[] parts = lst[i].JBXX.ToString().Split(' ');
+                                sv.Cells[18, 2].Text = parts[0];
                             }
                             break;
                         case 19://成立（开业）时间
@@ -734,8 +734,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         case 21://纳税人状态
                             if (lst[i].JBXX.ToString() != "")
                             {
-                                string[] str = lst[i].JBXX.ToString().Split(' ');
-                                sv.Cells[24, 2].Text = str[0];
+                                string[] parts = lst[i].JBXX.ToString().Split(' ');
+                                sv.Cells[24, 2].Text = parts[0];
                             }
                             break;
 
