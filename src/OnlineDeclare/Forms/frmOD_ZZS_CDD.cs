@@ -954,8 +954,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (e.Row >= 5 && e.Row < fpSpread1.ActiveSheet.RowCount - 1 && e.Column == 0)
                 {
-                    string str1 = fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text;
-                    if ((str1.Length == 15 || str1.Length == 18 || str1.Length == 20) && IsAsc(str1))
+                    string cellText = fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Text;
+                    if ((cellText.Length == 15 || cellText.Length == 18 || cellText.Length == 20) && IsAsc(cellText))
                     {
                         return;
                     }
@@ -971,16 +971,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private bool IsAsc(string str)
         {
-            int num1 = str.Length;
-            int num2 = 0;
-            for (int index = 0; index < num1; ++index)
+            int length = str.Length;
+            int alnumCount = 0;
+            for (int index = 0; index < length; ++index)
             {
                 if ((Strings.Asc(str[index]) >= 48 && Strings.Asc(str[index]) <= 57) || (Strings.Asc(str[index]) >= 65 && Strings.Asc(str[index]) <= 90))
                 {
-                    ++num2;
+                    ++alnumCount;
                 }
             }
-            return num2 == num1;
+            return alnumCount == length;
         }
 
         /// <summary>
@@ -989,20 +989,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private bool IsFitRule(SheetView sv, int rowStart, int colIndex, int rowEnd, int rowAll)
         {
-            int num = 0;
+            int fitCount = 0;
             for (int rowIndex = rowStart; rowIndex < sv.RowCount - rowEnd; rowIndex++)
             {
-                string text = sv.Cells[rowIndex, colIndex].Text;
-                if ((text.Length == 15 || text.Length == 18 || text.Length == 20) && IsAsc(text))
+                string cellText = sv.Cells[rowIndex, colIndex].Text;
+                if ((cellText.Length == 15 || cellText.Length == 18 || cellText.Length == 20) && IsAsc(cellText))
                 {
-                    ++num;
+                    ++fitCount;
                 }
                 else
                 {
                     sv.SetActiveCell(rowIndex, colIndex);
                 }
             }
-            return num == sv.RowCount - rowAll;
+            return fitCount == sv.RowCount - rowAll;
         }
 
         private void fpSpread1_Change(object sender, ChangeEventArgs e)
@@ -1072,11 +1072,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             if ((int)this.fpSpread1.ActiveSheet.Tag == 311)
             {
-                int num = this.fpSpread1.ActiveSheet.RowCount;
+                int rowCount = this.fpSpread1.ActiveSheet.RowCount;
                 // Form 311 total row: with a single data row the total is just F6. Otherwise it
                 // sums F6 down to the row above the total. For example, with RowCount 10 the
                 // formula is SUM(F6:F9).
-                if (num <= 7)
+                if (rowCount <= 7)
                 {
                     for (int i = 0; i < fpSpread1.ActiveSheet.ColumnCount; i++)
                     {

@@ -217,8 +217,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// </summary>
         private string Pd(string xml)
         {
-            double num = 0.0;
-            double num2 = 0.0;
+            double firstValue = 0.0;
+            double secondValue = 0.0;
             // Any missing node or unparsable number is logged, not thrown. A value that failed to
             // parse counts as 0, and a first value that already parsed is kept.
             try
@@ -230,14 +230,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("zzsxgmGrid");
                 string innerText = elementsByTagName[0].ChildNodes.Item(0).ChildNodes.Item(25).InnerText;
                 string innerText2 = elementsByTagName[0].ChildNodes.Item(1).ChildNodes.Item(25).InnerText;
-                num = Convert.ToDouble(innerText);
-                num2 = Convert.ToDouble(innerText2);
+                firstValue = Convert.ToDouble(innerText);
+                secondValue = Convert.ToDouble(innerText2);
             }
             catch (Exception exception)
             {
                 Log.Error(exception);
             }
-            return (num + num2).ToString();
+            return (firstValue + secondValue).ToString();
         }
 
         private void tsbYJLSB_Click(object sender, EventArgs e)

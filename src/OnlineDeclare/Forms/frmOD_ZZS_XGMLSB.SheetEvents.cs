@@ -670,14 +670,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             else if (MorS == 30)
                 MorSCode = new Decimal(90000);
             //若该值不为空，则取该值;否则取0
-            decimal num1 = Convert.ToDecimal(sv.Cells[6, 5].Text.Trim() == String.Empty ? "0.00" : sv.Cells[6, 5].Text.Trim());
-            decimal num2 = Convert.ToDecimal(sv.Cells[9, 5].Text.Trim() == String.Empty ? "0.00" : sv.Cells[9, 5].Text.Trim());
+            decimal row6Sales = Convert.ToDecimal(sv.Cells[6, 5].Text.Trim() == String.Empty ? "0.00" : sv.Cells[6, 5].Text.Trim());
+            decimal row9Sales = Convert.ToDecimal(sv.Cells[9, 5].Text.Trim() == String.Empty ? "0.00" : sv.Cells[9, 5].Text.Trim());
             // When row 6 plus row 9 service sales stay within the threshold, they move to row 15.
             // Rows 6 to 11 are then zeroed. For example, monthly 20000 + 5000 = 25000 ≤ 30000 puts
             // 25000 in row 15.
-            if (num1 + num2 <= MorSCode)
+            if (row6Sales + row9Sales <= MorSCode)
             {
-                sv.Cells[15, 5].Text = (num1 + num2).ToString();
+                sv.Cells[15, 5].Text = (row6Sales + row9Sales).ToString();
                 for (int i = 0; i < 6; i++)
                 {
                     sv.Cells[i + 6, 5].Text = "0.00";

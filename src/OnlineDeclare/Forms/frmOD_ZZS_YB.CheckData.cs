@@ -669,9 +669,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // column 10 to be non-negative.
                 for (int i = 0; i < rowNumbers - 6; i++)
                 {
-                    decimal num3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 11].Text);
-                    decimal num2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 10].Text);
-                    if ((num3 > 0) && (num2 < 0))
+                    decimal col11Value = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 11].Text);
+                    decimal col10Value = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 10].Text);
+                    if ((col11Value > 0) && (col10Value < 0))
                     {
                         MessageEx.ShowInfoMsg(sv.SheetName + ":\r\n当L9列大于0时，L8列必须大于0。");
                         return false;

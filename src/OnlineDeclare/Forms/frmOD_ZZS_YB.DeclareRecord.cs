@@ -207,8 +207,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         /// <returns>计算得数</returns>
         private String Pd(String xml)
         {
-            double num = 0;
-            double num2 = 0;
+            double firstValue = 0;
+            double secondValue = 0;
             try
             {
                 XmlDocument doc = new XmlDocument();
@@ -218,17 +218,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // This reads child 35 of the first and third rows of the first zbGrid and adds
                 // them. If the layout differs or a value does not parse, the error is logged and
                 // the sum falls back to 0 for whatever was not parsed.
-                String str = nl[0].ChildNodes.Item(0).ChildNodes.Item(35).InnerText.ToString();
-                String str2 = nl[0].ChildNodes.Item(2).ChildNodes.Item(35).InnerText.ToString();
-                num = Convert.ToDouble(str);
-                num2 = Convert.ToDouble(str2);
+                String firstText = nl[0].ChildNodes.Item(0).ChildNodes.Item(35).InnerText.ToString();
+                String secondText = nl[0].ChildNodes.Item(2).ChildNodes.Item(35).InnerText.ToString();
+                firstValue = Convert.ToDouble(firstText);
+                secondValue = Convert.ToDouble(secondText);
             }
             catch (Exception e)
             {
                 Log.Error(e);
             }
             // The result is text. For example, 100.5 and 20 give "120.5".
-            return (num + num2).ToString();
+            return (firstValue + secondValue).ToString();
         }
 
         private string PostNsrxxVO(string pzxh, string sbuuid, string scenceCs, string djxh, string sbrq1, string yzpzzlDm, string sbsxDm1)

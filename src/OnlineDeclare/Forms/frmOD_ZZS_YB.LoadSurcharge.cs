@@ -295,10 +295,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 List<OD_BB_ComLstItem> lstAll = new List<OD_BB_ComLstItem>();
 
-                foreach (string str in jmdmlist)
+                foreach (string jmdm in jmdmlist)
                 {
                     // Codes that do not resolve to a list item are dropped.
-                    OD_BB_ComLstItem comLstItem = FpSOperater.GetComLstCodeNameItem(str);
+                    OD_BB_ComLstItem comLstItem = FpSOperater.GetComLstCodeNameItem(jmdm);
                     if (comLstItem != null)
                         lstAll.Add(comLstItem);
                 }

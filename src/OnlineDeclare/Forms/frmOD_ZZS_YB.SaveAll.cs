@@ -157,7 +157,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				frmProgress.Show();
 				// Index of the sheet tagged 117, kept so that sheet is saved after the main table.
 				// It stays -1 when no such sheet exists.
-				int num = -1;
+				int ygzSffxSheetIndex = -1;
 				for (int i = 0; i < this.fpSpread1.Sheets.Count; i++)
 				{
 					frmProgress.ProValue = i * 100 / this.fpSpread1.Sheets.Count;
@@ -223,7 +223,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					}
 					else if ((int)this.fpSpread1.Sheets[i].Tag == 117)
 					{
-						num = i;
+						ygzSffxSheetIndex = i;
 					}
 					else
 					{
@@ -322,20 +322,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				}
 				// Sheet 117 goes through the same extract, check and save as the main table. It
 				// runs only after the main table has been saved.
-				if (num != -1)
+				if (ygzSffxSheetIndex != -1)
 				{
 					this.fpSpread1_SheetTabClick(null, null);
-					this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[num];
-					if ((int)this.fpSpread1.Sheets[num].Tag == 117)
+					this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[ygzSffxSheetIndex];
+					if ((int)this.fpSpread1.Sheets[ygzSffxSheetIndex].Tag == 117)
 					{
 						this.tsbExtract_Click(null, null);
-						if (!this.Check_Data(this.fpSpread1.Sheets[num]))
+						if (!this.Check_Data(this.fpSpread1.Sheets[ygzSffxSheetIndex]))
 						{
-							this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[num];
+							this.fpSpread1.ActiveSheet = this.fpSpread1.Sheets[ygzSffxSheetIndex];
 							return;
 						}
-						this.Save_YgzSffx(this.fpSpread1.Sheets[num]);
-						FpSOperater.Write_IsEditing(this.pubXMLFileLst, (int)this.fpSpread1.Sheets[num].Tag, false);
+						this.Save_YgzSffx(this.fpSpread1.Sheets[ygzSffxSheetIndex]);
+						FpSOperater.Write_IsEditing(this.pubXMLFileLst, (int)this.fpSpread1.Sheets[ygzSffxSheetIndex].Tag, false);
 					}
 				}
 				base.Activate();

@@ -79,8 +79,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if ((int)sv.Tag == 112)
             {
                 string month = OD_SB_Date.MonthString;
-                OD_BB_BSY obj4 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 101, month);
+                OD_BB_BSY zbHeader = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
+                OD_BB_BSY flzl1Header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 101, month);
                 decimal? ybbnlj;
                 decimal? ybbys;
                 decimal? ybbys18;
@@ -88,18 +88,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 decimal? calcSE;
                 decimal? minSE;
                 decimal? restSE;
-                if (obj4 != null)
+                if (zbHeader != null)
                 {
                     // Rows are picked by list position, so the main return must return at least 18
                     // rows in a fixed order. Index 12 is the thirteenth row, 10 the eleventh and
                     // 17 the eighteenth. A shorter list throws.
-                    List<OD_ZZ_ZB> modelList = BLLInstance.CreateOD_ZZ_ZB().GetModelList("BXH=" + obj4.BXH);
+                    List<OD_ZZ_ZB> modelList = BLLInstance.CreateOD_ZZ_ZB().GetModelList("BXH=" + zbHeader.BXH);
                     ybbnlj = modelList[12].YBBNLJ;
                     ybbys = modelList[10].YBBYS;
                     ybbys18 = modelList[17].YBBYS;
-                    if (obj2 != null)
+                    if (flzl1Header != null)
                     {
-                        List<OD_ZZ_FLZL1> list2 = BLLInstance.CreateOD_ZZ_FLZL1().GetModelList("BXH=" + obj2.BXH);
+                        List<OD_ZZ_FLZL1> flzl1Rows = BLLInstance.CreateOD_ZZ_FLZL1().GetModelList("BXH=" + flzl1Header.BXH);
                         // A zero base gives a rate of 0 rather than dividing by zero. A null base
                         // passes this test, and the division then yields null.
                         if (ybbys != 0)
@@ -107,7 +107,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // The rate is the sum of the tax payable in schedule-one rows 0 and 2,
                             // minus row 6, divided by the main-return figure. Schedule one must
                             // therefore have at least seven rows.
-                            rate = (list2[0].HJ_YNSE + list2[2].HJ_YNSE - list2[6].HJ_YNSE) / ybbys;
+                            rate = (flzl1Rows[0].HJ_YNSE + flzl1Rows[2].HJ_YNSE - flzl1Rows[6].HJ_YNSE) / ybbys;
                         }
                         else
                         {
@@ -178,27 +178,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (((int)sv.Tag) == 100)
             {
                 string month = OD_SB_Date.MonthStringP;
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
+                if (header == null) //入库
                 {
-                    if (obj2 == null)
+                    if (header == null)
                     {
-                        obj2 = new OD_BB_BSY();
-                        obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                        obj2.BDH = 100;
-                        obj2.SSSQ = month;
-                        obj2.LRSJ = new DateTime?(DateTime.Now);
-                        obj2.JZSJ = string.Empty;
-                        obj2.QSSJ = string.Empty;
-                        obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
-                        BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                        // The header is read back after Add so that obj2 carries the BXH the store
+                        header = new OD_BB_BSY();
+                        header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                        header.BDH = 100;
+                        header.SSSQ = month;
+                        header.LRSJ = new DateTime?(DateTime.Now);
+                        header.JZSJ = string.Empty;
+                        header.QSSJ = string.Empty;
+                        header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
+                        BLLInstance.CreateOD_BB_BSY().Add(header);
+                        // The header is read back after Add so that header carries the BXH the store
                         // assigned. The detail rows are keyed by that value.
-                        obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
+                        header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
                     }
                 }
 
-                if (obj2 != null)
+                if (header != null)
                 {
                     List<OD_ZZ_ZB> modelList = new List<OD_ZZ_ZB>();
                     // Rows LC 1 to 38 map to sheet rows 9 to 46, so row LC sits at sheet row LC +
@@ -207,7 +207,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     for (int i = 1; i <= 38; i++)
                     {
                         OD_ZZ_ZB item = new OD_ZZ_ZB();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i;
                         item.YBBYS = 0.00M;
 
@@ -220,7 +220,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // DeleteAddTran replaces every detail row of this header. All 38 rows must
                     // therefore be built here, or the rows left out are lost.
-                    BLLInstance.CreateOD_ZZ_ZB().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_ZB().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-主表-保存基础数据的累计数据");
                 }
 
@@ -241,31 +241,31 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             #region 一般纳税人 主表 保存
             if (((int)sv.Tag) == 100)
             {
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
+                if (header == null) //入库
                 {
-                    if (obj2 == null)
+                    if (header == null)
                     {
-                        obj2 = new OD_BB_BSY();
-                        obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                        obj2.BDH = 100;
-                        obj2.SSSQ = month;
-                        obj2.LRSJ = new DateTime?(DateTime.Now);
-                        obj2.JZSJ = string.Empty;
-                        obj2.QSSJ = string.Empty;
-                        obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
-                        BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                        obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
+                        header = new OD_BB_BSY();
+                        header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                        header.BDH = 100;
+                        header.SSSQ = month;
+                        header.LRSJ = new DateTime?(DateTime.Now);
+                        header.JZSJ = string.Empty;
+                        header.QSSJ = string.Empty;
+                        header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
+                        BLLInstance.CreateOD_BB_BSY().Add(header);
+                        header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 100, month);
                     }
                 }
-                if (obj2 != null)
+                if (header != null)
                 {
 
 
                     // The formula setting is refreshed on every save, not only when the header is
                     // created.
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
-                    BLLInstance.CreateOD_BB_BSY().Update(obj2);
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, 100);
+                    BLLInstance.CreateOD_BB_BSY().Update(header);
 
 
                     List<OD_ZZ_ZB> modelList = new List<OD_ZZ_ZB>();
@@ -274,7 +274,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     for (int i = 1; i <= 38; i++)
                     {
                         OD_ZZ_ZB item = new OD_ZZ_ZB();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i;
 
                         decimal decimalFromCellText1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 3].Text);
@@ -292,7 +292,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         fpSpread1.StopCellEditing();
                         modelList.Add(item);
                     }
-                    BLLInstance.CreateOD_ZZ_ZB().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_ZB().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-主表-保存基础数据的累计数据");
                 }
             }
@@ -302,26 +302,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (((int)sv.Tag) == 102)
             {
                 int nBDH = (int)sv.Tag;
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                if (header == null) //入库
                 {
-                    obj2 = new OD_BB_BSY();
-                    obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                    obj2.BDH = nBDH;
-                    obj2.SSSQ = month;
-                    obj2.LRSJ = new DateTime?(DateTime.Now);
-                    obj2.JZSJ = string.Empty;
-                    obj2.QSSJ = string.Empty;
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                    obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                    header = new OD_BB_BSY();
+                    header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                    header.BDH = nBDH;
+                    header.SSSQ = month;
+                    header.LRSJ = new DateTime?(DateTime.Now);
+                    header.JZSJ = string.Empty;
+                    header.QSSJ = string.Empty;
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Add(header);
+                    header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
                 }
-                if (obj2 != null)
+                if (header != null)
                 {
 
 
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Update(obj2);
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Update(header);
 
 
                     List<OD_ZZ_FLZL2> modelList = new List<OD_ZZ_FLZL2>();
@@ -330,7 +330,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     for (int i = 0; i < 37; i++)
                     {
                         OD_ZZ_FLZL2 item = new OD_ZZ_FLZL2();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i + 1;
 
                         item.FS = 0;
@@ -350,7 +350,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 
 
-                    BLLInstance.CreateOD_ZZ_FLZL2().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_FLZL2().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-附表2-保存基础数据");
                 }
             }
@@ -360,24 +360,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (((int)sv.Tag) == 103)
             {
                 int nBDH = (int)sv.Tag;
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                if (header == null) //入库
                 {
-                    obj2 = new OD_BB_BSY();
-                    obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                    obj2.BDH = nBDH;
-                    obj2.SSSQ = month;
-                    obj2.LRSJ = new DateTime?(DateTime.Now);
-                    obj2.JZSJ = string.Empty;
-                    obj2.QSSJ = string.Empty;
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                    obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                    header = new OD_BB_BSY();
+                    header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                    header.BDH = nBDH;
+                    header.SSSQ = month;
+                    header.LRSJ = new DateTime?(DateTime.Now);
+                    header.JZSJ = string.Empty;
+                    header.QSSJ = string.Empty;
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Add(header);
+                    header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
                 }
-                if (obj2 != null)
+                if (header != null)
                 {
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Update(obj2);
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Update(header);
 
 
                     List<OD_ZZ_FLZL3> modelList = new List<OD_ZZ_FLZL3>();
@@ -386,7 +386,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     for (int i = 1; i <= 8; i++)
                     {
                         OD_ZZ_FLZL3 item = new OD_ZZ_FLZL3();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i;
 
                         item.MSXSE = 0.00M;
@@ -401,7 +401,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         fpSpread1.StopCellEditing();
                         modelList.Add(item);
                     }
-                    BLLInstance.CreateOD_ZZ_FLZL3().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_FLZL3().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-附表3-保存期末余额基础数据");
                 }
             }
@@ -411,32 +411,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (((int)sv.Tag) == 104)
             {
                 int nBDH = (int)sv.Tag;
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                if (header == null) //入库
                 {
-                    obj2 = new OD_BB_BSY();
-                    obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                    obj2.BDH = nBDH;
-                    obj2.SSSQ = month;
-                    obj2.LRSJ = new DateTime?(DateTime.Now);
-                    obj2.JZSJ = string.Empty;
-                    obj2.QSSJ = string.Empty;
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                    obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                    header = new OD_BB_BSY();
+                    header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                    header.BDH = nBDH;
+                    header.SSSQ = month;
+                    header.LRSJ = new DateTime?(DateTime.Now);
+                    header.JZSJ = string.Empty;
+                    header.QSSJ = string.Empty;
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Add(header);
+                    header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
                 }
-                if (obj2 != null)
+                if (header != null)
                 {
 
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Update(obj2);
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Update(header);
 
 
                     List<OD_ZZ_FLZL4> modelList = new List<OD_ZZ_FLZL4>();
                     for (int i = 1; i <= 2; i++)
                     {
                         OD_ZZ_FLZL4 item = new OD_ZZ_FLZL4();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i;
 
                         // Only LC 1 takes values, from sheet row 6: column 2 is the opening
@@ -460,7 +460,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         fpSpread1.StopCellEditing();
                         modelList.Add(item);
                     }
-                    BLLInstance.CreateOD_ZZ_FLZL4().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_FLZL4().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-附表4-保存数据");
                 }
             }
@@ -470,27 +470,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (((int)sv.Tag) == 117)
             {
                 int nBDH = (int)sv.Tag;
-                OD_BB_BSY obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
-                if (obj2 == null) //入库
+                OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                if (header == null) //入库
                 {
-                    obj2 = new OD_BB_BSY();
-                    obj2.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
-                    obj2.BDH = nBDH;
-                    obj2.SSSQ = month;
-                    obj2.LRSJ = new DateTime?(DateTime.Now);
-                    obj2.JZSJ = string.Empty;
-                    obj2.QSSJ = string.Empty;
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Add(obj2);
-                    obj2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
+                    header = new OD_BB_BSY();
+                    header.NSRSBH = PublicInfo.Sys_Comp.NSRSBH;
+                    header.BDH = nBDH;
+                    header.SSSQ = month;
+                    header.LRSJ = new DateTime?(DateTime.Now);
+                    header.JZSJ = string.Empty;
+                    header.QSSJ = string.Empty;
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Add(header);
+                    header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, nBDH, month);
                 }
-                if (obj2 != null)
+                if (header != null)
                 {
                     // Unlike the other sheets, this one also refreshes the entry time on each
                     // save.
-                    obj2.LRSJ = new DateTime?(DateTime.Now);
-                    obj2.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
-                    BLLInstance.CreateOD_BB_BSY().Update(obj2);
+                    header.LRSJ = new DateTime?(DateTime.Now);
+                    header.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, nBDH);
+                    BLLInstance.CreateOD_BB_BSY().Update(header);
 
 
                     List<OD_ZZ_Ygzsffx> modelList = new List<OD_ZZ_Ygzsffx>();
@@ -509,7 +509,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 
                         OD_ZZ_Ygzsffx item = new OD_ZZ_Ygzsffx();
-                        item.BXH = obj2.BXH;
+                        item.BXH = header.BXH;
                         item.LC = i + 1;
                         item.XMDM = strcode;
                         item.XMMC = sv.Cells[i + 7, 0].Text.Trim();
@@ -535,7 +535,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         modelList.Add(item);
                     }
-                    BLLInstance.CreateOD_ZZ_Ygzsffx().DeleteAddTran(obj2.BXH, modelList);
+                    BLLInstance.CreateOD_ZZ_Ygzsffx().DeleteAddTran(header.BXH, modelList);
                     new Pelbevio.eTax.Common.Public.PublicInfo().AddOprLog("增值税-一般纳税人-税负分析表-基础数据(上期数据)保存");
                 }
             }

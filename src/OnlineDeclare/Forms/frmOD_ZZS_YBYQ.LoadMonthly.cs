@@ -33,44 +33,44 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv.AddRows(sv.RowCount - 9, 1);
                     sv.CopyRange(sv.RowCount - 11, 0, sv.RowCount - 10, 0, 1, sv.ColumnCount, false);
                 }
-                int num2 = 0;
+                int headingRow = 0;
                 // The whole sheet is scanned with no break, so if the heading text appears more
-                // than once the last match wins. If it is not found, num2 stays 0 and data is
+                // than once the last match wins. If it is not found, headingRow stays 0 and data is
                 // written from row 4.
                 for (int k = 0; k < sv.RowCount; k++)
                 {
                     if (sv.Cells[k, 0].Text.Trim() == "进\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0 项")
                     {
-                        num2 = k;
+                        headingRow = k;
                     }
                 }
                 // Records are written from four rows below the heading row found above. For
                 // example, a heading at row 20 puts the first record in row 24.
-                for (int num1 = 0; num1 < modelList.Count; num1++)
+                for (int index = 0; index < modelList.Count; index++)
                 {
-                    OD_ZZ_CDD_DL3 current = modelList[num1];
+                    OD_ZZ_CDD_DL3 current = modelList[index];
                     // A cell whose text contains "--" is a fixed placeholder on the form and keeps
                     // it. Only the other cells take the stored value, and the same rule holds for
                     // every column and every schedule below.
-                    if (!sv.Cells[num1 + num2 + 4, 0].Text.Contains("--"))
+                    if (!sv.Cells[index + headingRow + 4, 0].Text.Contains("--"))
                     {
-                        sv.Cells[num1 + num2 + 4, 0].Text = current.BQFSJX.ToString();
+                        sv.Cells[index + headingRow + 4, 0].Text = current.BQFSJX.ToString();
                     }
-                    if (!sv.Cells[num1 + num2 + 4, 1].Text.Contains("--"))
+                    if (!sv.Cells[index + headingRow + 4, 1].Text.Contains("--"))
                     {
-                        sv.Cells[num1 + num2 + 4, 1].Text = current.FSHWY.ToString();
+                        sv.Cells[index + headingRow + 4, 1].Text = current.FSHWY.ToString();
                     }
-                    if (!sv.Cells[num1 + num2 + 4, 2].Text.Contains("--"))
+                    if (!sv.Cells[index + headingRow + 4, 2].Text.Contains("--"))
                     {
-                        sv.Cells[num1 + num2 + 4, 2].Text = current.FZCSS.ToString();
+                        sv.Cells[index + headingRow + 4, 2].Text = current.FZCSS.ToString();
                     }
-                    if (!sv.Cells[num1 + num2 + 4, 3].Text.Contains("--"))
+                    if (!sv.Cells[index + headingRow + 4, 3].Text.Contains("--"))
                     {
-                        sv.Cells[num1 + num2 + 4, 3].Text = current.ZR.ToString();
+                        sv.Cells[index + headingRow + 4, 3].Text = current.ZR.ToString();
                     }
-                    if (!sv.Cells[num1 + num2 + 4, 4].Text.Contains("--"))
+                    if (!sv.Cells[index + headingRow + 4, 4].Text.Contains("--"))
                     {
-                        sv.Cells[num1 + num2 + 4, 4].Text = current.BQSJDKJX.ToString();
+                        sv.Cells[index + headingRow + 4, 4].Text = current.BQSJDKJX.ToString();
                     }
                 }
             }
@@ -96,37 +96,37 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if (_sy != null)
             {
                 IList<OD_ZZ_CDD_DL4> modelList = BLLInstance.CreateOD_ZZ_CDD_DL4().GetModelList("BXH = " + _sy.BXH);
-                int num = 0;
-                int num2 = 0;
-                while (num2 < sv.RowCount)
+                int headingRow = 0;
+                int i = 0;
+                while (i < sv.RowCount)
                 {
-                    if (sv.Cells[num2, 0].Text.Trim() == "税\x00a0\x00a0\x00a0\x00a0 款\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0 征\x00a0\x00a0\x00a0\x00a0\x00a0 收")
+                    if (sv.Cells[i, 0].Text.Trim() == "税\x00a0\x00a0\x00a0\x00a0 款\x00a0\x00a0\x00a0\x00a0\x00a0\x00a0 征\x00a0\x00a0\x00a0\x00a0\x00a0 收")
                     {
-                        num = num2;
+                        headingRow = i;
                     }
-                    num2++;
+                    i++;
                 }
-                // num2 is reused as the record index after the heading scan.
-                num2 = 0;
-                while (num2 < modelList.Count)
+                // i is reused as the record index after the heading scan.
+                i = 0;
+                while (i < modelList.Count)
                 {
-                    if (!sv.Cells[num + 2, 0].Text.Contains("--"))
+                    if (!sv.Cells[headingRow + 2, 0].Text.Contains("--"))
                     {
-                        sv.Cells[num + 2, 0].Text = modelList[num2].BQYJZZS.ToString();
+                        sv.Cells[headingRow + 2, 0].Text = modelList[i].BQYJZZS.ToString();
                     }
-                    if (!sv.Cells[num + 2, 1].Text.Contains("--"))
+                    if (!sv.Cells[headingRow + 2, 1].Text.Contains("--"))
                     {
-                        sv.Cells[num + 2, 1].Text = modelList[num2].BQYJZZSH.ToString();
+                        sv.Cells[headingRow + 2, 1].Text = modelList[i].BQYJZZSH.ToString();
                     }
-                    if (!sv.Cells[num + 2, 3].Text.Contains("--"))
+                    if (!sv.Cells[headingRow + 2, 3].Text.Contains("--"))
                     {
-                        sv.Cells[num + 2, 3].Text = modelList[num2].BQQJZZS.ToString();
+                        sv.Cells[headingRow + 2, 3].Text = modelList[i].BQQJZZS.ToString();
                     }
-                    if (!sv.Cells[num + 2, 4].Text.Contains("--"))
+                    if (!sv.Cells[headingRow + 2, 4].Text.Contains("--"))
                     {
-                        sv.Cells[num + 2, 4].Text = modelList[num2].BNLJJNZZS.ToString();
+                        sv.Cells[headingRow + 2, 4].Text = modelList[i].BNLJJNZZS.ToString();
                     }
-                    num2++;
+                    i++;
                 }
             }
             else
@@ -193,8 +193,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_ZZ_CDD_HK2> modelList = BLLInstance.CreateOD_ZZ_CDD_HK2().GetModelList("BXH = " + _sy.BXH);
                 for (int k = 0; k < (modelList.Count - 1); k++)
                 {
-                    // num3 is not read.
-                    int num3 = sv.RowCount;
+                    // rowCount is not read.
+                    int rowCount = sv.RowCount;
                     // A row is inserted just above the last row, so the final row stays at the
                     // bottom. The new row copies the format of template row 10, and its cleared
                     // cells remove any text copied from that row. The total number of data rows
@@ -303,7 +303,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // below.
                 for (int k = 0; k < (modelList.Count - 1); k++)
                 {
-                    int num3 = sv.RowCount;
+                    int rowCount = sv.RowCount;
                     sv.AddRows(sv.RowCount - 1, 1);
                     sv.CopyRange(10, 0, sv.RowCount - 2, 0, 1, sv.ColumnCount, false);
                     sv.Cells[sv.RowCount - 2, 0].Text = "";
@@ -428,7 +428,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // number is 3.
                 for (int k = 0; k < (modelList.Count - 2); k++)
                 {
-                    int num3 = sv.RowCount;
+                    int rowCount = sv.RowCount;
                     sv.AddRows(sv.RowCount - 2, 1);
                     sv.CopyRange(18, 0, sv.RowCount - 3, 0, 1, sv.ColumnCount, false);
                     sv.Cells[sv.RowCount - 3, 0].Text = (sv.RowCount - 20).ToString();

@@ -539,7 +539,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             string jumtype = OD_ZZ_Com_Jmmxblist[i].JmType.ToString();
                             if (jumtype.Equals("0"))
                             {
-                                string str = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i].JmxzDM.ToString());
+                                string jmxzmc = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i].JmxzDM.ToString());
                                 #region [减免性质为小微企业]
                                 if (i == 0)
                                 {
@@ -553,7 +553,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // it had.
                                     if (!string.IsNullOrEmpty(OD_ZZ_Com_Jmmxblist[i].JmxzDM) && OD_ZZ_Com_Jmmxblist[i].JmxzDM != "0")
                                     {
-                                        st.Cells[6 + i, 0].Text = OD_ZZ_Com_Jmmxblist[i].JmxzDM.ToString() + " " + str;
+                                        st.Cells[6 + i, 0].Text = OD_ZZ_Com_Jmmxblist[i].JmxzDM.ToString() + " " + jmxzmc;
                                     }
                                     st.Cells[6 + i, 2].Text = (1 + i).ToString();
                                     st.Cells[6 + i, 3].Text = OD_ZZ_Com_Jmmxblist[i].QCYE.ToString();
@@ -607,10 +607,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 else
                                 {
-                                    string str = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i + n].JmxzDM.ToString());
+                                    string jmxzmc = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i + n].JmxzDM.ToString());
                                     if (!string.IsNullOrEmpty(OD_ZZ_Com_Jmmxblist[n + i].JmxzDM) && OD_ZZ_Com_Jmmxblist[n + i].JmxzDM != "0")
                                     {
-                                        st.Cells[10 + n + i, 0].Text = OD_ZZ_Com_Jmmxblist[n + i].JmxzDM.ToString() + " " + str;
+                                        st.Cells[10 + n + i, 0].Text = OD_ZZ_Com_Jmmxblist[n + i].JmxzDM.ToString() + " " + jmxzmc;
                                     }
                                     st.Cells[10 + n + i, 2].Text = (1 + i).ToString();
                                     st.Cells[10 + n + i, 3].Text = OD_ZZ_Com_Jmmxblist[n + i].QCYE.ToString();
@@ -646,10 +646,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                                 else
                                 {
-                                    string str = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i + n].JmxzDM.ToString());
+                                    string jmxzmc = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_BB_ComLstOpr.GetComLstNameByCode(OD_ZZ_Com_Jmmxblist[i + n].JmxzDM.ToString());
                                     if (!string.IsNullOrEmpty(OD_ZZ_Com_Jmmxblist[n + i].JmxzDM) && OD_ZZ_Com_Jmmxblist[n + i].JmxzDM != "0")
                                     {
-                                        st.Cells[9 + n + i, 0].Text = OD_ZZ_Com_Jmmxblist[n + i].JmxzDM.ToString() + " " + str;
+                                        st.Cells[9 + n + i, 0].Text = OD_ZZ_Com_Jmmxblist[n + i].JmxzDM.ToString() + " " + jmxzmc;
                                     }
                                     st.Cells[9 + n + i, 2].Text = (1 + i).ToString();
                                     st.Cells[9 + n + i, 3].Text = OD_ZZ_Com_Jmmxblist[n + i].QCYE.ToString();

@@ -34,10 +34,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // ten characters in a yyyy?MM?dd layout, or Substring throws.
             sv.Cells[1, 0].Text = "税款所属期： " + SSSQStr.Substring(0, 4).ToString() + "年" + SSSQStr.Substring(5, 2).ToString() + "月" + SSSQStr.Substring(8, 2).ToString() + "日 至" + SSSZStr.Substring(0, 4).ToString() + "年" + SSSZStr.Substring(5, 2).ToString() + "月" + SSSZStr.Substring(8, 2).ToString() + "日";
             sv.Cells[2, 0].Text = string.Format("单位名称（印章）：{0}", PublicInfo.Sys_Comp.NSRMC);
-            OD_BB_BSY obj =BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 108, DeclareReson);
-            if (obj != null)
+            OD_BB_BSY header =BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 108, DeclareReson);
+            if (header != null)
             {
-                if (obj.SFGSJY==1)
+                if (header.SFGSJY==1)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 // The template starts with two detail rows from row 8, so only Count - 2 rows are
                 // added. With zero or one saved record, no rows are added.
-                List<OD_ZZ_CPYGXCMX> jsbzb = BLLInstance.CreateOD_ZZ_CPYGXCMX().GetModelList("BXH = " + obj.BXH);
+                List<OD_ZZ_CPYGXCMX> jsbzb = BLLInstance.CreateOD_ZZ_CPYGXCMX().GetModelList("BXH = " + header.BXH);
                 for (int i = 0; i < jsbzb.Count - 2; i++)//数据行数需要减掉之前的
                 {
                     tsbAddLine_8();
@@ -335,14 +335,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             sv.Cells[1, 0].Text = string.Format("纳税人识别号：{0}", PublicInfo.Sys_Comp.NSRSBH);
             sv.Cells[1, 1].Text = string.Format("纳税人名称（公章）：{0}", PublicInfo.Sys_Comp.NSRMC);
             sv.Cells[2, 0].Text = string.Format("填表日期：{0}", DateTime.Now.ToString("yyyy年MM月dd日"));
-            OD_BB_BSY obj = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 113, DeclareReson);
-            if(obj !=null)
+            OD_BB_BSY header = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 113, DeclareReson);
+            if(header !=null)
             {
                 // A saved return without an entry time falls back to today's date for the fill
                 // date.
-                DateTime RQ = obj.LRSJ == null ? DateTime.Now : obj.LRSJ.Value;
+                DateTime RQ = header.LRSJ == null ? DateTime.Now : header.LRSJ.Value;
                 sv.Cells[2, 0].Text = string.Format("填表日期：{0}", RQ.ToString("yyyy年MM月dd日"));
-                if (obj.SFGSJY == 1)
+                if (header.SFGSJY == 1)
                 {
                     tsbFormula.Checked = true;
                     tsbFormula_CheckedChanged(null, null);
@@ -352,7 +352,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     tsbFormula.Checked = false;
                     tsbFormula_CheckedChanged(null, null);
                 }
-                var cpxstj = BLLInstance.CreateOD_ZZ_Cpxstj().GetModelList("BXH = " + obj.BXH);
+                var cpxstj = BLLInstance.CreateOD_ZZ_Cpxstj().GetModelList("BXH = " + header.BXH);
                 // Saved rows map by position from row 4. Only the quantity and amount columns are
                 // filled, and the labels in the template stay as they are.
                 for (int i = 0; i < cpxstj.Count; i++)

@@ -674,8 +674,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // as no match.
                         if (File.Exists(Application.StartupPath + @"\OnlineDeclare\zzsfb1kz.txt"))
                         {
-                            string[] array = File.ReadAllLines(Path.Combine(Application.StartupPath, @"OnlineDeclare\zzsfb1kz.txt"));
-                            foreach (var item in array)
+                            string[] listedNsrsbh = File.ReadAllLines(Path.Combine(Application.StartupPath, @"OnlineDeclare\zzsfb1kz.txt"));
+                            foreach (var item in listedNsrsbh)
                             {
                                 if (PublicInfo.Sys_Comp.NSRSBH == item)
                                 {
@@ -703,8 +703,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     int set2 = 1;
                     if (File.Exists(Application.StartupPath + @"\OnlineDeclare\zzsfb1kz.txt"))
                     {
-                        string[] array = File.ReadAllLines(Path.Combine(Application.StartupPath, @"OnlineDeclare\zzsfb1kz.txt"));
-                        foreach (var item in array)
+                        string[] listedNsrsbh = File.ReadAllLines(Path.Combine(Application.StartupPath, @"OnlineDeclare\zzsfb1kz.txt"));
+                        foreach (var item in listedNsrsbh)
                         {
                             if (PublicInfo.Sys_Comp.NSRSBH == item)
                             {

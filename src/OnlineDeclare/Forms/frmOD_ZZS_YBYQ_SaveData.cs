@@ -9,15 +9,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             int BDH = (int)sv.Tag;
             // Together with the taxpayer number and the schedule number, the period string
             // identifies the single record this save writes to.
-            string text = this.GetSq();
-            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+            string sssq = this.GetSq();
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             if (oD_BB_BSY == null)
             {
                 oD_BB_BSY = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY
                 {
                     NSRSBH = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH,
                     BDH = BDH,
-                    SSSQ = text,
+                    SSSQ = sssq,
                     LRSJ = new System.DateTime?(System.DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY);
                 // The record is read back after Add so that it carries BXH as stored. Every
                 // schedule row below is keyed by that value.
-                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             }
             // If the record still cannot be found, the method stops before writing any rows or
             // logging, so the schedule keeps whatever rows it had before.
@@ -65,24 +65,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void Save_SB_Cpxstj(FarPoint.Win.Spread.SheetView sv)
         {
             int BDH = (int)sv.Tag;
-            string text = this.GetSq();
+            string sssq = this.GetSq();
             // The lookup here uses schedule number 113, while a record created below and the
             // read-back after it use the sheet's Tag value.
-            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, 113, text);
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, 113, sssq);
             if (oD_BB_BSY == null)
             {
                 oD_BB_BSY = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY
                 {
                     NSRSBH = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH,
                     BDH = BDH,
-                    SSSQ = text,
+                    SSSQ = sssq,
                     LRSJ = new System.DateTime?(System.DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
                     SFGSJY = Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperater.Get_FormulaEn(this.pubXMLFileLst, BDH)
                 };
                 Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY);
-                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             }
             if (oD_BB_BSY == null)
             {
@@ -117,24 +117,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // being typed is included in the save.
             this.fpSpread1.StopCellEditing();
             int BDH = (int)sv.Tag;
-            string text = this.GetSq();
+            string sssq = this.GetSq();
             // The lookup here uses schedule number 114, while a record created below and the
             // read-back after it use the sheet's Tag value.
-            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, 114, text);
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, 114, sssq);
             if (oD_BB_BSY == null)
             {
                 oD_BB_BSY = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY
                 {
                     NSRSBH = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH,
                     BDH = BDH,
-                    SSSQ = text,
+                    SSSQ = sssq,
                     LRSJ = new System.DateTime?(System.DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
                     SFGSJY = Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperater.Get_FormulaEn(this.pubXMLFileLst, BDH)
                 };
                 Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY);
-                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             }
             if (oD_BB_BSY == null)
             {
@@ -197,22 +197,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void Save_FLZL5Ygz(FarPoint.Win.Spread.SheetView sv)
         {
             int BDH = (int)sv.Tag;
-            string text = this.GetSq();
-            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+            string sssq = this.GetSq();
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             if (oD_BB_BSY == null)
             {
                 oD_BB_BSY = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY
                 {
                     NSRSBH = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH,
                     BDH = BDH,
-                    SSSQ = text,
+                    SSSQ = sssq,
                     LRSJ = new System.DateTime?(System.DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
                     SFGSJY = Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperater.Get_FormulaEn(this.pubXMLFileLst, BDH)
                 };
                 Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY);
-                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             }
             if (oD_BB_BSY == null)
             {
@@ -248,22 +248,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // being typed is included in the save.
             this.fpSpread1.StopCellEditing();
             int BDH = (int)sv.Tag;
-            string text = this.GetSq();
-            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+            string sssq = this.GetSq();
+            Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             if (oD_BB_BSY == null)
             {
                 oD_BB_BSY = new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY
                 {
                     NSRSBH = Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH,
                     BDH = BDH,
-                    SSSQ = text,
+                    SSSQ = sssq,
                     LRSJ = new System.DateTime?(System.DateTime.Now),
                     JZSJ = string.Empty,
                     QSSJ = string.Empty,
                     SFGSJY = Pelbevio.eTax.OnlineDeclare.ClassLib.FpSOperater.Get_FormulaEn(this.pubXMLFileLst, BDH)
                 };
                 Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(oD_BB_BSY);
-                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, text);
+                oD_BB_BSY = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH, BDH, sssq);
             }
             if (oD_BB_BSY == null)
             {
@@ -281,7 +281,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // The first data row keeps its whole trimmed label as the code. Every later row
                 // takes only the first six characters of the label as its code, while XMMC always
                 // keeps the whole label.
-                string str = (i > 0) ? sv.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : sv.Cells[i + 7, 0].Text.Trim();
+                string xmdm = (i > 0) ? sv.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : sv.Cells[i + 7, 0].Text.Trim();
                 // Column 1 is read from the cell's Value rather than its display Text, so the
                 // stored rate does not depend on how the cell is formatted.
                 decimal decimalFromCellText = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(System.Convert.ToString(sv.Cells[i + 7, 1].Value));
@@ -290,7 +290,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     BXH = oD_BB_BSY.BXH,
                     LC = i + 1,
-                    XMDM = str,
+                    XMDM = xmdm,
                     XMMC = sv.Cells[i + 7, 0].Text.Trim(),
                     ZzSlOrZsl = decimalFromCellText,
                     YysSl = decimalFromCellText2,

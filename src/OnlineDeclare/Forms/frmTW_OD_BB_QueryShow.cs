@@ -3480,11 +3480,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             int index = 0;
-            string text = string.Empty;
+            string rowLabel = string.Empty;
             for (int k = 0; k < sv.Rows.Count; k++)
             {
-                text = sv.Cells[k, 0].Text.Trim();
-                if (text == "间接抵免")
+                rowLabel = sv.Cells[k, 0].Text.Trim();
+                if (rowLabel == "间接抵免")
                 {
                     index = k;
                     break;
