@@ -248,8 +248,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             builder.Append("</nsrxxVO>");
             builder.Append("</taxML>");
-            string s = builder.ToString();
-            return s;
+            return builder.ToString();
         }
 
         EnumMonthSeasonYear GetYJN()

@@ -167,7 +167,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private void BindFPSpread(SheetView sv)
         {
             // Only the sheet tagged 7001 is filled. Any other active sheet is left untouched.
-            if ((int)sv.Tag == (int)7001)
+            if ((int)sv.Tag == 7001)
             {
                 Sys_CompTree tn = (Sys_CompTree)tvComp.SelectedNode.Tag;
                 // Built as "yyyy-M", such as "2024-3". FormatSQ depends on the year being four
@@ -438,18 +438,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         {
             // For "2024-2", this takes year 2024 and month 2, giving a period from 2024年2月1日 to
             // 2024年2月29日 using DaysInMonth.
-            string str = string.Format("税款所属期： {0}年{1}月{2}日 至 {0}年{1}月{3}日", SQ.Substring(0, 4), SQ.Substring(5, SQ.Length - 5),
+            return string.Format("税款所属期： {0}年{1}月{2}日 至 {0}年{1}月{3}日", SQ.Substring(0, 4), SQ.Substring(5, SQ.Length - 5),
               "1"
               , DateTime.DaysInMonth(int.Parse(SQ.Substring(0, 4)), int.Parse(SQ.Substring(5, SQ.Length - 5)))
                 );
-            return str;
         }
 
         private void AddLine()
         {
             for (int i = 0; i < fpSpread1.Sheets.Count; i++)
             {
-                if ((int)fpSpread1.Sheets[i].Tag == (int)7001)
+                if ((int)fpSpread1.Sheets[i].Tag == 7001)
                 {
                     SheetView sv = fpSpread1.Sheets[i];
                     // The new row is inserted above the four footer rows, and row 15 is copied
