@@ -211,8 +211,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         item.LC = i;
                         item.YBBYS = 0.00M;
 
-                        decimal decimalFromCellText = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 4].Text);
-                        item.YBBNLJ = decimalFromCellText;
+                        item.YBBNLJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 4].Text);
 
                         item.JZJTBYS = 0.00M;
                         item.JZJTBNLJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 6].Text);
@@ -277,17 +276,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         item.BXH = header.BXH;
                         item.LC = i;
 
-                        decimal decimalFromCellText1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 3].Text);
-                        item.YBBYS = decimalFromCellText1;
+                        item.YBBYS = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 3].Text);
 
-                        decimal decimalFromCellText2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 4].Text);
-                        item.YBBNLJ = decimalFromCellText2;
+                        item.YBBNLJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 4].Text);
 
-                        decimal decimalFromCellText3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 5].Text);
-                        item.JZJTBYS = decimalFromCellText3;
+                        item.JZJTBYS = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 5].Text);
 
-                        decimal decimalFromCellText4 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 6].Text);
-                        item.JZJTBNLJ = decimalFromCellText4;
+                        item.JZJTBNLJ = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 8, 6].Text);
 
                         fpSpread1.StopCellEditing();
                         modelList.Add(item);
@@ -391,8 +386,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         item.MSXSE = 0.00M;
 
-                        decimal decimalFromCellText1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 3].Text);
-                        item.QCYE = decimalFromCellText1;
+                        item.QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 3].Text);
 
                         item.BQFSE = 0.00M;
                         item.BQYKCJE = 0.00M;
@@ -443,11 +437,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // balance and column 3 is the amount arising. LC 2 is stored as all zeros.
                         if (i == 1)
                         {
-                            decimal decimalFromCellText1 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 2].Text);
-                            item.QCYE = decimalFromCellText1;
+                            item.QCYE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 2].Text);
 
-                            decimal decimalFromCellText2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Text);
-                            item.BQFSE = decimalFromCellText2;
+                            item.BQFSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 5, 3].Text);
                         }
                         else
                         {
