@@ -228,10 +228,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     InnerXml = xml
                 };
                 XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("zzsxgmGrid");
-                string innerText = elementsByTagName[0].ChildNodes.Item(0).ChildNodes.Item(25).InnerText;
-                string innerText2 = elementsByTagName[0].ChildNodes.Item(1).ChildNodes.Item(25).InnerText;
-                firstValue = Convert.ToDouble(innerText);
-                secondValue = Convert.ToDouble(innerText2);
+                string firstText = elementsByTagName[0].ChildNodes.Item(0).ChildNodes.Item(25).InnerText;
+                string secondText = elementsByTagName[0].ChildNodes.Item(1).ChildNodes.Item(25).InnerText;
+                firstValue = Convert.ToDouble(firstText);
+                secondValue = Convert.ToDouble(secondText);
             }
             catch (Exception exception)
             {

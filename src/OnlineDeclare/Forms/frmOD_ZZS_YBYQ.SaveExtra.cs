@@ -105,27 +105,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 int paraRowCnt = sv.RowCount - 9;
                 // Branch rows sit between the 7 heading rows and the trailing rows. For example,
                 // with RowCount 12, paraRowCnt is 3 and rows 7, 8 and 9 are read as LC 1 to 3.
-                for (int i2 = 1; i2 <= paraRowCnt; i2++)
+                for (int lc = 1; lc <= paraRowCnt; lc++)
                 {
                     // Column 3 of a branch row is never read.
                     OD_ZZ_Hznsqyfpb2 p = new OD_ZZ_Hznsqyfpb2
                     {
                         BXH = sbbXxInfo.BXH,
-                        LC = i2,
-                        FZJGNSRSBH = sv.Cells[i2 + 6, 1].Text,
-                        FZJGMC = sv.Cells[i2 + 6, 2].Text.ToString(),
-                        FZJGYBHWJLWXSSR  = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 4].Text),
-                        FZJGYBHWJLWJZJTXSSR  = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 5].Text),
-                        FZJGYSFWXSSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 6].Text),
-                        FZJGYSFWJZJTXSSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 7].Text),
-                        FZJGYBHWJLWFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 8].Text),
-                        FZJGYBHWJLWJZJTFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 9].Text),
-                        FZJGYSFWFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 10].Text),
-                        FZJGYSFWJZJTFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 11].Text),
-                        FZJGYBHWJLWFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 12].Text),
-                        FZJGYBHWJLWJZJTFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 13].Text),
-                        FZJGYSFWFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 14].Text),
-                        FZJGYSFWJZJTFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i2 + 6, 15].Text),
+                        LC = lc,
+                        FZJGNSRSBH = sv.Cells[lc + 6, 1].Text,
+                        FZJGMC = sv.Cells[lc + 6, 2].Text.ToString(),
+                        FZJGYBHWJLWXSSR  = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 4].Text),
+                        FZJGYBHWJLWJZJTXSSR  = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 5].Text),
+                        FZJGYSFWXSSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 6].Text),
+                        FZJGYSFWJZJTXSSR = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 7].Text),
+                        FZJGYBHWJLWFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 8].Text),
+                        FZJGYBHWJLWJZJTFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 9].Text),
+                        FZJGYSFWFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 10].Text),
+                        FZJGYSFWJZJTFPBL = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 11].Text),
+                        FZJGYBHWJLWFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 12].Text),
+                        FZJGYBHWJLWJZJTFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 13].Text),
+                        FZJGYSFWFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 14].Text),
+                        FZJGYSFWJZJTFPSE = OD_DataConvert.GetDecimalFromCellText(sv.Cells[lc + 6, 15].Text),
                     };
                     hznsqyfpb2Lst.Add(p);
                 } 

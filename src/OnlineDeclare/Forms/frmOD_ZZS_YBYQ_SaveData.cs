@@ -151,20 +151,20 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             int jmmxbRg2RowStart = this.GetJmmxbRg2RowStart(sv);
             for (int i = 0; i < jmmxbRg2RowStart - 6; i++)
             {
-                Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb oD_ZZ_Com_Jmmxb = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb();
-                oD_ZZ_Com_Jmmxb.BXH = oD_BB_BSY.BXH;
-                oD_ZZ_Com_Jmmxb.LC = i + 1;
-                oD_ZZ_Com_Jmmxb.JmType = 0;
+                Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb rangeOneRow = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb();
+                rangeOneRow.BXH = oD_BB_BSY.BXH;
+                rangeOneRow.LC = i + 1;
+                rangeOneRow.JmType = 0;
                 // The same trimmed text from column 0 is stored as both the code and the name.
-                oD_ZZ_Com_Jmmxb.JmxzDM = sv.Cells[i + 6, 0].Text.Trim();
-                oD_ZZ_Com_Jmmxb.JmxzMC = sv.Cells[i + 6, 0].Text.Trim();
-                oD_ZZ_Com_Jmmxb.QCYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 3].Text);
-                oD_ZZ_Com_Jmmxb.BQFSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 4].Text);
-                oD_ZZ_Com_Jmmxb.BQYDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 5].Text);
-                oD_ZZ_Com_Jmmxb.BQSJDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 6].Text);
-                oD_ZZ_Com_Jmmxb.QMYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 7].Text);
+                rangeOneRow.JmxzDM = sv.Cells[i + 6, 0].Text.Trim();
+                rangeOneRow.JmxzMC = sv.Cells[i + 6, 0].Text.Trim();
+                rangeOneRow.QCYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 3].Text);
+                rangeOneRow.BQFSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 4].Text);
+                rangeOneRow.BQYDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 5].Text);
+                rangeOneRow.BQSJDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 6].Text);
+                rangeOneRow.QMYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 6, 7].Text);
                 this.fpSpread1.StopCellEditing();
-                list.Add(oD_ZZ_Com_Jmmxb);
+                list.Add(rangeOneRow);
             }
             // Range two skips the three rows after the split row and reads to the last row, so it
             // has Rows.Count - start - 3 rows. With start 10 and 20 rows, that is 7 rows, sheet
@@ -172,22 +172,22 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             // and nothing is added.
             for (int j = 0; j < sv.Rows.Count - jmmxbRg2RowStart - 3; j++)
             {
-                Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb oD_ZZ_Com_Jmmxb2 = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb();
-                oD_ZZ_Com_Jmmxb2.BXH = oD_BB_BSY.BXH;
+                Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb rangeTwoRow = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Com_Jmmxb();
+                rangeTwoRow.BXH = oD_BB_BSY.BXH;
                 // LC here continues from the split row index rather than from the end of range
                 // one. With start 10, the first row of range two gets LC 10.
-                oD_ZZ_Com_Jmmxb2.LC = j + jmmxbRg2RowStart;
+                rangeTwoRow.LC = j + jmmxbRg2RowStart;
                 // JmType tells the two ranges apart in the stored rows: 0 for range one and 1 for
                 // range two.
-                oD_ZZ_Com_Jmmxb2.JmType = 1;
-                oD_ZZ_Com_Jmmxb2.JmxzDM = sv.Cells[j + jmmxbRg2RowStart + 3, 0].Text.Trim();
-                oD_ZZ_Com_Jmmxb2.JmxzMC = sv.Cells[j + jmmxbRg2RowStart + 3, 0].Text.Trim();
-                oD_ZZ_Com_Jmmxb2.QCYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 3].Text);
-                oD_ZZ_Com_Jmmxb2.BQFSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 4].Text);
-                oD_ZZ_Com_Jmmxb2.BQYDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 5].Text);
-                oD_ZZ_Com_Jmmxb2.BQSJDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 6].Text);
-                oD_ZZ_Com_Jmmxb2.QMYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 7].Text);
-                list.Add(oD_ZZ_Com_Jmmxb2);
+                rangeTwoRow.JmType = 1;
+                rangeTwoRow.JmxzDM = sv.Cells[j + jmmxbRg2RowStart + 3, 0].Text.Trim();
+                rangeTwoRow.JmxzMC = sv.Cells[j + jmmxbRg2RowStart + 3, 0].Text.Trim();
+                rangeTwoRow.QCYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 3].Text);
+                rangeTwoRow.BQFSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 4].Text);
+                rangeTwoRow.BQYDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 5].Text);
+                rangeTwoRow.BQSJDJSE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 6].Text);
+                rangeTwoRow.QMYE = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + jmmxbRg2RowStart + 3, 7].Text);
+                list.Add(rangeTwoRow);
             }
             // Both ranges go into one list, so a single replace call stores range one and range
             // two together under this BXH.
@@ -284,16 +284,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 string xmdm = (i > 0) ? sv.Cells[i + 7, 0].Text.Trim().Substring(0, 6) : sv.Cells[i + 7, 0].Text.Trim();
                 // Column 1 is read from the cell's Value rather than its display Text, so the
                 // stored rate does not depend on how the cell is formatted.
-                decimal decimalFromCellText = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(System.Convert.ToString(sv.Cells[i + 7, 1].Value));
-                decimal decimalFromCellText2 = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 2].Text.Trim());
+                decimal zzSlOrZsl = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(System.Convert.ToString(sv.Cells[i + 7, 1].Value));
+                decimal yysSl = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 2].Text.Trim());
                 Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Ygzsffx oD_ZZ_Ygzsffx = new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_Ygzsffx
                 {
                     BXH = oD_BB_BSY.BXH,
                     LC = i + 1,
                     XMDM = xmdm,
                     XMMC = sv.Cells[i + 7, 0].Text.Trim(),
-                    ZzSlOrZsl = decimalFromCellText,
-                    YysSl = decimalFromCellText2,
+                    ZzSlOrZsl = zzSlOrZsl,
+                    YysSl = yysSl,
                     ZZ_Bhsxse = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 3].Text.Trim()),
                     ZZ_Xxse = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 4].Text.Trim()),
                     ZZ_Jshj = Pelbevio.eTax.OnlineDeclare.ClassLib.OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 7, 5].Text.Trim()),
