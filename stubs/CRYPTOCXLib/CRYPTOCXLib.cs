@@ -1,7 +1,7 @@
 // Stand-in for the part of the CRYPTOCXLib interop assembly (CryptOCX security control) that the
-// project's folders 001 and 014 do not hold: the control's event interface and its .NET event
+// project's folders src/AxCRYPTOCXLib and src/CRYPTOCXLib do not hold: the control's event interface and its .NET event
 // interface. The control raises no events that the code uses, so both are empty. The dispatch
-// interface _DCryptOCX and the event provider stay in 014.
+// interface _DCryptOCX and the event provider stay in src/CRYPTOCXLib.
 using System.Runtime.InteropServices;
 
 namespace CRYPTOCXLib

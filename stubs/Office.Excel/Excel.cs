@@ -1,5 +1,5 @@
 // Stand-in for the Microsoft.Office.Interop.Excel primary interop assembly: the interfaces and
-// enums the code calls (064 Sx_XlsConvetPdf, 070 SheetOptions). They drive the Excel host program
+// enums the code calls (TaxManagement's Sx_XlsConvetPdf, TaxService's SheetOptions). They drive the Excel host program
 // through COM, which is not on this system: creating the Application coclass fails with "class not
 // registered", as it does on a machine without Excel, and the callers take their own failure path.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Spire.Xls (e-iceblue's spreadsheet library): Workbook.LoadFromFile and SaveToFile,
-// the one use the code makes of it (065 frmCX_WKWSZ). The work is handed on to NPOI's HSSF: a
+// the one use the code makes of it (the TaxManagement form frmCX_WKWSZ). The work is handed on to NPOI's HSSF: a
 // 97-2003 .xls is read and written again in that format.
 using System;
 using System.IO;

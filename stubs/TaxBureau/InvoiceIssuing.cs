@@ -1,4 +1,4 @@
-// 代开增值税发票 (041 frmFP_MakeOutInvoice): the applications a taxpayer files (SJJZ.FP.FPZPDK.SP, stored and
+// 代开增值税发票 (the Fpyy form frmFP_MakeOutInvoice): the applications a taxpayer files (SJJZ.FP.FPZPDK.SP, stored and
 // acknowledged with their lsh as any other call) are what its application query lists.
 using System.Linq;
 using System.Text;

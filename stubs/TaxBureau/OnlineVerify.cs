@@ -1,5 +1,5 @@
 // OnlineVerify (invoice authentication) answers of the stand-in, in the shapes the client's forms
-// read (056 frmOV_ZZ_Export, frmOV_ZZ_Receive, frmOV_YS_Verify, frmOV_ZZ_NetSearch):
+// read (the OnlineVerify forms frmOV_ZZ_Export, frmOV_ZZ_Receive, frmOV_YS_Verify, frmOV_ZZ_NetSearch):
 //  /ov/servlet  (wlpz.xml <servlet>) a posted tripPackage: technology = base64 tripTechnologyPackage,
 //               businessContent = base64 content, signature/messageDigest = base64 SHA-1 of the two
 //               base64 texts. The reply is a tripPackage of the same shape whose technology holds

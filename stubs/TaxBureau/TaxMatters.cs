@@ -1,4 +1,4 @@
-// Answers of the tax-matter screens (涉税办理, 064/065/067) and the information queries (信息查询, 038/039).
+// Answers of the tax-matter screens (涉税办理, the TaxManagement class library, forms and module) and the information queries (信息查询, the FoundationInfomation forms and module).
 //
 // The bureau's tables: the rows under <Taxpayer><TaxMatters><Table Name="..."> of each taxpayer (columns as
 // attributes) and the code tables under <TaxMatterCodes>; dj_nsrxx and dj_nsrxx_kz also take the taxpayer's

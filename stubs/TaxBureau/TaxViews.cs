@@ -1,4 +1,4 @@
-// Answers of the 涉税办理 / 信息查询 screens that issue 29 brought in (跨区域涉税事项报验登记、延期报告、报验注销,
+// Answers of the 涉税办理 / 信息查询 screens (跨区域涉税事项报验登记、延期报告、报验注销,
 // 外出经营活动税收管理证明缴销, 减免税备案, 三方协议, 对外支付备案, 代开增值税发票, ...).
 // Data: the 外出经营活动税收管理证明 the bureau issued to a taxpayer are <OutboundCertificate> elements under the
 // taxpayer in TaxBureau.xml (each with its <Goods>); what a taxpayer files about them (报验登记, 延期, 注销/缴销) is

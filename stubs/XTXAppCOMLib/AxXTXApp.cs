@@ -1,5 +1,5 @@
 // Stand-in for AxXTXAppCOMLib.AxXTXApp, the Windows Forms host of the XTXApp (BJCA) USB-key
-// control. Only its two events exist here: the multicaster of folder 005 raises them through
+// control. Only its two events exist here: the multicaster in src/AxXTXAppCOMLib raises them through
 // RaiseOnOnUsbkeyChange / RaiseOnOnUsbkeyInsert. No USB key is watched.
 using System;
 using System.Windows.Forms;

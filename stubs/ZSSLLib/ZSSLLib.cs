@@ -1,5 +1,5 @@
 // Stand-in for the COM side of the ZssL SSL file-transport control (ZssL.ocx) that the project's
-// folders 002 (AxZSSLLib.AxZssL) and 021 (ZSSLLib._DZssL, ZssLClass) wrap. It holds what those
+// folders src/AxZSSLLib (AxZSSLLib.AxZssL) and src/ZSSLLib (ZSSLLib._DZssL, ZssLClass) wrap. It holds what those
 // folders lack: the event interfaces, the coclass interface ZssL, a host base class for AxZssL
 // that runs under Mono (where System.Windows.Forms.AxHost creates no COM objects), and the control
 // itself, which does the transfer over plain HTTP: IsServerCanConnect opens a TCP connection to
@@ -35,7 +35,7 @@ namespace ZSSLLib
     {
     }
 
-    /// <summary>Coclass interface of the ZssL control (its methods are those of _DZssL in 021).</summary>
+    /// <summary>Coclass interface of the ZssL control (its methods are those of _DZssL in src/ZSSLLib).</summary>
     public interface ZssL
     {
     }

@@ -1,4 +1,4 @@
-// The TaxManagement forms (065) call this class without importing Dalneren.ClassLib; the alias reaches it.
+// The TaxManagement forms call this class without importing Dalneren.ClassLib; the alias reaches it.
 global using TS_SX_TextToCode = Pelbevio.eTax.Dalneren.ClassLib.TS_SX_TextToCode;
 
 using System;
