@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Pelbevio.eTax.Tests
 {
-    /// <summary>Common.Security (009): the hashes the sign-in stores and the DES text the config files hold.</summary>
+    /// <summary>Common.Security: the hashes the sign-in stores and the DES text the config files hold.</summary>
     public class SecurityTests
     {
         [Fact]

@@ -11,8 +11,8 @@ using ODModel = Pelbevio.eTax.OnlineDeclare.Model;
 namespace Pelbevio.eTax.Tests.CommonCore
 {
     /// <summary>
-    /// Common.DBUtility.DbHelperSQL (032) as the DALs call it, on a copy of the starting database: the ordered
-    /// transaction under FP_SFRDXX's delete-then-add (040 DealWithResponse calls it), and Exists, GetMaxID and the
+    /// Common.DBUtility.DbHelperSQL as the DALs call it, on a copy of the starting database: the ordered
+    /// transaction under FP_SFRDXX's delete-then-add (the Fpyy class library's DealWithResponse calls it), and Exists, GetMaxID and the
     /// "select top N" rewrite under OD_CW_BX_Zcfzb's DAL.
     /// </summary>
     public class DbHelperSqlTests : IDisposable

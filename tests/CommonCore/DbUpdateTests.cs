@@ -8,7 +8,7 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.CommonCore
 {
     /// <summary>
-    /// UpdateTool.DbUpdate.DoUpdate() (076) at a first start: it copies the starting database beside the program to
+    /// UpdateTool.DbUpdate.DoUpdate() at a first start: it copies the starting database beside the program to
     /// DB\eTaxDB.db and applies every step. A DB\eTaxDB.db already there is moved aside for the test and put back;
     /// the one the test makes is removed.
     /// </summary>

@@ -16,7 +16,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.CommonCore
 {
     /// <summary>
-    /// The sign-in (058 frmLogin) as frmShell runs it: shown modally, its Shown handler's first-run check and its
+    /// The sign-in (the shell's frmLogin) as frmShell runs it: shown modally, its Shown handler's first-run check and its
     /// btnOk handler, against a copy of the starting database.
     /// </summary>
     public class SignInTests : IDisposable

@@ -9,8 +9,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.DataLayer
 {
     /// <summary>
-    /// OnlineDeclare data layer (issue 7): rows saved and read back through BLLInstance (047) → BLL → DAL (049) →
-    /// SQLite on a copy of the starting database, one test per interface shape of 051, with PublicInfo.DataSourceType
+    /// OnlineDeclare data layer: rows saved and read back through BLLInstance → BLL → DAL →
+    /// SQLite on a copy of the starting database, one test per interface shape of OnlineDeclare.IBLL, with PublicInfo.DataSourceType
     /// left at its default (the local database).
     /// </summary>
     public class OnlineDeclareDataTests : DataLayerDb

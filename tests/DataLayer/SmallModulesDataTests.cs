@@ -9,8 +9,8 @@ using DalnerenFP_Info = Pelbevio.eTax.Dalneren.Model.FP_Info;
 namespace Pelbevio.eTax.Tests.DataLayer
 {
     /// <summary>
-    /// Data layers of issue 9, through the factories (PublicInfo.DataSourceType at its default) or the BLL classes
-    /// the Fpyy forms construct: TaxAgent (007), Dalneren (008), Fpyy (015), OnlineVerify (010/054, its own database
+    /// Data layers of the smaller modules, through the factories (PublicInfo.DataSourceType at its default) or the BLL classes
+    /// the Fpyy forms construct: TaxAgent, Dalneren, Fpyy, OnlineVerify (its own database
     /// through DbHelperOV).
     /// </summary>
     public class SmallModulesDataTests : DataLayerDb
@@ -195,7 +195,7 @@ namespace Pelbevio.eTax.Tests.DataLayer
 namespace Pelbevio.eTax.Tests.DataLayer
 {
     /// <summary>
-    /// TaxManagement (023 BLL over 018 DAL): its code lists are XML files under TaxManagement/XMLDB beside the program;
+    /// TaxManagement (its BLL over its DAL): its code lists are XML files under TaxManagement/XMLDB beside the program;
     /// each test writes the files it reads (putting back any that were there).
     /// </summary>
     public class TaxManagementCodeListTests : IDisposable

@@ -9,8 +9,8 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.DataLayer
 {
     /// <summary>
-    /// TaxService data layer (issue 8): rows saved and read back through BLLInstance (069) → BLL → DAL (071,
-    /// TaxService.DataAccess) → SQLite on a copy of the starting database, one test per interface shape of 073, with
+    /// TaxService data layer: rows saved and read back through BLLInstance → BLL → DAL
+    /// (TaxService.DataAccess) → SQLite on a copy of the starting database, one test per interface shape of TaxService.IBLL, with
     /// PublicInfo.DataSourceType left at its default (the local database).
     /// </summary>
     public class TaxServiceDataTests : DataLayerDb

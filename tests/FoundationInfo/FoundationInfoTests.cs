@@ -16,8 +16,8 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.FoundationInfo
 {
     /// <summary>
-    /// 039 FoundationInfomation from the shell: the 信息查询 toolbar button opens FIBootTree2View in LeftWorkspace, its
-    /// 预缴信息 node runs FI_YJInfoCmd, which shows OD_YJ_BXView in the default workspace hosting 038 frmFI_YJ with its
+    /// The FoundationInfomation module from the shell: the 信息查询 toolbar button opens FIBootTree2View in LeftWorkspace, its
+    /// 预缴信息 node runs FI_YJInfoCmd, which shows OD_YJ_BXView in the default workspace hosting frmFI_YJ with its
     /// BBBY layout; figures typed into the sheet update the SUM cell and the form's export writes an .xls with them.
     /// </summary>
     public class FoundationInfoTests : IDisposable

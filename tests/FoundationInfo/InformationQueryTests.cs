@@ -16,7 +16,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.FoundationInfo
 {
     /// <summary>
-    /// 信息查询 (039's tree) against the stand-in bureau: 登记信息 (frmFI_DJXX) fills its sheet from the registration
+    /// 信息查询 (the FoundationInfomation module's tree) against the stand-in bureau: 登记信息 (frmFI_DJXX) fills its sheet from the registration
     /// query, 税务登记信息查询 (frmCX_SWDJXX) lists the taxpayer from the SQL it sends, and 完税证明开具 (frmCX_WKWSZ)
     /// lists the taxes paid, issues the certificate once and refuses a second one for the same period.
     /// </summary>

@@ -15,8 +15,8 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.ODModule
 {
     /// <summary>
-    /// The OnlineDeclare module (053) as the shell runs it: the 国税申报 toolbar button opens ODBootTree2View in
-    /// LeftWorkspace for the current company, and a tree node's command opens its view hosting the 050 form.
+    /// The OnlineDeclare module as the shell runs it: the 国税申报 toolbar button opens ODBootTree2View in
+    /// LeftWorkspace for the current company, and a tree node's command opens its view hosting the OnlineDeclare form.
     /// </summary>
     public class OnlineDeclareModuleTests : IDisposable
     {

@@ -9,7 +9,7 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.ODClassLib
 {
     /// <summary>
-    /// Rules of the OnlineDeclare class library (048) that the declaration forms rest on (issue 11): the cell-text
+    /// Rules of the OnlineDeclare class library that the declaration forms rest on: the cell-text
     /// conversions of OD_DataConvert, the per-taxpayer settings of OD_SB_Config, and the formula arithmetic of
     /// OD_SB_ExtractCheck.CalculateResult that fills extracted cells.
     /// </summary>

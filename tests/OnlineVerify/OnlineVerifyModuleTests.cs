@@ -12,7 +12,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.OnlineVerify
 {
     /// <summary>
-    /// The OnlineVerify module (057) as the shell runs it: 网上认证 opens OVBootTreeView; 手工录入 opens
+    /// The OnlineVerify module as the shell runs it: 网上认证 opens OVBootTreeView; 手工录入 opens
     /// OV_ZZ_InputByHandView hosting frmOV_ZZ_ScanbyHand, whose save puts a hand-entered invoice into OnlineVerify's
     /// own database; 发票查询 opens OV_ZZ_SearchView hosting frmOV_ZZ_Search, whose query lists it.
     /// </summary>

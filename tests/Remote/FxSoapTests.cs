@@ -7,7 +7,7 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.Remote
 {
     /// <summary>
-    /// FxSoap (048) against the stand-in bureau, as the declaration forms call it (frmOD_Xfs_Yl: RunSbNew with a
+    /// FxSoap (OnlineDeclare class library) against the stand-in bureau, as the declaration forms call it (frmOD_Xfs_Yl: RunSbNew with a
     /// sbSubmit service, then FxServiceID.SB_Sbuuidcx for the voucher; the result forms: GetSbjgMxNew), for the
     /// taxpayer PublicInfo.Sys_Comp names; the address comes from OnlineDeclare\DzCfg.xml.
     /// </summary>

@@ -12,7 +12,7 @@ using ODGetCompFromNet = Pelbevio.eTax.OnlineDeclare.ClassLib.GetCompFromNet;
 namespace Pelbevio.eTax.Tests.Remote
 {
     /// <summary>
-    /// JTransmit (077 Common.Http4J) against the stand-in bureau, as the local-tax forms join it: the address from
+    /// JTransmit (Common.Http4J) against the stand-in bureau, as the local-tax forms join it: the address from
     /// TS_SB_Method and the servlet names of TaxService\wlpz.XML (frmTS_SBSB posts servlet_dosb and reads the
     /// SB_CompressStr-packed returnCode; frmTS_SB_Result asks servlet_fktb with TS_SB_Declare.getFKArrayLst's
     /// fields for the declarations sent under a transaction number), and the registration download of

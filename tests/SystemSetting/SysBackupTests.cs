@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Pelbevio.eTax.Tests.SystemSetting
 {
-    /// <summary>059 frmSys_Backup (数据备份还原): DB\eTaxDB.db beside the program goes to the picked folder's
+    /// <summary>frmSys_Backup (数据备份还原): DB\eTaxDB.db beside the program goes to the picked folder's
     /// PelbevioBack\DB and comes back from it. The folder dialog is answered OK with the path set on it.</summary>
     public class SysBackupTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Pelbevio.eTax.Tests.SystemSetting
 {
-    /// <summary>060 Sys_UserView (用户管理) with 059 frmSys_UserEdit: list, add, edit and delete users in Sys_User.</summary>
+    /// <summary>Sys_UserView (用户管理) with frmSys_UserEdit: list, add, edit and delete users in Sys_User.</summary>
     public class SysUserViewTests
     {
         private static object Call(object target, string name, params object[] args)

@@ -12,7 +12,7 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.SystemSetting
 {
     /// <summary>
-    /// 060's views of 系统管理: 操作日志 lists what AddOprLog wrote, 关于 shows the program's name, version and edition,
+    /// The SystemSetting module's views of 系统管理: 操作日志 lists what AddOprLog wrote, 关于 shows the program's name, version and edition,
     /// 在线升级 asks the update server and says when it got no updater; and the ask box's 否, which its callers read as
     /// Cancel.
     /// </summary>

@@ -11,7 +11,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxAgent
 {
     /// <summary>
-    /// The TaxAgent module (063) as the shell runs it: 税务代理 opens TABootTreeView; 代理机构信息 opens TA_DL_InfoView
+    /// The TaxAgent module as the shell runs it: 税务代理 opens TABootTreeView; 代理机构信息 opens TA_DL_InfoView
     /// hosting frmTA_DL_Info, which loads the agency licence from the database: with none stored it shows the
     /// unlicensed row, and only import is offered (to Admin).
     /// </summary>

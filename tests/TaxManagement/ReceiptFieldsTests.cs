@@ -18,7 +18,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// Issue 53 (涉税办理): the cells the 确认表 and 回执 show for what was filed, and the values a matter's requests carry.
+    /// 涉税办理: the cells the 确认表 and 回执 show for what was filed, and the values a matter's requests carry.
     /// </summary>
     public class ReceiptFieldsTests : IDisposable
     {

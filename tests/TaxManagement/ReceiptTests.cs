@@ -11,7 +11,7 @@ using Xunit;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// frmSX_Public_HZ, the receipt a 065 form shows after a submission: the receipt type picks the fill, the
+    /// frmSX_Public_HZ, the receipt a TaxManagement form shows after a submission: the receipt type picks the fill, the
     /// application fills its layout and each further item gets a row of its own above the total row.
     /// </summary>
     public class ReceiptTests

@@ -12,7 +12,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// The 065 forms that the 涉税办理 tree opens in its views: each opens its layouts, asks for its setup first (a
+    /// The TaxManagement forms that the 涉税办理 tree opens in its views: each opens its layouts, asks for its setup first (a
     /// setup dialog, or the taxpayer's status) and, when that is not given, stays open with saving switched off.
     /// </summary>
     public class TaxManagementFormsTests : IDisposable

@@ -11,8 +11,8 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// The TaxManagement module (067) as the shell runs it: the 涉税办理 toolbar button opens TMBootTree2View in
-    /// LeftWorkspace, and a tree node's command opens its view in the default workspace hosting the 065 form.
+    /// The TaxManagement module as the shell runs it: the 涉税办理 toolbar button opens TMBootTree2View in
+    /// LeftWorkspace, and a tree node's command opens its view in the default workspace hosting the TaxManagement form.
     /// </summary>
     public class TaxManagementModuleTests : IDisposable
     {

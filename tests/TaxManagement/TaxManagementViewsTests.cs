@@ -14,7 +14,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// The 涉税办理 / 信息查询 views that host the forms of issue 29, driven from the shell against the stand-in bureau:
+    /// The 涉税办理 / 信息查询 views that host their forms, driven from the shell against the stand-in bureau:
     /// 信息查询 is opened first (its tree sets the matter parameters the 涉税办理 forms send), then the 涉税办理 node.
     /// </summary>
     public class TaxManagementViewsTests : IDisposable

@@ -13,7 +13,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// 涉税办理 (067's tree) against the stand-in bureau: 合并报告 (frmSX_NSRHBFL over its setup dialog) refuses a report
+    /// 涉税办理 (the TaxManagement module's tree) against the stand-in bureau: 合并报告 (frmSX_NSRHBFL over its setup dialog) refuses a report
     /// without its 合并（分立）时间 and files it through its confirm form to its 受理 number; the receipt of 存款账户报告
     /// (frmSX_Public_HZ) shows each reported account in a row of its own above the declaration.
     /// </summary>

@@ -12,7 +12,7 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxManagement
 {
     /// <summary>
-    /// 涉税办理 (067's tree) against the stand-in bureau: 变更信息 (PendingTaxItemForm) refuses an empty item, files the
+    /// 涉税办理 (the TaxManagement module's tree) against the stand-in bureau: 变更信息 (PendingTaxItemForm) refuses an empty item, files the
     /// change through its confirm form and then finds the change pending; 存款账户报告 (DepositAccountReportForm) loads
     /// the reported account with its bank branch; 出口退(抵)税 (SpreadsheetEntryForm) refuses an empty applicant, files the
     /// application through its confirm form to its receipt and then finds it pending.

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Pelbevio.eTax.Tests.TaxService
 {
-    /// <summary>072 frmTS_SB_ResetState (重置申报表): its 修改 button puts the chosen tax's filing of the current period
+    /// <summary>frmTS_SB_ResetState (重置申报表): its 修改 button puts the chosen tax's filing of the current period
     /// back to 未申报 (SBBZ 0) in the local database, and leaves other taxes and other periods as they were.</summary>
     public class ResetStateTests
     {

@@ -10,8 +10,8 @@ using PubMod = Pelbevio.eTax.Common.Model;
 namespace Pelbevio.eTax.Tests.TaxService
 {
     /// <summary>
-    /// The TaxService module (075) as the shell runs it: its toolbar button ("地税申报") opens TSBootTree2View in the
-    /// LeftWorkspace, and a tree node's command opens its view in the default workspace with its 072 form inside.
+    /// The TaxService module as the shell runs it: its toolbar button ("地税申报") opens TSBootTree2View in the
+    /// LeftWorkspace, and a tree node's command opens its view in the default workspace with its TaxService form inside.
     /// </summary>
     public class TaxServiceModuleTests : IDisposable
     {
