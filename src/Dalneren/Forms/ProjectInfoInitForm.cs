@@ -131,7 +131,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
         {
             
 
-            int num = 0;
+            int colonIndex = 0;
             // The combo is a drop-down list, so its text is empty only when nothing was loaded or
             // picked. Returning here keeps the lookup below from running against a list that may
             // still be null.
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.Dalneren.Forms
              // to it.
              List<PaymentProjectRecord> fkxmdj_Selected = new List<PaymentProjectRecord>();
              List<SW_SX_JAQYXMDJ> jaxmdj_Selected = new List<SW_SX_JAQYXMDJ> ();
-                num = comboBox1.Text.IndexOf(":");
+                colonIndex = comboBox1.Text.IndexOf(":");
 
                     // Sign must still hold the value used for loading, since it decides which list
                     // the lookup reads.

@@ -179,16 +179,16 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         /// <returns></returns>
         public bool IsRepeat(List<OnlineVerify.Model.OV_TaxDataZZ> lst, string strDM, string strHM)
         {
-            bool flag = false;
+            bool isRepeat = false;
             foreach (OnlineVerify.Model.OV_TaxDataZZ model in lst)
             {
                 if (model.DM == strDM && model.HM == strHM)
                 {
-                    flag = true;
+                    isRepeat = true;
                     break;
                 }
             }
-            return flag;
+            return isRepeat;
         }
         /// <summary>
         /// 判重
@@ -198,16 +198,16 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         /// <returns></returns>
         public bool IsRepeat(List<OnlineVerify.Model.OV_TaxDataYS> lst, string strDM, string strHM)
         {
-            bool flag = false;
+            bool isRepeat = false;
             foreach (OnlineVerify.Model.OV_TaxDataYS model in lst)
             {
                 if (model.DM == strDM && model.HM == strHM)
                 {
-                    flag = true;
+                    isRepeat = true;
                     break;
                 }
             }
-            return flag;
+            return isRepeat;
         }
         /// <summary>
         /// 检查发票信息
@@ -220,7 +220,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             DateTime date;
             DateTime strNow = DateTime.Now.Date;
             StringBuilder sbTemp = new StringBuilder();//临时字符串
-            bool flag = true;//标志位方便查出全部错误
+            bool isValid = true;//标志位方便查出全部错误
 
             #region 发票日期
             // The fixed substring positions below are valid only because JugeDateFormat has
@@ -242,18 +242,18 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                 if (kprq < MinTime)
                 {
                     message += "发票开票日期距今超过了180天!";
-                    flag = false;
+                    isValid = false;
                 }
                 else if (kprq > MaxTime)
                 {
                     message += "发票开票日期超过了当前日期!";
-                    flag = false;
+                    isValid = false;
                 }
             }
             else
             {
                 message += "开票日期的格式不正确，正确的格式为YYYY-MM-DD,\r\n或者年月日不符合各自的周期";
-                flag = false;
+                isValid = false;
             }
             #endregion
             //判断发票代码和发票号码
@@ -262,12 +262,12 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             if (data.strDM.Length != 10 || !IsNum1(data.strDM))//发票代码
             {
                 message += "发票代码长度不是10位,或者不都是数字!";
-                flag = false;
+                isValid = false;
             }
             if (data.strHM.Length != 8 || !IsNum1(data.strHM))//发票号码
             {
                 message += "发票号码长度不是8位，或者不都是数字!";
-                flag = false;
+                isValid = false;
             }
             // btag 0 skips the database checks, btag 1 uses the modification check, and any other
             // value uses the already-saved check.
@@ -286,14 +286,14 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                         if (count1 > 0)
                         {
                             message += "该发票已保存过！";
-                            flag = false;
+                            isValid = false;
                         }
                     }
                     catch (Exception ex)
                     {
                         Log.Error(ex);
                         message += "检查发票信息异常!";
-                        flag = false;
+                        isValid = false;
                     }
                     #endregion
                 }
@@ -309,14 +309,14 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                         if (count1 > 0)
                         {
                             message += "该代码和号码的发票已经保存过，\r\n您如果确认无误，请先删除原有发票重新修改保存！";
-                            flag = false;
+                            isValid = false;
                         }
                     }
                     catch (Exception ex)
                     {
                         Log.Error(ex);
                         message += "检查发票信息异常!";
-                        flag = false;
+                        isValid = false;
                     }
                 }
             }
@@ -331,14 +331,14 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                 if (data.strMW1.Trim().Length != 84 && data.strMW1.Trim().Length != 108 && data.strMW1.Trim().Length != 112)
                 {
                     message += "发票密文长度非法!目前支持84位、108位、780位！";
-                    flag = false;
+                    isValid = false;
                 }
                 else
                 {
                     if (IsChar(data.strMW1))//密文中含字母等非法字符时返回true
                     {
                         message += "发票密文中不能有小写字母和大写字母";
-                        flag = false;
+                        isValid = false;
                     }
                 }
             }
@@ -351,44 +351,44 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                     if (strTemp.Trim().Length != 780)//如果是双向防伪 检查密文的长度
                     {
                         message += "二维码发票的密文长度为780位！";
-                        flag = false;
+                        isValid = false;
                     }
                 }
                 if (data.strHS != data.StrARow)
                 {
                     message += "二维码发票的物品信息行数与实际行数不一致!";
-                    flag = false;
+                    isValid = false;
                 }
             }
 
             if (data.strBB.Length != 2)
             {
                 message += "加密版本长度非法！";
-                flag = false;
+                isValid = false;
             }
             if (data.strGF.Length != 15 && data.strGF.Length != 18 && data.strGF.Length != 20 && data.strGF.Length != 17 && data.strGF.Length != 19)//购方纳税人识别号
             {
                 message += "购方纳税人识别号的长度不是15、17、18、20位!";
-                flag = false;
+                isValid = false;
             }
             // Unlike the length check above, the buyer ID is trimmed before it is compared with
             // the system taxpayer ID.
             if (!data.strGF.Trim().Equals(PublicInfo.Sys_Comp.NSRSBH))
             {
                 message += "发票的购方纳税人识别号与系统的纳税人识别号不一致!";
-                flag = false;
+                isValid = false;
             }
             if (data.strXF.Length != 15 && data.strXF.Length != 18 && data.strXF.Length != 20 && data.strXF.Length != 17 && data.strXF.Length != 19)//销方纳税人识别号
             {
                 message += "销方纳税人识别号的长度不是15、17、18、19、20位!";
-                flag = false;
+                isValid = false;
             }
             else
             {
                 if (!IsAsc(data.strXF))
                 {
                     message += "销方纳税人识别号包含着非法字符，只能是数字或大写字母!";
-                    flag = false;
+                    isValid = false;
                 }
             }
 
@@ -396,7 +396,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             if (data.strJE.Length == 0)
             {
                 message += "金额合计不能为空！";
-                flag = false;
+                isValid = false;
             }
             else
             {
@@ -408,31 +408,31 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                     if (IsOnlyNum(FindFileNameExt(data.strJE)))
                     {
                         fpJE = Convert.ToDouble(data.strJE);
-                        int num = data.strJE.IndexOf('.');
+                        int dotIndex = data.strJE.IndexOf('.');
                         // Requires exactly two digits after the dot, e.g. "12.50" has length 5 and
                         // the dot at index 2, so 5 - 2 = 3.
-                        if (data.strJE.Length - num != 3)
+                        if (data.strJE.Length - dotIndex != 3)
                         {
                             message += "金额应该为两位小数!";
-                            flag = false;
+                            isValid = false;
                         }
                     }
                     else
                     {
                         message += "金额的格式不正确!";
-                        flag = false;
+                        isValid = false;
                     }
                 }
                 else
                 {
                     message += "金额的格式不正确!";
-                    flag = false;
+                    isValid = false;
                 }
             }
             if (data.strSE.Length == 0)
             {
                 message += "税额合计不能为空!";
-                flag = false;
+                isValid = false;
             }
             else
             {
@@ -441,23 +441,23 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
                     if (IsOnlyNum(FindFileNameExt(data.strSE)))
                     {
                         fpSE = Convert.ToDouble(data.strSE);
-                        int num = data.strSE.IndexOf('.');
-                        if (data.strSE.Length - num != 3)
+                        int dotIndex = data.strSE.IndexOf('.');
+                        if (data.strSE.Length - dotIndex != 3)
                         {
                             message += "税额应该为两位小数!";
-                            flag = false;
+                            isValid = false;
                         }
                     }
                     else
                     {
                         message += "税额的格式不正确!";
-                        flag = false;
+                        isValid = false;
                     }
                 }
                 else
                 {
                     message += "税额的格式不正确!";
-                    flag = false;
+                    isValid = false;
                 }
             }
 
@@ -469,7 +469,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             }
             #endregion
             #endregion
-            return flag;
+            return isValid;
         }
         /// <summary>
         /// 转义查询条件中的单引号
@@ -1037,19 +1037,19 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             int strLen = str.Length;
 
 
-            bool flag = false;
+            bool hasChar = false;
             for (int i = 0; i < strLen; ++i)
             {
                 if ((Strings.Asc((char)str[i]) >= 93 && Strings.Asc((char)str[i]) <= 125)
                     || (Strings.Asc((char)str[i]) >= 63 && Strings.Asc((char)str[i]) <= 91)
                     || (Strings.Asc((char)str[i]) >= 32 && Strings.Asc((char)str[i]) <= 41))
                 {
-                    flag = true;
+                    hasChar = true;
                     break;
                 }
             }
 
-            return flag;
+            return hasChar;
         }
         /// <summary>
         /// 过滤字符串
@@ -1084,8 +1084,8 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         public string  DateDelete(string strDate)  //strDate为"2015-11-18"
         {
             string  str=strDate;
-            string str1 = str.Remove(4, 1);
-            string str2 = str1.Remove(6, 1);
+            string noFirstDash = str.Remove(4, 1);
+            string str2 = noFirstDash.Remove(6, 1);
             return str2;
         }
 

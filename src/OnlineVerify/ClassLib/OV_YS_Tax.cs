@@ -94,9 +94,9 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         }
         public static string FindDotBeforeName(string name)
         {
-             int num = name.Length;
+             int nameLength = name.Length;
              string newName = string.Empty;
-             for (int i = num - 1; i >= 0; i--)
+             for (int i = nameLength - 1; i >= 0; i--)
              {
                  if (name[i] == '.')
                  {

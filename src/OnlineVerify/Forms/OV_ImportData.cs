@@ -239,7 +239,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 DataTable cpTable = myConn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables,
                     new object[] { null, null, null, "TABLE" });
                                 
-                int num = 0;
+                int goodsTableCount = 0;
                 if (cpTable != null)
                 {
                     for (int tableIndex = 0; tableIndex < cpTable.Rows.Count; tableIndex++)
@@ -247,12 +247,12 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         string sn = cpTable.Rows[tableIndex]["TABLE_NAME"].ToString();
                         if (sn == "goodsData")
                         {
-                            num++;
+                            goodsTableCount++;
                         }
 
                     }
                 }
-                if (num != 0)
+                if (goodsTableCount != 0)
                 {
                     Query = "select * from goodsData";
                     OleDbDataAdapter goodsAdapter = new OleDbDataAdapter(Query, myConn);

@@ -80,21 +80,21 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 seName.QueryCondition(this.cmbNSR.Text, ref sqlWord, "NSR");
                 
                 // 日期查询
-                string str1 = string.Empty;
-                string str2 = string.Empty;
+                string dateFrom = string.Empty;
+                string dateTo = string.Empty;
                 // The 开票日期 range is used only while checkKPRQ is ticked; otherwise the 录入日期 range
                 // filters, and the boolean passed on tells the query which date column applies.
                 if (this.checkKPRQ.Checked == true)
                 {
-                    str1 = dtKPRQ1.Text;
-                    str2 = dtKPRQ2.Text;
-                    seName.QueryThroughDate(str1, str2, true, ref sqlWord);
+                    dateFrom = dtKPRQ1.Text;
+                    dateTo = dtKPRQ2.Text;
+                    seName.QueryThroughDate(dateFrom, dateTo, true, ref sqlWord);
                 }
                 else
                 {
-                    str1 = dtLRRQ1.Text;
-                    str2 = dtLRRQ2.Text;
-                    seName.QueryThroughDate(str1, str2, false, ref sqlWord);
+                    dateFrom = dtLRRQ1.Text;
+                    dateTo = dtLRRQ2.Text;
+                    seName.QueryThroughDate(dateFrom, dateTo, false, ref sqlWord);
                 }
                 // 查询界面操作    
                 OV_CommonWordInDBQuery comquery = new OV_CommonWordInDBQuery();

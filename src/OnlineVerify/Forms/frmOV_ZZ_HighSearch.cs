@@ -1144,8 +1144,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
             // The picker text is passed straight into the query strings, so it must match the
             // picker's CustomFormat ("HH:mm:ss").
-            string s1 = dtLRRQ1.Text;
-            string s2 = dtLRRQ2.Text;
+            string entryFrom = dtLRRQ1.Text;
+            string entryTo = dtLRRQ2.Text;
 
             List<OV_Node_Model> lst = new List<OV_Node_Model>();
             // With an empty tree, no rows are sized and no data is loaded, but the timer still
@@ -1157,11 +1157,11 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 // Two rows are kept on top: row 0 holds the period caption and row 1 the column
                 // titles. Node rows therefore start at row 2.
                 fpSpread1.Sheets[0].RowCount = i + 2;
-                GetNodeListInfo(0, s1, s2);
+                GetNodeListInfo(0, entryFrom, entryTo);
                 // InitNode reads tvNSR.SelectedNode, which this method does not set itself. It
                 // depends on the tree builder or the rbZZ.Checked change above having selected a
                 // node.
-                InitNode(s1, s2, lst, 0);
+                InitNode(entryFrom, entryTo, lst, 0);
             }
             // The countdown starts only after the first load, so the first automatic refresh comes
             // about five minutes after the form is shown.

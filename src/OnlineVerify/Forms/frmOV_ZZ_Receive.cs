@@ -310,8 +310,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
 
                             if (bIsSucess)
                             {
-                                string str1 = strTitle.Substring(7);
-                                string dt = Path.Combine(strsoulandfile, "RZ00101" + str1);
+                                string fileSuffix = strTitle.Substring(7);
+                                string dt = Path.Combine(strsoulandfile, "RZ00101" + fileSuffix);
                                 if (File.Exists(dt))
                                 {
                                     string str_dat = WD_DataToXML(dt);
@@ -437,15 +437,15 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 strrename.Append(strname);
                 string strreFfile = strrename.ToString() + ".dat";
                 exp.ExportFileTechnology(strTech, strreFfile, IsCc);
-                string str1 = string.Empty;
+                string techBase64 = string.Empty;
                 FileStream fs1 = File.Open(strTech, FileMode.Open, FileAccess.ReadWrite);
                 byte[] data1;
                 data1 = new byte[fs1.Length];
                 fs1.Read(data1, 0, Convert.ToInt32(fs1.Length));
-                str1 = Convert.ToBase64String(data1);
+                techBase64 = Convert.ToBase64String(data1);
                 fs1.Close();
                 StringBuilder sblsql = new StringBuilder();
-                sblsql.Append(str1);
+                sblsql.Append(techBase64);
                 sblsql.Append(str);
                 string strFinally = sblsql.ToString();
                 // 进行散列算法：SHA1加密
@@ -461,7 +461,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 string strdownloadxml = string.Empty;
                 strdownloadxml = Application.StartupPath + "\\OnlineVerify\\tmpfiles\\RZ00102" + strname + ".xml";
                 CCommon exp2 = new CCommon();
-                exp2.ExportXml(strdownloadxml, str1, str, strBase64);
+                exp2.ExportXml(strdownloadxml, techBase64, str, strBase64);
                 return true;
             }
             catch (Exception ex)
@@ -578,17 +578,17 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     string str = node.InnerText;
                     byte[] b = new byte[str.Length];
                     b = Convert.FromBase64String(str);
-                    string str1 = System.Text.Encoding.Default.GetString(b);
-                    xmlDoc.LoadXml(str1);
+                    string technologyXml = System.Text.Encoding.Default.GetString(b);
+                    xmlDoc.LoadXml(technologyXml);
                     node = xmlDoc.SelectSingleNode("tripTechnologyPackage/response/responseCode");
-                    string str2 = string.Empty;
+                    string responseCode = string.Empty;
                     if (node != null)
                     {
-                        str2 = node.InnerText;
+                        responseCode = node.InnerText;
                     }
-                    if (str2 != "0")
+                    if (responseCode != "0")
                     {
-                        if (str2 == "-960016079")
+                        if (responseCode == "-960016079")
                         {
                             node = xmlDoc.SelectSingleNode("tripTechnologyPackage/response/responseMessage");
                             if (node == null)
@@ -599,26 +599,26 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                                 File.Delete(strFileAddr);
                                 return "5";
                             }
-                            string str3 = node.InnerText;
-                            xmlDoc.LoadXml(str3);
+                            string responseMessage = node.InnerText;
+                            xmlDoc.LoadXml(responseMessage);
                             node = xmlDoc.SelectSingleNode("root/row/errno");
-                            string str4 = node.InnerText;
-                            if (str4 == "1")
+                            string errorNumber = node.InnerText;
+                            if (errorNumber == "1")
                             {
                                 MessageEx.ShowInfoMsg("解压失败，请重新上传！");
                             }
-                            else if (str4 == "2")
+                            else if (errorNumber == "2")
                             {
                                 MessageEx.ShowInfoMsg("解密失败,请重新开key!");
                             }
-                            else if (str4 == "3")
+                            else if (errorNumber == "3")
                             {
                                 MessageEx.ShowInfoMsg("异常文件（数据长度超界或其他),请重新上传!");
                             }
                         }
                         else
                         {
-                            MessageEx.ShowInfoMsg("接收失败，服务器返回的错误代码为{0}", str2);
+                            MessageEx.ShowInfoMsg("接收失败，服务器返回的错误代码为{0}", responseCode);
                         }
                         File.Delete(strDownFile);
                         File.Delete(strFileAddr);
@@ -629,9 +629,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     node = xmlDoc.SelectSingleNode("tripPackage/businessContent");
                     if (node != null)
                     {
-                        string str5 = node.InnerText;
-                        byte[] b1 = new byte[str5.Length];
-                        b1 = Convert.FromBase64String(str5);
+                        string businessBase64 = node.InnerText;
+                        byte[] b1 = new byte[businessBase64.Length];
+                        b1 = Convert.FromBase64String(businessBase64);
                         int k = b1.Length;
                         FileStream fs = File.Open(sr_params_dat, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                         fs.Write(b1, 0, k);

@@ -120,15 +120,15 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 dataLoad.LoadDataFromFilter(this.livSearch, dataBaseTable, selectedTableType, strCondition, cmbCZY.Text, 0);
 
                 //查询全局统计值
-                List<OV_TaxDataZZ> list1 = BLLInstance.CreateOV_TaxDataZZ().GetModelList(strCondition);
-                double totalCostAll = list1.Sum(r => Convert.ToDouble(r.JE));
-                double totalTaxAll = list1.Sum(r => Convert.ToDouble(r.SE));
-                int numAll = list1.Count;
+                List<OV_TaxDataZZ> allInvoices = BLLInstance.CreateOV_TaxDataZZ().GetModelList(strCondition);
+                double totalCostAll = allInvoices.Sum(r => Convert.ToDouble(r.JE));
+                double totalTaxAll = allInvoices.Sum(r => Convert.ToDouble(r.SE));
+                int numAll = allInvoices.Count;
                 //查询认证相符的统计值
-                List<OV_TaxDataZZ> list2 = list1.Where(r => (r.JG == "01" || r.JG == "00" || r.JG == "03")).ToList();
-                double totalCostPass = list2.Sum(r => Convert.ToDouble(r.JE));
-                double totalTaxPass = list2.Sum(r => Convert.ToDouble(r.SE));
-                int numPass = list2.Count;
+                List<OV_TaxDataZZ> passedInvoices = allInvoices.Where(r => (r.JG == "01" || r.JG == "00" || r.JG == "03")).ToList();
+                double totalCostPass = passedInvoices.Sum(r => Convert.ToDouble(r.JE));
+                double totalTaxPass = passedInvoices.Sum(r => Convert.ToDouble(r.SE));
+                int numPass = passedInvoices.Count;
 
                 // Sums are shown with two decimals, for example 1234.5 is displayed as "1234.50".
                 this.lbSEST.Text = totalTaxAll.ToString("f2");
@@ -249,13 +249,13 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     n = 0;
                     this.button1.Enabled = false;
                     this.button2.Enabled = true;
-                    int num = 0;
-                    num = BLLInstance.CreateOV_TaxDataZZ().GetRecordCount(strWhere);
+                    int recordCount = 0;
+                    recordCount = BLLInstance.CreateOV_TaxDataZZ().GetRecordCount(strWhere);
                     // Pages hold 30 rows, and any remainder adds a page. For example, 61 records
                     // give 61/30 = 2 with remainder 1, so 3 pages. With 0 records, page stays 0
                     // and the next button stays enabled.
-                    page = num / 30;
-                    int rem = num % 30;
+                    page = recordCount / 30;
+                    int rem = recordCount % 30;
                     if (rem != 0)
                     {
                         page++;
@@ -265,7 +265,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                     {
                        this. button2.Enabled = false;
                     }
-                    this.label10.Text = string.Format("共{0}条数据，每页 30 条，共{1}页",num.ToString(),page.ToString());
+                    this.label10.Text = string.Format("共{0}条数据，每页 30 条，共{1}页",recordCount.ToString(),page.ToString());
                     this.textBox1.Text = "1";
                     break;
 
@@ -348,13 +348,13 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                             // month.
                             if (item.StrType == "N")//一般纳税人专票
                             {
-                                string str2 = string.Format(@"OnlineVerify\ZZImage\YBZZImage\{0}\{1}\{2}", item.StrYear, item.StrMonth, item.StrSY);
-                                fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                                string imagePath = string.Format(@"OnlineVerify\ZZImage\YBZZImage\{0}\{1}\{2}", item.StrYear, item.StrMonth, item.StrSY);
+                                fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                             }
                             else//货运发票
                             {
-                                string str2 = string.Format(@"OnlineVerify\ZZImage\HZFWImage\{0}\{1}\{2}", item.StrYear, item.StrMonth, item.StrSY);
-                                fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                                string imagePath = string.Format(@"OnlineVerify\ZZImage\HZFWImage\{0}\{1}\{2}", item.StrYear, item.StrMonth, item.StrSY);
+                                fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                             }
 
 
@@ -988,10 +988,10 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             double totalTaxAll = list.Sum(e => Convert.ToDouble(e.strSE));
             int numAll = list.Count;
             //查询认证相符的统计值
-            List<TaxDataZZ> list2 = list.Where(e => (e.strJG == "01" || e.strJG == "00" || e.strJG == "03")).ToList();
-            double totalCostPass = list2.Sum(e => Convert.ToDouble(e.strJE));
-            double totalTaxPass = list2.Sum(e => Convert.ToDouble(e.strSE));
-            int numPass = list2.Count;
+            List<TaxDataZZ> passedInvoices = list.Where(e => (e.strJG == "01" || e.strJG == "00" || e.strJG == "03")).ToList();
+            double totalCostPass = passedInvoices.Sum(e => Convert.ToDouble(e.strJE));
+            double totalTaxPass = passedInvoices.Sum(e => Convert.ToDouble(e.strSE));
+            int numPass = passedInvoices.Count;
 
             this.lbSEST.Text = totalTaxAll.ToString("f2");
             this.lbJEST.Text = totalCostAll.ToString("f2");
@@ -1433,8 +1433,8 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             }
             else
             {
-                string str3 = string.Format(@"OnlineVerify\ZZImage\{0}.tif", date);
-                path = Path.Combine(Application.StartupPath, @str3);
+                string imagePath = string.Format(@"OnlineVerify\ZZImage\{0}.tif", date);
+                path = Path.Combine(Application.StartupPath, @imagePath);
 
                 taxData.strTXWJ = path;
 
@@ -1560,24 +1560,24 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                         string strPath = string.Empty;
                         if (item.StrType == "N")//一般纳税人专票
                         {
-                            string str2 = string.Empty;
+                            string imagePath = string.Empty;
                             // For type "N", ciphertext of exactly 112 characters selects the
                             // ZCZZImage folder; any other length selects YBZZImage. The folder is
                             // also split by the logged-in user's name.
                             if (item.StrMW.Length != 112)
                             {
-                                str2 = string.Format(@"OnlineVerify\ZZImage\{0}\YBZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                                imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\YBZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
                             }
                             else
                             {
-                                str2 = string.Format(@"OnlineVerify\ZZImage\{0}\ZCZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                                imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\ZCZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
                             }
-                            fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                            fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                         }
                         else//货运发票
                         {
-                            string str2 = string.Format(@"OnlineVerify\ZZImage\{0}\HZFWImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
-                            fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                            string imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\HZFWImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                            fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                         }
                         if (File.Exists(fileName))
                         {
@@ -1646,21 +1646,21 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                             string strPath = string.Empty;
                             if (item.StrType == "N")//一般纳税人专票
                             {
-                                string str2 = string.Empty;
+                                string imagePath = string.Empty;
                                 if (item.StrMW.Length != 112)
                                 {
-                                    str2 = string.Format(@"OnlineVerify\ZZImage\{0}\YBZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                                    imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\YBZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
                                 }
                                 else
                                 {
-                                    str2 = string.Format(@"OnlineVerify\ZZImage\{0}\ZCZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                                    imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\ZCZZImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
                                 }
-                                fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                                fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                             }
                             else//货运发票
                             {
-                                string str2 = string.Format(@"OnlineVerify\ZZImage\{0}\HZFWImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
-                                fileName = Path.Combine(Application.StartupPath, str2 + ".tif");
+                                string imagePath = string.Format(@"OnlineVerify\ZZImage\{0}\HZFWImage\{1}\{2}\{3}", PublicInfo.Sys_User.UName, item.StrYear, item.StrMonth, item.StrSY);
+                                fileName = Path.Combine(Application.StartupPath, imagePath + ".tif");
                             }
                             if (File.Exists(fileName))
                             {
@@ -1806,7 +1806,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 n = n - 30;
             }
 
-            List<OV_TaxDataZZ> list1 = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
+            List<OV_TaxDataZZ> pageRows = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
 
 
             this.livSearch.Items.Clear();
@@ -1834,7 +1834,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             {
                 n = n + 30;
             }
-            List<OV_TaxDataZZ> list1 = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
+            List<OV_TaxDataZZ> pageRows = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
 
 
             this.livSearch.Items.Clear();

@@ -352,19 +352,19 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                 // If all six cells of the first entry row are blank, that row is skipped, and with
                 // no other entry rows nothing is collected. A single untouched template row
                 // therefore means no item changes.
-                int num = 0;//判断有空值的个数
+                int blankCount = 0;//判断有空值的个数
                 for (int j = 0; j < 6; j++)
                 {
                     if (sv.Cells[begRow, j].Text.Trim().Length == 0)
                     {
-                        num = num + 1;
+                        blankCount = blankCount + 1;
                     }
                 }
-                if (num == 6 && begRow == sv.Cells["BLXX"].Row.Index - 1)
+                if (blankCount == 6 && begRow == sv.Cells["BLXX"].Row.Index - 1)
                 {
                     return;
                 }
-                int begRow2 = sv.Cells["WTFWXM"].Row.Index + (num == 6 ? 3 : 2);
+                int begRow2 = sv.Cells["WTFWXM"].Row.Index + (blankCount == 6 ? 3 : 2);
                 int endRow = sv.Cells["BLXX"].Row.Index - 1;
                 for (int i = begRow2; i <= endRow; i++)
                 {
@@ -674,21 +674,21 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                                 {
                                     AddFWXM();
                                 }
-                                int num = sv.Cells["BLXX"].Row.Index - 1;
+                                int itemRow = sv.Cells["BLXX"].Row.Index - 1;
 
                                 // A locked column 0 marks the row as belonging to the loaded
                                 // agreement. GetlstBGRYUpdate sends such rows as updates and
                                 // tsbDeleteFWXM_Click records them in listDelete. The Tag on
                                 // column 0 carries the item's id for both.
-                                sv.Cells[num, 0].Locked = true;
-                                sv.Cells[num, 1].Locked = true;
-                                sv.Cells[num, 2].Locked = true;
-                                sv.Cells[num, 4].Locked = true;
-                                sv.Cells[num, 0].Tag = objProtocolInfoOld.objLstProProjectInfo[i].fwxmuuid;
-                                sv.Cells[num, 0].BackColor = Color.WhiteSmoke;
-                                sv.Cells[num, 1].BackColor = Color.WhiteSmoke;
-                                sv.Cells[num, 2].BackColor = Color.WhiteSmoke;
-                                sv.Cells[num, 4].BackColor = Color.WhiteSmoke;
+                                sv.Cells[itemRow, 0].Locked = true;
+                                sv.Cells[itemRow, 1].Locked = true;
+                                sv.Cells[itemRow, 2].Locked = true;
+                                sv.Cells[itemRow, 4].Locked = true;
+                                sv.Cells[itemRow, 0].Tag = objProtocolInfoOld.objLstProProjectInfo[i].fwxmuuid;
+                                sv.Cells[itemRow, 0].BackColor = Color.WhiteSmoke;
+                                sv.Cells[itemRow, 1].BackColor = Color.WhiteSmoke;
+                                sv.Cells[itemRow, 2].BackColor = Color.WhiteSmoke;
+                                sv.Cells[itemRow, 4].BackColor = Color.WhiteSmoke;
 
 
 
@@ -752,19 +752,19 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
         {
             AddFWXM();
             FarPoint.Win.Spread.SheetView sv = this.fpSpread1.ActiveSheet;
-            int num = sv.Cells["BLXX"].Row.Index - 1;
+            int newRow = sv.Cells["BLXX"].Row.Index - 1;
             for (int i = 0; i < sv.ColumnCount; i++)
             {
                 // A fully unlocked row, including column 0, is treated as a new row by
                 // GetlstBGRYUpdate. Columns 2 and 3 are locked again because their values come
                 // only from the pickers.
-                sv.Cells[num, i].Locked = false;
-                sv.Cells[num, i].BackColor = Color.Transparent;
+                sv.Cells[newRow, i].Locked = false;
+                sv.Cells[newRow, i].BackColor = Color.Transparent;
             }
-            sv.Cells[num, 3].Locked = true;
-            sv.Cells[num, 2].Locked = true;
-            sv.Cells[num, 3].BackColor = Color.WhiteSmoke;
-            sv.Cells[num, 2].BackColor = Color.WhiteSmoke;
+            sv.Cells[newRow, 3].Locked = true;
+            sv.Cells[newRow, 2].Locked = true;
+            sv.Cells[newRow, 3].BackColor = Color.WhiteSmoke;
+            sv.Cells[newRow, 2].BackColor = Color.WhiteSmoke;
         }
 
         private void frmTPS_ProChangeEnd_Shown(object sender, EventArgs e)
