@@ -17,8 +17,7 @@ namespace Pelbevio.eTax.BootModule
         private static string GetFolder()
         {
             string directory = Application.StartupPath;
-            string path = Path.Combine(directory, "TaxAgent\\KfInfo");
-            return path;
+            return Path.Combine(directory, "TaxAgent\\KfInfo");
         }
 
         private static string GetPath(string inSwjgdm)

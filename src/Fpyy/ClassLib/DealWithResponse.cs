@@ -803,8 +803,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             XmlNode node = XmlOpr.GetNodeByPath(Xml, "taxML/dksquuid");
 #pragma warning restore 612, 618
             // If the path finds no node, InnerText is read on null and throws.
-            string strResult = node.InnerText;
-            return strResult;
+            return node.InnerText;
         }
         #region 发票领购接口
 

@@ -82,8 +82,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
         /// <returns></returns>
         public static string SKFPYJCX(DateTime[] dtValue, int IsBig, List<string> lstNsrSBH, int BflagZP)
         {
-            string strReturn = SKFPYJ_FP(dtValue, IsBig, lstNsrSBH, BflagZP);
-            return strReturn;
+            return SKFPYJ_FP(dtValue, IsBig, lstNsrSBH, BflagZP);
         }
         #endregion
 
@@ -802,8 +801,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             tempDkXx = tempDkXx + " where a.djxh(+) = e.djxh  and e.djxh = c.djxh  and a.yhhb_dm = b.yhhb_dm(+)  and substr(e.zgswskfj_dm, 1, 7) || '0000' = qjdm  and a.yhyywd_dm = d.yhyywd_dm(+)    ";
             // rownum = 1 keeps a single row when several offices or accounts match.
             tempDkXx = tempDkXx + " and e.djxh  =  '{0}'  and rownum = 1  ";
-            string strReturn = string.Format(tempDkXx, EscapeSql(djxh));
-            return strReturn;
+            return string.Format(tempDkXx, EscapeSql(djxh));
         }
 
         #endregion
@@ -910,8 +908,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             tempDkXx = tempDkXx + " and e.yxbz = 'Y' ";
             tempDkXx = tempDkXx + " and a.yhyywd_dm = d.yhyywd_dm(+) ";
             tempDkXx = tempDkXx + " and e.nsrsbh = '{0}' ";
-            string strReturn = string.Format(tempDkXx, EscapeSql(strNsrsbh));
-            return strReturn;
+            return string.Format(tempDkXx, EscapeSql(strNsrsbh));
         }
 
         #endregion

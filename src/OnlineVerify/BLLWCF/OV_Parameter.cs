@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 OV_ParameterWCF.OV_ParameterWCFClient client = new OV_ParameterWCF.OV_ParameterWCFClient();
                 List<object> msg = new List<object>();
                 // The model is boxed as the only argument; the service reads position 0.
-                msg.Add((object)model);
+                msg.Add(model);
                 WcfMsg m = client.ExecOpr(EnumOV_Parameter.UPD, msg.ToArray());
                 client.Close();
                 if (m.Flag)
@@ -49,7 +49,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 OV_ParameterWCF.OV_ParameterWCFClient client = new OV_ParameterWCF.OV_ParameterWCFClient();
                 List<object> msg = new List<object>();
                 // Name selects the parameter and is sent as the only argument.
-                msg.Add((object)Name);
+                msg.Add(Name);
                 WcfMsg m = client.ExecOpr(EnumOV_Parameter.GetModel, msg.ToArray());
                 client.Close();
                 if (m.Flag)

@@ -536,8 +536,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             {
                 if (strName[i] == '.')
                 {
-                    string strTime = strName.Substring(i - 14, 14);
-                   return strTime;
+                   return strName.Substring(i - 14, 14);
                 }
             }
             return "";
@@ -805,7 +804,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             int strLen = str.Length;
             for (int i = 0; i < strLen; ++i)
             {
-                if (Strings.Asc((char)str[i]) >= 48 && Strings.Asc((char)str[i]) <= 57)
+                if (Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57)
                 {
                     ++nums;
                 }
@@ -1013,8 +1012,8 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             int strLen = str.Length;
             for (int i = 0; i < strLen; ++i)
             {
-                if ((Strings.Asc((char)str[i]) >= 48 && Strings.Asc((char)str[i]) <= 57)
-                    || (Strings.Asc((char)str[i]) >= 65 && Strings.Asc((char)str[i]) <= 90))
+                if ((Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57)
+                    || (Strings.Asc(str[i]) >= 65 && Strings.Asc(str[i]) <= 90))
                 {
                     ++nums;
                 }
@@ -1040,9 +1039,9 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             bool hasChar = false;
             for (int i = 0; i < strLen; ++i)
             {
-                if ((Strings.Asc((char)str[i]) >= 93 && Strings.Asc((char)str[i]) <= 125)
-                    || (Strings.Asc((char)str[i]) >= 63 && Strings.Asc((char)str[i]) <= 91)
-                    || (Strings.Asc((char)str[i]) >= 32 && Strings.Asc((char)str[i]) <= 41))
+                if ((Strings.Asc(str[i]) >= 93 && Strings.Asc(str[i]) <= 125)
+                    || (Strings.Asc(str[i]) >= 63 && Strings.Asc(str[i]) <= 91)
+                    || (Strings.Asc(str[i]) >= 32 && Strings.Asc(str[i]) <= 41))
                 {
                     hasChar = true;
                     break;
@@ -1061,9 +1060,9 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             string s = string.Empty;
             for (int i = 0; i < 4; i++)
             {
-                if ((Strings.Asc((char)str[i]) >= 93 && Strings.Asc((char)str[i]) <= 125)
-                    || (Strings.Asc((char)str[i]) >= 63 && Strings.Asc((char)str[i]) <= 91)
-                    || (Strings.Asc((char)str[i]) >= 32 && Strings.Asc((char)str[i]) <= 41))
+                if ((Strings.Asc(str[i]) >= 93 && Strings.Asc(str[i]) <= 125)
+                    || (Strings.Asc(str[i]) >= 63 && Strings.Asc(str[i]) <= 91)
+                    || (Strings.Asc(str[i]) >= 32 && Strings.Asc(str[i]) <= 41))
                 {
                     s += '9';
                     continue;
@@ -1085,8 +1084,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
         {
             string  str=strDate;
             string noFirstDash = str.Remove(4, 1);
-            string str2 = noFirstDash.Remove(6, 1);
-            return str2;
+            return noFirstDash.Remove(6, 1);
         }
 
         #endregion

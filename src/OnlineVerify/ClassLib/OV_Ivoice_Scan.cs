@@ -45,8 +45,7 @@ namespace Pelbevio.eTax.OnlineVerify.ClassLib
             {
                 strTemp = "0.00";
             }
-            double result = Convert.ToDouble(strTemp);
-            return result;
+            return Convert.ToDouble(strTemp);
         }
     }
 }

@@ -40,8 +40,7 @@ namespace Pelbevio.eTax.TaxProfessionService.CtrlLib
         {
             // Measured without the format flags or a bounding rectangle, so alignment and wrapping
             // are not reflected in the size.
-            SizeF size = g.MeasureString(Text, appearance.Font);
-            return size;
+            return g.MeasureString(Text, appearance.Font);
 
 
         }

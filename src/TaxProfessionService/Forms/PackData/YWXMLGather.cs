@@ -131,8 +131,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             // holds only if whoever sends it encodes it as UTF-8.
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
         #endregion
 
@@ -408,8 +407,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             StringBuilder staff_builder = new StringBuilder();
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
 
         #endregion
@@ -545,8 +543,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             StringBuilder staff_builder = new StringBuilder();
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
 
         #endregion
@@ -642,8 +639,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             StringBuilder staff_builder = new StringBuilder();
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
         #endregion
 
@@ -700,8 +696,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             StringBuilder staff_builder = new StringBuilder();
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
         #endregion
 
@@ -910,8 +905,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms.PackData
             StringBuilder staff_builder = new StringBuilder();
             staff_builder.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             staff_builder.Append(je.ToString());
-            string post_data = staff_builder.ToString();
-            return post_data;
+            return staff_builder.ToString();
         }
         #endregion
 
