@@ -683,11 +683,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                 // Each detail is added to every FP_FPXS element found. LINQ to XML copies an
                 // element that already has a parent when it is added again, so every container
                 // gets its own copy.
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "FP_FPXS") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_FPXS") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -990,11 +990,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "jsxj", goods.SaleAmount.ToString()),
                         new XElement(ns + "zspm_dm", goods.ZSPMDMMC)
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "FP_HWMX") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_HWMX") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1087,11 +1087,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                     );
                 // Each limit detail is copied into every fpSwxzxkZgxeSqspVOs container in the
                 // template.
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "fpSwxzxkZgxeSqspVOs") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "fpSwxzxkZgxeSqspVOs") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1195,11 +1195,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "xeuuid", ""),
                         new XElement(ns + "squuid", "")
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "FP_XEMX") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_XEMX") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1272,11 +1272,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "sfzjhm", gprModel.Sfzjhm),
                         new XElement(ns + "gprqcuuid", gprModel.Gprqcuuid)
                     );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             foreach (Model.FP_PZHD_InvoiceDetail_Exend detail in lstDetail)
@@ -1308,11 +1308,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                     new XElement(ns + "jldwDm", detail.JldwDm)
 
                     );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1359,11 +1359,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "dkbz", detail.IsAgentFp == 1 ? "Y" : "N"),
                         new XElement(ns + "fpgpfsDm", "")
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "FP_PZHDSQB_MX") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_PZHDSQB_MX") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             foreach (Model.FP_PZHD_ApplyBuyDetail detail in lstTBDetail)
@@ -1379,11 +1379,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "gpruuid", ""),
                         new XElement(ns + "pzhduuid", "")
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "FP_PZHDSQB_GPR") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_PZHDSQB_GPR") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1440,11 +1440,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "jldwDm", ""),
                         new XElement(ns + "fpme", "")
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             foreach (Model.FP_PZHD_ApplyBuyDetail detail in lstTBDetail)
@@ -1462,11 +1462,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "sfzjhm", detail.IdentityID),
                         new XElement(ns + "gprqcuuid", "")
                         );
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
@@ -1588,11 +1588,11 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "xgrDm", ""),
                         new XElement(ns + "zfbz1", yjinfo.Zfbz),
                         new XElement(ns + "kpjzrq", yjinfo.KpZzRq.ToString("yyyy-MM-dd")));
-                IEnumerable<XElement> GoodsList = from p in element.Descendants(ns + "fpyjjcyqkMxVOList") select p;
-                IEnumerable<XElement> qq = from p in GoodsList select p;
-                foreach (XElement element2 in qq)
+                IEnumerable<XElement> containers = from p in element.Descendants(ns + "fpyjjcyqkMxVOList") select p;
+                IEnumerable<XElement> qq = from p in containers select p;
+                foreach (XElement container in qq)
                 {
-                    element2.Add(sub);
+                    container.Add(sub);
                 }
             }
             StringBuilder sb = new StringBuilder();
