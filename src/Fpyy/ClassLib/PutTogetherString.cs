@@ -66,8 +66,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             tmp = tmp + "  from hx_dj.dj_nsrxx s ";
             tmp = tmp + " where s.djxh='{1}'";
             // The same djxh fills both {0} and {1}.
-            tmp = string.Format(tmp, EscapeSql(strdjxh), EscapeSql(strdjxh));
-            return tmp;
+            return string.Format(tmp, EscapeSql(strdjxh), EscapeSql(strdjxh));
         }
         #endregion
 
@@ -443,8 +442,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // trunc(sysdate,'mm') is the first day of the current month, so only applications from
             // this month onward are counted.
             tmp += " and a.sqrq>=trunc(sysdate,'mm') ";
-            tmp = string.Format(tmp, EscapeSql(djxh));
-            return tmp;
+            return string.Format(tmp, EscapeSql(djxh));
         }
         #endregion
 
@@ -603,8 +601,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
 
             // Argument order must match the placeholders {0} to {4}. nsrsbh fills both {0} and
             // {4}, and the dates must be in yyyy-mm-dd form for to_date.
-            tmp = string.Format(tmp, EscapeSql(nsrsbh), EscapeSql(sqdh), EscapeSql(dtStart), EscapeSql(dtEnd), EscapeSql(nsrsbh));
-            return tmp;
+            return string.Format(tmp, EscapeSql(nsrsbh), EscapeSql(sqdh), EscapeSql(dtStart), EscapeSql(dtEnd), EscapeSql(nsrsbh));
         }
         #endregion
 
@@ -684,8 +681,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                 // element that already has a parent when it is added again, so every container
                 // gets its own copy.
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_FPXS") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -694,8 +690,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // XElement.ToString leaves out the XML declaration, so it is prepended by hand.
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append(element.ToString());
-            string PZHD_Goods = sb.ToString();
-            return PZHD_Goods;
+            return sb.ToString();
         }
         #endregion
 
@@ -991,8 +986,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "zspm_dm", goods.ZSPMDMMC)
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_HWMX") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1000,8 +994,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append(element.ToString());
-            string PZHD_Goods = sb.ToString();
-            return PZHD_Goods;
+            return sb.ToString();
         }
         #endregion
 
@@ -1088,8 +1081,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                 // Each limit detail is copied into every fpSwxzxkZgxeSqspVOs container in the
                 // template.
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "fpSwxzxkZgxeSqspVOs") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1098,8 +1090,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append("<!--XMLSpy v2011 rel. 2 sp1 XML(http://www.altova.com) -->");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
         #endregion
 
@@ -1114,8 +1105,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // The qualification subquery c is outer joined, so the taxpayer's data is returned
             // even without a 202 record. fdqq and fdqz are then null.
             string strCxtj = "select a.nsrsbh, a.nsrmc,a.sqrlxdm, a.sqrq,  a.fddbrxm, a.dh, a.zcdz, a.scjydyzbm,a.jbr, c.fdqq, c.fdqz, a.sjgsdq   from (select a.djxh,  a.nsrsbh,  a.nsrmc,   a.kzztdjlx_dm sqrlxdm,  trunc(sysdate) sqrq, a.fddbrxm,  b.scjydlxdh dh,  a.zcdz,   b.scjydyzbm,   b.bsrxm jbr, a.sjgsdq  from hx_dj.dj_nsrxx a, hx_dj.dj_nsrxx_kz b   where a.djxh = b.djxh  and a.djxh = '{0}') a,  (select b.djxh, trunc(b.yxqq) fdqq, trunc(b.yxqz) fdqz  from hx_rd.rd_nsrzgxx_jgb b where b.nsrzglx_dm = '202'   AND b.zfbz_1 = 'N'  AND (b.yxqz = date '9999-12-31' OR b.yxqz >= sysdate)  and b.djxh = '{1}') c where a.djxh = c.djxh(+)";
-            strCxtj = string.Format(strCxtj, EscapeSql(strDjxh), EscapeSql(strDjxh));
-            return strCxtj;
+            return string.Format(strCxtj, EscapeSql(strDjxh), EscapeSql(strDjxh));
 
         }
         #endregion
@@ -1131,8 +1121,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             // Only purchasers of invoice types 1130 and 1160 with a currently valid approval are
             // listed.
             string strCxtj = "select d.djxh, d.gprxm, a.sfzjlxmc, d.sfzjhm, b.fpzl_dm,  b.fpzlmc,  a.sfzjlx_dm  from hx_fp.fp_pzhdxx c,  hx_fp.fp_pzhdgprxx    d,  HX_DM_QG.DM_GY_SFZJLX a, hx_dm_qg.dm_fp_fpzl   b where c.djxh = d.djxh  and d.sfzjzl_dm = a.sfzjlx_dm and d.djxh = '{0}'  and c.fpzl_dm = b.fpzl_dm  and c.yxbz = 'Y'  and c.fpzl_dm in ('1130', '1160')  and c.yxqq < sysdate   and (c.yxqz = date '9999-12-31' OR c.yxqz >= sysdate) and d.yxbz='Y'";
-            strCxtj = string.Format(strCxtj, EscapeSql(strDjxh));
-            return strCxtj;
+            return string.Format(strCxtj, EscapeSql(strDjxh));
 
         }
         #endregion
@@ -1196,8 +1185,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "squuid", "")
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_XEMX") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1206,8 +1194,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append("<!--XMLSpy v2011 rel. 2 sp1 XML(http://www.altova.com) -->");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
         #endregion
 
@@ -1273,8 +1260,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "gprqcuuid", gprModel.Gprqcuuid)
                     );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1309,8 +1295,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
 
                     );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1318,8 +1303,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
 
         #endregion
@@ -1360,8 +1344,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "fpgpfsDm", "")
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_PZHDSQB_MX") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1380,8 +1363,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "pzhduuid", "")
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "FP_PZHDSQB_GPR") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1389,8 +1371,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
 
         [Obsolete("过期了,请使用PutTogetherFpTypeCheckpublic static string PutTogetherFpTypeCheck(List<Model.FP_PZHD_ApplyBuyDetail> lstTBDetail, List<Model.FP_PZHD_InvoiceDetail> lstPTDetail public static string PutTogetherFpTypeCheck(List<Model.FP_PZHD_ApplyBuyDetail> lstTBDetail, List<Model.FP_PZHD_InvoiceDetail> lstPTDetail,FarPoint.Win.Spread.SheetView sv))")]
@@ -1441,8 +1422,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "fpme", "")
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspMxGrid") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1463,8 +1443,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "gprqcuuid", "")
                         );
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "pzhdsqspGprGrid") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1472,8 +1451,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             StringBuilder sb = new StringBuilder();
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
 
         #endregion
@@ -1589,8 +1567,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
                         new XElement(ns + "zfbz1", yjinfo.Zfbz),
                         new XElement(ns + "kpjzrq", yjinfo.KpZzRq.ToString("yyyy-MM-dd")));
                 IEnumerable<XElement> containers = from p in element.Descendants(ns + "fpyjjcyqkMxVOList") select p;
-                IEnumerable<XElement> qq = from p in containers select p;
-                foreach (XElement container in qq)
+                foreach (XElement container in containers)
                 {
                     container.Add(sub);
                 }
@@ -1599,8 +1576,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             sb.Append("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
             sb.Append("<!--XMLSpy v2011 rel. 2 sp1 XML(http://www.altova.com) -->");
             sb.Append(element.ToString());
-            string PZHD_Main = sb.ToString();
-            return PZHD_Main;
+            return sb.ToString();
         }
         #endregion 
 

@@ -26,7 +26,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 // match what the operation expects on the far side.
                 List<object> inlst = new List<object>();
                 inlst.Add(model);
-                WcfMsg msg = wcf.ExecOpr((EnumOV_Question)EnumOV_Question.ADD, inlst.ToArray());
+                WcfMsg msg = wcf.ExecOpr(EnumOV_Question.ADD, inlst.ToArray());
                 // Close runs only after ExecOpr returns; if the call throws, the client is left
                 // unclosed.
                 wcf.Close();
@@ -64,7 +64,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 List<object> inlst = new List<object>();
                 inlst.Add(strFilter);
                 inlst.Add(Type);
-                WcfMsg msg = wcf.ExecOpr((EnumOV_Question)EnumOV_Question.QueryQuestion, inlst.ToArray());
+                WcfMsg msg = wcf.ExecOpr(EnumOV_Question.QueryQuestion, inlst.ToArray());
                 wcf.Close();
 
                 if (msg.Flag)
@@ -93,7 +93,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
 
                 List<object> inlst = new List<object>();
                 inlst.Add(TXWJ);
-                WcfMsg msg = wcf.ExecOpr((EnumOV_Question)EnumOV_Question.DeleteEx, inlst.ToArray());
+                WcfMsg msg = wcf.ExecOpr(EnumOV_Question.DeleteEx, inlst.ToArray());
                 wcf.Close();
 
                 if (msg.Flag)
@@ -127,7 +127,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 // Adding the list itself makes it element zero of the argument array; an empty
                 // list is still sent as one argument.
                 inlst.Add(inList);
-                WcfMsg msg = wcf.ExecOpr((EnumOV_Question)EnumOV_Question.DeleteTran, inlst.ToArray());
+                WcfMsg msg = wcf.ExecOpr(EnumOV_Question.DeleteTran, inlst.ToArray());
                 wcf.Close();
 
                 if (msg.Flag)
