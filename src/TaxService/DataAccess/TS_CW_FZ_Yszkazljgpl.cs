@@ -146,12 +146,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 strSql.Append(" where " + strWhere);
             }
-            object obj2 = DbHelperSQL.GetSingle(strSql.ToString());
-            if (obj2 == null)
+            object obj = DbHelperSQL.GetSingle(strSql.ToString());
+            if (obj == null)
             {
                 return 0;
             }
-            return Convert.ToInt32(obj2);
+            return Convert.ToInt32(obj);
         }
 
         public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)

@@ -45,8 +45,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			parameters[1].Value = model.LC;
 			parameters[2].Value = model.XM;
 			parameters[3].Value = model.JE;
-			int num = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
-			if (num > 0)
+			int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+			if (rows > 0)
 			{
 				return true;
 			}
@@ -66,8 +66,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			parameters[1].Value = model.JE;
 			parameters[2].Value = model.BXH;
 			parameters[3].Value = model.LC;
-			int num = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
-			if (num > 0)
+			int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+			if (rows > 0)
 			{
 				return true;
 			}
@@ -83,8 +83,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			parameters = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
 			parameters[0].Value = BXH;
 			parameters[1].Value = LC;
-			int num = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
-			if (num > 0)
+			int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
+			if (rows > 0)
 			{
 				return true;
 			}

@@ -133,8 +133,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             cmdParms[0x5c].Value = model.V13;
             cmdParms[0x5d].Value = model.V14;
             cmdParms[0x5e].Value = model.V15;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
-            return (num > 0);
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
+            return (rows > 0);
         }
 
         public bool Update(Pelbevio.eTax.TaxService.Model.TS_CW_SYDWKJZD_CH_FZZHZB_FB model)
@@ -334,8 +334,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             cmdParms[0x5c].Value = model.V15;
             cmdParms[0x5d].Value = model.BXH;
             cmdParms[0x5e].Value = model.LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
-            return (num > 0);
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
+            return (rows > 0);
         }
 
         public bool Delete(int BXH, int LC)
@@ -346,8 +346,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             SqlParameter[] cmdParms = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             cmdParms[0].Value = BXH;
             cmdParms[1].Value = LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
-            return (num > 0);
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
+            return (rows > 0);
         }
 
         public Pelbevio.eTax.TaxService.Model.TS_CW_SYDWKJZD_CH_FZZHZB_FB GetModel(int BXH, int LC)
@@ -831,8 +831,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] cmdParms = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             cmdParms[0].Value = BXH;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
-            return (num > 0);
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), cmdParms);
+            return (rows > 0);
         }
 
         public void DeleteAddTran(int inBXH, List<Pelbevio.eTax.TaxService.Model.TS_CW_SYDWKJZD_CH_FZZHZB_FB> inLst)

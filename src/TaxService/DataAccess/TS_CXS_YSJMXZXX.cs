@@ -53,8 +53,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameterValues[0x15].Value = model.jmzlx_dm;
             parameterValues[0x16].Value = model.jmslx_dm;
             parameterValues[0x17].Value = model.jmsfcyz;
-            int num = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -116,8 +116,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameterValues[0x15].Value = model.jmslx_dm;
             parameterValues[0x16].Value = model.jmsfcyz;
             parameterValues[0x17].Value = model.uuid;
-            int num = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -131,8 +131,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append(" where uuid=@uuid ");
             SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@uuid", SqlDbType.Char, 0x20) };
             parameterValues[0].Value = uuid;
-            int num = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -146,8 +146,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append(" where ysuuid=@ysuuid ");
             SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@ysuuid", SqlDbType.Char, 0x20) };
             parameterValues[0].Value = ysuuid;
-            int num = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -178,8 +178,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             StringBuilder builder = new StringBuilder();
             builder.Append("delete from TS_CXS_YSJMXZXX ");
             builder.Append(" where uuid in (" + string.Join(",", parameterNames.ToArray()) + ")  ");
-            int num = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterList.ToArray());
-            if (num > 0)
+            int rows = Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql(builder.ToString(), parameterList.ToArray());
+            if (rows > 0)
             {
                 return true;
             }

@@ -64,8 +64,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			sqlParameterArray[23].Value = model.syyxqq;
 			sqlParameterArray[24].Value = model.syyxqz;
 			sqlParameterArray[25].Value = model.pwxs_dw;
-			int num = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
-			if (num <= 0)
+			int rows = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
+			if (rows <= 0)
 			{
 				return false;
 			}
@@ -128,8 +128,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			sqlParameterArray[23].Value = model.syyxqq;
 			sqlParameterArray[24].Value = model.syyxqz;
 			sqlParameterArray[25].Value = model.pwxs_dw;
-			int num = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
-			if (num <= 0)
+			int rows = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
+			if (rows <= 0)
 			{
 				return false;
 			}
@@ -144,8 +144,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			SqlParameter[] sqlParameterArray = new SqlParameter[] { new SqlParameter("@bxh", SqlDbType.Int, 4), new SqlParameter("@lc", SqlDbType.Int, 4) };
 			sqlParameterArray[0].Value = bxh;
 			sqlParameterArray[1].Value = lc;
-			int num = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
-			if (num <= 0)
+			int rows = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
+			if (rows <= 0)
 			{
 				return false;
 			}
@@ -364,8 +364,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
 			stringBuilder.Append(" where BXH=@BXH ");
 			SqlParameter[] sqlParameterArray = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
 			sqlParameterArray[0].Value = BXH;
-			int num = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
-			if (num <= 0)
+			int rows = DbHelperSQL.ExecuteSql(stringBuilder.ToString(), sqlParameterArray);
+			if (rows <= 0)
 			{
 				return false;
 			}

@@ -56,8 +56,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameterValues[0x12].Value = model.AJA2;
             parameterValues[0x13].Value = model.AJX;
             parameterValues[20].Value = model.JWSDDMHJ;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -112,8 +112,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             parameterValues[0x12].Value = model.JWSDDMHJ;
             parameterValues[0x13].Value = model.BXH;
             parameterValues[20].Value = model.LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -128,8 +128,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4), new SqlParameter("@LC", SqlDbType.Int, 4) };
             parameterValues[0].Value = BXH;
             parameterValues[1].Value = LC;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }
@@ -321,8 +321,8 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             builder.Append(" where BXH=@BXH ");
             SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@BXH", SqlDbType.Int, 4) };
             parameterValues[0].Value = BXH;
-            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
-            if (num > 0)
+            int rows = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (rows > 0)
             {
                 return true;
             }

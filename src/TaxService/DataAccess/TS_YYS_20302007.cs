@@ -215,12 +215,12 @@ namespace Pelbevio.eTax.TaxService.DataAccess
             {
                 builder.Append(" where " + strWhere);
             }
-            object obj2 = single = DbHelperSQL.GetSingle(builder.ToString());
+            single = DbHelperSQL.GetSingle(builder.ToString());
             if (single == null)
             {
                 return 0;
             }
-            return Convert.ToInt32(obj2);
+            return Convert.ToInt32(single);
         }
 
         public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
