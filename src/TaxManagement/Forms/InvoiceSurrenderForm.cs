@@ -722,9 +722,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 XmlNodeList elementsByTagName = documentElement.GetElementsByTagName("jmbaGridlb");
                 if (elementsByTagName.Count > 0)
                 {
-                    string text = "";
+                    string tjsj = "";
                     string text2 = "";
-                    string text3 = "";
+                    string clztmc = "";
                     // With several pending entries, each pass overwrites the time and status, so
                     // the message shows only the last entry.
                     foreach (XmlNode item in elementsByTagName)
@@ -735,15 +735,15 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                         // entry lacking an "aa" or "bb" element throws here.
                         if (elementsByTagName3[0].InnerText == "05")
                         {
-                            text3 = "等待预审";
+                            clztmc = "等待预审";
                         }
                         else
                         {
-                            text3 = "审批中";
+                            clztmc = "审批中";
                         }
-                        text = elementsByTagName2[0].InnerText;
+                        tjsj = elementsByTagName2[0].InnerText;
                     }
-                    MessageEx.ShowWarnMsg("系统提示：" + "\r\n" + "您在" + text + "已存在【发票缴销】待办信息,当前状态【" + text3 + "】");
+                    MessageEx.ShowWarnMsg("系统提示：" + "\r\n" + "您在" + tjsj + "已存在【发票缴销】待办信息,当前状态【" + clztmc + "】");
                     WaitFormService.CloseWaitForm();
                     return str = "1";
                 }

@@ -20,23 +20,23 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         public string GetBwData()
         {
             string ls_dm = "";
-            int num = 0;
+            int changeRow = 0;
             XmlDocument document = new XmlDocument();
             // A new process ID is created on every call and shared by the header, the acceptance
             // info and each detail row.
-            string str2 = Guid.NewGuid().ToString("N");
+            string bguuid = Guid.NewGuid().ToString("N");
             document.Load(Path.Combine(Application.StartupPath, @"TaxManagement\SBMB\SSSX_BGDJ_Request.xml"));
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
             XmlNode nodeByPath = SBBW_XmlOpr.GetNodeByPath(document, "taxML/bgswdjb");
             nodeByPath.ChildNodes.Item(2).InnerText = sys_Comp.FxDjxh;
-            nodeByPath.ChildNodes.Item(3).InnerText = str2;
+            nodeByPath.ChildNodes.Item(3).InnerText = bguuid;
             nodeByPath.ChildNodes.Item(4).InnerText = this.lst[0].pzjglxdm.ToString();
             nodeByPath.ChildNodes.Item(5).InnerText = sys_Comp.FxZgswjDm;
             nodeByPath.ChildNodes.Item(6).InnerText = this.lst[0].pzuuid.ToString();
             nodeByPath = SBBW_XmlOpr.GetNodeByPath(document, "taxML/bgswdjb/bgslxxvo");
             nodeByPath.ChildNodes.Item(1).InnerText = sys_Comp.FxDjxh;
             nodeByPath.ChildNodes.Item(2).InnerText = "SLSXA011002002";
-            nodeByPath.ChildNodes.Item(3).InnerText = str2;
+            nodeByPath.ChildNodes.Item(3).InnerText = bguuid;
             nodeByPath.ChildNodes.Item(4).InnerText = sys_Comp.FxLrrDm;
             nodeByPath.ChildNodes.Item(5).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
             nodeByPath.ChildNodes.Item(6).InnerText = sys_Comp.FxZgswjDm;
@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             for (int i = 0; i < this.lst.Count; i++)
             {
                 nodeByPath.ChildNodes[i].ChildNodes.Item(1).InnerText = sys_Comp.FxDjxh;
-                nodeByPath.ChildNodes[i].ChildNodes.Item(2).InnerText = str2;
+                nodeByPath.ChildNodes[i].ChildNodes.Item(2).InnerText = bguuid;
                 nodeByPath.ChildNodes[i].ChildNodes.Item(3).InnerText = this.lst[i].bgxmdm.ToString();
                 nodeByPath.ChildNodes[i].ChildNodes.Item(4).InnerText = this.lst[i].bgxm.ToString();
                 nodeByPath.ChildNodes[i].ChildNodes.Item(5).InnerText = this.lst[i].bgh_dm.ToString();
@@ -76,23 +76,23 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                     // The first match fills the template row. Later matches clone row 0, which is
                     // already filled, but all twelve fields are then overwritten. If no code
                     // matches, the template row keeps its template values.
-                    if (num >= 1)
+                    if (changeRow >= 1)
                     {
                         newChild.AppendChild(newChild.ChildNodes.Item(0).Clone());
                     }
-                    newChild.ChildNodes[num].ChildNodes.Item(0).InnerText = (num + 1).ToString();
-                    newChild.ChildNodes[num].ChildNodes.Item(1).InnerText = "";
-                    newChild.ChildNodes[num].ChildNodes.Item(2).InnerText = sys_Comp.NSRSBH;
-                    newChild.ChildNodes[num].ChildNodes.Item(3).InnerText = this.lst[i].zzhm.ToString();
-                    newChild.ChildNodes[num].ChildNodes.Item(4).InnerText = "";
-                    newChild.ChildNodes[num].ChildNodes.Item(5).InnerText = this.lst[i].bgxmdm.ToString();
-                    newChild.ChildNodes[num].ChildNodes.Item(6).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
-                    newChild.ChildNodes[num].ChildNodes.Item(7).InnerText = this.lst[i].bgxm.ToString();
-                    newChild.ChildNodes[num].ChildNodes.Item(8).InnerText = this.lst[i].bgh_dm.ToString();
-                    newChild.ChildNodes[num].ChildNodes.Item(9).InnerText = "Y";
-                    newChild.ChildNodes[num].ChildNodes.Item(10).InnerText = "";
-                    newChild.ChildNodes[num].ChildNodes.Item(11).InnerText = "Y";
-                    num++;
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(0).InnerText = (changeRow + 1).ToString();
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(1).InnerText = "";
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(2).InnerText = sys_Comp.NSRSBH;
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(3).InnerText = this.lst[i].zzhm.ToString();
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(4).InnerText = "";
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(5).InnerText = this.lst[i].bgxmdm.ToString();
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(6).InnerText = DateTime.Now.ToString("yyyy-MM-dd");
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(7).InnerText = this.lst[i].bgxm.ToString();
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(8).InnerText = this.lst[i].bgh_dm.ToString();
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(9).InnerText = "Y";
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(10).InnerText = "";
+                    newChild.ChildNodes[changeRow].ChildNodes.Item(11).InnerText = "Y";
+                    changeRow++;
                 }
             }
             // This node is filled the same way however many change items there are.

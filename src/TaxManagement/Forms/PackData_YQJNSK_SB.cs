@@ -23,7 +23,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         /// </summary>
         public string GetBwData(string lcslid)
         {
-            string str = "";
+            string applicationXml = "";
             XmlDocument document = new XmlDocument();
             document.Load(Path.Combine(Application.StartupPath, @"TaxManagement\SBMB\SSSX_YQJNSK_SB.xml"));
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
@@ -46,45 +46,45 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // counts them and adds one clone of the template row for each match after the first,
             // so 3 matches give 3 rows.
             nodeByPath = SBBW_XmlOpr.GetNodeByPath(document, "taxML/yqjnsksqb/yzxxGrid");
-            int num = 0;
+            int gridRow = 0;
             for (int i = 0; i <= (this.lst_lw.Count - 1); i++)
             {
                 if (this.lst_lw[i].yjkqx.ToString() == "True")
                 {
                     // The first match reuses the template row itself. If nothing matches, that row
                     // is sent with its template contents.
-                    if (num >= 1)
+                    if (gridRow >= 1)
                     {
                         nodeByPath.AppendChild(nodeByPath.ChildNodes.Item(0).Clone());
                     }
-                    num++;
+                    gridRow++;
                 }
             }
-            // The second pass uses num as a separate row cursor, so the grid rows stay consecutive
+            // The second pass uses gridRow as a separate row cursor, so the grid rows stay consecutive
             // even when the list has unselected entries between selected ones.
-            num = 0;
+            gridRow = 0;
             for (int i = 0; i < this.lst_lw.Count; i++)
             {
                 if (this.lst_lw[i].yjkqx.ToString() == "True")
                 {
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(0).InnerText = this.lst_lw[i].zsuuid.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(1).InnerText = TS_SX_TextToCode.TS_DM_SKSX(this.lst_lw[i].sksx_dm.ToString());
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(2).InnerText = this.lst_lw[i].zsxm_dm.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(3).InnerText = this.lst_lw[i].zspm_dm.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(4).InnerText = this.lst_lw[i].skssqq.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(5).InnerText = this.lst_lw[i].skssqz.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(0).InnerText = this.lst_lw[i].zsuuid.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(1).InnerText = TS_SX_TextToCode.TS_DM_SKSX(this.lst_lw[i].sksx_dm.ToString());
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(2).InnerText = this.lst_lw[i].zsxm_dm.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(3).InnerText = this.lst_lw[i].zspm_dm.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(4).InnerText = this.lst_lw[i].skssqq.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(5).InnerText = this.lst_lw[i].skssqz.ToString();
                     // Positions 6 and 7 both receive jkqx.
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(6).InnerText = this.lst_lw[i].jkqx.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(7).InnerText = this.lst_lw[i].jkqx.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(8).InnerText = this.lst_lw[i].ynse.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(9).InnerText = this.lst_lw[i].yqjnse.ToString();
-                    nodeByPath.ChildNodes[num].ChildNodes.Item(10).InnerText = this.lst_lw[i].yqjnqx.ToString();
-                    num++;
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(6).InnerText = this.lst_lw[i].jkqx.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(7).InnerText = this.lst_lw[i].jkqx.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(8).InnerText = this.lst_lw[i].ynse.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(9).InnerText = this.lst_lw[i].yqjnse.ToString();
+                    nodeByPath.ChildNodes[gridRow].ChildNodes.Item(10).InnerText = this.lst_lw[i].yqjnqx.ToString();
+                    gridRow++;
                 }
             }
             // The application XML is captured before the same document object is reloaded with the
             // envelope template, which discards its previous content.
-            str = document.InnerXml;
+            applicationXml = document.InnerXml;
             document.Load(Path.Combine(Application.StartupPath, @"TaxManagement\SBMB\SSSX_YQJNSK_YSH.xml"));
             nodeByPath = SBBW_XmlOpr.GetNodeByPath(document, "taxML/qdywshRequestVO");
             nodeByPath.ChildNodes.Item(0).InnerText = sys_Comp.FxZgswjDm;
@@ -94,7 +94,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             nodeByPath.ChildNodes.Item(7).InnerText = this.lst_sq[0].nsrmc;
             nodeByPath.ChildNodes.Item(8).InnerText = this.lst_sq[0].nsrsbh;
             // The application text becomes escaped InnerText inside the envelope.
-            nodeByPath.ChildNodes.Item(9).InnerText = str;
+            nodeByPath.ChildNodes.Item(9).InnerText = applicationXml;
             nodeByPath.ChildNodes.Item(10).InnerText = sys_Comp.FxZgswjDm;
             nodeByPath.ChildNodes.Item(12).InnerText = sys_Comp.FxLrrDm;
             nodeByPath.ChildNodes.Item(14).InnerText = lcslid;

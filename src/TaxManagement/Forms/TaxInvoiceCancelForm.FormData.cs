@@ -232,14 +232,14 @@ namespace Pelbevio.eTax.TaxManagement.Forms
         #endregion
         private void Clear()
         {
-            int num = 0;
+            int xh = 0;
             location();
             // Renumbers column 0 from 1, starting at row cj_count + 2, read after location() runs.
             // For example, cj_count 5 and RowCount 10 number rows 7 to 9 as 1 to 3.
             for (int i = cj_count + 2; i <= this.fpSpread1.ActiveSheet.RowCount - 1; i++)
             {
-                num++;
-                this.fpSpread1.ActiveSheet.Cells[i, 0].Text = num.ToString();
+                xh++;
+                this.fpSpread1.ActiveSheet.Cells[i, 0].Text = xh.ToString();
             }
         }
         #region 内嵌控件修改事件

@@ -266,9 +266,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             }
             else if (SxParm.flow == "2")
             {
-                foreach (object obj2 in xmlDocument2.ChildNodes[1].ChildNodes)
+                foreach (object childNode in xmlDocument2.ChildNodes[1].ChildNodes)
                 {
-                    XmlNode xmlNode = (XmlNode)obj2;
+                    XmlNode xmlNode = (XmlNode)childNode;
                     if (xmlNode.Attributes["Type"].Value.Trim() == "DM_GY_ZGSWJG_FJ" && xmlNode.Attributes["Code1"].Value.Trim() == sys_Comp.G3_zgswjDm)
                     {
                         this.fpSpread1.ActiveSheet.Cells[3, 3].Text = xmlNode.Attributes["Name"].Value.Trim();

@@ -96,22 +96,22 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 xd.XmlResolver = null;
                 xd.LoadXml(result.Value);
                 XmlElement root = xd.DocumentElement;
-                XmlNodeList xlist, xlist_1, xlist_2, xlist_3;
+                XmlNodeList xlist, stateNodes, codeNodes, messageNodes;
                 try
                 {
                     // The path-style tag name matches no element; the codes come from the plain
                     // returnState lookup below, and the last returnState with exactly one
                     // returnCode wins.
                     xlist = root.GetElementsByTagName("tiripPackage/returnState");
-                    xlist_1 = root.GetElementsByTagName("returnState");
-                    foreach (XmlNode xnode in xlist_1)
+                    stateNodes = root.GetElementsByTagName("returnState");
+                    foreach (XmlNode xnode in stateNodes)
                     {
-                        xlist_2 = ((XmlElement)xnode).GetElementsByTagName("returnCode");
-                        xlist_3 = ((XmlElement)xnode).GetElementsByTagName("returnMessage");
-                        if (xlist_2.Count == 1)
+                        codeNodes = ((XmlElement)xnode).GetElementsByTagName("returnCode");
+                        messageNodes = ((XmlElement)xnode).GetElementsByTagName("returnMessage");
+                        if (codeNodes.Count == 1)
                         {
-                            cddm = xlist_2[0].InnerText;
-                            cdsm = xlist_3[0].InnerText;
+                            cddm = codeNodes[0].InnerText;
+                            cdsm = messageNodes[0].InnerText;
                         }
                     }
                 }

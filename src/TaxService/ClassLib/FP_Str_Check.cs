@@ -21,15 +21,15 @@ namespace Pelbevio.eTax.TaxService.ClassLib
             // True only when every char is ASCII '0'-'9' (48-57). "12a4" counts 3 of 4 and fails.
             // An empty string passes, since 0 equals 0.
             int strlen = str.Length;
-            int num = 0;
+            int matchCount = 0;
             for (int i = 0; i < strlen; i++)
             {
                 if (Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57)
                 {
-                    num++;
+                    matchCount++;
                 }
             }
-            if (num == strlen)
+            if (matchCount == strlen)
                 return true;
             else
                 return false;
@@ -42,15 +42,15 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         public static bool IsAsc(string str)
         {
             int strlen = str.Length;
-            int num = 0;
+            int matchCount = 0;
             for (int i = 0; i < strlen; i++)
             {
                 if ((Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57) || (Strings.Asc(str[i]) >= 65 && Strings.Asc(str[i]) <= 90))
                 {
-                    num++;
+                    matchCount++;
                 }
             }
-            if (num == strlen)
+            if (matchCount == strlen)
                 return true;
             else
                 return false;
@@ -166,16 +166,16 @@ namespace Pelbevio.eTax.TaxService.ClassLib
         public static bool IsNumandZimu(string str)
         {
             int strlen = str.Length;
-            int num = 0;
+            int matchCount = 0;
             for (int i = 0; i < strlen; i++)
             {
                 // Letters of either case count here, unlike IsAsc.
                 if ((Strings.Asc(str[i]) >= 48 && Strings.Asc(str[i]) <= 57) || (Strings.Asc(str[i]) >= 65 && Strings.Asc(str[i]) <= 90) || (Strings.Asc(str[i]) >= 97 && Strings.Asc(str[i]) <= 122))
                 {
-                    num++;
+                    matchCount++;
                 }
             }
-            if (num == strlen)
+            if (matchCount == strlen)
                 return true;
             else
                 return false;
