@@ -723,7 +723,6 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 if (elementsByTagName.Count > 0)
                 {
                     string tjsj = "";
-                    string text2 = "";
                     string clztmc = "";
                     // With several pending entries, each pass overwrites the time and status, so
                     // the message shows only the last entry.

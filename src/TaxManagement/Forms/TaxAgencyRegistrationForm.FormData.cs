@@ -98,7 +98,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                             {
                                 // The Tag holds the raw code and the Text holds its label. Any
                                 // code other than "0" or "1" clears both.
-                                this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = (object)elementsByTagName2_2[0].InnerText;
+                                this.fpSpread1.ActiveSheet.Cells[3, 1].Tag = elementsByTagName2_2[0].InnerText;
                                 if (elementsByTagName2_2[0].InnerText == "0")
                                 {
                                     this.fpSpread1.ActiveSheet.Cells[3, 1].Text = "个人经营";
