@@ -24,11 +24,11 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "发票丢失申请";
             this.Text = "发票丢失申请-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《发票丢失》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\FP", "SSSX_FPGS_MX.xml");
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\FP", "SSSX_FPGS_MX.xml");
             // Open replaces the whole sheet with the template, so every cell write must come after
             // it. Rows counted from RowCount are measured against the template's own length at
             // this point.
-            this.fpSpread1.Open(text);
+            this.fpSpread1.Open(sheetsPath);
             // The last row gets the code-to-name list for the certificate-type column. This runs
             // before the loop adds rows, so RowCount - 1 still means the template's final row.
             FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, this.fpSpread1.ActiveSheet.RowCount - 1, 2, "sfzjlx");
@@ -72,8 +72,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "欠税人处置不动产或者大额资产报告";
             this.Text = "欠税人处置不动产或者大额资产报告-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《发欠税人处置不动产或者大额资产报告》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\QSRCZBDCDEZCBG", "SSSX_QSRCZBDCBG_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\QSRCZBDCDEZCBG", "SSSX_QSRCZBDCBG_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
             // These are written before rows are added, so RowCount - 1 is the template's last row
             // here. The insertion in AddAssetDisposalRow keeps the last two rows at the bottom.
@@ -157,8 +157,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "企业所得税清算报备";
             this.Text = "企业所得税清算报备-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《企业所得税清算报备》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\QYSDSQSBA", "SSSX_QYSDSQSBA_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\QYSDSQSBA", "SSSX_QYSDSQSBA_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
             this.fpSpread1.ActiveSheet.Cells[1, 3].Text = sys_Comp.NSRSBH;
             this.fpSpread1.ActiveSheet.Cells[1, 1].Text = sys_Comp.NSRMC;
@@ -182,8 +182,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "入库减免退抵税";
             this.Text = "入库减免退抵税-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《入库减免退抵税》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\RKJMTDS", "SSSX_RKJMTDS_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\RKJMTDS", "SSSX_RKJMTDS_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
             activeSheet.Cells[1, 1].Text = this.ReductionHeaders[0].sqrmc;
@@ -224,8 +224,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "扣缴税款登记";
             this.Text = "扣缴税款登记-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《扣缴税款登记》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\KJSKDJ", "SSSX_KJSKDJ_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\KJSKDJ", "SSSX_KJSKDJ_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
             Sys_Comp sys_Comp = PublicInfo.Sys_Comp;
             this.fpSpread1.ActiveSheet.Cells[1, 1].Text = sys_Comp.NSRSBH;
@@ -255,9 +255,9 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 // assumes a declaration comes first. The loop does not stop at the first match, so
                 // the last matching node's Name wins. A node missing the Type, Code1 or Name
                 // attribute throws.
-                foreach (object obj in xmlDocument.ChildNodes[1].ChildNodes)
+                foreach (object childNode in xmlDocument.ChildNodes[1].ChildNodes)
                 {
-                    XmlNode xmlNode = (XmlNode)obj;
+                    XmlNode xmlNode = (XmlNode)childNode;
                     if (xmlNode.Attributes["Type"].Value.Trim() == "DM_GY_SWJG" && xmlNode.Attributes["Code1"].Value.Trim() == sys_Comp.G3_zgswjDm)
                     {
                         this.fpSpread1.ActiveSheet.Cells[3, 3].Text = xmlNode.Attributes["Name"].Value.Trim();
@@ -302,8 +302,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "注销扣款税款登记";
             this.Text = "注销扣款税款登记-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《注销扣款税款登记》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\ZXDJ", "SSSX_ZXDJ_KJSKDJ_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\ZXDJ", "SSSX_ZXDJ_KJSKDJ_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             FpSOperater.SetComLstCodeNameTSDATA(this.fpSpread1.ActiveSheet, this.fpSpread1.ActiveSheet.RowCount - 1, 2, "sfzjlx");
             this.fpSpread1.ActiveSheet.Cells[1, 1].Text = this.CancelWithholdingHeaders[0].nsrsbh.ToString();
             this.fpSpread1.ActiveSheet.Cells[1, 4].Text = this.CancelWithholdingHeaders[0].nsrmc.ToString();
@@ -355,8 +355,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "红字增值税专用发票开具申请";
             this.Text = "红字增值税专用发票开具申请-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《红字增值税专用发票开具》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\FP", "SSSX_KJHZFP_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\FP", "SSSX_KJHZFP_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             this.fpSpread1.ActiveSheet.Cells[1, 3].Text = this.RedInvoiceHeaders[0].nsrmc;
             this.fpSpread1.ActiveSheet.Cells[2, 3].Text = this.RedInvoiceHeaders[0].nsrsbh;
             this.fpSpread1.ActiveSheet.Cells[1, 7].Text = this.RedInvoiceHeaders[0].nsrmc1;
@@ -386,8 +386,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "税务师事务所行政登记表";
             this.Text = "税务师事务所行政登记表-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《税务师事务所行政登记表》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\SWSWS", "SSSX_SWSDJB_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\SWSWS", "SSSX_SWSDJB_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             this.fpSpread1.ActiveSheet.Cells[2, 1].Text = this.FirmRegistrationHeaders[0].nsrsbh.ToString();
             this.fpSpread1.ActiveSheet.Cells[2, 3].Text = this.FirmRegistrationHeaders[0].nsrmc.ToString();
             this.fpSpread1.ActiveSheet.Cells[3, 1].Text = this.FirmRegistrationHeaders[0].zzxs.ToString();
@@ -445,8 +445,8 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             this.fpSpread2.ActiveSheet.Cells[0, 0].Text = "税务师事务所变更/终止行政登记";
             this.Text = "税务师事务所变更/终止行政登记表-查看回执";
             this.fpSpread2.ActiveSheet.Cells[4, 0].Text = "    尊敬的纳税人，您提交的《税务师事务所变更/终止行政登记表》申请，系统已受理成功，系统确认接受时间：" + this.SubmitTime + " 感谢您的支持";
-            string text = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\SWSWS", "SSSX_SWSWSBG_MX.xml");
-            this.fpSpread1.Open(text);
+            string sheetsPath = Path.Combine(Application.StartupPath + "\\TaxManagement\\BBBY\\SWSWS", "SSSX_SWSWSBG_MX.xml");
+            this.fpSpread1.Open(sheetsPath);
             SheetView activeSheet = this.fpSpread1.ActiveSheet;
             activeSheet.Cells[1, 2].Text = this.FirmChangeHeaders[0].swswsmc;
             // An empty zfsbs leaves the template's own value in the cell. Value is used so the

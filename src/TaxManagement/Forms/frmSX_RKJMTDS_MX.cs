@@ -57,10 +57,10 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             // Copies the cell types, borders and spans of the last detail row (RowCount - 6 after
             // the insert) into the new row, then wipes its text and tags so no values carry over.
             spred_pub.CopyRange(spred_pub.RowCount - 5, 0, spred_pub.RowCount - 6, 0, 1, spred_pub.ColumnCount, false);
-            for (int s2 = 0; s2 < spred_pub.ColumnCount; s2++)
+            for (int col = 0; col < spred_pub.ColumnCount; col++)
             {
-                spred_pub.Cells[spred_pub.RowCount - 5, s2].Text = "";
-                spred_pub.Cells[spred_pub.RowCount - 5, s2].Tag = "";
+                spred_pub.Cells[spred_pub.RowCount - 5, col].Text = "";
+                spred_pub.Cells[spred_pub.RowCount - 5, col].Tag = "";
             }
             spred_pub.Cells[spred_pub.RowCount - 5, 6].Text = "0.00";
 

@@ -25,7 +25,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             // The sheet Tag holds the form number as a boxed int; the cast throws if the Tag holds
             // anything else.
-            int num = (int)sheet.Tag;
+            int bdh = (int)sheet.Tag;
             TS_BB_BSY tS_BB_BSY = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, 10121005, this.strSQ);
             // The first save for this form and period creates the header record. It is then read
             // back so that BXH holds the value assigned when the record was stored, because every
@@ -40,7 +40,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     LRSJ = new DateTime?(DateTime.Now),
                     QSSJ = string.Empty,
                     JZSJ = string.Empty,
-                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num),
+                    SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh),
                     DJXH = PublicInfo.Sys_Comp.G3_djxh
                 };
                 BLLInstance.CreateTS_BB_BSY().Add(tS_BB_BSY);
@@ -50,7 +50,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 // SFGSJY is refreshed from the XML file list on every save, so a record that
                 // already exists also picks up the current formula setting.
-                tS_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, num);
+                tS_BB_BSY.SFGSJY = FpSOperater.Get_FormulaEn(this.pubXMLFileLst, bdh);
                 BLLInstance.CreateTS_BB_BSY().Update(tS_BB_BSY);
                 List<TS_DSSBB_MAIN> list = new List<TS_DSSBB_MAIN>();
                 TS_DSSBB_MAIN item = new TS_DSSBB_MAIN();

@@ -56,7 +56,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
             if (((int)activeSheet.Tag) == 0x1f4d)
             {
-                int num = activeSheet.RowCount;
+                int rowCount = activeSheet.RowCount;
                 int g110000rowStartLJ = this.GetG110000rowStartLJ();
                 if ((activeSheet.ActiveRowIndex > 4) && (activeSheet.ActiveRowIndex < g110000rowStartLJ))
                 {
@@ -73,7 +73,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG110000Jbxx()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g110000rowStartLJ = this.GetG110000rowStartLJ();
             if (((int)activeSheet.Tag) == 0x1f4d)
             {
@@ -98,7 +98,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG110000Cyfxx()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g110000rowStartLJ = this.GetG110000rowStartLJ();
             int g110000_300rowStartLJ = this.GetG110000_300rowStartLJ();
             if (((int)activeSheet.Tag) == 0x1f4d)
@@ -123,7 +123,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG107000RR()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g107000StartLJ = this.GetG107000StartLJ();
             if (((int)activeSheet.Tag) == 0x1f45)
             {
@@ -144,7 +144,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG107000RC()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g107000StartLJ = this.GetG107000StartLJ();
             if (((int)activeSheet.Tag) == 0x1f45)
             {
@@ -163,7 +163,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG000000()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g000000_200rowStartLJ = this.GetG000000_200rowStartLJ();
             int g000000_300rowStartLJ = this.GetG000000_300rowStartLJ();
             int g000000_400rowStartLJ = this.GetG000000_400rowStartLJ();
@@ -182,7 +182,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG000000_200()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g000000_200rowStartLJ = this.GetG000000_200rowStartLJ();
             int g000000_300rowStartLJ = this.GetG000000_300rowStartLJ();
             int g000000_400rowStartLJ = this.GetG000000_400rowStartLJ();
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG000000_300()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g000000_200rowStartLJ = this.GetG000000_200rowStartLJ();
             int g000000_300rowStartLJ = this.GetG000000_300rowStartLJ();
             int g000000_400rowStartLJ = this.GetG000000_400rowStartLJ();
@@ -217,7 +217,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG100000()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g100000rowStartLJ = this.GetG100000rowStartLJ();
             if (((int)activeSheet.Tag) == 0x1f43)
             {
@@ -235,7 +235,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG101000()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             if (((int)activeSheet.Tag) == 0x1f44)
             {
                 // The new row is added just above the last row. Column 0 of the new last row is
@@ -253,7 +253,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG114010()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             if (((int)activeSheet.Tag) == 0x1f52)
             {
                 activeSheet.AddRows(activeSheet.RowCount - 1, 1);
@@ -268,7 +268,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void AddLineG114020()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             if (((int)activeSheet.Tag) == 0x1f53)
             {
                 activeSheet.AddRows(activeSheet.RowCount - 1, 1);
@@ -291,7 +291,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
             if (((int)activeSheet.Tag) == 0x1f4d)
             {
-                int num = activeSheet.RowCount;
+                int rowCount = activeSheet.RowCount;
                 int g110000rowStartLJ = this.GetG110000rowStartLJ();
                 // 13 is the row count of the layout with no extra rows. Spreadsheet formulas use
                 // 1-based row numbers, so 0-based row 7 is "K8" and row 12 is "K13".
@@ -546,7 +546,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SetHcG000000()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g000000_200rowStartLJ = this.GetG000000_200rowStartLJ();
             int g000000_300rowStartLJ = this.GetG000000_300rowStartLJ();
             int g000000_400rowStartLJ = this.GetG000000_400rowStartLJ();
@@ -569,13 +569,13 @@ namespace Pelbevio.eTax.TaxService.Forms
         private void SetHcG107000()
         {
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
-            int num = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             int g107000StartLJ = this.GetG107000StartLJ();
             if (((int)activeSheet.Tag) == 0x1f45)
             {
                 // Every row from 4 to the end is numbered in one run, including the button and
                 // total rows. The RR and RC labels below then overwrite column 1.
-                for (int i = 0; i < (num - 4); i++)
+                for (int i = 0; i < (rowCount - 4); i++)
                 {
                     activeSheet.Cells[i + 4, 0].Text = (i + 1).ToString();
                 }
@@ -583,7 +583,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 {
                     activeSheet.Cells[j + 4, 1].Text = "关联融入资金（全部）";
                 }
-                for (int k = g107000StartLJ + 1; k < (num - 1); k++)
+                for (int k = g107000StartLJ + 1; k < (rowCount - 1); k++)
                 {
                     activeSheet.Cells[k, 1].Text = "关联融出资金（全部）";
                 }
@@ -595,7 +595,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             FarPoint.Win.Spread.SheetView activeSheet = this.fpSpread1.ActiveSheet;
             int g110000rowStartLJ = this.GetG110000rowStartLJ();
             int g110000_300rowStartLJ = this.GetG110000_300rowStartLJ();
-            int num3 = activeSheet.RowCount;
+            int rowCount = activeSheet.RowCount;
             if (((int)activeSheet.Tag) == 0x1f4d)
             {
                 // While there are fewer than ten rows, the numbers are padded with a zero
@@ -813,7 +813,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 int g110000rowStartLJ = this.GetG110000rowStartLJ();
                 int g110000_300rowStartLJ = this.GetG110000_300rowStartLJ();
-                int num4 = this.fpSpread1.ActiveSheet.RowCount;
+                int rowCount = this.fpSpread1.ActiveSheet.RowCount;
                 if ((e.Column == 3) && (e.Row > (g110000rowStartLJ + 3)))
                 {
                     frmTS_BB_DM_Country country6 = new frmTS_BB_DM_Country(this.fpSpread1, e.Row, e.Column);
@@ -822,7 +822,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 // Currency columns 7, 10 and 13 in both tables. The last three rows are left out
                 // of the second table.
-                if ((((e.Column == 7) || (e.Column == 10)) || (e.Column == 13)) && (((e.Row > 4) && (e.Row < g110000rowStartLJ)) || ((e.Row > (g110000rowStartLJ + 3)) && (e.Row < (num4 - 3)))))
+                if ((((e.Column == 7) || (e.Column == 10)) || (e.Column == 13)) && (((e.Row > 4) && (e.Row < g110000rowStartLJ)) || ((e.Row > (g110000rowStartLJ + 3)) && (e.Row < (rowCount - 3)))))
                 {
                     CurrencyCodeForm hbdm3 = new CurrencyCodeForm(this.fpSpread1, e.Row, e.Column);
                     hbdm3.Owner = this;
@@ -883,20 +883,20 @@ namespace Pelbevio.eTax.TaxService.Forms
                 int g107000StartLJ = this.GetG107000StartLJ();
                 if (e != null)
                 {
-                    string str2;
+                    string action;
                     // The button cell's Tag names the action. A cell without a Tag throws on
                     // ToString.
-                    if ((str2 = this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag.ToString()) != null)
+                    if ((action = this.fpSpread1.ActiveSheet.Cells[e.Row, e.Column].Tag.ToString()) != null)
                     {
-                        if (!(str2 == "AddRR"))
+                        if (!(action == "AddRR"))
                         {
-                            if (!(str2 == "DelRR"))
+                            if (!(action == "DelRR"))
                             {
-                                if (str2 == "AddRC")
+                                if (action == "AddRC")
                                 {
                                     this.AddLineG107000RC();
                                 }
-                                else if (str2 == "DelRC")
+                                else if (action == "DelRC")
                                 {
                                     // The RC part always keeps at least one data row beyond the
                                     // button and total rows.
