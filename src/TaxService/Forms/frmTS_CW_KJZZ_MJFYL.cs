@@ -1277,7 +1277,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             // Saving the same period again updates the same header.
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_01, SSSQ);
 
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1298,7 +1298,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_01, SSSQ);
             }
 
-            if ((object)Model != null)
+            if (Model != null)
             {
                 // The formula flag is written on every save, including for a header just created
                 // with the same value.
@@ -1395,7 +1395,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_02, SSSQ);
             
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1414,7 +1414,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_02, SSSQ);
             }
 
-            if ((object)Model != null)
+            if (Model != null)
             {
                 Model.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, iTag);
                 BLLInstance.CreateTS_BB_BSY().Update(Model);
@@ -1478,7 +1478,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_03, SSSQ);
             
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1497,7 +1497,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_03, SSSQ);
             }
 
-            if ((object)Model != null)
+            if (Model != null)
             {
                 Model.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, iTag);
                 BLLInstance.CreateTS_BB_BSY().Update(Model);
@@ -1550,7 +1550,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_04, SSSQ);
             
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1569,7 +1569,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_04, SSSQ);
             }
 
-            if ((object)Model != null)
+            if (Model != null)
             {
                 Model.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, iTag);
                 BLLInstance.CreateTS_BB_BSY().Update(Model);
@@ -1613,7 +1613,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_05, SSSQ);
 
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1632,7 +1632,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_05, SSSQ);
             }
 
-            if ((object)Model != null)
+            if (Model != null)
             {
                 Model.SFGSJY = FpSOperater.Get_FormulaEn(pubXMLFileLst, iTag);
                 BLLInstance.CreateTS_BB_BSY().Update(Model);
@@ -1680,7 +1680,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_06, SSSQ);
 
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {
@@ -1788,7 +1788,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             TS_BB_BSY Model = BLLInstance.CreateTS_BB_BSY().GetModel(PublicInfo.Sys_Comp.G3_djxh, (Int32)EnumTS_SB_UISZDM.财务报表民间非盈利组织_07, SSSQ);
 
-            if ((object)Model == null)
+            if (Model == null)
             {
                 TS_BB_BSY mod = new TS_BB_BSY()
                 {

@@ -438,8 +438,7 @@ namespace Pelbevio.eTax.TaxService.Forms
         {
             if (lx == "证件")
             {
-                string text1 = mc.Trim();
-                switch (text1)
+                switch (mc.Trim())
                 {
                     case "身份证":
                         return "10";
