@@ -168,7 +168,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
 
-            if ((int)(object)sv.Tag == 512)
+            if ((int)sv.Tag == 512)
             {
                 if (e != null)
                 {
@@ -188,7 +188,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
 
-            if ((int)(object)sv.Tag == 511 || (int)(object)sv.Tag == 513)
+            if ((int)sv.Tag == 511 || (int)sv.Tag == 513)
             {
                 if (e != null)
                 {

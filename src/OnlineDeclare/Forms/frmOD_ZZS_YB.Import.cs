@@ -199,7 +199,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    if ((int)(object)view.Tag == 102)
+                    if ((int)view.Tag == 102)
                     {
                         foreach (XmlNode dataValue in dataNode.ChildNodes)
                         {
@@ -220,7 +220,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    if ((int)(object)view.Tag == 103)
+                    if ((int)view.Tag == 103)
                     {
                         foreach (XmlNode dataValue in dataNode.ChildNodes)
                         {
@@ -244,7 +244,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                     }
-                    if ((int)(object)view.Tag == 104)
+                    if ((int)view.Tag == 104)
                     {
                         foreach (XmlNode dataValue in dataNode.ChildNodes)
                         {
@@ -270,7 +270,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 data.Load(path1);
                 XmlNodeList itemsCount = data.GetElementsByTagName("data");
-                if ((int)(object)view.Tag == 102)
+                if ((int)view.Tag == 102)
                 {
                     // Rows 7 and 47 take the same sums: column 6 adds data elements 2, 4 and 13,
                     // and column 7 adds elements 3, 5 and 14. Values of 100, 20 and 5 would give
