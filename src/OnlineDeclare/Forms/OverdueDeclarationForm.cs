@@ -583,8 +583,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     InnerXml = yqcx.Value
                 };
 
-                int num2 = document.ChildNodes.Item(0).ChildNodes.Count;
-                for (int i = 0; i < num2; i++)
+                int entryCount = document.ChildNodes.Item(0).ChildNodes.Count;
+                for (int i = 0; i < entryCount; i++)
                 {
                     SheetView activeSheet = this.fpSpread1.ActiveSheet;
                     if (i > 0)
@@ -652,8 +652,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     InnerXml = yqcx.Value
                 };
 
-                int num2 = document.ChildNodes.Item(0).ChildNodes.Count;
-                for (int i = 0; i < num2; i++)
+                int entryCount = document.ChildNodes.Item(0).ChildNodes.Count;
+                for (int i = 0; i < entryCount; i++)
                 {
                     if (i > 0)
                     {
@@ -854,19 +854,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             return;
                         }
-                        int num3 = 0;
+                        int selectedIndex = 0;
                         for (int j = 0; j < nodeByPath.ChildNodes.Count; j++)
                         {
                             // If several nodes share the selected djxh, the last match wins. If
-                            // none matches, num3 stays 0 and the first node is used.
+                            // none matches, selectedIndex stays 0 and the first node is used.
                             if (str2.ToString() == nodeByPath.ChildNodes.Item(j).ChildNodes.Item(0).InnerText)
                             {
-                                num3 = j;
+                                selectedIndex = j;
                             }
                         }
-                        XmlNode node4 = nodeByPath.ChildNodes.Item(num3);
+                        XmlNode node4 = nodeByPath.ChildNodes.Item(selectedIndex);
                         XmlNode node = null;
-                        node = nodeByPath.ChildNodes.Item(num3);
+                        node = nodeByPath.ChildNodes.Item(selectedIndex);
                         string nSRSBH = XmlOpr.GetNodeByPath(node4, "nsrsbh").InnerText;
                         string fxDjxh = XmlOpr.GetNodeByPath(node, "djxh").InnerText;
                         FxParm.DJXH = fxDjxh;

@@ -2770,7 +2770,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     sv = fpSpread1.Sheets[i];
                 }
             }
-            int num = 0;
+            int labelRow = 0;
             string str = string.Empty;
             // Takes the first row with the label.
             for (int i = 0; i < sv.Rows.Count; i++)
@@ -2778,11 +2778,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // Returns 0 when the section label is not found.
                 if (sv.Cells[i, 0].Text == "四、占进口采购总额10%以上的境外采购对象及其交易")
                 {
-                    num = i;
+                    labelRow = i;
                     break;
                 }
             }
-            return num;
+            return labelRow;
         }
         #endregion
 

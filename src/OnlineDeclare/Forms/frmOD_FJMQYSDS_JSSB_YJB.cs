@@ -241,11 +241,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             if ((int)sv.Tag == 20002)
             {
                 int indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB = this.GetindexOD_FJMQYSDS_JSSB_YJB_SSYHMXB4();
-                int num2 = this.GetindexOD_FJMQYSDS_JSSB_YJB_SSYHMXB5();
+                int lastRowIndex = this.GetindexOD_FJMQYSDS_JSSB_YJB_SSYHMXB5();
                 sv.Cells[indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB + 1, 1].Text = "四、其他  25=26+27+...";
                 // The loop count is the rows between the heading and the last row, minus 4.
                 // Example: heading at 28 and last row 34 give 2 labelled rows.
-                for (int i = 1; i <= ((num2 - indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB) - 4); i++)
+                for (int i = 1; i <= ((lastRowIndex - indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB) - 4); i++)
                 {
                     sv.Cells[(indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB + 3) + i, 0].Text = string.Format("{0}{1}{2}", 0x1b, ".", i);
                     sv.Cells[(indexOD_FJMQYSDS_JSSB_YJB_SSYHMXB + 3) + i, 1].Text = string.Format("{0}{1}{2}{3}", new object[] { "     ", i + 2, ".", "其他减免项目名称及减免性质代码：" });

@@ -150,7 +150,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
             if ((int)fpSpread1.ActiveSheet.Tag == (int)EnumOD_SB_UISZDM.扣缴企业所得税合同备案)
             {
-                int num = 0;
+                int tickedCount = 0;
                 for (int i = 4; i <= sv.RowCount - 1; i++)
                 {
                     // Value is compared as an object, which is a reference comparison. It only
@@ -158,17 +158,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // fpSpread1_Change writes.
                     if (fpSpread1.ActiveSheet.Cells[i, 0].Value == "True")
                     {
-                        num++;
+                        tickedCount++;
                     }
                 }
                 // Quick fill accepts exactly one ticked row. Zero ticks or more than one tick each
                 // show a warning and stop the fill.
-                if (num > 1)
+                if (tickedCount > 1)
                 {
                     Common.Utility.MessageEx.ShowWarnMsg("快速填写一次只能选择一条信息");
                     return false;
                 }
-                else if (num == 0)
+                else if (tickedCount == 0)
                 {
                     Common.Utility.MessageEx.ShowWarnMsg("请选择一条信息");
                     return false;
@@ -274,12 +274,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 BLLInstance.CreateOD_BB_BSY().Update(ODBBBSY);
 
                 List<OD_SDS_KJQYSDSHTBAXX2> KJQYSDSHTBAXX2Lst = new List<OD_SDS_KJQYSDSHTBAXX2>();
-                int num = GetOD_SDS_KJQYSDSHTBAXXIndexHTBAXX();
+                int headerRow = GetOD_SDS_KJQYSDSHTBAXXIndexHTBAXX();
                 // Data rows sit from sheet row 4 to RowCount-2, and LC numbers them from 1, so row
                 // i+3 is line i. With the 合同备案信息 header at row 2 and 7 rows, i runs 1..3 and rows
                 // 4..6 are saved while the last row is left out. If the header text is not found,
                 // 2 is used.
-                for (int i = 1; i <= sv.RowCount - num - 2; i++)
+                for (int i = 1; i <= sv.RowCount - headerRow - 2; i++)
                 {
                     OD_SDS_KJQYSDSHTBAXX2 kstxtemp = new OD_SDS_KJQYSDSHTBAXX2();
                     kstxtemp.BXH = ODBBBSY.BXH;
@@ -871,8 +871,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // from a larger earlier query would stay on the sheet.
                 if (sv.RowCount > 5)
                 {
-                    int num = sv.RowCount;
-                    for (int i = 0; i < num - 5; i++)
+                    int initialRowCount = sv.RowCount;
+                    for (int i = 0; i < initialRowCount - 5; i++)
                     {
                         sv.RemoveRows(sv.RowCount - 1, 1);
                     }

@@ -152,19 +152,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						{
 							if (i != 23)
 							{
-								int num = 3;
-								while (num <= 4)
+								int col = 3;
+								while (col <= 4)
 								{
 									// Cells spanning more than two columns are kept, as are cells
 									// holding "--".
 									if (this.fpSpread1.ActiveSheet.Cells[i + 5, 1].ColumnSpan <= 2)
 									{
-										if (!this.fpSpread1.ActiveSheet.Cells[i + 5, num].Text.Contains("--"))
+										if (!this.fpSpread1.ActiveSheet.Cells[i + 5, col].Text.Contains("--"))
 										{
-											this.fpSpread1.ActiveSheet.Cells[i + 5, num].Text = string.Empty;
+											this.fpSpread1.ActiveSheet.Cells[i + 5, col].Text = string.Empty;
 										}
 									}
-									num++;
+									col++;
 								}
 							}
 						}
@@ -205,17 +205,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 				}
 			}
 			// Rows 16–21 map to grid rows 23–28, so grid row 22 is never cleared.
-			int num2 = 16;
-			while (num2 <= 21)
+			int row = 16;
+			while (row <= 21)
 			{
-				if (this.fpSpread1.ActiveSheet.Cells[num2 + 7, 6].ColumnSpan <= 2)
+				if (this.fpSpread1.ActiveSheet.Cells[row + 7, 6].ColumnSpan <= 2)
 				{
-					if (!this.fpSpread1.ActiveSheet.Cells[num2 + 7, 6].Text.Contains("--"))
+					if (!this.fpSpread1.ActiveSheet.Cells[row + 7, 6].Text.Contains("--"))
 					{
-						this.fpSpread1.ActiveSheet.Cells[num2 + 7, 6].Text = string.Empty;
+						this.fpSpread1.ActiveSheet.Cells[row + 7, 6].Text = string.Empty;
 					}
 				}
-				num2 = checked(num2 + 1);
+				row = checked(row + 1);
 			}
 			this.fpSpread1.ActiveSheet.Cells[24, 3].Text = string.Empty;
 			this.fpSpread1.ActiveSheet.Cells[25, 3].Text = string.Empty;

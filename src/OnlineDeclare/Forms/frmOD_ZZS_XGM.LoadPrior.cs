@@ -668,9 +668,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // Column 9 is the product of columns 7 and 8 as just written,
                                     // so it must run after them. For 个人所得税 it is replaced by
                                     // BQYNSE × 3.
-                                    decimal num1 = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i + 4, 7].Text);
-                                    decimal num2 = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i + 4, 8].Text);
-                                    decimal BQYSHW1 = Math.Round(num1 * num2, 2, MidpointRounding.AwayFromZero);
+                                    decimal jsyj = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i + 4, 7].Text);
+                                    decimal slzsl = OD_DataConvert.GetDecimalFromCellText(sheetView.Cells[i + 4, 8].Text);
+                                    decimal BQYSHW1 = Math.Round(jsyj * slzsl, 2, MidpointRounding.AwayFromZero);
 
                                     OD_BB_DM_ZS od_bb_dm_zs = new OD_BB_DM_ZS();
                                     if (!string.IsNullOrEmpty(Item_List1[i].ZSXM))
@@ -680,8 +680,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                     if (od_bb_dm_zs != null && od_bb_dm_zs.Name == "个人所得税")
                                     {
-                                        decimal num3 = Math.Round(OD_DataConvert.GetDecimalFromCellText(Item_List1[i].BQYNSE.ToString()) * (decimal)3, 2, MidpointRounding.AwayFromZero);
-                                        sheetView.Cells[i + 4, 9].Text = num3.ToString();
+                                        decimal ynse = Math.Round(OD_DataConvert.GetDecimalFromCellText(Item_List1[i].BQYNSE.ToString()) * (decimal)3, 2, MidpointRounding.AwayFromZero);
+                                        sheetView.Cells[i + 4, 9].Text = ynse.ToString();
                                     }
                                     else
                                     {

@@ -91,11 +91,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                     // Find returns null when no record has LC 22, and then .BQYSHW
                                     // throws. The outer catch only logs that error, so the
                                     // remaining cells stay unfilled.
-                                    decimal num = Convert.ToDecimal(zbModelList.Find(o => o.LC == 22).BQYSHW) + Convert.ToDecimal(zbModelList.Find(o => o.LC == 22).BQYSFW);
-                                    sv.Cells[4, 3].Text = num.ToString();
-                                    sv.Cells[5, 3].Text = num.ToString();
-                                    sv.Cells[6, 3].Text = num.ToString();
-                                    sv.Cells[7, 3].Text = num.ToString();
+                                    decimal taxableGoodsAndServices = Convert.ToDecimal(zbModelList.Find(o => o.LC == 22).BQYSHW) + Convert.ToDecimal(zbModelList.Find(o => o.LC == 22).BQYSFW);
+                                    sv.Cells[4, 3].Text = taxableGoodsAndServices.ToString();
+                                    sv.Cells[5, 3].Text = taxableGoodsAndServices.ToString();
+                                    sv.Cells[6, 3].Text = taxableGoodsAndServices.ToString();
+                                    sv.Cells[7, 3].Text = taxableGoodsAndServices.ToString();
                                 }
                             }
                         }

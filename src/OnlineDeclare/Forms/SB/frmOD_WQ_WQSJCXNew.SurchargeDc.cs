@@ -232,19 +232,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 							{
 								Cell cell6 = sv.Cells[i + 10, 11];
 								decimal? slhzsl = modelList3[i].SLHZSL;
-								decimal? num2;
+								decimal? ratePercent;
 								if (slhzsl.HasValue)
 								{
-									decimal? num3 = slhzsl;
+									decimal? rate = slhzsl;
 									// The rate is stored as a fraction and shown as a percent. For
 									// example, 0.07 is shown as 7.00. A null rate stays blank.
-									num2 = new decimal?(num3.GetValueOrDefault() * 100m);
+									ratePercent = new decimal?(rate.GetValueOrDefault() * 100m);
 								}
 								else
 								{
-									num2 = default(decimal?);
+									ratePercent = default(decimal?);
 								}
-								cell6.Text = num2.ToString();
+								cell6.Text = ratePercent.ToString();
 							}
 							if (!sv.Cells[i + 10, 14].Text.Contains("--"))
 							{
