@@ -190,7 +190,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                     return false;
                 }
-                if (smallMicroValue != null && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) == -1)
+                if (smallMicroValue != null && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) == -1)
                 {
                     MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                     return false;
@@ -200,7 +200,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     decimal taxableIncome = OD_DataConvert.GetDecimalFromCellText(sv.Cells[16, 4].Text);
                     decimal reliefAmount = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 4].Text);
                     object smallMicroCheck = sv.Cells[22, 2].Value;
-                    if (smallMicroCheck == null || Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) == -1)
+                    if (smallMicroCheck == null || Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) == -1)
                     {
                         MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                         return false;
@@ -222,7 +222,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = Math.Round(taxableIncome * 0.15m, 2, MidpointRounding.AwayFromZero).ToString();
                                 sv.Cells[22, 2].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) == 1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) == 1)
                             {
                                 MessageEx.ShowWarnMsg("您符合小微企业条件，是否小微必须选是");
                                 sv.Cells[22, 2].Text = "是";
@@ -239,7 +239,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = "0.00";
                                 sv.Cells[22, 2].Text = "否";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) == 0)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) == 0)
                             {
                                 MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                                 sv.Cells[22, 2].Text = "否";
@@ -254,7 +254,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             sv.Cells[19, 4].Text = "0.00";
                             sv.Cells[22, 2].Text = "否";
                         }
-                        if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[22, 2].Value).ToString()) == 0)
+                        if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[22, 2].Value.ToString()) == 0)
                         {
                             MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                             sv.Cells[22, 2].Text = "否";
@@ -290,7 +290,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         MessageEx.ShowWarnMsg("“按年度填报信息”是否小微没有选择，请选择");
                         return false;
                     }
-                    if (annualSmallMicroValue != null && Convert.ToInt32(((object)sv.Cells[27, 1].Value).ToString()) == -1)
+                    if (annualSmallMicroValue != null && Convert.ToInt32(sv.Cells[27, 1].Value.ToString()) == -1)
                     {
                         MessageEx.ShowWarnMsg("“按年度填报信息”是否小微没有选择，请选择");
                         return false;
@@ -303,7 +303,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     MessageEx.ShowWarnMsg("国家限制或禁止行业没有选择，请选择");
                     return false;
                 }
-                if (restrictedIndustryValue != null && Convert.ToInt32(((object)sv.Cells[25, 1].Value).ToString()) == -1)
+                if (restrictedIndustryValue != null && Convert.ToInt32(sv.Cells[25, 1].Value.ToString()) == -1)
                 {
                     MessageEx.ShowWarnMsg("国家限制或禁止行业没有选择，请选择");
                     return false;
@@ -313,7 +313,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                     return false;
                 }
-                if (smallMicroValue != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == -1)
+                if (smallMicroValue != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == -1)
                 {
                     MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                     return false;
@@ -353,7 +353,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     decimal taxableIncome = OD_DataConvert.GetDecimalFromCellText(sv.Cells[16, 4].Text);
                     decimal reliefAmount = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 4].Text);
                     object smallMicroCheck = sv.Cells[25, 3].Value;
-                    if (smallMicroCheck == null || Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == -1)
+                    if (smallMicroCheck == null || Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == -1)
                     {
                         MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                         return false;
@@ -375,7 +375,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // Because the choice was checked for "not chosen" above, this test is
                             // always true here. The message is shown and "是" is written on every
                             // monthly pass through this branch.
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1)
                             {
                                 MessageEx.ShowWarnMsg("根据相关规定，自2019年1月1日至2021年12月31日，从事国家非限制和禁止行业，且年度应纳税所得额不超过300万元，从业人数不超过300人、资产总额不超过5000万元的企业，年应纳税所得额不超过100万元、100万元到300万元的部分，分别减按25%、50%计入应纳税所得额，按20%的税率征收企业所得税。根据您填报的信息，初步判断您很可能符合小型微利企业条件，为减轻您的办税负担，建议您联系主管税务机关调整纳税期限为按季度预缴申报，感谢您的配合！");
                                 sv.Cells[25, 3].Text = "是";
@@ -392,7 +392,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = Math.Round(taxableIncome * 0.2m, 2, MidpointRounding.AwayFromZero).ToString();
                                 sv.Cells[25, 3].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1)
                             {
                                 MessageEx.ShowWarnMsg("根据相关规定，自2019年1月1日至2021年12月31日，从事国家非限制和禁止行业，且年度应纳税所得额不超过300万元，从业人数不超过300人、资产总额不超过5000万元的企业，年应纳税所得额不超过100万元、100万元到300万元的部分，分别减按25%、50%计入应纳税所得额，按20%的税率征收企业所得税。根据您填报的信息，初步判断您很可能符合小型微利企业条件，为减轻您的办税负担，建议您联系主管税务机关调整纳税期限为按季度预缴申报，感谢您的配合！");
                                 sv.Cells[25, 3].Text = "是";
@@ -409,7 +409,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = Math.Round(100000m * 2m + (taxableIncome - 1000000m) * 0.15m, 2, MidpointRounding.AwayFromZero).ToString();
                                 sv.Cells[25, 3].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1)
                             {
                                 MessageEx.ShowWarnMsg("根据相关规定，自2019年1月1日至2021年12月31日，从事国家非限制和禁止行业，且年度应纳税所得额不超过300万元，从业人数不超过300人、资产总额不超过5000万元的企业，年应纳税所得额不超过100万元、100万元到300万元的部分，分别减按25%、50%计入应纳税所得额，按20%的税率征收企业所得税。根据您填报的信息，初步判断您很可能符合小型微利企业条件，为减轻您的办税负担，建议您联系主管税务机关调整纳税期限为按季度预缴申报，感谢您的配合！");
                                 sv.Cells[25, 3].Text = "是";
@@ -423,7 +423,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = "0.00";
                                 sv.Cells[25, 3].Text = "否";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 0)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 0)
                             {
                                 MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                                 sv.Cells[25, 3].Text = "否";
@@ -438,7 +438,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             sv.Cells[19, 4].Text = "0.00";
                             sv.Cells[25, 3].Text = "否";
                         }
-                        if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 0)
+                        if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 0)
                         {
                             MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                             sv.Cells[25, 3].Text = "否";
@@ -460,7 +460,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     decimal taxableIncome = OD_DataConvert.GetDecimalFromCellText(sv.Cells[16, 4].Text);
                     decimal reliefAmount = OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 4].Text);
                     object smallMicroCheck = sv.Cells[25, 3].Value;
-                    if (smallMicroCheck == null || Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == -1)
+                    if (smallMicroCheck == null || Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == -1)
                     {
                         MessageEx.ShowWarnMsg("是否小微没有选择，请选择");
                         return false;
@@ -475,7 +475,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = "0.00";
                                 sv.Cells[25, 3].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 1)
                             {
                                 MessageEx.ShowWarnMsg("您符合小微企业条件，是否小微必须选是");
                                 sv.Cells[25, 3].Text = "是";
@@ -489,7 +489,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = Math.Round(taxableIncome * 0.2m, 2, MidpointRounding.AwayFromZero).ToString();
                                 sv.Cells[25, 3].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 1)
                             {
                                 MessageEx.ShowWarnMsg("您符合小微企业条件，是否小微必须选是");
                                 sv.Cells[25, 3].Text = "是";
@@ -503,7 +503,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = Math.Round(100000m * 2m + (taxableIncome - 1000000m) * 0.15m, 2, MidpointRounding.AwayFromZero).ToString();
                                 sv.Cells[25, 3].Text = "是";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 1)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 1)
                             {
                                 MessageEx.ShowWarnMsg("您符合小微企业条件，是否小微必须选是");
                                 sv.Cells[25, 3].Text = "是";
@@ -517,7 +517,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 sv.Cells[19, 4].Text = "0.00";
                                 sv.Cells[25, 3].Text = "否";
                             }
-                            if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 0)
+                            if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 0)
                             {
                                 MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                                 sv.Cells[25, 3].Text = "否";
@@ -532,7 +532,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             sv.Cells[19, 4].Text = "0.00";
                             sv.Cells[25, 3].Text = "否";
                         }
-                        if (smallMicroCheck != null && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) != -1 && Convert.ToInt32(((object)sv.Cells[25, 3].Value).ToString()) == 0)
+                        if (smallMicroCheck != null && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) != -1 && Convert.ToInt32(sv.Cells[25, 3].Value.ToString()) == 0)
                         {
                             MessageEx.ShowWarnMsg("您不符合小微企业条件，是否小微必须选否");
                             sv.Cells[25, 3].Text = "否";
