@@ -311,10 +311,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					xmlDocument.XmlResolver = null;
 					xmlDocument.InnerXml = initXfsNew.Value;
 					XmlNode nodeByPath = XmlOpr.GetNodeByPath(xmlDocument, "taxML/xfszbqcsGrid");
-					decimal num = 0.00m;
-					decimal num2 = 0.00m;
-					decimal num3 = 0.00m;
-					decimal num4 = 0.00m;
+					decimal xsslLc13 = 0.00m;
+					decimal xsslLc16 = 0.00m;
+					decimal xsslLc17 = 0.00m;
+					decimal xsslLc10 = 0.00m;
 					for (int i = 0; i < nodeByPath.ChildNodes.Count; i++)
 					{
 						XmlNode xmlNode = nodeByPath.ChildNodes[i].ChildNodes[0];
@@ -323,10 +323,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						// cell throws and is returned as a failure.
 						if (xmlNode != null && xmlNode.InnerText.Trim() == "04")
 						{
-							num = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[1].InnerText.Trim()));
-							num2 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[2].InnerText.Trim()));
-							num3 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[3].InnerText.Trim()));
-							num4 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[4].InnerText.Trim()));
+							xsslLc13 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[1].InnerText.Trim()));
+							xsslLc16 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[2].InnerText.Trim()));
+							xsslLc17 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[3].InnerText.Trim()));
+							xsslLc10 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[4].InnerText.Trim()));
 						}
 					}
 					string sssq = OD_SB_Date.MonthStringL;
@@ -373,13 +373,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					// 13, the second to 16, the third to 17 and the fourth to 10. All of these
 					// exist because LC runs from 1 to 19.
 					OD_XF_CPY_NSBB oD_XF_CPY_NSBB = list.Find((OD_XF_CPY_NSBB o) => o.LC == 13);
-					oD_XF_CPY_NSBB.XSSL = num;
+					oD_XF_CPY_NSBB.XSSL = xsslLc13;
 					OD_XF_CPY_NSBB oD_XF_CPY_NSBB2 = list.Find((OD_XF_CPY_NSBB o) => o.LC == 16);
-					oD_XF_CPY_NSBB2.XSSL = num2;
+					oD_XF_CPY_NSBB2.XSSL = xsslLc16;
 					OD_XF_CPY_NSBB oD_XF_CPY_NSBB3 = list.Find((OD_XF_CPY_NSBB o) => o.LC == 17);
-					oD_XF_CPY_NSBB3.XSSL = num3;
+					oD_XF_CPY_NSBB3.XSSL = xsslLc17;
 					OD_XF_CPY_NSBB oD_XF_CPY_NSBB4 = list.Find((OD_XF_CPY_NSBB o) => o.LC == 10);
-					oD_XF_CPY_NSBB4.XSSL = num4;
+					oD_XF_CPY_NSBB4.XSSL = xsslLc10;
 					BLLInstance.CreateOD_XF_CPY_NSBB().DeleteAddTran(oD_BB_BSY.BXH, list);
 				}
 				else
@@ -416,9 +416,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					xmlDocument.XmlResolver = null;
 					xmlDocument.InnerXml = initXfsNew.Value;
 					XmlNode nodeByPath = XmlOpr.GetNodeByPath(xmlDocument, "taxML/xfszbqcsGrid");
-					decimal num = 0.00m;
-					decimal num2 = 0.00m;
-					decimal num3 = 0.00m;
+					decimal ynseLc12 = 0.00m;
+					decimal ynseLc13 = 0.00m;
+					decimal ynseLc14 = 0.00m;
 					for (int i = 0; i < nodeByPath.ChildNodes.Count; i++)
 					{
 						XmlNode xmlNode = nodeByPath.ChildNodes[i].ChildNodes[0];
@@ -426,9 +426,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 						// last wins, and if none match, the values stay zero.
 						if (xmlNode != null && xmlNode.InnerText.Trim() == "05")
 						{
-							num = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[1].InnerText.Trim()));
-							num2 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[2].InnerText.Trim()));
-							num3 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[3].InnerText.Trim()));
+							ynseLc12 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[1].InnerText.Trim()));
+							ynseLc13 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[2].InnerText.Trim()));
+							ynseLc14 = Convert.ToDecimal(Convert.ToDouble(nodeByPath.ChildNodes[i].ChildNodes[3].InnerText.Trim()));
 						}
 					}
 					string sssq = OD_SB_Date.MonthStringL;
@@ -472,11 +472,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					}
 					// The three values become the YNSE amounts of LC 12, 13 and 14, in that order.
 					OD_XF_XQC_NSSB oD_XF_XQC_NSSB = list.Find((OD_XF_XQC_NSSB o) => o.LC == 12);
-					oD_XF_XQC_NSSB.YNSE = new decimal?(num);
+					oD_XF_XQC_NSSB.YNSE = new decimal?(ynseLc12);
 					OD_XF_XQC_NSSB oD_XF_XQC_NSSB2 = list.Find((OD_XF_XQC_NSSB o) => o.LC == 13);
-					oD_XF_XQC_NSSB2.YNSE = new decimal?(num2);
+					oD_XF_XQC_NSSB2.YNSE = new decimal?(ynseLc13);
 					OD_XF_XQC_NSSB oD_XF_XQC_NSSB3 = list.Find((OD_XF_XQC_NSSB o) => o.LC == 14);
-					oD_XF_XQC_NSSB3.YNSE = new decimal?(num3);
+					oD_XF_XQC_NSSB3.YNSE = new decimal?(ynseLc14);
 					BLLInstance.CreateOD_XF_XQC_NSSB().DeleteAddTran(oD_BB_BSY.BXH, list);
 				}
 				else

@@ -637,10 +637,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // reads row 22 and 0x25 = 37 reads row 34. The grid therefore
                                     // needs at least 35 rows, or the index yields null and the
                                     // access throws.
-                                    for (int num7 = 0x19; num7 < 0x26; num7++)
+                                    for (int line = 0x19; line < 0x26; line++)
                                     {
-                                        string str7 = node8.ChildNodes[num7 - 3].ChildNodes[2].InnerText;
-                                        list5[num7].SNJE = new decimal?(ClassLib.OD_DataConvert.GetDecimalFromCellText(str7));
+                                        string str7 = node8.ChildNodes[line - 3].ChildNodes[2].InnerText;
+                                        list5[line].SNJE = new decimal?(ClassLib.OD_DataConvert.GetDecimalFromCellText(str7));
                                     }
                                     // Replaces the cash flow rows for this BXH with all 38 lines,
                                     // including the three that stay zero.
@@ -668,11 +668,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     Model.OD_BB_BSY ysy = this.GetBsy(str8, 0x39a);
                                     // 0x15 is 21 lines, LC 1 to 21. All fourteen amounts start at
                                     // zero.
-                                    for (int num8 = 0; num8 < 0x15; num8++)
+                                    for (int line = 0; line < 0x15; line++)
                                     {
                                         Model.OD_CW_YBQY_Syzqybdb syzqybdb = new Model.OD_CW_YBQY_Syzqybdb {
                                             BXH = ysy.BXH,
-                                            LC = num8 + 1,
+                                            LC = line + 1,
                                             BN1 = 0M,
                                             BN2 = 0M,
                                             BN3 = 0M,
@@ -698,36 +698,36 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     // fields in the same order. BnQtzhsy sits between the third
                                     // and fourth field of each group, so a cell added to the grid
                                     // shifts every later field.
-                                    for (int num9 = 0; num9 < 0x15; num9++)
+                                    for (int row = 0; row < 0x15; row++)
                                     {
-                                        string str9 = node10.ChildNodes[num9].ChildNodes[2].InnerText;
-                                        string str10 = node10.ChildNodes[num9].ChildNodes[3].InnerText;
-                                        string str11 = node10.ChildNodes[num9].ChildNodes[4].InnerText;
-                                        string str12 = node10.ChildNodes[num9].ChildNodes[5].InnerText;
-                                        string str13 = node10.ChildNodes[num9].ChildNodes[6].InnerText;
-                                        string str14 = node10.ChildNodes[num9].ChildNodes[7].InnerText;
-                                        string str15 = node10.ChildNodes[num9].ChildNodes[8].InnerText;
-                                        string str16 = node10.ChildNodes[num9].ChildNodes[9].InnerText;
-                                        string str17 = node10.ChildNodes[num9].ChildNodes[10].InnerText;
-                                        string str18 = node10.ChildNodes[num9].ChildNodes[11].InnerText;
-                                        string str19 = node10.ChildNodes[num9].ChildNodes[12].InnerText;
-                                        string str20 = node10.ChildNodes[num9].ChildNodes[13].InnerText;
-                                        string str21 = node10.ChildNodes[num9].ChildNodes[14].InnerText;
-                                        string str22 = node10.ChildNodes[num9].ChildNodes[15].InnerText;
-                                        list7[num9].BN1 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str9);
-                                        list7[num9].BN2 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str10);
-                                        list7[num9].BN3 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str11);
-                                        list7[num9].BnQtzhsy = ClassLib.OD_DataConvert.GetDecimalFromCellText(str12);
-                                        list7[num9].BN4 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str13);
-                                        list7[num9].BN5 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str14);
-                                        list7[num9].BN6 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str15);
-                                        list7[num9].SN1 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str16);
-                                        list7[num9].SN2 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str17);
-                                        list7[num9].SN3 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str18);
-                                        list7[num9].SnQtzhsy = ClassLib.OD_DataConvert.GetDecimalFromCellText(str19);
-                                        list7[num9].SN4 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str20);
-                                        list7[num9].SN5 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str21);
-                                        list7[num9].SN6 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str22);
+                                        string str9 = node10.ChildNodes[row].ChildNodes[2].InnerText;
+                                        string str10 = node10.ChildNodes[row].ChildNodes[3].InnerText;
+                                        string str11 = node10.ChildNodes[row].ChildNodes[4].InnerText;
+                                        string str12 = node10.ChildNodes[row].ChildNodes[5].InnerText;
+                                        string str13 = node10.ChildNodes[row].ChildNodes[6].InnerText;
+                                        string str14 = node10.ChildNodes[row].ChildNodes[7].InnerText;
+                                        string str15 = node10.ChildNodes[row].ChildNodes[8].InnerText;
+                                        string str16 = node10.ChildNodes[row].ChildNodes[9].InnerText;
+                                        string str17 = node10.ChildNodes[row].ChildNodes[10].InnerText;
+                                        string str18 = node10.ChildNodes[row].ChildNodes[11].InnerText;
+                                        string str19 = node10.ChildNodes[row].ChildNodes[12].InnerText;
+                                        string str20 = node10.ChildNodes[row].ChildNodes[13].InnerText;
+                                        string str21 = node10.ChildNodes[row].ChildNodes[14].InnerText;
+                                        string str22 = node10.ChildNodes[row].ChildNodes[15].InnerText;
+                                        list7[row].BN1 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str9);
+                                        list7[row].BN2 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str10);
+                                        list7[row].BN3 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str11);
+                                        list7[row].BnQtzhsy = ClassLib.OD_DataConvert.GetDecimalFromCellText(str12);
+                                        list7[row].BN4 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str13);
+                                        list7[row].BN5 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str14);
+                                        list7[row].BN6 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str15);
+                                        list7[row].SN1 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str16);
+                                        list7[row].SN2 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str17);
+                                        list7[row].SN3 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str18);
+                                        list7[row].SnQtzhsy = ClassLib.OD_DataConvert.GetDecimalFromCellText(str19);
+                                        list7[row].SN4 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str20);
+                                        list7[row].SN5 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str21);
+                                        list7[row].SN6 = ClassLib.OD_DataConvert.GetDecimalFromCellText(str22);
                                     }
                                     // Replaces the equity change rows for this BXH with all 21
                                     // lines.

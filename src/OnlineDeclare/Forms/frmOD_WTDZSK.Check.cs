@@ -64,10 +64,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     string str6 = sv.Cells[j, 9].Text.Trim();
                     string str7 = sv.Cells[j, 11].Text.Trim();
                     string str8 = sv.Cells[j, 12].Text.Trim();
-                    string text1 = sv.Cells[j, 17].Text.Trim();
-                    decimal num2 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[j, 0x13].Text);
+                    string jmxzdm = sv.Cells[j, 17].Text.Trim();
+                    decimal jmse = OD_DataConvert.GetDecimalFromCellText(sv.Cells[j, 0x13].Text);
                     string str10 = sv.Cells[j, 20].Text.Trim();
-                    decimal num3 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[j, 0x16].Text);
+                    decimal xgmjze = OD_DataConvert.GetDecimalFromCellText(sv.Cells[j, 0x16].Text);
                     // An empty taxpayer ID fails this length check too, so a blank row inside the
                     // range stops the save.
                     if ((str3.Length < 15) || (str3.Length > 20))
@@ -102,12 +102,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     // A relief amount with no relief code is refused. A code with a zero amount is
                     // allowed.
-                    if (string.IsNullOrEmpty(text1) && (num2 != 0M))
+                    if (string.IsNullOrEmpty(jmxzdm) && (jmse != 0M))
                     {
                         MessageEx.ShowWarnMsg(sv.SheetName + "：\r\n第" + (j + 1) + "行“减免性质代码”为空则“减免税额”必须为0，保存失败!");
                         return false;
                     }
-                    if (string.IsNullOrEmpty(str10) && (num3 != 0M))
+                    if (string.IsNullOrEmpty(str10) && (xgmjze != 0M))
                     {
                         MessageEx.ShowWarnMsg(sv.SheetName + "：\r\n第" + (j + 1) + "行“增值税小规模纳税人减免性质代码”为空则“增值税小规模纳税人减征额”必须为0，保存失败!");
                         return false;
@@ -134,7 +134,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     };
                         // For items outside this list, the small-scale VAT relief code must be
                         // blank and its amount zero.
-                        if (!list.Contains(str11) && (!string.IsNullOrEmpty(str10) || (num3 != 0M)))
+                        if (!list.Contains(str11) && (!string.IsNullOrEmpty(str10) || (xgmjze != 0M)))
                         {
                             MessageEx.ShowWarnMsg(sv.SheetName + "：第" + (j + 1) + "行“征收项目”代码不是“10107, 10109, 10111, 10110, 10112, 10118, 30203, 30216, 30127”时“增值税小规模纳税人减免性质代码”必须为空，且“增值税小规模纳税人减征额”必须为0，保存失败");
                             return false;
@@ -244,7 +244,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             DateTime time2 = Convert.ToDateTime(e2.SKSSQZ);
                             // The month difference ignores days. January to March gives 2. January
                             // 31 to February 1 gives 1.
-                            int num6 = ((((time2.Year - time.Year) * 12) + time2.Month) - time.Month ) ;
+                            int monthSpan = ((((time2.Year - time.Year) * 12) + time2.Month) - time.Month ) ;
                             bool flag2 = false;
                             // If start and end are the same instant, this is treated as a
                             // single-day period and the threshold checks are skipped.
@@ -260,14 +260,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 // 0 months covers a monthly period. While the VAT basis is at or
                                 // below 100000, the three surcharge rows must have a zero basis.
-                                if ((num6 >= 0) && (num6 < 1))
+                                if ((monthSpan >= 0) && (monthSpan < 1))
                                 {
                                     if (decimalFromCellText <= 100000M)
                                     {
                                         if (e3 != null)
                                         {
-                                            decimal num7 = OD_DataConvert.GetDecimalFromCellText(e3.JSYJ);
-                                            if (num7 != 0M)
+                                            decimal dfjyfjJsyj = OD_DataConvert.GetDecimalFromCellText(e3.JSYJ);
+                                            if (dfjyfjJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=100000时；同一税号征收项目为“地方教育附加”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -275,8 +275,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         if (e4 != null)
                                         {
-                                            decimal num8 = OD_DataConvert.GetDecimalFromCellText(e4.JSYJ);
-                                            if (num8 != 0M)
+                                            decimal cswhjssJsyj = OD_DataConvert.GetDecimalFromCellText(e4.JSYJ);
+                                            if (cswhjssJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=100000时；同一税号征收项目为“城市维护建设税”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -284,8 +284,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         if (e5 != null)
                                         {
-                                            decimal num9 = OD_DataConvert.GetDecimalFromCellText(e5.JSYJ);
-                                            if (num9 != 0M)
+                                            decimal jyfjJsyj = OD_DataConvert.GetDecimalFromCellText(e5.JSYJ);
+                                            if (jyfjJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=100000时；同一税号征收项目为“教育费附加”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -293,14 +293,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                     }
                                 }
-                                else if ((num6 > 1) && (num6 < 3))
+                                else if ((monthSpan > 1) && (monthSpan < 3))
                                 {
                                     if (decimalFromCellText <= 300000M)
                                     {
                                         if (e3 != null)
                                         {
-                                            decimal num10 = OD_DataConvert.GetDecimalFromCellText(e3.JSYJ);
-                                            if (num10 != 0M)
+                                            decimal dfjyfjJsyj = OD_DataConvert.GetDecimalFromCellText(e3.JSYJ);
+                                            if (dfjyfjJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=300000时；同一税号征收项目为“地方教育附加”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -308,8 +308,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         if (e4 != null)
                                         {
-                                            decimal num11 = OD_DataConvert.GetDecimalFromCellText(e4.JSYJ);
-                                            if (num11 != 0M)
+                                            decimal cswhjssJsyj = OD_DataConvert.GetDecimalFromCellText(e4.JSYJ);
+                                            if (cswhjssJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=300000时；同一税号征收项目为“城市维护建设税”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -317,8 +317,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         if (e5 != null)
                                         {
-                                            decimal num12 = OD_DataConvert.GetDecimalFromCellText(e5.JSYJ);
-                                            if (num12 != 0M)
+                                            decimal jyfjJsyj = OD_DataConvert.GetDecimalFromCellText(e5.JSYJ);
+                                            if (jyfjJsyj != 0M)
                                             {
                                                 MessageEx.ShowWarnMsg("被代征纳税人识别号" + str13 + "当征收项目为“增值税”行的计税依据<=300000时；同一税号征收项目为“教育费附加”行的“计税依据”必须为0,请修改后重新保存");
                                                 return false;
@@ -379,10 +379,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 // contents.
                 IList<OD_WTDZSK_MXBGB> modelList = BLLFactory.BLLInstance.CreateOD_WTDZSK_MXBGB().GetModelList("BXH=" + model.BXH);
                 List<OD_WTDZSK_MXBGB> list2 = new List<OD_WTDZSK_MXBGB>();
-                int num = sv.RowCount;
+                int rowCount = sv.RowCount;
                 // Rows 4 through RowCount - 3 are scanned. Column 17 is read here as the relief
                 // code, as in the detail check above.
-                for (int i = 1; i < (num - 5); i++)
+                for (int i = 1; i < (rowCount - 5); i++)
                 {
                     string bDZNSRSBH = sv.Cells[i + 3, 0].Text.Trim();
                     string jMXZDM = sv.Cells[i + 3, 0x11].Text.Trim();
