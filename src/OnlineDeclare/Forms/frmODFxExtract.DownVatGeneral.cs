@@ -28,11 +28,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
         private FxResult DownFromDz_ZZ_Yb()
         {
             // Results are saved one schedule at a time: list7, then the main sheet, list2, list3
-            // and list4, list6, and list15, with config options written along the way. num2 counts
+            // and list4, list6, and list15, with config options written along the way. ssjmxzhzDmCount counts
             // ssjmxzhzDm elements across all jmxxGrid rows. Later loops use it as the number of
             // rows to read, which matches the real row count only when each row holds exactly one
             // such element. Zero also skips the second reduction pass further down.
-            int num2 = 0;
+            int ssjmxzhzDmCount = 0;
             try
             {
                 FxResult result = new FxResult();
@@ -164,7 +164,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     OD_BB_BSY bsy6 = this.GetBsy(currentDateStringL, 0x72);
                     list8 = document.GetElementsByTagName("jmxxGridlb");
                     int jmxzDM = 0;
-                    int num7 = 0;
+                    int jmzlx02Count = 0;
                     // XmlNodeList's indexer returns null past the end, so this only checks that
                     // some jmxxGridlb element exists. Without one, list7 stays empty and is not
                     // saved.
@@ -174,21 +174,21 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         int count = nodeByPath.ChildNodes.Count;
                         for (int i = 0; i < count; i++)
                         {
-                            int num13 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                            for (int j = 0; j < num13; j++)
+                            int fieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                            for (int j = 0; j < fieldCount; j++)
                             {
                                 if (nodeByPath.ChildNodes.Item(i).ChildNodes[j].Name == "ssjmxzhzDm")
                                 {
-                                    num2++;
+                                    ssjmxzhzDmCount++;
                                 }
                             }
                         }
-                        if (num2 != 0)
+                        if (ssjmxzhzDmCount != 0)
                         {
-                            for (int i = 0; i < num2; i++)
+                            for (int i = 0; i < ssjmxzhzDmCount; i++)
                             {
-                                int num13 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                                for (int j = 0; j < num13; j++)
+                                int fieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                                for (int j = 0; j < fieldCount; j++)
                                 {
                                     if (nodeByPath.ChildNodes.Item(i).ChildNodes[j].Name == "jmzlxDm")
                                     {
@@ -196,7 +196,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         if (str2.ToString().Equals("01"))
                                         {
                                             // Only "01" rows feed jmxzDM and only "02" rows feed
-                                            // num7, and together they size list7. Each "01" row is
+                                            // jmzlx02Count, and together they size list7. Each "01" row is
                                             // split on commas at child 11, and only parts longer
                                             // than six characters count.
                                             string str3 = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(11).InnerText;
@@ -211,7 +211,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                         if (str2.ToString().Equals("02"))
                                         {
-                                            num7++;
+                                            jmzlx02Count++;
                                         }
                                     }
                                 }
@@ -219,7 +219,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                             XmlNode node2 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                             //新增功能
-                            if (jmxzDM < 2 && num7 < 2)
+                            if (jmxzDM < 2 && jmzlx02Count < 2)
                             {
                                 for (int i = 0; i < 6; i++)
                                 {
@@ -257,7 +257,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             if (jmxzDM >= 2)
                             {
-                                if (num7 < 2)
+                                if (jmzlx02Count < 2)
                                 {
                                     // Each "01" code beyond the first adds one JmType 0 row.
                                     // Example: jmxzDM = 3 gives 8 rows: indices 0 to 3 are JmType
@@ -297,11 +297,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         }
                                     }
                                 }
-                                if (num7 >= 2)
+                                if (jmzlx02Count >= 2)
                                 {
-                                    // Both counts add rows here. Example: jmxzDM = 2 and num7 = 3
+                                    // Both counts add rows here. Example: jmxzDM = 2 and jmzlx02Count = 3
                                     // give 9 rows, and the first 3 are JmType 0.
-                                    for (int i = 0; i < 6 + (jmxzDM - 1) + (num7 - 1); i++)
+                                    for (int i = 0; i < 6 + (jmxzDM - 1) + (jmzlx02Count - 1); i++)
                                     {
                                         if (i < 2 + (jmxzDM - 1))
                                         {
@@ -336,14 +336,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     }
                                 }
                             }
-                            if (num7 >= 2)
+                            if (jmzlx02Count >= 2)
                             {
                                 if (jmxzDM < 2)
                                 {
-                                    // Only num7 grows the list in this case. The JmType 0 part
+                                    // Only jmzlx02Count grows the list in this case. The JmType 0 part
                                     // stays at two rows: the total slot at index 0 and one code
                                     // slot at index 1.
-                                    for (int i = 0; i < 6 + (num7 - 1); i++)
+                                    for (int i = 0; i < 6 + (jmzlx02Count - 1); i++)
                                     {
                                         if (i < 2)
                                         {
@@ -381,19 +381,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                         }
                         //新增功能
-                        int num9 = 1;
-                        for (int i = 0; i < num2; i++)
+                        int nextJmType0Slot = 1;
+                        for (int i = 0; i < ssjmxzhzDmCount; i++)
                         {
-                            int num13 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                            for (int j = 0; j < num13; j++)
+                            int fieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                            for (int j = 0; j < fieldCount; j++)
                             {
                                 if (nodeByPath.ChildNodes.Item(i).ChildNodes[j].Name == "jmzlxDm")
                                 {
                                     string str2 = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(j).InnerText;
                                     if (str2.ToString().Equals("01"))
                                     {
-                                        int num15 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                                        for (int k = 0; k < num15; k++)
+                                        int codeFieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                                        for (int k = 0; k < codeFieldCount; k++)
                                         {
                                             if (nodeByPath.ChildNodes.Item(i).ChildNodes[k].Name == "ssjmxzhzDm")
                                             {
@@ -423,8 +423,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     {
                                                         if (strArray[m].ToString().Length > 6)
                                                         {
-                                                            list7[num9].JmxzDM = strArray[m].ToString();
-                                                            num9++;
+                                                            list7[nextJmType0Slot].JmxzDM = strArray[m].ToString();
+                                                            nextJmType0Slot++;
                                                         }
                                                     }
                                                 }
@@ -436,19 +436,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         }
 
-                        int num10 = 0;
-                        for (int i = 0; i < num2; i++)
+                        int jmType1Placed = 0;
+                        for (int i = 0; i < ssjmxzhzDmCount; i++)
                         {
-                            int num13 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                            for (int j = 0; j < num13; j++)
+                            int fieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                            for (int j = 0; j < fieldCount; j++)
                             {
                                 if (nodeByPath.ChildNodes.Item(i).ChildNodes[j].Name == "jmzlxDm")
                                 {
                                     string str2 = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(j).InnerText;
                                     if (str2.ToString().Equals("02"))
                                     {
-                                        int num15 = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
-                                        for (int k = 0; k < num15; k++)
+                                        int codeFieldCount = nodeByPath.ChildNodes.Item(i).ChildNodes.Count;
+                                        for (int k = 0; k < codeFieldCount; k++)
                                         {
                                             if (jmxzDM < 2)
                                             {
@@ -457,12 +457,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     // For "02" reductions the codes start at index 5,
                                                     // not at the first JmType 1 row at index 2, so
                                                     // indices 2 to 4 keep their "0" placeholders.
-                                                    // Example: jmxzDM = 0 and num7 = 3 give an 8-row
+                                                    // Example: jmxzDM = 0 and jmzlx02Count = 3 give an 8-row
                                                     // list, and the three codes land at indices 5, 6 and
                                                     // 7, the last three rows.
-                                                    list7[num10 + 5].JmxzDM = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(k).InnerText;
-                                                    list7[num10 + 5].JmType = 1;
-                                                    num10++;
+                                                    list7[jmType1Placed + 5].JmxzDM = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(k).InnerText;
+                                                    list7[jmType1Placed + 5].JmType = 1;
+                                                    jmType1Placed++;
                                                 }
                                             }
                                             else
@@ -471,11 +471,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 {
                                                     // With two or more "01" codes the JmType 1 slots
                                                     // begin jmxzDM - 1 places later. Example: jmxzDM = 3
-                                                    // and num7 = 2 give 9 rows, and the two "02" codes
+                                                    // and jmzlx02Count = 2 give 9 rows, and the two "02" codes
                                                     // land at indices 7 and 8.
-                                                    list7[num10 + 5 + (jmxzDM - 1)].JmxzDM = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(k).InnerText;
-                                                    list7[num10 + 5 + (jmxzDM - 1)].JmType = 1;
-                                                    num10++;
+                                                    list7[jmType1Placed + 5 + (jmxzDM - 1)].JmxzDM = nodeByPath.ChildNodes.Item(i).ChildNodes.Item(k).InnerText;
+                                                    list7[jmType1Placed + 5 + (jmxzDM - 1)].JmType = 1;
+                                                    jmType1Placed++;
                                                 }
                                             }
 
@@ -509,11 +509,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // fills a different column of the main sheet. Other type values are
                             // ignored.
                             string innerText = list8.Item(0).ChildNodes.Item(i).ChildNodes.Item(0).InnerText;
-                            int num14 = list8.Item(0).ChildNodes.Item(i).ChildNodes.Count;
+                            int fieldCount = list8.Item(0).ChildNodes.Item(i).ChildNodes.Count;
                             // A row of exactly 39 children is one type field plus 38 values, so
                             // child k + 1 maps straight to main-sheet row k. Any other length goes
                             // through the fixed maps in the else branch.
-                            if (num14 == 39)
+                            if (fieldCount == 39)
                             {
                                 // Type "1" fills YBBYS of rows 35, 12 and 24 by element name
                                 // rather than by position, so it reads the same for either row
@@ -736,12 +736,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // count, so a zero, negative or missing yzl leaves it absent.
                             // Convert.ToDecimal throws on empty or non-numeric text. That ends in
                             // the outer catch before the main sheet is saved.
-                            decimal num20 = Convert.ToDecimal(list8[0].InnerText.Trim());
+                            decimal yzl = Convert.ToDecimal(list8[0].InnerText.Trim());
                             BLLFactory.BLLInstance.CreateOD_SB_Config().Delete(PublicInfo.Sys_Comp.NSRSBH, EnumOD_SB_Config.Y004启用表2二行普通发票销项.ToString());
 
-                            if (num20 > 0)//存在专红票
+                            if (yzl > 0)//存在专红票
                             {
-                                BLLFactory.BLLInstance.CreateOD_SB_Config().Add(new OD_SB_Confg { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, Name = EnumOD_SB_Config.Y004启用表2二行普通发票销项.ToString(), Value = num20.ToString() });
+                                BLLFactory.BLLInstance.CreateOD_SB_Config().Add(new OD_SB_Confg { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, Name = EnumOD_SB_Config.Y004启用表2二行普通发票销项.ToString(), Value = yzl.ToString() });
                             }
                             else
                             {
@@ -762,12 +762,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                     list8 = document.GetElementsByTagName("sbZzsybnsrfbsanqcsxxGrid");
                     XmlNode node9 = XmlOpr.GetNodeByPath(document, "taxML/sbZzsybnsrfbsanqcsxxGrid");
-                    int num23 = node9.ChildNodes.Count;
+                    int fbsanRowCount = node9.ChildNodes.Count;
                     // With no rows in this grid, all eight rows are saved as zeros.
                     if (list8[0].ChildNodes.Item(0) != null)
                     {
-                        int num24 = 8 - num23;
-                        for (int i = 0; i < num23; i++)
+                        int missingRowCount = 8 - fbsanRowCount;
+                        for (int i = 0; i < fbsanRowCount; i++)
                         {
                             XmlNodeList list9 = document.GetElementsByTagName("sbZzsybnsrfbsanqcsxxGrid");
                             string str42 = list9[0].ChildNodes.Item(i).ChildNodes.Item(6).InnerText;
@@ -788,10 +788,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             list2[index - 1].BQSJKCJE = 0.0M;
                             list2[index - 1].QMYE = 0.0M;
                         }
-                        // Positions from num23 up to 7 are cleared by position, not by the row
+                        // Positions from fbsanRowCount up to 7 are cleared by position, not by the row
                         // numbers read above. Example: with three response rows, list2[3] to
                         // list2[7] are zeroed after that loop.
-                        for (int i = num23; i < 8; i++)
+                        for (int i = fbsanRowCount; i < 8; i++)
                         {
                             list2[i].MSXSE = 0.0M;
                             list2[i].QCYE = 0.0M;
@@ -856,19 +856,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     BLLFactory.BLLInstance.CreateOD_ZZ_FLZL5Ygz().DeleteAddTran(bsy5.BXH, list6);
 
                     list8 = document.GetElementsByTagName("jmxxGridlb");
-                    if (num2 != 0)
+                    if (ssjmxzhzDmCount != 0)
                     {
                         if (list8[0] != null)
                         {
-                            int num28 = 0;
-                            int num29 = 0;
-                            int num30 = 0;
-                            int num31 = 0;
-                            int num32 = 0;
+                            int jmType0Placed = 0;
+                            int type01RowCount = 0;
+                            int type02RowCount = 0;
+                            int jmType1Placed = 0;
 
                             XmlNode node16 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
-                            int num33 = node16.ChildNodes.Count;
-                            for (int i = 0; i < num33; i++)
+                            int jmxxRowCount = node16.ChildNodes.Count;
+                            for (int i = 0; i < jmxxRowCount; i++)
                             {
                                 // The type code is looked for at child positions 9, 8, 6 and 7, in
                                 // that order, and the first two-character value is counted. Rows
@@ -880,11 +879,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         string str87 = node16.ChildNodes.Item(i).ChildNodes.Item(9).InnerText;
                                         if (str87.ToString().Equals("01"))
                                         {
-                                            num30++;
+                                            type01RowCount++;
                                         }
                                         if (str87.ToString().Equals("02"))
                                         {
-                                            num31++;
+                                            type02RowCount++;
                                         }
                                     }
                                     else if ((node16.ChildNodes.Item(i).ChildNodes.Item(8).InnerText.Length == 2) && (node16.ChildNodes.Item(i).ChildNodes.Count > 9))
@@ -892,11 +891,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         string str87 = node16.ChildNodes.Item(i).ChildNodes.Item(8).InnerText;
                                         if (str87.ToString().Equals("01"))
                                         {
-                                            num30++;
+                                            type01RowCount++;
                                         }
                                         if (str87.ToString().Equals("02"))
                                         {
-                                            num31++;
+                                            type02RowCount++;
                                         }
                                     }
                                     else if ((node16.ChildNodes.Item(i).ChildNodes.Item(6).InnerText.Length == 2) && (node16.ChildNodes.Item(i).ChildNodes.Count > 9))
@@ -904,11 +903,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         string str87 = node16.ChildNodes.Item(i).ChildNodes.Item(6).InnerText;
                                         if (str87.ToString().Equals("01"))
                                         {
-                                            num30++;
+                                            type01RowCount++;
                                         }
                                         if (str87.ToString().Equals("02"))
                                         {
-                                            num31++;
+                                            type02RowCount++;
                                         }
                                     }
                                     else if ((node16.ChildNodes.Item(i).ChildNodes.Item(7).InnerText.Length == 2) && (node16.ChildNodes.Item(i).ChildNodes.Count > 9))
@@ -916,11 +915,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         string str87 = node16.ChildNodes.Item(i).ChildNodes.Item(7).InnerText;
                                         if (str87.ToString().Equals("01"))
                                         {
-                                            num30++;
+                                            type01RowCount++;
                                         }
                                         if (str87.ToString().Equals("02"))
                                         {
-                                            num31++;
+                                            type02RowCount++;
                                         }
                                     }
                                 }
@@ -931,14 +930,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             XmlNode node19 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                             int num34 = node19.ChildNodes.Count;
                             // Index 0 becomes the total row. In this pass JmType 0 codes go from
-                            // index 1 upward, and JmType 1 codes from 5 + (num30 - 1). Example:
-                            // num30 = 2 puts the first "02" code at index 6.
+                            // index 1 upward, and JmType 1 codes from 5 + (type01RowCount - 1). Example:
+                            // type01RowCount = 2 puts the first "02" code at index 6.
                             list7[0].LC = 1;
                             list7[0].JmType = 0;
                             list7[0].JmxzDM = "合计";
                             list7[0].JmxzMC = "合计";
                             int row = 0;
-                            while (row < num2)
+                            while (row < ssjmxzhzDmCount)
                             {
                                 // Any error in one row, such as too few children or an index past
                                 // the end of list7, is swallowed by the empty catch. The loop then
@@ -959,18 +958,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             XmlNode node20 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node20.ChildNodes.Item(row).ChildNodes.Item(12).InnerText.ToString();
-                                            list7[num28 + 1].JmxzDM = str.ToString();
-                                            list7[num28 + 1].JmType = 0;
-                                            num28++;
+                                            list7[jmType0Placed + 1].JmxzDM = str.ToString();
+                                            list7[jmType0Placed + 1].JmType = 0;
+                                            jmType0Placed++;
                                         }
 
                                         if (str88.ToString().Equals("02"))
                                         {
                                             XmlNode node21 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node21.ChildNodes.Item(row).ChildNodes.Item(12).InnerText.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmxzDM = str.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmType = 1;
-                                            num32++;
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmxzDM = str.ToString();
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmType = 1;
+                                            jmType1Placed++;
                                         }
 
                                     }
@@ -982,18 +981,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             XmlNode node20 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node20.ChildNodes.Item(row).ChildNodes.Item(11).InnerText.ToString();
-                                            list7[num28 + 1].JmxzDM = str.ToString();
-                                            list7[num28 + 1].JmType = 0;
-                                            num28++;
+                                            list7[jmType0Placed + 1].JmxzDM = str.ToString();
+                                            list7[jmType0Placed + 1].JmType = 0;
+                                            jmType0Placed++;
                                         }
 
                                         if (str88.ToString().Equals("02"))
                                         {
                                             XmlNode node21 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node21.ChildNodes.Item(row).ChildNodes.Item(11).InnerText.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmxzDM = str.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmType = 1;
-                                            num32++;
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmxzDM = str.ToString();
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmType = 1;
+                                            jmType1Placed++;
                                         }
 
                                     }
@@ -1005,18 +1004,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             XmlNode node20 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node20.ChildNodes.Item(row).ChildNodes.Item(10).InnerText.ToString();
-                                            list7[num28 + 1].JmxzDM = str.ToString();
-                                            list7[num28 + 1].JmType = 0;
-                                            num28++;
+                                            list7[jmType0Placed + 1].JmxzDM = str.ToString();
+                                            list7[jmType0Placed + 1].JmType = 0;
+                                            jmType0Placed++;
                                         }
 
                                         if (str90.ToString().Equals("02"))
                                         {
                                             XmlNode node21 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node21.ChildNodes.Item(row).ChildNodes.Item(10).InnerText.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmxzDM = str.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmType = 1;
-                                            num32++;
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmxzDM = str.ToString();
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmType = 1;
+                                            jmType1Placed++;
                                         }
 
                                     }
@@ -1027,18 +1026,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         {
                                             XmlNode node20 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node20.ChildNodes.Item(row).ChildNodes.Item(9).InnerText.ToString();
-                                            list7[num28 + 1].JmxzDM = str.ToString();
-                                            list7[num28 + 1].JmType = 0;
-                                            num28++;
+                                            list7[jmType0Placed + 1].JmxzDM = str.ToString();
+                                            list7[jmType0Placed + 1].JmType = 0;
+                                            jmType0Placed++;
                                         }
 
                                         if (str90.ToString().Equals("02"))
                                         {
                                             XmlNode node21 = XmlOpr.GetNodeByPath(document, "taxML/jmxxGrid");
                                             string str = node21.ChildNodes.Item(row).ChildNodes.Item(9).InnerText.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmxzDM = str.ToString();
-                                            list7[5 + (num30 - 1) + num32].JmType = 1;
-                                            num32++;
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmxzDM = str.ToString();
+                                            list7[5 + (type01RowCount - 1) + jmType1Placed].JmType = 1;
+                                            jmType1Placed++;
                                         }
 
                                     }
@@ -1061,10 +1060,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         OD_BB_BSY bsy10 = this.GetBsy(OD_SB_Date.MonthStringL, 0x75);
                         list8 = document.GetElementsByTagName("sbYgzsffxmxbqcsxxGrid");
                         XmlNode node34 = XmlOpr.GetNodeByPath(document, "taxML/sbYgzsffxmxbqcsxxGrid");
-                        int num50 = node34.ChildNodes.Count;
+                        int ygzRowCount = node34.ChildNodes.Count;
                         // One row more than the grid: row 0 stays all zero, and response row i - 1
                         // fills row i. Example: three grid rows give four rows with LC 1 to 4.
-                        for (int i = 0; i < num50 + 1; i++)
+                        for (int i = 0; i < ygzRowCount + 1; i++)
                         {
                             OD_ZZ_Ygzsffx item = new OD_ZZ_Ygzsffx();
                             item.BXH = bsy10.BXH;
@@ -1091,7 +1090,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (list8[0] != null)
                         {
-                            for (int i = 0; i < num50 + 1; i++)
+                            for (int i = 0; i < ygzRowCount + 1; i++)
                             {
                                 XmlNodeList list18 = document.GetElementsByTagName("sbYgzsffxmxbqcsxxGrid");
                                 if (i == 0)
