@@ -582,35 +582,35 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         this.tsbFormula.Checked = false;
                         this.tsbFormula_CheckedChanged(null, null);
                     }
-                    IList<OD_XF_Com_Fjsfb_1> ilist_1 = BLLInstance.CreateOD_XF_Com_Fjsfb_1().GetModelList("BXH = " + mdl_BSY.BXH);
-                    IList<OD_XF_Com_Fjsfb_2> ilist_2 = BLLInstance.CreateOD_XF_Com_Fjsfb_2().GetModelList("BXH = " + mdl_BSY.BXH);
+                    IList<OD_XF_Com_Fjsfb_1> ilist_fjsfb1 = BLLInstance.CreateOD_XF_Com_Fjsfb_1().GetModelList("BXH = " + mdl_BSY.BXH);
+                    IList<OD_XF_Com_Fjsfb_2> ilist_fjsfb2 = BLLInstance.CreateOD_XF_Com_Fjsfb_2().GetModelList("BXH = " + mdl_BSY.BXH);
                     // Only the first stored header row is used.
-                    if (ilist_1.Count > 0)
+                    if (ilist_fjsfb1.Count > 0)
                     {
                         sv.Cells[1, 1].Text = string.Format(PublicInfo.Sys_Comp.NSRSBH);
                         sv.Cells[2, 0].Text = GetSpanString();
                         sv.Cells[2, 7].Text = DateTime.Now.ToString("yyyy年MM月dd日");
-                        sv.Cells[3, 6].Text = ilist_1[0].MC;
-                        sv.Cells[3, 17].Value = ilist_1[0].DJLB;
-                        sv.Cells[4, 6].Text = ilist_1[0].DJZCLXDM;
-                        sv.Cells[4, 14].Text = ilist_1[0].SSHYDM;
-                        sv.Cells[4, 18].Text = ilist_1[0].SFZJLXDM;
-                        sv.Cells[5, 6].Text = ilist_1[0].SFZJHM;
-                        sv.Cells[5, 15].Text = ilist_1[0].LXFS;
-                        sv.Cells[sv.RowCount - 3, 1].Text = ilist_1[0].NSRQZ;
-                        sv.Cells[sv.RowCount - 3, 6].Text = ilist_1[0].DLRQZ.ToString();
-                        sv.Cells[sv.RowCount - 3, 16].Text = ilist_1[0].DLRSFZH.ToString();
+                        sv.Cells[3, 6].Text = ilist_fjsfb1[0].MC;
+                        sv.Cells[3, 17].Value = ilist_fjsfb1[0].DJLB;
+                        sv.Cells[4, 6].Text = ilist_fjsfb1[0].DJZCLXDM;
+                        sv.Cells[4, 14].Text = ilist_fjsfb1[0].SSHYDM;
+                        sv.Cells[4, 18].Text = ilist_fjsfb1[0].SFZJLXDM;
+                        sv.Cells[5, 6].Text = ilist_fjsfb1[0].SFZJHM;
+                        sv.Cells[5, 15].Text = ilist_fjsfb1[0].LXFS;
+                        sv.Cells[sv.RowCount - 3, 1].Text = ilist_fjsfb1[0].NSRQZ;
+                        sv.Cells[sv.RowCount - 3, 6].Text = ilist_fjsfb1[0].DLRQZ.ToString();
+                        sv.Cells[sv.RowCount - 3, 16].Text = ilist_fjsfb1[0].DLRSFZH.ToString();
                     }
-                    if (ilist_2.Count > 0)
+                    if (ilist_fjsfb2.Count > 0)
                     {
                         // The 合计 row (RowCount - 7) is saved as the last record: it is not loaded as a line, so
                         // it keeps its name and empty bases, and the change call below works out its sums.
-                        for (int i = 0; i < ilist_2.Count && i + 10 < sv.RowCount - 7; i++)
+                        for (int i = 0; i < ilist_fjsfb2.Count && i + 10 < sv.RowCount - 7; i++)
                         {
                             // The tax type of each stored row decides which amount columns can be
                             // edited. An editable cell is white (255). A locked cell is grey
                             // (238).
-                            string lb = OD_BB_CodeToText.OD_DM_ZSPM_LB(ilist_2[i].SFZLX);
+                            string lb = OD_BB_CodeToText.OD_DM_ZSPM_LB(ilist_fjsfb2[i].SFZLX);
                             if (lb == "增值税")
                             {
                                 sv.Cells[i + 10, 2].Locked = false;
@@ -646,64 +646,64 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             // The cell Tag keeps the raw item code, and the visible text shows its
                             // name.
-                            sv.Cells[i + 10, 0].Tag = ilist_2[i].SFZLX.ToString();
-                            sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(ilist_2[i].SFZLX.ToString());
+                            sv.Cells[i + 10, 0].Tag = ilist_fjsfb2[i].SFZLX.ToString();
+                            sv.Cells[i + 10, 0].Text = OD_BB_CodeToText.OD_DM_ZSPM(ilist_fjsfb2[i].SFZLX.ToString());
                             if (!sv.Cells[i + 10, 2].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 2].Text = ilist_2[i].YBZZS.ToString();
+                                sv.Cells[i + 10, 2].Text = ilist_fjsfb2[i].YBZZS.ToString();
                             }
                             if (!sv.Cells[i + 10, 3].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 3].Text = ilist_2[i].MDSE.ToString();
+                                sv.Cells[i + 10, 3].Text = ilist_fjsfb2[i].MDSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 4].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 4].Text = ilist_2[i].XFSE.ToString();
+                                sv.Cells[i + 10, 4].Text = ilist_fjsfb2[i].XFSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 7].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 7].Text = ilist_2[i].YYSE.ToString();
+                                sv.Cells[i + 10, 7].Text = ilist_fjsfb2[i].YYSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 8].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 8].Text = ilist_2[i].HJ.ToString();
+                                sv.Cells[i + 10, 8].Text = ilist_fjsfb2[i].HJ.ToString();
                             }
                             if (!sv.Cells[i + 10, 11].Text.Contains("--"))
                             {
                                 // SLHZSL is stored as a fraction and shown as a percent. For
                                 // example, 0.07 is shown as 7. SaveOD_XF_Com_Fjsfb_TL divides by
                                 // 100 again.
-                                sv.Cells[i + 10, 11].Text = (ilist_2[i].SLHZSL * 100).ToString();
+                                sv.Cells[i + 10, 11].Text = (ilist_fjsfb2[i].SLHZSL * 100).ToString();
                             }
                             if (!sv.Cells[i + 10, 14].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 14].Text = ilist_2[i].BQYNSE.ToString();
+                                sv.Cells[i + 10, 14].Text = ilist_fjsfb2[i].BQYNSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 15].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 15].Text = ilist_2[i].JMXZDM.ToString();
+                                sv.Cells[i + 10, 15].Text = ilist_fjsfb2[i].JMXZDM.ToString();
                             }
                             if (!sv.Cells[i + 10, 18].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 18].Text = ilist_2[i].JME.ToString();
+                                sv.Cells[i + 10, 18].Text = ilist_fjsfb2[i].JME.ToString();
                             }
                             // The relief choice and the three cells on row 14 are shared by the
                             // whole sheet. They are always taken from the first stored row.
-                            sv.Cells[14, 9].Value = ilist_2[0].BY1;
-                            sv.Cells[14, 14].Text = ilist_2[0].BY2;
-                            sv.Cells[14, 18].Text = ilist_2[0].BY3;
-                            sv.Cells[14, 22].Text = ilist_2[0].BY4;
+                            sv.Cells[14, 9].Value = ilist_fjsfb2[0].BY1;
+                            sv.Cells[14, 14].Text = ilist_fjsfb2[0].BY2;
+                            sv.Cells[14, 18].Text = ilist_fjsfb2[0].BY3;
+                            sv.Cells[14, 22].Text = ilist_fjsfb2[0].BY4;
                             if (!sv.Cells[i + 10, 20].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 20].Text = ilist_2[i].BY5.ToString();
+                                sv.Cells[i + 10, 20].Text = ilist_fjsfb2[i].BY5.ToString();
                             }
                             if (!sv.Cells[i + 10, 21].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 21].Text = ilist_2[i].BQYJSE.ToString();
+                                sv.Cells[i + 10, 21].Text = ilist_fjsfb2[i].BQYJSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 22].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 22].Text = ilist_2[i].BQYBTSE.ToString();
+                                sv.Cells[i + 10, 22].Text = ilist_fjsfb2[i].BQYBTSE.ToString();
                             }
                         }
                         // Called with null args, so only the totals are recalculated. The warning
