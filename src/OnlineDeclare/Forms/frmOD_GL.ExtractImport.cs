@@ -159,7 +159,6 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             sv.RemoveRows(sv.RowCount - 1, 1);
                         }
                     }
-                    int num = 0;
                     List<string> arrGLFLX = new List<string>();
 
                     if (IFCZ(8005) == "Y")
