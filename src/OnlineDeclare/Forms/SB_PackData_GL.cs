@@ -222,27 +222,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 OD_BB_BSY model1 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 8002, strTotalTime);
                 if (model1 != null)
                 {
-                    List<OD_GL_G000000_1> list_1 = BLLInstance.CreateOD_GL_G000000_1().GetModelList("BXH=" + model1.BXH);
-                    List<OD_GL_G000000_2> list_2 = BLLInstance.CreateOD_GL_G000000_2().GetModelList("BXH=" + model1.BXH);
-                    List<OD_GL_G000000_3> list_3 = BLLInstance.CreateOD_GL_G000000_3().GetModelList("BXH=" + model1.BXH);
-                    List<OD_GL_G000000_4> list_4 = BLLInstance.CreateOD_GL_G000000_4().GetModelList("BXH=" + model1.BXH).FindAll(r => r.GDLX402.ToString() != "");
+                    List<OD_GL_G000000_1> g000000BasicInfoRows = BLLInstance.CreateOD_GL_G000000_1().GetModelList("BXH=" + model1.BXH);
+                    List<OD_GL_G000000_2> g000000BranchRows = BLLInstance.CreateOD_GL_G000000_2().GetModelList("BXH=" + model1.BXH);
+                    List<OD_GL_G000000_3> g000000ManagerRows = BLLInstance.CreateOD_GL_G000000_3().GetModelList("BXH=" + model1.BXH);
+                    List<OD_GL_G000000_4> g000000ShareholderRows = BLLInstance.CreateOD_GL_G000000_4().GetModelList("BXH=" + model1.BXH).FindAll(r => r.GDLX402.ToString() != "");
                     //股东信息 股东行
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/qygdxxGrid");
-                    for (int i = 0; i < list_4.Count; i++)
+                    for (int i = 0; i < g000000ShareholderRows.Count; i++)
                     {
-                        if (list_4[i].GDLX402.ToString() != "")
+                        if (g000000ShareholderRows[i].GDLX402.ToString() != "")
                         {
                             // Rows are cloned only when i > 0, so the template's own first row
-                            // takes record 0. Records with a blank type are dropped when list_4
-                            // is read, so rows stay in step with i.
+                            // takes record 0. Records with a blank type are dropped when
+                            // g000000ShareholderRows is read, so rows stay in step with i.
                             if (i > 0) CloneNode(subxmlnode);
 
                             //中文名称401
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_4[i].GDMC401.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g000000ShareholderRows[i].GDMC401.ToString();
                             //类型 402
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_4[i].GDLX402.ToString().Substring(0, 1);
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g000000ShareholderRows[i].GDLX402.ToString().Substring(0, 1);
                             //国家 403
-                            if (string.IsNullOrEmpty(list_4[i].GJ403.ToString()))
+                            if (string.IsNullOrEmpty(g000000ShareholderRows[i].GJ403.ToString()))
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
@@ -251,411 +251,411 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 // Country values are stored as a code, a space, then a name, and
                                 // only the part after the first space is sent. A value with no
                                 // space makes temp1[1] go out of range and stops the build.
-                                string[] temp1 = list_4[i].GJ403.ToString().Split(' ');
+                                string[] temp1 = g000000ShareholderRows[i].GJ403.ToString().Split(' ');
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = temp1[1];
                             }
                             //单位纳税人登记注册类型 404
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_4[i].DJZCLX404.ToString().Substring(0, 3);
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g000000ShareholderRows[i].DJZCLX404.ToString().Substring(0, 3);
                             //证件种类 405
                             string ZJZL_DM_405 = "";
-                            if (list_4[i].ZJZL405.ToString().Equals(""))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals(""))
                             {
                                 ZJZL_DM_405 = "";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("单位"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("单位"))
                             {
                                 ZJZL_DM_405 = "100";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("组织机构代码证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("组织机构代码证"))
                             {
                                 ZJZL_DM_405 = "101";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("营业执照"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("营业执照"))
                             {
                                 ZJZL_DM_405 = "102";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("税务登记证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("税务登记证"))
                             {
                                 ZJZL_DM_405 = "103";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("其他单位证件"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("其他单位证件"))
                             {
                                 ZJZL_DM_405 = "199";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("个人"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("个人"))
                             {
                                 ZJZL_DM_405 = "200";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("居民身份证") || list_4[i].ZJZL405.ToString().Equals("身份证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("居民身份证") || g000000ShareholderRows[i].ZJZL405.ToString().Equals("身份证"))
                             {
                                 ZJZL_DM_405 = "201";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("军官证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("军官证"))
                             {
                                 ZJZL_DM_405 = "202";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("武警警官证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("武警警官证"))
                             {
                                 ZJZL_DM_405 = "203";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("士兵证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("士兵证"))
                             {
                                 ZJZL_DM_405 = "204";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("军队离退休干部证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("军队离退休干部证"))
                             {
                                 ZJZL_DM_405 = "205";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("残疾人证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("残疾人证"))
                             {
                                 ZJZL_DM_405 = "206";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("残疾军人证（1-8级）"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("残疾军人证（1-8级）"))
                             {
                                 ZJZL_DM_405 = "207";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("外国护照"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("外国护照"))
                             {
                                 ZJZL_DM_405 = "208";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("港澳居民来往内地通行证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("港澳居民来往内地通行证"))
                             {
                                 ZJZL_DM_405 = "210";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("中华人民共和国往来港澳通行证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("中华人民共和国往来港澳通行证"))
                             {
                                 ZJZL_DM_405 = "212";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("台湾居民来往大陆通行证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("台湾居民来往大陆通行证"))
                             {
                                 ZJZL_DM_405 = "213";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("大陆居民往来台湾通行证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("大陆居民往来台湾通行证"))
                             {
                                 ZJZL_DM_405 = "214";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("外国人居留证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("外国人居留证"))
                             {
                                 ZJZL_DM_405 = "215";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("外交官证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("外交官证"))
                             {
                                 ZJZL_DM_405 = "216";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("使（领事）馆证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("使（领事）馆证"))
                             {
                                 ZJZL_DM_405 = "217";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("海员证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("海员证"))
                             {
                                 ZJZL_DM_405 = "218";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("香港永久性居民身份证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("香港永久性居民身份证"))
                             {
                                 ZJZL_DM_405 = "219";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("台湾身份证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("台湾身份证"))
                             {
                                 ZJZL_DM_405 = "220";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("澳门特别行政区永久性居民身份证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("澳门特别行政区永久性居民身份证"))
                             {
                                 ZJZL_DM_405 = "221";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("外国人身份证件"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("外国人身份证件"))
                             {
                                 ZJZL_DM_405 = "222";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("就业失业登记证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("就业失业登记证"))
                             {
                                 ZJZL_DM_405 = "224";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("退休证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("退休证"))
                             {
                                 ZJZL_DM_405 = "225";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("离休证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("离休证"))
                             {
                                 ZJZL_DM_405 = "226";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("中国护照"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("中国护照"))
                             {
                                 ZJZL_DM_405 = "227";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("城镇退役士兵自谋职业证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("城镇退役士兵自谋职业证"))
                             {
                                 ZJZL_DM_405 = "228";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("随军家属身份证明"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("随军家属身份证明"))
                             {
                                 ZJZL_DM_405 = "229";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("中国人民解放军军官转业证书"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("中国人民解放军军官转业证书"))
                             {
                                 ZJZL_DM_405 = "230";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("中国人民解放军义务兵退出现役证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("中国人民解放军义务兵退出现役证"))
                             {
                                 ZJZL_DM_405 = "231";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("中国人民解放军士官退出现役证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("中国人民解放军士官退出现役证"))
                             {
                                 ZJZL_DM_405 = "232";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("外国人永久居留证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("外国人永久居留证"))
                             {
                                 ZJZL_DM_405 = "233";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("就业创业证"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("就业创业证"))
                             {
                                 ZJZL_DM_405 = "234";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("香港特别行政区护照"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("香港特别行政区护照"))
                             {
                                 ZJZL_DM_405 = "235";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("澳门特别行政区护照"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("澳门特别行政区护照"))
                             {
                                 ZJZL_DM_405 = "236";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("医学出生证明"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("医学出生证明"))
                             {
                                 ZJZL_DM_405 = "291";
                             }
-                            if (list_4[i].ZJZL405.ToString().Equals("其他个人证件"))
+                            if (g000000ShareholderRows[i].ZJZL405.ToString().Equals("其他个人证件"))
                             {
                                 ZJZL_DM_405 = "299";
                             }
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = ZJZL_DM_405;
                             //证件号码 406
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_4[i].NSRSBHHSFZH406.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g000000ShareholderRows[i].NSRSBHHSFZH406.ToString();
                             //初次投资日期 407
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_4[i].CGQSRQ407.Value.ToShortDateString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g000000ShareholderRows[i].CGQSRQ407.Value.ToShortDateString();
                             //初次投资比例 408
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_4[i].CGBL408.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g000000ShareholderRows[i].CGBL408.ToString();
                         }
                     }
                     //关键管理人员 信息  人员行
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/qygjglryxxGrid");
-                    for (int i = 0; i < list_3.Count; i++)
+                    for (int i = 0; i < g000000ManagerRows.Count; i++)
                     {
                         // Manager rows are written only when an ID number is present.
-                        if (list_3[i].SFZJHM305.ToString() != "")
+                        if (g000000ManagerRows[i].SFZJHM305.ToString() != "")
                         {
                             if (i > 0) CloneNode(subxmlnode);
 
                             //职务名称 301
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_3[i].ZWMC301.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g000000ManagerRows[i].ZWMC301.ToString();
                             //姓名 302
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_3[i].XM302.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g000000ManagerRows[i].XM302.ToString();
                             //国家或地区代码 303
-                            if (string.IsNullOrEmpty(list_3[i].GJ303.ToString()))
+                            if (string.IsNullOrEmpty(g000000ManagerRows[i].GJ303.ToString()))
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             else
                             {
-                                string[] temp1 = list_3[i].GJ303.ToString().Split(' ');
+                                string[] temp1 = g000000ManagerRows[i].GJ303.ToString().Split(' ');
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = temp1[1];
                             }
 
                             //身份证件种类 304
                             string ZJZL_DM_404 = "";
-                            if (list_3[i].SFZJMC304.ToString().Equals(""))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals(""))
                             {
                                 ZJZL_DM_404 = "";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("单位"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("单位"))
                             {
                                 ZJZL_DM_404 = "100";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("组织机构代码证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("组织机构代码证"))
                             {
                                 ZJZL_DM_404 = "101";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("营业执照"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("营业执照"))
                             {
                                 ZJZL_DM_404 = "102";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("税务登记证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("税务登记证"))
                             {
                                 ZJZL_DM_404 = "103";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("其他单位证件"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("其他单位证件"))
                             {
                                 ZJZL_DM_404 = "199";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("个人"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("个人"))
                             {
                                 ZJZL_DM_404 = "200";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("居民身份证") || list_3[i].SFZJMC304.ToString().Equals("身份证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("居民身份证") || g000000ManagerRows[i].SFZJMC304.ToString().Equals("身份证"))
                             {
                                 ZJZL_DM_404 = "201";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("军官证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("军官证"))
                             {
                                 ZJZL_DM_404 = "202";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("武警警官证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("武警警官证"))
                             {
                                 ZJZL_DM_404 = "203";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("士兵证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("士兵证"))
                             {
                                 ZJZL_DM_404 = "204";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("军队离退休干部证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("军队离退休干部证"))
                             {
                                 ZJZL_DM_404 = "205";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("残疾人证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("残疾人证"))
                             {
                                 ZJZL_DM_404 = "206";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("残疾军人证（1-8级）"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("残疾军人证（1-8级）"))
                             {
                                 ZJZL_DM_404 = "207";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("外国护照"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("外国护照"))
                             {
                                 ZJZL_DM_404 = "208";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("港澳居民来往内地通行证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("港澳居民来往内地通行证"))
                             {
                                 ZJZL_DM_404 = "210";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("中华人民共和国往来港澳通行证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("中华人民共和国往来港澳通行证"))
                             {
                                 ZJZL_DM_404 = "212";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("台湾居民来往大陆通行证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("台湾居民来往大陆通行证"))
                             {
                                 ZJZL_DM_404 = "213";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("大陆居民往来台湾通行证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("大陆居民往来台湾通行证"))
                             {
                                 ZJZL_DM_404 = "214";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("外国人居留证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("外国人居留证"))
                             {
                                 ZJZL_DM_404 = "215";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("外交官证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("外交官证"))
                             {
                                 ZJZL_DM_404 = "216";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("使（领事）馆证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("使（领事）馆证"))
                             {
                                 ZJZL_DM_404 = "217";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("海员证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("海员证"))
                             {
                                 ZJZL_DM_404 = "218";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("香港永久性居民身份证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("香港永久性居民身份证"))
                             {
                                 ZJZL_DM_404 = "219";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("台湾身份证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("台湾身份证"))
                             {
                                 ZJZL_DM_404 = "220";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("澳门特别行政区永久性居民身份证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("澳门特别行政区永久性居民身份证"))
                             {
                                 ZJZL_DM_404 = "221";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("外国人身份证件"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("外国人身份证件"))
                             {
                                 ZJZL_DM_404 = "222";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("就业失业登记证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("就业失业登记证"))
                             {
                                 ZJZL_DM_404 = "224";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("退休证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("退休证"))
                             {
                                 ZJZL_DM_404 = "225";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("离休证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("离休证"))
                             {
                                 ZJZL_DM_404 = "226";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("中国护照"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("中国护照"))
                             {
                                 ZJZL_DM_404 = "227";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("城镇退役士兵自谋职业证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("城镇退役士兵自谋职业证"))
                             {
                                 ZJZL_DM_404 = "228";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("随军家属身份证明"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("随军家属身份证明"))
                             {
                                 ZJZL_DM_404 = "229";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("中国人民解放军军官转业证书"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("中国人民解放军军官转业证书"))
                             {
                                 ZJZL_DM_404 = "230";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("中国人民解放军义务兵退出现役证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("中国人民解放军义务兵退出现役证"))
                             {
                                 ZJZL_DM_404 = "231";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("中国人民解放军士官退出现役证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("中国人民解放军士官退出现役证"))
                             {
                                 ZJZL_DM_404 = "232";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("外国人永久居留证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("外国人永久居留证"))
                             {
                                 ZJZL_DM_404 = "233";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("就业创业证"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("就业创业证"))
                             {
                                 ZJZL_DM_404 = "234";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("香港特别行政区护照"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("香港特别行政区护照"))
                             {
                                 ZJZL_DM_404 = "235";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("澳门特别行政区护照"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("澳门特别行政区护照"))
                             {
                                 ZJZL_DM_404 = "236";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("医学出生证明"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("医学出生证明"))
                             {
                                 ZJZL_DM_404 = "291";
                             }
-                            if (list_3[i].SFZJMC304.ToString().Equals("其他个人证件"))
+                            if (g000000ManagerRows[i].SFZJMC304.ToString().Equals("其他个人证件"))
                             {
                                 ZJZL_DM_404 = "299";
                             }
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = ZJZL_DM_404;
                             //身份证件号码 305
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_3[i].SFZJHM305.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g000000ManagerRows[i].SFZJHM305.ToString();
                             //任职起始日期 306
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_3[i].RZQSRQ306.Value.ToShortDateString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g000000ManagerRows[i].RZQSRQ306.Value.ToShortDateString();
                             //任职截止日期 307
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_3[i].RZJZRQ307.Value.ToShortDateString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g000000ManagerRows[i].RZJZRQ307.Value.ToShortDateString();
                             //任免方名称 308
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_3[i].WRFMC308.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g000000ManagerRows[i].WRFMC308.ToString();
                         }
                     }
                     //企业拥有主要机构 、场所信息  XX企业信息行
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/qybmxxGrid");
-                    for (int i = 0; i < list_2.Count; i++)
+                    for (int i = 0; i < g000000BranchRows.Count; i++)
                     {
                         // Branch rows are written only when the address or scope text is set.
-                        if (list_2[i].BMLXDZJYWFW202.ToString() != "")
+                        if (g000000BranchRows[i].BMLXDZJYWFW202.ToString() != "")
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //企业机构名称 201
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_2[i].BMMC201.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g000000BranchRows[i].BMMC201.ToString();
                             //地址或经营范围 202
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_2[i].BMLXDZJYWFW202.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g000000BranchRows[i].BMLXDZJYWFW202.ToString();
                             //员工数量 203
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_2[i].YGSL203.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g000000BranchRows[i].YGSL203.ToString();
                             //所有权关系 204
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_2[i].SYJBMMC204.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g000000BranchRows[i].SYJBMMC204.ToString();
                         }
                     }
                     //受理信息
@@ -692,36 +692,36 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G000000/jbxxForm");
 
                     // jbxxForm is a single form, not a grid, so each record overwrites the last
-                    // and only the final record of list_1 remains.
-                    for (int i = 0; i < list_1.Count; i++)
+                    // and only the final record of g000000BasicInfoRows remains.
+                    for (int i = 0; i < g000000BasicInfoRows.Count; i++)
                     {
-                        subxmlnode.ChildNodes.Item(0).InnerText = list_1[i].NSRMC101.ToString();//纳税人名称
+                        subxmlnode.ChildNodes.Item(0).InnerText = g000000BasicInfoRows[i].NSRMC101.ToString();//纳税人名称
                         string[] temp1;
                         //注册地 国家 
-                        if (string.IsNullOrEmpty(list_1[i].ZCDZ103GJ))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].ZCDZ103GJ))
                         {
                             subxmlnode.ChildNodes.Item(1).InnerText = "";
                         }
                         else
                         {
-                            temp1 = list_1[i].ZCDZ103GJ.Split(' ');
+                            temp1 = g000000BasicInfoRows[i].ZCDZ103GJ.Split(' ');
                             subxmlnode.ChildNodes.Item(1).InnerText = temp1[1];//注册地国家
                         }
                         //注册地省份
-                        if (!string.IsNullOrEmpty(list_1[i].ZCDZ103SF))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].ZCDZ103SF))
                         {
                             // The province and city cells take the first six characters of the
                             // stored value. A shorter value throws.
-                            subxmlnode.ChildNodes.Item(2).InnerText = list_1[i].ZCDZ103SF.Substring(0, 6).ToString();
+                            subxmlnode.ChildNodes.Item(2).InnerText = g000000BasicInfoRows[i].ZCDZ103SF.Substring(0, 6).ToString();
                         }
                         else
                         {
                             subxmlnode.ChildNodes.Item(2).InnerText = "";
                         }
                         //注册地级市
-                        if (!string.IsNullOrEmpty(list_1[i].ZCDZ103DJS))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].ZCDZ103DJS))
                         {
-                            subxmlnode.ChildNodes.Item(3).InnerText = list_1[i].ZCDZ103DJS.Substring(0, 6).ToString();
+                            subxmlnode.ChildNodes.Item(3).InnerText = g000000BasicInfoRows[i].ZCDZ103DJS.Substring(0, 6).ToString();
                         }
                         else
                         {
@@ -729,94 +729,94 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
 
                         //纳税人识别号
-                        subxmlnode.ChildNodes.Item(4).InnerText = list_1[i].NSRSBH102.ToString();
+                        subxmlnode.ChildNodes.Item(4).InnerText = g000000BasicInfoRows[i].NSRSBH102.ToString();
                         //经营地址 国家
-                        if (string.IsNullOrEmpty(list_1[i].JYDZ104GJ.ToString()))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].JYDZ104GJ.ToString()))
                         {
                             subxmlnode.ChildNodes.Item(5).InnerText = "";
                         }
                         else
                         {
-                            temp1 = list_1[i].JYDZ104GJ.ToString().Split(' ');
+                            temp1 = g000000BasicInfoRows[i].JYDZ104GJ.ToString().Split(' ');
                             subxmlnode.ChildNodes.Item(5).InnerText = temp1[1];
                         }
 
                         //经营地址 省份
-                        if (!string.IsNullOrEmpty(list_1[i].JYDZ104SF))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].JYDZ104SF))
                         {
-                            subxmlnode.ChildNodes.Item(6).InnerText = list_1[i].JYDZ104SF.ToString().Substring(0, 6).ToString();
+                            subxmlnode.ChildNodes.Item(6).InnerText = g000000BasicInfoRows[i].JYDZ104SF.ToString().Substring(0, 6).ToString();
                         }
                         else
                         {
                             subxmlnode.ChildNodes.Item(6).InnerText = "";
                         }
-                        if (!string.IsNullOrEmpty(list_1[i].JYDZ104DJS))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].JYDZ104DJS))
                         {
-                            subxmlnode.ChildNodes.Item(7).InnerText = list_1[i].JYDZ104DJS.ToString().Substring(0, 6).ToString();
+                            subxmlnode.ChildNodes.Item(7).InnerText = g000000BasicInfoRows[i].JYDZ104DJS.ToString().Substring(0, 6).ToString();
                         }
                         else
                         {
                             subxmlnode.ChildNodes.Item(7).InnerText = "";
                         }
                         //经营范围
-                        subxmlnode.ChildNodes.Item(8).InnerText = list_1[i].JYFW105.ToString();
+                        subxmlnode.ChildNodes.Item(8).InnerText = g000000BasicInfoRows[i].JYFW105.ToString();
                         //最终所属国家或地区
-                        subxmlnode.ChildNodes.Item(9).InnerText = list_1[i].ZGGSJG106.ToString();
+                        subxmlnode.ChildNodes.Item(9).InnerText = g000000BasicInfoRows[i].ZGGSJG106.ToString();
                         //注册资本 币种
-                        if (string.IsNullOrEmpty(list_1[i].ZCZB108BZ.ToString()))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].ZCZB108BZ.ToString()))
                         {
                             subxmlnode.ChildNodes.Item(10).InnerText = "";
                         }
                         else
                         {
-                            string[] temp = list_1[i].ZCZB108BZ.ToString().Split(' ');
+                            string[] temp = g000000BasicInfoRows[i].ZCZB108BZ.ToString().Split(' ');
 
                             subxmlnode.ChildNodes.Item(10).InnerText = temp[1];
                         }
-                        subxmlnode.ChildNodes.Item(11).InnerText = list_1[i].ZCZB108JE.ToString();
+                        subxmlnode.ChildNodes.Item(11).InnerText = g000000BasicInfoRows[i].ZCZB108JE.ToString();
                         //单位纳税人登记注册类型
-                        if (!string.IsNullOrEmpty(list_1[i].DJZCLX110.Trim()))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].DJZCLX110.Trim()))
                         {
-                            subxmlnode.ChildNodes.Item(12).InnerText = list_1[i].DJZCLX110.ToString().Substring(0, 3);
+                            subxmlnode.ChildNodes.Item(12).InnerText = g000000BasicInfoRows[i].DJZCLX110.ToString().Substring(0, 3);
                         }
                         else
                         {
                             subxmlnode.ChildNodes.Item(12).InnerText = "";
                         }
                         //最终对其进行控股的单位和个人
-                        if (!string.IsNullOrEmpty(list_1[i].ZGDSJG107.Trim()))
+                        if (!string.IsNullOrEmpty(g000000BasicInfoRows[i].ZGDSJG107.Trim()))
                         {
-                            subxmlnode.ChildNodes.Item(13).InnerText = list_1[i].ZGDSJG107.ToString();
+                            subxmlnode.ChildNodes.Item(13).InnerText = g000000BasicInfoRows[i].ZGDSJG107.ToString();
                         }
                         else
                         {
                             subxmlnode.ChildNodes.Item(13).InnerText = "";
                         }
                         //投资总额 币种
-                        if (string.IsNullOrEmpty(list_1[i].TZZE109BZ.ToString()))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].TZZE109BZ.ToString()))
                         {
                             subxmlnode.ChildNodes.Item(14).InnerText = "";
                         }
                         else
                         {
-                            string[] temp = list_1[i].TZZE109BZ.ToString().Split(' ');
+                            string[] temp = g000000BasicInfoRows[i].TZZE109BZ.ToString().Split(' ');
 
                             subxmlnode.ChildNodes.Item(14).InnerText = temp[1];
                         }
 
-                        subxmlnode.ChildNodes.Item(15).InnerText = list_1[i].TZZE109JE.ToString();
+                        subxmlnode.ChildNodes.Item(15).InnerText = g000000BasicInfoRows[i].TZZE109JE.ToString();
                         //所属行业
-                        if (string.IsNullOrEmpty(list_1[i].SSHY111.ToString()))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].SSHY111.ToString()))
                         {
                             subxmlnode.ChildNodes.Item(16).InnerText = "";
                         }
                         else
                         {
-                            string[] temp = list_1[i].SSHY111.Split(' ');
+                            string[] temp = g000000BasicInfoRows[i].SSHY111.Split(' ');
                             // For the industry, everything after the first space is sent trimmed,
                             // not just the next word. This keeps names that contain spaces whole.
                             // The split into temp is not used.
-                            string hydm = list_1[i].SSHY111.Substring(list_1[i].SSHY111.IndexOf(" ")).Trim();
+                            string hydm = g000000BasicInfoRows[i].SSHY111.Substring(g000000BasicInfoRows[i].SSHY111.IndexOf(" ")).Trim();
                             subxmlnode.ChildNodes.Item(16).InnerText = hydm;
                         }
 
@@ -824,11 +824,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         string DLFR = "";
                         // The stored flag uses 0 for yes and 1 for no, and the filing uses 1 for
                         // yes and 0 for no. Any other stored value is sent as 0.
-                        if (list_1[i].DLFR112.ToString() == "0")
+                        if (g000000BasicInfoRows[i].DLFR112.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(17).InnerText = "1";
                         }
-                        else if (list_1[i].DLFR112.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].DLFR112.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(17).InnerText = "0";
                         }
@@ -837,13 +837,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(17).InnerText = "0";
                         }
                         //法定代表人或负责人姓名 113
-                        subxmlnode.ChildNodes.Item(18).InnerText = list_1[i].FDDBR113.ToString();
+                        subxmlnode.ChildNodes.Item(18).InnerText = g000000BasicInfoRows[i].FDDBR113.ToString();
                         //法定代表人或负责人身份证件是否为非中国居民 114
-                        if (list_1[i].DLHS114.ToString() == "0")
+                        if (g000000BasicInfoRows[i].DLHS114.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(19).InnerText = "1";
                         }
-                        else if (list_1[i].DLHS114.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].DLHS114.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(19).InnerText = "0";
                         }
@@ -852,7 +852,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(19).InnerText = "0";
                         }
                         //实益拥有人 115
-                        string SYDKJZZStr = list_1[i].SYDKJZZ115.ToString();
+                        string SYDKJZZStr = g000000BasicInfoRows[i].SYDKJZZ115.ToString();
                         // SYDKJZZ115 is a comma list of at least eight fields. Index 0 is the
                         // beneficial owner's name, with -1 meaning none, and index 3 is the
                         // controller's name. The other indexes are flags where 0 means yes and -1
@@ -960,11 +960,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         //附状态码：0表示true,-1表示false
                         //是否为上市公司 117
-                        if (list_1[i].SSGS116.ToString() == "0")
+                        if (g000000BasicInfoRows[i].SSGS116.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(28).InnerText = "1";
                         }
-                        else if (list_1[i].SSGS116.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].SSGS116.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(28).InnerText = "0";
                         }
@@ -973,26 +973,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(28).InnerText = "0";
                         }
                         //股票代码 118
-                        subxmlnode.ChildNodes.Item(29).InnerText = list_1[i].SSGPDM117.ToString();
+                        subxmlnode.ChildNodes.Item(29).InnerText = g000000BasicInfoRows[i].SSGPDM117.ToString();
                         //股票市场 119
-                        subxmlnode.ChildNodes.Item(30).InnerText = list_1[i].SSJYS118.ToString();
+                        subxmlnode.ChildNodes.Item(30).InnerText = g000000BasicInfoRows[i].SSJYS118.ToString();
                         //记账本位币 120
-                        if (string.IsNullOrEmpty(list_1[i].JZBWB119))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].JZBWB119))
                         {
                             subxmlnode.ChildNodes.Item(31).InnerText = "";
                         }
                         else
                         {
-                            string[] temp = list_1[i].JZBWB119.Split(' ');
+                            string[] temp = g000000BasicInfoRows[i].JZBWB119.Split(' ');
 
                             subxmlnode.ChildNodes.Item(31).InnerText = temp[1];
                         }
                         //是否为企业集团最终控股企业 121
-                        if (list_1[i].QYJTZZKGQY120.ToString() == "0")
+                        if (g000000BasicInfoRows[i].QYJTZZKGQY120.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(32).InnerText = "1";
                         }
-                        else if (list_1[i].QYJTZZKGQY120.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].QYJTZZKGQY120.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(32).InnerText = "0";
                         }
@@ -1001,24 +1001,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(32).InnerText = "0";
                         }
                         //企业集团名称 122
-                        subxmlnode.ChildNodes.Item(33).InnerText = list_1[i].QYJTZZKGQYMC121.ToString();
+                        subxmlnode.ChildNodes.Item(33).InnerText = g000000BasicInfoRows[i].QYJTZZKGQYMC121.ToString();
                         //企业集团所在国家 123
-                        if (string.IsNullOrEmpty(list_1[i].QYJTZZKGQYSZGJ122))
+                        if (string.IsNullOrEmpty(g000000BasicInfoRows[i].QYJTZZKGQYSZGJ122))
                         {
                             subxmlnode.ChildNodes.Item(34).InnerText = "";
                         }
                         else
                         {
-                            string[] temp = list_1[i].QYJTZZKGQYSZGJ122.Split(' ');
+                            string[] temp = g000000BasicInfoRows[i].QYJTZZKGQYSZGJ122.Split(' ');
 
                             subxmlnode.ChildNodes.Item(34).InnerText = temp[1];
                         }
                         //报告企业是否为报告期内境外关联交易所涉各方中的特定境外控股企业 124
-                        if (list_1[i].BZDWGBBGDBSQY123.ToString() == "0")
+                        if (g000000BasicInfoRows[i].BZDWGBBGDBSQY123.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(35).InnerText = "1";
                         }
-                        else if (list_1[i].BZDWGBBGDBSQY123.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].BZDWGBBGDBSQY123.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(35).InnerText = "0";
                         }
@@ -1027,19 +1027,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(35).InnerText = "0";
                         }
                         //若是特定境外控股企业，是本年度的第几个年度报告 125
-                        if (list_1[i].BNDZBTQZL124.ToString() == "0")
+                        if (g000000BasicInfoRows[i].BNDZBTQZL124.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(36).InnerText = "0";
                         }
-                        else if (list_1[i].BNDZBTQZL124.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].BNDZBTQZL124.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(36).InnerText = "1";
                         }
-                        else if (list_1[i].BNDZBTQZL124.ToString() == "2")
+                        else if (g000000BasicInfoRows[i].BNDZBTQZL124.ToString() == "2")
                         {
                             subxmlnode.ChildNodes.Item(36).InnerText = "2";
                         }
-                        else if (list_1[i].BNDZBTQZL124.ToString() == "3")
+                        else if (g000000BasicInfoRows[i].BNDZBTQZL124.ToString() == "3")
                         {
                             subxmlnode.ChildNodes.Item(36).InnerText = "3";
                         }
@@ -1048,11 +1048,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(36).InnerText = "0";
                         }
                         //报告企业是否存在架构性、暂时性差异 126
-                        if (list_1[i].ZXYYDJAP125.ToString() == "0")
+                        if (g000000BasicInfoRows[i].ZXYYDJAP125.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(37).InnerText = "1";
                         }
-                        else if (list_1[i].ZXYYDJAP125.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].ZXYYDJAP125.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(37).InnerText = "0";
                         }
@@ -1061,11 +1061,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(37).InnerText = "0";
                         }
                         //报告企业是否进行成本分摊协议谈签或执行 127
-                        if (list_1[i].QDHZZXCBFTXY126.ToString() == "0")
+                        if (g000000BasicInfoRows[i].QDHZZXCBFTXY126.ToString() == "0")
                         {
                             subxmlnode.ChildNodes.Item(38).InnerText = "1";
                         }
-                        else if (list_1[i].QDHZZXCBFTXY126.ToString() == "1")
+                        else if (g000000BasicInfoRows[i].QDHZZXCBFTXY126.ToString() == "1")
                         {
                             subxmlnode.ChildNodes.Item(38).InnerText = "0";
                         }
@@ -1092,25 +1092,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 OD_BB_BSY model2 = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 8003, strTotalTime);
                 if (model2 != null)
                 {
-                    List<OD_GL_G100000_1> list_1 = BLLInstance.CreateOD_GL_G100000_1().GetModelList("BXH=" + model2.BXH);
-                    List<OD_GL_G100000_2> list_2 = BLLInstance.CreateOD_GL_G100000_2().GetModelList("BXH=" + model2.BXH);
-                    List<OD_GL_G100000_3> list_3 = BLLInstance.CreateOD_GL_G100000_3().GetModelList("BXH=" + model2.BXH);
-                    List<OD_GL_G100000_4> list_4 = BLLInstance.CreateOD_GL_G100000_4().GetModelList("BXH=" + model2.BXH);
+                    List<OD_GL_G100000_1> g100000TransactionRows = BLLInstance.CreateOD_GL_G100000_1().GetModelList("BXH=" + model2.BXH);
+                    List<OD_GL_G100000_2> g100000InvestmentRows = BLLInstance.CreateOD_GL_G100000_2().GetModelList("BXH=" + model2.BXH);
+                    List<OD_GL_G100000_3> g100000CostSharingRows = BLLInstance.CreateOD_GL_G100000_3().GetModelList("BXH=" + model2.BXH);
+                    List<OD_GL_G100000_4> g100000DocumentationRows = BLLInstance.CreateOD_GL_G100000_4().GetModelList("BXH=" + model2.BXH);
                     //其他信息
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G100000/qtglxxForm");
                     // Only the first row of each list is used. An empty list throws, so a saved
-                    // G100000 must have at least one row in list_2, list_3 and list_4.
-                    subxmlnode.ChildNodes.Item(0).InnerText = list_2[0].NDPJGLZQTZJE201.ToString();
-                    subxmlnode.ChildNodes.Item(1).InnerText = list_2[0].NDPJQYTZJE202.ToString();
+                    // G100000 must have at least one row in g100000InvestmentRows,
+                    // g100000CostSharingRows and g100000DocumentationRows.
+                    subxmlnode.ChildNodes.Item(0).InnerText = g100000InvestmentRows[0].NDPJGLZQTZJE201.ToString();
+                    subxmlnode.ChildNodes.Item(1).InnerText = g100000InvestmentRows[0].NDPJQYTZJE202.ToString();
                     //直接持股比例
-                    subxmlnode.ChildNodes.Item(2).InnerText = list_2[0].ZZBL203.ToString();
+                    subxmlnode.ChildNodes.Item(2).InnerText = g100000InvestmentRows[0].ZZBL203.ToString();
 
                     //是否谈签或执行成本分摊协议
-                    if (list_3[0].QDHZZXCBFTXY301.ToString() == "0")
+                    if (g100000CostSharingRows[0].QDHZZXCBFTXY301.ToString() == "0")
                     {
                         subxmlnode.ChildNodes.Item(3).InnerText = "1";
                     }
-                    else if (list_3[0].QDHZZXCBFTXY301.ToString() == "1")
+                    else if (g100000CostSharingRows[0].QDHZZXCBFTXY301.ToString() == "1")
                     {
                         subxmlnode.ChildNodes.Item(3).InnerText = "0";
                     }
@@ -1120,25 +1121,25 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
 
                     //当年实际发生的成本分摊协议项目涉及的成本额
-                    subxmlnode.ChildNodes.Item(4).InnerText = list_3[0].BNDSJFTCBJE302.ToString();
+                    subxmlnode.ChildNodes.Item(4).InnerText = g100000CostSharingRows[0].BNDSJFTCBJE302.ToString();
                     //当年进入资产负债表的主要成本分摊贷项金额
-                    subxmlnode.ChildNodes.Item(5).InnerText = list_3[0].BNDJRZFJE303.ToString();
+                    subxmlnode.ChildNodes.Item(5).InnerText = g100000CostSharingRows[0].BNDJRZFJE303.ToString();
                     //当年成本分摊协议产出均分额
-                    subxmlnode.ChildNodes.Item(6).InnerText = list_3[0].BNDTCBCJE304.ToString();
+                    subxmlnode.ChildNodes.Item(6).InnerText = g100000CostSharingRows[0].BNDTCBCJE304.ToString();
                     //本年度准备同期资料类别
-                    if (list_4[0].BNDZBTQZL400.ToString() == "0")
+                    if (g100000DocumentationRows[0].BNDZBTQZL400.ToString() == "0")
                     {
                         subxmlnode.ChildNodes.Item(7).InnerText = "0";
                     }
-                    else if (list_4[0].BNDZBTQZL400.ToString() == "1")
+                    else if (g100000DocumentationRows[0].BNDZBTQZL400.ToString() == "1")
                     {
                         subxmlnode.ChildNodes.Item(7).InnerText = "1";
                     }
-                    else if (list_4[0].BNDZBTQZL400.ToString() == "2")
+                    else if (g100000DocumentationRows[0].BNDZBTQZL400.ToString() == "2")
                     {
                         subxmlnode.ChildNodes.Item(7).InnerText = "2";
                     }
-                    else if (list_4[0].BNDZBTQZL400.ToString() == "3")
+                    else if (g100000DocumentationRows[0].BNDZBTQZL400.ToString() == "3")
                     {
                         subxmlnode.ChildNodes.Item(7).InnerText = "3";
                     }
@@ -1148,24 +1149,25 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     //关联交易往来信息
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G100000/gljyxxGrid");
-                    for (int i = 0; i < list_1.Count; i++)
+                    for (int i = 0; i < g100000TransactionRows.Count; i++)
                     {
 
-                        // This grid has no skip test, so the row count always equals list_1.Count.
-                        // An empty list leaves the template's single row as it was.
+                        // This grid has no skip test, so the row count always equals
+                        // g100000TransactionRows.Count. An empty list leaves the template's single
+                        // row as it was.
                         if (i > 0) CloneNode(subxmlnode);
                         //序号
                         subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                         subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
 
                         //境外关联交易金额
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].JWGLJYJE.ToString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g100000TransactionRows[i].JWGLJYJE.ToString();
                         //境内关联交易金额
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].JNGLJYJE.ToString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g100000TransactionRows[i].JNGLJYJE.ToString();
                         //关联交易合计
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].GLJYHJ.ToString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g100000TransactionRows[i].GLJYHJ.ToString();
                         //交易总金额
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].JYZJE.ToString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g100000TransactionRows[i].JYZJE.ToString();
 
                     }
 
@@ -1183,219 +1185,219 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 if (model3 != null)
                 {
-                    List<OD_GL_G101000> list_1 = BLLInstance.CreateOD_GL_G101000().GetModelList("BXH=" + model3.BXH);
+                    List<OD_GL_G101000> g101000Rows = BLLInstance.CreateOD_GL_G101000().GetModelList("BXH=" + model3.BXH);
                     subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G101000/glgxbGrid");
-                    for (int i = 0; i < list_1.Count; i++)
+                    for (int i = 0; i < g101000Rows.Count; i++)
                     {
                         if (i > 0) CloneNode(subxmlnode);
                         //关联方名称
-                        if (!string.IsNullOrEmpty(list_1[i].GLFMC.Trim()) && list_1[i].GLFMC != null)
+                        if (!string.IsNullOrEmpty(g101000Rows[i].GLFMC.Trim()) && g101000Rows[i].GLFMC != null)
                         {
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_1[i].GLFMC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g101000Rows[i].GLFMC.ToString();
                         }
 
 
                         //关联方类型
-                        if (!string.IsNullOrEmpty(list_1[i].GLFLX.Trim()) && list_1[i].GLFLX != null)
+                        if (!string.IsNullOrEmpty(g101000Rows[i].GLFLX.Trim()) && g101000Rows[i].GLFLX != null)
                         {
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_1[i].GLFLX.Substring(0, 1).ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g101000Rows[i].GLFLX.Substring(0, 1).ToString();
                         }
 
                         //国家
-                        if (!string.IsNullOrEmpty(list_1[i].GJ.Trim()) && list_1[i].GJ != null)
+                        if (!string.IsNullOrEmpty(g101000Rows[i].GJ.Trim()) && g101000Rows[i].GJ != null)
                         {
-                            int number = list_1[i].GJ.ToString().IndexOf(" ");
+                            int number = g101000Rows[i].GJ.ToString().IndexOf(" ");
                             // Here everything after the first space is taken with Substring rather
                             // than Split. With no space, number is -1 and the whole trimmed value
                             // is sent.
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].GJ.ToString().TrimEnd().Substring(number + 1);
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g101000Rows[i].GJ.ToString().TrimEnd().Substring(number + 1);
                         }
                         //证件种类
                         string ZJZL_DM_405 = "";
-                        if (list_1[i].ZJZL.ToString().Equals(""))
+                        if (g101000Rows[i].ZJZL.ToString().Equals(""))
                         {
                             ZJZL_DM_405 = "";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("单位"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("单位"))
                         {
                             ZJZL_DM_405 = "100";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("组织机构代码证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("组织机构代码证"))
                         {
                             ZJZL_DM_405 = "101";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("营业执照"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("营业执照"))
                         {
                             ZJZL_DM_405 = "102";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("税务登记证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("税务登记证"))
                         {
                             ZJZL_DM_405 = "103";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("其他单位证件"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("其他单位证件"))
                         {
                             ZJZL_DM_405 = "199";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("个人"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("个人"))
                         {
                             ZJZL_DM_405 = "200";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("居民身份证") || list_1[i].ZJZL.ToString().Equals("身份证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("居民身份证") || g101000Rows[i].ZJZL.ToString().Equals("身份证"))
                         {
                             ZJZL_DM_405 = "201";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("军官证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("军官证"))
                         {
                             ZJZL_DM_405 = "202";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("武警警官证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("武警警官证"))
                         {
                             ZJZL_DM_405 = "203";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("士兵证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("士兵证"))
                         {
                             ZJZL_DM_405 = "204";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("军队离退休干部证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("军队离退休干部证"))
                         {
                             ZJZL_DM_405 = "205";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("残疾人证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("残疾人证"))
                         {
                             ZJZL_DM_405 = "206";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("残疾军人证（1-8级）"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("残疾军人证（1-8级）"))
                         {
                             ZJZL_DM_405 = "207";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("外国护照"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("外国护照"))
                         {
                             ZJZL_DM_405 = "208";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("港澳居民来往内地通行证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("港澳居民来往内地通行证"))
                         {
                             ZJZL_DM_405 = "210";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("中华人民共和国往来港澳通行证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("中华人民共和国往来港澳通行证"))
                         {
                             ZJZL_DM_405 = "212";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("台湾居民来往大陆通行证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("台湾居民来往大陆通行证"))
                         {
                             ZJZL_DM_405 = "213";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("大陆居民往来台湾通行证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("大陆居民往来台湾通行证"))
                         {
                             ZJZL_DM_405 = "214";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("外国人居留证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("外国人居留证"))
                         {
                             ZJZL_DM_405 = "215";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("外交官证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("外交官证"))
                         {
                             ZJZL_DM_405 = "216";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("使（领事）馆证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("使（领事）馆证"))
                         {
                             ZJZL_DM_405 = "217";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("海员证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("海员证"))
                         {
                             ZJZL_DM_405 = "218";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("香港永久性居民身份证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("香港永久性居民身份证"))
                         {
                             ZJZL_DM_405 = "219";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("台湾身份证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("台湾身份证"))
                         {
                             ZJZL_DM_405 = "220";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("澳门特别行政区永久性居民身份证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("澳门特别行政区永久性居民身份证"))
                         {
                             ZJZL_DM_405 = "221";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("外国人身份证件"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("外国人身份证件"))
                         {
                             ZJZL_DM_405 = "222";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("就业失业登记证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("就业失业登记证"))
                         {
                             ZJZL_DM_405 = "224";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("退休证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("退休证"))
                         {
                             ZJZL_DM_405 = "225";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("离休证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("离休证"))
                         {
                             ZJZL_DM_405 = "226";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("中国护照"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("中国护照"))
                         {
                             ZJZL_DM_405 = "227";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("城镇退役士兵自谋职业证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("城镇退役士兵自谋职业证"))
                         {
                             ZJZL_DM_405 = "228";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("随军家属身份证明"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("随军家属身份证明"))
                         {
                             ZJZL_DM_405 = "229";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("中国人民解放军军官转业证书"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("中国人民解放军军官转业证书"))
                         {
                             ZJZL_DM_405 = "230";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("中国人民解放军义务兵退出现役证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("中国人民解放军义务兵退出现役证"))
                         {
                             ZJZL_DM_405 = "231";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("中国人民解放军士官退出现役证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("中国人民解放军士官退出现役证"))
                         {
                             ZJZL_DM_405 = "232";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("外国人永久居留证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("外国人永久居留证"))
                         {
                             ZJZL_DM_405 = "233";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("就业创业证"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("就业创业证"))
                         {
                             ZJZL_DM_405 = "234";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("香港特别行政区护照"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("香港特别行政区护照"))
                         {
                             ZJZL_DM_405 = "235";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("澳门特别行政区护照"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("澳门特别行政区护照"))
                         {
                             ZJZL_DM_405 = "236";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("医学出生证明"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("医学出生证明"))
                         {
                             ZJZL_DM_405 = "291";
                         }
-                        if (list_1[i].ZJZL.ToString().Equals("其他个人证件"))
+                        if (g101000Rows[i].ZJZL.ToString().Equals("其他个人证件"))
                         {
                             ZJZL_DM_405 = "299";
                         }
                         subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = ZJZL_DM_405;
                         //纳税人识别号
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].NSRSBHHSFZHM.ToString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g101000Rows[i].NSRSBHHSFZHM.ToString();
                         //关联关系类型
-                        if (!string.IsNullOrEmpty(list_1[i].GLGXLX.Trim()) && list_1[i].GLGXLX.ToString() != null)
+                        if (!string.IsNullOrEmpty(g101000Rows[i].GLGXLX.Trim()) && g101000Rows[i].GLGXLX.ToString() != null)
                         {
                             // Several relation types are stored separated by "|". The first two
                             // characters of each are joined with commas; for example "A1x|B2y"
                             // gives "A1,B2". Each part needs at least two characters.
-                            if (!list_1[i].GLGXLX.Trim().Contains("|"))
+                            if (!g101000Rows[i].GLGXLX.Trim().Contains("|"))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].GLGXLX.ToString().Substring(0, 2).ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g101000Rows[i].GLGXLX.ToString().Substring(0, 2).ToString();
                             }
                             else
                             {
-                                string[] tempc = list_1[i].GLGXLX.Trim().Split('|');
+                                string[] tempc = g101000Rows[i].GLGXLX.Trim().Split('|');
                                 StringBuilder stb = new StringBuilder();
                                 for (int j = 0; j < tempc.Length; j++)
                                 {
@@ -1408,9 +1410,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                         }
                         //关联关系存在起点日期
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_1[i].QSRQ.Value.ToShortDateString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g101000Rows[i].QSRQ.Value.ToShortDateString();
                         //关联关系存在截止日期
-                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_1[i].JZRQ.Value.ToShortDateString();
+                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g101000Rows[i].JZRQ.Value.ToShortDateString();
 
                     }
                 }
@@ -1432,9 +1434,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model4 != null)
                     {
-                        List<OD_GL_G102000> list_1 = BLLInstance.CreateOD_GL_G102000().GetModelList("BXH=" + model4.BXH);
+                        List<OD_GL_G102000> g102000Rows = BLLInstance.CreateOD_GL_G102000().GetModelList("BXH=" + model4.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G102000/yxzcsyqjybGrid");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g102000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
 
@@ -1442,27 +1444,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
 
                             //关联方名称
-                            if (!string.IsNullOrEmpty(list_1[i].GLFMC.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g102000Rows[i].GLFMC.ToString().Trim()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g102000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             //关联交易内容
-                            if (!string.IsNullOrEmpty(list_1[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g102000Rows[i].GLJYNR.ToString().Trim()))
                             {
                                 // For the "其他关联方" row the content cell stays empty even when
                                 // content is stored. Otherwise the first six characters form the
                                 // content code.
-                                if (list_1[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g102000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g102000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
 
                             }
@@ -1471,9 +1473,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                             }
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g102000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g102000Rows[i].BL.ToString();
                         }
                     }
                     else
@@ -1501,32 +1503,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model5 != null)
                     {
-                        List<OD_GL_G103000> list_2 = BLLInstance.CreateOD_GL_G103000().GetModelList("BXH=" + model5.BXH);
+                        List<OD_GL_G103000> g103000Rows = BLLInstance.CreateOD_GL_G103000().GetModelList("BXH=" + model5.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G103000/wxzcsyqjybGrid");
-                        for (int i = 0; i < list_2.Count; i++)
+                        for (int i = 0; i < g103000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //关联方名称
-                            if (list_2[i].GLFMC.ToString().Trim() != "")
+                            if (g103000Rows[i].GLFMC.ToString().Trim() != "")
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_2[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g103000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             //关联交易内容
-                            if (!string.IsNullOrEmpty(list_2[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g103000Rows[i].GLJYNR.ToString().Trim()))
                             {
-                                if (list_2[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g103000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_2[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g103000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                             }
                             else
@@ -1534,9 +1536,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                             }
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_2[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g103000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_2[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g103000Rows[i].BL.ToString();
 
 
                         }
@@ -1562,32 +1564,32 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model6 != null)
                     {
-                        List<OD_GL_G104000> list_3 = BLLInstance.CreateOD_GL_G104000().GetModelList("BXH=" + model6.BXH);
+                        List<OD_GL_G104000> g104000Rows = BLLInstance.CreateOD_GL_G104000().GetModelList("BXH=" + model6.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G104000/yxzcshyqjybGrid");
-                        for (int i = 0; i < list_3.Count; i++)
+                        for (int i = 0; i < g104000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //关联方名称
-                            if (list_3[i].GLFMC.ToString().Trim() != "")
+                            if (g104000Rows[i].GLFMC.ToString().Trim() != "")
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_3[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g104000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             //关联交易内容
-                            if (!string.IsNullOrEmpty(list_3[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g104000Rows[i].GLJYNR.ToString().Trim()))
                             {
-                                if (list_3[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g104000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_3[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g104000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                             }
                             else
@@ -1595,9 +1597,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                             }
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_3[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g104000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_3[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g104000Rows[i].BL.ToString();
 
                         }
                     }
@@ -1622,33 +1624,33 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model7 != null)
                     {
-                        List<OD_GL_G105000> list_4 = BLLInstance.CreateOD_GL_G105000().GetModelList("BXH=" + model7.BXH);
+                        List<OD_GL_G105000> g105000Rows = BLLInstance.CreateOD_GL_G105000().GetModelList("BXH=" + model7.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G105000/wxzcshyqjybGrid");
-                        for (int i = 0; i < list_4.Count; i++)
+                        for (int i = 0; i < g105000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //关联方名称
 
-                            if (!string.IsNullOrEmpty(list_4[i].GLFMC.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g105000Rows[i].GLFMC.ToString().Trim()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_4[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g105000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             //关联交易内容
-                            if (!string.IsNullOrEmpty(list_4[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g105000Rows[i].GLJYNR.ToString().Trim()))
                             {
-                                if (list_4[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g105000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_4[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g105000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                             }
                             else
@@ -1659,9 +1661,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
 
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_4[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g105000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_4[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g105000Rows[i].BL.ToString();
 
                         }
                     }
@@ -1687,18 +1689,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model8 != null)
                     {
-                        List<OD_GL_G106000> list_5 = BLLInstance.CreateOD_GL_G106000().GetModelList("BXH=" + model8.BXH);
+                        List<OD_GL_G106000> g106000Rows = BLLInstance.CreateOD_GL_G106000().GetModelList("BXH=" + model8.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G106000/jrzcjybGrid");
-                        for (int i = 0; i < list_5.Count; i++)
+                        for (int i = 0; i < g106000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //关联方名称
 
-                            if (!string.IsNullOrEmpty(list_5[i].GLFMC.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g106000Rows[i].GLFMC.ToString().Trim()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_5[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g106000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
@@ -1706,15 +1708,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             //关联交易内容
 
-                            if (!string.IsNullOrEmpty(list_5[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g106000Rows[i].GLJYNR.ToString().Trim()))
                             {
-                                if (list_5[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g106000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_5[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g106000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                             }
                             else
@@ -1722,9 +1724,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                             }
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_5[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g106000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_5[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g106000Rows[i].BL.ToString();
 
                         }
                     }
@@ -1751,8 +1753,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     {
                         // Rows with blank content are dropped before counting, so the indexes
                         // below refer to the filtered list.
-                        List<OD_GL_G107000_1> list_6 = BLLInstance.CreateOD_GL_G107000_1().GetModelList("BXH=" + model9.BXH).FindAll(r => r.GLJYNR.ToString().Trim() != "");
-                        List<OD_GL_G107000_2> list_7 = BLLInstance.CreateOD_GL_G107000_2().GetModelList("BXH=" + model9.BXH).FindAll(r => r.GLJYNR.ToString().Trim() != "");
+                        List<OD_GL_G107000_1> g107000InflowRows = BLLInstance.CreateOD_GL_G107000_1().GetModelList("BXH=" + model9.BXH).FindAll(r => r.GLJYNR.ToString().Trim() != "");
+                        List<OD_GL_G107000_2> g107000OutflowRows = BLLInstance.CreateOD_GL_G107000_2().GetModelList("BXH=" + model9.BXH).FindAll(r => r.GLJYNR.ToString().Trim() != "");
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G107000/glrrzjGrid");
                         XmlNode subxmlnode1 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G107000/glrrzjGrid/glrrzjGridlbVO");
                         XmlNode subxmlnode2 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G107000/glrczjGrid");
@@ -1762,13 +1764,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // The loop stops at Count - 1, so the last record left after the FindAll
                         // filter is never counted here or written below. For example, with 4
                         // non-blank rows only indexes 0 to 2 are used.
-                        for (int i = 0; i < list_6.Count - 1; i++)
+                        for (int i = 0; i < g107000InflowRows.Count - 1; i++)
                         {
-                            if (!string.IsNullOrEmpty(list_6[i].GLFMC)) main++;
+                            if (!string.IsNullOrEmpty(g107000InflowRows[i].GLFMC)) main++;
                         }
-                        for (int i = 0; i < list_7.Count - 1; i++)
+                        for (int i = 0; i < g107000OutflowRows.Count - 1; i++)
                         {
-                            if (!string.IsNullOrEmpty(list_7[i].GLFMC)) main1++;
+                            if (!string.IsNullOrEmpty(g107000OutflowRows[i].GLFMC)) main1++;
                         }
                         // The template row is removed only when no counted record has a name.
                         // Otherwise it stays and receives record 0.
@@ -1782,24 +1784,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         // Named records are written one per row, starting at the template row,
                         // which is kept whenever main > 0.
-                        list_6 = list_6.Take(list_6.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
-                        list_7 = list_7.Take(list_7.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
-                        for (int i = 0; i < list_6.Count; i++)//grid
+                        g107000InflowRows = g107000InflowRows.Take(g107000InflowRows.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
+                        g107000OutflowRows = g107000OutflowRows.Take(g107000OutflowRows.Count - 1).Where(r => !string.IsNullOrEmpty(r.GLFMC)).ToList();
+                        for (int i = 0; i < g107000InflowRows.Count; i++)//grid
                         {
                             // Each record past index 0 gets its own cloned row.
                             if (i > 0) CloneNode(subxmlnode);
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = "关联融入资金";
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_6[i].GLFMC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g107000InflowRows[i].GLFMC.ToString();
                             //关联交易内容 008
-                            if (list_6[i].GLJYNR.ToString().Trim().Equals("合计"))
+                            if (g107000InflowRows[i].GLJYNR.ToString().Trim().Equals("合计"))
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(list_6[i].GLJYNR))
+                                if (!string.IsNullOrEmpty(g107000InflowRows[i].GLJYNR))
                                 {
-                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_6[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g107000InflowRows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                                 else
                                 {
@@ -1807,33 +1809,33 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                             }
                             //借、贷方 009
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_6[i].JDJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g107000InflowRows[i].JDJE.ToString();
                             //本年实际占用天数 010
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_6[i].BNSJZYTS.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g107000InflowRows[i].BNSJZYTS.ToString();
                             //境外融通资金 011
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_6[i].JWGLJYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g107000InflowRows[i].JWGLJYJE.ToString();
                             //境内融通资金 012
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_6[i].JNGLJYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g107000InflowRows[i].JNGLJYJE.ToString();
                             //所涉年度平均国内债权投资金额 013
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_6[i].NDPJGNZQTZJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g107000InflowRows[i].NDPJGNZQTZJE.ToString();
                         }
                         // This mirrors the loop above for the outgoing-funds grid. It also
                         // excludes the last filtered record and clones onto subxmlnode2.
-                        for (int i = 0; i < list_7.Count; i++)
+                        for (int i = 0; i < g107000OutflowRows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode2);
                             subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = "关联融出资金";
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_7[i].GLFMC.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g107000OutflowRows[i].GLFMC.ToString();
                             //关联交易内容 103
-                            if (list_7[i].GLJYNR.ToString().Trim().Equals("合计"))
+                            if (g107000OutflowRows[i].GLJYNR.ToString().Trim().Equals("合计"))
                             {
                                 subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "";
                             }
                             else
                             {
-                                if (!string.IsNullOrEmpty(list_7[i].GLJYNR))
+                                if (!string.IsNullOrEmpty(g107000OutflowRows[i].GLJYNR))
                                 {
-                                    subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_7[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                    subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g107000OutflowRows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                 }
                                 else
                                 {
@@ -1841,15 +1843,15 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                             }
                             //借、贷方 104
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_7[i].JDJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g107000OutflowRows[i].JDJE.ToString();
                             //本年实际占用天数 105
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_7[i].BNSJZYTS.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g107000OutflowRows[i].BNSJZYTS.ToString();
                             //境外融通资金 106
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_7[i].JWGLJYJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g107000OutflowRows[i].JWGLJYJE.ToString();
                             //境内融通资金 107
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_7[i].JNGLJYJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g107000OutflowRows[i].JNGLJYJE.ToString();
                             //所涉年度平均国内债权投资金额 108
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_7[i].NDPJGNZQTZJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g107000OutflowRows[i].NDPJGNZQTZJE.ToString();
                         }
                     }
                     else
@@ -1873,9 +1875,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model10 != null)
                     {
-                        List<OD_GL_G108000> list_8 = BLLInstance.CreateOD_GL_G108000().GetModelList("BXH=" + model10.BXH);
+                        List<OD_GL_G108000> g108000Rows = BLLInstance.CreateOD_GL_G108000().GetModelList("BXH=" + model10.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G108000/gllwbGrid");
-                        for (int i = 0; i < list_8.Count; i++)
+                        for (int i = 0; i < g108000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
 
@@ -1883,9 +1885,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //关联方名称
 
-                            if (!string.IsNullOrEmpty(list_8[i].GLFMC.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g108000Rows[i].GLFMC.ToString().Trim()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_8[i].GLFMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g108000Rows[i].GLFMC.ToString();
                             }
                             else
                             {
@@ -1893,17 +1895,17 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
                             //关联交易内容
 
-                            if (!string.IsNullOrEmpty(list_8[i].GLJYNR.ToString().Trim()))
+                            if (!string.IsNullOrEmpty(g108000Rows[i].GLJYNR.ToString().Trim()))
                             {
-                                if (list_8[i].GLFMC.ToString().Trim().Equals("其他关联方"))
+                                if (g108000Rows[i].GLFMC.ToString().Trim().Equals("其他关联方"))
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                                 }
                                 else
                                 {
-                                    if (!string.IsNullOrEmpty(list_8[i].GLJYNR))
+                                    if (!string.IsNullOrEmpty(g108000Rows[i].GLJYNR))
                                     {
-                                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_8[i].GLJYNR.ToString().Substring(0, 6).ToString();
+                                        subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g108000Rows[i].GLJYNR.ToString().Substring(0, 6).ToString();
                                     }
                                     else
                                     {
@@ -1916,9 +1918,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "";
                             }
                             //金额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_8[i].JYJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g108000Rows[i].JYJE.ToString();
                             //比例
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_8[i].BL.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g108000Rows[i].BL.ToString();
                         }
                     }
                     else
@@ -1942,43 +1944,43 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model11 != null)
                     {
-                        List<OD_GL_G109000_1> list_9 = BLLInstance.CreateOD_GL_G109000_1().GetModelList("BXH=" + model11.BXH);
-                        List<OD_GL_G109000_2> list_10 = BLLInstance.CreateOD_GL_G109000_2().GetModelList("BXH=" + model11.BXH);
+                        List<OD_GL_G109000_1> g109000InvestmentRows = BLLInstance.CreateOD_GL_G109000_1().GetModelList("BXH=" + model11.BXH);
+                        List<OD_GL_G109000_2> g109000DividendRows = BLLInstance.CreateOD_GL_G109000_2().GetModelList("BXH=" + model11.BXH);
                         // Shareholder rows with a blank type are dropped, so clone and index stay
                         // in step for this grid.
-                        List<OD_GL_G109000_3> list_11 = BLLInstance.CreateOD_GL_G109000_3().GetModelList("BXH=" + model11.BXH).FindAll(r => r.GDLX.ToString().Trim() != "");
+                        List<OD_GL_G109000_3> g109000ShareholderRows = BLLInstance.CreateOD_GL_G109000_3().GetModelList("BXH=" + model11.BXH).FindAll(r => r.GDLX.ToString().Trim() != "");
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G109000/gxhlfpForm");
                         XmlNode subxmlnode1 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G109000/qwwgdqkGrid");
                         XmlNode subxmlnode2 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G109000/qyxtzbGrid");
                         //股息红利分配情况
-                        for (int i = 0; i < list_10.Count; i++)
+                        for (int i = 0; i < g109000DividendRows.Count; i++)
                         {
-                            // gxhlfpForm is a single form, so only the last list_10 record
-                            // remains.
-                            subxmlnode.ChildNodes.Item(0).InnerText = list_10[i].GXHLJE.ToString();
-                            subxmlnode.ChildNodes.Item(1).InnerText = list_10[i].JWGNFGD.ToString();
-                            subxmlnode.ChildNodes.Item(2).InnerText = list_10[i].JWFGNFGD.ToString();
-                            subxmlnode.ChildNodes.Item(3).InnerText = list_10[i].JNGNFGD.ToString();
-                            subxmlnode.ChildNodes.Item(4).InnerText = list_10[i].JNFGNFGD.ToString();
+                            // gxhlfpForm is a single form, so only the last g109000DividendRows
+                            // record remains.
+                            subxmlnode.ChildNodes.Item(0).InnerText = g109000DividendRows[i].GXHLJE.ToString();
+                            subxmlnode.ChildNodes.Item(1).InnerText = g109000DividendRows[i].JWGNFGD.ToString();
+                            subxmlnode.ChildNodes.Item(2).InnerText = g109000DividendRows[i].JWFGNFGD.ToString();
+                            subxmlnode.ChildNodes.Item(3).InnerText = g109000DividendRows[i].JNGNFGD.ToString();
+                            subxmlnode.ChildNodes.Item(4).InnerText = g109000DividendRows[i].JNFGNFGD.ToString();
                         }
                         //前五位股东信息股权 GRID
-                        for (int i = 0; i < list_11.Count; i++)
+                        for (int i = 0; i < g109000ShareholderRows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode1);
-                            subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_11[i].GDMC.ToString();
+                            subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g109000ShareholderRows[i].GDMC.ToString();
                             //股东类型 201
-                            if (!string.IsNullOrEmpty(list_11[i].GDLX.Trim()) && list_11[i].GDLX != null)
+                            if (!string.IsNullOrEmpty(g109000ShareholderRows[i].GDLX.Trim()) && g109000ShareholderRows[i].GDLX != null)
                             {
-                                subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_11[i].GDLX.ToString().Substring(0, 1).ToString();
+                                subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g109000ShareholderRows[i].GDLX.ToString().Substring(0, 1).ToString();
                             }
                             //国家 202
-                            if (!string.IsNullOrEmpty(list_11[i].GJ.Trim()) && list_11[i].GJ != null)
+                            if (!string.IsNullOrEmpty(g109000ShareholderRows[i].GJ.Trim()) && g109000ShareholderRows[i].GJ != null)
                             {
                                 // The space is found on the trimmed value but the substring is
                                 // taken from the untrimmed one. Leading spaces therefore shift the
                                 // cut point.
-                                int number = list_11[i].GJ.ToString().Trim().IndexOf(" ");
-                                subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_11[i].GJ.ToString().Substring(number + 1);
+                                int number = g109000ShareholderRows[i].GJ.ToString().Trim().IndexOf(" ");
+                                subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g109000ShareholderRows[i].GJ.ToString().Substring(number + 1);
                             }
                             else
                             {
@@ -1986,19 +1988,19 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
 
                             //股息红利金额 203
-                            subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_11[i].GXHLJE.ToString();
+                            subxmlnode1.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g109000ShareholderRows[i].GXHLJE.ToString();
                         }
                         // One row per equity-investment record, numbered from 1 in the first two
                         // cells.
-                        for (int i = 0; i <= list_9.Count - 1; i++)
+                        for (int i = 0; i <= g109000InvestmentRows.Count - 1; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode2);
                             subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_9[i].SYZQYJE.ToString();
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_9[i].SSZBJE.ToString();
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_9[i].ZBGJJE.ToString();
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_9[i].PJQYTZJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g109000InvestmentRows[i].SYZQYJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g109000InvestmentRows[i].SSZBJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g109000InvestmentRows[i].ZBGJJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g109000InvestmentRows[i].PJQYTZJE.ToString();
                         }
 
                     }
@@ -2023,208 +2025,208 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model12 != null)
                     {
-                        List<OD_GL_G110000_1> list_12 = BLLInstance.CreateOD_GL_G110000_1().GetModelList("BXH=" + model12.BXH).FindAll(r => r.CBFTXYMC.ToString().Trim() != "");
-                        List<OD_GL_G110000_2> list_13 = BLLInstance.CreateOD_GL_G110000_2().GetModelList("BXH=" + model12.BXH);
-                        List<OD_GL_G110000_3> list_14 = BLLInstance.CreateOD_GL_G110000_3().GetModelList("BXH=" + model12.BXH);
+                        List<OD_GL_G110000_1> g110000AgreementRows = BLLInstance.CreateOD_GL_G110000_1().GetModelList("BXH=" + model12.BXH).FindAll(r => r.CBFTXYMC.ToString().Trim() != "");
+                        List<OD_GL_G110000_2> g110000ParticipantRows = BLLInstance.CreateOD_GL_G110000_2().GetModelList("BXH=" + model12.BXH);
+                        List<OD_GL_G110000_3> g110000OtherInfoRows = BLLInstance.CreateOD_GL_G110000_3().GetModelList("BXH=" + model12.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G110000/cyfxxGrid");
                         XmlNode subxmlnode1 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G110000/qtxxForm");
                         XmlNode subxmlnode2 = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G110000/jbxxGrid");
                         //参与方信息
-                        for (int i = 0; i < list_13.Count - 1; i++)
+                        for (int i = 0; i < g110000ParticipantRows.Count - 1; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //成本分摊协议名称 401
-                            if (list_13[i].CBFTXYMC != null)
+                            if (g110000ParticipantRows[i].CBFTXYMC != null)
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_13[i].CBFTXYMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g110000ParticipantRows[i].CBFTXYMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = "";
                             }
                             //协议各方成员名称 402
-                            if (list_13[i].XYGFCYMC != null)
+                            if (g110000ParticipantRows[i].XYGFCYMC != null)
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_13[i].XYGFCYMC.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g110000ParticipantRows[i].XYGFCYMC.ToString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = "";
                             }
                             //国家 403
-                            if (!string.IsNullOrEmpty(list_13[i].GJ.Trim()) && list_13[i].GJ != null)
+                            if (!string.IsNullOrEmpty(g110000ParticipantRows[i].GJ.Trim()) && g110000ParticipantRows[i].GJ != null)
                             {
-                                int number = list_13[i].GJ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_13[i].GJ.Trim().ToString().Substring(number + 1);
+                                int number = g110000ParticipantRows[i].GJ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g110000ParticipantRows[i].GJ.Trim().ToString().Substring(number + 1);
                             }
 
                             //关联关系类型 404
-                            if (list_13[i].GLGXLX.ToString().Trim() == "" || list_13[i].GLGXLX.ToString().Trim() == "--")
+                            if (g110000ParticipantRows[i].GLGXLX.ToString().Trim() == "" || g110000ParticipantRows[i].GLGXLX.ToString().Trim() == "--")
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_13[i].GLGXLX.ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g110000ParticipantRows[i].GLGXLX.ToString();
                             }
                             else
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_13[i].GLGXLX.ToString().Substring(0, 2).ToString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g110000ParticipantRows[i].GLGXLX.ToString().Substring(0, 2).ToString();
                             }
                             //成本分摊协议起始日期 405
-                            if (!string.IsNullOrEmpty(list_13[i].CYXYQSRQ.ToString()))
+                            if (!string.IsNullOrEmpty(g110000ParticipantRows[i].CYXYQSRQ.ToString()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_13[i].CYXYQSRQ.Value.ToShortDateString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g110000ParticipantRows[i].CYXYQSRQ.Value.ToShortDateString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = "1900-01-01";
                             }
                             //成本分摊截止日期 406
-                            if (!string.IsNullOrEmpty(list_13[i].CYXYJZRQ.ToString()))
+                            if (!string.IsNullOrEmpty(g110000ParticipantRows[i].CYXYJZRQ.ToString()))
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_13[i].CYXYJZRQ.Value.ToShortDateString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g110000ParticipantRows[i].CYXYJZRQ.Value.ToShortDateString();
                             }
                             else
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = "1900-01-01";
                             }
                             //当年实际发生的成本分摊协议涉及的成本 币种407
-                            if (list_13[i].BNDSJFTCBJEBZ.Trim() != "" && list_13[i].BNDSJFTCBJEBZ != null)
+                            if (g110000ParticipantRows[i].BNDSJFTCBJEBZ.Trim() != "" && g110000ParticipantRows[i].BNDSJFTCBJEBZ != null)
                             {
-                                int number = list_13[i].BNDSJFTCBJEBZ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_13[i].BNDSJFTCBJEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g110000ParticipantRows[i].BNDSJFTCBJEBZ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g110000ParticipantRows[i].BNDSJFTCBJEBZ.Trim().ToString().Substring(number + 1);
                             }
                             //发生额408
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_13[i].BNDSJFTCBJEJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g110000ParticipantRows[i].BNDSJFTCBJEJE.ToString();
                             //折合人民币409
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = list_13[i].BNDSJFTCBJERMBJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = g110000ParticipantRows[i].BNDSJFTCBJERMBJE.ToString();
                             //当年成本分摊协议进入资产负债表的主要成本分摊贷差 币种 410
-                            if (list_13[i].BNDJRZFJEBZ.Trim() != "" && list_13[i].BNDJRZFJEBZ != null)
+                            if (g110000ParticipantRows[i].BNDJRZFJEBZ.Trim() != "" && g110000ParticipantRows[i].BNDJRZFJEBZ != null)
                             {
-                                int number = list_13[i].BNDJRZFJEBZ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = list_13[i].BNDJRZFJEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g110000ParticipantRows[i].BNDJRZFJEBZ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = g110000ParticipantRows[i].BNDJRZFJEBZ.Trim().ToString().Substring(number + 1);
                             }
                             //发生额 411
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = list_13[i].BNDJRZFJEJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = g110000ParticipantRows[i].BNDJRZFJEJE.ToString();
                             //折合人民币 412
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(11).InnerText = list_13[i].BNDJRZFJEEMBJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(11).InnerText = g110000ParticipantRows[i].BNDJRZFJEEMBJE.ToString();
                             //当年成本分摊协议成果的主要分摊额 币种 413
-                            if (list_13[i].BNDTCBCJEBZ.Trim() != "" && list_13[i].BNDTCBCJEBZ != null)
+                            if (g110000ParticipantRows[i].BNDTCBCJEBZ.Trim() != "" && g110000ParticipantRows[i].BNDTCBCJEBZ != null)
                             {
-                                int number = list_13[i].BNDTCBCJEBZ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(12).InnerText = list_13[i].BNDTCBCJEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g110000ParticipantRows[i].BNDTCBCJEBZ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(12).InnerText = g110000ParticipantRows[i].BNDTCBCJEBZ.Trim().ToString().Substring(number + 1);
                             }
 
                             //发生额 
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = list_13[i].BNDTCBCJEJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = g110000ParticipantRows[i].BNDTCBCJEJE.ToString();
                             //成果主要分摊额
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = list_13[i].BNDTCBCJERMBJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = g110000ParticipantRows[i].BNDTCBCJERMBJE.ToString();
                         }
                         //其他信息
-                        for (int i = 0; i < list_14.Count; i++)
+                        for (int i = 0; i < g110000OtherInfoRows.Count; i++)
                         {
                             // The three ifs are independent, and an unmatched code leaves the cell
                             // as in the template. The flag's 0 becomes 1 and its 1 becomes 0.
-                            if (list_14[i].BNDCZFXYCYFSYXYCG300.ToString() == "-1")
+                            if (g110000OtherInfoRows[i].BNDCZFXYCYFSYXYCG300.ToString() == "-1")
                             {
                                 subxmlnode1.ChildNodes.Item(0).InnerText = "";
                             }
-                            if (list_14[i].BNDCZFXYCYFSYXYCG300.ToString() == "0")
+                            if (g110000OtherInfoRows[i].BNDCZFXYCYFSYXYCG300.ToString() == "0")
                             {
                                 subxmlnode1.ChildNodes.Item(0).InnerText = "1";
                             }
-                            if (list_14[i].BNDCZFXYCYFSYXYCG300.ToString() == "1")
+                            if (g110000OtherInfoRows[i].BNDCZFXYCYFSYXYCG300.ToString() == "1")
                             {
                                 subxmlnode1.ChildNodes.Item(0).InnerText = "0";
                             }
-                            subxmlnode1.ChildNodes.Item(1).InnerText = list_14[i].FJSM300;
+                            subxmlnode1.ChildNodes.Item(1).InnerText = g110000OtherInfoRows[i].FJSM300;
                             //成本分摊协议变更终止情况
-                            if (list_14[i].CBFTXYBGZZQK400.ToString() == "-1")
+                            if (g110000OtherInfoRows[i].CBFTXYBGZZQK400.ToString() == "-1")
                             {
                                 subxmlnode1.ChildNodes.Item(2).InnerText = "";
                             }
-                            if (list_14[i].CBFTXYBGZZQK400.ToString() == "0")
+                            if (g110000OtherInfoRows[i].CBFTXYBGZZQK400.ToString() == "0")
                             {
                                 subxmlnode1.ChildNodes.Item(2).InnerText = "1";
                             }
-                            if (list_14[i].CBFTXYBGZZQK400.ToString() == "1")
+                            if (g110000OtherInfoRows[i].CBFTXYBGZZQK400.ToString() == "1")
                             {
                                 subxmlnode1.ChildNodes.Item(2).InnerText = "2";
                             }
-                            if (list_14[i].CBFTXYBGZZQK400.ToString() == "2")
+                            if (g110000OtherInfoRows[i].CBFTXYBGZZQK400.ToString() == "2")
                             {
                                 subxmlnode1.ChildNodes.Item(2).InnerText = "0";
                             }
-                            subxmlnode1.ChildNodes.Item(3).InnerText = list_14[i].FJSM400;
+                            subxmlnode1.ChildNodes.Item(3).InnerText = g110000OtherInfoRows[i].FJSM400;
 
                         }
                         //基本信息
-                        for (int i = 0; i < list_12.Count; i++)
+                        for (int i = 0; i < g110000AgreementRows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode2);
                             //成本分摊协议名称 501
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_12[i].CBFTXYMC.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g110000AgreementRows[i].CBFTXYMC.ToString();
                             //协议涉及内容 502
-                            if (list_12[i].XYSJNR.ToString().Trim() != "")
+                            if (g110000AgreementRows[i].XYSJNR.ToString().Trim() != "")
                             {
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_12[i].XYSJNR.ToString().Substring(0, 2).ToString();
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g110000AgreementRows[i].XYSJNR.ToString().Substring(0, 2).ToString();
                             }
                             else
                             {
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_12[i].XYSJNR.ToString();
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g110000AgreementRows[i].XYSJNR.ToString();
                             }
                             //签署日期 503
-                            if (!string.IsNullOrEmpty(list_12[i].QDRQ.ToString()))
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].QDRQ.ToString()))
                             {
                                 // The signing date is written in the fixed yyyy-MM-dd form,
                                 // unlike the ToShortDateString used elsewhere.
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_12[i].QDRQ.Value.ToString("yyyy-MM-dd");
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g110000AgreementRows[i].QDRQ.Value.ToString("yyyy-MM-dd");
                             }
                             else
                             {
                                 subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = "1900-01-01";
                             }
                             //协议期限起始日期 504
-                            if (!string.IsNullOrEmpty(list_12[i].XYQXQSRQ.ToString()))
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].XYQXQSRQ.ToString()))
                             {
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_12[i].XYQXQSRQ.Value.ToShortDateString();
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g110000AgreementRows[i].XYQXQSRQ.Value.ToShortDateString();
                             }
                             else
                             {
                                 subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "1900-01-01";
                             }
                             //协议期限截止日期 505
-                            if (!string.IsNullOrEmpty(list_12[i].XYQXJZRQ.ToString()))
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].XYQXJZRQ.ToString()))
                             {
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_12[i].XYQXJZRQ.Value.ToShortDateString();
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g110000AgreementRows[i].XYQXJZRQ.Value.ToShortDateString();
                             }
                             else
                             {
                                 subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = "1900-01-01";
                             }
                             //本年度预期收益总额 币种 506
-                            if (!string.IsNullOrEmpty(list_12[i].BNDYQSYZEBZ.Trim()) && list_12[i].BNDYQSYZEBZ != null)
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].BNDYQSYZEBZ.Trim()) && g110000AgreementRows[i].BNDYQSYZEBZ != null)
                             {
-                                int number = list_12[i].BNDYQSYZEBZ.Trim().IndexOf(" ");
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_12[i].BNDYQSYZEBZ.Trim().Substring(number + 1);
+                                int number = g110000AgreementRows[i].BNDYQSYZEBZ.Trim().IndexOf(" ");
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g110000AgreementRows[i].BNDYQSYZEBZ.Trim().Substring(number + 1);
                             }
                             //发生额 507
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_12[i].BNDYQSYZEJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g110000AgreementRows[i].BNDYQSYZEJE.ToString();
                             //本年度实际发生成本总额币种 508
-                            if (!string.IsNullOrEmpty(list_12[i].BNDSJFSCBZEBZ.Trim()) && list_12[i].BNDSJFSCBZEBZ != null)
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].BNDSJFSCBZEBZ.Trim()) && g110000AgreementRows[i].BNDSJFSCBZEBZ != null)
                             {
-                                int number = list_12[i].BNDSJFSCBZEBZ.Trim().IndexOf(" ");
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_12[i].BNDSJFSCBZEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g110000AgreementRows[i].BNDSJFSCBZEBZ.Trim().IndexOf(" ");
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g110000AgreementRows[i].BNDSJFSCBZEBZ.Trim().ToString().Substring(number + 1);
                             }
                             //发生额 509
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = list_12[i].BNDSJSYZEJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = g110000AgreementRows[i].BNDSJSYZEJE.ToString();
                             //本年度实际收益总额币种 510
-                            if (!string.IsNullOrEmpty(list_12[i].BNDSJSYZEBZ.Trim()) && list_12[i].BNDSJSYZEBZ != null)
+                            if (!string.IsNullOrEmpty(g110000AgreementRows[i].BNDSJSYZEBZ.Trim()) && g110000AgreementRows[i].BNDSJSYZEBZ != null)
                             {
-                                int number = list_12[i].BNDSJSYZEBZ.Trim().IndexOf(" ");
-                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = list_12[i].BNDSJSYZEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g110000AgreementRows[i].BNDSJSYZEBZ.Trim().IndexOf(" ");
+                                subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = g110000AgreementRows[i].BNDSJSYZEBZ.Trim().ToString().Substring(number + 1);
 
                             }
 
                             //发生额 511
-                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = list_12[i].BNDSJSYZEJE.ToString();
+                            subxmlnode2.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = g110000AgreementRows[i].BNDSJSYZEJE.ToString();
                         }
                     }
                     else
@@ -2251,10 +2253,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model14 != null)
                     {
-                        List<OD_GL_G111000> list_1 = BLLInstance.CreateOD_GL_G111000().GetModelList("BXH=" + model14.BXH);
+                        List<OD_GL_G111000> g111000Rows = BLLInstance.CreateOD_GL_G111000().GetModelList("BXH=" + model14.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G111000/dwzfkxqkbGrid");
                         //表格数据
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g111000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //序号
@@ -2300,9 +2302,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
 
                             //对应所属年度需支付的金额 006
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].BNDXJWZFKXJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g111000Rows[i].BNDXJWZFKXJE.ToString();
                             //累计本年度已实际支付金额 007
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].QZBNDXJWGLFZFKXJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g111000Rows[i].QZBNDXJWGLFZFKXJE.ToString();
 
                         }
                     }
@@ -2328,51 +2330,51 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model15 != null)
                     {
-                        List<OD_GL_G112000> list_1 = BLLInstance.CreateOD_GL_G112000().GetModelList("BXH=" + model15.BXH);
+                        List<OD_GL_G112000> g112000Rows = BLLInstance.CreateOD_GL_G112000().GetModelList("BXH=" + model15.BXH);
                         // This path points at the grid inside the G112000hj section, and the
                         // section removed when the table is not selected is that hj node too.
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G112000hj/glfxxhj");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g112000Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
 
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_1[i].NSRMC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g112000Rows[i].NSRMC.ToString();
 
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_1[i].NSRSBH.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g112000Rows[i].NSRSBH.ToString();
                             //注册地国家 
-                            if (!string.IsNullOrEmpty(list_1[i].ZCDZGJ.Trim()) && list_1[i].ZCDZGJ != null)
+                            if (!string.IsNullOrEmpty(g112000Rows[i].ZCDZGJ.Trim()) && g112000Rows[i].ZCDZGJ != null)
                             {
-                                int number = list_1[i].ZCDZGJ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].ZCDZGJ.Trim().ToString().Substring(number + 1);
+                                int number = g112000Rows[i].ZCDZGJ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g112000Rows[i].ZCDZGJ.Trim().ToString().Substring(number + 1);
                             }
                             //经营地国家 
-                            if (!string.IsNullOrEmpty(list_1[i].JYDZGJ.Trim()) && list_1[i].JYDZGJ != null)
+                            if (!string.IsNullOrEmpty(g112000Rows[i].JYDZGJ.Trim()) && g112000Rows[i].JYDZGJ != null)
                             {
-                                int number = list_1[i].JYDZGJ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].JYDZGJ.Trim().ToString().Substring(number + 1);
+                                int number = g112000Rows[i].JYDZGJ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g112000Rows[i].JYDZGJ.Trim().ToString().Substring(number + 1);
                             }
 
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].JYFW.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].SYSDSXZDSZMC.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_1[i].SJSF.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g112000Rows[i].JYFW.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g112000Rows[i].SYSDSXZDSZMC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g112000Rows[i].SJSF.ToString();
                             //注册资本币种 
-                            if (!string.IsNullOrEmpty(list_1[i].ZCZBBZ.Trim()) && list_1[i].ZCZBBZ != null)
+                            if (!string.IsNullOrEmpty(g112000Rows[i].ZCZBBZ.Trim()) && g112000Rows[i].ZCZBBZ != null)
                             {
-                                int number = list_1[i].ZCZBBZ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_1[i].ZCZBBZ.Trim().ToString().Substring(number + 1);
+                                int number = g112000Rows[i].ZCZBBZ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g112000Rows[i].ZCZBBZ.Trim().ToString().Substring(number + 1);
                             }
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = list_1[i].ZCZBJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = g112000Rows[i].ZCZBJE.ToString();
                             //投资总额币种 
-                            if (!string.IsNullOrEmpty(list_1[i].TZZEBZ.Trim()) && list_1[i].TZZEBZ != null)
+                            if (!string.IsNullOrEmpty(g112000Rows[i].TZZEBZ.Trim()) && g112000Rows[i].TZZEBZ != null)
                             {
-                                int number = list_1[i].TZZEBZ.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = list_1[i].TZZEBZ.Trim().ToString().Substring(number + 1);
+                                int number = g112000Rows[i].TZZEBZ.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = g112000Rows[i].TZZEBZ.Trim().ToString().Substring(number + 1);
                             }
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = list_1[i].TZZEJE.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = g112000Rows[i].TZZEJE.ToString();
                             //所属行业
-                            if (!string.IsNullOrEmpty(list_1[i].SSHY.Trim()) && list_1[i].SSHY != null)
+                            if (!string.IsNullOrEmpty(g112000Rows[i].SSHY.Trim()) && g112000Rows[i].SSHY != null)
                             {
-                                string[] temp = list_1[i].SSHY.Split(' ');
+                                string[] temp = g112000Rows[i].SSHY.Split(' ');
                                 // Here the part before the space goes to cell 11 and the next word
                                 // to cell 12, so a value without a space fails on temp[1].
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(11).InnerText = temp[0].ToString();
@@ -2383,16 +2385,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             // Optional dates and flags below are written only when set. Otherwise
                             // the cloned cell keeps its first row's value, since row 0 was filled
                             // earlier.
-                            if (list_1[i].SZGNSNDQSRQ.HasValue)
+                            if (g112000Rows[i].SZGNSNDQSRQ.HasValue)
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = list_1[i].SZGNSNDQSRQ.Value.ToShortDateString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = g112000Rows[i].SZGNSNDQSRQ.Value.ToShortDateString();
                             }
-                            if (list_1[i].SZGNSNDJZRQ.HasValue)
+                            if (g112000Rows[i].SZGNSNDJZRQ.HasValue)
                             {
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = list_1[i].SZGNSNDJZRQ.Value.ToShortDateString();
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = g112000Rows[i].SZGNSNDJZRQ.Value.ToShortDateString();
                             }
                             //法定代表人或负责人是否为中国居民
-                            if (list_1[i].DLFR.ToString() == "0")
+                            if (g112000Rows[i].DLFR.ToString() == "0")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(15).InnerText = "1";
                             }
@@ -2400,11 +2402,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(15).InnerText = "0";
                             }
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(16).InnerText = list_1[i].FDDBRHFZR.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(16).InnerText = g112000Rows[i].FDDBRHFZR.ToString();
                             //法定代表人或负责人身份证件是否为中国居民 
-                            if (list_1[i].DLHS.HasValue)
+                            if (g112000Rows[i].DLHS.HasValue)
                             {
-                                if (list_1[i].DLHS.ToString() == "0")
+                                if (g112000Rows[i].DLHS.ToString() == "0")
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(17).InnerText = "1";
                                 }
@@ -2414,9 +2416,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 }
                             }
                             //是否有报表 bzgbcwbb
-                            if (list_1[i].BZGBCWBB.HasValue)
+                            if (g112000Rows[i].BZGBCWBB.HasValue)
                             {
-                                if (list_1[i].BZGBCWBB.ToString() == "0")
+                                if (g112000Rows[i].BZGBCWBB.ToString() == "0")
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(18).InnerText = "1";
                                 }
@@ -2427,9 +2429,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             }
 
                             //是否上市
-                            if (list_1[i].SSGS.HasValue)
+                            if (g112000Rows[i].SSGS.HasValue)
                             {
-                                if (list_1[i].SSGS.ToString() == "0")
+                                if (g112000Rows[i].SSGS.ToString() == "0")
                                 {
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(19).InnerText = "1";
                                 }
@@ -2438,12 +2440,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     subxmlnode.ChildNodes.Item(i).ChildNodes.Item(19).InnerText = "0";
                                 }
                             }
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(20).InnerText = list_1[i].SSGPDM.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(21).InnerText = list_1[i].SSJYS.ToString();
-                            if (!string.IsNullOrEmpty(list_1[i].JZBWB.Trim()) && list_1[i].JZBWB != null)
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(20).InnerText = g112000Rows[i].SSGPDM.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(21).InnerText = g112000Rows[i].SSJYS.ToString();
+                            if (!string.IsNullOrEmpty(g112000Rows[i].JZBWB.Trim()) && g112000Rows[i].JZBWB != null)
                             {
-                                int number = list_1[i].JZBWB.Trim().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(22).InnerText = list_1[i].JZBWB.Trim().Substring(number + 1);
+                                int number = g112000Rows[i].JZBWB.Trim().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(22).InnerText = g112000Rows[i].JZBWB.Trim().Substring(number + 1);
                             }
 
                         }
@@ -2472,30 +2474,30 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model16 != null)
                     {
-                        List<OD_GL_G113010> list_1 = BLLInstance.CreateOD_GL_G113010().GetModelList("BXH=" + model16.BXH);
+                        List<OD_GL_G113010> g113010Rows = BLLInstance.CreateOD_GL_G113010().GetModelList("BXH=" + model16.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G113010/ndgljycwzkGrid");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g113010Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //序号
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //801
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].JWGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g113010Rows[i].JWGNJY.ToString();
                             //802
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].JWFGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g113010Rows[i].JWFGNJY.ToString();
                             //803
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].JNGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g113010Rows[i].JNGNJY.ToString();
                             //804
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].JNFGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g113010Rows[i].JNFGNJY.ToString();
                             //合计805
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_1[i].HJ.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g113010Rows[i].HJ.ToString();
                         }
                         //备注
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G113010/bz");
                         // The note comes from the first row, so a saved table with no rows throws
                         // here.
-                        subxmlnode.InnerText = list_1[0].HFBZSM;
+                        subxmlnode.InnerText = g113010Rows[0].HFBZSM;
                         //税款所属起止年月
                         string skssqqYear = OD_SB_Date.YearString;
                         // The tax period is always the whole calendar year of YearString.
@@ -2527,28 +2529,28 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model17 != null)
                     {
-                        List<OD_GL_G113020> list_1 = BLLInstance.CreateOD_GL_G113020().GetModelList("BXH=" + model17.BXH);
+                        List<OD_GL_G113020> g113020Rows = BLLInstance.CreateOD_GL_G113020().GetModelList("BXH=" + model17.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G113020/ndgljycwzkhbGrid");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g113020Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //序号
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = (i + 1).ToString();
                             subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = (i + 1).ToString();
                             //801
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].JWGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g113020Rows[i].JWGNJY.ToString();
                             //802
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].JWFGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g113020Rows[i].JWFGNJY.ToString();
                             //803
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].JNGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g113020Rows[i].JNGNJY.ToString();
                             //804
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].JNFGNJY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g113020Rows[i].JNFGNJY.ToString();
                             //合计805
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_1[i].HJ.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g113020Rows[i].HJ.ToString();
                         }
                         //备注
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G113020/bz");
-                        subxmlnode.InnerText = list_1[0].HFBZSM;
+                        subxmlnode.InnerText = g113020Rows[0].HFBZSM;
                         //税款所属起止年月
                         string skssqqYear = OD_SB_Date.YearString;
                         string skssqq = skssqqYear + "-01-01";
@@ -2580,27 +2582,27 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model18 != null)
                     {
-                        List<OD_GL_G114010> list_1 = BLLInstance.CreateOD_GL_G114010().GetModelList("BXH=" + model18.BXH);
+                        List<OD_GL_G114010> g114010Rows = BLLInstance.CreateOD_GL_G114010().GetModelList("BXH=" + model18.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G114010/gbbgGrid");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g114010Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //国家
-                            if (list_1[i].GJ.Trim() != "" && list_1[i].GJ != null)
+                            if (g114010Rows[i].GJ.Trim() != "" && g114010Rows[i].GJ != null)
                             {
-                                int number = list_1[i].GJ.Trim().ToString().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_1[i].GJ.Trim().Substring(number + 1);
+                                int number = g114010Rows[i].GJ.Trim().ToString().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g114010Rows[i].GJ.Trim().Substring(number + 1);
                             }
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_1[i].SRFGLF.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].SRGLF.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = list_1[i].SRZJ.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = list_1[i].SQLR.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = list_1[i].YJNQYSDS.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = list_1[i].BNDJTDQYSDS.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = list_1[i].ZCZB.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = list_1[i].LCSY.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = list_1[i].GYRS.ToString();
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = list_1[i].YXZC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g114010Rows[i].SRFGLF.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g114010Rows[i].SRGLF.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = g114010Rows[i].SRZJ.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = g114010Rows[i].SQLR.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = g114010Rows[i].YJNQYSDS.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = g114010Rows[i].BNDJTDQYSDS.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = g114010Rows[i].ZCZB.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = g114010Rows[i].LCSY.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = g114010Rows[i].GYRS.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = g114010Rows[i].YXZC.ToString();
                         }
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G114010/kgqyjtmc");
                         // The group name is always the company's own name from settings.
@@ -2644,23 +2646,23 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model19 != null)
                     {
-                        List<OD_GL_G114020> list_1 = BLLInstance.CreateOD_GL_G114020().GetModelList("BXH=" + model19.BXH);
+                        List<OD_GL_G114020> g114020Rows = BLLInstance.CreateOD_GL_G114020().GetModelList("BXH=" + model19.BXH);
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G114020/kgqyywhdxxGrid");
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g114020Rows.Count; i++)
                         {
                             if (i > 0) CloneNode(subxmlnode);
                             //国家
-                            if (list_1[i].GJ.Trim() != "" && list_1[i].GJ.Trim() != null)
+                            if (g114020Rows[i].GJ.Trim() != "" && g114020Rows[i].GJ.Trim() != null)
                             {
-                                int number = list_1[i].GJ.Trim().ToString().IndexOf(" ");
-                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = list_1[i].GJ.Trim().Substring(number + 1);
+                                int number = g114020Rows[i].GJ.Trim().ToString().IndexOf(" ");
+                                subxmlnode.ChildNodes.Item(i).ChildNodes.Item(0).InnerText = g114020Rows[i].GJ.Trim().Substring(number + 1);
                             }
                             //跨国集团成员实体名称
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = list_1[i].GGJDCYSTMC.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(1).InnerText = g114020Rows[i].GGJDCYSTMC.ToString();
                             //成员实体注册成立地
-                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = list_1[i].CYSTZCCLD.ToString();
+                            subxmlnode.ChildNodes.Item(i).ChildNodes.Item(2).InnerText = g114020Rows[i].CYSTZCCLD.ToString();
                             //研发
-                            if (list_1[i].YF.ToString() == "-1")
+                            if (g114020Rows[i].YF.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "0";
                             }
@@ -2668,7 +2670,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(3).InnerText = "1";
                             }
-                            if (list_1[i].CYHGLWXZC.ToString() == "-1")
+                            if (g114020Rows[i].CYHGLWXZC.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = "0";
                             }
@@ -2676,7 +2678,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(4).InnerText = "1";
                             }
-                            if (list_1[i].CG.ToString() == "-1")
+                            if (g114020Rows[i].CG.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = "0";
                             }
@@ -2684,7 +2686,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(5).InnerText = "1";
                             }
-                            if (list_1[i].SCZZ.ToString() == "-1")
+                            if (g114020Rows[i].SCZZ.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = "0";
                             }
@@ -2692,7 +2694,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(6).InnerText = "1";
                             }
-                            if (list_1[i].XSSCYXHFX.ToString() == "-1")
+                            if (g114020Rows[i].XSSCYXHFX.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = "0";
                             }
@@ -2700,7 +2702,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(7).InnerText = "1";
                             }
-                            if (list_1[i].XZGLHZCFW.ToString() == "-1")
+                            if (g114020Rows[i].XZGLHZCFW.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = "0";
                             }
@@ -2708,7 +2710,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(8).InnerText = "1";
                             }
-                            if (list_1[i].XFGLFTGLW.ToString() == "-1")
+                            if (g114020Rows[i].XFGLFTGLW.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = "0";
                             }
@@ -2716,7 +2718,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(9).InnerText = "1";
                             }
-                            if (list_1[i].JTNBRZ.ToString() == "-1")
+                            if (g114020Rows[i].JTNBRZ.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = "0";
                             }
@@ -2724,7 +2726,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(10).InnerText = "1";
                             }
-                            if (list_1[i].JRFW.ToString() == "-1")
+                            if (g114020Rows[i].JRFW.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(11).InnerText = "0";
                             }
@@ -2732,7 +2734,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(11).InnerText = "1";
                             }
-                            if (list_1[i].BX.ToString() == "-1")
+                            if (g114020Rows[i].BX.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(12).InnerText = "0";
                             }
@@ -2740,7 +2742,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(12).InnerText = "1";
                             }
-                            if (list_1[i].CYGFHQTQYGJ.ToString() == "-1")
+                            if (g114020Rows[i].CYGFHQTQYGJ.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = "0";
                             }
@@ -2748,7 +2750,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(13).InnerText = "1";
                             }
-                            if (list_1[i].FYYQY.ToString() == "-1")
+                            if (g114020Rows[i].FYYQY.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = "0";
                             }
@@ -2756,7 +2758,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(14).InnerText = "1";
                             }
-                            if (list_1[i].QT.ToString() == "-1")
+                            if (g114020Rows[i].QT.ToString() == "-1")
                             {
                                 subxmlnode.ChildNodes.Item(i).ChildNodes.Item(15).InnerText = "0";
                             }
@@ -2802,7 +2804,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 {
                     if (model20 != null)
                     {
-                        List<OD_GL_G114030> list_1 = BLLInstance.CreateOD_GL_G114030().GetModelList("BXH=" + model20.BXH);
+                        List<OD_GL_G114030> g114030Rows = BLLInstance.CreateOD_GL_G114030().GetModelList("BXH=" + model20.BXH);
                         Sys_Comp saveComp = PublicInfo.Sys_Comp;
                         //添加基础信息
                         subxmlnode = SBBW_XmlOpr.GetNodeByPath(xmlDoc, "taxML/qyndglywwlbgywbw/qyndglywwlbg2016_G114030/fjsmbForm");
@@ -2811,12 +2813,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         string skssq = skssqyear + "-01-01";
                         string skszq = skssqyear + "-12-31";
                         // fjsmbForm is a single form, so only the last note record is kept.
-                        for (int i = 0; i < list_1.Count; i++)
+                        for (int i = 0; i < g114030Rows.Count; i++)
                         {
                             subxmlnode.ChildNodes.Item(0).InnerText = PublicInfo.Sys_Comp.NSRMC;
                             subxmlnode.ChildNodes.Item(1).InnerText = skssq;
                             subxmlnode.ChildNodes.Item(2).InnerText = skszq;
-                            subxmlnode.ChildNodes.Item(3).InnerText = list_1[i].FJSM.ToString();
+                            subxmlnode.ChildNodes.Item(3).InnerText = g114030Rows[i].FJSM.ToString();
                         }
                     }
                     else
