@@ -19,7 +19,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
         /// prior-period data.
         /// </summary>
         private void LoadGQSGBGB(SheetView sv) {
-            int num;
+            int i;
             string yearString = OD_SB_Date.YearString;
             sv.Cells[2, 0].Text = "企业名称（盖章）：" + PublicInfo.Sys_Comp.NSRMC;
             OD_BB_BSY gebsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 40000019, yearString);
@@ -44,111 +44,112 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                 // AddLineGQSGBGB1.
                 if (qsgqfqsh.Count > 0) {
                     // Adds Count - 1 lines; for example, 4 saved rows add 3. The fill loop below
-                    // writes all Count rows from index + 2, so the sheet must already hold one row
-                    // for this section.
-                    for (num = 0; num < (qsgqfqsh.Count - 1); num++) {
+                    // writes all Count rows from transferorHeadingRow + 2, so the sheet must
+                    // already hold one row for this section.
+                    for (i = 0; i < (qsgqfqsh.Count - 1); i++) {
                         this.AddLineGQSGBGB1();
                     }
                 }
                 if (ytqsh.Count > 0) {
-                    for (num = 0; num < (ytqsh.Count - 1); num++) {
+                    for (i = 0; i < (ytqsh.Count - 1); i++) {
                         this.AddLineGQSGBGB2();
                     }
                 }
                 if (zcxse3.Count > 0) {
                     // Adds Count - 2 lines, so the sheet must already hold two rows for this
                     // section. With 1 or 2 saved rows, nothing is added.
-                    for (num = 0; num < (zcxse3.Count - 2); num++) {
+                    for (i = 0; i < (zcxse3.Count - 2); i++) {
                         this.AddLineGQSGBGB3();
                     }
                 }
                 if (czxse.Count > 0) {
                     // Adds Count - 6 lines; for example, 9 saved rows add 3. With 6 rows or fewer,
-                    // nothing is added, and the six existing rows from num6 + 5 take the items.
-                    for (num = 0; num < (czxse.Count - 6); num++) {
+                    // nothing is added, and the six existing rows from acquirerHeadingRow + 5 take
+                    // the items.
+                    for (i = 0; i < (czxse.Count - 6); i++) {
                         this.AddLineGQSGBGB4();
                     }
                 }
                 // These section positions are read only after every AddLine call, so rows inserted
                 // above a section are counted in its start row. If they were read before the
                 // loops, each list would be written too high.
-                int index = this.GetGQSGBGBIndex1();
-                int num3 = this.GetGQSGBGBIndex2();
-                int num4 = this.GetGQSGBGBIndex3();
-                int num5 = this.GetGQSGBGBIndex4();
-                int num6 = this.GetGQSGBGBIndex5();
+                int transferorHeadingRow = this.GetGQSGBGBIndex1();
+                int transferorItemHeadingRow = this.GetGQSGBGBIndex2();
+                int transferorAssetHeadingRow = this.GetGQSGBGBIndex3();
+                int acquisitionHeadingRow = this.GetGQSGBGBIndex4();
+                int acquirerHeadingRow = this.GetGQSGBGBIndex5();
                 // Header cells are fixed, so each record overwrites the same cells. With several
                 // records, the last one wins.
-                for (num = 0; num < bsgqysqsh.Count; num++) {
-                    sv.Cells[3, 1].Text = bsgqysqsh[num].BSGQYMC;
-                    sv.Cells[3, 3].Text = bsgqysqsh[num].BSGQYNSSBH;
-                    sv.Cells[3, 5].Text = bsgqysqsh[num].BSGQYSSZGSWJG;
-                    sv.Cells[4, 1].Text = bsgqysqsh[num].GQSGFMC;
-                    sv.Cells[4, 3].Text = bsgqysqsh[num].GQSGFNSSBH;
-                    sv.Cells[4, 5].Text = bsgqysqsh[num].GQSGFSSZGSWJG;
+                for (i = 0; i < bsgqysqsh.Count; i++) {
+                    sv.Cells[3, 1].Text = bsgqysqsh[i].BSGQYMC;
+                    sv.Cells[3, 3].Text = bsgqysqsh[i].BSGQYNSSBH;
+                    sv.Cells[3, 5].Text = bsgqysqsh[i].BSGQYSSZGSWJG;
+                    sv.Cells[4, 1].Text = bsgqysqsh[i].GQSGFMC;
+                    sv.Cells[4, 3].Text = bsgqysqsh[i].GQSGFNSSBH;
+                    sv.Cells[4, 5].Text = bsgqysqsh[i].GQSGFSSZGSWJG;
                     // The last sheet row holds the filler name and the filing date.
-                    sv.Cells[sv.RowCount - 1, 2].Text = bsgqysqsh[num].TBR;
+                    sv.Cells[sv.RowCount - 1, 2].Text = bsgqysqsh[i].TBR;
                     // 1900-01-01 marks an empty date and is shown as a blank cell.
-                    if (bsgqysqsh[num].TBRQ.ToString().Contains("1900-01-01")) {
+                    if (bsgqysqsh[i].TBRQ.ToString().Contains("1900-01-01")) {
                         sv.Cells[sv.RowCount - 1, 5].Text = "";
                     }
                     else {
-                        sv.Cells[sv.RowCount - 1, 5].Text = bsgqysqsh[num].TBRQ.ToString();
+                        sv.Cells[sv.RowCount - 1, 5].Text = bsgqysqsh[i].TBRQ.ToString();
                     }
                 }
-                for (num = 0; num < qsgqfqsh.Count; num++) {
-                    sv.Cells[num + index + 2, 0].Text = qsgqfqsh[num].GQZRFNSSBH;
-                    sv.Cells[num + index + 2, 1].Text = qsgqfqsh[num].GQZRFMC;
-                    sv.Cells[num + index + 2, 2].Text = qsgqfqsh[num].GQZRFSSZGSWJG;
-                    sv.Cells[num + index + 2, 3].Text = qsgqfqsh[num].ZRBSGQYGQZQBGQBL.ToString();
-                    sv.Cells[num + index + 2, 4].Text = qsgqfqsh[num].FGQZFDYDZCZRSDHSS.ToString();
+                for (i = 0; i < qsgqfqsh.Count; i++) {
+                    sv.Cells[i + transferorHeadingRow + 2, 0].Text = qsgqfqsh[i].GQZRFNSSBH;
+                    sv.Cells[i + transferorHeadingRow + 2, 1].Text = qsgqfqsh[i].GQZRFMC;
+                    sv.Cells[i + transferorHeadingRow + 2, 2].Text = qsgqfqsh[i].GQZRFSSZGSWJG;
+                    sv.Cells[i + transferorHeadingRow + 2, 3].Text = qsgqfqsh[i].ZRBSGQYGQZQBGQBL.ToString();
+                    sv.Cells[i + transferorHeadingRow + 2, 4].Text = qsgqfqsh[i].FGQZFDYDZCZRSDHSS.ToString();
                 }
-                for (num = 0; num < ytqsh.Count; num++) {
-                    sv.Cells[num + num3 + 2, 0].Text = ytqsh[num].GQZRFNSSBH;
-                    sv.Cells[num + num3 + 2, 1].Text = ytqsh[num].XMMC;
-                    sv.Cells[num + num3 + 2, 2].Text = ytqsh[num].GYJZ.ToString();
-                    sv.Cells[num + num3 + 2, 3].Text = ytqsh[num].ZMJZ.ToString();
-                    sv.Cells[num + num3 + 2, 4].Text = ytqsh[num].YJSJC.ToString();
+                for (i = 0; i < ytqsh.Count; i++) {
+                    sv.Cells[i + transferorItemHeadingRow + 2, 0].Text = ytqsh[i].GQZRFNSSBH;
+                    sv.Cells[i + transferorItemHeadingRow + 2, 1].Text = ytqsh[i].XMMC;
+                    sv.Cells[i + transferorItemHeadingRow + 2, 2].Text = ytqsh[i].GYJZ.ToString();
+                    sv.Cells[i + transferorItemHeadingRow + 2, 3].Text = ytqsh[i].ZMJZ.ToString();
+                    sv.Cells[i + transferorItemHeadingRow + 2, 4].Text = ytqsh[i].YJSJC.ToString();
                 }
-                for (num = 0; num < zcxse3.Count; num++) {
-                    sv.Cells[num + num4 + 2, 0].Text = zcxse3[num].GQZRFNSSBH;
-                    sv.Cells[num + num4 + 2, 1].Text = zcxse3[num].XMMC;
-                    sv.Cells[num + num4 + 2, 2].Text = zcxse3[num].GYJZ.ToString();
-                    sv.Cells[num + num4 + 2, 4].Text = zcxse3[num].JSJC.ToString();
+                for (i = 0; i < zcxse3.Count; i++) {
+                    sv.Cells[i + transferorAssetHeadingRow + 2, 0].Text = zcxse3[i].GQZRFNSSBH;
+                    sv.Cells[i + transferorAssetHeadingRow + 2, 1].Text = zcxse3[i].XMMC;
+                    sv.Cells[i + transferorAssetHeadingRow + 2, 2].Text = zcxse3[i].GYJZ.ToString();
+                    sv.Cells[i + transferorAssetHeadingRow + 2, 4].Text = zcxse3[i].JSJC.ToString();
                 }
-                // The summary cells are fixed relative to num5, so only the last record stays
-                // visible. Value is used instead of Text for the two flag cells.
-                for (num = 0; num < zcqrdxse.Count; num++) {
-                    sv.Cells[num5 + 1, 2].Text = zcqrdxse[num].GQSGFGMDGQZQBGQDBL.ToString();
-                    sv.Cells[num5 + 1, 4].Text = zcqrdxse[num].GQSGFGQZFJEZZFZEDBL.ToString();
-                    sv.Cells[num5 + 2, 1].Text = zcqrdxse[num].GQSGJYZFZE.ToString();
-                    sv.Cells[num5 + 2, 3].Text = zcqrdxse[num].QZGQZFE.ToString();
-                    sv.Cells[num5 + 2, 5].Text = zcqrdxse[num].FGQZFE.ToString();
-                    if (zcqrdxse[num].GQZRHTSXR.ToString().Contains("1900-01-01")) {
-                        sv.Cells[num5 + 3, 1].Text = "";
+                // The summary cells are fixed relative to acquisitionHeadingRow, so only the last
+                // record stays visible. Value is used instead of Text for the two flag cells.
+                for (i = 0; i < zcqrdxse.Count; i++) {
+                    sv.Cells[acquisitionHeadingRow + 1, 2].Text = zcqrdxse[i].GQSGFGMDGQZQBGQDBL.ToString();
+                    sv.Cells[acquisitionHeadingRow + 1, 4].Text = zcqrdxse[i].GQSGFGQZFJEZZFZEDBL.ToString();
+                    sv.Cells[acquisitionHeadingRow + 2, 1].Text = zcqrdxse[i].GQSGJYZFZE.ToString();
+                    sv.Cells[acquisitionHeadingRow + 2, 3].Text = zcqrdxse[i].QZGQZFE.ToString();
+                    sv.Cells[acquisitionHeadingRow + 2, 5].Text = zcqrdxse[i].FGQZFE.ToString();
+                    if (zcqrdxse[i].GQZRHTSXR.ToString().Contains("1900-01-01")) {
+                        sv.Cells[acquisitionHeadingRow + 3, 1].Text = "";
                     }
                     else {
-                        sv.Cells[num5 + 3, 1].Text = zcqrdxse[num].GQZRHTSXR.ToString();
+                        sv.Cells[acquisitionHeadingRow + 3, 1].Text = zcqrdxse[i].GQZRHTSXR.ToString();
                     }
-                    if (zcqrdxse[num].GQSGFSSGGQDGSBGDJR.ToString().Contains("1900-01-01")) {
-                        sv.Cells[num5 + 3, 3].Text = "";
+                    if (zcqrdxse[i].GQSGFSSGGQDGSBGDJR.ToString().Contains("1900-01-01")) {
+                        sv.Cells[acquisitionHeadingRow + 3, 3].Text = "";
                     }
                     else {
-                        sv.Cells[num5 + 3, 3].Text = zcqrdxse[num].GQSGFSSGGQDGSBGDJR.ToString();
+                        sv.Cells[acquisitionHeadingRow + 3, 3].Text = zcqrdxse[i].GQSGFSSGGQDGSBGDJR.ToString();
                     }
-                    sv.Cells[num5 + 3, 5].Value = zcqrdxse[num].ZRFYSGFSFWGLQY;
-                    sv.Cells[num5 + 4, 4].Value = zcqrdxse[num].BSGQYYYGXJSJCSFBCBB;
+                    sv.Cells[acquisitionHeadingRow + 3, 5].Value = zcqrdxse[i].ZRFYSGFSFWGLQY;
+                    sv.Cells[acquisitionHeadingRow + 4, 4].Value = zcqrdxse[i].BSGQYYYGXJSJCSFBCBB;
                 }
                 // The first three cells are fixed, so the last record wins. Item rows start at
-                // num6 + 5, one per record.
-                for (num = 0; num < czxse.Count; num++) {
-                    sv.Cells[num6 + 1, 2].Text = czxse[num].FGQZFDYDZCZRSDHSS.ToString();
-                    sv.Cells[num6 + 2, 3].Text = czxse[num].BSGQYGQGYJZ.ToString();
-                    sv.Cells[num6 + 2, 5].Text = czxse[num].BSGQYGQJSJC.ToString();
-                    sv.Cells[num + (num6 + 5), 0].Text = czxse[num].XMMC;
-                    sv.Cells[num + (num6 + 5), 2].Text = czxse[num].GYJZ.ToString();
-                    sv.Cells[num + (num6 + 5), 3].Text = czxse[num].ZMJZ.ToString();
-                    sv.Cells[num + (num6 + 5), 4].Text = czxse[num].YJSJC.ToString();
+                // acquirerHeadingRow + 5, one per record.
+                for (i = 0; i < czxse.Count; i++) {
+                    sv.Cells[acquirerHeadingRow + 1, 2].Text = czxse[i].FGQZFDYDZCZRSDHSS.ToString();
+                    sv.Cells[acquirerHeadingRow + 2, 3].Text = czxse[i].BSGQYGQGYJZ.ToString();
+                    sv.Cells[acquirerHeadingRow + 2, 5].Text = czxse[i].BSGQYGQJSJC.ToString();
+                    sv.Cells[i + (acquirerHeadingRow + 5), 0].Text = czxse[i].XMMC;
+                    sv.Cells[i + (acquirerHeadingRow + 5), 2].Text = czxse[i].GYJZ.ToString();
+                    sv.Cells[i + (acquirerHeadingRow + 5), 3].Text = czxse[i].ZMJZ.ToString();
+                    sv.Cells[i + (acquirerHeadingRow + 5), 4].Text = czxse[i].YJSJC.ToString();
                 }
             }
             else {
@@ -165,7 +166,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
         /// here keeps two rows in the sheet, hence Count - 2 in each add loop.
         /// </summary>
         private void LoadZCSGBGB(SheetView sv) {
-            int num;
+            int i;
             string yearString = OD_SB_Date.YearString;
             sv.Cells[2, 0].Text = "企业名称（盖章）：" + PublicInfo.Sys_Comp.NSRMC;
             OD_BB_BSY gebsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 40000020, yearString);
@@ -186,98 +187,98 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                 IList<OD_SD_A_N_ZCSGBGB6> hzcbgb = BLLInstance.CreateOD_SD_A_N_ZCSGBGB6().GetModelList("BXH = " + gebsy.BXH);
                 // For example, 5 saved rows add 3 lines. With 1 or 2 rows, nothing is added.
                 if (jkfxse.Count > 0) {
-                    for (num = 0; num < (jkfxse.Count - 2); num++) {
+                    for (i = 0; i < (jkfxse.Count - 2); i++) {
                         this.AddLineZCSGBGB1();
                     }
                 }
                 if (xmmcadl.Count > 0) {
-                    for (num = 0; num < (xmmcadl.Count - 2); num++) {
+                    for (i = 0; i < (xmmcadl.Count - 2); i++) {
                         this.AddLineZCSGBGB2();
                     }
                 }
                 if (fjkfxse.Count > 0) {
-                    for (num = 0; num < (fjkfxse.Count - 2); num++) {
+                    for (i = 0; i < (fjkfxse.Count - 2); i++) {
                         this.AddLineZCSGBGB3();
                     }
                 }
                 if (hzcbgb.Count > 0) {
-                    for (num = 0; num < (hzcbgb.Count - 2); num++) {
+                    for (i = 0; i < (hzcbgb.Count - 2); i++) {
                         this.AddLineZCSGBGB4();
                     }
                 }
                 // Read after the add loops so inserted rows shift the positions.
-                int index = this.GetZCSGBGBIndex1();
-                int num3 = this.GetZCSGBGBIndex2();
-                int num4 = this.GetZCSGBGBIndex3();
-                int num5 = this.GetZCSGBGBIndex4();
-                int num6 = this.GetZCSGBGBIndex5();
+                int transferorHeadingRow = this.GetZCSGBGBIndex1();
+                int transferorAssetHeadingRow = this.GetZCSGBGBIndex2();
+                int transferInfoHeadingRow = this.GetZCSGBGBIndex3();
+                int transfereeHeadingRow = this.GetZCSGBGBIndex4();
+                int transfereeAssetHeadingRow = this.GetZCSGBGBIndex5();
                 // Fixed header cells are overwritten by each record, so the last one wins.
-                for (num = 0; num < gaclsgh.Count; num++) {
-                    sv.Cells[3, 1].Text = gaclsgh[num].ZCZRFMC;
-                    sv.Cells[4, 1].Text = gaclsgh[num].ZCZRFNSSBH;
-                    sv.Cells[3, 5].Text = gaclsgh[num].ZCZRFSSZGSWJG;
-                    sv.Cells[5, 1].Text = gaclsgh[num].ZCZRFQBZCDGYJZ.ToString();
-                    sv.Cells[5, 3].Text = gaclsgh[num].ZCZRFSZRZCDGYJZ.ToString();
-                    sv.Cells[5, 5].Text = gaclsgh[num].SZRZCZQBZCDBL.ToString();
-                    sv.Cells[6, 1].Text = gaclsgh[num].ZCSRFMC;
-                    sv.Cells[7, 1].Text = gaclsgh[num].ZCSRFNSSBH;
-                    sv.Cells[6, 3].Text = gaclsgh[num].ZCSRFSSZGSWJG;
-                    sv.Cells[6, 5].Text = gaclsgh[num].GQZFJEZJYZFZEDBL.ToString();
-                    sv.Cells[8, 1].Text = gaclsgh[num].ZCSGJYZFZE.ToString();
-                    sv.Cells[8, 3].Text = gaclsgh[num].QZGQZFE.ToString();
-                    sv.Cells[8, 5].Text = gaclsgh[num].FGQZFE.ToString();
-                    sv.Cells[sv.RowCount - 1, 1].Text = gaclsgh[num].TBR;
-                    if (gaclsgh[num].TBRQ.ToString().Contains("1900-01-01")) {
+                for (i = 0; i < gaclsgh.Count; i++) {
+                    sv.Cells[3, 1].Text = gaclsgh[i].ZCZRFMC;
+                    sv.Cells[4, 1].Text = gaclsgh[i].ZCZRFNSSBH;
+                    sv.Cells[3, 5].Text = gaclsgh[i].ZCZRFSSZGSWJG;
+                    sv.Cells[5, 1].Text = gaclsgh[i].ZCZRFQBZCDGYJZ.ToString();
+                    sv.Cells[5, 3].Text = gaclsgh[i].ZCZRFSZRZCDGYJZ.ToString();
+                    sv.Cells[5, 5].Text = gaclsgh[i].SZRZCZQBZCDBL.ToString();
+                    sv.Cells[6, 1].Text = gaclsgh[i].ZCSRFMC;
+                    sv.Cells[7, 1].Text = gaclsgh[i].ZCSRFNSSBH;
+                    sv.Cells[6, 3].Text = gaclsgh[i].ZCSRFSSZGSWJG;
+                    sv.Cells[6, 5].Text = gaclsgh[i].GQZFJEZJYZFZEDBL.ToString();
+                    sv.Cells[8, 1].Text = gaclsgh[i].ZCSGJYZFZE.ToString();
+                    sv.Cells[8, 3].Text = gaclsgh[i].QZGQZFE.ToString();
+                    sv.Cells[8, 5].Text = gaclsgh[i].FGQZFE.ToString();
+                    sv.Cells[sv.RowCount - 1, 1].Text = gaclsgh[i].TBR;
+                    if (gaclsgh[i].TBRQ.ToString().Contains("1900-01-01")) {
                         sv.Cells[sv.RowCount - 1, 5].Text = "";
                     }
                     else {
-                        sv.Cells[sv.RowCount - 1, 5].Text = gaclsgh[num].TBRQ.ToString();
+                        sv.Cells[sv.RowCount - 1, 5].Text = gaclsgh[i].TBRQ.ToString();
                     }
                 }
-                for (num = 0; num < jkfxse.Count; num++) {
-                    // This section's rows start at index + 3, one row lower than the other
-                    // sections.
-                    sv.Cells[index + num + 3, 0].Text = jkfxse[num].XMMCADL;
-                    sv.Cells[index + num + 3, 1].Text = jkfxse[num].GYJZ.ToString();
-                    sv.Cells[index + num + 3, 2].Text = jkfxse[num].ZMJZ.ToString();
-                    sv.Cells[index + num + 3, 3].Text = jkfxse[num].YJSJC.ToString();
-                    sv.Cells[index + num + 3, 4].Text = jkfxse[num].FGQZFDYDZCZRSDHSS.ToString();
+                for (i = 0; i < jkfxse.Count; i++) {
+                    // This section's rows start at transferorHeadingRow + 3, one row lower than the
+                    // other sections.
+                    sv.Cells[transferorHeadingRow + i + 3, 0].Text = jkfxse[i].XMMCADL;
+                    sv.Cells[transferorHeadingRow + i + 3, 1].Text = jkfxse[i].GYJZ.ToString();
+                    sv.Cells[transferorHeadingRow + i + 3, 2].Text = jkfxse[i].ZMJZ.ToString();
+                    sv.Cells[transferorHeadingRow + i + 3, 3].Text = jkfxse[i].YJSJC.ToString();
+                    sv.Cells[transferorHeadingRow + i + 3, 4].Text = jkfxse[i].FGQZFDYDZCZRSDHSS.ToString();
                 }
-                for (num = 0; num < xmmcadl.Count; num++) {
-                    sv.Cells[num3 + num + 2, 0].Text = xmmcadl[num].XMMC;
-                    sv.Cells[num3 + num + 2, 2].Text = xmmcadl[num].GYJZ.ToString();
-                    sv.Cells[num3 + num + 2, 4].Text = xmmcadl[num].JSJC.ToString();
+                for (i = 0; i < xmmcadl.Count; i++) {
+                    sv.Cells[transferorAssetHeadingRow + i + 2, 0].Text = xmmcadl[i].XMMC;
+                    sv.Cells[transferorAssetHeadingRow + i + 2, 2].Text = xmmcadl[i].GYJZ.ToString();
+                    sv.Cells[transferorAssetHeadingRow + i + 2, 4].Text = xmmcadl[i].JSJC.ToString();
                 }
                 // No AddLine call sizes this section. It relies on the rows the sheet already has
-                // after num4.
-                for (num = 0; num < ghzcbgb.Count; num++) {
-                    sv.Cells[num4 + num + 2, 0].Text = ghzcbgb[num].XMMCADL;
-                    sv.Cells[num4 + num + 2, 1].Text = ghzcbgb[num].GYJZ.ToString();
-                    sv.Cells[num4 + num + 2, 2].Text = ghzcbgb[num].ZMJZ.ToString();
-                    sv.Cells[num4 + num + 2, 3].Text = ghzcbgb[num].YJSJC.ToString();
-                    sv.Cells[num4 + num + 2, 4].Text = ghzcbgb[num].FGQZFDYDZCZRSDHSS.ToString();
+                // after transferInfoHeadingRow.
+                for (i = 0; i < ghzcbgb.Count; i++) {
+                    sv.Cells[transferInfoHeadingRow + i + 2, 0].Text = ghzcbgb[i].XMMCADL;
+                    sv.Cells[transferInfoHeadingRow + i + 2, 1].Text = ghzcbgb[i].GYJZ.ToString();
+                    sv.Cells[transferInfoHeadingRow + i + 2, 2].Text = ghzcbgb[i].ZMJZ.ToString();
+                    sv.Cells[transferInfoHeadingRow + i + 2, 3].Text = ghzcbgb[i].YJSJC.ToString();
+                    sv.Cells[transferInfoHeadingRow + i + 2, 4].Text = ghzcbgb[i].FGQZFDYDZCZRSDHSS.ToString();
                 }
-                // Rows start at num5 + 1, not + 2.
-                for (num = 0; num < fjkfxse.Count; num++) {
-                    sv.Cells[num5 + num + 1, 0].Text = fjkfxse[num].XMMCADL;
-                    sv.Cells[num5 + num + 1, 1].Text = fjkfxse[num].GYJZ.ToString();
-                    sv.Cells[num5 + num + 1, 2].Text = fjkfxse[num].ZMJZ.ToString();
-                    sv.Cells[num5 + num + 1, 3].Text = fjkfxse[num].YJSJC.ToString();
-                    sv.Cells[num5 + num + 1, 4].Text = fjkfxse[num].FGQZFDYDZCZRSDHSS.ToString();
+                // Rows start at transfereeHeadingRow + 1, not + 2.
+                for (i = 0; i < fjkfxse.Count; i++) {
+                    sv.Cells[transfereeHeadingRow + i + 1, 0].Text = fjkfxse[i].XMMCADL;
+                    sv.Cells[transfereeHeadingRow + i + 1, 1].Text = fjkfxse[i].GYJZ.ToString();
+                    sv.Cells[transfereeHeadingRow + i + 1, 2].Text = fjkfxse[i].ZMJZ.ToString();
+                    sv.Cells[transfereeHeadingRow + i + 1, 3].Text = fjkfxse[i].YJSJC.ToString();
+                    sv.Cells[transfereeHeadingRow + i + 1, 4].Text = fjkfxse[i].FGQZFDYDZCZRSDHSS.ToString();
                 }
                 // The years cells near the bottom come only from the first record. The flag cell
                 // is rewritten by every record, so the last one wins.
-                for (num = 0; num < hzcbgb.Count; num++) {
-                    if (num == 0) {
+                for (i = 0; i < hzcbgb.Count; i++) {
+                    if (i == 0) {
                         // RowCount - 3 is counted from the bottom, so it stays correct after lines
                         // are inserted.
-                        sv.Cells[sv.RowCount - 3, 3].Text = hzcbgb[num].YHYZXNX.ToString();
-                        sv.Cells[sv.RowCount - 3, 5].Text = hzcbgb[num].YHSYNX.ToString();
+                        sv.Cells[sv.RowCount - 3, 3].Text = hzcbgb[i].YHYZXNX.ToString();
+                        sv.Cells[sv.RowCount - 3, 5].Text = hzcbgb[i].YHSYNX.ToString();
                     }
-                    sv.Cells[num6 + num + 2, 0].Text = hzcbgb[num].XMMCADL;
-                    sv.Cells[num6 + num + 2, 2].Text = hzcbgb[num].GYJZ.ToString();
-                    sv.Cells[num6 + num + 2, 4].Text = hzcbgb[num].JSJC.ToString();
-                    sv.Cells[sv.RowCount - 3, 1].Value = hzcbgb[num].SFCZZCSGSJXMSDDSSYHCJ;
+                    sv.Cells[transfereeAssetHeadingRow + i + 2, 0].Text = hzcbgb[i].XMMCADL;
+                    sv.Cells[transfereeAssetHeadingRow + i + 2, 2].Text = hzcbgb[i].GYJZ.ToString();
+                    sv.Cells[transfereeAssetHeadingRow + i + 2, 4].Text = hzcbgb[i].JSJC.ToString();
+                    sv.Cells[sv.RowCount - 3, 1].Value = hzcbgb[i].SFCZZCSGSJXMSDDSSYHCJ;
                 }
             }
             else {
@@ -292,7 +293,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
         /// list section.
         /// </summary>
         private void LoadQYHBBGB(SheetView sv) {
-            int num;
+            int i;
             string yearString = OD_SB_Date.YearString;
             sv.Cells[2, 0].Text = "企业名称（盖章）：" + PublicInfo.Sys_Comp.NSRMC;
             OD_BB_BSY gebsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 40000021, yearString);
@@ -312,82 +313,83 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms {
                 IList<OD_SD_A_N_QYHBBGB5> zcqrdxse = BLLInstance.CreateOD_SD_A_N_QYHBBGB5().GetModelList("BXH = " + gebsy.BXH);
                 // For example, 3 saved rows add 2 lines. With a single row, nothing is added.
                 if (qsgqfqsh.Count > 0) {
-                    for (num = 0; num < (qsgqfqsh.Count - 1); num++) {
+                    for (i = 0; i < (qsgqfqsh.Count - 1); i++) {
                         this.AddLineQYHBBGB1();
                     }
                 }
                 if (ytqsh.Count > 0) {
-                    for (num = 0; num < (ytqsh.Count - 1); num++) {
+                    for (i = 0; i < (ytqsh.Count - 1); i++) {
                         this.AddLineQYHBBGB2();
                     }
                 }
                 // The section grown by AddLineQYHBBGB3 is sized from the QYHBBGB5 list, which is
-                // written at num5.
+                // written at shareholderAssetHeadingRow.
                 if (zcqrdxse.Count > 0) {
-                    for (num = 0; num < (zcqrdxse.Count - 1); num++) {
+                    for (i = 0; i < (zcqrdxse.Count - 1); i++) {
                         this.AddLineQYHBBGB3();
                     }
                 }
                 // Read after the add loops so inserted rows shift the positions.
-                int index = this.GetQYHBBGBIndex1();
-                int num3 = this.GetQYHBBGBIndex2();
-                int num4 = this.GetQYHBBGBIndex3();
-                int num5 = this.GetQYHBBGBIndex4();
+                int mergedFirmHeadingRow = this.GetQYHBBGBIndex1();
+                int mergedShareholderHeadingRow = this.GetQYHBBGBIndex2();
+                int mergerInfoHeadingRow = this.GetQYHBBGBIndex3();
+                int shareholderAssetHeadingRow = this.GetQYHBBGBIndex4();
                 // Fixed header cells are overwritten by each record, so the last one wins.
-                for (num = 0; num < bsgqysqsh.Count; num++) {
-                    sv.Cells[4, 0].Text = bsgqysqsh[num].HBQYMC;
-                    sv.Cells[4, 1].Text = bsgqysqsh[num].HBQYNSSBH;
-                    sv.Cells[3, 3].Text = bsgqysqsh[num].HBQYSSZGSWJG;
-                    sv.Cells[sv.RowCount - 1, 1].Text = bsgqysqsh[num].TBR;
+                for (i = 0; i < bsgqysqsh.Count; i++) {
+                    sv.Cells[4, 0].Text = bsgqysqsh[i].HBQYMC;
+                    sv.Cells[4, 1].Text = bsgqysqsh[i].HBQYNSSBH;
+                    sv.Cells[3, 3].Text = bsgqysqsh[i].HBQYSSZGSWJG;
+                    sv.Cells[sv.RowCount - 1, 1].Text = bsgqysqsh[i].TBR;
                     // 1900-01-01 marks an empty date and is shown blank.
-                    if (bsgqysqsh[num].TBRQ.ToString().Contains("1900-01-01")) {
+                    if (bsgqysqsh[i].TBRQ.ToString().Contains("1900-01-01")) {
                         sv.Cells[sv.RowCount - 1, 3].Text = "";
                     }
                     else {
-                        sv.Cells[sv.RowCount - 1, 3].Text = bsgqysqsh[num].TBRQ.ToString();
+                        sv.Cells[sv.RowCount - 1, 3].Text = bsgqysqsh[i].TBRQ.ToString();
                     }
                 }
-                for (num = 0; num < qsgqfqsh.Count; num++) {
-                    sv.Cells[num + index + 2, 0].Text = qsgqfqsh[num].BHBQYMC;
-                    sv.Cells[num + index + 2, 2].Text = qsgqfqsh[num].BHBQYNSSBH;
-                    sv.Cells[num + index + 2, 3].Text = qsgqfqsh[num].BHBQYSSZGSWJG;
+                for (i = 0; i < qsgqfqsh.Count; i++) {
+                    sv.Cells[i + mergedFirmHeadingRow + 2, 0].Text = qsgqfqsh[i].BHBQYMC;
+                    sv.Cells[i + mergedFirmHeadingRow + 2, 2].Text = qsgqfqsh[i].BHBQYNSSBH;
+                    sv.Cells[i + mergedFirmHeadingRow + 2, 3].Text = qsgqfqsh[i].BHBQYSSZGSWJG;
                 }
-                for (num = 0; num < ytqsh.Count; num++) {
-                    sv.Cells[num + num3 + 2, 0].Text = ytqsh[num].NSSBH;
-                    sv.Cells[num + num3 + 2, 1].Text = ytqsh[num].BHBQYGDMC;
-                    sv.Cells[num + num3 + 2, 2].Text = ytqsh[num].CGBL.ToString();
-                    sv.Cells[num + num3 + 2, 3].Text = ytqsh[num].BHBQYGDSSZGSWJG.ToString();
+                for (i = 0; i < ytqsh.Count; i++) {
+                    sv.Cells[i + mergedShareholderHeadingRow + 2, 0].Text = ytqsh[i].NSSBH;
+                    sv.Cells[i + mergedShareholderHeadingRow + 2, 1].Text = ytqsh[i].BHBQYGDMC;
+                    sv.Cells[i + mergedShareholderHeadingRow + 2, 2].Text = ytqsh[i].CGBL.ToString();
+                    sv.Cells[i + mergedShareholderHeadingRow + 2, 3].Text = ytqsh[i].BHBQYGDSSZGSWJG.ToString();
                 }
-                // This is a fixed block of eleven rows after num4, so the last record's values
-                // stay visible. The cell at num4 + 4, column 1, is set through Value as a flag.
-                for (num = 0; num < zcxse3.Count; num++) {
-                    sv.Cells[num4 + 1, 1].Text = zcxse3[num].HBJYDZFZE.ToString();
-                    sv.Cells[num4 + 1, 3].Text = zcxse3[num].GQZFEZJYZFZEDBL.ToString();
-                    sv.Cells[num4 + 2, 1].Text = zcxse3[num].GQZFEGYJZ.ToString();
-                    sv.Cells[num4 + 2, 3].Text = zcxse3[num].GQZFEYJSJC.ToString();
-                    sv.Cells[num4 + 3, 1].Text = zcxse3[num].FGQZFEGYJZ.ToString();
-                    sv.Cells[num4 + 3, 3].Text = zcxse3[num].FGQZFEYJSJC.ToString();
-                    sv.Cells[num4 + 4, 1].Value = zcxse3[num].SFWTYKZXQBXYZFDJDHB;
-                    sv.Cells[num4 + 4, 3].Text = zcxse3[num].FGQZFDYDZCZRSDHSS.ToString();
-                    sv.Cells[num4 + 5, 1].Text = zcxse3[num].BHBQYSQSWMBDKSE.ToString();
-                    sv.Cells[num4 + 5, 3].Text = zcxse3[num].BHBQYJZCGYJZ.ToString();
-                    sv.Cells[num4 + 6, 1].Text = zcxse3[num].JZHBYWFSGZLL.ToString();
-                    sv.Cells[num4 + 6, 3].Text = zcxse3[num].KYHBQYMBDBHBQYKSDXE.ToString();
-                    sv.Cells[num4 + 7, 1].Text = zcxse3[num].BHBQYZCDYJSJC.ToString();
-                    sv.Cells[num4 + 7, 3].Text = zcxse3[num].HBQYJSBHBQYZCDJSJC.ToString();
-                    sv.Cells[num4 + 8, 1].Text = zcxse3[num].BHBQYFZDYJSJC.ToString();
-                    sv.Cells[num4 + 8, 3].Text = zcxse3[num].HBQYJSBHBQYFZDJSJC.ToString();
-                    sv.Cells[num4 + 9, 1].Text = zcxse3[num].WQRDZCSS.ToString();
-                    sv.Cells[num4 + 9, 3].Text = zcxse3[num].FQQRDSR.ToString();
-                    sv.Cells[num4 + 10, 1].Text = zcxse3[num].BHBQYYGXMSDYHDKSNX.ToString();
-                    sv.Cells[num4 + 10, 3].Text = zcxse3[num].BHBQYYGXMSDYHDJSNX.ToString();
-                    sv.Cells[num4 + 11, 3].Text = zcxse3[num].BHBQYYGXMSDYHDSYNX.ToString();
+                // This is a fixed block of eleven rows after mergerInfoHeadingRow, so the last
+                // record's values stay visible. The cell at mergerInfoHeadingRow + 4, column 1, is
+                // set through Value as a flag.
+                for (i = 0; i < zcxse3.Count; i++) {
+                    sv.Cells[mergerInfoHeadingRow + 1, 1].Text = zcxse3[i].HBJYDZFZE.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 1, 3].Text = zcxse3[i].GQZFEZJYZFZEDBL.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 2, 1].Text = zcxse3[i].GQZFEGYJZ.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 2, 3].Text = zcxse3[i].GQZFEYJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 3, 1].Text = zcxse3[i].FGQZFEGYJZ.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 3, 3].Text = zcxse3[i].FGQZFEYJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 4, 1].Value = zcxse3[i].SFWTYKZXQBXYZFDJDHB;
+                    sv.Cells[mergerInfoHeadingRow + 4, 3].Text = zcxse3[i].FGQZFDYDZCZRSDHSS.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 5, 1].Text = zcxse3[i].BHBQYSQSWMBDKSE.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 5, 3].Text = zcxse3[i].BHBQYJZCGYJZ.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 6, 1].Text = zcxse3[i].JZHBYWFSGZLL.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 6, 3].Text = zcxse3[i].KYHBQYMBDBHBQYKSDXE.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 7, 1].Text = zcxse3[i].BHBQYZCDYJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 7, 3].Text = zcxse3[i].HBQYJSBHBQYZCDJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 8, 1].Text = zcxse3[i].BHBQYFZDYJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 8, 3].Text = zcxse3[i].HBQYJSBHBQYFZDJSJC.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 9, 1].Text = zcxse3[i].WQRDZCSS.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 9, 3].Text = zcxse3[i].FQQRDSR.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 10, 1].Text = zcxse3[i].BHBQYYGXMSDYHDKSNX.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 10, 3].Text = zcxse3[i].BHBQYYGXMSDYHDJSNX.ToString();
+                    sv.Cells[mergerInfoHeadingRow + 11, 3].Text = zcxse3[i].BHBQYYGXMSDYHDSYNX.ToString();
                 }
-                for (num = 0; num < zcqrdxse.Count; num++) {
-                    sv.Cells[num5 + num + 2, 0].Text = zcqrdxse[num].GDMC;
-                    sv.Cells[num5 + num + 2, 1].Text = zcqrdxse[num].XMMC;
-                    sv.Cells[num5 + num + 2, 2].Text = zcqrdxse[num].GYJZ.ToString();
-                    sv.Cells[num5 + num + 2, 3].Text = zcqrdxse[num].JSJC.ToString();
+                for (i = 0; i < zcqrdxse.Count; i++) {
+                    sv.Cells[shareholderAssetHeadingRow + i + 2, 0].Text = zcqrdxse[i].GDMC;
+                    sv.Cells[shareholderAssetHeadingRow + i + 2, 1].Text = zcqrdxse[i].XMMC;
+                    sv.Cells[shareholderAssetHeadingRow + i + 2, 2].Text = zcqrdxse[i].GYJZ.ToString();
+                    sv.Cells[shareholderAssetHeadingRow + i + 2, 3].Text = zcqrdxse[i].JSJC.ToString();
                 }
             }
             else {
