@@ -67,8 +67,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 if (model7 != null && IFCZ(40000005) == "Y")
                 {
-                    List<OD_SDSAN2017_A105070> rowslist1 = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A105070().GetModelList("BXH=" + model7.BXH);
-                    OD_SDSAN2017_A105070 m105070 = rowslist1.Find(o => o.LC == 7);
+                    List<OD_SDSAN2017_A105070> a105070Rows = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A105070().GetModelList("BXH=" + model7.BXH);
+                    OD_SDSAN2017_A105070 m105070 = a105070Rows.Find(o => o.LC == 7);
                     // Find returns null when LC 7 is missing, and reading a member of that null
                     // result throws instead of failing the check.
                     decimal sdse_07 = System.Convert.ToDecimal(m105070.ASSGDJSDKCXE);
@@ -93,8 +93,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                 if (model18 != null && IFCZ(40109000) == "Y")
                 {
-                    List<OD_SD_A_N_109000> rowslist1 = BLLFactory.BLLInstance.CreateOD_SD_A_N_109000().GetModelList("BXH=" + model18.BXH);
-                    OD_SD_A_N_109000 m109000 = rowslist1.Find(o => o.LC == 1);
+                    List<OD_SD_A_N_109000> a109000Rows = BLLFactory.BLLInstance.CreateOD_SD_A_N_109000().GetModelList("BXH=" + model18.BXH);
+                    OD_SD_A_N_109000 m109000 = a109000Rows.Find(o => o.LC == 1);
                     decimal je1_109000 = System.Convert.ToDecimal(m109000.JE);
                     decimal je34_100000 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[33, 3].Text);
                     if (je1_109000 != je34_100000)
@@ -103,8 +103,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (model15 != null && IFCZ(40107050) == "Y")
                 {
-                    List<OD_SD_A_N_107050> rowslist1 = BLLFactory.BLLInstance.CreateOD_SD_A_N_107050().GetModelList("BXH=" + model15.BXH);
-                    OD_SD_A_N_107050 m107050 = rowslist1.Find(o => o.LC == 8);
+                    List<OD_SD_A_N_107050> a107050Rows = BLLFactory.BLLInstance.CreateOD_SD_A_N_107050().GetModelList("BXH=" + model15.BXH);
+                    OD_SD_A_N_107050 m107050 = a107050Rows.Find(o => o.LC == 8);
                     decimal ldes_107050 = System.Convert.ToDecimal(m107050.BNSJDM); 
                     decimal je25_100000 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[27, 3].Text);
                     decimal je26_100000 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[28, 3].Text);
@@ -145,26 +145,26 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     if (model9 != null)
                     {
-                        List<OD_SDSAN2017_A105090> rowslist1 = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A105090().GetModelList("BXH=" + model9.BXH);
+                        List<OD_SDSAN2017_A105090> a105090Rows = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A105090().GetModelList("BXH=" + model9.BXH);
 
                         decimal dz = 0.00M;
-                        int xxxx = 0;
-                        OD_SDSAN2017_A105090 m = rowslist1.Find(o => o.LC == 28);
+                        int lc28AllNotPositiveCount = 0;
+                        OD_SDSAN2017_A105090 m105090 = a105090Rows.Find(o => o.LC == 28);
                         // The sheet is read from the row with LC 28 of A105090; if that row is
                         // absent, Find yields null and this line throws.
-                        decimal je2281 = System.Convert.ToDecimal(m.ZCSSDZZJE);
-                        decimal je2282 = System.Convert.ToDecimal(m.ZCCZSR);
-                        decimal je2283 = System.Convert.ToDecimal(m.PCSR);
-                        decimal je2284 = System.Convert.ToDecimal(m.ZCJSJC);
-                        decimal je2285 = System.Convert.ToDecimal(m.ZCSSDSSJE);
-                        decimal je2286 = System.Convert.ToDecimal(m.NSTZJE);
+                        decimal je2281 = System.Convert.ToDecimal(m105090.ZCSSDZZJE);
+                        decimal je2282 = System.Convert.ToDecimal(m105090.ZCCZSR);
+                        decimal je2283 = System.Convert.ToDecimal(m105090.PCSR);
+                        decimal je2284 = System.Convert.ToDecimal(m105090.ZCJSJC);
+                        decimal je2285 = System.Convert.ToDecimal(m105090.ZCSSDSSJE);
+                        decimal je2286 = System.Convert.ToDecimal(m105090.NSTZJE);
 
                         if ((je2281 <= 0) && (je2282 <= 0) && (je2283 <= 0) && (je2284 <= 0) && (je2285 <= 0) && (je2286 <= 0))
                         {
-                            xxxx++;
+                            lc28AllNotPositiveCount++;
                         }
 
-                        if (xxxx != 0)
+                        if (lc28AllNotPositiveCount != 0)
                         {
                         }
 
@@ -212,16 +212,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (model4 != null)
                 {
-                    List<OD_SD_A_N_102010> rowslist1 = BLLFactory.BLLInstance.CreateOD_SD_A_N_102010().GetModelList("BXH=" + model4.BXH);
+                    List<OD_SD_A_N_102010> a102010Rows = BLLFactory.BLLInstance.CreateOD_SD_A_N_102010().GetModelList("BXH=" + model4.BXH);
                     // Find(...).JE throws when a row is absent, so A102010 must have stored rows
                     // LC 17 through 25 before this check runs.
-                    decimal je19 = rowslist1.Find(o => o.LC == 17).JE;
-                    decimal je20 = rowslist1.Find(o => o.LC == 18).JE;
-                    decimal je21 = rowslist1.Find(o => o.LC == 19).JE;
-                    decimal je22 = rowslist1.Find(o => o.LC == 20).JE;
-                    decimal je26 = rowslist1.Find(o => o.LC == 24).JE;
-                    decimal je27 = rowslist1.Find(o => o.LC == 25).JE;
-                    int xxx = 0;
+                    decimal je19 = a102010Rows.Find(o => o.LC == 17).JE;
+                    decimal je20 = a102010Rows.Find(o => o.LC == 18).JE;
+                    decimal je21 = a102010Rows.Find(o => o.LC == 19).JE;
+                    decimal je22 = a102010Rows.Find(o => o.LC == 20).JE;
+                    decimal je26 = a102010Rows.Find(o => o.LC == 24).JE;
+                    decimal je27 = a102010Rows.Find(o => o.LC == 25).JE;
+                    int positiveRow18CellCount = 0;
                   
 
                     if (je19 > 0 || je20 > 0 || je21 > 0 || je22 > 0 || je26 > 0 || je27 > 0)
@@ -233,10 +233,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             decimal je = OD_DataConvert.GetDecimalFromCellText(sv.Cells[18, i].Text);
                             if (je > 0)
                             {
-                                xxx++;
+                                positiveRow18CellCount++;
                             }
                         }
-                        if (xxx == 0)
+                        if (positiveRow18CellCount == 0)
                         {
                         }
                     }
@@ -249,12 +249,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (model6 != null)
                 {
-                    List<OD_SD_A_N_104000> rowslist1 = BLLFactory.BLLInstance.CreateOD_SD_A_N_104000().GetModelList("BXH=" + model6.BXH);
+                    List<OD_SD_A_N_104000> a104000Rows = BLLFactory.BLLInstance.CreateOD_SD_A_N_104000().GetModelList("BXH=" + model6.BXH);
 
-                    decimal xsfy = rowslist1.Find(o => o.LC == 8).XSFY;
-                    decimal glfy = rowslist1.Find(o => o.LC == 8).GLFY;
+                    decimal xsfy = a104000Rows.Find(o => o.LC == 8).XSFY;
+                    decimal glfy = a104000Rows.Find(o => o.LC == 8).GLFY;
 
-                    int xxx = 0;
+                    int positiveRow18CellCount = 0;
 
                     
                     if (xsfy > 0 || glfy > 0)
@@ -264,10 +264,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                             decimal je = OD_DataConvert.GetDecimalFromCellText(sv.Cells[18, i].Text);
                             if (je > 0)
                             {
-                                xxx++;
+                                positiveRow18CellCount++;
                             }
                         }
-                        if (xxx == 0)
+                        if (positiveRow18CellCount == 0)
                         {
                         }
                     }
@@ -369,18 +369,18 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     List<OD_SDSAN2019_A000000_1> list_a000000ba0001 = BLLFactory.BLLInstance.CreateOD_SDSAN2019_A000000_1().GetModelList("BXH = " + model1.BXH);//A000000表样第一表
                     List<OD_SDSAN2019_A000000_2> list_a000000ba0002 = BLLFactory.BLLInstance.CreateOD_SDSAN2019_A000000_2().GetModelList("BXH = " + model1.BXH);//A000000表样第二表
                     OD_SDSAN2019_A000000_2 odtable2 = list_a000000ba0002[0];
-                    string palyx = odtable2.RKBH1;
-                    string palyx2 = odtable2.RKBH2;
+                    string rkbh = odtable2.RKBH1;
+                    string rkbh2 = odtable2.RKBH2;
                     OD_SDSAN2017_A107012 m107012 = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A107012().GetModel(model11.BXH, 3);
-                    List<OD_SDSAN2017_A107012> rowslist1 = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A107012().GetModelList("BXH=" + model11.BXH);
+                    List<OD_SDSAN2017_A107012> a107012Rows = BLLFactory.BLLInstance.CreateOD_SDSAN2017_A107012().GetModelList("BXH=" + model11.BXH);
 
                     // Convert.ToInt32 throws if JBXXQYLX is not numeric, and the model fetched by
                     // GetModel(model11.BXH, 3) must not be null.
                     int je217row3 = System.Convert.ToInt32(m107012.JBXXQYLX);
-                    decimal je10704 = System.Convert.ToDecimal(rowslist1.Find(o => o.LC == 51).JE);
+                    decimal je10704 = System.Convert.ToDecimal(a107012Rows.Find(o => o.LC == 51).JE);
                     // Which A105100 grid row is compared depends on whether the second A000000
                     // identifier is empty: row 29 if it is empty, row 30 if not.
-                    if (string.IsNullOrEmpty(palyx2))
+                    if (string.IsNullOrEmpty(rkbh2))
                     {
                         if (OD_DataConvert.GetDecimalFromCellText(sv.Cells[29, 2].Text) != je10704)
                         {
@@ -407,14 +407,14 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     if (list_a000000ba0002.Count > 0)
                     {
                         OD_SDSAN2019_A000000_2 odtable2 = list_a000000ba0002[0];
-                        string palyx = odtable2.RKBH1;
-                        string palyx2 = odtable2.RKBH2;
+                        string rkbh = odtable2.RKBH1;
+                        string rkbh2 = odtable2.RKBH2;
 
                         decimal je10724 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[54, 2].Text);
 
                         // When either A000000 identifier is set, A107012 grid row 54 must be
                         // positive; its message calls this row 51.
-                        if (!string.IsNullOrEmpty(palyx) || !string.IsNullOrEmpty(palyx2))
+                        if (!string.IsNullOrEmpty(rkbh) || !string.IsNullOrEmpty(rkbh2))
                         {
                             if (je10724 <= 0)
                             {
@@ -431,12 +431,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 if (model2 != null && IFCZ(40100000) == "Y")
                 {
-                    List<OD_SD_A_N_100000> rowslist1 = BLLFactory.BLLInstance.CreateOD_SD_A_N_100000().GetModelList("BXH=" + model2.BXH);
+                    List<OD_SD_A_N_100000> a100000Rows = BLLFactory.BLLInstance.CreateOD_SD_A_N_100000().GetModelList("BXH=" + model2.BXH);
                     // The comparison figure is A100000 LC 19 minus LC 20 minus LC 21, minus this
                     // sheet's grid row 19; for example 500 − 100 − 50 − 30 = 320.
-                    decimal je18 = rowslist1.Find(o => o.LC == 19).JE
-                                 - rowslist1.Find(o => o.LC == 20).JE
-                                 - rowslist1.Find(o => o.LC == 21).JE
+                    decimal je18 = a100000Rows.Find(o => o.LC == 19).JE
+                                 - a100000Rows.Find(o => o.LC == 20).JE
+                                 - a100000Rows.Find(o => o.LC == 21).JE
                                  - OD_DataConvert.GetDecimalFromCellText(sv.Cells[19, 2].Text);
                     decimal je171 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[11, 2].Text);
                     if (je18 >= 0 && je171 != je18)
@@ -467,8 +467,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         string zsbh2 = odtable3.ZSBH2;
                         if (!string.IsNullOrEmpty(zsbh1) || !string.IsNullOrEmpty(zsbh2))
                         {
-                            int num1 = 0;
-                            int num2 = 0;
+                            int upperNonPositiveCount = 0;
+                            int lowerNonPositiveCount = 0;
                             // Loop indexes map to grid rows by adding 4 (4→8, 13→17); only the six
                             // listed indexes are tested, and each one that is zero or negative
                             // counts as a failure.
@@ -478,7 +478,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 {
                                     if (OD_DataConvert.GetDecimalFromCellText(sv.Cells[i + 4, 6].Text) <= 0)
                                     {
-                                        num1 = num1 + 1;
+                                        upperNonPositiveCount = upperNonPositiveCount + 1;
                                     }
                                 }
                             }
@@ -490,13 +490,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 {
                                     if (OD_DataConvert.GetDecimalFromCellText(sv.Cells[j + 5, 6].Text) <= 0)
                                     {
-                                        num2 = num2 + 1;
+                                        lowerNonPositiveCount = lowerNonPositiveCount + 1;
                                     }
                                 }
                             }
                             // The save is blocked if even one listed cell is not positive, and
                             // this applies only when an A000000 certificate identifier is present.
-                            if (num1 + num2 != 0)
+                            if (upperNonPositiveCount + lowerNonPositiveCount != 0)
                             {
                                 MessageEx.ShowWarnMsg("您是高新技术企业，A107041第4、7、10至13、30行、第29行第4列，且第15行第4列都必须大于0.00。");
                                 return false;
