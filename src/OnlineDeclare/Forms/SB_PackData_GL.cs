@@ -2847,9 +2847,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             // This returns the document text without an XML declaration.
-            string data = xmlDoc.InnerXml;
-
-            return data;
+            return xmlDoc.InnerXml;
         }
 
 
