@@ -157,6 +157,29 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void ImportedPrepaymentKeepsItsExemptIncomeScheduleUnderItsOwnForm()
+        {
+            // a prepayment the bureau already holds (重复申报) is read back with its A201010 schedule
+            PubMod.PublicInfo.Sys_Comp.QYSDSYJBZ = 1;
+            string sbbxx = string.Concat(("yysrLj yycbLj lrzeLj tdywjsdynssdeLj bzssrLj mssrLj gdzcjszjkctjeLj mbyqndksLj sjlreLj slLj ynsdseLj jmsdseLj sjyyjsdseLj "
+                + "tdywyjzsdseLj ybtsdseLj zjgybtsdseBq zjgftbl zjgyftsdseBq zjgczjzftbl czjzfpsdseBq fzjgftbl dlscjybmftbl zjgdlscjybmyftsdseBq fpbl fzjgfpsdseBq "
+                + "sfsyxxwlqy sfkjxzxqy sfgxjsqy sffsjsrgdynssx qmcyrs").Split(' ').Select(n => "<" + n + ">0</" + n + ">"));
+            string xml = "<taxML><qysdsczzsyjdSbbdxxVO><A200000Ywbd><nsrxxForm><yjfs>1</yjfs><sbqylx>0</sbqylx></nsrxxForm><sbbxxForm>" + sbbxx
+                + "</sbbxxForm></A200000Ywbd><dynsbabYwbd><dynsbabGrid/></dynsbabYwbd><A201010Ywbd><msjjsrjjkcjmyhmxbForm><h1>100</h1><h2>20</h2>"
+                + "</msjjsrjjkcjmyhmxbForm></A201010Ywbd><A202000Ywbd><fzjgxx/></A202000Ywbd></qysdsczzsyjdSbbdxxVO></taxML>";
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                frmODFxExtract form = new frmODFxExtract();
+                typeof(frmODFxExtract).GetMethod("ImportIncomeTaxPrepaymentXml", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { xml });
+                form.Dispose();
+            });
+            OD_BB_BSY bsy = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 517, OD_SB_Date.MonthString);
+            Assert.NotNull(bsy);
+            Assert.Equal(new[] { 100m, 20m }, OdBLL.CreateOD_SD_YJA_MSJJSDJMYHMXB().GetModelList("BXH = " + bsy.BXH).Select(m => m.BNLJJE));
+        }
+
+        [Fact]
         public void MonthlyListShowsTheRecordsTheExtractionStoredThoseWithoutSubItemIncluded()
         {
             string nd = DateTime.Now.ToString("yyyy"), yf = DateTime.Now.ToString("MM");

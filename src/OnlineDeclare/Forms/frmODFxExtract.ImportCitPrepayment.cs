@@ -301,7 +301,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // order.
                     int rowCount = msjjsrkcyhmxNode.ChildNodes.Item(0).ChildNodes.Count;
                     List<OD_SD_YJA_MSJJSDJMYHMXB> msjjsrList = new List<OD_SD_YJA_MSJJSDJMYHMXB>();
-                    OD_BB_BSY msjjsrBsy = GetBsy(stateDate, 515);
+                    OD_BB_BSY msjjsrBsy = GetBsy(stateDate, 517);
                     #region 空行
                     for (int i = 0; i < rowCount; i++)
                     {
