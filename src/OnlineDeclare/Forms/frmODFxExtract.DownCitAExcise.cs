@@ -221,7 +221,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 					}
 					BLLInstance.CreateOD_SDSAN2019_A106000().DeleteAddTran(bsy2.BXH, list2);
 					List<OD_SD_A_N_109010_2> list3 = new List<OD_SD_A_N_109010_2>();
-					OD_BB_BSY bsy3 = this.GetBsy(yearStringL, 40106000);
+					OD_BB_BSY bsy3 = this.GetBsy(yearStringL, 40109010);
 					XmlNodeList elementsByTagName5 = xmlDocument2.GetElementsByTagName("fzjgxxGrid");
 					XmlNode xmlNode4 = elementsByTagName5.Item(0);
 					count2 = xmlNode4.ChildNodes.Count;
