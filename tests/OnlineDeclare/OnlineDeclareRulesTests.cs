@@ -130,5 +130,22 @@ namespace Pelbevio.eTax.Tests.ODClassLib
                 }
             }
         }
+
+        [Fact]
+        public void TaxpayerInfoNodeNamesTheRepresentativesDocumentType()
+        {
+            Sys_Comp savedComp = PublicInfo.Sys_Comp;
+            try
+            {
+                PublicInfo.Sys_Comp = new Sys_Comp { NSRSBH = "91000000000000000A", FxDjrq = new DateTime(2018, 3, 1), FxFddbrhfzrhyzxm = "张三", FxFddbrhfzrhyzsfzjzlDm = "201" };
+                System.Xml.XmlNode node = FxXmlTemp.GetJbxxNode();
+                Assert.Equal("张三", node["frxm"].InnerText);
+                Assert.Equal("居民身份证", node["fddbrsfzjlxmc"].InnerText);
+            }
+            finally
+            {
+                PublicInfo.Sys_Comp = savedComp;
+            }
+        }
     }
 }

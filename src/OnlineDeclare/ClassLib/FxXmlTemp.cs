@@ -59,7 +59,7 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib {
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/frxm").InnerText = comp.FxFddbrhfzrhyzxm;
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/fddbrsfzjhm").InnerText = comp.FxFddbrhfzrhyzsfzjhm;
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/fddbrsfzjzldm").InnerText = comp.FxFddbrhfzrhyzsfzjzlDm;
-            XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/fddbrsfzjlxmc").InnerText = comp.FxFddbrhfzrhyzxm;
+            XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/fddbrsfzjlxmc").InnerText = OD_BB_CodeToText.OD_DM_SFZJLX(comp.FxFddbrhfzrhyzsfzjzlDm);
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/dhhm").InnerText = comp.FxScjydlxdh;
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/zzsqylxDm").InnerText = comp.FxZzsqylxDm;
             XmlOpr.GetNodeByPath(JbxxNode, "nsrjbxx/hydm").InnerText = comp.HYDM;
