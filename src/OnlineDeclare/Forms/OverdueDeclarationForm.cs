@@ -1253,6 +1253,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                 model.YYDZ = model.FxScjydz;
                             }
                         }
+                        Pelbevio.eTax.Common.BLLFactory.BLLInstance.CreateSys_Comp().Update(model);
                         MessageEx.ShowOkMsg("信息补全成功，请您在申报管理中重新提取基础数据进行申报！");
                     }
                 }
