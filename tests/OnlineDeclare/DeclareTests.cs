@@ -171,6 +171,36 @@ namespace Pelbevio.eTax.Tests.ODDeclare
             Assert.DoesNotContain(pzxh, new FxSoap().GetSbjgNew(q, z).Value);
         }
 
+        [Fact]
+        public void VoidOfABPrepaymentStopsAtTheFailedDetailQuery()
+        {
+            // the bureau's address of that deployment (8006) turns on the deadline checks; a taxpayer with no declaration
+            string cfg = System.IO.Path.Combine(Application.StartupPath, "DzCfg.xml");
+            byte[] saved = System.IO.File.ReadAllBytes(cfg);
+            System.IO.File.WriteAllText(cfg, System.Text.Encoding.UTF8.GetString(saved).Replace("/wssb/", "/8006/wssb/"));
+            PublicInfo.Sys_Comp.NSRSBH = "912301000000000050";
+            UiRun ui = new UiRun();
+            try
+            {
+                ui.Run(() =>
+                {
+                    using (frmOD_SB_ZFSBB form = new frmOD_SB_ZFSBB())
+                    {
+                        form.Show();
+                        DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                        grid.Rows.Add("10000000000000000001", "企业所得税（核定征收）月季度预缴纳税申报表（B类）", DateTime.Today.ToString("yyyy-MM-dd"), "", "", 0d, "网上申报", "1");
+                        Invoke(form, "dgvBXX_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
+                    }
+                });
+            }
+            finally
+            {
+                System.IO.File.WriteAllBytes(cfg, saved);
+            }
+
+            Assert.Equal(new[] { "frmErrorMsg: 没有查询到凭证序号为10000000000000000001的申报记录" }, ui.Messages);
+        }
+
         private static void Invoke(Form form, string handler, params object[] args)
         {
             form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args);

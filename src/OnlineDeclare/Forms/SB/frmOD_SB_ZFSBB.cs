@@ -180,15 +180,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         }
                         else if (Pzzldm == "BDA0611038")
                         {
-                            // The first call's result is checked here, but the code goes on to the
-                            // second call even when the flag is false. The second call's XML is
-                            // then read for the period start and end. Both nodes must exist and
+                            // The first call's result is checked here, and a failure stops before
+                            // the second call. The second call's XML is then read for the period
+                            // start and end. Both nodes must exist and
                             // hold at least 10 characters, or indexing and Substring throw; there
                             // is no try/catch in this handler.
                             FxResult results = (new FxSoap()).GetSbjgMxNew(pzxh);
                             if (!results.Flag)
                             {
                                 Pelbevio.eTax.Common.Utility.MessageEx.ShowErrorMsg(results.Value);
+                                return;
                             }
                             FxResult result2 = (new FxSoap()).GetSljgNew();
                             XmlDocument xmlDoc = new XmlDocument();
@@ -307,6 +308,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                 if (!results.Flag)
                                 {
                                     Pelbevio.eTax.Common.Utility.MessageEx.ShowErrorMsg(results.Value);
+                                    return;
                                 }
                                 FxResult result2 = (new FxSoap()).GetSljgNew();
                                 XmlDocument xmlDoc = new XmlDocument();
