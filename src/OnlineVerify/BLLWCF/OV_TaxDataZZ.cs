@@ -698,7 +698,7 @@ namespace Pelbevio.eTax.OnlineVerify.BLLWCF
                 OV_TaxDataZZWCFClient S_p = new OV_TaxDataZZWCFClient();
                 List<object> v_mo = new List<object>();
                 v_mo.Add(data);
-                WcfMsg v_return = S_p.ExecOpr(EnumOV_TaxDataZZ.UpdateJESE, v_mo.ToArray());
+                WcfMsg v_return = S_p.ExecOpr(EnumOV_TaxDataZZ.UpdateRZJG, v_mo.ToArray());
                 S_p.Close();
                 if (v_return.Flag) { return JsonSerializer.DeserializeFromString<bool>(v_return.Value); }
                 else { throw new DataException(v_return.Value); }
