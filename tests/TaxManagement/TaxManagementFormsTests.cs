@@ -164,5 +164,16 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.False(check);
             Assert.False(save); // 保存 waits for 即办检查
         }
+
+        [Fact]
+        public void ProjectChangeQueryShowsTheSheetItFills()
+        {
+            using (Form form = new Pelbevio.eTax.Dalneren.Forms.ProjectChangeQueryForm())
+            {
+                Control panel = form.Controls[0];
+                Control shown = panel.GetChildAtPoint(new System.Drawing.Point(panel.Width / 2, panel.Height / 2));
+                Assert.Same(ModuleShell.Field<FpSpread>(form, "fpSpread1"), shown);
+            }
+        }
     }
 }

@@ -278,8 +278,8 @@ namespace Pelbevio.eTax.Dalneren.Forms
             // 
             // panel2
             // 
-            this.panel2.Controls.Add(this.fpSpread2);
             this.panel2.Controls.Add(this.fpSpread1);
+            this.panel2.Controls.Add(this.fpSpread2);
             this.panel2.Dock = DockStyle.Fill;
             this.panel2.Location = new Point(0, 0);
             this.panel2.Name = "panel2";
