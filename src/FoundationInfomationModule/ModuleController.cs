@@ -9,6 +9,7 @@ using Pelbevio.eTax.Infrastructure.Interface;
 using Pelbevio.eTax.FoundationInfomationModule.Constants;
 using Pelbevio.eTax.FoundationInfomation.Forms;
 using Pelbevio.eTax.TaxManagement.Model;
+using Pelbevio.eTax.TaxManagement.ClassLib;
 using Pelbevio.eTax.Common.Model;
 
 namespace Pelbevio.eTax.FoundationInfomationModule
@@ -214,19 +215,18 @@ namespace Pelbevio.eTax.FoundationInfomationModule
                     ShowViewInWorkspace<WYCX_KQYSSSXCXView>();
                     break;
                 case CommandNames.TM_CX_QKXXCmd:
-                    // Adds a swsxdm parameter to whatever Url already holds, so repeated commands
-                    // keep stacking it. For example, "...?a=1" becomes "...?a=1&swsxdm=0175" and
-                    // then "...&swsxdm=0175&swsxdm=0175". Url must already contain a query string
-                    // for the "&" to be valid.
-                    PublicModel.Url = string.Format("{0}&swsxdm={1}", PublicModel.Url, "0175");
+                    // Each of these queries builds its whole address anew, as the tax-matter login
+                    // pages do: the login address of the network in use with the application, the
+                    // taxpayer's djxh and the query's swsxdm.
+                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "0175");
                     ShowViewInWorkspace<WYCX_QSMXXXCXView >();
                     break;
                 case CommandNames.TM_CX_NSRXXZTCXCmd:
-                    PublicModel.Url = string.Format("{0}&swsxdm={1}", PublicModel.Url, "xxcx1000");
+                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "xxcx1000");
                     ShowViewInWorkspace<WYCX_NSRXYZTCXView>();
                     break;
                 case CommandNames.TM_CX_NSZJXXMXCXCmd:
-                    PublicModel.Url = string.Format("{0}&swsxdm={1}", PublicModel.Url, "0186");
+                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "0186");
                     ShowViewInWorkspace<WYCX_SSZJJGMXCXView>();
                     break;
                 case CommandNames.TM_LSBSCXCmd:

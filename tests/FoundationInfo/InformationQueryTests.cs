@@ -177,5 +177,20 @@ namespace Pelbevio.eTax.Tests.FoundationInfo
             Assert.Contains(ui.Messages, m => m.Contains("已开据完税证明"));
             Assert.Equal("Wkwsz.pdf", Path.GetFileName(checkedFile));
         }
+
+        [Fact]
+        public void DebtQueryOpenedTwiceLoadsTheSameAbsoluteAddress()
+        {
+            string first = null, second = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                Control tree = shell.ClickToolbar("信息查询");
+                first = Find<frmOC_GYCmd>(shell.ClickNode(tree, "TM_CX_QKXXCmd")).Url;
+                second = Find<frmOC_GYCmd>(shell.ClickNode(tree, "TM_CX_QKXXCmd")).Url;
+            });
+            Assert.True(Uri.IsWellFormedUriString(first, UriKind.Absolute), first);
+            Assert.Equal(first, second);
+            Assert.EndsWith("&swsxdm=0175", second);
+        }
     }
 }
