@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.CtrlLib;
 using Pelbevio.eTax.OnlineDeclare.Forms;
 using Pelbevio.eTax.OnlineDeclare.Forms.Declaration;
+using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using Pelbevio.eTax.OnlineDeclareModule;
 using Pelbevio.eTax.Tests.CommonCore;
 using Pelbevio.eTax.Tests.OnlineVerify;
@@ -145,6 +147,51 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Equal(0m, decimal.Parse(line18));
             Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
             Assert.DoesNotContain(ui.Messages, m => m.StartsWith("frmWarnMsg"));
+        }
+
+        [Fact]
+        public void SecondSchedulesLastPendingLineShowsAgainInTheReturnAndInPastDataQuery()
+        {
+            AddCompany(1);
+            Func<Form, SheetView> fb2 = form =>
+            {
+                ((frmOD_ZZS_YB)form).bIsClickSheet = true;
+                Sheet(form, 102);
+                return ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+            };
+            // 附表二's line 34, the last of 三、待抵扣进项税额, is row 44 (its 35th saved line)
+            UiRun ui = Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                fb2(form).Cells[44, 7].Text = "130";
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            Assert.Contains("frmOkMsg: 保存成功！", ui.Messages);
+            List<string> shownAgain = new List<string>();
+            Open("BDA0610606", shown => shownAgain.Add(fb2(shown()).Cells[44, 7].Text));
+            // 往期数据查询 of the return's month reads it with its two 附表二 loaders
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            new UiRun().Run(() =>
+            {
+                using (frmOD_WQ_WQSJCXNew past = new frmOD_WQ_WQSJCXNew())
+                {
+                    past.Show();
+                    Application.DoEvents();
+                    ModuleShell.Field<DateTimePicker>(past, "dateTimePicker1").Value = new DateTime(OD_SB_Date.MonthYearInt, OD_SB_Date.MonthMonthInt, 1);
+                    ModuleShell.Field<ComboBox>(past, "cmbShuizhong").Text = "增值税";
+                    ModuleShell.Call(past, "cmbShuizhong_TextChanged");
+                    FpSpread spread = ModuleShell.Field<FpSpread>(past, "fpSpread1");
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 102);
+                    FpSOperater.LoadSpreadSheetActiveEx(past, spread, ModuleShell.Field<IList<OD_XMLFileInfoEx>>(past, "pubXMLFileLst"));
+                    foreach (string load in new[] { "Load_SB_3FLZL2", "Load_SB_3FLZL2_1610" })
+                    {
+                        spread.ActiveSheet.Cells[44, 7].Text = "";
+                        typeof(frmOD_WQ_WQSJCXNew).GetMethod(load, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(past, new object[] { spread.ActiveSheet });
+                        shownAgain.Add(spread.ActiveSheet.Cells[44, 7].Text);
+                    }
+                }
+            });
+            Assert.Equal(new[] { "130.00", "130.00", "130.00" }, shownAgain);
         }
 
         [Fact]

@@ -496,9 +496,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 IList<OD_ZZ_FLZL2> list = BLLInstance.CreateOD_ZZ_FLZL2().GetModelList("BXH = " + model.BXH);
                 // The saved rows are placed by list position, not by LC. Positions 0–12, 13–23,
-                // 24–33 and 35–36 fall into four sections, offset by 5, 7, 9 and 11 grid rows, to
-                // make room for the section headings. Position 34 is never read. The `i <
-                // list.Count` guard makes a short list fill only the sections it reaches.
+                // 24–34 and 35–36 fall into four sections, offset by 5, 7, 9 and 11 grid rows, to
+                // make room for the section headings. The `i < list.Count` guard makes a short
+                // list fill only the sections it reaches.
                 for (int i = 0; i <= 12; i++)
                 {
                     if (i < list.Count)
@@ -530,7 +530,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
 
-                for (int i = 24; i <= 33; i++)
+                for (int i = 24; i <= 34; i++)
                 {
                     if (i < list.Count)
                     {
@@ -618,8 +618,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     this.tsbFormula_CheckedChanged(null, null);
                 }
                 IList<OD_ZZ_FLZL2> list = BLLInstance.CreateOD_ZZ_FLZL2().GetModelList("BXH = " + model.BXH);
-                // The same position-based sections and row offsets as the older layout. Position
-                // 34 is skipped here as well.
+                // The same position-based sections and row offsets as the older layout.
                 for (int i = 0; i <= 12; i++)
                 {
                     if (i < list.Count)
@@ -650,7 +649,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                 }
 
-                for (int i = 24; i <= 33; i++)
+                for (int i = 24; i <= 34; i++)
                 {
                     if (i < list.Count)
                     {

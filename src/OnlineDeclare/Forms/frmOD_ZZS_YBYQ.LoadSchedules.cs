@@ -56,8 +56,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 IList<OD_ZZ_FLZL2> lists = BLLInstance.CreateOD_ZZ_FLZL2().GetModelList("BXH = " + OD_BB_BSY.BXH);
                 // Saved rows are split into four runs by list position, and each run has its own
                 // row offset (5, 7, 9, 11) because the sheet puts section heading rows between the
-                // runs. This relies on the list coming back in LC order with exactly these counts;
-                // position 34 belongs to no run and is never written.
+                // runs. This relies on the list coming back in LC order with exactly these counts.
                 for (int i = 0; i <= 12 && i < lists.Count; i++)
                 {
                     // A cell whose template text contains "--" is a blank the form does not use,
@@ -84,7 +83,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         sv.Cells[lists[i].LC + 7, 5].Text = lists[i].SE.ToString();
                     }
                 }
-                for (int i = 24; i <= 33 && i < lists.Count; i++)
+                for (int i = 24; i <= 34 && i < lists.Count; i++)
                 {
                     if (!sv.Cells[lists[i].LC + 9, 5].Text.Contains("--"))
                     {

@@ -695,8 +695,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         sv.Cells[bQ[i].LC + 7, 5].Text = bQ[i].SE.ToString();
                     }
                 }
-                // Records 24 to 33 use row LC + 9. Record 34 is never loaded.
-                for (i = 24; i <= 33 && i < bQ.Count; i++)
+                // Records 24 to 34 use row LC + 9.
+                for (i = 24; i <= 34 && i < bQ.Count; i++)
                 {
                     if (!sv.Cells[bQ[i].LC + 9, 5].Text.Contains("--"))
                     {

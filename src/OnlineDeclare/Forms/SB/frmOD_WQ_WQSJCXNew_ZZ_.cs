@@ -99,9 +99,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         sv.Cells[lFLZL[i].LC + 7, 5].Text = lFLZL[i].SE.ToString();
                     }
                 }
-                // Indexes 24 to 33 use offset 9 and fill FS, JE and SE into columns 5 to 7, like
+                // Indexes 24 to 34 use offset 9 and fill FS, JE and SE into columns 5 to 7, like
                 // the first block.
-                for (int i = 24; i <= 33 && i < lFLZL.Count; i++)
+                for (int i = 24; i <= 34 && i < lFLZL.Count; i++)
                 {
                     if (!sv.Cells[lFLZL[i].LC + 9, 5].Text.Contains("--"))
                     {
@@ -116,8 +116,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         sv.Cells[lFLZL[i].LC + 9, 7].Text = lFLZL[i].SE.ToString();
                     }
                 }
-                // Indexes 35 and 36 use offset 11. Index 34 falls in no block, so it is not
-                // written. Short lists stop early because of the Count check.
+                // Indexes 35 and 36 use offset 11. Short lists stop early because of the Count
+                // check.
                 for (int i = 35; i <= 36 && i < lFLZL.Count; i++)
                 {
                     if (!sv.Cells[lFLZL[i].LC + 11, 5].Text.Contains("--"))
