@@ -7,6 +7,7 @@ using FarPoint.Win.Spread;
 using Pelbevio.eTax.Common.Model;
 using Pelbevio.eTax.OnlineDeclare.ClassLib;
 using Pelbevio.eTax.OnlineDeclare.Forms;
+using Pelbevio.eTax.OnlineDeclare.Forms.SB;
 using Pelbevio.eTax.OnlineDeclare.Model;
 using Pelbevio.eTax.Tests.CommonCore;
 using Xunit;
@@ -248,6 +249,45 @@ namespace Pelbevio.eTax.Tests.ODExcise
             Assert.Equal(0, Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_1().GetModelList("1 = 1").Single().DJLB);
             Assert.Equal(new[] { "单位", "合计", "" }, new[] { kind, totalName, totalBase });
             Assert.Equal(7m, decimal.Parse(totalTax));
+        }
+
+        /// <summary>往期数据查询 (本地查询) of 消费税 成品油 for this month, its 附加税（费）申报表 (236) chosen as 选择报表 adds it and
+        /// shown with what the month saved.</summary>
+        private static string[] PastOilSurchargeCells(params int[][] cells)
+        {
+            string[] shown = null;
+            Sys_Comp c = PublicInfo.Sys_Comp;
+            c.G3_djzclxDm = c.G3_fddbrsfzjlxDm = c.G3_fddbrsfzjhm = c.G3_scjydlxdh = c.OD_SB_DLRMC = c.OD_SB_DLRDZ = "";
+            new UiRun().Run(() =>
+            {
+                using (frmOD_WQ_WQSJCXNew form = new frmOD_WQ_WQSJCXNew())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<ComboBox>(form, "cmbShuizhong").Text = "消费税";
+                    form.GetType().GetMethod("cmbShuizhong_TextChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Field<RadioButton>(form, "rbLB2").Checked = true;
+                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+                    IList<OD_XMLFileInfoEx> files = Field<IList<OD_XMLFileInfoEx>>(form, "pubXMLFileLst");
+                    files.Single(f => f.OD_BB_BXX.BDH == 236).IsVisible = true;
+                    FpSOperater.LoadSpreadSheetEx(form, spread, files, false);
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 236);
+                    FpSOperater.LoadSpreadSheetActiveEx(form, spread, files);
+                    form.GetType().GetMethod("LoadOD_XF_Com_Fjsfb_YL", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { spread.ActiveSheet });
+                    shown = cells.Select(c => spread.ActiveSheet.Cells[c[0], c[1]].Text).ToArray();
+                    form.Close();
+                }
+            });
+            return shown;
+        }
+
+        [Fact]
+        public void PastDataQueryOfAnUnsavedOilSurchargeSheetShowsTheSurchargeRates()
+        {
+            // nothing saved for the month: 税率 (column 11) of 城维税 shows the rate set, not the representative's name
+            new OD_SB_Config().SetValue(EnumOD_SB_Config.城市维护建设税税率, "7");
+            new OD_SB_Config().SetValue(EnumOD_SB_Config.ODSBFDDBRXM, "张三");
+            Assert.Equal(new[] { "7.00" }, PastOilSurchargeCells(new[] { 10, 11 }));
         }
     }
 }

@@ -77,12 +77,12 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
 
                     sv.Cells[sv.RowCount - 3, 6].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
                     sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
-                    string fddbr = new OD_SB_Config().GetValue(EnumOD_SB_Config.ODSBFDDBRXM);
-                    sv.Cells[10, 11].Text = fddbr;
-                    string nsrlxrxm = new OD_SB_Config().GetValue(EnumOD_SB_Config.ODSBLXRXM);
-                    sv.Cells[11, 11].Text = nsrlxrxm;
-                    string nsrlxdh = new OD_SB_Config().GetValue(EnumOD_SB_Config.ODSBLXRDH);
-                    sv.Cells[12, 11].Text = nsrlxdh;
+                    string cjsl = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税税率);
+                    sv.Cells[10, 11].Text = cjsl;
+                    string jyfjl = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加征收率);
+                    sv.Cells[11, 11].Text = jyfjl;
+                    string dfjyfjl = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育附加征收率);
+                    sv.Cells[12, 11].Text = dfjyfjl;
 
                     // Tag must hold a boxed int; any other value throws here and falls into the
                     // catch.
