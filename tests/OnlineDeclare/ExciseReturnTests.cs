@@ -289,5 +289,16 @@ namespace Pelbevio.eTax.Tests.ODExcise
             new OD_SB_Config().SetValue(EnumOD_SB_Config.ODSBFDDBRXM, "张三");
             Assert.Equal(new[] { "7.00" }, PastOilSurchargeCells(new[] { 10, 11 }));
         }
+
+        [Fact]
+        public void PastDataQueryOfASavedOilSurchargeSheetShowsThePaidTaxUnderItsHeading()
+        {
+            // the month's sheet saved with 城维税 本期已缴税（费）额 (column 21) 50
+            string month = DateTime.Now.Year + "-" + DateTime.Now.Month;
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(new OD_BB_BSY { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, BDH = 236, SSSQ = month, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 236, month).BXH;
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_2().DeleteAddTran(bxh, new List<OD_XF_Com_Fjsfb_2> { new OD_XF_Com_Fjsfb_2 { BXH = bxh, LC = 1, SFZLX = "101090101", JMXZDM = "", BQYJSE = 50m } });
+            Assert.Equal(new[] { "", "50.00" }, PastOilSurchargeCells(new[] { 10, 20 }, new[] { 10, 21 }));
+        }
     }
 }

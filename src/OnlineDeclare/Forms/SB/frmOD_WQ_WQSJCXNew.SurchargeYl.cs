@@ -243,9 +243,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                             {
                                 sv.Cells[i + 10, 18].Text = fjsfybmodle2[i].JME.ToString();
                             }
-                            if (!sv.Cells[i + 10, 20].Text.Contains("--"))
+                            if (!sv.Cells[i + 10, 21].Text.Contains("--"))
                             {
-                                sv.Cells[i + 10, 20].Text = fjsfybmodle2[i].BQYJSE.ToString();
+                                sv.Cells[i + 10, 21].Text = fjsfybmodle2[i].BQYJSE.ToString();
                             }
                             if (!sv.Cells[i + 10, 22].Text.Contains("--"))
                             {
