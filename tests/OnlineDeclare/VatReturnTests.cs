@@ -360,6 +360,34 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void GeneralReturnSendsTheChosenWithholdingVoucherList()
+        {
+            AddCompany(1);
+            Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                Sheet(form, 100).Cells[9, 3].Text = "1000";
+                ModuleShell.Call(form, "tsbSave_Click");
+            });
+            // 增值税附表7 (form 110) chosen (选择报表) and saved with one voucher and its 合计 line; 增值税附表10 (form 115) not chosen
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            OdBLL.CreateOD_BB_BXXSel().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 10, BDH = 110, SSSQ = OD_SB_Date.MonthString, OrderNo = 27 });
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 110, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 110, OD_SB_Date.MonthString).BXH;
+            OdBLL.CreateOD_ZZ_FLZL5().DeleteAddTran(bxh, new[]
+            {
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL5 { BXH = bxh, LC = 1, KJRNSRSBH = "912301000000000099", KJRMC = "示例扣缴人", ZSJGMC = "示例税务所", DKDJXM = "增值税", DKDJPZBH = "P0001", SE = 60m },
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL5 { BXH = bxh, LC = 2, KJRNSRSBH = "", KJRMC = "", ZSJGMC = "", DKDJXM = "", DKDJPZBH = "", SE = 60m }
+            }.ToList());
+
+            string packed = null;
+            new UiRun().Run(() => packed = new SB_PackData_ZZNew().GetBwData(EnumMonthSeasonYear.月申报));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.LoadXml(packed);
+            Assert.Equal("P0001", doc.GetElementsByTagName("dkdjpzbh").Cast<System.Xml.XmlNode>().Single().InnerText);
+        }
+
+        [Fact]
         public void PrepaymentSavesReloadsAndIsDeclared()
         {
             AddCompany(1);

@@ -897,9 +897,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         node3.RemoveChild(node4);
                     }
                     OD_BB_BSY dkdjstlsdkqd = BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 110, btcn);
-                    // The selection is checked for form 115 here, while the data is read from form
-                    // 110.
-                    bool BxxSel210 = new OD_SB_Declare().IfExistsBxxSel(115, btcn);
+                    bool BxxSel210 = new OD_SB_Declare().IfExistsBxxSel(110, btcn);
                     if (BxxSel210)
                     {
                         if (dkdjstlsdkqd != null)
