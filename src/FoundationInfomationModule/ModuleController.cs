@@ -215,18 +215,15 @@ namespace Pelbevio.eTax.FoundationInfomationModule
                     ShowViewInWorkspace<WYCX_KQYSSSXCXView>();
                     break;
                 case CommandNames.TM_CX_QKXXCmd:
-                    // Each of these queries builds its whole address anew, as the tax-matter login
-                    // pages do: the login address of the network in use with the application, the
-                    // taxpayer's djxh and the query's swsxdm.
-                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "0175");
+                    PublicModel.Url = LoginQueryUrl("0175");
                     ShowViewInWorkspace<WYCX_QSMXXXCXView >();
                     break;
                 case CommandNames.TM_CX_NSRXXZTCXCmd:
-                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "xxcx1000");
+                    PublicModel.Url = LoginQueryUrl("xxcx1000");
                     ShowViewInWorkspace<WYCX_NSRXYZTCXView>();
                     break;
                 case CommandNames.TM_CX_NSZJXXMXCXCmd:
-                    PublicModel.Url = string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, "0186");
+                    PublicModel.Url = LoginQueryUrl("0186");
                     ShowViewInWorkspace<WYCX_SSZJJGMXCXView>();
                     break;
                 case CommandNames.TM_LSBSCXCmd:
@@ -234,6 +231,15 @@ namespace Pelbevio.eTax.FoundationInfomationModule
                     break;
             }
         
+        }
+
+        /// <summary>
+        /// The whole address of a web query, built anew as the tax-matter login pages build theirs: the login address of
+        /// the network in use with the application, the taxpayer's djxh and the query's <paramref name="swsxdm"/>.
+        /// </summary>
+        private static string LoginQueryUrl(string swsxdm)
+        {
+            return string.Format("{0}?applicationid={1}&djxh={2}&swsxdm={3}", PublicClass.port ? "http://taxportal.example/sys/xtgl/Cl/login" : "http://taxportal.example:7002/sys/xtgl/Cl/login", SxParm.ApplicationId, PublicInfo.Sys_Comp.G3_djxh, swsxdm);
         }
         #endregion
 
