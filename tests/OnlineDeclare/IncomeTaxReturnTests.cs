@@ -372,6 +372,30 @@ namespace Pelbevio.eTax.Tests.ODIncomeTax
         }
 
         [Fact]
+        public void WithholdingReportDeleteLineKeepsItsHeaderRows()
+        {
+            // With a line added, 删除行 on the 扣缴企业所得税报告表 (512) in its heading row removed the heading row.
+            foreach (string sq in new[] { OD_SB_Date.MonthString, OD_SB_Date.SeasonString })
+                BLLInstance.CreateOD_BB_BXXSel().Add(new OD_BB_BXXSel { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, UISZDM = 421, BDH = 512, SSSQ = sq });
+            List<string> seen = new List<string>();
+            new UiRun().Run(() =>
+            {
+                foreach (Form form in new Form[] { new frmOD_SD_A_YJ(EnumMonthSeasonYear.Month), new frmOD_SD_A_YJYQ { SSSQStr = "2026-05-01", SSSZStr = "2026-05-31" } })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView sv = Sheet(form, 512);
+                    Invoke(form, "tsbAddLine_Click", null, EventArgs.Empty);
+                    sv.SetActiveCell(6, 0);
+                    Invoke(form, "tsbDeleteLine_Click", null, EventArgs.Empty);
+                    seen.Add(sv.RowCount + " " + sv.Cells[6, 0].Text);
+                    form.Close();
+                }
+            }, 120000);
+            Assert.Equal(new[] { "14 纳税人识别号", "14 纳税人识别号" }, seen);
+        }
+
+        [Fact]
         public void PrepaymentReturnASavesShowsAgainRefusesANegativeTaxAndItsRequestIsTaken()
         {
             UiRun ui = new UiRun();

@@ -71,9 +71,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 this.fpSpread1.StopCellEditing();
                 spreadsht = this.fpSpread1.ActiveSheet;
-                // Sheet 512 keeps at least 13 rows, and the last five rows (totals and footer) can
-                // never be removed; only a detail row above them is deleted.
-                if (spreadsht.RowCount > 13 && spreadsht.ActiveCell.Row.Index < spreadsht.RowCount - 5)
+                // Sheet 512 keeps at least 13 rows; rows 0 to 6 are the header and the last five
+                // rows (totals and footer) can never be removed; only a detail row between them is deleted.
+                if (spreadsht.RowCount > 13 && spreadsht.ActiveCell.Row.Index < spreadsht.RowCount - 5 && spreadsht.ActiveCell.Row.Index > 6)
                 {
                     spreadsht.RemoveRows(spreadsht.ActiveCell.Row.Index, 1);
                 }

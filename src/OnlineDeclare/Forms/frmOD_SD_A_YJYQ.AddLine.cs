@@ -71,9 +71,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             {
                 fpSpread1.StopCellEditing();
                 FarPoint.Win.Spread.SheetView asv = fpSpread1.ActiveSheet;
-                // Sheet 512 keeps 13 fixed rows and the last 5 rows as footer; a row is removed
-                // only when detail rows exist and the active row lies above the footer.
-                if (asv.RowCount > 13 && asv.ActiveCell.Row.Index < asv.RowCount - 5)
+                // Sheet 512 keeps 13 fixed rows, rows 0 to 6 as header and the last 5 rows as footer; a row
+                // is removed only when detail rows exist and the active row lies between them.
+                if (asv.RowCount > 13 && asv.ActiveCell.Row.Index < asv.RowCount - 5 && asv.ActiveCell.Row.Index > 6)
                 {
                     asv.RemoveRows(asv.ActiveCell.Row.Index, 1);
                 }
