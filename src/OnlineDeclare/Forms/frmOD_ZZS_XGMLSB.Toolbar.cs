@@ -42,7 +42,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
             // The zero-amount sheets are built before the main table is read back, because the
             // steps below need a saved main table for this period.
-            YJLSBFB1();
+            YJLSBZB();
             YJLSBFB1();
             YJLSBJMB();
 
