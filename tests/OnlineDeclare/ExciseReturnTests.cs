@@ -300,5 +300,29 @@ namespace Pelbevio.eTax.Tests.ODExcise
             Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_Com_Fjsfb_2().DeleteAddTran(bxh, new List<OD_XF_Com_Fjsfb_2> { new OD_XF_Com_Fjsfb_2 { BXH = bxh, LC = 1, SFZLX = "101090101", JMXZDM = "", BQYJSE = 50m } });
             Assert.Equal(new[] { "", "50.00" }, PastOilSurchargeCells(new[] { 10, 20 }, new[] { 10, 21 }));
         }
+
+        [Fact]
+        public void AQuarterlyFirstTobaccoReturnTakesTheQuartersCarriedForwardFigures()
+        {
+            // 申报周期 30 (quarterly): a first 烟类 return looked for the carried-forward lines 8-10 under the month's record.
+            new OD_SB_Config().SetValue(EnumOD_SB_Config.申报周期, "30");
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().Add(new OD_BB_BSY { NSRSBH = PublicInfo.Sys_Comp.NSRSBH, BDH = 230, SSSQ = OD_SB_Date.SeasonStringL, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, 230, OD_SB_Date.SeasonStringL).BXH;
+            Pelbevio.eTax.OnlineDeclare.BLLFactory.BLLInstance.CreateOD_XF_YL_NSSB().DeleteAddTran(bxh, new List<OD_XF_YL_NSSB> { new OD_XF_YL_NSSB { BXH = bxh, LC = 8, YNSE = 55m } });
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmOD_Xfs_Yl form = new frmOD_Xfs_Yl())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Field<FpSpread>(form, "fpSpread1");
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 230);
+                    shown = spread.ActiveSheet.Cells[13, 2].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal(55m, OD_DataConvert.GetDecimalFromCellText(shown));
+        }
     }
 }

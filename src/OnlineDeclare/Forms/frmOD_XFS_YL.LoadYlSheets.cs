@@ -368,8 +368,13 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 //获取补报或者申报
                 int BDH = 230;//首次信息
                 OD_BB_BSY od_bb_bsy = null;
+                string sqL = OD_SB_Date.MonthStringL;
+                if (new OD_SB_Config().GetValue(EnumOD_SB_Config.申报周期) == "30") //季报
+                {
+                    sqL = OD_SB_Date.SeasonStringL;
+                }
                 //如果存在补报申报
-                od_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, BDH, OD_SB_Date.MonthStringL);
+                od_bb_bsy = BLLInstance.CreateOD_BB_BSY().GetModel(PublicInfo.Sys_Comp.NSRSBH, BDH, sqL);
 
                 // When no prior record exists, the first-filing sheet keeps its template values.
                 if (od_bb_bsy == null)//如果没有找到电子资料就不加载企业信息
