@@ -97,6 +97,12 @@ namespace Pelbevio.eTax.Tests.TaxManagement
         }
 
         [Fact]
+        public void MergerReportTypeNewSplitTakesASplitCode()
+        {
+            Assert.Equal("22", Pelbevio.eTax.TaxManagement.ClassLib.TS_SX_CodeToText.TS_DM_HBFLLX("新设分立"));
+        }
+
+        [Fact]
         public void DepositAccountReceiptShowsEachAccountAboveTheDeclaration()
         {
             string first = null, second = null, name = null, clerk = null, notice = null;

@@ -70,13 +70,12 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
         public static string TS_DM_HBFLLX(string strDM)
         {
             // This method also maps text to code. The codes group by first digit: "1x" for
-            // merger-related kinds, "20" for split and "90" for other. "新设分立" is given "12", in
-            // the 1x group, as the code stands.
+            // merger-related kinds, "2x" for split-related kinds and "90" for other.
             switch (strDM.Trim())
             {
                 case "合并": return "10";
                 case "吸收合并": return "11";
-                case "新设分立": return "12";
+                case "新设分立": return "22";
                 case "分立": return "20";
                 case "其他": return "90";
                 default: return string.Empty;
