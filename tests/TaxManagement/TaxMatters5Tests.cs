@@ -137,5 +137,26 @@ namespace Pelbevio.eTax.Tests.TaxManagement
             Assert.False(saveAfterReceipt);
             Assert.Single(Filed("SJJZ.DJ.BCWBNSRJYDBYDJBXX.SP"));
         }
+
+        [Fact]
+        public void DepositAccountConfirmationFilesTheAccountItWasGiven()
+        {
+            UiRun ui = new UiRun();
+            ui.OnOtherForm = f => { if (f is frmSX_Public_HZ) f.BeginInvoke(new Action(f.Close)); };
+            ModuleShell.Run(ui, shell =>
+            {
+                shell.ClickToolbar("涉税办理");
+                frmSX_ZGYMB_MX confirm = new frmSX_ZGYMB_MX { ls_lcslid = "", lst = new System.Collections.Generic.List<Pelbevio.eTax.TaxManagement.Model.DepositAccountRecord>
+                {
+                    new Pelbevio.eTax.TaxManagement.Model.DepositAccountRecord { nsrmc = "示例纳税人有限公司", nsrsbh = TaxBureauServer.Nsrsbh, czlx = "新增", zhxz_dm = "1120", xzqh_shi_dm = "2301", xzqh_q_dm = "03",
+                        zhmc = "示例纳税人有限公司", yhhb_dm = "104", zh = "6217000000000000099", biz_dm = "CNY", yhkhdjh = "J2610000000099", khyh_dm = "104261000102", khrq = "20261201",
+                        bgrq = "", zxrq = "", ffrq = "", bz = "", sfsxjskh = "否", sfybtszh = "否", sfcktszh = "否", ckzhuuid = "", lcslid = "", jbr = "张三", baogrq = "2026-12-01" }
+                } };
+                confirm.Show();
+                Application.DoEvents();
+                Call(confirm, "button1_Click");
+            });
+            Assert.Contains("6217000000000000099", Filed("SJJZ.DJ.CKZHZHBG.SP").Single());
+        }
     }
 }

@@ -102,7 +102,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             string returnCode = "";
             string returnMessage = "";
 
-            string Data = SB_CompressStr.Compress("");
+            string Data = SB_CompressStr.Compress(new PackData_CKZHB() { lst = lst, ls_lcslid = ls_lcslid }.GetBwData());
 
             SxResult wr = new Pelbevio.eTax.TaxManagement.ClassLib.SxSoapClient().Submit_Request("C00.TY.ZLBS.Upload", ""); //调用webservice
 
