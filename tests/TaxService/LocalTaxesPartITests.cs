@@ -387,6 +387,34 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void EnvironmentalSchedulesOfAMonthsReturnOfferTheSameMonthsOneAfterAnother()
+        {
+            Due("10121", "101211101", "BDA0610980");
+            foreach (int bdh in new[] { 10121003, 10121004 })
+                BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 101211, BDH = bdh, SSSQ = "20261101-20261130" });
+            string[] months = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_SBB form = new frmTS_HBS_SBB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Spread(form);
+                    // 噪声, then 固体废物: each sheet's 月份 list, opened one after the other
+                    months = new[] { 10121004, 10121003 }.Select(bdh =>
+                    {
+                        spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == bdh);
+                        form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                        Call(form, "fpSpread1_ActiveSheetChanged");
+                        return string.Join(",", ((FarPoint.Win.Spread.CellType.ComboBoxCellType)spread.ActiveSheet.Cells[6, 0].CellType).Items);
+                    }).ToArray();
+                    form.Close();
+                }
+            });
+            Assert.Equal(months[0], months[1]);
+        }
+
+        [Fact]
         public void EnvironmentalCollectionOfNoiseAndSolidWasteIsSentToTheBureauAndShownAgain()
         {
             Sys_Comp comp = PublicInfo.Sys_Comp;

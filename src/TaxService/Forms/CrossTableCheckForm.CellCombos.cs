@@ -60,14 +60,12 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 // The month is stored unpadded, e.g. "4" rather than "04", and is also the value
                 // the cell keeps, because EditorValue is ItemData.
-                ls_sybh[i] = (quarterOffset + 1).ToString();
-                ls_sybh_c[i] = (quarterOffset + 1).ToString();
-                ls_sybh_p[i] = (quarterOffset + 1).ToString();
+                ls_sybh[i] = (quarterOffset + i + 1).ToString();
+                ls_sybh_c[i] = (quarterOffset + i + 1).ToString();
+                ls_sybh_p[i] = (quarterOffset + i + 1).ToString();
                 j = j + 1;
-                // This loop advances the shared field quarterOffset by 3, so after the call it
-                // points at the month after the quarter. Other code that reads quarterOffset sees
-                // that shifted value until it is set again here.
-                quarterOffset++;
+                // The loop only reads the shared field quarterOffset, so after the call it still
+                // holds the months before the quarter for other code that reads it.
                 // The combo keeps a reference to the arrays, so each pass re-assigns the same
                 // arrays. After the loop they hold all three months.
                 com.ItemData = ls_sybh;
@@ -693,7 +691,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                             if (ls_bz == "1")
                             {
                                 // This relies on quarterOffset being the months before the
-                                // quarter. A prior call to SetPeriodCombo leaves it 3 higher.
+                                // quarter.
                                 ls_q = (rc + quarterOffset + 1).ToString();
                                 if (Pd_sysq(yxqq, yxqz, ls_q) == "0")
                                 {
