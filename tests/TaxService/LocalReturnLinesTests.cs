@@ -566,6 +566,43 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void LandAppreciationTaxProjectPickedShowsOnlyItsOwnSavedLines()
+        {
+            string project = "TZ230102000001", shown = null;
+            UiRun ui = new UiRun { OnOtherForm = f =>
+            {
+                if (f is frmTS_TDZZSXMXX) f.BeginInvoke(new Action(() => { f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == project).Selected = true; Call(f, "btnOK_Click"); }));
+            } };
+            ui.Run(() =>
+            {
+                using (frmTS_TDZZS form = new frmTS_TDZZS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 21301001);
+                    Call(form, "tsbExtract_Click");
+                    DbHelperSQL.ExecuteSql("INSERT INTO TS_TDZZSXMXX (DJXH, TDZZSXMBH, TDZZSXMMC) VALUES ('" + Djxh + "', 'TZ230102000002', '第二项目')");
+                    Action pick = () => form.GetType().GetMethod("fpSpread1_CellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null,
+                        Activator.CreateInstance(typeof(CellClickEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null, 2, 6, 0, 0, MouseButtons.Left, false, false }, null) });
+                    // the first project saved with one line, the second with two, then the first picked again
+                    pick();
+                    s.Cells[6, 5].Text = "100000";
+                    Call(form, "tsbSave_Click");
+                    project = "TZ230102000002";
+                    pick();
+                    Call(form, "tsbAddLine_Click");
+                    s.Cells[7, 5].Text = "50000";
+                    Call(form, "tsbSave_Click");
+                    project = "TZ230102000001";
+                    pick();
+                    shown = s.Cells[7, 0].Text + " " + s.Cells[7, 5].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("合计 100000.00", shown);
+        }
+
+        [Fact]
         public void LandAppreciationTaxLineOfATaxpayerWithoutRegistrationSavesAndReopens()
         {
             string shown = null;

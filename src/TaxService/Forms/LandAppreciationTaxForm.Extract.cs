@@ -140,10 +140,12 @@ namespace Pelbevio.eTax.TaxService.Forms
                             //查询变动数据
                             IList<TS_TDZZS_21301001> TDZZSdata = BLLFactory.BLLInstance.CreateTS_TDZZS_21301001().GetModelList("BXH=" + XmbhModel.BXH + " ");
 
-                            // Saved rows are written starting at row 6, one per record; a line is
+                            // Saved rows are written starting at row 6, one per record; the lines
+                            // after the first are removed first (as on loading), and a line is
                             // added (as 增加行 does) where the sheet has fewer data rows.
                             if (TDZZSdata.Count > 0)
                             {
+                                if (fpSpread1.ActiveSheet.RowCount > 19) fpSpread1.ActiveSheet.RemoveRows(7, fpSpread1.ActiveSheet.RowCount - 19);
                                 for (int i = 0; i < TDZZSdata.Count; i++)
                                 {
                                     if (i + 6 >= fpSpread1.ActiveSheet.RowCount - 12) tsbAddLine_Click(null, null);
