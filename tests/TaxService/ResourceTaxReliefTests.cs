@@ -129,6 +129,27 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void ReliefTaxTypedOnALineWithoutReliefVolumeStaysAfterAClick()
+        {
+            // 申报表（二） chosen by 选择报表 for the return's period
+            BLLInstance.CreateTS_BB_BXXSel().Add(new Pelbevio.eTax.TaxService.Model.TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 20701, BDH = 20702001, SSSQ = "20260601-20260630" });
+            string kept = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_ZYS form = new frmTS_ZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // 本期减免税额 typed on a line with no 本期减免销量, then a click elsewhere on the sheet
+                    Show(form, 20702001).Cells[7, 11].Text = "300";
+                    kept = Click(form, 20702001, 7, 0).Cells[7, 11].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal(300m, TS_DataConvert.GetDecimalFromCellText(kept));
+        }
+
+        [Fact]
         public void ReliefScheduleLineSavedWithoutAReliefItemNameReopensWithItsFigures()
         {
             string reopened = null;

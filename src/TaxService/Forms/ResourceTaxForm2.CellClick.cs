@@ -239,8 +239,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     {
                         fpSpread1.ActiveSheet.Cells[i, 11].Locked = true;
                         total = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 10].Text) * TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[i, 7].Text);
+                        fpSpread1.ActiveSheet.Cells[i, 11].Value = total;
                     }
-                    fpSpread1.ActiveSheet.Cells[i, 11].Value = total;
                 }
             }
             if ((int)fpSpread1.ActiveSheet.Tag == 20703002)
