@@ -269,6 +269,14 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void BankStandardEquityStatementKeepsItsLastLine()
+        {
+            Company(12);
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 912, BDH = 9924, OrderNo = 4, SSSQ = TS_SB_Date.MonthString });
+            SaveAndReopen(() => new frmTS_CW_KJZZ_SY(), "所有者权益变动表", new[] { 38, 1, 34 });
+        }
+
+        [Fact]
         public void AccountingStandardSetsKeepTheirBalanceSheets()
         {
             foreach (Tuple<int, Func<Form>> set in new[]

@@ -552,10 +552,9 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                 IList<TS_CW_KJZZ_SY_Syzqy> SbList = BLLInstance.CreateTS_CW_KJZZ_SY_Syzqy().GetModelList("BXH=" + bbby.BXH);
 
-                // Stored rows are matched by position, not by LC. SbList[0] goes to row 5. The
-                // last stored record is not written back, and the stored list must be ordered by
-                // row for values to land correctly.
-                for (int i = 0; i < SbList.Count - 1; i++)
+                // Stored rows are matched by position, not by LC. SbList[0] goes to row 5, and the
+                // stored list must be ordered by row for values to land correctly.
+                for (int i = 0; i < SbList.Count; i++)
                 {
                     // Cells showing "--" are not fillable in the template, so they keep their dash
                     // and stored zeros are not written over them.
