@@ -106,7 +106,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
             #region 基本信息
             fpSpread1.ActiveSheet.Cells[1, 10].Text = string.Format("填表日期：{0}", DateTime.Now.ToString("yyyy年MM月dd日"));
-            fpSpread1.ActiveSheet.Cells[1, 0].Text = "纳税人识别号:" + Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRMC.ToString();           
+            fpSpread1.ActiveSheet.Cells[1, 0].Text = "纳税人识别号:" + Pelbevio.eTax.Common.Model.PublicInfo.Sys_Comp.NSRSBH.ToString();           
             #endregion
 
             #region 第一行
