@@ -504,7 +504,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 int li_count1, li_count2;
                 li_count1 = 0;
                 li_count2 = 0;
-                for (int i = 0; i < tX161s.Count - 1; i++)
+                for (int i = 0; i < tX161s.Count; i++)
                 {
                     ls_hphm = tX161s[i].hphm;
                     IList<TS_CCS_21401002> tX162s = BLLFactory.BLLInstance.CreateTS_CCS_21401002().GetModelList("hphm='" + ls_hphm.Replace("'", "''") + "'");
