@@ -388,6 +388,32 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void ScheduleSixShowsAgainTheSellersNameAndTheServiceName()
+        {
+            AddCompany(1);
+            // 附列资料六 (form 124) chosen and saved with one line and its 合计 line
+            OdBLL.CreateOD_BB_BXXSel().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 10, BDH = 124, SSSQ = OD_SB_Date.MonthString, OrderNo = 8 });
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 124, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 124, OD_SB_Date.MonthString).BXH;
+            OdBLL.CreateOD_ZZ_FLZL6().DeleteAddTran(bxh, new[]
+            {
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6 { BXH = bxh, LC = 1, KPFNSRSBH = "912301000000000099", KPFDWMC = "示例开票方", PZZLMC = "", FPDM = "1234567890", FPHM = "12345678", FWXMMC = "运输服务", JE = 100m },
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6 { BXH = bxh, LC = 2, KPFNSRSBH = "", KPFDWMC = "", PZZLMC = "", FPDM = "", FPHM = "", FWXMMC = "", JE = 100m }
+            }.ToList());
+            string[] line = null;
+            // the line is row 4: 开票方单位名称 in column 1, 服务项目名称 in column 5
+            Open("BDA0610606", shown =>
+            {
+                Form form = shown();
+                ((frmOD_ZZS_YB)form).bIsClickSheet = true;
+                Sheet(form, 124);
+                SheetView fb6 = ModuleShell.Field<FpSpread>(form, "fpSpread1").ActiveSheet;
+                line = new[] { fb6.Cells[4, 1].Text, fb6.Cells[4, 5].Text };
+            });
+            Assert.Equal(new[] { "示例开票方", "运输服务" }, line);
+        }
+
+        [Fact]
         public void PrepaymentSavesReloadsAndIsDeclared()
         {
             AddCompany(1);

@@ -462,7 +462,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (!sv.Cells[list[i].LC + 3, 1].Text.Contains("--"))
                         {
-                            sv.Cells[list[i].LC + 3, 1].Text = list[i].FWXMMC.ToString();
+                            sv.Cells[list[i].LC + 3, 1].Text = list[i].KPFDWMC.ToString();
                         }
                         if (!sv.Cells[list[i].LC + 3, 2].Text.Contains("--"))
                         {

@@ -363,7 +363,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         }
                         if (!sv.Cells[(lists[i].LC + 3), 1].Text.Contains("--"))
                         {
-                            sv.Cells[lists[i].LC + 3, 1].Text = lists[i].FWXMMC.ToString();
+                            sv.Cells[lists[i].LC + 3, 1].Text = lists[i].KPFDWMC.ToString();
                         }
                         if (!sv.Cells[(lists[i].LC + 3), 2].Text.Contains("--"))
                         {
@@ -377,8 +377,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             sv.Cells[lists[i].LC + 3, 4].Text = lists[i].FPHM.ToString();
                         }
-                        // Column 5 is filled from FWXMMC, the same field already written to column
-                        // 1.
+                        // Column 5 is filled from FWXMMC, the service name.
                         if (!sv.Cells[(lists[i].LC + 3), 5].Text.Contains("--"))
                         {
                             sv.Cells[lists[i].LC + 3, 5].Text = lists[i].FWXMMC.ToString();

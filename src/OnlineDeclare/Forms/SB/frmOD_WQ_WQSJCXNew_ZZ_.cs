@@ -541,7 +541,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         }
                         if (!sv.Cells[lFLZL[i].LC + 3, 1].Text.Contains("--"))
                         {
-                            sv.Cells[lFLZL[i].LC + 3, 1].Text = lFLZL[i].FWXMMC.ToString();
+                            sv.Cells[lFLZL[i].LC + 3, 1].Text = lFLZL[i].KPFDWMC.ToString();
                         }
                         if (!sv.Cells[lFLZL[i].LC + 3, 2].Text.Contains("--"))
                         {
@@ -555,8 +555,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                         {
                             sv.Cells[lFLZL[i].LC + 3, 4].Text = lFLZL[i].FPHM.ToString();
                         }
-                        // Column 5 is filled from FWXMMC, the same field that is written to column
-                        // 1.
+                        // Column 5 is filled from FWXMMC, the service name.
                         if (!sv.Cells[lFLZL[i].LC + 3, 5].Text.Contains("--"))
                         {
                             sv.Cells[lFLZL[i].LC + 3, 5].Text = lFLZL[i].FWXMMC.ToString();
