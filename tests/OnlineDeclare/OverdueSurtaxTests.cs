@@ -290,6 +290,34 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         }
 
         [Fact]
+        public void OverdueReturnsFullCorrectionAcceptedAsSentGoesOnToTheSurchargeAndIsRecorded()
+        {
+            AddGeneralTaxpayer();
+            PublicInfo.Sys_Comp.G3_scjydzxzqhszDm = "230102";
+            CommonBLL.CreateSys_Comp().Update(PublicInfo.Sys_Comp);
+            UiRun ui = ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
+            {
+                // the return's period declared at the bureau (VAT and surcharge) and its surcharge sheet's registration saved
+                foreach (string service in new[] { "Zzsybnsr", "Fjsf" })
+                    Assert.True(new FxSoap().RunSbNew("SJJZ.SB.sbSubmit." + service, "<taxML><zzsybsbSbbdxxVO><zzssyyybnsr_zb><zbGrid /></zzssyyybnsr_zb></zzsybsbSbbdxxVO><skssqq>"
+                        + OD_SB_Date.MonthStartString + "</skssqq><skssqz>" + OD_SB_Date.MonthEndString + "</skssqz></taxML>", EnumMonthSeasonYear.月申报).Flag);
+                OdBLL.CreateOD_BB_BSY().Add(new OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 119, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+                int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 119, OD_SB_Date.MonthString).BXH;
+                OdBLL.CreateOD_ZZ_Com_Fjsfb_1().DeleteAddTran(bxh, new List<OD_ZZ_Com_Fjsfb_1> { new OD_ZZ_Com_Fjsfb_1 { BXH = bxh, LC = 1, MC = "", DJLB = 0, DJZCLXDM = "",
+                    SSHYDM = "", SFZJLXDM = "", SFZJHM = "", LXFS = "", NSRQZ = "", DLRSFZH = "" } });
+                // 更正申报 with 否 to correcting VAT alone; the bureau accepts the VAT correction as sent (returnBz Y)
+                Call(form, "gzsbDeclare_Click_Click", null, EventArgs.Empty);
+                // the period's declarations voided again, so that the overdue list still lists the return for the tests after this one
+                string period = "<taxML><sssqq>" + OD_SB_Date.MonthStartString + "</sssqq><sssqz>" + OD_SB_Date.MonthEndString + "</sssqz></taxML>";
+                FxResult last;
+                for (int n = 0; n < 5 && (last = new FxSoap().RunSbNew(FxServiceID.SB_Sbuuidcx, period, EnumMonthSeasonYear.月申报)).Flag; n++)
+                    new FxSoap().RunSbNew("SJJZ.SB.SBZF.Commom", "<taxML><pzxh>" + new System.Xml.XmlDocument { InnerXml = last.Value }.SelectSingleNode("taxML/nsrxxVO/pzxh").InnerText
+                        + "</pzxh></taxML>", EnumMonthSeasonYear.月申报);
+            });
+            Assert.Contains("frmOkMsg: 申报成功！(请进入申报管理--税费缴纳模块进行扣款)", ui.Messages);
+        }
+
+        [Fact]
         public void FilingListKeepsTheLocalReturnsAfterAnOverdueDeclaration()
         {
             AddGeneralTaxpayer();

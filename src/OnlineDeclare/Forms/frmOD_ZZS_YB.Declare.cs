@@ -345,18 +345,24 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
 
                                             System.Text.StringBuilder jggg = new System.Text.StringBuilder();
 
-                                            if (BZ.InnerText == "N")
+                                            // A "Y" correction was accepted as sent: there is no comparison to decide on and
+                                            // nothing to resubmit, so it goes straight on to the surcharge correction.
+                                            bool bcgh = BZ.InnerText == "Y";
+                                            if (BZ.InnerText == "N" || bcgh)
                                             {
                                                 SB.frmOD_SB_BdMx fm = new SB.frmOD_SB_BdMx { XmlStr = doc.InnerXml };
                                                 fm.TopMost = true;
-                                                fm.ShowDialog();
-                                                if (fm.zzl.ToString() == "100")
+                                                if (!bcgh) fm.ShowDialog();
+                                                if (bcgh || fm.zzl.ToString() == "100")
                                                 {
-                                                    ClassLib.FxResult rstbd = new ClassLib.FxResult { Flag = false, Value = String.Empty };
-                                                    doc = new System.Xml.XmlDocument { InnerXml = pack_data };
-                                                    System.Xml.XmlNode sbsbbctjqtxxvo = SBBW_XmlOpr.GetNodeByPath(doc, "taxML/SBSBbcTjqtxxVO");
-                                                    sbsbbctjqtxxvo.ChildNodes.Item(8).InnerText = fm.BDBJ.ToString();
-                                                    rstbd = new ClassLib.FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsybnsr", doc.InnerXml, GetYJN());
+                                                    ClassLib.FxResult rstbd = new ClassLib.FxResult { Flag = bcgh, Value = String.Empty };
+                                                    if (!bcgh)
+                                                    {
+                                                        doc = new System.Xml.XmlDocument { InnerXml = pack_data };
+                                                        System.Xml.XmlNode sbsbbctjqtxxvo = SBBW_XmlOpr.GetNodeByPath(doc, "taxML/SBSBbcTjqtxxVO");
+                                                        sbsbbctjqtxxvo.ChildNodes.Item(8).InnerText = fm.BDBJ.ToString();
+                                                        rstbd = new ClassLib.FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsybnsr", doc.InnerXml, GetYJN());
+                                                    }
                                                     if (!rstbd.Flag)
                                                     {
                                                         frmOD_SB_DeclareRst dr_rstbd = new frmOD_SB_DeclareRst { FxResult = rstbd };
@@ -366,7 +372,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     zzsgzcg = true;
 
                                                     // The surcharge correction starts only after the VAT
-                                                    // resubmission succeeds. That is why a failure here
+                                                    // correction is accepted, as sent or on resubmission. That is why a failure here
                                                     // still reports VAT as filed further down.
                                                     doc.Load(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "OnlineDeclare\\SBMBG3\\Gz.xml"));
                                                     _Str_xml = doc.InnerXml.ToString();
@@ -406,7 +412,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                         _Str_xml4 = _Str_xml4.Replace("---xzqhszDm---", Common.Model.PublicInfo.Sys_Comp.G3_scjydzxzqhszDm.ToString().Substring(0, 6));
                                                         // If initialisation fails, the result dialog is
                                                         // shown and the flow stops. By this point VAT has
-                                                        // already been resubmitted, so the local VAT status
+                                                        // already been accepted, so the local VAT status
                                                         // is updated on this path.
                                                         ClassLib.FxResult rstbd1 = new ClassLib.FxSoap().RunCxfjsf("SJJZ.SB.FJSSBCWGZCSHQCS.Commom", _Str_xml4, GetYJN());
                                                         if (rstbd1.Flag)

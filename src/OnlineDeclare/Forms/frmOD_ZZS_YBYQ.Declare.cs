@@ -368,23 +368,29 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                         XmlNode sBSbbdBdjgVO = XmlOpr.GetNodeByPath(xmlDoc, "taxML/SBZzsSaveReturnVO/sBSbbdBdjgVO/bdjgmxGrid");
                                         StringBuilder sBuilder = new StringBuilder();
                                         // bcghNode.InnerText  Y 保存成功     
-                                        if (bcghNode.InnerText == "N")
+                                        // A "Y" correction was accepted as sent: there is no comparison to decide on and
+                                        // nothing to resubmit, so it goes straight on to the surcharge correction.
+                                        bool bcgh = bcghNode.InnerText == "Y";
+                                        if (bcghNode.InnerText == "N" || bcgh)
                                         {
                                             frmOD_SB_BdMx bdmx = new frmOD_SB_BdMx();
                                             bdmx.XmlStr = xmlDoc.InnerXml;
                                             bdmx.TopMost = true;
-                                            bdmx.ShowDialog();
-                                            if (bdmx.zzl.ToString() == "100")
+                                            if (!bcgh) bdmx.ShowDialog();
+                                            if (bcgh || bdmx.zzl.ToString() == "100")
                                             {
-                                                FxResult gzValue = new FxResult() { Flag = false, Value = string.Empty };
-                                                XmlDocument xmlGzDoc = new XmlDocument() { InnerXml = StrZzsXml };
-                                                XmlNode bdNode = SBBW_XmlOpr.GetNodeByPath(xmlGzDoc, ("taxML/SBSBbcTjqtxxVO"));
-                                                bdNode.ChildNodes.Item(8).InnerText = bdmx.BDBJ.ToString();
-                                                gzValue = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsybnsr", xmlGzDoc.InnerXml, GetYJN());
+                                                FxResult gzValue = new FxResult() { Flag = bcgh, Value = string.Empty };
+                                                if (!bcgh)
+                                                {
+                                                    XmlDocument xmlGzDoc = new XmlDocument() { InnerXml = StrZzsXml };
+                                                    XmlNode bdNode = SBBW_XmlOpr.GetNodeByPath(xmlGzDoc, ("taxML/SBSBbcTjqtxxVO"));
+                                                    bdNode.ChildNodes.Item(8).InnerText = bdmx.BDBJ.ToString();
+                                                    gzValue = new FxSoap().RunSbNew("SJJZ.SB.sbSubmit.GzZzsybnsr", xmlGzDoc.InnerXml, GetYJN());
+                                                }
                                                 if (gzValue.Flag)
                                                 {
                                                     // The surcharge correction begins only after the VAT
-                                                    // correction has been accepted on resubmission. The
+                                                    // correction has been accepted, as sent or on resubmission. The
                                                     // same query template is reused with the surcharge
                                                     // form code to find that form's original filing.
                                                     xmlDoc.Load(Path.Combine(Path.Combine(Application.StartupPath, "OnlineDeclare\\SBMBG3"), "Gz.xml"));
@@ -772,7 +778,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                     return;
                                                 }
                                             }
-                                            // The "100" branch always returns or finishes inside
+                                            // The "100" and "Y" branch always returns or finishes inside
                                             // itself, so this check is reached only for other
                                             // dialog results. "0" stops with no status written.
                                             if (bdmx.zzl.ToString() == "0")
