@@ -28,9 +28,11 @@ namespace Pelbevio.eTax.Tests.TaxService
         private const string Period = "20261101-20261130";
         private readonly StartingDbCopy db = new StartingDbCopy();
         private readonly Sys_Comp savedComp = PublicInfo.Sys_Comp;
+        private readonly string data;
 
-        public DeclareTests()
+        public DeclareTests(TaxBureauServer bureau)
         {
+            data = System.IO.Path.Combine((string)typeof(TaxBureauServer).GetField("folder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bureau), "TaxBureau.xml");
             PublicInfo.Sys_Comp = new Sys_Comp
             {
                 NSRSBH = TaxBureauServer.Nsrsbh, NSRMC = "示例纳税人有限公司", HYDM = "6510", FxDjxh = Djxh, G3_djxh = Djxh, G3_nsrztDm = "03",
@@ -164,6 +166,56 @@ namespace Pelbevio.eTax.Tests.TaxService
             });
             Assert.Contains("养老", shown);
             Assert.DoesNotContain("医疗", shown);
+        }
+
+        [Fact]
+        public void PensionPaymentOfTwoPlanLinesPaysBothLines()
+        {
+            // the month's plan holds two pension lines of their own (the data file's one is left unpaid for the other tests)
+            byte[] saved = System.IO.File.ReadAllBytes(data);
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(data);
+            System.Xml.XmlElement pension = (System.Xml.XmlElement)doc.SelectSingleNode("//SocialInsurancePlan[@XZ='82']");
+            pension.SetAttribute("JHLSH", "SBJH82A");
+            System.Xml.XmlElement second = (System.Xml.XmlElement)pension.CloneNode(true);
+            second.SetAttribute("JHLSH", "SBJH82B");
+            pension.ParentNode.InsertAfter(second, pension);
+            doc.Save(data);
+            PublicInfo.Sys_Comp.G3_djzclxDm = "110";
+            BLLInstance.CreateTS_SB_SFXY().DeleteAddTran(Djxh, new List<TS_SB_SFXY>
+            {
+                new TS_SB_SFXY { djxh = Djxh, nsrsbh = TaxBureauServer.Nsrsbh, sfxyh = "23010012026000001", jkzh = "6200000000000000", jkzhmc = "示例纳税人有限公司", dssz = "0", dssbf = "1", dsqt = "0", gssz = "", gsqt = "0" }
+            });
+            UiRun ui = new UiRun { OnOtherForm = f => { if (f is frmTS_SBF_WELCOME_YLBX || f is frmTS_SBF_WELCOME) Click(f, "btnOK_Click"); } };
+            List<TS_SB_SBJH> left = null;
+            try
+            {
+                ui.Run(() =>
+                {
+                    using (frmTS_SBSB form = new frmTS_SBSB())
+                    {
+                        form.Show();
+                        Application.DoEvents();
+                        Assert.True(form.UpdateFKXXALL());
+                        DataGridView grid = form.Controls.Find("dgvBXX", true).OfType<DataGridView>().Single();
+                        Assert.Equal(2, grid.Rows.Count);
+                        foreach (DataGridViewRow row in grid.Rows)
+                        {
+                            row.Cells["LR_SBRS"].Value = 5m;
+                            row.Cells["LR_DWJS"].Value = 20000m;
+                        }
+                        Click(form, "tsbHK_Click");
+                        left = (List<TS_SB_SBJH>)grid.DataSource;
+                        form.Close();
+                    }
+                });
+            }
+            finally
+            {
+                System.IO.File.WriteAllBytes(data, saved);
+            }
+            Assert.Contains("frmOkMsg: 划款成功，金额9600.0元", ui.Messages);
+            Assert.Empty(left);
         }
 
         [Fact]

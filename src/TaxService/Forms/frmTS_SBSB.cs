@@ -399,12 +399,14 @@ namespace Pelbevio.eTax.TaxService.Forms
                         MessageEx.ShowWarnMsg("录入的单位缴费基数【" + lis_JH[k].LR_DWJS.ToString() + "】,应小于【9999999999.99】，请重新填写单位缴费基数，再进行划款！");
                         return;
                     }
-                    jhbs = lis_JH[k].JHLSH.ToString() + "^~^";
-                    lr_sbrs = dgvBXX.Rows[k].Cells[LR_SBRS.Name].FormattedValue.ToString().Replace(",", "");
-                    lr_dwjs = lis_JH[k].LR_DWJS.ToString();
+                    // every plan line is sent: the plan ids "^~^"-ended, the entered values "^~^"-joined in the same order
+                    string sep = k > 0 ? "^~^" : "";
+                    jhbs = jhbs + lis_JH[k].JHLSH.ToString() + "^~^";
+                    lr_sbrs = lr_sbrs + sep + dgvBXX.Rows[k].Cells[LR_SBRS.Name].FormattedValue.ToString().Replace(",", "");
+                    lr_dwjs = lr_dwjs + sep + lis_JH[k].LR_DWJS.ToString();
                     grjfjs = lis_JH[k].GRJFJS.ToString();
-                    dwjffl = lis_JH[k].DWJFFL.ToString();
-                    lr_dwfe = lis_JH[k].LR_DWFE.ToString();
+                    dwjffl = dwjffl + sep + lis_JH[k].DWJFFL.ToString();
+                    lr_dwfe = lr_dwfe + sep + lis_JH[k].LR_DWFE.ToString();
                     jehj = lis_JH[k].JEHJ.ToString();
                     deck = Convert.ToDecimal(jehj);
 
