@@ -90,6 +90,22 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void FarmlandOccupationTaxIsPackagedUnderANameOfItsOwnBesideTheSurtaxPackage()
+        {
+            string farmland = null, surtax = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_SB_Declare form = new frmTS_SB_Declare { EnumTS_SB_SZ = EnumTS_SB_SZLB.耕地占用税 })
+                {
+                    MethodInfo name = typeof(frmTS_SB_Declare).GetMethod("GetPackFileName", BindingFlags.Instance | BindingFlags.NonPublic);
+                    farmland = (string)name.Invoke(form, new object[] { "耕地占用税" });
+                    surtax = (string)name.Invoke(form, new object[] { "附加税费" });
+                }
+            });
+            Assert.NotEqual(surtax, farmland);
+        }
+
+        [Fact]
         public void ResourceTaxWithNoPendingFilingRowOpensWithTheReturnSavedForTheFilingMonth()
         {
             // with no 应申报 record of this month the 资源税 form saves its return under the filing month

@@ -277,9 +277,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     return PackFileName;
 
                 case "耕地占用税":
-                    // 耕地占用税 produces the same SB_CJS prefix as 附加税费, so the two tax types cannot
-                    // be told apart by file name.
-                    PackFileName = "SB_CJS_NSRSBH_DATETIME".Replace("NSRSBH", strNsrsbh).Replace("DATETIME", strNow);
+                    PackFileName = "SB_GDZYS_NSRSBH_DATETIME".Replace("NSRSBH", strNsrsbh).Replace("DATETIME", strNow);
                     return PackFileName;
 
                 case "契税":
