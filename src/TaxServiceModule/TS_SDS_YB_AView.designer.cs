@@ -17,7 +17,7 @@ namespace Pelbevio.eTax.TaxServiceModule
     [SmartPart]
     public class TS_SDS_YB_AView : UserControl, ITS_SDS_YB_AView, IFormState
     {
-        private frmTS_SD_A_YJ frm = new frmTS_SD_A_YJ(EnumMonthSeasonYear.SeasonDeclare);
+        private frmTS_SD_A_YJ frm = new frmTS_SD_A_YJ(EnumMonthSeasonYear.Month);
         private IContainer components = null;
         private TS_SDS_YB_AViewPresenter _presenter = null;
         private Panel pnlParent;

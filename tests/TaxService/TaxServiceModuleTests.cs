@@ -40,5 +40,18 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.IsType<TS_QD_YSBView>(view);
             Assert.NotNull(form);
         }
+
+        [Fact]
+        public void MonthlyIncomeTaxANodeOpensItsFormForTheMonth()
+        {
+            string period = null;
+            PubMod.PublicInfo.Sys_Comp = new PubMod.Sys_Comp { NSRSBH = "912301000000000001", G3_djxh = "10112301000000000001" };
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                Control view = shell.ClickNode(shell.ClickToolbar("地税申报"), "TS_SDS_YB_ACmd");
+                period = ModuleShell.Field<string>(ModuleShell.Hosted<frmTS_SD_A_YJ>(view), "pubSQ");
+            });
+            Assert.Equal(Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.MonthString, period);
+        }
     }
 }
