@@ -387,6 +387,36 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void EnvironmentalReductionOfAnItemTheCodeListGivesNoEquivalentForIsBandedWithoutAnAmount()
+        {
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 101211, BDH = 10121001, SSSQ = Pelbevio.eTax.TaxService.ClassLib.TS_SB_Date.SeasonString });
+            string reduction = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_HBS_SBB form = new frmTS_HBS_SBB())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = Spread(form);
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 10121001);
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Call(form, "fpSpread1_ActiveSheetChanged");
+                    // 煤矸石, whose first entry in the code list has no 当量值: 60 measured against a standard of 100 is in the 30% band
+                    SheetView sheet = spread.ActiveSheet;
+                    sheet.Cells[7, 3].Tag = "101213001";
+                    sheet.Cells[7, 5].Tag = "1";
+                    sheet.Cells[7, 6].Text = "60";
+                    sheet.Cells[7, 12].Text = "100";
+                    sheet.Cells[7, 13].Text = "200";
+                    form.GetType().GetMethod("Chang_jm_se_dm_bak", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { 7 });
+                    reduction = sheet.Cells[7, 15].Tag + " " + sheet.Cells[7, 16].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("0016064006 0", reduction);
+        }
+
+        [Fact]
         public void EnvironmentalSchedulesOfAMonthsReturnOfferTheSameMonthsOneAfterAnother()
         {
             Due("10121", "101211101", "BDA0610980");

@@ -57,8 +57,8 @@ namespace Pelbevio.eTax.TaxService.Forms
             ls_zspm_dj = ls_zspm;
             try
             {
-                // If either lookup throws, f_db3 stays 0, and the division in the tiers below then
-                // throws DivideByZeroException outside this try.
+                // If either lookup throws, f_db3 stays 0, and the tiers below then write 0 as the
+                // amount.
                 ls_zspm = Get_xmlcode(ls_zspm_dj);
                 ls_strsql = Get_xmlcode_dlz(ls_zspm_dj);
                 f_db3 = TS_DataConvert.GetDecimalFromCellText(ls_strsql);
@@ -73,13 +73,13 @@ namespace Pelbevio.eTax.TaxService.Forms
             {
                 fpSpread1.ActiveSheet.Cells[Row, 15].Text = "纳税人排放应税大气污染物或者水污染物的浓度值低于国家和地方规定的污染物排放标准百分之三十的减征环境保护税-《中华人民共和国环境保护税法》 中华人民共和国主席令第61号第十三条";
                 fpSpread1.ActiveSheet.Cells[Row, 15].Tag = "0016064006";
-                fpSpread1.ActiveSheet.Cells[Row, 16].Text = ((f_zcz / f_db3) * 0.25M).ToString();
+                fpSpread1.ActiveSheet.Cells[Row, 16].Text = (f_db3 == 0 ? 0 : (f_zcz / f_db3) * 0.25M).ToString();
             }
             else if (f_je1 < f_db2)
             {
                 fpSpread1.ActiveSheet.Cells[Row, 15].Text = "纳税人排放应税大气污染物或者水污染物的浓度值低于国家和地方规定的污染物排放标准百分之五十的减征环境保护税-《中华人民共和国环境保护税法》 中华人民共和国主席令第61号第十三条";
                 fpSpread1.ActiveSheet.Cells[Row, 15].Tag = "0016064007";
-                fpSpread1.ActiveSheet.Cells[Row, 16].Text = ((f_zcz / f_db3) * 0.50M).ToString();
+                fpSpread1.ActiveSheet.Cells[Row, 16].Text = (f_db3 == 0 ? 0 : (f_zcz / f_db3) * 0.50M).ToString();
             }
             else
             {
