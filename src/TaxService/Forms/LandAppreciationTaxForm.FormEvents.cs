@@ -545,8 +545,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 NPOI.HSSF.UserModel.HSSFWorkbook hssfworkbook = new NPOI.HSSF.UserModel.HSSFWorkbook(fs);
                 NPOI.HSSF.UserModel.HSSFSheet sheet = (NPOI.HSSF.UserModel.HSSFSheet)hssfworkbook.GetSheetAt(0);
 
-                #region 21301001
-                if ((int)fpSpread1.ActiveSheet.Tag == 21301001)
+                #region 911
+                if ((int)fpSpread1.ActiveSheet.Tag == 911)
                 {
                     // Cells showing "--" are left as they are.
                     for (int i = 5; i <= 36; i++)//行
@@ -578,8 +578,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
                 #endregion
 
-                #region 21301001-小企业财务报表（资产负债表）
-                if ((int)fpSpread1.ActiveSheet.Tag == 21301001)
+                #region 913-小企业财务报表（资产负债表）
+                if ((int)fpSpread1.ActiveSheet.Tag == 913)
                 {
                     for (int i = 6; i <= 36; i++)//行
                     {

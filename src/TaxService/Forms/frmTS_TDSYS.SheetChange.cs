@@ -320,9 +320,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 HSSFWorkbook wk = new HSSFWorkbook(file);
                 HSSFSheet sheet = (HSSFSheet)wk.GetSheetAt(0);
 
-                // Both this block and the one with the same tag further down run for this sheet
-                // tag. The later one writes columns 2 and 3 for rows 6-36 last.
-                if ((int)this.fpSpread1.ActiveSheet.Tag == 21301001)//利润表
+                if ((int)this.fpSpread1.ActiveSheet.Tag == 911)//利润表
                 {
                     // Rows keep the same index in the Excel sheet. Data is taken one Excel column
                     // to the right of the grid column. Cells showing "--" are skipped.
@@ -366,7 +364,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     new PublicInfo().AddOprLog("财务报表-小企业-现金流量表-导入数据");
                 }
 
-                if ((int)this.fpSpread1.ActiveSheet.Tag == 21301001)//资产负债表
+                if ((int)this.fpSpread1.ActiveSheet.Tag == 913)//资产负债表
                 {
                     // Here the Excel columns match the grid columns with no offset, and four
                     // columns are read.
