@@ -835,7 +835,7 @@ namespace Pelbevio.eTax.Fpyy.ClassLib
             strSP = strSP + " where a.xhfdjxh = '{0}' ";
             strSP = strSP + " and a.fpzt = b.dm ";
             strSP = strSP + " and a.lrrq >= to_date('{1}', 'yyyy-mm-dd') ";
-            strSP = strSP + " and a.lrrq <= to_date('{2}', 'yyyy-mm-dd') ";
+            strSP = strSP + " and trunc(a.lrrq) <= to_date('{2}', 'yyyy-mm-dd') ";
             // strsqdh must not be null, because .Length is read. An empty string adds no number
             // filter.
             if (strsqdh.Length != 0)
