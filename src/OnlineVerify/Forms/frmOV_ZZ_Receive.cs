@@ -319,7 +319,7 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                                     {
                                         bIsSucess = WD_DealWithXML(str_dat);
                                     }
-                                    if (!bErrorFile && bIsSucess)
+                                    if (str_dat != null && !bErrorFile && bIsSucess)
                                         bIsSucess = OperateDLL.OperateDLL1(dt, strnsrsbh, GlobalVariants.strpasword, 2, ref arr_filelist_fk);
                                     LoadUnVerifyData();
                                 }
