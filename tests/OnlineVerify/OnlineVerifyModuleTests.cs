@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Pelbevio.eTax.Common.BLLFactory;
 using Pelbevio.eTax.Common.Interface;
@@ -94,6 +95,30 @@ namespace Pelbevio.eTax.Tests.OnlineVerify
             Assert.Contains("2300171130", found);
             Assert.Contains("07654321", found);
             Assert.DoesNotContain("07654321", later);
+        }
+
+        [Fact]
+        public void SearchPageButtonsShowTheListedInvoices()
+        {
+            BLLInstance.CreateSys_Comp().Add(new PubMod.Sys_Comp { NSRSBH = "91230100000000001X", NSRMC = "认证测试企业", CIsDefault = 1 });
+            Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_TaxDataZZ().Add(new Pelbevio.eTax.OnlineVerify.Model.OV_TaxDataZZ
+            {
+                SY = Pelbevio.eTax.OnlineVerify.BLLFactory.BLLInstance.CreateOV_Parameter().GetIndexCode(), DM = "2300171130", HM = "07654321", GF = "91230100000000001X",
+                XF = "912301000000000099", KPRQ = DateTime.Today, JE = 100, SE = 13, MW = "", BB = "01", HZFW = "N", MYTX = "01", JQBH = "", CZY = "Admin",
+                NSR = "91230100000000001X", FN = "", JG = "", LRRQ = DateTime.Today.AddMinutes(20)
+            });
+            string[] next = null, previous = null;
+            ModuleShell.Run(new UiRun(), shell =>
+            {
+                frmOV_ZZ_Search form = ModuleShell.Hosted<frmOV_ZZ_Search>(shell.ClickNode(shell.ClickToolbar("网上认证"), "OV_ZZ_SearchCmd"));
+                form.toolStripButton1_Click(form, EventArgs.Empty);
+                typeof(frmOV_ZZ_Search_Parent).GetMethod("button2_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+                next = form.livSearch.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
+                typeof(frmOV_ZZ_Search_Parent).GetMethod("button1_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+                previous = form.livSearch.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
+            });
+            Assert.Equal(new[] { "07654321" }, next);
+            Assert.Equal(new[] { "07654321" }, previous);
         }
 
         [Fact]

@@ -1806,10 +1806,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
                 n = n - 30;
             }
 
-            List<OV_TaxDataZZ> pageRows = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
+            new OV_CommonWordInDBQuery().LoadDataFromFilter(this.livSearch, OV_DataBaseTable.InvoiceGoodsTable_InitData, OV_Enum_TableType.BasicTable_Info, strSearch, cmbCZY.Text, n);
 
 
-            this.livSearch.Items.Clear();
 
 
 
@@ -1834,10 +1833,9 @@ namespace Pelbevio.eTax.OnlineVerify.Forms
             {
                 n = n + 30;
             }
-            List<OV_TaxDataZZ> pageRows = BLLInstance.CreateOV_TaxDataZZ().GetDetailList(strSearch, n);
+            new OV_CommonWordInDBQuery().LoadDataFromFilter(this.livSearch, OV_DataBaseTable.InvoiceGoodsTable_InitData, OV_Enum_TableType.BasicTable_Info, strSearch, cmbCZY.Text, n);
 
 
-            this.livSearch.Items.Clear();
 
 
         }
