@@ -263,14 +263,14 @@ namespace Pelbevio.eTax.OnlineDeclare.ClassLib
         }
 
         /// <summary>
-        /// Returns the first day of the current month, except in January, when it returns December
-        /// 1 of the previous year.
+        /// Returns the first day of the current month, January included, as WTDZMonthSpanString
+        /// shows it.
         /// </summary>
         private static DateTime GetWTDZSKMonthNow()
         {
             if (DateTime.Now.Month == 1)
             {
-                return DateTime.Parse(String.Format("{0}-{1}-{2}", (DateTime.Now.Year - 1), 12, 1));
+                return DateTime.Parse(String.Format("{0}-{1}-{2}", (DateTime.Now.Year), 1, 1));
             }
             else
             {
