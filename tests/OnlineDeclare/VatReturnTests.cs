@@ -443,6 +443,19 @@ namespace Pelbevio.eTax.Tests.ODModule
             Assert.Contains("<ybtse>183.49</ybtse>", sent.Value);
         }
         [Fact]
+        public void PrepaymentWithASavedHeaderButNoSummaryRowStillPacks()
+        {
+            AddCompany(1);
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            // the 预缴 header of the declaring period is saved, its summary row (OD_ZZ_YJ_0) is not
+            new OD_SB_Config().SetValue(EnumOD_SB_Config.SL_A0000_DECLARE_SQQSSJ, "2026-11-01");
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 131, SSSQ = "2026-11-01", LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            string xml = null;
+            new UiRun().Run(() => xml = new SB_PackData_ZZYJ().GetBwData(EnumMonthSeasonYear.月申报));
+            Assert.Contains("<yzxmGridVO>", xml);
+        }
+
+        [Fact]
         public void PrepaymentWithNoRateChosenWarnsInsteadOfSaving()
         {
             AddCompany(1);

@@ -104,8 +104,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             //预征项目  创建节点
             if (bsyModel != null)
             {
-                // Unlike the block above, this path does not check that the summary list is
-                // non-empty. An empty list throws at zzglList[0].
+                // As in the block above, only a summary row sets the flag; without one the
+                // rows take the rates of the other branch.
                 zzglList = BLLInstance.CreateOD_ZZ_YJ_0().GetModelList("BXH = " + bsyModel.BXH);
                 zzmxList = BLLInstance.CreateOD_ZZ_YJ_1().GetModelList("BXH = " + bsyModel.BXH);
                
@@ -118,7 +118,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 // The rate depends on the same flag. "是" gives 0.09 for all three rows. Otherwise
                 // rows get 0.03, 0.05 and 0.05.
-                if (zzglList[0].SFYBJSFF.ToString().Equals("是"))
+                if (zzglList.Count > 0 && zzglList[0].SFYBJSFF.ToString().Equals("是"))
                 {
                     // The loop runs to Count - 1, so the last detail row is never written. For
                     // example, 4 detail rows fill grid rows 0-2, and 3 detail rows fill only rows
