@@ -195,6 +195,37 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void PastDataQueryShowsTheSurchargeRatesOfAPeriodWithNoSavedReturn()
+        {
+            AddCompany(1);
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            // the surcharge rates 提取 stores, and the representative kept beside them
+            OD_SB_Config config = new OD_SB_Config();
+            config.SetValue(EnumOD_SB_Config.城市维护建设税, "0.07");
+            config.SetValue(EnumOD_SB_Config.教育费附加, "0.03");
+            config.SetValue(EnumOD_SB_Config.地方教育费附加, "0.02");
+            config.SetValue(EnumOD_SB_Config.法定代表人, "张三");
+            string rates = null;
+            new UiRun().Run(() =>
+            {
+                using (frmOD_WQ_WQSJCXNew past = new frmOD_WQ_WQSJCXNew())
+                {
+                    past.Show();
+                    Application.DoEvents();
+                    ModuleShell.Field<ComboBox>(past, "cmbShuizhong").Text = "增值税";
+                    ModuleShell.Call(past, "cmbShuizhong_TextChanged");
+                    FpSpread spread = ModuleShell.Field<FpSpread>(past, "fpSpread1");
+                    spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 119);
+                    FpSOperater.LoadSpreadSheetActiveEx(past, spread, ModuleShell.Field<IList<OD_XMLFileInfoEx>>(past, "pubXMLFileLst"));
+                    typeof(frmOD_WQ_WQSJCXNew).GetMethod("LoadOD_ZZ_YB_Com_Fjsfb", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(past, new object[] { spread.ActiveSheet });
+                    SheetView fj = spread.ActiveSheet;
+                    rates = fj.Cells[10, 11].Text + "/" + fj.Cells[11, 11].Text + "/" + fj.Cells[12, 11].Text;
+                }
+            });
+            Assert.Equal("0.07/0.03/0.02", rates);
+        }
+
+        [Fact]
         public void SurchargeSheetOfTheGeneralReturnComputesItsTaxAndSaves()
         {
             AddCompany(1);

@@ -92,17 +92,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                     sv.Cells[sv.RowCount - 3, 6].Text = PublicInfo.Sys_Comp.OD_SB_DLRMC.ToString();
                     sv.Cells[sv.RowCount - 3, 16].Text = PublicInfo.Sys_Comp.OD_SB_DLRDZ.ToString();
 
-                    // The legal representative, handler and handler ID come from local
-                    // configuration only when no return is saved. Saved returns do not read these
-                    // rows back.
-                    string fddbr = new OD_SB_Config().GetValue(EnumOD_SB_Config.法定代表人);
-                    sv.Cells[10, 11].Text = fddbr;
+                    // Default rates for the three surcharges come from local configuration and
+                    // fill rows 10 to 12, column 11, only when no return is saved.
+                    string cjssl = new OD_SB_Config().GetValue(EnumOD_SB_Config.城市维护建设税);
+                    sv.Cells[10, 11].Text = cjssl;
 
-                    string jbr = new OD_SB_Config().GetValue(EnumOD_SB_Config.经办人);
-                    sv.Cells[11, 11].Text = jbr;
+                    string jyfjsl = new OD_SB_Config().GetValue(EnumOD_SB_Config.教育费附加);
+                    sv.Cells[11, 11].Text = jyfjsl;
 
-                    string jbrsfzjhm = new OD_SB_Config().GetValue(EnumOD_SB_Config.经办人身份证件);
-                    sv.Cells[12, 11].Text = jbrsfzjhm;
+                    string dfjyfjsl = new OD_SB_Config().GetValue(EnumOD_SB_Config.地方教育费附加);
+                    sv.Cells[12, 11].Text = dfjyfjsl;
 
                     // sv.Tag must hold a boxed int here. Any other value throws, the outer catch
                     // logs it, and filling stops partway.
