@@ -358,6 +358,31 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void SmallScaleSurchargeSheetLoadsTheSavedOneFormRecordsPaidTaxAndCredit()
+        {
+            AddCompany(2);
+            // the one-form (171) surcharge record: 本期抵免金额 (BY5) in column 20, 本期已缴税(费)额 in column 21
+            PubMod.PublicInfo.Sys_Comp = CommonBLL.CreateSys_Comp().GetModel(TaxBureauServer.Nsrsbh);
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 171, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 171, OD_SB_Date.MonthString).BXH;
+            OdBLL.CreateOD_ZZXGM_YBSB_Fjsfb().DeleteAddTran(bxh, new List<Pelbevio.eTax.OnlineDeclare.Model.OD_ZZXGM_YBSB_Fjsfb>
+            {
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZXGM_YBSB_Fjsfb { BXH = bxh, XGMZZS1 = 6000m, SL = 0.07m, BQYNSFE = "420", JMXZMC = "", JME = "0", BQYJSFE = "100", BQYBTSFE = "300", BY1 = "0", BY2 = "", BY3 = "", BY4 = "", BY5 = "20" }
+            });
+            string[] cells = null;
+            Open("BDA0610611", shown =>
+            {
+                Form form = shown();
+                ((frmOD_ZZS_XGM)form).bIsClickSheet = true;
+                SheetView fj = Sheet(form, 130);
+                typeof(frmOD_ZZS_XGM).GetMethod("Load_YBSB_Fjsfb", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { fj });
+                cells = new[] { fj.Cells[10, 20].Text, fj.Cells[10, 21].Text };
+                form.Close();
+            });
+            Assert.Equal(new[] { 20m, 100m }, cells.Select(decimal.Parse));
+        }
+
+        [Fact]
         public void SmallScaleReliefScheduleWithABlankReductionLinePacksTheOthers()
         {
             AddCompany(2);

@@ -275,9 +275,9 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         {
                             sv.Cells[10 + i, 18].Text = fjsfb[i].JME.ToString();
                         }
-                        if (!sv.Cells[10 + i, 20].Text.Contains("--"))
+                        if (!sv.Cells[10 + i, 21].Text.Contains("--"))
                         {
-                            sv.Cells[10 + i, 20].Text = fjsfb[i].BQYJSFE.ToString();
+                            sv.Cells[10 + i, 21].Text = fjsfb[i].BQYJSFE.ToString();
                         }
                         if (!sv.Cells[10 + i, 22].Text.Contains("--"))
                         {
