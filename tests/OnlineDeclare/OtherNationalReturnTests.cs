@@ -411,6 +411,19 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void TaxSurveyInfoSheetKeepsTheHeadTypedInTheFirstCell()
+        {
+            // 单位负责人 typed into 38/1 alone (38/3 left empty) is saved and shows again.
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SSQYDC(),
+                70001, new object[] { 8, 3, "159 其他有限责任公司", 9, 3, "1 是", 10, 3, "90 其他", 14, 3, "1 一般纳税人", 19, 3, "0000 非海关监管区域内企业",
+                    20, 3, "0 不缴纳", 21, 3, "1 缴纳", 22, 3, "0 不缴纳", 24, 3, "0 不缴纳", 25, 3, "0 不缴纳", 26, 3, "0 不缴纳", 27, 3, "0 不缴纳",
+                    28, 3, "0 不缴纳", 29, 3, "0 不缴纳", 30, 3, "0 否", 31, 3, "2018-03-01", 32, 6, "0451-00000000", 38, 1, "张三" });
+            Assert.Equal(new[] { "frmOkMsg: 保存成功！" }, ui.Messages);
+            Assert.Equal("张三", cell(70001, 38, 1));
+        }
+
+        [Fact]
         public void TaxSurveyGoodsLineShowsEachSavedFigureInItsColumn()
         {
             // 货物劳务服务表 columns 33-36 (fields 32-35) each show again where they were typed.

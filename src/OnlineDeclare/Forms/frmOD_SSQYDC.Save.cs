@@ -218,8 +218,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     }
                     else if (i == 38)//行号为38的行有特殊结构
                     {
+                        // Both 38/1 and 38/3 show the one 单位负责人 field (the load fills both), so
+                        // 38/3 is kept when it is filled and 38/1 otherwise.
                         model.DWFZR = sv.Cells[38, 1].Text.Trim();
-                        model.DWFZR = sv.Cells[38, 3].Text.Trim();
+                        if (!String.IsNullOrEmpty(sv.Cells[38, 3].Text.Trim()))
+                            model.DWFZR = sv.Cells[38, 3].Text.Trim();
                         model.TBR = sv.Cells[38, 5].Text.Trim();
                         model.BCRQ1 = OD_DataConvert.GetDatetimeFromCellText2(sv.Cells[38, 7].Text.Trim());
                         model.XM = sv.Cells[38, 0].Text.Trim();
