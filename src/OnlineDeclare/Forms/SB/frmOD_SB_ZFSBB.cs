@@ -192,6 +192,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                 return;
                             }
                             FxResult result2 = (new FxSoap()).GetSljgNew();
+                            if (!result2.Flag)
+                            {
+                                Pelbevio.eTax.Common.Utility.MessageEx.ShowErrorMsg(result2.Value);
+                                return;
+                            }
                             XmlDocument xmlDoc = new XmlDocument();
                             xmlDoc.XmlResolver = null;
                             xmlDoc.InnerXml = result2.Value;
@@ -311,6 +316,11 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms.SB
                                     return;
                                 }
                                 FxResult result2 = (new FxSoap()).GetSljgNew();
+                                if (!result2.Flag)
+                                {
+                                    Pelbevio.eTax.Common.Utility.MessageEx.ShowErrorMsg(result2.Value);
+                                    return;
+                                }
                                 XmlDocument xmlDoc = new XmlDocument();
                                 xmlDoc.XmlResolver = null;
                                 xmlDoc.InnerXml = result2.Value;
