@@ -38,8 +38,8 @@ namespace Pelbevio.eTax.TaxManagement.ClassLib
             {
                 if (workBook != null)
                 {
-                    // SaveChanges is true, so any pending changes are written back to sourcePath.
-                    workBook.Close(true, missing, missing);
+                    // SaveChanges is false: only the PDF is written, sourcePath is left as it was.
+                    workBook.Close(false, missing, missing);
                     workBook = null;
                 }
                 if (application != null)
