@@ -493,7 +493,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
                 }
                 else
                 {
-                    MessageEx.ShowWarnMsg(fhxx);
+                    MessageEx.ShowWarnMsg(result3.Value);
                     base.Close();
                 }
             }
