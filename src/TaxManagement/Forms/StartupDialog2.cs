@@ -304,6 +304,7 @@ namespace Pelbevio.eTax.TaxManagement.Forms
             //没有外出经营证明编号初始化判断
             if (this.lss_wcjyhdssglzmbh != "" && this.lss_wcjyhdssglzmbh != null)
             {
+                this.FormClosing -= new System.Windows.Forms.FormClosingEventHandler(this.StartupDialog2_FormClosing);
                 this.Close();
             }
             else
