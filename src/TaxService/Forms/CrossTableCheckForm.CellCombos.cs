@@ -250,16 +250,16 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     if (ls_zspm == zspmDm[0].InnerText)
                     {
-                        // Every match writes index 0, so a later match overwrites an earlier one.
-                        // Only the last matching coefficient ends up in the list, and the other
-                        // slots stay null.
-                        sybh[0] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
-                        sybh_c[0] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
-                        sybh_p[0] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
+                        // Each match fills the next slot, so the lists hold every matching
+                        // coefficient in base-data order.
+                        sybh[j] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
+                        sybh_c[j] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
+                        sybh_p[j] = TS_DataConvert.GetDecimalFromCellText(cwxs[0].InnerText).ToString();
 
-                        sybh1[0] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
-                        sybh1_c[0] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
-                        sybh1_p[0] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
+                        sybh1[j] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
+                        sybh1_c[j] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
+                        sybh1_p[j] = TS_DataConvert.GetDecimalFromCellText(pwxs[0].InnerText).ToString();
+                        j = j + 1;
 
 
 
