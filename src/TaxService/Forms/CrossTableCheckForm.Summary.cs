@@ -597,9 +597,23 @@ namespace Pelbevio.eTax.TaxService.Forms
             }
             else if (ls_pdkdl_Tmp == "W") // W
             {
-                // Under "W" only the flag "1" result (or 0) is used. No fallback recomputation
-                // happens for other flags, unlike the "A" branch.
-                ls6 = ls5;
+                // As under "A": flag "3" keeps the emission already in column 14, and flags other
+                // than "1" and "3" are recomputed from columns 6 and 7.
+                if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "1")
+                {
+                    ls6 = ls5;
+                }
+                else if (fpSpread1.ActiveSheet.Cells[rw, 5].Value.ToString() == "3")
+                {
+                    ls6 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 14].Text);
+                }
+                else
+                {
+                    ls1 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 6].Text); //6
+                    ls2 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 7].Text); //7
+                    ls5 = ls1 * ls2 / 1000;
+                    ls6 = ls5;
+                }
                 ls7 = TS_DataConvert.GetDecimalFromCellText(fpSpread1.ActiveSheet.Cells[rw, 15].Text);
                 if (ls7 == 0.00m)
                     ls8 = 0.00m;
