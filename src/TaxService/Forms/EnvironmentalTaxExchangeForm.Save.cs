@@ -86,7 +86,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 					xmmc = "",
 					sqq = sq_q,
 					sqz = sq_z,
-					tbrq = sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(0, 4) + sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(5, 2) + sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(8, 2),
+					tbrq = sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Length < 10 ? DateTime.Now.ToString("yyyyMMdd") : sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(0, 4) + sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(5, 2) + sheet.Cells[fpSpread1.ActiveSheet.RowCount - 2, 6].Text.Trim().Substring(8, 2),
 					nsrlb = "",
 					zclx = "",
 					hy =PublicInfo.Sys_Comp.HYDM,
