@@ -155,6 +155,25 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("城维税(市区增值税附征) 700.00, 教育费附加(增值税) 300.00", shown);
         }
 
+        [Fact]
+        public void SurtaxOpensInAMonthWithNoDueItemForTheFilingMonth()
+        {
+            UiRun ui = new UiRun();
+            string period = null;
+            ui.Run(() =>
+            {
+                using (frmTS_CJS form = new frmTS_CJS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    period = Sheet(form, 20901001).Cells[2, 0].Text;
+                    form.Close();
+                }
+            });
+            string start = TS_SB_Date.MonthStartString1, end = TS_SB_Date.MonthEndString1;
+            Assert.Equal("税款所属期限： " + start.Substring(0, 4) + "年" + start.Substring(4, 2) + "月01日 至 " + end.Substring(0, 4) + "年" + end.Substring(4, 2) + "月" + end.Substring(6, 2) + "日", period);
+        }
+
         /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
         private static UiRun Declaring()
         {

@@ -47,8 +47,8 @@ namespace Pelbevio.eTax.TaxService.Forms
         }
         /// <summary>
         /// Decides the filing period from this month's pending items for the three surcharge codes,
-        /// then loads the registered items that are valid across that whole period. It expects at
-        /// least one pending row for the current year and month.
+        /// then loads the registered items that are valid across that whole period. With no pending
+        /// row for the current year and month the period is the filing month.
         /// </summary>
         public void init_var()
         {
@@ -99,7 +99,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                 }
 
             }
-            else
+            else if (ilist.Count == 1)
             {
                 ls_gb_bl = ilist[0].ToString();
             }
@@ -108,10 +108,21 @@ namespace Pelbevio.eTax.TaxService.Forms
             ITS_YSBXX bll_YSBXX_cjs = BLLInstance.CreateTS_YSBXX();
             IList<TS_YSBXX> list_xqrq = bll_YSBXX_cjs.GetModelList(String.Concat("DJXH ='", PublicInfo.Sys_Comp.G3_djxh, "' and ZSXM_DM in('10109','30203','30216') and ND ='", DateTime.Now.Year, "' and YF ='", (DateTime.Now.Month.ToString("00")), "' and NSQXDM = '", ls_gb_bl, "' AND ZSDLFSDM = '0' order by ZSPM_DM"));
             //申请期间
-            xqrq = list_xqrq[0].SBQX.ToString();
-            sq_q = list_xqrq[0].SKSSQQ.ToString();
-            sq_z = list_xqrq[0].SKSSQZ.ToString();
-            nsqx = list_xqrq[0].NSQXDM.ToString();
+            // With no due row (none this month, or no code picked) the period is the filing month
+            // of TS_SB_Date and the deadline is today, as for the land use tax; nsqx stays empty.
+            if (list_xqrq.Count == 0)
+            {
+                xqrq = dqrq;
+                sq_q = TS_SB_Date.MonthStartString1;
+                sq_z = TS_SB_Date.MonthEndString1;
+            }
+            else
+            {
+                xqrq = list_xqrq[0].SBQX.ToString();
+                sq_q = list_xqrq[0].SKSSQQ.ToString();
+                sq_z = list_xqrq[0].SKSSQZ.ToString();
+                nsqx = list_xqrq[0].NSQXDM.ToString();
+            }
             // strSQ is "start-end" with both parts in yyyyMMdd form. It is the period key for the
             // saved sheet, the status display and the locking.
             strSQ = sq_q + "-" + sq_z;
