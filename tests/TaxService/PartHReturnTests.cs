@@ -174,6 +174,43 @@ namespace Pelbevio.eTax.Tests.TaxService
             Assert.Equal("税款所属期限： " + start.Substring(0, 4) + "年" + start.Substring(4, 2) + "月01日 至 " + end.Substring(0, 4) + "年" + end.Substring(4, 2) + "月" + end.Substring(6, 2) + "日", period);
         }
 
+        [Fact]
+        public void HouseTaxReliefCodeGivesTheSameReliefOnEachOfTheThreeReliefRows()
+        {
+            Registration("10110", "101100100", 0.012m);
+            DateTime month = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+            BLLInstance.CreateTS_BB_BXXSel().Add(new TS_BB_BXXSel { NSRSBH = TaxBureauServer.Nsrsbh, UISZDM = 21001, BDH = 21001003, SSSQ = month.ToString("yyyyMMdd") + "-" + month.AddMonths(1).AddDays(-1).ToString("yyyyMMdd") });
+            DbHelperSQL.ExecuteSql("INSERT INTO TS_DM_JMGS (jmdm, bz, jmmjbs, jmgsbs) VALUES ('0011049901', '1', 0, 0)");
+            PublicInfo.Sys_Comp.DJLX = PublicInfo.Sys_Comp.OD_SB_JBR = PublicInfo.Sys_Comp.DHHM = "";
+            decimal[] relief = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_FCS form = new frmTS_FCS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    spread.ActiveSheet = Sheet(form, 21001003);
+                    form.GetType().GetField("bIsClickSheet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+                    Click(form, "fpSpread1_ActiveSheetChanged");
+                    ((ToolStripButton)form.GetType().GetField("tsbFormula", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Checked = true;
+                    SheetView sheet = spread.ActiveSheet;
+                    // the same code and 1000 of area on each relief row, typed one after the other
+                    for (int r = 18; r <= 20; r++)
+                    {
+                        sheet.Cells[r, 2].Text = "0011049901";
+                        sheet.Cells[r, 9].Text = "1000";
+                        sheet.SetActiveCell(r, 9);
+                        form.GetType().GetMethod("fpSpread1_Change", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                    }
+                    relief = new[] { 18, 19, 20 }.Select(r => Convert.ToDecimal(sheet.Cells[r, 10].Value)).ToArray();
+                    form.Close();
+                }
+            });
+            // 1000 × 0.7 × 1.2% / 12 on every row
+            Assert.Equal(new[] { 0.7m, 0.7m, 0.7m }, relief);
+        }
+
         /// <summary>the declare dialog a return's 申报 opens: its own 申报, then closed (posted, so that the boxes it shows are answered)</summary>
         private static UiRun Declaring()
         {

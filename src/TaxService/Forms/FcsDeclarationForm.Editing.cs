@@ -229,7 +229,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     fpSpread1.ActiveSheet.Cells[19, 9].Locked = false;
                                 }
 
-                                if (listJmgs_jm1[0].bz.ToString() == "2")
+                                if (listJmgs_jm1[0].bz.ToString() == "1")
                                 {
                                     decimal ye = _years * 0.7m * 0.012m / 12;
                                     fpSpread1.ActiveSheet.Cells[19, 10].Value = ye;
@@ -262,7 +262,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                                     fpSpread1.ActiveSheet.Cells[20, 9].Locked = false;
                                 }
 
-                                if (listJmgs_jm2[0].bz.ToString() == "2")
+                                if (listJmgs_jm2[0].bz.ToString() == "1")
                                 {
                                     decimal ye = _years * 0.7m * 0.012m / 12;
                                     fpSpread1.ActiveSheet.Cells[20, 10].Value = ye;
