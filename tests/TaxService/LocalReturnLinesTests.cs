@@ -145,6 +145,32 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
+        public void FarmlandTaxDeleteLineKeepsTheHeaderTheTotalAndTheLastLine()
+        {
+            Due("10118", "101180102", "06");
+            string shown = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_GDZYS form = new frmTS_GDZYS())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    SheetView s = Sheet(form, 21801001);
+                    // the header row 11, the only line 12; then, with two lines, the 合计 row 14 and the second line 13
+                    foreach (int r in new[] { 11, 12, -1, 14, 13 })
+                    {
+                        if (r < 0) { Call(form, "tsbAddLine_Click"); continue; }
+                        s.SetActiveCell(r, 3);
+                        Call(form, "tsbDeleteLine_Click");
+                    }
+                    shown = s.RowCount + " " + s.Cells[10, 0].Text + " " + s.Cells[12, 0].Text + " " + s.Cells[13, 0].Text;
+                    form.Close();
+                }
+            });
+            Assert.Equal("19 序号 1 合计", shown);
+        }
+
+        [Fact]
         public void DeedTaxAndIncomeTaxPrepaymentAreDeclaredForThePeriodTheyShowAndKeepTheirLines()
         {
             Due("10119", "101190100", "06");

@@ -1465,9 +1465,9 @@ namespace Pelbevio.eTax.TaxService.Forms
             SheetView sv = fpSpread1.ActiveSheet;
             if ((int)sv.Tag == 21801001)
             {
-                // Deletes only inside the item area (index 11 up to RowCount-6), and only while
-                // the sheet has more than 18 rows, which keeps at least one item row.
-                if (sv.RowCount > 18 && sv.ActiveCell.Row.Index < sv.RowCount - 5 && sv.ActiveCell.Row.Index >= 11)
+                // Deletes only inside the item area (index 12 up to RowCount-7, above the totals),
+                // and only while the sheet has more than 19 rows, which keeps at least one item row.
+                if (sv.RowCount > 19 && sv.ActiveCell.Row.Index < sv.RowCount - 6 && sv.ActiveCell.Row.Index >= 12)
                 {
                     sv.RemoveRows(sv.ActiveCell.Row.Index, 1);
                     Cumulative_21801001();
