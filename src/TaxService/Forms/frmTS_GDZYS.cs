@@ -96,12 +96,23 @@ namespace Pelbevio.eTax.TaxService.Forms
 
         /// <summary>
         /// Reads the pending-filing row for this taxpayer, tax item 10118 and the current year and
-        /// month. Only the first row is used, so at least one row must exist or indexing [0]
-        /// throws. It then derives the reduction flag from the period.
+        /// month. Only the first row is used; with none the period is the filing month. It then
+        /// derives the reduction flag from the period.
         /// </summary>
         public void init_var()
         {
             IList<TS_YSBXX> id_tslist = BLLInstance.CreateTS_YSBXX().GetModelList("DJXH='" + PublicInfo.Sys_Comp.G3_djxh + "' and ZSXM_DM ='10118' and ND ='" + DateTime.Now.Year.ToString() + "' and YF ='" + DateTime.Now.Month.ToString("00") + "' and zsdlfsdm='0'");
+            // With no due record the period is the filing month of TS_SB_Date and the deadline is
+            // today, as for the land use tax.
+            if (id_tslist.Count == 0)
+            {
+                xqrq = dqrq;
+                sq_q = TS_SB_Date.MonthStartString1;
+                sq_z = TS_SB_Date.MonthEndString1;
+                strSQ = sq_q + "-" + sq_z;
+                get_ph_sj();
+                return;
+            }
             xqrq = id_tslist[0].SBQX.ToString();
             sq_q = id_tslist[0].SKSSQQ.ToString();
             sq_z = id_tslist[0].SKSSQZ.ToString();
@@ -211,7 +222,7 @@ namespace Pelbevio.eTax.TaxService.Forms
             string id_zsxmdm = "10118";
             sql = string.Format("djxh = '{0}' and zsxm_dm = '{1}' and nd = '{2}' and yf = '{3}'", PublicInfo.Sys_Comp.G3_djxh, id_zsxmdm, id_nd, id_ym);
             // Re-reads the same pending-filing row as init_var and overwrites sq_q and sq_z from
-            // it. As there, row [0] must exist.
+            // it when there is one.
             IList<TS_YSBXX> id_list = BLLInstance.CreateTS_YSBXX().GetModelList(sql);
             fpSpread1.ActiveSheet.Cells[9, 6].CellType = InitMultiOptionCellType();
 
@@ -243,8 +254,11 @@ namespace Pelbevio.eTax.TaxService.Forms
             FpSOperater.SetComLstCodeNameTSDATA(fpSpread1.Sheets[0], 7, 14, "DM_SB_ZDYT");
 
             fpSpread1.ActiveSheet.Cells[1, 1].Text = PublicInfo.Sys_Comp.NSRSBH.ToString();
-            sq_q = id_list[0].SKSSQQ.ToString();
-            sq_z = id_list[0].SKSSQZ.ToString();
+            if (id_list.Count > 0)
+            {
+                sq_q = id_list[0].SKSSQQ.ToString();
+                sq_z = id_list[0].SKSSQZ.ToString();
+            }
 
             // Period ends are stored as yyyyMMdd. Characters 0-3, 4-5 and 6-7 become the
             // "yyyy年MM月dd日" text that SaveGDZYS21801001 later parses back.
