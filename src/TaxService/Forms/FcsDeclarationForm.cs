@@ -123,16 +123,25 @@ namespace Pelbevio.eTax.TaxService.Forms
             string _month = CurrentDateString.Substring(4, 2);
             // Finds this taxpayer's filing record for the current year and month under tax item
             // code 10110. The registration number is quote-escaped before it is built into the
-            // filter. If nothing matches, list[0] throws, so the form cannot open without such a
-            // record.
+            // filter. If nothing matches, the period is the filing month of TS_SB_Date and the
+            // deadline is today, as for the land use tax.
             IList<TS_YSBXX> list = BLLFactory.BLLInstance.CreateTS_YSBXX().GetModelList("djxh = '" + EscapeSqlLiteral(PublicInfo.Sys_Comp.G3_djxh) + "' and nd = '" + _year + "' and yf = '" + _month + "' and zsxm_dm = '10110' ");
-            DeadlineDate = list[0].SBQX.ToString();
-            periodStart = list[0].SKSSQQ.ToString();
-            periodEnd = list[0].SKSSQZ.ToString();
+            if (list.Count == 0)
+            {
+                DeadlineDate = CurrentDateString;
+                periodStart = TS_SB_Date.MonthStartString1;
+                periodEnd = TS_SB_Date.MonthEndString1;
+            }
+            else
+            {
+                DeadlineDate = list[0].SBQX.ToString();
+                periodStart = list[0].SKSSQQ.ToString();
+                periodEnd = list[0].SKSSQZ.ToString();
+                TaxpayerCategoryCode = list[0].NSQXDM.ToString();
+            }
             // strSQ has the form start-end, for example 20240101-20240331. It is the period key
             // used to find saved sheets and saved data.
             strSQ = periodStart + "-" + periodEnd;
-            TaxpayerCategoryCode = list[0].NSQXDM.ToString();
 
             get_xgm_month();
             // Only when cs_sf_xgm is "Y": the Ph dates are expected as yyyy?MM text, with the
