@@ -341,6 +341,35 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
     
         [Fact]
+        public void EntrustedCollectionDetailLineOfAPayerTheBureauDoesNotKnowGoesWithoutTheLineBeforesRegistration()
+        {
+            string[] sent = null;
+            new UiRun().Run(() =>
+            {
+                using (frmTS_WTDZSK form = new frmTS_WTDZSK())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    FpSpread spread = form.Controls.Find("fpSpread1", true).OfType<FpSpread>().Single();
+                    form.bIsClickSheet = true;
+                    spread.ActiveSheet = Sheet(form, 1502);
+                    Call(form, "tsbAddLine_Click");
+                    // the first payer is registered with the bureau, the second is not
+                    Lines(spread.ActiveSheet, 4, new[]
+                    {
+                        new[] { TaxBureauServer.Nsrsbh, "示例纳税人有限公司", "", "", "", "", "", "白酒制造", "10109 城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "10000", "0.07" },
+                        new[] { "230102198001010099", "王五", "", "", "", "", "", "白酒制造", "10109 城市维护建设税", "市区（增值税附征）", "", "2026-11-01", "2026-11-30", "3000", "0.1" }
+                    });
+                    Call(form, "tsbSave_Click");
+                    form.Close();
+                }
+                sent = new System.Xml.XmlDocument { InnerXml = new SB_PackData_WTDZ().GetBwData(EnumMonthSeasonYear.month) }
+                    .GetElementsByTagName("wtdzskmxbgbGridlb").OfType<System.Xml.XmlElement>().Select(r => r["hc2"].InnerText + " " + r["hc24"].InnerText).ToArray();
+            });
+            Assert.Equal(new[] { TaxBureauServer.Nsrsbh + " " + Djxh, "230102198001010099 " }, sent);
+        }
+
+        [Fact]
         public void EntrustedCollectionReopensWhateverItLeftEmptyAndExtractsEveryDetailLine()
         {
             string[] shown = new string[3];

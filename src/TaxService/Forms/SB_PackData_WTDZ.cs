@@ -149,9 +149,10 @@ namespace Pelbevio.eTax.TaxService.Forms
                         // The first cell holds a 1-based row number.
                         subxmlnode.ChildNodes[i].ChildNodes.Item(0).InnerText = (i + 1).ToString();
                         subxmlnode.ChildNodes[i].ChildNodes.Item(1).InnerText = modelList[i].BDZNSRSBH.ToString();
-                        // Any failure in the lookup is swallowed. djxh is declared outside the
-                        // loop, so a failed or empty lookup leaves the previous row's value, or ""
-                        // for the first row, in cell 23.
+                        // Any failure in the lookup is swallowed. djxh is emptied for each row,
+                        // so a failed or empty lookup leaves "" in cell 23, not the previous
+                        // row's value.
+                        djxh = "";
                         try
                         {
                             XmlDocument xmlbbFxzbDoc = new XmlDocument();
