@@ -277,6 +277,14 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void BankStandardSetWithoutAFilingPeriodOpensMonthlyAndKeepsItsBalanceSheet()
+        {
+            Company(12);
+            PublicInfo.Sys_Comp.CW_YJNBZ = 0;
+            SaveAndReopen(() => new frmTS_CW_KJZZ_SY(), "资产负债表", new[] { 5, 2, 95 });
+        }
+
+        [Fact]
         public void AccountingStandardSetsKeepTheirBalanceSheets()
         {
             foreach (Tuple<int, Func<Form>> set in new[]

@@ -291,6 +291,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    sqz = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -381,6 +382,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    sqz = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -455,6 +457,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    sqz = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
@@ -528,6 +531,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     break;
                 default:
                     strSSSQ = TS_SB_Date.MonthString;
+                    sqz = TS_SB_Date.MonthSpanString;
                     break;
             }
             #endregion
