@@ -722,6 +722,10 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                                     }
                                 }
                                 sv.Cells[i + linenum, 3].Text = strry.EndsWith(",") ? strry.Substring(0, strry.Length - 1) : strry;
+                                // The staff after the change (column 5) starts equal to the staff before it, so an
+                                // untouched loaded row is submitted with its staff unchanged.
+                                sv.Cells[i + linenum, 5].Tag = sv.Cells[i + linenum, 3].Tag;
+                                sv.Cells[i + linenum, 5].Text = sv.Cells[i + linenum, 3].Text;
                             }
 
                         }
