@@ -385,7 +385,7 @@ namespace Pelbevio.eTax.TaxProfessionService.Forms
                             xmbgqnrmc = sv.Cells[i, 2].Text.ToString(),
                             rybgqnrmc = sv.Cells[i, 3].Text.ToString(),
                             rybqhnrmc = sv.Cells[i, 5].Text.ToString(),
-                            xmbghnrmc = sv.Cells[i, 2].Tag.ToString()
+                            xmbghnrmc = sv.Cells[i, 2].Text.ToString()
                         });
                     }
                     else
