@@ -108,6 +108,59 @@ namespace Pelbevio.eTax.Tests.ODFinancial
         }
 
         [Fact]
+        public void PublicInstitutionSaveAllAfterASheetFailedToLoadKeepsThatSheetsSavedFigures()
+        {
+            Company(8);
+            // 收入支出表 (972) saved with a figure on its first line
+            UiRun saved = new UiRun();
+            SaveAndReload(() => new frmOD_CW_SY(), 972, new[] { new[] { 5, 2 } }, "800", saved);
+            UiRun ui = new UiRun();
+            string shown = null;
+            ui.Run(() =>
+            {
+                Form form = new frmOD_CW_SY();
+                form.Show();
+                Application.DoEvents();
+                // 全部保存 while the sheet's figures cannot be read, then again once they can
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("alter table OD_CW_SY_Srzcb rename to OD_CW_SY_Srzcb_away");
+                Call(form, "tsbSaveAll_Click");
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("alter table OD_CW_SY_Srzcb_away rename to OD_CW_SY_Srzcb");
+                Call(form, "tsbSaveAll_Click");
+                form.Close();
+                form.Dispose();
+                Form again = new frmOD_CW_SY();
+                again.Show();
+                Application.DoEvents();
+                shown = Show(again, 972).Cells[5, 2].Text;
+                again.Close();
+                again.Dispose();
+            });
+            Assert.Equal(new[] { "保存过程中出现错误！", "保存成功！" }, ui.Messages.Select(m => m.Substring(m.IndexOf(' ') + 1)).ToArray());
+            Assert.Equal("800.00", shown);
+        }
+
+        [Fact]
+        public void SmallEnterpriseNotesSaveAllThatCannotLoadASheetSaysSoInsteadOfSuccess()
+        {
+            Company(7);
+            // 利润分配表 (994) saved once, so that 全部保存 reads its figures again
+            SaveAndReload(() => new frmOD_CW_FZ(), 994, new[] { new[] { 3, 2 } }, "1500", new UiRun());
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                Form form = new frmOD_CW_FZ();
+                form.Show();
+                Application.DoEvents();
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("alter table OD_CW_FZ_Lrfpb rename to OD_CW_FZ_Lrfpb_away");
+                Call(form, "tsbSaveAll_Click");
+                Pelbevio.eTax.Common.DBUtility.DbHelperSQL.ExecuteSql("alter table OD_CW_FZ_Lrfpb_away rename to OD_CW_FZ_Lrfpb");
+                form.Close();
+                form.Dispose();
+            });
+            Assert.Equal(new[] { "frmErrorMsg: 保存过程中出现错误！" }, ui.Messages);
+        }
+
+        [Fact]
         public void TheRelatedPartyReportChecksItsSummaryAndSavesIt()
         {
             Company(0);

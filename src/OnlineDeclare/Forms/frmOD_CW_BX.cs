@@ -653,6 +653,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     frmProgress.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     // Assumes sheet i belongs to pubXMLFileLst[i].
                     frmProgress.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Raises the click flag so the activation below actually loads the sheet.
@@ -663,6 +665,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

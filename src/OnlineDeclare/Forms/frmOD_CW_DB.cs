@@ -215,7 +215,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         return;
                     }
                     // Set before the loaders run, so a load that throws still counts as loaded and
-                    // is not retried on the next visit.
+                    // is not retried on the next visit (全部保存 clears it when its own visit fails).
                     pubXMLFileLst[i].IsLoadData = true;
                     break;
                 }
@@ -525,6 +525,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     fpg.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
 
                     //处理公式
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Setting the click flag first makes the following ActiveSheetChanged call
@@ -539,6 +541,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // A failure while preparing one sheet is logged, and the whole save stops
                         // before any sheet is written.
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

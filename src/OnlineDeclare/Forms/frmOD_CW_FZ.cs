@@ -182,8 +182,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     frmPro.Text = string.Format("正在保存“{0}”...", fpSpread1.Sheets[t].SheetName);
                     #region 设置子表为激活表并刷新窗体设置
                     // Each sheet is made active through the same path a user click takes, so its
-                    // XML and data are loaded before saving. If that fails, the sheet is logged
-                    // and skipped, and the remaining sheets are still saved.
+                    // XML and data are loaded before saving. If that fails, it is logged and the
+                    // save stops there with an error, so the sheet is not saved from empty cells.
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[t].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try         //变更了激活表
                     {
                         // Sets bIsClickSheet so that the ActiveSheetChanged call below is not
@@ -195,7 +197,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
-                        continue;
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
+                        throw;
                     }
                     #endregion
                     //附注部分
@@ -874,7 +877,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         return;
                     }
                     // Marked loaded before the load runs. If the load throws, it is not retried on
-                    // the next activation.
+                    // the next activation (全部保存 clears it when its own visit fails).
                     pubXMLFileLst[i].IsLoadData = true;
                     break;
                 }

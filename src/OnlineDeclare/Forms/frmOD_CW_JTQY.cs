@@ -833,6 +833,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // The progress caption indexes pubXMLFileLst by sheet position. This assumes
                     // the list and the sheets are in the same order and of equal length.
                     pd.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
 
@@ -847,6 +849,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

@@ -234,7 +234,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         return;
                     }
                     // The flag is set before the data is read, so a failing load is not retried on
-                    // the next activation.
+                    // the next activation (全部保存 clears it when its own visit fails).
                     pubXMLFileLst[i].IsLoadData = true;
                     break;
                 }
@@ -1033,6 +1033,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // This label takes the name by list position, so it assumes pubXMLFileLst is
                     // in the same order as the sheets.
                     myfrmProgress.Text = String.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         fpSpread1_SheetTabClick(null, null);
@@ -1042,6 +1044,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

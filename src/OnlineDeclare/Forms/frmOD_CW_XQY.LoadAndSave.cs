@@ -449,6 +449,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // and 66, and it never reaches 100 inside the loop.
                     thispro.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     thispro.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         fpSpread1_SheetTabClick(null, null);
@@ -458,6 +460,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

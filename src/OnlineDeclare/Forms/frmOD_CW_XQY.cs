@@ -183,7 +183,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
             }
 
             // Formulas are reapplied every time the table is shown, but saved figures are read
-            // only once. IsLoadData is set before loading, so a failed load is not retried.
+            // only once. IsLoadData is set before loading, so a failed load is not retried
+            // (全部保存 clears it when its own visit fails).
             for (int i = 0; i < this.pubXMLFileLst.Count; i++)
             {
                 if (pubXMLFileLst[i].OD_BB_BXX.BDH == inBDH)

@@ -890,6 +890,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Progress text is taken from pubXMLFileLst by the same index as the sheet.
                     // This assumes the list order matches the sheet order.
                     frmProgress.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Setting the click flag, switching the active sheet, then calling the
@@ -904,6 +906,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

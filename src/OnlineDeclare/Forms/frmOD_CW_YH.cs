@@ -672,6 +672,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // Indexing pubXMLFileLst by sheet position assumes the list has at least as
                     // many entries as there are sheets, in the same order.
                     pp.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[x].OD_BB_BXX.BJC);
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(o => o.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[x].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Raising the tab-click flag before switching lets exactly one load
@@ -685,6 +687,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

@@ -758,6 +758,8 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     // sheet order.
                     FP.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].OD_BB_BXX.BJC);
 
+                    OD_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.OD_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Setting bIsClickSheet through the tab-click handler is required. Without
@@ -772,6 +774,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         // A sheet that fails to load is logged and the whole save stops, so no
                         // sheet is written from cells that were not loaded.
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                    
