@@ -318,6 +318,29 @@ namespace Pelbevio.eTax.Tests.ODOverdue
         }
 
         [Fact]
+        public void OverdueReturnsFullCorrectionWithNoSavedSurchargeSheetReportsTheSurchargeFailedAfterVat()
+        {
+            AddGeneralTaxpayer();
+            PublicInfo.Sys_Comp.G3_scjydzxzqhszDm = "230102";
+            CommonBLL.CreateSys_Comp().Update(PublicInfo.Sys_Comp);
+            UiRun ui = ODFollowUp.DeclarationFollowUpTests.OpenOverdueVat(form =>
+            {
+                // the return's period declared at the bureau (VAT and surcharge); the surcharge sheet was never saved here
+                foreach (string service in new[] { "Zzsybnsr", "Fjsf" })
+                    Assert.True(new FxSoap().RunSbNew("SJJZ.SB.sbSubmit." + service, "<taxML><zzsybsbSbbdxxVO><zzssyyybnsr_zb><zbGrid /></zzssyyybnsr_zb></zzsybsbSbbdxxVO><skssqq>"
+                        + OD_SB_Date.MonthStartString + "</skssqq><skssqz>" + OD_SB_Date.MonthEndString + "</skssqz></taxML>", EnumMonthSeasonYear.月申报).Flag);
+                // 更正申报 with 否 to correcting VAT alone; the bureau accepts the VAT correction as sent (returnBz Y)
+                Call(form, "gzsbDeclare_Click_Click", null, EventArgs.Empty);
+                string period = "<taxML><sssqq>" + OD_SB_Date.MonthStartString + "</sssqq><sssqz>" + OD_SB_Date.MonthEndString + "</sssqz></taxML>";
+                FxResult last;
+                for (int n = 0; n < 5 && (last = new FxSoap().RunSbNew(FxServiceID.SB_Sbuuidcx, period, EnumMonthSeasonYear.月申报)).Flag; n++)
+                    new FxSoap().RunSbNew("SJJZ.SB.SBZF.Commom", "<taxML><pzxh>" + new System.Xml.XmlDocument { InnerXml = last.Value }.SelectSingleNode("taxML/nsrxxVO/pzxh").InnerText
+                        + "</pzxh></taxML>", EnumMonthSeasonYear.月申报);
+            });
+            Assert.Contains(ui.Messages, m => m.StartsWith("frmWarnMsg: 增值税申报成功") && m.Contains("附加税费申报失败!"));
+        }
+
+        [Fact]
         public void FilingListKeepsTheLocalReturnsAfterAnOverdueDeclaration()
         {
             AddGeneralTaxpayer();

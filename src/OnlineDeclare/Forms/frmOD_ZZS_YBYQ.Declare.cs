@@ -351,6 +351,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                         String StrZzsXml = new SB_PackData_ZZNew().GetBwData(GetYJN());
 
                         string sBjyVo = Pd(StrZzsXml);
+                        bool zzsgzcg = false;
                         if (Convert.ToDouble(sBjyVo) >= Convert.ToDouble(strybtse))
                         {
                               try
@@ -389,6 +390,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                                 }
                                                 if (gzValue.Flag)
                                                 {
+                                                    zzsgzcg = true;
                                                     // The surcharge correction begins only after the VAT
                                                     // correction has been accepted, as sent or on resubmission. The
                                                     // same query template is reused with the surcharge
@@ -789,6 +791,16 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                                     }
                                     catch (Exception ex)
                                     {
+                                        if (!zzsgzcg)
+                                            throw;
+                                        // VAT was accepted before the surcharge step threw: it is recorded as filed and the
+                                        // surcharge failure is reported, as when the bureau refuses the surcharge.
+                                        MessageEx.ShowWarnMsg("增值税申报成功\r\n 附加税费申报失败!" + ex.Message);
+                                        WriteSBGL("增值税", "1", GetSQ("增值税"));
+                                        new frmODWelcome().ConstructFxQingce();
+                                        IFxRfsQingce Iqc3 = FxObjTemp.FrmQingce as IFxRfsQingce;
+                                        if (Iqc3 != null) Iqc3.RefreshQc();
+                                        FpSOperater.DeclareLocked(fpSpread1, "1", OD_SB_Date.MonthString);
                                     }
                                     #endregion
                                    
