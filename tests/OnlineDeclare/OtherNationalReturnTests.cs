@@ -438,6 +438,20 @@ namespace Pelbevio.eTax.Tests.ODOther
         }
 
         [Fact]
+        public void TaxSurveyGoodsLineKeepsThe13PercentOutputTaxTypedInColumn19()
+        {
+            // 货物劳务服务表 column 19 (13%税率销项税额) typed, column 39 (第38栏) left empty: the figure shows again
+            UiRun ui = new UiRun();
+            Func<int, int, int, string> cell = SaveAndReopen(ui, () => new frmOD_SSQYDC(),
+                70001, new object[] { 8, 3, "159 其他有限责任公司", 9, 3, "1 是", 10, 3, "90 其他", 14, 3, "1 一般纳税人", 19, 3, "0000 非海关监管区域内企业",
+                    20, 3, "0 不缴纳", 21, 3, "1 缴纳", 22, 3, "0 不缴纳", 24, 3, "0 不缴纳", 25, 3, "0 不缴纳", 26, 3, "0 不缴纳", 27, 3, "0 不缴纳",
+                    28, 3, "0 不缴纳", 29, 3, "0 不缴纳", 30, 3, "0 否", 31, 3, "2018-03-01", 32, 6, "0451-00000000" },
+                70003, new object[] { 8, 0, "0101 示例货物", 8, 1, "吨", 8, 2, "10", 8, 19, "1300" });
+            Assert.Equal(Enumerable.Repeat("frmOkMsg: 保存成功！", 2), ui.Messages);
+            Assert.Equal(1300m, decimal.Parse(cell(70003, 8, 19)));
+        }
+
+        [Fact]
         public void EntrustedCollectionReportSavesAndPacks()
         {
             string start = OD_SB_Date.MonthStartString, end = OD_SB_Date.MonthEndString;

@@ -414,7 +414,10 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                     model.LSYQSJZSL35 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 36].Text.Trim());
                     model.BNYJZYSE36 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 37].Text.Trim());
                     model.XSSRJEJYSR37 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 38].Text.Trim());
-                    model.SY13SLDXXSE18 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 39].Text.Trim());
+                    // Column 39 has no field of its own and the load shows field 18 in it as in
+                    // column 19, so it is taken only when column 19 is left empty.
+                    if (String.IsNullOrEmpty(sv.Cells[i+7, 19].Text.Trim()))
+                        model.SY13SLDXXSE18 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 39].Text.Trim());
                     model.XSMLJYML39 = OD_DataConvert.GetDecimalFromCellText(sv.Cells[i+7, 40].Text.Trim());
                     listNew.Add(model);
                 }
