@@ -470,6 +470,35 @@ namespace Pelbevio.eTax.Tests.ODModule
         }
 
         [Fact]
+        public void SavedReturnQueryShowsScheduleSixsSellersNameAndServiceName()
+        {
+            AddCompany(1);
+            // 附列资料六 (form 124) saved with one line and its 合计 line
+            OdBLL.CreateOD_BB_BSY().Add(new Pelbevio.eTax.OnlineDeclare.Model.OD_BB_BSY { NSRSBH = TaxBureauServer.Nsrsbh, BDH = 124, SSSQ = OD_SB_Date.MonthString, LRSJ = DateTime.Now, QSSJ = "", JZSJ = "" });
+            int bxh = OdBLL.CreateOD_BB_BSY().GetModel(TaxBureauServer.Nsrsbh, 124, OD_SB_Date.MonthString).BXH;
+            OdBLL.CreateOD_ZZ_FLZL6().DeleteAddTran(bxh, new[]
+            {
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6 { BXH = bxh, LC = 1, KPFNSRSBH = "912301000000000099", KPFDWMC = "示例开票方", PZZLMC = "", FPDM = "1234567890", FPHM = "12345678", FWXMMC = "运输服务", JE = 100m },
+                new Pelbevio.eTax.OnlineDeclare.Model.OD_ZZ_FLZL6 { BXH = bxh, LC = 2, KPFNSRSBH = "", KPFDWMC = "", PZZLMC = "", FPDM = "", FPHM = "", FWXMMC = "", JE = 100m }
+            }.ToList());
+            string[] line = null;
+            // 申报表查询 shows the period's general return; the line is row 4: 开票方单位名称 in column 1, 服务项目名称 in column 5
+            new UiRun().Run(() =>
+            {
+                frmTW_OD_BB_QueryShow form = new frmTW_OD_BB_QueryShow { NSRSBH = TaxBureauServer.Nsrsbh, SBLB = 1, NSRLB = 1, SSSQ = OD_SB_Date.MonthString, isYJN = 1 };
+                form.Show();
+                Application.DoEvents();
+                FpSpread spread = ModuleShell.Field<FpSpread>(form, "fpSpread1");
+                form.GetType().GetMethod("fpSpread1_SheetTabClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                spread.ActiveSheet = spread.Sheets.Cast<SheetView>().Single(s => (int)s.Tag == 124);
+                form.GetType().GetMethod("fpSpread1_ActiveSheetChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                line = new[] { spread.ActiveSheet.Cells[4, 1].Text, spread.ActiveSheet.Cells[4, 5].Text };
+                form.Close();
+            });
+            Assert.Equal(new[] { "示例开票方", "运输服务" }, line);
+        }
+
+        [Fact]
         public void PrepaymentSavesReloadsAndIsDeclared()
         {
             AddCompany(1);

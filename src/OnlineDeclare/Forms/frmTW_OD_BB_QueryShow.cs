@@ -1608,7 +1608,7 @@ namespace Pelbevio.eTax.OnlineDeclare.Forms
                 }
                 if (!sv.Cells[BXHList[p].LC + 3, 1].Text.Contains("-"))
                 {
-                    sv.Cells[BXHList[p].LC + 3, 1].Text = BXHList[p].FWXMMC.ToString();
+                    sv.Cells[BXHList[p].LC + 3, 1].Text = BXHList[p].KPFDWMC.ToString();
 
                 }
                 if (!sv.Cells[BXHList[p].LC + 3, 2].Text.Contains("-"))
