@@ -192,6 +192,29 @@ namespace Pelbevio.eTax.Tests.TaxService
         }
 
         [Fact]
+        public void PublicInstitutionSaveAllAfterASheetFailedToLoadKeepsThatSheetsSavedFigures()
+        {
+            Company(8);
+            string shown = null;
+            UiRun ui = new UiRun();
+            ui.Run(() =>
+            {
+                // 收入支出表 saved with a figure on its first line
+                Open(() => new frmTS_CW_SY(), f => { Sheet(f, "收入支出表").Cells[5, 2].Text = "800"; Invoke(f, "tsbSave_Click"); });
+                // 全部保存 while the sheet's figures cannot be read, then again once they can
+                Open(() => new frmTS_CW_SY(), f =>
+                {
+                    DbHelperSQL.ExecuteSql("alter table TS_CW_SY_Srzcb rename to TS_CW_SY_Srzcb_away");
+                    Invoke(f, "tsbSaveAll_Click");
+                    DbHelperSQL.ExecuteSql("alter table TS_CW_SY_Srzcb_away rename to TS_CW_SY_Srzcb");
+                    Invoke(f, "tsbSaveAll_Click");
+                });
+                Open(() => new frmTS_CW_SY(), f => shown = Sheet(f, "收入支出表").Cells[5, 2].Text);
+            });
+            Assert.Equal("800", shown.Split('.')[0]);
+        }
+
+        [Fact]
         public void PublicInstitutionAuditReportIsRefusedUntilEveryFieldIsFilled()
         {
             Company(8);

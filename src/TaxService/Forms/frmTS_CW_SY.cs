@@ -2559,6 +2559,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Reads pubXMLFileLst by the sheet index, which assumes the list and
                     // fpSpread1.Sheets share the same order and length.
                     frm.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Calling the tab-click handler sets bIsClickSheet. The ActiveSheetChanged
@@ -2571,6 +2573,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception exp)
                     {
                         Log.Error(exp);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

@@ -224,7 +224,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     if (pubXMLFileLst[i].IsLoadData) return;
 
                     // Marked as loaded before the Load* call runs. If that call throws, the sheet
-                    // is still treated as loaded and is not retried on the next visit.
+                    // is still treated as loaded and is not retried on the next visit (全部保存 clears it
+                    // when its own visit fails).
                     pubXMLFileLst[i].IsLoadData = true;
                     break;
                 }
@@ -1198,6 +1199,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Reads the label from pubXMLFileLst by sheet index, which assumes the list
                     // and the sheet tabs share the same order.
                     dlgProgressBar.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Setting the click flag first makes ActiveSheetChanged do its full load
@@ -1210,6 +1213,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

@@ -198,7 +198,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     else
                     {
                         // The flag is set before the data load. A load that throws still counts as
-                        // loaded and is not retried on the next tab switch.
+                        // loaded and is not retried on the next tab switch (全部保存 clears it when its own
+                        // visit fails).
                         pubXMLFileLst[i].IsLoadData = true;
                         break;
                     }
@@ -913,6 +914,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // Progress percentage, for example sheet 2 of 4 gives 2 * 100 / 4 = 50.
                     fp.ProValue = i * 100 / fpSpread1.Sheets.Count;
                     fp.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // This sets the tab-click flag so that the forced ActiveSheetChanged call
@@ -925,6 +928,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception ex)
                     {
                         Log.Error(ex);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }

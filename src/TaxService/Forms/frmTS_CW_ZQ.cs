@@ -230,7 +230,7 @@ namespace Pelbevio.eTax.TaxService.Forms
 
                     // The flag is set before the loader runs. If the loader throws, the sheet is
                     // still marked as loaded and will not be retried until LoadTS_XMLFileInfo
-                    // rebuilds the list.
+                    // rebuilds the list (全部保存 clears it when its own visit fails).
                     pubXMLFileLst[i].IsLoadData = true;
 
                     break;
@@ -1427,6 +1427,8 @@ namespace Pelbevio.eTax.TaxService.Forms
                     // entries as there are sheets, in the same order.
                     p.Text = string.Format("正在保存“{0}”...", pubXMLFileLst[i].TS_BB_BXX.BJC);
 
+                    TS_XMLFileInfoEx info = pubXMLFileLst.FirstOrDefault(x => x.TS_BB_BXX.BDH == (int)fpSpread1.Sheets[i].Tag);
+                    bool bWasLoaded = info != null && info.IsLoadData;
                     try
                     {
                         // Calling the tab-click handler sets bIsClickSheet, so that
@@ -1438,6 +1440,7 @@ namespace Pelbevio.eTax.TaxService.Forms
                     catch (Exception er)
                     {
                         Log.Error(er);
+                        if (info != null && !bWasLoaded) { info.IsLoadData = false; }
                         throw;
                     }
                 }
