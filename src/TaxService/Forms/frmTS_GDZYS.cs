@@ -109,15 +109,15 @@ namespace Pelbevio.eTax.TaxService.Forms
                 xqrq = dqrq;
                 sq_q = TS_SB_Date.MonthStartString1;
                 sq_z = TS_SB_Date.MonthEndString1;
-                strSQ = sq_q + "-" + sq_z;
-                get_ph_sj();
-                return;
             }
-            xqrq = id_tslist[0].SBQX.ToString();
-            sq_q = id_tslist[0].SKSSQQ.ToString();
-            sq_z = id_tslist[0].SKSSQZ.ToString();
+            else
+            {
+                xqrq = id_tslist[0].SBQX.ToString();
+                sq_q = id_tslist[0].SKSSQQ.ToString();
+                sq_z = id_tslist[0].SKSSQZ.ToString();
+                nsqx_dm = id_tslist[0].NSQXDM.ToString();
+            }
             strSQ = sq_q + "-" + sq_z;
-            nsqx_dm = id_tslist[0].NSQXDM.ToString();
             // Must run after sq_q, sq_z and nsqx_dm are set, because it parses both period ends
             // and branches on the term code.
             get_ph_sj();//生成是否优惠小规模属期
